@@ -1,0 +1,53 @@
+/*
+ * Keeps a listing's filter options in an XML file in the configuration folder. Cargar builds the
+ * shared file path from the listing name and reads the file, while Guardar writes the current
+ * instance back to whatever path the last Cargar call set, so Cargar must run first.
+ */
+namespace Mantenimientos.Listados
+{
+    /// <summary>
+    /// Guarda y carga en fichero las opciones de filtrado del listado
+    /// </summary>
+    public class FiltroListado
+    {
+        /// <summary>
+        /// Static and shared by every instance, so the most recent Cargar call decides which file
+        /// Guardar overwrites.
+        /// </summary>
+        public static string RUTA_FICHERO = string.Empty;
+
+        bool filtro5;
+        public bool Filtro5
+        {
+            get { return filtro5; }
+            set { filtro5 = value; }
+        }
+
+        public void Guardar()
+        {
+            // StreamWriter does not create missing folders, so the folder is created first.
+            if (!System.IO.Directory.Exists(GarbeLor.Globales.RUTA_DIRECTORIO_CONFIG))
+            {
+                System.IO.Directory.CreateDirectory(GarbeLor.Globales.RUTA_DIRECTORIO_CONFIG);
+            }
+            System.Xml.Serialization.XmlSerializer writer = new System.Xml.Serialization.XmlSerializer(typeof(FiltroListado));
+            System.IO.TextWriter file = new System.IO.StreamWriter(RUTA_FICHERO);
+            writer.Serialize(file, this);
+            file.Close();
+        }
+
+        public static FiltroListado Cargar(string nombreListado)
+        {
+            RUTA_FICHERO = GarbeLor.Globales.RUTA_DIRECTORIO_CONFIG + "\\" + nombreListado;
+            // With no saved file, a new instance with Filtro5 false is returned.
+            if (!System.IO.File.Exists(RUTA_FICHERO))
+                return new FiltroListado();
+            System.Xml.Serialization.XmlSerializer reader = new System.Xml.Serialization.XmlSerializer(typeof(FiltroListado));
+            System.IO.TextReader file = new System.IO.StreamReader(RUTA_FICHERO);
+            FiltroListado listado = (FiltroListado)reader.Deserialize(file);
+            file.Close();
+            file.Dispose();
+            return listado;
+        }
+    }
+}

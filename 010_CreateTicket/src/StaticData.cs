@@ -1,0 +1,1 @@
+[assembly: System.Reflection.AssemblyVersion("1.0.3.14")]
