@@ -1,0 +1,42 @@
+#!/usr/bin/env python3
+"""Writes a .resx: strings (name=text) and blank PNG placeholder images (name:WxH).
+
+usage: resx.py OUT.resx [name=text ...] [name:WxH ...] [name:icon]
+A blank image stands for a picture that the first commit did not ship.
+"""
+import base64, struct, sys, zlib
+from xml.sax.saxutils import escape
+
+def png(w, h):
+    raw = b"".join(b"\0" + b"\xff\xff\xff\x00" * w for _ in range(h))
+    def chunk(t, d):
+        return struct.pack(">I", len(d)) + t + d + struct.pack(">I", zlib.crc32(t + d) & 0xffffffff)
+    return (b"\x89PNG\r\n\x1a\n" + chunk(b"IHDR", struct.pack(">IIBBBBB", w, h, 8, 6, 0, 0, 0))
+            + chunk(b"IDAT", zlib.compress(raw, 9)) + chunk(b"IEND", b""))
+
+def ico():
+    img = png(16, 16)
+    return struct.pack("<HHH", 0, 1, 1) + struct.pack("<BBBBHHII", 16, 16, 0, 0, 1, 32, len(img), 22) + img
+
+HEAD = """<?xml version="1.0" encoding="utf-8"?>
+<root>
+  <resheader name="resmimetype"><value>text/microsoft-resx</value></resheader>
+  <resheader name="version"><value>2.0</value></resheader>
+  <resheader name="reader"><value>System.Resources.ResXResourceReader, System.Windows.Forms, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089</value></resheader>
+  <resheader name="writer"><value>System.Resources.ResXResourceWriter, System.Windows.Forms, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089</value></resheader>
+"""
+BIN = '  <data name="{}" type="{}" mimetype="application/x-microsoft.net.object.bytearray.base64"><value>{}</value></data>\n'
+
+out = [HEAD]
+for arg in sys.argv[2:]:
+    if "=" in arg:
+        k, v = arg.split("=", 1)
+        out.append('  <data name="{}" xml:space="preserve"><value>{}</value></data>\n'.format(escape(k, {'"': "&quot;"}), escape(v)))
+    elif arg.endswith(":icon"):
+        out.append(BIN.format(arg[:-5], "System.Drawing.Icon, System.Drawing", base64.b64encode(ico()).decode()))
+    else:
+        k, size = arg.rsplit(":", 1)
+        w, h = (int(x) for x in size.lower().split("x"))
+        out.append(BIN.format(k, "System.Drawing.Bitmap, System.Drawing", base64.b64encode(png(w, h)).decode()))
+out.append("</root>\n")
+open(sys.argv[1], "w", encoding="utf-8").write("".join(out))
