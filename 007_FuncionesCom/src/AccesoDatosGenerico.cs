@@ -166,8 +166,8 @@ namespace FuncionesCom
         /// <returns>IDbConnection</returns>
         public static IDbConnection CreateConnection(IDbConnection con, string sCadenaConexion)
         {
-            MySqlConnectionStringBuilder cadenaconbuilder = new MySqlConnectionStringBuilder(sCadenaConexion);
-            string provider = cadenaconbuilder.Provider;
+            DbConnectionStringBuilder cadenaconbuilder = new DbConnectionStringBuilder { ConnectionString = sCadenaConexion };
+            string provider = cadenaconbuilder.TryGetValue("provider", out object proveedor) ? Convert.ToString(proveedor) : null;
             cadenaconbuilder.Remove("provider");
             string type = provider;
             if (con != null)
@@ -221,8 +221,8 @@ namespace FuncionesCom
         /// <returns>IDbConnection</returns>
         public static IDbConnection CreateConnection(IDbConnection con, string sCadenaConexion, bool reintentos)
         {
-            MySqlConnectionStringBuilder cadenaconbuilder = new MySqlConnectionStringBuilder(sCadenaConexion);
-            string provider = cadenaconbuilder.Provider;
+            DbConnectionStringBuilder cadenaconbuilder = new DbConnectionStringBuilder { ConnectionString = sCadenaConexion };
+            string provider = cadenaconbuilder.TryGetValue("provider", out object proveedor) ? Convert.ToString(proveedor) : null;
             cadenaconbuilder.Remove("provider");
             string type = provider;
             if (con != null)

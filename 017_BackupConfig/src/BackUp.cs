@@ -2,7 +2,7 @@
  * Checks that the running application's configuration file, a named configuration file or an XML
  * file can be opened and parsed. Each file that passes is copied into a BackupConfig folder beside
  * it, and a file that fails or is missing is copied back from that folder. All paths are split on
- * backslashes: CompletaRuta rebuilds the parent directory, and BackupConfig (first copy),
+ * backslashes (and slashes): CompletaRuta rebuilds the parent directory, and BackupConfig (first copy),
  * BackupConfig\BackupConfig2 (second copy) and Log.txt are joined onto it. A restore tries the
  * first copy and, if that fails to load or copy, falls back to the second copy. The checks save a
  * backup only after loading succeeds, so a file that failed to load is not copied over the good
@@ -255,7 +255,7 @@ namespace BackupConfig
             string nombreFicheroBonito = string.Empty;
             string ficheroConfigBackup = string.Empty;
             string nombreFichero = string.Empty;
-            string[] temp = ficheroConfig.Split('\\');
+            string[] temp = ficheroConfig.Split('\\', '/');
             nombreFichero = temp[temp.Length - 1];
             #endregion
 
@@ -289,7 +289,7 @@ namespace BackupConfig
             string nombreFicheroBonito = string.Empty;
             string ficheroConfigBackup = string.Empty;
             string nombreFichero = string.Empty;
-            string[] temp = ficheroConfig.Split('\\');
+            string[] temp = ficheroConfig.Split('\\', '/');
             nombreFichero = temp[temp.Length - 1];
             #endregion
 
@@ -326,7 +326,7 @@ namespace BackupConfig
             string ficheroBackup2 = string.Empty;
             string nombreFicheroBonito = string.Empty;
             string nombreFichero = string.Empty;
-            string[] temp = ficheroConfig.Split('\\');
+            string[] temp = ficheroConfig.Split('\\', '/');
 
             nombreFichero = temp[temp.Length - 1];
             directorioAplicacion = CompletaRuta(temp);
@@ -378,7 +378,7 @@ namespace BackupConfig
             string ficheroBackup2 = string.Empty;
             string nombreFicheroBonito = string.Empty;
             string nombreFichero = string.Empty;
-            string[] temp = ficheroConfig.Split('\\');
+            string[] temp = ficheroConfig.Split('\\', '/');
             XmlTextReader xmlFile = null;
             
             nombreFichero = temp[temp.Length - 1];
@@ -435,7 +435,7 @@ namespace BackupConfig
         {
             string linea = string.Empty;
             string nombreCarpeta = string.Empty;
-            string[] temp = rutaFichero.Split('\\');
+            string[] temp = rutaFichero.Split('\\', '/');
             string nombreFichero = "Log.txt";
 
             // Carpeta de backup

@@ -12,8 +12,6 @@ using System;
 using System.Collections.Generic;
 using FuncionesCom;
 using System.Linq;
-using Integracion;
-using Integracion.Excepciones;
 using System.Threading;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;

@@ -19,7 +19,6 @@ using FuncionesCom;
 using ComunicacionesBalPC.Excepciones;
 using System.Net.NetworkInformation;
 using System.Globalization;
-using ComunicacionesBalPC.CrlmConvertImg;
 using MySql.Data.MySqlClient;
 
 namespace ComunicacionesBalPC

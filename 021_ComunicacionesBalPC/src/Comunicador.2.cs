@@ -17,11 +17,9 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using ComunicacionesBalPC.ComunicacionesL;
-using ComunicacionesBalPC.Codigos;
 using System.Threading;
 using System.Runtime.ExceptionServices;
 using ComunicacionesBalPC.Excepciones;
-using ComunicacionesBalPC.Vista;
 
 
 using FuncionesCom;

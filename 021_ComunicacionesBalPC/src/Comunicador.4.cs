@@ -18,7 +18,6 @@ using FuncionesCom;
 using System.Net.NetworkInformation;
 using ComunicacionesBalPC.ComunicacionesL;
 using MySql.Data.MySqlClient;
-using ComunicacionesBalPC.Properties;
 using System.Linq;
 
 

@@ -14,7 +14,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using CSAlta2BalTool;
 using FuncionesCom;
 using MySql.Data.MySqlClient;
 using System.Data;

@@ -20,12 +20,9 @@ using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Threading;
 using ComunicacionesBalPC.ComunicacionesL;
-using ComunicacionesBalPC.ComunicacionesL.Peticiones;
 using ComunicacionesBalPC.ComunicacionesCS1000;
 using System.Data.SqlClient;
 using FuncionesCom;
-using ComunicacionesBalPC.ComunicacionesL.ImportPLU;
-using ComunicacionesBalPC.Taxes;
 using System.Diagnostics;
 
 namespace ComunicacionesBalPC

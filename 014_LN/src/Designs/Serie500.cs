@@ -15,7 +15,6 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.Threading;
-using Util;
 using BD;
 using System.Windows.Forms;
 

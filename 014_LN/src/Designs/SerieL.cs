@@ -20,7 +20,6 @@ using System.IO;
 using LN.Elementos;
 using Imaging.Filters;
 
-using LN.Designs.Ticket;
 
 using BD;
 

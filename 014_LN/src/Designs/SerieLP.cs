@@ -13,11 +13,8 @@ using System.IO;
 using System.Collections;
 using LN.Elementos;
 using System.Drawing;
-using LN.Designers;
 using Imaging.Filters;
 using System.Windows.Forms;
-using LN.Designers.ElementsDesigners;
-using LN.Elementos.Attributes.Fonts;
 using System.Data;
 
 namespace LN.Designs
@@ -1311,7 +1308,7 @@ namespace LN.Designs
 			string CAMPO4 = string.Empty;
 			// Two font modes. A fixed font is encoded as TipoFuente plus Magnificacion; a variable
 			// font is encoded from FontVariable and MagnificacionW.
-			if ((int)((LN.Elementos.SerieLP.CampoLP)el).TipoFont == (int)TipoFUENTE.FUENTE)
+			if ((int)((LN.Elementos.SerieLP.CampoLP)el).TipoFont == (int)LN.Elementos.SerieLP.CampoLP.TIPOFONT.Propio)
 			{				
 				//TipodeFuente
 				short numTipoFuente = System.Convert.ToInt16(((LN.Elementos.SerieLP.CampoLP)el).Fuente.TipoFuente);
@@ -1602,7 +1599,7 @@ namespace LN.Designs
 			string CAMPO2 = string.Empty;
 			string CAMPO3 = string.Empty;
 			string CAMPO4 = string.Empty;
-			if ((int)((LN.Elementos.SerieLP.CampoTamVariableLP)el).TipoFont == (int)TipoFUENTE.FUENTE)
+			if ((int)((LN.Elementos.SerieLP.CampoTamVariableLP)el).TipoFont == (int)LN.Elementos.SerieLP.CampoLP.TIPOFONT.Propio)
 			{				
 				//TipodeFuente
 				short numTipoFuente = System.Convert.ToInt16(((LN.Elementos.SerieLP.CampoTamVariableLP)el).Fuente.TipoFuente);
@@ -1697,7 +1694,7 @@ namespace LN.Designs
 			
 			string CAMPO2 = string.Empty;
 			string CAMPO4 = string.Empty;
-			if ((int)((LN.Elementos.SerieLP.CampoCase3)el).TipoFont == (int)TipoFUENTE.FUENTE)
+			if ((int)((LN.Elementos.SerieLP.CampoCase3)el).TipoFont == (int)LN.Elementos.SerieLP.CampoLP.TIPOFONT.Propio)
 			{				
 				//TipodeFuente
 				short numTipoFuente = System.Convert.ToInt16(((LN.Elementos.SerieLP.CampoCase3)el).Fuente.TipoFuente);
@@ -1803,7 +1800,7 @@ namespace LN.Designs
 			string CAMPO2 = string.Empty;
 			string CAMPO3 = string.Empty;
 			string CAMPO4 = string.Empty;
-			if ((int)((LN.Elementos.SerieLP.CampoCase5)el).TipoFont == (int)TipoFUENTE.FUENTE)
+			if ((int)((LN.Elementos.SerieLP.CampoCase5)el).TipoFont == (int)LN.Elementos.SerieLP.CampoLP.TIPOFONT.Propio)
 			{				
 				//TipodeFuente
 				short numTipoFuente = System.Convert.ToInt16(((LN.Elementos.SerieLP.CampoCase5)el).Fuente.TipoFuente);
@@ -1901,7 +1898,7 @@ namespace LN.Designs
 			string CAMPO2 = string.Empty;
 			string CAMPO3 = string.Empty;
 			string CAMPO4 = string.Empty;
-			if ((int)((LN.Elementos.SerieLP.CampoCase6)el).TipoFont == (int)TipoFUENTE.FUENTE)
+			if ((int)((LN.Elementos.SerieLP.CampoCase6)el).TipoFont == (int)LN.Elementos.SerieLP.CampoLP.TIPOFONT.Propio)
 			{				
 				//TipodeFuente
 				short numTipoFuente = System.Convert.ToInt16(((LN.Elementos.SerieLP.CampoCase6)el).Fuente.TipoFuente);
@@ -1996,7 +1993,7 @@ namespace LN.Designs
 			string CAMPO2 = string.Empty;
 			string CAMPO3 = string.Empty;
 			string CAMPO4 = string.Empty;
-			if ((int)((LN.Elementos.SerieLP.CampoCase8)el).TipoFont == (int)TipoFUENTE.FUENTE)
+			if ((int)((LN.Elementos.SerieLP.CampoCase8)el).TipoFont == (int)LN.Elementos.SerieLP.CampoLP.TIPOFONT.Propio)
 			{				
 				//TipodeFuente
 				short numTipoFuente = System.Convert.ToInt16(((LN.Elementos.SerieLP.CampoCase8)el).Fuente.TipoFuente);

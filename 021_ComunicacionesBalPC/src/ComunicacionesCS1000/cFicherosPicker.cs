@@ -9,7 +9,6 @@
 using System;
 using System.Text;
 using FuncionesCom;
-using FuncionesComunes;
 using System.Threading;
 using System.Data;
 using MySql.Data.MySqlClient;

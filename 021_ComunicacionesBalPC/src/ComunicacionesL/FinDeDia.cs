@@ -16,7 +16,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using ComunicacionesBalPC.Comunicaciones;
 using FuncionesCom;
 using MySql.Data.MySqlClient;
 using ComunicacionesBalPC.Excepciones;

@@ -14,17 +14,12 @@ using System.Linq;
 using System.Text;
 using System.Data;
 
-using Balanza;
+using static ComunicacionesBalPC.ComunicacionesL.Balanza;
 using System.Threading;
-using Ficheros;
 using System.Net.Sockets;
-using Solidus.SDK;
 using FuncionesCom;
 using System.Linq.Expressions;
-using PropiedadesAS;
-using PropiedadesLP;
 using System.Data.Common;
-using BalanzasLP;
 using MySql.Data.MySqlClient;
 namespace ComunicacionesBalPC.ComunicacionesL
 {

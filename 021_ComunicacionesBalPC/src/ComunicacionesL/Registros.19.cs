@@ -21,7 +21,6 @@ using System.Runtime.Remoting;
 using System.Xml.Serialization;
 
 using FuncionesCom;
-using ComunicacionesBalPC.Comunes;
 using MySql.Data.MySqlClient;
 
 namespace ComunicacionesBalPC.ComunicacionesL

@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System.Data;
 using FuncionesCom;
 using MySql.Data.MySqlClient;
-using ComunicacionesBalPC.ComunicacionesHM;
 
 namespace ComunicacionesBalPC.ComunicacionesL
 {

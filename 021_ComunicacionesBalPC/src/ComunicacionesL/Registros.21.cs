@@ -14,8 +14,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using FuncionesCom;
-using Structs;
-using EnumTipos;
 using System.Drawing;
 using System.IO;
 

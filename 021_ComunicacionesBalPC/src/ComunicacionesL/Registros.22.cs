@@ -15,7 +15,7 @@ using System.IO.Ports;
 using System.Text;
 using System.Data;
 using FuncionesCom;
-using Balanza;
+using static ComunicacionesBalPC.ComunicacionesL.Balanza;
 
 namespace ComunicacionesBalPC.ComunicacionesL
 {

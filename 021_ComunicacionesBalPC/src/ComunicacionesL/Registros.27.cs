@@ -13,7 +13,6 @@ using System.Data;
 using System.Text;
 
 using FuncionesCom;
-using ComunicacionesBalPC.ClasesTablaDLL;
 
 using MySql;
 using MySql.Data;

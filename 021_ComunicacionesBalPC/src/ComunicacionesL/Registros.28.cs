@@ -2,16 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using SicasComunBal;
 using FuncionesCom;
 using System.Data;
-using FuncionesComun;
 #if (_PLATAFORMA_ORIGEN_INTERBASE)
 using System.Data.Odbc;
 #elif (_PLATAFORMA_ORIGEN_MYSQL)
 using MySql.Data.MySqlClient;
 #endif
-using ComunicacionesBalPC.Descarga;
 
 namespace ComunicacionesBalPC.ComunicacionesL
 {

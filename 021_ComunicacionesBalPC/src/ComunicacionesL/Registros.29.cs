@@ -18,7 +18,6 @@ using System.Windows.Forms;
 using System.Data;
 using FuncionesCom;
 using Balanza = ComunicacionesBalPC.ComunicacionesL.Balanza;
-using PN;
 
 
 namespace ComunicacionesBalPC.ComunicacionesL

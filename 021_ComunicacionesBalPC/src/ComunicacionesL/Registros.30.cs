@@ -20,7 +20,7 @@ using System.Collections;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
-using Balanza;
+using static ComunicacionesBalPC.ComunicacionesL.Balanza;
 namespace ComunicacionesBalPC.ComunicacionesL
 {
     public partial class Registros

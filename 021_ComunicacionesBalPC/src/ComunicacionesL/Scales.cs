@@ -10,9 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using MySql.Data.MySqlClient;
-using ComunicacionesL.SQLManager;
 using ComunicacionesBalPC;
-using ComunicacionesBalPC.Scales_;
 
 namespace ComunicacionesBalPC.ComunicacionesL
 {

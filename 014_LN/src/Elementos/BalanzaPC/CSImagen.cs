@@ -4,7 +4,6 @@ using System.Drawing;
 using LN.Designs;
 using System.IO;
 using LN;
-using PnP_Weighing_NET_Library_CS_SRC;
 
 namespace LN.Elementos.BalanzaPC
 {

@@ -9,7 +9,6 @@
  */
 using System;
 using System.Text;
-using LN.Interfaces;
 using LN.Designs;
 using System.Drawing;
 using LN.Fonts;

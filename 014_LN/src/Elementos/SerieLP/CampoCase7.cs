@@ -5,7 +5,6 @@
  * selection state and draws only text that does not contain more than one line.
  */
 using System;
-using LN.Interfaces;
 using LN.Designs;
 using System.Drawing;
 using LN.Fonts;

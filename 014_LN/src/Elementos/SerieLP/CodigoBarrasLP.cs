@@ -13,14 +13,9 @@ using System.Drawing;
 using BD;
 using System.ComponentModel;
 using BarcodeLib;
-using LN.Csv;
 using LN.Elementos;
-using LN.Englishes;
-using LN.Designs.Colores;
 using LN.Designs;
-using LN.Resources;
-using LN.Utils;
-using LN.Designs.Balanza;
+using static LN.Designs.Balanza;
 
 namespace LN.Elementos.SerieLP {	
         /// <summary>

@@ -1,0 +1,31 @@
+#!/usr/bin/env bash
+# Builds the whole suite and runs every test project of Suite.sln under Mono and Xvfb.
+# Last line: "N passed, N failed".
+set -uo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+bash .ci/mariadb.sh >/dev/null || { echo "MariaDB did not start"; exit 1; }
+[ -n "$(ls stubs/native/*.c 2>/dev/null)" ] && { make -s -C stubs/native || exit 1; }
+dotnet build Suite.sln -nologo -v q -clp:ErrorsOnly || exit 1
+if [ -z "${DISPLAY:-}" ]; then
+  Xvfb :97 -screen 0 1024x768x24 >/dev/null 2>&1 & XVFB=$!
+  export DISPLAY=:97; sleep 1
+fi
+runner=$(ls "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+rm -rf tests/results; mkdir -p tests/results
+status=0
+for proj in $(grep -o 'tests[\\/][A-Za-z.]*Tests[\\/][A-Za-z.]*\.csproj' Suite.sln | tr '\\' '/'); do
+  name=$(basename "$proj" .csproj)
+  (cd "tests/bin/$name" && timeout 1200 mono "$runner" "$name.dll" -noshadow -parallel none \
+     -xml "../../results/$name.xml") || status=1
+done
+python3 - <<'PY'
+import glob, xml.etree.ElementTree as ET
+p = f = 0
+for x in glob.glob("tests/results/*.xml"):
+    for a in ET.parse(x).getroot().iter("assembly"):
+        p += int(a.get("passed", 0)); f += int(a.get("failed", 0)) + int(a.get("errors", 0))
+print(f"{p} passed, {f} failed")
+PY
+[ -n "${XVFB:-}" ] && kill $XVFB 2>/dev/null
+exit $status

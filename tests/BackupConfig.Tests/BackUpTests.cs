@@ -1,0 +1,29 @@
+using System.IO;
+using BackupConfig;
+using Xunit;
+
+public class BackUpTests
+{
+    const string Valido = "<?xml version=\"1.0\"?><configuration><connectionStrings><add name=\"cnnString\" connectionString=\"server=127.0.0.1\"/></connectionStrings></configuration>";
+
+    [Fact]
+    public void ComprobarConfig_guarda_copia_del_valido_y_restaura_el_roto()
+    {
+        string carpeta = Path.Combine(Path.GetTempPath(), "bkcfg" + Path.GetRandomFileName());
+        Directory.CreateDirectory(carpeta);
+        string fichero = Path.Combine(carpeta, "RGI.exe.config");
+        File.WriteAllText(fichero, Valido);
+
+        BackUp.ComprobarConfig(fichero);
+        Assert.Equal(Valido, File.ReadAllText(Path.Combine(carpeta, "BackupConfig", "RGI.exe.config")));
+
+        File.WriteAllText(fichero, "<configuration><connectionStrings>");
+        BackUp.ComprobarConfig(fichero);
+        Assert.Equal(Valido, File.ReadAllText(fichero));
+
+        File.Delete(fichero);
+        BackUp.ComprobarXMLScaleConfig(fichero);
+        Assert.Equal(Valido, File.ReadAllText(fichero));
+        Directory.Delete(carpeta, true);
+    }
+}

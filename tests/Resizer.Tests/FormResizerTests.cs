@@ -1,0 +1,35 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Resizer;
+using Xunit;
+
+public class FormResizerTests
+{
+    static Form Redimensionar(Size tamanioReal, out Label etiqueta)
+    {
+        var form = new Form { Size = new Size(400, 300), Font = new Font(FontFamily.GenericSansSerif, 16f) };
+        etiqueta = new Label { Text = "Peso", Font = new Font(FontFamily.GenericSansSerif, 16f) };
+        form.Controls.Add(etiqueta);
+        var resizer = new FormResizer { FormRedimensionar = form, TamanioReal = tamanioReal, TamanioMinimoFuente = 6 };
+        resizer.BeginInit();
+        resizer.EndInit();
+        return form;
+    }
+
+    [Fact]
+    public void Un_formulario_mayor_que_la_pantalla_se_reduce_con_sus_fuentes()
+    {
+        Size pantalla = Screen.PrimaryScreen.Bounds.Size;
+        Form form = Redimensionar(new Size(pantalla.Width * 2, pantalla.Height * 2), out Label etiqueta);
+        Assert.Equal(new Size(200, 150), form.Size);
+        Assert.True(etiqueta.Font.Size < 16f);
+    }
+
+    [Fact]
+    public void Un_formulario_que_cabe_se_deja_igual()
+    {
+        Form form = Redimensionar(Screen.PrimaryScreen.Bounds.Size, out Label etiqueta);
+        Assert.Equal(new Size(400, 300), form.Size);
+        Assert.Equal(16f, etiqueta.Font.Size);
+    }
+}
