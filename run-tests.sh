@@ -14,7 +14,7 @@ fi
 runner=$(ls "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 rm -rf tests/results; mkdir -p tests/results
 status=0
-for proj in $(grep -o 'tests[\\/][A-Za-z.]*Tests[\\/][A-Za-z.]*\.csproj' Suite.sln | tr '\\' '/'); do
+for proj in $(grep -o 'tests[\\/][A-Za-z0-9.]*Tests[\\/][A-Za-z0-9.]*\.csproj' Suite.sln | tr '\\' '/'); do
   name=$(basename "$proj" .csproj)
   (cd "tests/bin/$name" && timeout 1200 mono "$runner" "$name.dll" -noshadow -parallel none \
      -xml "../../results/$name.xml") || status=1

@@ -1,7 +1,10 @@
 #!/usr/bin/env python3
 """Writes a .resx: strings (name=text) and blank PNG placeholder images (name:WxH).
 
-usage: resx.py OUT.resx [name=text ...] [name:WxH ...] [name:icon]
+usage: resx.py OUT.resx [name=text ...] [name:WxH ...] [name:icon] [@X.Designer.cs ...]
+@X.Designer.cs takes every key of a strongly-typed resource class: a string gets the text of its
+"Looks up a localized string similar to" comment, else the key itself; an image, a blank 64x64 one.
+%X.cs takes every resources.GetObject/GetString key of a form's InitializeComponent.
 A blank image stands for a picture that the first commit did not ship.
 """
 import base64, struct, sys, zlib
@@ -27,8 +30,35 @@ HEAD = """<?xml version="1.0" encoding="utf-8"?>
 """
 BIN = '  <data name="{}" type="{}" mimetype="application/x-microsoft.net.object.bytearray.base64"><value>{}</value></data>\n'
 
-out = [HEAD]
+import re
+def designer(path):
+    text = open(path, encoding="utf-8-sig", errors="replace").read()
+    for m in re.finditer(r'(?:((?:\s*///[^\n]*\n)+)\s*)?(?:public|internal) static (\S+) (\w+)\s*\{\s*get\s*\{[^}]*?Get(String|Object)\("([^"]+)"', text):
+        doc, tipo, _, clase, clave = m.groups()
+        if clase == "String":
+            t = re.search(r"similar to (.*?)\.?\s*///\s*</summary>", re.sub(r"\s*///\s*", " /// ", doc or ""), re.S)
+            v = t.group(1).replace(" /// ", "\n") if t else clave
+            yield clave + "=" + v.replace("&lt;", "<").replace("&gt;", ">").replace("&amp;", "&")
+        else:
+            yield clave + (":icon" if tipo.endswith("Icon") else ":64x64")
+
+def formulario(path):
+    text = open(path, encoding="utf-8-sig", errors="replace").read()
+    for m in re.finditer(r'(?:\(\(([\w.]+)\)\()?resources\.Get(Object|String)\("([^"]+)"\)', text):
+        tipo, clase, clave = m.groups()
+        if clase == "String":
+            yield clave + "=" + clave
+        elif tipo and tipo.endswith("Icon"):
+            yield clave + ":icon"
+        elif tipo and (tipo.endswith("Image") or tipo.endswith("Bitmap")):
+            yield clave + ":64x64"
+
+args = []
 for arg in sys.argv[2:]:
+    args.extend(designer(arg[1:]) if arg.startswith("@") else formulario(arg[1:]) if arg.startswith("%") else [arg])
+args = list(dict.fromkeys(args))
+out = [HEAD]
+for arg in args:
     if "=" in arg:
         k, v = arg.split("=", 1)
         out.append('  <data name="{}" xml:space="preserve"><value>{}</value></data>\n'.format(escape(k, {'"': "&quot;"}), escape(v)))

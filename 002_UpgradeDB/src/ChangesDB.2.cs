@@ -17,7 +17,7 @@ namespace UpgradeDB
     /// schema: columns named in AFTER clauses, columns being dropped, and the old sys_logos columns
     /// read during the copy.
     /// </summary>
-    internal class ChangesDB
+    internal partial class ChangesDB
     {
         /// <summary>
         /// Returns the 106→107 script. It swaps two maintenance menu entries, adds a keyboard

@@ -16,7 +16,7 @@ namespace UpgradeDB
     /// Holds only the static builder below. Because no access modifier is given, the class is
     /// internal to its assembly. It keeps no state between calls.
     /// </summary>
-    class ChangesDB
+    partial class ChangesDB
     {
         /// <summary>
         /// Returns every statement concatenated, each ending in its own semicolon, with no line

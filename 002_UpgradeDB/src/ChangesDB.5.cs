@@ -30,7 +30,7 @@ namespace UpgradeDB
             // strPathCDA "C:\App\CDA".
             string strAppDir = Application.StartupPath;
             string strBaseDir = new DirectoryInfo(strAppDir).Name;
-            string strPathSinBin = strAppDir.Remove(strAppDir.LastIndexOf(@"\" + strBaseDir), strBaseDir.Length + 1);
+            string strPathSinBin = strAppDir.Remove(strAppDir.LastIndexOf(Path.DirectorySeparatorChar + strBaseDir), strBaseDir.Length + 1);
             string strPathDFS = strPathSinBin + @"\DFS";
             string strPathCDA = strPathSinBin + @"\CDA";
 

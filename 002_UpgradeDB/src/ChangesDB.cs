@@ -18,7 +18,7 @@ namespace UpgradeDB
     /// Holds no state. Every method is static and builds its own StringBuilder, so the calls don't
     /// depend on each other, while running their output is what must follow version order.
     /// </summary>
-    internal class ChangesDB
+    internal partial class ChangesDB
     {
         /// <summary>
         /// Adds one nullable column, so existing rows of dat_importacion_campos get NULL. Running

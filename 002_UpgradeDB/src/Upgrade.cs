@@ -83,11 +83,11 @@ namespace UpgradeDB
 
         /// <summary>
         /// Entry point, called on the UI thread. The connection string is parsed and stored for the
-        /// shared data access layer. The out flag reports whether the marker columns were found; it
+        /// shared data access layer. The ref flag reports whether the marker columns were found; it
         /// is false whenever the flag check failed or found another upgrade running. The call does
         /// not return until the worker has finished or its window has been closed.
         /// </summary>
-        public static RESULT UpgradeDatabase(string cadenaconexion_, ResourceManager resource_, out bool marcaLANLAREL)
+        public static RESULT UpgradeDatabase(string cadenaconexion_, ResourceManager resource_, ref bool marcaLANLAREL)
         {
             // Stored in a static field so that UpgradeThread, which takes no arguments, can build
             // its progress messages from the same resources.
@@ -106,9 +106,8 @@ namespace UpgradeDB
             else
                 titulo = resource.GetString("ActualizableDB");
 
-            // Assigned before the try block because an out parameter must have a value on every
-            // return path, including the UPGRADING and exception paths that never reach the marker
-            // check.
+            // Reset before the try block, so the UPGRADING and exception paths that never reach
+            // the marker check report false.
             marcaLANLAREL = false;
             try
             {
@@ -394,7 +393,7 @@ namespace UpgradeDB
                             // version so that GetVersionDll reaches it.
                             case 102:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 102 to 103...";
+                                    frm.Texto = "Updating database version 102 to 103...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -407,7 +406,7 @@ namespace UpgradeDB
                                 break;
                             case 103:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 103 to 104...";
+                                    frm.Texto = "Updating database version 103 to 104...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -420,7 +419,7 @@ namespace UpgradeDB
                                 break;
                             case 104:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 104 to 105...";
+                                    frm.Texto = "Updating database version 104 to 105...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -433,7 +432,7 @@ namespace UpgradeDB
                                 break;
                             case 105:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 105 to 106...";
+                                    frm.Texto = "Updating database version 105 to 106...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -446,7 +445,7 @@ namespace UpgradeDB
                                 break;
                             case 106:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 106 to 107...";
+                                    frm.Texto = "Updating database version 106 to 107...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -459,7 +458,7 @@ namespace UpgradeDB
                                 break;
                             case 107:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 107 to 108...";
+                                    frm.Texto = "Updating database version 107 to 108...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -472,7 +471,7 @@ namespace UpgradeDB
                                 break;
                             case 108:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 108 to 109...";
+                                    frm.Texto = "Updating database version 108 to 109...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -485,7 +484,7 @@ namespace UpgradeDB
                                 break;
                             case 109:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 109 to 110...";
+                                    frm.Texto = "Updating database version 109 to 110...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -498,7 +497,7 @@ namespace UpgradeDB
                                 break;
                             case 110:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 110 to 111...";
+                                    frm.Texto = "Updating database version 110 to 111...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -511,7 +510,7 @@ namespace UpgradeDB
                                 break;
                             case 111:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 111 to 112...";
+                                    frm.Texto = "Updating database version 111 to 112...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -524,7 +523,7 @@ namespace UpgradeDB
                                 break;
                             case 112:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 112 to 113...";
+                                    frm.Texto = "Updating database version 112 to 113...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -537,7 +536,7 @@ namespace UpgradeDB
                                 break;
                             case 113:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 113 to 114...";
+                                    frm.Texto = "Updating database version 113 to 114...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -550,7 +549,7 @@ namespace UpgradeDB
                                 break;
                             case 114:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 114 to 115...";
+                                    frm.Texto = "Updating database version 114 to 115...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -563,7 +562,7 @@ namespace UpgradeDB
                                 break;
                             case 115:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 115 to 116...";
+                                    frm.Texto = "Updating database version 115 to 116...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -576,7 +575,7 @@ namespace UpgradeDB
                                 break;
                             case 116:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 116 to 117...";
+                                    frm.Texto = "Updating database version 116 to 117...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -589,7 +588,7 @@ namespace UpgradeDB
                                 break;
                             case 117:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 117 to 118...";
+                                    frm.Texto = "Updating database version 117 to 118...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -602,7 +601,7 @@ namespace UpgradeDB
                                 break;
                             case 118:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 118 to 119...";
+                                    frm.Texto = "Updating database version 118 to 119...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -615,7 +614,7 @@ namespace UpgradeDB
                                 break;
                             case 119:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 119 to 120...";
+                                    frm.Texto = "Updating database version 119 to 120...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -631,7 +630,7 @@ namespace UpgradeDB
                             // "VERSION 120 TO 123".
                             case 120:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 120 to 121...";
+                                    frm.Texto = "Updating database version 120 to 121...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -644,7 +643,7 @@ namespace UpgradeDB
                                 break;
                             case 121:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 121 to 122...";
+                                    frm.Texto = "Updating database version 121 to 122...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -657,7 +656,7 @@ namespace UpgradeDB
                                 break;
                             case 122:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 122 to 123...";
+                                    frm.Texto = "Updating database version 122 to 123...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -670,7 +669,7 @@ namespace UpgradeDB
                                 break;
                             case 123:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 123 to 124...";
+                                    frm.Texto = "Updating database version 123 to 124...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -683,7 +682,7 @@ namespace UpgradeDB
                                 break;
                             case 124:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 124 to 125...";
+                                    frm.Texto = "Updating database version 124 to 125...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -696,7 +695,7 @@ namespace UpgradeDB
                                 break;
                             case 125:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 125 to 126...";
+                                    frm.Texto = "Updating database version 125 to 126...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -709,7 +708,7 @@ namespace UpgradeDB
                                 break;
                             case 126:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 126 to 127...";
+                                    frm.Texto = "Updating database version 126 to 127...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -722,7 +721,7 @@ namespace UpgradeDB
                                 break;
                             case 127:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 127 to 128...";
+                                    frm.Texto = "Updating database version 127 to 128...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -735,7 +734,7 @@ namespace UpgradeDB
                                 break;
                             case 128:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 128 to 129...";
+                                    frm.Texto = "Updating database version 128 to 129...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -748,7 +747,7 @@ namespace UpgradeDB
                                 break;
                             case 129:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 129 to 130...";
+                                    frm.Texto = "Updating database version 129 to 130...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -761,7 +760,7 @@ namespace UpgradeDB
                                 break;
                             case 130:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 130 to 131...";
+                                    frm.Texto = "Updating database version 130 to 131...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -774,7 +773,7 @@ namespace UpgradeDB
                                 break;
                             case 131:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 131 to 132...";
+                                    frm.Texto = "Updating database version 131 to 132...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -787,7 +786,7 @@ namespace UpgradeDB
                                 break;
                             case 132:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 132 to 133...";
+                                    frm.Texto = "Updating database version 132 to 133...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -800,7 +799,7 @@ namespace UpgradeDB
                                 break;
                             case 133:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 133 to 134...";
+                                    frm.Texto = "Updating database version 133 to 134...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -813,7 +812,7 @@ namespace UpgradeDB
                                 break;
                             case 134:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 134 to 135...";
+                                    frm.Texto = "Updating database version 134 to 135...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -826,7 +825,7 @@ namespace UpgradeDB
                                 break;
                             case 135:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 135 to 136...";
+                                    frm.Texto = "Updating database version 135 to 136...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -839,7 +838,7 @@ namespace UpgradeDB
                                 break;
                             case 136:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 136 to 137...";
+                                    frm.Texto = "Updating database version 136 to 137...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -852,7 +851,7 @@ namespace UpgradeDB
                                 break;
                             case 137:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 137 to 138...";
+                                    frm.Texto = "Updating database version 137 to 138...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -865,7 +864,7 @@ namespace UpgradeDB
                                 break;
                             case 138:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 138 to 139...";
+                                    frm.Texto = "Updating database version 138 to 139...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -878,7 +877,7 @@ namespace UpgradeDB
                                 break;
                             case 139:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 139 to 140...";
+                                    frm.Texto = "Updating database version 139 to 140...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -894,7 +893,7 @@ namespace UpgradeDB
                             // same run.
                             case 140:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 140 to 141...";
+                                    frm.Texto = "Updating database version 140 to 141...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -907,7 +906,7 @@ namespace UpgradeDB
                                 break;
                             case 141:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 141 to 142...";
+                                    frm.Texto = "Updating database version 141 to 142...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -920,7 +919,7 @@ namespace UpgradeDB
                                 break;
                             case 142:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 142 to 143...";
+                                    frm.Texto = "Updating database version 142 to 143...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -933,7 +932,7 @@ namespace UpgradeDB
                                 break;
                             case 143:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 143 to 144...";
+                                    frm.Texto = "Updating database version 143 to 144...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -946,7 +945,7 @@ namespace UpgradeDB
                                 break;
                             case 144:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 144 to 145...";
+                                    frm.Texto = "Updating database version 144 to 145...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -959,7 +958,7 @@ namespace UpgradeDB
                                 break;
                             case 145:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 145 to 146...";
+                                    frm.Texto = "Updating database version 145 to 146...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -972,7 +971,7 @@ namespace UpgradeDB
                                 break;
                             case 146:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 146 to 147...";
+                                    frm.Texto = "Updating database version 146 to 147...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -985,7 +984,7 @@ namespace UpgradeDB
                                 break;
                             case 147:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 147 to 148...";
+                                    frm.Texto = "Updating database version 147 to 148...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -998,7 +997,7 @@ namespace UpgradeDB
                                 break;
                             case 148:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 148 to 149...";
+                                    frm.Texto = "Updating database version 148 to 149...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1011,7 +1010,7 @@ namespace UpgradeDB
                                 break;
                             case 149:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 149 to 150...";
+                                    frm.Texto = "Updating database version 149 to 150...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1024,7 +1023,7 @@ namespace UpgradeDB
                                 break;
                             case 150:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 150 to 151...";
+                                    frm.Texto = "Updating database version 150 to 151...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1037,7 +1036,7 @@ namespace UpgradeDB
                                 break;
                             case 151:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 151 to 152...";
+                                    frm.Texto = "Updating database version 151 to 152...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1050,7 +1049,7 @@ namespace UpgradeDB
                                 break;
                             case 152:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 152 to 153...";
+                                    frm.Texto = "Updating database version 152 to 153...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1063,7 +1062,7 @@ namespace UpgradeDB
                                 break;
                             case 153:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 153 to 154...";
+                                    frm.Texto = "Updating database version 153 to 154...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1076,7 +1075,7 @@ namespace UpgradeDB
                                 break;
                             case 154:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 154 to 155...";
+                                    frm.Texto = "Updating database version 154 to 155...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1089,7 +1088,7 @@ namespace UpgradeDB
                                 break;
                             case 155:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 155 to 156...";
+                                    frm.Texto = "Updating database version 155 to 156...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1102,7 +1101,7 @@ namespace UpgradeDB
                                 break;
                             case 156:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 156 to 157...";
+                                    frm.Texto = "Updating database version 156 to 157...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1115,7 +1114,7 @@ namespace UpgradeDB
                                 break;
                             case 157:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 157 to 158...";
+                                    frm.Texto = "Updating database version 157 to 158...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1128,7 +1127,7 @@ namespace UpgradeDB
                                 break;
                             case 158:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 158 to 159...";
+                                    frm.Texto = "Updating database version 158 to 159...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1141,7 +1140,7 @@ namespace UpgradeDB
                                 break;
                             case 159:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 159 to 160...";
+                                    frm.Texto = "Updating database version 159 to 160...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1154,7 +1153,7 @@ namespace UpgradeDB
                                 break;
                             case 160:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 160 to 161...";
+                                    frm.Texto = "Updating database version 160 to 161...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1167,7 +1166,7 @@ namespace UpgradeDB
                                 break;
                             case 161:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 161 to 162...";
+                                    frm.Texto = "Updating database version 161 to 162...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1180,7 +1179,7 @@ namespace UpgradeDB
                                 break;
                             case 162:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 162 to 163...";
+                                    frm.Texto = "Updating database version 162 to 163...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1193,7 +1192,7 @@ namespace UpgradeDB
                                 break;
                             case 163:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 163 to 164...";
+                                    frm.Texto = "Updating database version 163 to 164...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1206,7 +1205,7 @@ namespace UpgradeDB
                                 break;
                             case 164:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 164 to 165...";
+                                    frm.Texto = "Updating database version 164 to 165...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1219,7 +1218,7 @@ namespace UpgradeDB
                                 break;
                             case 165:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 165 to 166...";
+                                    frm.Texto = "Updating database version 165 to 166...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1232,7 +1231,7 @@ namespace UpgradeDB
                                 break;
                             case 166:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 166 to 167...";
+                                    frm.Texto = "Updating database version 166 to 167...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1245,7 +1244,7 @@ namespace UpgradeDB
                                 break;
                             case 167:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 167 to 168...";
+                                    frm.Texto = "Updating database version 167 to 168...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1258,7 +1257,7 @@ namespace UpgradeDB
                                 break;
                             case 168:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 168 to 169...";
+                                    frm.Texto = "Updating database version 168 to 169...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1271,7 +1270,7 @@ namespace UpgradeDB
                                 break;
                             case 169:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 169 to 170...";
+                                    frm.Texto = "Updating database version 169 to 170...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1284,7 +1283,7 @@ namespace UpgradeDB
                                 break;
                             case 170:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 170 to 171...";
+                                    frm.Texto = "Updating database version 170 to 171...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1297,7 +1296,7 @@ namespace UpgradeDB
                                 break;
                             case 171:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 171 to 172...";
+                                    frm.Texto = "Updating database version 171 to 172...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1310,7 +1309,7 @@ namespace UpgradeDB
                                 break;
                             case 172:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 172 to 173...";
+                                    frm.Texto = "Updating database version 172 to 173...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");
@@ -1326,7 +1325,7 @@ namespace UpgradeDB
                             // store that version.
                             case 173:
                                 if (resource == null)
-                                    frm.Text = "Updating database version 173 to 174...";
+                                    frm.Texto = "Updating database version 173 to 174...";
                                 else
                                 {
                                     mensaje = resource.GetString("ActualizandoDB");

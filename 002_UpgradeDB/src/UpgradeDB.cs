@@ -24,7 +24,7 @@ namespace UpgradeDB
 {
     #region CLASSES
 
-    internal class ChangesDB
+    internal partial class ChangesDB
     {
 
         #region USE
@@ -54,7 +54,7 @@ namespace UpgradeDB
                 // and differs only in the Database value set before each ToString.
                 MySqlConnectionStringBuilder builder = AccesoDatosGenerico.Cadenaconexion;
                 builder.UserID = "root";
-                if (builder.Contains("provider"))
+                if (builder.ContainsKey("provider"))
                     builder.Remove("provider");
                 builder.Database = nombrebdorigen;
                 conexionOrigen = new MySqlConnection(builder.ToString());

@@ -539,15 +539,15 @@ namespace Mantenimientos
 
                 switch (mAccess.Estado)
                 {
-                    case ModuleAccess.ESTADO.Correcto:
-                    case ModuleAccess.ESTADO.RenovacionValida:
+                    case ModuleAccess.ESTADO.ACTIVADO:
+                    case ModuleAccess.ESTADO.GRATIS:
                         eu.estado = ACTIVADO;
                         break;
-                    case ModuleAccess.ESTADO.PrimerUso:
+                    case ModuleAccess.ESTADO.PRUEBA:
                         eu.estado = PRUEBA;
                         break;
-                    case ModuleAccess.ESTADO.NoRenovado:
-                    case ModuleAccess.ESTADO.Caducada:
+                    case ModuleAccess.ESTADO.ERROR:
+                    case ModuleAccess.ESTADO.NO_ACTIVADO:
                         eu.estado = NOACTIVADO;
                         break;
                 }
@@ -627,7 +627,7 @@ namespace Mantenimientos
                         // This is the pending code stored when the request was made. An empty
                         // value raises SinLicenciaRegistradaException, whose Message the first
                         // catch shows.
-                        string licencia = ManagementLicenses.ModuleAccess.LeerRegistroNoEncriptado("DFS", "LicenseTMPoffLine");
+                        string licencia = ManagementLicenses.ModuleAccess.LeerRegistroNoEncriptado("DFS", "LicenseTMPoffline");
 
                         if (licencia.Length == 0)
                         {
@@ -669,7 +669,7 @@ namespace Mantenimientos
 
                             txtLicencias.Text = "";
 
-                            BorrarCodigoLicencia("DFS", "LicenseTMPoffLine");
+                            BorrarCodigoLicencia("DFS", "LicenseTMPoffline");
                         }
                         else
                         {
@@ -677,7 +677,7 @@ namespace Mantenimientos
                             // written back as the current Licencia and displayed.
                             li.mensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("ArchivoNoValido");
 
-                            GuardarCodigoLicencia(ManagementLicenses.ModuleAccess.LeerRegistroNoEncriptado("DFS", "LicenseTMPoffLine"));
+                            GuardarCodigoLicencia(ManagementLicenses.ModuleAccess.LeerRegistroNoEncriptado("DFS", "LicenseTMPoffline"));
                         }
 
                     }

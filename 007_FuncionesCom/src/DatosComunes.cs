@@ -208,6 +208,16 @@ namespace FuncionesCom
             set { bDFS = value; }
         }
 
+        /// <summary>
+        /// Set by the programs of the LANLAREL flavour: sales logs and inventory files per ticket.
+        /// </summary>
+        public static bool LANLAREL { get; set; }
+
+        /// <summary>
+        /// Decimals of the unit weight read from a sale line.
+        /// </summary>
+        public enum DecimalesPesadoUnitario { DECIMALES_0 = 0 }
+
         public static bool CulturaPersa
         {
             get

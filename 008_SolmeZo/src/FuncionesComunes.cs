@@ -14,7 +14,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Globalization;
 using GarbeLor;
-using GarbeLor.ConfigurationHelper;
 using System.Runtime.InteropServices;
 using System.Configuration;
 using ComunicacionesBalPC;
@@ -22,7 +21,6 @@ using System.Data.SqlClient;
 using DevExpress.XtraPrinting;
 using System.Drawing;
 using MySql.Data.MySqlClient;
-using DevExpress.XtraPrinting.Drawing;
 
 
 namespace SolmeZo

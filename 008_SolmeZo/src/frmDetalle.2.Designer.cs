@@ -1,5 +1,4 @@
 using GarbeLor.OtherControls;
-using GarbeLor.Utils;
 using DevExpress.XtraEditors;
 using System;
 using System.Collections.Generic;

@@ -16,11 +16,8 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Grid.EditForm.Helpers;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Flyout;
-using DevExpress.XtraGrid.FilterEditor;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
@@ -31,7 +28,6 @@ using Formato;
 using System.Drawing;
 using DevExpress.XtraEditors.Controls;
 using System.Drawing.Imaging;
-using DevExpress.XtraEditors.ButtonPanel;
 using System.Linq;
 
 namespace SolmeZo

@@ -18,15 +18,11 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.Data;
 using Formato;
 using DevExpress.Utils;
-using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 using ComunicacionesBalPC.ComunicacionesL;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraGrid.Views.Card.ViewInfo;
 using System.Diagnostics;
-using Company.ComunicacionB2B.Listeners;
 using DevExpress.Data;
-using DevExpress.Printing;
 
 namespace SolmeZo
 {

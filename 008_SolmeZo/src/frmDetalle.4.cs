@@ -18,7 +18,6 @@ using DevExpress.XtraGrid.Columns;
 using System.IO;
 using DevExpress.XtraGrid.Views.Grid;
 using GarbeLor;
-using DevExpress.XtraGrid.Views.Grid.Handler;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 

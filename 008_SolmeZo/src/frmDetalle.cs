@@ -18,17 +18,13 @@ using System.Windows.Forms;
 
 using System.Resources;
 
-using GarbeLor.LogicaNegocios;
 
-using GarbeLor.XtraReportes;
 using GarbeLor;
 using GarbeLor.OtherControls;
 
 using System.Collections;
 using System.Collections.Generic;
-using AqConexionBalanzaPC;
 
-using Company.MyLinqDataContext;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Data;
@@ -38,7 +34,6 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraExport.Xls;
 using DevExpress.XtraGrid.Columns;
 
 #endregion

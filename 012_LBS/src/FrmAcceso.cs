@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using LBS.DataScan;
-using LBS.Sockets;
 
 namespace LBS
 {

@@ -22,7 +22,6 @@ using System.Threading;
 using System.IO;
 
 using LBS.Controls;
-using LBS.SystemConfig;
 
 namespace LBS
 {
@@ -328,9 +327,9 @@ namespace LBS
                 }
                 else
                 {
-                    CustomMessageBox.Show(LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("errAbrirConexion1") + "\n" + 
-                        LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("errAbrirConexion2")
-                        .Replace("*", myScales[0].IpAddress), LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                    CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("errAbrirConexion1") + "\n" + 
+                        LBS.AccesoMensajes.ObtenerTraduccion("errAbrirConexion2")
+                        .Replace("*", myScales[0].IpAddress), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     this.Close();
@@ -340,7 +339,7 @@ namespace LBS
             {
                 // Any exception from loading the grids or starting the operation ends up here, and
                 // the form is closed.
-                CustomMessageBox.Show(ex.Message, LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                CustomMessageBox.Show(ex.Message, LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 this.Close();
@@ -371,7 +370,7 @@ namespace LBS
             }
             catch (Exception ex)
             {
-                CustomMessageBox.Show(ex.Message, LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                CustomMessageBox.Show(ex.Message, LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -384,7 +383,7 @@ namespace LBS
             }
             catch (Exception ex)
             {
-                CustomMessageBox.Show(ex.Message, LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                CustomMessageBox.Show(ex.Message, LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -397,7 +396,7 @@ namespace LBS
             }
             catch (Exception ex)
             {
-                CustomMessageBox.Show(ex.Message, LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                CustomMessageBox.Show(ex.Message, LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -487,8 +486,8 @@ namespace LBS
                                 frmProgreso.ComunicacionFinalizada();
                             }
 
-                            CustomMessageBox.Show(LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("NoBackup"),
-                                LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
+                            CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoBackup"),
+                                LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
 
                             break;
                         }
@@ -544,7 +543,7 @@ namespace LBS
             }
             catch (Exception ex)
             {
-                CustomMessageBox.Show(ex.Message, LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                CustomMessageBox.Show(ex.Message, LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 // The exception is thrown again after its message, so Load's catch also runs and
@@ -822,15 +821,15 @@ namespace LBS
                                         // only with its PB record. noneRegister is 1 and
                                         // recibidoUltimoRegistro is true, so this message appears
                                         // even though totalRegisters is 1.
-                                        CustomMessageBox.Show(LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("NoRegistros"),
-                                        LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
+                                        CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoRegistros"),
+                                        LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
                                     }
                                 }
                                 else
                                 {
-                                    CustomMessageBox.Show(LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("NoBackup") + "." + "\n" +
-                                        LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("ComprobarLbs"),
-                                        LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
+                                    CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoBackup") + "." + "\n" +
+                                        LBS.AccesoMensajes.ObtenerTraduccion("ComprobarLbs"),
+                                        LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
                                 }
                             }
                         }
@@ -855,8 +854,8 @@ namespace LBS
                                 }
                                 else
                                 {
-                                    CustomMessageBox.Show(LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("NoBackup"),
-                                        LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
+                                    CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoBackup"),
+                                        LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
                                 }
                             }
                         }
@@ -878,7 +877,7 @@ namespace LBS
             {
                 // On an exception the message box is shown from the reader thread. The cancel
                 // button is then disabled, and the row keeps the last read code.
-                CustomMessageBox.Show(ex.Message, LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                CustomMessageBox.Show(ex.Message, LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 frmProgreso.SetBotonCancelar(false);
@@ -905,7 +904,7 @@ namespace LBS
                 else
                 {
                     CustomMessageBox.Show("NoRegistrosBackup",
-                                        LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
+                                        LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
                 }
             }
         }
@@ -950,15 +949,15 @@ namespace LBS
             catch (Exception ex)
             {
                 //Si el error es que he cancelado lanzo la excepción para salir sin darle más vueltas 
-                if (ex.Message.Equals(LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("UserClosed")))
+                if (ex.Message.Equals(LBS.AccesoMensajes.ObtenerTraduccion("UserClosed")))
                 {
                     // The translated "UserClosed" message is passed on unchanged. Any other
                     // failure is replaced by a message naming the file and the line counter.
                     throw ex;
                 }
 
-                throw new Exception(LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("ErrFichero") + " " +
-                filename + ". " + LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("ErrLineaFichero") + " " + contador);
+                throw new Exception(LBS.AccesoMensajes.ObtenerTraduccion("ErrFichero") + " " +
+                filename + ". " + LBS.AccesoMensajes.ObtenerTraduccion("ErrLineaFichero") + " " + contador);
             }
         }
 
@@ -1058,12 +1057,12 @@ namespace LBS
 
             if (result.ToLower() == "no comml.dll")
             {
-                CustomMessageBox.Show(LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("NoCore"), LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoCore"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else if (result.ToLower() != "ok")
             {
-                CustomMessageBox.Show(LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("BalanzasNoComunicar") + ": " + result, LBS.SystemConfig.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("BalanzasNoComunicar") + ": " + result, LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

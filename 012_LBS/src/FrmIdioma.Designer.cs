@@ -1,5 +1,4 @@
 using System;
-using LBS.Data.DAO.System;
 namespace LBS
 {
     partial class FrmIdioma

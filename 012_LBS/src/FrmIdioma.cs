@@ -12,11 +12,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Resources;
 using LBS.Controls;
-using LBS.Data.DAO.Objects;
-using LBS.Data.DAO.System;
-using LBS.Data.DataBase;
-using LBS.Controls.Form_Aux.Library;
-using LBS.Display;
 
 namespace LBS
 {

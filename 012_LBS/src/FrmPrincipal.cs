@@ -11,8 +11,6 @@ using System;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using LBS.Generales;
-using LBS.Controles;
 using LBS.Controls;
 using DevExpress.XtraRichEdit.Commands;
 
@@ -72,7 +70,7 @@ namespace LBS
 
         /// <summary>
         /// Clears and rebuilds the menu, so calling it again after a language change does not
-        /// duplicate items. Roles other than ADMINISTRADOR get an empty menu.
+        /// duplicate items. General, the administrator, gets the configuration menu.
         /// </summary>
         private void CargarMenu()
         {
@@ -81,7 +79,7 @@ namespace LBS
             Usuario.ClaveUsuario claveUsuario = Globales.UsuarioActual.pClaveUsuario;
             switch (claveUsuario)
             {
-                case Usuario.ClaveUsuario.ADMINISTRADOR:
+                case Usuario.ClaveUsuario.General:
                     { // CONFIGURACION LBS 
                         string mensColor = AccesoMensajes.ObtenerTraduccion("ConfiguracionLBS");
                         // Puts the alternate brand name in place of "LBS" in the translated

@@ -86,6 +86,12 @@ namespace LBS
         public static string fileDatosComunicar = @"\ComData.xml";
         public static string LBS_Valrorex = @"S61BS";
 
+        /// <summary>
+        /// Ports of a scale that ComData.xml does not give: the scale sends on 3001 and listens on 3000.
+        /// </summary>
+        public const int DEFAULT_TX_PORT = 3001;
+        public const int DEFAULT_RX_PORT = 3000;
+
         #region BackUps y Restore
 
         public static string directoryBCKFiles = @"\Backups";

@@ -66,11 +66,11 @@ namespace LBS
                 // Entry layout: date and time, a localized heading, the message, the call stack
                 // only when one is given, then a dashed separator line.
                 sEscribeLog.AppendLine(DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString());
-                sEscribeLog.AppendLine(LBS.Traducciones.AccesoMensajes.ObtenerTraduccion("ErrorAplicacion"));
-                sEscribeLog.AppendLine(LBS.Traducciones.AccesoMensajes.ObtenerTraduccion("MsgError") + LBS.Traducciones.AccesoMensajes.ObtenerTraduccion("DosPuntos") + " " + sMensajeError);
+                sEscribeLog.AppendLine(LBS.AccesoMensajes.ObtenerTraduccion("ErrorAplicacion"));
+                sEscribeLog.AppendLine(LBS.AccesoMensajes.ObtenerTraduccion("MsgError") + LBS.AccesoMensajes.ObtenerTraduccion("DosPuntos") + " " + sMensajeError);
                 if (!string.IsNullOrEmpty(sPilaLlamadas))
                 {
-                    sEscribeLog.AppendLine(LBS.Traducciones.AccesoMensajes.ObtenerTraduccion("PilaDeLlamadas") + LBS.Traducciones.AccesoMensajes.ObtenerTraduccion("DosPuntos") + " ");
+                    sEscribeLog.AppendLine(LBS.AccesoMensajes.ObtenerTraduccion("PilaDeLlamadas") + LBS.AccesoMensajes.ObtenerTraduccion("DosPuntos") + " ");
                     sEscribeLog.AppendLine(sPilaLlamadas);
                 }
                 sEscribeLog.AppendLine("-----------------------------------------------------------------------");

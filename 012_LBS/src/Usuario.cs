@@ -47,14 +47,14 @@ namespace LBS
 		public static void CargarDatosUsuario(Usuario usuarioactual, string sUsuario)
 		{
 			// Matches the name case-insensitively but keeps its original casing in pNombreUsuario,
-			// then sets the key and a fixed password. Any other name leaves the object unchanged,
+			// then sets the key and the password hash kept in the appSetting ClaveGeneral. Any other name leaves the object unchanged,
 			// and a null name throws.
 			string sNomUsu = sUsuario.ToUpper();
 			if (sNomUsu == "GENERAL")
 			{
 				usuarioactual.pNombreUsuario = sUsuario;
 				usuarioactual.pClaveUsuario = ClaveUsuario.General;
-				usuarioactual.pPassword = "<GENERAL_USER_PASSWORD>";
+				usuarioactual.pPassword = System.Configuration.ConfigurationManager.AppSettings["ClaveGeneral"];
 			}
 		}
 

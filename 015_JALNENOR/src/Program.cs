@@ -81,11 +81,11 @@ namespace JALNENOR
 
                         if (FrmPrincipal.EsIndutrial)
                         {
-                            // The module is queried once. The DURACION_LICENCIA_EN_MARXA and
-                            // DURACION_LICENCIA_APUNTO_EXPIRAR states show the licence form
-                            // modally and query again with false before the state is tested.
+                            // The module is queried once. The NO_ACTIVADO and ERROR states show
+                            // the licence form modally and query again with false before the
+                            // state is tested.
                             accesorModulosLicencias.AccederModulo("SOF_IND", true);
-                            if (accesorModulosLicencias.Estado == ModuleAccess.ESTADO.DURACION_LICENCIA_EN_MARXA || accesorModulosLicencias.Estado == ModuleAccess.ESTADO.DURACION_LICENCIA_APUNTO_EXPIRAR)
+                            if (accesorModulosLicencias.Estado == ModuleAccess.ESTADO.NO_ACTIVADO || accesorModulosLicencias.Estado == ModuleAccess.ESTADO.ERROR)
                             {                                
                                 FrmLicencias frmLicencias = new FrmLicencias();
                                 frmLicencias.ShowInTaskbar = true;
@@ -95,7 +95,7 @@ namespace JALNENOR
                             }
                             // The main form runs only for the listed states; any other state lets
                             // Main return, and the application ends.
-                            if (accesorModulosLicencias.Estado == ModuleAccess.ESTADO.LICENCIA_MODULO_ACEPTADA || accesorModulosLicencias.Estado == ModuleAccess.ESTADO.MODO_DEMOSTRACION || accesorModulosLicencias.Estado == ModuleAccess.ESTADO.DURACION_EXPIRADA)
+                            if (accesorModulosLicencias.Estado == ModuleAccess.ESTADO.ACTIVADO_IND || accesorModulosLicencias.Estado == ModuleAccess.ESTADO.PRUEBA || accesorModulosLicencias.Estado == ModuleAccess.ESTADO.GRATIS)
                             {
                                 if (args.Length > 0)
                                 {
@@ -107,7 +107,7 @@ namespace JALNENOR
                         else
                         {
                             accesorModulosLicencias.AccederModulo("DFS_NORVOVIK", true);
-                            if (accesorModulosLicencias.Estado == ModuleAccess.ESTADO.DURACION_LICENCIA_EN_MARXA || accesorModulosLicencias.Estado == ModuleAccess.ESTADO.DURACION_LICENCIA_APUNTO_EXPIRAR)
+                            if (accesorModulosLicencias.Estado == ModuleAccess.ESTADO.NO_ACTIVADO || accesorModulosLicencias.Estado == ModuleAccess.ESTADO.ERROR)
                             {                                
                                 FrmLicencias frmLicencias = new FrmLicencias();
                                 frmLicencias.ShowInTaskbar = true;
@@ -115,10 +115,7 @@ namespace JALNENOR
                                 frmLicencias.ShowDialog();
                                 accesorModulosLicencias.AccederModulo("DFS_NORVOVIK", false);
                             }
-                            // The accepted states differ from the other branch: this one accepts
-                            // DURACION_LICENCIA_CADUCADA, while the other accepts
-                            // DURACION_EXPIRADA.
-                            if (accesorModulosLicencias.Estado == ModuleAccess.ESTADO.DURACION_LICENCIA_CADUCADA || accesorModulosLicencias.Estado == ModuleAccess.ESTADO.MODO_DEMOSTRACION || accesorModulosLicencias.Estado == ModuleAccess.ESTADO.LICENCIA_MODULO_ACEPTADA)
+                            if (accesorModulosLicencias.Estado == ModuleAccess.ESTADO.GRATIS || accesorModulosLicencias.Estado == ModuleAccess.ESTADO.PRUEBA || accesorModulosLicencias.Estado == ModuleAccess.ESTADO.ACTIVADO)
                             {
                                 if (args.Length > 0)
                                 {

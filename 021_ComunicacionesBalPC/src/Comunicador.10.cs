@@ -107,7 +107,7 @@ namespace ComunicacionesBalPC
                 // While the start-of-day results are in the STOP state, the object is registered
                 // in lstRecogidaVentas; otherwise it goes into lstComienzoDia. Each list is locked
                 // because other worker threads may add to it at the same time.
-                if (oResultadosComienzoDia.Estado == Estado.STOP)
+                if (oResultadosComienzoDia.Estado == Estado.PARADO)
                 {
                     lock (this.lstRecogidaVentas)
                     {
@@ -346,7 +346,7 @@ namespace ComunicacionesBalPC
                 this.oLog.GuardaLog("INICIO RECOGIDA DE DISEÑOS");
 
                 // Si no está arrancada la recogida de diseños se arranca
-                if (oResultadosRecogidaDisenios.Estado == Estado.STOP && balanza != null)
+                if (oResultadosRecogidaDisenios.Estado == Estado.PARADO && balanza != null)
                 {
                     oResultadosRecogidaDisenios.Estado = Estado.ARRANCADO;
                     oLog.GuardaLog("INICIO RECOGIDA DE DISEÑOS");

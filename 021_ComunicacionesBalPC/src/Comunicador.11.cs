@@ -74,7 +74,7 @@ namespace ComunicacionesBalPC
                         bool bHayBalanzasL = false;
                         foreach (Balanza oBalanza in lstBalanzas)
                         {
-                            if (oBalanza.TipoBalanza != TipoConexionBalanza.Cliente_ws)
+                            if (oBalanza.TipoBalanza != Balanza.TIPO_BALANZA.PC)
                             {
                                 bHayBalanzasL = true;
                                 break;
@@ -144,7 +144,7 @@ namespace ComunicacionesBalPC
                                         // InicializarBalanzaPC expects a TreeNode, so Cliente_ws
                                         // scales are converted first. Every other type goes to
                                         // InicializarBalanzaSerieL as the Balanza itself.
-                                        if (lstBalanzas[iIndice].TipoBalanza == TipoConexionBalanza.Cliente_ws)
+                                        if (lstBalanzas[iIndice].TipoBalanza == Balanza.TIPO_BALANZA.PC)
                                         {
                                             Thread threadBalanza = new Thread(InicializarBalanzaPC);
                                             // Each worker gets the UI culture of the dispatcher so
@@ -192,7 +192,7 @@ namespace ComunicacionesBalPC
 
                                         oLog.GuardaLog("Se va a realizar la incializacion de " + oResultadosInicializacion.ListaBalanzasAReintentar[iIndiceReintentar].NombreBalanzaMaestra);
 
-                                        if (oResultadosInicializacion.ListaBalanzasAReintentar[iIndiceReintentar].TipoBalanza == TipoConexionBalanza.Cliente_ws)
+                                        if (oResultadosInicializacion.ListaBalanzasAReintentar[iIndiceReintentar].TipoBalanza == Balanza.TIPO_BALANZA.PC)
                                         {
                                             Thread threadBalanza = new Thread(InicializarBalanzaPC);
                                             threadBalanza.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
@@ -378,12 +378,12 @@ namespace ComunicacionesBalPC
                         oLogLocal.GuardaLog(Traduccion.ObtenerTraduccion("_noInic"));
                         break;
                     case 1://Tienda
-                        if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD._1000)
+                        if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Enterprise)
                         {
                             // MyThreadUPicker and MyThreadUSender are passed by ref, so
                             // Inicializar can replace these shared references, which every worker
                             // passes in the same way.
-                            bInicializado = ComunicacionesCS1000.Ordenes.Inicializar(string.Empty, destino, ref MyThreadUPicker, ref MyThreadUSender, Convert.ToString(ConfiguracionApp.IDENTIDAD._20) + ": " + ((TreeNode)oNodoBalanza).Text, oConn, oLogLocal, bResetearIdTickets);
+                            bInicializado = ComunicacionesCS1000.Ordenes.Inicializar(string.Empty, destino, ref MyThreadUPicker, ref MyThreadUSender, Convert.ToString(ConfiguracionApp.IDENTIDAD.Shop) + ": " + ((TreeNode)oNodoBalanza).Text, oConn, oLogLocal, bResetearIdTickets);
                         }
                         else
                         {
@@ -391,17 +391,17 @@ namespace ComunicacionesBalPC
                         }
                         break;
                     case 2://Terminal
-                        if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD._20)
+                        if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Shop)
                         {
-                            bInicializado = ComunicacionesCS1000.Ordenes.Inicializar(string.Empty, destino, ref MyThreadUPicker, ref MyThreadUSender, Convert.ToString(ConfiguracionApp.IDENTIDAD._30) + ": " + ((TreeNode)oNodoBalanza).Text, oConn, oLogLocal, bResetearIdTickets);
+                            bInicializado = ComunicacionesCS1000.Ordenes.Inicializar(string.Empty, destino, ref MyThreadUPicker, ref MyThreadUSender, Convert.ToString(ConfiguracionApp.IDENTIDAD.Master) + ": " + ((TreeNode)oNodoBalanza).Text, oConn, oLogLocal, bResetearIdTickets);
                         }
-                        else if ((ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD._1000) && (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD._30)))
+                        else if ((ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Enterprise) && (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Master)))
                         {
-                            bInicializado = ComunicacionesCS1000.Ordenes.Inicializar(string.Empty, destino, ref MyThreadUPicker, ref MyThreadUSender, Convert.ToString(ConfiguracionApp.IDENTIDAD._30) + ": " + ((TreeNode)oNodoBalanza).Text, oConn, oLogLocal, bResetearIdTickets);
+                            bInicializado = ComunicacionesCS1000.Ordenes.Inicializar(string.Empty, destino, ref MyThreadUPicker, ref MyThreadUSender, Convert.ToString(ConfiguracionApp.IDENTIDAD.Master) + ": " + ((TreeNode)oNodoBalanza).Text, oConn, oLogLocal, bResetearIdTickets);
                         }
-                        else if (Convert.ToInt32(ConfiguracionApp.Identidad) < Convert.ToInt32(ConfiguracionApp.IDENTIDAD._20))
+                        else if (Convert.ToInt32(ConfiguracionApp.Identidad) < Convert.ToInt32(ConfiguracionApp.IDENTIDAD.Shop))
                         {
-                            ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesCS1000.Ordenes.TIPO_ORDENES.INICIALIZACION, Convert.ToString(ConfiguracionApp.IDENTIDAD._30) + ": " + ((TreeNode)oNodoBalanza).Text, destino, oConn, oLogLocal);
+                            ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesCS1000.Ordenes.TIPO_ORDENES.INICIALIZACION, Convert.ToString(ConfiguracionApp.IDENTIDAD.Master) + ": " + ((TreeNode)oNodoBalanza).Text, destino, oConn, oLogLocal);
                             bInicializado = true;
                         }
                         else
@@ -410,13 +410,13 @@ namespace ComunicacionesBalPC
                         }
                         break;
                     case 3://Balanza
-                        if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD._30)
+                        if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master)
                         {
-                            bInicializado = ComunicacionesCS1000.Ordenes.Inicializar(string.Empty, destino, ref MyThreadUPicker, ref MyThreadUSender, Convert.ToString(ConfiguracionApp.IDENTIDAD._40) + ": " + ((TreeNode)oNodoBalanza).Text, oConn, oLogLocal, bResetearIdTickets);
+                            bInicializado = ComunicacionesCS1000.Ordenes.Inicializar(string.Empty, destino, ref MyThreadUPicker, ref MyThreadUSender, Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave) + ": " + ((TreeNode)oNodoBalanza).Text, oConn, oLogLocal, bResetearIdTickets);
                         }
-                        else if (Convert.ToInt32(ConfiguracionApp.Identidad) < Convert.ToInt32(ConfiguracionApp.IDENTIDAD._30))
+                        else if (Convert.ToInt32(ConfiguracionApp.Identidad) < Convert.ToInt32(ConfiguracionApp.IDENTIDAD.Master))
                         {
-                            ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesCS1000.Ordenes.TIPO_ORDENES.INICIALIZACION, Convert.ToString(ConfiguracionApp.IDENTIDAD._40) + ": " + ((TreeNode)oNodoBalanza).Text, destino, oConn, oLogLocal);
+                            ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesCS1000.Ordenes.TIPO_ORDENES.INICIALIZACION, Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave) + ": " + ((TreeNode)oNodoBalanza).Text, destino, oConn, oLogLocal);
                             bInicializado = true;
                         }
                         else

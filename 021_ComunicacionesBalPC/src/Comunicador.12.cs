@@ -356,7 +356,7 @@ namespace ComunicacionesBalPC
                 // The connection is used only to generate this scale's initialization records. It
                 // is closed as soon as that returns, if it is still open.
                 IDbConnection oConUpdates_Picker = AccesoDatosGenerico.CreateConnection(null, ConfiguracionApp.UPDATES_PICKER_DB.CadenaConexion);
-                Inicializacion.GenerarRegistrosInicializacion(lstBalanzas, this.oLog, oConUpdates_Picker);
+                ComunicacionesL.Inicializacion.GenerarRegistrosInicializacion(lstBalanzas, this.oLog, oConUpdates_Picker);
                 if (oConUpdates_Picker != null && oConUpdates_Picker.State != ConnectionState.Closed)
                     oConUpdates_Picker.Close();
 

@@ -371,7 +371,7 @@ namespace ComunicacionesBalPC
 
 						// Records for the logos are generated for all scales before any worker
 						// thread starts.
-						Inicializacion.GenerarRegistrosEnvioLogos(lstBalanzas, logos, oLog, bOffline_);
+						ComunicacionesL.Inicializacion.GenerarRegistrosEnvioLogos(lstBalanzas, logos, oLog, bOffline_);
 
 						Mensaje = "12";
 

@@ -298,7 +298,7 @@ namespace ComunicacionesBalPC
                         Mensaje = "11";
                         // Records are generated once for all scales, before any worker thread
                         // starts.
-                        Inicializacion.GenerarRegistrosEnvioDatos(lstBalanzas, oTabla_, bSoloModificados_, oLog);
+                        ComunicacionesL.Inicializacion.GenerarRegistrosEnvioDatos(lstBalanzas, oTabla_, bSoloModificados_, oLog);
                         Mensaje = "12";
 
                         // NUMBER_THREADS caps how many workers run at once. indice walks the

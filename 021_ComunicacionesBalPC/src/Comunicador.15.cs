@@ -304,7 +304,7 @@ namespace ComunicacionesBalPC
 	                    // Runs once, synchronously, over the whole list before any worker starts.
 	                    // If it throws, the loop, email and finished event are skipped, and the
 	                    // finally block still resets the state.
-	                    Inicializacion.GenerarRegistrosEnvioDatos(lstBalanzas, oTabla_, drDatos, oLog, bOffline_);
+	                    ComunicacionesL.Inicializacion.GenerarRegistrosEnvioDatos(lstBalanzas, oTabla_, drDatos, oLog, bOffline_);
 
 	                    Mensaje = "12";
 

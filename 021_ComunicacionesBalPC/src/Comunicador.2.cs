@@ -66,7 +66,7 @@ namespace ComunicacionesBalPC
                 {
                     // Picking points are never tested: they are skipped and counted as done at
                     // once.
-                    if (lstBalanzas[iCountBalanzasTesteo].TipoBalanza == Balanza.tipobalanza.PickingPoint)
+                    if (lstBalanzas[iCountBalanzasTesteo].TipoBalanza == Balanza.TIPO_BALANZA.PickingPoint)
                     {
                         iCountBalanzasTesteo++;
                         mutexHiloTesteo.WaitOne(1000, false);
@@ -105,7 +105,7 @@ namespace ComunicacionesBalPC
                 oLog.GuardaLog("No se han lanzado todos los hilos de Testeo, timeout: " + sw.Elapsed.TotalSeconds + " s  " + iNumBalFinHiloTesteo.ToString());
                 for (int i = 0; i < lstBalanzas.Count; i++)
                 {
-                    if (lstBalanzas[i].TipoBalanza != Balanza.tipobalanza.PickingPoint)
+                    if (lstBalanzas[i].TipoBalanza != Balanza.TIPO_BALANZA.PickingPoint)
                     {
                         // Scales still at 99 (launched but not finished) or 0 are retested one by
                         // one on this thread. Each ends as 1 if reachable or -1 if not.
@@ -130,7 +130,7 @@ namespace ComunicacionesBalPC
             for (int i = 0; i < lstBalanzas.Count; i++)
             {
                 //Pickingpoint
-                if (lstBalanzas[i].TipoBalanza == Balanza.tipobalanza.PickingPoint)
+                if (lstBalanzas[i].TipoBalanza == Balanza.TIPO_BALANZA.PickingPoint)
                 {
                     // Picking points are not added to iNumBalanzasFinalizadasFinDia or to any
                     // failure list.

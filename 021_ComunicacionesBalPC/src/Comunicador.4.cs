@@ -251,7 +251,7 @@ namespace ComunicacionesBalPC
 
                                     // DIGI_SM_300 scales go to the PC worker as a TreeNode; other
                                     // scales go to the traditional worker as the Balanza itself.
-                                    if (balanza.TipoBalanza == TipoBalanza.DIGI_SM_300)
+                                    if (balanza.TipoBalanza == Balanza.TIPO_BALANZA.PC)
                                     {
                                         Thread threadCom;
 
@@ -455,7 +455,7 @@ namespace ComunicacionesBalPC
             for (int i = 0; i < lstBalanzas.Count; i++)
             {
                 
-                if (lstBalanzas[i].TipoBalanza == TipoBalanza.DIGI_SM_300)
+                if (lstBalanzas[i].TipoBalanza == Balanza.TIPO_BALANZA.PC)
                 {
                     oResultadosRecogidaVentas.ListaBalanzasAComunicar.Add(lstBalanzas[i]);
                 }
@@ -577,7 +577,7 @@ namespace ComunicacionesBalPC
             {
                 if (iPosBalanza < lstBalanzas.Count)
                 {
-                    if (lstBalanzas[iPosBalanza].TipoBalanza != TipoBalanza.DIGI_SM_300)
+                    if (lstBalanzas[iPosBalanza].TipoBalanza != Balanza.TIPO_BALANZA.PC)
                     {
                         if (iNumHilosEnUsoTesteoConexion < ConfiguracionApp.NUMBER_THREADS)
                         {
@@ -594,7 +594,7 @@ namespace ComunicacionesBalPC
                             // 99 or 0 trigger a retest.
                             lstBalanzas[iPosBalanza].Conectada = 99;
 
-                            Thread hilo = new Thread(new ParameterizedThreadStart(this.HiloTestearConexion));
+                            Thread hilo = new Thread(new ParameterizedThreadStart(HiloTestearConexion));
 
                             
                             ActualizarEstadoBalanza(lstBalanzas[iPosBalanza], EstadoBalanza.TESTEANDO);
@@ -637,7 +637,7 @@ namespace ComunicacionesBalPC
                 {
 
                     oLog.GuardaLog("Estado Balanza: " + lstBalanzas[i].Conectada.ToString() + " : " + lstBalanzas[i].DirIPBalanza);
-                    if (lstBalanzas[i].TipoBalanza != TipoBalanza.DIGI_SM_300)
+                    if (lstBalanzas[i].TipoBalanza != Balanza.TIPO_BALANZA.PC)
                     {
                         if (lstBalanzas[i].Conectada == 99 || lstBalanzas[i].Conectada == 0)
                         {
@@ -658,7 +658,7 @@ namespace ComunicacionesBalPC
             for (int i = 0; i < lstBalanzas.Count; i++)
             {
 
-                if (lstBalanzas[i].TipoBalanza == TipoBalanza.DIGI_SM_300)
+                if (lstBalanzas[i].TipoBalanza == Balanza.TIPO_BALANZA.PC)
                 {
                     oResultadosRecogidaVentas.ListaBalanzasAComunicar.Add(lstBalanzas[i]);
 

@@ -125,7 +125,7 @@ namespace ComunicacionesBalPC
                     // split back into {"3","7"} for CrearCadenaConexion. An id whose text
                     // contained '-' would split into extra parts.
                     sIdentidad = ((DataRow)oNodo.Parent.Tag)[0].ToString() + "-" + ((DataRow)oNodo.Tag)[0].ToString();
-                    identidad = ConfiguracionApp.IDENTIDAD.TIENDA;
+                    identidad = ConfiguracionApp.IDENTIDAD.Shop;
                     // The eight SELECTs come out in a fixed order: ticket headers, ticket lines,
                     // ticket payments, cash-drawer operations, delivery note headers, delivery
                     // note lines, invoice headers, invoice lines. Moving one shifts the position
@@ -165,7 +165,7 @@ namespace ComunicacionesBalPC
                 case 2:
                     // For example, company 3, store 7 and master 2 give '3-7-2'.
                     sIdentidad = ((DataRow)oNodo.Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)oNodo.Parent.Tag)[0].ToString() + "-" + ((DataRow)oNodo.Tag)[0].ToString();
-                    identidad = ConfiguracionApp.IDENTIDAD.BALANZA_MAESTRA;
+                    identidad = ConfiguracionApp.IDENTIDAD.Master;
                     sSqlConsultaVentas.Append("SELECT * FROM dat_ticket_cabecera where IdEmpresa=" + ((DataRow)oNodo.Parent.Parent.Tag)[0].ToString() + " AND IdTienda= " + ((DataRow)oNodo.Parent.Tag)[0].ToString() + " AND IdBalanzaMaestra=" + ((DataRow)oNodo.Tag)[0].ToString() + sWhereComandTicket + "; ");
                     sSqlConsultaVentas.Append("SELECT l.* FROM dat_ticket_linea l INNER JOIN dat_ticket_cabecera c " + datTicketCabeceraOn + " where c.IdEmpresa=" + ((DataRow)oNodo.Parent.Parent.Tag)[0].ToString() + " AND c.IdTienda= " + ((DataRow)oNodo.Parent.Tag)[0].ToString() + " AND c.IdBalanzaMaestra=" + ((DataRow)oNodo.Tag)[0].ToString() + sWhereComandTicketDetalle + "; ");
                     sSqlConsultaVentas.Append("SELECT l.* FROM dat_ticket_forma_pago l INNER JOIN dat_ticket_cabecera c " + datTicketCabeceraOn + " where c.IdEmpresa=" + ((DataRow)oNodo.Parent.Parent.Tag)[0].ToString() + " AND c.IdTienda= " + ((DataRow)oNodo.Parent.Tag)[0].ToString() + " AND c.IdBalanzaMaestra=" + ((DataRow)oNodo.Tag)[0].ToString() + sWhereComandTicketDetalle + "; ");
@@ -191,7 +191,7 @@ namespace ComunicacionesBalPC
                 case 3:
                     // For example '3-7-2-5', which gives four parts after the split.
                     sIdentidad = ((DataRow)oNodo.Parent.Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)oNodo.Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)oNodo.Parent.Tag)[0].ToString() + "-" + ((DataRow)oNodo.Tag)[0].ToString();
-                    identidad = ConfiguracionApp.IDENTIDAD.BALANZA_ESCLAVA;
+                    identidad = ConfiguracionApp.IDENTIDAD.Slave;
                     sSqlConsultaVentas.Append("SELECT * FROM dat_ticket_cabecera where IdEmpresa=" + ((DataRow)oNodo.Parent.Parent.Parent.Tag)[0].ToString() + " AND IdTienda= " + ((DataRow)oNodo.Parent.Parent.Tag)[0].ToString() + " AND IdBalanzaMaestra=" + ((DataRow)oNodo.Parent.Tag)[0].ToString() + " AND IdBalanzaEsclava=" + ((DataRow)oNodo.Tag)[0].ToString() + sWhereComandTicket + "; ");
                     sSqlConsultaVentas.Append("SELECT l.* FROM dat_ticket_linea l INNER JOIN dat_ticket_cabecera c " + datTicketCabeceraOn + " where c.IdEmpresa=" + ((DataRow)oNodo.Parent.Parent.Parent.Tag)[0].ToString() + " AND c.IdTienda= " + ((DataRow)oNodo.Parent.Parent.Tag)[0].ToString() + " AND c.IdBalanzaMaestra=" + ((DataRow)oNodo.Parent.Tag)[0].ToString() + " AND c.IdBalanzaEsclava=" + ((DataRow)oNodo.Tag)[0].ToString() + sWhereComandTicketDetalle + "; ");
                     sSqlConsultaVentas.Append("SELECT l.* FROM dat_ticket_forma_pago l INNER JOIN dat_ticket_cabecera c " + datTicketCabeceraOn + " where c.IdEmpresa=" + ((DataRow)oNodo.Parent.Parent.Parent.Tag)[0].ToString() + " AND c.IdTienda= " + ((DataRow)oNodo.Parent.Parent.Tag)[0].ToString() + " AND c.IdBalanzaMaestra=" + ((DataRow)oNodo.Parent.Tag)[0].ToString() + " AND c.IdBalanzaEsclava=" + ((DataRow)oNodo.Tag)[0].ToString() + sWhereComandTicketDetalle + "; ");

@@ -34,7 +34,7 @@ namespace ComunicacionesBalPC
 			// from a previous node.
 			sSqlConsultaVentas = new StringBuilder();
 			// Stays CCO only when the node depth matches none of the cases below.
-			ConfiguracionApp.IDENTIDAD identidad = ConfiguracionApp.IDENTIDAD.CCO;
+			ConfiguracionApp.IDENTIDAD identidad = ConfiguracionApp.IDENTIDAD.Enterprise;
 			string filtroCabecera;
 			string filtroLineas;
 			string filtroCabecera2;
@@ -103,7 +103,7 @@ namespace ComunicacionesBalPC
 					// Example: company row id 3 and store row id 7 give "3-7", which is later
 					// split back into its ids for the connection string.
 					sPath = ((DataRow) oNodo.Parent.Tag)[0] + "-" + ((DataRow) oNodo.Tag)[0];
-					identidad = ConfiguracionApp.IDENTIDAD.TIENDA;
+					identidad = ConfiguracionApp.IDENTIDAD.Shop;
 					// The eight SELECTs are appended in a fixed order: tickets, ticket lines,
 					// payments, cash drawer, delivery-note headers, delivery-note lines, invoice
 					// headers and invoice lines. A reader of the batch therefore gets eight result
@@ -151,7 +151,7 @@ namespace ComunicacionesBalPC
 					// Three ids, for example "3-7-2": grandparent company, parent store, then this
 					// master scale.
 					sPath = ((DataRow) oNodo.Parent.Parent.Tag)[0] + "-" + ((DataRow) oNodo.Parent.Tag)[0] + "-" + ((DataRow) oNodo.Tag)[0];
-					identidad = ConfiguracionApp.IDENTIDAD.CPC;
+					identidad = ConfiguracionApp.IDENTIDAD.Master;
 					// These are the same eight reads and the same updates as in the store case,
 					// each narrowed by IdBalanzaMaestra; the statement order must stay in step
 					// with the other cases.
@@ -189,7 +189,7 @@ namespace ComunicacionesBalPC
 					// Four ids, for example "3-7-2-5", from the great-grandparent company down to
 					// this slave scale.
 					sPath = ((DataRow) oNodo.Parent.Parent.Parent.Tag)[0] + "-" + ((DataRow) oNodo.Parent.Parent.Tag)[0] + "-" + ((DataRow) oNodo.Parent.Tag)[0] + "-" + ((DataRow) oNodo.Tag)[0];
-					identidad = ConfiguracionApp.IDENTIDAD.CS1000;
+					identidad = ConfiguracionApp.IDENTIDAD.Slave;
 					sSqlConsultaVentas.Append("SELECT * FROM dat_ticket_cabecera where IdEmpresa=" + ((DataRow) oNodo.Parent.Parent.Parent.Tag)[0] + " AND IdTienda= " + ((DataRow) oNodo.Parent.Parent.Tag)[0] + " AND IdBalanzaMaestra=" + ((DataRow) oNodo.Parent.Tag)[0] + " AND IdBalanzaEsclava=" + ((DataRow) oNodo.Tag)[0] + filtroCabecera + "; ");
 					sSqlConsultaVentas.Append("SELECT l.* FROM dat_ticket_linea l INNER JOIN dat_ticket_cabecera c " + filtroCabecera3 + " where c.IdEmpresa=" + ((DataRow) oNodo.Parent.Parent.Parent.Tag)[0] + " AND c.IdTienda= " + ((DataRow) oNodo.Parent.Parent.Tag)[0] + " AND c.IdBalanzaMaestra=" + ((DataRow) oNodo.Parent.Tag)[0] + " AND c.IdBalanzaEsclava=" + ((DataRow) oNodo.Tag)[0] + filtroLineas + "; ");
 					sSqlConsultaVentas.Append("SELECT l.* FROM dat_ticket_forma_pago l INNER JOIN dat_ticket_cabecera c " + filtroCabecera3 + " where c.IdEmpresa=" + ((DataRow) oNodo.Parent.Parent.Parent.Tag)[0] + " AND c.IdTienda= " + ((DataRow) oNodo.Parent.Parent.Tag)[0] + " AND c.IdBalanzaMaestra=" + ((DataRow) oNodo.Parent.Tag)[0] + " AND c.IdBalanzaEsclava=" + ((DataRow) oNodo.Tag)[0] + filtroLineas + "; ");

@@ -282,7 +282,7 @@ namespace ComunicacionesBalPC
             this.InicializarResultados();
             DatosComunes.PC_CHINO = bPcCHino_;
             DatosComunes.DFS = true;
-            FuncionesComunes.IpEmpresa = null;
+            ComunicacionesL.FuncionesComunes.IpEmpresa = null;
         }
 
         /// <summary>
@@ -298,7 +298,7 @@ namespace ComunicacionesBalPC
             this.iNumReintentos = iNumReintentos_;
             DatosComunes.PC_CHINO = bPcCHino_;
             DatosComunes.DFS = true;
-            FuncionesComunes.IpEmpresa = null;
+            ComunicacionesL.FuncionesComunes.IpEmpresa = null;
         }
 
         /// <summary>
@@ -308,7 +308,7 @@ namespace ComunicacionesBalPC
         public Comunicador(LogApp oLog_)
         {
             this.oLog = oLog_;
-            FuncionesComunes.IpEmpresa = null;
+            ComunicacionesL.FuncionesComunes.IpEmpresa = null;
             this.InicializarResultados();
         }
 
@@ -319,7 +319,7 @@ namespace ComunicacionesBalPC
         public Comunicador(LogApp oLog_, bool bDFS_)
         {
             this.oLog = oLog_;
-            FuncionesComunes.IpEmpresa = null;
+            ComunicacionesL.FuncionesComunes.IpEmpresa = null;
             DatosComunes.DFS = bDFS_;
             this.InicializarResultados();
         }
@@ -441,12 +441,12 @@ namespace ComunicacionesBalPC
         private List<Balanza> ObtenerDatosBalanzas(List<Balanza> lstBalanzas, bool ventas)
         {
             // Builds a new list in the original order. PC-type scales are copied unchanged, and
-            // every other scale is replaced by the result of FuncionesComunes.ObtenerDatosBalanza.
+            // every other scale is replaced by the result of ComunicacionesL.FuncionesComunes.ObtenerDatosBalanza.
             // A scale whose lookup throws is dropped, so the result can be shorter than the input.
             List<Balanza> lstAux = new List<Balanza>();
             foreach (Balanza balanza in lstBalanzas)
             {
-                if (balanza.TipoBalanza != TipoBalanza.PC)
+                if (balanza.TipoBalanza != Balanza.TIPO_BALANZA.PC)
                 {
                     try
                     {
@@ -454,9 +454,9 @@ namespace ComunicacionesBalPC
                         // Sales lookups use the CONEXION_TPICKER connection setting; every other
                         // lookup uses CONEXION_UPICKER.
                         if (ventas)
-                            bResult = FuncionesComunes.ObtenerDatosBalanza(balanza, ConfiguracionApp.CONEXION_TPICKER, oLog);
+                            bResult = ComunicacionesL.FuncionesComunes.ObtenerDatosBalanza(balanza, ConfiguracionApp.CONEXION_TPICKER, oLog);
                         else
-                            bResult = FuncionesComunes.ObtenerDatosBalanza(balanza, ConfiguracionApp.CONEXION_UPICKER, oLog);
+                            bResult = ComunicacionesL.FuncionesComunes.ObtenerDatosBalanza(balanza, ConfiguracionApp.CONEXION_UPICKER, oLog);
                         lstAux.Add(bResult);
                     }
                     catch (Exception)
@@ -567,7 +567,7 @@ namespace ComunicacionesBalPC
                                     // PC-type scales run FinDeDiaBalanzaPC and get a tree node
                                     // built from the scale; all others run the FinDeDia(object)
                                     // overload with the Balanza itself.
-                                    if(balanza.TipoBalanza == TipoBalanza.PC)
+                                    if(balanza.TipoBalanza == Balanza.TIPO_BALANZA.PC)
                                         pts = new ParameterizedThreadStart(FinDeDiaBalanzaPC);
                                     else
                                         pts = new ParameterizedThreadStart(FinDeDia);
@@ -576,7 +576,7 @@ namespace ComunicacionesBalPC
                                     // is in the same language as the main thread.
                                     t.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
 
-                                    if (balanza.TipoBalanza == TipoBalanza.PC)
+                                    if (balanza.TipoBalanza == Balanza.TIPO_BALANZA.PC)
                                         t.Start(ConvertirBalanzaATreeNode(balanza));
                                     else
                                         t.Start(balanza);
@@ -613,14 +613,14 @@ namespace ComunicacionesBalPC
                                     oLog.GuardaLog("Se va a reintentar el fin de día de " + balanza.NombreBalanzaMaestra + " (" + balanza.IdEmpresa + "-" + balanza.IdTienda + "-" + balanza.IdBalanzaMaestra + ")");
                                     
                                     ParameterizedThreadStart pts;
-                                    if (balanza.TipoBalanza == TipoBalanza.PC)
+                                    if (balanza.TipoBalanza == Balanza.TIPO_BALANZA.PC)
                                         pts = new ParameterizedThreadStart(FinDeDiaBalanzaPC);
                                     else
                                         pts = new ParameterizedThreadStart(FinDeDia);
                                     Thread t = new Thread(pts);
                                     t.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
 
-                                    if (balanza.TipoBalanza == TipoBalanza.PC)
+                                    if (balanza.TipoBalanza == Balanza.TIPO_BALANZA.PC)
                                         t.Start(ConvertirBalanzaATreeNode(balanza));
                                     else
                                         t.Start(balanza);
@@ -755,7 +755,7 @@ namespace ComunicacionesBalPC
             // failed TestearConexion calls in a row.
             for (int i = 0; i < lstBalanzas.Count; i++)
             {
-                if (lstBalanzas[i].TipoBalanza != TipoBalanza.PC)
+                if (lstBalanzas[i].TipoBalanza != Balanza.TIPO_BALANZA.PC)
                 {
                     if (!DatosComunes.TestearConexion(lstBalanzas[i].DirIPBalanza, lstBalanzas[i].PuertoRecepcion) && !(DatosComunes.TestearConexion(lstBalanzas[i].DirIPBalanza, lstBalanzas[i].PuertoRecepcion)))
                     {
@@ -793,12 +793,12 @@ namespace ComunicacionesBalPC
             this.iNumHilosLibresFinDia = ConfiguracionApp.NUMBER_THREADS;
 
             //Obtenemos la IP del PC para calcular el puerto de escucha
-            if (FuncionesComunes.IpEmpresa == null)
-                FuncionesComunes.ObtenerIpPC(ConfiguracionApp.CONEXION_TPICKER, oLog);
+            if (ComunicacionesL.FuncionesComunes.IpEmpresa == null)
+                ComunicacionesL.FuncionesComunes.ObtenerIpPC(ConfiguracionApp.CONEXION_TPICKER, oLog);
 
 
             //Convertimos a formato String legible y eliminamos posibles caracteres no tratables 
-            String sIpEmpresa = FuncionesComunes.ConvertirBytesEnCadena(FuncionesComunes.IpEmpresa,oLog).Replace("\0", string.Empty);
+            String sIpEmpresa = ComunicacionesL.FuncionesComunes.ConvertirBytesEnCadena(ComunicacionesL.FuncionesComunes.IpEmpresa,oLog).Replace("\0", string.Empty);
 
             // Raises the system timer resolution to 10 ms for the rest of the close; FinDeDia
             // restores it after the loop.

@@ -160,14 +160,14 @@ namespace ColorAdvertisingDesigner
 
                 switch (mAccess.Estado)
                 {
-                    case ManagementLicenses.ModuleAccess.ESTADO.ACTIVA_SERVIDOR:
-                    case ManagementLicenses.ModuleAccess.ESTADO.ACTIVA_DLD :
+                    case ManagementLicenses.ModuleAccess.ESTADO.ACTIVADO:
+                    case ManagementLicenses.ModuleAccess.ESTADO.GRATIS :
                         estado.estado = ACTIVADO;
                         break;
                     case ManagementLicenses.ModuleAccess.ESTADO.PRUEBA:
                         estado.estado = PRUEBA;
                         break;                    
-                    case ManagementLicenses.ModuleAccess.ESTADO.SERVIDOR_NO_RESPONDE:
+                    case ManagementLicenses.ModuleAccess.ESTADO.ERROR:
                     case ManagementLicenses.ModuleAccess.ESTADO.NO_ACTIVADO:
                         estado.estado = NOACTIVADO;
                         break;

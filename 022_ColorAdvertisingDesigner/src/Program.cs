@@ -43,7 +43,7 @@ namespace ColorAdvertisingDesigner
                     ModuleAccess desdLicences = new ModuleAccess();
                     desdLicences.AccederModulo("DFS_DLD", true);
 
-                    if ((desdLicences.Estado == ModuleAccess.ESTADO.NUMERO_MAQUINAS_TC_SOBREPASADO) || (desdLicences.Estado == ModuleAccess.ESTADO.NUMERO_MAQUINAS_SOBREPASADO))
+                    if ((desdLicences.Estado == ModuleAccess.ESTADO.NO_ACTIVADO) || (desdLicences.Estado == ModuleAccess.ESTADO.ERROR))
                     {
                         FrmLicencias objFrmEstadoLicencia = new FrmLicencias();
 
@@ -56,10 +56,9 @@ namespace ColorAdvertisingDesigner
                         desdLicences.AccederModulo("DFS_DLD", false);
                     }
                                   
-                    // The designer still runs with no licence or an expired licence, as well as
-                    // with a correct one. Any other state, including a machine limit still
-                    // exceeded after the dialog, skips it.
-                    if ((desdLicences.Estado == ModuleAccess.ESTADO.NO_TIENE_LICENCIA) || (desdLicences.Estado == ModuleAccess.ESTADO.LICENCIA_CADUCADA) || (desdLicences.Estado == ModuleAccess.ESTADO.LICENCIA_CORRECTA))
+                    // The designer runs in the trial, free or activated state. Any other state,
+                    // including one still not activated after the dialog, skips it.
+                    if ((desdLicences.Estado == ModuleAccess.ESTADO.PRUEBA) || (desdLicences.Estado == ModuleAccess.ESTADO.GRATIS) || (desdLicences.Estado == ModuleAccess.ESTADO.ACTIVADO))
                     {
                         // Only the first argument is used, as the design to load; any further
                         // arguments are ignored.

@@ -224,7 +224,7 @@ namespace GarbeLor
                             frmEspera.OcultarReloj();
                     }
                 }
-                catch (SocketException)
+                catch (Exception ex) when (ex is SocketException || ex.InnerException is SocketException)
                 {
                     if (intentos == 5)
                     {

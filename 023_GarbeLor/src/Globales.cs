@@ -131,14 +131,15 @@ namespace GarbeLor
         public static string RutaDirectorioConfigLBS()
         {
             String sRuta = String.Empty;
+            String inicio = System.Windows.Forms.Application.StartupPath.Replace('/', '\\');
 
             if (Globales.EsValrorex)
             {
-                sRuta = System.Windows.Forms.Application.StartupPath.Remove(System.Windows.Forms.Application.StartupPath.LastIndexOf("\\"+Globales.DFS_Valrorex), Globales.DFS_Valrorex.Length + 1) + "\\" + Globales.LBS_Valrorex + "\\Config";
+                sRuta = inicio.Remove(inicio.LastIndexOf("\\"+Globales.DFS_Valrorex), Globales.DFS_Valrorex.Length + 1) + "\\" + Globales.LBS_Valrorex + "\\Config";
             }
             else
             {
-                sRuta = System.Windows.Forms.Application.StartupPath.Remove(System.Windows.Forms.Application.StartupPath.LastIndexOf("\\DFS"), 4) + "\\LBS\\Config";
+                sRuta = inicio.Remove(inicio.LastIndexOf("\\DFS"), 4) + "\\LBS\\Config";
             }
 
             return sRuta;

@@ -49,7 +49,7 @@ namespace GarbeLor
         /// <returns></returns>
         private static String getRutaLog()
         {
-            String rutaLog = Application.StartupPath + "\\Logs";
+            String rutaLog = String.IsNullOrEmpty(Globales.Config.RutaLog) ? Application.StartupPath + "\\Logs" : Globales.Config.RutaLog;
 
             DirectoryInfo di = new DirectoryInfo(rutaLog);
             if (!di.Exists)

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraEditors.DXErrorProvider;
 using System.Data;
 using DevExpress.XtraEditors.Controls; 
 using MySql.Data.MySqlClient;

@@ -465,7 +465,7 @@ namespace assemblydfs
 						{
 							FileName = sRutaGacUtil + "gacutil.exe",
 							Arguments = arg,
-							WorkingDirectory = sRutaGacUtil,
+							WorkingDirectory = sRutaGacUtil.TrimEnd('\\'), // sin la barra final, que Mono no acepta
 							//Process will write error information to this pipe.
 							RedirectStandardError = true,
 							//Redirect standard errors to the stream (p.StandardError)

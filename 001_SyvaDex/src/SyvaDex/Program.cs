@@ -58,7 +58,7 @@ namespace SyvaDex
                 ManagementLicenses.ModuleAccess accesoModulo = new ManagementLicenses.ModuleAccess();
                 accesoModulo.AccederModulo("DFS_DLD", true);
 
-                if (accesoModulo.Estado == ManagementLicenses.ModuleAccess.ESTADO.ARRANQUE_LICENCIA_BORRADA || accesoModulo.Estado == ManagementLicenses.ModuleAccess.ESTADO.ARRANQUE_LICENCIA_IMPORTADA_BORRADA )
+                if (accesoModulo.Estado == ManagementLicenses.ModuleAccess.ESTADO.NO_ACTIVADO || accesoModulo.Estado == ManagementLicenses.ModuleAccess.ESTADO.ERROR )
                 {
                     FrmLicencias frmAux = new FrmLicencias() { ShowInTaskbar = true, StartPosition = FormStartPosition.CenterScreen };
                     frmAux.ShowDialog();
@@ -69,9 +69,9 @@ namespace SyvaDex
 
                 // A state that is still a deleted licence after the retry does not match here and
                 // falls to the else branch.
-                if (accesoModulo.Estado == ManagementLicenses.ModuleAccess.ESTADO.ARRANQUE_PERIODO_DEMO ||
-                    accesoModulo.Estado == ManagementLicenses.ModuleAccess.ESTADO.ARRANQUE_LICENCIA_CORRECTA ||
-                    accesoModulo.Estado == ManagementLicenses.ModuleAccess.ESTADO.ARRANQUE_LICENCIA_IMPORTADA_CORRECTA) 
+                if (accesoModulo.Estado == ManagementLicenses.ModuleAccess.ESTADO.PRUEBA ||
+                    accesoModulo.Estado == ManagementLicenses.ModuleAccess.ESTADO.ACTIVADO ||
+                    accesoModulo.Estado == ManagementLicenses.ModuleAccess.ESTADO.GRATIS) 
                 {
                     if (args.Length != 0)
                     {

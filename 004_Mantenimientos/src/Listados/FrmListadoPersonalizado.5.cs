@@ -15,7 +15,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors.DXErrorProvider;
 using SolmeZo;
-using GarbeLor.Globales;
+using static GarbeLor.Globales;
 
 namespace Mantenimientos.Listados
 {

@@ -1229,7 +1229,7 @@ namespace CreateTicket {
 			altoFinal = altoInicio;
 			// For sale tickets, the detail template is laid out once per DataSet row, and each
 			// copy is shifted below everything placed so far.
-			if (ticket.detalle.visible && ticket.tipo == Ticket.TIPO.VENTA) {
+			if (ticket.detalle.visible && ticket.tipo == Ticket.Tipo.Ticket) {
 				if (dsDatos != null) {
 					altoDetalleMax = dsDatos.Tables[TABLADETALLE].Rows.Count;
 				}
@@ -1500,7 +1500,7 @@ namespace CreateTicket {
 
 			//ahora el pie
             //PIE
-            if (ticket.pie.visible && ticket.tipo == Ticket.TIPO.VENTA) {
+            if (ticket.pie.visible && ticket.tipo == Ticket.Tipo.Ticket) {
                 // The footer starts one pixel below the detail. Its elements and line end points
                 // are shifted before preparation, so resize comparisons in Ajustar use final
                 // positions.
@@ -1663,7 +1663,7 @@ namespace CreateTicket {
 
 			//acabamos determinando el tamaño de la imagen
 			if (elementoFinal
-				&&ticket.tipo == Ticket.TIPO.VENTA) {
+				&&ticket.tipo == Ticket.Tipo.Ticket) {
 				// The copy mark is centred across the full width in a 14-point bold default font,
 				// 40 pixels below the body's end. Its height is the measured text height rounded
 				// to the nearest pixel plus one; a 22.4 measure gives 23.
@@ -2016,7 +2016,7 @@ namespace CreateTicket {
 								decimal conversion = decimal.Parse(texto);
 								if (conversion != 0) {
                                     texto = conversion.ToString(ticket.formatoPeso);
-									if (ticket.tipo == Ticket.TIPO.VENTA) {
+									if (ticket.tipo == Ticket.Tipo.Ticket) {
 										texto = texto + " " + ticket.simboloPeso;
 									}
 								} else {
@@ -2030,7 +2030,7 @@ namespace CreateTicket {
 									decimal exp = (decimal)Math.Pow(10, ticket.decimalesPeso);
 									conversion = conversion / (decimal)exp;
 									texto = conversion.ToString(ticket.formatoPeso);
-									if (ticket.tipo == Ticket.TIPO.VENTA) {
+									if (ticket.tipo == Ticket.Tipo.Ticket) {
 										texto = texto + " " + ticket.simboloPeso;
 									}
 								} else {
@@ -2051,7 +2051,7 @@ namespace CreateTicket {
 								if (dsDatos.Tables[TABLADETALLE].Rows[posDataSet]["Comportamiento"].ToString() == "1") {
 							        decimal valueOriginal = System.Math.Abs(decimal.Parse(texto));
                                     texto = valueOriginal.ToString(ticket.formatoPeso);
-									if (ticket.tipo == Ticket.TIPO.VENTA) {
+									if (ticket.tipo == Ticket.Tipo.Ticket) {
 										texto = texto + " " + ticket.simboloPeso;
 									}
 								} else {
@@ -2061,7 +2061,7 @@ namespace CreateTicket {
 									    valorOriginal = Math.Abs(decimal.Parse(texto));
 									}
                                     texto = Convert.ToString(valorOriginal);
-									if (ticket.tipo == Ticket.TIPO.VENTA) {
+									if (ticket.tipo == Ticket.Tipo.Ticket) {
 										texto = texto + " " + ticket.palabraUnidades;
 									}
 								}
@@ -2169,7 +2169,7 @@ namespace CreateTicket {
 								if (elemento.nombreCampo.Equals("Descripcion")) {
 									if (!string.IsNullOrEmpty(dsDatos.Tables[TABLADETALLE].Rows[posDataSet]["EntradaManual"].ToString())) {
 										if (Convert.ToBoolean(Convert.ToInt16(dsDatos.Tables[TABLADETALLE].Rows[posDataSet]["EntradaManual"])) &&
-											ticket.tipo == Ticket.TIPO.VENTA) {
+											ticket.tipo == Ticket.Tipo.Ticket) {
 											texto = texto + "\n" + ticket.palabraEntradaManual;
 										}
 									}
@@ -2235,7 +2235,7 @@ namespace CreateTicket {
 			if (ticket.etiquetaTotales) {
 				texto = Convert.ToString(conversion);
 			}
-			if (ticket.tipo == Ticket.TIPO.VENTA) {
+			if (ticket.tipo == Ticket.Tipo.Ticket) {
 				if (dsDatos.Tables[TABLADETALLE].Rows[posDataSet]["Comportamiento"].ToString() == "1") {
 					if (!Convert.ToBoolean(dsDatos.Tables[TABLADETALLE].Rows[posDataSet]["PrecioPorCienGramos"])) {
 						texto = texto + " " + ticket.simboloMoneda + "/" + ticket.simboloPeso;

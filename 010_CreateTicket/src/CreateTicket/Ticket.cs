@@ -50,6 +50,19 @@ namespace CreateTicket
             Etiqueta,
         }
 
+        /// <summary>Estado de una línea de venta (columna EstadoLinea de Detail)</summary>
+        public enum ESTADO_LINEA
+        {
+            NORMAL = 0,
+            ANULADA = 1
+        }
+
+        /// <summary>Tipo de venta de la cabecera (columna TipoVenta de Head)</summary>
+        public enum TIPO_VENTA
+        {
+            VENTA_TICKET = 1
+        }
+
         // Elementos del Ticket visible y ocultos
         private Cabecera _cabecera;
         private Detalle _detalle;

@@ -792,9 +792,8 @@ namespace CreateTicket
             {
                 if (e.tipo == Elemento.TIPO.CODIGOBARRAS)
                 {
-                    // For a barcode element an empty prefix is stored as Convert.ToString(false),
-                    // which is the text "False"; other element types keep the empty string.
-                    if (Convert.ToString(nodoAux.Attributes["value"].Value) == string.Empty) { e.prefijo = Convert.ToString(false); }
+                    // An empty prefix stays empty, so a barcode encodes only its data.
+                    if (Convert.ToString(nodoAux.Attributes["value"].Value) == string.Empty) { e.prefijo = string.Empty; }
                     else { e.prefijo = Convert.ToString(nodoAux.Attributes["value"].Value); }
                 }
                 else { e.prefijo = Convert.ToString(nodoAux.Attributes["value"].Value); }

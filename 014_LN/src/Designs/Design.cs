@@ -27,6 +27,7 @@ using System.Resources;
 using LN.Fonts;
 
 using LN.Elementos;
+using static LN.Elementos.Elemento;
 
 using LN.Elementos.SerieLP;
 using LN.Elementos.BalanzaPC;
@@ -2912,6 +2913,7 @@ namespace LN.Designs
             // characters can produce different bytes on machines with different regional settings.
             using (StreamWriter sw = new StreamWriter(path, false, System.Text.Encoding.GetEncoding(System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage)))
             {
+                sw.NewLine = "\r\n";
                 if (tipo == TIPO.ETIQUETA)
                 {
                     // The Balanza writes the dimension line. Each section after it starts with a
@@ -4527,7 +4529,7 @@ namespace LN.Designs
             {
                 el = CSRectangulo.Cargar(nodo);
             }
-            else if (tipo == Elemento.TIPO_ELEMENTO.TEXTOLIBRE)
+            else if (tipo == Elemento.TIPO_ELEMENTO.TEXTO)
             {
                 el = CSTextoLibre.Cargar(nodo);
             }

@@ -356,6 +356,7 @@ namespace LN.Designs
                 // Overwrites any existing file. The ANSI code page of the current culture decides
                 // how each character is turned into bytes.
                 StreamWriter sw = new StreamWriter(path, false, Encoding.GetEncoding(Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage));
+                sw.NewLine = "\r\n";
                 // The opening prefix is written once here. Its returned length is taken as the
                 // prefix size of every record, so the room left for entries is tamanioRegistro
                 // minus that length.

@@ -8,6 +8,7 @@
  * add-on.
  */
 using System;
+using Barcodes;
 using System.Drawing;
 using System.ComponentModel;
 using LN.Designs;

@@ -6,6 +6,7 @@
  * provisional size, which the first paint replaces.
  */
 using System;
+using Barcodes;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;

@@ -56,7 +56,7 @@ namespace LN.Elementos
                         }
                     }
                     // The pen always follows the stored, scaled thickness.
-                    lapiz.Width = (float)grosor;
+                    ac.Width = (float)grosor;
                 }
             }
         }

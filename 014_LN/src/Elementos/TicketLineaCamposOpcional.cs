@@ -46,7 +46,7 @@ namespace LN.Elementos
                 {
                     base.Modo = MODO_OBLIGATORIO.INVERSO;
                 }
-                else if (modoOpcional == MODO_OPCIONAL.SIN_SOMBRAS || modoOpcional == MODO_OPCIONAL.NORMAL)
+                else if (modoOpcional == MODO_OPCIONAL.NO_IMPRIMIR || modoOpcional == MODO_OPCIONAL.NORMAL)
                 {
                     base.Modo = MODO_OBLIGATORIO.NORMAL;
                 }
@@ -103,7 +103,7 @@ namespace LN.Elementos
             // in.
             if (textos.Count == 1)
             {
-                width = fuenteActual.MeasureString(textos[0]).Width;
+                width = ab.MeasureString(textos[0]).Width;
             }
         }
 
@@ -113,13 +113,13 @@ namespace LN.Elementos
         {
             // The flag is set on every paint, on each field's font and on the line's font, so a
             // mode change is visible on the next redraw.
-            if (modoOpcional == MODO_OPCIONAL.SIN_SOMBRAS)
+            if (modoOpcional == MODO_OPCIONAL.NO_IMPRIMIR)
             {
                 foreach (Campo cam in lstCampos)
                 {
                     cam.Fuente.Sombrear = true;
                 }
-                fuenteActual.Sombrear = true;
+                ab.Sombrear = true;
             }
             else
             {
@@ -127,7 +127,7 @@ namespace LN.Elementos
                 {
                     cam.Fuente.Sombrear = false;
                 }
-                fuenteActual.Sombrear = false;
+                ab.Sombrear = false;
             }
             base.Pintar(gr);
 

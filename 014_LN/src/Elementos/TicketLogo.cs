@@ -14,6 +14,7 @@ using System.Data.OleDb;
 using LN.Designs;
 using BD;
 using LN.Fonts;
+using static LN.Elementos.TicketCampo;
 using System.Drawing;
 
 namespace LN.Elementos

@@ -528,7 +528,7 @@ namespace LN.Fonts
 			Fuente.tablaMagnificaciones.Add(MAGNIFICACION.M_2x4, new Size(2, 4));
 			Fuente.tablaMagnificaciones.Add(MAGNIFICACION.M_2x5, new Size(2, 5));
 			Fuente.tablaMagnificaciones.Add(MAGNIFICACION.M_3x2, new Size(3, 2));
-			Fuente.tablaMagnificaciones.Add(MAGNIFICACION.M_3x3, new Size(1, 3));
+			Fuente.tablaMagnificaciones.Add(MAGNIFICACION.M_3x3, new Size(3, 3));
 			Fuente.tablaMagnificaciones.Add(MAGNIFICACION.M_3x4, new Size(3, 4));
 			Fuente.tablaMagnificaciones.Add(MAGNIFICACION.M_4x3, new Size(4, 3));
 			Fuente.tablaMagnificaciones.Add(MAGNIFICACION.M_4x4, new Size(4, 4));

@@ -12,7 +12,6 @@ using System.Text;
 using GeneralIntegration;
 
 using System.IO;
-using Company.GestionLog;
 
 namespace CommonClasses
 {

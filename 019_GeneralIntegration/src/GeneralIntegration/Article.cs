@@ -48,6 +48,16 @@ namespace GeneralIntegration
 
 		}
 
+		/// <summary>
+		/// IdTipo values with their own import rules: fixed tare with 3 or 0 decimals, and packs.
+		/// </summary>
+		public enum ArticleTypeString : int
+		{
+			ArticleFixedTareDecimals3 = 7,
+			ArticleFixedTareDecimals0 = 8,
+			Pack = 9
+		}
+
 
 
 		/// <summary>

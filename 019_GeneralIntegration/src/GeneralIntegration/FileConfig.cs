@@ -2830,11 +2830,11 @@ namespace GeneralIntegration
                     {
                         if (FuncionesComunes.IsNumeric(System.Convert.ToString(campo.value)))
                         {
-                            long iValor;
-                            long.TryParse(System.Convert.ToString(campo.value), out iValor);
+                            long lValor;
+                            long.TryParse(System.Convert.ToString(campo.value), out lValor);
                             DateTime dFecha = DateTime.Now;
 
-                            if (iValor > 0)
+                            if (lValor > 0)
                             {
                                 if (campo.type == TipoDato.DATE_DDMMYY.ToString())
                                 {
@@ -2942,7 +2942,6 @@ namespace GeneralIntegration
                             {
                                 if (FuncionesComunes.IsNumeric(System.Convert.ToString(campo.value)))
                                 {
-                                    int iValor;
                                     int.TryParse(System.Convert.ToString(campo.value), out iValor);
                                     Article.ValidateFlagUpLoad(iValor);
                                     if ("1".Equals(System.Convert.ToString(iValor)))
@@ -2967,7 +2966,7 @@ namespace GeneralIntegration
                         }
                         else
                         {
-                            int iValor = 0;
+                            iValor = 0;
                             int.TryParse(System.Convert.ToString(campo.value), out iValor);
                             if ("1".Equals(System.Convert.ToString(iValor)))
                             {

@@ -21,6 +21,7 @@ using System.Windows.Forms;
 using CommonClasses;
 
 using ManagementLicenses;
+using TimeOutSocket = FuncionesCom.TimeOutSocket;
 namespace GeneralIntegration
 {
     public class FuncionesComunes

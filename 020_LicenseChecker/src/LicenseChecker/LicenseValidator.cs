@@ -17,8 +17,9 @@ namespace LicenseChecker
         private const int TIMER_CONEXION_SERVIDOR = 20;
         private const int TIMER_CONEXION_CLIENTE = 20;
         private const int PUERTO_Tx_Rx = 20248;
-        private const string IP_SERVIDOR = "203.0.113.42";
-        private const string IP_SERVIDOR_DALBEBEX = "10.1.2.72";
+        // Servidor de licencias: variable de entorno DFS_LICENCIAS (por defecto este equipo)
+        private static readonly string IP_SERVIDOR = Environment.GetEnvironmentVariable("DFS_LICENCIAS") ?? "127.0.0.1";
+        private static readonly string IP_SERVIDOR_DALBEBEX = IP_SERVIDOR;
         private byte[] mensaje;
         #region DLLs
         [DllImport("commL.dll", EntryPoint = "ClientConnectFromEx2")]

@@ -935,7 +935,7 @@ namespace ManagementLicenses
                         if (productId.CompareTo(productName) != 0) throw new ExceptionMessage(Convert.ToInt32( ERROR.MOD_READ_WRONG_ID_MODULO ));
 
                         if (modo == Convert.ToInt32(ESTADO.GRATIS)) SetEstado = ESTADO.PRUEBA;
-                        if (modo == Convert.ToInt32(ESTADO.PRUEBA)) VerificarPeriodoPruebas(); //lanza excepcion
+                        else if (modo == Convert.ToInt32(ESTADO.PRUEBA)) VerificarPeriodoPruebas(); //lanza excepcion
                         else if (modo == Convert.ToInt32(ESTADO.ACTIVADO)) SetEstado = ESTADO.ACTIVADO;
                         else if (modo == Convert.ToInt32(ESTADO.NO_ACTIVADO)) SetEstado = ESTADO.NO_ACTIVADO;
                         else if (modo == Convert.ToInt32(ESTADO.ACTIVADO_VT800_HW)) SetEstado = ESTADO.ACTIVADO_VT800_HW;

@@ -912,7 +912,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             bool bFirst = true;
             StringBuilder sbInsert = new StringBuilder();
 
-            if (!ConfiguracionApp.EnviaRecibe || (ConfiguracionApp.EnviaRecibe && ((ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Bascula) || (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Entidad))) || (ConfiguracionApp.EnviaRecibe && ((ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Gestor) || (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Tienda)) && !LETRA_BAJA.Equals(drDatos["OperacionReal"].ToString())))
+            if (!ConfiguracionApp.EnviaRecibe || (ConfiguracionApp.EnviaRecibe && ((ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master) || (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Slave))) || (ConfiguracionApp.EnviaRecibe && ((ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Enterprise) || (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Shop)) && !LETRA_BAJA.Equals(drDatos["OperacionReal"].ToString())))
             {
                 foreach (DataRow dr in ds.Tables[1].Rows)
                 {
@@ -2734,7 +2734,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
         {
             string sSql = "SELECT " + sColumnas + " FROM dat_balanza WHERE IdEmpresa=" + ConfiguracionApp.ID_EMPRESA +
                 " AND DireccionLogica=?DireccionLogica AND BalanzaTradicional>0 and ActivedScale=1";
-            if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Gestor)
+            if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Enterprise)
             {
                 sSql += " AND Dir_IP_Publica=?DirIPBalanza";
             }
@@ -2801,9 +2801,9 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     AccesoDatosGenerico.AddParametro(commandInsert, "Origen", Convert.ToString(ConfiguracionApp.Identidad), DbType.String);
                     AccesoDatosGenerico.AddParametro(commandInsert, "Prioridad", FuncionesComunes.PRIORIDAD_DEFECTO, DbType.Int32);
                     string sPref = string.Empty;
-                    if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Bascula))
+                    if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Master))
                     {
-                        sPref = Convert.ToString(ConfiguracionApp.IDENTIDAD.Bascula) + ": " + fila["Nombre"].ToString();
+                        sPref = Convert.ToString(ConfiguracionApp.IDENTIDAD.Master) + ": " + fila["Nombre"].ToString();
                     }
                     else
                     {
@@ -2845,8 +2845,8 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             String sSql = string.Empty;
             switch (ConfiguracionApp.Identidad)
             {
-                case ConfiguracionApp.IDENTIDAD.Gestor:
-                    if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Bascula))
+                case ConfiguracionApp.IDENTIDAD.Enterprise:
+                    if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Master))
                     {
                         sSql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', " +
                                "CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8)) as ID, " +
@@ -2860,14 +2860,14 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                  "IdEmpresa=" + Convert.ToString(ConfiguracionApp.ID_EMPRESA) + " and Operacion != 'B'";
                     }
                     break;
-                case ConfiguracionApp.IDENTIDAD.Tienda:
+                case ConfiguracionApp.IDENTIDAD.Shop:
                     sSql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', " +
                                 "CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8)) as ID, " +
                                  "Nombre, Dir_IP as IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_balanza where " +
                                  "IdEmpresa=" + Convert.ToString(ConfiguracionApp.ID_EMPRESA) + " and IdTienda=" +
                                   Convert.ToString(ConfiguracionApp.ID_TIENDA) + " and Operacion != 'B' and BalanzaTradicional=0 and ActivedScale=1";
                     break;
-                case ConfiguracionApp.IDENTIDAD.Bascula:
+                case ConfiguracionApp.IDENTIDAD.Master:
                     sSql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', " +
                                 "CAST(IdBalanza AS CHAR CHARACTER SET utf8), '-', CAST(IdEsclava AS CHAR CHARACTER SET utf8)) as ID, " +
                                 "Nombre, Dir_IP as IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_esclava where " +

@@ -282,7 +282,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
         private static bool InicializarTienda(string[] Ids, ref Thread ThreadPicker, ref Thread ThreadSender, IDbConnection oConexion, LogApp oLog, bool bResetearIdTickets)
         {
             bool bArrancado = false;
-            CadenaConexion cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, Ids, true, oConexion);
+            CadenaConexion cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Shop, Ids, true, oConexion);
             if (cadena != null)
             {
                 if (!MismaMaquina(cadena.ConnectionString))
@@ -304,7 +304,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
         private static bool InicializarMaestra(string[] Ids, ref Thread ThreadPicker, ref Thread ThreadSender, IDbConnection oConexion, LogApp oLog, bool bResetearIdTickets)
         {
             bool bArrancado = false;
-            CadenaConexion cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS, Ids, true, oConexion);
+            CadenaConexion cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, Ids, true, oConexion);
             if (cadena != null)
             {
                 if (!MismaMaquina(cadena.ConnectionString))
@@ -333,7 +333,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
         private static bool InicializarEsclava(string[] Ids, ref Thread ThreadPicker, ref Thread ThreadSender, IDbConnection oConexion, LogApp oLog, bool bResetearIdTickets)
         {
             bool bArrancado = false;
-            CadenaConexion cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_ESCLAVA, Ids, true, oConexion);
+            CadenaConexion cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Slave, Ids, true, oConexion);
             if (cadena != null)
             {
                 if (!MismaMaquina(cadena.ConnectionString))
@@ -420,7 +420,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
         private static bool MismaMaquina(String oConnectionString)
         {
             bool bRes = false;
-            FuncionesCom.MySqlConnectionStringBuilder oConnectionStringBuilder = new MySqlConnectionStringBuilder(oConnectionString);
+            MySql.Data.MySqlClient.MySqlConnectionStringBuilder oConnectionStringBuilder = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(oConnectionString);
             IPAddress[] IPs = Dns.GetHostAddresses(Dns.GetHostName());
 
             string myIp = string.Empty;
@@ -460,7 +460,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
 
             try
             {
-                CadenaConexion cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS, Ids, true);
+                CadenaConexion cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, Ids, true);
 
                 if (cadena != null)
                 {
@@ -507,7 +507,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
 
             try
             {
-                CadenaConexion cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_ESCLAVA, Ids, true);
+                CadenaConexion cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Slave, Ids, true);
 
                 if (cadena != null)
                 {
@@ -681,21 +681,21 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                 string[] Ids = sDestino.Split('-');
                 switch (sTipoDestino)
                 {
-                    case ConfiguracionApp.IDENTIDAD.BALANZA_PC:
+                    case ConfiguracionApp.IDENTIDAD.Shop:
                         string[] idsBalanza = new string[2] { Ids[0], Ids[1] };
-                        cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, idsBalanza, true);
+                        cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Shop, idsBalanza, true);
                         sql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8)), Nombre from dat_balanza" +
                             " where IdEmpresa = " + Ids[0] + " and IdTienda=" + Ids[1] + " and BalanzaTradicional=0 and ActivedScale=1";
                         break;
-                    case ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS:
+                    case ConfiguracionApp.IDENTIDAD.Master:
                         string[] idsMaestra = new string[3] { Ids[0], Ids[1], Ids[2] };
-                        cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS, idsMaestra, true);
+                        cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, idsMaestra, true);
                         sql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8), '-', CAST(IdEsclava AS CHAR CHARACTER SET utf8)), Nombre " +
                             "from dat_esclava where IdEmpresa = " + Ids[0] + " and IdTienda = " + Ids[1] + " and IdBalanza= " + Ids[2];
                         break;
-                    case ConfiguracionApp.IDENTIDAD.BALANZA_ESCLAVA:
+                    case ConfiguracionApp.IDENTIDAD.Slave:
                         string[] idsEsclava = new string[4] { Ids[0], Ids[1], Ids[2], Ids[3] };
-                        cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_ESCLAVA, idsEsclava, true);
+                        cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Slave, idsEsclava, true);
 
                         oDataSet.Tables.Add(new DataTable());
                         break;
@@ -975,14 +975,14 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
 
             switch (ConfiguracionApp.Identidad)
             {
-                case ConfiguracionApp.IDENTIDAD.EMPRESA:
+                case ConfiguracionApp.IDENTIDAD.Enterprise:
                     {
-                        if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.BALANZA_PC))
+                        if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Shop))
                         {
                             sql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8)) as Id, Nombre, Dir_IP_Publica as IP, Port, " +
                                 "BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_tienda where Operacion != 'B' and IdEmpresa=" + ConfiguracionApp.ID_EMPRESA;
                         }
-                        else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS))
+                        else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Master))
                         {
                             sql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8)) as Id, " +
                                 "Nombre, Dir_IP_Publica as IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_balanza where " +
@@ -991,7 +991,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     }
                     break;
 
-                case ConfiguracionApp.IDENTIDAD.BALANZA_PC:
+                case ConfiguracionApp.IDENTIDAD.Shop:
                     {
                         sql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8)) as Id, Nombre, " +
                             "Dir_IP as IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_balanza where BalanzaTradicional=0 and ActivedScale=1 and Operacion != 'B' and IdEmpresa=" +
@@ -999,7 +999,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     }
                     break;
 
-                case ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS:
+                case ConfiguracionApp.IDENTIDAD.Master:
                     {
                         sql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8), '-', CAST(IdEsclava AS CHAR CHARACTER SET utf8)) as Id, " +
                             "Nombre, Dir_IP as IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_esclava where Operacion != 'B' and IdEmpresa=" + ConfiguracionApp.ID_EMPRESA + " and IdTienda=" +
@@ -1019,16 +1019,16 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
 
             switch (ConfiguracionApp.Identidad)
             {
-                case ConfiguracionApp.IDENTIDAD.EMPRESA:
+                case ConfiguracionApp.IDENTIDAD.Enterprise:
                     {
-                        if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.BALANZA_PC))
+                        if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Shop))
                         {
                             sql = "select dir_ip_publica as IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_tienda " +
                                 " where IdEmpresa=" + sIds[0] +
                                 " and IdTienda=" + sIds[1] +
                                 " and Operacion !='B'";
                         }
-                        else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS))
+                        else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Master))
                         {
                             sql = "select dir_ip_publica as IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_balanza " +
                                 " where IdEmpresa=" + sIds[0] +
@@ -1040,7 +1040,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     }
                     break;
 
-                case ConfiguracionApp.IDENTIDAD.BALANZA_PC:
+                case ConfiguracionApp.IDENTIDAD.Shop:
                     {
                         sql = "select dir_ip as IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_balanza " +
                             " where IdEmpresa=" + sIds[0] +
@@ -1051,7 +1051,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     }
                     break;
 
-                case ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS:
+                case ConfiguracionApp.IDENTIDAD.Master:
                     {
                         sql = "select dir_ip as IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_esclava " +
                             " where IdEmpresa=" + sIds[0] +
@@ -1152,30 +1152,30 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             {
                 switch (ConfiguracionApp.Identidad)
                 {
-                    case ConfiguracionApp.IDENTIDAD.EMPRESA:
+                    case ConfiguracionApp.IDENTIDAD.Enterprise:
                         {
-                            if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.BALANZA_PC))
+                            if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Shop))
                             {
                                 sql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8)) as Id, Nombre, Dir_IP as IP, Port, " +
                                     "BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_balanza where Operacion != 'B' and IdEmpresa=" + arrIds[0] + " and IdTienda=" + arrIds[1] + " and BalanzaTradicional=0 and ActivedScale=1";
-                                sTipoBase = Convert.ToString(ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS);
+                                sTipoBase = Convert.ToString(ConfiguracionApp.IDENTIDAD.Master);
                             }
-                            else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS))
+                            else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Master))
                             {
                                 sql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8), '-', CAST(IdEsclava AS CHAR CHARACTER SET utf8)) as Id, Nombre, " +
                                             "Dir_IP as IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_esclava where Operacion != 'B' and IdEmpresa=" + arrIds[0] + " and IdTienda=" + arrIds[1] + " and IdBalanza="+ arrIds[2];
-                                sTipoBase = Convert.ToString(ConfiguracionApp.IDENTIDAD.BALANZA_ESCLAVA);
+                                sTipoBase = Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave);
                             }
                         }
                         break;
-                    case ConfiguracionApp.IDENTIDAD.BALANZA_PC:
+                    case ConfiguracionApp.IDENTIDAD.Shop:
                         {
                             sql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8), '-', CAST(IdEsclava AS CHAR CHARACTER SET utf8)) as Id, Nombre, " +
                                 "Dir_IP as IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_esclava where Operacion != 'B' and IdEmpresa=" + arrIds[0] + " and IdTienda=" + arrIds[1] + " and IdBalanza=" + arrIds[2];
-                            sTipoBase = Convert.ToString(ConfiguracionApp.IDENTIDAD.BALANZA_ESCLAVA);
+                            sTipoBase = Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave);
                         }
                         break;
-                    case ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS:
+                    case ConfiguracionApp.IDENTIDAD.Master:
                         {
                             AccesoDatosGenerico.EjecutaNonQuery(ConfiguracionApp.CONEXION_UPICKER, "Update sys_com_ordenes set Enviado=1 where IdOrden=" + sIdOrden);
                         }
@@ -1233,21 +1233,21 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                 string[] Ids = sDestino.Split('-');
                 switch (sTipoDestino)
                 {
-                    case ConfiguracionApp.IDENTIDAD.BALANZA_PC:
+                    case ConfiguracionApp.IDENTIDAD.Shop:
                         string[] idsBalanza = new string[2] { Ids[0], Ids[1] };
-                        cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, idsBalanza, true);
+                        cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Shop, idsBalanza, true);
                         sql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8)), Nombre from dat_balanza" +
                             " where IdEmpresa = " + Ids[0] + " and IdTienda=" + Ids[1] + " and BalanzaTradicional=0 and ActivedScale=1";
                         break;
-                    case ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS:
+                    case ConfiguracionApp.IDENTIDAD.Master:
                         string[] idsMaestra = new string[3] { Ids[0], Ids[1], Ids[2] };
-                        cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS, idsMaestra, true);
+                        cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, idsMaestra, true);
                         sql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8), '-', CAST(IdEsclava AS CHAR CHARACTER SET utf8)), Nombre " +
                             "from dat_esclava where IdEmpresa = " + Ids[0] + " and IdTienda = " + Ids[1] + " and IdBalanza= " + Ids[2];
                         break;
-                    case ConfiguracionApp.IDENTIDAD.BALANZA_ESCLAVA:
+                    case ConfiguracionApp.IDENTIDAD.Slave:
                         string[] idsEsclava = new string[4] { Ids[0], Ids[1], Ids[2], Ids[3] };
-                        cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_ESCLAVA, idsEsclava, true);
+                        cadena = CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Slave, idsEsclava, true);
 
                         oDataSet.Tables.Add(new DataTable());
                         break;
@@ -1282,7 +1282,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         }
                     }
 
-                    if (sTipoDestino == ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS)
+                    if (sTipoDestino == ConfiguracionApp.IDENTIDAD.Master)
                     {
                         iIdOrden++;
                         string oMaster = Ids[0] + "-" + Ids[1] + "-" + Ids[2];
@@ -1317,7 +1317,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
 
             switch (sTipoDestino)
             {
-                case FuncionesCom.ConfiguracionApp.IDENTIDAD.EMPRESA:
+                case FuncionesCom.ConfiguracionApp.IDENTIDAD.Enterprise:
                     if (!String.IsNullOrEmpty(Ids[0]))
                     {
                         sql = "select Dir_IP_Publica, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_empresa " +
@@ -1333,7 +1333,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     }
                     break;
 
-                case FuncionesCom.ConfiguracionApp.IDENTIDAD.BALANZA_PC:
+                case FuncionesCom.ConfiguracionApp.IDENTIDAD.Shop:
                     if (!String.IsNullOrEmpty(Ids[0]) && !String.IsNullOrEmpty(Ids[1]))
                     {
                         if (bSentidoAbajo)
@@ -1365,10 +1365,10 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     }
                     break;
 
-                case FuncionesCom.ConfiguracionApp.IDENTIDAD.BALANZA_WINDOWS:
+                case FuncionesCom.ConfiguracionApp.IDENTIDAD.Master:
                     if (!String.IsNullOrEmpty(Ids[0]) && !String.IsNullOrEmpty(Ids[1]) && !String.IsNullOrEmpty(Ids[2]))
                     {
-                        if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.EMPRESA)
+                        if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Enterprise)
                         {
                             sql = "select Dir_IP_Publica as Dir_IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_balanza where IdEmpresa=" +
                                 Ids[0] + " and IdTienda=" + Ids[1] + " and IdBalanza= " + Ids[2] + " and ActivedScale=1 and Operacion != 'B'";
@@ -1389,7 +1389,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     }
                     break;
 
-                case FuncionesCom.ConfiguracionApp.IDENTIDAD.BALANZA_ESCLAVA:
+                case FuncionesCom.ConfiguracionApp.IDENTIDAD.Slave:
                     if (!String.IsNullOrEmpty(Ids[0]) && !String.IsNullOrEmpty(Ids[1]) && !String.IsNullOrEmpty(Ids[2]) && !String.IsNullOrEmpty(Ids[3]))
                     {
                         sql = "select Dir_IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_esclava where IdEmpresa=" + Ids[0] + " and IdTienda="

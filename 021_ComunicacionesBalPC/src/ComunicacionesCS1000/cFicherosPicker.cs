@@ -123,11 +123,11 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         // type writes nothing but is still marked created.
                         try
                         {
-                            if (drPendiente["Tipo"].ToString() == Convert.ToString(TiposFicheros.Imagen))
+                            if (drPendiente["Tipo"].ToString() == Convert.ToString(FuncionesComunes.TiposFicheros.Imagen))
                             {
                                 CrearImagen(drPendiente["Id"].ToString(), drPendiente["Ruta"].ToString(), (byte[])drPendiente["Imagen"]);
                             }
-                            else if (drPendiente["Tipo"].ToString() == Convert.ToString(TiposFicheros.Formato))
+                            else if (drPendiente["Tipo"].ToString() == Convert.ToString(FuncionesComunes.TiposFicheros.Formato))
                             {
                                 CrearFormato(drPendiente["Ruta"].ToString(), drPendiente["Formato"].ToString());
                             }
@@ -311,7 +311,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             try
             {
                 //Creamos la orden para generar plantillas.
-                if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.TIENDA_MASTER || ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.TIENDA_MASTER_SLAVE)
+                if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master || ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Slave)
                 {
                     //Conectamos a master
                     IDbConnection conexionMaster = AccesoDatosGenerico.CreateConnection(null, ConfiguracionApp.CONNECTIONSTRING_MASTER);
@@ -341,7 +341,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                             // id 4 extends this to "1-2-3-4".
                             string idDestino = ConfiguracionApp.ID_EMPRESA + "-" + ConfiguracionApp.ID_TIENDA + "-" + ConfiguracionApp.ID_MAESTRA;
                             string destino = "Master";
-                            if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.TIENDA_MASTER_SLAVE)
+                            if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Slave)
                             {
                                 idDestino += "-" + ConfiguracionApp.ID_ESCLAVA;
                                 destino = "Slave";

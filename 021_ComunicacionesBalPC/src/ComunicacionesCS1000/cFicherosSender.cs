@@ -241,8 +241,8 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                     // combinations that later receive regeneration orders.
                                     lock (cUpdatesSender.listaDestinos)
                                     {
-                                        if ((ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.B_SERVERDB && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino != "None") ||
-                                            (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.BAL_MASTER_SQLITE && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == "Master"))
+                                        if ((ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Shop && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino != "None") ||
+                                            (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == "Master"))
                                         {
                                             if (!cUpdatesSender.listaDestinos.Contains(conexion.ConnectionString))
                                             {
@@ -326,8 +326,8 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         Int64.TryParse(Convert.ToString(AccesoDatosGenerico.EjecutaScalar(this.CONEXION_TRANSAC, sqlNTrans)), out iNTransStock);
 
                         if ((iNTrans - iNTransStock) > 0 &&
-                            (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.B_SERVERDB && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino != "None") ||
-                            (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.BAL_MASTER_SQLITE && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == "Master"))
+                            (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Shop && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino != "None") ||
+                            (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == "Master"))
                         {
                             // Orders are built under the same lock used when destinations are
                             // added, because CrearOrdenesGeneracionPlantillas enumerates the list
@@ -439,7 +439,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             {
                 // On a slave identity the copy is a final delivery: Enviado = 1 and no routing
                 // columns, so the receiver will not forward it.
-                if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.BAL_SLAVE_SQLITE)
+                if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Slave)
                 {
                     //Hacer inserción del fichero
                     int iId;
@@ -508,8 +508,8 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         // The Destino label is the identity enum shifted by 3 when a server sends
                         // to slaves, or by 2 otherwise, converted to text and followed by ": " and
                         // the child's name.
-                        if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.B_SERVERDB
-                                && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.BAL_SLAVE_SQLITE))
+                        if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Shop
+                                && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                         {
                             sDestino = Convert.ToString(ConfiguracionApp.Identidad + 3) + ": " + drIdH["Nombre"].ToString();
                         }
@@ -635,9 +635,9 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
 
             switch (ConfiguracionApp.Identidad)
             {
-                case ConfiguracionApp.IDENTIDAD.B_SERVERDB:
+                case ConfiguracionApp.IDENTIDAD.Shop:
                     //Si es MASTER SQlITE puede ser para SLAVE_SQLITE o una ESCALA
-                    if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.BAL_SLAVE_SQLITE))
+                    if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                     {
                         // Server sending to slaves: lists the slaves of the scale named in parts 1
                         // and 2 of the destination id. Using parts 1 and 2 needs at least three
@@ -654,7 +654,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     }
                     ds = AccesoDatosGenerico.EjecutaQuery(conexion, sql);
                     break;
-                case ConfiguracionApp.IDENTIDAD.BAL_MASTER_SQLITE:
+                case ConfiguracionApp.IDENTIDAD.Master:
                     //Si es SQlITE SLAVE
                     sql = "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8), '-', CAST(IdEsclava AS CHAR CHARACTER SET utf8)) as ID, Nombre, Dir_IP as IP, Port, BaseDatos, UserDB, PasswDB, TimeOutConnection, TipoBase from dat_esclava where IdEmpresa=" + Convert.ToString(ConfiguracionApp.ID_EMPRESA) + " and IdTienda=" + Convert.ToString(ConfiguracionApp.ID_TIENDA) + " and IdBalanza= '" + EscaparSql(arrayIds[2]) + "' and Operacion != 'B'";
                     ds = AccesoDatosGenerico.EjecutaQuery(conexion, sql);
@@ -799,7 +799,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             dt = null;
 
             // Buscar id de tienda o de origen
-            if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.B_SERVERDB)
+            if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Shop)
             {
                 // Shop destinations are matched by the shop's public IP; the result has the form
                 // company-shop, and the children are the shop's active scales labelled "Master: ".
@@ -858,7 +858,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     }
                 }
             }
-            else if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.BAL_MASTER_SQLITE)
+            else if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master)
             {
                 // A master identity matches its scales by their local Dir_Ip instead of the public
                 // address used by the server.
@@ -885,7 +885,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     }
                 }
             }
-            else if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.BAL_SLAVE_SQLITE)
+            else if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Slave)
             {
                 // A slave identity resolves only its own slave id; dt stays null because a slave
                 // has no children.

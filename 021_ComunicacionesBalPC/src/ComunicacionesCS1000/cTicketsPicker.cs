@@ -142,7 +142,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                             // Each select writes transactions for TABLA_TICKETS at the default
                             // priority, reading from the origin connection and writing to the
                             // transactions connection.
-                            nRes = comun.GeneraTransacciones(
+                            comun.GeneraTransacciones(
 
                                  Sentencia[nSelects].ToString()
                                 , TablaPpal[nSelects].ToString()

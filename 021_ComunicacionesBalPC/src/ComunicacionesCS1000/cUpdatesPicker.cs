@@ -169,11 +169,11 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                 // identity. In the two empty branches both strings stay empty and are passed as
                 // they are to the later lock and unlock calls. The destination is lowered before
                 // comparing, so any casing matches.
-                if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.MASTER && (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino.ToLower() != "slave"
+                if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master && (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino.ToLower() != "slave"
                         && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino.ToLower() != "shop" && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino.ToLower() != "enterprise"))
                 {
                 }
-                else if(ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.ESCLAVA && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino.ToLower() != "master")
+                else if(ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Slave && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino.ToLower() != "master")
                 {
                 }
                 else
@@ -280,7 +280,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                 if (bUuid == true && tablaPpal[i].ToString() == "dat_articulo" && tablaChange[i].ToString() == "dat_articulo")
                                 {
                                     //ESL: Si el dispositivo actual es el origen, o identidad = master, ejecutar actualización de matchings
-                                    if (tipoOrigenSelect[i].ToString() == ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Origen || ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.MASTER)
+                                    if (tipoOrigenSelect[i].ToString() == ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Origen || ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master)
                                     {
                                         // On an ESL manager, when the row maps dat_articulo onto
                                         // itself and this device is the row's origin or a master,
@@ -625,45 +625,45 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     switch (ConfiguracionApp.Identidad)
                     {
                         //Empresa
-                        case ConfiguracionApp.IDENTIDAD.EMPRESA:
-                            if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.TIENDA))
+                        case ConfiguracionApp.IDENTIDAD.Enterprise:
+                            if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Shop))
                             {
                                 sentenciaDestino = sentenciaDestino + " and dat_tienda.IdEmpresa=" + ConfiguracionApp.ID_EMPRESA;
                             }
-                            else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.MASTER))
+                            else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Master))
                             {
                                 sentenciaDestino = sentenciaDestino + " and dat_balanza.IdEmpresa=" + ConfiguracionApp.ID_EMPRESA;
                             }
                             break;
                         //Tienda
-                        case ConfiguracionApp.IDENTIDAD.TIENDA:
-                            if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.MASTER))
+                        case ConfiguracionApp.IDENTIDAD.Shop:
+                            if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Master))
                             {
                                 sentenciaDestino = sentenciaDestino + " and dat_balanza.IdTienda=" + ConfiguracionApp.ID_TIENDA + " and dat_balanza.IdEmpresa=" + ConfiguracionApp.ID_EMPRESA;
                             }
-                            else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.EMPRESA))
+                            else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Enterprise))
                             {
                                 sentenciaDestino = sentenciaDestino + " and dat_empresa.IdEmpresa=" + ConfiguracionApp.ID_EMPRESA;
                             }
                             break;
                         //Master
-                        case ConfiguracionApp.IDENTIDAD.MASTER:
-                            if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.ESCLAVA))
+                        case ConfiguracionApp.IDENTIDAD.Master:
+                            if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                             {
                                 sentenciaDestino = sentenciaDestino + " and dat_esclava.IdBalanza=" + ConfiguracionApp.ID_MAESTRA + " and dat_esclava.IdTienda=" + ConfiguracionApp.ID_TIENDA + " and dat_esclava.IdEmpresa=" + ConfiguracionApp.ID_EMPRESA;
                             }
-                            else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.TIENDA))
+                            else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Shop))
                             {
                                 sentenciaDestino = sentenciaDestino + " and dat_tienda.IdTienda=" + ConfiguracionApp.ID_TIENDA + " and dat_tienda.IdEmpresa=" + ConfiguracionApp.ID_EMPRESA;
                             }
-                            else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.EMPRESA))
+                            else if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Enterprise))
                             {
                                 sentenciaDestino = sentenciaDestino + " and dat_empresa.IdEmpresa=" + ConfiguracionApp.ID_EMPRESA;
                             }
                             break;
                         //Esclava
-                        case ConfiguracionApp.IDENTIDAD.ESCLAVA:
-                            if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.MASTER))
+                        case ConfiguracionApp.IDENTIDAD.Slave:
+                            if (ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Master))
                             {
                                 sentenciaDestino = sentenciaDestino + " and dat_balanza.IdBalanza=" + ConfiguracionApp.ID_MAESTRA + " and dat_balanza.IdTienda=" + ConfiguracionApp.ID_TIENDA + " and dat_balanza.IdEmpresa=" + ConfiguracionApp.ID_EMPRESA;
                             }

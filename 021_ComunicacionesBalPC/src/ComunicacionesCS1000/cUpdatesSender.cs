@@ -322,7 +322,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                 {
                     CadenaConexion oConexionPadre;
 
-                    if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Esclava
+                    if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Slave
                         && dr["TipoPadre"].ToString() == Convert.ToString(ConfiguracionApp.IDENTIDAD.Master))
                     {
                         oConexionPadre = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, dr["IdDestino"].ToString().Split(new char[] { '-' }), false);
@@ -405,18 +405,18 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                 case 4:
                                     if (Convert.ToString(dr["Realizado"]) == "1" || Convert.ToString(dr["Realizado"]).ToLower() == "true")
                                         break;
-                                    if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Esclava)
+                                    if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Slave)
                                     {
                                         Ordenes.Inicializar(dr["IdOrden"].ToString(), dr["IdDestino"].ToString(), ref ThreadPicker, ref ThreadSender, dr["Destino"].ToString(), CONEXION_ORIGEN, null, false);
                                         break;
                                     }
-                                    else if (Convert.ToInt32(ConfiguracionApp.Identidad) >= Convert.ToInt32(ConfiguracionApp.IDENTIDAD.Esclava))
+                                    else if (Convert.ToInt32(ConfiguracionApp.Identidad) >= Convert.ToInt32(ConfiguracionApp.IDENTIDAD.Slave))
                                         break;
                                     else if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master
-                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Esclava))
+                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                                     {
                                         //ANIADIDO para el paso directo de master-slave
-                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.INICIALIZACION, ConfiguracionApp.IDENTIDAD.Esclava, dr);
+                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.INICIALIZACION, ConfiguracionApp.IDENTIDAD.Slave, dr);
                                         break;
                                     }
                                     //ANIADIDO
@@ -460,7 +460,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                 case 4:
                                     if (Convert.ToString(dr["Realizado"]) == "1" || Convert.ToString(dr["Realizado"]).ToLower() == "true")
                                         break;
-                                    if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Esclava)
+                                    if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Slave)
                                     {
                                         Ordenes.FinDia(dr["IdDestino"].ToString());
                                         // si es el origen.
@@ -478,13 +478,13 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                         }
                                         break;
                                     }
-                                    else if (Convert.ToInt32(ConfiguracionApp.Identidad) >= Convert.ToInt32(ConfiguracionApp.IDENTIDAD.Esclava))
+                                    else if (Convert.ToInt32(ConfiguracionApp.Identidad) >= Convert.ToInt32(ConfiguracionApp.IDENTIDAD.Slave))
                                         break;
                                     else if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master
-                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Esclava))
+                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                                     {
                                         //ANIADIDO
-                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.FIN_DIA, ConfiguracionApp.IDENTIDAD.Esclava, dr);
+                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.FIN_DIA, ConfiguracionApp.IDENTIDAD.Slave, dr);
                                         break;
                                     }
                                     //ANIADIDO
@@ -512,7 +512,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                 ordenTraspasarHistoricos = Ordenes.TIPO_ORDENES.HISTORICOS_TICKETS;
                             }
 
-                            if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Server)
+                            if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Enterprise)
                             {
                                 if (Convert.ToString(dr["Realizado"]) == "0")
                                 {
@@ -523,7 +523,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                 , "update sys_com_ordenes set Enviado=1, Realizado = 1 where IdOrden=" + dr["IdOrden"].ToString());
                                 break;
                             }
-                            else if (Convert.ToInt32(ConfiguracionApp.Identidad) >= Convert.ToInt32(ConfiguracionApp.IDENTIDAD.Server))
+                            else if (Convert.ToInt32(ConfiguracionApp.Identidad) >= Convert.ToInt32(ConfiguracionApp.IDENTIDAD.Enterprise))
                             {
                                 break;
                             }
@@ -540,9 +540,9 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                 bool bResultado = false;
 
                                 if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master
-                                    && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Esclava))
+                                    && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                                 {
-                                    bResultado = EnviarUnaOrden(ordenTraspasarHistoricos, ConfiguracionApp.IDENTIDAD.Esclava, dr);
+                                    bResultado = EnviarUnaOrden(ordenTraspasarHistoricos, ConfiguracionApp.IDENTIDAD.Slave, dr);
                                 }
                                 else
                                 {
@@ -566,7 +566,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                             break;
 
                         case "REGENERAR_PLANTILLAS":
-                            if (sIdDestino.Length < 4 && ConfiguracionApp.Identidad != ConfiguracionApp.IDENTIDAD.Server && ConfiguracionApp.Identidad != ConfiguracionApp.IDENTIDAD.None)
+                            if (sIdDestino.Length < 4 && ConfiguracionApp.Identidad != ConfiguracionApp.IDENTIDAD.Enterprise && ConfiguracionApp.Identidad != ConfiguracionApp.IDENTIDAD.None)
                             {
                                 string ip = string.Empty;
                                 string puerto = string.Empty;
@@ -588,10 +588,10 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                 if (!string.IsNullOrEmpty(Convert.ToString(dr["Destino"])))
                                 {
                                     if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master
-                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Esclava))
+                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                                     {
                                         //ANIADIDO para el paso directo de master-slave
-                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.REGENERAR_PLANTILLAS, ConfiguracionApp.IDENTIDAD.Esclava, dr);
+                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.REGENERAR_PLANTILLAS, ConfiguracionApp.IDENTIDAD.Slave, dr);
                                     }
                                     else
                                     {
@@ -622,10 +622,10 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                     if (Convert.ToString(dr["Realizado"]) == "1" || Convert.ToString(dr["Realizado"]).ToLower() == "true")
                                         break;
                                     if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master
-                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Esclava))
+                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                                     {
                                         //ANIADIDO
-                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.BORRAR_ARTICULOS, ConfiguracionApp.IDENTIDAD.Esclava, dr);
+                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.BORRAR_ARTICULOS, ConfiguracionApp.IDENTIDAD.Slave, dr);
                                         break;
                                     }
                                     //ANIADIDO
@@ -648,10 +648,10 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                     if (Convert.ToString(dr["Realizado"]) == "1" || Convert.ToString(dr["Realizado"]).ToLower() == "true")
                                         break;
                                     if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master
-                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Esclava))
+                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                                     {
                                         //ANIADIDO
-                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.BORRAR_VENTAS, ConfiguracionApp.IDENTIDAD.Esclava, dr);
+                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.BORRAR_VENTAS, ConfiguracionApp.IDENTIDAD.Slave, dr);
                                         break;
                                     }
                                     //ANIADIDO
@@ -674,9 +674,9 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                     if (Convert.ToString(dr["Realizado"]) == "1" || Convert.ToString(dr["Realizado"]).ToLower() == "true")
                                         break;
                                     if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master
-                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Esclava))
+                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                                     {
-                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.LIST_GRAN_TOTAL, ConfiguracionApp.IDENTIDAD.Esclava, dr);
+                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.LIST_GRAN_TOTAL, ConfiguracionApp.IDENTIDAD.Slave, dr);
                                         break;
                                     }
                                     EnviarUnaOrden(Ordenes.TIPO_ORDENES.LIST_GRAN_TOTAL, (ConfiguracionApp.IDENTIDAD)(Convert.ToInt32(ConfiguracionApp.Identidad) + 1), dr);
@@ -698,9 +698,9 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                     if (Convert.ToString(dr["Realizado"]) == "1" || Convert.ToString(dr["Realizado"]).ToLower() == "true")
                                         break;
                                     if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master
-                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Esclava))
+                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                                     {
-                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.LIST_VENTAS_ARTICULO, ConfiguracionApp.IDENTIDAD.Esclava, dr);
+                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.LIST_VENTAS_ARTICULO, ConfiguracionApp.IDENTIDAD.Slave, dr);
                                         break;
                                     }
                                     EnviarUnaOrden(Ordenes.TIPO_ORDENES.LIST_VENTAS_ARTICULO, (ConfiguracionApp.IDENTIDAD)(Convert.ToInt32(ConfiguracionApp.Identidad) + 1), dr);
@@ -722,9 +722,9 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                     if (Convert.ToString(dr["Realizado"]) == "1" || Convert.ToString(dr["Realizado"]).ToLower() == "true")
                                         break;
                                     if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master
-                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Esclava))
+                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                                     {
-                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.BORRAR_ANIMALES, ConfiguracionApp.IDENTIDAD.Esclava, dr);
+                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.BORRAR_ANIMALES, ConfiguracionApp.IDENTIDAD.Slave, dr);
                                         break;
                                     }
                                     EnviarUnaOrden(Ordenes.TIPO_ORDENES.BORRAR_ANIMALES, (ConfiguracionApp.IDENTIDAD)(Convert.ToInt32(ConfiguracionApp.Identidad) + 1), dr);
@@ -745,9 +745,9 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                     if (Convert.ToString(dr["Realizado"]) == "1" || Convert.ToString(dr["Realizado"]).ToLower() == "true")
                                         break;
                                     if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master
-                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Esclava))
+                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                                     {
-                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.APAGAR_BALANZA, ConfiguracionApp.IDENTIDAD.Esclava, dr);
+                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.APAGAR_BALANZA, ConfiguracionApp.IDENTIDAD.Slave, dr);
                                         break;
                                     }
                                     EnviarUnaOrden(Ordenes.TIPO_ORDENES.APAGAR_BALANZA, (ConfiguracionApp.IDENTIDAD)(Convert.ToInt32(ConfiguracionApp.Identidad) + 1), dr);
@@ -768,9 +768,9 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                     if (Convert.ToString(dr["Realizado"]) == "1" || Convert.ToString(dr["Realizado"]).ToLower() == "true")
                                         break;
                                     if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master
-                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Esclava))
+                                        && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == Convert.ToString(ConfiguracionApp.IDENTIDAD.Slave))
                                     {
-                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.REINICIAR_BALANZA, ConfiguracionApp.IDENTIDAD.Esclava, dr);
+                                        EnviarUnaOrden(Ordenes.TIPO_ORDENES.REINICIAR_BALANZA, ConfiguracionApp.IDENTIDAD.Slave, dr);
                                         break;
                                     }
                                     EnviarUnaOrden(Ordenes.TIPO_ORDENES.REINICIAR_BALANZA, (ConfiguracionApp.IDENTIDAD)(Convert.ToInt32(ConfiguracionApp.Identidad) + 1), dr);
@@ -2154,7 +2154,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     }
                 }
             }
-            else if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Esclava)
+            else if (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Slave)
             {
                 sIds = Convert.ToString(AccesoDatosGenerico.EjecutaScalar(CONEXION_ORIGEN
                 , "select concat(CAST(IdEmpresa AS CHAR CHARACTER SET utf8), '-', CAST(IdTienda AS CHAR CHARACTER SET utf8), '-', CAST(IdBalanza AS CHAR CHARACTER SET utf8), '-', CAST(IdEsclava AS CHAR CHARACTER SET utf8)) as Id from dat_esclava"

@@ -19,15 +19,19 @@ namespace ComunicacionesBalPC.ComunicacionesL
         /// conversion between this enum and integers must use those values rather than positions.
         /// An unassigned TipoBalanza reads as PC, the member for 0.
         /// </summary>
-        public enum TIPO_BALANZA { PC = 0, SERIE_L = 1, SERIE_H = 20, D900=40,LP=60, };
+        public enum TIPO_BALANZA { PC = 0, SERIE_L = 1, SERIE_H = 20, D900=40,LP=60, PickingPoint = 80, SATO = 100 };
 
         /// <summary>
         /// Numbering starts at 1, so the default 0 is not a named member. The field below is
         /// initialised to ALFANUMERICA so TipoDisplay starts at a named value.
         /// </summary>
         public enum TIPO_DISPLAY { ALFANUMERICA = 1, GRAFICA = 2, TFT7 = 3, TFT12 = 4, TFT15 = 5};
-    
-        public enum TIPO_LOGO { SECCION = 1, IMPRESION = 2, INICIO_PUBLICIDAD = 3, };
+        /// <summary>
+        /// Type of a scale that is not to be contacted: no dat_balanza value maps to it.
+        /// </summary>
+        public const TIPO_BALANZA TIPO_NINGUNO = (TIPO_BALANZA)(-1);
+
+        public enum TIPO_LOGO { SECCION = 1, IMPRESION = 2, INICIO_PUBLICIDAD = 3, PUBLICIDAD_BMP500 = 4 };
 
         #endregion
 

@@ -490,7 +490,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         // Resolves the scale's database location from its company, store and scale
                         // ids. Servidor and Puerto must both be non-empty, or the run stops with
                         // AbrirConexionException.
-                        cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
+                        cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
 
                         if (!string.IsNullOrEmpty(cadenaExpedicion.Servidor) && !string.IsNullOrEmpty(cadenaExpedicion.Puerto))
                         {
@@ -849,9 +849,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
         {
             // The result of CrearCadenaConexion is used only as an existence check and is not
             // kept.
-            if (Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion) != null)
+            if (Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion) != null)
             {
-                Ordenes.EnviarOrden(Ordenes.TIPO_ORDENES.REGENERAR_PLANTILLAS, ConfiguracionApp.IDENTIDAD.BALANZA_PC, this.oBalanza.NombreBalanzaMaestra, this.oBalanza.IdEmpresa + "-" + this.oBalanza.IdTienda + "-" + this.oBalanza.IdBalanzaMaestra.ToString(), string.Empty, string.Empty);
+                Ordenes.EnviarOrden(Ordenes.TIPO_ORDENES.REGENERAR_PLANTILLAS, ConfiguracionApp.IDENTIDAD.Master, this.oBalanza.NombreBalanzaMaestra, this.oBalanza.IdEmpresa + "-" + this.oBalanza.IdTienda + "-" + this.oBalanza.IdBalanzaMaestra.ToString(), string.Empty, string.Empty);
             }
         }
 
@@ -870,7 +870,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             try
             {
                 CadenaConexion cadenaExpedicion;
-                cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
+                cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
 
                 if (cadenaExpedicion != null)
                 {
@@ -881,7 +881,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                     DatosComunes.escribirFicheroControl(ficheroStatus);
 
-                    Ordenes.EnviarOrden(Ordenes.TIPO_ORDENES.REGENERAR_PLANTILLAS, ConfiguracionApp.IDENTIDAD.BALANZA_PC, this.oBalanza.NombreBalanzaMaestra, this.oBalanza.IdEmpresa + "-" + this.oBalanza.IdTienda + "-" + this.oBalanza.IdBalanzaMaestra.ToString(), string.Empty, string.Empty);
+                    Ordenes.EnviarOrden(Ordenes.TIPO_ORDENES.REGENERAR_PLANTILLAS, ConfiguracionApp.IDENTIDAD.Master, this.oBalanza.NombreBalanzaMaestra, this.oBalanza.IdEmpresa + "-" + this.oBalanza.IdTienda + "-" + this.oBalanza.IdBalanzaMaestra.ToString(), string.Empty, string.Empty);
                 }
 
             }
@@ -1031,7 +1031,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             CadenaConexion cadenaExpedicion;
             // The same connection details drive the reachability test, the replay, the purge and
             // the generation order.
-            cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
+            cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
 
             string identidad = this.oBalanza.IdEmpresa.ToString() + "_" + this.oBalanza.IdTienda.ToString() + "_" + this.oBalanza.IdBalanzaMaestra.ToString();
             string ficheroStatus = Application.StartupPath + @"\tmp\" + identidad + "_" + cadenaExpedicion.Servidor + "_import.status";
@@ -1775,13 +1775,13 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         // On a stop, the queue delete is bounded one below the highest id sent, so
                         // that id's queue rows stay. The method still resets Modificado on every
                         // article.
-                        if (!bOffline) { this.DesmarcarArticulosModificados(iUltimoIdArticulo - 1); }
+                        if (!bOffline) { DesmarcarArticulosModificados(iUltimoIdArticulo - 1); }
                         throw ex;
                     }
                     catch (AbrirClienteExcepcion ex)
                     {
                         log.GuardaLog("Error Function: EnviarArticulos --> " + ex.Message, ex.StackTrace);
-                        if (!bOffline) { this.DesmarcarArticulosModificados(iUltimoIdArticulo - 1); }
+                        if (!bOffline) { DesmarcarArticulosModificados(iUltimoIdArticulo - 1); }
                         throw new Exception("Error al EnviarArticulos --> " + ex.Message);
                     }
                     catch (Exception ex)
@@ -1826,7 +1826,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
 
                     CadenaConexion cadenaExpedicion;
-                    cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
+                    cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
 
                     if (cadenaExpedicion != null)
                     {
@@ -1917,7 +1917,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 {
 
                     CadenaConexion cadenaExpedicion;
-                    cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
+                    cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
 
                     if (cadenaExpedicion != null)
                     {
@@ -1956,13 +1956,13 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             {
                                 // A stop clears the article queue up to one below the highest id
                                 // seen, the same rule as on the byte-record route.
-                                if (!bOffline) { this.DesmarcarArticulosModificados(iUltimoIdArticulo - 1); }
+                                if (!bOffline) { DesmarcarArticulosModificados(iUltimoIdArticulo - 1); }
                                 throw ex;
                             }
                             catch (AbrirClienteExcepcion ex)
                             {
                                 log.GuardaLog("Error Function: EnviarArticulos --> " + ex.Message, ex.StackTrace);
-                                if (!bOffline) { this.DesmarcarArticulosModificados(iUltimoIdArticulo - 1); }
+                                if (!bOffline) { DesmarcarArticulosModificados(iUltimoIdArticulo - 1); }
                                 throw new Exception("Error al EnviarArticulos --> " + ex.Message);
                             }
                             catch (Exception ex)
@@ -2017,7 +2017,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 {
 
                     CadenaConexion cadenaExpedicion;
-                    cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
+                    cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
 
                     if (cadenaExpedicion != null)
                     {
@@ -2099,7 +2099,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 if (oHasRegistrosEmpresa[oBalanza.IdEmpresa + "-" + oBalanza.IdTienda + "-" + oBalanza.IdBalanzaMaestra] != null)
                 {
                     CadenaConexion cadenaExpedicion;
-                    cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
+                    cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
 
                     if (cadenaExpedicion != null)
                     {
@@ -2179,7 +2179,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 if (oHasRegistrosTiendas[oBalanza.IdEmpresa + "-" + oBalanza.IdTienda + "-" + oBalanza.IdBalanzaMaestra] != null)
                 {
                     CadenaConexion cadenaExpedicion;
-                    cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
+                    cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
 
                     if (cadenaExpedicion != null)
                     {
@@ -2258,7 +2258,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 if (oHasRegistrosBalanzas[oBalanza.IdEmpresa + "-" + oBalanza.IdTienda + "-" + oBalanza.IdBalanzaMaestra] != null)
                 {
                     CadenaConexion cadenaExpedicion;
-                    cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA_PC, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
+                    cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
 
                     if (cadenaExpedicion != null)
                     {
@@ -2374,13 +2374,13 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     catch (CancelarException ex)
                     {
                         // A stop clears the segment queue up to one below the last id parsed.
-                        if (!bOffline) { this.DesmarcarSegmentosModificados(iUltimoIdArticulo - 1); }
+                        if (!bOffline) { DesmarcarSegmentosModificados(iUltimoIdArticulo - 1); }
                         throw ex;
                     }
                     catch (AbrirClienteExcepcion ex)
                     {
                         log.GuardaLog("Error Function: EnviarSegmentos --> " + ex.Message, ex.StackTrace);
-                        if (!bOffline) { this.DesmarcarSegmentosModificados(iUltimoIdArticulo - 1); }
+                        if (!bOffline) { DesmarcarSegmentosModificados(iUltimoIdArticulo - 1); }
                         throw new Exception("Error al EnviarSegmentos --> " + ex.Message);
                     }
                     catch (Exception ex)
@@ -2395,7 +2395,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
             //Solo desmarcamos los segmentos que estuviesen marcados antes de enviarlos
             if (oHasRegistrosSegmentos.Count > 0 && !bOffline)
-            { this.DesmarcarSegmentosModificados(iUltimoIdArticulo); }
+            { DesmarcarSegmentosModificados(iUltimoIdArticulo); }
 
         }
 
@@ -2444,7 +2444,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 }
 
                 //Solo desmarcamos los vendedores que estuviesen marcados antes de enviarlos
-                if (!bOffline) { this.DesmarcarVendedoresModificados(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarVendedoresModificados(oBalanza, Conexion, log); }
             }
 
         }
@@ -2587,7 +2587,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (!bOffline) { this.DesmarcarIVAsModificados(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarIVAsModificados(oBalanza, Conexion, log); }
             }
 
         }
@@ -2637,7 +2637,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (!bOffline) { this.DesmarcarCodBarrasModificados(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarCodBarrasModificados(oBalanza, Conexion, log); }
             }
 
         }
@@ -2668,7 +2668,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 // The flags are cleared before the stop check, so a stop requested during this
                 // send still clears them.
-                if (!bOffline) { this.DesmarcarTarasModificados(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarTarasModificados(oBalanza, Conexion, log); }
 
                 if (bParar) { throw new CancelarException(); }
 
@@ -2736,7 +2736,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (!bOffline) { this.DesmarcarTarasModificados(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarTarasModificados(oBalanza, Conexion, log); }
             }
 
         }
@@ -2786,7 +2786,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (!bOffline) { this.DesmarcarDivisasModificados(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarDivisasModificados(oBalanza, Conexion, log); }
             }
 
         }
@@ -2839,7 +2839,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 Comunicador.PonerIdiomaOriginal();
             }
 
-            if (!bOffline) { this.DesmarcarLogosModificados(oBalanza, Conexion, log); }
+            if (!bOffline) { DesmarcarLogosModificados(oBalanza, Conexion, log); }
 
         }
 
@@ -2887,7 +2887,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (!bOffline) { this.DesmarcarPublicidadAlfanumericaModificados(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarPublicidadAlfanumericaModificados(oBalanza, Conexion, log); }
             }
 
         }
@@ -2937,7 +2937,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (!bOffline) { this.DesmarcarPublicidadGraficaSerieLModificados(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarPublicidadGraficaSerieLModificados(oBalanza, Conexion, log); }
             }
 
         }
@@ -2987,7 +2987,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 }
 
-                if (!bOffline) { this.DesmarcarPublicidadGrafica500SimpleModificados(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarPublicidadGrafica500SimpleModificados(oBalanza, Conexion, log); }
             }
 
         }
@@ -3035,7 +3035,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (!bOffline) { this.DesmarcarPuntosFidelidadModificados(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarPuntosFidelidadModificados(oBalanza, Conexion, log); }
             }
         }
 
@@ -3083,7 +3083,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (!bOffline) { this.DesmarcarClasesModificados(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarClasesModificados(oBalanza, Conexion, log); }
             }
         }
 
@@ -3130,7 +3130,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (!bOffline) { this.DesmarcarAnimalesModificados(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarAnimalesModificados(oBalanza, Conexion, log); }
             }
         }
 
@@ -3177,7 +3177,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (!bOffline) { this.DesmarcarDepartamentosModificados(Conexion, log); }
+                if (!bOffline) { DesmarcarDepartamentosModificados(Conexion, log); }
             }
         }
 
@@ -3227,7 +3227,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (!bOffline) { this.DesmarcarCabecerasTicketModificadas(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarCabecerasTicketModificadas(oBalanza, Conexion, log); }
             }
         }
 
@@ -3276,7 +3276,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (!bOffline) { this.DesmarcarRecetasModificadas(oBalanza, Conexion, log); }
+                if (!bOffline) { DesmarcarRecetasModificadas(oBalanza, Conexion, log); }
             }
         }
 

@@ -71,7 +71,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     }
 
                     //Insertamos el numero de seccion
-                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdSeccion"]), 2, oLog)), 0, bm, 6 + (iContMensajes - 1) * 8, 2);
+                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdSeccion"]), 2, oLog)), 0, bm, 6 + (iContMensajes - 1) * 8, 2);
 
                     // For rows whose OperacionReal is B the section number is still written, but
                     // prefix and direct key become six spaces in the else branch below.
@@ -83,7 +83,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         // an integer. A missing column, DBNull or non-numeric text leaves three
                         // spaces instead.
                         if (dr.Table.Columns.Contains("Prefijo") && int.TryParse(Convert.ToString(dr["Prefijo"]), out iPrefijo))
-                            Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(iPrefijo, 3, oLog)), 0, bm, 8 + (iContMensajes - 1) * 8, 3);
+                            Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(iPrefijo, 3, oLog)), 0, bm, 8 + (iContMensajes - 1) * 8, 3);
                         else
                         {
                             // Three spaces keep the prefix field at its fixed width when no value
@@ -99,7 +99,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         // read again with Convert.ToInt32, which yields the number TryParse
                         // already accepted.
                         if (dr.Table.Columns.Contains("TeclaDirecta") && int.TryParse(Convert.ToString(dr["TeclaDirecta"]), out iTeclaDirecta))
-                            Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["TeclaDirecta"]), 3, oLog)), 0, bm, 11 + (iContMensajes - 1) * 8, 3);
+                            Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["TeclaDirecta"]), 3, oLog)), 0, bm, 11 + (iContMensajes - 1) * 8, 3);
                         else
                         {
                             bm[11 + (iContMensajes - 1) * 8] = Convert.ToByte(' ');
@@ -122,7 +122,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     if (iContMensajes == 12)
                     {
                         iContMensajes = 1;
-                        dm.Add(FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog));
+                        dm.Add(FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog));
                     }
                     else
                         iContMensajes = iContMensajes + 1;
@@ -136,7 +136,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // accepted rows give one full record and one with two sections.
             if (iContMensajes > 1)
             {
-                bm = FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog);
+                bm = FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog);
                 dm.Add(bm);
             }
 
@@ -200,7 +200,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         // TryParse leaves 0 when the id text is not numeric, so such a row is sent
                         // as section 0 instead of raising an exception.
                         int.TryParse(Convert.ToString(dr["IdSeccion"]), out iIdSeccion);
-                        Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(iIdSeccion, 4, oLog)), 0, bm, 7 + (iContMensajes - 1) * 5, 4);
+                        Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(iIdSeccion, 4, oLog)), 0, bm, 7 + (iContMensajes - 1) * 5, 4);
 
                         //Insertamos si se permite la venta porcentual en la seccion
                         int iPermitirVenta = 0;
@@ -209,7 +209,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         if (dr.Table.Columns.Contains("PermitirVenta"))
                         {
                             int.TryParse(Convert.ToString(dr["PermitirVenta"]), out iPermitirVenta);
-                            Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(iPermitirVenta, 1, oLog)), 0, bm, 11 + (iContMensajes - 1) * 5, 1);
+                            Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(iPermitirVenta, 1, oLog)), 0, bm, 11 + (iContMensajes - 1) * 5, 1);
                         }
                         else
                         {
@@ -228,7 +228,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         if (iContMensajes == 24)
                         {
                             iContMensajes = 1;
-                            dm.Add(FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog));
+                            dm.Add(FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog));
                         }
                         else
                             iContMensajes = iContMensajes + 1;
@@ -242,7 +242,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // of 6.
             if (iContMensajes > 1)
             {
-                bm = FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog);
+                bm = FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog);
                 dm.Add(bm);
             }
 
@@ -297,7 +297,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     }
 
                     //Insertamos el numero de seccion
-                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdSeccion"]), 2, oLog)), 0, bm, 6 + (iContMensajes - 1) * 25, 2);
+                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdSeccion"]), 2, oLog)), 0, bm, 6 + (iContMensajes - 1) * 25, 2);
 
                     // Deleted rows (B) keep the section number but get a blank name and the byte
                     // value 48 in the three low logo positions. Their high logo bytes at 106
@@ -342,7 +342,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     if (iContMensajes == 4)
                     {
                         iContMensajes = 1;
-                        dm.Add(FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog));
+                        dm.Add(FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog));
                     }
                     else
                         iContMensajes = iContMensajes + 1;
@@ -357,7 +357,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // single slot.
             if (iContMensajes > 1)
             {
-                bm = FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog);
+                bm = FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog);
                 dm.Add(bm);
             }
 
@@ -388,11 +388,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // The text record is the prefix, then one digit of department number and ten
             // characters of name, padded with blanks to 83 characters.
             sRegistro.Append(sDirLogica + "Z2" + sGrupo);
-            sRegistro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drDepartamento["IdDepartamento"]), 1, oLog));
+            sRegistro.Append(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drDepartamento["IdDepartamento"]), 1, oLog));
             sRegistro.Append(TransformarTextos(oTipoBalanza, Convert.ToString(drDepartamento["NombreDepartamento"]), 10, true, true, oConexion, oLog));
             // The 83-character length matches the padding the list overload applies to its
             // trailing record.
-            return FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(sRegistro.ToString(), 83, oLog);
+            return FuncionesComunes.RellenarCadenaConBlancos(sRegistro.ToString(), 83, oLog);
         }
 
         /// <summary>
@@ -416,12 +416,12 @@ namespace ComunicacionesBalPC.ComunicacionesL
             bm[5] = System.Text.Encoding.ASCII.GetBytes("0")[0];
 
             //Insertamos el numero de grupo
-            Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drDepartamento["IdDepartamento"]), 1, oLog)), 0, bm, 6, 1);
+            Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drDepartamento["IdDepartamento"]), 1, oLog)), 0, bm, 6, 1);
 
             //Insertamos el descriptivo del grupo
             Buffer.BlockCopy(TransformarTextos2(oTipoBalanza, Convert.ToString(drDepartamento["NombreDepartamento"]), 10, true, true, oConexion, oLog), 0, bm, 7, 10);
 
-            bm = FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog);
+            bm = FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog);
             return bm;
         }
 
@@ -458,7 +458,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         sRegistro.Append(sDirLogica + "Z2" + sGrupo);
                     }
 
-                    sRegistro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdDepartamento"]), 1, oLog));
+                    sRegistro.Append(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdDepartamento"]), 1, oLog));
                     sRegistro.Append(TransformarTextos(oTipoBalanza, Convert.ToString(dr["NombreDepartamento"]), 10, true, true, oConexion, oLog));
 
                     // After seven departments the record holds the prefix plus 77 characters and
@@ -479,7 +479,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // Only a partial trailing record is padded to 83 characters with blanks; 9 departments
             // give one seven-entry record and one padded two-entry record.
             if (iContMensajes > 1)
-                dm.Add(FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(sRegistro.ToString(), 83, oLog));
+                dm.Add(FuncionesComunes.RellenarCadenaConBlancos(sRegistro.ToString(), 83, oLog));
 
             return dm;
         }
@@ -517,7 +517,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     }
 
                     //Insertamos el numero de grupo
-                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdDepartamento"]), 1, oLog)), 0, bm, 6 + (iContMensajes - 1) * 11, 1);
+                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdDepartamento"]), 1, oLog)), 0, bm, 6 + (iContMensajes - 1) * 11, 1);
 
                     //Insertamos el descriptivo del grupo
                     Buffer.BlockCopy(TransformarTextos2(oTipoBalanza, Convert.ToString(dr["NombreDepartamento"]), 10, true, true, oConexion, oLog), 0, bm, 7 + (iContMensajes - 1) * 11, 10);
@@ -527,7 +527,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     if (iContMensajes == 7)
                     {
                         iContMensajes = 1;
-                        dm.Add(FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog));
+                        dm.Add(FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog));
                     }
                     else
                         iContMensajes = iContMensajes + 1;
@@ -539,7 +539,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // Queues the remaining 1 to 6 departments of an unfinished record.
             if (iContMensajes > 1)
             {
-                bm = FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog);
+                bm = FuncionesComunes.RellenarCadenaConBlancos(bm, 130, oLog);
                 dm.Add(bm);
             }
 
@@ -568,9 +568,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // Prefix, two digits of barcode id and 12 characters of template. Unlike the Z2 text
             // record, it is padded to 130 with RellenarCadenaConCeros rather than blanks.
             sRegistro.Append(sDirLogica + "Z3" + sGrupo);
-            sRegistro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drCodBarras["IdCodBarras"]), 2, oLog));
+            sRegistro.Append(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drCodBarras["IdCodBarras"]), 2, oLog));
             sRegistro.Append(TransformarTextos(oTipoBalanza, Convert.ToString(drCodBarras["Plantilla"]), 12, true, true, oConexion, oLog));
-            return FuncionesCom.FuncionesComunes.RellenarCadenaConCeros(sRegistro.ToString(), 130, oLog);
+            return FuncionesComunes.RellenarCadenaConCeros(sRegistro.ToString(), 130, oLog);
         }
 
         /// <summary>
@@ -606,7 +606,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         bm[5] = System.Text.Encoding.ASCII.GetBytes("0")[0];
                     }
 
-                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdCodBarras"]), 2, oLog)), 0, bm, 6 + (iContMensajes - 1) * 14, 2);
+                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdCodBarras"]), 2, oLog)), 0, bm, 6 + (iContMensajes - 1) * 14, 2);
 
                     //Insertamos el contenido de la plantilla
                     string sPlantilla;
@@ -629,7 +629,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         iContMensajes = 1;
                         byte[] bmLv = { 48, 48, 48, 48, 48, 48, 48, 48, 48, 48, 48, 48 };
                         Buffer.BlockCopy(bmLv, 0, bm, 118, 12);
-                        dm.Add(FuncionesCom.FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog));
+                        dm.Add(FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog));
                     }
                     else
                         iContMensajes = iContMensajes + 1;
@@ -641,7 +641,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // For example, 10 barcodes give one full record and one with two slots.
             if (iContMensajes > 1)
             {
-                bm = FuncionesCom.FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog);
+                bm = FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog);
                 dm.Add(bm);
             }
 
@@ -684,7 +684,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         bm[5] = System.Text.Encoding.ASCII.GetBytes("0")[0];
                     }
 
-                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdCodBarras"]), 2, oLog)), 0, bm, 6 + (iContMensajes - 1) * 15, 2);
+                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdCodBarras"]), 2, oLog)), 0, bm, 6 + (iContMensajes - 1) * 15, 2);
 
                     //Insertamos el contenido de la plantilla
                     string sPlantilla;
@@ -703,7 +703,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         iContMensajes = 1;
                         byte[] bmLv = { 48, 48, 48, 48 };
                         Buffer.BlockCopy(bmLv, 0, bm, 126, 4);
-                        dm.Add(FuncionesCom.FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog));
+                        dm.Add(FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog));
                     }
                     else
                         iContMensajes = iContMensajes + 1;
@@ -716,7 +716,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // only.
             if (iContMensajes > 1)
             {
-                bm = FuncionesCom.FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog);
+                bm = FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog);
                 dm.Add(bm);
             }
 
@@ -761,8 +761,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                     // Byte 6 is the part index of the row's template, 0 here and 1 in the second
                     // record; byte 7 is 0 in both.
-                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(0, 1, oLog)), 0, bm, 6, 1);
-                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(0, 1, oLog)), 0, bm, 7, 1);
+                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(0, 1, oLog)), 0, bm, 6, 1);
+                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(0, 1, oLog)), 0, bm, 7, 1);
 
                     //Insertamos el contenido de la plantilla                    
                     String sPlantilla = String.Empty;
@@ -777,12 +777,12 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     // Padding to 128 with blanks guarantees that the two fixed substrings below
                     // exist for shorter templates. Part 1 is characters 0 to 121 and part 2 is
                     // characters 122 to 126, so character 127 is never sent.
-                    sPlantilla = FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(sPlantilla, 128, oLog);
+                    sPlantilla = FuncionesComunes.RellenarCadenaConBlancos(sPlantilla, 128, oLog);
 
                     string sPlantilla1 = sPlantilla.Substring(0, 122);
                     // Part 1 fills bytes 8 to 129 completely, and the record is queued at once.
                     Buffer.BlockCopy(TransformarTextos2(oTipoBalanza, sPlantilla1, 122, true, true, oConexion, oLog), 0, bm, 8, 122);
-                    dm.Add(FuncionesCom.FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog));
+                    dm.Add(FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog));
 
                     // Only five characters form part 2, yet they are passed with the full 122-byte
                     // width of the second record's field.
@@ -804,11 +804,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         bm[5] = System.Text.Encoding.ASCII.GetBytes("0")[0];
 
                         // Part index 1 marks the continuation record.
-                        Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(1, 1, oLog)), 0, bm, 6, 1);
-                        Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(0, 1, oLog)), 0, bm, 7, 1);
+                        Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(1, 1, oLog)), 0, bm, 6, 1);
+                        Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(0, 1, oLog)), 0, bm, 7, 1);
 
                         Buffer.BlockCopy(TransformarTextos2(oTipoBalanza, sPlantilla2, 122, true, true, oConexion, oLog), 0, bm, 8, 122);
-                        bm = FuncionesCom.FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog);
+                        bm = FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog);
                         dm.Add(bm);
                     }                    
                 }
@@ -855,19 +855,19 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     bm[4] = System.Text.Encoding.ASCII.GetBytes("0")[0];
                     bm[5] = System.Text.Encoding.ASCII.GetBytes("0")[0];
 
-                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(0, 1, oLog)), 0, bm, 6, 1);
+                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(0, 1, oLog)), 0, bm, 6, 1);
                     // IdentificadorEAN goes through Convert.ToInt32, so unlike TipoEAN it gets no
                     // default when it is not numeric.
-                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdentificadorEAN"]), 3, oLog)), 0, bm, 7, 3);
+                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdentificadorEAN"]), 3, oLog)), 0, bm, 7, 3);
                     int iTipoEAN;
                     // A TipoEAN that does not parse becomes 0 and falls to the final else, so the
                     // whole padded template is sent.
                     int.TryParse(dr["TipoEAN"].ToString(), out iTipoEAN);
-                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(iTipoEAN, 1, oLog)), 0, bm, 10, 1);
+                    Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(iTipoEAN, 1, oLog)), 0, bm, 10, 1);
                     string sPlantilla = String.Empty;
                     // Padding to 128 blanks makes the 12-, 48- and 13-character cuts below
                     // possible for shorter templates.
-                    sPlantilla = FuncionesCom.FuncionesComunes.RellenarCadenaConBlancos(Convert.ToString(dr["Plantilla"]), 128, oLog);
+                    sPlantilla = FuncionesComunes.RellenarCadenaConBlancos(Convert.ToString(dr["Plantilla"]), 128, oLog);
                     string sPlantilla2 = String.Empty;
                     // The padded template is cut to the length each type uses: 12 characters for
                     // type 3, 48 for type 1, 13 for types 6 and 7. Any other type keeps all 128,
@@ -883,7 +883,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     Buffer.BlockCopy(TransformarTextos2(oTipoBalanza, sPlantilla2, 119, true, true, oConexion, oLog), 0, bm, 11, 119);
                     // Zero padding completes each record before it is queued, and an empty list
                     // results when no row was accepted.
-                    dm.Add(FuncionesCom.FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog));
+                    dm.Add(FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog));
                 }
                 else
                     oLog.GuardaLog("Error al generar registro HE con IdCodBarras=" + Convert.ToString(dr["IdCodBarras"]));
@@ -931,7 +931,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             int.TryParse(sChecksum, out iControl);
             Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes((iControl).ToString("D1")), 0, bm, 60, 1);
 
-            bm = FuncionesCom.FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog);
+            bm = FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog);
             return bm;
         }
         #endregion
@@ -953,7 +953,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // Prefix, one digit of IVA id and five digits of the rate in hundredths, zero-padded
             // to 130 characters.
             sRegistro.Append(sDirLogica + "Z6" + sGrupo);
-            sRegistro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drIVA["IdIVA"]), 1, oLog));
+            sRegistro.Append(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drIVA["IdIVA"]), 1, oLog));
             decimal dValor;
             // A non-numeric or null rate parses as 0. The rate is rounded to two decimals with
             // halves going away from zero, then scaled by 100: a rate of 21 gives 2100, and 10.005
@@ -962,8 +962,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
             dValor = Math.Round(dValor, 2, MidpointRounding.AwayFromZero) * 100;
             // After scaling, Convert.ToInt32 receives a whole decimal, so no further rounding
             // happens here.
-            sRegistro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dValor), 5, oLog));
-            return FuncionesCom.FuncionesComunes.RellenarCadenaConCeros(sRegistro.ToString(), 130, oLog);
+            sRegistro.Append(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dValor), 5, oLog));
+            return FuncionesComunes.RellenarCadenaConCeros(sRegistro.ToString(), 130, oLog);
         }
 
         /// <summary>
@@ -987,16 +987,16 @@ namespace ComunicacionesBalPC.ComunicacionesL
             bm[5] = System.Text.Encoding.ASCII.GetBytes("0")[0];
 
             //Insertamos el numero de grupo
-            Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drIVA["IdIVA"]), 1, oLog)), 0, bm, 6, 1);
+            Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drIVA["IdIVA"]), 1, oLog)), 0, bm, 6, 1);
 
             //Insertamos el valor del IVA
             decimal dValor;
             decimal.TryParse(Convert.ToString(drIVA["PorcentajeIVA"]), out dValor);
             // Same rounding and scaling as the text form; a rate of 4 gives 400.
             dValor = Math.Round(dValor, 2, MidpointRounding.AwayFromZero) * 100;
-            Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dValor), 5, oLog)), 0, bm, 7, 5);
+            Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dValor), 5, oLog)), 0, bm, 7, 5);
 
-            bm = FuncionesCom.FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog);
+            bm = FuncionesComunes.RellenarCadenaConCeros(bm, 130, oLog);
             return bm;
         }
 
@@ -1029,12 +1029,12 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         sRegistro.Append(sDirLogica + "Z6" + sGrupo);
                     }
 
-                    sRegistro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdIVA"]), 1, oLog));
+                    sRegistro.Append(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dr["IdIVA"]), 1, oLog));
                     // dValor is shared across iterations, but TryParse overwrites it for every row
                     // and sets 0 when parsing fails.
                     decimal.TryParse(Convert.ToString(dr["PorcentajeIVA"]), out dValor);
                     dValor = Math.Round(dValor, 2, MidpointRounding.AwayFromZero) * 100;
-                    sRegistro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dValor), 5, oLog));
+                    sRegistro.Append(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dValor), 5, oLog));
 
                     if (iContMensajes == 5)
                     {
@@ -1055,7 +1055,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // A partial trailing record, such as the last two of seven IVAs, is zero-padded to 130
             // characters.
             if (iContMensajes > 1)
-                dm.Add(FuncionesCom.FuncionesComunes.RellenarCadenaConCeros(sRegistro.ToString(), 130, oLog));
+                dm.Add(FuncionesComunes.RellenarCadenaConCeros(sRegistro.ToString(), 130, oLog));
 
             // An empty list results when the table has no acceptable rows.
             return dm;

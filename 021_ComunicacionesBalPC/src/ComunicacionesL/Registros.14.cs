@@ -68,7 +68,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // The article code goes in bytes 6 to 11. UTF-8 gives one byte per digit, so the
             // formatted string must have at least 6 characters, or BlockCopy throws because the
             // source is too short.
-            System.Buffer.BlockCopy((UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drArticulo["IdArticulo"]), 6, oLog))), 0, bufferL3, 6, 6);//CÓDIGO DE ARTICULO
+            System.Buffer.BlockCopy((UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drArticulo["IdArticulo"]), 6, oLog))), 0, bufferL3, 6, 6);//CÓDIGO DE ARTICULO
 
             // Passing false here and true in GenerarH3 is the only difference in how the two
             // records ask for the article type.
@@ -100,7 +100,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         // When DFS and CulturaPersa are both set, the date first goes through
                         // ConvertToFarsi and then is formatted ddMMyy. The H3 text record has no
                         // such branch.
-                        string fecha = FuncionesCom.FuncionesComunes.ConvertToFarsi(FechaCaducidad).ToString("ddMMyy");
+                        string fecha = FuncionesComunes.ConvertToFarsi(FechaCaducidad).ToString("ddMMyy");
 
                         System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(fecha), 0, bufferL3, 13, 6);
                     }
@@ -128,7 +128,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // positions.
                 int.TryParse((Convert.ToString(drArticulo["DiasCaducidad"])), out DiasCaducidad);
 
-                System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(DiasCaducidad, 6, oLog)), 0, bufferL3, 13, 6);
+                System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(DiasCaducidad, 6, oLog)), 0, bufferL3, 13, 6);
 
             }
             else if (FechaCaducidadActivada == 2) //FECHA DE CADUCIDAD - CÁLCULO DESDE HORAS EN LINEA
@@ -143,7 +143,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // Flag 2 sends "00" followed by two digits of hours and two of minutes. For
                 // example, 4 hours and 30 minutes give "000430". Unlike H3, this record does not
                 // add 10 to the hours.
-                string todo = "00" + FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(HorasCaducidad, 2, oLog) + FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(MinutosCaducidad, 2, oLog);
+                string todo = "00" + FuncionesComunes.ConvertirEnteroEnCadena(HorasCaducidad, 2, oLog) + FuncionesComunes.ConvertirEnteroEnCadena(MinutosCaducidad, 2, oLog);
 
                 System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(todo), 0, bufferL3, 13, 6);
             }
@@ -168,7 +168,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 if (FechaExtra != DateTime.MinValue)
                     if ((DatosComunes.DFS && (DatosComunes.CulturaPersa)))
                     {
-                        string fecha = FuncionesCom.FuncionesComunes.ConvertToFarsi(FechaExtra).ToString("ddMMyy");
+                        string fecha = FuncionesComunes.ConvertToFarsi(FechaExtra).ToString("ddMMyy");
 
                         System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(fecha), 0, bufferL3, 19, 6);
                     }
@@ -192,7 +192,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 int.TryParse((Convert.ToString(drArticulo["DiasExtra"])), out DiasExtra);
 
-                System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(DiasExtra, 6, oLog)), 0, bufferL3, 19, 6);
+                System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(DiasExtra, 6, oLog)), 0, bufferL3, 19, 6);
             }
             else if (FechaExtraActivada == 2) //FECHA EXTRA - CÁLCULO DESDE HORAS EN LINEA
             {
@@ -203,7 +203,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 else
                     MinutosExtra = 0;
 
-                string todo = "00" + FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(HorasExtra, 2, oLog) + FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(MinutosExtra, 2, oLog);
+                string todo = "00" + FuncionesComunes.ConvertirEnteroEnCadena(HorasExtra, 2, oLog) + FuncionesComunes.ConvertirEnteroEnCadena(MinutosExtra, 2, oLog);
                 System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(todo), 0, bufferL3, 19, 6);
             }
             else //SIN DATOS
@@ -227,7 +227,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 if (FechaEnvasado != DateTime.MinValue)
                     if ((DatosComunes.DFS && (DatosComunes.CulturaPersa)))
                     {
-                        string fecha = FuncionesCom.FuncionesComunes.ConvertToFarsi(FechaEnvasado).ToString("ddMMyy");
+                        string fecha = FuncionesComunes.ConvertToFarsi(FechaEnvasado).ToString("ddMMyy");
 
                         System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(fecha), 0, bufferL3, 25, 6);
                     }
@@ -251,7 +251,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 int.TryParse((Convert.ToString(drArticulo["DiasEnvasado"])), out DiasEnvasado);
 
-                System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(DiasEnvasado, 6, oLog)), 0, bufferL3, 25, 6); //Por defecto MOSTRAR DIAS ENVASADO
+                System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(DiasEnvasado, 6, oLog)), 0, bufferL3, 25, 6); //Por defecto MOSTRAR DIAS ENVASADO
             }
 
             decimal taraFijaFija = 0;
@@ -273,25 +273,25 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
             // The tare goes in bytes 31 to 35, followed by the percentage tare in 36 to 37, the
             // label format in 38 to 39 and the barcode id in 40 to 41.
-            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(taraFijaFija), 5, oLog)), 0, bufferL3, 31, 5);
+            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(taraFijaFija), 5, oLog)), 0, bufferL3, 31, 5);
 
             int TaraPorcentual;
 
             int.TryParse((Convert.ToString(drArticulo["TaraPorcentual"])), out TaraPorcentual);
 
-            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(TaraPorcentual, 2, oLog)), 0, bufferL3, 36, 2);
+            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(TaraPorcentual, 2, oLog)), 0, bufferL3, 36, 2);
 
             int FormatoEtiquetaSerieL;
 
             int.TryParse((Convert.ToString(drArticulo["FormatoEtiquetaSerieL"])), out FormatoEtiquetaSerieL);
 
-            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(FormatoEtiquetaSerieL, 2, oLog)), 0, bufferL3, 38, 2);
+            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(FormatoEtiquetaSerieL, 2, oLog)), 0, bufferL3, 38, 2);
 
             int IdCodBarras;
 
             int.TryParse((Convert.ToString(drArticulo["IdCodBarras"])), out IdCodBarras);
 
-            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(IdCodBarras, 2, oLog)), 0, bufferL3, 40, 2);
+            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(IdCodBarras, 2, oLog)), 0, bufferL3, 40, 2);
 
             int IdSeccion;
             int IdIVA, IdLogo;
@@ -316,14 +316,14 @@ namespace ComunicacionesBalPC.ComunicacionesL
             else
                 int.TryParse((Convert.ToString(drTarifa["IdIVA"])), out IdIVA);
 
-            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(IdIVA, 2, oLog)), 0, bufferL3, 48, 2);
+            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(IdIVA, 2, oLog)), 0, bufferL3, 48, 2);
 
             int CodSmiley;
 
             int.TryParse((Convert.ToString(drArticulo["CodSmiley"])), out CodSmiley);
 
             // The smiley code takes one byte, at 50.
-            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(CodSmiley, 1, oLog)), 0, bufferL3, 50, 1);
+            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(CodSmiley, 1, oLog)), 0, bufferL3, 50, 1);
 
 
             int auxiliarBalSin, auxiliarBalIdClase = 0;
@@ -341,13 +341,13 @@ namespace ComunicacionesBalPC.ComunicacionesL
             else
                 auxiliarBalSin = 0;
 
-            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(auxiliarBalIdClase, 2, oLog)), 0, bufferL3, 51, 2);
+            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(auxiliarBalIdClase, 2, oLog)), 0, bufferL3, 51, 2);
 
             int.TryParse((Convert.ToString(drArticulo["IdElemAsociado"])), out IdElemAsociado);
 
             // In this record the associated element takes only two digits, at 53 to 54. H3 sends
             // six digits split across two places.
-            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(IdElemAsociado, 2, oLog)), 0, bufferL3, 53, 2);
+            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(IdElemAsociado, 2, oLog)), 0, bufferL3, 53, 2);
 
 
             // The recipe id is padded to three digits and its last two are sent in bytes 55 to 56.
@@ -374,7 +374,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 if (Convert.ToString(IdLogo).Length > 2)
                     IdLogo = 0;
 
-                System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(IdLogo, 2, oLog)), 0, bufferL3, 57, 2);
+                System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(IdLogo, 2, oLog)), 0, bufferL3, 57, 2);
             }
             else
             {
@@ -385,7 +385,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // Bytes 59 to 62 are four '0' characters.
             System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(new string(new char[] { (char)48, (char)48, (char)48, (char)48 })), 0, bufferL3, 59, 4);
 
-            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(auxiliarBalSin, 1, oLog)), 0, bufferL3, 63, 1);//ESTRUCTURA AUXILIAR BALSIN
+            System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(auxiliarBalSin, 1, oLog)), 0, bufferL3, 63, 1);//ESTRUCTURA AUXILIAR BALSIN
 
             byte[] vacio_ultimos = { (Byte)(48), (Byte)(48), (Byte)(48), (Byte)(48), (Byte)(48),
                                        (Byte)(48), (Byte)(48), (Byte)(48), (Byte)(48), (Byte)(48),
@@ -448,7 +448,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // every field that follows sits after them.
             registro.Append(sDirLogica + "H3" + sGrupo);//SECUENCIA DE COMUNICACIÓN
 
-            registro.Append((FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drArticulo["IdArticulo"]), 6, oLog)));//CÓDIGO DE ARTICULO
+            registro.Append((FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drArticulo["IdArticulo"]), 6, oLog)));//CÓDIGO DE ARTICULO
 
             int tipoArticulo = ObtenerTipoArticulo(oConexion, Convert.ToInt32(drArticulo["IdTipo"]), true, oLog);
 
@@ -480,7 +480,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 int.TryParse((Convert.ToString(drArticulo["DiasCaducidad"])), out DiasCaducidad);
 
-                registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(DiasCaducidad, 6, oLog));
+                registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(DiasCaducidad, 6, oLog));
             }
             else if (FechaCaducidadActivada == 2) //FECHA DE CADUCIDAD - CÁLCULO DESDE HORAS EN LINEA
             {
@@ -494,7 +494,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // In hours mode, 10 is added before formatting. For example, 5 hours and 30
                 // minutes are sent as "001530".
                 HorasCaducidad += 10;
-                registro.Append("00" + FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(HorasCaducidad, 2, oLog) + FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(MinutosCaducidad, 2, oLog));
+                registro.Append("00" + FuncionesComunes.ConvertirEnteroEnCadena(HorasCaducidad, 2, oLog) + FuncionesComunes.ConvertirEnteroEnCadena(MinutosCaducidad, 2, oLog));
             }
             else //SIN DATOS
             {
@@ -516,7 +516,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 int.TryParse((Convert.ToString(drArticulo["DiasExtra"])), out DiasExtra);
 
-                registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(DiasExtra, 6, oLog));
+                registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(DiasExtra, 6, oLog));
             }
             else if (FechaExtraActivada == 2) //FECHA EXTRA - CÁLCULO DESDE HORAS EN LINEA
             {
@@ -528,7 +528,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     MinutosExtra = 0;
 
                 HorasExtra += 10;
-                registro.Append("00" + FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(HorasExtra, 2, oLog) + FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(MinutosExtra, 2, oLog));
+                registro.Append("00" + FuncionesComunes.ConvertirEnteroEnCadena(HorasExtra, 2, oLog) + FuncionesComunes.ConvertirEnteroEnCadena(MinutosExtra, 2, oLog));
             }
             else //SIN DATOS
             {
@@ -552,7 +552,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 int.TryParse((Convert.ToString(drArticulo["DiasEnvasado"])), out DiasEnvasado);
 
-                registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(DiasEnvasado, 6, oLog));
+                registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(DiasEnvasado, 6, oLog));
             }
 
             decimal taraFijaFija = 0;
@@ -568,25 +568,25 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
             taraFijaFija = Math.Round(taraFijaFija, DatosComunes.NumeroDecimalesPeso, MidpointRounding.AwayFromZero) * (decimal)Math.Pow(10, DatosComunes.NumeroDecimalesPeso);
 
-            registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(taraFijaFija), 5, oLog));
+            registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(taraFijaFija), 5, oLog));
 
             int TaraPorcentual;
 
             int.TryParse((Convert.ToString(drArticulo["TaraPorcentual"])), out TaraPorcentual);
 
-            registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(TaraPorcentual, 2, oLog));
+            registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(TaraPorcentual, 2, oLog));
 
             int FormatoEtiquetaSerieL;
 
             int.TryParse((Convert.ToString(drArticulo["FormatoEtiquetaSerieL"])), out FormatoEtiquetaSerieL);
 
-            registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(FormatoEtiquetaSerieL, 2, oLog));
+            registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(FormatoEtiquetaSerieL, 2, oLog));
 
             int IdCodBarras;
 
             int.TryParse((Convert.ToString(drArticulo["IdCodBarras"])), out IdCodBarras);
 
-            registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(IdCodBarras, 2, oLog));
+            registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(IdCodBarras, 2, oLog));
 
             // Two '0' characters sit between the barcode id and the section, matching bytes 42 to
             // 43 of the binary record.
@@ -609,7 +609,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             else
                 int.TryParse((Convert.ToString(drTarifa["IdIVA"])), out IdIVA);
 
-            registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(IdIVA, 2, oLog));
+            registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(IdIVA, 2, oLog));
 
             if (drArticulo.Table.Columns.Contains("IdLogo"))
             {
@@ -617,7 +617,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 // The logo takes three digits here and is not capped, unlike the two-digit, capped
                 // field in the binary record.
-                registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(IdLogo, 3, oLog));
+                registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(IdLogo, 3, oLog));
             }
             else
             {
@@ -627,19 +627,19 @@ namespace ComunicacionesBalPC.ComunicacionesL
             int.TryParse((Convert.ToString(drArticulo["IdClase"])), out IdClase);
 
             // Unlike the binary record, the class is sent as it is for every scale type.
-            registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(IdClase, 2, oLog));
+            registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(IdClase, 2, oLog));
 
             int.TryParse((Convert.ToString(drArticulo["IdElemAsociado"])), out IdElemAsociado);
 
             // The associated element is padded to six digits and sent in two parts: the low three
             // digits go here and the high three near the end. For example, 123456 sends "456" here
             // and "123" later.
-            string sIdElemAsociado = FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(IdElemAsociado, 6, oLog);
+            string sIdElemAsociado = FuncionesComunes.ConvertirEnteroEnCadena(IdElemAsociado, 6, oLog);
             registro.Append(sIdElemAsociado.Substring(3, 3));
 
             int.TryParse((Convert.ToString(drArticulo["CodSmiley"])), out CodSmiley);
 
-            registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(CodSmiley, 1, oLog));
+            registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(CodSmiley, 1, oLog));
 
             registro.Append("000"); //PADDING
             // ModificaPV is inverted as in the binary record, so 0 appends "1" and 1 appends "0".
@@ -679,7 +679,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // The colour logo is padded to six digits. Characters 1 to 4 are sent here, and
                 // characters 0 to 1 are sent a few fields later. For example, 123456 sends "2345"
                 // here and "12" later.
-                sIdLogoColor = FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(IdLogoColor, 6, oLog);
+                sIdLogoColor = FuncionesComunes.ConvertirEnteroEnCadena(IdLogoColor, 6, oLog);
                 registro.Append(sIdLogoColor.Substring(1, 4));
             }
             else
@@ -711,7 +711,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             if (drArticulo.Table.Columns.Contains("IdOfertaTemporal"))
             {
                 int.TryParse((Convert.ToString(drArticulo["IdOfertaTemporal"])), out IdOferta);
-                strFinal = FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(IdOferta, 4, oLog);
+                strFinal = FuncionesComunes.ConvertirEnteroEnCadena(IdOferta, 4, oLog);
                 registro.Append(strFinal.Substring(0, 2));
             }
             else if (!DatosComunes.DFS && drOferta != null)
@@ -735,7 +735,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 int PesoPieza;
                 int.TryParse(Convert.ToString(drArticulo["PesoPieza"]), out PesoPieza);
-                registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(PesoPieza, 6, oLog));
+                registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(PesoPieza, 6, oLog));
             }
             else
             {
@@ -761,7 +761,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 {
                     int.TryParse((Convert.ToString(drArticulo["DiasCongelacion"])), out DiasCongelacion);
 
-                    registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(DiasCongelacion, 6, oLog));
+                    registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(DiasCongelacion, 6, oLog));
                 }
                 else if (FechaCaducidadActivada == 2) //FECHA DE CONGELACION - CÁLCULO DESDE HORAS EN LINEA
                 {
@@ -775,7 +775,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     // As with the other dates in this record, hours mode adds 10. For example, 2
                     // hours and 0 minutes give "001200".
                     HorasCongelacion += 10;
-                    registro.Append("00" + FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(HorasCongelacion, 2, oLog) + FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(MinutosCongelacion, 2, oLog));
+                    registro.Append("00" + FuncionesComunes.ConvertirEnteroEnCadena(HorasCongelacion, 2, oLog) + FuncionesComunes.ConvertirEnteroEnCadena(MinutosCongelacion, 2, oLog));
                 }
                 else //SIN DATOS
                 {
@@ -792,7 +792,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             if (drArticulo.Table.Columns.Contains("FormatoEtiquetaSerieL2"))
             {
                 int.TryParse(Convert.ToString(drArticulo["FormatoEtiquetaSerieL2"]), out FormatoEtiquetaSerieL);
-                registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(FormatoEtiquetaSerieL, 2, oLog));
+                registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(FormatoEtiquetaSerieL, 2, oLog));
             }
             else
             {
@@ -805,7 +805,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 int Color;
                 int.TryParse(Convert.ToString(drArticulo["Color"]), out Color);
-                registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(Color, 2, oLog));
+                registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(Color, 2, oLog));
             }
             else
             {
@@ -816,7 +816,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 int AvisoStock;
                 int.TryParse(Convert.ToString(drArticulo["AvisoStock"]), out AvisoStock);
-                registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(AvisoStock, 1, oLog));
+                registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(AvisoStock, 1, oLog));
             }
             else
             {
@@ -828,7 +828,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 int IdImagenPublicidad;
                 int.TryParse(Convert.ToString(drArticulo["IdImagenPublicidad"]), out IdImagenPublicidad);
-                registro.Append(FuncionesCom.FuncionesComunes.ConvertirEnteroEnCadena(IdImagenPublicidad, 6, oLog));
+                registro.Append(FuncionesComunes.ConvertirEnteroEnCadena(IdImagenPublicidad, 6, oLog));
             }
             else
             {

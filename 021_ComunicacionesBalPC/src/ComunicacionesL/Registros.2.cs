@@ -20,13 +20,6 @@ namespace ComunicacionesBalPC.ComunicacionesL
     public partial class Registros
     {
         /// <summary>
-        /// Table of product types, reloaded at the start of every GenerarRegistrosArticulos call
-        /// before any record is built. Being static, it is shared by all callers, and each later
-        /// call replaces it.
-        /// </summary>
-        public static DataTable DtTipo { get; set; }
-
-        /// <summary>
         /// Returns a Hashtable whose keys are "IdEmpresa-IdTienda-IdBalanza" strings, such as
         /// "1-3-2", and whose values are List&lt;byte[]&gt; holding every packet for that scale in
         /// row order. With bSoloModificados under DFS, only rows flagged as changed in

@@ -36,7 +36,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 esUltimo = "0";
             }
             Buffer.BlockCopy(Encoding.UTF8.GetBytes(esUltimo), 0, linea, 5, 1);      //0 Si, 1 => No        
-            Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComun.FuncionesComunes.ConvertirEnteroEnCadena(numeroMacro, 3, oLog)), 0, linea, 6, 3);       //número macro          
+            Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(numeroMacro, 3, oLog)), 0, linea, 6, 3);       //número macro          
 
             int secLinea = 0;
             foreach (var macroItem in macroSplit)
@@ -47,7 +47,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 int.TryParse(macroDatos[0], out numeroTecla);
                 
                 //para que la trama de la grabación se valide debe estar con 2 posiciones
-                Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComun.FuncionesComunes.ConvertirEnteroEnCadena(numeroTecla, 2, oLog)), 0, linea, (secLinea * 6) + 9, 2);
+                Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(numeroTecla, 2, oLog)), 0, linea, (secLinea * 6) + 9, 2);
                 string _EtiquetaTecla = "T";    //"T"
                 if (macroDatos[2].Equals("1"))      //tipo etiqueta
                 {
@@ -61,7 +61,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 int _tipoArticulo = 0;
                 int.TryParse(macroDatos[1], out _tipoArticulo);
-                Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComun.FuncionesComunes.ConvertirEnteroEnCadena(_tipoArticulo, 3, oLog)), 0, linea, (secLinea * 6) + 12, 3);
+                Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(_tipoArticulo, 3, oLog)), 0, linea, (secLinea * 6) + 12, 3);
 
                 secLinea += 1;
                 if (secLinea == 20) //límite por línea.
@@ -79,7 +79,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     esUltimo = "1";     // 0 Si, 1 => No
                     Buffer.BlockCopy(Encoding.UTF8.GetBytes(esUltimo), 0, linea, 5, 1);
                         //número macro      
-                    Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComun.FuncionesComunes.ConvertirEnteroEnCadena(numeroMacro, 3, oLog)), 0, linea, 6, 3);
+                    Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(numeroMacro, 3, oLog)), 0, linea, 6, 3);
                 }
             }
             if (secLinea < 20 || secLinea > 20)
@@ -174,7 +174,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 if (_Cursor + 4 + sDatos.Length > 130) // _Cursor + _Tag(4) + Longitud de campo
                 {
-                    linea = FuncionesComun.FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
+                    linea = FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
                     listaClientes.Add(linea);
                     linea = ObtenerComienzoRegistro(drFila, oLog);
                     _Cursor = 15;
@@ -202,7 +202,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 if (_Cursor + 4 + sDatos.Length > 130) // _Cursor + _Tag(4) + Longitud de campo
                 {
-                    linea = FuncionesComun.FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
+                    linea = FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
                     listaClientes.Add(linea);
                     linea = ObtenerComienzoRegistro(drFila, oLog);
                     _Cursor = 15;
@@ -232,7 +232,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                     if (_Cursor + 4 + sDatos.Length > 130) // _Cursor + _Tag(4) + Longitud de campo
                     {
-                        linea = FuncionesComun.FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
+                        linea = FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
                         listaClientes.Add(linea);
                         linea = ObtenerComienzoRegistro(drFila, oLog);
                         _Cursor = 15;
@@ -263,7 +263,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                     if (_Cursor + 4 + sDatos.Length > 130) // _Cursor + _Tag(4) + Longitud de campo
                     {
-                        linea = FuncionesComun.FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
+                        linea = FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
                         listaClientes.Add(linea);
                         linea = ObtenerComienzoRegistro(drFila, oLog);
                         _Cursor = 15;
@@ -280,7 +280,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 #endregion
 
-                linea = FuncionesComun.FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
+                linea = FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
                 listaClientes.Add(linea);
             }
             return listaClientes;
@@ -343,7 +343,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 sDatos = Convert.ToString(drFila["PwdNuevo"]);
                 Buffer.BlockCopy(TransformarTextos2(oTipoBalanza, sDatos, 6, true, true, oConexion, oLog), 0, linea, 14, 6);    //Ajuste del campo con las normativas de encriptación, charset soportados por la balanza indicada.    
 
-                linea = FuncionesComun.FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
+                linea = FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
                 lstPWBytes.Add(linea);
             }
 
@@ -408,7 +408,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             }
                         }
 
-                        linea = FuncionesComun.FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
+                        linea = FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
                         lstNRBytes.Add(linea);
                     }
                 }
@@ -446,7 +446,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(TEXT_LENGTH), 3, oLog)), 0, linea, 9, 3);   //Longitud del campo a incorporar al registro.
                     Buffer.BlockCopy(TransformarTextos2(oTipoBalanza, Convert.ToString(drFila["Pregunta"]), TEXT_LENGTH, true, true, oConexion, oLog), 0, linea, 12, TEXT_LENGTH);    //Ajuste del campo con las normativas de encriptación, charset soportados por la balanza indicada.
 
-                    linea = FuncionesComun.FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
+                    linea = FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
                     lstNPBytes.Add(linea);
                 }
             }
@@ -473,7 +473,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drFila["NumeroFinDia"]), 4, oLog)), 0, linea, 6, 4);   //Número de Fin de día.                
                 Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drFila["NumeroTicket"]), 6, oLog)), 0, linea, 10, 6);   //Número Ticket Actual.                
 
-                linea = FuncionesComun.FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
+                linea = FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
                 lstNTBytes.Add(linea);
             }
             return lstNTBytes;
@@ -528,7 +528,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 registrosDatos++;
                 if (registrosDatos == 5)  //límite por línea.
                 {
-                    linea = FuncionesComun.FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
+                    linea = FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
                     lstOTBytes.Add(linea);
 
                     linea = new byte[130];
@@ -538,7 +538,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
             if (registrosDatos > 0)
             {
-                linea = FuncionesComun.FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
+                linea = FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
                 lstOTBytes.Add(linea);
             }
 
@@ -654,7 +654,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 registrosDatos++;
                 if (registrosDatos == 9)  //límite por línea.
                 {
-                    linea = FuncionesComun.FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
+                    linea = FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
                     lstODBytes.Add(linea);
 
                     linea = new byte[130];
@@ -664,7 +664,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
             if (registrosDatos > 0)
             {
-                linea = FuncionesComun.FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
+                linea = FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
                 lstODBytes.Add(linea);
             }
 
@@ -720,7 +720,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 registrosDatos++;
                 if (registrosDatos == 4)  //límite por linea.
                 {
-                    linea = FuncionesComun.FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
+                    linea = FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
                     lstOLBytes.Add(linea);
 
                     linea = new byte[130];
@@ -730,7 +730,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
             if (registrosDatos > 0)
             {
-                linea = FuncionesComun.FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
+                linea = FuncionesComunes.RellenarCadenaConCeros(linea, 130, oLog);   // De acuerdo con la documentación del protocolo de báscula
                 lstOLBytes.Add(linea);
             }
 

@@ -76,7 +76,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             // GenerarGL receives the whole result table together with the scale's
                             // type, logical address and group, and returns the finished text
                             // records.
-                            List<string> lstRegistros = GenerarGL(oBALANZA.TipoBalanza, oBALANZA.DireccionLogica, oBALANZA.Grupo, dtDatos, oLog);
+                            List<string> lstRegistros = GenerarGL(oBALANZA.TipoDisplay, oBALANZA.TipoBalanza, oBALANZA.DireccionLogica, oBALANZA.Grupo, dtDatos.Select(), oLog);
                             msTablaModificados.Add(caNombreFichero, lstRegistros);
                         }
                     }
@@ -109,7 +109,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         {
                             // Each ticket logo yields one L0 record. LD data follows only when
                             // OperacionReal is not 'B', so a 'B' row sends L0 alone.
-                            if (Convert.ToInt32(drDatos["TipoLogo"]) == (int)Balanza.TIPO_LOGO.TICKET)
+                            if (Convert.ToInt32(drDatos["TipoLogo"]) == (int)Balanza.TIPO_LOGO.IMPRESION)
                             {
                                 lstRegistros.Add(GenerarL0(oBALANZA.TipoBalanza, oBALANZA.DireccionLogica, oBALANZA.Grupo, drDatos, false, oLog));
 
@@ -192,7 +192,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         {
                             // Byte-array GL records for the whole result table; as in the text
                             // form, the key exists only when rows were found.
-                            List<byte[]> lstRegistros = GenerarGL_EnBytes(oBALANZA.TipoBalanza, oBALANZA.DireccionLogica, oBALANZA.Grupo, dtDatos, oLog);
+                            List<byte[]> lstRegistros = GenerarGL_EnBytes(oBALANZA.TipoDisplay, oBALANZA.TipoBalanza, oBALANZA.DireccionLogica, oBALANZA.Grupo, dtDatos.Select(), oLog);
                             msTablaModificados.Add(caNombreFichero, lstRegistros);
                         }
                     }
@@ -215,7 +215,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         bool boEscrito_D1_D0 = false;
                         foreach (DataRow drDatos in dtDatos.Rows)
                         {
-                            if (Convert.ToInt32(drDatos["TipoLogo"]) == (int)Balanza.TIPO_LOGO.TICKET)
+                            if (Convert.ToInt32(drDatos["TipoLogo"]) == (int)Balanza.TIPO_LOGO.IMPRESION)
                             {
                                 String caDatos = GenerarL0(oBALANZA.TipoBalanza, oBALANZA.DireccionLogica, oBALANZA.Grupo, drDatos, false, oLog);
                                 // L0 is sent as a 130-byte block. Its UTF-8 text must be at least
@@ -454,7 +454,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     {
                         // Ticket rows go through the Generar overloads that take a leading true.
                         // The operation test reads the row's Operacion column, not OperacionReal.
-                        if (Convert.ToInt32(dr["TipoLogo"]) == (int)Balanza.TIPO_LOGO.TICKET)
+                        if (Convert.ToInt32(dr["TipoLogo"]) == (int)Balanza.TIPO_LOGO.IMPRESION)
                         {
                             lstRegistros.Add(GenerarL0(true, oBALANZA.TipoBalanza, oBALANZA.DireccionLogica, oBALANZA.Grupo, dr, false, oLog));
 
@@ -573,7 +573,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                     foreach (DataRow dr in dtTabla.Rows)
                     {
-                        if (Convert.ToInt32(dr["TipoLogo"]) == (int)Balanza.TIPO_LOGO.TICKET)
+                        if (Convert.ToInt32(dr["TipoLogo"]) == (int)Balanza.TIPO_LOGO.IMPRESION)
                         {
                             string caDatos = GenerarL0(true, oBALANZA.TipoBalanza, oBALANZA.DireccionLogica, oBALANZA.Grupo, dr, false, oLog);
                             byte[] b = new byte[130];

@@ -93,7 +93,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // Both checks must pass before the field changes, so a rejected name leaves the
                 // old one, such as "Scale 1", in place; a 51-character name passes the first check
                 // and fails the second.
-                if (!Compartido.FuncionesComunes.IsValidName(value)) throw new Exception("The Scale name can not contain any of " +
+                if (!FuncionesComunes.IsValidName(value)) throw new Exception("The Scale name can not contain any of " +
                     "the following characters: \\ / : * ? \" < > | ");
                 if (value.Length > 50) throw new Exception("Max length of Name is 50");
                 sName = value;
@@ -113,7 +113,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 // The test is done by FuncionesComunes; when it returns false the exception leaves
                 // the stored address unchanged.
-                if (!Compartido.FuncionesComunes.IsMasterDirection(value)) throw new Exception("The Master Address value is not valid");
+                if (!FuncionesComunes.IsMasterDirection(value)) throw new Exception("The Master Address value is not valid");
                 sMasterAdress = value;
             }
         }
@@ -132,7 +132,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 // As with the master address, a failed format test throws before assignment, so
                 // the previous IP stays.
-                if(!Compartido.FuncionesComunes.IsValidIpDirection(value)) throw new Exception("The Scale Ip Address format is not valid");
+                if(!FuncionesComunes.IsValidIpDirection(value)) throw new Exception("The Scale Ip Address format is not valid");
                 sIPAdress = value;
             }
         }

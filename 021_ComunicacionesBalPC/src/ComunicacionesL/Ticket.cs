@@ -1323,7 +1323,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             while (oObjetos.MoveNext())
             {
                 // Only lines in the NORMAL state count toward the header totals.
-                if (((LineaTicket)oObjetos.Current).EstadoLinea == LineaTicket.ESTADO_LINEA.NORMAL)
+                if (((LineaTicket)oObjetos.Current).EstadoLinea == (int)BAL_LINEA.ESTADO.NORMAL)
                 {
                     sumImporteTotalSinIVAConDtoL += ((LineaTicket)oObjetos.Current).ImporteSinIVAConDtoL;
                     sumImporteTotalDelIVAConDtoLConDtoTotal += ((LineaTicket)oObjetos.Current).ImporteDelIVAConDtoLConDtoTotal;

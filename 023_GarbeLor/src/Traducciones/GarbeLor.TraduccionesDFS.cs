@@ -8,7 +8,7 @@
  * depends on another, so they can be read in any order.
  */
 namespace GarbeLor.Traducciones {
-    internal partial class MensajesDFS {
+    public partial class MensajesDFS {
         
         /// <summary>
         /// The literal handed to GetString must match a resource name exactly, because

@@ -3,7 +3,7 @@
 namespace GarbeLor.Traducciones {
     
     
-    internal partial class MensajesDFS {
+    public partial class MensajesDFS {
         
         internal static string precia_l_850_70 {
             get {

@@ -6,7 +6,7 @@ namespace GarbeLor.Traducciones {
     // class via a tool like ResGen or Visual Studio.
     // To add or remove a member, edit your .ResX file then rerun ResGen
     // with the /str option, or rebuild your VS project.
-    internal partial class MensajesDFS {
+    public partial class MensajesDFS {
         
         /// <summary>
         ///   Looks up a localized string similar to Datos GClase.

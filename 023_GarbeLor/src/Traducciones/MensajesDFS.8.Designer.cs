@@ -1,5 +1,5 @@
 namespace GarbeLor.Traducciones {
-    internal partial class MensajesDFS {
+    public partial class MensajesDFS {
         
         internal static string dis_dat_albaran_linea {
             get {

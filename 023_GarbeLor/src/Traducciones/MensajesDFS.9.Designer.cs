@@ -1,5 +1,5 @@
 namespace GarbeLor.Traducciones {
-    internal partial class MensajesDFS {
+    public partial class MensajesDFS {
 
         internal static string IA_313y {
             get {

@@ -9,7 +9,7 @@ namespace GarbeLor.Traducciones {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal partial class MensajesDFS {
+    public partial class MensajesDFS {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

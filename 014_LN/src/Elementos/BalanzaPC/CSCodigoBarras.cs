@@ -1,4 +1,5 @@
 using System;
+using Barcodes;
 using System.Windows.Forms;
 using System.Drawing;
 using QRBarcodes;
@@ -68,7 +69,7 @@ namespace LN.Elementos.BalanzaPC
                 if (value < 100)
                 {
                     z = value * Elemento.Factor;
-                    pluma.Width = z;
+                    ac.Width = z;
                 }
             }
         }

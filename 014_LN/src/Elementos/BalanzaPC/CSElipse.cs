@@ -58,7 +58,7 @@ namespace LN.Elementos.BalanzaPC
             {
                 brocha = new SolidBrush(Color.White);
             }
-            pluma = new Pen(brocha, z);
+            ac = new Pen(brocha, z);
 
             Rectangle rec = new Rectangle(x, y, width, height);
 
@@ -72,7 +72,7 @@ namespace LN.Elementos.BalanzaPC
                 gr.FillEllipse(relleno, rec);
             }
 
-            gr.DrawEllipse (pluma,rec);
+            gr.DrawEllipse (ac,rec);
             
         }
 

@@ -8,6 +8,7 @@
  * width and height.
  */
 using System;
+using Barcodes;
 using System.Windows.Forms;
 using System.Drawing;
 using BD;

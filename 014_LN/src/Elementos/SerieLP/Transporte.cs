@@ -87,7 +87,7 @@ namespace LN.Elementos.SerieLP
                 if (value > 0 && value < 100)
                 {
                     grosor = value * Elemento.Factor;
-                    pluma.Width = grosor;
+                    ac.Width = grosor;
                 }
             }
         }
@@ -208,21 +208,21 @@ namespace LN.Elementos.SerieLP
                     sb = new SolidBrush(Color.DarkBlue);
                 }
             }
-            pluma = new Pen(sb, grosor);
+            ac = new Pen(sb, grosor);
 
             Rectangle rec = new Rectangle(0, y, 640, height);
 
-            pluma.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
+            ac.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
 
             int promedio = Convert.ToInt16(Math.Round(((decimal)(rec.Width + rec.Height)) / 2, MidpointRounding.AwayFromZero));
 
             if (grosor >= promedio)
             {
-                gr.FillRectangle(pluma.Brush, rec);
+                gr.FillRectangle(ac.Brush, rec);
             }
             else
             {
-                gr.DrawRectangle(pluma, rec);
+                gr.DrawRectangle(ac, rec);
             }
         }
 
@@ -232,12 +232,12 @@ namespace LN.Elementos.SerieLP
             if (Elemento.factor > 1)
             {
                 grosor = grosor * Elemento.factor;
-                pluma.Width = grosor;
+                ac.Width = grosor;
             }
             else
             {
                 grosor /= 2;
-                pluma.Width = grosor;
+                ac.Width = grosor;
             }
         }
     }

@@ -11,12 +11,10 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Drawing.Imaging;
-using Company.Language;
-using LBS.OtherControls;
 
-namespace LBS
+namespace GarbeLor
 {
-    public class CustomMessageBox : Form1
+    public class CustomMessageBox : OtherControls.Form
     {
         #region "Import Functions"
 
@@ -544,7 +542,7 @@ namespace LBS
             this.btnCancelar.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnCancelar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnCancelar.Font = new System.Drawing.Font("Space Bd BT", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnCancelar.Image = global::LBS.Properties.Resources.cancel_32x32;
+            this.btnCancelar.Image = global::GarbeLor.Properties.Resources.cancel_32x32;
             this.btnCancelar.Led = false;
             this.btnCancelar.Location = new System.Drawing.Point(83, 3);
             this.btnCancelar.Name = "btnCancelar";
@@ -569,7 +567,7 @@ namespace LBS
             this.btnAceptar.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnAceptar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnAceptar.Font = new System.Drawing.Font("Space Bd BT", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnAceptar.Image = global::LBS.Properties.Resources.ok_32x32;
+            this.btnAceptar.Image = global::GarbeLor.Properties.Resources.ok_32x32;
             this.btnAceptar.Led = false;
             this.btnAceptar.Location = new System.Drawing.Point(3, 3);
             this.btnAceptar.Name = "btnAceptar";

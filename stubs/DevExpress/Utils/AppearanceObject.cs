@@ -1,0 +1,19 @@
+// Stand-in for DevExpress.Utils.AppearanceObject (DevExpress is not served): colours, font and text options of one visual element.
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace DevExpress.Utils
+{
+    public class AppearanceObject
+    {
+        public Color BackColor { get; set; } = Color.Empty;
+        public Color BackColor2 { get; set; } = Color.Empty;
+        public Color ForeColor { get; set; } = Color.Empty;
+        public Color BorderColor { get; set; } = Color.Empty;
+        public Font Font { get; set; }
+        public Image Image { get; set; }
+        public LinearGradientMode GradientMode { get; set; }
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
+        public TextOptions TextOptions { get; } = new TextOptions();
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for DevExpress.Utils.FormatType (DevExpress is not served): the values the suite names.
+
+namespace DevExpress.Utils
+{
+    public enum FormatType { None, Numeric, DateTime, Custom }
+}

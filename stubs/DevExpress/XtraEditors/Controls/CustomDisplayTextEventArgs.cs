@@ -1,0 +1,12 @@
+// Stand-in for DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs (DevExpress is not served): lets a handler change the text an editor shows for its value.
+using System;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public class CustomDisplayTextEventArgs : EventArgs
+    {
+        public CustomDisplayTextEventArgs(object value, string displayText) { Value = value; DisplayText = displayText; }
+        public object Value { get; }
+        public string DisplayText { get; set; }
+    }
+}

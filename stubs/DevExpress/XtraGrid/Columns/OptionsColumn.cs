@@ -1,0 +1,18 @@
+// Stand-in for DevExpress.XtraGrid.Columns.OptionsColumn (DevExpress is not served): what the user may do with one column.
+namespace DevExpress.XtraGrid.Columns
+{
+    public class OptionsColumn
+    {
+        internal GridColumn Columna;
+        private bool allowEdit = true, readOnly;
+        public bool AllowEdit { get => allowEdit; set { allowEdit = value; Columna?.Cambiado(); } }
+        public bool ReadOnly { get => readOnly; set { readOnly = value; Columna?.Cambiado(); } }
+        public bool AllowFocus { get; set; } = true;
+        public DevExpress.Utils.DefaultBoolean AllowSort { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
+        public bool AllowMove { get; set; } = true;
+        public bool AllowSize { get; set; } = true;
+        public bool AllowGroup { get; set; } = true;
+        public bool ShowInCustomizationForm { get; set; } = true;
+        public bool FixedWidth { get; set; }
+    }
+}

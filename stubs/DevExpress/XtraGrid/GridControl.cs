@@ -1,0 +1,258 @@
+// Stand-in for DevExpress.XtraGrid.GridControl (DevExpress is not served): a control that shows its DataSource's rows through its main view's
+// columns, in a DataGridView (virtual mode) docked inside it.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraPrinting;
+
+namespace DevExpress.XtraGrid
+{
+    public class GridControl : UserControl, ISupportInitialize
+    {
+        public const int InvalidRowHandle = int.MinValue;
+        public const int NewItemRowHandle = int.MinValue + 1;
+        public const int AutoFilterRowHandle = int.MinValue + 2;
+
+        private object dataSource;
+        private string dataMember = "";
+        private BaseView mainView;
+        private bool moviendo;
+
+        /// <summary>The table that shows the rows.</summary>
+        internal readonly DataGridView Tabla;
+
+        public GridControl()
+        {
+            Tabla = new DataGridView
+            {
+                Dock = DockStyle.Fill, VirtualMode = true, AutoGenerateColumns = false, AllowUserToAddRows = false,
+                AllowUserToDeleteRows = false, RowHeadersWidth = 24, SelectionMode = DataGridViewSelectionMode.FullRowSelect,
+                MultiSelect = false, BackgroundColor = SystemColors.Window, BorderStyle = BorderStyle.None
+            };
+            Tabla.CellValueNeeded += Tabla_CellValueNeeded;
+            Tabla.CellValuePushed += Tabla_CellValuePushed;
+            Tabla.CurrentCellChanged += (s, e) => { if (!moviendo && Vista != null && Tabla.CurrentCell != null) Vista.FilaActualMovida(Tabla.CurrentCell.RowIndex); };
+            Tabla.CurrentCellDirtyStateChanged += (s, e) => { if (Tabla.IsCurrentCellDirty && Tabla.CurrentCell is DataGridViewCheckBoxCell) Tabla.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            Tabla.ColumnHeaderMouseClick += Tabla_ColumnHeaderMouseClick;
+            Tabla.RowPrePaint += Tabla_RowPrePaint;
+            Tabla.CellPainting += Tabla_CellPainting;
+            Tabla.DataError += (s, e) => e.ThrowException = false;
+            Tabla.DoubleClick += (s, e) => mainView?.LanzarDoubleClick(e);
+            Tabla.Click += (s, e) => mainView?.LanzarClick(e);
+            Tabla.MouseMove += (s, e) => { mainView?.LanzarMouseMove(e); ToolTipController?.MostrarPara(this, e.Location); OnMouseMove(e); };
+            Tabla.MouseDown += (s, e) => { mainView?.LanzarMouseDown(e); OnMouseDown(e); };
+            Tabla.MouseUp += (s, e) => { mainView?.LanzarMouseUp(e); OnMouseUp(e); };
+            Tabla.KeyDown += (s, e) => { mainView?.LanzarKeyDown(e); OnKeyDown(e); };
+            Tabla.KeyPress += (s, e) => { mainView?.LanzarKeyPress(e); OnKeyPress(e); };
+            Controls.Add(Tabla);
+        }
+
+        private ColumnView Vista => mainView as ColumnView;
+
+        /// <summary>A DataTable, DataView, DataSet (with DataMember), BindingSource or list.</summary>
+        public object DataSource
+        {
+            get => dataSource;
+            set { dataSource = value; mainView?.Enlazar(); }
+        }
+
+        public string DataMember
+        {
+            get => dataMember;
+            set { dataMember = value ?? ""; if (dataSource != null) mainView?.Enlazar(); }
+        }
+
+        public BaseView MainView
+        {
+            get => mainView;
+            set
+            {
+                mainView = value;
+                if (value == null) return;
+                if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
+                if (value.GridControl != this) value.GridControl = this;
+                value.Enlazar();
+            }
+        }
+
+        public BaseView FocusedView { get => mainView; set => MainView = value; }
+        public BaseView DefaultView => mainView;
+        public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public ToolTipController ToolTipController { get; set; }
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        public bool UseEmbeddedNavigator { get; set; }
+        public bool ShowOnlyPredefinedDetails { get; set; }
+
+        public BaseView GetViewAt(Point pt) => mainView;
+        public void RefreshDataSource() => mainView?.Enlazar();
+        public void ForceInitialize() { }
+        public void BeginUpdate() => Tabla.SuspendLayout();
+        public void EndUpdate() { Tabla.ResumeLayout(); Tabla.Invalidate(); }
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        public void ExportToPdf(string filePath) => mainView?.ExportToPdf(filePath);
+        public void ExportToXls(string filePath) => mainView?.ExportToXls(filePath);
+        public void ExportToXlsx(string filePath) => mainView?.ExportToXlsx(filePath);
+        public void ExportToRtf(string filePath) => mainView?.ExportToRtf(filePath);
+        public void ExportToText(string filePath) => mainView?.ExportToText(filePath);
+        public void ExportToHtml(string filePath) => mainView?.ExportToHtml(filePath);
+
+        /// <summary>Opens a print preview of the main view's rows.</summary>
+        public void ShowPrintPreview()
+        {
+            var link = new PrintableComponentLink(new PrintingSystem()) { Component = this };
+            link.CreateDocument();
+            link.ShowPreviewDialog();
+        }
+
+        public void Print()
+        {
+            var link = new PrintableComponentLink(new PrintingSystem()) { Component = this };
+            link.CreateDocument();
+            link.Print();
+        }
+
+        internal TablaExportable TablaParaImprimir() => mainView?.Tabla() ?? new TablaExportable();
+
+        #region Tabla
+
+        internal void SincronizarColumnas()
+        {
+            var vista = Vista;
+            if (vista == null) return;
+            Tabla.Columns.Clear();
+            foreach (GridColumn c in vista.VisibleColumns)
+            {
+                DataGridViewColumn col = c.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
+                col.Name = string.IsNullOrEmpty(c.Name) ? c.FieldName : c.Name;
+                col.HeaderText = c.ToString();
+                col.Width = Math.Max(c.Width, 5);
+                col.ReadOnly = !vista.ColumnaEditable(c);
+                col.SortMode = DataGridViewColumnSortMode.Programmatic;
+                col.Tag = c;
+                if (c.MaxWidth > 0 && col.Width > c.MaxWidth) col.Width = c.MaxWidth;
+                Tabla.Columns.Add(col);
+            }
+            Tabla.AutoSizeColumnsMode = vista is GridView gv && gv.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            Tabla.ReadOnly = false;
+            SincronizarFilas(vista.RowCount);
+        }
+
+        internal void SincronizarFilas(int filas)
+        {
+            var vista = Vista;
+            if (vista != null) Tabla.MultiSelect = vista is GridView gv && gv.OptionsSelection.MultiSelect;
+            moviendo = true;
+            try
+            {
+                if (Tabla.RowCount != filas) { Tabla.RowCount = 0; Tabla.RowCount = filas; }
+                foreach (DataGridViewColumn col in Tabla.Columns)
+                    col.HeaderCell.SortGlyphDirection = col.Tag is GridColumn c && c.SortOrder != DevExpress.Data.ColumnSortOrder.None
+                        ? (c.SortOrder == DevExpress.Data.ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending) : SortOrder.None;
+            }
+            finally { moviendo = false; }
+            Tabla.Invalidate();
+        }
+
+        internal void MoverFilaActual(int fila, bool multiSelect)
+        {
+            if (fila < 0 || fila >= Tabla.RowCount || Tabla.Columns.Count == 0) return;
+            moviendo = true;
+            try
+            {
+                int col = Tabla.CurrentCell?.ColumnIndex ?? Tabla.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index;
+                Tabla.CurrentCell = Tabla.Rows[fila].Cells[col];
+                if (!multiSelect) { Tabla.ClearSelection(); Tabla.Rows[fila].Selected = true; }
+            }
+            catch (InvalidOperationException) { }
+            finally { moviendo = false; }
+        }
+
+        internal void Seleccionar(int fila, bool seleccionada)
+        {
+            if (fila >= 0 && fila < Tabla.RowCount) Tabla.Rows[fila].Selected = seleccionada;
+        }
+
+        internal List<int> Seleccionadas() => Tabla.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToList();
+
+        internal GridHitInfo CalcularHit(GridView vista, Point pt)
+        {
+            var hit = new GridHitInfo();
+            DataGridView.HitTestInfo h = Tabla.HitTest(pt.X, pt.Y);
+            GridColumn columna = h.ColumnIndex >= 0 ? Tabla.Columns[h.ColumnIndex].Tag as GridColumn : null;
+            switch (h.Type)
+            {
+                case DataGridViewHitTestType.Cell: hit.HitTest = GridHitTest.RowCell; hit.RowHandle = h.RowIndex; hit.Column = columna; break;
+                case DataGridViewHitTestType.ColumnHeader: hit.HitTest = GridHitTest.Column; hit.Column = columna; break;
+                case DataGridViewHitTestType.RowHeader: hit.HitTest = GridHitTest.RowIndicator; hit.RowHandle = h.RowIndex; break;
+                case DataGridViewHitTestType.TopLeftHeader: hit.HitTest = GridHitTest.ColumnPanel; break;
+                case DataGridViewHitTestType.None: hit.HitTest = GridHitTest.EmptyRow; break;
+            }
+            return hit;
+        }
+
+        private void Tabla_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            var vista = Vista;
+            if (vista == null || !(Tabla.Columns[e.ColumnIndex].Tag is GridColumn c) || !vista.IsValidRowHandle(e.RowIndex)) return;
+            if (c.ColumnEdit is RepositoryItemCheckEdit chk) e.Value = chk.EsMarcado(vista.GetRowCellValue(e.RowIndex, c));
+            else e.Value = vista.GetRowCellDisplayText(e.RowIndex, c);
+        }
+
+        private void Tabla_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        {
+            var vista = Vista;
+            if (vista == null || !(Tabla.Columns[e.ColumnIndex].Tag is GridColumn c)) return;
+            object valor = e.Value;
+            if (c.ColumnEdit is RepositoryItemCheckEdit chk)
+            {
+                valor = chk.ValorDe(e.Value is bool b && b);
+                chk.LanzarCambiado(vista);
+            }
+            else if (c.ColumnEdit != null) valor = c.ColumnEdit.ValorDeTexto(Convert.ToString(e.Value));
+            vista.SetRowCellValue(e.RowIndex, c, valor);
+        }
+
+        private void Tabla_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left && Tabla.Columns[e.ColumnIndex].Tag is GridColumn c && c.OptionsColumn.AllowSort != DefaultBoolean.False) Vista?.OrdenarPor(c);
+        }
+
+        private void Tabla_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
+        {
+            if (!(mainView is GridView vista) || !vista.IsValidRowHandle(e.RowIndex)) return;
+            AppearanceObject a = vista.EstiloFila(e.RowIndex, null);
+            DataGridViewCellStyle estilo = Tabla.Rows[e.RowIndex].DefaultCellStyle;
+            estilo.BackColor = a.BackColor;
+            estilo.ForeColor = a.ForeColor;
+            estilo.Font = a.Font;
+        }
+
+        private void Tabla_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (!(mainView is GridView vista) || e.ColumnIndex < 0 || !(Tabla.Columns[e.ColumnIndex].Tag is GridColumn c)) return;
+            if (e.RowIndex == -1) { e.Handled = vista.PintarCabecera(e.Graphics, e.CellBounds, c); return; }
+            if (!vista.IsValidRowHandle(e.RowIndex)) return;
+            string texto = Convert.ToString(e.FormattedValue);
+            var a = new AppearanceObject { BackColor = e.CellStyle.BackColor, ForeColor = e.CellStyle.ForeColor, Font = e.CellStyle.Font };
+            if (vista.PintarCelda(e.Graphics, e.CellBounds, a, e.RowIndex, c, ref texto)) { e.Handled = true; return; }
+            if (!a.BackColor.IsEmpty) e.CellStyle.BackColor = a.BackColor;
+            if (!a.ForeColor.IsEmpty) e.CellStyle.ForeColor = a.ForeColor;
+            if (a.Font != null) e.CellStyle.Font = a.Font;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid.GridOptionsBehavior (DevExpress is not served): what the user may change in the view (Editable and ReadOnly decide whether cells can be edited).
+using DevExpress.Utils;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridOptionsBehavior
+    {
+        public bool Editable { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;
+        public bool AutoPopulateColumns { get; set; } = true;
+        public bool FocusLeaveOnTab { get; set; }
+    }
+}

@@ -1,0 +1,176 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using CreateTicket;
+using Xunit;
+
+public class TicketTests
+{
+    static Elemento Elem(Elemento.TIPO tipo, string texto, int x, int y, int w, int h, StringAlignment al = StringAlignment.Near)
+    {
+        Elemento e = new Elemento();
+        e.tipo = tipo; e.texto = texto; e.nombreCampo = texto;
+        e.fontName = e.fontName2 = "DejaVu Sans";
+        e.fontSize = e.fontSize2 = 10;
+        e.alignment = al;
+        e.x = x; e.y = y; e.width = w; e.height = h;
+        return e;
+    }
+
+    /// <summary>Formato de 300 de ancho: cabecera 60, detalle 22 por línea, pie 300, sin autoextender</summary>
+    static Ticket Formato(string ruta)
+    {
+        Ticket t = new Ticket();
+        t.NewTicket();
+        t.path = ruta;
+        t.ANCHO = 300;
+        t.totalWidth = 300;
+        t.cabecera.visible = t.detalle.visible = t.pie.visible = true;
+        t.cabecera.height = 60; t.detalle.height = 22; t.pie.height = 300;
+        t.cabecera.autoExtensible = t.detalle.autoExtensible = t.pie.autoExtensible = false;
+
+        Elemento titulo = Elem(Elemento.TIPO.TEXTO, "TICKET", 0, 4, 300, 30);
+        titulo.fontStyle = 1;
+        t.cabecera.AddItem(titulo);
+        t.cabecera.AddItem(Elem(Elemento.TIPO.CAMPO, "NumTicket", 200, 36, 96, 20, StringAlignment.Far));
+        t.detalle.AddItem(Elem(Elemento.TIPO.CAMPO, "Descripcion", 4, 0, 200, 20));
+        Elemento importe = Elem(Elemento.TIPO.CAMPO, "Importe", 210, 0, 86, 20, StringAlignment.Far);
+        importe.format = "0.00";
+        t.detalle.AddItem(importe);
+        Elemento linea = Elem(Elemento.TIPO.LINEA, string.Empty, 4, 2, 296, 2);
+        linea.penWidht = 1;
+        t.pie.AddItem(linea);
+        Elemento iva = Elem(Elemento.TIPO.DESGLOSEIVA, "0", 4, 8, 292, 40);
+        iva.fillColor = Brushes.White;
+        t.pie.AddItem(iva);
+        Elemento pago = Elem(Elemento.TIPO.FORMASPAGO, "FormaPago", 4, 56, 292, 40);
+        pago.fillColor = Brushes.White;
+        t.pie.AddItem(pago);
+        Elemento ean = Elem(Elemento.TIPO.CODIGOBARRAS, "CodigoTicket", 50, 100, 200, 80);
+        ean.TipoCodigoBarras = Elemento.TIPO_CODIGO_BARRAS.EAN_13;
+        t.pie.AddItem(ean);
+        Elemento qr = Elem(Elemento.TIPO.CODIGOBARRAS, "NumTicket", 100, 190, 100, 100);
+        qr.TipoCodigoBarras = Elemento.TIPO_CODIGO_BARRAS.QR_CODE;
+        qr.MagnificacionCodBar = 3;
+        qr.NivelCorreccionErrores = 2;
+        t.pie.AddItem(qr);
+        return t;
+    }
+
+    static DataSet Venta()
+    {
+        DataSet ds = new DataSet();
+        DataTable head = ds.Tables.Add("Head");
+        head.Columns.Add("Tipo"); head.Columns.Add("TipoVenta"); head.Columns.Add("NumTicket"); head.Columns.Add("CodigoTicket");
+        head.Rows.Add("T", "2", "1042", "210000104200");
+        DataTable det = ds.Tables.Add("Detail");
+        foreach (string c in new[] { "Descripcion", "EstadoLinea", "Tara", "TaraPreprogramada", "EntradaManual", "Comportamiento", "IdClase", "IdElemAsociado" })
+            det.Columns.Add(c);
+        det.Columns.Add("Peso", typeof(decimal)); det.Columns.Add("Importe", typeof(decimal));
+        det.Rows.Add("Manzana", "0", "0", "0", "0", "1", "0", "0", 1.25m, 3.00m);
+        det.Rows.Add("Pan", "0", "0", "0", "0", "0", "0", "0", 2m, 2.20m);
+        DataTable pago = ds.Tables.Add("FormaPago");
+        pago.Columns.Add("Descripcion"); pago.Columns.Add("Importe", typeof(decimal));
+        pago.Rows.Add("Efectivo", 5.20m);
+        DataTable iva = ds.Tables.Add("Iva");
+        foreach (string c in new[] { "Tipo", "Base", "Cuota", "Total" }) iva.Columns.Add(c, typeof(decimal));
+        iva.Rows.Add(10m, 4.73m, 0.47m, 5.20m);
+        return ds;
+    }
+
+    static bool HayTinta(Bitmap b, int x, int y, int w, int h)
+    {
+        for (int j = y; j < y + h; j++)
+            for (int i = x; i < x + w; i++)
+                if (b.GetPixel(i, j).GetBrightness() < 0.5f) return true;
+        return false;
+    }
+
+    static string RutaTemporal()
+    {
+        return Path.Combine(Path.GetTempPath(), "ticket_" + Guid.NewGuid().ToString("N") + ".xml");
+    }
+
+    [Fact]
+    public void Un_formato_guardado_y_cargado_da_los_mismos_elementos()
+    {
+        string ruta = RutaTemporal();
+        try
+        {
+            Ticket original = Formato(ruta);
+            original.SaveTicket();
+            Ticket cargado = new Ticket();
+            cargado.path = ruta;
+            Assert.True(cargado.LoadTicket());
+
+            Assert.Equal(original.ANCHO, cargado.ANCHO);
+            Assert.Equal(original.pie.height, cargado.pie.height);
+            Cabecera[] a = { original.cabecera, original.detalle, original.pie };
+            Cabecera[] b = { cargado.cabecera, cargado.detalle, cargado.pie };
+            for (int s = 0; s < 3; s++)
+            {
+                Assert.Equal(a[s].elementos.Count, b[s].elementos.Count);
+                for (int i = 0; i < a[s].elementos.Count; i++)
+                {
+                    Elemento e = a[s][i], c = b[s][i];
+                    Assert.Equal(new object[] { e.tipo, e.texto, e.nombreCampo, e.x, e.y, e.width, e.height, e.fontStyle, e.alignment, e.format, e.penWidht, e.TipoCodigoBarras, e.MagnificacionCodBar, e.prefijo },
+                                 new object[] { c.tipo, c.texto, c.nombreCampo, c.x, c.y, c.width, c.height, c.fontStyle, c.alignment, c.format, c.penWidht, c.TipoCodigoBarras, c.MagnificacionCodBar, c.prefijo });
+                }
+            }
+        }
+        finally { File.Delete(ruta); }
+    }
+
+    [Fact]
+    public void Un_ticket_con_datos_se_pinta_del_tamanio_del_formato_con_cada_elemento_en_su_sitio()
+    {
+        string ruta = RutaTemporal();
+        try
+        {
+            Formato(ruta).SaveTicket();
+            Ticket t = new Ticket(ruta, Venta(), false, "", false, "", "Kg", "Tara", "TP", "Neto", "Manual", "uds", "% IVA", "% RE", false, false, false, null);
+            Bitmap b = t.imagenTicket;
+
+            // Cabecera 60 + 1, dos líneas de detalle de 22 + 1, pie 300.
+            Assert.Equal(300, b.Width);
+            int detalle = 61, pie = detalle + 2 * 22 + 1;
+            Assert.Equal(pie + 300, b.Height);
+
+            Assert.True(HayTinta(b, 0, 4, 150, 30));          // "TICKET", alineado a la izquierda
+            Assert.False(HayTinta(b, 150, 4, 150, 30));
+            Assert.True(HayTinta(b, 200, 36, 96, 20));        // NumTicket
+            Assert.True(HayTinta(b, 4, detalle, 200, 20));    // Manzana
+            Assert.True(HayTinta(b, 4, detalle + 22, 200, 20)); // Pan
+            Assert.True(HayTinta(b, 4, pie + 2, 292, 1));     // línea
+            Assert.True(HayTinta(b, 4, pie + 8, 292, 40));    // desglose de IVA
+            Assert.True(HayTinta(b, 4, pie + 56, 292, 40));   // formas de pago
+            Assert.True(HayTinta(b, 50, pie + 100, 200, 60)); // EAN-13
+            Assert.True(HayTinta(b, 100, pie + 190, 100, 100)); // QR
+            Assert.False(HayTinta(b, 0, pie + 292, 300, 8));
+        }
+        finally { File.Delete(ruta); }
+    }
+
+    [Fact]
+    public void Un_formato_sin_elementos_se_pinta_en_blanco()
+    {
+        string ruta = RutaTemporal();
+        try
+        {
+            Ticket vacio = new Ticket();
+            vacio.NewTicket();
+            vacio.path = ruta;
+            vacio.ANCHO = 200;
+            vacio.cabecera.visible = vacio.pie.visible = true;
+            vacio.cabecera.height = 50; vacio.pie.height = 30;
+            vacio.SaveTicket();
+
+            Ticket t = new Ticket(ruta, Venta(), false, "", false, "", "Kg", "Tara", "TP", "Neto", "Manual", "uds", "% IVA", "% RE", false, false, false, null);
+            Bitmap b = t.imagenTicket;
+            Assert.Equal(200, b.Width);
+            Assert.False(HayTinta(b, 0, 0, b.Width, b.Height));
+        }
+        finally { File.Delete(ruta); }
+    }
+}
