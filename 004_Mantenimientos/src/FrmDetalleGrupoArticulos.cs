@@ -205,7 +205,7 @@ namespace Mantenimientos
             // Display format for amounts, built from the configured number of amount decimals. It
             // is applied below to the price column of both grvGrupo and the member detail.
             string strFormatoImporte = null;
-            SolmeZo.FuncionesComunes.DefineFormato(ref strFormatoImporte, Formato.Estilos.ObtenerDecimalesImporte());
+            SolmeZo.FuncionesComunes.DefineFormato(out strFormatoImporte, Formato.Estilos.ObtenerDecimalesImporte());
 
             // Members of every group of the current company, with the article's description and
             // section. A row is kept when Modificado is 0, or when Modificado is 1 and Operacion

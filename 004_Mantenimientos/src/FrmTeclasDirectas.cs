@@ -441,7 +441,7 @@ namespace Mantenimientos
 				if (string.IsNullOrEmpty(this.formatoImportes))
 				{
 					int decimales = Formato.Estilos.ObtenerDecimalesImporte();
-					FuncionesComunes.DefineFormato(ref this.formatoImportes, decimales);
+					FuncionesComunes.DefineFormato(out this.formatoImportes, decimales);
 				}
 				string select = "SELECT t.TeclaDirecta, t.IdArticulo, a.Descripcion, s.IdSeccion, s.NombreSeccion, a.LogoPantalla FROM dat_articulos_teclas_directas t INNER JOIN dat_articulo a ON t.IdEmpresa=a.IdEmpresa AND t.IdArticulo=a.IdArticulo AND a.Operacion!='B' LEFT JOIN dat_seccion s ON a.IdEmpresa=s.IdEmpresa AND a.IdSeccion=s.IdSeccion AND s.Operacion!='B' WHERE t.IdEmpresa=" + Globales.IdEmpresa + " AND t.IdTeclado=" + this.IdTecladoNumerico() + " AND t.IdArticulo>-2 AND t.TeclaDirecta>-2 AND t.Operacion!='B'";
 				this.dsTeclasDirectas = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, select);

@@ -770,11 +770,11 @@ namespace Mantenimientos
             // The decimal counts come from Formato.Estilos. DefineFormato writes a format string
             // for that count into the field passed by ref, replacing its empty initial value.
             this.numeroDecimalesImporte = Formato.Estilos.ObtenerDecimalesImporte();
-            SolmeZo.FuncionesComunes.DefineFormato(ref formatoImportes, numeroDecimalesImporte);
+            SolmeZo.FuncionesComunes.DefineFormato(out formatoImportes, numeroDecimalesImporte);
 
             // The same two steps build the weight format from its own decimal count.
             this.numeroDecimalesPeso = Formato.Estilos.ObtenerDecimalesPeso();
-            SolmeZo.FuncionesComunes.DefineFormato(ref formatoPeso, numeroDecimalesPeso);
+            SolmeZo.FuncionesComunes.DefineFormato(out formatoPeso, numeroDecimalesPeso);
 
             // Builds the date-time format from the current thread culture. Under en-US, "M/d/yyyy"
             // + " " + "h:mm:ss tt" gives "M/d/yyyy h:mm:ss tt".

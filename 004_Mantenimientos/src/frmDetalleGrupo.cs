@@ -313,7 +313,7 @@ namespace Mantenimientos
             // formato receives a number format with the number of decimals configured for amounts.
             // Only the sections case uses it, for PrecioConIVA.
             string formato = null;
-            FuncionesComunes.DefineFormato(ref formato, Formato.Estilos.ObtenerDecimalesImporte());
+            FuncionesComunes.DefineFormato(out formato, Formato.Estilos.ObtenerDecimalesImporte());
             grvDatos.OptionsView.ShowAutoFilterRow = false;
             grvDatos.OptionsView.ShowViewCaption = true;
             // The caption key is the table name plus "_Titulo", e.g. "dat_seccion_Titulo".

@@ -12,15 +12,14 @@ namespace MoveGraphLibrary
 {
     public class Mover
     {
-        readonly Form form;
         readonly List<MovableObject> objetos = new List<MovableObject>();
         MovableObject cogido;
         FramedControl.Zona zona = FramedControl.Zona.Ninguna;
         Point ultimo;
 
+        /// <param name="form">Formulario sobre el que se mueven los objetos</param>
         public Mover(Form form)
         {
-            this.form = form;
             Color = Color.Red;
         }
 

@@ -472,6 +472,24 @@ namespace SolmeZo
             }
         }
 
+        /// <summary>
+        /// Al marcar o desmarcar la casilla de una fila se repinta la cabecera, cuya casilla
+        /// refleja si todas las filas están marcadas.
+        /// </summary>
+        private void check_EditValueChanged(object sender, EventArgs e)
+        {
+            grvDatos.InvalidateColumnHeader(grvDatos.Columns["Activo"]);
+        }
+
+        /// <summary>
+        /// Dibuja una casilla centrada en el rectángulo, marcada cuando checkState es 1.
+        /// </summary>
+        protected void DrawCheckBox(Graphics g, Rectangle r, DevExpress.XtraEditors.Repository.RepositoryItem edit, int checkState)
+        {
+            Rectangle casilla = new Rectangle(r.X + (r.Width - 13) / 2, r.Y + (r.Height - 13) / 2, 13, 13);
+            ControlPaint.DrawCheckBox(g, casilla, checkState == 1 ? ButtonState.Checked : ButtonState.Normal);
+        }
+
         private void grvDatos_CustomDrawColumnHeader(object sender, ColumnHeaderCustomDrawEventArgs e)
         {
             if (e.Column == null) return;

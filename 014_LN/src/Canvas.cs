@@ -80,7 +80,6 @@ namespace LN
 			}
 			Marshal.Copy(datos, 0, dDestino.Scan0, datos.Length);
 			destino.UnlockBits(dDestino);
-			destino.SetResolution(b.HorizontalResolution, b.VerticalResolution);
 			return destino;
 		}
 

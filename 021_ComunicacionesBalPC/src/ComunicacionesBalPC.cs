@@ -257,6 +257,10 @@ namespace ComunicacionesBalPC
             // AniadirBalanza get no firewall rule from here.
             this.AbrirPuertos();
 
+            // Without a raw socket here (no rights, or no receive-all mode on this system) the
+            // sniffer reports that it can't listen and the no-sales timer below still runs.
+            try
+            {
             //Creacion del socket
             this.mainSocket = new Socket(AddressFamily.InterNetwork,
                                     SocketType.Raw, ProtocolType.IP);
@@ -280,6 +284,11 @@ namespace ComunicacionesBalPC
             this.mainSocket.BeginReceive(this.byteData, 0, this.byteData.Length,
                                             SocketFlags.None,
                                             new AsyncCallback(this.OnReceive), null);
+            }
+            catch (Exception ex)
+            {
+                log.GuardaLog("El sniffer no puede escuchar en " + ipPC + ": " + ex.Message);
+            }
 
 
             //Selects 12 segundos de timeout para que cuando pasado el tiempo el sniffer siga envianto el evento aunque no haya respuesta

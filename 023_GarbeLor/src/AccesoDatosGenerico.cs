@@ -224,7 +224,7 @@ namespace GarbeLor
                             frmEspera.OcultarReloj();
                     }
                 }
-                catch (Exception ex) when (ex is SocketException || ex.InnerException is SocketException)
+                catch (Exception ex) when (ex is SocketException || (ex is MySqlException && ((MySqlException)ex).Number == (int)MySqlErrorCode.UnableToConnectToHost))
                 {
                     if (intentos == 5)
                     {

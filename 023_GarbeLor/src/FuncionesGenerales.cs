@@ -417,11 +417,12 @@ namespace GarbeLor
 
         private static string CadenaServidor(string servidor, string puerto, string baseDatos)
         {
-            MySql.Data.MySqlClient.MySqlConnectionStringBuilder cadena = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder();
+            // The saved connection's user, password and other options, on the given server.
+            MySqlConnectionStringBuilder cadena = new MySqlConnectionStringBuilder(Globales.Config.CadenaConexion.ToString());
+            cadena.Remove("provider");
+            cadena.Remove("database");
             cadena.Server = servidor;
-            cadena.Port = Convert.ToUInt32(puerto);
-            cadena.UserID = Globales.Config.CadenaConexion.UserID;
-            cadena.Password = Globales.Config.CadenaConexion.Password;
+            cadena.Port = Convert.ToInt32(puerto);
             cadena.ConnectionTimeout = 10;
             if (!string.IsNullOrEmpty(baseDatos))
                 cadena.Database = baseDatos;

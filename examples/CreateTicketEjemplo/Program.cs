@@ -131,7 +131,6 @@ namespace CreateTicketEjemplo
             e.fontSize = tamFuente;
             e.fontSize2 = tamFuente;
             e.alignment = alineacion;
-            e.fillColor = Brushes.White;
             e.x = x; e.y = y; e.width = ancho; e.height = alto;
             return e;
         }

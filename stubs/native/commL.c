@@ -4,8 +4,9 @@
  * (020 LicenseChecker.LicenseValidator). Plain TCP: a message is the bytes the caller gives, sent
  * as they are; no framing is added. Scale records are fixed 130-byte records, so the scale
  * transport sends and reads exactly 130 bytes per record (a shorter record, e.g. a PB built
- * with a trailing zero, is padded with zero bytes to 130 by the caller; the stand-in scale
- * cuts a record at its first zero byte).
+ * with a trailing zero, is best padded with zero bytes to 130 by the caller; the stand-in scale
+ * cuts a record at its first zero byte, and takes a shorter record followed by one second of
+ * silence as it is).
  *
  * Mono maps it with <dllmap dll="commL.dll" target="libcommL.so"/> (stubs/native/dllmap.config).
  * Log paths (sRutaLogs) are accepted and not written. Timers are seconds; <= 0 = no limit.

@@ -118,6 +118,7 @@ static int tc_esperar(tc_handle *t, int fd, short eventos, int ms)
 {
     struct pollfd p[2];
     int r;
+    if (fd < 0 || t->fd_aviso < 0) return TC_CANCELADO;   /* closed by another thread */
     p[0].fd = fd; p[0].events = eventos; p[0].revents = 0;
     p[1].fd = t->fd_aviso; p[1].events = POLLIN; p[1].revents = 0;
     do { r = poll(p, 2, ms); } while (r < 0 && errno == EINTR);

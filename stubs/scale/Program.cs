@@ -12,7 +12,8 @@
 //    then the PB request back with 00 at 11
 //  - KB 0202 (012 full backup) -> every record it holds, then it closes the connection
 //  - anything else is kept (article records L2/L3/H2/H3 by id: A/M replace, B deletes)
-// Typed on its standard input, "20" or "30" sends that scale-initiated request; "salir" ends it.
+// Typed on its standard input, "20" or "30" sends that scale-initiated request, "ventas" sends the
+// sales not yet closed unasked (as an LP scale does), "salir" ends it.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -118,45 +119,53 @@ namespace EscalaSimulada
                 if (linea == "salir") return 0;
                 if (linea == "20" || linea == "30")
                     respuestas.Add(new List<string> { Registro(direccion, linea, grupo) });
+                else if (linea == "ventas")
+                    respuestas.Add(Ventas(direccion));
             }
             Thread.Sleep(Timeout.Infinite);
             return 0;
         }
 
-        /// <summary>Reads 130-byte records until the PC closes the connection.</summary>
+        /// <summary>
+        /// Reads 130-byte records until the PC closes the connection. A shorter record followed
+        /// by a second of silence (a record sent without its padding) is taken as it is.
+        /// </summary>
         void AtenderConexion(TcpClient cliente)
         {
             using (cliente)
             {
-                NetworkStream flujo = cliente.GetStream();
+                Socket socket = cliente.Client;
                 byte[] buffer = new byte[LONGITUD_REGISTRO];
-                while (true)
+                bool abierta = true;
+                while (abierta)
                 {
-                    int leidos = 0, n;
-                    while (leidos < LONGITUD_REGISTRO && (n = LeerSeguro(flujo, buffer, leidos)) > 0)
+                    int leidos = 0;
+                    while (leidos < LONGITUD_REGISTRO)
+                    {
+                        if (leidos > 0 && !socket.Poll(1000000, SelectMode.SelectRead))
+                            break;
+                        int n = LeerSeguro(socket, buffer, leidos);
+                        if (n <= 0) { abierta = false; break; }
                         leidos += n;
-                    if (leidos < 4)
-                        break;
+                    }
                     string registro = Latin1.GetString(buffer, 0, leidos);
                     int cero = registro.IndexOf('\0');
                     if (cero >= 0) registro = registro.Substring(0, cero);
-                    if (registro.Length >= 4 && Procesar(registro, flujo))
-                        break;
-                    if (leidos < LONGITUD_REGISTRO)
-                        break;
+                    if (registro.Length >= 4)
+                        Procesar(registro);
                 }
                 lock (bloqueo) GuardarMemoria();
             }
         }
 
-        static int LeerSeguro(NetworkStream flujo, byte[] buffer, int desde)
+        static int LeerSeguro(Socket socket, byte[] buffer, int desde)
         {
-            try { return flujo.Read(buffer, desde, buffer.Length - desde); }
-            catch (IOException) { return 0; }
+            try { return socket.Receive(buffer, desde, buffer.Length - desde, SocketFlags.None); }
+            catch (SocketException) { return 0; }
         }
 
-        /// <summary>Keeps one record and queues the answer it asks for. True = close this connection.</summary>
-        bool Procesar(string r, NetworkStream flujo)
+        /// <summary>Keeps one record and queues the answer it asks for.</summary>
+        void Procesar(string r)
         {
             Console.WriteLine("<- " + r);
             string dir = r.Substring(0, 2), tipo = r.Substring(2, 2);
@@ -202,7 +211,6 @@ namespace EscalaSimulada
                     respuestas.Add(Datos(dir, Campo(r, 6, 3, ""), r));
                     break;
             }
-            return false;
         }
 
         /// <summary>Keeps a data record (from the type on); article records by type and id.</summary>

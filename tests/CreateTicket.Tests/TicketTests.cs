@@ -42,10 +42,8 @@ public class TicketTests
         linea.penWidht = 1;
         t.pie.AddItem(linea);
         Elemento iva = Elem(Elemento.TIPO.DESGLOSEIVA, "0", 4, 8, 292, 40);
-        iva.fillColor = Brushes.White;
         t.pie.AddItem(iva);
         Elemento pago = Elem(Elemento.TIPO.FORMASPAGO, "FormaPago", 4, 56, 292, 40);
-        pago.fillColor = Brushes.White;
         t.pie.AddItem(pago);
         Elemento ean = Elem(Elemento.TIPO.CODIGOBARRAS, "CodigoTicket", 50, 100, 200, 80);
         ean.TipoCodigoBarras = Elemento.TIPO_CODIGO_BARRAS.EAN_13;

@@ -43,7 +43,7 @@ CREATE TABLE dat_cabecera_ticket (IdGrupo INT, IdCabecera INT, Ubicacion INT, De
 					"(" + modelo + ", 1, 'CodigoBarrasEAN13', '', 'Otros', 0, 3);");
 			Ejecutar(cadena, "INSERT INTO sys_campos_etiqueta VALUES " +
 				"(60, 10, 'Precio', 'PrecioConIVA', 'Articulos', 1, 1), (60, 11, 'TextoLibre', '', 'Otros', 0, 1)," +
-				"(60, 20, 'Linea', '', 'Otros', 0, 2), (60, 21, 'Rectangulo', '', 'Otros', 0, 3)," +
+				"(60, 20, 'Linea', '', 'Otros', 0, 2), (60, 21, 'Rectangulo', '', 'Otros', 0, 3), (60, 30, 'CodigoBarras', '', 'Otros', 0, 4)," +
 				"(80, 10, 'PesoNeto', 'Peso', 'Peso', 1, 1), (80, 30, 'EAN13', '', 'CodigoBarras', 0, 1);");
 
 			Directory.CreateDirectory(Carpeta);
@@ -59,7 +59,7 @@ CREATE TABLE dat_cabecera_ticket (IdGrupo INT, IdCabecera INT, Ubicacion INT, De
 			string mdb = Path.Combine(Carpeta, "Dalbebex.mdb");
 			using (SqliteConnection con = new SqliteConnection("Data Source=" + mdb))
 			using (SqliteCommand cmd = new SqliteCommand("CREATE TABLE DAT_FontsVariablesBalanza (Cod_Font INTEGER, Descripcion TEXT, Size REAL, Estilo INTEGER);" +
-				"INSERT INTO DAT_FontsVariablesBalanza VALUES (0, 'DejaVu Sans', 10, 0), (1, 'DejaVu Serif', 12, 1);", con))
+				"INSERT INTO DAT_FontsVariablesBalanza VALUES (0, 'DejaVu Sans', 10, 0), (1, 'DejaVu Serif', 12, 0);", con))
 			{
 				con.Open();
 				cmd.ExecuteNonQuery();
@@ -103,7 +103,7 @@ CREATE TABLE dat_cabecera_ticket (IdGrupo INT, IdCabecera INT, Ubicacion INT, De
 		public void Dispose()
 		{
 			Ejecutar(CadenaServidor, "DROP DATABASE IF EXISTS " + Esquema);
-			//KEEP try { Directory.Delete(Carpeta, true); } catch (IOException) { }
+			try { Directory.Delete(Carpeta, true); } catch (IOException) { }
 		}
 	}
 }

@@ -44,13 +44,20 @@ namespace LN.Tests
 			return design;
 		}
 
-		private void IdaYVuelta(Balanza balanza, int formato)
+		private Design IdaYVuelta(Balanza balanza, int formato, Action<Design> cambios = null)
 		{
 			string primero = Path.Combine(bd.Carpeta, balanza.Modelo + "_1.dld");
 			string segundo = Path.Combine(bd.Carpeta, balanza.Modelo + "_2.dld");
 			Design design = NuevaEtiqueta(balanza, formato, 400, 300);
 			Assert.True(design.NumeroFormatoValido);
+			if (cambios != null)
+				cambios(design);
 			int elementos = design.Elementos.Count;
+			// Drawn on screen as the designer shows it.
+			using (Bitmap pantalla = new Bitmap(400, 300))
+			using (Graphics g = Graphics.FromImage(pantalla))
+				foreach (Elemento el in design.Elementos)
+					el.Pintar(g);
 			design.Save(primero, null);
 
 			Design abierto = new Design();
@@ -60,6 +67,7 @@ namespace LN.Tests
 			Assert.Equal(formato, abierto.IdFormato);
 			abierto.Save(segundo, null);
 			Assert.Equal(File.ReadAllBytes(primero), File.ReadAllBytes(segundo));
+			return abierto;
 		}
 
 		[Fact]
@@ -69,9 +77,96 @@ namespace LN.Tests
 		public void GuardarYAbrirSerie500() { IdaYVuelta(new Serie500(), 60); }
 
 		[Fact]
-		public void GuardarYAbrirSerieLP() { IdaYVuelta(new SerieLP(), 125); }
+		public void GuardarYAbrirSerieLP()
+		{
+			// A field in one of the scale's variable Windows fonts, kept in its Access database.
+			Design abierto = IdaYVuelta(new SerieLP(), 125, delegate(Design design)
+			{
+				LN.Elementos.SerieLP.CampoLP campo = design.Elementos.Find(e => e is LN.Elementos.SerieLP.CampoLP) as LN.Elementos.SerieLP.CampoLP;
+				campo.TipoFont = LN.Elementos.SerieLP.CampoLP.TIPOFONT.Windows;
+				campo.FontVariable = LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_1;
+				// The label printer's settings (FrmConfiguracionEtiqueta), saved in message 95.
+				SerieLP.CONTRASTE = "7";
+				SerieLP.VELOCIDAD = "2";
+				SerieLP.OFFSET_ABAJO = "12";
+			});
+			Assert.Equal("07", SerieLP.CONTRASTE);
+			Assert.Equal("2", SerieLP.VELOCIDAD);
+			LN.Elementos.SerieLP.CampoLP abiertoCampo = abierto.Elementos.Find(e => e is LN.Elementos.SerieLP.CampoLP) as LN.Elementos.SerieLP.CampoLP;
+			Assert.Equal("DejaVu Serif, 12", abiertoCampo.NombreFuenteWindows);
+		}
 
 		[Fact]
 		public void GuardarYAbrirBalanzaPC() { IdaYVuelta(new SerieBalanzaPC(), 0); }
+
+		[Fact]
+		public void GuardarYAbrirTicket()
+		{
+			string primero = Path.Combine(bd.Carpeta, "ticket_1.dld");
+			string segundo = Path.Combine(bd.Carpeta, "ticket_2.dld");
+			Design ticket = new Design(Design.TIPO.TICKET);
+			ticket.Balanza = new SerieL();
+			ticket.Save(primero, null);
+
+			Design abierto = new Design();
+			abierto.Open(primero);
+			abierto.ConfigurarCamposTicket();
+			Assert.Equal(Design.TIPO.TICKET, abierto.Tipo);
+			Assert.Equal(ticket.Elementos.Count, abierto.Elementos.Count);
+			abierto.Save(segundo, null);
+			Assert.Equal(File.ReadAllBytes(primero), File.ReadAllBytes(segundo));
+		}
+
+		[Fact]
+		public void MoverAlinearDeshacerYRehacer()
+		{
+			Design design = NuevaEtiqueta(new SerieL(), 21, 400, 300);
+			Elemento precio = design.ObtenerElemento("Precio");
+			Elemento nombre = design.ObtenerElemento("NombreArticulo");
+			precio.Seleccionado = true;
+
+			Assert.True(HelpDesign.DesplazarElementos(30, 5));
+			design.CopyDesign();
+			Assert.Equal(new Point(40, 15), precio.Location);
+			// A step that would take it out of the label is refused.
+			Assert.False(HelpDesign.DesplazarElementos(-100, 0));
+			Assert.Equal(new Point(40, 15), precio.Location);
+
+			nombre.Seleccionado = true;
+			HelpDesign.Alinear(HelpDesign.ALINEACION.IZQUIERDA);
+			Assert.Equal(precio.Bounds.Left, nombre.Bounds.Left);
+			design.CopyDesign();
+
+			design.Deshacer();
+			Assert.Equal(new Point(10, 50), design.ObtenerElemento("NombreArticulo").Location);
+			design.Deshacer();
+			Assert.Equal(new Point(10, 10), design.ObtenerElemento("Precio").Location);
+			design.Rehacer();
+			design.Rehacer();
+			Assert.Equal(precio.Bounds.Left, design.ObtenerElemento("NombreArticulo").Bounds.Left);
+		}
+
+		[Fact]
+		public void LogoAjustadoYCodificado()
+		{
+			// Left half black, right half white.
+			Bitmap imagen = new Bitmap(100, 50);
+			using (Graphics g = Graphics.FromImage(imagen))
+			{
+				g.Clear(Color.White);
+				g.FillRectangle(Brushes.Black, 0, 0, 50, 50);
+			}
+			Bitmap ajustado = SerieL.AjustarLogo(imagen);
+			Assert.Equal(System.Drawing.Imaging.PixelFormat.Format1bppIndexed, ajustado.PixelFormat);
+			Assert.True(new SerieL().ValidarLogo(ajustado));
+
+			string datos = new Logo(0, 1, 1, "logo", ajustado).ObtenerDatosBmp();
+			int bytesFila = ajustado.Width / 8;
+			Assert.Equal(bytesFila * ajustado.Height * 2, datos.Length);
+			// Each row: the printed (black) dots first, then blank.
+			string fila = datos.Substring(0, bytesFila * 2);
+			Assert.StartsWith("FF", fila);
+			Assert.EndsWith("00", fila);
+		}
 	}
 }

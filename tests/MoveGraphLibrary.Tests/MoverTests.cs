@@ -49,8 +49,8 @@ public class MoverTests
         Assert.Equal(new Point(50, 50), lbl.Location);
         mover.Release();
 
-        Assert.True(mover.Catch(new Point(77, 45)));      // centro del lado superior: el borde inferior queda fijo
-        mover.Move(new Point(77, 75));
+        Assert.True(mover.Catch(new Point(175, 45)));     // centro del lado superior: el borde inferior queda fijo
+        mover.Move(new Point(175, 75));
         Assert.Equal(new Rectangle(50, 80, 250, 24), lbl.Bounds);
     }
 

@@ -57,7 +57,7 @@ namespace CreateTicket
 		public int penWidht;
 		public Brush penColor = Brushes.Black;
 		public bool fill;
-		public Brush fillColor = Brushes.Black;
+		public Brush fillColor = Brushes.White;
 		public string nombreCampo = string.Empty;
 		public string fontName2 = "Arial";
 		public int fontSize2 = 10;

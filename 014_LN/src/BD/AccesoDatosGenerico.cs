@@ -100,12 +100,14 @@ namespace BD
 
 		#region Access
 		/// <summary>
-		/// The connection to the Access database; the queries themselves go through
-		/// EjecutaQueryAccess, and the caller closes this one when done.
+		/// The connection to the Access database. Jet OLEDB has no provider here (Mono's
+		/// OleDbConnection throws NotImplementedException from its constructor and again from its
+		/// finalizer, which ends the process), so no connection object is handed out: the queries
+		/// go through EjecutaQueryAccess to the AccessStore stand-in.
 		/// </summary>
 		public static OleDbConnection CreateAccessConnection()
 		{
-			return new OleDbConnection(connectionStringAccess);
+			return null;
 		}
 
 		public static DataSet EjecutaQueryAccess(string sql)

@@ -73,9 +73,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         // with nothing to send is absent from the result.
                         if (dtDatos.Rows.Count > 0)
                         {
-                            // GenerarGL receives the whole result table together with the scale's
-                            // type, logical address and group, and returns the finished text
-                            // records.
+                            // GenerarGL receives the rows of the result table together with the
+                            // scale's display, type, logical address and group, and returns the
+                            // finished text records.
                             List<string> lstRegistros = GenerarGL(oBALANZA.TipoDisplay, oBALANZA.TipoBalanza, oBALANZA.DireccionLogica, oBALANZA.Grupo, dtDatos.Select(), oLog);
                             msTablaModificados.Add(caNombreFichero, lstRegistros);
                         }

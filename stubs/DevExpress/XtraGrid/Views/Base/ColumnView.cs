@@ -85,9 +85,9 @@ namespace DevExpress.XtraGrid.Views.Base
             int i = 0;
             foreach (PropertyDescriptor p in propiedades ?? new PropertyDescriptorCollection(new PropertyDescriptor[0]))
                 Columns.Add(new GridColumn { FieldName = p.Name, Caption = p.Name, Name = "col" + p.Name, VisibleIndex = i++ });
-            columnasAutomaticas = true;
             actualizando--;
-            ColumnasCambiadas();
+            GridControl?.SincronizarColumnas();
+            columnasAutomaticas = true;
         }
 
         private void FilasCambiadas()

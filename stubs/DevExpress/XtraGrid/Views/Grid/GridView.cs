@@ -79,6 +79,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void ExpandMasterRow(int rowHandle, int relationIndex) { }
         public void CollapseMasterRow(int rowHandle) { }
         public void DestroyCustomization() { }
+        public void InvalidateColumnHeader(GridColumn column) => GridControl?.Tabla.Invalidate();
         public void ShowCustomization() { }
         public void BestFitColumns() => GridControl?.Tabla.AutoResizeColumns();
     }

@@ -1,0 +1,8 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemCalcEdit (DevExpress is not served): settings of a numeric editor with a calculator.
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemCalcEdit : RepositoryItemButtonEdit
+    {
+        public int Precision { get; set; } = 6;
+    }
+}
