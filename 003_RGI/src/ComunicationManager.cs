@@ -17,7 +17,6 @@ using CommonClasses;
 using UpgradeDB;
 using System.Windows.Forms;
 using System.Threading;
-using ComunicacionesBalPC.ComunicacionesPC;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using GeneralIntegration;

@@ -9,6 +9,7 @@ using System.Threading;
 using ComunicacionesBalPC;
 using GeneralIntegration;
 using CommonClasses;
+using ComunicacionesL = ComunicacionesBalPC.ComunicacionesL;
 
 namespace RGI
 {

@@ -8,7 +8,6 @@
  * listaBalanzasEnviarModificaciones is cleared under its lock so no scale is told about changes
  * that were never stored.
  */
-using DfsServer.Errors;
 using System;
 using System.Text;
 using System.Data.OleDb;
@@ -19,11 +18,8 @@ using GeneralIntegration;
 using CommonClasses;
 using System.Windows.Forms;
 using UpgradeDB;
-using UpgradeDB_RGI;
 using ComunicacionesBalPC;
 using System.Drawing.Imaging;
-using ConfigFile;
-using BalanceProfitCenter;
 
 namespace RGI
 {

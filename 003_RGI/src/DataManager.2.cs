@@ -9,8 +9,6 @@ using System.Collections.Generic;
 using ComunicacionesBalPC;
 using System.Data.SqlClient;
 using CommonClasses;
-using Dalbebex.Imaging;
-using Dialogue;
 
 namespace RGI {
     public static partial class DataManager {

@@ -19,37 +19,6 @@ namespace RGI
     public static partial class DataManager
     {
         #region Defines
-
-        // Lista de articulos de la tabla
-        public static List<int> lstArticulos;
-
-        // Lista de secciones de la tabla
-        public static List<int> lstSecciones;
-
-        public static List<int> lstVendedores;
-
-        // Lista de familias de la tabla
-        private static List<int> lstFamilias;
-
-        private static List<FileConfig.Oferta> lstOfertas;
-
-        private static List<FileConfig.AutoImagen> lstAutoImagenes;
-
-        private static Hashtable seccionesarticulos;
-
-        private static Hashtable eanscannerArticulos;
-
-        private static List<int> lstArticulosQuitarVip;
-
-        // Cabecera del insert
-        public static string cabeceraArticulo;
-
-        // Parte ON DUPLICATE KEY del insert de articulos
-        public static string onDuplicateArticulo;
-
-        // Datatable de articulos para recuperar las secciones
-        public static DataTable dtArticulos;
-
         #endregion Defines
 
         internal static void IniciarListasAsociaciones(IDbConnection conexion)

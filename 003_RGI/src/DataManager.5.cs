@@ -8,6 +8,7 @@ using ComunicacionesBalPC;
 
 using CommonClasses;
 using System.Threading;
+using ComunicacionesL = ComunicacionesBalPC.ComunicacionesL;
 
 namespace RGI
 {

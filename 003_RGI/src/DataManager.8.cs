@@ -20,7 +20,6 @@ using ComunicacionesBalPC;
 using CommonClasses;
 using System.Security.Cryptography;
 using System.Threading;
-using PesoyEmpleado;
 
 namespace RGI
 {

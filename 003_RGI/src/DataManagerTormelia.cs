@@ -7,10 +7,8 @@ using System.Globalization;
 using System.Text;
 using System.Threading;
 using MySql.Data.MySqlClient;
-using DbProgDibal;
 
 using GeneralIntegration;
-using RGI.BBDD;
 using CommonClasses;
 
 namespace RGI 

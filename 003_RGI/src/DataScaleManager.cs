@@ -19,7 +19,7 @@ using System.Text;
 using System.Windows.Forms;
 using CommonClasses;
 using GeneralIntegration;
-using GeneralIntegration.DataScale;
+using static GeneralIntegration.DataScale;
 
 namespace RGI
 {

@@ -1,17 +1,15 @@
 namespace RGI
 {
     using CommonClasses;
-    using CommonClasses.Configuracion;
     using GeneralIntegration;
     using MySql.Data.MySqlClient;
-    using ProcessImage;
     using System;
 	using System.Collections.Generic;
     using System.Data;
     using System.IO;
     using System.Text;
     using System.Windows.Forms;
-    using LogBrarito;
+    using static RGI.LogBrarito;
     using System.Runtime.CompilerServices;
     using System.Diagnostics;
 

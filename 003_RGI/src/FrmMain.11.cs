@@ -17,26 +17,20 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 using FuncionesCom;
-using ComunicacionesBalPC.Comunicador;
-using ComunicacionesBalPC.FicherosComunicaciones.CaptorGestband;
+using static ComunicacionesBalPC.Comunicador;
 using UpgradeDB;
 using System.IO;
 using System.Threading;
 using ComunicacionesBalPC;
-using ComunicacionesBalPC.ExportarDatos;
-using ComunicacionesBalPC.FicherosComunicaciones.UOC;
 using System.Globalization;
 using CommonClasses;
-using gestionVentas = FuncionesCom.GestionVentas;
-using Tfhka.ClsTfhka;
 using ComunicacionesBalPC.ComunicacionesCS1000;
-using CommonClasses.Methods;
 using System.ServiceProcess;
 using GeneralIntegration;
 using System.IO.Compression;
-using ComunicacionesBalPC.RGIFileManager;
 using System.Media;
 using MySql.Data.MySqlClient;
+using ComunicacionesCS1000 = ComunicacionesBalPC.ComunicacionesCS1000;
 
 namespace RGI
 {

@@ -26,7 +26,7 @@ using System.Security.Permissions;
 using CommonClasses;
 using GeneralIntegration;
 using ComunicacionesBalPC;
-using ComunicacionComponentes;
+using ComunicacionesL = ComunicacionesBalPC.ComunicacionesL;
 
 namespace RGI
 {

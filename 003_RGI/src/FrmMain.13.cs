@@ -21,7 +21,6 @@ using System.Timers;
 using System.Threading;
 using System.Windows.Forms;
 using CommonClasses;
-using FuncionesComunesLib;
 using GeneralIntegration;
 
 namespace RGI

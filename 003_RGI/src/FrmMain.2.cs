@@ -10,7 +10,7 @@
  * task gets its own lazily reopened connection.
  */
 namespace RGI {
-    using ComunicacionesBalPC.Comunicador;
+    using static ComunicacionesBalPC.Comunicador;
     using CommonClasses;
     using GeneralIntegration;
     using MySql.Data.MySqlClient;

@@ -43,10 +43,12 @@ namespace RGI
         /// </summary>
         public enum enumEstadoProceso
         {
+            INICIAL,
             ESPERANDO,
             IMPORTANDO,
             EXPORTANDO,
-            CANCELANDO
+            CANCELANDO,
+            PARADO
         }
 
         #endregion

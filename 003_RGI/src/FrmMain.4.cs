@@ -18,27 +18,20 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using CommonClasses;
-using DataBaseManager;
 using UpgradeDB;
-using Dibal.Win;
 using ComunicacionesBalPC.ComunicacionesL;
 using GeneralIntegration;
-using TempiradorNew;
 using ComunicacionesBalPC;
 using FuncionesCom;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using DibalImage;
+using ComunicacionesCS1000 = ComunicacionesBalPC.ComunicacionesCS1000;
 
 namespace RGI
 {
     public partial class FrmMain : System.Windows.Forms.Form
     {
-        /// <summary>
-        /// States of the import process. This code only sets ESPERANDO, after a file has been
-        /// registered for a later cycle.
-        /// </summary>
-        private enum enumEstadoProceso { NA, ESPERANDO, IMPORTANDO };
 
         /// <summary>
         /// Returns true only if a connection built from sCadenaConexion, with its server replaced,

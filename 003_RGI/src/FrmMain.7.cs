@@ -28,11 +28,9 @@ using System.Windows.Forms;
 using System.Xml;
 using CommonClasses;
 using GeneralIntegration;
-using ConfigurationConexionDB;
 using FuncionesCom;
 using System.ServiceProcess;
 using BackupConfig;
-using NccConfig;
 using ComunicacionesBalPC;
 
 

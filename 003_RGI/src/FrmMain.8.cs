@@ -12,11 +12,8 @@
  * these calls.
  */
 using CommonClasses;
-using CommonClasses.Extensions.StringExtensions;
 using ComunicacionesBalPC;
 using GeneralIntegration;
-using GeneralIntegration.Extensions.DataTableExtensions;
-using RGI.Clases;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -24,8 +21,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using CommonClasses.Comun;
-using GeneralIntegration.Common;
 
 namespace RGI
 {

@@ -20,9 +20,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Dalbebex.Mozo.ServicioComVentanaError;
-using Dalbebex.AST_API;
-using Dalbebex.AST_API.Utils;
 using CommonClasses;
 using UpgradeDB;
 using BackupConfig;

@@ -18,7 +18,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data;
 using CommonClasses;
-using CommonClasses.ComunicacionesBalPC;
 using GeneralIntegration;
 using MySql.Data.MySqlClient;
 using System.Threading;

@@ -19,6 +19,7 @@ using GeneralIntegration;
 using System.ComponentModel;
 using System.Collections;
 using System.Linq;
+using ComunicacionesL = ComunicacionesBalPC.ComunicacionesL;
 
 namespace RGI
 {

@@ -8,7 +8,6 @@
  * dialog also receives IdTipoEAN and the shared IndicesExcluidos table.
  */
 using System;
-using AqControlsBasicos;
 using System.Data;
 using System.Windows.Forms;
 using ComunicacionesBalPC.ComunicacionesL;

@@ -13,13 +13,10 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using AqControlesSkin;
 using GarbeLor;
-using AqUtilidades;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using GarbeLor.OtherControls;
-using GarbeLor.CustomToolTipTable;
 using System.Drawing;
 using System.Data;
 using System.Collections;

@@ -21,8 +21,6 @@ using GarbeLor;
 using MoveGraphLibrary;
 using ComunicacionesBalPC;
 using FuncionesCom;
-using DISCapture;
-using DalbebexImage;
 using Teclados;
 using DevExpress.XtraPrinting.Drawing;
 using System.ComponentModel;

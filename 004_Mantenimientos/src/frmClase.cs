@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Company;
 using GarbeLor;
 using SolmeZo;
-using Modulos;
 using Formato;
 
 

@@ -28,7 +28,6 @@ using Mantenimientos.PropertiesFiles;
 using Resizer;
 using CYVIREL;
 using DevExpress.XtraPrinting;
-using EULA;
 
 namespace Mantenimientos
 {

@@ -17,6 +17,7 @@ using GarbeLor;
 using System.Runtime.InteropServices;
 using System.Configuration;
 using ComunicacionesBalPC;
+using frmEspera = GarbeLor.frmEspera;
 using System.Data.SqlClient;
 using DevExpress.XtraPrinting;
 using System.Drawing;

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using ComunicacionesBalPC;
+using ComunicacionesL = ComunicacionesBalPC.ComunicacionesL;
 using DevExpress.XtraGrid.Columns;
 using GarbeLor;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -192,13 +193,13 @@ namespace SolmeZo
                         objBalanza.DirIPBalanza = Convert.ToString(dr["Dir_Ip"]);
                         int intBalanzaTradicional = 0;
                         int.TryParse(Convert.ToString(dr["BalanzaTradicional"]), out intBalanzaTradicional);
-                        if (intBalanzaTradicional >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.Advantech)
+                        if (intBalanzaTradicional >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H)
                         {
-                            objBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.Advantech;
+                            objBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H;
                         }
-                        else if (intBalanzaTradicional >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.FlotanteTitan)
+                        else if (intBalanzaTradicional >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_L)
                         {
-                            objBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.FlotanteTitan;
+                            objBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_L;
                         }
                         arrBalanzas.Add(objBalanza);
                     }
@@ -251,17 +252,17 @@ namespace SolmeZo
                             objBalanza.DirIPBalanza = Convert.ToString(dr["Dir_Ip"]);
                             int intBalanzaTradicional = 0;
                             int.TryParse(Convert.ToString(dr["BalanzaTradicional"]), out intBalanzaTradicional);
-                            if (intBalanzaTradicional >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.Qu)
+                            if (intBalanzaTradicional >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.D900)
                             {
-                                objBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.Qu;
+                                objBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.D900;
                             }
-                            else if (intBalanzaTradicional >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.Advantech)
+                            else if (intBalanzaTradicional >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H)
                             {
-                                objBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.Advantech;
+                                objBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H;
                             }
-                            else if (intBalanzaTradicional >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.FlotanteTitan)
+                            else if (intBalanzaTradicional >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_L)
                             {
-                                objBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.FlotanteTitan;
+                                objBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_L;
                             }
                             arrBalanzas.Add(objBalanza);
                         }
@@ -582,7 +583,7 @@ namespace SolmeZo
                 strOtrasTemporales = "INSERT INTO dat_ofertas_temporales_t_b (IdOfertaTemporal, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario, TimeStamp) " +
                    "SELECT '" + Convert.ToInt32(drOfertaTemporal["IdOfertaTemporal"]) + "', '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'A', '" + EscaparSql(Globales.UsuarioActual.NombreUsuario) + "', CURRENT_TIMESTAMP() " +
                    "FROM dat_balanza WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
-                   "AND BalanzaTradicional != " + Convert.ToInt32(ComunicacionesL.Balanza.TIPO_BALANZA.FlotanteTitan) + " "+
+                   "AND BalanzaTradicional != " + Convert.ToInt32(ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_L) + " "+
                    "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, strOtrasTemporales);
 

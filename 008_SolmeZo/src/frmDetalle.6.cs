@@ -36,7 +36,7 @@ namespace SolmeZo
                 // overwritten. The user name is escaped, and a null name becomes an empty string.
                 strSQL = "INSERT INTO dat_ofertas_temporales_t_b (IdOfertaTemporal, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) " +
                     "SELECT '" + Convert.ToInt32(drOfertaTemporal["IdOfertaTemporal"]) + "', '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'B', '" + MySqlHelper.EscapeString(Globales.UsuarioActual.NombreUsuario ?? string.Empty) + "'" +
-                    " FROM dat_balanza WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) AND BalanzaTradicional != " + (int)ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.BALANZA_PC_ADVANCE +
+                    " FROM dat_balanza WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) AND BalanzaTradicional != " + (int)ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.PC +
                     " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado);";
 
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, strSQL);
@@ -70,7 +70,7 @@ namespace SolmeZo
                 // TimeStamp, so an offer queued earlier gets 'A' and the new time.
                 strSQL = "INSERT INTO dat_ofertas_temporales_t_b (IdOfertaTemporal, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario, TimeStamp) " +
                     "SELECT '" + Convert.ToInt32(drOfertaTemporal["IdOfertaTemporal"]) + "', '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'A', '" + MySqlHelper.EscapeString(Globales.UsuarioActual.NombreUsuario ?? string.Empty) + "', CURRENT_TIMESTAMP()" +
-                    " FROM dat_balanza WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) AND BalanzaTradicional != " + (int)ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.BALANZA_PC_ADVANCE +
+                    " FROM dat_balanza WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) AND BalanzaTradicional != " + (int)ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.PC +
                     " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
 
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, strSQL);

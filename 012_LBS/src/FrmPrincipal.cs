@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using LBS.Controls;
-using DevExpress.XtraRichEdit.Commands;
 
 namespace LBS
 {

@@ -17,6 +17,7 @@ using System.IO;
 using System.Text;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
+using UpgradeDB;
 
 namespace Mantenimientos
 {
@@ -330,15 +331,15 @@ namespace Mantenimientos
             int result = 0;
             // All statements are built up front; only the database name varies and goes through
             // CitarIdentificador, while user names and credentials are fixed literals.
-            string crearUsuarioSql = "CREATE USER 'user' IDENTIFIED BY 'DB_PASSWORD'; ";
-            string permisosSql = "GRANT ALL PRIVILEGES ON " + CitarIdentificador(dbBaseDatos) + ".* TO 'user' IDENTIFIED BY 'DB_PASSWORD';";
+            string crearUsuarioSql = "CREATE USER 'user' IDENTIFIED BY @PasswordRoot; ";
+            string permisosSql = "GRANT ALL PRIVILEGES ON " + CitarIdentificador(dbBaseDatos) + ".* TO 'user' IDENTIFIED BY @PasswordRoot;";
             string permisosSuperSql = "GRANT SUPER ON *.* TO 'user'";
-            string crearUsuario2Sql = "CREATE USER 'valrorex' IDENTIFIED BY 'USER2_PASSWORD'; ";
-            string permisos2Sql = "GRANT ALL PRIVILEGES ON " + CitarIdentificador(dbBaseDatos) + ".* TO 'valrorex' IDENTIFIED BY 'USER2_PASSWORD';";
+            string crearUsuario2Sql = "CREATE USER 'valrorex' IDENTIFIED BY @PasswordUsuario2; ";
+            string permisos2Sql = "GRANT ALL PRIVILEGES ON " + CitarIdentificador(dbBaseDatos) + ".* TO 'valrorex' IDENTIFIED BY @PasswordUsuario2;";
             string permisosSuper2Sql = "GRANT SUPER ON *.* TO 'valrorex'";
-            string permisosRootSql = "GRANT ALL PRIVILEGES ON *.* TO 'root'@'%' IDENTIFIED BY 'DB_PASSWORD';";
-            string crearUsuarioReadOnlySql = "CREATE USER 'readonly' IDENTIFIED BY 'READONLY_PASSWORD'; ";
-            string permisosReadOnlySql = "GRANT SELECT ON " + CitarIdentificador(dbBaseDatos) + ".* TO 'readonly' IDENTIFIED BY 'READONLY_PASSWORD';";                
+            string permisosRootSql = "GRANT ALL PRIVILEGES ON *.* TO 'root'@'%' IDENTIFIED BY @PasswordRoot;";
+            string crearUsuarioReadOnlySql = "CREATE USER 'readonly' IDENTIFIED BY @PasswordLectura; ";
+            string permisosReadOnlySql = "GRANT SELECT ON " + CitarIdentificador(dbBaseDatos) + ".* TO 'readonly' IDENTIFIED BY @PasswordLectura;";                
             try
             {
                 // Uses the admin connection string from UpgradeComun, so that account must be
@@ -349,6 +350,9 @@ namespace Mantenimientos
                 IDbCommand command = new MySqlCommand();
                 command.Connection = connection;
                 command.CommandType = CommandType.Text;
+                UpgradeComun.AddParam(command, "@PasswordRoot", UpgradeComun.sPasswordRoot);
+                UpgradeComun.AddParam(command, "@PasswordUsuario2", UpgradeComun.sPasswordUsuario2);
+                UpgradeComun.AddParam(command, "@PasswordLectura", UpgradeComun.sPasswordLectura);
                 // Users, the SUPER grants, the server-wide root grant and the readonly user's
                 // SELECT are handled only for the master-data database, so readonly never gets
                 // rights on other databases.
@@ -471,7 +475,7 @@ namespace Mantenimientos
                 sr.Dispose();
                 // This connection names dbBaseDatos as its default database, so it only opens once
                 // that database exists; otherwise the exception is caught and printed below.
-                string cadenaConexion = "server=localhost;database=" + dbBaseDatos + ";user id=root;Password=DB_PASSWORD;connection timeout=10000;port=" + UpgradeComun.sPuertoDalbebex;
+                string cadenaConexion = "server=localhost;database=" + dbBaseDatos + ";user id=root;Password=" + UpgradeComun.sPasswordRoot + ";connection timeout=10000;port=" + UpgradeComun.sPuertoDalbebex;
                 int result = 0;
                 IDbConnection connection = null;
                 try
@@ -541,23 +545,16 @@ namespace Mantenimientos
                         if (connection.State != ConnectionState.Open)
                             connection.Open();
                         command.ExecuteNonQuery();
-                        // The batch file sits in the startup folder under a fixed name and is
-                        // overwritten on each call. Its input redirection feeds the whole script
-                        // file to the mysql client.
-                        String sRutaBash = Application.StartupPath + "\\batch.bat";
-                        StreamWriter sw = new StreamWriter(sRutaBash);
-                        sw.WriteLine("cd \"" + sRutaBinMysql + "\"");
-                        // The bin path, the database name and the script path are quoted, so
-                        // folders containing spaces still work.
-                        sw.WriteLine("\"" + sRutaBinMysql + "mysql\" -h localhost --port=" + UpgradeComun.sPuertoDalbebex + " -pDB_PASSWORD -u root \"" + dbBaseDatos + "\" < \"" + rutaSql + "\"");
-                        sw.Flush();
-                        sw.Close();
-
                         List<string> listaErrores = new List<string>();
                         try
                         {
                             Process process = new Process();
-                            process.StartInfo.FileName = sRutaBash;
+                            // The mysql client is started directly and the whole script file is fed
+                            // to its standard input.
+                            process.StartInfo.FileName = sRutaBinMysql + "mysql";
+                            process.StartInfo.Arguments = "-h localhost --port=" + UpgradeComun.sPuertoDalbebex + " -u root \"" + dbBaseDatos + "\"";
+                            process.StartInfo.EnvironmentVariables["MYSQL_PWD"] = UpgradeComun.sPasswordRoot;
+                            process.StartInfo.RedirectStandardInput = true;
                             process.StartInfo.ErrorDialog = true;
                             // Only stderr is redirected, which needs UseShellExecute set to false;
                             // CreateNoWindow then keeps the console window hidden.
@@ -566,9 +563,12 @@ namespace Mantenimientos
                             //Esta propiedad es para que no salga la ventana de la consola
                             process.StartInfo.CreateNoWindow = true;
                             process.Start();
+                            using (Stream script = File.OpenRead(rutaSql))
+                                script.CopyTo(process.StandardInput.BaseStream);
+                            process.StandardInput.Close();
 
                             StreamReader reader = process.StandardError;
-                            // Reading stderr to its end blocks until the batch and the client
+                            // Reading stderr to its end blocks until the client
                             // close the stream, which serves as the wait for completion before
                             // Close.
                             while (!reader.EndOfStream)
@@ -588,8 +588,6 @@ namespace Mantenimientos
                         }
                         
 
-                        // Removes the batch file once the client's error stream has closed.
-                        File.Delete(sRutaBash);
 
                         // An empty error list is the only signal used for a successful load.
                         if (listaErrores.Count == 0)

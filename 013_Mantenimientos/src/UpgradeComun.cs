@@ -19,6 +19,7 @@ using System.Collections;
 using System.Xml.Serialization;
 using System.Data.Common;
 using System.IO;
+using System.Configuration;
 using Microsoft.Win32;
 
 namespace Mantenimientos
@@ -41,8 +42,12 @@ namespace Mantenimientos
         /// suite's databases exist; the string below targets sys_datos_dfs and is used by the
         /// single-argument helpers.
         /// </summary>
-        internal static string sCadenaConexionAdmin = "server=localhost;user id=root;Password=YOUR_PASSWORD;connection timeout=10000;port=3306";
-        internal static string sCadenaConexion       = "server=localhost;database=sys_datos_dfs;user id=root;Password=YOUR_PASSWORD;connection timeout=10000;port=3306";
+        // Contraseñas de root y de los usuarios que se crean, de la configuración del programa
+        internal static string sPasswordRoot = Convert.ToString(ConfigurationManager.AppSettings["PasswordRoot"]);
+        internal static string sPasswordUsuario2 = Convert.ToString(ConfigurationManager.AppSettings["PasswordUsuario2"]);
+        internal static string sPasswordLectura = Convert.ToString(ConfigurationManager.AppSettings["PasswordLectura"]);
+        internal static string sCadenaConexionAdmin = "server=localhost;user id=root;Password=" + sPasswordRoot + ";connection timeout=10000;port=3306";
+        internal static string sCadenaConexion       = "server=localhost;database=sys_datos_dfs;user id=root;Password=" + sPasswordRoot + ";connection timeout=10000;port=3306";
 
         /// <summary>
         /// Returns true when the named schema holds at least one base table, so a schema that
@@ -76,6 +81,9 @@ namespace Mantenimientos
                 if (objActualizando != null)
                     sRuta = objActualizando.GetValue("Location").ToString();
             }
+            // Sin la clave del registro, la carpeta de MySQL de la configuración (relativa a la del programa)
+            if (string.IsNullOrEmpty(sRuta) && !string.IsNullOrEmpty(ConfigurationManager.AppSettings["RutaMySQL"]))
+                sRuta = Path.Combine(Application.StartupPath, ConfigurationManager.AppSettings["RutaMySQL"]);
             return sRuta;
         }
 
@@ -195,7 +203,7 @@ namespace Mantenimientos
             // The -c option writes complete inserts and -r names the result file. The database
             // name is quoted with any double quotes removed, giving a target such as
             // sRutaCopia\\backup_YYYYMMDD_2.sql.
-            string sComando = "-c -h localhost -pYOUR_PASSWORD -u root " + "\"" + (sDataBase ?? string.Empty).Replace("\"", string.Empty) + "\"" + " -r " + "\"" + sRutaCopia + "\\" + sNombre + "\"";
+            string sComando = "-c -h localhost -u root " + "\"" + (sDataBase ?? string.Empty).Replace("\"", string.Empty) + "\"" + " -r " + "\"" + sRutaCopia + "\\" + sNombre + "\"";
             List<string> lstErrores = new List<string>();
             try
             {
@@ -209,6 +217,7 @@ namespace Mantenimientos
                 process.StartInfo.RedirectStandardError = true;
                 process.StartInfo.UseShellExecute = false;
                 process.StartInfo.Arguments = sComando;
+                process.StartInfo.EnvironmentVariables["MYSQL_PWD"] = sPasswordRoot;
                 process.StartInfo.CreateNoWindow = true;
                 process.Start();
                 StreamReader stdError = process.StandardError;

@@ -10,7 +10,7 @@ namespace JALNENOR
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.DXErrorProvider;
     using LN.Designs;
-    using LN.Designs.Design;
+    using static LN.Designs.Design;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -26,7 +26,7 @@ using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraGrid.Views.Layout;
 using System.IO;
 using DevExpress.Skins;
-using Company;
+using ConfigCompany;
 using System.Xml.XPath;
 using Microsoft.Win32;
 using System.Security.Cryptography.X509Certificates;
@@ -35,7 +35,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraVerticalGrid.Events;
-using RegistryComponent;
 
 namespace JALNENOR
 {

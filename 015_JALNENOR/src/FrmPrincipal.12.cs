@@ -33,7 +33,6 @@ using DevExpress.XtraBars;
 using ComunicacionesBalPC;
 using LN;
 using LN.Designs;
-using JALNENOR.Funciones;
 using JALNENOR.Traducciones;
 using JALNENOR.Properties;
 using System.Linq;

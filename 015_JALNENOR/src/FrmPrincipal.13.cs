@@ -24,12 +24,10 @@ namespace JALNENOR
     using DevExpress.XtraVerticalGrid;
     using DevExpress.XtraVerticalGrid.Events;
     using LN;
-    using LN.Curvas;
     using LN.Designs;
     using LN.Elementos;
     using Microsoft.Win32;
     using MySql.Data.MySqlClient;
-    using RulerControl;
     using System;
     using System.Collections;
     using System.ComponentModel;

@@ -35,8 +35,6 @@ using LN.Elementos;
 using LN.Designs;
 using DevExpress.XtraGrid.Registrator;
 using System.Collections;
-using RulerControl;
-using JALNENOR.Funciones;
 using System.Globalization;
 using System.Threading;
 using System.Text;
@@ -46,13 +44,11 @@ using System.ComponentModel;
 using DevExpress.XtraVerticalGrid.ViewInfo;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraGrid;
-using Company;
+using ConfigCompany;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Filter;
-using RegistryComponent;
 using System.Resources;
-using BD.DAOs;
 
 namespace JALNENOR
 {

@@ -21,8 +21,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Resources;
 using BD;
-using BD.Series;
-using Company;
+using ConfigCompany;
 using ComunicacionesBalPC;
 using JALNENOR.Traducciones;
 using DevExpress.XtraEditors.Repository;
@@ -33,15 +32,13 @@ using DevExpress.XtraBars.Ribbon.Customization;
 using LN;
 using LN.Designs;
 using LN.Elementos;
-using LN.Conversores;
-using LN.Reports;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Card.ViewInfo;
 using DevExpress.XtraVerticalGrid.ViewInfo;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using LN.HelpDesign;
+using static LN.HelpDesign;
 
 #endregion
 

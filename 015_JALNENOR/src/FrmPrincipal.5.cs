@@ -15,16 +15,12 @@ using System.Data.OleDb;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars.Ribbon;
 
-using Company;
+using ConfigCompany;
 
-using LN.Common;
 using LN.Designs;
 using LN.Elementos;
-using LN.Efectos;
-using LN.Alarms;
 using JALNENOR.Traducciones;
 
-using Lyquidity.UtilityLibrary.Win.Printing;
 using DevExpress.XtraPrinting;
 using System.Runtime.CompilerServices;
 

@@ -25,8 +25,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using RulerControl.Classes;
-using RulerControl.Components;
 
 namespace JALNENOR
 {

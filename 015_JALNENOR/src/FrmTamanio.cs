@@ -10,12 +10,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using JALNENOR.Traducciones;
 using LN;
-using LN.Default.Plantilla;
 using LN.Designs;
-using LN.Designs.Design;
-using LN.Utils;
-using LN.Utils.Extensiones;
-using LN.XML;
+using static LN.Designs.Design;
 using System;
 using System.Windows.Forms;
 

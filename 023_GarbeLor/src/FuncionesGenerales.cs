@@ -70,9 +70,12 @@ namespace GarbeLor
 
         #region Licencias
 
+        /// <summary>
+        /// Silent check (the lists that call it cut themselves down to one shop without it).
+        /// </summary>
         public static bool EstadoLicencia(string modulo)
         {
-            return EstadoLicencia(modulo, true);
+            return EstadoLicencia(modulo, false);
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using GarbeLor;
-using GarbeLor.FuncionesGenerales;
+using static GarbeLor.FuncionesGenerales;
 using System.Diagnostics;
 
 namespace SchedulerComs

@@ -7,7 +7,6 @@
  * Communications jobs also need a MySQL named lock, taken just before they start and released in
  * the Finalizado handler on the same shared connection.
  */
-using AqControles;
 using GarbeLor;
 using System;
 using System.Collections.Generic;

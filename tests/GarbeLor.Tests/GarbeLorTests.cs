@@ -243,3 +243,30 @@ public class LogTests
         Assert.Contains(relleno, File.ReadAllText(carpeta + "/logAplicacion.log"));
     }
 }
+
+public class MensajesTests
+{
+    [Fact]
+    public void El_mensaje_personalizado_devuelve_Si_al_aceptar_una_pregunta()
+    {
+        Timer pulsar = new Timer();
+        pulsar.Interval = 300;
+        pulsar.Tick += delegate
+        {
+            foreach (System.Windows.Forms.Form f in Application.OpenForms)
+            {
+                if (f is CustomMessageBox)
+                {
+                    pulsar.Stop();
+                    ((Button)f.Controls.Find("btnAceptar", true)[0]).PerformClick();
+                    return;
+                }
+            }
+        };
+        pulsar.Start();
+
+        DialogResult resultado = CustomMessageBox.Show("¿Continuar?", "Titulo", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+
+        Assert.Equal(DialogResult.Yes, resultado);
+    }
+}

@@ -10,7 +10,7 @@ namespace LN.Tests
 	public class BaseDatosPrueba : IDisposable
 	{
 		public static readonly string CadenaServidor =
-			Environment.GetEnvironmentVariable("DFS_CNN") ?? "server=127.0.0.1;user id=root;password=root;commandinterceptors=MariaDbCompat.Interceptor,MariaDbCompat";
+			(Environment.GetEnvironmentVariable("DFS_CNN") ?? "server=127.0.0.1;user id=root;password=root").TrimEnd(';');
 		public const string Esquema = "ln_tests";
 		public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "ln_tests_" + Guid.NewGuid().ToString("N"));
 

@@ -97,7 +97,14 @@ namespace LN.Tests
 		}
 
 		[Fact]
-		public void GuardarYAbrirBalanzaPC() { IdaYVuelta(new SerieBalanzaPC(), 0); }
+		public void GuardarYAbrirBalanzaPC()
+		{
+			Design abierto = IdaYVuelta(new SerieBalanzaPC(), 0, delegate(Design design)
+			{
+				((LN.Elementos.BalanzaPC.CSCodigoBarras)design.ObtenerElemento("CodigoBarras")).TipoCodigoBarras = LN.Elementos.BalanzaPC.CSCodigoBarras.CS_COD_BARRAS.QR_CODE;
+			});
+			Assert.Equal(LN.Elementos.BalanzaPC.CSCodigoBarras.CS_COD_BARRAS.QR_CODE, ((LN.Elementos.BalanzaPC.CSCodigoBarras)abierto.ObtenerElemento("CodigoBarras")).TipoCodigoBarras);
+		}
 
 		[Fact]
 		public void GuardarYAbrirTicket()

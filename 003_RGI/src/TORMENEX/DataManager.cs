@@ -19,11 +19,10 @@ using System.Net.Mail;
 using System.Text;
 using GeneralIntegration;
 using CommonClasses;
-using FrmMensaje;
 
 #endregion
 
-namespace TORMENEX
+namespace RGI
 {
     public static partial class DataManager
     {

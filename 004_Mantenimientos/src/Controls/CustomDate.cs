@@ -11,7 +11,6 @@ using System.Threading;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using AqControls;
 using GarbeLor;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Calendar;

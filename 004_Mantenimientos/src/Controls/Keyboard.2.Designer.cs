@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using util;
-using dbTactil;
 
 namespace Mantenimientos.Controls
 {

@@ -4,7 +4,6 @@
  */
 using System;
 using System.Windows.Forms;
-using AccesoBaseDeDatosDesClien;
 using System.Data.SqlClient;
 using System.Drawing.Drawing2D;
 using System.Data.OleDb;
@@ -13,6 +12,5 @@ namespace Mantenimientos.Controls
 {
     public partial class Keyboard : UserControl
     {
-        public delegate void KeySelectEventHandler(object sender, EventArgs e);
     }
 }

@@ -23,8 +23,9 @@ using GarbeLor;
 using SolmeZo;
 using ComunicacionesBalPC.ComunicacionesL;
 using Mantenimientos;
-using Mantenimientos.Design.FrmAsociacionSecciones;
-using Mantenimientos.Design.FrmAsociacionGruposVendedores;
+using static Mantenimientos.Design.FrmAsociacionSecciones;
+using static Mantenimientos.Design.FrmAsociacionGruposVendedores;
+using GruposVendedores = Mantenimientos.Design.FrmAsociacionGruposVendedores.GruposVendedores;
 using Mantenimientos.PropertiesFiles.Types;
 
 namespace Mantenimientos.Controls

@@ -12,7 +12,6 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using AqControlsVenta;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

@@ -8,10 +8,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using AqControls;
 using GarbeLor;
-using Mantenimientos.Operativa;
-using Mantenimientos.Operativa.Logs;
 
 namespace Mantenimientos.Customers
 {

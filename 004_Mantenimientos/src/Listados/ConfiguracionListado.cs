@@ -8,7 +8,6 @@
  * DataView for the summary step to work.
  */
 using System;
-using AqControlsBasic;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
 using DevExpress;
@@ -18,7 +17,7 @@ using GarbeLor;
 using System.Data;
 using System.Windows.Forms;
 using System.Configuration;
-using ConfigurationManager = GarbeLor.AqConfiguracion;
+using ConfigurationManager = System.Configuration.ConfigurationManager;
 
 namespace Mantenimientos.Listados
 {

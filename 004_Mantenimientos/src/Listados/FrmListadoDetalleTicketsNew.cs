@@ -24,9 +24,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
 
 using GarbeLor;
-using AqControles;
 using Mantenimientos;
-using Mantenimientos.Mtos;
 #endregion Using
 
 namespace Mantenimientos.Listados {

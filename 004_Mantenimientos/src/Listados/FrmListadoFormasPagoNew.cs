@@ -20,14 +20,12 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Card;
 using System.Drawing.Printing;
-using AqControles;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid.Views.Grid;
 using CreateTicket;
 using ComunicacionesBalPC;
 
-using Mantenimientos.Precios;
 using System.Drawing.Drawing2D;
 
 
@@ -41,19 +39,13 @@ using DevExpress.XtraGauges.Core.Primitive;
 using ComunicacionesBalPC;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
-using Mantenimientos.Incidencias;
 using DevExpress.XtraGrid;
 using System.Drawing.Imaging;
-using Proceso.Tactil;
 using FuncionesCom;
 using MoveGraphLibrary;
 using SolmeZo;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraGrid.Views.Grid;
-using AqControles;
-using Mantenimientos.BotoneraFamilia;
-using AqGlobalResources;
-using FrmDialogos;
 
 namespace Mantenimientos.Listados
 {

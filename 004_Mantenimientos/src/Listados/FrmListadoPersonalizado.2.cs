@@ -24,7 +24,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using GarbeLor;
 using Mantenimientos.Controls;
-using ControlesUsuario;
 using System.Threading;
 
 namespace Mantenimientos.Listados

@@ -37,11 +37,8 @@ using DevExpress.XtraPrinting;
 
 using SolmeZo;
 using GarbeLor;
-using Config = GarbeLor.Globales.Config;
+using static GarbeLor.Globales;
 using FuncionesCom;
-using Mantenimientos.ArqNegocio;
-using Mantenimientos.Listados.Etiquetas;
-using Mantenimientos.Listados.Informes;
 
 #endregion
 

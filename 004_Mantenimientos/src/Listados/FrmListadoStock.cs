@@ -12,7 +12,6 @@ using GarbeLor;
 using DevExpress.XtraCharts;
 using Formato;
 using DevExpress.XtraGrid;
-using AqControles;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;

@@ -31,7 +31,6 @@ using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Grid;
 
 using DevExpress.XtraBars.Helpers;
-using AqControles;
 using System.Data.OleDb;
 
 namespace Mantenimientos.Listados

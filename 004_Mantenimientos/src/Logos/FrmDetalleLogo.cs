@@ -39,7 +39,7 @@ using ComunicacionesBalPC;
 
 namespace Mantenimientos.Logos
 {
-	public partial class FrmDetalleLogo : Form
+	public partial class FrmDetalleLogo : GarbeLor.OtherControls.Form
 	{
 		protected Button bCancelar;
 

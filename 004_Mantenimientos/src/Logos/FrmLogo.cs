@@ -13,7 +13,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using GarbeLor;
-using GarbeLor.Tables;
 
 namespace Mantenimientos.Logos
 {

@@ -11,11 +11,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
-using AqControlsDevEx;
-using AqControlsDevEx.EditoresRepository;
-using AqControlsDevEx.EditoresRepository.Bases;
 using DevExpress.XtraEditors.DXErrorProvider;
-using AqControls;
 using SolmeZo;
 using GarbeLor;
 

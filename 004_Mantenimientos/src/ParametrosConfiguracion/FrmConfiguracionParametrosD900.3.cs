@@ -12,14 +12,11 @@ using System;
 using System.ComponentModel;
 
 using System.Windows.Forms;
-using AqControles;
 using GarbeLor;
 using DevExpress.XtraEditors;
 
 //Añadidos
 using SolmeZo;
-using SolmeZo.Informes;
-using SolmeZo.Tablas;
 
 
 namespace Mantenimientos.ParametrosConfiguracion

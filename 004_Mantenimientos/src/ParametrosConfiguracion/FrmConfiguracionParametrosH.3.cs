@@ -14,10 +14,7 @@ using System.Windows.Forms;
 using GarbeLor;
 using SolmeZo;
 using Mantenimientos;
-using IdiomasAplicacion;
 using System.IO.Ports;
-using Company.Balanzas;
-using Company.Balanzas.Dispositivos;
 
 namespace Mantenimientos.ParametrosConfiguracion
 {       

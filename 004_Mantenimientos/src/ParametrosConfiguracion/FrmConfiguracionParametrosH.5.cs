@@ -12,10 +12,8 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
-using Ventas.Configuracion;
 using DevExpress.XtraGrid.Views.Grid;
 using SolmeZo;
-using AqSoporte;
 using GarbeLor;
 
 namespace Mantenimientos.ParametrosConfiguracion

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using AqControles;
 using DevExpress.XtraEditors;
 using System.Data;
 using DevExpress.XtraSplashScreen;
-using SplashScreens;
 namespace Mantenimientos.ParametrosConfiguracion
 {
 	partial class FrmConfiguracionParametrosH

@@ -7,14 +7,11 @@
  * in private strings. Both constructors then create two extra text boxes for the configuration id
  * and scale id and add them to the form.
  */
-using AqControles;
 using System;
 using System.Data;
 using System.IO.Ports;
 using System.Windows.Forms;
 
-using AqConstantes;
-using Mantenimientos.Balanzas;
 using DevExpress.XtraEditors.Repository;
 using System.Data.Common;
 using DevExpress.XtraGrid.Views.Grid;

@@ -3,9 +3,7 @@
  * and change handlers.
  */
 using System;
-using SolmeZo.DetalleSolmeZo.Clases;
 using System.Windows.Forms;
-using AqUpgradeDB.Entorno;
 
 namespace Mantenimientos.ParametrosConfiguracion
 {

@@ -17,8 +17,7 @@ using Mantenimientos.Design;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using Saco;
-using AqControlsBasic;
+using static Mantenimientos.Saco;
 namespace Mantenimientos.PropertiesFiles
 {
     /// <summary>
@@ -223,7 +222,7 @@ namespace Mantenimientos.PropertiesFiles
         /// Each time a Macros converter is created, it reloads all non-deleted macro groups from
         /// the database.
         /// </summary>
-        [ReadOnly(true), GlobalizedProperty("IdGrupoMacros", Description = "IdGrupoMacros"), MyCategory("Grupos"), TypeConverter(typeof(Macros))]
+        [ReadOnly(true), GlobalizedProperty("IdGrupoMacros", Description = "IdGrupoMacros"), MyCategory("Grupos"), TypeConverter(typeof(Types.Macros))]
         public override object IdGrupoMacros
         {
             get { return base.IdGrupoMacros; }

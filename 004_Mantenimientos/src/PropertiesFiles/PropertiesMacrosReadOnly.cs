@@ -15,7 +15,7 @@ namespace Mantenimientos.PropertiesFiles
         {
 
         }
-        [ReadOnly(true), GlobalizedProperty("IdGrupoMacros", Description = "IdGrupoMacros"), MyCategory("Grupos"), TypeConverter(typeof(Macros))]
+        [ReadOnly(true), GlobalizedProperty("IdGrupoMacros", Description = "IdGrupoMacros"), MyCategory("Grupos"), TypeConverter(typeof(Types.Macros))]
         public override object IdGrupoMacros
         {
             get { return base.IdGrupoMacros; }

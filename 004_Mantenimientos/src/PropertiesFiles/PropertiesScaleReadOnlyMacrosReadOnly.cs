@@ -12,8 +12,7 @@ using System.Resources;
 using Mantenimientos.Design;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using Saco;
-using AqControlsBasic;
+using static Mantenimientos.Saco;
 
 namespace Mantenimientos.PropertiesFiles
 {
@@ -23,7 +22,7 @@ namespace Mantenimientos.PropertiesFiles
         {
 
         }
-        [ReadOnly(true), GlobalizedProperty("IdGrupoMacros", Description = "IdGrupoMacros"), MyCategory("Grupos"), TypeConverter(typeof(Macros))]
+        [ReadOnly(true), GlobalizedProperty("IdGrupoMacros", Description = "IdGrupoMacros"), MyCategory("Grupos"), TypeConverter(typeof(Types.Macros))]
         public override object IdGrupoMacros
         {
             get { return base.IdGrupoMacros; }

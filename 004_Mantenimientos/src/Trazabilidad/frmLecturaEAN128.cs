@@ -12,12 +12,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using AqControls;
 using System.Data;
 using System.Text.RegularExpressions;
 using SolmeZo;
 using GarbeLor;
-using Articulos;
 using BarcodeWriter.Controls;
 using Barcodes.Controls;
 using System.Drawing;

@@ -10,6 +10,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using UpgradeDB;
 
 namespace GeneralIntegration
 {

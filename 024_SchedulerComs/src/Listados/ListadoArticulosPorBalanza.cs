@@ -6,7 +6,6 @@
  * groups the returned data by store and scale, adds article counts per group, formats prices and
  * sizes the columns to the paper width.
  */
-using AqControles;
 using GarbeLor;
 using DevExpress.Utils;
 using DevExpress.XtraGrid;

@@ -5,7 +5,6 @@
  * 'B'. ExportarListado resolves the file name, and GeneraFichero writes the rows in column order
  * using the system's default encoding.
  */
-using AqControles;
 using GarbeLor;
 using System;
 using System.Data;

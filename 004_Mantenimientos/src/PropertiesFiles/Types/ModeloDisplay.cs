@@ -9,7 +9,7 @@
 using System;
 using System.ComponentModel;
 using GarbeLor;
-using Saco;
+using static Mantenimientos.Saco;
 
 namespace Mantenimientos.PropertiesFiles.Types
 {

@@ -1,0 +1,72 @@
+/*
+ * Start of the maintenance program: checks the database (FrmReAccesoBDInicial when it can't be
+ * reached), upgrades it (UpgradeDB), shows the login (FrmAcceso) and then the main window
+ * frmPrincipalManten with the user's start menu from sys_seg_menu and the shop/scale panel.
+ */
+using System;
+using System.IO;
+using System.Windows.Forms;
+using GarbeLor;
+using UpgradeDB;
+
+namespace Mantenimientos
+{
+    internal static class Program
+    {
+        [STAThread]
+        private static void Main()
+        {
+            Directory.SetCurrentDirectory(Application.StartupPath);
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            if (!ComprobarBaseDatos())
+                return;
+
+            FrmAcceso frmAcceso = new FrmAcceso();
+            if (frmAcceso.ShowDialog() != DialogResult.OK)
+                return;
+
+            Application.Run(CrearVentanaPrincipal());
+        }
+
+        /// <summary>
+        /// Conecta con la base de datos de la configuración (o la que elija el usuario en
+        /// FrmReAccesoBDInicial si no se puede) y la actualiza a la versión del programa.
+        /// </summary>
+        internal static bool ComprobarBaseDatos()
+        {
+            try
+            {
+                AccesoDatosGenerico.Connection = AccesoDatosGenerico.CreateConnection(null);
+            }
+            catch (Exception ex)
+            {
+                Log.EscribirError(ex.StackTrace, ex.Message);
+                if (new FrmReAccesoBDInicial(false).ShowDialog() != DialogResult.OK)
+                    return false;
+            }
+
+            bool cambioConfiguracion = false;
+            Upgrade.RESULT resultado = Upgrade.UpgradeDatabase(Globales.Config.CadenaConexion.ToString(), AccesoMensajes.GetResource(), ref cambioConfiguracion);
+            if (resultado == Upgrade.RESULT.UPGRADING)
+            {
+                CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("Actualizando"), AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            return resultado == Upgrade.RESULT.CORRECT;
+        }
+
+        /// <summary>
+        /// Ventana principal con el menú de arranque del usuario y el panel de tiendas y balanzas.
+        /// </summary>
+        internal static frmPrincipalManten CrearVentanaPrincipal()
+        {
+            frmPrincipalManten frmPrincipal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, true);
+            frmPrincipal.CargarFormulario();
+            frmPrincipal.CargarMenuDesign();
+            return frmPrincipal;
+        }
+    }
+}

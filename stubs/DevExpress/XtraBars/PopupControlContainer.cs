@@ -1,0 +1,22 @@
+// Stand-in for DevExpress.XtraBars.PopupControlContainer (DevExpress is not served): a panel shown as a drop-down of a bar item.
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraBars
+{
+    public class PopupControlContainer : Panel
+    {
+        public PopupControlContainer() { Visible = false; }
+        public PopupControlContainer(IContainer container) : this() { }
+        public RibbonControl Ribbon { get; set; }
+        public BarManager Manager { get; set; }
+        public new BorderStyles BorderStyle { get; set; }
+        public bool ShowCloseButton { get; set; }
+        public bool ShowSizeGrip { get; set; }
+        public void ShowPopup(Point p) { Location = p; Visible = true; BringToFront(); }
+        public void HidePopup() => Visible = false;
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for DevExpress.XtraBars.Ribbon.GalleryItemClickEventArgs (DevExpress is not served): the gallery item clicked.
+using System;
+
+namespace DevExpress.XtraBars.Ribbon
+{
+    public class GalleryItemClickEventArgs : EventArgs
+    {
+        public GalleryItemClickEventArgs(GalleryItem item) { Item = item; }
+        public GalleryItem Item { get; }
+    }
+}

@@ -1,0 +1,122 @@
+// Stand-in for DevExpress.XtraBars.Ribbon.RibbonControl (DevExpress is not served): the ribbon, drawn as a WinForms ToolStrip with the selected page's
+// groups (caption, then its items); a button runs its item, an editor item shows a combo box of its repository item's values.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraBars.Ribbon
+{
+    public class RibbonControl : Control, ISupportInitialize
+    {
+        private readonly ToolStrip barra = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+        private RibbonPage seleccionada;
+        private int bloqueo;
+
+        public RibbonControl()
+        {
+            Dock = DockStyle.Top;
+            Height = 100;
+            Controls.Add(barra);
+            Toolbar = new RibbonQuickAccessToolbar(this);
+            Pages.Cambio += (s, e) => Dibujar();
+        }
+
+        public RibbonBarItems Items { get; } = new RibbonBarItems();
+        public RibbonPageCollection Pages { get; } = new RibbonPageCollection();
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public RibbonQuickAccessToolbar Toolbar { get; }
+        public RibbonStatusBar StatusBar { get; set; }
+        public object ApplicationButtonDropDownControl { get; set; }
+        public string ApplicationCaption { get; set; }
+        public string ApplicationDocumentCaption
+        {
+            get => documento;
+            set { documento = value; Form f = FindForm(); if (f != null) f.Text = string.IsNullOrEmpty(value) ? ApplicationCaption : value + " - " + ApplicationCaption; }
+        }
+        private string documento;
+        public string ApplicationButtonText { get; set; }
+        public Image ApplicationIcon { get; set; }
+        public int ApplicationButtonAnimationLength { get; set; }
+        public int GalleryAnimationLength { get; set; }
+        public int GroupAnimationLength { get; set; }
+        public int ItemAnimationLength { get; set; }
+        public int PageAnimationLength { get; set; }
+        public int MaxItemId { get; set; }
+        public RibbonControlStyle RibbonStyle { get; set; }
+        public DefaultBoolean ShowExpandCollapseButton { get; set; }
+        public ShowPageHeadersMode ShowPageHeadersMode { get; set; }
+        public bool ShowToolbarCustomizeItem { get; set; }
+        public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
+        public bool Minimized { get => !barra.Visible; set => barra.Visible = !value; }
+
+        public event RibbonPageChangingEventHandler SelectedPageChanging;
+        public event EventHandler SelectedPageChanged;
+
+        public RibbonPage SelectedPage
+        {
+            get => seleccionada;
+            set
+            {
+                if (seleccionada == value) return;
+                var e = new RibbonPageChangingEventArgs(value);
+                SelectedPageChanging?.Invoke(this, e);
+                if (e.Cancel) return;
+                seleccionada = value;
+                Dibujar();
+                SelectedPageChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public void BeginInit() => bloqueo++;
+        public void EndInit() { bloqueo--; Dibujar(); }
+
+        /// <summary>Rebuilds the strip from the selected page's visible groups and items.</summary>
+        private void Dibujar()
+        {
+            if (bloqueo > 0) return;
+            barra.Items.Clear();
+            RibbonPage pagina = seleccionada ?? Pages.FirstOrDefault(p => p.Visible);
+            if (pagina == null) return;
+            foreach (RibbonPageGroup g in pagina.Groups.Where(g => g.Visible))
+            {
+                if (barra.Items.Count > 0) barra.Items.Add(new ToolStripSeparator());
+                barra.Items.Add(new ToolStripLabel(g.Text) { ForeColor = SystemColors.GrayText });
+                foreach (BarItemLink l in g.ItemLinks) Anadir(l.Item);
+            }
+        }
+
+        private void Anadir(BarItem item)
+        {
+            if (item.Visibility == BarItemVisibility.Never) return;
+            if (item is BarButtonGroup grupo) { foreach (BarItemLink l in grupo.ItemLinks) Anadir(l.Item); return; }
+            if (item is BarEditItem edit && edit.Edit is RepositoryItemComboBox combo)
+            {
+                var cb = new ToolStripComboBox { ToolTipText = edit.Caption, DropDownStyle = ComboBoxStyle.DropDownList };
+                cb.Items.AddRange(combo.Items.ToArray());
+                cb.SelectedItem = edit.EditValue;
+                cb.SelectedIndexChanged += (s, e) => edit.EditValue = cb.SelectedItem;
+                barra.Items.Add(cb);
+                return;
+            }
+            var b = new ToolStripButton(item.Caption, item.Glyph ?? item.LargeGlyph, (s, e) => item.PerformClick())
+            {
+                Enabled = item.Enabled,
+                Checked = item is BarCheckItem c && c.Checked,
+                DisplayStyle = (item.RibbonStyle & (RibbonItemStyles.Large | RibbonItemStyles.SmallWithText)) == 0 && item.Glyph != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText
+            };
+            barra.Items.Add(b);
+        }
+
+        /// <summary>Runs the item whose shortcut is the key combination; true when one ran.</summary>
+        internal bool EjecutarAtajo(Keys teclas)
+        {
+            BarItem item = Items.FirstOrDefault(i => i.ItemShortcut != null && i.ItemShortcut.Key == teclas && i.Enabled && i.Visibility != BarItemVisibility.Never);
+            item?.PerformClick();
+            return item != null;
+        }
+    }
+}

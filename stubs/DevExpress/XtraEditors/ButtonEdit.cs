@@ -1,0 +1,11 @@
+// Stand-in for DevExpress.XtraEditors.ButtonEdit (DevExpress is not served): a text editor with buttons (settings in RepositoryItemButtonEdit).
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class ButtonEdit : TextEdit
+    {
+        public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
+        protected override RepositoryItem CrearPropiedades() => new RepositoryItemButtonEdit();
+    }
+}

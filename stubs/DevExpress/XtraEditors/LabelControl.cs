@@ -1,0 +1,26 @@
+// Stand-in for DevExpress.XtraEditors.LabelControl (DevExpress is not served): a label, a WinForms Label with DevExpress appearance settings.
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors
+{
+    public class LabelControl : Label
+    {
+        public LabelControl() { AutoSize = true; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public LabelAutoSizeMode AutoSizeMode
+        {
+            get => autoSize;
+            set { autoSize = value; AutoSize = value != LabelAutoSizeMode.None; }
+        }
+        private LabelAutoSizeMode autoSize = LabelAutoSizeMode.Default;
+        public bool LineVisible { get; set; }
+        public BorderStyles BorderStyle { get; set; }
+        public Image Image { get => base.Image; set => base.Image = value; }
+        public ImageAlignToText ImageAlignToText { get; set; }
+    }
+
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+}

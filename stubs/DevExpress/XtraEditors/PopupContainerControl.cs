@@ -1,0 +1,9 @@
+// Stand-in for DevExpress.XtraEditors.PopupContainerControl (DevExpress is not served): the panel a popup container editor or bar item shows.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class PopupContainerControl : PanelControl
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit (DevExpress is not served): settings of a numeric editor (limits, step).
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
+    {
+        public decimal MinValue { get; set; }
+        public decimal MaxValue { get; set; }
+        public decimal Increment { get; set; } = 1m;
+        public bool IsFloatValue { get; set; } = true;
+    }
+}

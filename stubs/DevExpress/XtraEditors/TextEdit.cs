@@ -1,0 +1,40 @@
+// Stand-in for DevExpress.XtraEditors.TextEdit (DevExpress is not served): a one-line text editor over a WinForms TextBox; typing sets EditValue.
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class TextEdit : BaseEdit
+    {
+        protected readonly TextBox caja = new TextBox { Dock = DockStyle.Fill };
+
+        public TextEdit()
+        {
+            Controls.Add(caja);
+            Height = caja.PreferredHeight;
+            caja.TextChanged += (s, e) => { if (!mostrando) ValorDesdeControl(Properties.ValorDeTexto(caja.Text)); };
+            caja.KeyDown += (s, e) => OnKeyDown(e);
+            caja.KeyPress += (s, e) => OnKeyPress(e);
+            caja.KeyUp += (s, e) => OnKeyUp(e);
+            caja.Leave += (s, e) => OnLeave(e);
+            caja.Click += (s, e) => OnClick(e);
+        }
+
+        public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
+        protected override RepositoryItem CrearPropiedades() => new RepositoryItemTextEdit();
+
+        private bool mostrando;
+        protected override void MostrarValor()
+        {
+            mostrando = true;
+            try { caja.Text = Properties.GetDisplayText(EditValue); caja.ReadOnly = Properties.ReadOnly; if (Properties.MaxLength > 0) caja.MaxLength = Properties.MaxLength; }
+            finally { mostrando = false; }
+        }
+
+        public override string Text { get => caja.Text; set => EditValue = value; }
+        public int SelectionStart { get => caja.SelectionStart; set => caja.SelectionStart = value; }
+        public int SelectionLength { get => caja.SelectionLength; set => caja.SelectionLength = value; }
+        public override void SelectAll() => caja.SelectAll();
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ComunicacionesBalPC.ComunicacionesL;
+using Xunit;
+
+namespace ComunicacionesBalPC.Tests
+{
+    [Collection("Comunicaciones")]
+    public class InicializacionTests
+    {
+        readonly Entorno entorno;
+        public InicializacionTests(Entorno e) { entorno = e; }
+
+        [Fact]
+        public void Inicializar_EnviaTablasYEsperaEl30()
+        {
+            string carpeta = entorno.ArrancarBalanza("127.0.0.2", 3001);
+            Comunicador c = new Comunicador(1, false);
+            Comunicador.ResultInicializacion? r = null;
+            c.InicializacionFinalizada += (s, e) => r = (Comunicador.ResultInicializacion)s;
+            List<Balanza> l = new List<Balanza> { new Balanza(1, 1, 1) { NombreBalanzaMaestra = "Balanza 1", DireccionLogica = "01", DirIPBalanza = "127.0.0.2", TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H } };
+            c.Inicializar(l, new List<string>(), false);
+            Assert.NotNull(r);
+            Assert.Single(r.Value.ListaBalanzasCorrectos);
+            Thread.Sleep(500);
+            string[] recibidos = File.ReadAllLines(Path.Combine(carpeta, "recibidos.txt"));
+            Assert.Contains(recibidos, x => x.Substring(2, 2) == "P0" && x.Substring(6, 7) == "INI6000");
+            Assert.Contains(recibidos, x => x.Substring(2, 2) == "P0" && x.Substring(6, 7) == "FIN6000");
+        }
+    }
+}
