@@ -18,7 +18,9 @@ def png(w, h):
             + chunk(b"IDAT", zlib.compress(raw, 9)) + chunk(b"IEND", b""))
 
 def ico():
-    img = png(16, 16)
+    # A 16x16 32-bit icon in BMP form (Mono's Icon does not read PNG-compressed icons).
+    bmp = struct.pack("<IiiHHIIiiII", 40, 16, 32, 1, 32, 0, 16 * 16 * 4 + 16 * 4, 0, 0, 0, 0)
+    img = bmp + b"\xff\xff\xff\x00" * 256 + b"\0" * (16 * 4)
     return struct.pack("<HHH", 0, 1, 1) + struct.pack("<BBBBHHII", 16, 16, 0, 0, 1, 32, len(img), 22) + img
 
 HEAD = """<?xml version="1.0" encoding="utf-8"?>

@@ -21,6 +21,7 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using GeneralIntegration;
 using FuncionesCom;
+using AccesoDatosGenerico = GeneralIntegration.AccesoDatosGenerico;
 
 namespace RGI
 {
@@ -257,7 +258,7 @@ namespace RGI
                 // setup and start.
                 switch (oOperacionActual)
                 {
-                    case Comunicador.Operacion.COMIENZO_TRABAJO:
+                    case Comunicador.Operacion.COMIENZO_DIA:
                         start = ComienzoDia;
                         new Thread(start) { CurrentUICulture = oCulturaActual }.Start(lstBalanzas);
                         break;
@@ -270,15 +271,15 @@ namespace RGI
                             start = RecogerVentas;
                         new Thread(start) { CurrentUICulture = oCulturaActual }.Start(lstBalanzas);
                         break;
-                    case Comunicador.Operacion.FIN_TRABAJO:
+                    case Comunicador.Operacion.FIN_DIA:
                         start = FinDia;
                         new Thread(start) { CurrentUICulture = oCulturaActual }.Start(lstBalanzas);
                         break;
-                    case Comunicador.Operacion.ENVIO_FICHEROSTX:
+                    case Comunicador.Operacion.ENVIO_FICHEROS:
                         start = EnviarFicheroTx;
                         new Thread(start) { CurrentUICulture = oCulturaActual }.Start(lstBalanzas);
                         break;
-                    case Comunicador.Operacion.ENVIO_DATOSTABLATABLA:
+                    case Comunicador.Operacion.ENVIO_DATOS:
                         start = EnvioDatos;
                         new Thread(start) { CurrentUICulture = oCulturaActual }.Start(lstBalanzas);
                         break;
@@ -345,7 +346,7 @@ namespace RGI
             {
                 // Runs on the caller's thread and only asks the Comunicador to cancel; it does not
                 // wait for the worker thread.
-                oComunicador.CancelarOperacion(Comunicador.Operacion.COMIENZO_TRABAJO);
+                oComunicador.CancelarOperacion(Comunicador.Operacion.COMIENZO_DIA);
             }
             catch (Exception ex)
             {
@@ -362,7 +363,7 @@ namespace RGI
         {
             try
             {
-                oComunicador.CancelarOperacion(Comunicador.Operacion.ENVIO_DATOSTABLATABLA);
+                oComunicador.CancelarOperacion(Comunicador.Operacion.ENVIO_DATOS);
             }
             catch (Exception ex)
             {
@@ -481,7 +482,7 @@ namespace RGI
         {
             try
             {
-                oComunicador.CancelarOperacion(Comunicador.Operacion.ENVIO_FICHEROSTX);
+                oComunicador.CancelarOperacion(Comunicador.Operacion.ENVIO_FICHEROS);
             }
             catch (Exception ex)
             {

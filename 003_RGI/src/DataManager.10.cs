@@ -12,6 +12,9 @@ using System.Linq;
 using MySql.Data.MySqlClient;
 using MySql.Data.Types;
 using System.Data.Odbc;
+using AccesoDatosGenerico = GeneralIntegration.AccesoDatosGenerico;
+using DatosComunes = GeneralIntegration.DatosComunes;
+using FuncionesComunes = GeneralIntegration.FuncionesComunes;
 
 namespace RGI
 {

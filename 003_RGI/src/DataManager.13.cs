@@ -159,7 +159,7 @@ namespace RGI
                                 {
                                     foreach (GeneralIntegration.FileConfig.Field f in GPF.listFields)
                                     {
-                                        if (f.type != GeneralIntegration.FileConfig.TipoDato.Virtual.ToString() && "NombreElemAsociado".Equals(f.name))
+                                        if (f.type != GeneralIntegration.FileConfig.TipoDato.VIRTUAL.ToString() && "NombreElemAsociado".Equals(f.name))
                                         {
                                             string LogLoteNombre = f.value.ToString();
                                             idClase = ExisteLoteNombre(comando, conexion, transaccion, LogLoteNombre);
@@ -176,7 +176,7 @@ namespace RGI
                                 //Metemos los valores
                                 foreach (GeneralIntegration.FileConfig.Field f in GPF.listFields)
                                 {
-                                    if (f.type != GeneralIntegration.FileConfig.TipoDato.Virtual.ToString())
+                                    if (f.type != GeneralIntegration.FileConfig.TipoDato.VIRTUAL.ToString())
                                     {
                                         //nuca meto lo que me indiquen como columnas a no meter
                                         if (f.name != "Operacion")
@@ -580,7 +580,7 @@ namespace RGI
                 if (f.name != "Operacion")
                 {
                     //Se inserta todo salvo si es virtual o si no se inserta
-                    if (f.type != GeneralIntegration.FileConfig.TipoDato.Virtual.ToString() && !EsCampoVirtualLotes(f.name) && f.notInsert == null)
+                    if (f.type != GeneralIntegration.FileConfig.TipoDato.VIRTUAL.ToString() && !EsCampoVirtualLotes(f.name) && f.notInsert == null)
                     {
                         sbOfertaTemporal.Append(f.name + ",");
                     }
@@ -617,7 +617,7 @@ namespace RGI
             {
                 if (f.name != "Operacion")
                 {
-                    if (f.type != GeneralIntegration.FileConfig.TipoDato.Virtual.ToString() && !EsCampoVirtualLotes(f.name) && f.notInsert == null)
+                    if (f.type != GeneralIntegration.FileConfig.TipoDato.VIRTUAL.ToString() && !EsCampoVirtualLotes(f.name) && f.notInsert == null)
                     {
                         sbLote.Append(f.name + " = VALUES(" + f.name + "), ");
                     }
@@ -1045,7 +1045,7 @@ namespace RGI
             //Importaciones de asociaciones
             instruccionSql = "INSERT INTO dat_param_clase_t_b " +
                              "SELECT D.IdClase, D.IdParametro, A.IdEmpresa, A.IdTienda, A.IdBalanza, 1, D.Operacion, 'rgi', CURRENT_TIMESTAMP() " +
-                             "FROM dat_param_clase D inner join dat_balanza A ON D.IdEmpresa = A.IdEmpresa WHERE D.Modificado = 1 AND A.BalanzaTradicional != " + Convert.ToInt32(Balanza.TIPO_BALANZA.DALBEBEX);
+                             "FROM dat_param_clase D inner join dat_balanza A ON D.IdEmpresa = A.IdEmpresa WHERE D.Modificado = 1 AND A.BalanzaTradicional != " + Convert.ToInt32(Balanza.TIPO_BALANZA.PC);
 
             if (!GeneralIntegration.FuncionesComunes.EstadoLicencia("DFS_MTT", false))
             {

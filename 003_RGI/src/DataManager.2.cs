@@ -456,7 +456,7 @@ namespace RGI {
         /// <param name="sqlListaBalanzasFichero"></param>
         /// <param name="idImportacion"></param>
         public static void CargarAsociacionesImportacion(IDbConnection conexion, IDbTransaction transaccion, string sqlListaBalanzasFichero, GeneralConfig ficheroImportacion_, int idImportacion) {
-            string query = "SELECT * from dat_balanzas_dorrorel WHERE IdIntegracion = " + idImportacion + " AND IdTipoIntegracion = " + Convert.ToInt32(FuncionesComunes.TipoIntegracion.ExportadoraArticulos);
+            string query = "SELECT * from dat_balanzas_dorrorel WHERE IdIntegracion = " + idImportacion + " AND IdTipoIntegracion = " + Convert.ToInt32(FuncionesComunes.TipoIntegracion.Importacion);
             DataTable dataTable = AccesoDatosGenerico.EjecutaQuery(conexion, query).Tables[0];
 
             query = @"INSERT INTO dat_articulo_t_b " +
@@ -485,7 +485,7 @@ namespace RGI {
                     @"FROM dat_articulo D inner join dat_balanzas_secciones A ON D.IdEmpresa = A.IdEmpresa AND D.IdSeccion = A.IdSeccion ";
             if (dataTable.Rows.Count > 0) {
                 query += " INNER JOIN dat_balanzas_dorrorel C ON (A.IdEmpresa = C.IdEmpresa) AND (A.IdTienda = C.IdTienda) AND (A.IdBalanza = C.IdBalanza) " +
-                " WHERE C.IdIntegracion = " + idImportacion + " AND C.IdTipoIntegracion = " + Convert.ToInt32(FuncionesComunes.TipoIntegracion.ExportadoraArticulos) + " AND D.Modificado = 1 ";
+                " WHERE C.IdIntegracion = " + idImportacion + " AND C.IdTipoIntegracion = " + Convert.ToInt32(FuncionesComunes.TipoIntegracion.Importacion) + " AND D.Modificado = 1 ";
             } else {
                 query += " WHERE D.Modificado = 1 ";
             }

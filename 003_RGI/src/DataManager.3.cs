@@ -10,6 +10,7 @@ using System.Threading;
 using GeneralIntegration;
 using System.Windows.Forms;
 using FuncionesCom;
+using AccesoDatosGenerico = GeneralIntegration.AccesoDatosGenerico;
 
 namespace RGI
 {

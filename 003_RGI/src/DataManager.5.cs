@@ -384,7 +384,7 @@ namespace RGI
                            "SELECT D.IdOfertaTemporal, A.IdEmpresa, A.IdTienda, A.IdBalanza, 1, D.Operacion, 'rgi', CURRENT_TIMESTAMP() " +
                            "FROM dat_ofertas_temporales D " +
                            "inner join dat_balanza A ON D.IdEmpresa = A.IdEmpresa " +
-                           "WHERE D.Modificado = 1 AND A.BalanzaTradicional != " + Convert.ToInt32(ComunicacionesL.Balanza.TIPO_BALANZA.Tradicional);
+                           "WHERE D.Modificado = 1 AND A.BalanzaTradicional != " + Convert.ToInt32(ComunicacionesL.Balanza.TIPO_BALANZA.PC);
 
             if (!GeneralIntegration.FuncionesComunes.EstadoLicencia("DFS_MTT", false))
             {

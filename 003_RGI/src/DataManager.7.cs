@@ -389,7 +389,7 @@ namespace RGI
                                                     {
                                                         int.TryParse(Convert.ToString(field.value), out idSeccion);
                                                     }
-                                                    if (FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Zalreno)
+                                                    if (FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.ZALRENO)
                                                     {
                                                         valuesInsert += ValorSeccionZalreno(idSeccion, ref idArticulo, fcInsert);
                                                     }
@@ -465,7 +465,7 @@ namespace RGI
                                         {
                                             hayTextoLibre = true;
                                         }
-                                        else if (field.name == "TeclaDirecta" && FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Zalreno) // IMPORTANTE: filtrar únicamente por Zalreno
+                                        else if (field.name == "TeclaDirecta" && FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.ZALRENO) // IMPORTANTE: filtrar únicamente por Zalreno
                                         {
                                             if (int.TryParse(Convert.ToString(field.value).Trim(), out idTeclaDirecta))
                                             {
@@ -674,7 +674,7 @@ namespace RGI
 
                                 if (!hayLogoPantalla)
                                 {
-                                    if (FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Zalreno)
+                                    if (FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.ZALRENO)
                                     {
                                         string rutaBmpDestino = "'" + FrmMain.RUTA_DESTINO_BMP + "\\" + idArticulo.ToString("D5") + ".bmp', "; //imagenPorDefecto
                                         valuesInsert += rutaBmpDestino.Replace("\\", "\\\\");
@@ -702,7 +702,7 @@ namespace RGI
                                
                                 if (idArticulo != int.MinValue)
                                 {
-                                    if (FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Zalreno && ((GeneralIntegration.FileConfig)rows[k]["LstInsert"]).typeFile == GeneralIntegration.FileConfig.TypeDataFile.expand)
+                                    if (FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.ZALRENO && ((GeneralIntegration.FileConfig)rows[k]["LstInsert"]).typeFile == GeneralIntegration.FileConfig.TypeDataFile.expand)
                                     {
                                         ActualizarTeclaDirectaZalreno(conexion, transaccion, pantallaVip, idArticulo, idTeclaDirecta, ((GeneralIntegration.FileConfig)rows[k]["LstInsert"]).typeFile);
                                         marcaVip++;
@@ -735,7 +735,7 @@ namespace RGI
                                         lock (lstArticulosQuitarVip)
                                         {
                                             //Construimos la lista de articulos a quitar de pantalla VIP
-                                            if (pantallaVip && FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Zalreno && !lstArticulosQuitarVip.Contains(idArticulo))
+                                            if (pantallaVip && FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.ZALRENO && !lstArticulosQuitarVip.Contains(idArticulo))
                                                 lstArticulosQuitarVip.Add(idArticulo);
                                         }
 
@@ -818,7 +818,7 @@ namespace RGI
 
                     if (lstArticulos.Count > 0)
                     {
-                        if (FrmMain.CLIENTE_ACTUAL != CommonClasses.Globales.Cliente.Zalreno)
+                        if (FrmMain.CLIENTE_ACTUAL != CommonClasses.Globales.Cliente.ZALRENO)
                         {
                             AsociarArticulos(conexion, transaccion, form, existeAsociacionSecciones);
                         }
@@ -827,7 +827,7 @@ namespace RGI
                             AsociarArticulosZalreno(conexion, transaccion, form);
                         }
                         InsertarEANScanner(conexion, transaccion);
-                        if (FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Zalreno)
+                        if (FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.ZALRENO)
                         {
                             DesasociarArticulosVip(conexion, transaccion);
                         }
@@ -846,7 +846,7 @@ namespace RGI
                         InsertarOrdenesRegenerarPlantillas(conexion, transaccion);
 
                     }
-                    else if (FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Zalreno)
+                    else if (FrmMain.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.ZALRENO)
                     {
                         //Han llegado registros solo con la marca VIP. Se tiene que actualizar igualmente.
                         DesasociarArticulosVip(conexion, transaccion);

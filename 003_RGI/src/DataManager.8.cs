@@ -54,7 +54,7 @@ namespace RGI
                             switch (field.name)
                             {
                                 case "IdArticulo":
-                                    if (tipoFichero_ != FileConfig.TypeDataFile.Articulo)
+                                    if (tipoFichero_ != FileConfig.TypeDataFile.ARTICLES)
                                     {
                                         // Inside the switch, continue moves on to the next field
                                         // of the same row. With any other file type the IdArticulo
@@ -193,7 +193,7 @@ namespace RGI
         private static void ActualizarTeclaDirectaZalreno(IDbConnection conexion, IDbTransaction transaccion, bool tecladirecta, int idArticulo, int iTeclaDirecta, FileConfig.TypeDataFile tipoFichero)
         {
             string sql;
-            if ((FrmMain.CLIENTE_ACTUAL == Globales.Cliente.Zalreno) && (tipoFichero == FileConfig.TypeDataFile.ArticuloAmpliado))
+            if ((FrmMain.CLIENTE_ACTUAL == Globales.Cliente.ZALRENO) && (tipoFichero == FileConfig.TypeDataFile.ArticuloAmpliado))
             {
                 sql = "UPDATE dat_articulo SET TeclaDirecta=" + iTeclaDirecta + " WHERE IdArticulo=" + idArticulo + ";";
                 if (tecladirecta)
@@ -222,7 +222,7 @@ namespace RGI
         private static string ValorSeccionZalreno(int idSeccion, ref int idArticulo, FileConfig linea)
         {
             string salida = string.Empty;
-            if (FrmMain.CLIENTE_ACTUAL == Globales.Cliente.Zalreno)
+            if (FrmMain.CLIENTE_ACTUAL == Globales.Cliente.ZALRENO)
             {
                 // When the scales configuration has an entry for this section, its boolean value
                 // decides: true keeps the id and false writes NULL.

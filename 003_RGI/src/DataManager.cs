@@ -13,6 +13,9 @@ using System.Threading;
 using ComunicacionesBalPC.ComunicacionesL;
 using ComunicacionesBalPC;
 using FuncionesCom;
+using AccesoDatosGenerico = GeneralIntegration.AccesoDatosGenerico;
+using DatosComunes = GeneralIntegration.DatosComunes;
+using FuncionesComunes = GeneralIntegration.FuncionesComunes;
 
 namespace RGI
 {

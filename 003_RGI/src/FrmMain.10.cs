@@ -811,7 +811,7 @@ namespace RGI
                     {
                         System.Threading.Thread.Sleep(1);
                     }
-                    if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Brarito)
+                    if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.BRARITO)
                     {
                         DirectoryInfo dirInfo = new DirectoryInfo(fichero.DirectoryName);
                         LogBrarito.FicheroIMG.NumRegLeidos = dirInfo.GetFiles("*.jpg").Length ;
@@ -822,7 +822,7 @@ namespace RGI
                 else
                 {
                     todoOK = false;
-                    if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Brarito)
+                    if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.BRARITO)
                     {
                         // A Brarito ".z" file without the header is marked not processed and also
                         // removed from the pending list.
@@ -852,9 +852,9 @@ namespace RGI
             }
             this.cambiarTextoControl(this.lblFichero, AccesoMensajes.ObtenerTraduccion("LeyendoImagen"));
             Logo.TipoImagen tipo = Logo.TipoImagen.Seccion;
-            if (dl.typeFile == FileConfig.TypeDataFile.Publicidad)
+            if (dl.typeFile == FileConfig.TypeDataFile.IMAGESADVERTISING)
                 tipo = Logo.TipoImagen.Publicidad;
-            else if (dl.typeFile == FileConfig.TypeDataFile.ImagenesPublicidad)
+            else if (dl.typeFile == FileConfig.TypeDataFile.IMAGESADVERTISING)
             {
                 tipo = Logo.TipoImagen.Publicidad;
                 subirSiempre = true;
@@ -864,7 +864,7 @@ namespace RGI
             DataManager.GuardarImagen(idArticulo, image, subirSiempre, sqlListaBalanzas);
             // Each publicity image appends its logo id to sqlIdLogosPublicidad, which persists
             // between calls: after ids 5 and 7 it reads "IdLogo = 5 OR IdLogo = 7".
-            if (dl.typeFile == FileConfig.TypeDataFile.Publicidad || dl.typeFile == FileConfig.TypeDataFile.ImagenesPublicidad)
+            if (dl.typeFile == FileConfig.TypeDataFile.IMAGESADVERTISING || dl.typeFile == FileConfig.TypeDataFile.IMAGESADVERTISING)
             {
                 if (!string.IsNullOrEmpty(sqlIdLogosPublicidad))
                     sqlIdLogosPublicidad = sqlIdLogosPublicidad + " OR IdLogo = " + image.IdLogo;

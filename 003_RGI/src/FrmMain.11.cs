@@ -30,6 +30,7 @@ using GeneralIntegration;
 using System.IO.Compression;
 using System.Media;
 using MySql.Data.MySqlClient;
+using AccesoDatosGenerico = GeneralIntegration.AccesoDatosGenerico;
 using ComunicacionesCS1000 = ComunicacionesBalPC.ComunicacionesCS1000;
 
 namespace RGI
@@ -702,7 +703,7 @@ namespace RGI
                 // The condition is true for every client except Otros. For Otros it is also true,
                 // unless the file is named ZALRENO.TXT in any letter case; that one file is left
                 // untouched where it is.
-                if (CLIENTE_ACTUAL != CommonClasses.Globales.Cliente.Otros || (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Otros && System.IO.Path.GetFileName(fileName).ToUpper() != "ZALRENO.TXT"))
+                if (CLIENTE_ACTUAL != CommonClasses.Globales.Cliente.GENERAL || (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.GENERAL && System.IO.Path.GetFileName(fileName).ToUpper() != "ZALRENO.TXT"))
                 {
                     cambiarTextoControl(lblFichero, AccesoMensajes.ObtenerTraduccion("Copiando"));
 
@@ -961,7 +962,7 @@ namespace RGI
             // one entry, because its first item is read in every case for that client.
             bool retorno = false;
 
-            if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Beltalix)
+            if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.BELTALIX)
             {
                 //Si está activado el Fichero de Control y estamos haciendo Comienzo de día, 
                 //comprobamos si enviamos las líneas de transacciones a las balanzas

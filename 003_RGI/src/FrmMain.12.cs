@@ -416,7 +416,7 @@ namespace RGI
                         comunicationExportacion.LstFicherosTX = null;
                         // The scale list, the continuous-export flag and the export operation are
                         // handed to the communication layer, which runs collection with them.
-                        comunicationExportacion.ArrancarComunicacion(ComunicacionesBalPC.Comunicador.Operacion.Exportacion, DataManager.ListaBalanzasRecibirVentas, esExportacionContinua, false);
+                        comunicationExportacion.ArrancarComunicacion(ComunicacionesBalPC.Comunicador.Operacion.RECOGIDA_VENTAS, DataManager.ListaBalanzasRecibirVentas, esExportacionContinua, false);
 
                         // File generation starts right after collection is launched and runs
                         // alongside it.
@@ -885,14 +885,14 @@ namespace RGI
                         // formats.
                         switch (fce.exportationFileType)
                         {
-                            case GeneralIntegration.FileConfigExport.TypeExportation.RegistroBL0:
+                            case GeneralIntegration.FileConfigExport.TypeExportation.DIBALCOM_BL0:
                                 this.ExportarAFicheroBL0(fce, dtCabeceras);
                                 utilFicheroSalida = true;
                                 break;
-                            case GeneralIntegration.FileConfigExport.TypeExportation.RegistroBV:
+                            case GeneralIntegration.FileConfigExport.TypeExportation.ANIMALSTATUS_BV:
                                 this.ExportarAFicheroBV(fce);
                                 break;
-                            case GeneralIntegration.FileConfigExport.TypeExportation.RegistroTrazabilidad:
+                            case GeneralIntegration.FileConfigExport.TypeExportation.TRACEABILITY:
                                 this.ExportarAFicheroTrazabilidad(fce);
                                 break;
                             default:
@@ -1025,8 +1025,8 @@ namespace RGI
                                     GeneralIntegration.FileConfigExport.TypeExportation typeFile = fce.exportationFileType;
                                     switch (typeFile)
                                     {
-                                        case GeneralIntegration.FileConfigExport.TypeExportation.RegistroBL0:
-                                        case GeneralIntegration.FileConfigExport.TypeExportation.RegistroBV:
+                                        case GeneralIntegration.FileConfigExport.TypeExportation.DIBALCOM_BL0:
+                                        case GeneralIntegration.FileConfigExport.TypeExportation.ANIMALSTATUS_BV:
                                             break;
 
                                         default:

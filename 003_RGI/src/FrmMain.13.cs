@@ -376,7 +376,7 @@ namespace RGI
 
 						// Stops at the first payment line that fails, leaving the ticket's later
 						// payment lines unwritten.
-						if (!ExportaLineaVenta(dr, filaTicket, dFileExport, Venta.enuLugar.FORMAPAGO, addAhora))
+						if (!ExportaLineaVenta(dr, filaTicket, dFileExport, Venta.enuLugar.FormaPago, addAhora))
 						{
 							resultado = false;
 							break;
@@ -464,11 +464,11 @@ namespace RGI
 			// and NUMEROCONSECUTIVO.
 			if (esFinDia)
 			{
-				resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.CABECERAACUMULADOS, fila, ref parteFecha);
+				resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.NombreFicheroFinDia, fila, ref parteFecha);
 			}
 			else
 			{
-				resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.CABECERA, fila, ref parteFecha);
+				resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.NombreFichero, fila, ref parteFecha);
 			}
 
 			if (resultado)
@@ -476,11 +476,11 @@ namespace RGI
 				//Obtenemos el numero consecutivo del dia
 				if (esFinDia)
 				{
-					resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.NUMEROCONSECUTIVOACUMULADOS, fila, ref parteConsecutivo);
+					resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.ExtensionFicheroFinDia, fila, ref parteConsecutivo);
 				}
 				else
 				{
-					resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.NUMEROCONSECUTIVO, fila, ref parteConsecutivo);
+					resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.ExtensionFichero, fila, ref parteConsecutivo);
 				}
 
 				if (resultado)

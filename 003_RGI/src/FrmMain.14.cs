@@ -28,6 +28,7 @@ using UpgradeDB;
 using System.Windows.Forms;
 using System.Globalization;
 using GeneralIntegration;
+using AccesoDatosGenerico = GeneralIntegration.AccesoDatosGenerico;
 
 namespace RGI
 {

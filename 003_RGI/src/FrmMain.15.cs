@@ -1,6 +1,6 @@
 /*
  * Builds the end-of-day summary export for the scales when CLIENTE_ACTUAL is
- * Globales.Cliente.ClienteMitevia, CS_1000 is set and FinDiaRealizado() reports a completed end of
+ * Globales.Cliente.MITEVIA, CS_1000 is set and FinDiaRealizado() reports a completed end of
  * day. GenerarFicheroFinDiaMitevia reads the newest end-of-day id and runs the three block
  * generators, which write one file per store from grouped ticket-line queries. It then joins each
  * store's block files, behind a header, into one combined file, deletes the per-store files and
@@ -28,6 +28,7 @@ using System.Media;
 using System.Net.Mail;
 using System.Security.Cryptography;
 using GeneralIntegration;
+using AccesoDatosGenerico = GeneralIntegration.AccesoDatosGenerico;
 
 namespace RGI
 {   
@@ -46,7 +47,7 @@ namespace RGI
             {
                 // All three conditions must hold; otherwise nothing is generated and enddayok.txt
                 // is left in place.
-                if(CLIENTE_ACTUAL == Globales.Cliente.ClienteMitevia && Globales.CS_1000 && FinDiaRealizado())
+                if(CLIENTE_ACTUAL == Globales.Cliente.MITEVIA && Globales.CS_1000 && FinDiaRealizado())
                 {
                     // Per-store block files go in a subfolder of pathFicheroHex, while the
                     // combined file is deleted, copied and checked directly under pathFicheroHex.

@@ -652,7 +652,7 @@ namespace RGI
                     {
                         File.Delete(Application.StartupPath + "\\findia.ord");
                     }
-                    comunicationExportacion.ArrancarComunicacion(Comunicador.Operacion.FinDia, DataManager.ListaBalanzasRecibirVentas, false, false);
+                    comunicationExportacion.ArrancarComunicacion(Comunicador.Operacion.FIN_DIA, DataManager.ListaBalanzasRecibirVentas, false, false);
                 }
                 else
                 {
@@ -684,7 +684,7 @@ namespace RGI
             cancelandoFinDia = true;
             if (comunicationExportacion != null)
             {
-                comunicationExportacion.Comunicador.CancelarOperacion(Comunicador.Operacion.FinDia);
+                comunicationExportacion.Comunicador.CancelarOperacion(Comunicador.Operacion.FIN_DIA);
             }
         }
         #endregion

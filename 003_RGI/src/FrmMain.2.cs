@@ -49,7 +49,7 @@ namespace RGI {
                             // types by ExisteFicheroDatos, which also receives the type and
                             // regularFile. A FILE_SERVER entry is skipped while pathIncorrecto is
                             // set.
-                            if (currentFileConfig.typeFile == FileConfig.TypeDataFile.IMAGENES || currentFileConfig.typeFile == FileConfig.TypeDataFile.IMAGENES_ENVASADO) {
+                            if (currentFileConfig.typeFile == FileConfig.TypeDataFile.IMAGES || currentFileConfig.typeFile == FileConfig.TypeDataFile.IMAGENES_ENVASADO) {
                                 existenFicheros = ExisteFicheroImagenes(currentFileConfig.PATH_FILE);
                             }
                             else if (currentFileConfig.typeFile == FileConfig.TypeDataFile.FILE_SERVER && pathIncorrecto) {
@@ -761,9 +761,9 @@ namespace RGI {
                 // These flags record whether ingredient, nutrition and extra-information files are
                 // configured, so later import steps can check them without reading the design file
                 // again.
-                this.configuradoFicheroIngredientes = this.ficheroDiseniosImportacion.ConfiguradoFichero(FileConfig.TypeDataFile.INGREDIENTES);
-                this.configuradoFicheroNutricionales = this.ficheroDiseniosImportacion.ConfiguradoFichero(FileConfig.TypeDataFile.VALORES_NUTRICIONALES);
-                this.configuradoFicheroInforExtra = this.ficheroDiseniosImportacion.ConfiguradoFichero(FileConfig.TypeDataFile.INFORMACION_EXTRA);
+                this.configuradoFicheroIngredientes = this.ficheroDiseniosImportacion.ConfiguradoFichero(FileConfig.TypeDataFile.INGREDIENTS);
+                this.configuradoFicheroNutricionales = this.ficheroDiseniosImportacion.ConfiguradoFichero(FileConfig.TypeDataFile.NUTRITIONALS);
+                this.configuradoFicheroInforExtra = this.ficheroDiseniosImportacion.ConfiguradoFichero(FileConfig.TypeDataFile.EXTRA_INFORMATION);
             }
 
             // Scale status files are removed before the timers start, so no stale status from an

@@ -105,7 +105,7 @@ namespace RGI
                     
                     // The per-file log handling applies to one client only; every other client
                     // goes straight on to the results file.
-                    if (CLIENTE_ACTUAL == Globales.Cliente.Brarito)
+                    if (CLIENTE_ACTUAL == Globales.Cliente.BRARITO)
                     {
                         // The per-file log is only touched when one of the three files was
                         // processed in this run or its log already holds records.
@@ -117,11 +117,11 @@ namespace RGI
                             // already in another state keeps that state.
                             if (resulImport.ListaBalanzasSinConexion.Count > 0 || resulImport.ListaBalanzasErrones.Count > 0)//si todas las balanzas han dado error en la comunicación
                             {
-                                if (procesadoIMG && LogBrarito.FicheroIMG.Estado == EstadoFicheroBrarito.ESTADO.CORRECTO)
+                                if (procesadoIMG && LogBrarito.FicheroIMG.Estado == EstadoFicheroBrarito.ESTADO.OK)
                                     LogBrarito.FicheroIMG.Estado = EstadoFicheroBrarito.ESTADO.ERROR_COMUNICACION;
-                                if (procesadoGPO && LogBrarito.FicheroGPO.Estado == EstadoFicheroBrarito.ESTADO.CORRECTO)
+                                if (procesadoGPO && LogBrarito.FicheroGPO.Estado == EstadoFicheroBrarito.ESTADO.OK)
                                     LogBrarito.FicheroGPO.Estado = EstadoFicheroBrarito.ESTADO.ERROR_COMUNICACION;
-                                if (procesadoTEC && LogBrarito.FicheroTEC.Estado == EstadoFicheroBrarito.ESTADO.CORRECTO)
+                                if (procesadoTEC && LogBrarito.FicheroTEC.Estado == EstadoFicheroBrarito.ESTADO.OK)
                                     LogBrarito.FicheroTEC.Estado = EstadoFicheroBrarito.ESTADO.ERROR_COMUNICACION;
                             }
                             // Writes the log with the collected error lines, then resets the
@@ -172,7 +172,7 @@ namespace RGI
 
                         // Writes the per-scale results to the report and the log. The false
                         // argument marks this as a real run, not a test.
-                        MostrarResultadosComunicacion(ComunicacionesBalPC.Comunicador.Operacion.enviarImportacionModificaciones, false);
+                        MostrarResultadosComunicacion(ComunicacionesBalPC.Comunicador.Operacion.COMIENZO_DIA, false);
 
                         // The communicator is dropped only here, after the label above has read
                         // its sent-records count.
@@ -243,7 +243,7 @@ namespace RGI
                         resulEnvioDatos = (ComunicacionesBalPC.Comunicador.ResultEnvioDatos)sender;
 
                         //Mostramos los resultados
-                        MostrarResultadosComunicacion(ComunicacionesBalPC.Comunicador.Operacion.envioDatos, false);
+                        MostrarResultadosComunicacion(ComunicacionesBalPC.Comunicador.Operacion.ENVIO_DATOS, false);
 
                         //al finalizar nos ponemos a esperar nuevas operaciones
                         this.EstadoProcesoImportacion = enumEstadoProceso.ESPERANDO;
@@ -323,7 +323,7 @@ namespace RGI
                     resulEnvioFicheros = (ComunicacionesBalPC.Comunicador.ResultEnvioFicheros)sender;
 
                     //Mostramos los resultados
-                    MostrarResultadosComunicacion(ComunicacionesBalPC.Comunicador.Operacion.envioFicherosTx, false);
+                    MostrarResultadosComunicacion(ComunicacionesBalPC.Comunicador.Operacion.ENVIO_FICHEROS, false);
 
                     //al finalizar nos ponemos a esperar nuevas operaciones
                     this.EstadoProcesoImportacion = enumEstadoProceso.ESPERANDO;
@@ -478,7 +478,7 @@ namespace RGI
                         resulExport = (ComunicacionesBalPC.Comunicador.ResultRecogidaVentas)sender;
 
                         //Mostramos los resultados
-                        MostrarResultadosComunicacion(ComunicacionesBalPC.Comunicador.Operacion.recogidaVentasV2, false);
+                        MostrarResultadosComunicacion(ComunicacionesBalPC.Comunicador.Operacion.RECOGIDA_VENTAS, false);
                     }
 
                 }
@@ -553,7 +553,7 @@ namespace RGI
                             if (esExportacionContinua && this.comunicationExportacion != null)
                             {
                                 resulExport = this.comunicationExportacion.Comunicador.ResultadosRecogidaVentas;
-                                MostrarResultadosComunicacion(ComunicacionesBalPC.Comunicador.Operacion.recogidaVentasV2, true);
+                                MostrarResultadosComunicacion(ComunicacionesBalPC.Comunicador.Operacion.RECOGIDA_VENTAS, true);
                             }
 
                             LogApl.GuardaLog("(COM-E) Fin test comunicaciones balanzas");
@@ -647,7 +647,7 @@ namespace RGI
                         resulFinDia = (ComunicacionesBalPC.Comunicador.ResultFinDia)sender;
 
                         //Mostramos los resultados
-                        MostrarResultadosComunicacion(ComunicacionesBalPC.Comunicador.Operacion.findia, false);
+                        MostrarResultadosComunicacion(ComunicacionesBalPC.Comunicador.Operacion.FIN_DIA, false);
 
                         // Resetting these lets later ticks run normal sales collection again,
                         // because the tick checks finDiaAutomatico before collecting.
@@ -708,7 +708,7 @@ namespace RGI
             {
                 switch (oOperacionActual)
                 {
-                    case Comunicador.Operacion.enviarImportacionModificaciones:
+                    case Comunicador.Operacion.COMIENZO_DIA:
                         //Obtenemos los resultados
                         listaCorrectos = resulImport.ListaBalanzasCorrectos;
                         listaErrones = resulImport.ListaBalanzasErrones;
@@ -722,7 +722,7 @@ namespace RGI
                         endReport = "FIN COMIENZO DE DÍA";
 
                         break;
-                    case Comunicador.Operacion.recogidaVentasV2:
+                    case Comunicador.Operacion.RECOGIDA_VENTAS:
 
                         //Obtenemos los resultados
                         listaCorrectos = resulExport.ListaBalanzasCorrectos;
@@ -747,7 +747,7 @@ namespace RGI
                         }
                         break;
 
-                    case Comunicador.Operacion.envioFicherosTx:
+                    case Comunicador.Operacion.ENVIO_FICHEROS:
 
                         listaCorrectos = resulEnvioFicheros.ListaBalanzasCorrectos;
                         listaErrones = resulEnvioFicheros.ListaBalanzasErrones;
@@ -760,7 +760,7 @@ namespace RGI
                         endReport = "FIN ENVIO FICHEROS TX";
 
                         break;
-                    case Comunicador.Operacion.findia:
+                    case Comunicador.Operacion.FIN_DIA:
                         //Obtenemos los resultados
                         listaCorrectos = resulFinDia.ListaBalanzasCorrectos;
                         listaErrones = resulFinDia.ListaBalanzasErrones;
@@ -775,7 +775,7 @@ namespace RGI
                         endReport = "FIN FIN DE DÍA";
 
                         break;
-                    case Comunicador.Operacion.envioDatos:
+                    case Comunicador.Operacion.ENVIO_DATOS:
 
                         listaCorrectos = resulEnvioDatos.ListaBalanzasCorrectos;
                         listaErrones = resulEnvioDatos.ListaBalanzasErrones;
@@ -798,16 +798,16 @@ namespace RGI
                     // 5 correct scales and 1 unconnected scale give false.
                     if (listaCanceladas.Count == 0 && listaErrones.Count == 0 && listaSinConexion.Count == 0)
                     {
-                        if (oOperacionActual == Comunicador.Operacion.enviarImportacionModificaciones || oOperacionActual == Comunicador.Operacion.envioFicherosTx
-                            || oOperacionActual == Comunicador.Operacion.envioDatos)
+                        if (oOperacionActual == Comunicador.Operacion.COMIENZO_DIA || oOperacionActual == Comunicador.Operacion.ENVIO_FICHEROS
+                            || oOperacionActual == Comunicador.Operacion.ENVIO_DATOS)
                             this.enviadoCorrectamente = true;
                         else
                             this.recibidoCorrectamente = true;
                     }
                     else
                     {
-                        if (oOperacionActual == Comunicador.Operacion.enviarImportacionModificaciones || oOperacionActual == Comunicador.Operacion.envioFicherosTx
-                            || oOperacionActual == Comunicador.Operacion.envioDatos)
+                        if (oOperacionActual == Comunicador.Operacion.COMIENZO_DIA || oOperacionActual == Comunicador.Operacion.ENVIO_FICHEROS
+                            || oOperacionActual == Comunicador.Operacion.ENVIO_DATOS)
                             this.enviadoCorrectamente = false;
                         else
                             this.recibidoCorrectamente = false;
@@ -816,14 +816,14 @@ namespace RGI
                     // A sales collection under continuous export writes nothing to the report.
                     // Every other case writes a title, a column header, a separator and one line
                     // per scale.
-                    if (oOperacionActual != Comunicador.Operacion.recogidaVentasV2 || (oOperacionActual == Comunicador.Operacion.recogidaVentasV2 && !esExportacionContinua))
+                    if (oOperacionActual != Comunicador.Operacion.RECOGIDA_VENTAS || (oOperacionActual == Comunicador.Operacion.RECOGIDA_VENTAS && !esExportacionContinua))
                     {
                         Report.AddLineaReport(sTituloOper.ToUpper() + AccesoMensajes.ObtenerTraduccion("DosPuntos"));
 
                         sSeparadorFinTienda = string.Empty;
                         // Only the close adds the close-number column, which TextoBalanzaResultado
                         // fills when NumeroFinDia is not -1.
-                        if (oOperacionActual == Comunicador.Operacion.findia)
+                        if (oOperacionActual == Comunicador.Operacion.FIN_DIA)
                             sSeparadorFinTienda = " - " + AccesoMensajes.ObtenerTraduccion("FinDia");
 
                         Report.AddLineaReport(AccesoMensajes.ObtenerTraduccion("Tienda") + " - " + AccesoMensajes.ObtenerTraduccion("IdBalanza") + " - " + AccesoMensajes.ObtenerTraduccion("Maestra") + " - " + AccesoMensajes.ObtenerTraduccion("IpBalanza") + sSeparadorFinTienda + " -> " + AccesoMensajes.ObtenerTraduccion("Resultado"));
@@ -872,7 +872,7 @@ namespace RGI
 
                         // Sales collections get no closing line of 88 '#' and no blank line after
                         // their block.
-                        if (oOperacionActual != Comunicador.Operacion.recogidaVentasV2)
+                        if (oOperacionActual != Comunicador.Operacion.RECOGIDA_VENTAS)
                         {
                             Report.AddLineaReport(new string('#', 88), false);
                             Report.AddLineaReport(string.Empty, false);
@@ -891,7 +891,7 @@ namespace RGI
                     // same whatever the user's language.
                     LogApl.GuardaLog("(RGI-I) RESULTADO " + sTituloFichero + ":");
                     sSeparadorFinTienda = string.Empty;
-                    if (oOperacionActual == Comunicador.Operacion.findia)
+                    if (oOperacionActual == Comunicador.Operacion.FIN_DIA)
                         sSeparadorFinTienda = " - Fin día";
                     LogApl.GuardaLog("(RGI-I) Tienda - Id. balanza - Maestra - IP balanza" + sSeparadorFinTienda + " -> Resultado");
 
@@ -937,8 +937,8 @@ namespace RGI
                 }
                 else
                 {
-                    if (oOperacionActual == Comunicador.Operacion.enviarImportacionModificaciones || oOperacionActual == Comunicador.Operacion.envioFicherosTx
-                        || oOperacionActual == Comunicador.Operacion.envioDatos)
+                    if (oOperacionActual == Comunicador.Operacion.COMIENZO_DIA || oOperacionActual == Comunicador.Operacion.ENVIO_FICHEROS
+                        || oOperacionActual == Comunicador.Operacion.ENVIO_DATOS)
                         this.enviadoCorrectamente = true;
                     else
                         this.recibidoCorrectamente = true;

@@ -26,6 +26,8 @@ using FuncionesCom;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using DibalImage;
+using AccesoDatosGenerico = GeneralIntegration.AccesoDatosGenerico;
+using FuncionesComunes = GeneralIntegration.FuncionesComunes;
 using ComunicacionesCS1000 = ComunicacionesBalPC.ComunicacionesCS1000;
 
 namespace RGI
@@ -188,10 +190,10 @@ namespace RGI
                             // CS1000 scales are checked by opening a database connection at the
                             // scale's address. This branch does not break, so later scales are
                             // still checked; the TCP branch below stops at the first answer.
-                            if (balanza.TipoBalanza == Balanza.TIPO_BALANZA.CS1000)
+                            if (balanza.TipoBalanza == Balanza.TIPO_BALANZA.PC)
                             {
                                 dbConnection = AccesoDatosGenerico.CreateConnection(null);
-                                CadenaConexion cadenaConexionTemporal = ComunicacionesCS1000.Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.BALANZA, new string[] { balanza.IdEmpresa.ToString(), balanza.IdTienda.ToString(), balanza.IdBalanzaMaestra.ToString() }, true, dbConnection);
+                                CadenaConexion cadenaConexionTemporal = ComunicacionesCS1000.Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { balanza.IdEmpresa.ToString(), balanza.IdTienda.ToString(), balanza.IdBalanzaMaestra.ToString() }, true, dbConnection);
                                 // Port 0 keeps whatever port the built connection string already
                                 // holds.
                                 if (RGI.FrmMain.ComprobarConexion(balanza.DirIPBalanza, 0, cadenaConexionTemporal.ConnectionString))
@@ -762,7 +764,7 @@ namespace RGI
             bool resul = false;
             if (ficheroDiseniosImportacion != null && ficheroDiseniosImportacion.lstFileConfig.Count > 0)
                 foreach (FileConfig fConfig in ficheroDiseniosImportacion.lstFileConfig)
-                    if (fConfig.typeFile == GeneralIntegration.FileConfig.TypeDataFile.ingredientes && File.Exists(fConfig.PATH_FILE))
+                    if (fConfig.typeFile == GeneralIntegration.FileConfig.TypeDataFile.INGREDIENTS && File.Exists(fConfig.PATH_FILE))
                     {
                         resul = true;
                         break;
@@ -780,7 +782,7 @@ namespace RGI
             bool resul = false;
             if (ficheroDiseniosImportacion != null && ficheroDiseniosImportacion.lstFileConfig.Count > 0)
                 foreach (FileConfig fConfig in ficheroDiseniosImportacion.lstFileConfig)
-                    if (fConfig.typeFile == GeneralIntegration.FileConfig.TypeDataFile.nutricionales && File.Exists(fConfig.PATH_FILE))
+                    if (fConfig.typeFile == GeneralIntegration.FileConfig.TypeDataFile.NUTRITIONALS && File.Exists(fConfig.PATH_FILE))
                     {
                         resul = true;
                         break;
@@ -798,7 +800,7 @@ namespace RGI
             bool resul = false;
             if (ficheroDiseniosImportacion != null && ficheroDiseniosImportacion.lstFileConfig.Count > 0)
                 foreach (FileConfig fConfig in ficheroDiseniosImportacion.lstFileConfig)
-                    if (fConfig.typeFile == GeneralIntegration.FileConfig.TypeDataFile.infoExtra && File.Exists(fConfig.PATH_FILE))
+                    if (fConfig.typeFile == GeneralIntegration.FileConfig.TypeDataFile.EXTRA_INFORMATION && File.Exists(fConfig.PATH_FILE))
                     {
                         resul = true;
                         break;

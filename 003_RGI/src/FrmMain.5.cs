@@ -141,7 +141,7 @@ namespace RGI
                                 // dispatches on the refined type, so such a file can reach the
                                 // ingredient or retained-tare branches instead of the items
                                 // branch.
-                                if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Tormelia && tipoFichero == TypeDataFile.FicheroBasico)
+                                if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.TORMELIA && tipoFichero == TypeDataFile.ARTICLES)
                                 {
                                     //Si el cliente es Tormelia solo trabajamos con ficheros ART tipo Basico
                                     tipoFichero = DeterminarTipoFicheroTormelia(fileName);
@@ -158,13 +158,13 @@ namespace RGI
                                 // RMS files are handled entirely by TratarFicheroRMS. No
                                 // transaction is opened, no rename is done here and no send is
                                 // started before the state returns to ESPERANDO.
-                                if (tipoFichero == TypeDataFile.FicheroRMS)
+                                if (tipoFichero == TypeDataFile.RMS)
                                 {
                                     TratarFicheroRMS(fileName);
 
                                     EstadoProcesoImportacion = enumEstadoProceso.ESPERANDO;
                                 }
-                                else if ((CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Beltalix) && (Path.GetFileName(fileName).ToLower().Equals("_articus.dat")))//Si es un fichero de beltalix, _ARTICUS.DAT
+                                else if ((CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.BELTALIX) && (Path.GetFileName(fileName).ToLower().Equals("_articus.dat")))//Si es un fichero de beltalix, _ARTICUS.DAT
                                 {
                                     // This client's _articus.dat file is adapted in place and
                                     // renamed, with no transaction and no send to the scales.
@@ -192,14 +192,14 @@ namespace RGI
                                     {
                                         switch (tipoFichero)
                                         {
-                                            case (TypeDataFile.FicheroBasico):
-                                            case (TypeDataFile.FicheroOfertas):
+                                            case (TypeDataFile.ARTICLES):
+                                            case (TypeDataFile.TEMPORARYOFFERS):
                                             case (TypeDataFile.RVC):
-                                            case (TypeDataFile.FicheroImagen):
+                                            case (TypeDataFile.IMAGES):
                                             case (TypeDataFile.FicheroLogos):
-                                            case (TypeDataFile.FicheroNutricionalesSeleccion):
-                                            case (TypeDataFile.FicheroTrazabilidadClases):
-                                            case (TypeDataFile.FicheroVendedor):
+                                            case (TypeDataFile.NUTRITIONALS):
+                                            case (TypeDataFile.TRACEABILITY_CLASSES):
+                                            case (TypeDataFile.VENDORS):
                                                 // A scale list embedded in the file takes
                                                 // precedence. Only when that import returns an empty
                                                 // string is the stored selection loaded through
@@ -221,7 +221,7 @@ namespace RGI
                                         dtInsertImport = null;
                                         switch (tipoFichero)
                                         {
-                                            case (TypeDataFile.FicheroBasico):
+                                            case (TypeDataFile.ARTICLES):
                                                 // The file name and full path are kept in fields.
                                                 // The later call Result.FicheroLecturaIntegracion
                                                 // reads the path back through
@@ -243,12 +243,12 @@ namespace RGI
                                                 // a value set by an earlier file never carries over.
                                                 // The flag for names containing "talretia" is passed
                                                 // straight into InsertarArticulos below.
-                                                if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Brarito && System.IO.Path.GetFileName(fileName).ToLower().Contains("talretia"))
+                                                if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.BRARITO && System.IO.Path.GetFileName(fileName).ToLower().Contains("talretia"))
                                                     esFicheroTalretia = true;
                                                 else
                                                     esFicheroTalretia = false;
 
-                                                if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Zalreno && System.IO.Path.GetFileName(fileName).ToUpper().StartsWith("S"))
+                                                if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.ZALRENO && System.IO.Path.GetFileName(fileName).ToUpper().StartsWith("S"))
                                                     esFicheroIngredientesZalreno = true;
                                                 else
                                                     esFicheroIngredientesZalreno = false;
@@ -264,7 +264,7 @@ namespace RGI
                                                 List<Tara> lstTaraAlmacen = new List<Tara>();
                                                 List<Tara> lstTaraUVPeso = new List<Tara>();
 
-                                                if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Tormelia)
+                                                if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.TORMELIA)
                                                     LeerFicheroArtTormelia(pathFile, fileName, tipoFichero, nombreImportacion, lstAsociacionIngredienteAdicionales, lstAsociacionIngredientePreguntas, lstTaraAlmacen, lstTaraUVPeso);
                                                 else
                                                     LeerFichero(pathFile, fileName, tipoFichero, nombreImportacion);
@@ -305,7 +305,7 @@ namespace RGI
                                                     // get the same scale filter and the flag for names
                                                     // containing "talretia".
                                                     if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Ixrelix && System.IO.Path.GetFileName(fileName).ToUpper().StartsWith("ING")) // si el nombre del fichero comienza por Ing
-                                                        DataManager.InsertarArticulos(ConexionImportacion, transaction, this.ficheroDiseniosImportacion, this, TypeDataFile.Ingrediente, sqlListaBalanzasSeleccionadasDFS, esFicheroTalretia);// Uso el Ingrediente para que coma el array con el sql del balanzas
+                                                        DataManager.InsertarArticulos(ConexionImportacion, transaction, this.ficheroDiseniosImportacion, this, TypeDataFile.INGREDIENTS, sqlListaBalanzasSeleccionadasDFS, esFicheroTalretia);// Uso el Ingrediente para que coma el array con el sql del balanzas
                                                     else
                                                         DataManager.InsertarArticulos(ConexionImportacion, transaction, this.ficheroDiseniosImportacion, this, tipoFichero, sqlListaBalanzasSeleccionadasDFS, esFicheroTalretia);
 
@@ -315,7 +315,7 @@ namespace RGI
                                                     // associations. Tare lists update tares and then
                                                     // article associations. All of this runs in the same
                                                     // transaction.
-                                                    if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Tormelia)
+                                                    if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.TORMELIA)
                                                     {//Para ficheros ART tormelia actualizamos los ingredientes y los detalles de artículo
                                                         if (lstAsociacionIngredienteAdicionales.Count > 0 || lstAsociacionIngredientePreguntas.Count > 0)
                                                         {
@@ -402,7 +402,7 @@ namespace RGI
                                                 // SiNoContieneLineasPasarAEsperando. That helper
                                                 // decides from the file whether the state goes back
                                                 // to waiting.
-                                                if ((CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Tormelia)
+                                                if ((CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.TORMELIA)
                                                     && (lstAsociacionIngredienteAdicionales.Count == 0 && lstAsociacionIngredientePreguntas.Count == 0
                                                     && lstTaraAlmacen.Count == 0 && lstTaraUVPeso.Count == 0))
                                                     this.SiNoContieneLineasPasarAEsperando(fileName);
@@ -416,8 +416,8 @@ namespace RGI
                                                 this.SiNoEnvioModificacionesPasarAEsperando();
                                                 break;
 
-                                            case (TypeDataFile.Ingrediente):
-                                                if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Tormelia)
+                                            case (TypeDataFile.INGREDIENTS):
+                                                if (CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.TORMELIA)
                                                 {//Cargamos los ingredientes del fichero
                                                     // LeerFicheroIngTormelia fills these two lists and
                                                     // updates the in-memory ingredient and instruction
@@ -533,9 +533,9 @@ namespace RGI
                                             // dat_infor_conserva for the storage-rule type. Each
                                             // is written by ActualizarInformacionExtra from
                                             // lstDeleteForInsert.
-                                            case (TypeDataFile.InformacionExtra_ObservacionesArticulos)://Informacion extra Articulos
-                                            case (TypeDataFile.InformacionExtra_Fornecedor)://Informacion extra Fornecedores
-                                            case (TypeDataFile.InformacionExtra_Conservacion)://Informacion extra Normas de conservacion
+                                            case (TypeDataFile.EXTRA_INFORMATION)://Informacion extra Articulos
+                                            case (TypeDataFile.PROVIDER_INFORMATION)://Informacion extra Fornecedores
+                                            case (TypeDataFile.CONSERVA_INFORMATION)://Informacion extra Normas de conservacion
                                                 LeerFichero(pathFile, fileName, tipoFichero, nombreImportacion);
 
                                                 bool bOKLectura3 = false;
@@ -546,9 +546,9 @@ namespace RGI
                                                     if (ContieneLineasInsertar)
                                                     {
                                                         string Tabla = "dat_infor_extra";//Por defecto informacion extra articulos
-                                                        if (tipoFichero == TypeDataFile.InformacionExtra_Fornecedor)
+                                                        if (tipoFichero == TypeDataFile.PROVIDER_INFORMATION)
                                                             Tabla = "dat_infor_forn";
-                                                        else if (tipoFichero == TypeDataFile.InformacionExtra_Conservacion)
+                                                        else if (tipoFichero == TypeDataFile.CONSERVA_INFORMATION)
                                                             Tabla = "dat_infor_conserva";
 
                                                         DataManager.ActualizarInformacionExtra(ConexionImportacion, transaction, this.ficheroDiseniosImportacion.lstDeleteForInsert, this, Tabla);
@@ -563,7 +563,7 @@ namespace RGI
                                                 }
                                                 this.PasarAEsperando();
                                                 break;
-                                            case (TypeDataFile.FicheroOfertas):
+                                            case (TypeDataFile.TEMPORARYOFFERS):
                                                 LeerFichero(pathFile, fileName, tipoFichero, nombreImportacion);
                                                 // The offers file is renamed before its rows are
                                                 // written. An exception in InsertarOfertasTemporales
@@ -664,16 +664,16 @@ namespace RGI
                                                     SiNoEnvioModificacionesPasarAEsperando();
                                                 }
                                                 break;
-                                            case (TypeDataFile.FicheroImagen):
+                                            case (TypeDataFile.IMAGES):
                                             case (TypeDataFile.FicheroLogos):
-                                            case (TypeDataFile.FicheroNutricionalesSeleccion):
-                                            case (TypeDataFile.FicheroImagenCS1000):
+                                            case (TypeDataFile.NUTRITIONALS):
+                                            case (TypeDataFile.IMAGESCS1000):
                                                 // With Globales.CS_1000 off, image, logo and
                                                 // nutritional-selection files are handled one at a
                                                 // time. The shared transaction is committed empty
                                                 // and set to null first, because each image is
                                                 // stored by ProcesarImagen.
-                                                if (!CommonClasses.Globales.CS_1000 && tipoFichero != TypeDataFile.FicheroImagenCS1000)
+                                                if (!CommonClasses.Globales.CS_1000 && tipoFichero != TypeDataFile.IMAGESCS1000)
                                                 {
                                                     transaction.Commit();
                                                     transaction = null;
@@ -721,7 +721,7 @@ namespace RGI
                                                             // dat_logos_publicidad into dtIdLogosPublicidad. The
                                                             // id string is then cleared and a send is started
                                                             // with that table ready.
-                                                            if (tipoFichero == TypeDataFile.FicheroNutricionalesSeleccion)
+                                                            if (tipoFichero == TypeDataFile.NUTRITIONALS)
                                                             {
                                                                 if (!string.IsNullOrEmpty(sqlIdLogosPublicidad))
                                                                 {
@@ -757,7 +757,7 @@ namespace RGI
                                                         }
                                                     }//Fin While
                                                 }
-                                                else if (tipoFichero == TypeDataFile.FicheroImagenCS1000)
+                                                else if (tipoFichero == TypeDataFile.IMAGESCS1000)
                                                 {//Cargar ficheros de imagenes para balanzas CS1000
                                                     #region FicheroImagenes
                                                     // nConLog counts the image files read in this batch,
@@ -769,7 +769,7 @@ namespace RGI
                                                     Hashtable imageError = new Hashtable();
                                                     while (fileName != String.Empty)
                                                     {
-                                                        MostrarFicheroDetectado(pathFile, fileName, TypeDataFile.FicheroImagenCS1000);
+                                                        MostrarFicheroDetectado(pathFile, fileName, TypeDataFile.IMAGESCS1000);
 
                                                         Hashtable hashImgProccesed = new Hashtable();
                                                         // Every file is written through the same
@@ -821,7 +821,7 @@ namespace RGI
                                                     // envioImagenesPendiente is raised while that
                                                     // happens, and only then are the file transactions
                                                     // for the images sent.
-                                                    if (ENVIAR_TRANSACCIONES && CLIENTE_ACTUAL != CommonClasses.Globales.Cliente.Brarito)//ENVIO LOGOS CS1000
+                                                    if (ENVIAR_TRANSACCIONES && CLIENTE_ACTUAL != CommonClasses.Globales.Cliente.BRARITO)//ENVIO LOGOS CS1000
                                                     {
                                                         //Primero esperamos a que termin de enviar lo que le queda
                                                         envioImagenesPendiente = true;
@@ -863,9 +863,9 @@ namespace RGI
                                                         {
                                                             Result.TratarResultadosEnvioImagenes(imageError, hashComu);
                                                         }
-                                                        this.MostrarResultadosComunicacion(Operacion.Subir, false);
+                                                        this.MostrarResultadosComunicacion(Operacion.COMIENZO_DIA, false);
                                                     }
-                                                    else if (ENVIAR_TRANSACCIONES && CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Brarito)
+                                                    else if (ENVIAR_TRANSACCIONES && CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.BRARITO)
                                                     {
                                                         LogApl.GuardaLog("(RGI-I) Se procede al envio de transacciones");
                                                         cambiarTextoControl(lblEnviados, AccesoMensajes.ObtenerTraduccion("InicioEnvioLogos"));
@@ -966,7 +966,7 @@ namespace RGI
                                                     EstadoProcesoImportacion = enumEstadoProceso.ESPERANDO;
                                                 }
                                                 break;
-                                            case (TypeDataFile.FicheroUsuario)://LECTURA DE FICHEROS USUARIO
+                                            case (TypeDataFile.USERS)://LECTURA DE FICHEROS USUARIO
                                                 nombreFicheroIntegracion = System.IO.Path.GetFileName(fileName);
                                                 pathCompletoFicheroIntegracion = fileName;
                                                 // User files are tagged as a TEMPLATES import for
@@ -1104,7 +1104,7 @@ namespace RGI
                                                 }
                                                 this.EstadoProcesoImportacion = enumEstadoProceso.ESPERANDO;
                                                 break;
-                                            case (TypeDataFile.FicheroControl)://LECTURA DE FICHEROS CONTROL LESCAN
+                                            case (TypeDataFile.CONTROL_LOG)://LECTURA DE FICHEROS CONTROL LESCAN
                                                 // The control file needs nothing from the shared
                                                 // transaction, so it is committed empty first.
                                                 // ComprobarTiendaFechaIMG is then run on the folder
@@ -1236,7 +1236,7 @@ namespace RGI
                                                 }
                                                 this.EstadoProcesoImportacion = enumEstadoProceso.ESPERANDO;
                                                 break;
-                                            case TypeDataFile.FicheroTrazabilidad://Fichero de informacion de trazabilidad
+                                            case TypeDataFile.TRACEABILITY://Fichero de informacion de trazabilidad
                                                 // Traceability files have their own reader. When
                                                 // there is anything to insert or delete, the named
                                                 // lock is requested here on every such file, whether
@@ -1277,7 +1277,7 @@ namespace RGI
                                                 }
                                                 this.SiNoEnvioModificacionesPasarAEsperando();
                                                 break;
-                                            case TypeDataFile.FicheroTrazabilidadClases://<DIN_TraManejoClases>
+                                            case TypeDataFile.TRACEABILITY_CLASSES://<DIN_TraManejoClases>
                                                 LeerFichero(pathFile, fileName, tipoFichero, nombreImportacion);
 
                                                 // Here, and in the lot and salesperson branches
@@ -1305,7 +1305,7 @@ namespace RGI
                                                 this.SiNoContieneLineasPasarAEsperando(fileName);
                                                 break;
 
-                                            case TypeDataFile.FicheroLote://Fichero Multilote
+                                            case TypeDataFile.BATCHES://Fichero Multilote
                                                 LeerFichero(pathFile, fileName, tipoFichero, nombreImportacion);
 
                                                 this.RenombrarFichero(fileName, dl);
@@ -1329,7 +1329,7 @@ namespace RGI
                                                 }
                                                 this.SiNoContieneLineasPasarAEsperando(fileName);
                                                 break;
-                                            case TypeDataFile.FicheroVendedor://Fichero Vendedors
+                                            case TypeDataFile.VENDORS://Fichero Vendedors
                                                 LeerFichero(pathFile, fileName, tipoFichero, nombreImportacion);
 
                                                 this.RenombrarFichero(fileName, dl);

@@ -405,77 +405,77 @@ namespace RGI
                 string accion = AccesoMensajes.ObtenerTraduccion("DetectadoFicheroArticulos").ToUpper();
                 switch (tipoFichero)
                 {
-                    case FileConfig.TypeDataFile.RegistersFile:
+                    case FileConfig.TypeDataFile.REGISTERS:
                         accionLog += " DE REGISTROS";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadoFicheroRegistros").ToUpper();
                         break;
                     
-                    case FileConfig.TypeDataFile.IngredientsFile:
+                    case FileConfig.TypeDataFile.INGREDIENTS:
                         accionLog += " DE INGREDIENTES";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadoFicheroIngredientes").ToUpper();
                         break;
 
-                    case FileConfig.TypeDataFile.NutritionalFile:
+                    case FileConfig.TypeDataFile.NUTRITIONALS:
                         accionLog += " DE NUTRICIONALES";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadoFicheroNutricionales").ToUpper();
                         break;
 
-                    case FileConfig.TypeDataFile.ExtraArticlesFile:
+                    case FileConfig.TypeDataFile.EXTRA_INFORMATION:
                         accionLog += " DE INFORMACIÓN EXTRA";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadoFicheroInformacionExtra").ToUpper();
                         break;
 
-                    case FileConfig.TypeDataFile.ArticleTemporalOfferFile:
+                    case FileConfig.TypeDataFile.TEMPORARYOFFERS:
                         accionLog += " DE OFERTAS TEMPORALES";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadoFicheroOfertasTemporales").ToUpper();
                         break;
 
-                    case FileConfig.TypeDataFile.ImageArticleFile:
+                    case FileConfig.TypeDataFile.IMAGESARTICLE:
                         accionLog += "(RGI-I) DETECTADA LA IMAGEN DE ARTÍCULO";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadaImagen").ToUpper();
                         break;
 
-                    case FileConfig.TypeDataFile.ImageArticlePublicityFile:
+                    case FileConfig.TypeDataFile.IMAGESARTICLEADVERT:
                         accionLog += "(RGI-I) DETECTADA LA IMAGEN DE ARTÍCULO DE PUBLICIDAD";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadaImagenPublicidad").ToUpper();
                         break;
 
-                    case FileConfig.TypeDataFile.ImagePublicityFile:
+                    case FileConfig.TypeDataFile.IMAGESADVERTISING:
                         accionLog += "(RGI-I) DETECTADA LA IMAGEN DE PUBLICIDAD";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadaImagenPublicidad").ToUpper();
                         break;
 
-                    case FileConfig.TypeDataFile.ImageCS1000Fie:
+                    case FileConfig.TypeDataFile.IMAGESCS1000:
                         accionLog += "(RGI-I) DETECTADA LA IMAGEN CS1100";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadaImagenCS1000").ToUpper();
                         break;
 
-                    case FileConfig.TypeDataFile.RMSFile:
+                    case FileConfig.TypeDataFile.RMS:
                         accionLog += " RMS";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadoFicheroRMS").ToUpper();
                         break;
                     
-                    case FileConfig.TypeDataFile.WeightedFile:
+                    case FileConfig.TypeDataFile.TARES:
                         accionLog += " DE TARAS";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadoFicheroTaras").ToUpper();
                         break;
 
-                    case FileConfig.TypeDataFile.TraceabilityFile:
+                    case FileConfig.TypeDataFile.TRACEABILITY:
                         accionLog += " DE TRAZABILIDAD";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadoFicheroTrazabilidad").ToUpper();
                         break;
 
-                    case FileConfig.TypeDataFile.ClassFile:
+                    case FileConfig.TypeDataFile.TRACEABILITY_CLASSES:
                         accionLog += " DE CLASES";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadoFicheroClases").ToUpper();
                         break;
                         
-                    case FileConfig.TypeDataFile.LotFile:
+                    case FileConfig.TypeDataFile.BATCHES:
                         accionLog += " DE LOTES";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadoFicheroLotes").ToUpper();
                         break;
                         
-                    case FileConfig.TypeDataFile.SellerFile:
+                    case FileConfig.TypeDataFile.VENDORS:
                         accionLog += " DE VENDEDORES";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadoFicheroFichasVendedor").ToUpper();
                         break;
@@ -496,11 +496,11 @@ namespace RGI
                 // plain name and an explicit refresh.
                 if (CLIENTE_ACTUAL == Globales.Cliente.SABECOP)
                 {
-                    if (tipoFichero == FileConfig.TypeDataFile.IngredientsFile)
+                    if (tipoFichero == FileConfig.TypeDataFile.INGREDIENTS)
                     {
                         cambiarTextoControl(lblReadFile, AccesoMensajes.ObtenerTraduccion("ReadFile") + "(" + AccesoMensajes.ObtenerTraduccion("Ingredientes") + ") : " + Path.GetFileName(fileName)); 
                     }
-                    else if(tipoFichero == FileConfig.TypeDataFile.WeightedFile)
+                    else if(tipoFichero == FileConfig.TypeDataFile.TARES)
                     {
                         cambiarTextoControl(lblReadFile, AccesoMensajes.ObtenerTraduccion("ReadFile") + "(" + AccesoMensajes.ObtenerTraduccion("Taras") + ") : " + Path.GetFileName(fileName)); 
                     }
@@ -703,9 +703,9 @@ namespace RGI
                 // The end of this send is reported through Comunicador_EnvioDatosFinalizado.
                 this.comunicationImportacion.Comunicador.EnvioDatosFinalizado += new ComunicacionesBalPC.Comunicador.EnvioDatosFinalizadoEventHandler(Comunicador_EnvioDatosFinalizado);
                 this.comunicationImportacion.LstFicherosTX = null;
-                this.comunicationImportacion.Tabla = ComunicacionesBalPC.Comunicador.Tablas.DAT_LOGOS; 
+                this.comunicationImportacion.Tabla = ComunicacionesBalPC.Comunicador.Tablas.Logos; 
                 this.comunicationImportacion.DrDatos = drLogosPublicidad;
-                this.comunicationImportacion.ArrancarComunicacion(ComunicacionesBalPC.Comunicador.Operacion.DATA, DataManager.ListaBalanzasEnviarModificaciones, false, hayErrorProcesarIntegracion);
+                this.comunicationImportacion.ArrancarComunicacion(ComunicacionesBalPC.Comunicador.Operacion.ENVIO_DATOS, DataManager.ListaBalanzasEnviarModificaciones, false, hayErrorProcesarIntegracion);
             }
             else
             {
@@ -739,7 +739,7 @@ namespace RGI
                 this.comunicationImportacion = new ComunicationManager(this.ConexionImportacion);
                 this.comunicationImportacion.Comunicador.EnvioFicherosFinalizado += new ComunicacionesBalPC.Comunicador.EnvioFicherosFinalizadoEventHandler(Comunicador_EnvioFicherosFinalizado);
                 this.comunicationImportacion.LstFicherosTX = this.lstFicherosTx; // Asignamos la lista que contiene los fichero que queremos enviar
-                this.comunicationImportacion.ArrancarComunicacion(ComunicacionesBalPC.Comunicador.Operacion.FILE_TX, DataManager.ListaBalanzasEnviarModificaciones, false, hayErrorProcesarIntegracion);
+                this.comunicationImportacion.ArrancarComunicacion(ComunicacionesBalPC.Comunicador.Operacion.ENVIO_FICHEROS, DataManager.ListaBalanzasEnviarModificaciones, false, hayErrorProcesarIntegracion);
             }
             else
             {

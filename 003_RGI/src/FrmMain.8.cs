@@ -489,34 +489,34 @@ namespace RGI
             string tabla = "dat_articulo";
             switch (tipoFichero)
             {
-                case FileConfig.TypeDataFile.IngredienteArticulo:
+                case FileConfig.TypeDataFile.INGREDIENTS:
                     mensaje = "ingredientes ";
                     break;
-                case FileConfig.TypeDataFile.TextoInformacionArticulo:
-                case FileConfig.TypeDataFile.TextoInformacionExtraArticulo:
+                case FileConfig.TypeDataFile.NUTRITIONALS:
+                case FileConfig.TypeDataFile.EXTRA_INFORMATION:
                     mensaje = "nutricionales/información extra ";
                     break;
-                case FileConfig.TypeDataFile.OfertasTemporalesArticulo:
+                case FileConfig.TypeDataFile.TEMPORARYOFFERS:
                     mensaje = "ofertas temporales";
                     tabla = "dat_ofertas_temporales";
                     break;
-                case FileConfig.TypeDataFile.ModelosDeEtiquetaBalanza:
+                case FileConfig.TypeDataFile.TEMPLATES:
                     mensaje = "registros";
                     break;
-                case FileConfig.TypeDataFile.TarasArticulo:
+                case FileConfig.TypeDataFile.TARES:
                     mensaje = "taras ";
                     break;
-                case FileConfig.TypeDataFile.Articulo:
-                    if (CLIENTE_ACTUAL == Globales.Cliente.Tormelia)
+                case FileConfig.TypeDataFile.ARTICLES:
+                    if (CLIENTE_ACTUAL == Globales.Cliente.TORMELIA)
                     {
                         mensaje = "articulos ";
                     }
                     break;
-                case FileConfig.TypeDataFile.Elementos_Asociados:
+                case FileConfig.TypeDataFile.TRACEABILITY:
                     mensaje = "trazabilidad";
                     tabla = "dat_elem_asociado";
                     break;
-                case FileConfig.TypeDataFile.ListaVendedores:
+                case FileConfig.TypeDataFile.VENDORS:
                     mensaje = "vendedor";
                     tabla = "dat_vendedor";
                     break;
@@ -543,20 +543,20 @@ namespace RGI
                     {
                         nVinea = fileError.line.ToString("00000") + ", ";
                     }
-                    if (tipoFichero == FileConfig.TypeDataFile.ModelosDeEtiquetaBalanza)
+                    if (tipoFichero == FileConfig.TypeDataFile.TEMPLATES)
                     {
                         // Scale label model errors show the record key and value rather than a
                         // translated field name.
                         linea = AccesoMensajes.ObtenerTraduccion("ErrorLinea") + ": " + nVinea + AccesoMensajes.ObtenerTraduccion("Clave") + ": " + fileError.registerKey + ", " + AccesoMensajes.ObtenerTraduccion("Valor") + ": " + fileError.value + ", " + fileError.descriptionError;
                     }
                     else
-                        if (tipoFichero == FileConfig.TypeDataFile.TextoInformacionExtraArticulo || tipoFichero == FileConfig.TypeDataFile.TextoInformacionArticulo)
+                        if (tipoFichero == FileConfig.TypeDataFile.EXTRA_INFORMATION || tipoFichero == FileConfig.TypeDataFile.NUTRITIONALS)
                         {
                             // Information texts show the raw field name, since those names carry
                             // generated suffixes rather than table columns.
                             linea = AccesoMensajes.ObtenerTraduccion("ErrorLinea") + ": " + nVinea + fileError.name + " " + fileError.value + ", " + fileError.descriptionError;
                         }
-                        else if (tipoFichero == FileConfig.TypeDataFile.Elementos_Asociados)
+                        else if (tipoFichero == FileConfig.TypeDataFile.TRACEABILITY)
                         {
                             linea = AccesoMensajes.ObtenerTraduccion("ErrorLinea") + ": " + nVinea + fileError.name + " " + fileError.value + ", " + fileError.descriptionError;
                         }
@@ -604,7 +604,7 @@ namespace RGI
 
                         // Warnings have no special case for scale label models or associated
                         // elements, so those types use the translated table_field name.
-                        if (tipoFichero == FileConfig.TypeDataFile.TextoInformacionExtraArticulo || tipoFichero == FileConfig.TypeDataFile.TextoInformacionArticulo)
+                        if (tipoFichero == FileConfig.TypeDataFile.EXTRA_INFORMATION || tipoFichero == FileConfig.TypeDataFile.NUTRITIONALS)
                         {
                             linea = AccesoMensajes.ObtenerTraduccion("AvisoLinea") + ": " + nVinea + fileWarning.name + " " + fileWarning.value + ", " + fileWarning.descriptionWarning;
                         }
@@ -669,7 +669,7 @@ namespace RGI
                             // dlBase, for use during validation.
                             dLinea.transformationsConfig = dlBase.transformationsConfig;
                             //Comprobar error en linea 
-                            if (CLIENTE_ACTUAL == Globales.Cliente.Tormelia && tipoFichero == FileConfig.TypeDataFile.Articulo)
+                            if (CLIENTE_ACTUAL == Globales.Cliente.TORMELIA && tipoFichero == FileConfig.TypeDataFile.ARTICLES)
                             {
                                 // Validation is routed by client and file type. Tormelia article
                                 // files use their own validator, and associated-element files are
@@ -677,9 +677,9 @@ namespace RGI
                                 // receives the client and dtSeccionesEquivalentes.
                                 error = dLinea.TratarDatosLineaFicheroTormelia(ficheroDiseniosImportacion.lstError, ficheroDiseniosImportacion.lstWarning, numlinea, fileName, tipoFichero, dlBase.sectionPlusCode);
                             }
-                            else if (tipoFichero == FileConfig.TypeDataFile.Elementos_Asociados)
+                            else if (tipoFichero == FileConfig.TypeDataFile.TRACEABILITY)
                             {
-                                dLinea.typeFile = FileConfig.TypeDataFile.Elementos_Asociados;
+                                dLinea.typeFile = FileConfig.TypeDataFile.TRACEABILITY;
                                 error = dLinea.TratarDatosLineaFicheroTrazabilidad(ficheroDiseniosImportacion.lstError, ficheroDiseniosImportacion.lstWarning, numlinea, fileName, tipoFichero, dlBase.sectionPlusCode);
                             }
                             else
@@ -737,7 +737,7 @@ namespace RGI
                                     // SetModificadosArticulo therefore runs only for the first
                                     // accepted article record, and never when Globales.CS_1000 is
                                     // set.
-                                    if (!chequeadosModificados && tipoFichero == FileConfig.TypeDataFile.Articulo)
+                                    if (!chequeadosModificados && tipoFichero == FileConfig.TypeDataFile.ARTICLES)
                                     {
                                         SetModificadosArticulo(dLinea);
                                         chequeadosModificados = true;
@@ -805,7 +805,7 @@ namespace RGI
                         }
                         if (!esFicheroTalretia)
                         {
-                            if (tipoFichero == FileConfig.TypeDataFile.Articulo)
+                            if (tipoFichero == FileConfig.TypeDataFile.ARTICLES)
                             {
                                 // Article fields are rewritten in place in dLinea.listFields:
                                 // nutritional texts are validated and tabulated, logo order
@@ -847,7 +847,7 @@ namespace RGI
                                     EanScanerParte2Encontrado = true;
                                 }
                             }
-                            else if (tipoFichero == FileConfig.TypeDataFile.IngredienteArticulo)
+                            else if (tipoFichero == FileConfig.TypeDataFile.INGREDIENTS)
                             {
                                 if (Convert.ToString(campo.name).Equals("CodigoIngrediente"))
                                 {
@@ -866,7 +866,7 @@ namespace RGI
                         }
                     }
                 }
-                if (!esFicheroTalretia && tipoFichero == FileConfig.TypeDataFile.Articulo)
+                if (!esFicheroTalretia && tipoFichero == FileConfig.TypeDataFile.ARTICLES)
                 {
                     ChequearRespuestaNutricional(dtTextosNutricionales, dLinea, numlinea, fileName);
                 }

@@ -165,7 +165,7 @@ namespace RGI
             // With the flag off or no table, nothing is tracked and the result is always false.
             if (ejecutarTodasImportacionesAntesBorrarFichero && dtImportacionesCiclo != null)
             {
-                if (tipoFichero == GeneralIntegration.FileConfig.TypeDataFile.Ingredients || tipoFichero == GeneralIntegration.FileConfig.TypeDataFile.Models || tipoFichero == GeneralIntegration.FileConfig.TypeDataFile.Composition ||
+                if (tipoFichero == GeneralIntegration.FileConfig.TypeDataFile.INGREDIENTS || tipoFichero == GeneralIntegration.FileConfig.TypeDataFile.TEMPLATES || tipoFichero == GeneralIntegration.FileConfig.TypeDataFile.Composition ||
                     tipoFichero == GeneralIntegration.FileConfig.TypeDataFile.CustomerOrders ||
                     tipoFichero == GeneralIntegration.FileConfig.TypeDataFile.Other)
                 {
@@ -462,9 +462,9 @@ namespace RGI
                         fileRegularAuxLocal = string.Empty;
                     }
                 }
-                else if (tipoFichero == GeneralIntegration.FileConfig.TypeDataFile.DFViewer && CLIENTE_ACTUAL == Globales.Cliente.Zalreno)
+                else if (tipoFichero == GeneralIntegration.FileConfig.TypeDataFile.DFViewer && CLIENTE_ACTUAL == Globales.Cliente.ZALRENO)
                 {
-                    if (CLIENTE_ACTUAL != Globales.Cliente.Zalreno ||
+                    if (CLIENTE_ACTUAL != Globales.Cliente.ZALRENO ||
                         Path.GetFileName(fileRegularAuxLocal).ToUpper() == "ZALRENO.TXT")
                     {
                         fileRegularAuxLocal = string.Empty;
@@ -580,7 +580,7 @@ namespace RGI
                     {
                         break;
                     }
-                    else if (tipo == GeneralIntegration.FileConfig.TypeDataFile.Ingredients)
+                    else if (tipo == GeneralIntegration.FileConfig.TypeDataFile.INGREDIENTS)
                     {
                         // Mixing kinds in either order ends the scan with None, because one file
                         // must not be imported as both ingredients and tares.
@@ -591,7 +591,7 @@ namespace RGI
                         }
                         ingredientes = true;
                     }
-                    else if (tipo == GeneralIntegration.FileConfig.TypeDataFile.ModelTare)
+                    else if (tipo == GeneralIntegration.FileConfig.TypeDataFile.TARES)
                     {
                         if (ingredientes)
                         {
@@ -628,11 +628,11 @@ namespace RGI
                 }
                 else if (campos.Length > 13 && campos[13].TrimEnd().Length > 0)
                 {
-                    return GeneralIntegration.FileConfig.TypeDataFile.Ingredients; //ingredientes
+                    return GeneralIntegration.FileConfig.TypeDataFile.INGREDIENTS; //ingredientes
                 }
                 else if (campos.Length > 11 && campos[11].TrimEnd().Length > 0)
                 {
-                    return GeneralIntegration.FileConfig.TypeDataFile.ModelTare; //taras
+                    return GeneralIntegration.FileConfig.TypeDataFile.TARES; //taras
                 }
                 return GeneralIntegration.FileConfig.TypeDataFile.None;
             }
@@ -758,16 +758,16 @@ namespace RGI
                             {
                                 TratamientoLineaTalretia(linea, numlinea , ref dl, ref esNuevoInsert, ref numRows, fileName, ref dLinea, true, true, ref esNuevaLinea);
                             }
-                            else if (CLIENTE_ACTUAL == Globales.Cliente.Tormelia)
+                            else if (CLIENTE_ACTUAL == Globales.Cliente.TORMELIA)
                             {
                                 // TipoLineaTormelia is called for each line. Ingredient and tare
                                 // lines go into the caller's lists, and all other lines go to the
                                 // generic handler.
-                                if (TipoLineaTormelia(linea) == GeneralIntegration.FileConfig.TypeDataFile.Ingredients)// leer fichero de ingredientes
+                                if (TipoLineaTormelia(linea) == GeneralIntegration.FileConfig.TypeDataFile.INGREDIENTS)// leer fichero de ingredientes
                                 {
                                     LeerLineaIngTormelia(linea, lstInsert, lstDelete, numlinea);
                                 }
-                                else if (TipoLineaTormelia(linea) == GeneralIntegration.FileConfig.TypeDataFile.ModelTare)  // leer fichero de taras
+                                else if (TipoLineaTormelia(linea) == GeneralIntegration.FileConfig.TypeDataFile.TARES)  // leer fichero de taras
                                 {
                                     LeerLineaTaraTormelia(linea, lstTaraInsert, lstTaraDelete, numlinea);
                                 }
@@ -885,7 +885,7 @@ namespace RGI
                 fichero.Dispose();
 
                 cambiarTextoControl(lblFichero, AccesoMensajes.ObtenerTraduccion("Readed").Replace("*", numlinea.ToString()));
-                MostrarLineasError(ficheroDiseniosImportacion.lstError, ficheroDiseniosImportacion.lstWarning, GeneralIntegration.FileConfig.TypeDataFile.Ingredients, true);
+                MostrarLineasError(ficheroDiseniosImportacion.lstError, ficheroDiseniosImportacion.lstWarning, GeneralIntegration.FileConfig.TypeDataFile.INGREDIENTS, true);
             }
             catch (Exception exc)
             {

@@ -939,7 +939,7 @@ namespace RGI
                                             {
                                                 if (contenidoAux.EsLineaTotal)
                                                 {
-                                                    if (!ExportaLineaVenta(dr_linea, contenidoAux, dFileExport, Venta.enuLugar.accumulateTotalEncabezado, true))
+                                                    if (!ExportaLineaVenta(dr_linea, contenidoAux, dFileExport, Venta.enuLugar.FinDia, true))
                                                     {
                                                         contenidoAux.HayError = true;
                                                     }
@@ -951,7 +951,7 @@ namespace RGI
                                         {
                                             if (!contenidoAux.HayError)
                                             {
-                                                if (!ExportaLineaVenta(dr_linea, contenidoAux, dFileExport, Venta.enuLugar.accumulateArticleEncabezado, true))
+                                                if (!ExportaLineaVenta(dr_linea, contenidoAux, dFileExport, Venta.enuLugar.FinDiaArticulo, true))
                                                 {
                                                     contenidoAux.HayError = true;
                                                 }
@@ -1071,8 +1071,8 @@ namespace RGI
             {
                 GeneralIntegration.FileConfigExport dFileExport = ficheroExportacion.lstFileConfigExport[i];
                 if (dFileExport.listFieldsHeader.Length > 0 || dFileExport.listFieldsLine.Length > 0 || dFileExport.listFieldsPaymentMode.Length > 0 ||
-                    (dFileExport.exportRegisters != null && dFileExport.exportRegisters.Length > 0) || dFileExport.exportationFileType == GeneralIntegration.FileConfigExport.TypeExportation.BL0 ||
-                    dFileExport.exportationFileType == GeneralIntegration.FileConfigExport.TypeExportation.BL1 || dFileExport.exportationFileType == GeneralIntegration.FileConfigExport.TypeExportation.Registro_M ||
+                    (dFileExport.exportRegisters != null && dFileExport.exportRegisters.Length > 0) || dFileExport.exportationFileType == GeneralIntegration.FileConfigExport.TypeExportation.DIBALCOM_BL0 ||
+                    dFileExport.exportationFileType == GeneralIntegration.FileConfigExport.TypeExportation.DIBALCOM_BL0 || dFileExport.exportationFileType == GeneralIntegration.FileConfigExport.TypeExportation.ANIMALSTATUS_BV ||
                     CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.TORMELIA_OS)
                 {
                     resultado = true;

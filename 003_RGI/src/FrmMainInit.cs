@@ -809,7 +809,7 @@ namespace RGI
             string processedFolder = @"C:\Balanzas\IA\entrada\Procesados\";
             foreach (FileConfig fieLeerConfig in ficheroDiseniosImportacion.lstFileConfig)
             {
-                if (fieLeerConfig.typeFile == FileConfig.TypeDataFile.Imagenes)
+                if (fieLeerConfig.typeFile == FileConfig.TypeDataFile.IMAGES)
                 {
                     pathWathcher = fieLeerConfig.PATH_FILE;
                     processedFolder = fieLeerConfig.processedFolder;

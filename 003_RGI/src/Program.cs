@@ -133,7 +133,7 @@ namespace RGI
 
                             // Only ERROR and UPGRADING stop startup; any other result lets the
                             // main window open.
-                            if (resultado == UpgradeDB.Upgrade.RESULT.ERROR)
+                            if (resultado == UpgradeDB.Upgrade.RESULT.INCORRECT)
                             {
                                 salir = true;
                             }

@@ -7,6 +7,7 @@ using CommonClasses;
 using ComunicacionesBalPC.ComunicacionesL;
 using System.Data;
 using System.Globalization;
+using FuncionesComunes = GeneralIntegration.FuncionesComunes;
 
 namespace RGI
 {
@@ -93,7 +94,7 @@ namespace RGI
             {
                 if (campo.value.GetType().Name == "Byte[]")
                 {
-                    campo.value = TransformarBytesEnCadena(Balanza.TIPO_BALANZA.GENERICA, (Byte[])campo.value);
+                    campo.value = TransformarBytesEnCadena(Balanza.TIPO_BALANZA.SERIE_H, (Byte[])campo.value);
                 }
 
                 if (campo.name == "IdTipo" && this.table == "dat_articulo")
@@ -252,7 +253,7 @@ namespace RGI
                 }
                 else
                 {
-                    if (oTipoBalanza == Balanza.TIPO_BALANZA.XANDEA)
+                    if (oTipoBalanza == Balanza.TIPO_BALANZA.SERIE_L)
                     {
                         for (int i = 0; i < cadenaEnBytes.Length; i++)
                         {

@@ -243,7 +243,7 @@ namespace RGI
 
                 // The error list is shown once, after the batch has run. If the batch throws, the
                 // catch below logs the failure and the list is not shown.
-                FrmMain.MostrarLineasError(lstError, null, GeneralIntegration.FileConfig.TypeDataFile.Datos, true);
+                FrmMain.MostrarLineasError(lstError, null, GeneralIntegration.FileConfig.TypeDataFile.REGISTERS, true);
             }
             catch (Exception objError)
             {
@@ -429,7 +429,7 @@ namespace RGI
                                         // without the address, which is the form every CrearOrden
                                         // call here receives.
                                         idsBalanza_ = Convert.ToString(fila["IdEmpresa"]) + "-" + Convert.ToString(fila["IdTienda"]) + "-" + Convert.ToString(fila["IdBalanza"]);
-                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.ENVIAR_FIN_DIA_CS1000, "MASTER", idsBalanza_, "200", AccesoDatosGenerico.Connection);
+                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.FIN_DIA, "MASTER", idsBalanza_, "200", AccesoDatosGenerico.Connection);
                                         break;
                                     case OperacionSimulacion.BORRADO:
                                         // BORRADO sets the static FrmMain.EsKBBorrado flag and
@@ -438,27 +438,27 @@ namespace RGI
                                         // to findia.ord.
                                         FrmMain.EsKBBorrado = true;
                                         idsBalanza_ = Convert.ToString(fila["IdEmpresa"]) + "-" + Convert.ToString(fila["IdTienda"]) + "-" + Convert.ToString(fila["IdBalanza"]);
-                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.ENVIAR_FIN_DIA_CS1000, "MASTER", idsBalanza_, "200", AccesoDatosGenerico.Connection);
-                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.ENVIAR_ARTICULOS_CS1000, "MASTER", idsBalanza_, "200", AccesoDatosGenerico.Connection);
-                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.ENVIAR_PARAMETROS_CS1000, "MASTER", idsBalanza_, "300", AccesoDatosGenerico.Connection);
-                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.ABRIR_CANAL_VENTAS_CS1000, "MASTER", idsBalanza_, "200", AccesoDatosGenerico.Connection);
+                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.FIN_DIA, "MASTER", idsBalanza_, "200", AccesoDatosGenerico.Connection);
+                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.ENVIO_PLANTILLAS, "MASTER", idsBalanza_, "200", AccesoDatosGenerico.Connection);
+                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.REGENERAR_PLANTILLAS, "MASTER", idsBalanza_, "300", AccesoDatosGenerico.Connection);
+                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.INICIALIZACION, "MASTER", idsBalanza_, "200", AccesoDatosGenerico.Connection);
                                         break;
                                     // Each remaining case queues exactly one order for the scale.
                                     case OperacionSimulacion.LISTADO_GRAN_TOTAL:
                                         idsBalanza_ = Convert.ToString(fila["IdEmpresa"]) + "-" + Convert.ToString(fila["IdTienda"]) + "-" + Convert.ToString(fila["IdBalanza"]);
-                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.LISTADO_GRAN_TOTAL_CS1000, "MASTER", idsBalanza_, "100", AccesoDatosGenerico.Connection);
+                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.LIST_GRAN_TOTAL, "MASTER", idsBalanza_, "100", AccesoDatosGenerico.Connection);
                                         break;
                                     case OperacionSimulacion.LISTADO_VENTAS_POR_ARTICULO:
                                         idsBalanza_ = Convert.ToString(fila["IdEmpresa"]) + "-" + Convert.ToString(fila["IdTienda"]) + "-" + Convert.ToString(fila["IdBalanza"]);
-                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.LISTADO_VENTAS_POR_ARTICULO_CS1000, "MASTER", idsBalanza_, "100", AccesoDatosGenerico.Connection);
+                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.LIST_VENTAS_ARTICULO, "MASTER", idsBalanza_, "100", AccesoDatosGenerico.Connection);
                                         break;
                                     case OperacionSimulacion.REINICIAR_BALANZA:
                                         idsBalanza_ = Convert.ToString(fila["IdEmpresa"]) + "-" + Convert.ToString(fila["IdTienda"]) + "-" + Convert.ToString(fila["IdBalanza"]);
-                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.REINICIAR_CS1000, "MASTER", idsBalanza_, "1000", AccesoDatosGenerico.Connection);
+                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.REINICIAR_BALANZA, "MASTER", idsBalanza_, "1000", AccesoDatosGenerico.Connection);
                                         break;
                                     case OperacionSimulacion.APAGAR_BALANZA:
                                         idsBalanza_ = Convert.ToString(fila["IdEmpresa"]) + "-" + Convert.ToString(fila["IdTienda"]) + "-" + Convert.ToString(fila["IdBalanza"]);
-                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.APAGAR_CS1000, "MASTER", idsBalanza_, "1000", AccesoDatosGenerico.Connection);
+                                        ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.CrearOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.APAGAR_BALANZA, "MASTER", idsBalanza_, "1000", AccesoDatosGenerico.Connection);
                                         break;
                                 }
                             }

@@ -19,7 +19,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Skins;
 
 namespace Mantenimientos
 {

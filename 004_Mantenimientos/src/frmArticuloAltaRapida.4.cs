@@ -28,7 +28,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using System.Xml.Serialization;
-using DevExpress.Data.Linq.Helpers;
 using System.Linq;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Layout;

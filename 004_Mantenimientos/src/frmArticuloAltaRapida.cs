@@ -16,7 +16,6 @@ namespace Mantenimientos
     using DevExpress.Data;
     using DevExpress.LookAndFeel;
     using DevExpress.Utils;
-    using DevExpress.Utils.Menu;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.DXErrorProvider;

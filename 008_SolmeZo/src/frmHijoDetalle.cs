@@ -472,8 +472,9 @@ namespace SolmeZo
                     case "Alta":
                         // AddNew creates a pending row that only enters the table when EndEdit
                         // runs during the save. The labels mark it as operation "A" with
-                        // Modificado set to "1".
-                        bmb.AddNew();
+                        // Modificado set to "1". The new row is made the current one (Mono's BindingSource.AddNew
+                        // leaves the position where it was).
+                        bmb.Position = bmb.IndexOf(bmb.AddNew());
                         this.lblIdEmpresa.Text = Globales.IdEmpresa.ToString();
                         this.lblModificado.Text = "1";
                         this.lblOperacion.Text = "A";
@@ -493,7 +494,7 @@ namespace SolmeZo
                     case "Filtro":
                         // The pending blank row only holds the criteria typed into the bound
                         // controls. The filter path builds a RowFilter from it and never saves it.
-                        bmb.AddNew();
+                        bmb.Position = bmb.IndexOf(bmb.AddNew());
                         break;
                     case "Baja":
                         bmb.Position = filaActualPantalla;
@@ -514,6 +515,7 @@ namespace SolmeZo
                         // source row is read by index and the RejectChanges on the table leaves
                         // the new row untouched.
                         DataRowView drvOriginal = (DataRowView)bmb.AddNew();
+                        bmb.Position = bmb.IndexOf(drvOriginal);
                         DataRow drCopia = dsPantalla.Tables[tablaPantalla].Rows[filaActualPantalla];
                         dsPantalla.Tables[tablaPantalla].RejectChanges();
                         drvOriginal.BeginEdit();

@@ -1,4 +1,5 @@
 using System;
+using GarbeLor;
 using System.Data;
 using System.Drawing;
 using System.Text;

@@ -9,6 +9,7 @@
  * the grids only through Invoke.
  */
 using System;
+using GarbeLor;
 using System.Net.Sockets;
 using System.Drawing;
 using System.Collections;

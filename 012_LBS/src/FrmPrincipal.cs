@@ -8,6 +8,7 @@
  * language change runs.
  */
 using System;
+using GarbeLor;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

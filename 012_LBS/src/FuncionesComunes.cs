@@ -9,6 +9,7 @@
 #region Using
 
 using System;
+using GarbeLor;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.Runtime.InteropServices;

@@ -4,6 +4,7 @@
  * below the size limit. Archives are numbered from .1, which is always the newest.
  */
 using System;
+using GarbeLor;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;

@@ -19,7 +19,6 @@ using LN.Elementos;
 using System.Threading;
 using ComunicacionesBalPC;
 using DevExpress.XtraGrid.Views.Card;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid.Rows;

@@ -28,16 +28,12 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.Tutorials;
-using DevExpress.XtraBars.Ribbon.Customization;
 using LN;
 using LN.Designs;
 using LN.Elementos;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Card.ViewInfo;
-using DevExpress.XtraVerticalGrid.ViewInfo;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using static LN.HelpDesign;
 
 #endregion

@@ -107,7 +107,7 @@ namespace ColorAdvertisingDesigner
       /// <summary>
       /// Tipo de display con el que se trabaja. 
       /// </summary>
-      public static ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY tipoDisplay = ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_15;
+      public static ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY tipoDisplay = ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT15;
       /// <summary>
       /// PictureBox para dibujar la parte metrológica en el editor grafico, en caso de que sea necesario según el display.
       /// </summary>
@@ -142,14 +142,14 @@ namespace ColorAdvertisingDesigner
             PathTemplates = FrmImagen.PATH_TEMPLATES;
          }
          //solo para TFT12
-         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_12)
+         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT12)
          {
             pnlDial.Height = FrmPrincipal.altoMaxD900_12 + incrementoAltoD900;
             PathBackgroundImages = FrmImagen.PATH_BACKGROUND_IMAGES_TFT12;
             PathTemplates = FrmImagen.PATH_TEMPLATES_TFT12;
          }
          //solo para TFT15
-         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_15)
+         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT15)
          {
             pnlDial.Width = FrmPrincipal.anchoMaxD900_15 + incrementoAnchoD900;
             pnlDial.Height = FrmPrincipal.altoMaxD900_15 + incrementoAltoD900;
@@ -179,11 +179,11 @@ namespace ColorAdvertisingDesigner
          {
             sDisplay = Traducciones.MensajesCDA.TFT7;
          }
-         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_12)
+         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT12)
          {
             sDisplay = Traducciones.MensajesCDA.TFT12;
          }
-         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_15)
+         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT15)
          {
             sDisplay = Traducciones.MensajesCDA.TFT15;
          }
@@ -211,11 +211,11 @@ namespace ColorAdvertisingDesigner
          chkAumento.Caption = Traducciones.MensajesCDA.Zoom;
          riChkDisplayD900.Caption = Traducciones.MensajesCDA.DisplayD900;
          cpImagenesFondo.Text = Traducciones.MensajesCDA.ImagenesFondo;
-         if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_12)
+         if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT12)
          {
             cpImagenesFondo.Text += "12";
          }
-         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_15)
+         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT15)
          {
             cpImagenesFondo.Text += "15";
          }
@@ -472,7 +472,7 @@ namespace ColorAdvertisingDesigner
 
             // The stored Ancho and Alto columns are read from the bitmap AjustarTamanioStar
             // returns, not from the limits passed in.
-            Bitmap bmpStar = DibalImage.ImagePalletized.AjustarTamanioStar(bmpResul, FrmPrincipal.anchoMaxStar, FrmPrincipal.altoMaxStar);
+            Bitmap bmpStar = ImagePalettized.AjustarTamanioStar(bmpResul, FrmPrincipal.anchoMaxStar, FrmPrincipal.altoMaxStar);
             bmpStar.Save(msStar, ImageFormat.Bmp);
             pBmpStar.Value = msStar.ToArray();
             cmdSql.Parameters.Add(pBmpStar);
@@ -482,7 +482,7 @@ namespace ColorAdvertisingDesigner
             BD.AccesoDatosGenerico.AddParametro(cmdSql, "OrdenD900_12", numeroLogo);
             MySql.Data.MySqlClient.MySqlParameter pBmpD900_12 = new MySqlParameter("BmpD900_12", MySqlDbType.LongBlob);
             MemoryStream msD900_12 = new MemoryStream();
-            Bitmap bmpD900_12 = DibalImage.ImagePalletized.AjustarTamanioStar(bmpResul, FrmPrincipal.anchoMaxD900_12, FrmPrincipal.altoMaxD900_12);
+            Bitmap bmpD900_12 = ImagePalettized.AjustarTamanioStar(bmpResul, FrmPrincipal.anchoMaxD900_12, FrmPrincipal.altoMaxD900_12);
             bmpD900_12.Save(msD900_12, ImageFormat.Bmp);
             pBmpD900_12.Value = msD900_12.ToArray();
             cmdSql.Parameters.Add(pBmpD900_12);
@@ -492,7 +492,7 @@ namespace ColorAdvertisingDesigner
             BD.AccesoDatosGenerico.AddParametro(cmdSql, "OrdenD900_15", numeroLogo);
             MySql.Data.MySqlClient.MySqlParameter pBmpD900_15 = new MySqlParameter("BmpD900_15", MySqlDbType.LongBlob);
             MemoryStream msD900_15 = new MemoryStream();
-            Bitmap bmpD900_15 = DibalImage.ImagePalletized.AjustarTamanioStar(bmpResul, FrmPrincipal.anchoMaxD900_15, FrmPrincipal.altoMaxD900_15);
+            Bitmap bmpD900_15 = ImagePalettized.AjustarTamanioStar(bmpResul, FrmPrincipal.anchoMaxD900_15, FrmPrincipal.altoMaxD900_15);
             bmpD900_15.Save(msD900_15, ImageFormat.Bmp);
             pBmpD900_15.Value = msD900_15.ToArray();
             cmdSql.Parameters.Add(pBmpD900_15);
@@ -720,13 +720,13 @@ namespace ColorAdvertisingDesigner
          int anchoMax = 800;
          int altoMax = 480;
          altoParteMetrologica = ColorAdvertisingDesigner.Properties.Resources.POS_7.Height;
-         if ( tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_12)
+         if ( tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT12)
          {
             anchoMax = FrmPrincipal.anchoMaxD900_12;
             altoMax = FrmPrincipal.altoMaxD900_12;
             altoParteMetrologica = ColorAdvertisingDesigner.Properties.Resources.POS_12.Height;
          }
-         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_15)
+         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT15)
          {
             anchoMax = FrmPrincipal.anchoMaxD900_15;
             altoMax = FrmPrincipal.altoMaxD900_15;
@@ -752,11 +752,11 @@ namespace ColorAdvertisingDesigner
          if ((bool)this.chkDisplayD900.EditValue)
          {
             Bitmap bmpMetrologico = ColorAdvertisingDesigner.Properties.Resources.POS_7;
-            if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_12)
+            if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT12)
             {
                bmpMetrologico = ColorAdvertisingDesigner.Properties.Resources.POS_12;
             }
-            else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_15)
+            else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT15)
             {
                bmpMetrologico = ColorAdvertisingDesigner.Properties.Resources.POS_15;
             }
@@ -991,13 +991,13 @@ namespace ColorAdvertisingDesigner
                new Rectangle(0, 0, pnlDial.Width, pnlDial.Height));
          }
          //solo para TFT12
-         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_12)
+         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT12)
          {
             e.Graphics.DrawImage(ColorAdvertisingDesigner.Properties.Resources.base_dial_color_12,
                new Rectangle(0, 0, pnlDial.Width, pnlDial.Height));
          }
          //solo para TFT15
-         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.D900_15)
+         else if (tipoDisplay == ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY.TFT15)
          {
             e.Graphics.DrawImage(ColorAdvertisingDesigner.Properties.Resources.base_dial_color_15,
                new Rectangle(0, 0, pnlDial.Width, pnlDial.Height));

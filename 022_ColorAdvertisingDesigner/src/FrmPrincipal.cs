@@ -39,7 +39,7 @@ using DevExpress.XtraTreeList.Nodes;
 using RibbonDemos;
 using BD;
 using ComunicacionesBalPC;
-using DalbebexImage;
+using Indexando;
 using MySql.Data.MySqlClient;
 using Utilidades;
 
@@ -97,7 +97,7 @@ namespace ColorAdvertisingDesigner
 		/// Default only; CargarTipoDisplay overwrites it from the database before anything loads,
 		/// and CambiarDisplay changes it afterwards.
 		/// </summary>
-		public static Balanza.TIPO_DISPLAY tipoDisplay = Balanza.TIPO_DISPLAY.TFT_15;
+		public static Balanza.TIPO_DISPLAY tipoDisplay = Balanza.TIPO_DISPLAY.TFT15;
 		/// <summary>
 		/// Column suffix kept in step with tipoDisplay: Star for TFT_7, D900_12 for TFT_12, D900_15
 		/// for TFT_15. It is concatenated into Select filters and column names. For example, slot 5
@@ -686,7 +686,7 @@ namespace ColorAdvertisingDesigner
 			if (!modificandoDisplay && !(bool)chk7.EditValue)
 			{
 				modificandoDisplay = true;
-				if (CambiarDisplay(Balanza.TIPO_DISPLAY.TFT_7))
+				if (CambiarDisplay(Balanza.TIPO_DISPLAY.TFT7))
 				{
 					chk7.EditValue = true;
 					chk15.EditValue = false;
@@ -704,7 +704,7 @@ namespace ColorAdvertisingDesigner
 			if (!modificandoDisplay && !(bool)chk12.EditValue)
 			{
 				modificandoDisplay = true;
-				if (CambiarDisplay(Balanza.TIPO_DISPLAY.TFT_12))
+				if (CambiarDisplay(Balanza.TIPO_DISPLAY.TFT12))
 				{
 					chk12.EditValue = true;
 					chk15.EditValue = false;
@@ -722,7 +722,7 @@ namespace ColorAdvertisingDesigner
 			if (!modificandoDisplay && !(bool)chk15.EditValue)
 			{
 				modificandoDisplay = true;
-				if (CambiarDisplay(Balanza.TIPO_DISPLAY.TFT_15))
+				if (CambiarDisplay(Balanza.TIPO_DISPLAY.TFT15))
 				{
 					chk15.EditValue = true;
 					chk12.EditValue = false;
@@ -826,25 +826,25 @@ namespace ColorAdvertisingDesigner
 		{
 			var result = AccesoDatosGenerico.EjecutaScalar("select TipoDisplay from sys_seg_usuario where IdUsuario = " + idUsuarioBD);
 			if (string.IsNullOrEmpty(Convert.ToString(result)))
-				result = Balanza.TIPO_DISPLAY.TFT_15;
+				result = Balanza.TIPO_DISPLAY.TFT15;
 
 			tipoDisplay = (Balanza.TIPO_DISPLAY)result;
 			modificandoDisplay = true;
-			if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_7)
+			if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT7)
 			{
 				textoTipo = "Star";
 				chk7.EditValue = true;
 				chk12.EditValue = false;
 				chk15.EditValue = false;
 			}
-			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_12)
+			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT12)
 			{
 				textoTipo = "D900_12";
 				chk12.EditValue = true;
 				chk15.EditValue = false;
 				chk7.EditValue = false;
 			}
-			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_15)
+			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT15)
 			{
 				textoTipo = "D900_15";
 				chk15.EditValue = true;
@@ -897,11 +897,11 @@ namespace ColorAdvertisingDesigner
 		public void CargarArbolBalanzas(Balanza.TIPO_DISPLAY tipoDisplay)
 		{
 			// Any display other than TFT_12 or TFT_15 is queried as TFT_7.
-			int tipoDisp = Convert.ToInt32(Balanza.TIPO_DISPLAY.TFT_7);
-			if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_12)
-				tipoDisp = Convert.ToInt32(Balanza.TIPO_DISPLAY.TFT_12);
-			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_15)
-				tipoDisp = Convert.ToInt32(Balanza.TIPO_DISPLAY.TFT_15);
+			int tipoDisp = Convert.ToInt32(Balanza.TIPO_DISPLAY.TFT7);
+			if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT12)
+				tipoDisp = Convert.ToInt32(Balanza.TIPO_DISPLAY.TFT12);
+			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT15)
+				tipoDisp = Convert.ToInt32(Balanza.TIPO_DISPLAY.TFT15);
 
 
 			// Obtenemos las balanzas con Tradicional y el Tipo Display indicado
@@ -941,17 +941,17 @@ namespace ColorAdvertisingDesigner
 		private void CargarImagenes(bool primeraVez, bool refrescarImagenes, bool cambioDisplay)
 		{
 			string s = string.Empty;
-			if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_7)
+			if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT7)
 			{
 				textoTipo = "Star";
 				s = MensajesCDA.TFT7;
 			}
-			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_12)
+			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT12)
 			{
 				textoTipo = "D900_12";
 				s = MensajesCDA.TFT12;
 			}
-			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_15)
+			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT15)
 			{
 				textoTipo = "D900_15";
 				s = MensajesCDA.TFT15;
@@ -1077,12 +1077,12 @@ namespace ColorAdvertisingDesigner
 						// The type is the highest enum threshold BalanzaTradicional reaches,
 						// tested as KFR, then D600, then TRADICIONAL; below all three, TipoBalanza
 						// keeps its default.
-						if (n2 >= Convert.ToInt32(Balanza.TIPO_BALANZA.KFR))
-							balanza.TipoBalanza = Balanza.TIPO_BALANZA.KFR;
-						else if (n2 >= Convert.ToInt32(Balanza.TIPO_BALANZA.D600))
-							balanza.TipoBalanza = Balanza.TIPO_BALANZA.D600;
-						else if (n2 >= Convert.ToInt32(Balanza.TIPO_BALANZA.TRADICIONAL))
-							balanza.TipoBalanza = Balanza.TIPO_BALANZA.TRADICIONAL;
+						if (n2 >= Convert.ToInt32(Balanza.TIPO_BALANZA.D900))
+							balanza.TipoBalanza = Balanza.TIPO_BALANZA.D900;
+						else if (n2 >= Convert.ToInt32(Balanza.TIPO_BALANZA.SERIE_H))
+							balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H;
+						else if (n2 >= Convert.ToInt32(Balanza.TIPO_BALANZA.SERIE_L))
+							balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_L;
 
 						int tipodisp = 0;
 						int.TryParse(Convert.ToString(drBalanza["TipoDisplay"]), out tipodisp);
@@ -1377,17 +1377,17 @@ namespace ColorAdvertisingDesigner
 			btnEnviarBorradoImagenes.Text		= MensajesCDA.EnviarBorradoImagenes;
 
 			string s = string.Empty;
-			if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_7)
+			if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT7)
 			{
 				textoTipo = "Star";
 				s = MensajesCDA.TFT7;
 			}
-			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_12)
+			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT12)
 			{
 				textoTipo = "D900_12";
 				s = MensajesCDA.TFT12;
 			}
-			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_15)
+			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT15)
 			{
 				textoTipo = "D900_15";
 				s = MensajesCDA.TFT15;
@@ -1744,7 +1744,7 @@ namespace ColorAdvertisingDesigner
 			if (bmpOriginal != null)
 			{
 				Bitmap aux = bmpOriginal.Clone() as Bitmap;
-				aux = DalbebexImage.ImagePalletized.CambiarTamanioBmp(aux, new System.Drawing.Size(ancho, alto), true);
+				aux = ImagePalettized.CambiarTamanioBmp(aux, new System.Drawing.Size(ancho, alto), true);
 				bmpResultado = AjustarTamanioImagen(aux, ancho, alto);
 			}
 			return bmpResultado;
@@ -1756,7 +1756,7 @@ namespace ColorAdvertisingDesigner
 		private Bitmap AjustarTamanioImagen(Bitmap bmpOriginal, int ancho, int alto)
 		{
 			// Ajustamos el tamaño de la imagen a un multiplo de 4 (En el dispositivo Star su logo no falla al multiplo de 4)
-			DalbebexImage.ImagePalletized imagePalletized = new ImagePalletized(bmpOriginal);
+			ImagePalettized imagePalletized = new ImagePalettized(bmpOriginal);
 			imagePalletized.ConvertToIndexedImage(ancho, alto);
 			return imagePalletized.BmpPaletizado;
 		}
@@ -1768,12 +1768,12 @@ namespace ColorAdvertisingDesigner
 		public static Bitmap AjustarTamanioImagen(Bitmap bmpOriginal)
 		{
 			// Ajustamos el tamaño de la imagen a un multiplo de 4 (En el dispositivo Star su logo no falla al multiplo de 4)
-			ImagePalletized imagePalletized = new ImagePalletized(bmpOriginal);
-			if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_7)
+			ImagePalettized imagePalletized = new ImagePalettized(bmpOriginal);
+			if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT7)
 				imagePalletized.ConvertToIndexedImage(anchoMaxStar, altoMaxStar);
-			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_12)
+			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT12)
 				imagePalletized.ConvertToIndexedImage(anchoMaxD900_12, altoMaxD900_12);
-			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_15)
+			else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT15)
 				imagePalletized.ConvertToIndexedImage(anchoMaxD900_15, altoMaxD900_15);
 			return imagePalletized.BmpPaletizado;
 		}
@@ -1793,19 +1793,19 @@ namespace ColorAdvertisingDesigner
 				string camposDependiente = string.Empty;
 				int anchoMax = 0;
 				int altoMax = 0;
-				if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_7)
+				if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT7)
 				{
 					camposDependiente = "OrdenStar = ?Orden, BmpStar = ?Bmp, AnchoStar = ?Ancho, AltoStar = ?Alto, ";
 					anchoMax = FrmPrincipal.anchoMaxStar;
 					altoMax = FrmPrincipal.altoMaxStar;
 				}
-				else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_12)
+				else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT12)
 				{
 					camposDependiente = "OrdenD900_12 = ?Orden, BmpD900_12 = ?Bmp, AnchoD900_12 = ?Ancho, AltoD900_12 = ?Alto, ";
 					anchoMax = FrmPrincipal.anchoMaxD900_12;
 					altoMax = FrmPrincipal.altoMaxD900_12;
 				}
-				else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT_15)
+				else if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT15)
 				{
 					camposDependiente = "OrdenD900_15 = ?Orden, BmpD900_15 = ?Bmp, AnchoD900_15 = ?Ancho, AltoD900_15 = ?Alto, ";
 					anchoMax = FrmPrincipal.anchoMaxD900_15;
@@ -1829,7 +1829,7 @@ namespace ColorAdvertisingDesigner
 					// The stored bitmap goes through AjustarTamanioStar with the display maximum,
 					// and Ancho and Alto are taken from that result rather than from the requested
 					// size.
-					Bitmap imagenOptimizada = ImagePalletized.AjustarTamanioStar(bmpResultado, anchoMax, altoMax);
+					Bitmap imagenOptimizada = ImagePalettized.AjustarTamanioStar(bmpResultado, anchoMax, altoMax);
 					imagenOptimizada.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
 					param.Value = ms.GetBuffer();
 					comm.Parameters.Add(param);

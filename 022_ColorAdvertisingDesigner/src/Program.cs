@@ -36,7 +36,7 @@ namespace ColorAdvertisingDesigner
             // databaseUpgraded is passed by ref and not read afterwards.
             switch (Upgrade.UpgradeDatabase(ConfigurationManager.ConnectionStrings["cnnString"].ConnectionString, mensajes, ref databaseUpgraded))
             {
-                case Upgrade.RESULT.OK:
+                case Upgrade.RESULT.CORRECT:
                     FrmPrincipal f = new FrmPrincipal();
                     f.MostrarIntro();
 
@@ -73,11 +73,11 @@ namespace ColorAdvertisingDesigner
                         System.Windows.Forms.Application.Exit();
                     }
                     break;
-                case Upgrade.RESULT.ERROR:
+                case Upgrade.RESULT.INCORRECT:
                     System.Windows.Forms.Application.Exit();
                     break;
 
-                case Upgrade.RESULT.MUST_UPGRADE:
+                case Upgrade.RESULT.UPGRADING:
                     // The program exits right after this warning, without opening the designer.
                     DevExpress.XtraEditors.XtraMessageBox.Show(ColorAdvertisingDesigner.Traducciones.MensajesCDA.Actualizando, ColorAdvertisingDesigner.Traducciones.MensajesCDA.TituloMensaje, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     System.Windows.Forms.Application.Exit();

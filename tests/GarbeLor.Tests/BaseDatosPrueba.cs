@@ -13,11 +13,6 @@ public class BaseDatosPrueba : IDisposable
 {
     public const string BD = "garbelor_test";
 
-    /// <summary>
-    /// Lets MySql.Data 6.9.12 open connections to MariaDB (see stubs/MariaDbCompat).
-    /// </summary>
-    public const string INTERCEPTOR = "commandinterceptors=MariaDbCompat.Interceptor,MariaDbCompat";
-
     private static readonly string[] TABLAS =
     {
         "CREATE TABLE sys_seg_usuario (IdUsuario INT PRIMARY KEY, NombreUsuario VARCHAR(50), Password VARCHAR(100), IdPerfilSeguridad VARCHAR(50), IdMenuArranque VARCHAR(50), IdiomaVendedor VARCHAR(10), ModificarPrecios TINYINT, ModificarTiendaBalanza TINYINT, ModificarAsociaciones TINYINT, EnviarModificaciones TINYINT, PedirVentas TINYINT, FinDeDia TINYINT, Inicializacion TINYINT, EnviarFicheros TINYINT, Administrador TINYINT)",
@@ -36,7 +31,7 @@ public class BaseDatosPrueba : IDisposable
         string env = Environment.GetEnvironmentVariable("DFS_CNN");
         if (!string.IsNullOrEmpty(env))
         {
-            GarbeLor.MySqlConnectionStringBuilder cadena = new GarbeLor.MySqlConnectionStringBuilder(env + ";" + INTERCEPTOR);
+            GarbeLor.MySqlConnectionStringBuilder cadena = new GarbeLor.MySqlConnectionStringBuilder(env);
             cadena.Database = BD;
             cadena.Provider = AccesoDatosGenerico.PROVIDER_MYSQL;
             Globales.Config.CadenaConexion = cadena;

@@ -211,7 +211,7 @@ public class BasesDeDatosTests
         }
 
         string nueva = BaseDatosPrueba.BD + "_nueva";
-        string cadena = "server=" + Globales.Config.CadenaConexion.Server + ";port=" + Globales.Config.CadenaConexion.Port + ";user id=" + Globales.Config.CadenaConexion.UserID + ";password=" + Globales.Config.CadenaConexion.Password + ";database=" + nueva + ";" + BaseDatosPrueba.INTERCEPTOR;
+        string cadena = "server=" + Globales.Config.CadenaConexion.Server + ";port=" + Globales.Config.CadenaConexion.Port + ";user id=" + Globales.Config.CadenaConexion.UserID + ";password=" + Globales.Config.CadenaConexion.Password + ";database=" + nueva;
         try
         {
             IDbConnection con = FuncionesGenerales.ConectarCrearBaseDatosDFS(cadena, Globales.Config.CadenaConexion.Server, Globales.Config.CadenaConexion.Port.ToString(), nueva);

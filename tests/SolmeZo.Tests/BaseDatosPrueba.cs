@@ -48,6 +48,7 @@ public class BaseDatosPrueba : IDisposable
         Usuario usuario = new Usuario();
         usuario.CargarDatosUsuario(AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, "SELECT * FROM sys_seg_usuario WHERE NombreUsuario = 'ana'"));
         Globales.UsuarioActual = usuario;
+        System.IO.Directory.CreateDirectory(Globales.RUTA_DIRECTORIO_CONFIG.Replace('\\', System.IO.Path.DirectorySeparatorChar));
     }
 
     /// <summary>

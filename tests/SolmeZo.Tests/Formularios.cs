@@ -34,6 +34,7 @@ public class ListaPrueba : frmDetalle
         EditorIVA editor = new EditorIVA(operacion, dsDatos, da, tabla, grvDatos);
         editor.Shown += delegate
         {
+            System.IO.File.AppendAllText("/tmp/dbg.txt", "shown " + operacion + " id=" + editor.txtIdIVA.Text + " pos=" + editor.bmb?.Position + "\n");
             if (Rellenar != null)
                 Rellenar(editor);
             editor.Aceptar();
@@ -95,6 +96,7 @@ public class EditorIVA : frmHijoDetalle
 
     public void Aceptar()
     {
+        System.IO.File.AppendAllText("/tmp/dbg.txt", "aceptar id=" + txtIdIVA.Text + " pct=" + txtPorcentajeIVA.Text + " op=" + OperacionPantalla + " ins=" + (daPantalla?.InsertCommand?.CommandText) + "\n");
         btnAceptar_Click(btnAceptar, EventArgs.Empty);
         if (!IsDisposed)
             Close();
@@ -114,7 +116,7 @@ public sealed class Dialogos : IDisposable
     {
         reloj.Tick += delegate
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            foreach (System.Windows.Forms.Form f in Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
             {
                 if (!f.Modal || !f.Visible)
                     continue;

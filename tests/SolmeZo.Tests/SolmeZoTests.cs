@@ -64,3 +64,134 @@ public class ListaTests
         }
     }
 }
+
+[Collection("BD")]
+public class EditorTests
+{
+    private static int Filas(string sql)
+    {
+        return Convert.ToInt32(BaseDatosPrueba.Escalar(sql));
+    }
+
+    [Fact]
+    public void Alta_modificacion_copia_y_baja_por_el_editor_quedan_en_la_cola_de_las_balanzas()
+    {
+        ListaTests.DatosIVA();
+        using (ListaPrueba lista = ListaTests.Abrir("Select * from dat_iva WHERE IdEmpresa = 1", "dat_iva", "frmIVA"))
+        {
+            lista.Rellenar = e => { e.txtIdIVA.Text = "7"; e.txtPorcentajeIVA.Text = "5"; };
+            lista.Pulsar("btnNuevo");
+            Assert.Equal(5.0, Convert.ToDouble(BaseDatosPrueba.Escalar("SELECT PorcentajeIVA FROM dat_iva WHERE IdEmpresa = 1 AND IdIVA = 7")));
+
+            lista.Vista.FocusedRowHandle = Enumerable.Range(0, lista.Vista.RowCount).First(h => Convert.ToInt32(lista.Vista.GetRowCellValue(h, "IdIVA")) == 2);
+            lista.Rellenar = e => e.txtPorcentajeIVA.Text = "12";
+            lista.Pulsar("btnModificar");
+            Assert.Equal(12.0, Convert.ToDouble(BaseDatosPrueba.Escalar("SELECT PorcentajeIVA FROM dat_iva WHERE IdEmpresa = 1 AND IdIVA = 2")));
+
+            lista.Vista.FocusedRowHandle = Enumerable.Range(0, lista.Vista.RowCount).First(h => Convert.ToInt32(lista.Vista.GetRowCellValue(h, "IdIVA")) == 3);
+            lista.Rellenar = e => e.txtIdIVA.Text = "8";
+            lista.Pulsar("btnCopiar");
+            Assert.Equal(4.0, Convert.ToDouble(BaseDatosPrueba.Escalar("SELECT PorcentajeIVA FROM dat_iva WHERE IdEmpresa = 1 AND IdIVA = 8")));
+
+            lista.Vista.FocusedRowHandle = Enumerable.Range(0, lista.Vista.RowCount).First(h => Convert.ToInt32(lista.Vista.GetRowCellValue(h, "IdIVA")) == 1);
+            lista.Rellenar = null;
+            lista.Pulsar("btnBorrar");
+            Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_iva WHERE IdEmpresa = 1 AND IdIVA = 1"));
+
+            Assert.Equal(4, lista.Vista.RowCount);
+            Assert.Equal("7A7A2M2M8A8A1B1B", string.Concat(AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection,
+                "SELECT IdIVA, Operacion FROM dat_iva_t_b").Tables[0].Rows.Cast<DataRow>().Select(r => r[0] + "" + r[1])));
+            lista.Close();
+        }
+    }
+
+    [Fact]
+    public void Si_falla_la_cola_el_alta_se_deshace_entera()
+    {
+        ListaTests.DatosIVA();
+        using (ListaPrueba lista = ListaTests.Abrir("Select * from dat_iva WHERE IdEmpresa = 1", "dat_iva", "frmIVA"))
+        using (new Dialogos(null))
+        {
+            lista.Rellenar = e => { e.txtIdIVA.Text = "9"; e.txtPorcentajeIVA.Text = "7"; e.FallarCola = true; };
+            lista.Pulsar("btnNuevo");
+            Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_iva WHERE IdIVA = 9"));
+            Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_iva_t_b"));
+            lista.Close();
+        }
+    }
+
+    [Fact]
+    public void Oferta_temporal_nueva_toma_el_primer_numero_y_se_encola_salvo_en_serie_L()
+    {
+        ListaTests.DatosIVA();
+        BaseDatosPrueba.Ejecutar("DELETE FROM dat_ofertas_temporales; DELETE FROM dat_ofertas_temporales_t_b");
+        using (ListaPrueba lista = ListaTests.Abrir("Select * from dat_ofertas_temporales WHERE IdEmpresa = 1", "dat_ofertas_temporales", "FrmOfertasTemporales"))
+        {
+            lista.Pulsar("btnNuevo");
+            Assert.Equal("Oferta 1", BaseDatosPrueba.Escalar("SELECT NombreOfertaTemporal FROM dat_ofertas_temporales WHERE IdOfertaTemporal = 1"));
+            Assert.Equal("1A", string.Concat(AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection,
+                "SELECT IdBalanza, Operacion FROM dat_ofertas_temporales_t_b").Tables[0].Rows.Cast<DataRow>().Select(r => r[0] + "" + r[1])));
+            lista.Close();
+        }
+    }
+}
+
+[Collection("BD")]
+public class ImpresionTests
+{
+    [Fact]
+    public void Exporta_la_lista_a_pdf_xls_rtf_y_txt()
+    {
+        ListaTests.DatosIVA();
+        string dir = Path.Combine(Path.GetTempPath(), "solmezo_export");
+        Directory.CreateDirectory(dir);
+        using (ListaPrueba lista = ListaTests.Abrir("Select * from dat_iva WHERE IdEmpresa = 1", "dat_iva", "frmIVA"))
+        {
+            foreach (string formato in new[] { "Pdf", "Xls", "Rtf", "Txt" })
+            {
+                string fichero = Path.Combine(dir, "iva." + formato.ToLower());
+                File.Delete(fichero);
+                using (new Dialogos(fichero))
+                    lista.Pulsar("btn" + formato);
+                Assert.True(File.Exists(fichero), fichero);
+            }
+            lista.Close();
+        }
+        Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(dir, "iva.pdf")));
+        Assert.Contains("21", File.ReadAllText(Path.Combine(dir, "iva.txt")));
+        Assert.StartsWith(@"{\rtf1", File.ReadAllText(Path.Combine(dir, "iva.rtf")));
+        using (FileStream fs = File.OpenRead(Path.Combine(dir, "iva.xls")))
+        {
+            NPOI.HSSF.UserModel.HSSFWorkbook libro = new NPOI.HSSF.UserModel.HSSFWorkbook(fs);
+            Assert.Equal(4, libro.GetSheetAt(0).LastRowNum + 1);
+        }
+    }
+}
+
+[Collection("BD")]
+public class EnvioTests
+{
+    [Fact]
+    public void Envia_las_filas_elegidas_a_las_balanzas_marcadas_en_el_arbol()
+    {
+        ListaTests.DatosIVA();
+        using (ListaPrueba lista = ListaTests.Abrir("Select * from dat_iva WHERE IdEmpresa = 1", "dat_iva", "frmIVA"))
+        {
+            Assert.Equal("Centro", lista.Arbol.Nodes[0].Text);
+            Assert.Equal(2, lista.Arbol.Nodes[0].Nodes.Count);
+            lista.Arbol.Nodes[0].Nodes[0].Checked = true;
+            lista.Vista.ClearSelection();
+            lista.Vista.SelectRow(0);
+            lista.Vista.SelectRow(2);
+            lista.Pulsar("btnEnviar");
+
+            Assert.Equal(2, lista.FilasEnviadas.Length);
+            ComunicacionesBalPC.ComunicacionesL.Balanza balanza = lista.BalanzasEnviadas.Single();
+            Assert.Equal(1, balanza.IdBalanzaMaestra);
+            Assert.Equal("5", balanza.DireccionLogica);
+            Assert.Equal("127.0.0.5", balanza.DirIPBalanza);
+            Assert.Equal(ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H, balanza.TipoBalanza);
+            lista.Close();
+        }
+    }
+}

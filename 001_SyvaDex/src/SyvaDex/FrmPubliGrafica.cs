@@ -1,4 +1,4 @@
-/*
+﻿/*
  * Runs the scale-display advert designer: the publicidad1 canvas, a strip of scene thumbnails, a
  * property grid, a tree of stores and scales, and the database. On load, CargarIdiomas and
  * TraducirPantalla fix the UI culture first. CargarControles then registers editors for each
@@ -8,7 +8,6 @@
  * to a file, builds Balanza records from the checked tree nodes and hands them to a worker thread,
  * while a wait form shows progress.
  */
-using BidirectionalDictionary;
 using BD;
 using ComunicacionesBalPC;
 using ComunicacionesBalPC.ComunicacionesL;
@@ -22,7 +21,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraVerticalGrid.Events;
 using Imaging.Filters;
 using Indexando;
@@ -47,11 +45,6 @@ using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.Data;
 using System.Resources;
 using DevExpress.XtraVerticalGrid;
-using DevExpress.XtraVerticalGrid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
-using DevExpress.XtraBars.Ribbon.ViewInfo;
-using DevExpress.XtraEditors.ViewInfo;
-using DevExpress.XtraBars.ViewInfo;
 using DevExpress.LookAndFeel;
 using System.Linq;
 using LN;
@@ -403,14 +396,14 @@ namespace SyvaDex
             riCboEfectoTexto.Closed += new ClosedEventHandler(this.lista_Closed);
             //Tipo de letra:
             RepositoryItemComboBox riEfectoFuente = new RepositoryItemComboBox();
-            riEfectoFuente.Items.Add(LN.Fonts.Fuente.TIPO_FUENTE.F_7x11);
-            riEfectoFuente.Items.Add(LN.Fonts.Fuente.TIPO_FUENTE.F_9x14);
-            riEfectoFuente.Items.Add(LN.Fonts.Fuente.TIPO_FUENTE.F_12x17);
+            riEfectoFuente.Items.Add(BRALATRA.Fonts.Fuente.TIPO_FUENTE.F_7x11);
+            riEfectoFuente.Items.Add(BRALATRA.Fonts.Fuente.TIPO_FUENTE.F_9x14);
+            riEfectoFuente.Items.Add(BRALATRA.Fonts.Fuente.TIPO_FUENTE.F_12x17);
             riEfectoFuente.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             riEfectoFuente.SelectedValueChanged += new EventHandler(riFuente_SelectedValueChanged);
             riEfectoFuente.DrawItem += new ListBoxDrawItemEventHandler(riFuente_DrawItem);
             riEfectoFuente.CustomDisplayText += new CustomDisplayTextEventHandler(riFuente_CustomDisplayText);
-            this.pgPropiedades.DefaultEditors.Add(typeof(LN.Fonts.Fuente.TIPO_FUENTE), riEfectoFuente);
+            this.pgPropiedades.DefaultEditors.Add(typeof(BRALATRA.Fonts.Fuente.TIPO_FUENTE), riEfectoFuente);
             //Efecto escena entrada
             RepositoryItemComboBox riEfectoEntrada = new RepositoryItemComboBox();
             riEfectoEntrada.Items.Add(Escena.EFECTO_ENTRADA.DISOLUCION);
@@ -993,7 +986,7 @@ namespace SyvaDex
         }
 
         /// <summary>
-        /// Starts the send on a worker thread whose UI culture is the language stored for user 62,
+        /// Starts the send on a worker thread whose UI culture is the language stored for user 60,
         /// so text produced during the send follows that language. The scale list is copied so
         /// later changes by the caller do not reach the thread; the file list is handed over
         /// through the lstFicheros field.
@@ -1003,7 +996,7 @@ namespace SyvaDex
             this.lstFicheros = lstFicheros_;
             Thread hilo = new Thread(this.EnviarFichero);
             //Cambiamos a la cultura del idioma actual
-            hilo.CurrentUICulture = this.ObtenerCulturaIdiomaUsuario(62);
+            hilo.CurrentUICulture = this.ObtenerCulturaIdiomaUsuario(60);
             List<Balanza> lstBalanzas1 = new List<Balanza>(lstBalanzas);
             hilo.Start(lstBalanzas1);
         }
@@ -1835,6 +1828,19 @@ namespace SyvaDex
         }
 
         /// <summary>
+        /// Fin del envío (hilo del comunicador): la ventana de espera lista las balanzas correctas y
+        /// las que fallaron o no respondieron, y el usuario la cierra.
+        /// </summary>
+        private void comunicador_EnvioFicherosFinalizado(object sender, EventArgs e)
+        {
+            Comunicador.ResultEnvioFicheros resultado = (Comunicador.ResultEnvioFicheros)sender;
+            List<Balanza> erroneas = new List<Balanza>();
+            if (resultado.ListaBalanzasErrones != null) erroneas.AddRange(resultado.ListaBalanzasErrones);
+            if (resultado.ListaBalanzasSinConexion != null) erroneas.AddRange(resultado.ListaBalanzasSinConexion);
+            frmEspera?.Parar(resultado.ListaBalanzasCorrectos, erroneas);
+        }
+
+        /// <summary>
         /// The main form is disabled from btnEnviar_Click until the wait form closes, and the
         /// static reference is cleared for the next send.
         /// </summary>
@@ -1896,11 +1902,11 @@ namespace SyvaDex
                         // above 1, so one of these two always applies.
                         if (balanzaTradicional >= 20)
                         {
-                            balanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.LEO;
+                            balanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H;
                         }
                         else if (balanzaTradicional >= 1)
                         {
-                            balanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.TRADICIONAL;
+                            balanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_L;
                         }
                         balanzas.Add(balanza);
                     }

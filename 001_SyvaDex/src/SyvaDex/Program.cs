@@ -47,7 +47,7 @@ namespace SyvaDex
             
             Upgrade.RESULT upgradeResult = Upgrade.UpgradeDatabase(ConfigurationManager.ConnectionStrings["cnnString"].ConnectionString, rm, ref updated);
             
-            if (upgradeResult == Upgrade.RESULT.START)
+            if (upgradeResult == Upgrade.RESULT.CORRECT)
             {
                 // Runs only after a START result, so data access is never pointed at a database
                 // the upgrade has not accepted.
@@ -92,14 +92,14 @@ namespace SyvaDex
             }
             else
             {
-                if (upgradeResult == Upgrade.RESULT.ERROR)
+                if (upgradeResult == Upgrade.RESULT.INCORRECT)
                 {
                     // No message loop is running, so Main returns right after this call and the
                     // process ends.
                     Application.Exit();
                 }
 
-                else if (upgradeResult == Upgrade.RESULT.UDPATED)
+                else if (upgradeResult == Upgrade.RESULT.UPGRADING)
                 {
                     // The program closes after the upgrade, so the user has to start it again.
                     XtraMessageBox.Show(SyvaDex.Traducciones.MensajesPRISAVIA.Actualizando, SyvaDex.Traducciones.MensajesPRISAVIA.TituloMensaje, MessageBoxButtons.OK, MessageBoxIcon.Warning);

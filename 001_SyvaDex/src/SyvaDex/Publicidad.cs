@@ -696,7 +696,7 @@ namespace SyvaDex
                             // Letras holds the three-digit text id only until CargarTextos
                             // replaces it with the text from the T lines.
                             texto.Letras = idLogoTxt;
-                            texto.NombreFuente = (LN.Fonts.Fuente.TIPO_FUENTE)Int32.Parse(fuente);
+                            texto.NombreFuente = (BRALATRA.Fonts.Fuente.TIPO_FUENTE)Int32.Parse(fuente);
                             texto.EfectosTexto = Objetos.Texto.GetEfectos(Int32.Parse(efectos));
 
                             #region escala

@@ -305,7 +305,7 @@ namespace RGI
                                     // The marking runs for every client except the one named in
                                     // this condition, and for that client only when tipoFichero is
                                     // XML.
-                                    if (FrmMain.CLIENTE_ACTUAL != Globales.Cliente.Zalreno || (FrmMain.CLIENTE_ACTUAL == Globales.Cliente.Zalreno && tipoFichero == FileConfig.TypeDataFile.XML))
+                                    if (FrmMain.CLIENTE_ACTUAL != Globales.Cliente.ZALRENO || (FrmMain.CLIENTE_ACTUAL == Globales.Cliente.ZALRENO && tipoFichero == FileConfig.TypeDataFile.XML))
                                     {
                                         string queryBorrado = string.Empty;
 

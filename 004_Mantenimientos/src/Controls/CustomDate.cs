@@ -17,7 +17,6 @@ using DevExpress.XtraEditors.Calendar;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraScheduler;
-using DevExpress.XtraScheduler.Native.Skins;
 using Convert = System.Convert;
 
 namespace Mantenimientos.Controls

@@ -31,7 +31,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraCharts;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraEditors.Controls;
 #endregion Using

@@ -21,7 +21,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Data;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraTab;
 
 using GarbeLor;
 using Mantenimientos;

@@ -20,7 +20,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Card;
 using System.Drawing.Printing;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid.Views.Grid;
 using CreateTicket;
@@ -31,11 +30,6 @@ using System.Drawing.Drawing2D;
 
 using DevExpress.XtraEditors;
 using Mantenimientos.Listados;
-using DevExpress.XtraGauges.Core.Model;
-using DevExpress.XtraGauges.Win;
-using DevExpress.XtraGauges.Win.Gauges.Linear;
-using DevExpress.XtraGauges.Core.Base;
-using DevExpress.XtraGauges.Core.Primitive;
 using ComunicacionesBalPC;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
@@ -44,7 +38,6 @@ using System.Drawing.Imaging;
 using FuncionesCom;
 using MoveGraphLibrary;
 using SolmeZo;
-using DevExpress.XtraScheduler;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace Mantenimientos.Listados

@@ -18,7 +18,6 @@ using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Card;
 using System.Drawing.Printing;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraPrinting;
 using CreateTicket;
 using ComunicacionesBalPC;

@@ -27,10 +27,8 @@ using DevExpress.Data;
 using DevExpress.XtraGrid;
 using DevExpress.Utils;
 using System.Data.SqlClient;
-using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Grid;
 
-using DevExpress.XtraBars.Helpers;
 using System.Data.OleDb;
 
 namespace Mantenimientos.Listados

@@ -18,8 +18,6 @@ namespace Mantenimientos.Logos
     using System.IO;
     using System.Windows.Forms;
     using GarbeLor;
-    using GarbeLor.Entidades;
-    using Company;
     using DevExpress.XtraEditors;
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Columns;

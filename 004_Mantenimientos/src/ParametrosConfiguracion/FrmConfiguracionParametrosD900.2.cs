@@ -9,7 +9,6 @@
  */
 using System.Windows.Forms;
 using DevExpress.XtraLayout;
-using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using GarbeLor;

@@ -11,7 +11,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraSplashScreen;
 
 using SolmeZo;
 using DevExpress.XtraEditors.Controls;

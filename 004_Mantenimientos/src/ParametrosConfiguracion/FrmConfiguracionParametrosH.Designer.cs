@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.Data;
-using DevExpress.XtraSplashScreen;
 namespace Mantenimientos.ParametrosConfiguracion
 {
 	partial class FrmConfiguracionParametrosH

@@ -9,6 +9,7 @@
  * value fails validation.
  */
 using System;
+using GarbeLor;
 using System.Data;
 using System.Windows.Forms;
 using LBS.Controls;

@@ -9,6 +9,7 @@
  */
 using LBS;
 using System;
+using GarbeLor;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;

@@ -22,7 +22,12 @@ namespace CommonClasses
             BELTALIX = 3,
             BRARITO = 4,
             TORMELIA = 5,
-            MITEVIA = 6
+            MITEVIA = 6,
+            // Customers whose own formats RGI handles; CURRENT_CUSTOMER in RGI.exe.config holds the number.
+            ACY = 7, FOLDER = 8, TORMELIA_OS = 9, Syvonia = 10, Evnoria = 11, Briravia = 12, ZALNERIX = 13,
+            SYTANIA = 14, SABECOP = 15, Quarovia = 16, QUARIRO_DOCE = 17, PRIRONEX = 18, PRILATOR = 19,
+            PRIDATIA = 20, LANNENEX = 21, Ixrelix = 22, BrileRix = 23, Brarito_Polonia = 24, BRINELIO = 25,
+            BELTADOR = 26, ALRERIA = 27
         }
 
         public static bool PC_Chino = false;

@@ -1,4 +1,4 @@
-using CommonClasses;
+﻿using CommonClasses;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -132,7 +132,18 @@ namespace GeneralIntegration
             TRACEABILITY = 21,
             TRACEABILITY_CLASSES = 22,
             BATCHES = 23,
-            VENDORS = 24
+            VENDORS = 24,
+            // Kinds that only RGI names (customer formats, image extensions, its own lists); the
+            // designer (011) offers none of them, so they never come from LineData.xml.
+            None = -1,
+            RVC = 100, FicheroRetenidaTormelia = 101, FicheroBrarito = 102, FicheroBraritoCabecera = 103,
+            Ingrediente_Variable = 104, FicheroLogos = 105, Balanzas = 106, Composition = 107,
+            CustomerOrders = 108, DFViewer = 109, DatPtipText_InsertProductos = 110,
+            DatPtipNut_InsertProductos = 111, DatPtipInfo_InsertProductos = 112,
+            DatTaraFij_InserProductos = 113, DiseniosReg = 114, DiseniosTarifa = 115, Tarifas = 116,
+            FILE_SERVER = 117, IMAGENES_ENVASADO = 118, ImagesES = 119, Modelos_Balanza_BLS = 120,
+            Other = 121, XML = 122, bmp = 123, gif = 124, jpg = 125, png = 126, expand = 127, general = 128,
+            ArticuloAmpliado = 129
         }
 
         public enum TipoDato
@@ -160,13 +171,17 @@ namespace GeneralIntegration
             EAN_nnKKCCCEEEEE,
             EAN_nCCCCCEEEEEE,
             FLAG_UPLOAD,
-            DECIMAL_0
+            DECIMAL_0,
+            // Field kinds RGI checks for (fields with no column of their own, column types of the
+            // customer tables); the designer (011) writes none of them.
+            VIRTUAL, MemoryStream, SINRELACION, ignore, transparent, campoOperacion, datetime, nvarchar, varchar
         }
 
         public enum TypeImageImport
         {
             ARTICLE = 0,
-            ORDER = 1
+            ORDER = 1,
+            Seccion = 2
         }
         #endregion
 

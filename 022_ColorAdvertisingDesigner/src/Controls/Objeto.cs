@@ -12,7 +12,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using DibalImage;
+using Indexando;
 using ExpandableProperties;
 
 namespace ColorAdvertisingDesigner.Controls
@@ -694,9 +694,9 @@ namespace ColorAdvertisingDesigner.Controls
             }
             else if (layout == ImageLayout.Zoom)
             {
-                // Zoom draws the bitmap returned by ImagePalletized.EscalarImagen for rec's size
+                // Zoom draws the bitmap returned by ImagePalettized.EscalarImagen for rec's size
                 // at the top-left corner.
-                Bitmap imagenRes = ImagePalletized.EscalarImagen(img, rec.Width, rec.Height);
+                Bitmap imagenRes = ImagePalettized.EscalarImagen(img, rec.Width, rec.Height);
                 gr.DrawImage(imagenRes, new Point(0, 0));
             }
 

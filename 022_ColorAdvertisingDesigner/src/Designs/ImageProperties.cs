@@ -116,21 +116,21 @@ namespace ColorAdvertisingDesigner.Designs
         /// </summary>
         private void ObtenerLimites()
         {
-            if (FrmPrincipal.tipoDisplay == Balanza.TIPO_DISPLAY.STAR_BACK_LIGTH_LED)
+            if (FrmPrincipal.tipoDisplay == Balanza.TIPO_DISPLAY.TFT7)
             {
                 this.anchoMin = 50;
                 this.altoMin = 30;
                 this.anchoMax = FrmPrincipal.anchoMaxStar;
                 this.altoMax = FrmPrincipal.altoMaxStar;
             }
-            else if (FrmPrincipal.tipoDisplay == Balanza.TIPO_DISPLAY.D900_12)
+            else if (FrmPrincipal.tipoDisplay == Balanza.TIPO_DISPLAY.TFT12)
             {
                 this.anchoMin = 40;
                 this.altoMin = 30;
                 this.anchoMax = FrmPrincipal.anchoMaxD900_12;
                 this.altoMax = FrmPrincipal.altoMaxD900_12;
             }
-            else if (FrmPrincipal.tipoDisplay == Balanza.TIPO_DISPLAY.D900_15)
+            else if (FrmPrincipal.tipoDisplay == Balanza.TIPO_DISPLAY.TFT15)
             {
                 this.anchoMin = 40;
                 this.altoMin = 30;

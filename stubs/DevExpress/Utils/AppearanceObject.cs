@@ -10,7 +10,10 @@ namespace DevExpress.Utils
         public Color BackColor2 { get; set; } = Color.Empty;
         public Color ForeColor { get; set; } = Color.Empty;
         public Color BorderColor { get; set; } = Color.Empty;
-        public Font Font { get; set; }
+        private Font font;
+        /// <summary>The font to draw with (the default font until one is set).</summary>
+        public Font Font { get => font ?? DefaultFont; set => font = value; }
+        public static Font DefaultFont { get; } = new Font("Tahoma", 8.25f);
         public Image Image { get; set; }
         public LinearGradientMode GradientMode { get; set; }
         public AppearanceOptions Options { get; } = new AppearanceOptions();

@@ -35,6 +35,7 @@ namespace DevExpress.XtraEditors
         public bool IsModified { get; set; }
         public string ErrorText { get; set; } = "";
         public bool ReadOnly { get => Properties.ReadOnly; set => Properties.ReadOnly = value; }
+        public object MenuManager { get; set; }
 
         /// <summary>The value; setting it asks EditValueChanging (which may cancel), shows the text and raises EditValueChanged.</summary>
         [Bindable(true)]

@@ -18,6 +18,11 @@ namespace DevExpress.XtraEditors
         public bool Collapsed { get => Panel1Collapsed || Panel2Collapsed; set { if (fijo == SplitFixedPanel.Panel2) Panel2Collapsed = value; else Panel1Collapsed = value; } }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public string Text { get => base.Text; set => base.Text = value; }
+
+        public SplitContainerControl() { SplitterWidth = CreateContainerInfo().TamanioSeparador; }
+
+        /// <summary>The layout information of the control; a derived class may give another splitter size.</summary>
+        protected virtual DevExpress.XtraEditors.ViewInfo.SplitContainerViewInfo CreateContainerInfo() => new DevExpress.XtraEditors.ViewInfo.SplitContainerViewInfo(this);
     }
 
     public enum SplitFixedPanel { None, Panel1, Panel2 }

@@ -157,6 +157,8 @@ namespace DevExpress.XtraGrid
             moviendo = true;
             try
             {
+                // A DataGridView takes no rows while it has no columns.
+                if (Tabla.Columns.Count == 0) filas = 0;
                 if (Tabla.RowCount != filas) { Tabla.RowCount = 0; Tabla.RowCount = filas; }
                 foreach (DataGridViewColumn col in Tabla.Columns)
                     col.HeaderCell.SortGlyphDirection = col.Tag is GridColumn c && c.SortOrder != DevExpress.Data.ColumnSortOrder.None
@@ -237,7 +239,7 @@ namespace DevExpress.XtraGrid
             DataGridViewCellStyle estilo = Tabla.Rows[e.RowIndex].DefaultCellStyle;
             estilo.BackColor = a.BackColor;
             estilo.ForeColor = a.ForeColor;
-            estilo.Font = a.Font;
+            estilo.Font = a.Font == AppearanceObject.DefaultFont ? null : a.Font;
         }
 
         private void Tabla_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)

@@ -1,4 +1,5 @@
 // Stand-in for DevExpress.XtraPrinting.LinkBase (DevExpress is not served): builds a printable document (rows, header/footer, images) in a PrintingSystem.
+using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -20,6 +21,9 @@ namespace DevExpress.XtraPrinting
         public List<Image> Images { get; } = new List<Image>();
         internal TablaExportable Documento { get; private set; }
 
+        /// <summary>Raised while the document is built, to draw the report header's texts.</summary>
+        public event CreateAreaEventHandler CreateReportHeaderArea;
+
         /// <summary>The rows this link prints (the component's rows for a component link).</summary>
         internal virtual TablaExportable Contenido() => new TablaExportable();
 
@@ -35,6 +39,12 @@ namespace DevExpress.XtraPrinting
             {
                 t.TextosSuperiores = hf.Header.Textos(); t.FuenteSuperior = hf.Header.Font;
                 t.TextosInferiores = hf.Footer.Textos(); t.FuenteInferior = hf.Footer.Font;
+            }
+            if (CreateReportHeaderArea != null)
+            {
+                BrickGraphics g = new BrickGraphics(ps);
+                CreateReportHeaderArea(this, new CreateAreaEventArgs(g));
+                t.TextosSuperiores[1] = string.Join("\n", new[] { t.TextosSuperiores[1] }.Concat(g.Textos).Where(x => !string.IsNullOrEmpty(x)));
             }
             t.Imagenes.AddRange(Images);
             if (Margins == null) Margins = ps.PageSettings.Margins;

@@ -15,7 +15,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using LN.Fonts;
+using BRALATRA.Fonts;
 
 #endregion
 

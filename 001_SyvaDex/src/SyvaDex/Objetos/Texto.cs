@@ -63,7 +63,7 @@ namespace SyvaDex.Objetos
         /// <summary>
         /// Fuente a emplear para representar la cadena de texto.
         /// </summary>
-        private LN.Fonts.Fuente fuente;
+        private BRALATRA.Fonts.Fuente fuente;
 
         /// <summary>
         /// Indice de este objeto de texto.
@@ -384,15 +384,15 @@ namespace SyvaDex.Objetos
         [DescriptionAttribute("InfoFuente")]
         [BrowsableAttribute(true)]
         [CategoryAttribute("Varios")]
-        public virtual LN.Fonts.Fuente.TIPO_FUENTE NombreFuente
+        public virtual BRALATRA.Fonts.Fuente.TIPO_FUENTE NombreFuente
         {
             get { return fuente.TipoFuente; }
             set 
             {
                 // A new font is built at 1×1 magnification with the current Factor; the panel is
                 // scaled below by multiplying.
-                fuente = new LN.Fonts.Fuente(value.ToString(), 
-                    LN.Fonts.Fuente.MAGNIFICACION.M_1x1, this.Factor);
+                fuente = new BRALATRA.Fonts.Fuente(value.ToString(), 
+                    BRALATRA.Fonts.Fuente.MAGNIFICACION.M_1x1, this.Factor);
 
                 Size size = fuente.MeasureString(texto);
                 this.Width = size.Width;
@@ -558,9 +558,9 @@ namespace SyvaDex.Objetos
             : base(Objeto.TIPO.TEXTO, factor_)
         {
             // Configurar la fuente
-            fuente = new LN.Fonts.Fuente(
-                LN.Fonts.Fuente.TIPO_FUENTE.F_7x11.ToString(), 
-                LN.Fonts.Fuente.MAGNIFICACION.M_1x1, this.Factor);
+            fuente = new BRALATRA.Fonts.Fuente(
+                BRALATRA.Fonts.Fuente.TIPO_FUENTE.F_7x11.ToString(), 
+                BRALATRA.Fonts.Fuente.MAGNIFICACION.M_1x1, this.Factor);
             // The initial size is the measured string, without the Factor multiplication that
             // NombreFuente applies.
             this.Size = fuente.MeasureString(texto);

@@ -10,6 +10,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         public string Name { get; set; } = "";
         public bool ReadOnly { get; set; }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+        public bool AllowFocused { get; set; } = true;
         public bool AutoHeight { get; set; } = true;
         public string NullText { get; set; } = "";
         public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;

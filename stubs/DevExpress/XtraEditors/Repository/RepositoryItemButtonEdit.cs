@@ -6,5 +6,10 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
         public TextEditStyles TextEditStyle { get; set; } = TextEditStyles.Standard;
+        public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
+        public event ButtonPressedEventHandler ButtonClick;
+        public event ButtonPressedEventHandler ButtonPressed;
+        /// <summary>Presses a button, as a click on it does.</summary>
+        public void PulsarBoton(EditorButton b) { var e = new ButtonPressedEventArgs(b); ButtonPressed?.Invoke(OwnerEdit ?? (object)this, e); ButtonClick?.Invoke(OwnerEdit ?? (object)this, e); }
     }
 }

@@ -11,6 +11,9 @@ namespace DevExpress.XtraEditors.Repository
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
         public char SeparatorChar { get; set; } = ',';
         public bool SelectAllItemVisible { get; set; } = true;
+        public object DataSource { get; set; }
+        public string DisplayMember { get; set; } = "";
+        public string ValueMember { get; set; } = "";
 
         protected override string TextoDe(object valor)
         {

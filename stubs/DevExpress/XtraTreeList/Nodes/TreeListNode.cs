@@ -8,6 +8,9 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode() { }
         public TreeListNode(string text) : base(text) { }
         public TreeListNode ParentNode => Parent as TreeListNode;
-        public bool HasChildren => Nodes.Count > 0;
+        /// <summary>True when the node has children or was marked as having them (the expand button shows).</summary>
+        public bool HasChildren { get => Nodes.Count > 0 || conHijos; set => conHijos = value; }
+        private bool conHijos;
+        public int SelectImageIndex { get => SelectedImageIndex; set => SelectedImageIndex = value; }
     }
 }

@@ -44,7 +44,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if ((f.ApplyToRow || f.Column == columna) && f.Column != null && f.Cumple(GetRowCellValue(rowHandle, f.Column)))
                 {
-                    if (f.Appearance.Options.UseFont || f.Appearance.Font != null) a.Font = f.Appearance.Font;
+                    if (f.Appearance.Options.UseFont) a.Font = f.Appearance.Font;
                     if (!f.Appearance.ForeColor.IsEmpty) a.ForeColor = f.Appearance.ForeColor;
                     if (!f.Appearance.BackColor.IsEmpty) a.BackColor = f.Appearance.BackColor;
                 }

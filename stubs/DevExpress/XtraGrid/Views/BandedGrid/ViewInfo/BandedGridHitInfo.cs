@@ -1,0 +1,11 @@
+// Stand-in for DevExpress.XtraGrid.Views.BandedGrid.ViewInfo.BandedGridHitInfo (DevExpress is not served): the grid hit info with the band at the point.
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
+{
+    public class BandedGridHitInfo : GridHitInfo
+    {
+        public GridBand Band { get; internal set; }
+        public bool InBandPanel => Band != null;
+    }
+}

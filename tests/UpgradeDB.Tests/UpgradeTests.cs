@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using UpgradeDB;
+using Xunit;
+
+public class UpgradeTests
+{
+    private static readonly string Guion = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SYS_DATOS_DFS.SQL");
+
+    [Fact]
+    public void El_arranque_lleva_la_base_de_la_version_101_a_la_174_con_copia_previa_y_despues_la_deja_igual()
+    {
+        string bd = Servidor.NombreNuevo("t8_upg");
+        string copias = Path.Combine(Application.StartupPath, "BackupBD");
+        try
+        {
+            Servidor.Cargar(bd, Guion);
+
+            var r = Usuario.ArrancarPrograma(bd);
+
+            Assert.Equal(Upgrade.RESULT.CORRECT, r.Valor);
+            Assert.True(r.Marca);
+            Assert.Equal(2, r.Mensajes.Count);        // the two questions, both answered Yes
+            Assert.Null(r.ErrorVentana);
+            Assert.Equal("174", Convert.ToString(Servidor.Escalar(bd, "SELECT Version FROM sys_version WHERE Id=1")));
+            Assert.Equal("0", Convert.ToString(Servidor.Escalar(bd, "SELECT Actualizando FROM sys_version WHERE Id=1")));
+            Assert.Equal("1", Convert.ToString(Servidor.Escalar(bd, "SELECT Ok FROM sys_registra_version WHERE Descripcion='VERSION 101 TO 174'")));
+            // what the last step creates, and the trigger of the price steps
+            Assert.Equal("1", Convert.ToString(Servidor.Escalar(bd, "SELECT COUNT(*) FROM information_schema.tables WHERE table_schema=DATABASE() AND table_name='dat_programacion_backup'")));
+            Assert.Equal("1", Convert.ToString(Servidor.Escalar(bd, "SELECT COUNT(*) FROM information_schema.triggers WHERE trigger_schema=DATABASE() AND trigger_name='ChangePrice'")));
+            // the backup of the version-101 database was taken first
+            var copia = Directory.GetFiles(copias, bd + "_*.sql").Single();
+            Assert.Contains("INSERT INTO `sys_version` VALUES (1,101", File.ReadAllText(copia));
+
+            var otra = Usuario.ArrancarPrograma(bd);
+
+            Assert.Equal(Upgrade.RESULT.CORRECT, otra.Valor);
+            Assert.Empty(otra.Mensajes);
+            Assert.Single(Directory.GetFiles(copias, bd + "_*.sql"));
+            Assert.Equal("1", Convert.ToString(Servidor.Escalar(bd, "SELECT COUNT(*) FROM sys_registra_version")));
+        }
+        finally
+        {
+            Servidor.Borrar(bd);
+            if (Directory.Exists(copias))
+                foreach (var f in Directory.GetFiles(copias, bd + "_*.sql")) File.Delete(f);
+        }
+    }
+
+    [Fact]
+    public void Una_base_sin_las_columnas_marca_se_rechaza_sin_tocarla()
+    {
+        string bd = Servidor.NombreNuevo("t8_marca");
+        try
+        {
+            Servidor.Ejecutar("CREATE DATABASE `" + bd + "`");
+            Servidor.Escalar(bd, "CREATE TABLE sys_version (Id int PRIMARY KEY, Version int); INSERT INTO sys_version VALUES (1, 101); CREATE TABLE dat_articulo (IdArticulo int)");
+
+            var r = Usuario.ArrancarPrograma(bd);
+
+            Assert.Equal(Upgrade.RESULT.INCORRECT, r.Valor);
+            Assert.False(r.Marca);
+            Assert.Contains("not a LANLAREL database", Assert.Single(r.Mensajes));
+            Assert.Equal("101", Convert.ToString(Servidor.Escalar(bd, "SELECT Version FROM sys_version WHERE Id=1")));
+        }
+        finally { Servidor.Borrar(bd); }
+    }
+
+    [Fact]
+    public void Un_paso_que_falla_se_informa_y_la_version_no_cambia()
+    {
+        string bd = Servidor.NombreNuevo("t8_fallo");
+        try
+        {
+            // at 173 but without the security tables that step 173 to 174 fills
+            Servidor.Ejecutar("CREATE DATABASE `" + bd + "`");
+            Servidor.Escalar(bd, "CREATE TABLE sys_version (Id int PRIMARY KEY, Version int); INSERT INTO sys_version VALUES (1, 173); " +
+                                 "CREATE TABLE sys_registra_version (Id int AUTO_INCREMENT PRIMARY KEY, Descripcion varchar(255), Ok tinyint(1)); " +
+                                 "CREATE TABLE dat_articulo (IdArticulo int, MinutosCaducidad int)");
+
+            var r = Usuario.ArrancarPrograma(bd);
+
+            Assert.Equal(Upgrade.RESULT.INCORRECT, r.Valor);
+            Assert.Contains("sys_seg_perfil", r.ErrorVentana);
+            Assert.Equal("173", Convert.ToString(Servidor.Escalar(bd, "SELECT Version FROM sys_version WHERE Id=1")));
+            Assert.Equal("0", Convert.ToString(Servidor.Escalar(bd, "SELECT Ok FROM sys_registra_version WHERE Descripcion='VERSION 173 TO 174'")));
+            Assert.Equal("0", Convert.ToString(Servidor.Escalar(bd, "SELECT Actualizando FROM sys_version WHERE Id=1")));
+        }
+        finally
+        {
+            Servidor.Borrar(bd);
+            var copias = Path.Combine(Application.StartupPath, "BackupBD");
+            if (Directory.Exists(copias))
+                foreach (var f in Directory.GetFiles(copias, bd + "_*.sql")) File.Delete(f);
+        }
+    }
+}
