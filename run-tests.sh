@@ -11,12 +11,14 @@ if [ -z "${DISPLAY:-}" ]; then
   Xvfb :97 -screen 0 1024x768x24 >/dev/null 2>&1 & XVFB=$!
   export DISPLAY=:97; sleep 1
 fi
-runner=$(ls "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+# The runner is copied beside each test assembly, so that Application.StartupPath is the test folder.
+runner=$(dirname "$(ls "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)")
 rm -rf tests/results; mkdir -p tests/results
 status=0
 for proj in $(grep -o 'tests[\\/][A-Za-z0-9.]*Tests[\\/][A-Za-z0-9.]*\.csproj' Suite.sln | tr '\\' '/'); do
   name=$(basename "$proj" .csproj)
-  (cd "tests/bin/$name" && timeout 1200 mono "$runner" "$name.dll" -noshadow -parallel none \
+  find "$runner" -maxdepth 1 -type f -exec cp -n {} "tests/bin/$name/" \;
+  (cd "tests/bin/$name" && timeout 1200 mono xunit.console.exe "$name.dll" -noshadow -parallel none \
      -xml "../../results/$name.xml") || status=1
 done
 python3 - <<'PY'

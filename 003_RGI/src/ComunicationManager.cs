@@ -22,6 +22,7 @@ using System.Diagnostics;
 using GeneralIntegration;
 using FuncionesCom;
 using AccesoDatosGenerico = GeneralIntegration.AccesoDatosGenerico;
+using CustomMessageBox = GarbeLor.CustomMessageBox;
 
 namespace RGI
 {

@@ -757,7 +757,7 @@ namespace RGI
 
             // Without the DFS_MTT licence, only scales of the single store in
             // Globales.idTiendaMono are queued.
-            if (!FuncionesComunes.EstadoLicencia("DFS_MTT"))
+            if (!FuncionesComunes.EstadoLicencia("DFS_MTT", false))
             {
                 sqlInsert += " and A.IdTienda= " + Globales.idTiendaMono;
             }
@@ -796,7 +796,7 @@ namespace RGI
                     + "CURRENT_TIMESTAMP() FROM dat_param_clase D inner join dat_balanza A ON D.IdEmpresa = A.IdEmpresa "
                     + "WHERE D.Modificado = 1 AND A.Operacion<>'B'";
 
-            if (!FuncionesComunes.EstadoLicencia("DFS_MTT"))
+            if (!FuncionesComunes.EstadoLicencia("DFS_MTT", false))
             {
                 sqlInsert += " and A.IdTienda= " + Globales.idTiendaMono;
             }

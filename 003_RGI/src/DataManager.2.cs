@@ -116,7 +116,7 @@ namespace RGI {
 
                     string sqlCommand = @"set global max_allowed_packet=8589934592;";
                     string ConexionString = "server=localhost;database=" + conexion.Database + ";user id=root;Password=PASSWORD_PLACEHOLDER;connection timeout=10000;port=3306";
-                    IDbConnection connection = null;
+                    MySql.Data.MySqlClient.MySqlConnection connection = null;
                     try {
                         connection = new MySql.Data.MySqlClient.MySqlConnection(ConexionString);
                         MySql.Data.MySqlClient.MySqlCommand comand = new MySql.Data.MySqlClient.MySqlCommand();

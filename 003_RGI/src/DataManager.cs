@@ -203,7 +203,7 @@ namespace RGI
                     bool asignarGrupoTecla = false;
 
                     //Si no es fichero Dallalor, comprueba las asignaciones de sus grupos
-                    if (!esFicheroDallalor && dtCamposNoInsertar.Rows.Count > 0)
+                    if (!esFicheroArtbalia && dtCamposNoInsertar.Rows.Count > 0)
                     {
                         DataRow[] rowsImport = form.dtInsertImport.Select("CamposNoInsertar = '" + dtCamposNoInsertar.Rows[0]["CamposNoInsertar"] + "'");
 
@@ -471,7 +471,7 @@ namespace RGI
                                                                     }
                                                                 }
 
-                                                                if (!esFicheroDallalor)
+                                                                if (!esFicheroArtbalia)
                                                                 {
                                                                     // Cogemos los Códigos Ingredientes
                                                                     if ("CodigoIngrediente1".Equals(campo.name)) { CodigoIngrediente1 = campo.value; }
@@ -577,7 +577,7 @@ namespace RGI
                                                             IdGrupoArticulo = campo.value;
                                                         }
                                                     }
-                                                    else if (!esFicheroDallalor)
+                                                    else if (!esFicheroArtbalia)
                                                     {
                                                         if ("Cantidad1_1".Equals(campo.name)) { Cantidad1_1 = campo.value; }
                                                         else if ("Cantidad2_1".Equals(campo.name)) { Cantidad2_1 = campo.value; }
@@ -662,7 +662,7 @@ namespace RGI
 
                                 if (!lstSecciones.Contains(idSeccion)) { lstSecciones.Add(idSeccion); }
 
-                                if (!esFicheroDallalor)
+                                if (!esFicheroArtbalia)
                                 {
                                     string[] listaUnidosaGuardar = null;
                                     //Unimos los precios y unidad medida junto con grupos y grupos de precio
@@ -840,7 +840,7 @@ namespace RGI
                         CrearSeccionesArticulo(cm, conexion, transaccion, lstSecciones);
 
                         //Si no es fichero Dallalor
-                        if (!esFicheroDallalor)
+                        if (!esFicheroArtbalia)
                         {
                             CrearGruposArticulo(cm, conexion, transaccion, lstGruposArticuloNuevos, dtDatosGrupoArticulo, insertarGruposPorPrecio, insertarGruposPorTecla, FrmMain.PathCompletoFicheroIntegracion);
 

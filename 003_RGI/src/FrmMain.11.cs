@@ -1210,7 +1210,7 @@ namespace RGI
                 if (hiloPingExport.ThreadState == ThreadState.Running)
                     return;
             }
-            CultureInfo idiomaAcceso = GeneralIntegration.FuncionesComunes.ObtenerCulturaIdiomaUsuario();
+            CultureInfo idiomaAcceso = GeneralIntegration.FuncionesComunes.ObtenerCulturaIdiomaUsuario(62);
             hiloPingExport = new Thread(new ThreadStart(PingExport));
             hiloPingExport.CurrentUICulture = idiomaAcceso;
             hiloPingExport.Start();

@@ -27,6 +27,7 @@ using CommonClasses;
 using GeneralIntegration;
 using ComunicacionesBalPC;
 using ComunicacionesL = ComunicacionesBalPC.ComunicacionesL;
+using TimeOutSocket = FuncionesCom.TimeOutSocket;
 
 namespace RGI
 {

@@ -260,7 +260,7 @@ namespace RGI
 			// TratarDatosLineaVenta formats the row into strLinea for the given part of the sale
 			// (lugar), using the client and the section equivalence table. If it fails, nothing is
 			// written and false is returned.
-			if (dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, lugar, fila, ref strLinea, CLIENTE_ACTUAL, dtSeccionesEquivalentes))
+			if (dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, lugar, fila, out strLinea, CLIENTE_ACTUAL, dtSeccionesEquivalentes))
 			{
 				// When addAhora is false, AddLineaFichero may hold the line in a buffer instead of
 				// writing it immediately. A write failure turns into a false result here.
@@ -304,7 +304,7 @@ namespace RGI
 				strPathFichero = dFileExport.PATH_FILE;
 			}
 			
-			if (dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, lugar, fila, ref strLinea, CLIENTE_ACTUAL, dtSeccionesEquivalentes))
+			if (dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, lugar, fila, out strLinea, CLIENTE_ACTUAL, dtSeccionesEquivalentes))
 			{
 				if (!AddLineaFichero(ficheroExportacion.lstError, strLinea, strPathFichero, filaContenido.NombreFicheroExportacion, filaContenido.IdCarpetaFtpLocal, addAhora))
 				{
@@ -403,7 +403,7 @@ namespace RGI
 
 			// The call with a null sub-lot formats the lot's own line. The loop below adds one
 			// line for each LoteMultilote in ListaLotes, reusing textoLinea for each.
-			if (dFileExport.TratarDatosTrazabilidad(ficheroExportacion.lstError, lote, ref textoLinea, null))
+			if (dFileExport.TratarDatosTrazabilidad(ficheroExportacion.lstError, lote, out textoLinea, null))
 			{				
 				if (!AddLineaFichero(ficheroExportacion.lstError, dFileExport.PATH_FILE, NombreFicheroExportacion, textoLinea))
 				{
@@ -416,7 +416,7 @@ namespace RGI
 
 						// A sub-lot that fails to format is skipped without changing resultado;
 						// only write failures make the result false.
-						if (dFileExport.TratarDatosTrazabilidad(ficheroExportacion.lstError, lote, ref textoLinea, loteSub))
+						if (dFileExport.TratarDatosTrazabilidad(ficheroExportacion.lstError, lote, out textoLinea, loteSub))
 						{
 
 							if (!AddLineaFichero(ficheroExportacion.lstError, dFileExport.PATH_FILE, NombreFicheroExportacion, textoLinea))
@@ -464,11 +464,11 @@ namespace RGI
 			// and NUMEROCONSECUTIVO.
 			if (esFinDia)
 			{
-				resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.NombreFicheroFinDia, fila, ref parteFecha);
+				resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.NombreFicheroFinDia, fila, out parteFecha);
 			}
 			else
 			{
-				resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.NombreFichero, fila, ref parteFecha);
+				resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.NombreFichero, fila, out parteFecha);
 			}
 
 			if (resultado)
@@ -476,11 +476,11 @@ namespace RGI
 				//Obtenemos el numero consecutivo del dia
 				if (esFinDia)
 				{
-					resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.ExtensionFicheroFinDia, fila, ref parteConsecutivo);
+					resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.ExtensionFicheroFinDia, fila, out parteConsecutivo);
 				}
 				else
 				{
-					resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.ExtensionFichero, fila, ref parteConsecutivo);
+					resultado = dFileExport.TratarDatosLineaVenta(ficheroExportacion.lstError, Venta.enuLugar.ExtensionFichero, fila, out parteConsecutivo);
 				}
 
 				if (resultado)

@@ -29,6 +29,7 @@ using System.Windows.Forms;
 using System.Globalization;
 using GeneralIntegration;
 using AccesoDatosGenerico = GeneralIntegration.AccesoDatosGenerico;
+using CustomMessageBox = GarbeLor.CustomMessageBox;
 
 namespace RGI
 {

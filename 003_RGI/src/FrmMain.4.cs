@@ -47,7 +47,7 @@ namespace RGI
             try
             {
                 IDbConnection conexion;
-                FuncionesCom.MySqlConnectionStringBuilder builder = new FuncionesCom.MySqlConnectionStringBuilder(sCadenaConexion);
+                GarbeLor.MySqlConnectionStringBuilder builder = new GarbeLor.MySqlConnectionStringBuilder(sCadenaConexion);
                 // The provider is read before the key is removed, because it picks the connection
                 // class in the switch below.
                 string proveedor = builder.Provider;
@@ -166,12 +166,12 @@ namespace RGI
 
                                     // A matching status counts as recovered without a ping, and
                                     // the break stops checking the other scales.
-                                    if (estadoBalanza == (int)Balanza.EstadoBalanza.PC_SON_IGUALES)
+                                    if (estadoBalanza == (int)ComunicacionesBalPC.Comunicador.EstadoBalanza.RECIBIENDO)
                                     {
                                         encontradaBalanza = true;
                                         break;
                                     }
-                                    else if (estadoBalanza == (int)Balanza.EstadoBalanza.EN_IMPORTACION)
+                                    else if (estadoBalanza == (int)ComunicacionesBalPC.Comunicador.EstadoBalanza.TESTEANDO)
                                         continue;
                                 }
                                 catch 

@@ -643,7 +643,7 @@ namespace RGI
                                                     // error list, so later result files report this
                                                     // file's parse errors.
                                                     this.ficheroDiseniosImportacion.lstError = tx.lstError;
-                                                    if ((this.CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Briravia && CommonClasses.Globales.CS_1000) && esKBBorrado==false)
+                                                    if ((CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.Briravia && CommonClasses.Globales.CS_1000) && esKBBorrado==false)
                                                     {
                                                         ComunicacionesBalPC.ComunicacionesL.ComienzoDeDia.CrearOrdenRegeneracionPlantilla = true;
                                                     }
@@ -1006,7 +1006,7 @@ namespace RGI
                                                 DateTime dttemp;
                                                 dttemp = new DateTime();
 
-                                                if (nombreFichero.Substring(3, 4).Equals(this.LogBrarito.CodTienda))//Comprobar si el fichero es de la tienda del cliente
+                                                if (nombreFichero.Substring(3, 4).Equals(LogBrarito.CodTienda))//Comprobar si el fichero es de la tienda del cliente
                                                 {
                                                     try
                                                     {
@@ -1068,7 +1068,7 @@ namespace RGI
                                                 DateTime dttempC;
                                                 dttempC = new DateTime();
 
-                                                if (nombreFicheroC.Substring(3, 4).Equals(this.LogBrarito.CodTienda))//Comprobar si el fichero es de la tienda del cliente
+                                                if (nombreFicheroC.Substring(3, 4).Equals(LogBrarito.CodTienda))//Comprobar si el fichero es de la tienda del cliente
                                                 {
                                                     try
                                                     {
@@ -1120,7 +1120,7 @@ namespace RGI
                                                 // store-code and date positions as the data files. A
                                                 // control file from another store is passed to
                                                 // NoProcesado with the CRT log entry.
-                                                if (nombreFichero.Substring(3, 4).Equals(this.LogBrarito.CodTienda))//Comprobar si el fichero es de la tienda del cliente
+                                                if (nombreFichero.Substring(3, 4).Equals(LogBrarito.CodTienda))//Comprobar si el fichero es de la tienda del cliente
                                                 {
                                                     try
                                                     {
@@ -1192,7 +1192,7 @@ namespace RGI
                                                             {
                                                                 if (!this.hayImagenesBrarito)
                                                                 {
-                                                                    this.LogBrarito.NombreCRT = this.lstFicherosCRT[i].ToUpper().Substring(fileName.LastIndexOf('\\') + 1);
+                                                                    LogBrarito.NombreCRT = this.lstFicherosCRT[i].ToUpper().Substring(fileName.LastIndexOf('\\') + 1);
                                                                     this.LeerFicheroControlBrarito(lstFicherosCRT[i], dl);
                                                                     this.RenombrarFichero(lstFicherosCRT[i].ToUpper(), dl);
                                                                 }

@@ -647,7 +647,7 @@ namespace RGI
                     bool error = false;
                     bool adelante = true;
                     //devuelve un diseño con los datos de línea cargados
-                    FileConfig dLinea = FileConfig.CargarDatosLineaFichero(linea, elemLinea, ref dlBase, ref error, numlinea, fileName, ref adelante, this.existeFlagCargarLinea, ref ficheroDiseniosImportacion, clinea);
+                    FileConfig dLinea = FileConfig.CargarDatosLineaFichero(linea, elemLinea, ref dlBase, out error, numlinea, fileName, ref adelante, this.existeFlagCargarLinea, ref ficheroDiseniosImportacion, clinea);
                     // CargarDatosLineaFichero reports a load failure through error and can clear
                     // adelante to skip the record. Either one stops processing here, but the
                     // record is still counted below.

@@ -205,10 +205,11 @@ namespace RGI
                 }
                 #endregion
                 #region Guardar cambios
-                // Modified mode writes only the changed settings. RefreshSection drops the cached
+                // Full mode writes every section back (on Mono, Modified and Minimal drop the
+                // sections that did not change). RefreshSection drops the cached
                 // appSettings; without it, ConfigurationManager.AppSettings would keep returning
                 // the pre-upgrade values for the rest of the process.
-                oConfiguracion.Save(ConfigurationSaveMode.Modified);
+                oConfiguracion.Save(ConfigurationSaveMode.Full);
                 ConfigurationManager.RefreshSection("appSettings");
                 #endregion
             }

@@ -127,15 +127,15 @@ namespace Mantenimientos
                         // The column value is compared as text with the enum's integer value, so
                         // an enum value of 3 matches a column holding "3". A model that matches
                         // none of the three branches leaves frmNuevo null, and no dialog opens.
-                        if (Convert.ToString(dr["IdModeloBalanza"]) == Convert.ToInt32(Balanza.TIPO_BALANZA.RAMSA_AP_35).ToString())
+                        if (Convert.ToString(dr["IdModeloBalanza"]) == Convert.ToInt32(Balanza.TIPO_BALANZA.SERIE_L).ToString())
                         {
                             frmNuevo = new FrmConfiguracionL(operacion, dsDatos, da, tabla, grvDatos);
                         }
-                        else if (Convert.ToString(dr["IdModeloBalanza"]) == Convert.ToInt32(Balanza.TIPO_BALANZA.DINI_ARGEO_HOP).ToString())
+                        else if (Convert.ToString(dr["IdModeloBalanza"]) == Convert.ToInt32(Balanza.TIPO_BALANZA.SERIE_H).ToString())
                         {
                             frmNuevo = new FrmConfiguracionParametrosH(operacion, dsDatos, da, tabla, grvDatos);
                         }
-                        else if (Convert.ToString(dr["IdModeloBalanza"]) == Convert.ToInt32(Balanza.TIPO_BALANZA.TOLEDO_D900).ToString())
+                        else if (Convert.ToString(dr["IdModeloBalanza"]) == Convert.ToInt32(Balanza.TIPO_BALANZA.D900).ToString())
                         {
                             frmNuevo = new FrmConfiguracionParametrosD900(operacion, dsDatos, da, tabla, grvDatos);
 
@@ -146,11 +146,11 @@ namespace Mantenimientos
 					break;
 
                 case "FrmPublicidadAlfanumerica":
-                    frmNuevo = new Mantenimientos.FrmPublicidadAlfanumerica(operacion, dsDatos, da, tabla, grvDatos);
+                    frmNuevo = new Mantenimientos.Publicidad.FrmPublicidadAlfanumerica(operacion, dsDatos, da, tabla, grvDatos);
                     break;
 
                 case "FrmPublicidadGrafica":
-                     frmNuevo = new Mantenimientos.FrmPublicidadGrafica(operacion, dsDatos, da, tabla, grvDatos);
+                     frmNuevo = new Mantenimientos.Publicidad.FrmPublicidadGrafica(operacion, dsDatos, da, tabla, grvDatos);
                     break;
 				
 				case "frmSeccion":

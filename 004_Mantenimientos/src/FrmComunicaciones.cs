@@ -24,6 +24,7 @@ using ComunicacionesBalPC;
 using DevExpress.XtraGrid.Columns;
 using GarbeLor;
 using ComunicacionesBalPC.ComunicacionesL;
+using frmEspera = GarbeLor.frmEspera;
 
 namespace Mantenimientos
 {
@@ -381,83 +382,83 @@ namespace Mantenimientos
                     switch (tabla)
                     {
                         //Usa el proceso normal de Envío de datos
-                        case Comunicador.Tablas.dat_articulo_t_b:
+                        case Comunicador.Tablas.Articulos:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Items.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_ItemsUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_trazabilidad_envasado:
+                        case Comunicador.Tablas.Animales:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Traceability.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_TraceabilityUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_mensajes:
+                        case Comunicador.Tablas.Mensajes:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Messages.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_MessagesUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_clientes_video:
+                        case Comunicador.Tablas.Clientes:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Customers.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_CustomersUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_seccion:
+                        case Comunicador.Tablas.Secciones:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Sections.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_Sections.bck";
                             break;
-                        case Comunicador.Tablas.dat_recetas:
+                        case Comunicador.Tablas.Recetas:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Recipe.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_Recipe.bck";
                             break;
-                        case Comunicador.Tablas.dat_preguntas_valoracion:
+                        case Comunicador.Tablas.PreguntasNutricionales:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_NutritionalsQuestions.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_NutritionalsQuestions.bck";
                             break;
-                        case Comunicador.Tablas.dat_balanza_seguridad:
+                        case Comunicador.Tablas.PasswordsBalanza:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_ScalePasswords.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_ScalePasswordsUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_macro:
+                        case Comunicador.Tablas.Macros:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Macros.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_MacrosUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_numerador_ticket:
+                        case Comunicador.Tablas.NumeroTicket:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_TicketNumber.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_TicketNumberUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_logos:
+                        case Comunicador.Tablas.Logos:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Logos.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_LogosUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_impuesto:
+                        case Comunicador.Tablas.IVAs:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_VAT.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_VATUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_tara:
+                        case Comunicador.Tablas.Taras:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Tares.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_TaresUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_moneda:
+                        case Comunicador.Tablas.Divisas:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Currency.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_CurrencyUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_codigo_barras:
+                        case Comunicador.Tablas.CodigoBarras:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Barcode.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_BarcodeUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_puntos_fidelizacion:
+                        case Comunicador.Tablas.PuntosFidelidad:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_LoyaltyPoints.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_LoyaltyPointsUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_ofertas:
+                        case Comunicador.Tablas.OfertasTemporales:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_TemporaryOffer.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_TemporaryOfferUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_proveedor:
+                        case Comunicador.Tablas.Vendedores:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Vendors.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_VendorsUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_configuracion:
+                        case Comunicador.Tablas.Configuracion:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_Config.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_ConfigUSB.bck";
                             break;
-                        case Comunicador.Tablas.dat_modo_pago:
+                        case Comunicador.Tablas.ModosPago:
                             Comunicador.RutaOffline = strCarpetaTx + "\\TX_PaymentModes.txt";
                             Comunicador.RutaOfflineUSB = strCarpetaTx + "\\TX_PaymentModesUSB.bck";
                             break;
@@ -1275,26 +1276,26 @@ namespace Mantenimientos
                 switch (oOperacionActual)
                 {
                     case Operacion.COMIENZO_DIA:
-                        oComunicador.CancelarOperacion(Comunicador.Operacion.COMIENZODIA);
+                        oComunicador.CancelarOperacion(Comunicador.Operacion.COMIENZO_DIA);
                         break;
                     case Operacion.ENVIOS_ESPECIFICOS:
-                        oComunicador.CancelarOperacion(Comunicador.Operacion.ENVIODATOS);
+                        oComunicador.CancelarOperacion(Comunicador.Operacion.ENVIO_DATOS);
                         break;
                     case Operacion.FIN_DIA:
-                        oComunicador.CancelarOperacion(Comunicador.Operacion.FINDIA);
+                        oComunicador.CancelarOperacion(Comunicador.Operacion.FIN_DIA);
                         break;
                     case Operacion.INICIALIZACION:
-                        oComunicador.CancelarOperacion(Comunicador.Operacion.INICIALIZAR);
+                        oComunicador.CancelarOperacion(Comunicador.Operacion.INICIALIZACION);
                         break;
                     case Operacion.RECOGIDA_VENTAS:
                     case Operacion.RECOGIDA_VENTAS_CONTINUA:
-                        oComunicador.CancelarOperacion(Comunicador.Operacion.RECOGIDAVENTAS);
+                        oComunicador.CancelarOperacion(Comunicador.Operacion.RECOGIDA_VENTAS);
                         break;
                     case Operacion.ENVIO_FICHEROTX:
-                        oComunicador.CancelarOperacion(Comunicador.Operacion.ENVIOFICHEROTX);
+                        oComunicador.CancelarOperacion(Comunicador.Operacion.ENVIO_FICHEROS);
                         break;
                     case Operacion.RECOGIDA_DATOS:
-                        oComunicador.CancelarOperacion(Comunicador.Operacion.RECOGERDATOS);
+                        oComunicador.CancelarOperacion(Comunicador.Operacion.RECOGIDA_DATOS);
                         break;
                 }
             }
@@ -1684,7 +1685,7 @@ namespace Mantenimientos
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             switch (tabla)
             {
-                case Comunicador.Tablas.dat_macro:
+                case Comunicador.Tablas.Macros:
                     sb.Append("delete from dat_macro_t_b where ");
                     foreach (Balanza oBalanza in list)
                     {
@@ -1699,7 +1700,7 @@ namespace Mantenimientos
                     //Borrar los 3 últimos caracteres
                     sb = sb.Remove(sb.Length - 3, 3);
                     break;
-                case Comunicador.Tablas.dat_articulo_t_b:
+                case Comunicador.Tablas.Articulos:
                     sb.Append("delete from dat_articulo_t_b where ");
                     foreach (Balanza oBalanza in list)
                     {
@@ -1714,7 +1715,7 @@ namespace Mantenimientos
                     //Borrar los 3 últimos caracteres
                     sb = sb.Remove(sb.Length - 3, 3);
                     break;
-                case Comunicador.Tablas.dat_mensajes:
+                case Comunicador.Tablas.Mensajes:
                     // Each message row carries its own target scale. It is marked only when one of
                     // the successful scales matches it on company, shop and master id.
                     foreach (DataRow oDr in drDatos)
@@ -1791,7 +1792,7 @@ namespace Mantenimientos
                             }
                         }
                     }
-                    else if (oOperacion == Comunicador.Operacion.COMIENZODIA && iEstado == (int)Comunicador.Estados.GESTIONANDOMODIFICACIONES && txtListaRegistros.Visible)
+                    else if (oOperacion == Comunicador.Operacion.COMIENZO_DIA && iEstado == (int)Comunicador.Estados.GESTIONANDOMODIFICACIONES && txtListaRegistros.Visible)
                     {
                         Comunicador_RegistroChange(AccesoMensajes.ObtenerTraduccion("comunicaciones_BuscandoModificaciones"), null);
                     }

@@ -261,7 +261,7 @@ namespace Mantenimientos
             // Asks the chosen scales for the Mensaje field through a modal FrmComunicaciones using
             // request type VERSO_BALANZA.
             this.Cursor = Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(Comunicador.Campo.Mensaje, Comunicador.TipoPeticion.VERSO_BALANZA, 0, lstBalanzas,false);
+            FrmComunicaciones frmCom = new FrmComunicaciones(Comunicador.Campo.Sms, Comunicador.TipoPeticion.TODOS, 0, lstBalanzas,false);
             frmCom.ShowDialog();
             frmCom.Dispose();
             this.Cursor = Cursors.Default;
@@ -342,9 +342,9 @@ namespace Mantenimientos
                             // Type code mapping: 22 gives TIPO_VERSO, 3 gives TIPO_TRADICIONAL,
                             // and 0 or a non-numeric value leaves TipoBalanza at its default.
                             if (tipoBalanza >= 20)
-                                balanza.TipoBalanza = Balanza.TIPO_BALANZA.TIPO_VERSO;
+                                balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H;
                             else if (tipoBalanza >= 1)
-                                balanza.TipoBalanza = Balanza.TIPO_BALANZA.TIPO_TRADICIONAL;
+                                balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_L;
                             lstBalanzas.Add(balanza);
                             string sqlQuery = "select max(IdMensaje) from dat_mensajes where IdEmpresa = " + GarbeLor.Globales.IdEmpresa + " and IdTienda = " + balanza.IdTienda + " and IdBalanza = " + balanza.IdBalanzaMaestra;
                             object oValorMaximo = GarbeLor.AccesoDatosGenerico.EjecutaScalar(GarbeLor.AccesoDatosGenerico.Connection, sqlQuery);
@@ -433,9 +433,9 @@ namespace Mantenimientos
                         int tipoBalanza = 0;
                         int.TryParse(Convert.ToString(drBalanza[0]["BalanzaTradicional"]), out tipoBalanza);
                         if (tipoBalanza >= 20)
-                            balanza.TipoBalanza = Balanza.TIPO_BALANZA.TIPO_VERSO;
+                            balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H;
                         else if (tipoBalanza >= 1)
-                            balanza.TipoBalanza = Balanza.TIPO_BALANZA.TIPO_TRADICIONAL;
+                            balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_L;
                         // Several selected messages for the same scale produce only one list
                         // entry.
                         if (!ExisteBalanza(lstBalanzas, balanza))
@@ -480,7 +480,7 @@ namespace Mantenimientos
                             int.TryParse(Convert.ToString(drBalanza["BalanzaTradicional"]), out tipoBalanza);
                             if (tipoBalanza >= 20)
                             {
-                                balanza.TipoBalanza = Balanza.TIPO_BALANZA.TIPO_VERSO;
+                                balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H;
                                 lstBalanzas.Add(balanza);
                             }
                         }

@@ -277,7 +277,7 @@ namespace Mantenimientos
                                 // Only OK continues to the confirmation. CANCEL and ONGOING both
                                 // end with No, and ONGOING first warns that an update is in
                                 // progress. Any other result leaves DialogResult unset.
-                                if (resultado == Upgrade.RESULT.OK)
+                                if (resultado == Upgrade.RESULT.CORRECT)
                                 {
                                     // The prompt names the chosen database and asks whether to
                                     // apply it to all the programs. Answering No closes the dialog
@@ -334,11 +334,11 @@ namespace Mantenimientos
                                     }
 
                                 }
-                                else if (resultado == Upgrade.RESULT.CANCEL)
+                                else if (resultado == Upgrade.RESULT.INCORRECT)
                                 {
                                     DialogResult = DialogResult.No;
                                 }
-                                else if (resultado == Upgrade.RESULT.ONGOING)
+                                else if (resultado == Upgrade.RESULT.UPGRADING)
                                 {
                                     GarbeLor.CustomMessageBox.Show(GarbeLor.AccesoMensajes.ObtenerTraduccion("Actualizando"), GarbeLor.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     DialogResult = DialogResult.No;

@@ -133,7 +133,7 @@ namespace Mantenimientos
                                 UpgradeDB.Upgrade.RESULT result = UpgradeDB.Upgrade.UpgradeDatabase(cadenaConexion, rm, ref necesitoRestart);
                                 // Result values other than the three tested here leave
                                 // DialogResult unchanged, so the dialog stays open.
-                                if (result == UpgradeDB.Upgrade.RESULT.COMPLETED_WITH_DIALOGS)
+                                if (result == UpgradeDB.Upgrade.RESULT.CORRECT)
                                 {
                                     if (GarbeLor.CustomMessageBox.Show(GarbeLor.AccesoMensajes.ObtenerTraduccion("ConectarBDTodos") + ": " + BD + ".\n" + GarbeLor.AccesoMensajes.ObtenerTraduccion("guardarBDTodos") + ".\n" + GarbeLor.AccesoMensajes.ObtenerTraduccion("continuar"), GarbeLor.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                     {
@@ -160,11 +160,11 @@ namespace Mantenimientos
                                         base.DialogResult = DialogResult.No;
                                     }
                                 }
-                                else if (result == UpgradeDB.Upgrade.RESULT.ERROR)
+                                else if (result == UpgradeDB.Upgrade.RESULT.INCORRECT)
                                 {
                                     base.DialogResult = DialogResult.No;
                                 }
-                                else if (result == UpgradeDB.Upgrade.RESULT.COMPLETED_WITH_UPGRADES)
+                                else if (result == UpgradeDB.Upgrade.RESULT.UPGRADING)
                                 {
                                     // When the upgrade made changes, the user is told so and the
                                     // dialog returns No instead of OK.
@@ -589,7 +589,7 @@ namespace Mantenimientos
             this.lblServidorEtiqueta = new Label();
             this.lblBaseDatosActual = new Label();
             this.lblBaseDatosEtiqueta = new Label();
-            this.errorProvider.BeginInit();
+            ((ISupportInitialize)this.errorProvider).BeginInit();
             this.formResizer.BeginInit();
             this.gbTotal.SuspendLayout();
             this.gbRestaurarCopiaSeguridad.SuspendLayout();
@@ -1045,7 +1045,7 @@ namespace Mantenimientos
             base.Name = "FrmReAccesoBDInicial";
             base.StartPosition = FormStartPosition.CenterParent;
             base.Load += new EventHandler(this.FrmReAccesoBDInicial_Load);
-            this.errorProvider.EndInit();
+            ((ISupportInitialize)this.errorProvider).EndInit();
             this.formResizer.EndInit();
             this.gbTotal.ResumeLayout(false);
             this.gbTotal.PerformLayout();

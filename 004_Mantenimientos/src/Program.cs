@@ -51,7 +51,7 @@ namespace Mantenimientos
             Upgrade.RESULT resultado = Upgrade.UpgradeDatabase(Globales.Config.CadenaConexion.ToString(), AccesoMensajes.GetResource(), ref cambioConfiguracion);
             if (resultado == Upgrade.RESULT.UPGRADING)
             {
-                CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("Actualizando"), AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                GarbeLor.CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("Actualizando"), AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }

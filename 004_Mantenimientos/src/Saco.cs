@@ -75,7 +75,18 @@ namespace Mantenimientos
         /// </summary>
         public static void ctrlNumerico_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
+            ctrlNumerico_EditValueChanging(sender, e, false);
+        }
+
+        /// <summary>
+        /// Igual, admitiendo además un separador decimal de la cultura actual cuando decimales es true.
+        /// </summary>
+        public static void ctrlNumerico_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e, bool decimales)
+        {
             string valor = Convert.ToString(e.NewValue);
+            string separador = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            if (decimales && valor.IndexOf(separador) == valor.LastIndexOf(separador))
+                valor = valor.Replace(separador, string.Empty);
             if (valor != string.Empty && !valor.All(char.IsDigit))
                 e.Cancel = true;
         }

@@ -22,7 +22,6 @@ using MoveGraphLibrary;
 using ComunicacionesBalPC;
 using FuncionesCom;
 using Teclados;
-using DevExpress.XtraPrinting.Drawing;
 using System.ComponentModel;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
@@ -34,6 +33,7 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.Utils;
 using System.Drawing.Drawing2D;
+using AccesoDatosGenerico = GarbeLor.AccesoDatosGenerico;
 
 namespace Mantenimientos
 {

@@ -21,7 +21,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Drawing;
 
 using DevExpress.Utils;
 

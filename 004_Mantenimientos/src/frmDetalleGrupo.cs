@@ -32,6 +32,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using System.Text;
 using System.Diagnostics;
+using FuncionesComunes = SolmeZo.FuncionesComunes;
 
 namespace Mantenimientos
 {
@@ -1210,15 +1211,15 @@ namespace Mantenimientos
                     else
                     {
                         DataRow drBalanza = grvDatos.GetDataRow(grvDatos.FocusedRowHandle);
-                        if (Convert.ToString(drBalanza["IdModeloBalanza"]) == Convert.ToInt32(Balanza.TIPO_BALANZA.tbl_B_L).ToString())
+                        if (Convert.ToString(drBalanza["IdModeloBalanza"]) == Convert.ToInt32(Balanza.TIPO_BALANZA.SERIE_L).ToString())
                         {
                             frm = new FrmConfiguracionL(operacion, dsDatos, da, tabla, grvDatos);
                         }
-                        else if (Convert.ToString(drBalanza["IdModeloBalanza"]) == Convert.ToInt32(Balanza.TIPO_BALANZA.tbl_B_H).ToString())
+                        else if (Convert.ToString(drBalanza["IdModeloBalanza"]) == Convert.ToInt32(Balanza.TIPO_BALANZA.SERIE_H).ToString())
                         {
                             frm = new FrmConfiguracionParametrosH(operacion, dsDatos, da, tabla, grvDatos);
                         }
-                        else if (Convert.ToString(drBalanza["IdModeloBalanza"]) == Convert.ToInt32(Balanza.TIPO_BALANZA.tbl_B_D900).ToString())
+                        else if (Convert.ToString(drBalanza["IdModeloBalanza"]) == Convert.ToInt32(Balanza.TIPO_BALANZA.D900).ToString())
                         {
                             frm = new FrmConfiguracionParametrosD900(operacion, dsDatos, da, tabla, grvDatos);
                         }

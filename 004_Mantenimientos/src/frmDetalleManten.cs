@@ -65,11 +65,11 @@ namespace Mantenimientos
                         // Convert.ToString, and the enum member goes through its Int32 value and
                         // then ToString. A row holding the same number as STYLUS therefore matches
                         // even if the column is not an Int32.
-                        if (System.Convert.ToString(drFila["IdModeloBalanza"]) == System.Convert.ToInt32(ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.STYLUS).ToString())
+                        if (System.Convert.ToString(drFila["IdModeloBalanza"]) == System.Convert.ToInt32(ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_L).ToString())
                         {
                             frmHijo = new Mantenimientos.ParametrosConfiguracion.FrmConfiguracionL(operacion, dsDatos, this.da, tabla, grvDatos);
                         }
-                        else if (System.Convert.ToString(drFila["IdModeloBalanza"]) == System.Convert.ToInt32(ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.HECTOR).ToString())
+                        else if (System.Convert.ToString(drFila["IdModeloBalanza"]) == System.Convert.ToInt32(ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H).ToString())
                         {
                             frmHijo = new Mantenimientos.ParametrosConfiguracion.FrmConfiguracionParametrosH(operacion, dsDatos, this.da, tabla, grvDatos);
                         }
@@ -226,7 +226,7 @@ namespace Mantenimientos
             if (CustomMessageBox.Show(GarbeLor.AccesoMensajes.ObtenerTraduccion("EnvioNumTicket1") + "\n" + GarbeLor.AccesoMensajes.ObtenerTraduccion("EnvioNumTicket2"), GarbeLor.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-                FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.NUMERO_TICKET, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+                FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.NumeroTicket, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
                 frmCom.ShowDialog();
                 // The FIN_DIA dialog runs only when bGenerarFicheroTxOffline is false. When the
                 // global flag asks for an offline file, only the send dialog is shown.
@@ -245,13 +245,13 @@ namespace Mantenimientos
         protected override void EnviarLotes(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.TRAZABILIDAD, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.Animales, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             if (GarbeLor.Globales.bGenerarFicheroTxOffline == false)
             {
                 // In live mode the lot send is followed by a BORRAR request on BLOQUE_TRAZABILIDAD
                 // with argument 0, shown as a second modal dialog.
-                frmCom = new FrmComunicaciones(Comunicador.Campo.BLOQUE_TRAZABILIDAD, Comunicador.TipoPeticion.BORRAR, 0, lstBalanzas, false);
+                frmCom = new FrmComunicaciones(Comunicador.Campo.Lotes, Comunicador.TipoPeticion.TODOS, 0, lstBalanzas, false);
                 frmCom.ShowDialog();
             }
             frmCom.Dispose();
@@ -261,13 +261,13 @@ namespace Mantenimientos
         protected override void EnviarClientes(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.CLIENTE, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.Clientes, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             if (GarbeLor.Globales.bGenerarFicheroTxOffline == false)
             {
                 // The same follow-up as for lots, here a BORRAR request on BLOQUE_CLIENTE with
                 // argument 0, runs only when no offline file is being generated.
-                frmCom = new FrmComunicaciones(Comunicador.Campo.BLOQUE_CLIENTE, Comunicador.TipoPeticion.BORRAR, 0, lstBalanzas, false);
+                frmCom = new FrmComunicaciones(Comunicador.Campo.Clientes, Comunicador.TipoPeticion.TODOS, 0, lstBalanzas, false);
                 frmCom.ShowDialog();
             }
             frmCom.Dispose();
@@ -280,7 +280,7 @@ namespace Mantenimientos
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             // Passwords get a single send dialog and no follow-up request, even in live mode.
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.PASSWORD_BALANZA, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.PasswordsBalanza, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
 
             frmCom.Dispose();
@@ -292,7 +292,7 @@ namespace Mantenimientos
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             // The last argument is fixed at false instead of bGenerarFicheroTxOffline, so ticket
             // images use the live path whatever the global setting is.
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.IMAGEN_TICKET, drFilas, false);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.Logos, drFilas, false);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -303,7 +303,7 @@ namespace Mantenimientos
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             // From here on, the table-specific send hooks differ only in the Comunicador.Tablas
             // value. Each passes the global offline flag and shows one dialog.
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.MACRO, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.Macros, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -314,7 +314,7 @@ namespace Mantenimientos
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             // The selected grid rows are passed unchanged, and the dialog decides what to send
             // from them and the table value.
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.ARTICULO, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.Articulos, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -323,7 +323,7 @@ namespace Mantenimientos
         protected override void EnviarVendedor(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.VENDEDOR, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.Vendedores, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -478,7 +478,7 @@ namespace Mantenimientos
         protected override void EnviarSeccion(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.SECCION, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.Secciones, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -487,7 +487,7 @@ namespace Mantenimientos
         protected override void EnviarReceta(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.RECETA, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.Recetas, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -496,7 +496,7 @@ namespace Mantenimientos
         protected override void EnviarPreguntasNutricionales(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.INFORMACION_NUTRICIONAL, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.PreguntasNutricionales, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -505,7 +505,7 @@ namespace Mantenimientos
         protected override void EnviarIVA(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.IVA, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.IVAs, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -514,7 +514,7 @@ namespace Mantenimientos
         protected override void EnviarTaras(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.TARA, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.Taras, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -523,7 +523,7 @@ namespace Mantenimientos
         protected override void EnviarDivisas(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.DIVISA, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.Divisas, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -532,7 +532,7 @@ namespace Mantenimientos
         protected override void EnviarCodBarras(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.CODBARRAS, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.CodigoBarras, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -541,7 +541,7 @@ namespace Mantenimientos
         protected override void EnviarPuntoFidelidad(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.PUNTOS_FIDELIDAD, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.PuntosFidelidad, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -550,7 +550,7 @@ namespace Mantenimientos
         protected override void EnviarOfertasTemporales(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.ARTICULO_TEMPORAL, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.OfertasTemporales, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -574,7 +574,7 @@ namespace Mantenimientos
             }
             if (error == false)
             {
-                FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.PARAMCONFIGURACION, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+                FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.Configuracion, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
                 frmCom.ShowDialog();
                 frmCom.Dispose();
                 base.Cursor = System.Windows.Forms.Cursors.Default;
@@ -590,7 +590,7 @@ namespace Mantenimientos
         protected override void EnviarModosPago(List<Balanza> lstBalanzas, DataRow[] drFilas)
         {
             base.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            Mantenimientos.FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.MODOSPAGO, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
+            Mantenimientos.FrmComunicaciones frmCom = new FrmComunicaciones(lstBalanzas, Comunicador.Tablas.ModosPago, drFilas, GarbeLor.Globales.bGenerarFicheroTxOffline);
             frmCom.ShowDialog();
             frmCom.Dispose();
             base.Cursor = System.Windows.Forms.Cursors.Default;

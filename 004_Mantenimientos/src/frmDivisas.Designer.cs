@@ -210,7 +210,7 @@ namespace Mantenimientos
             this.formResizer.ControlExcluido = null;
             this.formResizer.FormRedimensionar = this;
             this.formResizer.RedondeoAltoFuente = false;
-            this.formResizer.TamanioMinimoFuente = 7F;
+            this.formResizer.TamanioMinimoFuente = 7;
             this.formResizer.TamanioReal = new System.Drawing.Size(1024, 768);
             // 
             // frmDivisas

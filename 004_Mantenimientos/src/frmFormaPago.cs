@@ -172,17 +172,17 @@ namespace Mantenimientos
                 dtModo.Rows.Add(drModo);
                 drModo = dtModo.NewRow();
             }
-            drModo["Id"] = Convert.ToInt16(Constantes.MODOPAGO.Contado);
+            drModo["Id"] = Convert.ToInt16(Constantes.MODOPAGO.CONTADO);
             drModo["Descripcion"] = AccesoMensajes.ObtenerTraduccion("contado");
             dtModo.Rows.Add(drModo);
 
             drModo = dtModo.NewRow();
-            drModo["Id"] = Convert.ToInt16(Constantes.MODOPAGO.NoContado);
+            drModo["Id"] = Convert.ToInt16(Constantes.MODOPAGO.NO_CONTADO);
             drModo["Descripcion"] = AccesoMensajes.ObtenerTraduccion("noContado");
             dtModo.Rows.Add(drModo);
 
             drModo = dtModo.NewRow();
-            drModo["Id"] = Convert.ToInt16(Constantes.MODOPAGO.ACuenta);
+            drModo["Id"] = Convert.ToInt16(Constantes.MODOPAGO.A_CUENTA);
             drModo["Descripcion"] = AccesoMensajes.ObtenerTraduccion("aCuenta");
             dtModo.Rows.Add(drModo);
 

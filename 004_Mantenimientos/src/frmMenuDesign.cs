@@ -1172,15 +1172,15 @@ namespace Mantenimientos
                         // BALANZA_TIPO1.
                         if (((Mantenimientos.Controls.MyButtonScale)control).ModeloBalanzaTradicional >= 40)
                         {
-                            balanza.TipoBalanza = ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.BALANZA_TIPO2;
+                            balanza.TipoBalanza = ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.D900;
                         }
                         else if (((Mantenimientos.Controls.MyButtonScale)control).ModeloBalanzaTradicional >= 20)
                         {
-                            balanza.TipoBalanza = ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.BALANZA_TIPO1;
+                            balanza.TipoBalanza = ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H;
                         }
                         else if (((Mantenimientos.Controls.MyButtonScale)control).ModeloBalanzaTradicional >= 1)
                         {
-                            balanza.TipoBalanza = ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.BALANZA_TIPO0;
+                            balanza.TipoBalanza = ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_L;
                         }
 
                         lstBalanzas.Add(balanza);

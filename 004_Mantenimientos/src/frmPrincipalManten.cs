@@ -422,7 +422,7 @@ namespace Mantenimientos
 			// Reconnecting to the database rebuilds the whole window only when the dialog returns
 			// OK, so a cancelled reconnect keeps the open screens.
 			case "FrmReAccesoBD":
-				formulario = new FrmReAccesoBD(b_direccionReacceso: true);
+				formulario = new FrmReAccesoBD(bdValida_: true);
 				if (formulario.ShowDialog() == DialogResult.OK)
 				{
 					RecargarFormulario();

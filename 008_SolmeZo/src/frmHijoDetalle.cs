@@ -442,7 +442,29 @@ namespace SolmeZo
             // The time stamp is not restored from the captured text. It is always refreshed from
             // the database server's clock, so the saved row carries the save time.
             lblTimeStamp.Text = AccesoDatosGenerico.ObtenerFechaBD(AccesoDatosGenerico.Connection).ToString();
-        }      
+            EscribirVinculos(this);
+        }
+
+        /// <summary>
+        /// Escribe en la fila actual el valor de cada control vinculado a bmb, como hace EndEdit en
+        /// .NET (el de Mono no recoge los valores de los controles). Un valor que no se puede
+        /// convertir deja la fila como estaba.
+        /// </summary>
+        private void EscribirVinculos(Control padre)
+        {
+            foreach (Control control in padre.Controls)
+            {
+                foreach (Binding vinculo in control.DataBindings)
+                {
+                    if (vinculo.DataSource == bmb)
+                    {
+                        try { vinculo.WriteValue(); }
+                        catch (Exception) { }
+                    }
+                }
+                EscribirVinculos(control);
+            }
+        }
 
         /// <summary>
         /// Moves bmb to the row for the current mode, or adds a new row, and writes the audit

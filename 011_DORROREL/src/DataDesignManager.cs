@@ -2001,23 +2001,23 @@ namespace DORROREL
 
         private void GenerarXmlCamposExportacion(int idExportacion, ref FileConfigExport dlExpor)
         {
-            dlExpor.listFieldsFileName = GenerarXMLCampos(idExportacion, Venta.enuLugar.FICHERO_TICKET);
-            dlExpor.listFieldsFileExtension = GenerarXMLCampos(idExportacion, Venta.enuLugar.EXTENSION_FICHERO_TICK);
-            dlExpor.listFieldsHeader = GenerarXMLCampos(idExportacion, Venta.enuLugar.CABECERA);
-            dlExpor.listFieldsLine = GenerarXMLCampos(idExportacion, Venta.enuLugar.LINEA);
+            dlExpor.listFieldsFileName = GenerarXMLCampos(idExportacion, Venta.enuLugar.NombreFichero);
+            dlExpor.listFieldsFileExtension = GenerarXMLCampos(idExportacion, Venta.enuLugar.ExtensionFichero);
+            dlExpor.listFieldsHeader = GenerarXMLCampos(idExportacion, Venta.enuLugar.Cabecera);
+            dlExpor.listFieldsLine = GenerarXMLCampos(idExportacion, Venta.enuLugar.Linea);
 
-            dlExpor.listFieldsPaymentMode = GenerarXMLCampos(idExportacion, Venta.enuLugar.FICHERO_CAJA);
+            dlExpor.listFieldsPaymentMode = GenerarXMLCampos(idExportacion, Venta.enuLugar.FormaPago);
 
-            dlExpor.listFieldsFileNameAccumulate = GenerarXMLCampos(idExportacion, Venta.enuLugar.FICHERO_TOTAL);
-            dlExpor.listFieldsFileExtensionAccumulate = GenerarXMLCampos(idExportacion, Venta.enuLugar.EXTENSION_FICHERO_TOTAL);
-            dlExpor.listFieldsAccumulateTotal = GenerarXMLCampos(idExportacion, Venta.enuLugar.TOTAL);
+            dlExpor.listFieldsFileNameAccumulate = GenerarXMLCampos(idExportacion, Venta.enuLugar.NombreFicheroFinDia);
+            dlExpor.listFieldsFileExtensionAccumulate = GenerarXMLCampos(idExportacion, Venta.enuLugar.ExtensionFicheroFinDia);
+            dlExpor.listFieldsAccumulateTotal = GenerarXMLCampos(idExportacion, Venta.enuLugar.FinDia);
             if (!CommonClasses.Globales.CS_1000)
             {
-                dlExpor.listFieldsAccumulateArticle = GenerarXMLCampos(idExportacion, Venta.enuLugar.FICHERO_TOTAL_INDIVIDUAL);
+                dlExpor.listFieldsAccumulateArticle = GenerarXMLCampos(idExportacion, Venta.enuLugar.FinDiaArticulo);
             }
             else
             {
-                dlExpor.listFieldsTraceability = GenerarXMLCampos(idExportacion, Venta.enuLugar.TRAZABILIDAD);
+                dlExpor.listFieldsTraceability = GenerarXMLCampos(idExportacion, Venta.enuLugar.Trazabilidad);
             }
         }
 
@@ -2046,20 +2046,20 @@ namespace DORROREL
             dlExpor.typeLines = Convert.ToInt32(drFile["TipoLineas"]);
             dlExpor.concatenFistLineToTotal = Convert.ToInt32(drFile["ConcaternarLineaATotal"]);
 
-            dlExpor.exportationFileType = FileConfigExport.TypeExportation.ACTIVE;
+            dlExpor.exportationFileType = FileConfigExport.TypeExportation.CUSTOM;
             switch (Convert.ToInt32(drFile["TipoFicheroExportacion"]))
             {
                 case 0:
-                    dlExpor.exportationFileType = FileConfigExport.TypeExportation.ACTIVE;
+                    dlExpor.exportationFileType = FileConfigExport.TypeExportation.CUSTOM;
                     break;
                 case 1:
-                    dlExpor.exportationFileType = FileConfigExport.TypeExportation.ROTARY;
+                    dlExpor.exportationFileType = FileConfigExport.TypeExportation.DIBALCOM_BL0;
                     break;
                 case 2:
-                    dlExpor.exportationFileType = FileConfigExport.TypeExportation.DAYSOFWEEK;
+                    dlExpor.exportationFileType = FileConfigExport.TypeExportation.ANIMALSTATUS_BV;
                     break;
                 case 3:
-                    dlExpor.exportationFileType = FileConfigExport.TypeExportation.ROTARYDAYSOFWEEK;
+                    dlExpor.exportationFileType = FileConfigExport.TypeExportation.TRACEABILITY;
                     break;
             }
         }

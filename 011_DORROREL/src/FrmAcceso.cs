@@ -109,11 +109,11 @@ namespace DORROREL
                 ResourceManager resource = AccesoMensajes.GetResource();
                 Upgrade.RESULT resultado = Upgrade.UpgradeDatabase(Globales.Config.CadenaConexion.ToString(), resource, ref ChangeCFG);
 
-                if (resultado == Upgrade.RESULT.INCOMPATIBLE)
+                if (resultado == Upgrade.RESULT.INCORRECT)
                 {
                     salir = true;
                 }
-                else if (resultado == Upgrade.RESULT.UPGRADE_ONGOING)
+                else if (resultado == Upgrade.RESULT.UPGRADING)
                 {
                     CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("Actualizando"), AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);

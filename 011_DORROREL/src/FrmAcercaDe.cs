@@ -17,7 +17,7 @@ namespace DORROREL
     /// Inherits panelForm, lblTitulo and btnClose from FrmBasicoSimple, which the designer code
     /// repositions.
     /// </summary>
-    public class FrmAcercaDe : CommonClasses.FrmBasicoSimple
+    public class FrmAcercaDe : FrmBasicoSimple
     {
         // Métodos
 
@@ -64,8 +64,8 @@ namespace DORROREL
             this.lblVComunicaciones.Text = AccesoMensajes.ObtenerTraduccion("VersionComunicaciones");
             this.lblVNucleoComunicaciones.Text = AccesoMensajes.ObtenerTraduccion("VersionNucleoComunicaciones");
 
-            this.lblVInstalacion.Text = GeneralIntegration.AcercaDe.ObtenerVersionInstalacion();
-            this.lblVersion.Text = GeneralIntegration.AcercaDe.ObtenerVersion(System.Windows.Forms.Application.ExecutablePath, false);
+            this.lblVInstalacion.Text = CommonClasses.AcercaDe.ObtenerVersionInstalacion();
+            this.lblVersion.Text = CommonClasses.AcercaDe.ObtenerVersion(System.Windows.Forms.Application.ExecutablePath, false);
             // GetDirectoryName on the startup folder yields its parent, so "C:\App\Bin" becomes
             // "C:\App", and DirectoryRGI is appended to it as is.
             string sPath = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.StartupPath) + GeneralIntegration.GeneralConfig.DirectoryRGI;
@@ -80,18 +80,18 @@ namespace DORROREL
             // read only if the file exists.
             if (System.IO.File.Exists(sPath + @"\" + programCaption))
             {
-                this.lblVersionRGI.Text = GeneralIntegration.AcercaDe.ObtenerVersion(sPath + @"\" + programCaption, false);
+                this.lblVersionRGI.Text = CommonClasses.AcercaDe.ObtenerVersion(sPath + @"\" + programCaption, false);
             }
 
             if (System.IO.File.Exists(sPath + @"\ComunicacionesBalPC.dll"))
             {
-                this.lblVersionComunicaciones.Text = GeneralIntegration.AcercaDe.ObtenerVersion(sPath + @"\ComunicacionesBalPC.dll", false);
+                this.lblVersionComunicaciones.Text = CommonClasses.AcercaDe.ObtenerVersion(sPath + @"\ComunicacionesBalPC.dll", false);
             }
 
             if (System.IO.File.Exists(sPath + @"\commL.dll"))
             {
                 // The only version lookup that passes true as the second argument.
-                this.lblVersionNucleoComunicaciones.Text = GeneralIntegration.AcercaDe.ObtenerVersion(sPath + @"\commL.dll", true);
+                this.lblVersionNucleoComunicaciones.Text = CommonClasses.AcercaDe.ObtenerVersion(sPath + @"\commL.dll", true);
             }
 
             this.gbBaseDatos.Text = AccesoMensajes.ObtenerTraduccion("BaseDeDatos");

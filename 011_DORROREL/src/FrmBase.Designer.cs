@@ -31,6 +31,7 @@ namespace DORROREL
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmBase));
             this.lblTitulo = new System.Windows.Forms.Label();
+            this.panelForm = new System.Windows.Forms.Panel();
             this.panelOcultar = new System.Windows.Forms.Panel();
             this.lblOperacionRegistro = new System.Windows.Forms.Label();
             this.panelOperacion = new System.Windows.Forms.Panel();
@@ -51,6 +52,23 @@ namespace DORROREL
             ((System.ComponentModel.ISupportInitialize)(this.error)).BeginInit();
             this.SuspendLayout();
             // 
+            // panelForm
+            // 
+            this.panelForm.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.panelForm.Controls.Add(this.btnAceptar);
+            this.panelForm.Controls.Add(this.btnUp);
+            this.panelForm.Controls.Add(this.btnClose);
+            this.panelForm.Controls.Add(this.btnDown);
+            this.panelForm.Controls.Add(this.panelOcultar);
+            this.panelForm.Controls.Add(this.panelOperacion);
+            this.panelForm.Controls.Add(this.lblOperacionRegistro);
+            this.panelForm.Location = new System.Drawing.Point(0, 46);
+            this.panelForm.Name = "panelForm";
+            this.panelForm.Size = new System.Drawing.Size(630, 220);
+            this.panelForm.TabIndex = 258;
+            // 
             // lblTitulo
             // 
             this.lblTitulo.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
@@ -69,7 +87,7 @@ namespace DORROREL
             // panelOcultar
             // 
             this.panelOcultar.BackColor = System.Drawing.Color.LightGray;
-            this.panelOcultar.Location = new System.Drawing.Point(521, 78);
+            this.panelOcultar.Location = new System.Drawing.Point(521, 32);
             this.panelOcultar.Name = "panelOcultar";
             this.panelOcultar.Size = new System.Drawing.Size(101, 27);
             this.panelOcultar.TabIndex = 250;
@@ -79,7 +97,7 @@ namespace DORROREL
             this.lblOperacionRegistro.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.lblOperacionRegistro.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblOperacionRegistro.ForeColor = System.Drawing.Color.RoyalBlue;
-            this.lblOperacionRegistro.Location = new System.Drawing.Point(257, 56);
+            this.lblOperacionRegistro.Location = new System.Drawing.Point(257, 10);
             this.lblOperacionRegistro.Name = "lblOperacionRegistro";
             this.lblOperacionRegistro.Size = new System.Drawing.Size(361, 19);
             this.lblOperacionRegistro.TabIndex = 246;
@@ -90,7 +108,7 @@ namespace DORROREL
             // panelOperacion
             // 
             this.panelOperacion.Controls.Add(this.lblIdEmpresa);
-            this.panelOperacion.Location = new System.Drawing.Point(529, 78);
+            this.panelOperacion.Location = new System.Drawing.Point(529, 32);
             this.panelOperacion.Name = "panelOperacion";
             this.panelOperacion.Size = new System.Drawing.Size(93, 17);
             this.panelOperacion.TabIndex = 251;
@@ -197,7 +215,7 @@ namespace DORROREL
             this.btnAceptar.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.btnAceptar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnAceptar.Image = global::DORROREL.Properties.Resources.OkBlanco;
-            this.btnAceptar.Location = new System.Drawing.Point(531, 214);
+            this.btnAceptar.Location = new System.Drawing.Point(531, 168);
             this.btnAceptar.Name = "btnAceptar";
             this.btnAceptar.Size = new System.Drawing.Size(40, 40);
             this.btnAceptar.TabIndex = 253;
@@ -214,7 +232,7 @@ namespace DORROREL
             this.btnUp.Font = new System.Drawing.Font("Arial", 20.25F, System.Drawing.FontStyle.Bold);
             this.btnUp.Image = global::DORROREL.Properties.Resources.AFlechaBlancaArriba1;
             this.btnUp.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.btnUp.Location = new System.Drawing.Point(420, 214);
+            this.btnUp.Location = new System.Drawing.Point(420, 168);
             this.btnUp.Name = "btnUp";
             this.btnUp.Size = new System.Drawing.Size(41, 40);
             this.btnUp.TabIndex = 256;
@@ -229,7 +247,7 @@ namespace DORROREL
             this.btnClose.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnClose.Image = global::DORROREL.Properties.Resources.ACruzBlanca27x27;
-            this.btnClose.Location = new System.Drawing.Point(577, 214);
+            this.btnClose.Location = new System.Drawing.Point(577, 168);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(40, 40);
             this.btnClose.TabIndex = 254;
@@ -245,7 +263,7 @@ namespace DORROREL
             this.btnDown.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnDown.Font = new System.Drawing.Font("Arial", 20.25F, System.Drawing.FontStyle.Bold);
             this.btnDown.Image = global::DORROREL.Properties.Resources.AFlechaBlancaAbajo1;
-            this.btnDown.Location = new System.Drawing.Point(467, 214);
+            this.btnDown.Location = new System.Drawing.Point(467, 168);
             this.btnDown.Name = "btnDown";
             this.btnDown.Size = new System.Drawing.Size(40, 40);
             this.btnDown.TabIndex = 255;
@@ -266,13 +284,7 @@ namespace DORROREL
             this.ControlBox = false;
             this.Controls.Add(this.lblTitulo);
             this.Controls.Add(this.fLPBotoneraPrincipal);
-            this.Controls.Add(this.btnAceptar);
-            this.Controls.Add(this.btnUp);
-            this.Controls.Add(this.btnClose);
-            this.Controls.Add(this.btnDown);
-            this.Controls.Add(this.panelOcultar);
-            this.Controls.Add(this.panelOperacion);
-            this.Controls.Add(this.lblOperacionRegistro);
+            this.Controls.Add(this.panelForm);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FrmBase";
@@ -290,6 +302,7 @@ namespace DORROREL
         #endregion
 
         protected System.Windows.Forms.Label lblTitulo;
+        protected System.Windows.Forms.Panel panelForm;
         protected System.Windows.Forms.Panel panelOcultar;
         protected System.Windows.Forms.Label lblOperacionRegistro;
         protected System.Windows.Forms.Panel panelOperacion;

@@ -737,6 +737,12 @@ namespace DORROREL
         /// </summary>
         public virtual void CerrandoPantalla()
         {}
+
+        /// <summary>
+        /// Hook that an editor overrides to return its entry controls to their empty state.
+        /// </summary>
+        public virtual void LimpiarPantalla()
+        {}
         #endregion
 
         #region Operaciones generales de la pantalla

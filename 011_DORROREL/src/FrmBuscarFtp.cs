@@ -329,7 +329,7 @@ namespace DORROREL
         /// <summary>
         /// Resets the site id before closing, so a caller reading IdFtp sees 0.
         /// </summary>
-        private void btnClose_Click(object sender, EventArgs e)
+        protected override void btnClose_Click(object sender, EventArgs e)
         {
             this.idFtp = 0;
             this.Close();
@@ -587,7 +587,6 @@ namespace DORROREL
             // btnClose
             // 
             this.btnClose.Location = new System.Drawing.Point(735, 645);
-            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // lblTitulo
             // 

@@ -52,7 +52,6 @@ namespace DORROREL
             // btnClose
             // 
             this.btnClose.Location = new System.Drawing.Point(708, 377);
-            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // formResizer
             // 
@@ -220,6 +219,7 @@ namespace DORROREL
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FrmConfiguracion";
             this.Load += new System.EventHandler(this.FrmConfiguracion_Load);
+            this.Controls.Add(this.btnClose);
             this.Controls.SetChildIndex(this.btnClose, 0);
             this.Controls.SetChildIndex(this.btnAceptar, 0);
             this.Controls.SetChildIndex(this.lblTitulo, 0);

@@ -5,7 +5,7 @@
  * order. Every edit handler only sets modificado. Guardar and the accept path read that flag, so
  * nothing is written unless some control changed. Accepting also regenerates the import
  * definitions and closes the form, while cancelling either discards the edits or saves in place.
- * When Globales.CS_1000 is set, only the time range is shown and saved.
+ * When CommonClasses.Globales.CS_1000 is set, only the time range is shown and saved.
  */
 using System;
 using System.Data;
@@ -15,7 +15,7 @@ using GeneralIntegration;
 
 namespace DORROREL
 {
-    public partial class FrmConfiguracion : DORROREL.FrmBaseSimple
+    public partial class FrmConfiguracion : DORROREL.FrmBasicoSimple
     {
         #region miembros privados
         /// <summary>
@@ -47,7 +47,7 @@ namespace DORROREL
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btnClose_Click(object sender, EventArgs e)
+        protected override void btnClose_Click(object sender, EventArgs e)
         {
             //Si se sale y la pantalla se ha modificado, se alerta de que se descartan los cambios y el salir de la pantalla va a suponer perder los datos
             if (modificado)
@@ -173,15 +173,15 @@ namespace DORROREL
             optRangoHoras.Text = CommonClasses.AccesoMensajes.ObtenerTraduccion("TimesRange") + CommonClasses.AccesoMensajes.ObtenerTraduccion("DosPuntos");
             // With CS_1000 the three checkboxes keep their designer texts; CargarPantalla hides
             // them in that case when a stored row exists.
-            if (!Globales.CS_1000)
+            if (!CommonClasses.Globales.CS_1000)
             {
                 chkCicloBorrarFichero.Text = CommonClasses.AccesoMensajes.ObtenerTraduccion("TodasImportacionesRenFichero");
 
                 string msgTag = CommonClasses.AccesoMensajes.ObtenerTraduccion("ComunicarImportacionBalSel");
                 // For Valrorex, the literal text DFS inside the translated message is replaced by
-                // Globales.DFS_Valrorex.
-                if (Globales.EsValrorex)
-                    msgTag = msgTag.Replace("DFS", Globales.DFS_Valrorex);
+                // CommonClasses.Globales.DFS_Valrorex.
+                if (CommonClasses.Globales.EsValrorex)
+                    msgTag = msgTag.Replace("DFS", CommonClasses.Globales.DFS_Valrorex);
                 chkComunicarBalSel.Text = msgTag;
 
                 chkRegistrosPorMaestra.Text = CommonClasses.AccesoMensajes.ObtenerTraduccion("FrmConfiguracion_EnviarRegistrosPorMaestra");
@@ -225,7 +225,7 @@ namespace DORROREL
                     #endregion
 
                     #region imports
-                    if (!Globales.CS_1000)
+                    if (!CommonClasses.Globales.CS_1000)
                     {
                         chkCicloBorrarFichero.Visible = true;
                         int value = 0;
@@ -282,7 +282,7 @@ namespace DORROREL
                 dtpHoraHasta.ValueChanged += new EventHandler(ControlModificado);
                 optTodoElDia.CheckedChanged += new EventHandler(ControlModificado);
                 optRangoHoras.CheckedChanged += new EventHandler(ControlModificado);
-                if (!Globales.CS_1000)
+                if (!CommonClasses.Globales.CS_1000)
                 {
                     chkCicloBorrarFichero.CheckedChanged += new EventHandler(ControlModificado);
                     chkComunicarBalSel.CheckedChanged += new EventHandler(ControlModificado);
@@ -322,7 +322,7 @@ namespace DORROREL
                     // Checkbox states go to the manager as 0 or 1, the same values CargarPantalla
                     // reads back. With CS_1000, only the times are saved, through the two-argument
                     // overload.
-                    if (!Globales.CS_1000)
+                    if (!CommonClasses.Globales.CS_1000)
                     {
                         int cicloCompleto = 0;
                         if (chkCicloBorrarFichero.Checked)

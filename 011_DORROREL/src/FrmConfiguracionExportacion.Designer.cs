@@ -5,7 +5,6 @@ namespace DORROREL
     using System.Drawing;
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
-    using DevExpress.XtraEditors.Container;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid;
@@ -83,7 +82,6 @@ namespace DORROREL
             // btnClose
             // 
             this.btnClose.Location = new System.Drawing.Point(690, 434);
-            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // lblTitulo
             // 

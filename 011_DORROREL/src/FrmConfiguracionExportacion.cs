@@ -184,7 +184,7 @@ namespace DORROREL
             }
         }
 
-        private void btnClose_Click(object sender, EventArgs e)
+        protected override void btnClose_Click(object sender, EventArgs e)
         {
             // Answering Yes to the lost-changes prompt closes without saving. Answering No saves
             // through Guardar and keeps the form open, leaving the modified flag set.

@@ -11,14 +11,13 @@
 using System;
 using System.Windows.Forms;
 using CommonClasses;
-using Company;
 using BackupConfig;
 using GeneralIntegration;
 using System.IO;
 
 namespace DORROREL
 {
-    public partial class FrmConfigurationBraritoCH : FrmBasico
+    public partial class FrmConfigurationBraritoCH : FrmBase
     {
         /// <summary>
         /// Target file for the generated layouts, resolved once under the application's startup
@@ -162,7 +161,7 @@ namespace DORROREL
                 {
                     FileConfig dlDelete = new FileConfig();
                     dlDelete.operation = FileConfig.OPERATION_FLAG.DELETE;
-                    dlDelete.PATH_FILE = Globales.Config.DeleteFilePath;
+                    dlDelete.PATH_FILE = Globales.clientConfig.DeleteFilePath;
                     dlDelete.separator = string.Empty;                            
 
                     dlDelete.listFields = new FileConfig.Field[contNumeroCamposDelete];
@@ -173,13 +172,13 @@ namespace DORROREL
                     dlDelete.listFields[cont].name = "IdArticulo";
                     dlDelete.listFields[cont].initialLocation = pos;
                     dlDelete.listFields[cont].lenght = len;
-                    dlDelete.listFields[cont].type = FileConfig.TipoDato.Integer.ToString();
+                    dlDelete.listFields[cont].type = FileConfig.TipoDato.INTEGER.ToString();
 
                     pos = pos + len; len = 2; cont++;
                     dlDelete.listFields[cont].name = "IdSeccion";
                     dlDelete.listFields[cont].initialLocation = pos;
                     dlDelete.listFields[cont].lenght = len;
-                    dlDelete.listFields[cont].type = FileConfig.TipoDato.Integer.ToString();
+                    dlDelete.listFields[cont].type = FileConfig.TipoDato.INTEGER.ToString();
 
                     g.lstFileConfig.Add(dlDelete);
                 }
@@ -188,8 +187,8 @@ namespace DORROREL
                 if (!string.IsNullOrEmpty(Globales.clientConfig.CombinedFilePath))
                 {
                     FileConfig dlCombined = new FileConfig();
-                    dlCombined.operation = FileConfig.OPERATION_FLAG.COMBINED;
-                    dlCombined.PATH_FILE = Globales.Config.CombinedFilePath;
+                    dlCombined.operation = FileConfig.OPERATION_FLAG.COMBINE;
+                    dlCombined.PATH_FILE = Globales.clientConfig.CombinedFilePath;
                     // Comma-separated record: only initialLocation is set, never lenght. The
                     // positions jump (for example from 5 to 11 and from 13 to 19), so the
                     // positions in between are not mapped to any field.
@@ -199,52 +198,52 @@ namespace DORROREL
                     pos = 0; cont = 0;
                     dlCombined.listFields[cont].name = "IdArticulo";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Integer.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.INTEGER.ToString();
 
                     pos = 1; cont++;
                     dlCombined.listFields[cont].name = "IdSeccion";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Integer.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.INTEGER.ToString();
 
                     pos = 3; cont++;
                     dlCombined.listFields[cont].name = "UploadFlag";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Bit.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.BOOL.ToString();
 
                     pos = 4; cont++;
                     dlCombined.listFields[cont].name = "Operacion";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Char.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.STRING_1.ToString();
 
                     pos = 5; cont++;
                     dlCombined.listFields[cont].name = "IdTipo";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Integer.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.INTEGER.ToString();
 
                     pos = 11; cont++;
                     dlCombined.listFields[cont].name = "Descripcion";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.NVarchar.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.STRING.ToString();
 
                     pos = 12; cont++;
                     dlCombined.listFields[cont].name = "PrecioConIVA";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Money.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.DECIMAL.ToString();
 
                     pos = 13; cont++;
                     dlCombined.listFields[cont].name = "PrecioEstandar";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Money.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.DECIMAL.ToString();
 
                     pos = 19; cont++;
                     dlCombined.listFields[cont].name = "DiasCaducidad";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Integer.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.INTEGER.ToString();
 
                     pos = 24; cont++;
                     // The barcode field's type comes from the combined tab's own barcode format,
                     // separate from the master one.
-                    tipoDato = dlCombined.GetTipoEAN13(Globales.Config.BarcodeFormatCombined);
+                    tipoDato = dlCombined.GetTipoEAN13(Globales.clientConfig.BarcodeFormatCombined);
                     dlCombined.listFields[cont].name = "EANScanner";
                     dlCombined.listFields[cont].initialLocation = pos;
                     dlCombined.listFields[cont].type = tipoDato.ToString();
@@ -252,27 +251,27 @@ namespace DORROREL
                     pos = 25; cont++;
                     dlCombined.listFields[cont].name = "FechaInicioOferta";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Date.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.DATE.ToString();
 
                     pos = 26; cont++;
                     dlCombined.listFields[cont].name = "HoraInicioOferta";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Time.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.TIME.ToString();
 
                     pos = 27; cont++;
                     dlCombined.listFields[cont].name = "FechaFinOferta";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Date.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.DATE.ToString();
 
                     pos = 28; cont++;
                     dlCombined.listFields[cont].name = "HoraFinOferta";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Time.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.TIME.ToString();
 
                     pos = 30; cont++;
                     dlCombined.listFields[cont].name = "PrecioOferta";
                     dlCombined.listFields[cont].initialLocation = pos;
-                    dlCombined.listFields[cont].type = FileConfig.TipoDato.Money.ToString();
+                    dlCombined.listFields[cont].type = FileConfig.TipoDato.DECIMAL.ToString();
 
                     // The combined and master layouts get the IdTipo transformation; the delete
                     // layout has no IdTipo field and gets none.
@@ -284,7 +283,7 @@ namespace DORROREL
                 if (!string.IsNullOrEmpty(Globales.clientConfig.MasterFilePath))
                 {
                     FileConfig dl = new FileConfig();
-                    dl.operation = FileConfig.OPERATION_FLAG.CREATE;
+                    dl.operation = FileConfig.OPERATION_FLAG.INSERT;
                     dl.PATH_FILE = Globales.clientConfig.MasterFilePath;
                     // Fixed-width record whose offsets accumulate from the chosen price width P
                     // and description length D. With P = 8: IdArticulo 0, IdTipo 6, PrecioEstandar
@@ -298,13 +297,13 @@ namespace DORROREL
                     dl.listFields[cont].name = "IdArticulo";
                     dl.listFields[cont].initialLocation = pos;
                     dl.listFields[cont].lenght = len;
-                    dl.listFields[cont].type = FileConfig.TipoDato.Integer.ToString();
+                    dl.listFields[cont].type = FileConfig.TipoDato.INTEGER.ToString();
 
                     pos = pos + len; len = 1; cont++;
                     dl.listFields[cont].name = "IdTipo";
                     dl.listFields[cont].initialLocation = pos;
                     dl.listFields[cont].lenght = len;
-                    dl.listFields[cont].type = FileConfig.TipoDato.Integer.ToString();
+                    dl.listFields[cont].type = FileConfig.TipoDato.INTEGER.ToString();
 
                     pos = pos + len; len = digitosPrecio; cont++;
                     // Purchase and selling prices take their type from their own decimal counts;
@@ -326,10 +325,10 @@ namespace DORROREL
                     dl.listFields[cont].name = "IdSeccion";
                     dl.listFields[cont].initialLocation = pos;
                     dl.listFields[cont].lenght = len;
-                    dl.listFields[cont].type = FileConfig.TipoDato.Integer.ToString();
+                    dl.listFields[cont].type = FileConfig.TipoDato.INTEGER.ToString();
 
                     pos = pos + len; len = 13; cont++;
-                    tipoDato = dl.GetTipoEAN13(Globales.Config.BarcodeFormat);
+                    tipoDato = dl.GetTipoEAN13(Globales.clientConfig.BarcodeFormat);
                     dl.listFields[cont].name = "EANScanner";
                     dl.listFields[cont].initialLocation = pos;
                     dl.listFields[cont].lenght = len;
@@ -341,25 +340,25 @@ namespace DORROREL
                     dl.listFields[cont].lenght = len;
                     // Offer dates are typed Bcd in this layout, while the combined layout uses
                     // Date for the same fields.
-                    dl.listFields[cont].type = FileConfig.TipoDato.Bcd.ToString();
+                    dl.listFields[cont].type = FileConfig.TipoDato.DATE.ToString();
 
                     pos = pos + len; len = 4; cont++;
                     dl.listFields[cont].name = "HoraInicioOferta";
                     dl.listFields[cont].initialLocation = pos;
                     dl.listFields[cont].lenght = len;
-                    dl.listFields[cont].type = FileConfig.TipoDato.Time.ToString();
+                    dl.listFields[cont].type = FileConfig.TipoDato.TIME.ToString();
 
                     pos = pos + len; len = 6; cont++;
                     dl.listFields[cont].name = "FechaFinOferta";
                     dl.listFields[cont].initialLocation = pos;
                     dl.listFields[cont].lenght = len;
-                    dl.listFields[cont].type = FileConfig.TipoDato.Bcd.ToString();
+                    dl.listFields[cont].type = FileConfig.TipoDato.DATE.ToString();
 
                     pos = pos + len; len = 4; cont++;
                     dl.listFields[cont].name = "HoraFinOferta";
                     dl.listFields[cont].initialLocation = pos;
                     dl.listFields[cont].lenght = len;
-                    dl.listFields[cont].type = FileConfig.TipoDato.Time.ToString();
+                    dl.listFields[cont].type = FileConfig.TipoDato.TIME.ToString();
 
                     pos = pos + len; len = digitosPrecio; cont++;
                     tipoDato = dl.GetTipoDecimal(decimalesPrecioVenta);
@@ -372,7 +371,7 @@ namespace DORROREL
                     dl.listFields[cont].name = "Descripcion";
                     dl.listFields[cont].initialLocation = pos;
                     dl.listFields[cont].lenght = len;
-                    dl.listFields[cont].type = FileConfig.TipoDato.NVarchar.ToString();
+                    dl.listFields[cont].type = FileConfig.TipoDato.STRING.ToString();
 
                     GeneraXMLTransformaciones(dl);
                     g.lstFileConfig.Add(dl);

@@ -19,7 +19,7 @@ using GeneralIntegration;
 
 namespace DORROREL
 {
-    public partial class FrmExportacion : DORROREL.FrmBasico
+    public partial class FrmExportacion : DORROREL.FrmBase
     {      
         //------------------------------------------------------------------------------
         public override void CalcularDatos()
@@ -107,7 +107,7 @@ namespace DORROREL
                     // In CS_1000 mode the accumulated-article tab is removed from the children of
                     // btnAltaCampoFinDiaArticuloVentas, and rtbFinDiaArticulo and chkFTPBL0 are
                     // hidden.
-                    if (Globales.CS_1000)
+                    if (CommonClasses.Globales.CS_1000)
                     {
                         btnAltaCampoFinDiaArticuloVentas.Controls.Remove(this.tabAcumuladoArticulo);
                         rtbFinDiaArticulo.Visible = false;
@@ -118,8 +118,8 @@ namespace DORROREL
                     // fills the grid's repository editor, and the saved fields for this id and
                     // place are kept in a field and bound to the grid. Later handlers edit these
                     // same tables.
-                    dtMaestroCamposNombre = CargarMaestroCampos(riCampoNombre, Venta.enuLugar.csLugarNombre);
-                    dtCamposNombre = CargarCampos(iIdExportacion, Venta.enuLugar.csLugarNombre);
+                    dtMaestroCamposNombre = CargarMaestroCampos(riCampoNombre, Venta.enuLugar.NombreFichero);
+                    dtCamposNombre = CargarCampos(iIdExportacion, Venta.enuLugar.NombreFichero);
                     grdNombre.DataSource = dtCamposNombre;
 
                     // The same call, with an empty first argument and the section's own repository
@@ -128,38 +128,38 @@ namespace DORROREL
                     #endregion
 
                     #region Extension
-                    dtMaestroCamposExtension = CargarMaestroCampos(riCampoExtension, Venta.enuLugar.csLugarExtensionFichero);
-                    dtCamposExtension = CargarCampos(iIdExportacion, Venta.enuLugar.csLugarExtensionFichero);
+                    dtMaestroCamposExtension = CargarMaestroCampos(riCampoExtension, Venta.enuLugar.ExtensionFichero);
+                    dtCamposExtension = CargarCampos(iIdExportacion, Venta.enuLugar.ExtensionFichero);
                     grdExtension.DataSource = dtCamposExtension;
                     #endregion
 
                     #region Cabecera
-                    dtMaestroCamposCabecera = CargarMaestroCampos(riCampo, Venta.enuLugar.csLugarCabecera);
-                    dtCamposCabecera = CargarCampos(iIdExportacion, Venta.enuLugar.csLugarCabecera);
+                    dtMaestroCamposCabecera = CargarMaestroCampos(riCampo, Venta.enuLugar.Cabecera);
+                    dtCamposCabecera = CargarCampos(iIdExportacion, Venta.enuLugar.Cabecera);
                     grdCabecera.DataSource = dtCamposCabecera;
 
                     CargarComboTransformados("", ritValorOriginComboCabecera);
                     #endregion
 
                     #region Línea
-                    dtMaestroCamposLinea = CargarMaestroCampos(riCampoLinea, Venta.enuLugar.csLugarLinea);
-                    dtCamposLinea = CargarCampos(iIdExportacion, Venta.enuLugar.csLugarLinea);
+                    dtMaestroCamposLinea = CargarMaestroCampos(riCampoLinea, Venta.enuLugar.Linea);
+                    dtCamposLinea = CargarCampos(iIdExportacion, Venta.enuLugar.Linea);
                     grdLinea.DataSource = dtCamposLinea;
 
                     CargarComboTransformados("", ritValorOriginComboLinea);
                     #endregion
 
                     #region FormaPago
-                    dtMaestroCamposFormaPago = CargarMaestroCampos(riCampoFormaPago, Venta.enuLugar.csLugarFormaPago);
-                    dtCamposFormaPago = CargarCampos(iIdExportacion, Venta.enuLugar.csLugarFormaPago);
+                    dtMaestroCamposFormaPago = CargarMaestroCampos(riCampoFormaPago, Venta.enuLugar.FormaPago);
+                    dtCamposFormaPago = CargarCampos(iIdExportacion, Venta.enuLugar.FormaPago);
                     grdFormaPago.DataSource = dtCamposFormaPago;
 
                     CargarComboTransformados("", ritValorOriginComboFormaPago);
                     #endregion
 
                     #region FinDia
-                    dtMaestroCamposFinDia = CargarMaestroCampos(riCampoFinDia, Venta.enuLugar.csLugarFin_dia);
-                    dtCamposFinDia = CargarCampos(iIdExportacion, Venta.enuLugar.csLugarFin_dia);
+                    dtMaestroCamposFinDia = CargarMaestroCampos(riCampoFinDia, Venta.enuLugar.FinDia);
+                    dtCamposFinDia = CargarCampos(iIdExportacion, Venta.enuLugar.FinDia);
                     grdFinDia.DataSource = dtCamposFinDia;
 
                     CargarComboTransformados("", ritValorOriginComboFinDia);
@@ -169,11 +169,11 @@ namespace DORROREL
                     // Exactly one of the two last sections is loaded: the end-of-day article
                     // fields outside CS_1000 mode, or the traceability fields in CS_1000 mode. The
                     // other table stays unloaded.
-                    if (!Globales.CS_1000)
+                    if (!CommonClasses.Globales.CS_1000)
                     {
                         #region FinDiaArticulo
-                        dtMaestroCamposFinDiaArticulo = CargarMaestroCampos(riCampoFinDiaArticulo, Venta.enuLugar.csLugarFin_dia_Articulo);
-                        dtCamposFinDiaArticulo = CargarCampos(iIdExportacion, Venta.enuLugar.csLugarFin_dia_Articulo);
+                        dtMaestroCamposFinDiaArticulo = CargarMaestroCampos(riCampoFinDiaArticulo, Venta.enuLugar.FinDiaArticulo);
+                        dtCamposFinDiaArticulo = CargarCampos(iIdExportacion, Venta.enuLugar.FinDiaArticulo);
                         grdFinDiaArticulo.DataSource = dtCamposFinDiaArticulo;
 
                         CargarComboTransformados("", ritValorOriginComboFinDiaArticulo);
@@ -182,8 +182,8 @@ namespace DORROREL
                     else
                     {
                         #region Trazabilidad
-                        dtMaestroCamposTrazabilidad = CargarMaestroCampos(riCampoTrazabilidad, Venta.enuLugar.csLugarTrazabilidad);
-                        dtCamposTrazabilidad = CargarCampos(iIdExportacion, Venta.enuLugar.csLugarTrazabilidad);
+                        dtMaestroCamposTrazabilidad = CargarMaestroCampos(riCampoTrazabilidad, Venta.enuLugar.Trazabilidad);
+                        dtCamposTrazabilidad = CargarCampos(iIdExportacion, Venta.enuLugar.Trazabilidad);
                         grdTrazabilidad.DataSource = dtCamposTrazabilidad;
 
                         CargarComboTransformados("", ritValorOriginComboTrazabilidad);
@@ -202,7 +202,7 @@ namespace DORROREL
                     grdDatosTransformFinDia.DataSource = dtCamposTrans;
                     // Only the transformation grid of the section loaded above is bound, matching
                     // the CS_1000 choice.
-                    if (!Globales.CS_1000)
+                    if (!CommonClasses.Globales.CS_1000)
                         grdDatosTransformFinDiaArticulo.DataSource = dtCamposTrans;
                     else
                         grdDatosTransformTrazabilidad.DataSource = dtCamposTrans;
@@ -222,7 +222,7 @@ namespace DORROREL
                     DibujaEjemploGrid(grvLinea);
                     DibujaEjemploGrid(grvFormaPago);
                     DibujaEjemploGrid(grvFinDia);
-                    if (!Globales.CS_1000)
+                    if (!CommonClasses.Globales.CS_1000)
                     {
                         DibujaEjemploGrid(grvFinDiaArticulo);
                         DibujaEjemploGrid(grvFinDiaArticuloVenta);
@@ -232,9 +232,9 @@ namespace DORROREL
 
                     // The substitution letters are loaded only for the Generico and Trazabilidad
                     // export types, each with its own loader; other types load neither.
-                    if (Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)Venta.enuTipoFicheroExportacion.Generico)
+                    if (Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)FileConfigExport.TypeExportation.CUSTOM)
                         CargarLetrasSustitutivas();
-                    if (Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)Venta.enuTipoFicheroExportacion.Trazabilidad)
+                    if (Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)FileConfigExport.TypeExportation.TRACEABILITY)
                         CargarLetrasSustitutivasTrazabilidad();
 
                 }
@@ -359,10 +359,10 @@ namespace DORROREL
                         // Each export type needs its own path box: Generico and Trazabilidad use
                         // txtPathFichero, BonoLimpio uses txtPathFicheroBL0 and BonoVenta uses
                         // txtPathFicheroBV.
-                        if ((string.IsNullOrEmpty(txtPathFichero.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)Venta.enuTipoFicheroExportacion.Generico)
-                            || (string.IsNullOrEmpty(txtPathFicheroBL0.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)Venta.enuTipoFicheroExportacion.BonoLimpio)
-                            || (string.IsNullOrEmpty(txtPathFicheroBV.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)Venta.enuTipoFicheroExportacion.BonoVenta)
-                            || (string.IsNullOrEmpty(txtPathFichero.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)Venta.enuTipoFicheroExportacion.Trazabilidad))
+                        if ((string.IsNullOrEmpty(txtPathFichero.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)FileConfigExport.TypeExportation.CUSTOM)
+                            || (string.IsNullOrEmpty(txtPathFicheroBL0.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)FileConfigExport.TypeExportation.DIBALCOM_BL0)
+                            || (string.IsNullOrEmpty(txtPathFicheroBV.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)FileConfigExport.TypeExportation.ANIMALSTATUS_BV)
+                            || (string.IsNullOrEmpty(txtPathFichero.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)FileConfigExport.TypeExportation.TRACEABILITY))
                         {
                             // For all four types the error marker and the focus are placed on
                             // txtPathFichero.
@@ -396,7 +396,7 @@ namespace DORROREL
 
                     // A Generico export must have at least one field in the file-name grid; other
                     // types may leave it empty.
-                    if (grvNombre.RowCount == 0 && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)Venta.enuTipoFicheroExportacion.Generico)
+                    if (grvNombre.RowCount == 0 && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)FileConfigExport.TypeExportation.CUSTOM)
                     {
                         strMensaje = AccesoMensajes.ObtenerTraduccion("CampoObligatorio");
                         error.SetError(grdNombre, strMensaje);
@@ -478,10 +478,10 @@ namespace DORROREL
                     #region Control de campos
                     if (!chkFtp.Checked)
                     {
-                        if ((string.IsNullOrEmpty(txtPathFichero.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)Venta.enuTipoFicheroExportacion.Generico)
-                            || (string.IsNullOrEmpty(txtPathFicheroBL0.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)Venta.enuTipoFicheroExportacion.BonoLimpio)
-                            || (string.IsNullOrEmpty(txtPathFicheroBV.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)Venta.enuTipoFicheroExportacion.BonoVenta)
-                            || (string.IsNullOrEmpty(txtPathFichero.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)Venta.enuTipoFicheroExportacion.Trazabilidad))
+                        if ((string.IsNullOrEmpty(txtPathFichero.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)FileConfigExport.TypeExportation.CUSTOM)
+                            || (string.IsNullOrEmpty(txtPathFicheroBL0.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)FileConfigExport.TypeExportation.DIBALCOM_BL0)
+                            || (string.IsNullOrEmpty(txtPathFicheroBV.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)FileConfigExport.TypeExportation.ANIMALSTATUS_BV)
+                            || (string.IsNullOrEmpty(txtPathFichero.Text) && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)FileConfigExport.TypeExportation.TRACEABILITY))
                         {
                             strMensaje = AccesoMensajes.ObtenerTraduccion("CampoObligatorio");
                             error.SetError(txtPathFichero, strMensaje);
@@ -511,7 +511,7 @@ namespace DORROREL
                     }
                     // This last check sets the result to false without breaking, and the case ends
                     // at the break below either way.
-                    if (grvNombre.RowCount == 0 && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)Venta.enuTipoFicheroExportacion.Generico)
+                    if (grvNombre.RowCount == 0 && Convert.ToInt32(cboTipoExportacion.SelectedValue) == (int)FileConfigExport.TypeExportation.CUSTOM)
                     {
                         strMensaje = AccesoMensajes.ObtenerTraduccion("CampoObligatorio");
                         error.SetError(grdNombre, strMensaje);
@@ -643,7 +643,7 @@ namespace DORROREL
         {
             // In CS_1000 mode the FTP checkbox is hidden once the form is shown. Its checked state
             // is still read by validation and by the folder buttons.
-            if (Globales.CS_1000)
+            if (CommonClasses.Globales.CS_1000)
             {
                 chkFtp.Visible = false;
             }
@@ -675,7 +675,7 @@ namespace DORROREL
                     txtDirectorioFtp.Text,
                     string.Empty,
                     false,
-                    FileConfig.TypeDataFile.emExportacion);
+                    FileConfig.TypeDataFile.None);
                 frm.ShowDialog();
                 // The returned id is converted through a string, so a missing or non-numeric value
                 // parses to 0.
@@ -720,7 +720,7 @@ namespace DORROREL
                     txtDirectorioFtp.Text,
                     string.Empty,
                     false,
-                    FileConfig.TypeDataFile.emExportacion);
+                    FileConfig.TypeDataFile.None);
                 frm.ShowDialog();
                 Int32.TryParse(Convert.ToString(frm.IdFtp), out iFtp);
                 if (iFtp > 0)
@@ -816,7 +816,7 @@ namespace DORROREL
                         // section's table, refreshes the grid, redraws the sample, sets the
                         // section's changed flag and selects the field cell of the new row.
                         btnBajaCampoNombre.Enabled = true;
-                        AddCampoNoReemplazable(Venta.enuLugar.csLugarNombre, dtCamposNombre);
+                        AddCampoNoReemplazable(Venta.enuLugar.NombreFichero, dtCamposNombre);
                         grvNombre.RefreshData();
                         DibujaEjemploGrid(grvNombre);
                         ModificadoCamposNombre = true;
@@ -825,7 +825,7 @@ namespace DORROREL
                     
                     case "btnAltaCampoExtension":
                         btnBajaCampoExtension.Enabled = true;
-                        AddCampoNoReemplazable(Venta.enuLugar.csLugarExtensionFichero, dtCamposExtension);
+                        AddCampoNoReemplazable(Venta.enuLugar.ExtensionFichero, dtCamposExtension);
                         grvExtension.RefreshData();
                         DibujaEjemploGrid(grvExtension);
                         ModificadoCamposExtension = true;
@@ -834,7 +834,7 @@ namespace DORROREL
                     
                     case "btnAltaCampoCabecera":
                         btnBajaCampoCabecera.Enabled = true;
-                        AddCampoNoReemplazable(Venta.enuLugar.csLugarCabecera, dtCamposCabecera);
+                        AddCampoNoReemplazable(Venta.enuLugar.Cabecera, dtCamposCabecera);
                         grvCabecera.RefreshData();
                         DibujaEjemploGrid(grvCabecera);
                         ModificadoCamposCabecera = true;
@@ -843,7 +843,7 @@ namespace DORROREL
                     
                     case "btnAltaCampoLinea":
                         btnBajaCampoLinea.Enabled = true;
-                        AddCampoNoReemplazable(Venta.enuLugar.csLugarLinea, dtCamposLinea);
+                        AddCampoNoReemplazable(Venta.enuLugar.Linea, dtCamposLinea);
                         grvLinea.RefreshData();
                         // The line section redraws its sample through DibujaEjemplo with rtbLinea,
                         // and also redraws the file-name grid sample.
@@ -855,7 +855,7 @@ namespace DORROREL
                     
                     case "btnAltaCampoFormaPago":
                         btnBajaCampoFormaPago.Enabled = true;
-                        AddCampoNoReemplazable(Venta.enuLugar.csLugarFormaPago, dtCamposFormaPago);
+                        AddCampoNoReemplazable(Venta.enuLugar.FormaPago, dtCamposFormaPago);
                         grvFormaPago.RefreshData();
                         DibujaEjemploGrid(grvFormaPago);
                         ModificadoCamposFormaPago = true;
@@ -864,7 +864,7 @@ namespace DORROREL
 
                     case "btnAltaCampoFinDia":
                         btnBajaCampoFinDia.Enabled = true;
-                        AddCampoNoReemplazable(Venta.enuLugar.csLugarFin_dia, dtCamposFinDia);
+                        AddCampoNoReemplazable(Venta.enuLugar.FinDia, dtCamposFinDia);
                         grvFinDia.RefreshData();
                         DibujaEjemploGrid(grvFinDia);
                         ModificadoCamposFinDia = true;
@@ -876,7 +876,7 @@ namespace DORROREL
                     // loaded in CS_1000 mode.
                     case "btnAltaCampoFinDiaArticulo":
                         btnBajaCampoFinDiaArticulo.Enabled = true;
-                        AddCampoNoReemplazable(Venta.enuLugar.csLugarFin_dia_Articulo, dtCamposFinDiaArticulo);
+                        AddCampoNoReemplazable(Venta.enuLugar.FinDiaArticulo, dtCamposFinDiaArticulo);
                         grvFinDiaArticulo.RefreshData();
                         DibujaEjemploGrid(grvFinDiaArticulo);
                         ModificadoCamposFinDiaArticulo = true;
@@ -884,7 +884,7 @@ namespace DORROREL
                         break;
                     case "btnAltaCampoTrazabilidad":
                         btnBajaCampoTrazabilidad.Enabled = true;
-                        AddCampoNoReemplazable(Venta.enuLugar.csLugarTrazabilidad, dtCamposTrazabilidad);
+                        AddCampoNoReemplazable(Venta.enuLugar.Trazabilidad, dtCamposTrazabilidad);
                         grvTrazabilidad.RefreshData();
                         DibujaEjemploGrid(grvTrazabilidad);
                         ModificadoCamposTrazabilidad = true;

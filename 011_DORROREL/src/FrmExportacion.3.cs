@@ -22,7 +22,7 @@ using System.Windows.Forms;
 
 namespace DORROREL
 {
-    public partial class FrmExportacion : FrmBasico
+    public partial class FrmExportacion : FrmBase
     {
         #region Form Methods
 
@@ -388,8 +388,8 @@ namespace DORROREL
                     bGuardado = true;
                     // The same name-field table is written twice, first under FICHERO with false
                     // and then under FICHERO_CABECERA with true.
-                    GuardaCampos(dtCamposNombre, iExportacion, Venta.enuLugar.FICHERO, false);
-                    GuardaCampos(dtCamposNombre, iExportacion, Venta.enuLugar.FICHERO_CABECERA, true);
+                    GuardaCampos(dtCamposNombre, iExportacion, Venta.enuLugar.NombreFichero, false);
+                    GuardaCampos(dtCamposNombre, iExportacion, Venta.enuLugar.NombreFicheroFinDia, true);
                 }
 
                 if (modificadoCamposExtension)
@@ -397,8 +397,8 @@ namespace DORROREL
                     bGuardado = true;
                     // The same extension-field table is written twice, first under its plain
                     // location with false and then under its header location with true.
-                    GuardaCampos(dtCamposExtension, iExportacion, Venta.enuLugar.FICHERO_EXTENSION, false);
-                    GuardaCampos(dtCamposExtension, iExportacion, Venta.enuLugar.FICHERO_EXTENSION_CABECERA, true);
+                    GuardaCampos(dtCamposExtension, iExportacion, Venta.enuLugar.ExtensionFichero, false);
+                    GuardaCampos(dtCamposExtension, iExportacion, Venta.enuLugar.ExtensionFicheroFinDia, true);
                 }
 
                 if (modificadoCamposCabecera)
@@ -406,19 +406,19 @@ namespace DORROREL
                     bGuardado = true;
                     // Header, line and payment sections are each saved once, under their own
                     // location, with false.
-                    GuardaCampos(dtCamposCabecera, iExportacion, Venta.enuLugar.CABECERA, false);
+                    GuardaCampos(dtCamposCabecera, iExportacion, Venta.enuLugar.Cabecera, false);
                 }
 
                 if (modificadoCamposLinea)
                 {
                     bGuardado = true;
-                    GuardaCampos(dtCamposLinea, iExportacion, Venta.enuLugar.LINEA, false);
+                    GuardaCampos(dtCamposLinea, iExportacion, Venta.enuLugar.Linea, false);
                 }
 
                 if (modificadoCamposFormaPago)
                 {
                     bGuardado = true;
-                    GuardaCampos(dtCamposFormaPago, iExportacion, Venta.enuLugar.FORMAPAGO, false);
+                    GuardaCampos(dtCamposFormaPago, iExportacion, Venta.enuLugar.FormaPago, false);
                 }
 
                 if (this.ModificadoCamposFinDia)
@@ -426,19 +426,19 @@ namespace DORROREL
                     bGuardado = true;
                     // The daily-total, per-item total and traceability sections are each saved
                     // once, with true.
-                    GuardaCampos(dtCamposFinDia, iExportacion, Venta.enuLugar.ACUMULADO_CABECERA, true);
+                    GuardaCampos(dtCamposFinDia, iExportacion, Venta.enuLugar.FinDia, true);
                 }
 
                 if (this.ModificadoCamposFinDiaArticulo)
                 {
                     bGuardado = true;
-                    GuardaCampos(dtCamposFinDiaArticulo, iExportacion, Venta.enuLugar.ACUMULADO_LINEA, true);
+                    GuardaCampos(dtCamposFinDiaArticulo, iExportacion, Venta.enuLugar.FinDiaArticulo, true);
                 }
 
                 if (this.ModificadoCamposTrazabilidad)
                 {
                     bGuardado = true;
-                    GuardaCampos(dtCamposTrazabilidad, iExportacion, Venta.enuLugar.TRAZACAB, true);
+                    GuardaCampos(dtCamposTrazabilidad, iExportacion, Venta.enuLugar.Trazabilidad, true);
                 }
 
                 if (modificadoCamposTransformacion)
@@ -596,35 +596,35 @@ namespace DORROREL
             // button.
             if (dtCampoExportacion.Rows.Count > 0)
             {
-                if (idLugar == Venta.enuLugar.CABECERA)
+                if (idLugar == Venta.enuLugar.Cabecera)
                 {
                     btnBajaCampoCabecera.Enabled = true;
                 }
-                else if (idLugar == Venta.enuLugar.LINEA)
+                else if (idLugar == Venta.enuLugar.Linea)
                 {
                     btnBajaCampoLinea.Enabled = true;
                 }
-                else if (idLugar == Venta.enuLugar.FORMAPAGO)
+                else if (idLugar == Venta.enuLugar.FormaPago)
                 {
                     btnBajaCampoFormaPago.Enabled = true;
                 }
-                else if (idLugar == Venta.enuLugar.FICHERO)
+                else if (idLugar == Venta.enuLugar.NombreFichero)
                 {
                     btnBajaCampoNombre.Enabled = true;
                 }
-                else if (idLugar == Venta.enuLugar.FICHERO_EXTENSION)
+                else if (idLugar == Venta.enuLugar.ExtensionFichero)
                 {
                     btnBajaCampoExtension.Enabled = true;
                 }
-                else if (idLugar == Venta.enuLugar.ACUMULADO_CABECERA)
+                else if (idLugar == Venta.enuLugar.FinDia)
                 {
                     this.btnBajaCampoFinDia.Enabled = true;
                 }
-                else if (idLugar == Venta.enuLugar.ACUMULADO_LINEA)
+                else if (idLugar == Venta.enuLugar.FinDiaArticulo)
                 {
                     this.btnBajaCampoFinDiaArticulo.Enabled = true;
                 }
-                else if (idLugar == Venta.enuLugar.TRAZACAB)
+                else if (idLugar == Venta.enuLugar.Trazabilidad)
                 {
                     this.btnBajaCampoTrazabilidad.Enabled = true;
                 }

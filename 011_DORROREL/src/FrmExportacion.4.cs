@@ -25,7 +25,7 @@ using CommonClasses;
 
 namespace DORROREL
 {
-    public partial class FrmExportacion : FrmBasico
+    public partial class FrmExportacion : FrmBase
     {
         #region Métodos privados
 
@@ -61,7 +61,7 @@ namespace DORROREL
             // database come back, and a listed column that does not exist simply does not appear.
             switch (idLugar)
             {
-                case Venta.enuLugar.CAB:
+                case Venta.enuLugar.Cabecera:
                     #region Cabecera
                     // With this export type the header draws from dat_elem_asociado instead of the
                     // ticket header. Only NumeroConsecutivo from dat_exportacion is shared with
@@ -88,7 +88,7 @@ namespace DORROREL
                         // ImporteTotalAbsoluto is added inside the still open parenthesis of the
                         // first OR group. For that reason the closing parenthesis appended next
                         // has to come after every conditional column.
-                        if (!Globales.CS_1000)
+                        if (!CommonClasses.Globales.CS_1000)
                             sentencia += " OR COLUMN_NAME = 'ImporteTotalAbsoluto'";
                         sentencia += ") " +
                         " UNION " +
@@ -106,7 +106,7 @@ namespace DORROREL
                     }
                     #endregion
                     break;
-                case Venta.enuLugar.NOMBRE_FICHERO:
+                case Venta.enuLugar.NombreFichero:
                     #region Nombre de fichero
                     // For export type 3 no file name field is offered. sentencia stays empty and
                     // the list ends up holding only the NoReemplazable row.
@@ -118,7 +118,7 @@ namespace DORROREL
                     }
                     #endregion
                     break;
-                case Venta.enuLugar.CAB_FIN_DIA:
+                case Venta.enuLugar.FinDia:
                     #region Cabecera fin de día
                     sentencia = "SELECT COLUMN_NAME, COLUMN_TYPE FROM Information_Schema.Columns " +
                       " WHERE TABLE_NAME = 'dat_fin_de_dia' " + "and Table_Schema = '" + dbName + "' " +
@@ -139,7 +139,7 @@ namespace DORROREL
                       " AND (COLUMN_NAME = 'Nombre')";
                     #endregion
                     break;
-                case Venta.enuLugar.CAB_FIN_DIA_ART:
+                case Venta.enuLugar.FinDiaArticulo:
                     #region Cabecera fin de día por artículos
                     sentencia = "SELECT COLUMN_NAME, COLUMN_TYPE FROM Information_Schema.Columns " +
                       " WHERE TABLE_NAME = 'dat_fin_de_dia_articulo' " + "and Table_Schema = '" + dbName + "' " +
@@ -163,39 +163,13 @@ namespace DORROREL
                       " AND (COLUMN_NAME = 'Nombre')";
                     #endregion
                     break;
-                case Venta.enuLugar.LINEAS:
-                    #region Líneas
-                    sentencia = "SELECT COLUMN_NAME, COLUMN_TYPE FROM Information_Schema.Columns " +
-                    " WHERE TABLE_NAME = 'dat_ticket_cabecera' " + "and Table_Schema = '" + dbName + "' " +
-                    " AND (COLUMN_NAME = 'NumTicket' OR COLUMN_NAME = 'IdTienda' OR COLUMN_NAME = 'IdBalanzaMaestra' OR " +
-                    " COLUMN_NAME = 'Tipo' OR COLUMN_NAME = 'IdVendedor' OR COLUMN_NAME = 'ImporteTotal' " +
-                    " OR COLUMN_NAME = 'Fecha' " +// Fecha -> Fecha horaInicio
-                    " OR COLUMN_NAME = 'DuracionTicket' OR COLUMN_NAME = 'NumLineas' OR COLUMN_NAME = 'IdCliente' OR COLUMN_NAME = 'CodigoBarras' " +
-                    " OR COLUMN_NAME = 'PorcDescuento' OR COLUMN_NAME = 'ImporteDescuento'";
-                    if (!Globales.CS_1000)
-                        sentencia += " OR COLUMN_NAME = 'SignoTotal' OR COLUMN_NAME = 'ImporteTotalAbsoluto'";
-                    sentencia += ") " +
-                    " UNION " +
-                    "SELECT COLUMN_NAME, COLUMN_TYPE FROM Information_Schema.Columns " +
-                    " WHERE TABLE_NAME = 'dat_ticket_linea' " + "and Table_Schema = '" + dbName + "' " +
-                    " AND (COLUMN_NAME = 'IdSeccion') " +
-                    " UNION " +
-                    "SELECT COLUMN_NAME, COLUMN_TYPE FROM Information_Schema.Columns " +
-                    " WHERE TABLE_NAME = 'dat_balanza' " + "and Table_Schema = '" + dbName + "' " +
-                    " AND (COLUMN_NAME = 'DireccionLogica' OR COLUMN_NAME = 'Grupo') " +
-                    " UNION " +
-                    "SELECT COLUMN_NAME, COLUMN_TYPE FROM Information_Schema.Columns " +
-                    " WHERE TABLE_NAME = 'dat_tienda' " + "and Table_Schema = '" + dbName + "' " +
-                    " AND (COLUMN_NAME = 'Nombre')";
-                    #endregion
-                    break;
-                case Venta.enuLugar.LINEAS_TICKET:
+                case Venta.enuLugar.Linea:
                     #region Líneas Ticket
                     sentencia = "SELECT COLUMN_NAME, COLUMN_TYPE FROM Information_Schema.Columns " +
                         " WHERE TABLE_NAME = 'dat_ticket_linea' " + "and Table_Schema = '" + dbName + "' " +
                           " AND (COLUMN_NAME = 'IdLineaTicket' OR COLUMN_NAME = 'IdTienda' OR COLUMN_NAME = 'IdBalanzaMaestra' OR COLUMN_NAME = 'IdArticulo' " +
                           " OR COLUMN_NAME = 'Descripcion' ";
-                    if (!Globales.CS_1000)
+                    if (!CommonClasses.Globales.CS_1000)
                         sentencia += " OR COLUMN_NAME = 'Signo' ";
                     sentencia += " OR COLUMN_NAME = 'Comportamiento' OR COLUMN_NAME = 'Peso' OR COLUMN_NAME = 'Precio' OR COLUMN_NAME = 'PrecioConIVASinDtoL' " +
                           " OR COLUMN_NAME = 'PorcentajeIVA' ";
@@ -203,7 +177,7 @@ namespace DORROREL
                     // PesoUnitarioEntreMil columns and ComportamientoDevolucion. All of these
                     // fragments go into the same OR group, which is closed by the ") " appended
                     // further down.
-                    if (!Globales.CS_1000)
+                    if (!CommonClasses.Globales.CS_1000)
                         sentencia += " OR COLUMN_NAME = 'PesoAbsoluto' OR COLUMN_NAME = 'ImporteAbsoluto' ";
                     else
                         sentencia += " OR COLUMN_NAME = 'PesoUnitarioEntreMil' OR COLUMN_NAME = 'PesoUnitarioEntreMilParaPesados' OR COLUMN_NAME = 'PesoUnitarioEntreMilParaUnitarios' OR COLUMN_NAME = 'ComportamientoDevolucion' ";
@@ -211,7 +185,7 @@ namespace DORROREL
                           " OR COLUMN_NAME = 'Texto2' OR COLUMN_NAME = 'Descuento' OR COLUMN_NAME = 'ImporteDelDescuento' ";
                     // IdEtiqueta is offered here only when CS_1000 is off. This matches the later
                     // step that copies its type for IdEtiquetaExtra under the same condition.
-                    if (!Globales.CS_1000)
+                    if (!CommonClasses.Globales.CS_1000)
                         sentencia += " OR COLUMN_NAME = 'EANScannerArticulo' OR COLUMN_NAME = 'IdEtiqueta' OR COLUMN_NAME = 'IdPack' ";
 
                     sentencia += ") " +
@@ -221,7 +195,7 @@ namespace DORROREL
                         " WHERE TABLE_NAME = 'dat_ticket_cabecera' " + "and Table_Schema = '" + dbName + "' " +
                         " AND (COLUMN_NAME = 'NumTicket' OR COLUMN_NAME = 'IdVendedor' OR COLUMN_NAME = 'Fecha' OR COLUMN_NAME = 'CodigoBarras' " +
                         " OR COLUMN_NAME = 'ImporteTotal' OR COLUMN_NAME = 'PorcDescuento' OR COLUMN_NAME = 'ImporteDescuento' ";
-                    if (!Globales.CS_1000)
+                    if (!CommonClasses.Globales.CS_1000)
                         sentencia += " OR COLUMN_NAME = 'SignoTotal' OR COLUMN_NAME = 'ImporteTotalAbsoluto' ";
                     sentencia += ") " +
 
@@ -235,7 +209,7 @@ namespace DORROREL
                         " AND (COLUMN_NAME = 'Nombre')";
                     #endregion
                     break;
-                case Venta.enuLugar.FP:
+                case Venta.enuLugar.FormaPago:
                     #region Formas de pago
                     sentencia = "SELECT COLUMN_NAME, COLUMN_TYPE FROM Information_Schema.Columns " +
                         " WHERE TABLE_NAME = 'dat_ticket_forma_pago' " + "and Table_Schema = '" + dbName + "' " +
@@ -255,7 +229,7 @@ namespace DORROREL
                           " AND (COLUMN_NAME = 'Nombre')";
                     #endregion
                     break;
-                case Venta.enuLugar.MULTILOTE:
+                case Venta.enuLugar.Trazabilidad:
                     #region Multilote
                     // Unlike the other places, this one takes every column of dat_elem_asociado
                     // except the five excluded names. A new column in that table therefore becomes
@@ -328,7 +302,7 @@ namespace DORROREL
 
             // Insertamos los campos extras que necesitará el formato EAN13 para calcular las subBalanzas en las nuevas balanzas multiprecio (Ej. 1054M)
             // CS1000: ya está integrado en Etiquetado/Integrador
-            if (idLugar == Venta.enuLugar.LINEAS_TICKET && !Globales.CS_1000)
+            if (idLugar == Venta.enuLugar.Linea && !CommonClasses.Globales.CS_1000)
             {
                 // Select returns the matching rows as an array, and [0] needs IdEtiqueta to be in
                 // the list; on an empty array the indexing throws. ItemArray[1] is COLUMN_TYPE, so
@@ -338,7 +312,7 @@ namespace DORROREL
                 dtAux.Rows.Add(NuevoCampoMaestro(dtAux, "IdEtiquetaExtra", tipoIdEtiqueta));
             }
 
-            if (idLugar == Venta.enuLugar.MULTILOTE && Globales.CS_1000)
+            if (idLugar == Venta.enuLugar.Trazabilidad && CommonClasses.Globales.CS_1000)
             {
                 // IdMultilote follows the same pattern and copies the SQL type of IdElemAsociado.
                 // The MULTILOTE query keeps IdElemAsociado because it is not among its excluded
@@ -348,7 +322,7 @@ namespace DORROREL
             }
 
             // Creación de la columna ChecksumEAN13 que se usaría para el envío de código de barras de productos internos exteriores al ticket
-            if (idLugar == Venta.enuLugar.CAB && !Globales.CS_1000) // En CS1000 no existe el campo => bug 3249
+            if (idLugar == Venta.enuLugar.Cabecera && !CommonClasses.Globales.CS_1000) // En CS1000 no existe el campo => bug 3249
                 dtAux.Rows.Add(NuevoCampoMaestro(dtAux, "ChecksumEAN13", "text"));
 
             // Añadimos una celda muy grande y no reemplazable por datos, ya que se usa para campos de sentencia, value, etc.
@@ -388,7 +362,7 @@ namespace DORROREL
             bool esGenerico = true;
             string nombreCampoTraducido = string.Empty;
 
-            if (GeneralIntegration.Venta.enuLugar.CAB_FIN_DIA == idLugar || GeneralIntegration.Venta.enuLugar.CAB_FIN_DIA_ART == idLugar)
+            if (GeneralIntegration.Venta.enuLugar.FinDia == idLugar || GeneralIntegration.Venta.enuLugar.FinDiaArticulo == idLugar)
             {
                 if ("ImporteTotal".Equals(campo) || "Fecha".Equals(campo))
                 {
@@ -396,7 +370,7 @@ namespace DORROREL
                     esGenerico = false;
                 }
             }
-            else if (GeneralIntegration.Venta.enuLugar.CAB == idLugar || GeneralIntegration.Venta.enuLugar.NOMBRE_FICHERO == idLugar)
+            else if (GeneralIntegration.Venta.enuLugar.Cabecera == idLugar || GeneralIntegration.Venta.enuLugar.NombreFichero == idLugar)
             {
                 if ("ImporteTotal".Equals(campo) || "Fecha".Equals(campo) || "NumTicket".Equals(campo) || "NumFinDeDia".Equals(campo))
                 {

@@ -31,7 +31,7 @@ using GeneralIntegration;
 
 namespace DORROREL
 {
-    public partial class FrmExportacion : FrmBasico
+    public partial class FrmExportacion : FrmBase
     {
         /// <summary>
         /// Returns the formats of one field group and fills riFormato with their display names.
@@ -243,9 +243,9 @@ namespace DORROREL
                         dtLetrasSustitutivas.Rows.Add(NuevaLetraSustitutiva(dtLetrasSustitutivas, "ImporteTotal" + especificoNombreFichero));
                         dtLetrasSustitutivas.Rows.Add(NuevaLetraSustitutiva(dtLetrasSustitutivas, "NumeroConsecutivo"));
                         dtLetrasSustitutivas.Rows.Add(NuevaLetraSustitutiva(dtLetrasSustitutivas, "Grupo"));
-                        // When Globales.CS_1000 is true these two letters are left out of the
+                        // When CommonClasses.Globales.CS_1000 is true these two letters are left out of the
                         // file-name list.
-                        if (!Globales.CS_1000)
+                        if (!CommonClasses.Globales.CS_1000)
                         {
                             dtLetrasSustitutivas.Rows.Add(NuevaLetraSustitutiva(dtLetrasSustitutivas, "ChecksumEAN13"));
                             dtLetrasSustitutivas.Rows.Add(NuevaLetraSustitutiva(dtLetrasSustitutivas, "ImporteTotalAbsoluto"));
@@ -552,7 +552,7 @@ namespace DORROREL
             CargarGridLetrasSustitutivas(grdDatosFinDia, LetraSustitutiva.FinDia);
             // Both checks use the same flag so that the end-of-day article grid is only sorted
             // when it was filled.
-            if (!Globales.CS_1000)
+            if (!CommonClasses.Globales.CS_1000)
             {
                 CargarGridLetrasSustitutivas(grdDatosFinDiaArticulo, LetraSustitutiva.FinDiaArticulo);
             }
@@ -563,7 +563,7 @@ namespace DORROREL
             Estilos.EstablecerOrden(grdDatosLinea.Columns[2].Name, ListSortDirection.Ascending, grdDatosLinea);
             Estilos.EstablecerOrden(grdDatosFormaPago.Columns[2].Name, ListSortDirection.Ascending, grdDatosFormaPago);
             Estilos.EstablecerOrden(grdDatosFinDia.Columns[2].Name, ListSortDirection.Ascending, grdDatosFinDia);
-            if (!Globales.CS_1000)
+            if (!CommonClasses.Globales.CS_1000)
             {
                 Estilos.EstablecerOrden(grdDatosFinDiaArticulo.Columns[2].Name, ListSortDirection.Ascending, grdDatosFinDiaArticulo);
             }

@@ -14,7 +14,7 @@ using DevExpress.XtraEditors;
 
 namespace DORROREL
 {
-    public partial class FrmExportacion : FrmBasico
+    public partial class FrmExportacion : FrmBase
     {
         private void InitializeComponentPart8()
         {

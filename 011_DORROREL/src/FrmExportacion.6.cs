@@ -16,12 +16,10 @@ using System.Windows.Forms;
 
 using CommonClasses;
 
-using DORROREL.AppConfig;
 
 using GeneralIntegration;
-using GeneralIntegration.FileConfig;
-using GeneralIntegration.SQL;
-using GeneralIntegration.Venta;
+using static GeneralIntegration.FileConfig;
+using static GeneralIntegration.Venta;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
@@ -32,7 +30,7 @@ using UpgradeDB;
 
 namespace DORROREL
 {
-  public partial class FrmExportacion : FrmBasico
+  public partial class FrmExportacion : FrmBase
   {
     #region Propiedades
 
@@ -42,11 +40,6 @@ namespace DORROREL
     /// </summary>
     private bool LetrasSustitutivasCargardas;
     private bool LetrasSustitutivasTrazabilidadCargardas;
-    /// <summary>
-    /// Set to true on every real type change and on any edit of the BL0 path; nothing here sets it
-    /// back to false.
-    /// </summary>
-    public bool ModificadoVinculadoExportacion { get; set; }
 
     #endregion
 
@@ -78,11 +71,6 @@ namespace DORROREL
     #endregion
 
     #region Form Controller
-    /// <summary>
-    /// Holds the combo value as a string from the last applied change; until then it is null, so
-    /// the first real selection always passes the guard.
-    /// </summary>
-    private string TipoExportacionSeleccionada;
 
 
     private void cboTipoExportacion_SelectedIndexChanged(object sender, EventArgs e)
@@ -169,8 +157,8 @@ namespace DORROREL
         // The new value is stored only after the tabs are rebuilt, so the guard above compares
         // against the type that was fully applied.
         TipoExportacionSeleccionada = cboTipoExportacion.SelectedValue.ToString();
-        dtMaestroCamposNombre = CargarMaestroCampos(riCampoNombre, enuLugar.Header);
-        dtMaestroCamposExtension = CargarMaestroCampos(riCampoExtension, enuLugar.Footer);
+        dtMaestroCamposNombre = CargarMaestroCampos(riCampoNombre, enuLugar.NombreFichero);
+        dtMaestroCamposExtension = CargarMaestroCampos(riCampoExtension, enuLugar.ExtensionFichero);
       }
     }
 
@@ -207,7 +195,7 @@ namespace DORROREL
       int idFtp;
       // A blank or non-numeric site id parses to 0.
       int.TryParse(txtSitioFtp.Text, out idFtp);
-      FrmBuscarFtp f = new FrmBuscarFtp(idFtp, txtDirectorioFtp.Text, string.Empty, false, TypeDataFile.ImportExport);
+      FrmBuscarFtp f = new FrmBuscarFtp(idFtp, txtDirectorioFtp.Text, string.Empty, false, TypeDataFile.None);
       f.ShowDialog();
       // Recoger información de la carpeta seleccionada
 

@@ -3,7 +3,7 @@ using GeneralIntegration;
 using CommonClasses;
 namespace DORROREL
 {
-	public partial class FrmExportacion : FrmBasico
+	public partial class FrmExportacion : FrmBase
 	{
 		private enum LetraSustitutiva
 		{

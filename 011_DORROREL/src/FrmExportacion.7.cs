@@ -3,7 +3,7 @@
  */
 namespace DORROREL
 {
-    public partial class FrmExportacion : FrmBasico
+    public partial class FrmExportacion : FrmBase
     {
         #region Inicialización de componentes
         private void InitializeComponentPart6()

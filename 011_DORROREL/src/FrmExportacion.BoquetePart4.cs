@@ -11,7 +11,7 @@ using System.Data.SqlClient;
 
 namespace DORROREL
 {
-    public partial class FrmExportacion : FrmBasico
+    public partial class FrmExportacion : FrmBase
     {
         private void InitializeComponentPart4()
         {

@@ -15,7 +15,7 @@ using System.Windows.Forms;
 
 namespace DORROREL
 {
-    public partial class FrmExportacion : FrmBasico
+    public partial class FrmExportacion : FrmBase
     {
         int activoOriginal = 1;
         #region Atributos y propiedades
@@ -93,6 +93,13 @@ namespace DORROREL
             set { this.modificadoCamposTransformacion = value; }
         }
         string TipoExportacionSeleccionada = string.Empty;
+        private DataDesignManager dsm;
+        private System.Data.IDbConnection conExport;
+        private DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo downHitInfo;
+        private int iOpcionRegistro;
+        private DataTable dtCamposNombre, dtCamposExtension, dtCamposCabecera, dtCamposLinea, dtCamposFormaPago, dtCamposFinDia, dtCamposFinDiaArticulo, dtCamposTrazabilidad, dtCamposFinDiaArticuloVenta, dtCamposTrans;
+        private DataTable dtMaestroCamposCabecera, dtMaestroCamposLinea, dtMaestroCamposFormaPago, dtMaestroCamposFinDia, dtMaestroCamposFinDiaArticulo, dtMaestroCamposFinDiaArticuloVenta, dtMaestroCamposTrazabilidad;
+        private DataTable dtTiposCampoNombre, dtTiposCampoExtension, dtTiposCampoCabecera, dtTiposCampoLinea, dtTiposCampoFormaPago, dtTiposCampoFinDia, dtTiposCampoFinDiaArticulo, dtTiposCampoFinDiaArticuloVenta, dtTiposCampoTrazabilidad;
 
         System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
         #endregion
@@ -302,7 +309,7 @@ namespace DORROREL
             lblTipoExportacion.Text = AccesoMensajes.ObtenerTraduccion("dat_exportacion_TipoExportacion") + ":";
 
             // Builds the export-type list in memory. Codes 0 and 1 are always added; code 2 is
-            // added only when Globales.CS_1000 is true. The codes are typed int here. A stored
+            // added only when CommonClasses.Globales.CS_1000 is true. The codes are typed int here. A stored
             // TipoFicheroExportacion of 2 therefore has no matching entry when the flag is false.
             DataSet dsTraducciones = new DataSet();
             dsTraducciones.Tables.Add(new DataTable());
@@ -316,7 +323,7 @@ namespace DORROREL
             NewRow["IdTipoExport"] = 1;
             NewRow["NombreExport"] = AccesoMensajes.ObtenerTraduccion("VentasAFichero");
             dsTraducciones.Tables[0].Rows.Add(NewRow);
-            if (Globales.CS_1000)
+            if (CommonClasses.Globales.CS_1000)
             {
                 NewRow = dsTraducciones.Tables[0].NewRow();
                 NewRow["IdTipoExport"] = 2;
@@ -632,7 +639,7 @@ namespace DORROREL
             this.chkConcatenarLineaATotal.DataBindings.Add("Checked", bmb, "ConcaternarLineaATotal");
 
             // TipoFicheroExportacion defaults to "0", the first export-type entry, which
-            // TraducirPantalla always adds whatever Globales.CS_1000 holds.
+            // TraducirPantalla always adds whatever CommonClasses.Globales.CS_1000 holds.
             dsPantalla.Tables[tablaPantalla].Columns["TipoFicheroExportacion"].DefaultValue = "0";
             this.cboTipoExportacion.DataBindings.Add("SelectedValue", bmb, "TipoFicheroExportacion");
 

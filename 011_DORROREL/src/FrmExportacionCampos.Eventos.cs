@@ -26,7 +26,7 @@ namespace DORROREL
     /// <remarks>
     /// Partial del Formulario 'FrmExportacion' que implementa los métodos asociados al comportamiento de la interfaz de usuario
     /// </remarks>
-    public partial class FrmExportacion : FrmBasico
+    public partial class FrmExportacion : FrmBase
     {
         #region Eventos
 

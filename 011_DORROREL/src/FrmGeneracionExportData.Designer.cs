@@ -60,7 +60,6 @@ namespace DORROREL
 			// btnClose
 			// 
 			this.btnClose.Location = new System.Drawing.Point(849, 348);
-			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			// 
 			// lblTitulo
 			// 

@@ -74,7 +74,7 @@ namespace DORROREL
 		#endregion
 
 		#region "Eventos"
-		private void btnClose_Click(System.Object sender, System.EventArgs e)
+		protected override void btnClose_Click(System.Object sender, System.EventArgs e)
 		{
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 

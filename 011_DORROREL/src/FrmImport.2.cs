@@ -71,12 +71,12 @@ namespace DORROREL
                     dsTipoFichero.Tables[0].Rows.Add(nuevaFila);
 
                     nuevaFila = dsTipoFichero.Tables[0].NewRow();
-                    nuevaFila[0] = GeneralIntegration.FileConfig.TypeDataFile.IMAGES_ITEM_PROMOTIONAL.ToString();
+                    nuevaFila[0] = GeneralIntegration.FileConfig.TypeDataFile.IMAGESARTICLEADVERT.ToString();
                     nuevaFila[1] = AccesoMensajes.ObtenerTraduccion("dat_importacion_TipoFichero_ImagenesArticuloPublicidad");
                     dsTipoFichero.Tables[0].Rows.Add(nuevaFila);
 
                     nuevaFila = dsTipoFichero.Tables[0].NewRow();
-                    nuevaFila[0] = GeneralIntegration.FileConfig.TypeDataFile.IMAGES_PROMOTIONAL.ToString();
+                    nuevaFila[0] = GeneralIntegration.FileConfig.TypeDataFile.IMAGESADVERTISING.ToString();
                     nuevaFila[1] = AccesoMensajes.ObtenerTraduccion("dat_importacion_TipoFichero_ImagenesPublicidad");
                     dsTipoFichero.Tables[0].Rows.Add(nuevaFila);
 
@@ -136,11 +136,6 @@ namespace DORROREL
                         if (EsBraritoIntegracion)
                         {
                             //#9331: Importación descriptor Plantillas, Plantillas y ArticulosRel
-                            nuevaFila = dsTipoFichero.Tables[0].NewRow();
-                            nuevaFila[0] = GeneralIntegration.FileConfig.TypeDataFile.TEMPLATES_GROUPS.ToString();
-                            nuevaFila[1] = AccesoMensajes.ObtenerTraduccion("dat_importacion_TipoFichero_Grupos_Plantillas");
-                            dsTipoFichero.Tables[0].Rows.Add(nuevaFila);
-
                             nuevaFila = dsTipoFichero.Tables[0].NewRow();
                             nuevaFila[0] = GeneralIntegration.FileConfig.TypeDataFile.TEMPLATES.ToString();
                             nuevaFila[1] = AccesoMensajes.ObtenerTraduccion("dat_importacion_TipoFichero_Plantillas");
@@ -406,7 +401,7 @@ namespace DORROREL
             // in that mode by CargarOtrosDatos.
             if (!CommonClasses.Globales.CS_1000)
             {
-                dsPantalla.Tables[tablaPantalla].Columns["TipoImagen"].DefaultValue = GeneralIntegration.FileConfig.TypeImageImport.NUTRITIONALS.ToString();
+                dsPantalla.Tables[tablaPantalla].Columns["TipoImagen"].DefaultValue = GeneralIntegration.FileConfig.TypeImageImport.ARTICLE.ToString();
                 cboTipoImagen.DataBindings.Add("SelectedValue", bmb, "TipoImagen");
             }
         }
@@ -474,12 +469,6 @@ namespace DORROREL
         }
 
         /// <summary>
-        /// Static, so it is shared by every instance of the form and keeps the file type of the
-        /// last existing import loaded.
-        /// </summary>
-        private static string tipoFicheroSeleccionado;
-
-        /// <summary>
         /// Runs once the record is bound. For an existing import it loads the field names for the
         /// selected operation and file type, the field mapping and transformation tables, the FTP
         /// state and the per-scale images. It then attaches those tables to the grids, draws the
@@ -524,7 +513,7 @@ namespace DORROREL
                     // For a new import (identifier 0) these tables are not reloaded and keep
                     // whatever they held before.
                     dtCampos = dataManger.CargarCamposFicheroImportacion(iIdImportacion, sTipoFichero);                    
-                        dtCamposTrans = dataManger.CargarCamposFicheroTransformacion(iIdImportacion);
+                        dtCamposTrans = dataManger.CargarCamposFicheroTransformacion(iIdImportacion, true);
 
                     int iSitioFtp = 0;
 
@@ -619,9 +608,9 @@ namespace DORROREL
                     // whole text.
                     if (!cboTipoFichero.SelectedValue.ToString().Equals(GeneralIntegration.FileConfig.TypeDataFile.IMAGES.ToString()))
                     {
-                        if (!cboTipoFichero.SelectedValue.ToString().Equals(GeneralIntegration.FileConfig.TypeDataFile.IMAGES_PROMOTIONAL.ToString()))
+                        if (!cboTipoFichero.SelectedValue.ToString().Equals(GeneralIntegration.FileConfig.TypeDataFile.IMAGESADVERTISING.ToString()))
                         {
-                            if (!cboTipoFichero.SelectedValue.ToString().Equals(GeneralIntegration.FileConfig.TypeDataFile.IMAGES_ITEM_PROMOTIONAL.ToString()))
+                            if (!cboTipoFichero.SelectedValue.ToString().Equals(GeneralIntegration.FileConfig.TypeDataFile.IMAGESARTICLEADVERT.ToString()))
                             {
                                 if (txtFicheroRegular.Text == string.Empty)
                                 {
@@ -805,7 +794,7 @@ namespace DORROREL
             {
                 // "LOGOS" is the only case where the compared string differs from the name of the
                 // value returned, INTEGRATION_LOGOS.
-                iTipoFichero = GeneralIntegration.FileConfig.TypeDataFile.INTEGRATION_LOGOS;
+                iTipoFichero = GeneralIntegration.FileConfig.TypeDataFile.FicheroLogos;
             }
             else if (cboTipoFichero.SelectedValue.ToString().Equals("TEMPORARYOFFERS"))
             {
@@ -814,10 +803,6 @@ namespace DORROREL
             else if (cboTipoFichero.SelectedValue.ToString().Equals("TEMPLATES"))
             {
                 iTipoFichero = GeneralIntegration.FileConfig.TypeDataFile.TEMPLATES;
-            }
-            else if (cboTipoFichero.SelectedValue.ToString().Equals("TEMPLATES_GROUPS"))
-            {
-                iTipoFichero = GeneralIntegration.FileConfig.TypeDataFile.TEMPLATES_GROUPS;
             }
             // #17214-Importación nuevos tipos de ficheros
             else if (cboTipoFichero.SelectedValue.ToString().Equals("EXTRA_INFORMATION"))

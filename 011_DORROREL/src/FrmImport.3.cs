@@ -18,15 +18,12 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.ButtonPanel;
 using DevExpress.XtraEditors.Controls;
 
 
 using CommonClasses;
 using GeneralIntegration;
 using DataDesignManager = DORROREL.DataDesignManager;
-using NavDataSource = CommonClasses.NavDataSource;
-using NDSCampo = CommonClasses.NDSCampo;
 
 namespace DORROREL
 {
@@ -52,35 +49,15 @@ namespace DORROREL
             if (Path.GetExtension(txtFichero.Text).ToLower().Contains("xml"))
                 flgXml = true;
 
-            if (tipoFichero.Equals(FileConfig.TypeDataFile.Plu.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.Ventas.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.Almacen.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.Proveedor.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.GrupoArticulo.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.Region.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.PaisRegion.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.UnidadMedida.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.Promoción.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.VentasFacturas.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.Cliente.ToString())
+            if (tipoFichero.Equals(FileConfig.TypeDataFile.ARTICLES.ToString())
+                || tipoFichero.Equals(FileConfig.TypeDataFile.PROVIDER_INFORMATION.ToString())
+                || tipoFichero.Equals(FileConfig.TypeDataFile.TEMPORARYOFFERS.ToString())
                 )
             {
-                // Ventas hides both the operation-type panel and the section-plus-code checkbox.
-                // The types in the next list show only the operation panel. Plu and UnidadMedida
-                // are in the outer list but not that one, so they reach the else and show both.
-                if (tipoFichero.Equals(FileConfig.TypeDataFile.Ventas.ToString()))
-                {
-                    panelTipoOperacion.Visible = false;
-                    chkSeccionMasCodigo.Visible = false;
-                }
-                else if (tipoFichero.Equals(FileConfig.TypeDataFile.Almacen.ToString())
-                    || tipoFichero.Equals(FileConfig.TypeDataFile.Proveedor.ToString())
-                    || tipoFichero.Equals(FileConfig.TypeDataFile.GrupoArticulo.ToString())
-                    || tipoFichero.Equals(FileConfig.TypeDataFile.Region.ToString())
-                    || tipoFichero.Equals(FileConfig.TypeDataFile.PaisRegion.ToString())
-                    || tipoFichero.Equals(FileConfig.TypeDataFile.Promoción.ToString())
-                    || tipoFichero.Equals(FileConfig.TypeDataFile.VentasFacturas.ToString())
-                    || tipoFichero.Equals(FileConfig.TypeDataFile.Cliente.ToString())
+                // The types in the next list show only the operation panel; articles reach the
+                // else and show both.
+                if (tipoFichero.Equals(FileConfig.TypeDataFile.PROVIDER_INFORMATION.ToString())
+                    || tipoFichero.Equals(FileConfig.TypeDataFile.TEMPORARYOFFERS.ToString())
                     )
                 {
                     panelTipoOperacion.Visible = true;
@@ -147,41 +124,7 @@ namespace DORROREL
                     panelXml.Visible = false;
                 }
             }
-            else if (tipoFichero.Equals(FileConfig.TypeDataFile.RestoreDb.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.AlpComercial.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.ActualizarServidorWeb.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.ConfigurarApps.ToString())
-                )
-            {
-                // If the current path is an Excel or XML file, every local and FTP path text is
-                // cleared. Paths with other extensions are kept for these job types.
-                if (flgFichero || flgXml)
-                {
-                    txtFichero.Text = string.Empty;
-                    txtFicheroRegular.Text = string.Empty;
-                    txtSitioFtp.Text = string.Empty;
-                    txtDirectorioFtp.Text = string.Empty;
-                    txtFicheroFtp.Text = string.Empty;
-                    txtFtp.Text = string.Empty;
-                }
-                panelLineaInicial.Visible = false;
-                // An empty separator, with all mapping panels hidden, leaves these types with no
-                // field list or separator settings.
-                if (txtSeparator.Text != string.Empty)
-                    txtSeparator.Text = string.Empty;
-                panelSeparador.Visible = false;
-                panelNivelNodo.Visible = false;
-                panelTipoOperacion.Visible = false;
-                // FTP stays available here and its checked state is left as it was.
-                chkFtp.Enabled = true;
-                chkSeccionMasCodigo.Visible = false;
-                panelImagenArticulo.Visible = false;
-                panelCampos.Visible = false;
-                panelXml.Visible = false;
-            }
-            else if (tipoFichero.Equals(FileConfig.TypeDataFile.ImagenArticulo.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.ImagenArticuloComprobacionExiste.ToString())
-                || tipoFichero.Equals(FileConfig.TypeDataFile.ImagenArticuloComprobacionNoExiste.ToString())
+            else if (tipoFichero.Equals(FileConfig.TypeDataFile.IMAGES.ToString())
                 )
             {
                 // Any path with an extension is cleared. Image jobs are validated on the folder in
@@ -230,28 +173,20 @@ namespace DORROREL
             // one-row type leaves only row 0.
             int index = cboTipoImagen.SelectedIndex;
 
-            // Clearing removes the rows and keeps the columns. A type outside the three leaves the
+            // Clearing removes the rows and keeps the columns. A type other than images leaves the
             // table empty, and then no index is set.
             dtTipoImagen.Clear();
-            if (tipoFichero == FileConfig.TypeDataFile.ImagenArticulo.ToString()
-                || tipoFichero == FileConfig.TypeDataFile.ImagenArticuloComprobacionNoExiste.ToString())
+            if (tipoFichero == FileConfig.TypeDataFile.IMAGES.ToString())
             {
                 DataRow drTipoImagen = dtTipoImagen.NewRow();
-                drTipoImagen[0] = FileConfig.TypeImageImport.NombreImagen_CodigoArticulo.ToString();
+                drTipoImagen[0] = FileConfig.TypeImageImport.ARTICLE.ToString();
                 drTipoImagen[1] = AccesoMensajes.ObtenerTraduccion("dat_importacion_NombreImagen_CodigoArticulo");
                 dtTipoImagen.Rows.Add(drTipoImagen);
 
                 drTipoImagen = dtTipoImagen.NewRow();
-                drTipoImagen[0] = FileConfig.TypeImageImport.NombreImagen_IdImagen.ToString();
+                drTipoImagen[0] = FileConfig.TypeImageImport.ORDER.ToString();
                 drTipoImagen[1] = AccesoMensajes.ObtenerTraduccion("dat_importacion_NombreImagen_IdImagen");
                 dtTipoImagen.Rows.Add(drTipoImagen);
-            }
-            else if (tipoFichero == FileConfig.TypeDataFile.ImagenArticuloComprobacionExiste.ToString())
-            {
-                DataRow drTipoImagen = dtTipoImagen.NewRow();
-                drTipoImagen[0] = FileConfig.TypeImageImport.NombreImagen_IdImagen.ToString();
-                drTipoImagen[1] = AccesoMensajes.ObtenerTraduccion("dat_importacion_NombreImagen_IdImagen");
-                dtTipoImagen.Rows.Add(drTipoImagen); 
             }
             // The same table object is rebound after being refilled, and Refresh redraws the combo
             // with the new rows.
@@ -386,9 +321,7 @@ namespace DORROREL
                             // SelectedValue.ToString() needs a type to be selected. The three
                             // image types need a folder, and every other type needs a file path.
                             var tipoFicheroValue = cboTipoFichero.SelectedValue.ToString();
-                            if (!tipoFicheroValue.Equals(FileConfig.TypeDataFile.ImagenArticulo.ToString())
-                                && !tipoFicheroValue.Equals(FileConfig.TypeDataFile.ImagenArticuloComprobacionExiste.ToString())
-                                && !tipoFicheroValue.Equals(FileConfig.TypeDataFile.ImagenArticuloComprobacionNoExiste.ToString())
+                            if (!tipoFicheroValue.Equals(FileConfig.TypeDataFile.IMAGES.ToString())
                                 )
                             {
                                 if (string.IsNullOrEmpty(txtFichero.Text))
@@ -478,9 +411,7 @@ namespace DORROREL
                         if (!chkFtp.Checked)
                         {
                             var tipoFicheroValue = cboTipoFichero.SelectedValue.ToString();
-                            if (!tipoFicheroValue.Equals(FileConfig.TypeDataFile.ImagenArticulo.ToString())
-                                && !tipoFicheroValue.Equals(FileConfig.TypeDataFile.ImagenArticuloComprobacionExiste.ToString())
-                                && !tipoFicheroValue.Equals(FileConfig.TypeDataFile.ImagenArticuloComprobacionNoExiste.ToString())
+                            if (!tipoFicheroValue.Equals(FileConfig.TypeDataFile.IMAGES.ToString())
                                 )
                             {
                                 if (string.IsNullOrEmpty(txtFichero.Text))

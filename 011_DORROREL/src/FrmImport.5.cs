@@ -15,14 +15,11 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.IO;
 using System.Data;
-using GeneralIntegration.FileStructure;
-using GeneralIntegration.Parametros;
 using GeneralIntegration;
-using GeneralIntegration.FileConfig;
+using static GeneralIntegration.FileConfig;
 using System.Data.OleDb;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using CommonClasses;
 using System.Security.AccessControl;
 using BackupConfig;
@@ -44,7 +41,7 @@ namespace DORROREL
         private void CargarGruposCampo(string campo, DataRow drFila, DevExpress.XtraGrid.Columns.GridColumn gcGroup, DevExpress.XtraEditors.Repository.RepositoryItemComboBox ricGroupNumber)
         {
             //Si estamos en 1000 no se cargan los grupos ya que no se usan
-            if (!Globales.CS_1000)
+            if (!CommonClasses.Globales.CS_1000)
             {
                 string idTipo = ObtenerIdTipoGrupoGeneral(campo);
 
@@ -318,20 +315,14 @@ namespace DORROREL
                     dsm = new DataDesignManager(oConexionImport);
                 }
 
-                // File types fall into three groups. Field-based text, spreadsheet and XML formats
-                // save only what changed. Record types always have their fields and
-                // transformations deleted. BalanzaExtendida deals only with per-scale images. Any
-                // other type writes nothing here, and only the link flag can then trigger
-                // regeneration.
+                // File types fall into two groups. Field-based types save only what changed.
+                // Record files always have their fields and transformations deleted.
                 string tipoFichero = this.cboTipoFichero.SelectedValue.ToString();
-                if (tipoFichero.Equals(TypeDataFile.DataTxt.ToString()) || tipoFichero.Equals(TypeDataFile.XLS.ToString()) || tipoFichero.Equals(TypeDataFile.AuditorXML.ToString())
-                    || tipoFichero.Equals(TypeDataFile.TransbasoEntrada.ToString()) || tipoFichero.Equals(TypeDataFile.TransporteEntrada.ToString()) || tipoFichero.Equals(TypeDataFile.TransporteSalida.ToString())
-                    || tipoFichero.Equals(TypeDataFile.Transportes_Xml.ToString()) || tipoFichero.Equals(TypeDataFile.XlsOfertas.ToString()) || tipoFichero.Equals(TypeDataFile.XlsVentasInternet.ToString())
-                    || tipoFichero.Equals(TypeDataFile.XlsPrecios.ToString()) || tipoFichero.Equals(TypeDataFile.PromocionesSistema21_XML.ToString()))
+                if (!tipoFichero.Equals(TypeDataFile.REGISTERS.ToString()))
                 {
                     // For field-based types, the per-scale images are deleted whenever that flag
                     // is on, whether or not any field changed.
-                    if (Globales.flgImagenesPorBalanza)
+                    if (CommonClasses.Globales.flgImagenesPorBalanza)
                     {
                         //eliminamos las imagenes de campos
                         dsm.EliminaImagenesImportacion(valorIdImportacion);
@@ -351,9 +342,7 @@ namespace DORROREL
                     }
 
                 }
-                else if (tipoFichero.Equals(TypeDataFile.Cliente.ToString()) || tipoFichero.Equals(TypeDataFile.XLSClientes.ToString()) || tipoFichero.Equals(TypeDataFile.XLSTienda.ToString())
-                    || tipoFichero.Equals(TypeDataFile.XLSTipoMenaje.ToString()) || tipoFichero.Equals(TypeDataFile.EtiquetasDeClientes.ToString()) || tipoFichero.Equals(TypeDataFile.Calendarios.ToString())
-                    || tipoFichero.Equals(TypeDataFile.Inventario.ToString())) // en estos tipos de ficheros no existen en ningun caso campos de importacion, y son todos especificos
+                else // en estos tipos de ficheros no existen en ningun caso campos de importacion, y son todos especificos
                 {
                     // These types have no field definitions, so campoModificado is set
                     // unconditionally. Every save of such an import therefore reaches the
@@ -361,27 +350,10 @@ namespace DORROREL
                     campoModificado = true;
                     dsm.EliminaCamposImportacion(valorIdImportacion);
                     dsm.EliminaCamposTransformacion(valorIdImportacion);
-                    if (Globales.flgImagenesPorBalanza)
+                    if (CommonClasses.Globales.flgImagenesPorBalanza)
                     {
                         //eliminamos las imagenes de campos
                         dsm.EliminaImagenesImportacion(valorIdImportacion);
-                    }
-                }
-                else if (tipoFichero.Equals(TypeDataFile.BalanzaExtendida.ToString())) //en este tipo de fichero se pueden haber definido imagenes externas
-                {
-                    // Without per-scale images, nothing is deleted or saved for BalanzaExtendida.
-                    // With them, fields and transformations are removed and images are written
-                    // only if they were edited.
-                    if (Globales.flgImagenesPorBalanza)
-                    {
-                        campoModificado = true;
-                        dsm.EliminaCamposImportacion(valorIdImportacion);
-                        dsm.EliminaCamposTransformacion(valorIdImportacion);
-                        //guardamos las imagenes de campos
-                        if (modificadoImagenes)
-                        {
-                            dsm.GuardaImagenesImportacion(dtImagenesBalanza, valorIdImportacion);
-                        }
                     }
                 }
 
@@ -711,9 +683,7 @@ namespace DORROREL
             bool fichRegistros = false;
             // fichRegistros forces record-type files through the change logic even when the
             // separator is unchanged.
-            if (cboTipoFichero.SelectedValue.ToString().Equals(TypeDataFile.BalanzaExtendida.ToString()) || cboTipoFichero.SelectedValue.ToString().Equals(TypeDataFile.Cliente.ToString())
-                 || cboTipoFichero.SelectedValue.ToString().Equals(TypeDataFile.EtiquetasDeClientes.ToString()) || cboTipoFichero.SelectedValue.ToString().Equals(TypeDataFile.Calendarios.ToString())
-                 || cboTipoFichero.SelectedValue.ToString().Equals(TypeDataFile.Inventario.ToString()))
+            if (cboTipoFichero.SelectedValue.ToString().Equals(TypeDataFile.REGISTERS.ToString()))
             {
                 fichRegistros = true;
             }
@@ -820,7 +790,7 @@ namespace DORROREL
                     dtCampos.Rows[i]["IdCodigoTipoCampo"] = 0;
                     dtCampos.Rows[i]["CampoTraducido"] = string.Empty;
                     dtCampos.Rows[i]["TipoTraducido"] = string.Empty;
-                    if (!Globales.CS_1000)
+                    if (!CommonClasses.Globales.CS_1000)
                     {
                         dtCampos.Rows[i]["GrupoTraducido"] = string.Empty; 
                     }
@@ -1001,7 +971,7 @@ namespace DORROREL
                 int limite = sWorkingPath.LastIndexOf("\\");
                 string connectionOficial;
 
-                if (Globales.EsValrorex)
+                if (CommonClasses.Globales.EsValrorex)
                 {
                     connectionOficial = sWorkingPath.Substring(0, limite + 1) + "S61RED";
 

@@ -16,7 +16,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
 using CommonClasses;
-using Company;
 using GeneralIntegration;
 
 using DevExpress.XtraGrid.Columns;
@@ -262,30 +261,30 @@ namespace DORROREL
         {
             string traduccionCampo = string.Empty;
             string nombreTipoFichero = "dat_articulo";  // Por defecto
-            // These file types are mapped only when Globales.CS_1000 is false. Otherwise every
+            // These file types are mapped only when CommonClasses.Globales.CS_1000 is false. Otherwise every
             // type except the associated-elements type keeps the article prefix.
-            if (!Globales.CS_1000)
+            if (!CommonClasses.Globales.CS_1000)
             {
                 // Cada 'TypeDataFile' que no es para ARTICULO y que se esté traduciendo en la aplicación debería tener su grid en pantalla de transformaciones y aquí el tipo de fichero que tiene su equivalencia.
-                if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.Txt_ingredientes.ToString())
+                if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.INGREDIENTS.ToString())
                     nombreTipoFichero = "dat_ingrediente";
-                else if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.Text_nutricional_inter.ToString())
+                else if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.NUTRITIONALS.ToString())
                     nombreTipoFichero = "dat_nutricional_inter";
-                else if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.Txt_ofertastemporales.ToString())
+                else if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.TEMPORARYOFFERS.ToString())
                     nombreTipoFichero = "dat_ofertas_temporales";
-                else if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.Txt_intercambioEx.ToString()) 
+                else if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.EXTRA_INFORMATION.ToString()) 
                     nombreTipoFichero = "dat_infor_extra";
-                else if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.Txt_suppliers.ToString()) 
+                else if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.PROVIDER_INFORMATION.ToString()) 
                     nombreTipoFichero = "dat_infor_forn";
-                else if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.Txt_conservacion.ToString())
+                else if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.CONSERVA_INFORMATION.ToString())
                     nombreTipoFichero = "dat_infor_conserva";
-                else if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.Txt_vendedor.ToString())
+                else if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.VENDORS.ToString())
                     nombreTipoFichero = "dat_vendedor";
             }
 
             // The associated-elements type is checked after the block above and outside it, so it
-            // gets its prefix whatever the Globales.CS_1000 setting is.
-            if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.Txt_elementos_asociado.ToString())
+            // gets its prefix whatever the CommonClasses.Globales.CS_1000 setting is.
+            if (cboTipoFichero.SelectedValue.ToString() == FileConfig.TypeDataFile.TRACEABILITY.ToString())
                 nombreTipoFichero = "dat_elem_asociado";
 
             if (campo != string.Empty)

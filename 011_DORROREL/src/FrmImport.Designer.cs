@@ -14,13 +14,12 @@ namespace DORROREL
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid.Views.Grid;
     using GeneralIntegration;
-    using InstallationControl;
     using UpgradeDB;
 
     /// <summary>
     /// Permite seleccionar un archivo y guardarlo en la carpeta establecida en la aplicación
     /// </summary>
-    public partial class FrmImport : CommonClasses.FrmBase
+    public partial class FrmImport : DORROREL.FrmBase
     {
         /// <summary>
         /// Mediante este método recargamos el fichero
@@ -142,14 +141,12 @@ namespace DORROREL
                 }
             }
 
-            if (cboTipoFichero.SelectedValue.ToString().Equals(FileConfig.TypeDataFile.Imagen.ToString()) ||
-                cboTipoFichero.SelectedValue.ToString().Equals(FileConfig.TypeDataFile.BinFile.ToString()) ||
-                cboTipoFichero.SelectedValue.ToString().Equals(FileConfig.TypeDataFile.BinFile.ToString()))
+            if (cboTipoFichero.SelectedValue.ToString().Equals(FileConfig.TypeDataFile.IMAGES.ToString()))
             {
                 CargaImagenesOrdenadas(txtCarpetaImagen.Text, lvwImagenes);
             }
 
-            if (Globales.CS_1000)
+            if (CommonClasses.Globales.CS_1000)
             {
                 chkFtp.Visible = false;
             }
@@ -538,7 +535,7 @@ namespace DORROREL
                 object objPost;
 
                 //Montamos el registro para pasarlo al método de chequeo de datos
-                FileConfig.Field campo;
+                FileConfig.Field campo = new FileConfig.Field();
                 campo.name = drFileValue["IdCampo"].ToString();
                 campo.type = drFileValue["IdTipo"].ToString();
                 campo.value = valorCombo;
@@ -647,7 +644,7 @@ namespace DORROREL
 
         private void btnAddBalanza_Click(object sender, EventArgs e)
         {
-            if (Globales.flgImagenesPorBalanza)
+            if (CommonClasses.Globales.flgImagenesPorBalanza)
             {
                 try
                 {
@@ -661,7 +658,7 @@ namespace DORROREL
                     drNuevoFila["IdTienda"] = 0;
                     drNuevoFila["PathImagen"] = string.Empty;
                     drNuevoFila["TextoTipoImagen"] = AccesoMensajes.ObtenerTraduccion("dat_importacion_NombreImagen_CodigoArticulo");
-                    drNuevoFila["TipoImagen"] = FileConfig.TypeImageImport.NombreImagenArticulo.ToString();
+                    drNuevoFila["TipoImagen"] = FileConfig.TypeImageImport.ARTICLE.ToString();
 
                     this.dtImagenesBalanza.Rows.Add(drNuevoFila);
 
@@ -694,7 +691,7 @@ namespace DORROREL
 
         private void btnDeleteBalanza_Click(object sender, EventArgs e)
         {
-            if (Globales.flgImagenesPorBalanza)
+            if (CommonClasses.Globales.flgImagenesPorBalanza)
             {
                 int[] arrayFilasSelects = grvDatosImagen.GetSelectedRows();
 
@@ -737,7 +734,7 @@ namespace DORROREL
 
         private void grvDatosImagen_CellValueChanging(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
-            if (Globales.flgImagenesPorBalanza)
+            if (CommonClasses.Globales.flgImagenesPorBalanza)
             {
                 this.ModificadoImagenes = true;
 
@@ -800,7 +797,7 @@ namespace DORROREL
 
         private void riPathImagen_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            if (Globales.flgImagenesPorBalanza)
+            if (CommonClasses.Globales.flgImagenesPorBalanza)
             {
                 DataRow drImagen = grvDatosImagen.GetDataRow(grvDatosImagen.FocusedRowHandle);
 
@@ -863,7 +860,7 @@ namespace DORROREL
 
         private void CargarGruposCampo(string campo, DataRow drFila, DevExpress.XtraGrid.Columns.GridColumn gcGroup, DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit ricListaGrupos, DevExpress.XtraEditors.Repository.RepositoryItemComboBox ricLenghtCode)
         {
-            if (!Globales.CS_1000)
+            if (!CommonClasses.Globales.CS_1000)
             {
                 bool activarGrid = false;
 

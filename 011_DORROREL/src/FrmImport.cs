@@ -22,7 +22,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraWaitForm;
 using Resizer;
 
 namespace DORROREL
@@ -197,14 +196,6 @@ namespace DORROREL
         /// Variable para controlar si ha habido alguna modificación en las lineas de importación de imágenes
         /// </summary>
         private bool modificadoImagenes = false;
-
-        /// <summary>
-        /// Tipo Fichero Seleccionado. Se ha creado esta propiedad en la versión 9.1.0 ya que la tratamos de manera diferente
-        /// a la versión 8.1. Mientras que en la versión 8.1 se ha utilizado el "SelectedIndex" de la combo,
-        /// en esta última versión se ha implementado un método CargarListaTipos para rellenar una tabla que será utilizada
-        /// como datasource de la combo, por lo cuál se deberá almacenar el valor seleccionado en esta propiedad.
-        /// </summary>
-        private static string tipoFicheroSeleccionado;
 
         /// <summary>
         /// Component container for the window; the fields from here down are the WinForms controls
@@ -624,7 +615,7 @@ namespace DORROREL
                     int.TryParse(valorClienteActualTexto, out valorClienteActualNum);
                     // The enum member is cast to int and compared by number. The result is true
                     // only for that exact integer in the config value.
-                    if (valorClienteActualNum == (int)Globales.Cliente.BraritoIntegracion)
+                    if (valorClienteActualNum == (int)CommonClasses.Globales.Cliente.BRARITO)
                     {
                         esBraritoIntegracion = true;
                     }

@@ -107,14 +107,6 @@ namespace DORROREL
         {
             if (cboTipoFichero.SelectedValue != null)
             {
-                // The selected value is compared by its string form against the three enum names;
-                // any other type, or no selection, leaves the list untouched.
-                if (cboTipoFichero.SelectedValue.ToString().Equals(GeneralIntegration.FileConfig.TypeDataFile.FichaAlumnos.ToString())
-                    || cboTipoFichero.SelectedValue.ToString().Equals(GeneralIntegration.FileConfig.TypeDataFile.FichaDocentes.ToString())
-                    || cboTipoFichero.SelectedValue.ToString().Equals(GeneralIntegration.FileConfig.TypeDataFile.FichaCoordinadores.ToString()))
-                {
-                    CargaImagenesOrdenadas(carpeta, this.lvwImagenes);
-                }
             }
         }
 

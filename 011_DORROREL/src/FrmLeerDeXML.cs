@@ -20,8 +20,6 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using DatabaseManager;
-using DataAccess;
 using GeneralIntegration;
 using CommonClasses;
 using Resizer;
@@ -33,7 +31,7 @@ namespace DORROREL
     /// Formulario que carga las configuraciones de importación y exportación
     /// desde los ficheros de diseño XML
     /// </summary>
-    public class FrmLeerDeXML : FrmBaseSimple
+    public class FrmLeerDeXML : FrmBasicoSimple
     {
         #region PROPIEDADES
         /// <summary>
@@ -577,7 +575,7 @@ namespace DORROREL
                                 {
                                     // No le pasa cnOpen para que utilice siempre la misma parte de memoria, en el IdEmpresa correcto
                                     // En el UPT si no le pasas nada se genera siempre en U
-                                    this.dsm.GenerarXMLImportaciones();
+                                    this.dsm.GenerarXMLImportaciones(-1);
                                 }
                                 cargaXML = TipoCarga.CargaCorrecta;
                                 mensajeCarga = AccesoMensajes.ObtenerTraduccion("ImportacionXMLCorrecta");
@@ -679,7 +677,7 @@ namespace DORROREL
 
                 // The image type defaults to the name of the Artículo enum member. It is written
                 // only when CS_1000 is off.
-                string tipoImagen = FileConfig.TypeImageImport.Artículo.ToString();
+                string tipoImagen = FileConfig.TypeImageImport.ARTICLE.ToString();
                 if (!string.IsNullOrEmpty(Convert.ToString(dlFileCampos.typeImage)))
                 {
                     tipoImagen = Convert.ToString(dlFileCampos.typeImage);
@@ -728,14 +726,6 @@ namespace DORROREL
                 
                 if (activo != 0)
                 {
-                    // When CS_1000 is set, every file type except the three price types is stored
-                    // as Regular. This also changes the FileConfig object that was passed in.
-                    if (Globales.CS_1000 && dlFileCampos.typeFile != FileConfig.TypeDataFile.FicheroPrecios
-                        && dlFileCampos.typeFile != FileConfig.TypeDataFile.FicheroFormatoRecepcionPrecios && dlFileCampos.typeFile != FileConfig.TypeDataFile.FicheroRecepcionPrecios)
-                    {
-                        // Fuerza el formato de fichero a regular (para que no aparezcan campos en blanco)
-                        dlFileCampos.typeFile = FileConfig.TypeDataFile.Regular;
-                    }
 
                     if (!activar)
                     {
@@ -748,7 +738,7 @@ namespace DORROREL
                     // The column list and the value list depend on CS_1000 in the same way. A new
                     // conditional column has to be added in both places under the same condition,
                     // or the column and value counts stop matching.
-                    if (!Globales.CS_1000)
+                    if (!CommonClasses.Globales.CS_1000)
                     {
                         sql.Append(", TipoImagen");
                     }
@@ -761,7 +751,7 @@ namespace DORROREL
                         ", '" + pathFileRegular + "', '" + processedFolder + "', '" + processedFile + "'," + processedDefault + "," + NumeroSql(dlFileCampos.sectionPlusCode) + "," + nivelXml + "");
                     sql.Append("," + idFtp + ", '" + EscaparSql(dirFtp) + "', '" + EscaparSql(fileFtp) + "'");
 
-                    if (!Globales.CS_1000)
+                    if (!CommonClasses.Globales.CS_1000)
                     {
                         sql.Append(",'" + EscaparSql(tipoImagen) + "'");
                     }
@@ -841,14 +831,14 @@ namespace DORROREL
                             }
                             sql.Append("insert into dat_importacion_campos (");
                             sql.Append("IdEmpresa, IdImportacion, PosicionInicial, CampoInicial, Longitud, IdCampo, IdTipo, IdCodigoTipoCampo, PosicionInicialPadre, CampoInicialPadre, Orden");
-                            if (!Globales.CS_1000)
+                            if (!CommonClasses.Globales.CS_1000)
                             {
                                 sql.Append(", IdGrupoArticulo, LongitudCodigo");
                             }
                             sql.Append(") VALUES ");
                             sql.Append("(" + Globales.IdEmpresa + ", " + idImportacion + ", " + NumeroSql(field.initialLocation) + ", '" + EscaparSql(campoIni) + "', " + NumeroSql(field.lenght) + ", '" +
                                 EscaparSql(field.name) + "', '" + EscaparSql(field.type) + "', " + codigoTipo + ", " + idPosCampoPare + ", '" + EscaparSql(idCampoPare) + "', " + sequence);
-                            if (!Globales.CS_1000)
+                            if (!CommonClasses.Globales.CS_1000)
                             {
                                 sql.Append(", '" + EscaparSql(field.groupArticle) + "', '" + EscaparSql(field.lenghtCode) + "'");
                             }
@@ -857,7 +847,7 @@ namespace DORROREL
                     }
 
                     // Garga las transformaciones si se ha definido antes 
-                    if (dlFileCampos.operation != FileConfig.OPERATION_FLAG.A && dlFileCampos.transformationsConfig != null && dlFileCampos.transformationsConfig.listFields != null)
+                    if (dlFileCampos.operation != FileConfig.OPERATION_FLAG.INSERT && dlFileCampos.transformationsConfig != null && dlFileCampos.transformationsConfig.listFields != null)
                     {
                         foreach (TransformationsConfig.FieldTransformation field in dlFileCampos.transformationsConfig.listFields)
                         {
@@ -1169,7 +1159,7 @@ namespace DORROREL
                     {
                         if (actualizarExportData)
                         {
-                            this.dsm.GenerarXMLExportaciones();
+                            this.dsm.GenerarXMLExportaciones(-1);
                         }
                         cargaXML = TipoCarga.CargaCorrecta;
                         mensajeCarga = AccesoMensajes.ObtenerTraduccion("ExportacionXMLCorrecta");
@@ -1264,21 +1254,21 @@ namespace DORROREL
                     sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.NombreFichero, dlFileCampos));
                     sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.ExtensionFichero, dlFileCampos));
 
-                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.CabeceraTicket, dlFileCampos));
-                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.LineaTicket, dlFileCampos));
+                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.Cabecera, dlFileCampos));
+                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.Linea, dlFileCampos));
 
-                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.FormaDePago, dlFileCampos));
+                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.FormaPago, dlFileCampos));
 
                     // Acumulados
-                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.NombreFicheroAcumulado, dlFileCampos));
-                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.ExtensionFicheroAcumulado, dlFileCampos));
-                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.AcumuladoTicket, dlFileCampos));
-                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.AcumuladoDependiente, dlFileCampos));
+                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.NombreFicheroFinDia, dlFileCampos));
+                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.ExtensionFicheroFinDia, dlFileCampos));
+                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.FinDia, dlFileCampos));
+                    sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.FinDiaArticulo, dlFileCampos));
 
                     // Trazabilidad
-                    if (Globales.CS_1000)
+                    if (CommonClasses.Globales.CS_1000)
                     {
-                        sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.TrazabilidadTicket, dlFileCampos));
+                        sql.Append(this.SqlInsertaCamposExportacion(idExportacion, Venta.enuLugar.Trazabilidad, dlFileCampos));
                     }
 
                     // Carga las transformaciones si se ha definido antes 
@@ -1326,28 +1316,28 @@ namespace DORROREL
                 case Venta.enuLugar.ExtensionFichero:
                     listFields = dlFileCampos.listFieldsFileExtension;
                     break;
-                case Venta.enuLugar.CabeceraTicket:
+                case Venta.enuLugar.Cabecera:
                     listFields = dlFileCampos.listFieldsHeader;
                     break;
-                case Venta.enuLugar.LineaTicket:
+                case Venta.enuLugar.Linea:
                     listFields = dlFileCampos.listFieldsLine;
                     break;
-                case Venta.enuLugar.FormaDePago:
+                case Venta.enuLugar.FormaPago:
                     listFields = dlFileCampos.listFieldsPaymentMode;
                     break;
-                case Venta.enuLugar.NombreFicheroAcumulado:
+                case Venta.enuLugar.NombreFicheroFinDia:
                     listFields = dlFileCampos.listFieldsFileNameAccumulate;
                     break;
-                case Venta.enuLugar.ExtensionFicheroAcumulado:
+                case Venta.enuLugar.ExtensionFicheroFinDia:
                     listFields = dlFileCampos.listFieldsFileExtensionAccumulate;
                     break;
-                case Venta.enuLugar.AcumuladoTicket:
+                case Venta.enuLugar.FinDia:
                     listFields = dlFileCampos.listFieldsAccumulateTotal;
                     break;
-                case Venta.enuLugar.AcumuladoDependiente:
+                case Venta.enuLugar.FinDiaArticulo:
                     listFields = dlFileCampos.listFieldsAccumulateArticle;
                     break;
-                case Venta.enuLugar.TrazabilidadTicket:
+                case Venta.enuLugar.Trazabilidad:
                     listFields = dlFileCampos.listFieldsTraceability;
                     break;
             }
@@ -1872,6 +1862,7 @@ namespace DORROREL
             this.Name = "FrmLeerDeXML";
             this.Load += new System.EventHandler(this.FrmLeerDeXML_Load);
             this.Controls.SetChildIndex(this.lblTitulo, 0);
+            this.Controls.Add(this.btnClose);
             this.Controls.SetChildIndex(this.btnClose, 0);
             this.Controls.SetChildIndex(this.btnAceptar, 0);
             this.Controls.SetChildIndex(this.gbGeneral, 0);

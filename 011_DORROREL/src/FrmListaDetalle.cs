@@ -324,9 +324,9 @@ namespace DORROREL
                 case "dat_importacion":
                     grdDatos.Columns["IdImportacion"].Visible = true;
                     grdDatos.Columns["NombreImportacion"].Visible = true;
-                    // When Globales.CS_1000 is set, the FTP columns stay hidden on import rows;
+                    // When CommonClasses.Globales.CS_1000 is set, the FTP columns stay hidden on import rows;
                     // the export case below does the same.
-                    if (Globales.CS_1000)
+                    if (CommonClasses.Globales.CS_1000)
                     {
                         grdDatos.Columns["IdFtp"].Visible = false;
                         grdDatos.Columns["DirectorioFtp"].Visible = false;
@@ -360,7 +360,7 @@ namespace DORROREL
                     grdDatos.Columns["NombreExportacion"].Visible = true;
                     grdDatos.Columns["FicheroExportacion"].Visible = true;
 
-                    if (Globales.CS_1000)
+                    if (CommonClasses.Globales.CS_1000)
                     {
                         grdDatos.Columns["IdFtp"].Visible = false;
                         grdDatos.Columns["DirectorioFtp"].Visible = false;
@@ -753,9 +753,9 @@ namespace DORROREL
             int registro = 0;
             try
             {
-                // The dialog's current row is read through FrmBasico. If that cast fails, FrmBase
+                // The dialog's current row is read through FrmBase. If that cast fails, FrmBase
                 // is tried instead.
-                registro = ((FrmBasico)sender).filaActualPantalla;
+                registro = ((FrmBase)sender).filaActualPantalla;
             }
             catch (Exception)
             {

@@ -92,7 +92,7 @@ namespace DORROREL
                     this.Text = CommonClasses.Globales.DORROREL_Valrorex;
                 }
                 // Version text is read from the running executable's path.
-                this.lblInstalVersion.Text = GeneralIntegration.AcercaDe.ObtenerVersion(Application.ExecutablePath, false);
+                this.lblInstalVersion.Text = CommonClasses.AcercaDe.ObtenerVersion(Application.ExecutablePath, false);
                 //Asignar la hora inicial
                 lblHora.Text = DateTime.Now.ToString(Thread.CurrentThread.CurrentCulture.DateTimeFormat.LongTimePattern);
                 // Started after the first time is written, so the label never shows its designer
@@ -436,7 +436,7 @@ namespace DORROREL
                     ventanaEspecial = true;
                     break;
                 case "FrmBorradoVenta":
-                    frmIni = new FrmBorradoVentas();
+                    frmIni = new Mantenimientos.FrmBorradoVentas();
                     frmIni.ShowDialog();
                     ventanaEspecial = true;
                     break;

@@ -294,7 +294,7 @@ namespace DORROREL
             this.formResizer.ControlExcluido = null;
             this.formResizer.FormRedimensionar = this;
             this.formResizer.RedondeoAltoFuente = false;
-            this.formResizer.TamanioMinimoFuente = 5F;
+            this.formResizer.TamanioMinimoFuente = 5;
             this.formResizer.TamanioReal = new System.Drawing.Size(1024, 768);
             // 
             // FrmSitioFtp

@@ -17,7 +17,7 @@ using CommonClasses;
 
 namespace DORROREL
 {
-    public partial class FrmSitioFtp : DORROREL.FrmBasico
+    public partial class FrmSitioFtp : DORROREL.FrmBase
     {
         /// <summary>
         /// Set only by the server, port, user and password change handlers and cleared only in

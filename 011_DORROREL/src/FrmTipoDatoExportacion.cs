@@ -19,7 +19,7 @@ using GeneralIntegration;
 namespace DORROREL
 {
 #endregion
-    public partial class FrmTipoDatoExportacion : FrmBasico
+    public partial class FrmTipoDatoExportacion : FrmBase
     {
         #region Constructor
         /// <summary>

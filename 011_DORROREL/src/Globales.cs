@@ -43,7 +43,7 @@ namespace DORROREL
         /// Config is created eagerly, while clientConfig below stays null until some code assigns
         /// it.
         /// </summary>
-        public static Configuracion Config = new Configuracion();
+        public static GarbeLor.Configuracion Config = new GarbeLor.Configuracion();
 
         public static ClientConfig clientConfig;
         public static int altoPantalla;
@@ -254,12 +254,12 @@ namespace DORROREL
 				case "BRARITOCHINA":
 					usuarioactual.pNombreUsuario = sUsuario;
 					usuarioactual.pClaveUsuario = ClaveUsuario.BraritoChina;
-					usuarioactual.pPassword = "<ENCRYPTED_PASSWORD_1>";
+					usuarioactual.pPassword = System.Configuration.ConfigurationManager.AppSettings["ClaveUsuarioBraritoChina"];
 					break;
 				case "GENERAL":
 					usuarioactual.pNombreUsuario = sUsuario;
 					usuarioactual.pClaveUsuario = ClaveUsuario.General;
-					usuarioactual.pPassword = "<ENCRYPTED_PASSWORD_2>";
+					usuarioactual.pPassword = System.Configuration.ConfigurationManager.AppSettings["ClaveUsuarioGeneral"];
 					break;
 			}
 		}

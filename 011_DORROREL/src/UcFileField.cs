@@ -12,13 +12,12 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using GeneralIntegration.FileConfig;
+using static GeneralIntegration.FileConfig;
 using System.Data;
 using CommonClasses;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
-using Company;
 using System.IO;
 using System.Text;
 
@@ -640,21 +639,6 @@ namespace DORROREL
                                             if (!Convert.ToString(drTextbox["PosicionInicial"]).Equals(Convert.ToString(drDt["PosicionInicial"])))
                                             // Si el campo no es el mismo que el campo actual
                                             {
-                                                // For Plan import files, "Valor" may appear any
-                                                // number of times; any other IdCampo is flagged as
-                                                // in every other file type.
-                                                if (TypeDataFile.Plan.ToString().Equals(FrmImport.TipoFicheroImportacion))
-                                                {
-                                                    // Se permite repetir el campo valor
-                                                    if (!("Valor".Equals(Convert.ToString(drTextbox["IdCampo"]))))
-                                                        if (Convert.ToString(drTextbox["IdCampo"]).Equals(Convert.ToString(drDt["IdCampo"])))
-                                                        // El id campo del primer bucle es igual que el del segundo
-                                                        {
-                                                            // Caso Repetido!
-                                                            encontrado = true;
-                                                        }
-                                                }
-                                                else
                                                 {
                                                     if (Convert.ToString(drTextbox["IdCampo"]).Equals(Convert.ToString(drDt["IdCampo"])))
                                                     // El id campo del primer bucle es igual que el del segundo

@@ -17,7 +17,7 @@ namespace DORROREL
 	using System.Windows.Forms;
 	using System.Text;
 	using System.IO;
-	using GeneralIntegration.FileConfig;
+	using static GeneralIntegration.FileConfig;
 	using System.Globalization;
 
 	public partial class UcFileSeparator : UserControl
@@ -548,17 +548,6 @@ namespace DORROREL
 							if (drCampo.RowState != DataRowState.Deleted && drCampo.RowState != DataRowState.Detached
                                 && !string.IsNullOrEmpty(Convert.ToString(drCampo["IdCampo"])) && !Convert.ToString(dr["PosicionInicial"]).Equals(Convert.ToString(drCampo["PosicionInicial"])))
 							{
-                                TypeDataFile idValor = TypeDataFile.ImportationValue;
-								// For the importation-value file type, the field "Valor" may
-								// appear more than once; every other IdCampo must be unique.
-								if (idValor.ToString().Equals(FrmImport.TipoFicheroImportacion))
-								{
-									if (!"Valor".Equals(Convert.ToString(dr["IdCampo"])) && Convert.ToString(dr["IdCampo"]).Equals(Convert.ToString(drCampo["IdCampo"])))
-									{
-										bRepe = true;
-									}
-								}
-								else
 								{
 									if (Convert.ToString(dr["IdCampo"]).Equals(Convert.ToString(drCampo["IdCampo"])))
 									{

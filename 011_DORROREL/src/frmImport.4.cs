@@ -27,7 +27,6 @@ using CommonClasses;
 using GeneralIntegration;
 using DevExpress.XtraEditors;
 using System.Data.SqlClient;
-using CommonDataBaseConnection;
 using TypeDataFile = GeneralIntegration.FileConfig.TypeDataFile;
 
 namespace DORROREL
@@ -314,32 +313,13 @@ namespace DORROREL
                     }
 
                     var tipofichero = cboTipoFichero.SelectedValue.ToString();
-                    // Spreadsheet and XML files are refused when the import type is BBDD, and the
-                    // current file text is left unchanged.
-                    if (tipofichero.Equals(TypeDataFile.BBDD.ToString()) && (esXls || esXml))
-                    {
-                        CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("dat_importacion_FicheroNoValido"));
-                    }
-                    else
                     {
                         txtFichero.Text = fichero;
                         txtFicheroRegular.Text = txtFichero.Text.Substring(pos + 1);
 
 
-                        // These are the file-based types. Each one resets its type settings before
+                        // Every import type is file based: each one resets its type settings before
                         // its fields are read from the sample file.
-                        if (tipofichero.Equals(TypeDataFile.FixedWidth.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.Separator.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.XLS.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.XLSX.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.XMLImagen1.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.XMLImagen2Hijos.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.FixedWidthImagen1.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.FixedWidthImagen2.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.FixedWidthPlantillaRTC.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.JSON.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.XLSX_H.ToString())
-                            )
                         {
 
                             // Must run before loading, because the loaders that follow read the
@@ -364,17 +344,6 @@ namespace DORROREL
                                 }
                                 CargaFicheroVariableYGeneraListaCampos(txtSeparator.Text, true, false, false, true, longfichero);
                             }
-                        }
-                        else if (tipofichero.Equals(TypeDataFile.ODBC.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.BBDD.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.SQLServer.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.Oracle.ToString()) ||
-                            tipofichero.Equals(TypeDataFile.MySQL.ToString()))
-                        {
-                            // Database types have no text to show, so the preview is replaced by
-                            // an empty file sized to container_AnchoMax.
-                            rtbFileImportacion = FileField.CargarFicheroVacio(container_AnchoMax);
-                            rtbFileImportacion.Refresh();
                         }
                     }
                 }
@@ -567,9 +536,9 @@ namespace DORROREL
                         valorTipoCargado = CargarTiposCampo(idcampo, row, ricTypeXml, valorTipoCargado);
                         SeleccionaTipoLista(row, ricTypeXml, 0);
 
-                        // Unless Globales.CS_1000 is set, the group is cleared, because it may not
+                        // Unless CommonClasses.Globales.CS_1000 is set, the group is cleared, because it may not
                         // fit the newly chosen field.
-                        if (!Globales.CS_1000)
+                        if (!CommonClasses.Globales.CS_1000)
                         {
                             row["GrupoTraducido"] = string.Empty;
                         }
@@ -580,11 +549,11 @@ namespace DORROREL
                     {
                         valorTipoCargado = CargarTiposCampo(idcampo, row, ricType, valorTipoCargado);
                         // A "decimal_price" field preselects list index 4, or index 1 when
-                        // Globales.CS_1000 is set. Other fields take index 0.
+                        // CommonClasses.Globales.CS_1000 is set. Other fields take index 0.
                         if (valorTipoCargado == "decimal_price")
                         {
                             int idposicion = 4;
-                            if (Globales.CS_1000)
+                            if (CommonClasses.Globales.CS_1000)
                             {
                                 idposicion = 1;
                             }
@@ -598,7 +567,7 @@ namespace DORROREL
                             SeleccionaTipoLista(row, ricType, 0);
                         }
 
-                        if (!Globales.CS_1000)
+                        if (!CommonClasses.Globales.CS_1000)
                         {
                             row["IdGrupoArticulo"] = string.Empty;
                             row["GrupoTraducido"] = string.Empty;
@@ -967,9 +936,9 @@ namespace DORROREL
                 string tipoFichero = cboTipoFichero.SelectedValue.ToString();
                 DataDesignManager dataDesign = new DataDesignManager(oConexionImport);
                 dtNombreCampo = dataDesign.CargarCamposImportacion(ricName, operacion, tipoFichero);
-                // Unless Globales.CS_1000 is set, the same names are also attached to the XML
+                // Unless CommonClasses.Globales.CS_1000 is set, the same names are also attached to the XML
                 // grid's editor.
-                if (!Globales.CS_1000)
+                if (!CommonClasses.Globales.CS_1000)
                 {
                     dataDesign.AsociarCamposImportacion(dtNombreCampo, ricNameXml);
                    

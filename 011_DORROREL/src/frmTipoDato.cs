@@ -21,7 +21,7 @@ namespace DORROREL
 	/// Plugs into the FrmBasico hooks by overriding them, and keeps its own state in the controls,
 	/// the cargando flag and the dsm helper.
 	/// </summary>
-	public class FrmTipoDato : DORROREL.FrmBasico
+	public class FrmTipoDato : DORROREL.FrmBase
 	{
 		//No tendra SubGrid	
 		private DataDesignManager dsm;

@@ -11,6 +11,7 @@
 using System;
 using GarbeLor;
 using System.Net.Sockets;
+using TimeOutSocket = FuncionesCom.TimeOutSocket;
 using System.Drawing;
 using System.Collections;
 using System.ComponentModel;

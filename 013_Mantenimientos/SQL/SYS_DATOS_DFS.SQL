@@ -11,47 +11,45 @@ SET FOREIGN_KEY_CHECKS = 0;
 DROP TABLE IF EXISTS `dat_albaran_cabecera`;
 CREATE TABLE `dat_albaran_cabecera` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdAlbaran` int(11) NOT NULL,
   `Fecha` datetime default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdAlbaran`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdAlbaran`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_albaran_cabecera_historico`;
 CREATE TABLE `dat_albaran_cabecera_historico` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdAlbaran` int(11) NOT NULL,
   `Fecha` datetime default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdAlbaran`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdAlbaran`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_albaran_linea`;
 CREATE TABLE `dat_albaran_linea` (
-  `IdEmpresa` int(11) NOT NULL,
-  `IdAlbaran` int(11) NOT NULL,
+  `IdAlbaran` int(11) default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
   `IdBalanzaMaestra` int(11) default NULL,
+  `IdEmpresa` int(11) default NULL,
   `IdTienda` int(11) default NULL,
-  `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdAlbaran`)
+  `Modificado` tinyint(1) default '0'
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_albaran_linea_historico`;
 CREATE TABLE `dat_albaran_linea_historico` (
-  `IdEmpresa` int(11) NOT NULL,
-  `IdAlbaran` int(11) NOT NULL,
+  `IdAlbaran` int(11) default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
   `IdBalanzaMaestra` int(11) default NULL,
+  `IdEmpresa` int(11) default NULL,
   `IdTienda` int(11) default NULL,
-  `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdAlbaran`)
+  `Modificado` tinyint(1) default '0'
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_articulo`;
@@ -140,29 +138,29 @@ DROP TABLE IF EXISTS `dat_articulo_eanscanner`;
 CREATE TABLE `dat_articulo_eanscanner` (
   `IdEmpresa` int(11) NOT NULL,
   `IdArticulo` int(11) NOT NULL,
+  `IdRegistro` int(11) NOT NULL,
   `Activo` varchar(255) default NULL,
   `EANScanner` varchar(255) default NULL,
-  `IdRegistro` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdArticulo`)
+  PRIMARY KEY (`IdEmpresa`, `IdArticulo`, `IdRegistro`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_articulo_segmentos`;
 CREATE TABLE `dat_articulo_segmentos` (
   `IdEmpresa` int(11) NOT NULL,
   `IdArticulo` int(11) NOT NULL,
+  `IdSegmento` int(11) NOT NULL,
   `Cantidad` decimal(15,4) default NULL,
-  `IdSegmento` int(11) default NULL,
   `IdTipo` int(11) default NULL,
   `Precio` decimal(15,4) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdArticulo`)
+  PRIMARY KEY (`IdEmpresa`, `IdArticulo`, `IdSegmento`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_articulo_segmentos_t_b`;
@@ -182,13 +180,13 @@ CREATE TABLE `dat_articulo_segmentos_t_b` (
 DROP TABLE IF EXISTS `dat_articulo_t`;
 CREATE TABLE `dat_articulo_t` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
   `IdArticulo` int(11) NOT NULL,
-  `IdTienda` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdArticulo`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdArticulo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_articulo_t_b`;
@@ -285,23 +283,23 @@ CREATE TABLE `dat_balanza` (
 DROP TABLE IF EXISTS `dat_balanzas_clientes`;
 CREATE TABLE `dat_balanzas_clientes` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
   `IdBalanza` int(11) NOT NULL,
-  `IdCliente` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
+  `IdCliente` int(11) NOT NULL,
   `Nombre` varchar(255) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `IdBalanza`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanza`, `IdCliente`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_balanzas_dld`;
 CREATE TABLE `dat_balanzas_dld` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
   `IdBalanza` int(11) NOT NULL,
   `BalanzaTradicional` varchar(255) default NULL,
   `Dir_IP_Publica` varchar(255) default NULL,
   `DireccionLogica` varchar(255) default NULL,
   `Grupo` varchar(255) default NULL,
   `IdConfiguracion` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `Nombre` varchar(255) default NULL,
   `PuertoEnvio_Tx` int(11) default NULL,
   `PuertoRecepcion_RX` int(11) default NULL,
@@ -309,7 +307,7 @@ CREATE TABLE `dat_balanzas_dld` (
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdBalanza`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanza`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_balanzas_dorrorel`;
@@ -321,23 +319,23 @@ CREATE TABLE `dat_balanzas_dorrorel` (
 DROP TABLE IF EXISTS `dat_balanzas_grupos_vendedores`;
 CREATE TABLE `dat_balanzas_grupos_vendedores` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
   `IdBalanza` int(11) NOT NULL,
-  `IdGrupo` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `IdBalanza`)
+  `IdGrupo` int(11) NOT NULL,
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanza`, `IdGrupo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_balanzas_secciones`;
 CREATE TABLE `dat_balanzas_secciones` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
   `IdBalanza` int(11) NOT NULL,
-  `IdSeccion` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
+  `IdSeccion` int(11) NOT NULL,
   `SeccionPrincipal` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `IdBalanza`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanza`, `IdSeccion`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_cabecera_etiqueta`;
@@ -356,15 +354,15 @@ CREATE TABLE `dat_cabecera_etiqueta` (
 DROP TABLE IF EXISTS `dat_cabecera_ticket`;
 CREATE TABLE `dat_cabecera_ticket` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdGrupo` int(11) NOT NULL,
   `IdCabecera` int(11) NOT NULL,
   `Descripcion` varchar(255) default NULL,
-  `IdGrupo` int(11) default NULL,
   `Ubicacion` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdCabecera`)
+  PRIMARY KEY (`IdEmpresa`, `IdGrupo`, `IdCabecera`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_clase`;
@@ -546,18 +544,12 @@ CREATE TABLE `dat_configuracion_dfs` (
 
 DROP TABLE IF EXISTS `dat_configuracion_lanlarel`;
 CREATE TABLE `dat_configuracion_lanlarel` (
-  `IdEmpresa` int(11) NOT NULL,
-  `Idconfiguracionlanlarel` int(11) NOT NULL,
-  `Descripcion` varchar(255) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `Idconfiguracionlanlarel`)
+  `IdEmpresa` int(11) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_control`;
 CREATE TABLE `dat_control` (
-  `IdEmpresa` int(11) NOT NULL,
-  `Idcontrol` int(11) NOT NULL,
-  `Descripcion` varchar(255) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `Idcontrol`)
+  `IdEmpresa` int(11) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_datadicional`;
@@ -617,14 +609,6 @@ CREATE TABLE `dat_divisas` (
   PRIMARY KEY (`IdEmpresa`, `IdDivisa`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
-DROP TABLE IF EXISTS `dat_divisas_divisaactiva`;
-CREATE TABLE `dat_divisas_divisaactiva` (
-  `IdEmpresa` int(11) NOT NULL,
-  `Iddivisasdivisaactiva` int(11) NOT NULL,
-  `Descripcion` varchar(255) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `Iddivisasdivisaactiva`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8;
-
 DROP TABLE IF EXISTS `dat_divisas_t_b`;
 CREATE TABLE `dat_divisas_t_b` (
   `IdBalanza` int(11) NOT NULL,
@@ -639,10 +623,23 @@ CREATE TABLE `dat_divisas_t_b` (
 
 DROP TABLE IF EXISTS `dat_ean_programable`;
 CREATE TABLE `dat_ean_programable` (
-  `IdEmpresa` int(11) NOT NULL,
-  `Ideanprogramable` int(11) NOT NULL,
-  `Descripcion` varchar(255) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `Ideanprogramable`)
+  `IdEmpresa` int(11) NOT NULL NOT NULL,
+  `IdCodBarras1` int(11) default NULL,
+  `IdCodBarras2` int(11) default NULL,
+  `IdCodBarras3` int(11) default NULL,
+  `IdCodBarras4` int(11) default NULL,
+  `IdCodBarras5` int(11) default NULL,
+  `IdCodBarras6` int(11) default NULL,
+  `IdCodBarras7` int(11) default NULL,
+  `IdCodBarras8` int(11) default NULL,
+  `IdCodBarras9` int(11) default NULL,
+  `IdCodBarras10` int(11) default NULL,
+  `IdEAN128` int(11) default NULL,
+  `Modificado` tinyint(1) default '0',
+  `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
+  PRIMARY KEY (`IdEmpresa`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_elem_asociado`;
@@ -754,73 +751,69 @@ CREATE TABLE `dat_etiqueta` (
 DROP TABLE IF EXISTS `dat_factura_cabecera`;
 CREATE TABLE `dat_factura_cabecera` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdFactura` int(11) NOT NULL,
   `Fecha` datetime default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `IdTiendaCreacion` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdFactura`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdFactura`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_factura_cabecera_historico`;
 CREATE TABLE `dat_factura_cabecera_historico` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdFactura` int(11) NOT NULL,
   `Fecha` datetime default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `IdTiendaCreacion` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdFactura`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdFactura`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_factura_linea`;
 CREATE TABLE `dat_factura_linea` (
-  `IdEmpresa` int(11) NOT NULL,
-  `IdFactura` int(11) NOT NULL,
   `IdBalanzaEsclava` int(11) default NULL,
   `IdBalanzaMaestra` int(11) default NULL,
+  `IdEmpresa` int(11) default NULL,
+  `IdFactura` int(11) default NULL,
   `IdTienda` int(11) default NULL,
   `IdTiendaCreacion` int(11) default NULL,
-  `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdFactura`)
+  `Modificado` tinyint(1) default '0'
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_factura_linea_historico`;
 CREATE TABLE `dat_factura_linea_historico` (
-  `IdEmpresa` int(11) NOT NULL,
-  `IdFactura` int(11) NOT NULL,
   `IdBalanzaEsclava` int(11) default NULL,
   `IdBalanzaMaestra` int(11) default NULL,
+  `IdEmpresa` int(11) default NULL,
+  `IdFactura` int(11) default NULL,
   `IdTienda` int(11) default NULL,
   `IdTiendaCreacion` int(11) default NULL,
-  `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdFactura`)
+  `Modificado` tinyint(1) default '0'
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_factura_vencimientos`;
 CREATE TABLE `dat_factura_vencimientos` (
-  `IdEmpresa` int(11) NOT NULL,
-  `IdFactura` int(11) NOT NULL,
   `IdBalanzaEsclava` int(11) default NULL,
   `IdBalanzaMaestra` int(11) default NULL,
+  `IdEmpresa` int(11) default NULL,
+  `IdFactura` int(11) default NULL,
   `IdTienda` int(11) default NULL,
-  `IdTiendaCreacion` int(11) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `IdFactura`)
+  `IdTiendaCreacion` int(11) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_factura_vencimientos_historico`;
 CREATE TABLE `dat_factura_vencimientos_historico` (
-  `IdEmpresa` int(11) NOT NULL,
-  `IdFactura` int(11) NOT NULL,
   `IdBalanzaEsclava` int(11) default NULL,
   `IdBalanzaMaestra` int(11) default NULL,
+  `IdEmpresa` int(11) default NULL,
+  `IdFactura` int(11) default NULL,
   `IdTienda` int(11) default NULL,
-  `IdTiendaCreacion` int(11) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `IdFactura`)
+  `IdTiendaCreacion` int(11) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_familia`;
@@ -838,18 +831,18 @@ CREATE TABLE `dat_familia` (
 DROP TABLE IF EXISTS `dat_fin_de_dia`;
 CREATE TABLE `dat_fin_de_dia` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdFinDeDia` int(11) NOT NULL,
   `Correcto` int(11) default NULL,
   `Fecha` datetime default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `ImporteTotal` decimal(15,4) default NULL,
   `NumFinDeDia` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdFinDeDia`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdFinDeDia`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_fontsvariablesbalanza`;
@@ -924,9 +917,9 @@ DROP TABLE IF EXISTS `dat_grupo_pantallas`;
 CREATE TABLE `dat_grupo_pantallas` (
   `IdEmpresa` int(11) NOT NULL,
   `IdGrupo` int(11) NOT NULL,
-  `IdPantalla` int(11) default NULL,
+  `IdPantalla` int(11) NOT NULL,
   `IdPublicidad` int(11) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `IdGrupo`)
+  PRIMARY KEY (`IdEmpresa`, `IdGrupo`, `IdPantalla`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_grupo_publicidad_grafica`;
@@ -974,21 +967,20 @@ DROP TABLE IF EXISTS `dat_importacion_campos`;
 CREATE TABLE `dat_importacion_campos` (
   `IdEmpresa` int(11) NOT NULL,
   `IdImportacion` int(11) NOT NULL,
-  `IdCampo` varchar(255) default NULL,
+  `IdCampo` varchar(100) NOT NULL,
   `IdTipo` int(11) default NULL,
   `Orden` int(11) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `IdImportacion`)
+  PRIMARY KEY (`IdEmpresa`, `IdImportacion`, `IdCampo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_importacion_imagenes`;
 CREATE TABLE `dat_importacion_imagenes` (
-  `IdEmpresa` int(11) NOT NULL,
-  `IdImportacion` int(11) NOT NULL,
   `DireccionLogica` varchar(255) default NULL,
+  `IdEmpresa` int(11) default NULL,
+  `IdImportacion` int(11) default NULL,
   `IdTienda` int(11) default NULL,
   `Orden` int(11) default NULL,
-  `PathImagen` varchar(255) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `IdImportacion`)
+  `PathImagen` varchar(255) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_importacion_parametros`;
@@ -1058,8 +1050,6 @@ CREATE TABLE `dat_logos_articulo_t_b` (
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
   `IdBalanza` int(11) NOT NULL,
-  `Idlogosarticulotb` int(11) default NULL,
-  `Descripcion` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -1138,11 +1128,10 @@ CREATE TABLE `dat_macro` (
 
 DROP TABLE IF EXISTS `dat_macro_inter`;
 CREATE TABLE `dat_macro_inter` (
-  `IdEmpresa` int(11) NOT NULL,
-  `IdMacro` int(11) NOT NULL,
+  `IdEmpresa` int(11) default NULL,
   `IdGrupo` int(11) default NULL,
-  `NumeroMacro` int(11) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `IdMacro`)
+  `IdMacro` int(11) default NULL,
+  `NumeroMacro` int(11) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_macro_t_b`;
@@ -1204,11 +1193,11 @@ CREATE TABLE `dat_ofertas_temporales` (
 DROP TABLE IF EXISTS `dat_operacion_contra_cajon`;
 CREATE TABLE `dat_operacion_contra_cajon` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdOperacion` int(11) NOT NULL,
   `Concepto` varchar(255) default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `IdVendedor` int(11) default NULL,
   `Importe` decimal(15,4) default NULL,
   `NombreVendedor` varchar(255) default NULL,
@@ -1217,17 +1206,17 @@ CREATE TABLE `dat_operacion_contra_cajon` (
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdOperacion`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdOperacion`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_operacion_contra_cajon_inter`;
 CREATE TABLE `dat_operacion_contra_cajon_inter` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdOperacion` int(11) NOT NULL,
   `Cantidad` decimal(15,4) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
   `IdMoneda` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `IdVendedor` int(11) default NULL,
   `NombreVendedor` varchar(255) default NULL,
   `Valor` decimal(15,4) default NULL,
@@ -1235,7 +1224,7 @@ CREATE TABLE `dat_operacion_contra_cajon_inter` (
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdOperacion`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdOperacion`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_operacion_contra_cajon_inter_tmp`;
@@ -1248,10 +1237,10 @@ CREATE TABLE `dat_operacion_contra_cajon_inter_tmp` (
 DROP TABLE IF EXISTS `dat_operacion_contra_cajon_tmp`;
 CREATE TABLE `dat_operacion_contra_cajon_tmp` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdOperacion` int(11) NOT NULL,
   `Concepto` varchar(255) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `IdVendedor` int(11) default NULL,
   `Importe` decimal(15,4) default NULL,
   `NombreVendedor` varchar(255) default NULL,
@@ -1260,15 +1249,15 @@ CREATE TABLE `dat_operacion_contra_cajon_tmp` (
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdOperacion`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdOperacion`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_param_clase`;
 CREATE TABLE `dat_param_clase` (
   `IdEmpresa` int(11) NOT NULL,
   `IdClase` int(11) NOT NULL,
+  `IdParametro` int(11) NOT NULL,
   `IdDatAdicional` int(11) default NULL,
-  `IdParametro` int(11) default NULL,
   `Orden` int(11) default NULL,
   `Parametro` varchar(255) default NULL,
   `c` varchar(255) default NULL,
@@ -1276,7 +1265,7 @@ CREATE TABLE `dat_param_clase` (
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdClase`)
+  PRIMARY KEY (`IdEmpresa`, `IdClase`, `IdParametro`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_param_clase_t_b`;
@@ -1311,11 +1300,11 @@ DROP TABLE IF EXISTS `dat_programacion_balanzas`;
 CREATE TABLE `dat_programacion_balanzas` (
   `IdEmpresa` int(11) NOT NULL,
   `IdProgramacion` int(11) NOT NULL,
-  `IdAccion` int(11) default NULL,
-  `IdBalanza` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
+  `IdAccion` int(11) NOT NULL,
   `Orden` int(11) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `IdProgramacion`)
+  PRIMARY KEY (`IdEmpresa`, `IdProgramacion`, `IdTienda`, `IdBalanza`, `IdAccion`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_publicidad_alfanumerica`;
@@ -1400,9 +1389,9 @@ DROP TABLE IF EXISTS `dat_receta_lineas`;
 CREATE TABLE `dat_receta_lineas` (
   `IdEmpresa` int(11) NOT NULL,
   `IdReceta` int(11) NOT NULL,
-  `NumeroLinea` int(11) default NULL,
+  `NumeroLinea` int(11) NOT NULL,
   `TextoLinea` text,
-  PRIMARY KEY (`IdEmpresa`, `IdReceta`)
+  PRIMARY KEY (`IdEmpresa`, `IdReceta`, `NumeroLinea`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_receta_t_b`;
@@ -1453,11 +1442,8 @@ CREATE TABLE `dat_seccion_t_b` (
 
 DROP TABLE IF EXISTS `dat_seriel_registros_tmp`;
 CREATE TABLE `dat_seriel_registros_tmp` (
-  `IdEmpresa` int(11) NOT NULL,
-  `Idserielregistrostmp` int(11) NOT NULL,
-  `Descripcion` varchar(255) default NULL,
-  `Registro` varchar(255) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `Idserielregistrostmp`)
+  `IdEmpresa` int(11) default NULL,
+  `Registro` varchar(255) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_subfamilia`;
@@ -1537,28 +1523,28 @@ DROP TABLE IF EXISTS `dat_tarifa_segmentos`;
 CREATE TABLE `dat_tarifa_segmentos` (
   `IdEmpresa` int(11) NOT NULL,
   `IdTarifa` int(11) NOT NULL,
+  `IdArticulo` int(11) NOT NULL,
+  `IdSegmento` int(11) NOT NULL,
   `Cantidad` decimal(15,4) default NULL,
-  `IdArticulo` int(11) default NULL,
-  `IdSegmento` int(11) default NULL,
   `IdTipo` int(11) default NULL,
   `Precio` decimal(15,4) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdTarifa`)
+  PRIMARY KEY (`IdEmpresa`, `IdTarifa`, `IdArticulo`, `IdSegmento`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_tarifa_tienda`;
 CREATE TABLE `dat_tarifa_tienda` (
   `IdEmpresa` int(11) NOT NULL,
   `IdTarifa` int(11) NOT NULL,
-  `IdTienda` int(11) default NULL,
+  `IdTienda` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdTarifa`)
+  PRIMARY KEY (`IdEmpresa`, `IdTarifa`, `IdTienda`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_textos_cod`;
@@ -1569,12 +1555,12 @@ CREATE TABLE `dat_textos_cod` (
 DROP TABLE IF EXISTS `dat_ticket_cabecera`;
 CREATE TABLE `dat_ticket_cabecera` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdTicket` int(11) NOT NULL,
   `Fecha` datetime default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
   `IdCliente` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `IdVendedor` int(11) default NULL,
   `ImporteTotal` decimal(15,4) default NULL,
   `NombreBalanzaMaestra` varchar(255) default NULL,
@@ -1586,19 +1572,19 @@ CREATE TABLE `dat_ticket_cabecera` (
   `Tipo` int(11) default NULL,
   `TipoVenta` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdTicket`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdTicket`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_ticket_cabecera_historico`;
 CREATE TABLE `dat_ticket_cabecera_historico` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdTicket` int(11) NOT NULL,
   `Exportado` varchar(255) default NULL,
   `Fecha` datetime default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
   `IdCliente` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `IdVendedor` int(11) default NULL,
   `ImporteTotal` decimal(15,4) default NULL,
   `NombreBalanzaMaestra` varchar(255) default NULL,
@@ -1610,52 +1596,52 @@ CREATE TABLE `dat_ticket_cabecera_historico` (
   `Tipo` int(11) default NULL,
   `TipoVenta` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdTicket`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdTicket`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_ticket_forma_pago`;
 CREATE TABLE `dat_ticket_forma_pago` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdTicket` int(11) NOT NULL,
+  `IdFormaPago` int(11) NOT NULL,
   `IdBalanzaEsclava` int(11) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
-  `IdFormaPago` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `ImporteFormaPago` decimal(15,4) default NULL,
   `NumTicket` int(11) default NULL,
   `TipoVenta` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdTicket`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdTicket`, `IdFormaPago`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_ticket_forma_pago_historico`;
 CREATE TABLE `dat_ticket_forma_pago_historico` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdTicket` int(11) NOT NULL,
+  `IdFormaPago` int(11) NOT NULL,
   `IdBalanzaEsclava` int(11) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
-  `IdFormaPago` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `ImporteFormaPago` decimal(15,4) default NULL,
   `NumTicket` int(11) default NULL,
   `TipoVenta` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdTicket`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdTicket`, `IdFormaPago`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_ticket_linea`;
 CREATE TABLE `dat_ticket_linea` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdTicket` int(11) NOT NULL,
+  `IdLineaTicket` int(11) NOT NULL,
   `ComportamientoDevolucion` varchar(255) default NULL,
   `Descripcion` varchar(255) default NULL,
   `EstadoLinea` int(11) default NULL,
   `IdArticulo` int(11) default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
-  `IdLineaTicket` int(11) default NULL,
   `IdSeccion` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `Importe` decimal(15,4) default NULL,
   `ImporteConDtoTotal` decimal(15,4) default NULL,
   `ImporteDelDescuento` decimal(15,4) default NULL,
@@ -1669,22 +1655,22 @@ CREATE TABLE `dat_ticket_linea` (
   `Facturada` varchar(255) default NULL,
   `NombreElemAsociado` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdTicket`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdTicket`, `IdLineaTicket`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_ticket_linea_historico`;
 CREATE TABLE `dat_ticket_linea_historico` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
+  `IdBalanzaMaestra` int(11) NOT NULL,
   `IdTicket` int(11) NOT NULL,
+  `IdLineaTicket` int(11) NOT NULL,
   `ComportamientoDevolucion` varchar(255) default NULL,
   `Descripcion` varchar(255) default NULL,
   `EstadoLinea` int(11) default NULL,
   `IdArticulo` int(11) default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
-  `IdBalanzaMaestra` int(11) default NULL,
-  `IdLineaTicket` int(11) default NULL,
   `IdSeccion` int(11) default NULL,
-  `IdTienda` int(11) default NULL,
   `Importe` decimal(15,4) default NULL,
   `ImporteConDtoTotal` decimal(15,4) default NULL,
   `ImporteDelDescuento` decimal(15,4) default NULL,
@@ -1697,7 +1683,7 @@ CREATE TABLE `dat_ticket_linea_historico` (
   `TipoVenta` int(11) default NULL,
   `Facturada` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
-  PRIMARY KEY (`IdEmpresa`, `IdTicket`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdTicket`, `IdLineaTicket`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_ticket_max_num_ticket`;
@@ -1759,8 +1745,8 @@ DROP TABLE IF EXISTS `dat_transformacion_campos_exportacion`;
 CREATE TABLE `dat_transformacion_campos_exportacion` (
   `IdEmpresa` int(11) NOT NULL,
   `IdExportacion` int(11) NOT NULL,
-  `IdCampo` varchar(255) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `IdExportacion`)
+  `IdCampo` varchar(100) NOT NULL,
+  PRIMARY KEY (`IdEmpresa`, `IdExportacion`, `IdCampo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_vendedor`;
@@ -1782,13 +1768,13 @@ CREATE TABLE `dat_vendedor` (
 DROP TABLE IF EXISTS `dat_vendedor_t`;
 CREATE TABLE `dat_vendedor_t` (
   `IdEmpresa` int(11) NOT NULL,
+  `IdTienda` int(11) NOT NULL,
   `IdVendedor` int(11) NOT NULL,
-  `IdTienda` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `Timestamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdVendedor`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdVendedor`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `sys_balanzas`;

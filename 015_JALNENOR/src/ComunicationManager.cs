@@ -19,6 +19,7 @@ using System.Collections;
 using System.Windows.Forms;
 using LN.Designs;
 using LN;
+using Balanza = ComunicacionesBalPC.ComunicacionesL.Balanza;
 
 namespace JALNENOR
 {
@@ -158,7 +159,7 @@ namespace JALNENOR
             {
                 // Sends the logo rows held in drLogos, as the fLogoLN table, to every scale in the
                 // list.
-                oComunicador.EnviarDatos((List<Balanza>)lstBalanzas, Comunicador.Tablas.fLogoLN, drLogos, false, ipEmpresa);
+                oComunicador.EnviarDatos((List<Balanza>)lstBalanzas, Comunicador.Tablas.Logos, drLogos, false, ipEmpresa);
             }
             catch { }
         }
@@ -225,15 +226,15 @@ namespace JALNENOR
                 // negative value or an unparsable value leaves TipoBalanza unassigned.
                 if (balanzaTradicional >= 20 && balanzaTradicional != 80)
                 {
-                    bal.TipoBalanza = Balanza.TIPO_BALANZA.TICKET_BALANCE_PLUS;
+                    bal.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H;
                 }
                 else if (balanzaTradicional >= 1 && balanzaTradicional != 80)
                 {
-                    bal.TipoBalanza = Balanza.TIPO_BALANZA.TICKET_BALANCE_PLUS_SUPERMERCADO;
+                    bal.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_L;
                 }
                 else if (balanzaTradicional == 80)
                 {
-                    bal.TipoBalanza = Balanza.TIPO_BALANZA.BALANZA_TEC;    
+                    bal.TipoBalanza = Balanza.TIPO_BALANZA.LP;    
                 }
 
                 lstBalanzas.Add(bal);               

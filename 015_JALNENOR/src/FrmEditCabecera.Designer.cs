@@ -55,7 +55,7 @@ namespace JALNENOR
             // 
             this.btnCancelar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.btnCancelar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancelar.Image = JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_HtmlStopLarge;
+            this.btnCancelar.Image = JALNENOR.Properties.Resources.RibbonUserDesigner_HtmlStopLarge;
             this.btnCancelar.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopCenter;
             this.btnCancelar.Location = new System.Drawing.Point(306, 109);
             this.btnCancelar.Name = "btnCancelar";

@@ -25,7 +25,7 @@ namespace JALNENOR
             // Must be set before the check below, which reads it through Modelo; PPLE allows 55
             // characters, every other model 52.
             this.modelo = modelo;
-            if (this.Modelo == LN.Designs.Balanza.MODELO.PPLE)
+            if (this.Modelo == LN.Designs.Balanza.MODELO.SERIE_500)
                 txtNombre.Properties.MaxLength = 55;
             else
                 txtNombre.Properties.MaxLength = 52;

@@ -54,7 +54,7 @@ namespace JALNENOR
             // 
             this.btnCancelar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancelar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancelar.Image = JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_HtmlStopLarge;
+            this.btnCancelar.Image = JALNENOR.Properties.Resources.RibbonUserDesigner_HtmlStopLarge;
             this.btnCancelar.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopCenter;
             this.btnCancelar.Location = new System.Drawing.Point(490, 403);
             this.btnCancelar.Name = "btnCancelar";

@@ -242,8 +242,8 @@ namespace JALNENOR
                     // PPLE, so a file whose model is PPLE is added and one whose model is PPLZ is
                     // reported as a different model.
                     LN.Designs.Balanza.MODELO modeloAux = modelo;
-                    if (modelo == LN.Designs.Balanza.MODELO.PPLZ)
-                        modeloAux = LN.Designs.Balanza.MODELO.PPLE;
+                    if (modelo == LN.Designs.Balanza.MODELO.D900)
+                        modeloAux = LN.Designs.Balanza.MODELO.SERIE_500;
 
                     if (design.Balanza.Modelo != modeloAux)
                     {
@@ -318,7 +318,7 @@ namespace JALNENOR
                     // Labels on a PPLX scale get their own message, other labels the general one,
                     // and tickets the ticket message.
                     if (design.Tipo == Design.TIPO.ETIQUETA)
-                        if (design.Balanza.Modelo == Balanza.MODELO.PPLX)
+                        if (design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                             e.ErrorText = JALNENOR.Traducciones.MensajesNORVOVIK.ErrorFormato999;
                         else
                             e.ErrorText = JALNENOR.Traducciones.MensajesNORVOVIK.ErrorFormato;

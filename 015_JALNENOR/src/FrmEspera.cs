@@ -1,8 +1,9 @@
 /*
  * Modeless wait window shown while designs or logos are sent to, or designs received from, the
- * scales. The communicator's record counters update it through ActualizarRegistros, and Parar
- * lists the scales that succeeded and failed, then lets the user close it; closing it ends the
- * transfer in FrmPrincipal (frmEspera_FormClosed).
+ * scales, or while a licence is requested. The communicator's record counters update it through
+ * ActualizarRegistros, and Parar lists the scales that succeeded and failed, then lets the user
+ * close it; closing it ends the transfer in FrmPrincipal (frmEspera_FormClosed). The licence
+ * request closes it from the code.
  */
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -12,7 +13,7 @@ namespace JALNENOR
 {
     public partial class FrmEspera : DevExpress.XtraEditors.XtraForm
     {
-        public enum OPERACION { ENVIAR, RECIBIR }
+        public enum OPERACION { ENVIAR, RECIBIR, SOLICITAR_LICENCIA }
 
         private readonly OPERACION operacion;
         private readonly Label lblOperacion = new Label { Dock = DockStyle.Top, Height = 24, TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
@@ -30,13 +31,13 @@ namespace JALNENOR
             ControlBox = false;
             ShowInTaskbar = false;
             ClientSize = new System.Drawing.Size(320, 200);
-            lblOperacion.Text = operacion == OPERACION.ENVIAR ? Traducciones.MensajesDLD.Enviar : Traducciones.MensajesDLD.Recibir;
+            lblOperacion.Text = operacion == OPERACION.ENVIAR ? Traducciones.MensajesDLD.Enviar : operacion == OPERACION.RECIBIR ? Traducciones.MensajesDLD.Recibir : Traducciones.MensajesDLD.Licencias;
             Controls.Add(lstResultado);
             Controls.Add(lblRegistros);
             Controls.Add(lblOperacion);
             Controls.Add(btnAceptar);
             btnAceptar.Click += (s, e) => Close();
-            FormClosing += (s, e) => { if (!parado && e.CloseReason == CloseReason.UserClosing) e.Cancel = true; };
+            FormClosing += (s, e) => { if (operacion != OPERACION.SOLICITAR_LICENCIA && !parado && e.CloseReason == CloseReason.UserClosing) e.Cancel = true; };
         }
 
         public OPERACION Operacion => operacion;

@@ -127,7 +127,7 @@ namespace JALNENOR {
                             d.Open(archivo);
                             // When neither EsEvlanix nor EsValrorex is set, every model passes;
                             // when either is set, only SERIE500D900 designs pass.
-                            if ((!FrmPrincipal.EsEvlanix && !FrmPrincipal.EsValrorex) || d.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE500D900) {
+                            if ((!FrmPrincipal.EsEvlanix && !FrmPrincipal.EsValrorex) || d.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_500) {
                                 if (!FrmPrincipal.EsIndutrial) {
                                     // Clamps the preview width to the print head, e.g. Ancho 600
                                     // with AnchoCabezaTermica 448 gives a 448-pixel bitmap, and
@@ -153,8 +153,8 @@ namespace JALNENOR {
                                     // SERIELP designs are never added here; only the industrial
                                     // branch below adds them. Any other model not matched below
                                     // gets a row with no Modelo value.
-                                    if (d.Balanza.Modelo != LN.Designs.Balanza.MODELO.SERIELP) {
-                                        if (d.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE500D900) {
+                                    if (d.Balanza.Modelo != LN.Designs.Balanza.MODELO.SERIE_LP) {
+                                        if (d.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_500) {
                                             // With EsValrorex set, the customer model name from
                                             // FrmPrincipal is shown instead of the translated
                                             // series name.
@@ -163,9 +163,9 @@ namespace JALNENOR {
                                             } else {
                                                 row["Modelo"] = JALNENOR.Traducciones.MensajesNORVOVIK.Serie500D900;
                                             }
-                                        } else if (d.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIEL_CUSTOM) {
+                                        } else if (d.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_L) {
                                             row["Modelo"] = JALNENOR.Traducciones.MensajesNORVOVIK.SerieL;
-                                        } else if (d.Balanza.Modelo == LN.Designs.Balanza.MODELO.CS1100W) {
+                                        } else if (d.Balanza.Modelo == LN.Designs.Balanza.MODELO.BALANZA_PC) {
                                             row["Modelo"] = JALNENOR.Traducciones.MensajesNORVOVIK.CS1100W;
                                         }
                                         row["Imagen"] = bimag;
@@ -177,7 +177,7 @@ namespace JALNENOR {
                             }
                             // This branch does not depend on the one above. Because that branch
                             // requires EsIndutrial to be false, a file can never be added twice.
-                            if (FrmPrincipal.EsIndutrial && d.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIELP) {
+                            if (FrmPrincipal.EsIndutrial && d.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_LP) {
                                 int wimage = d.Ancho;
                                 if (wimage > d.Balanza.AnchoCabezaTermica) {
                                     wimage = (int)d.Balanza.AnchoCabezaTermica;
@@ -193,7 +193,7 @@ namespace JALNENOR {
                                 }
                                 DataRow row = tabla.NewRow();
                                 // Always true here, given the condition that entered this branch.
-                                if (d.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIELP) {
+                                if (d.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_LP) {
                                     row["Modelo"] = JALNENOR.Traducciones.MensajesNORVOVIK.SerieLP;
                                 }
                                 row["Imagen"] = bimag;
@@ -328,7 +328,7 @@ namespace JALNENOR {
             // 
             this.btnCancelar.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnCancelar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancelar.Image = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_HtmlStopLarge;
+            this.btnCancelar.Image = global::JALNENOR.Properties.Resources.RibbonUserDesigner_HtmlStopLarge;
             this.btnCancelar.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             this.btnCancelar.Location = new System.Drawing.Point(646, 568);
             this.btnCancelar.Name = "btnCancelar";

@@ -26,7 +26,7 @@ namespace JALNENOR
             Config.Configuracion c = new JALNENOR.Config.Configuracion();
             // This is a static setting, so it takes effect once the splash form is constructed.
             BD.AccesoDatosGenerico.ConnectionString = c.CadenaConexion;
-            this.fuente = new LN.Fonts.Fuente("F_8x17",LN.Fonts.Fuente.MAGNIFICACION.Variable);
+            this.fuente = new LN.Fonts.Fuente("F_8x17",LN.Fonts.Fuente.MAGNIFICACION.M_1x1);
             this.fuente.ColorFuente = new System.Drawing.SolidBrush(System.Drawing.Color.DimGray);
         }
 
@@ -95,7 +95,7 @@ namespace JALNENOR
             {
                 programName = FrmPrincipal.Company.ProgramName;
             }
-            LN.Fonts.Fuente fuenteTitulo = new LN.Fonts.Fuente("F_16x32", LN.Fonts.Fuente.MAGNIFICACION.Variable);
+            LN.Fonts.Fuente fuenteTitulo = new LN.Fonts.Fuente("F_16x32", LN.Fonts.Fuente.MAGNIFICACION.M_1x1);
             size = fuenteTitulo.MeasureString(programName.ToUpper());
             pt = new System.Drawing.Point(110, 155);
             box = new System.Drawing.Rectangle(pt, size);

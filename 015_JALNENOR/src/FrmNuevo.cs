@@ -55,11 +55,11 @@ namespace JALNENOR
                 {
                     if (this.cboUnidad.SelectedIndex == 1)
                     {
-                        return LN.Designs.Design.UNIDAD_MEDIDA.PIXELES;
+                        return LN.Designs.Design.UNIDAD_MEDIDA.DOTS;
                     }
-                    return LN.Designs.Design.UNIDAD_MEDIDA.PUNTOS;
+                    return LN.Designs.Design.UNIDAD_MEDIDA.PL;
                 }
-                return LN.Designs.Design.UNIDAD_MEDIDA.MILIMETROS;
+                return LN.Designs.Design.UNIDAD_MEDIDA.MM;
             }
         }
 
@@ -92,7 +92,7 @@ namespace JALNENOR
                 {
                     return LN.Designs.Balanza.MODELO.SERIE_500;
                 }
-                return LN.Designs.Balanza.MODELO.BALANZAPC;
+                return LN.Designs.Balanza.MODELO.BALANZA_PC;
             }
         }
 
@@ -202,7 +202,7 @@ namespace JALNENOR
                 {
                     num2 = LN.Designs.SerieL.ANCHO;
                 }
-                else if (this.Balanza == LN.Designs.Balanza.MODELO.BALANZAPC)
+                else if (this.Balanza == LN.Designs.Balanza.MODELO.BALANZA_PC)
                 {
                     num2 = LN.Designs.SerieBalanzaPC.ANCHO;
                 }
@@ -213,7 +213,7 @@ namespace JALNENOR
                 // Limits are in pixels and are divided by 8 for millimetres. For example, the
                 // minimum 240 becomes 30 mm. If no unit is selected, Unidad reads PUNTOS and no
                 // division happens.
-                if (this.Unidad == LN.Designs.Design.UNIDAD_MEDIDA.MILIMETROS)
+                if (this.Unidad == LN.Designs.Design.UNIDAD_MEDIDA.MM)
                 {
                     num2 /= 8;
                     num3 /= 8;
@@ -253,7 +253,7 @@ namespace JALNENOR
                 {
                     num5 = 3200;
                 }
-                if (this.Unidad == LN.Designs.Design.UNIDAD_MEDIDA.MILIMETROS)
+                if (this.Unidad == LN.Designs.Design.UNIDAD_MEDIDA.MM)
                 {
                     num5 /= 8;
                     num6 /= 8;
@@ -340,15 +340,15 @@ namespace JALNENOR
         {
             // This also runs when SelectedIndex is set from code, for example by the Evolis
             // handler.
-            if (this.Unidad == LN.Designs.Design.UNIDAD_MEDIDA.MILIMETROS)
+            if (this.Unidad == LN.Designs.Design.UNIDAD_MEDIDA.MM)
             {
                 this.lblUnidad1.Text = Traducciones.MensajesDLD.mm;
             }
-            else if (this.Unidad == LN.Designs.Design.UNIDAD_MEDIDA.PIXELES)
+            else if (this.Unidad == LN.Designs.Design.UNIDAD_MEDIDA.DOTS)
             {
                 this.lblUnidad1.Text = Traducciones.MensajesDLD.px;
             }
-            else if (this.Unidad == LN.Designs.Design.UNIDAD_MEDIDA.PUNTOS)
+            else if (this.Unidad == LN.Designs.Design.UNIDAD_MEDIDA.PL)
             {
                 // PUNTOS has a literal suffix, while the other units use translated strings.
                 this.lblUnidad1.Text = "pl";
@@ -472,7 +472,7 @@ namespace JALNENOR
             this.btnCancelar.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancelar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancelar.Image = JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_HtmlStopLarge;
+            this.btnCancelar.Image = JALNENOR.Properties.Resources.RibbonUserDesigner_HtmlStopLarge;
             this.btnCancelar.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopCenter;
             this.btnCancelar.Location = new System.Drawing.Point(286, 193);
             this.btnCancelar.Name = "btnCancelar";

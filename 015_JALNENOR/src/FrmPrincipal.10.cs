@@ -285,28 +285,28 @@ namespace JALNENOR
             {
                 // Items are added as enum members, so the editor's value is the MAGNIFICACION
                 // member itself. Like the fonts, the list is filled only once.
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X1); //0
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X2); //1
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X3); //2
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X4); //3
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X5); //4
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X6); //5
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X7); //6
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X8); //7
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X9); //8
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X10); //9
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X11); //10
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X12); //11
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X13); //12
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X14); //13
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X15); //14
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_1x1); //0
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_2x2); //1
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_3x3); //2
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_4x4); //3
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_5x5); //4
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_1x2); //5
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_2x1); //6
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_2x3); //7
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_3x2); //8
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_4x3); //9
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_3x4); //10
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_5x4); //11
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_4x5); //12
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_2x4); //13
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_2x5); //14
                 // X16 to X18 are not offered. From here on, the trailing number no longer equals
                 // the item's position in the list; X19 sits at position 15.
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X19); //18
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X20); //19
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X21); //20
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X22); //21
-                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.X23); //22
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_1X1N); //18
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_1X2N); //19
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_2X2N); //20
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_2X3N); //21
+                riMagnificacionLP.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_3X3N); //22
             }
         }
 
@@ -486,18 +486,18 @@ namespace JALNENOR
             // BalanzaTradicional column.
             if (FrmPrincipal.EsValrorex)
             {
-                this.riCboModelo.Items.Add(Convert.ToInt16(Balanza.MODELO.Serie500));
+                this.riCboModelo.Items.Add(Convert.ToInt16(Balanza.MODELO.SERIE_500));
             }
             else if (FrmPrincipal.EsEvlanix)
             {
-                this.riCboModelo.Items.Add(Convert.ToInt16(Balanza.MODELO.Serie500));
+                this.riCboModelo.Items.Add(Convert.ToInt16(Balanza.MODELO.SERIE_500));
             }
             else
             {
-                this.riCboModelo.Items.Add(Convert.ToInt16(Balanza.MODELO.Serie500));
-                this.riCboModelo.Items.Add(Convert.ToInt16(Balanza.MODELO.CAS_S1));
-                this.riCboModelo.Items.Add(Convert.ToInt16(Balanza.MODELO.Serie900));
-                this.riCboModelo.Items.Add(Convert.ToInt16(Balanza.MODELO.SerieLP));
+                this.riCboModelo.Items.Add(Convert.ToInt16(Balanza.MODELO.SERIE_500));
+                this.riCboModelo.Items.Add(Convert.ToInt16(Balanza.MODELO.SERIE_L));
+                this.riCboModelo.Items.Add(Convert.ToInt16(Balanza.MODELO.D900));
+                this.riCboModelo.Items.Add(Convert.ToInt16(Balanza.MODELO.SERIE_LP));
             }
 
             // Carga las balanzas
@@ -684,7 +684,7 @@ namespace JALNENOR
                 // Each list item is a model number drawn with its localized series name. In the
                 // Valrorex edition, the 500 series shows Modelo500Cliente instead. A number that
                 // matches no model draws an empty caption.
-                if (Convert.ToInt16(e.Item) == Convert.ToInt16(Balanza.MODELO.Serie500))
+                if (Convert.ToInt16(e.Item) == Convert.ToInt16(Balanza.MODELO.SERIE_500))
                 {
                     if (FrmPrincipal.EsValrorex)
                     {
@@ -695,15 +695,15 @@ namespace JALNENOR
                         strModelo = MensajesDLD.Serie500;
                     }
                 }
-                else if (Convert.ToInt16(e.Item) == Convert.ToInt16(Balanza.MODELO.CAS_S1))
+                else if (Convert.ToInt16(e.Item) == Convert.ToInt16(Balanza.MODELO.SERIE_L))
                 {
                     strModelo = MensajesDLD.SerieL;
                 }
-                else if (Convert.ToInt16(e.Item) == Convert.ToInt16(Balanza.MODELO.SerieLP))
+                else if (Convert.ToInt16(e.Item) == Convert.ToInt16(Balanza.MODELO.SERIE_LP))
                 {
                     strModelo = MensajesDLD.SerieLP;
                 }
-                else if (Convert.ToInt16(e.Item) == Convert.ToInt16(Balanza.MODELO.Serie900))
+                else if (Convert.ToInt16(e.Item) == Convert.ToInt16(Balanza.MODELO.D900))
                 {
                     strModelo = MensajesDLD.D900;
                 }
@@ -712,7 +712,7 @@ namespace JALNENOR
                 {
                     // The gradient has the same colour at both ends, so a selected item gets a
                     // solid highlight with white text.
-                    LinearGradientBrush brush = new LinearGradientBrush(e.Bounds, SystemColors.MenuHighlight, SystemColors.MenuHighlight, 0);
+                    LinearGradientBrush brush = new LinearGradientBrush(e.Bounds, SystemColors.MenuHighlight, SystemColors.MenuHighlight, 0f);
                     e.Cache.Graphics.FillRectangle(brush, e.Bounds);
                     e.Cache.DrawString(strModelo, e.Appearance.Font, Brushes.White, e.Bounds, e.Appearance.GetStringFormat());
                 }
@@ -733,7 +733,7 @@ namespace JALNENOR
         {
             // Uses the same names as the drop-down drawing, so a cell shows the series name rather
             // than the stored number. Values that match no model keep their default text.
-            if (Convert.ToInt16(e.Value) == Convert.ToInt16(Balanza.MODELO.Serie500))
+            if (Convert.ToInt16(e.Value) == Convert.ToInt16(Balanza.MODELO.SERIE_500))
             {
                 if (FrmPrincipal.EsValrorex)
                 {
@@ -744,15 +744,15 @@ namespace JALNENOR
                     e.DisplayText = MensajesDLD.Serie500;
                 }
             }
-            else if (Convert.ToInt16(e.Value) == Convert.ToInt16(Balanza.MODELO.CAS_S1))
+            else if (Convert.ToInt16(e.Value) == Convert.ToInt16(Balanza.MODELO.SERIE_L))
             {
                 e.DisplayText = MensajesDLD.SerieL;
             }
-            else if (Convert.ToInt16(e.Value) == Convert.ToInt16(Balanza.MODELO.Serie900))
+            else if (Convert.ToInt16(e.Value) == Convert.ToInt16(Balanza.MODELO.D900))
             {
                 e.DisplayText = MensajesDLD.D900;
             }
-            else if (Convert.ToInt16(e.Value) == Convert.ToInt16(Balanza.MODELO.SerieLP))
+            else if (Convert.ToInt16(e.Value) == Convert.ToInt16(Balanza.MODELO.SERIE_LP))
             {
                 e.DisplayText = MensajesDLD.SerieLP;
             }
@@ -777,7 +777,7 @@ namespace JALNENOR
             dr["IdBalanza"] = idBalanza;
             dr["IdConfiguracion"] = 1;
             dr["Nombre"] = MensajesDLD.Balanza + " " + idBalanza;
-            int modelo = Convert.ToInt16(Balanza.MODELO.Serie500);
+            int modelo = Convert.ToInt16(Balanza.MODELO.SERIE_500);
             if (this.panelDesign1.Design != null)
             {
                 if (this.panelDesign1.Design.Balanza != null)

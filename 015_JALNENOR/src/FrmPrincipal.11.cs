@@ -121,9 +121,9 @@ namespace JALNENOR
                             // A TP25SLCDA scale is compared as if it were TP25SLCTA, so a TA
                             // design also goes to DA scales. Example: row value DA and design
                             // model TA, so the row is mapped to TA, matches, and is added.
-                            if (BalazaTradicional.Equals(Convert.ToInt16(Balanza.MODELO.TP25SLCDA)))
+                            if (BalazaTradicional.Equals(Convert.ToInt16(Balanza.MODELO.SERIE_L)))
                             {
-                                BalazaTradicional = Convert.ToInt16(Balanza.MODELO.TP25SLCTA);
+                                BalazaTradicional = Convert.ToInt16(Balanza.MODELO.SERIE_L);
                             }
                             if (BalazaTradicional.Equals(Convert.ToInt16(panelDesign1.Design.Balanza.Modelo)))
                             {
@@ -158,10 +158,9 @@ namespace JALNENOR
                                 String ficheroTemporal = Application.StartupPath + "\\send.txt";
                                 String ficheroCabecerasTemporal = Application.StartupPath + "\\headers.txt";
 
-                                // The design must already have been saved to a path that contains
-                                // a backslash; otherwise the user is asked to save first and
-                                // nothing is sent.
-                                if (panelDesign1.Design.Path != "" && panelDesign1.Design.Path.Contains("\\"))
+                                // The design must already have been saved to a path (one with a folder
+                                // separator); otherwise the user is asked to save first and nothing is sent.
+                                if (panelDesign1.Design.Path != "" && panelDesign1.Design.Path.IndexOfAny(new char[] { '\\', '/' }) >= 0)
                                 {
 
                                     // The headers are also written next to the design's own file.
@@ -180,7 +179,7 @@ namespace JALNENOR
 
                                     // Only LP designs add the header file, and only if
                                     // GuardarTxCabeceras actually created it.
-                                    if (panelDesign1.Design.Tipo == Design.TIPO.LP)
+                                    if (panelDesign1.Design.Tipo == Design.TIPO.ETIQUETA)
                                     {//Si es diseño LP añadimos la cabecera a los archivos a enviar
 
                                         panelDesign1.GuardarTxCabeceras(ficheroCabecerasTemporal);
@@ -224,9 +223,9 @@ namespace JALNENOR
                 {
                     // Message choice for an invalid number: LP on MODELO_80 gets ErrorFormato999,
                     // any other LP gets ErrorFormato, and tickets get ErrorFormatoTicket.
-                    if (panelDesign1.Design.Tipo == Design.TIPO.LP)
+                    if (panelDesign1.Design.Tipo == Design.TIPO.ETIQUETA)
                     {
-                        if (panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.MODELO_80)
+                        if (panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                         {
                             DevExpress.XtraEditors.XtraMessageBox.Show(JALNENOR.Traducciones.MensajesDLD.ErrorFormato999, FrmPrincipal.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
@@ -299,15 +298,11 @@ namespace JALNENOR
                             String cabecera = Application.StartupPath + "\\headers.txt";
                             switch (BalazaTradicional)
                             {
-                                case Balanza.MODELO.MODELO_500:
-                                case Balanza.MODELO.TP40X:
-                                case Balanza.MODELO.TP15SLKT:
+                                case Balanza.MODELO.SERIE_500:
                                     Balanza TP30X = new Serie500();
                                     TP30X.GuardarTxCabeceras(cabecera);
                                     break;
-                                case Balanza.MODELO.MODELO_100:
-                                case Balanza.MODELO.TP25SLCDA:
-                                case Balanza.MODELO.TP25SLCTA:
+                                case Balanza.MODELO.SERIE_L:
                                     Balanza TP25X = new SerieL();
                                     TP25X.GuardarTxCabeceras(cabecera);
                                     break;
@@ -533,7 +528,7 @@ namespace JALNENOR
                 Int32 formato;
                 if (!Int32.TryParse(Convert.ToString(((DevExpress.XtraEditors.TextEdit)sender).EditValue), out formato))
                 {
-                    if (panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.LP)
+                    if (panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.ETIQUETA)
                     {
                         formato = 21;
                     }
@@ -544,7 +539,7 @@ namespace JALNENOR
                 }
 
 
-                if (panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.LP)
+                if (panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.ETIQUETA)
                 {
                     //que el formato no deje poner dentro del minimo 21
                     try
@@ -624,7 +619,7 @@ namespace JALNENOR
                 // A temporary Design on a TP25SLCTA scale is used only to apply that model's
                 // format-number rule to the typed value.
                 Design d = new Design(0, 0);
-                d.Balanza = new Balanza(Balanza.MODELO.TP25SLCTA);
+                d.Balanza = new Balanza(Balanza.MODELO.SERIE_L);
                 d.IdFormato = IdFormato;
 
                 if (d.NumeroFormatoValido)
@@ -650,9 +645,9 @@ namespace JALNENOR
                     {
                         drBalanza = rowView.GetDataRow(listaFilas[0]);
                     }
-                    if (Convert.ToInt16(drBalanza["BalanzaTradicional"]) == Convert.ToInt16(Balanza.MODELO.TP25SLCTA) ||
-                        Convert.ToInt16(drBalanza["BalanzaTradicional"]) == Convert.ToInt16(Balanza.MODELO.TP25SLCDA) ||
-                        Convert.ToInt16(drBalanza["BalanzaTradicional"]) == Convert.ToInt16(Balanza.MODELO.MODELO_80))
+                    if (Convert.ToInt16(drBalanza["BalanzaTradicional"]) == Convert.ToInt16(Balanza.MODELO.SERIE_L) ||
+                        Convert.ToInt16(drBalanza["BalanzaTradicional"]) == Convert.ToInt16(Balanza.MODELO.SERIE_L) ||
+                        Convert.ToInt16(drBalanza["BalanzaTradicional"]) == Convert.ToInt16(Balanza.MODELO.SERIE_LP))
                     {
                         esValida = true;
                     }
@@ -680,7 +675,7 @@ namespace JALNENOR
             {
                 // The error message depends on the model of the design open on the panel, not on
                 // the selected scale.
-                if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.MODELO_80)
+                if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                 {
                     //el caso de que estemos tratando con un diseño de tipo 500 con panel y lo que queremos escribir no sea correcto
                     DevExpress.XtraEditors.XtraMessageBox.Show(JALNENOR.Traducciones.MensajesDLD.ErrorFormato999, FrmPrincipal.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -726,7 +721,7 @@ namespace JALNENOR
         private void propertyGridControl1_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
             //Comporbación de datos cuando el modelo es la ntro.500
-            if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.MODELO_80)
+            if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
             {
                 if (e.Row != null)
                 {
@@ -805,6 +800,19 @@ namespace JALNENOR
         }
 
         #region Eventos del GRID de Elementos
+        /// <summary>
+        /// The list's only column has no field: each row shows its element's field name in the
+        /// current language (the name itself when it has no translation).
+        /// </summary>
+        private void grvElementos_CustomColumnDisplayText(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventArgs e)
+        {
+            Elemento elemento = grvElementos.GetRow(grvElementos.GetRowHandle(e.ListSourceRowIndex)) as Elemento;
+            if (e.Column == gcInfo && elemento != null && elemento.NombreCampo != null)
+            {
+                e.DisplayText = LN.Designs.Design.traductor.GetString(elemento.NombreCampo) ?? elemento.NombreCampo;
+            }
+        }
+
         /// <summary>
         /// recargar el listado de elementos en el grid
         /// </summary>

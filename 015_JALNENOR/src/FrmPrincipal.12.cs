@@ -106,7 +106,7 @@ namespace JALNENOR
                 // act on the focused text.
                 if (((SimpleButton)sender).Name.ToLower().Contains("cabeceras"))
                 {
-                    gcCampo.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
+                    gcCampo.ShowButtonMode = DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum.ShowAlways;
                     gcCampo.ColumnEdit = riBotones;
                     grvCampos.OptionsBehavior.Editable = true;
                 }
@@ -234,7 +234,7 @@ namespace JALNENOR
         {
             // In scale configuration designs, a plain click on a row adds the element at once
             // through NuevoCampo, without dragging.
-            if (panelDesign1.Design.Tipo == Design.TIPO.CONFIG_BALANZA)
+            if (panelDesign1.Design.Tipo == Design.TIPO.ETIQUETA)
             {
                 GridHitInfo hitInfo = grvCampos.CalcHitInfo(e.X, e.Y);
                 if (hitInfo.InRowCell && grvCampos.IsValidRowHandle(hitInfo.RowHandle))
@@ -401,7 +401,7 @@ namespace JALNENOR
 
             Point posicion = panelDesign1.PointToClient(new Point(e.X, e.Y));
 
-            if (panelDesign1.Design != null && panelDesign1.Design.Tipo == Design.TIPO.CONFIG_BALANZA)
+            if (panelDesign1.Design != null && panelDesign1.Design.Tipo == Design.TIPO.ETIQUETA)
             {
                 // The element is centred on the pointer and refused if its top-left corner would
                 // be left of or above the canvas. For example, an 80x30 element at pointer (30,50)
@@ -436,10 +436,10 @@ namespace JALNENOR
 
                         // A Logo can go only into an empty VERTICAL_IZQUIERDA container; a Campo
                         // can go only into a HORIZONTAL container.
-                        if ((objeto is LN.Elementos.Logo && ((LN.Elementos.TicketContenedor)elemen).Tipo == LN.Elementos.TicketContenedor.TIPO.VERTICAL_IZQUIERDA &&
+                        if ((objeto is LN.Elementos.Logo && ((LN.Elementos.TicketContenedor)elemen).Tipo == LN.Elementos.TicketContenedor.TIPO.LOGOS &&
                             ((LN.Elementos.TicketContenedor)elemen).Elementos.Count == 0)
                             ||
-                            (objeto is LN.Elementos.Campo && ((LN.Elementos.TicketContenedor)elemen).Tipo == LN.Elementos.TicketContenedor.TIPO.HORIZONTAL))
+                            (objeto is LN.Elementos.Campo && ((LN.Elementos.TicketContenedor)elemen).Tipo == LN.Elementos.TicketContenedor.TIPO.CABECERAS))
                             {
                             
                             // For headers, count the headers already in the design and flag
@@ -562,7 +562,7 @@ namespace JALNENOR
             // Same centring as in DragOver, so the element's centre lands on the drop point.
             posicion.X = posicion.X - ((LN.Elementos.Elemento)objeto).Size.Width / 2;
             posicion.Y = posicion.Y - ((LN.Elementos.Elemento)objeto).Size.Height / 2;
-            if (panelDesign1.Design != null && panelDesign1.Design.Tipo == Design.TIPO.CONFIG_BALANZA)
+            if (panelDesign1.Design != null && panelDesign1.Design.Tipo == Design.TIPO.ETIQUETA)
             {
                 // Balanza.NumeroElementos caps the number of elements. For example, with a limit
                 // of 10 and 10 elements already placed, the drop only shows the message.
@@ -590,7 +590,7 @@ namespace JALNENOR
                 {
                     if (contenedor.Elementos.Count > 0) 
 					{
-						if (contenedor.Tipo == LN.Elementos.TicketContenedor.TIPO.HORIZONTAL)
+						if (contenedor.Tipo == LN.Elementos.TicketContenedor.TIPO.CABECERAS)
 						{
 							// In a non-empty horizontal container, the element is inserted at
 							// index NumeroCabecera - 1, so header 3 goes to index 2. The payload
@@ -605,7 +605,7 @@ namespace JALNENOR
                     else
                     {
                         contenedor.AddElemento((LN.Elementos.Elemento)objeto);
-                        if (contenedor.Tipo == LN.Elementos.TicketContenedor.TIPO.HORIZONTAL)
+                        if (contenedor.Tipo == LN.Elementos.TicketContenedor.TIPO.CABECERAS)
                         {
                             // The first header placed in an empty horizontal container sets the
                             // design's header group, which DragOver then uses to refuse other

@@ -44,7 +44,7 @@ namespace JALNENOR
 
     public partial class FrmPrincipal :  DevExpress.XtraBars.Ribbon.RibbonForm
     {
-        private void grvCampos_CellValueChanged(object sender, CellValueChangedEventArgs e)
+        private void grvCampos_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
             // Edits on invalid row handles are ignored entirely, so no database write or repaint
             // happens for them.
@@ -80,7 +80,7 @@ namespace JALNENOR
                     // NORMAL designs keep one header per scale model, numbered by grid position
                     // plus one, so row 0 writes IdCabecera 1. When the insert hits an existing
                     // key, MySQL's on duplicate key clause replaces only Descripcion.
-                    if (this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.NORMAL)
+                    if (this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.ETIQUETA)
                     {
                         str = text;
                         IDbCommand command = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.AdaptarSentenciaProveedor(string.Concat(new object[] { "insert into dat_cabecera_etiqueta (IdEmpresa, IdCabecera, IdModeloBalanza, Descripcion, Modificado, Operacion, Usuario, TimeStamp) values (1, ", (e.RowHandle + 1), ", ", Convert.ToInt16(this.panelDesign1.Design.Balanza.Modelo), ", ?Descripcion, 1, 'A', 'jalnenor', CURRENT_TIMESTAMP()) on duplicate key update Descripcion = values(Descripcion)" })));
@@ -104,7 +104,7 @@ namespace JALNENOR
                 // saved.
                 this.grvCampos.RefreshData();
                 this.panelDesign1.Design.Balanza.CargarCabeceras();
-                if (this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.NORMAL)
+                if (this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.ETIQUETA)
                 {
                     // Every placed element whose NombreCampo equals the edited field's gets the
                     // new text, so repeated copies of one header stay identical on the label.
@@ -153,11 +153,11 @@ namespace JALNENOR
         private int CalcularEspacio(string cabecera)
         {
             int num = 0x34;
-            if (this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.TICKET_BALANZA)
+            if (this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.TICKET)
             {
                 num = 0x38;
             }
-            else if ((this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.NORMAL) && (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.ACZET_L))
+            else if ((this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.ETIQUETA) && (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_L))
             {
                 num = 0x1a;
             }
@@ -544,7 +544,7 @@ namespace JALNENOR
                     }
                     foreach (LN.Elementos.Elemento elemento in this.panelDesign1.Design.Elementos)
                     {
-                        if ((elemento is TicketContenedor) && (((TicketContenedor) elemento).Tipo == TicketContenedor.TIPO.CODIGOS_BARRAS))
+                        if ((elemento is TicketContenedor) && (((TicketContenedor) elemento).Tipo == TicketContenedor.TIPO.LOGOS))
                         {
                             ((TicketContenedor) elemento).BorrarElemento(item);
                         }
@@ -578,12 +578,12 @@ namespace JALNENOR
             int num = LN.Elementos.Logo.ObtenerMaxIdLogo();
             Bitmap bitmap6 = bmp500;
             int key = idOrden;
-            if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.ACZET_L)
+            if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_L)
             {
                 key = num2;
                 bitmap6 = bmpL;
             }
-            else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.ACZET_LP)
+            else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_LP)
             {
                 key = num3;
                 bitmap6 = bmpLP;
@@ -595,19 +595,19 @@ namespace JALNENOR
                 // NORMAL designs and a ticket element for STAR, ACZET_L and ACZET_LP, with LP
                 // reusing TicketLogoSerieL; for other models in ticket designs Object stays unset.
                 row["Nombre"] = Object.Imagen;
-                if (this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.NORMAL)
+                if (this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.ETIQUETA)
                 {
                     row["Object"] = Object;
                 }
-                else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.STAR)
+                else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_500)
                 {
                     row["Object"] = new TicketLogo(Object.IdElemento, num, Object.NumeroLogo, Object.Nombre, Object.Imagen);
                 }
-                else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.ACZET_L)
+                else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_L)
                 {
                     row["Object"] = new TicketLogoSerieL(Object.IdElemento, num, Object.NumeroLogo, Object.Nombre, Object.Imagen);
                 }
-                else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.ACZET_LP)
+                else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_LP)
                 {
                     row["Object"] = new TicketLogoSerieL(Object.IdElemento, num, Object.NumeroLogo, Object.Nombre, Object.Imagen);
                 }

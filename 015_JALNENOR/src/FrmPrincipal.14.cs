@@ -26,9 +26,9 @@ namespace JALNENOR
     {
         private void ObtenerNumeroLogo(out int numeroLogo500, out int numeroLogoL, out int numeroLogoLP)
         {
-            LN.Designs.Balanza balanza1 = new LN.Designs.Balanza(LN.Designs.Balanza.MODELO.SA500);
-            LN.Designs.Balanza balanza2 = new LN.Designs.Balanza(LN.Designs.Balanza.MODELO.SA500C4);
-            LN.Designs.Balanza balanza3 = new LN.Designs.Balanza(LN.Designs.Balanza.MODELO.H100LP);
+            LN.Designs.Balanza balanza1 = new LN.Designs.Balanza(LN.Designs.Balanza.MODELO.SERIE_500);
+            LN.Designs.Balanza balanza2 = new LN.Designs.Balanza(LN.Designs.Balanza.MODELO.SERIE_L);
+            LN.Designs.Balanza balanza3 = new LN.Designs.Balanza(LN.Designs.Balanza.MODELO.SERIE_LP);
 
             // One query fetches the slot column of all three models for the IdEmpresa=1 rows, and
             // each loop below then filters this same table in memory.

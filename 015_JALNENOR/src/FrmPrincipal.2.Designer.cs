@@ -815,7 +815,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             this.btnAbrir.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_OpenFile;
             this.btnAbrir.Id = 2;
             this.btnAbrir.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O));
-            this.btnAbrir.LargeGlyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_OpenFileLarge;
+            this.btnAbrir.LargeGlyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_OpenFileLarge;
             this.btnAbrir.Name = "btnAbrir";
             this.btnAbrir.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
             this.btnAbrir.ShortcutKeyDisplayString = "Ctrl+O";
@@ -850,7 +850,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             this.btnPegar.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_Paste;
             this.btnPegar.Id = 5;
             this.btnPegar.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V));
-            this.btnPegar.LargeGlyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_PasteLarge;
+            this.btnPegar.LargeGlyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_PasteLarge;
             this.btnPegar.Name = "btnPegar";
             this.btnPegar.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
             this.btnPegar.ShortcutKeyDisplayString = "Ctrl+V";
@@ -862,7 +862,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             this.btnDeshacer.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_Undo;
             this.btnDeshacer.Id = 8;
             this.btnDeshacer.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z));
-            this.btnDeshacer.LargeGlyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_UndoLarge;
+            this.btnDeshacer.LargeGlyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_UndoLarge;
             this.btnDeshacer.Name = "btnDeshacer";
             this.btnDeshacer.RibbonStyle = ((DevExpress.XtraBars.Ribbon.RibbonItemStyles)((DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large | DevExpress.XtraBars.Ribbon.RibbonItemStyles.SmallWithoutText)));
             this.btnDeshacer.ShortcutKeyDisplayString = "Ctrl+Z";
@@ -874,7 +874,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             this.btnRehacer.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_Redo;
             this.btnRehacer.Id = 9;
             this.btnRehacer.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y));
-            this.btnRehacer.LargeGlyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_RedoLarge;
+            this.btnRehacer.LargeGlyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_RedoLarge;
             this.btnRehacer.Name = "btnRehacer";
             this.btnRehacer.RibbonStyle = ((DevExpress.XtraBars.Ribbon.RibbonItemStyles)((DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large | DevExpress.XtraBars.Ribbon.RibbonItemStyles.SmallWithoutText)));
             this.btnRehacer.ShortcutKeyDisplayString = "Ctrl+Y";
@@ -894,7 +894,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             // btnAlinearIzquierda
             // 
             this.btnAlinearIzquierda.Caption = "barButtonItem1";
-            this.btnAlinearIzquierda.Glyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_AlignLeft;
+            this.btnAlinearIzquierda.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_AlignLeft;
             this.btnAlinearIzquierda.Id = 11;
             this.btnAlinearIzquierda.Name = "btnAlinearIzquierda";
             this.btnAlinearIzquierda.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnAlinearIzquierda_ItemClick);
@@ -902,7 +902,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             // btnAlinearDerecha
             // 
             this.btnAlinearDerecha.Caption = "barButtonItem4";
-            this.btnAlinearDerecha.Glyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_AlignRight;
+            this.btnAlinearDerecha.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_AlignRight;
             this.btnAlinearDerecha.Id = 12;
             this.btnAlinearDerecha.Name = "btnAlinearDerecha";
             this.btnAlinearDerecha.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnAlinearDerecha_ItemClick);
@@ -910,7 +910,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             // btnAlinearArriba
             // 
             this.btnAlinearArriba.Caption = "barButtonItem1";
-            this.btnAlinearArriba.Glyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_AlignTop;
+            this.btnAlinearArriba.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_AlignTop;
             this.btnAlinearArriba.Id = 13;
             this.btnAlinearArriba.Name = "btnAlinearArriba";
             this.btnAlinearArriba.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnAlinearArriba_ItemClick);
@@ -918,7 +918,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             // btnAlinearAbajo
             // 
             this.btnAlinearAbajo.Caption = "barButtonItem4";
-            this.btnAlinearAbajo.Glyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_AlignBottom;
+            this.btnAlinearAbajo.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_AlignBottom;
             this.btnAlinearAbajo.Id = 14;
             this.btnAlinearAbajo.Name = "btnAlinearAbajo";
             this.btnAlinearAbajo.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnAlinearAbajo_ItemClick);
@@ -936,7 +936,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             // btnIgualarAncho
             // 
             this.btnIgualarAncho.Caption = "barButtonItem1";
-            this.btnIgualarAncho.Glyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_SizeToControlWidth;
+            this.btnIgualarAncho.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_SizeToControlWidth;
             this.btnIgualarAncho.Id = 16;
             this.btnIgualarAncho.Name = "btnIgualarAncho";
             this.btnIgualarAncho.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnIgualarAncho_ItemClick);
@@ -944,7 +944,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             // btnIgualarAlto
             // 
             this.btnIgualarAlto.Caption = "barButtonItem4";
-            this.btnIgualarAlto.Glyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_SizeToControlHeight;
+            this.btnIgualarAlto.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_SizeToControlHeight;
             this.btnIgualarAlto.Id = 17;
             this.btnIgualarAlto.Name = "btnIgualarAlto";
             this.btnIgualarAlto.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnIgualarAlto_ItemClick);
@@ -952,7 +952,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             // btnIgualarTodo
             // 
             this.btnIgualarTodo.Caption = "barButtonItem5";
-            this.btnIgualarTodo.Glyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_SizeToControl;
+            this.btnIgualarTodo.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_SizeToControl;
             this.btnIgualarTodo.Id = 18;
             this.btnIgualarTodo.Name = "btnIgualarTodo";
             this.btnIgualarTodo.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnIgualarTodo_ItemClick);
@@ -969,7 +969,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             // btnQuitarEspaciosVerticales
             // 
             this.btnQuitarEspaciosVerticales.Caption = "barButtonItem1";
-            this.btnQuitarEspaciosVerticales.Glyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_VertSpaceConcatenate;
+            this.btnQuitarEspaciosVerticales.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_VertSpaceConcatenate;
             this.btnQuitarEspaciosVerticales.Id = 20;
             this.btnQuitarEspaciosVerticales.Name = "btnQuitarEspaciosVerticales";
             this.btnQuitarEspaciosVerticales.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnQuitarEspaciosVerticales_ItemClick);
@@ -977,7 +977,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             // btnQuitarEspaciosHorizontales
             // 
             this.btnQuitarEspaciosHorizontales.Caption = "barButtonItem4";
-            this.btnQuitarEspaciosHorizontales.Glyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_HorizSpaceConcatenate;
+            this.btnQuitarEspaciosHorizontales.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_HorizSpaceConcatenate;
             this.btnQuitarEspaciosHorizontales.Id = 21;
             this.btnQuitarEspaciosHorizontales.Name = "btnQuitarEspaciosHorizontales";
             this.btnQuitarEspaciosHorizontales.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnQuitarEspaciosHorizontales_ItemClick);
@@ -994,7 +994,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             // btnTraerAlFrente
             // 
             this.btnTraerAlFrente.Caption = "barButtonItem5";
-            this.btnTraerAlFrente.Glyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_BringToFront;
+            this.btnTraerAlFrente.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_BringToFront;
             this.btnTraerAlFrente.Id = 23;
             this.btnTraerAlFrente.Name = "btnTraerAlFrente";
             this.btnTraerAlFrente.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnTraerAlFrente_ItemClick);
@@ -1002,7 +1002,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             // btnEnviarAlFondo
             // 
             this.btnEnviarAlFondo.Caption = "barButtonItem6";
-            this.btnEnviarAlFondo.Glyph = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_SendToBack;
+            this.btnEnviarAlFondo.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_SendToBack;
             this.btnEnviarAlFondo.Id = 24;
             this.btnEnviarAlFondo.Name = "btnEnviarAlFondo";
             this.btnEnviarAlFondo.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnEnviarAlFondo_ItemClick);
@@ -1131,7 +1131,7 @@ public partial class FrmPrincipal : DevExpress.XtraBars.Ribbon.RibbonForm
             this.chkAumento.Caption = "Zoom";
             this.chkAumento.Glyph = global::JALNENOR.Properties.Resources.RibbonUserDesigner_Zoom;
             this.chkAumento.Id = 55;
-            this.chkAumento.LargeGlyph = global::JALNENOR.Properties.PrintRibbonControllerResources.RibbonPrintPreview_ZoomLarge;
+            this.chkAumento.LargeGlyph = global::JALNENOR.Properties.Resources.RibbonPrintPreview_ZoomLarge;
             this.chkAumento.Name = "chkAumento";
             this.chkAumento.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
             this.chkAumento.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.chkAumento_CheckedChanged);

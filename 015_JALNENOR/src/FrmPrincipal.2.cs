@@ -41,6 +41,7 @@ using System.ComponentModel;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraGrid;
 using ConfigCompany;
+using ColorAdvertisingDesigner;
 using DevExpress.XtraGrid.Views.Base;
 using System.Resources;
 
@@ -188,12 +189,12 @@ namespace JALNENOR
                     panelDesign1.Invalidate();
                     // Only the S and S500 models are handled for tickets, and each sets both the
                     // model object and the ribbon caption.
-                    if (f.Balanza == Balanza.MODELO.S)
+                    if (f.Balanza == Balanza.MODELO.SERIE_L)
                     {
                         panelDesign1.Design.Balanza = new SerieL();
                         ribbon.ApplicationDocumentCaption = JALNENOR.Traducciones.MensajesDLD.SerieL;
                     }
-                    else if (f.Balanza == Balanza.MODELO.S500)
+                    else if (f.Balanza == Balanza.MODELO.SERIE_500)
                     {
                         panelDesign1.Design.Balanza = new Serie500();
                         // For S500 the caption comes from Modelo500Cliente when EsValrorex is set,
@@ -246,7 +247,7 @@ namespace JALNENOR
                     // The LP model has no background image or reception group, so zoom is turned
                     // off, the image removed and both panels repainted. Every other model shows
                     // the reception group.
-                    if (f.Balanza == Balanza.MODELO.LP)
+                    if (f.Balanza == Balanza.MODELO.SERIE_LP)
                     {
                         Elemento.Factor = 1;
                         chkAumento.Checked = false;
@@ -270,13 +271,13 @@ namespace JALNENOR
                     panelDesign1.Design.BorrarCopiados();
                     // Each model sets its Balanza object and caption, and the EAN5 toggle is shown
                     // only for S500.
-                    if (f.Balanza == Balanza.MODELO.S)
+                    if (f.Balanza == Balanza.MODELO.SERIE_L)
                     {
                         panelDesign1.Design.Balanza = new SerieL();
                         ribbon.ApplicationDocumentCaption = JALNENOR.Traducciones.MensajesDLD.SerieL;
                         this.chkMostrarEAN5.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
                     }
-                    else if (f.Balanza == Balanza.MODELO.S500)
+                    else if (f.Balanza == Balanza.MODELO.SERIE_500)
                     {
                         panelDesign1.Design.Balanza = new Serie500();
                         if(EsValrorex)
@@ -289,13 +290,13 @@ namespace JALNENOR
                         }
                         this.chkMostrarEAN5.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
                     }
-                    else if (f.Balanza == Balanza.MODELO.LP)
+                    else if (f.Balanza == Balanza.MODELO.SERIE_LP)
                     {
                         panelDesign1.Design.Balanza = new SerieLP();
                         ribbon.ApplicationDocumentCaption = JALNENOR.Traducciones.MensajesDLD.SerieLP;
                         this.chkMostrarEAN5.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
                     }
-                    else if (f.Balanza == Balanza.MODELO.CS1100W)
+                    else if (f.Balanza == Balanza.MODELO.BALANZA_PC)
                     {
                         panelDesign1.Design.Balanza = new SerieBalanzaPC();
                         ribbon.ApplicationDocumentCaption = JALNENOR.Traducciones.MensajesDLD.CS1100W;
@@ -390,9 +391,9 @@ namespace JALNENOR
                     {
                         // An invalid format number stops the save, and the message depends on the
                         // design type and, for barcodes, on whether the model is LP.
-                        if (panelDesign1.Design.Tipo == Design.TIPO.BARCODE)
+                        if (panelDesign1.Design.Tipo == Design.TIPO.ETIQUETA)
                         {
-                            if (panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.LP)
+                            if (panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                                 XtraMessageBox.Show(JALNENOR.Traducciones.MensajesDLD.ErrorFormato999, APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             else
                                 XtraMessageBox.Show(JALNENOR.Traducciones.MensajesDLD.ErrorFormato, APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -428,7 +429,7 @@ namespace JALNENOR
 
                     // CS1100W designs can only be saved as .dalbebex, and all other models offer
                     // .dld and .txt.
-                    if (panelDesign1.Design.Balanza.Modelo != Balanza.MODELO.CS1100W)
+                    if (panelDesign1.Design.Balanza.Modelo != Balanza.MODELO.BALANZA_PC)
                     {
                         save.DefaultExt = ".dld";
                         save.Filter = "dld|*.dld|txt|*.txt|dld, txt|*.txt;*.dld";
@@ -466,9 +467,9 @@ namespace JALNENOR
                 }
                 else
                 {
-                    if (panelDesign1.Design.Tipo == Design.TIPO.BARCODE)
+                    if (panelDesign1.Design.Tipo == Design.TIPO.ETIQUETA)
                     {
-                        if (panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.LP)
+                        if (panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                             XtraMessageBox.Show(JALNENOR.Traducciones.MensajesDLD.ErrorFormato999, APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         else
                             XtraMessageBox.Show(JALNENOR.Traducciones.MensajesDLD.ErrorFormato, APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -506,7 +507,7 @@ namespace JALNENOR
                 // model, rotation flag and the static background image.
                 Open(open.FileName);
                 // LP designs always switch the editor to SerieLP.UNIDAD after loading.
-                if (panelDesign1.Design.Balanza != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.LP)
+                if (panelDesign1.Design.Balanza != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                 {
                     CambiarUnidadMedida(SerieLP.UNIDAD);
                 }
@@ -706,7 +707,7 @@ namespace JALNENOR
             {
                 if (chkDatosReales.Checked && cboArticulos.EditValue != null)
                 {
-                    if (panelDesign1.Design.Balanza.Modelo != Balanza.MODELO.LP)
+                    if (panelDesign1.Design.Balanza.Modelo != Balanza.MODELO.SERIE_LP)
                     {
                         CargarDatosReales();
                     }
@@ -734,7 +735,7 @@ namespace JALNENOR
 
         private void hScrollBar_ValueChanged(object sender, EventArgs e)
         {
-            if (panelDesign1.Design.Balanza.Modelo != Balanza.MODELO.LP)
+            if (panelDesign1.Design.Balanza.Modelo != Balanza.MODELO.SERIE_LP)
             {
                 // Left padding is the scroll value and right padding is what remains of
                 // Balanza.AJUSTE_CABEZAL times Elemento.Factor. With 40, factor 1 and value 15
@@ -831,9 +832,9 @@ namespace JALNENOR
         private void riCboIdiomas_SelectedValueChanged(object sender, EventArgs e)
         {
             bool guardar = true;
-            if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.LP)
+            if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
             {
-                if (panelDesign1.Design.Path != "" && panelDesign1.Design.Path.Contains("\\"))
+                if (panelDesign1.Design.Path != "" && panelDesign1.Design.Path.IndexOfAny(new char[] { '\\', '/' }) >= 0)
                 {
                     guardar = true;
                 }
@@ -903,9 +904,9 @@ namespace JALNENOR
                             }
                             else
                             {
-                                if (panelDesign1.Design.Tipo == Design.TIPO.BARCODE)
+                                if (panelDesign1.Design.Tipo == Design.TIPO.ETIQUETA)
                                 {
-                                    if (panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.LP)
+                                    if (panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                                         XtraMessageBox.Show(JALNENOR.Traducciones.MensajesDLD.ErrorFormato999, APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     else
                                         XtraMessageBox.Show(JALNENOR.Traducciones.MensajesDLD.ErrorFormato, APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

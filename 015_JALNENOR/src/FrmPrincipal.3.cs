@@ -87,7 +87,7 @@ namespace JALNENOR
         {
             if (e.Value != null)
             {                    
-                if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SDL800A)
+                if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                 {
                     try
                     {
@@ -135,7 +135,7 @@ namespace JALNENOR
                     LinearGradientBrush brushGradient = new LinearGradientBrush(e.Bounds, SystemColors.MenuHighlight, SystemColors.MenuHighlight, (float)0.0);
                     e.Cache.Graphics.FillRectangle(brushGradient, e.Bounds);
 
-                    if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SDL800A)
+                    if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                     {
                         try
                         {
@@ -149,7 +149,7 @@ namespace JALNENOR
                 }
                 else
                 {
-                    if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SDL800A)
+                    if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                     {
                         try
                         {
@@ -615,7 +615,7 @@ namespace JALNENOR
         {
             if (e.Index == 0)
             {
-                if (panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SDL800A)
+                if (panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                 {
                     SerieLP.UNIDAD = Design.UNIDAD_MEDIDA.MM;
                 }
@@ -624,16 +624,16 @@ namespace JALNENOR
             }
             else if (e.Index == 1)
             {                
-                if (panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SDL800A)
+                if (panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                 {
-                    SerieLP.UNIDAD = Design.UNIDAD_MEDIDA.CM;
+                    SerieLP.UNIDAD = Design.UNIDAD_MEDIDA.MM;
                 }
 
-                CambiarUnidadMedida(Design.UNIDAD_MEDIDA.CM);
+                CambiarUnidadMedida(Design.UNIDAD_MEDIDA.MM);
             }
             else
             {
-                CambiarUnidadMedida(Design.UNIDAD_MEDIDA.PX);
+                CambiarUnidadMedida(Design.UNIDAD_MEDIDA.DOTS);
             }              
         }
         
@@ -679,7 +679,7 @@ namespace JALNENOR
             {
                 if (chkDatosReales.Checked == true && cboArticulos.EditValue != null)
                 {                  
-                    if (panelDesign1.Design.Balanza.Modelo != Balanza.MODELO.SDL800A)
+                    if (panelDesign1.Design.Balanza.Modelo != Balanza.MODELO.SERIE_LP)
                     {                      
                         CargarDatosReales();
                     }

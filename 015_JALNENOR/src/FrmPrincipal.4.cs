@@ -49,13 +49,13 @@ namespace JALNENOR
                 // chkMostrarEAN5 is shown only for BIL500D900. A model not matched by this chain
                 // leaves both the caption and the checkbox as they were, which after
                 // TraducirPantalla means an empty caption.
-                if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.BIL500D900)
+                if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_500)
                 {
                     // For BIL500D900, a flag on the form picks the Modelo500Cliente text as the
                     // caption in place of the translated series name.
-                    if (this.EsValrorex)
+                    if (EsValrorex)
                     {
-                        this.ribbon.ApplicationDocumentCaption = this.Modelo500Cliente;
+                        this.ribbon.ApplicationDocumentCaption = Modelo500Cliente;
                     }
                     else
                     {
@@ -63,17 +63,17 @@ namespace JALNENOR
                     }
                     this.chkMostrarEAN5.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
                 }
-                else if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.BILL)
+                else if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_L)
                 {
                     this.ribbon.ApplicationDocumentCaption = JALNENOR.Traducciones.MensajesDLD.SerieL;
                     this.chkMostrarEAN5.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
                 }
-                else if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.C1100)
+                else if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.BALANZA_PC)
                 {
                     this.ribbon.ApplicationDocumentCaption = JALNENOR.Traducciones.MensajesDLD.CS1100W;
                     this.chkMostrarEAN5.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
                 }
-                else if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.BILLPO)
+                else if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                 {
                     this.ribbon.ApplicationDocumentCaption = JALNENOR.Traducciones.MensajesDLD.SerieLP;
                     this.chkMostrarEAN5.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
@@ -346,7 +346,7 @@ namespace JALNENOR
                 this.gbxAyuda.Visible = true;
                 this.gbxDatosReales.Visible = true;
                 this.radioGroup.Visible = false;
-                if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.C1100)
+                if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.BALANZA_PC)
                 {
                     // For a C1100 label the whole send and receive page is hidden. Every other
                     // label model shows it.
@@ -356,7 +356,7 @@ namespace JALNENOR
                 {
                     this.rPageEnvio.Visible = true;
                 }
-                if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.BILLPO)
+                if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.SERIE_LP)
                 {
                     this.gbxConfiguracionFormato.Visible = true;
                 }
@@ -421,7 +421,7 @@ namespace JALNENOR
                 this.propertyGridControl1.Refresh();
                 this.panelDesign1.Refresh();
             }
-            else if (un == Design.UNIDAD_MEDIDA.PX)
+            else if (un == Design.UNIDAD_MEDIDA.DOTS)
             {
                 this.lblUnidad.Text = JALNENOR.Traducciones.MensajesDLD.px;
                 this.reglaHorizontal.ScaleMode = enumScaleMode.smPixels;

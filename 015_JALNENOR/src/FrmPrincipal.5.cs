@@ -31,7 +31,7 @@ namespace JALNENOR
         #region Métodos
         private void CargarBarraMargenes()
         {
-            if (panelDesign1.Design.Tipo.Equals(LN.Designs.Design.TIPO.EDITABLE))
+            if (panelDesign1.Design.Tipo.Equals(LN.Designs.Design.TIPO.ETIQUETA))
             {
                 if (EsIndutrial)
                 {
@@ -44,7 +44,7 @@ namespace JALNENOR
                     pnlMargenes.Width = panelDesign1.Design.Ancho + TAMANIO_SOPORTE;
                 }
                 pnlMargenes.Height = panelDesign1.Design.Alto;
-                if (panelDesign1.Design.Balanza.Modelo.Equals(Balanza.MODELO.BP30) && panelDesign1.Design.Ancho == 648)
+                if (panelDesign1.Design.Balanza.Modelo.Equals(Balanza.MODELO.SERIE_LP) && panelDesign1.Design.Ancho == 648)
                 {
                     //El cabezal es igual al ancho
                     Balanza.AJUSTE_CABEZAL = 0;
@@ -82,7 +82,7 @@ namespace JALNENOR
                     hScrollBar.Value = marcaMedio;
                 hScrollBar.Visible = true;
                 // MAHHOLZ_RT gets no scroll bar and no background padding.
-                if (panelDesign1.Design.Balanza.Modelo.Equals(Balanza.MODELO.MAHHOLZ_RT))
+                if (panelDesign1.Design.Balanza.Modelo.Equals(Balanza.MODELO.BALANZA_PC))
                 {
                     hScrollBar.Visible = false;
                     pnlFondo.Padding = new Padding(0, 0, 0, 0);
@@ -129,6 +129,15 @@ namespace JALNENOR
                 XtraMessageBox.Show(MensajesNORVOVIK.MaxElementos.Replace("*", panelDesign1.Design.Balanza.NumeroElementos.ToString()),
                     FrmPrincipal.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
+        }
+
+        /// <summary>
+        /// The element to insert or drag for a template (a catalogue field or an element being
+        /// moved): a copy of it, so the template itself stays where it is.
+        /// </summary>
+        private Elemento ObtenerElementoInsertar(Elemento elemento)
+        {
+            return elemento.Clone() as Elemento;
         }
         #endregion
     }

@@ -33,7 +33,7 @@ namespace JALNENOR
 
             #region
             // Creación de los Editores del PropertyGridControl
-            if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.FONT80)
+            if (panelDesign1.Design != null && panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_LP)
                 riFormato.Mask.EditMask = @"\d?\d?\d?";
             else
                 riFormato.Mask.EditMask = @"\d?\d?";
@@ -82,8 +82,8 @@ namespace JALNENOR
                     // Most combos below follow this pattern. The items are the enum members
                     // themselves rather than strings, so picking one gives the property a value of
                     // its own declared type with no parsing in between.
-                    riTipoFontCase3.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Normal); // 0
-                    riTipoFontCase3.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Variable); // 1
+                    riTipoFontCase3.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Propio); // 0
+                    riTipoFontCase3.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Windows); // 1
                     // DrawItem runs for each entry as the open list is painted, and
                     // CustomDisplayText runs when the closed cell shows its value. Nearly every
                     // combo hands both jobs to these two shared handlers.
@@ -104,8 +104,8 @@ namespace JALNENOR
                     this.propertyGridControl1.DefaultEditors.Add(typeof(LN.Elementos.SerieLP.CampoCase3.TIPOFONT), riTipoFontCase3);
                     // Combo de Tamaño de fuente
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riTipoFontCase5 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-                    riTipoFontCase5.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Normal); // 0
-                    riTipoFontCase5.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Variable); // 1
+                    riTipoFontCase5.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Propio); // 0
+                    riTipoFontCase5.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Windows); // 1
                     riTipoFontCase5.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riTipoFontCase5.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riTipoFontCase5.SelectedValueChanged += new EventHandler(this.riTipoFontCase5_SelectedValueChanged);
@@ -115,8 +115,8 @@ namespace JALNENOR
 
                     // Combo de Tamaño de fuente
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riTipoFontCase6 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-                    riTipoFontCase6.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Normal); // 0
-                    riTipoFontCase6.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Variable); // 1
+                    riTipoFontCase6.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Propio); // 0
+                    riTipoFontCase6.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Windows); // 1
                     riTipoFontCase6.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riTipoFontCase6.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riTipoFontCase6.SelectedValueChanged += new EventHandler(this.riTipoFontCase6_SelectedValueChanged);
@@ -128,8 +128,8 @@ namespace JALNENOR
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riTipoFontCampoLP = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
                     // The CampoLP font-type combo takes its items from CampoLP's own TIPOFONT enum
                     // and is keyed by that same type.
-                    riTipoFontCampoLP.Items.Add(LN.Elementos.SerieLP.CampoLP.TIPOFONT.Normal); // 0
-                    riTipoFontCampoLP.Items.Add(LN.Elementos.SerieLP.CampoLP.TIPOFONT.Variable); // 1
+                    riTipoFontCampoLP.Items.Add(LN.Elementos.SerieLP.CampoLP.TIPOFONT.Propio); // 0
+                    riTipoFontCampoLP.Items.Add(LN.Elementos.SerieLP.CampoLP.TIPOFONT.Windows); // 1
                     riTipoFontCampoLP.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riTipoFontCampoLP.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riTipoFontCampoLP.SelectedValueChanged += new EventHandler(this.riTipoFontCampoLP_SelectedValueChanged);
@@ -141,8 +141,8 @@ namespace JALNENOR
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riTipoFontCase8 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
                     // CampoCase8's font-type combo likewise uses its own enum for both its items
                     // and its key, with a Case8-specific change handler.
-                    riTipoFontCase8.Items.Add(LN.Elementos.SerieLP.CampoCase8.TIPOFONT.Normal); // 0
-                    riTipoFontCase8.Items.Add(LN.Elementos.SerieLP.CampoCase8.TIPOFONT.Variable); // 1
+                    riTipoFontCase8.Items.Add(LN.Elementos.SerieLP.CampoCase8.TIPOFONT.Propio); // 0
+                    riTipoFontCase8.Items.Add(LN.Elementos.SerieLP.CampoCase8.TIPOFONT.Windows); // 1
                     riTipoFontCase8.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riTipoFontCase8.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riTipoFontCase8.SelectedValueChanged += new EventHandler(this.riTipoFontCase8_SelectedValueChanged);
@@ -156,8 +156,8 @@ namespace JALNENOR
                     // of them sends changes to the shared riCombo_SelectedValueChanged. One combo
                     // per MODO enum is needed because enums declared in different classes are
                     // different types, even when their member names are identical.
-                    riModoCase3.Items.Add(LN.Elementos.SerieLP.CampoCase3.MODO.Normal); // 0
-                    riModoCase3.Items.Add(LN.Elementos.SerieLP.CampoCase3.MODO.Variable); // 1
+                    riModoCase3.Items.Add(LN.Elementos.SerieLP.CampoCase3.MODO.General); // 0
+                    riModoCase3.Items.Add(LN.Elementos.SerieLP.CampoCase3.MODO.Particular); // 1
                     riModoCase3.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riModoCase3.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riModoCase3.SelectedValueChanged += new EventHandler(this.riCombo_SelectedValueChanged);
@@ -166,8 +166,8 @@ namespace JALNENOR
                     this.propertyGridControl1.DefaultEditors.Add(typeof(LN.Elementos.SerieLP.CampoCase3.MODO), riModoCase3);
                     // Combo de Modo Normal/Variable
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riModoCase5 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-                    riModoCase5.Items.Add(LN.Elementos.SerieLP.CampoCase5.MODO.Normal); // 0
-                    riModoCase5.Items.Add(LN.Elementos.SerieLP.CampoCase5.MODO.Variable); // 1
+                    riModoCase5.Items.Add(LN.Elementos.SerieLP.CampoCase5.MODO.General); // 0
+                    riModoCase5.Items.Add(LN.Elementos.SerieLP.CampoCase5.MODO.Particular); // 1
                     riModoCase5.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riModoCase5.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riModoCase5.SelectedValueChanged += new EventHandler(this.riCombo_SelectedValueChanged);
@@ -176,8 +176,8 @@ namespace JALNENOR
                     this.propertyGridControl1.DefaultEditors.Add(typeof(LN.Elementos.SerieLP.CampoCase5.MODO), riModoCase5);
                     // Combo de Modo Normal/Variable
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riModoCase6 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-                    riModoCase6.Items.Add(LN.Elementos.SerieLP.CampoCase6.MODO.Normal); // 0
-                    riModoCase6.Items.Add(LN.Elementos.SerieLP.CampoCase6.MODO.Variable); // 1
+                    riModoCase6.Items.Add(LN.Elementos.SerieLP.CampoCase6.MODO.General); // 0
+                    riModoCase6.Items.Add(LN.Elementos.SerieLP.CampoCase6.MODO.Particular); // 1
                     riModoCase6.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riModoCase6.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riModoCase6.SelectedValueChanged += new EventHandler(this.riCombo_SelectedValueChanged);
@@ -188,8 +188,8 @@ namespace JALNENOR
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riModoCase7 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
                     // CampoCase7 appears only here. This method gives it a mode combo, but no
                     // font-type or magnification combo.
-                    riModoCase7.Items.Add(LN.Elementos.SerieLP.CampoCase7.MODO.Normal); // 0
-                    riModoCase7.Items.Add(LN.Elementos.SerieLP.CampoCase7.MODO.Variable); // 1
+                    riModoCase7.Items.Add(LN.Elementos.SerieLP.CampoCase7.MODO.General); // 0
+                    riModoCase7.Items.Add(LN.Elementos.SerieLP.CampoCase7.MODO.Particular); // 1
                     riModoCase7.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riModoCase7.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riModoCase7.SelectedValueChanged += new EventHandler(this.riCombo_SelectedValueChanged);
@@ -198,8 +198,8 @@ namespace JALNENOR
                     this.propertyGridControl1.DefaultEditors.Add(typeof(LN.Elementos.SerieLP.CampoCase7.MODO), riModoCase7);
                     // Combo de Modo Normal/Variable
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riModoCodigoBarrasLP = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-                    riModoCodigoBarrasLP.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.MODO.Normal); // 0
-                    riModoCodigoBarrasLP.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.MODO.Variable); // 1
+                    riModoCodigoBarrasLP.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.MODO.General); // 0
+                    riModoCodigoBarrasLP.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.MODO.Particular); // 1
                     riModoCodigoBarrasLP.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riModoCodigoBarrasLP.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riModoCodigoBarrasLP.SelectedValueChanged += new EventHandler(this.riCombo_SelectedValueChanged);
@@ -210,8 +210,8 @@ namespace JALNENOR
                     this.propertyGridControl1.DefaultEditors.Add(typeof(LN.Elementos.SerieLP.CodigoBarrasLP.MODO), riModoCodigoBarrasLP);
                     // Combo de Modo Normal/Variable
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riModoCase8 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-                    riModoCase8.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.MODO.Normal); // 0
-                    riModoCase8.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.MODO.Variable); // 1
+                    riModoCase8.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.MODO.General); // 0
+                    riModoCase8.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.MODO.Particular); // 1
                     riModoCase8.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riModoCase8.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riModoCase8.SelectedValueChanged += new EventHandler(this.riCombo_SelectedValueChanged);
@@ -225,14 +225,14 @@ namespace JALNENOR
                     // Code128. Like every combo up to the magnification ones, it leaves the text
                     // editor enabled, whereas the rotation combo and most combos after it are
                     // pick-only.
-                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.Seleccion_automatica);
-                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO._2_of_5);
-                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.EAN13);
-                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.EAN8);
-                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.I_2_of_5);
-                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.UPCA);
-                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.UPCE);
-                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.Code128);
+                    // LN no tiene SIMBOLO.Seleccion_automatica: riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.Seleccion_automatica);
+                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.DOSDCINCO);
+                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.EAN_13);
+                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.EAN_8);
+                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.ITF_14);
+                    // LN no tiene SIMBOLO.UPCA: riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.UPCA);
+                    // LN no tiene SIMBOLO.UPCE: riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.UPCE);
+                    riSimbolo.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.EAN_128);
                     riSimbolo.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riSimbolo.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riSimbolo.SelectedValueChanged += new EventHandler(this.riSimbolo_SelectedValueChanged);
@@ -249,74 +249,74 @@ namespace JALNENOR
                     // in exactly this Add order, so a new height must be inserted at its place in
                     // the sequence to keep the list ordered. A property holding a value outside
                     // both runs has no list entry to match.
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._0_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._1_dot);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._2_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._3_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._4_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._5_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._6_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._7_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._8_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._9_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._10_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._11_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._12_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._13_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._14_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._15_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._16_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._17_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._18_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._19_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._20_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._21_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._22_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._23_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._24_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._25_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._26_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._27_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._28_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._29_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._30_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._31_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._32_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._33_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._100_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._101_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._102_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._103_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._104_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._105_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._106_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._107_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._108_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._109_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._110_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._111_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._112_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._113_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._114_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._115_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._116_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._117_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._118_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._119_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._120_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._121_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._122_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._123_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._124_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._125_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._126_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._127_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._128_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._129_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._130_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._131_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._132_dots);
-                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._133_dots);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._000);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._001);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._002);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._003);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._004);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._005);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._006);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._007);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._008);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._009);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._010);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._011);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._012);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._013);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._014);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._015);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._016);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._017);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._018);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._019);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._020);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._021);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._022);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._023);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._024);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._025);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._026);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._027);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._028);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._029);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._030);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._031);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._032);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._033);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._100);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._101);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._102);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._103);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._104);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._105);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._106);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._107);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._108);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._109);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._110);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._111);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._112);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._113);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._114);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._115);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._116);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._117);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._118);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._119);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._120);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._121);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._122);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._123);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._124);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._125);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._126);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._127);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._128);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._129);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._130);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._131);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._132);
+                    riAltura.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.ALTURA._133);
                     riAltura.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riAltura.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riAltura.SelectedValueChanged += new EventHandler(this.riCombo_SelectedValueChanged);
@@ -328,9 +328,9 @@ namespace JALNENOR
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riSeparacion = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
                     // Only three spacings, _0 to _2, are offered. Because the key is
                     // CampoCase3.SEPARACION, only properties of that enum type get this list.
-                    riSeparacion.Items.Add(LN.Elementos.SerieLP.CampoCase3.SEPARACION._0);
-                    riSeparacion.Items.Add(LN.Elementos.SerieLP.CampoCase3.SEPARACION._1);
-                    riSeparacion.Items.Add(LN.Elementos.SerieLP.CampoCase3.SEPARACION._2);
+                    riSeparacion.Items.Add(LN.Elementos.SerieLP.CampoCase3.SEPARACION.Normal);
+                    riSeparacion.Items.Add(LN.Elementos.SerieLP.CampoCase3.SEPARACION.Silabas);
+                    riSeparacion.Items.Add(LN.Elementos.SerieLP.CampoCase3.SEPARACION.Palabras);
                     riSeparacion.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riSeparacion.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riSeparacion.SelectedValueChanged += new EventHandler(this.riCombo_SelectedValueChanged);
@@ -342,9 +342,9 @@ namespace JALNENOR
                     // CampoCase8's symbol is a choice among Codigo, Descripcion and Tara. It needs
                     // its own combo, apart from riSimbolo, because CampoCase8.SIMBOLO and
                     // CodigoBarrasLP.SIMBOLO are different types.
-                    riSimbolo4.Items.Add(LN.Elementos.SerieLP.CampoCase8.SIMBOLO.Codigo);
-                    riSimbolo4.Items.Add(LN.Elementos.SerieLP.CampoCase8.SIMBOLO.Descripcion);
-                    riSimbolo4.Items.Add(LN.Elementos.SerieLP.CampoCase8.SIMBOLO.Tara);
+                    riSimbolo4.Items.Add(LN.Elementos.SerieLP.CampoCase8.SIMBOLO.No);
+                    riSimbolo4.Items.Add(LN.Elementos.SerieLP.CampoCase8.SIMBOLO.Si);
+                    riSimbolo4.Items.Add(LN.Elementos.SerieLP.CampoCase8.SIMBOLO.Delante);
                     riSimbolo4.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riSimbolo4.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riSimbolo4.SelectedValueChanged += new EventHandler(this.riCombo_SelectedValueChanged);
@@ -419,10 +419,10 @@ namespace JALNENOR
                     // type Elemento.ROTACION. From here on most combos set DisableTextEditor,
                     // which turns the box into a pick-only list so that no free text can be typed
                     // into the cell.
-                    riRotacion.Items.Add(LN.Elementos.Elemento.ROTACION.Ninguna);
-                    riRotacion.Items.Add(LN.Elementos.Elemento.ROTACION.Una_vuelta);
-                    riRotacion.Items.Add(LN.Elementos.Elemento.ROTACION.Dos_vueltas);
-                    riRotacion.Items.Add(LN.Elementos.Elemento.ROTACION.Tres_vueltas);
+                    riRotacion.Items.Add(LN.Elementos.Elemento.ROTACION.R_0);
+                    riRotacion.Items.Add(LN.Elementos.Elemento.ROTACION.R_90);
+                    riRotacion.Items.Add(LN.Elementos.Elemento.ROTACION.R_180);
+                    riRotacion.Items.Add(LN.Elementos.Elemento.ROTACION.R_270);
                     riRotacion.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riRotacion.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riRotacion.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -435,20 +435,20 @@ namespace JALNENOR
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riPreguntaRespuestaNutricional = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
                     // Fourteen nutrition-label entries, from CONTENIDO_PORCIONES to
                     // INFORMACION_ADICIONAL, shown in the order of these Add calls.
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.CONTENIDO_PORCIONES);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.CALORIAS);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.GRASAS);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.COLAGOS);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.SODIO);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.CARBOHIDRATOS);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.FIBRAS);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.AZUCARES);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.PROTEINA);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.GRASAS_PORCENTAJE);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.VITAMINA);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.MINERAL);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.DISCLAIMER);
-                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.INFORMACION_ADICIONAL);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_01);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_02);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_03);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_04);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_05);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_06);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_07);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_08);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_09);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_10);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_11);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_12);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_13);
+                    riPreguntaRespuestaNutricional.Items.Add(LN.Elementos.Nutricionales.PREGUNTA_RESPUESTA.P_R_14);
                     // Pick-only like the rotation combo, so a nutrition property edited here can
                     // only become one of the fourteen members listed above.
                     riPreguntaRespuestaNutricional.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
@@ -463,8 +463,8 @@ namespace JALNENOR
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riPosicionSimbolo = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
                     // Two symbol positions, IZQUIERDA then DERECHA, are offered for any
                     // CampoConSimbolo.POSICION_SIMBOLO property.
-                    riPosicionSimbolo.Items.Add(LN.Elementos.CampoConSimbolo.POSICION_SIMBOLO.IZQUIERDA);
-                    riPosicionSimbolo.Items.Add(LN.Elementos.CampoConSimbolo.POSICION_SIMBOLO.DERECHA);
+                    riPosicionSimbolo.Items.Add(LN.Elementos.CampoConSimbolo.POSICION_SIMBOLO.SIMBOLO_ANTES_NUMERO);
+                    riPosicionSimbolo.Items.Add(LN.Elementos.CampoConSimbolo.POSICION_SIMBOLO.SIMBOLO_TRAS_NUMERO);
                     riPosicionSimbolo.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riPosicionSimbolo.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riPosicionSimbolo.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -478,28 +478,28 @@ namespace JALNENOR
                     // line reads panelDesign1.Design directly, unlike the mask test at the top, so
                     // building the editors requires a design to be loaded when the first selection
                     // arrives.
-                    if (panelDesign1.Design.Balanza.Modelo != LN.Designs.Balanza.MODELO.FONT80)
+                    if (panelDesign1.Design.Balanza.Modelo != LN.Designs.Balanza.MODELO.SERIE_LP)
                     {
                         // Combo de Magnificacion
                         DevExpress.XtraEditors.Repository.RepositoryItemComboBox riMagnificacion = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
                         // Fifteen fixed magnifications. The order is not numeric by either number:
                         // _3_4 sits between _3_3 and _1_4. The dropdown keeps this Add order, so a
                         // new value belongs at its intended place rather than at the end.
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._1_1);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._2_1);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._1_2);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._2_2);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._1_3);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._2_3);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._3_3);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._3_4);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._1_4);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._2_4);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._1_5);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._2_5);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._3_5);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._4_5);
-                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._5_5);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_1x1);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_2x1);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_1x2);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_2x2);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_1x3);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_2x3);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_3x3);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_3x4);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_1x4);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_2x4);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_1x5);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_2x5);
+                        // LN no tiene MAGNIFICACION._3_5: riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION._3_5);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_4x5);
+                        riMagnificacion.Items.Add(LN.Fonts.Fuente.MAGNIFICACION.M_5x5);
                         // Pick-only, so the magnification can only become one of the fifteen
                         // listed values.
                         riMagnificacion.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
@@ -535,9 +535,9 @@ namespace JALNENOR
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riAlineacion = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
                     // Three alignments, Izquierda, Centro and Derecha, are offered for
                     // TicketCampo.ALINEACION.
-                    riAlineacion.Items.Add(LN.Elementos.TicketCampo.ALINEACION.Izquierda);
-                    riAlineacion.Items.Add(LN.Elementos.TicketCampo.ALINEACION.Centro);
-                    riAlineacion.Items.Add(LN.Elementos.TicketCampo.ALINEACION.Derecha);
+                    riAlineacion.Items.Add(LN.Elementos.TicketCampo.ALINEACION.IZQUIERDA);
+                    riAlineacion.Items.Add(LN.Elementos.TicketCampo.ALINEACION.CENTRO);
+                    riAlineacion.Items.Add(LN.Elementos.TicketCampo.ALINEACION.DERECHA);
                     riAlineacion.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riAlineacion.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riAlineacion.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -550,10 +550,10 @@ namespace JALNENOR
                     // Line types are added as 1, 3, 2, 4, and the effects below as 1, 4, 2, 5, 3,
                     // 6. Users see them in this Add order, not by the number in each name, so keep
                     // the sequence when adding entries.
-                    riTipoLinea.Items.Add(LN.Elementos.TicketCampo.TIPO_LINEA.Linea_tipo_1);
-                    riTipoLinea.Items.Add(LN.Elementos.TicketCampo.TIPO_LINEA.Linea_tipo_3);
-                    riTipoLinea.Items.Add(LN.Elementos.TicketCampo.TIPO_LINEA.Linea_tipo_2);
-                    riTipoLinea.Items.Add(LN.Elementos.TicketCampo.TIPO_LINEA.Linea_tipo_4);
+                    riTipoLinea.Items.Add(LN.Elementos.TicketCampo.TIPO_LINEA.SIN_LINEA);
+                    riTipoLinea.Items.Add(LN.Elementos.TicketCampo.TIPO_LINEA.SUPERIOR);
+                    riTipoLinea.Items.Add(LN.Elementos.TicketCampo.TIPO_LINEA.INFERIOR);
+                    riTipoLinea.Items.Add(LN.Elementos.TicketCampo.TIPO_LINEA.SUPERIOR_E_INFERIOR);
                     riTipoLinea.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riTipoLinea.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riTipoLinea.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -563,12 +563,12 @@ namespace JALNENOR
                     this.propertyGridControl1.DefaultEditors.Add(typeof(LN.Elementos.TicketCampo.TIPO_LINEA), riTipoLinea);
                     // Combo de Efecto de linea
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riEfectoLinea = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-                    riEfectoLinea.Items.Add(LN.Elementos.TicketCampo.EFECTO_LINEA.Efecto_1);
-                    riEfectoLinea.Items.Add(LN.Elementos.TicketCampo.EFECTO_LINEA.Efecto_4);
-                    riEfectoLinea.Items.Add(LN.Elementos.TicketCampo.EFECTO_LINEA.Efecto_2);
-                    riEfectoLinea.Items.Add(LN.Elementos.TicketCampo.EFECTO_LINEA.Efecto_5);
-                    riEfectoLinea.Items.Add(LN.Elementos.TicketCampo.EFECTO_LINEA.Efecto_3);
-                    riEfectoLinea.Items.Add(LN.Elementos.TicketCampo.EFECTO_LINEA.Efecto_6);
+                    riEfectoLinea.Items.Add(LN.Elementos.TicketCampo.EFECTO_LINEA.CONTINUA);
+                    riEfectoLinea.Items.Add(LN.Elementos.TicketCampo.EFECTO_LINEA.DOBLE_CONTINUA);
+                    riEfectoLinea.Items.Add(LN.Elementos.TicketCampo.EFECTO_LINEA.DISCONTINUA);
+                    riEfectoLinea.Items.Add(LN.Elementos.TicketCampo.EFECTO_LINEA.DOBLE_DISCONTINUA);
+                    riEfectoLinea.Items.Add(LN.Elementos.TicketCampo.EFECTO_LINEA.GRIS);
+                    riEfectoLinea.Items.Add(LN.Elementos.TicketCampo.EFECTO_LINEA.DOBLE_GRIS);
                     riEfectoLinea.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riEfectoLinea.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riEfectoLinea.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -582,12 +582,12 @@ namespace JALNENOR
                     // optional-mode list below has seven and starts with NO_IMPRIMIR. A property's
                     // declared type, MODO_OBLIGATORIO or MODO_OPCIONAL, decides which list its
                     // cell offers.
-                    riModoVariable.Items.Add(LN.Elementos.TicketCampo.MODO_OBLIGATORIO.IMPRIMIR);
-                    riModoVariable.Items.Add(LN.Elementos.TicketCampo.MODO_OBLIGATORIO.IMPRIMIR_STOCK_RECEPTOR);
-                    riModoVariable.Items.Add(LN.Elementos.TicketCampo.MODO_OBLIGATORIO.IMPRIMIR_STOCK_FUENTE);
-                    riModoVariable.Items.Add(LN.Elementos.TicketCampo.MODO_OBLIGATORIO.IMPRIMIR_PUNTO_RECEPTOR);
-                    riModoVariable.Items.Add(LN.Elementos.TicketCampo.MODO_OBLIGATORIO.IMPRIMIR_STOCK_PADRE);
-                    riModoVariable.Items.Add(LN.Elementos.TicketCampo.MODO_OBLIGATORIO.IMPRIMIR_STOCK_DAT);
+                    riModoVariable.Items.Add(LN.Elementos.TicketCampo.MODO_OBLIGATORIO.NORMAL);
+                    riModoVariable.Items.Add(LN.Elementos.TicketCampo.MODO_OBLIGATORIO.INVERSO);
+                    riModoVariable.Items.Add(LN.Elementos.TicketCampo.MODO_OBLIGATORIO.SOMBREADO_FUERTE);
+                    riModoVariable.Items.Add(LN.Elementos.TicketCampo.MODO_OBLIGATORIO.SOMBREADO_SUAVE);
+                    riModoVariable.Items.Add(LN.Elementos.TicketCampo.MODO_OBLIGATORIO.SUBRAYADO);
+                    riModoVariable.Items.Add(LN.Elementos.TicketCampo.MODO_OBLIGATORIO.ENCUADRADO);
                     riModoVariable.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riModoVariable.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riModoVariable.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -598,12 +598,12 @@ namespace JALNENOR
                     // Combo de Modo Opcional
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riModoOpcional = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
                     riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.NO_IMPRIMIR);
-                    riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.IMPRIMIR);
-                    riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.IMPRIMIR_DISPONIBLE_RECEPTOR);
-                    riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.IMPRIMIR_DISPONIBLE_FUENTE);
-                    riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.IMPRIMIR_PUNTO_RECEPTOR);
-                    riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.DISPONIBLE_PADRE);
-                    riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.DISPONIBLE_DAT);
+                    riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.NORMAL);
+                    riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.INVERSO);
+                    riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.SOMBREADO_FUERTE);
+                    riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.SOMBREADO_SUAVE);
+                    riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.SUBRAYADO);
+                    riModoOpcional.Items.Add(LN.Elementos.TicketCampo.MODO_OPCIONAL.ENCUADRADO);
                     riModoOpcional.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riModoOpcional.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riModoOpcional.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -617,16 +617,16 @@ namespace JALNENOR
                     // Ten ticket barcode formats, from Code_39 to Code_93, for
                     // TicketCodigoBarras.FORMATO. They are independent of the LP symbology list in
                     // riSimbolo because the key types differ.
-                    riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.Code_39);
-                    riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.Code_128);
+                    // LN no tiene FORMATO.Code_39: riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.Code_39);
+                    // LN no tiene FORMATO.Code_128: riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.Code_128);
                     riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.EAN_128);
-                    riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.GS1_128);
-                    riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.I_2_of_5);
-                    riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.UPCA);
-                    riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.UPCE);
+                    // LN no tiene FORMATO.GS1_128 aparte de EAN_128: riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.GS1_128);
+                    // LN no tiene FORMATO.I_2_of_5: riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.I_2_of_5);
+                    // LN no tiene FORMATO.UPCA: riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.UPCA);
+                    // LN no tiene FORMATO.UPCE: riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.UPCE);
                     riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.EAN_8);
                     riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.EAN_13);
-                    riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.Code_93);
+                    // LN no tiene FORMATO.Code_93: riFormatoCodigoBarrasTicket.Items.Add(LN.Elementos.TicketCodigoBarras.FORMATO.Code_93);
                     riFormatoCodigoBarrasTicket.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riFormatoCodigoBarrasTicket.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riFormatoCodigoBarrasTicket.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -636,7 +636,7 @@ namespace JALNENOR
                     this.propertyGridControl1.DefaultEditors.Add(typeof(LN.Elementos.TicketCodigoBarras.FORMATO), riFormatoCodigoBarrasTicket);
 
                     // Combo de Tipo de Letra
-                    if (panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.FONT80)
+                    if (panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_LP)
                     {
                         // FONT80 gets its font names from cargarRepositorioFuentesPropiasLP into
                         // the riFuenteLP field, not from LN.Fonts.Fuente.TablaTipoFuente. As with
@@ -693,12 +693,12 @@ namespace JALNENOR
                         // exactly. Using the three keys above: TM510 drops F_6x9 here and Arial_14
                         // and Times_14 in the next block, leaving none of the three. TP576 keeps
                         // only F_6x9, and every other model keeps all three.
-                        if (panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.TM510)
+                        if (panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_500)
                             riTipoFont.Items.Remove("F_6x9");
 
                         // Both TM510 and TP576 lose these eleven names. Counting F_6x9, a TM510
                         // design loses twelve in all.
-                        if (panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.TM510 || panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.TP576)
+                        if (panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_500 || panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.BALANZA_PC)
                         {
                             // Si es de 128x64 y no WINDOWS, quita las siguientes fuentes
                             riTipoFont.Items.Remove("Arial_Narrow_14");
@@ -725,7 +725,7 @@ namespace JALNENOR
                         // TP576 gets no System.String entry from this method, so its string rows
                         // use the grid's built-in editor. Every other non-FONT80 model gets this
                         // sorted, trimmed list for all its string properties.
-                        if(panelDesign1.Design.Balanza.Modelo != LN.Designs.Balanza.MODELO.TP576)
+                        if(panelDesign1.Design.Balanza.Modelo != LN.Designs.Balanza.MODELO.BALANZA_PC)
                             this.propertyGridControl1.DefaultEditors.Add(typeof(string), riTipoFont);
                     }
 
@@ -735,11 +735,11 @@ namespace JALNENOR
                     // Five DataBar14 types are listed in descending order of their number, 9, 8,
                     // 7, 5, 4, with no 6. The expanded list below runs 11, 10, 9, 7, 6, with no 8.
                     // The dropdowns show exactly these entries in this order.
-                    riTipoDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar.TIPODATABAR14._9);
-                    riTipoDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar.TIPODATABAR14._8);
-                    riTipoDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar.TIPODATABAR14._7);
-                    riTipoDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar.TIPODATABAR14._5);
-                    riTipoDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar.TIPODATABAR14._4);
+                    riTipoDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar.TIPODATABAR14.DB14_OMNIDIRECCIONAL);
+                    riTipoDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar.TIPODATABAR14.DB14_TRUNCADO);
+                    riTipoDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar.TIPODATABAR14.DB14_APILADO);
+                    riTipoDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar.TIPODATABAR14.DB14_APILADO_OMNIDIRECCIONAL);
+                    riTipoDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar.TIPODATABAR14.DB14_LIMITADO);
                     riTipoDataBar14.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riTipoDataBar14.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riTipoDataBar14.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -750,11 +750,11 @@ namespace JALNENOR
 
                     // Combo de Codigos 128 de DataBar14Expandido
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riTipoDataBarExpandido = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-                    riTipoDataBarExpandido.Items.Add(LN.Elementos.CodigoBarrasDataBarExp.TIPODATABAREXPANDIDO._11);
-                    riTipoDataBarExpandido.Items.Add(LN.Elementos.CodigoBarrasDataBarExp.TIPODATABAREXPANDIDO._10);
-                    riTipoDataBarExpandido.Items.Add(LN.Elementos.CodigoBarrasDataBarExp.TIPODATABAREXPANDIDO._9);
-                    riTipoDataBarExpandido.Items.Add(LN.Elementos.CodigoBarrasDataBarExp.TIPODATABAREXPANDIDO._7);
-                    riTipoDataBarExpandido.Items.Add(LN.Elementos.CodigoBarrasDataBarExp.TIPODATABAREXPANDIDO._6);
+                    riTipoDataBarExpandido.Items.Add(LN.Elementos.CodigoBarrasDataBarExp.TIPODATABAREXPANDIDO.DB_EXPANDIDO);
+                    riTipoDataBarExpandido.Items.Add(LN.Elementos.CodigoBarrasDataBarExp.TIPODATABAREXPANDIDO.DB_EXPANDIDO_APILADO_2_SIMBOLOS);
+                    riTipoDataBarExpandido.Items.Add(LN.Elementos.CodigoBarrasDataBarExp.TIPODATABAREXPANDIDO.DB_EXPANDIDO_APILADO_4_SIMBOLOS);
+                    riTipoDataBarExpandido.Items.Add(LN.Elementos.CodigoBarrasDataBarExp.TIPODATABAREXPANDIDO.DB_EXPANDIDO_APILADO_6_SIMBOLOS);
+                    riTipoDataBarExpandido.Items.Add(LN.Elementos.CodigoBarrasDataBarExp.TIPODATABAREXPANDIDO.DB_EXPANDIDO_APILADO_8_SIMBOLOS);
                     riTipoDataBarExpandido.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riTipoDataBarExpandido.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riTipoDataBarExpandido.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -768,7 +768,7 @@ namespace JALNENOR
                     // Only one branch runs. Non-FONT80 models get a popup editor for
                     // System.Drawing.Font properties. FONT80 gets no Font editor here, and instead
                     // gets a combo for its variable-font numbers.
-                    if (panelDesign1.Design.Balanza.Modelo != LN.Designs.Balanza.MODELO.FONT80)
+                    if (panelDesign1.Design.Balanza.Modelo != LN.Designs.Balanza.MODELO.SERIE_LP)
                     {
                         // The popup edit shows the popupContainerFont panel. QueryPopUp runs
                         // before it opens and can cancel the opening. QueryResultValue runs on
@@ -811,7 +811,7 @@ namespace JALNENOR
                     // Two colours, NEGRO then ROJO, are offered for BalanzaPC's
                     // CSCampoTamVariable.COLOR.
                     riColorCampoTamVariableBalanzaPC.Items.Add(LN.Elementos.BalanzaPC.CSCampoTamVariable.COLOR.NEGRO);
-                    riColorCampoTamVariableBalanzaPC.Items.Add(LN.Elementos.BalanzaPC.CSCampoTamVariable.COLOR.ROJO);
+                    // LN no tiene COLOR.ROJO: riColorCampoTamVariableBalanzaPC.Items.Add(LN.Elementos.BalanzaPC.CSCampoTamVariable.COLOR.ROJO);
                     riColorCampoTamVariableBalanzaPC.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riColorCampoTamVariableBalanzaPC.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riColorCampoTamVariableBalanzaPC.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -826,9 +826,9 @@ namespace JALNENOR
                     // so the third entry's note does not match its list position of 2. The item
                     // itself is the enum member, so its position in the list is not what the
                     // property stores.
-                    riTipoNormalBalanzaPC.Items.Add(LN.Elementos.BalanzaPC.CSCodigoBarras.CS_COD_BARRAS.INTER5DIGITOS); //0
-                    riTipoNormalBalanzaPC.Items.Add(LN.Elementos.BalanzaPC.CSCodigoBarras.CS_COD_BARRAS.CODE128);    // 1
-                    riTipoNormalBalanzaPC.Items.Add(LN.Elementos.BalanzaPC.CSCodigoBarras.CS_COD_BARRAS.ANYBARCODE);   // 3
+                    // LN no tiene CS_COD_BARRAS.INTER5DIGITOS: riTipoNormalBalanzaPC.Items.Add(LN.Elementos.BalanzaPC.CSCodigoBarras.CS_COD_BARRAS.INTER5DIGITOS); //0
+                    riTipoNormalBalanzaPC.Items.Add(LN.Elementos.BalanzaPC.CSCodigoBarras.CS_COD_BARRAS.EAN_128);    // 1
+                    // LN no tiene CS_COD_BARRAS.ANYBARCODE: riTipoNormalBalanzaPC.Items.Add(LN.Elementos.BalanzaPC.CSCodigoBarras.CS_COD_BARRAS.ANYBARCODE);   // 3
                     riTipoNormalBalanzaPC.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riTipoNormalBalanzaPC.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riTipoNormalBalanzaPC.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -850,9 +850,9 @@ namespace JALNENOR
                     // Three ORIGENEAN128 values for CodigoBarrasDataBar128: PESO_FIJO,
                     // PESO_VARIABLE and PLANTILLA. A change goes to
                     // riOrigenCodBarras_SelectedValueChanged rather than the shared handler.
-                    riOrigenDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar128.ORIGENEAN128.PESO_FIJO);
-                    riOrigenDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar128.ORIGENEAN128.PESO_VARIABLE);
-                    riOrigenDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar128.ORIGENEAN128.PLANTILLA);
+                    riOrigenDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar128.ORIGENEAN128.EAN_GLOBAL);
+                    riOrigenDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar128.ORIGENEAN128.EAN_SECCION);
+                    riOrigenDataBar14.Items.Add(LN.Elementos.CodigoBarrasDataBar128.ORIGENEAN128.EAN_ARTICULO);
                     riOrigenDataBar14.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
                     riOrigenDataBar14.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riOrigenDataBar14.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
@@ -883,7 +883,7 @@ namespace JALNENOR
             // gives none.
             if (propertyGridControl1.SelectedObject is LN.Elementos.CodigoBarras &&
                 propertyGridControl1.SelectedObjects.Length == 1 &&
-                panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.TM510 &&
+                panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_500 &&
                 ((LN.Elementos.Elemento)(LN.Elementos.CodigoBarras)propertyGridControl1.SelectedObject).IdElemento == panelDesign1.Design.Balanza.IdCodigoBarrasEAN13)
             {
                 // The text comes from Traducciones.MensajesNORVOVIK.InfoCode128. It stays in

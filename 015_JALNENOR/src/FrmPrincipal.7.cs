@@ -345,7 +345,7 @@ namespace JALNENOR
         /// </summary>
         private void CargarLogos()
         {
-            if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.BASCULA)
+            if (this.panelDesign1.Design.Balanza.Modelo == Balanza.MODELO.BALANZA_PC)
             {
                 return;
             }
@@ -421,42 +421,42 @@ namespace JALNENOR
         /// </summary>
         private void CargarMagnificacionesWindows()
         {
-            this.riMagnificacionWindows.Items.Add(CampoCase3.MAGNIFICACION_WINDOWS.MUY_PEQ);
-            this.riMagnificacionWindows.Items.Add(CampoCase3.MAGNIFICACION_WINDOWS.PEQ);
-            this.riMagnificacionWindows.Items.Add(CampoCase3.MAGNIFICACION_WINDOWS.MED);
-            this.riMagnificacionWindows.Items.Add(CampoCase3.MAGNIFICACION_WINDOWS.GRANDE);
+            this.riMagnificacionWindows.Items.Add(CampoCase3.MAGNIFICACION_WINDOWS.M_1x1);
+            this.riMagnificacionWindows.Items.Add(CampoCase3.MAGNIFICACION_WINDOWS.M_2x2);
+            this.riMagnificacionWindows.Items.Add(CampoCase3.MAGNIFICACION_WINDOWS.M_3x3);
+            this.riMagnificacionWindows.Items.Add(CampoCase3.MAGNIFICACION_WINDOWS.M_4x4);
         }
 
         private void CargarMagnificacionesWindowsCase5()
         {
-            this.riMagnificacionWindowsCase5.Items.Add(CampoCase5.MAGNIFICACION_WINDOWS.MUY_PEQ);
-            this.riMagnificacionWindowsCase5.Items.Add(CampoCase5.MAGNIFICACION_WINDOWS.PEQ);
-            this.riMagnificacionWindowsCase5.Items.Add(CampoCase5.MAGNIFICACION_WINDOWS.MED);
-            this.riMagnificacionWindowsCase5.Items.Add(CampoCase5.MAGNIFICACION_WINDOWS.GRANDE);
+            this.riMagnificacionWindowsCase5.Items.Add(CampoCase5.MAGNIFICACION_WINDOWS.M_1x1);
+            this.riMagnificacionWindowsCase5.Items.Add(CampoCase5.MAGNIFICACION_WINDOWS.M_2x2);
+            this.riMagnificacionWindowsCase5.Items.Add(CampoCase5.MAGNIFICACION_WINDOWS.M_3x3);
+            this.riMagnificacionWindowsCase5.Items.Add(CampoCase5.MAGNIFICACION_WINDOWS.M_4x4);
         }
 
         private void CargarMagnificacionesWindowsCase6()
         {
-            this.riMagnificacionWindowsCase6.Items.Add(CampoCase6.MAGNIFICACION_WINDOWS.MUY_PEQ);
-            this.riMagnificacionWindowsCase6.Items.Add(CampoCase6.MAGNIFICACION_WINDOWS.PEQ);
-            this.riMagnificacionWindowsCase6.Items.Add(CampoCase6.MAGNIFICACION_WINDOWS.MED);
-            this.riMagnificacionWindowsCase6.Items.Add(CampoCase6.MAGNIFICACION_WINDOWS.GRANDE);
+            this.riMagnificacionWindowsCase6.Items.Add(CampoCase6.MAGNIFICACION_WINDOWS.M_1x1);
+            this.riMagnificacionWindowsCase6.Items.Add(CampoCase6.MAGNIFICACION_WINDOWS.M_2x2);
+            this.riMagnificacionWindowsCase6.Items.Add(CampoCase6.MAGNIFICACION_WINDOWS.M_3x3);
+            this.riMagnificacionWindowsCase6.Items.Add(CampoCase6.MAGNIFICACION_WINDOWS.M_4x4);
         }
 
         private void CargarMagnificacionesWindowsCampoLP()
         {
-            this.riMagnificacionWindowsCampoLP.Items.Add(CampoLP.MAGNIFICACION_WINDOWS.MUY_PEQ);
-            this.riMagnificacionWindowsCampoLP.Items.Add(CampoLP.MAGNIFICACION_WINDOWS.PEQ);
-            this.riMagnificacionWindowsCampoLP.Items.Add(CampoLP.MAGNIFICACION_WINDOWS.MED);
-            this.riMagnificacionWindowsCampoLP.Items.Add(CampoLP.MAGNIFICACION_WINDOWS.GRANDE);
+            this.riMagnificacionWindowsCampoLP.Items.Add(CampoLP.MAGNIFICACION_WINDOWS.M_1x1);
+            this.riMagnificacionWindowsCampoLP.Items.Add(CampoLP.MAGNIFICACION_WINDOWS.M_2x2);
+            this.riMagnificacionWindowsCampoLP.Items.Add(CampoLP.MAGNIFICACION_WINDOWS.M_3x3);
+            this.riMagnificacionWindowsCampoLP.Items.Add(CampoLP.MAGNIFICACION_WINDOWS.M_4x4);
         }
 
         private void CargarMagnificacionesWindowsCase8()
         {
-            this.riMagnificacionWindowsCase8.Items.Add(CampoCase8.MAGNIFICACION_WINDOWS.MUY_PEQ);
-            this.riMagnificacionWindowsCase8.Items.Add(CampoCase8.MAGNIFICACION_WINDOWS.PEQ);
-            this.riMagnificacionWindowsCase8.Items.Add(CampoCase8.MAGNIFICACION_WINDOWS.MED);
-            this.riMagnificacionWindowsCase8.Items.Add(CampoCase8.MAGNIFICACION_WINDOWS.GRANDE);
+            this.riMagnificacionWindowsCase8.Items.Add(CampoCase8.MAGNIFICACION_WINDOWS.M_1x1);
+            this.riMagnificacionWindowsCase8.Items.Add(CampoCase8.MAGNIFICACION_WINDOWS.M_2x2);
+            this.riMagnificacionWindowsCase8.Items.Add(CampoCase8.MAGNIFICACION_WINDOWS.M_3x3);
+            this.riMagnificacionWindowsCase8.Items.Add(CampoCase8.MAGNIFICACION_WINDOWS.M_4x4);
         }
     }
 }

@@ -45,274 +45,274 @@ namespace JALNENOR{
 									// appear in table row order, not code order.
 									switch (dr["Cod_Font"].ToString()) {
 										case "0":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT0);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_0);
 											break;
 										case "1":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT1);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_1);
 											break;
 										case "2":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT2);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_2);
 											break;
 										case "3":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT3);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_3);
 											break;
 										case "4":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT4);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_4);
 											break;
 										case "5":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT5);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_5);
 											break;
 										case "6":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT6);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_6);
 											break;
 										case "7":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT7);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_7);
 											break;
 										case "8":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT8);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_8);
 											break;
 										case "9":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT9);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_9);
 											break;
 										case "10":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT10);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_10);
 											break;
 										case "11":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT11);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_11);
 											break;
 										case "12":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT12);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_12);
 											break;
 										case "13":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT13);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_13);
 											break;
 										case "14":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT14);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_14);
 											break;
 										case "15":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT15);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_15);
 											break;
 										case "16":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT16);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_16);
 											break;
 										case "17":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT17);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_17);
 											break;
 										case "18":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT18);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_18);
 											break;
 										case "19":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT19);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_19);
 											break;
 										case "20":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT20);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_20);
 											break;
 										case "21":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT21);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_21);
 											break;
 										case "22":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT22);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_22);
 											break;
 										case "23":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT23);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_23);
 											break;
 										case "24":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT24);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_24);
 											break;
 										case "25":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT25);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_25);
 											break;
 										case "26":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT26);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_26);
 											break;
 										case "27":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT27);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_27);
 											break;
 										case "28":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT28);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_28);
 											break;
 										case "29":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT29);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_29);
 											break;
 										case "30":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT30);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_30);
 											break;
 										case "31":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT31);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_31);
 											break;
 										case "32":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT32);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_32);
 											break;
 										case "33":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT33);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_33);
 											break;
 										case "34":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT34);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_34);
 											break;
 										case "35":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT35);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_35);
 											break;
 										case "36":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT36);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_36);
 											break;
 										case "37":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT37);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_37);
 											break;
 										case "38":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT38);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_38);
 											break;
 										case "39":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT39);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_39);
 											break;
 										case "40":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT40);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_40);
 											break;
 										case "41":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT41);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_41);
 											break;
 										case "42":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT42);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_42);
 											break;
 										case "43":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT43);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_43);
 											break;
 										case "44":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT44);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_44);
 											break;
 										case "45":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT45);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_45);
 											break;
 										case "46":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT46);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_46);
 											break;
 										case "47":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT47);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_47);
 											break;
 										case "48":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT48);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_48);
 											break;
 										case "49":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT49);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_49);
 											break;
 										case "50":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT50);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_50);
 											break;
 										case "51":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT51);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_51);
 											break;
 										case "52":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT52);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_52);
 											break;
 										case "53":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT53);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_53);
 											break;
 										case "54":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT54);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_54);
 											break;
 										case "55":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT55);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_55);
 											break;
 										case "56":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT56);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_56);
 											break;
 										case "57":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT57);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_57);
 											break;
 										case "58":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT58);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_58);
 											break;
 										case "59":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT59);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_59);
 											break;
 										case "60":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT60);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_60);
 											break;
 										case "61":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT61);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_61);
 											break;
 										case "62":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT62);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_62);
 											break;
 										case "63":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT63);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_63);
 											break;
 										case "64":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT64);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_64);
 											break;
 										case "65":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT65);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_65);
 											break;
 										case "66":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT66);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_66);
 											break;
 										case "67":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT67);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_67);
 											break;
 										case "68":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT68);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_68);
 											break;
 										case "69":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT69);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_69);
 											break;
 										case "70":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT70);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_70);
 											break;
 										case "71":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT71);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_71);
 											break;
 										case "72":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT72);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_72);
 											break;
 										case "73":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT73);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_73);
 											break;
 										case "74":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT74);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_74);
 											break;
 										case "75":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT75);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_75);
 											break;
 										case "76":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT76);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_76);
 											break;
 										case "77":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT77);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_77);
 											break;
 										case "78":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT78);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_78);
 											break;
 										case "79":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT79);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_79);
 											break;
 										case "80":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT80);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_80);
 											break;
 										case "81":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT81);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_81);
 											break;
 										case "82":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT82);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_82);
 											break;
 										case "83":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT83);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_83);
 											break;
 										case "84":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT84);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_84);
 											break;
 										case "85":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT85);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_85);
 											break;
 										case "86":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT86);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_86);
 											break;
 										case "87":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT87);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_87);
 											break;
 										case "88":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT88);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_88);
 											break;
 										case "89":
-											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.FONT89);
+											this.riFontVariables.Items.Add(LN.Fonts.FuenteWindows.NUMEROFONTVARIABLE.Font_89);
 											break;
 										default:
 											break;
@@ -337,7 +337,7 @@ namespace JALNENOR{
 			
 			// With no design loaded this test fails and the dat_articulo branch runs. Only the
 			// BAL_LP_RS485 model reads the Articulo table from Access.
-			if( this.panelDesign1.Design != null && this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.BAL_LP_RS485)
+			if( this.panelDesign1.Design != null && this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_LP)
 			{
 				//si es el modelo LP la tabla de datos se lee en Access
 				string query = "select * from Articulo";
@@ -433,12 +433,12 @@ namespace JALNENOR{
 					// both become BmpLP.
 					string campoBmpDesign = "Bmp500";
 					string campoBmpSistemas = "BmpStar";
-					if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.TEC_L_RS232)
+					if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_L)
 					{
 						campoBmpDesign = "BmpL";
 						campoBmpSistemas = "BmpL";
 					}
-					else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.BAL_LP_RS485)
+					else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_LP)
 					{ //Lp-mt
 						campoBmpDesign = "BmpLP";
 						campoBmpSistemas = "BmpLP";

@@ -397,6 +397,15 @@ namespace JALNENOR
         }
 
         /// <summary>
+        /// The PC's IP address as saved in the configuration (empty when none was saved); the
+        /// licence form offers it first.
+        /// </summary>
+        public static string IpEmpresa
+        {
+            get { return new Config.Configuracion().IP; }
+        }
+
+        /// <summary>
         /// Unlike the checks above, this reads the static field directly and matches a substring,
         /// so Company must have been read at least once before, as the constructor does when it
         /// tests Company.Existe. The company must also exist and have a non-empty name.
@@ -587,8 +596,8 @@ namespace JALNENOR
                 // Appends the executable's version to the title label; the two comms labels read
                 // their DLLs' versions from the startup folder, and the extra true argument
                 // applies only to the core library.
-                lblTitulo.Text = lblTitulo.Text + " " + ObtenerVersion(Application.ExecutablePath);
-                lblVersionCom.Text = "Coms " + ObtenerVersion(Application.StartupPath + @"\ComunicacionesBalPC.dll");
+                lblTitulo.Text = lblTitulo.Text + " " + ObtenerVersion(Application.ExecutablePath, false);
+                lblVersionCom.Text = "Coms " + ObtenerVersion(Application.StartupPath + @"\ComunicacionesBalPC.dll", false);
                 lblVersionComCore.Text = "Core coms " + ObtenerVersion(Application.StartupPath + @"\commL.dll", true);//el core esta en otro directorio
 
                 // Caption and icon defaults; the customer switch below may replace the icon again.
@@ -629,7 +638,7 @@ namespace JALNENOR
 
                 // This replaces the caption set from APP_NAME inside the company block, so the
                 // title text plus the version is what the ribbon finally shows.
-                ribbon.ApplicationCaption = titulo + " " + ObtenerVersion(Application.ExecutablePath);
+                ribbon.ApplicationCaption = titulo + " " + ObtenerVersion(Application.ExecutablePath, false);
                 ribbon.ApplicationIcon = icono;
 
                 // Restores the ribbon state, measuring unit, grid lines, splitter positions and

@@ -137,7 +137,7 @@ namespace JALNENOR
             // btnCancelar
             // 
             this.btnCancelar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancelar.Image = global::JALNENOR.Properties.XRDesignRibbonControllerResources.RibbonUserDesigner_HtmlStopLarge;
+            this.btnCancelar.Image = global::JALNENOR.Properties.Resources.RibbonUserDesigner_HtmlStopLarge;
             this.btnCancelar.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             this.btnCancelar.Location = new System.Drawing.Point(286, 148);
             this.btnCancelar.Name = "btnCancelar";

@@ -33,11 +33,11 @@ namespace JALNENOR
             get
             {
                 if (cboUnidad.SelectedIndex == 0)
-                    return LN.Designs.Design.UNIDAD_MEDIDA.mm;
+                    return LN.Designs.Design.UNIDAD_MEDIDA.MM;
                 else if (cboUnidad.SelectedIndex == 1)
-                    return LN.Designs.Design.UNIDAD_MEDIDA.px;
+                    return LN.Designs.Design.UNIDAD_MEDIDA.DOTS;
                 else
-                    return LN.Designs.Design.UNIDAD_MEDIDA.pl;
+                    return LN.Designs.Design.UNIDAD_MEDIDA.PL;
             }
         }
 
@@ -113,7 +113,7 @@ namespace JALNENOR
 
             // Setting SelectedIndex raises SelectedValueChanged, which fills the unit labels. Both
             // px and pl select index 1, so a pl size opens as px.
-            if (unidad_ == LN.Designs.Design.UNIDAD_MEDIDA.mm)
+            if (unidad_ == LN.Designs.Design.UNIDAD_MEDIDA.MM)
                 cboUnidad.SelectedIndex = 0;
             else
                 cboUnidad.SelectedIndex = 1;          
@@ -165,7 +165,7 @@ namespace JALNENOR
                 {
                     anchoMax = LN.Designs.Serie500.ANCHO;
                 }
-                else if (modelo == LN.Designs.Balanza.MODELO.SERIEL)
+                else if (modelo == LN.Designs.Balanza.MODELO.SERIE_L)
                 {
                     anchoMax = LN.Designs.SerieL.ANCHO;
                 }
@@ -188,7 +188,7 @@ namespace JALNENOR
 
 
                 //si la unidad es en milimetros tenemos que dividir estos números entre 8, pq les en pixeles.
-                if (Unidad == LN.Designs.Design.UNIDAD_MEDIDA.mm)
+                if (Unidad == LN.Designs.Design.UNIDAD_MEDIDA.MM)
                 {
                     // Integer division drops any remainder: a 240 px minimum gives 30 mm.
                     anchoMax = anchoMax / 8;
@@ -230,7 +230,7 @@ namespace JALNENOR
                     altoMax = 3200;
                 }
 
-                if (Unidad == LN.Designs.Design.UNIDAD_MEDIDA.mm)
+                if (Unidad == LN.Designs.Design.UNIDAD_MEDIDA.MM)
                 {
                     // For example, 1200 px becomes 150 mm and 3200 px becomes 400 mm. A 100 mm
                     // height then passes, while 20 mm falls below the 30 mm minimum.
@@ -281,14 +281,14 @@ namespace JALNENOR
         private void cboUnidad_SelectedValueChanged(object sender, EventArgs e)
         {
             // The width and height fields share one unit suffix; lblUnidad2 copies lblUnidad1.
-            if (Unidad == LN.Designs.Design.UNIDAD_MEDIDA.mm){
+            if (Unidad == LN.Designs.Design.UNIDAD_MEDIDA.MM){
                 lblUnidad1.Text = MensajesDLD.mm;
             }
-            else if (Unidad == LN.Designs.Design.UNIDAD_MEDIDA.px)
+            else if (Unidad == LN.Designs.Design.UNIDAD_MEDIDA.DOTS)
 	        {
                 lblUnidad1.Text = MensajesDLD.px;
 	        }
-            else if (Unidad == LN.Designs.Design.UNIDAD_MEDIDA.pl)
+            else if (Unidad == LN.Designs.Design.UNIDAD_MEDIDA.PL)
 	        {
                 lblUnidad1.Text = "pl";
 	        }
@@ -310,7 +310,7 @@ namespace JALNENOR
             // another model do not.
             if (ancho_ == 648 &&
                 alto_ == 1016 &&
-                unidad_ == LN.Designs.Design.UNIDAD_MEDIDA.px &&
+                unidad_ == LN.Designs.Design.UNIDAD_MEDIDA.DOTS &&
                 modelo == LN.Designs.Balanza.MODELO.SERIE_500)
             {
                 return true;

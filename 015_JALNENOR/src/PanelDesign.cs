@@ -113,10 +113,10 @@ namespace JALNENOR
                 /// A new spacing is not followed by a repaint, so it shows on the next paint. It
                 /// must be positive, because the grid loops in OnPaintBackground step by it.
                 /// </summary>
-                public int DistanciaGrid
+                public double DistanciaGrid
                 {
                     get { return distanciaGrid; }
-                    set { distanciaGrid = value; }
+                    set { distanciaGrid = (int)value; }
                 }
 
                 public System.Drawing.Drawing2D.DashStyle EstiloBoli 
@@ -360,6 +360,27 @@ namespace JALNENOR
                     this.CargarCamposTicket();
                     this.Visible = true;                    
                     return true;
+                }
+
+
+                /// <summary>
+                /// Gives the panel the ticket's fields that the design holds (its template of
+                /// containers and lines): each gets the panel's hover handlers, as AddElemento
+                /// gives a new element, and the panel grows to the bottom of the lowest one.
+                /// </summary>
+                private void CargarCamposTicket()
+                {
+                    int fondo = this.Height;
+                    foreach (LN.Elementos.Elemento elemen in this.design.Elementos)
+                    {
+                        elemen.MouserHover -= new Elemento.MouserHoverEventHandler(elemen_MouserHover);
+                        elemen.MouserHover += new Elemento.MouserHoverEventHandler(elemen_MouserHover);
+                        elemen.MouserLeave -= new Elemento.MouserLeaveEventHandler(elemen_MouserLeave);
+                        elemen.MouserLeave += new Elemento.MouserLeaveEventHandler(elemen_MouserLeave);
+                        fondo = Math.Max(fondo, elemen.Bottom);
+                    }
+                    this.Height = fondo;
+                    this.Invalidate();
                 }
 
             #endregion
@@ -655,7 +676,7 @@ namespace JALNENOR
                 {
                     // Elements are dragged only in label designs, and only while no selection
                     // rectangle is being drawn.
-                    if (this.recSeleccion == System.Drawing.Rectangle.Empty && this.design.Tipo == Design.TIPO.LABEL)
+                    if (this.recSeleccion == System.Drawing.Rectangle.Empty && this.design.Tipo == Design.TIPO.ETIQUETA)
                     {
                         bool resultado = false;
 

@@ -21,6 +21,7 @@ using JALNENOR.Traducciones;
 using LN;
 using BD;
 using BackupConfig;
+using ColorAdvertisingDesigner;
 
 namespace JALNENOR
 {
@@ -55,7 +56,7 @@ namespace JALNENOR
                 // entry directly. The resource manager is passed so the upgrade can use the
                 // translated messages.
                 UpgradeDB.Upgrade.RESULT estadoUpgradeBD = Upgrade.UpgradeDatabase(ConfigurationManager.ConnectionStrings["cnnString"].ToString(), manager, ref mensajePerd);
-                if (estadoUpgradeBD == Upgrade.RESULT.FIN)
+                if (estadoUpgradeBD == Upgrade.RESULT.CORRECT)
                 {
                     FrmIntro frmPresentation = new FrmIntro();
                     frmPresentation.Show();
@@ -126,13 +127,13 @@ namespace JALNENOR
                         }
                     }
                 }
-                else if (estadoUpgradeBD == Upgrade.RESULT.CANCELAR)
+                else if (estadoUpgradeBD == Upgrade.RESULT.INCORRECT)
                 {
                     // A cancelled upgrade ends without a message, NO_FLAG shows a warning first,
                     // and any other result simply lets Main return.
                     Application.Exit();
                 }
-                else if (estadoUpgradeBD == Upgrade.RESULT.NO_FLAG)
+                else if (estadoUpgradeBD == Upgrade.RESULT.UPGRADING)
                 {
                     XtraMessageBox.Show(MensajesNORVOVIK.Actualizando, FrmPrincipal.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     Application.Exit();

@@ -8,6 +8,8 @@
  * second thread. Display type and folder paths are static, so they persist between instances.
  */
 using System;
+using Indexando;
+using SyvaDex;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -1345,6 +1347,28 @@ namespace ColorAdvertisingDesigner
          {
             e.Caption = caption;
          }
+      }
+
+      /// <summary>
+      /// The "..." button of an image row loads a picture file into that property of the
+      /// selected objects; the delete button clears it. The canvas is then repainted.
+      /// </summary>
+      private void riImagen_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+      {
+         Image imagen = null;
+         if (e.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis)
+         {
+            OpenFileDialog ofd = new OpenFileDialog();
+            ofd.Filter = "*.bmp;*.jpg;*.jpeg;*.png;*.gif|*.bmp;*.jpg;*.jpeg;*.png;*.gif";
+            if (ofd.ShowDialog(this) != DialogResult.OK)
+               return;
+            imagen = Image.FromFile(ofd.FileName);
+         }
+         string campo = pgcPropiedades.FocusedRow.Properties.FieldName;
+         foreach (object obj in pgcPropiedades.SelectedObjects)
+            TypeDescriptor.GetProperties(obj)[campo].SetValue(obj, imagen);
+         pgcPropiedades.Refresh();
+         pnlDisplay.Invalidate(true);
       }
 
       private void riImagen_EditValueChanged(object sender, EventArgs e)

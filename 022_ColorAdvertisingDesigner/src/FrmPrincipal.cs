@@ -10,6 +10,7 @@
  * dialog.
  */
 using System;
+using SyvaDex;
 using System.Collections;
 using System.Collections.Generic;
 using System.Configuration;
@@ -41,7 +42,6 @@ using BD;
 using ComunicacionesBalPC;
 using Indexando;
 using MySql.Data.MySqlClient;
-using Utilidades;
 
 using ColorAdvertisingDesigner.Designs;
 using ColorAdvertisingDesigner.Traducciones;

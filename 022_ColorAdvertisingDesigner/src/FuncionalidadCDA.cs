@@ -8,7 +8,7 @@
  * FrmPrincipal.textoTipo, so deleting a tile's rows makes every slot that pointed at it repaint as
  * empty.
  */
-using DalbebexImage;
+using Indexando;
 using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 using DevExpress.UserSkins;
@@ -594,7 +594,7 @@ namespace ColorAdvertisingDesigner
                 e.Graphics.InterpolationMode = InterpolationMode.NearestNeighbor;
 
                 //Redimensionar la imagen y asi poder dibujarla completa
-                img = ImagePalletized.EscalarImagen(img, this.Width, this.Height);
+                img = ImagePalettized.EscalarImagen(img, this.Width, this.Height);
                 // The image is scaled to fit and then centered. A 120x90 slot with a 120x60 scaled
                 // image draws it at (0,15).
                 int posX = (this.Width - img.Width) / 2;

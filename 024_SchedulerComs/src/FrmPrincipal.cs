@@ -57,7 +57,7 @@ namespace SchedulerComs
                 bool actualizado = false;
                 System.Resources.ResourceManager rm = AccesoMensajes.GetResource();
                 UpgradeDB.Upgrade.RESULT resUpdTipo = UpgradeDB.Upgrade.UpgradeDatabase(Globales.Config.CadenaConexion.ToString(), rm, ref actualizado);
-                if (resUpdTipo == UpgradeDB.Upgrade.RESULT.ERROR)
+                if (resUpdTipo == UpgradeDB.Upgrade.RESULT.INCORRECT)
                 {
                     // The tray icon is hidden before Application.Exit, and the return skips the
                     // task loading below.
@@ -65,7 +65,7 @@ namespace SchedulerComs
                     Application.Exit();
                     return;
                 }
-                else if (resUpdTipo == UpgradeDB.Upgrade.RESULT.PENDING)
+                else if (resUpdTipo == UpgradeDB.Upgrade.RESULT.UPGRADING)
                 {
                     CustomMessageBox.Show(
                         AccesoMensajes.ObtenerTraduccion("Actualizando"),

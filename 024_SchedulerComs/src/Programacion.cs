@@ -1665,13 +1665,13 @@ namespace SchedulerComs
                     b.DirIPBalanza = Convert.ToString(drAccBal["Dir_Ip"]);
                     Int32 tradicional = 0;
                     Int32.TryParse(Convert.ToString(drAccBal["BalanzaTradicional"]), out tradicional);
-                    // BalanzaTradicional of 20 or more gives BALANZA_TIPO_4, 1 to 19 gives
-                    // BALANZA_TRADICIONAL, and 0, negative or unparseable values leave the default
-                    // type. For example, 25 gives BALANZA_TIPO_4 and 3 gives BALANZA_TRADICIONAL.
+                    // BalanzaTradicional of 20 or more gives SERIE_H, 1 to 19 gives
+                    // SERIE_L, and 0, negative or unparseable values leave the default
+                    // type. For example, 25 gives SERIE_H and 3 gives SERIE_L.
                     if (tradicional >= 20)
-                        b.TipoBalanza = Balanza.TIPO_BALANZA.BALANZA_TIPO_4;
+                        b.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H;
                     else if (tradicional >= 1)
-                        b.TipoBalanza = Balanza.TIPO_BALANZA.BALANZA_TRADICIONAL;
+                        b.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_L;
 
                     // The action row carries its order, action id, filter and export file.
                     // AddAction drops it if an equal action was already added for an earlier

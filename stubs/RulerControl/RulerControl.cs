@@ -1,6 +1,7 @@
 // Stand-in for Lyquidity.UtilityLibrary.Controls.RulerControl (the ruler control is not served): a horizontal or vertical ruler drawn in
-// millimetres, centimetres, inches, points or pixels. scale is the length in screen pixels of one MajorInterval at the current zoom; a
-// major mark and its number every MajorInterval units, Divisions smaller marks between, and the mouse position marked when tracking is on.
+// millimetres, centimetres, inches, points or pixels. scale is the length in pixels of one MajorInterval at the current zoom, at the screen's
+// resolution when ActualSize is on, else at 203.2 dots per inch (8 per millimetre: the label designer draws in printer dots); a major mark
+// and its number every MajorInterval units, Divisions smaller marks between, and the mouse position marked when tracking is on.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,7 +10,6 @@ namespace Lyquidity.UtilityLibrary.Controls
 {
     public class RulerControl : Control
     {
-        private const double PUNTOS_POR_PULGADA = 96.0;
         private enumScaleMode modo = enumScaleMode.smMillimetres;
         private int intervalo = 100;
         private double zoom = 1.0;
@@ -34,11 +34,12 @@ namespace Lyquidity.UtilityLibrary.Controls
         public bool MouseTrackingOn { get; set; }
         public bool VerticalNumbers { get; set; } = true;
 
-        /// <summary>Screen pixels of one unit of the scale mode.</summary>
+        /// <summary>Pixels of one unit of the scale mode.</summary>
         private double PixelesPorUnidad
         {
             get
             {
+                double PUNTOS_POR_PULGADA = ActualSize ? 96.0 : 203.2;
                 switch (modo)
                 {
                     case enumScaleMode.smPixels: return 1.0;
@@ -50,8 +51,8 @@ namespace Lyquidity.UtilityLibrary.Controls
             }
         }
 
-        /// <summary>Length in screen pixels of one MajorInterval at the current zoom.</summary>
-        public double scale => intervalo * PixelesPorUnidad * zoom;
+        /// <summary>Length in pixels of one MajorInterval at the current zoom.</summary>
+        public int scale => (int)Math.Round(intervalo * PixelesPorUnidad * zoom);
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
@@ -68,7 +69,7 @@ namespace Lyquidity.UtilityLibrary.Controls
             base.OnPaint(e);
             bool horizontal = Orientation == enumOrientation.Horizontal;
             int largo = horizontal ? Width : Height, ancho = horizontal ? Height : Width;
-            double paso = scale / Math.Max(1, Divisions);
+            double paso = (double)scale / Math.Max(1, Divisions);
             using (Pen lapiz = new Pen(ForeColor))
             using (Brush pincel = new SolidBrush(ForeColor))
             {

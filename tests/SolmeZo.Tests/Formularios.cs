@@ -34,7 +34,6 @@ public class ListaPrueba : frmDetalle
         EditorIVA editor = new EditorIVA(operacion, dsDatos, da, tabla, grvDatos);
         editor.Shown += delegate
         {
-            System.IO.File.AppendAllText("/tmp/dbg.txt", "shown " + operacion + " id=" + editor.txtIdIVA.Text + " pos=" + editor.bmb?.Position + "\n");
             if (Rellenar != null)
                 Rellenar(editor);
             editor.Aceptar();
@@ -94,12 +93,18 @@ public class EditorIVA : frmHijoDetalle
     public override void OtrasActualizaciones() { Encolar("M"); }
     public override void OtrosBorrados() { Encolar("B"); }
 
+    /// <summary>Types a value into a box and leaves it, so the binding writes it into the row.</summary>
+    public void Escribir(TextBox caja, string valor)
+    {
+        caja.Text = valor;
+        caja.DataBindings["Text"].WriteValue();
+    }
+
     public void Aceptar()
     {
-        System.IO.File.AppendAllText("/tmp/dbg.txt", "aceptar id=" + txtIdIVA.Text + " pct=" + txtPorcentajeIVA.Text + " op=" + OperacionPantalla + " ins=" + (daPantalla?.InsertCommand?.CommandText) + "\n");
         btnAceptar_Click(btnAceptar, EventArgs.Empty);
-        if (!IsDisposed)
-            Close();
+        if (Visible)
+            DialogResult = DialogResult.Cancel;
     }
 }
 

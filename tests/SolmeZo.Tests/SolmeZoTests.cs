@@ -78,18 +78,20 @@ public class EditorTests
     {
         ListaTests.DatosIVA();
         using (ListaPrueba lista = ListaTests.Abrir("Select * from dat_iva WHERE IdEmpresa = 1", "dat_iva", "frmIVA"))
+        using (Dialogos dialogos = new Dialogos(null))
         {
-            lista.Rellenar = e => { e.txtIdIVA.Text = "7"; e.txtPorcentajeIVA.Text = "5"; };
+            lista.Rellenar = e => { e.Escribir(e.txtIdIVA, "7"); e.Escribir(e.txtPorcentajeIVA, "5"); };
             lista.Pulsar("btnNuevo");
+            Assert.Empty(dialogos.Mensajes);
             Assert.Equal(5.0, Convert.ToDouble(BaseDatosPrueba.Escalar("SELECT PorcentajeIVA FROM dat_iva WHERE IdEmpresa = 1 AND IdIVA = 7")));
 
             lista.Vista.FocusedRowHandle = Enumerable.Range(0, lista.Vista.RowCount).First(h => Convert.ToInt32(lista.Vista.GetRowCellValue(h, "IdIVA")) == 2);
-            lista.Rellenar = e => e.txtPorcentajeIVA.Text = "12";
+            lista.Rellenar = e => e.Escribir(e.txtPorcentajeIVA, "12");
             lista.Pulsar("btnModificar");
             Assert.Equal(12.0, Convert.ToDouble(BaseDatosPrueba.Escalar("SELECT PorcentajeIVA FROM dat_iva WHERE IdEmpresa = 1 AND IdIVA = 2")));
 
             lista.Vista.FocusedRowHandle = Enumerable.Range(0, lista.Vista.RowCount).First(h => Convert.ToInt32(lista.Vista.GetRowCellValue(h, "IdIVA")) == 3);
-            lista.Rellenar = e => e.txtIdIVA.Text = "8";
+            lista.Rellenar = e => e.Escribir(e.txtIdIVA, "8");
             lista.Pulsar("btnCopiar");
             Assert.Equal(4.0, Convert.ToDouble(BaseDatosPrueba.Escalar("SELECT PorcentajeIVA FROM dat_iva WHERE IdEmpresa = 1 AND IdIVA = 8")));
 
@@ -112,7 +114,7 @@ public class EditorTests
         using (ListaPrueba lista = ListaTests.Abrir("Select * from dat_iva WHERE IdEmpresa = 1", "dat_iva", "frmIVA"))
         using (new Dialogos(null))
         {
-            lista.Rellenar = e => { e.txtIdIVA.Text = "9"; e.txtPorcentajeIVA.Text = "7"; e.FallarCola = true; };
+            lista.Rellenar = e => { e.Escribir(e.txtIdIVA, "9"); e.Escribir(e.txtPorcentajeIVA, "7"); e.FallarCola = true; };
             lista.Pulsar("btnNuevo");
             Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_iva WHERE IdIVA = 9"));
             Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_iva_t_b"));
@@ -188,7 +190,7 @@ public class EnvioTests
             Assert.Equal(2, lista.FilasEnviadas.Length);
             ComunicacionesBalPC.ComunicacionesL.Balanza balanza = lista.BalanzasEnviadas.Single();
             Assert.Equal(1, balanza.IdBalanzaMaestra);
-            Assert.Equal("5", balanza.DireccionLogica);
+            Assert.Equal("05", balanza.DireccionLogica);
             Assert.Equal("127.0.0.5", balanza.DirIPBalanza);
             Assert.Equal(ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H, balanza.TipoBalanza);
             lista.Close();

@@ -36,9 +36,9 @@ public class DataBaseSetupTests
 
             Assert.Equal(2, Veces(primera, "DATABASE LOADED CORRECTLY"));
             Assert.DoesNotContain("ERROR", primera);
-            Assert.Equal("101", Convert.ToString(Servidor.Escalar(datos, "SELECT Version FROM sys_version WHERE Id=1")));
+            Assert.Equal(101, Convert.ToInt32(Servidor.Escalar(datos, "SELECT Version FROM sys_version WHERE Id=1")));
             Assert.Equal("AdminDFS", Convert.ToString(Servidor.Escalar(datos, "SELECT IdPerfilSeguridad FROM sys_seg_usuario WHERE NombreUsuario='admindfs'")));
-            Assert.NotEqual("0", Convert.ToString(Servidor.Escalar(facturacion, "SELECT COUNT(*) FROM information_schema.tables WHERE table_schema=DATABASE() AND table_name='dat_factura_cabecera'")));
+            Assert.Equal(1, Convert.ToInt32(Servidor.Escalar(facturacion, "SELECT COUNT(*) FROM information_schema.tables WHERE table_schema=DATABASE() AND table_name='dat_factura_cabecera'")));
             Assert.Equal(2, Veces(segunda, "SCHEMA DATABASE ALREADY EXISTS"));
             Assert.Equal(0, Veces(segunda, "LOADING DATABASE"));
         }

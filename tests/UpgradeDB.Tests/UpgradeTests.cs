@@ -24,22 +24,22 @@ public class UpgradeTests
             Assert.True(r.Marca);
             Assert.Equal(2, r.Mensajes.Count);        // the two questions, both answered Yes
             Assert.Null(r.ErrorVentana);
-            Assert.Equal("174", Convert.ToString(Servidor.Escalar(bd, "SELECT Version FROM sys_version WHERE Id=1")));
-            Assert.Equal("0", Convert.ToString(Servidor.Escalar(bd, "SELECT Actualizando FROM sys_version WHERE Id=1")));
-            Assert.Equal("1", Convert.ToString(Servidor.Escalar(bd, "SELECT Ok FROM sys_registra_version WHERE Descripcion='VERSION 101 TO 174'")));
+            Assert.Equal(174, Convert.ToInt32(Servidor.Escalar(bd, "SELECT Version FROM sys_version WHERE Id=1")));
+            Assert.Equal(0, Convert.ToInt32(Servidor.Escalar(bd, "SELECT Actualizando FROM sys_version WHERE Id=1")));
+            Assert.Equal(1, Convert.ToInt32(Servidor.Escalar(bd, "SELECT Ok FROM sys_registra_version WHERE Descripcion='VERSION 101 TO 174'")));
             // what the last step creates, and the trigger of the price steps
-            Assert.Equal("1", Convert.ToString(Servidor.Escalar(bd, "SELECT COUNT(*) FROM information_schema.tables WHERE table_schema=DATABASE() AND table_name='dat_programacion_backup'")));
-            Assert.Equal("1", Convert.ToString(Servidor.Escalar(bd, "SELECT COUNT(*) FROM information_schema.triggers WHERE trigger_schema=DATABASE() AND trigger_name='ChangePrice'")));
+            Assert.Equal(1, Convert.ToInt32(Servidor.Escalar(bd, "SELECT COUNT(*) FROM information_schema.tables WHERE table_schema=DATABASE() AND table_name='dat_programacion_backup'")));
+            Assert.Equal(1, Convert.ToInt32(Servidor.Escalar(bd, "SELECT COUNT(*) FROM information_schema.triggers WHERE trigger_schema=DATABASE() AND trigger_name='ChangePrice'")));
             // the backup of the version-101 database was taken first
             var copia = Directory.GetFiles(copias, bd + "_*.sql").Single();
-            Assert.Contains("INSERT INTO `sys_version` VALUES (1,101", File.ReadAllText(copia));
+            Assert.Matches(@"INSERT INTO `sys_version` VALUES\s*\(1,101,", File.ReadAllText(copia));
 
             var otra = Usuario.ArrancarPrograma(bd);
 
             Assert.Equal(Upgrade.RESULT.CORRECT, otra.Valor);
             Assert.Empty(otra.Mensajes);
             Assert.Single(Directory.GetFiles(copias, bd + "_*.sql"));
-            Assert.Equal("1", Convert.ToString(Servidor.Escalar(bd, "SELECT COUNT(*) FROM sys_registra_version")));
+            Assert.Equal(1, Convert.ToInt32(Servidor.Escalar(bd, "SELECT COUNT(*) FROM sys_registra_version")));
         }
         finally
         {
@@ -63,7 +63,7 @@ public class UpgradeTests
             Assert.Equal(Upgrade.RESULT.INCORRECT, r.Valor);
             Assert.False(r.Marca);
             Assert.Contains("not a LANLAREL database", Assert.Single(r.Mensajes));
-            Assert.Equal("101", Convert.ToString(Servidor.Escalar(bd, "SELECT Version FROM sys_version WHERE Id=1")));
+            Assert.Equal(101, Convert.ToInt32(Servidor.Escalar(bd, "SELECT Version FROM sys_version WHERE Id=1")));
         }
         finally { Servidor.Borrar(bd); }
     }
@@ -84,9 +84,9 @@ public class UpgradeTests
 
             Assert.Equal(Upgrade.RESULT.INCORRECT, r.Valor);
             Assert.Contains("sys_seg_perfil", r.ErrorVentana);
-            Assert.Equal("173", Convert.ToString(Servidor.Escalar(bd, "SELECT Version FROM sys_version WHERE Id=1")));
-            Assert.Equal("0", Convert.ToString(Servidor.Escalar(bd, "SELECT Ok FROM sys_registra_version WHERE Descripcion='VERSION 173 TO 174'")));
-            Assert.Equal("0", Convert.ToString(Servidor.Escalar(bd, "SELECT Actualizando FROM sys_version WHERE Id=1")));
+            Assert.Equal(173, Convert.ToInt32(Servidor.Escalar(bd, "SELECT Version FROM sys_version WHERE Id=1")));
+            Assert.Equal(0, Convert.ToInt32(Servidor.Escalar(bd, "SELECT Ok FROM sys_registra_version WHERE Descripcion='VERSION 173 TO 174'")));
+            Assert.Equal(0, Convert.ToInt32(Servidor.Escalar(bd, "SELECT Actualizando FROM sys_version WHERE Id=1")));
         }
         finally
         {

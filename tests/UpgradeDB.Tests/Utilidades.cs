@@ -73,9 +73,6 @@ static class Usuario
 
     public static Resultado ArrancarPrograma(string baseDatos)
     {
-        // MySQL's settings file as UpgradeDB finds it without the registry (working folder), with
-        // the packet size already in place, as on a configured server: no service restart
-        File.WriteAllText("my.ini", "[mysql]\nmax_allowed_packet=8589934592\n[mysqld]\nmax_allowed_packet=8589934592\n");
         var r = new Resultado();
         Exception fallo = null;
         var hilo = new Thread(() =>

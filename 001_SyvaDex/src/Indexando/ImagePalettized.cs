@@ -22,7 +22,7 @@ namespace Indexando
     /// Holds the caller's source bitmap and, after conversion, the indexed result and its palette;
     /// the record counter and the clustering threshold are static and shared across instances.
     /// </summary>
-    class ImagePalettized
+    public class ImagePalettized
     {
         #region Enums
         /// <summary>
@@ -718,6 +718,39 @@ namespace Indexando
             }
 
             return newBmp;
+        }
+
+        /// <summary>
+        /// Imagen para los visores en color (Star y D900): reducida para caber en anchoMax x altoMax
+        /// sin deformarse, con el ancho llevado a múltiplo de 4 (relleno blanco a la derecha) y
+        /// paletizada a 8 bits, que es como la leen los registros que se envían a la balanza.
+        /// </summary>
+        public static Bitmap AjustarTamanioStar(Bitmap bmp, int anchoMax, int altoMax)
+        {
+            Bitmap aux = ConvertirA32ARGB(bmp, anchoMax, altoMax);
+            if (aux.Width % 4 != 0)
+                aux = CambiarTamanioBmp(aux, new Size(aux.Width + (4 - aux.Width % 4), aux.Height), false);
+            ImagePalettized imagen = new ImagePalettized(aux);
+            imagen.ConvertToIndexedImage(aux.Width, aux.Height);
+            return imagen.BmpPaletizado;
+        }
+
+        /// <summary>
+        /// Copia de la imagen escalada (ampliada o reducida) al mayor tamaño que cabe en
+        /// ancho x alto sin deformarse: una de 240x120 en 120x90 da 120x60.
+        /// </summary>
+        public static Bitmap EscalarImagen(Image img, int ancho, int alto)
+        {
+            double factor = Math.Min((double)ancho / img.Width, (double)alto / img.Height);
+            int nuevoAncho = Math.Max(1, (int)Math.Round(img.Width * factor, MidpointRounding.AwayFromZero));
+            int nuevoAlto = Math.Max(1, (int)Math.Round(img.Height * factor, MidpointRounding.AwayFromZero));
+            Bitmap bmp = new Bitmap(nuevoAncho, nuevoAlto, PixelFormat.Format32bppArgb);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+                g.DrawImage(img, new Rectangle(0, 0, nuevoAncho, nuevoAlto));
+            }
+            return bmp;
         }
 
         /// <summary>

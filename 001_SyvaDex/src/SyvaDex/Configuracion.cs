@@ -12,7 +12,7 @@ namespace SyvaDex
 	/// <summary>
 	/// Clase que gestiona la configuración de la aplicación.
 	/// </summary>
-	internal static class Configuracion
+	public static class Configuracion
 	{
 		/// <summary>
 		/// Cadena de conexión con la BBDD.

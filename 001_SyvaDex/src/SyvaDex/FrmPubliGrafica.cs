@@ -500,7 +500,7 @@ namespace SyvaDex
             comunicador = new Comunicador(this.numeroReintentos, PC_Chino);
             // RegistrosEnviadosChange is a static event of Comunicador, while
             // EnvioFicherosFinalizado belongs to this instance.
-            Comunicador.RegistrosEnviadosChange += new Comunicador.RegistrosEnviadosChangeEventHandler(this.Comunicador_RegistrosEnviadosChange);
+            Comunicador.RegistrosEnviadosChange += new Comunicador.RegistrosEnviadosChangeEventHandler(Comunicador_RegistrosEnviadosChange);
             comunicador.EnvioFicherosFinalizado += new Comunicador.EnvioFicherosFinalizadoEventHandler(this.comunicador_EnvioFicherosFinalizado);
         }
 
@@ -1645,7 +1645,7 @@ namespace SyvaDex
 
             //Comunicaciones
             comunicador = new Comunicador(this.numeroReintentos, PC_Chino);
-            Comunicador.RegistrosEnviadosChange += new Comunicador.RegistrosEnviadosChangeEventHandler(this.Comunicador_RegistrosEnviadosChange);
+            Comunicador.RegistrosEnviadosChange += new Comunicador.RegistrosEnviadosChangeEventHandler(Comunicador_RegistrosEnviadosChange);
             comunicador.EnvioFicherosFinalizado += new Comunicador.EnvioFicherosFinalizadoEventHandler(this.comunicador_EnvioFicherosFinalizado);
         }
 
@@ -1902,11 +1902,11 @@ namespace SyvaDex
                         // above 1, so one of these two always applies.
                         if (balanzaTradicional >= 20)
                         {
-                            balanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H;
+                            balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H;
                         }
                         else if (balanzaTradicional >= 1)
                         {
-                            balanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_L;
+                            balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_L;
                         }
                         balanzas.Add(balanza);
                     }

@@ -305,7 +305,7 @@ namespace RGI
                                     // The marking runs for every client except the one named in
                                     // this condition, and for that client only when tipoFichero is
                                     // XML.
-                                    if (FrmMain.CLIENTE_ACTUAL != Globales.Cliente.ZALRENO || (FrmMain.CLIENTE_ACTUAL == Globales.Cliente.ZALRENO && tipoFichero == FileConfig.TypeDataFile.XML))
+                                    if (FrmMain.CLIENTE_ACTUAL != Globales.Cliente.ZALRENO || (FrmMain.CLIENTE_ACTUAL == Globales.Cliente.ZALRENO && form.dtInsertImport.Rows.Count > 0 && ((FileConfig)form.dtInsertImport.Rows[0]["LstInsert"]).typeFile == FileConfig.TypeDataFile.XML))
                                     {
                                         string queryBorrado = string.Empty;
 

@@ -241,9 +241,9 @@ namespace Mantenimientos.BaseDatos
                 #region Actualizar BD
 
                 bool nuevaBD = false;
-                // The nuevaBD flag and a resource manager over the Traducciones type are handed to
+                // The nuevaBD flag and the translations resource manager are handed to
                 // the upgrade call.
-                System.Resources.ResourceManager rm = new System.Resources.ResourceManager(typeof(GarbeLor.Idiomas.Traducciones));
+                System.Resources.ResourceManager rm = GarbeLor.AccesoMensajes.GetResource();
 
                 // Credentials from FuncionesGenerales are written into the global settings before
                 // those settings are turned into the connection string passed to the upgrade.
@@ -255,10 +255,10 @@ namespace Mantenimientos.BaseDatos
                 // dat_configuracion_dfs.
                 switch (result)
                 {
-                    case Upgrade.RESULT.ResultOk:
+                    case Upgrade.RESULT.CORRECT:
                         Application.Exit();
                         break;
-                    case Upgrade.RESULT.ResultUpdating:
+                    case Upgrade.RESULT.UPGRADING:
                         // Ya hay otra maquina actualizando la base de datos. La aplicación cierra.
                         GarbeLor.CustomMessageBox.Show(GarbeLor.AccesoMensajes.ObtenerTraduccion("Actualizando"), GarbeLor.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Application.Exit();

@@ -27,6 +27,7 @@ using static Mantenimientos.Design.FrmAsociacionSecciones;
 using static Mantenimientos.Design.FrmAsociacionGruposVendedores;
 using GruposVendedores = Mantenimientos.Design.FrmAsociacionGruposVendedores.GruposVendedores;
 using Mantenimientos.PropertiesFiles.Types;
+using FuncionesComunes = SolmeZo.FuncionesComunes;
 
 namespace Mantenimientos.Controls
 {
@@ -1713,7 +1714,7 @@ namespace Mantenimientos.Controls
                     SELECT ot.IdOfertaTemporal, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + @"'
                     FROM dat_ofertas_temporales ot INNER JOIN dat_balanza b ON ot.IdEmpresa = b.IdEmpresa 
                     WHERE b.IdEmpresa = " + Globales.IdEmpresa + " and b.IdTienda = " + idTienda + @" and 
-                        b.IdBalanza = " + idBalanza + " AND b.BalanzaTradicional != " + Convert.ToInt32(Balanza.TIPO_BALANZA.L_8xx) +
+                        b.IdBalanza = " + idBalanza + " AND b.BalanzaTradicional != " + Convert.ToInt32(Balanza.TIPO_BALANZA.SERIE_L) +
                         " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado);";
 
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, consulta);

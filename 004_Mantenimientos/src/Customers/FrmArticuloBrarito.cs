@@ -514,7 +514,7 @@ namespace Mantenimientos.Customers
             {
                 // ComprobarTeclaDirecta receives the row at filaActualPantalla together with the
                 // whole table.
-                if (ComprobarTeclaDirecta(dsPantalla.Tables[tablaPantalla].Rows[filaActualPantalla], dsPantalla.Tables[tablaPantalla]))
+                if (frmDetalle.ComprobarTeclaDirecta(dsPantalla.Tables[tablaPantalla].Rows[filaActualPantalla], dsPantalla.Tables[tablaPantalla]))
                 {
                     error.SetError(txtTeclaDirecta, AccesoMensajes.ObtenerTraduccion("dat_articulo_TeclaDirecta") + " " + TeclaDirecta + " " + AccesoMensajes.ObtenerTraduccion("_repetida"));
                     return;

@@ -23,7 +23,6 @@ using DevExpress.XtraEditors;
 using System.Drawing.Printing;
 using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraPrinting;
-using DevExpress.Printing;
 using DevExpress.XtraPrinting.Preview;
 using System.Drawing;
 using DevExpress.XtraGrid.Views.Base;

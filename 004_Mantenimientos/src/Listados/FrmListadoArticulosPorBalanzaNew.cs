@@ -20,7 +20,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraCharts;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors.ViewInfo;
-using DevExpress.XtraEditors.Drawing;
 
 namespace Mantenimientos.Listados
 {

@@ -20,7 +20,6 @@ using DevExpress.XtraPrinting;
 using SolmeZo;
 using System.IO;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Base;

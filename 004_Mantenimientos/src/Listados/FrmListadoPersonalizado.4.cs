@@ -22,7 +22,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;
@@ -554,7 +553,7 @@ namespace Mantenimientos.Listados
 			if (this.cboAgrupar.EditValue != null)
 			{
                 ConfiguracionListado item = this.cboAgrupar.SelectedItem as ConfiguracionListado;
-				if (item.Configuracion != ConfiguracionListado.ListadoPredeterminado.Personalizado)
+				if (item.Configuracion != ConfiguracionListado.CONFIGURACIONES.PERSONALIZADO)
 				{
 					// Si es un informe personalizado y han modificado el diseño preguntar si guardo el anterior
 					if (this.listadoPersonalizado)

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraCharts;
+using DevExpress.XtraCharts.Printing;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using GarbeLor;

@@ -384,6 +384,15 @@ namespace Mantenimientos.Logos
 		/// skipped. Both header handlers compare this count with DataRowCount to tell whether every
 		/// row is checked.
 		/// </summary>
+		/// <summary>
+		/// Casilla centrada en el rectángulo de la cabecera, marcada cuando checkState es 1.
+		/// </summary>
+		private void DrawCheckBox(Graphics g, Rectangle r, DevExpress.XtraEditors.Repository.RepositoryItem edit, int checkState)
+		{
+			Rectangle casilla = new Rectangle(r.X + (r.Width - 13) / 2, r.Y + (r.Height - 13) / 2, 13, 13);
+			ControlPaint.DrawCheckBox(g, casilla, checkState == 1 ? ButtonState.Checked : ButtonState.Normal);
+		}
+
 		int GetNumeroRowsSeleccionado(GridView view, string fieldName) 
 		{
 			int cnt = 0;
@@ -528,7 +537,7 @@ namespace Mantenimientos.Logos
 		/// </summary>
 		private void bCancelar_Click(object sender, System.EventArgs e)
 		{
-			Form parent = this.MdiParent;
+			System.Windows.Forms.Form parent = this.MdiParent;
 			if (parent != null)
 			{
 				((frmPrincipal)parent).BorrarElementoComboNavegador(this.Tag.ToString());
@@ -822,19 +831,19 @@ namespace Mantenimientos.Logos
                                 // The thresholds are tested from the highest down, so a value maps
                                 // to the largest TIPO_BALANZA it reaches. A value below all three
                                 // leaves TipoBalanza as the Balanza constructor set it.
-                                if (tipoBalanza >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.jungla)
-                                    datosBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.jungla;
-                                else if (tipoBalanza >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.mediaGamaDialogo1)
-                                    datosBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.mediaGamaDialogo1;
-                                else if (tipoBalanza >= (int)ComunicacionesL.Balanza.TIPO_BALANZA.gamaAlta)
-                                    datosBalanza.TipoBalanza = ComunicacionesL.Balanza.TIPO_BALANZA.gamaAlta;
+                                if (tipoBalanza >= (int)ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.D900)
+                                    datosBalanza.TipoBalanza = ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.D900;
+                                else if (tipoBalanza >= (int)ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H)
+                                    datosBalanza.TipoBalanza = ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H;
+                                else if (tipoBalanza >= (int)ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_L)
+                                    datosBalanza.TipoBalanza = ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_L;
 
 								//	El tipo de display.
 								int tipoDisplay = 0;
                                 int.TryParse(Convert.ToString(datosDrvBalanza["TipoDisplay"]), out tipoDisplay);
 								// The parsed number is cast directly to TIPO_DISPLAY; a value that
 								// does not parse gives 0.
-								datosBalanza.TipoDisplay = (ComunicacionesL.Balanza.TIPO_DISPLAY) tipoDisplay;
+								datosBalanza.TipoDisplay = (ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_DISPLAY) tipoDisplay;
 
 								//	Añadir la balanza.
 								arrBalanzas.Add(datosBalanza);
@@ -858,7 +867,7 @@ namespace Mantenimientos.Logos
 
 						//	Realizar la comunicación.
 						FrmComunicaciones frmCom = new FrmComunicaciones(arrBalanzas,
-							ComunicacionesBalPC.Comunicador.Tablas.LogosToScale, datos, Globales.bGenerarFicheroTxOffline);
+							ComunicacionesBalPC.Comunicador.Tablas.Logos, datos, Globales.bGenerarFicheroTxOffline);
 						// The dialog runs modally with the scales, the LogosToScale table id, the
 						// selected rows and the offline-file flag from Globales, and it is
 						// disposed once it closes. The wait cursor covers only this step.

@@ -892,7 +892,7 @@ namespace Mantenimientos.Logos
 						| System.Windows.Forms.AnchorStyles.Right));
 			this.gbSeleccionImagen.BackgroundColor = System.Drawing.Color.LightGray;
 			this.gbSeleccionImagen.BackgroundGradientColor = System.Drawing.Color.White;
-			this.gbSeleccionImagen.BackgroundGradientMode = GarbeLor.OtherControls.Grouper.GroupBoxGradientMode.DiagonalForward;
+			this.gbSeleccionImagen.BackgroundGradientMode = GarbeLor.OtherControls.Grouper.GroupBoxGradientMode.ForwardDiagonal;
 			this.gbSeleccionImagen.BorderColor = System.Drawing.Color.White;
 			this.gbSeleccionImagen.BorderThickness = 1F;
 			this.gbSeleccionImagen.Controls.Add(this.btnCargar);

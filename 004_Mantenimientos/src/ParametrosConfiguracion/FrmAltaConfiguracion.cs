@@ -15,6 +15,7 @@ namespace Mantenimientos.ParametrosConfiguracion
     using System.Data;
     using System.Data.Common;
     using System.Windows.Forms;
+using FuncionesComunes = SolmeZo.FuncionesComunes;
     
     public partial class FrmAltaConfiguracion : GarbeLor.OtherControls.Form
     {
@@ -80,7 +81,7 @@ namespace Mantenimientos.ParametrosConfiguracion
                 CargarModelosBalanza(cboModeloBalanza);                
                 // Converting the enum member to int gives its underlying number, which is compared
                 // with the IdModeloBalanza column.
-                cboModeloBalanza.SelectedValue = Convert.ToInt32(Balanza.TIPO_BALANZA.H);
+                cboModeloBalanza.SelectedValue = Convert.ToInt32(Balanza.TIPO_BALANZA.SERIE_H);
                 txtIdConfiguracion.Text = Convert.ToString(ObtenerNuevoIdConfiguracion());
             }
             catch (Exception e) { throw e; }
@@ -231,7 +232,7 @@ namespace Mantenimientos.ParametrosConfiguracion
                     Int32.TryParse(Convert.ToString(cboModeloBalanza.SelectedValue), out iBalanza);
                     switch (iBalanza)
                     {                        
-                        case (int)Balanza.TIPO_BALANZA.L:
+                        case (int)Balanza.TIPO_BALANZA.SERIE_L:
                             // The editor receives the id, name and model value as strings. The
                             // handler waits at ShowDialog until the editor closes, then disposes
                             // it.
@@ -240,13 +241,13 @@ namespace Mantenimientos.ParametrosConfiguracion
                             frmL.ShowDialog();
                             frmL.Dispose();
                             break;
-                        case (int)Balanza.TIPO_BALANZA.H:
+                        case (int)Balanza.TIPO_BALANZA.SERIE_H:
                             FrmConfiguracionParametrosH frmH = new FrmConfiguracionParametrosH(sOperacion, ds, da, sTabla, vista, txtIdConfiguracion.Text, txtNombreConfiguracion.Text, Convert.ToString(cboModeloBalanza.SelectedValue));
                             this.Close();
                             frmH.ShowDialog();
                             frmH.Dispose();
                             break;
-                        case (int)Balanza.TIPO_BALANZA.D900PesoPrecioDosIntervalos:
+                        case (int)Balanza.TIPO_BALANZA.D900:
                             FrmConfiguracionParametrosD900 frmD900 = new FrmConfiguracionParametrosD900(sOperacion, ds, da, sTabla, vista, txtIdConfiguracion.Text, txtNombreConfiguracion.Text, Convert.ToString(cboModeloBalanza.SelectedValue));
                             this.Close();
                             frmD900.ShowDialog();

@@ -13,7 +13,6 @@ using GarbeLor;
 using System.Windows.Forms;
 using SolmeZo;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
 
 namespace Mantenimientos.ParametrosConfiguracion
 {

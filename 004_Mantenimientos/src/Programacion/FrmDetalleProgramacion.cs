@@ -35,6 +35,7 @@ namespace Mantenimientos.Programacion {
 	using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 	using DevExpress.XtraGrid.Columns;
 	using System.Threading;
+using FuncionesComunes = SolmeZo.FuncionesComunes;
 
 	/// <summary>
 	/// Descripción breve de FrmDetalleProgramacion.
@@ -1088,31 +1089,31 @@ namespace Mantenimientos.Programacion {
 
 				// Both repetition enums are compared after conversion to Int16. Where each has a
 				// member for the same period, either value gives the same label.
-				if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.UNDIA) || cadaCuanto == Convert.ToInt16(Programacion.REPETICIONLISTADOS.UNDIA)) {
+				if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.DIARIA) || cadaCuanto == Convert.ToInt16(Programacion.REPETICIONLISTADOS.DIARIA)) {
 					e.DisplayText = AccesoMensajes.ObtenerTraduccion("Diaria");
 				}
-				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.TODOSDIASLAB)) {
+				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.LUNES_SABADO)) {
 					e.DisplayText = AccesoMensajes.ObtenerTraduccion("LunesSabado");
 				}
-				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.LUNESAVIERNES)) {
+				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.LUNES_VIERNES)) {
 					e.DisplayText = AccesoMensajes.ObtenerTraduccion("LunesViernes");
 				}
-				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.UNAVEZMES) || cadaCuanto == Convert.ToInt16(Programacion.REPETICIONLISTADOS.UNAVEZMES)) {
+				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.MENSUAL) || cadaCuanto == Convert.ToInt16(Programacion.REPETICIONLISTADOS.MENSUAL)) {
 					e.DisplayText = AccesoMensajes.ObtenerTraduccion("Mensual");
 				}
-				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.UNASEMANA) || cadaCuanto == Convert.ToInt16(Programacion.REPETICIONLISTADOS.UNASEMANA)) {
+				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.SEMANAL) || cadaCuanto == Convert.ToInt16(Programacion.REPETICIONLISTADOS.SEMANAL)) {
 					e.DisplayText = AccesoMensajes.ObtenerTraduccion("Semanal");
 				}
-				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.NOREPETIR)) {
+				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.UNICA)) {
 					e.DisplayText = AccesoMensajes.ObtenerTraduccion("NoRepetir");
 				}
 				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICION.ESPECIFICA) || cadaCuanto == Convert.ToInt16(Programacion.REPETICIONLISTADOS.ESPECIFICA)) {
 					e.DisplayText = AccesoMensajes.ObtenerTraduccion("Especifica");
 				}
-				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICIONLISTADOS.TRIMESTRAL)) {
+				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICIONLISTADOS.MESES3)) {
 					e.DisplayText = AccesoMensajes.ObtenerTraduccion("trimestral");
 				}
-				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICIONLISTADOS.SEMESTRAL)) {
+				else if (cadaCuanto == Convert.ToInt16(Programacion.REPETICIONLISTADOS.MESES6)) {
 					e.DisplayText = AccesoMensajes.ObtenerTraduccion("semestral");
 				}
 			}
@@ -1515,10 +1516,10 @@ namespace Mantenimientos.Programacion {
                         // first type below and 1–19 TRADICIONAL. 0 or an unparseable value keeps
                         // the type a new Balanza starts with.
                         if (balanzaTradicional >= 20) {
-                            balanza.TipoBalanza = Balanza.TIPO_BALANZA.REXTOR;
+                            balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H;
                         }
 						else if (balanzaTradicional >= 1) {
-							balanza.TipoBalanza = Balanza.TIPO_BALANZA.TRADICIONAL;
+							balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_L;
 						}
 						balanzas.Add(balanza);
 					}

@@ -1066,8 +1066,8 @@ namespace Mantenimientos.Programacion
                         break;
                     case (Int16)SchedulerComs.Programacion.REPETICIONBACKUP.SEMANAL:
                     case (Int16)SchedulerComs.Programacion.REPETICIONBACKUP.MENSUAL:
-                    case (Int16)SchedulerComs.Programacion.REPETICIONBACKUP.PULSARBOTON:
-                    case (Int16)SchedulerComs.Programacion.REPETICIONBACKUP.FIN:
+                    case (Int16)SchedulerComs.Programacion.REPETICIONBACKUP.MESES3:
+                    case (Int16)SchedulerComs.Programacion.REPETICIONBACKUP.MESES6:
                         pnlCheckSemana.Visible = false;
                         pnlComboSemana.Visible = true;
                         lblFecha.Visible = false;
@@ -1307,22 +1307,22 @@ namespace Mantenimientos.Programacion
 			switch(accion)
 			{
 				case "FrmListadoDetalleTickets":
-					idAccion = Convert.ToInt16(SchedulerComs.Accion.ACCIONESLISTADOS.LISTADODETALLESTICKETS);
+					idAccion = Convert.ToInt16(SchedulerComs.Accion.ACCIONESLISTADOS.FRMLISTADODETALLETICKETS);
 					break;
 				case "FrmListadoFormasPago":
-					idAccion = Convert.ToInt16(SchedulerComs.Accion.ACCIONESLISTADOS.LISTADOFORMASPAGO);
+					idAccion = Convert.ToInt16(SchedulerComs.Accion.ACCIONESLISTADOS.FRMLISTADOFORMASPAGO);
 					break;
 				case "FrmListadoArticulosPorBalanza":
-					idAccion =Convert.ToInt16(SchedulerComs.Accion.ACCIONESLISTADOS.LISTADOARTICULOSPORBALANZA);
+					idAccion =Convert.ToInt16(SchedulerComs.Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZA);
 					break;
 				case "FrmVentasPorArticulo":
-					idAccion = Convert.ToInt16(SchedulerComs.Accion.ACCIONESLISTADOS.VENTASPORARTICULO);
+					idAccion = Convert.ToInt16(SchedulerComs.Accion.ACCIONESLISTADOS.FRMVENTASPORARTICULO);
 					break;
 				case "FrmVentasPorVendedor":
-					idAccion = Convert.ToInt16(SchedulerComs.Accion.ACCIONESLISTADOS.VENTASPORVENDEDOR);
+					idAccion = Convert.ToInt16(SchedulerComs.Accion.ACCIONESLISTADOS.FRMVENTASPORVENDEDOR);
 					break;
 				case "FrmListadoArticulosTalretia":
-					idAccion = Convert.ToInt16(SchedulerComs.Accion.ACCIONESLISTADOS.LISTADOARTICULOSBASCULA);
+					idAccion = Convert.ToInt16(SchedulerComs.Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZABAARIA);
 					break;
 			}
 			return idAccion;
@@ -1446,8 +1446,8 @@ namespace Mantenimientos.Programacion
                         break;
                     case (Int16)SchedulerComs.Programacion.REPETICIONBACKUP.SEMANAL:
                     case (Int16)SchedulerComs.Programacion.REPETICIONBACKUP.MENSUAL:
-                    case (Int16)SchedulerComs.Programacion.REPETICIONBACKUP.PULSARBOTON:
-                    case (Int16)SchedulerComs.Programacion.REPETICIONBACKUP.FIN:
+                    case (Int16)SchedulerComs.Programacion.REPETICIONBACKUP.MESES3:
+                    case (Int16)SchedulerComs.Programacion.REPETICIONBACKUP.MESES6:
                         // If today is Wednesday and Friday is selected at 08:30, the result is
                         // this Friday at 08:30. Seconds are always zero.
                         DateTime weekday = ObtenerDia(CalculaDiaSemana());

@@ -141,11 +141,11 @@ namespace Mantenimientos.Programacion
             DataRow drRepeticion = dtRepeticiones.NewRow();
             // The enum values are converted to numbers and stored in an Int32 column, so
             // SelectedValue comes back as an Int32 and not as the enum.
-            drRepeticion["IdRepeticion"] = Convert.ToInt16(SchedulerComs.Programacion.REPETICION.NO_REPETIR);
+            drRepeticion["IdRepeticion"] = Convert.ToInt16(SchedulerComs.Programacion.REPETICION.UNICA);
             drRepeticion["Descripcion"] = AccesoMensajes.ObtenerTraduccion("NoRepetir");
             dtRepeticiones.Rows.Add(drRepeticion);
             drRepeticion = dtRepeticiones.NewRow();
-            drRepeticion["IdRepeticion"] = Convert.ToInt16(SchedulerComs.Programacion.REPETICION.TIEMPO);
+            drRepeticion["IdRepeticion"] = Convert.ToInt16(SchedulerComs.Programacion.REPETICION.ESPECIFICA);
             drRepeticion["Descripcion"] = AccesoMensajes.ObtenerTraduccion("Especifica");
 			dtRepeticiones.Rows.Add(drRepeticion);
             drRepeticion = dtRepeticiones.NewRow();
@@ -153,11 +153,11 @@ namespace Mantenimientos.Programacion
             drRepeticion["Descripcion"] = AccesoMensajes.ObtenerTraduccion("Diaria");
             dtRepeticiones.Rows.Add(drRepeticion);
             drRepeticion = dtRepeticiones.NewRow();
-            drRepeticion["IdRepeticion"] = Convert.ToInt16(SchedulerComs.Programacion.REPETICION.LV);
+            drRepeticion["IdRepeticion"] = Convert.ToInt16(SchedulerComs.Programacion.REPETICION.LUNES_VIERNES);
             drRepeticion["Descripcion"] = AccesoMensajes.ObtenerTraduccion("LunesViernes");
             dtRepeticiones.Rows.Add(drRepeticion);
             drRepeticion = dtRepeticiones.NewRow();
-            drRepeticion["IdRepeticion"] = Convert.ToInt16(SchedulerComs.Programacion.REPETICION.LS);
+            drRepeticion["IdRepeticion"] = Convert.ToInt16(SchedulerComs.Programacion.REPETICION.LUNES_SABADO);
             drRepeticion["Descripcion"] = AccesoMensajes.ObtenerTraduccion("LunesSabado");
             dtRepeticiones.Rows.Add(drRepeticion);
             drRepeticion = dtRepeticiones.NewRow();
@@ -286,11 +286,11 @@ namespace Mantenimientos.Programacion
             drAccion["Descripcion"] = "----------";
             dtAcciones.Rows.Add(drAccion);
             drAccion = dtAcciones.NewRow();
-            drAccion["IdAccion"] = Convert.ToInt16(SchedulerComs.Accion.ACCIONES.ENVIO_MODIFICADOS);
+            drAccion["IdAccion"] = Convert.ToInt16(SchedulerComs.Accion.ACCIONES.ENVIO_MODIFICACIONES);
             drAccion["Descripcion"] = AccesoMensajes.ObtenerTraduccion("btnEnvioModificaciones");
             dtAcciones.Rows.Add(drAccion);
             drAccion = dtAcciones.NewRow();
-            drAccion["IdAccion"] = Convert.ToInt16(SchedulerComs.Accion.ACCIONES.FIN_DIA);
+            drAccion["IdAccion"] = Convert.ToInt16(SchedulerComs.Accion.ACCIONES.FIN_DE_DIA);
             drAccion["Descripcion"] = AccesoMensajes.ObtenerTraduccion("comunicaciones_finDia");
             dtAcciones.Rows.Add(drAccion);
             drAccion = dtAcciones.NewRow();
@@ -298,7 +298,7 @@ namespace Mantenimientos.Programacion
             drAccion["Descripcion"] = AccesoMensajes.ObtenerTraduccion("btnInicializacion");
             dtAcciones.Rows.Add(drAccion);
             drAccion = dtAcciones.NewRow();
-            drAccion["IdAccion"] = Convert.ToInt16(SchedulerComs.Accion.ACCIONES.RECOGER_VENTAS);
+            drAccion["IdAccion"] = Convert.ToInt16(SchedulerComs.Accion.ACCIONES.RECOGIDA_VENTAS);
             drAccion["Descripcion"] = AccesoMensajes.ObtenerTraduccion("btnRecogidaVentas");
             dtAcciones.Rows.Add(drAccion);
 

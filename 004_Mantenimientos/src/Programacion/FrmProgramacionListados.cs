@@ -283,7 +283,7 @@ namespace Mantenimientos.Programacion
                 cboListado.SelectedValue = idAccion;
 
                 string filtro = Convert.ToString(dsPantalla.Tables[tablaPantalla].Rows[filaActualPantalla]["Filtro"]);
-                if (idAccion != (int)Accion.ACCIONESLISTADOS.LISTARTICULOSBAALIMENTARIA && !filtro.StartsWith(" AND"))
+                if (idAccion != (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZABAARIA && !filtro.StartsWith(" AND"))
                 {
                     int fin = filtro.IndexOf(')');
                     string fecha = filtro.Substring(1, fin - 1);
@@ -309,7 +309,7 @@ namespace Mantenimientos.Programacion
 
                     dtpFechaFin.Value = new DateTime(year, month, day);
                 }
-                if (idAccion == (int)Accion.ACCIONESLISTADOS.LISTARTICULOSBAALIMENTARIA)
+                if (idAccion == (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZABAARIA)
                 {
                     //Seleccionamos todas las balanzas
                     foreach (TreeNode node in scalesTreeList.Nodes)
@@ -361,7 +361,7 @@ namespace Mantenimientos.Programacion
                     //Obtener los datos de los filtros por cada listado
                     switch (idAccion)
                     {
-                        case (int)Accion.ACCIONESLISTADOS.LISTADODETALLETICKETS:
+                        case (int)Accion.ACCIONESLISTADOS.FRMLISTADODETALLETICKETS:
                             if (filtro.ToUpper().Contains("IdVendedor".ToUpper()))
                             {
                                 foreach (CheckedListBoxItem item in cboFiltroVendedor.Properties.Items)
@@ -390,7 +390,7 @@ namespace Mantenimientos.Programacion
                                 }
                             }
                             break;
-                        case (int)Accion.ACCIONESLISTADOS.LISTFORMASPAGO:
+                        case (int)Accion.ACCIONESLISTADOS.FRMLISTADOFORMASPAGO:
                             if (filtro.ToUpper().Contains("IdFormaPago".ToUpper()))
                             {
                                 foreach (CheckedListBoxItem item in cboFormaPago.Properties.Items)
@@ -424,14 +424,14 @@ namespace Mantenimientos.Programacion
                             }
                             break;
 
-                        case (int)Accion.ACCIONESLISTADOS.LISTARTICULOSPORBALANZA:
+                        case (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZA:
                             if (filtro.ToUpper().Contains("INNER JOIN".ToUpper()))
                             {
                                 cbFiltroSoloGrupos.Checked = true;
                             }
                             break;
 
-                        case (int)Accion.ACCIONESLISTADOS.LISTVENTASPORARTICULO:
+                        case (int)Accion.ACCIONESLISTADOS.FRMVENTASPORARTICULO:
                             if (filtro.ToUpper().Contains("IdSeccion".ToUpper()) || filtro.ToUpper().Contains("IdArticulo".ToUpper()))
                             {
                                 if (filtro.ToUpper().Contains("IdSeccion".ToUpper()))
@@ -487,7 +487,7 @@ namespace Mantenimientos.Programacion
                             }
                             break;
 
-                        case (int)Accion.ACCIONESLISTADOS.LISTVENTASPORVENDEDOR:
+                        case (int)Accion.ACCIONESLISTADOS.FRMVENTASPORVENDEDOR:
                             if (filtro.ToUpper().Contains("IdVendedor".ToUpper()) || filtro.ToUpper().Contains("IdSeccion".ToUpper()))
                             {
                                 if (filtro.ToUpper().Contains("IdVendedor".ToUpper()))
@@ -946,22 +946,22 @@ namespace Mantenimientos.Programacion
                         DataRow drBalanza = scale.Tag as DataRow;
                         switch((int)cboListado.SelectedValue)
                         {
-                            case (int)Accion.ACCIONESLISTADOS.LISTADODETALLETICKETS:
+                            case (int)Accion.ACCIONESLISTADOS.FRMLISTADODETALLETICKETS:
                                 filtro += "(dat_ticket_cabecera.IdTienda = " + drBalanza["IdTienda"] + " and dat_ticket_cabecera.IdBalanzaMaestra = " + drBalanza["IdBalanza"] + ")";
                                 break;
-                            case (int)Accion.ACCIONESLISTADOS.LISTFORMASPAGO:
+                            case (int)Accion.ACCIONESLISTADOS.FRMLISTADOFORMASPAGO:
                                 filtro += "(dat_ticket_forma_pago.IdTienda = " + drBalanza["IdTienda"] + " and dat_ticket_forma_pago.IdBalanzaMaestra = " + drBalanza["IdBalanza"] + ")";
                                 break;
-                            case (int)Accion.ACCIONESLISTADOS.LISTARTICULOSPORBALANZA:
+                            case (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZA:
                                 filtro += "(dat_tienda.IdTienda = " + drBalanza["IdTienda"] + " and dat_balanza.IdBalanza = " + drBalanza["IdBalanza"] + ")";
                                 break;
-                            case (int)Accion.ACCIONESLISTADOS.LISTVENTASPORARTICULO:
+                            case (int)Accion.ACCIONESLISTADOS.FRMVENTASPORARTICULO:
                                 filtro += "(dat_ticket_cabecera.IdTienda = " + drBalanza["IdTienda"] + " and dat_ticket_cabecera.IdBalanzaMaestra = " + drBalanza["IdBalanza"] + ")";
                                 break;
-                            case (int)Accion.ACCIONESLISTADOS.LISTVENTASPORVENDEDOR:
+                            case (int)Accion.ACCIONESLISTADOS.FRMVENTASPORVENDEDOR:
                                 filtro += "(dat_ticket_cabecera.IdTienda = " + drBalanza["IdTienda"] + " and dat_ticket_cabecera.IdBalanzaMaestra = " + drBalanza["IdBalanza"] + ")";
                                 break;
-                            case (int)Accion.ACCIONESLISTADOS.LISTARTICULOSBAALIMENTARIA:
+                            case (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZABAARIA:
                                 filtro = string.Empty;
                                 break;
                             default:
@@ -976,13 +976,13 @@ namespace Mantenimientos.Programacion
 
             switch ((int)cboListado.SelectedValue)
             {
-                case (int)Accion.ACCIONESLISTADOS.LISTADODETALLETICKETS:
+                case (int)Accion.ACCIONESLISTADOS.FRMLISTADODETALLETICKETS:
                     filtro += FrmDetalleListado.ObtenerFiltro("dat_ticket_cabecera.IdVendedor", cboFiltroVendedor);
                     break;
-                case (int)Accion.ACCIONESLISTADOS.LISTFORMASPAGO:
+                case (int)Accion.ACCIONESLISTADOS.FRMLISTADOFORMASPAGO:
                     filtro += FrmDetalleListado.ObtenerFiltro("dat_ticket_forma_pago.IdFormaPago", cboFormaPago);
                     break;
-                case (int)Accion.ACCIONESLISTADOS.LISTARTICULOSPORBALANZA:
+                case (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZA:
                    //Formulario Artículos por balanza
                     string cadenaSelect = " LEFT JOIN";
                     if (cbFiltroSoloGrupos.Checked == true)
@@ -991,16 +991,16 @@ namespace Mantenimientos.Programacion
                     }
                     filtro += cadenaSelect;
                     break;
-                case (int)Accion.ACCIONESLISTADOS.LISTVENTASPORARTICULO:
+                case (int)Accion.ACCIONESLISTADOS.FRMVENTASPORARTICULO:
                     filtro += FrmDetalleListado.ObtenerFiltro("dat_ticket_linea.IdSeccion", cboFiltroSeccionesVentaArticulo);
                     filtro += FrmDetalleListado.ObtenerFiltro("dat_ticket_linea.IdArticulo", cboFiltroArticulos);
                     break;
 
-               case (int)Accion.ACCIONESLISTADOS.LISTVENTASPORVENDEDOR:
+               case (int)Accion.ACCIONESLISTADOS.FRMVENTASPORVENDEDOR:
                     filtro += FrmDetalleListado.ObtenerFiltro("dat_ticket_cabecera.IdVendedor", cboVendedoresVentasVendedor);
                     filtro += FrmDetalleListado.ObtenerFiltro("dat_ticket_linea.IdSeccion", cboSeccionesVendedor);
                     break;
-               case (int)Accion.ACCIONESLISTADOS.LISTARTICULOSBAALIMENTARIA:
+               case (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZABAARIA:
                     filtro = string.Empty;
                     break;
                 default:
@@ -1175,8 +1175,8 @@ namespace Mantenimientos.Programacion
                         break;
                     case (int) Programacion.REPETICIONLISTADOS.SEMANAL:
                     case (int) Programacion.REPETICIONLISTADOS.MENSUAL:
-                    case (int)Programacion.REPETICIONLISTADOS.A_FIN_DE_SEMANA:
-                    case (int)Programacion.REPETICIONLISTADOS.A_FIN_DE_MES:
+                    case (int)Programacion.REPETICIONLISTADOS.MESES3:
+                    case (int)Programacion.REPETICIONLISTADOS.MESES6:
                         pnlCheckSemana.Visible = false;
                         pnlComboSemana.Visible = true;
                         lblFecha.Visible = false;
@@ -1233,8 +1233,8 @@ namespace Mantenimientos.Programacion
                 int idListado = Convert.ToInt16(((DataRowView)(cboListado.SelectedItem)).Row.ItemArray[0]);
                 switch (idListado)
                 {
-                    case (int)Accion.ACCIONESLISTADOS.LISTADODETALLETICKETS:
-                    case (int)Accion.ACCIONESLISTADOS.LISTVENTASPORFAMILIAS:
+                    case (int)Accion.ACCIONESLISTADOS.FRMLISTADODETALLETICKETS:
+                    case (int)Accion.ACCIONESLISTADOS.FRMLISTADOPERSONALIZADO:
                         if (((DataTable)cboFiltroVendedor.Properties.DataSource).Rows.Count <= 0)
                         {
                             gbFiltroDetalleTickets.Visible = false;
@@ -1250,7 +1250,7 @@ namespace Mantenimientos.Programacion
                         gbFiltroVentaVendedor.Visible = false;
                         break;
 
-                    case (int)Accion.ACCIONESLISTADOS.LISTFORMASPAGO:
+                    case (int)Accion.ACCIONESLISTADOS.FRMLISTADOFORMASPAGO:
                         gbFiltroDetalleTickets.Visible = false;
                         gbFiltroFormaPago.Visible = true;
                         gbFiltroArticuloBalanza.Visible = false;
@@ -1258,7 +1258,7 @@ namespace Mantenimientos.Programacion
                         gbFiltroVentaVendedor.Visible = false;
                         break;
 
-                    case (int)Accion.ACCIONESLISTADOS.LISTARTICULOSPORBALANZA:
+                    case (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZA:
                         gbFiltroDetalleTickets.Visible = false;
                         gbFiltroFormaPago.Visible = false;
                         gbFiltroArticuloBalanza.Visible = true;
@@ -1266,7 +1266,7 @@ namespace Mantenimientos.Programacion
                         gbFiltroVentaVendedor.Visible = false;
                         break;
 
-                    case (int)Accion.ACCIONESLISTADOS.LISTVENTASPORARTICULO:
+                    case (int)Accion.ACCIONESLISTADOS.FRMVENTASPORARTICULO:
                         gbFiltroDetalleTickets.Visible = false;
                         gbFiltroFormaPago.Visible = false;
                         gbFiltroArticuloBalanza.Visible = false;
@@ -1286,7 +1286,7 @@ namespace Mantenimientos.Programacion
                         gbFiltroVentaVendedor.Visible = false;
                         break;
 
-                    case (int)Accion.ACCIONESLISTADOS.LISTVENTASPORVENDEDOR:
+                    case (int)Accion.ACCIONESLISTADOS.FRMVENTASPORVENDEDOR:
                         gbFiltroDetalleTickets.Visible = false;
                         gbFiltroFormaPago.Visible = false;
                         gbFiltroArticuloBalanza.Visible = false;
@@ -1320,7 +1320,7 @@ namespace Mantenimientos.Programacion
                         }
 
                         break;
-                    case (int)Accion.ACCIONESLISTADOS.LISTARTICULOSBAALIMENTARIA:
+                    case (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZABAARIA:
                         gbFiltroDetalleTickets.Visible = false;
                         gbFiltroFormaPago.Visible = false;
                         gbFiltroArticuloBalanza.Visible = false;
@@ -1341,17 +1341,17 @@ namespace Mantenimientos.Programacion
                 //procesa el fichero. Para evitar problemas en el nombre ponemos un sufijo único.
                 switch (idListado)
                 {
-                    case (int)Accion.ACCIONESLISTADOS.LISTADODETALLETICKETS:
-                    case (int)Accion.ACCIONESLISTADOS.LISTVENTASPORFAMILIAS:
-                    case (int)Accion.ACCIONESLISTADOS.LISTFORMASPAGO:
-                    case (int)Accion.ACCIONESLISTADOS.LISTARTICULOSPORBALANZA:
-                    case (int)Accion.ACCIONESLISTADOS.LISTVENTASPORARTICULO:
-                    case (int)Accion.ACCIONESLISTADOS.LISTVENTASPORVENDEDOR:
+                    case (int)Accion.ACCIONESLISTADOS.FRMLISTADODETALLETICKETS:
+                    case (int)Accion.ACCIONESLISTADOS.FRMLISTADOPERSONALIZADO:
+                    case (int)Accion.ACCIONESLISTADOS.FRMLISTADOFORMASPAGO:
+                    case (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZA:
+                    case (int)Accion.ACCIONESLISTADOS.FRMVENTASPORARTICULO:
+                    case (int)Accion.ACCIONESLISTADOS.FRMVENTASPORVENDEDOR:
                         lblformatoNombreFichero.Text = "yyyyMMddHHmmss_*.*"; // Cambio nombre fichero.
                         btnExportar.Click -= new EventHandler(btnExportar_Click);
                         btnExportar.Click += new EventHandler(btnExportar_Click);
                         break;
-                    case (int)Accion.ACCIONESLISTADOS.LISTARTICULOSBAALIMENTARIA:
+                    case (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZABAARIA:
                         lblformatoNombreFichero.Text = "yyyyMMdd_Tienda_HHmm_*.*";
                         btnExportar.Click -= new EventHandler(btnExportar_Click);
                         break;
@@ -1579,22 +1579,22 @@ namespace Mantenimientos.Programacion
             switch(accion)
             {
                 case "FrmListadoDetalleTickets":
-                    id = Convert.ToInt16(Accion.ACCIONESLISTADOS.LISTADODETALLETICKETS);
+                    id = Convert.ToInt16(Accion.ACCIONESLISTADOS.FRMLISTADODETALLETICKETS);
                     break;
                 case "FrmListadoFormasPago":
-                    id = Convert.ToInt16(Accion.ACCIONESLISTADOS.LISTFORMASPAGO);
+                    id = Convert.ToInt16(Accion.ACCIONESLISTADOS.FRMLISTADOFORMASPAGO);
                     break;
                 case "FrmListadoArticulosPorBalanza":
-                    id = Convert.ToInt16(Accion.ACCIONESLISTADOS.LISTARTICULOSPORBALANZA);
+                    id = Convert.ToInt16(Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZA);
                     break;
                 case "FrmVentasPorArticulo":
-                    id = Convert.ToInt16(Accion.ACCIONESLISTADOS.LISTVENTASPORARTICULO);
+                    id = Convert.ToInt16(Accion.ACCIONESLISTADOS.FRMVENTASPORARTICULO);
                     break;
                 case "FrmVentasPorVendedor":
-                    id = Convert.ToInt16(Accion.ACCIONESLISTADOS.LISTVENTASPORVENDEDOR);
+                    id = Convert.ToInt16(Accion.ACCIONESLISTADOS.FRMVENTASPORVENDEDOR);
                     break;
                 case "FrmListadoArticulosTalretia":
-                    id = Convert.ToInt16(Accion.ACCIONESLISTADOS.LISTARTICULOSBAALIMENTARIA);
+                    id = Convert.ToInt16(Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZABAARIA);
                     break;
                 default:
                     break;
@@ -1694,8 +1694,8 @@ namespace Mantenimientos.Programacion
                         break;
                     case (int)Programacion.REPETICIONLISTADOS.SEMANAL:
                     case (int)Programacion.REPETICIONLISTADOS.MENSUAL:
-                    case (int)Programacion.REPETICIONLISTADOS.A_FIN_DE_SEMANA:
-                    case (int)Programacion.REPETICIONLISTADOS.A_FIN_DE_MES:
+                    case (int)Programacion.REPETICIONLISTADOS.MESES3:
+                    case (int)Programacion.REPETICIONLISTADOS.MESES6:
                         DateTime d = ObtenerDia(CalculaDiaSemana());
                         fecha = new DateTime(d.Year, d.Month, d.Day, timeEdit.Time.Hour, timeEdit.Time.Minute, 0, 0);
                         break;

@@ -164,6 +164,18 @@ namespace Mantenimientos.TeclasDirectas
             }
         }
 
+        /// <summary>Nombre de la imagen del teclado (se guarda en dat_teclado_tradicional.ImagenTeclado).</summary>
+        public string Ruta
+        {
+            get { return tipo.ToString(); }
+        }
+
+        /// <summary>Márgenes de impresión de la plantilla (los teclados de la lista no llevan margen propio).</summary>
+        public int MargenSuperior { get; set; }
+        public int MargenInferior { get; set; }
+        public int MargenIzquierdo { get; set; }
+        public int MargenDerecho { get; set; }
+
         public bool BmpCargado { get; set; }
 
         public Bitmap Bmp

@@ -75,7 +75,7 @@ namespace LBS.Controls
                     string pathFicheroBackup = this.fondoPantalla.ObtenerPathFicheroBackup();
                     if (!string.IsNullOrEmpty(pathFicheroBackup))
                     {
-                        if (LBS.CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("RestoreFichero") + " " + pathFicheroBackup + ". \r" + LBS.AccesoMensajes.ObtenerTraduccion("QuiereContinuar"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                        if (CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("RestoreFichero") + " " + pathFicheroBackup + ". \r" + LBS.AccesoMensajes.ObtenerTraduccion("QuiereContinuar"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             base.Cursor = Cursors.WaitCursor;
                             FrmComunicaciones comunicaciones = new FrmComunicaciones(FrmComunicaciones.Operacion.RESTORE, this.dtScales, this.dirIpPC, pathFicheroBackup);
@@ -88,13 +88,13 @@ namespace LBS.Controls
                     }
                     else
                     {
-                        LBS.CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoRestore"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoRestore"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
             }
             else
             {
-                LBS.CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoBalanzas"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoBalanzas"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -136,7 +136,7 @@ namespace LBS.Controls
             }
             else
             {
-                LBS.CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoBalanzas"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoBalanzas"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -158,7 +158,7 @@ namespace LBS.Controls
             }
             else
             {
-                LBS.CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoBalanzas"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("NoBalanzas"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -225,7 +225,7 @@ namespace LBS.Controls
             catch (Exception exc)
             {
                 LBS.Log.EscribirError(exc.StackTrace, exc.Message);
-                LBS.CustomMessageBox.Show(exc.Message, LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                CustomMessageBox.Show(exc.Message, LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return LBSBackground;
             }
         }
@@ -286,7 +286,7 @@ namespace LBS.Controls
                 }
                 else
                 {
-                    LBS.CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("DireccionNoValida"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    CustomMessageBox.Show(LBS.AccesoMensajes.ObtenerTraduccion("DireccionNoValida"), LBS.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     result = false;
                     return result;
                 }

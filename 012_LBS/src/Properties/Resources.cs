@@ -53,7 +53,7 @@ namespace LBS.Properties
 
         internal static Bitmap RojoTecla80x40 => (Bitmap)ResourceManager.GetObject("RojoTecla80x40", Culture);
 
-        internal static Bitmap S61BS => (Bitmap)ResourceManager.GetObject("S61BS", Culture);
+        internal static Icon S61BS => (Icon)ResourceManager.GetObject("S61BS", Culture);
 
         internal static Bitmap Tools => (Bitmap)ResourceManager.GetObject("Tools", Culture);
 

@@ -257,6 +257,13 @@ namespace JALNENOR.Properties {
             }
         }
 
+        internal static System.Drawing.Bitmap NORVOVIK_28x28 {
+            get {
+                object obj = ResourceManager.GetObject("NORVOVIK_28x28", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static System.Drawing.Bitmap door {
             get {
                 object obj = ResourceManager.GetObject("door", resourceCulture);

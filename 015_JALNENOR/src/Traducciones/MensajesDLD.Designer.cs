@@ -246,6 +246,18 @@ namespace JALNENOR.Traducciones {
             }
         }
         
+        public static string CodLicencia {
+            get {
+                return ResourceManager.GetString("CodLicencia", resourceCulture);
+            }
+        }
+        
+        public static string CodLicenciaObligatorio {
+            get {
+                return ResourceManager.GetString("CodLicenciaObligatorio", resourceCulture);
+            }
+        }
+        
         public static string Config {
             get {
                 return ResourceManager.GetString("Config", resourceCulture);
@@ -321,6 +333,12 @@ namespace JALNENOR.Traducciones {
         public static string Deshacer {
             get {
                 return ResourceManager.GetString("Deshacer", resourceCulture);
+            }
+        }
+        
+        public static string Dias {
+            get {
+                return ResourceManager.GetString("Dias", resourceCulture);
             }
         }
         
@@ -447,6 +465,12 @@ namespace JALNENOR.Traducciones {
         public static string ErrorIP {
             get {
                 return ResourceManager.GetString("ErrorIP", resourceCulture);
+            }
+        }
+        
+        public static string Estado {
+            get {
+                return ResourceManager.GetString("Estado", resourceCulture);
             }
         }
         
@@ -876,6 +900,12 @@ namespace JALNENOR.Traducciones {
             }
         }
         
+        public static string Modulo {
+            get {
+                return ResourceManager.GetString("Modulo", resourceCulture);
+            }
+        }
+        
         public static string NoLogosProgramables {
             get {
                 return ResourceManager.GetString("NoLogosProgramables", resourceCulture);
@@ -1137,6 +1167,12 @@ namespace JALNENOR.Traducciones {
         public static string Unidad {
             get {
                 return ResourceManager.GetString("Unidad", resourceCulture);
+            }
+        }
+        
+        public static string Usos {
+            get {
+                return ResourceManager.GetString("Usos", resourceCulture);
             }
         }
         

@@ -40,6 +40,22 @@ namespace GeneralIntegration
             }
         }
 
+        /// <summary>
+        /// Decimales de los importes de la empresa: los de precio de sus tiendas (dat_tienda), o
+        /// los de la moneda de la cultura si la empresa no tiene tiendas.
+        /// </summary>
+        public static int NumeroDecimalesImporteEmpresa(int idEmpresa, IDbConnection conexion)
+        {
+            IDbCommand comando = conexion.CreateCommand();
+            comando.CommandText = "SELECT MAX(DecimalesPrecio) FROM dat_tienda WHERE IdEmpresa = @IdEmpresa";
+            IDbDataParameter parametro = comando.CreateParameter();
+            parametro.ParameterName = "@IdEmpresa";
+            parametro.Value = idEmpresa;
+            comando.Parameters.Add(parametro);
+            object valor = comando.ExecuteScalar();
+            return valor == null || valor == DBNull.Value ? NumeroDecimalesImporte : Convert.ToInt32(valor);
+        }
+
         private static int ObtenerDecimalesImporte()
         {
             return Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalDigits;

@@ -13,6 +13,10 @@ namespace GeneralIntegration
     {
         #region Campos
         public const string CAMPO_OPERACION = "Operacion";
+        /// <summary>Separa las líneas de un texto de la balanza; los ficheros lo escriben como "|".</summary>
+        public static char CHAR_SEPARADOR = FuncionesComunes.CHAR_CAMBIO_LINEA;
+        /// <summary>Tipos de artículo de sys_tipo (IdTipo) que llevan peso medio por unidad.</summary>
+        public enum TipoArticulo { PesoMedioFijo = 7, PesoMedioVariable = 8 }
         public const string CAMPO_EANSCANNERPARTE1 = "EANScannerParte1";
         public const string CAMPO_EANSCANNERPARTE2 = "EANScannerParte2";
         public const string CAMPO_IDGRUPOARTICULO = "IdGrupoArticulo"; 

@@ -13,7 +13,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Indexando;
-using ExpandableProperties;
+using static ColorAdvertisingDesigner.Controls.ExpandableProperties;
 
 namespace ColorAdvertisingDesigner.Controls
 {

@@ -671,7 +671,7 @@ namespace ColorAdvertisingDesigner.Controls
             {
                 // Zoom delegates resizing to EscalarImagen with the panel's width and height and
                 // draws the result at the origin.
-                Bitmap imgPalletized = DibalImage.ImagePalletized.EscalarImagen(img, Width, Height);
+                Bitmap imgPalletized = Indexando.ImagePalettized.EscalarImagen(img, Width, Height);
                 gr.DrawImage(imgPalletized, new Point(0, 0));
             }
         }

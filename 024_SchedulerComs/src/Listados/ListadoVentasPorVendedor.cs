@@ -90,7 +90,7 @@ internal class ListadoVentasPorVendedor : Listados
        if (ds.Tables[0].Rows.Count > 0)
        {
            int idTienda = 1;
-           Int32.TryParse(ds.Tables[0].Rows[0]["IdTienda"].ToString(), out idTienda);
+           System.Int32.TryParse(ds.Tables[0].Rows[0]["IdTienda"].ToString(), out idTienda);
            formato = "{0:" + Formato.Estilos.EmpresaFormatoMoneda(idTienda) + "}";
        }
        else

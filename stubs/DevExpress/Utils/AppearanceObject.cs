@@ -18,5 +18,7 @@ namespace DevExpress.Utils
         public LinearGradientMode GradientMode { get; set; }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
+        /// <summary>The string format for drawing text with these options (vertically centred, no wrapping unless set).</summary>
+        public StringFormat GetStringFormat() => new StringFormat { LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter };
     }
 }

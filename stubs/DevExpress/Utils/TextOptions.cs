@@ -7,5 +7,6 @@ namespace DevExpress.Utils
         public VertAlignment VAlignment { get; set; } = VertAlignment.Default;
         public WordWrap WordWrap { get; set; } = WordWrap.Default;
         public Trimming Trimming { get; set; } = Trimming.Default;
+        public HKeyPrefix HotkeyPrefix { get; set; } = HKeyPrefix.Default;
     }
 }

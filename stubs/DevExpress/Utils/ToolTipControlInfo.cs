@@ -7,5 +7,7 @@ namespace DevExpress.Utils
         public ToolTipControlInfo(object objeto, string texto) { Object = objeto; Text = texto; }
         public object Object { get; set; }
         public string Text { get; set; }
+        public ToolTipControlInfo(object objeto, string texto, string titulo) : this(objeto, texto) { Title = titulo; }
+        public string Title { get; set; } = "";
     }
 }

@@ -51,5 +51,10 @@ namespace DevExpress.Utils
             if (disposing) tip.Dispose();
             base.Dispose(disposing);
         }
-    }
+            public int RoundRadius { get; set; } = 7;
+        /// <summary>Hint texts and titles set per control.</summary>
+        public void SetToolTip(System.Windows.Forms.Control control, string texto) { titulos.TryGetValue(control, out string t); tip.SetToolTip(control, string.IsNullOrEmpty(t) ? texto : t + "\n" + texto); }
+        public void SetTitle(System.Windows.Forms.Control control, string titulo) { titulos[control] = titulo; }
+        private readonly System.Collections.Generic.Dictionary<System.Windows.Forms.Control, string> titulos = new System.Collections.Generic.Dictionary<System.Windows.Forms.Control, string>();
+}
 }

@@ -11,5 +11,6 @@ namespace DevExpress.XtraBars
         public bool Down { get; set; }
         public int GroupIndex { get; set; }
         public bool AllowAllUp { get; set; }
-    }
+            public BarItemPaintStyle PaintStyle { get; set; }
+}
 }

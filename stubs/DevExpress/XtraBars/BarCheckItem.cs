@@ -7,10 +7,13 @@ namespace DevExpress.XtraBars
         public bool Checked
         {
             get => marcado;
-            set { if (marcado == value) return; marcado = value; OnCambio(); CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null)); }
+            set { if (marcado == value) return; marcado = value; OnCambio(); CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null)); DownChanged?.Invoke(this, new ItemClickEventArgs(this, null)); }
         }
         public int GroupIndex { get; set; }
         public event ItemClickEventHandler CheckedChanged;
+        /// <summary>Raised with CheckedChanged: a check item is down while checked.</summary>
+        public event ItemClickEventHandler DownChanged;
+        public bool Down { get => Checked; set => Checked = value; }
 
         public override void PerformClick()
         {

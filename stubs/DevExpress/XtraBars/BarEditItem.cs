@@ -15,5 +15,10 @@ namespace DevExpress.XtraBars
             set { if (Equals(valor, value)) return; valor = value; OnCambio(); EditValueChanged?.Invoke(this, EventArgs.Empty); }
         }
         public event EventHandler EditValueChanged;
-    }
+        /// <summary>Shows the editor's current settings (the ribbon redraws the item).</summary>
+        public void Refresh() => OnCambio();
+            public DevExpress.Utils.HorzAlignment CaptionAlignment { get; set; }
+        public BarItemLinkAlignment Alignment { get; set; }
+        public bool VisibleWhenVertical { get; set; }
+}
 }

@@ -15,6 +15,7 @@ namespace DevExpress.XtraBars
             Cambio?.Invoke(this, EventArgs.Empty);
             return link;
         }
+        public BarItemLink Add(BarItem item, bool beginGroup, string keyTip, string dropDownKeyTip, bool userDefine) => Add(item, beginGroup);
         public void AddRange(BarItem[] items) { foreach (var i in items) Add(i); }
         public void Remove(BarItem item) { RemoveAll(l => l.Item == item); Cambio?.Invoke(this, EventArgs.Empty); }
     }

@@ -5,7 +5,7 @@ namespace DevExpress.XtraBars
 {
     public class BarListItem : BarItem
     {
-        public List<object> Strings { get; } = new List<object>();
+        public BarListItemStrings Strings { get; } = new BarListItemStrings();
         public bool ShowChecks { get; set; }
         public int ItemIndex { get => indice; set { indice = value; OnCambio(); } }
         private int indice = -1;

@@ -3,5 +3,7 @@ namespace DevExpress.XtraBars
 {
     public class BarStaticItem : BarItem
     {
-    }
+            public System.Drawing.StringAlignment TextAlignment { get; set; }
+        public BarStaticItemSize AutoSize { get; set; } = BarStaticItemSize.Content;
+}
 }

@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraBars
 {
-    public class PopupControlContainer : Panel
+    public class PopupControlContainer : Panel, System.ComponentModel.ISupportInitialize
     {
         public PopupControlContainer() { Visible = false; }
         public PopupControlContainer(IContainer container) : this() { }
@@ -15,8 +15,12 @@ namespace DevExpress.XtraBars
         public BarManager Manager { get; set; }
         public new BorderStyles BorderStyle { get; set; }
         public bool ShowCloseButton { get; set; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
         public bool ShowSizeGrip { get; set; }
         public void ShowPopup(Point p) { Location = p; Visible = true; BringToFront(); }
         public void HidePopup() => Visible = false;
-    }
+            public void BeginInit() { }
+        public void EndInit() { }
+}
 }

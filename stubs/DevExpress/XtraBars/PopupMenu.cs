@@ -6,7 +6,7 @@ using DevExpress.XtraBars.Ribbon;
 
 namespace DevExpress.XtraBars
 {
-    public class PopupMenu : Component
+    public class PopupMenu : Component, System.ComponentModel.ISupportInitialize
     {
         public PopupMenu() { LinksPersistInfo = new LinksInfo(ItemLinks); }
         public PopupMenu(IContainer container) : this() { container?.Add(this); }
@@ -34,5 +34,7 @@ namespace DevExpress.XtraBars
 
         public void ShowPopup(Point p) => CrearMenu().Show(p);
         public void HidePopup() { }
-    }
+            public void BeginInit() { }
+        public void EndInit() { }
+}
 }

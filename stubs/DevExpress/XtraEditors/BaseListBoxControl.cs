@@ -40,7 +40,8 @@ namespace DevExpress.XtraEditors
             DrawItem(this, args);
             if (!args.Handled) { e.DrawBackground(); TextRenderer.DrawText(e.Graphics, GetItemText(e.Index), Font, e.Bounds, ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter); }
         }
-    }
+            public int ItemCount => base.Items.Count;
+}
 
-    public enum HighlightStyle { Default, Standard, Skinned }
+    public enum HighlightStyle { Default, Standard, Skinned, ThinRect }
 }

@@ -7,5 +7,6 @@ namespace DevExpress.XtraEditors
     {
         public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
         protected override RepositoryItem CrearPropiedades() => new RepositoryItemButtonEdit();
-    }
+            public event DevExpress.XtraEditors.Controls.ButtonPressedEventHandler ButtonClick { add => Properties.ButtonClick += value; remove => Properties.ButtonClick -= value; }
+}
 }

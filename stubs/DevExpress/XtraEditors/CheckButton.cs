@@ -34,5 +34,7 @@ namespace DevExpress.XtraEditors
             if (GroupIndex == -1 || !Checked || AllowAllUp) Checked = !Checked;
             base.OnClick(e);
         }
-    }
+            public bool AllowAllUnchecked { get => AllowAllUp; set => AllowAllUp = value; }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+}
 }

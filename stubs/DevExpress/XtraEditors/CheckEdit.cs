@@ -54,5 +54,6 @@ namespace DevExpress.XtraEditors
             try { caja.Checked = Properties.EsMarcado(EditValue); caja.Text = Properties.Caption; caja.Enabled = !Properties.ReadOnly; }
             finally { mostrando = false; }
         }
-    }
+            public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+}
 }

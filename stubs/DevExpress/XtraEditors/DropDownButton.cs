@@ -8,11 +8,21 @@ namespace DevExpress.XtraEditors
     {
         public object DropDownControl { get; set; }
         public bool ActAsDropDown { get; set; }
+        public event EventHandler ArrowButtonClick;
+
+        /// <summary>A click on the right edge (the arrow) raises ArrowButtonClick and opens the menu; elsewhere it is a plain click.</summary>
+        protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e)
+        {
+            if (!ActAsDropDown && e.X >= Width - 16) { ArrowButtonClick?.Invoke(this, EventArgs.Empty); AbrirMenu(); return; }
+            base.OnMouseUp(e);
+        }
+
+        private void AbrirMenu() { if (DropDownControl is DevExpress.XtraBars.PopupMenu menu) menu.ShowPopup(PointToScreen(new Point(0, Height))); }
 
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
-            if (DropDownControl is DevExpress.XtraBars.PopupMenu menu) menu.ShowPopup(PointToScreen(new Point(0, Height)));
+            if (ActAsDropDown) AbrirMenu();
         }
     }
 }

@@ -11,5 +11,6 @@ namespace DevExpress.XtraEditors
         public bool ShowCaption { get; set; } = true;
         public void BeginInit() { }
         public void EndInit() { }
-    }
+            public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+}
 }

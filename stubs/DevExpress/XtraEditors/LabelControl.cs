@@ -21,7 +21,4 @@ namespace DevExpress.XtraEditors
         public Image Image { get => base.Image; set => base.Image = value; }
         public ImageAlignToText ImageAlignToText { get; set; }
     }
-
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
-    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
 }

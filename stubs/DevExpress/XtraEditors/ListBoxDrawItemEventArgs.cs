@@ -14,5 +14,8 @@ namespace DevExpress.XtraEditors
         public object Item { get; }
         public int Index { get; }
         public bool Handled { get; set; }
+        /// <summary>The item's state (selected, focused...).</summary>
+        public System.Windows.Forms.DrawItemState State { get; set; }
+        public DevExpress.Utils.Drawing.GraphicsCache Cache => new DevExpress.Utils.Drawing.GraphicsCache(Graphics);
     }
 }

@@ -9,6 +9,7 @@ namespace DevExpress.XtraEditors
     public class PanelControl : Panel, ISupportInitialize
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
         public new BorderStyles BorderStyle
         {
             get => borde;

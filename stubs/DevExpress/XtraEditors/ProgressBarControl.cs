@@ -27,6 +27,12 @@ namespace DevExpress.XtraEditors
         public void PerformStep() => Position += Properties.Step;
         public void Increment(int valor) => Position += valor;
 
+        public event Controls.CustomDisplayTextEventHandler CustomDisplayText
+        {
+            add => Properties.CustomDisplayText += value;
+            remove => Properties.CustomDisplayText -= value;
+        }
+
         protected override void MostrarValor()
         {
             barra.Minimum = Properties.Minimum; barra.Maximum = Properties.Maximum; barra.Step = Properties.Step;

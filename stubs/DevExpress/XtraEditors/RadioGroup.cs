@@ -23,6 +23,9 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler SelectedIndexChanged;
 
+        /// <summary>The size that shows every item.</summary>
+        public System.Drawing.Size CalcBestSize() => panel.GetPreferredSize(System.Drawing.Size.Empty);
+
         public int SelectedIndex
         {
             get => Properties.Items.FindIndex(i => Equals(i.Value, EditValue));

@@ -24,5 +24,12 @@ namespace DevExpress.XtraEditors
         public BorderStyles ButtonStyle { get; set; }
         public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
         public ImageList ImageList { get => base.ImageList; set => base.ImageList = value; }
-    }
+            public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+        /// <summary>Hint shown over the button (through ToolTipController when one is set).</summary>
+        public string ToolTip { get => textoAyuda; set { textoAyuda = value; ayuda.SetToolTip(this, string.IsNullOrEmpty(ToolTipTitle) ? value : ToolTipTitle + "\n" + value); } }
+        public string ToolTipTitle { get; set; } = "";
+        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+        private string textoAyuda = "";
+        private readonly System.Windows.Forms.ToolTip ayuda = new System.Windows.Forms.ToolTip();
+}
 }

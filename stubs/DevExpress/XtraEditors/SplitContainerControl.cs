@@ -1,29 +1,53 @@
-// Stand-in for DevExpress.XtraEditors.SplitContainerControl (DevExpress is not served): two panels with a splitter, a WinForms SplitContainer.
+// Stand-in for DevExpress.XtraEditors.SplitContainerControl (DevExpress is not served): two group panels with a splitter between them, over a WinForms
+// SplitContainer; Horizontal (the default) puts the panels side by side, SplitterPosition is the first panel's size.
 using System.Windows.Forms;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public class SplitContainerControl : SplitContainer
+    public class SplitContainerControl : Control, System.ComponentModel.ISupportInitialize
     {
-        /// <summary>True (default) puts the panels side by side.</summary>
-        public bool Horizontal { get => Orientation == Orientation.Vertical; set => Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
-        public int SplitterPosition { get => SplitterDistance; set { if (value > 0) SplitterDistance = value; } }
-        public new SplitFixedPanel FixedPanel
-        {
-            get => fijo;
-            set { fijo = value; base.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None; }
-        }
+        private readonly SplitContainer division = new SplitContainer { Dock = DockStyle.Fill };
         private SplitFixedPanel fijo = SplitFixedPanel.Panel1;
-        public bool Collapsed { get => Panel1Collapsed || Panel2Collapsed; set { if (fijo == SplitFixedPanel.Panel2) Panel2Collapsed = value; else Panel1Collapsed = value; } }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public string Text { get => base.Text; set => base.Text = value; }
 
-        public SplitContainerControl() { SplitterWidth = CreateContainerInfo().TamanioSeparador; }
+        public SplitContainerControl()
+        {
+            Controls.Add(division);
+            division.Panel1.Controls.Add(Panel1);
+            division.Panel2.Controls.Add(Panel2);
+            division.SplitterWidth = CreateContainerInfo().TamanioSeparador;
+        }
 
         /// <summary>The layout information of the control; a derived class may give another splitter size.</summary>
         protected virtual DevExpress.XtraEditors.ViewInfo.SplitContainerViewInfo CreateContainerInfo() => new DevExpress.XtraEditors.ViewInfo.SplitContainerViewInfo(this);
-    }
 
-    public enum SplitFixedPanel { None, Panel1, Panel2 }
+        public SplitGroupPanel Panel1 { get; } = new SplitGroupPanel();
+        public SplitGroupPanel Panel2 { get; } = new SplitGroupPanel();
+        public bool Horizontal { get => division.Orientation == Orientation.Vertical; set => division.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
+        public int SplitterPosition { get => division.SplitterDistance; set { if (value > 0) division.SplitterDistance = value; } }
+        public SplitFixedPanel FixedPanel
+        {
+            get => fijo;
+            set { fijo = value; division.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None; }
+        }
+        public bool Collapsed
+        {
+            get => division.Panel1Collapsed || division.Panel2Collapsed;
+            set { if (fijo == SplitFixedPanel.Panel2) division.Panel2Collapsed = value; else division.Panel1Collapsed = value; }
+        }
+        public bool FireScrollEventOnMouseWheel { get; set; }
+        public Locations CaptionLocation { get; set; } = Locations.Top;
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+            public void BeginInit() { }
+        public void EndInit() { }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+        public SplitCollapsePanel CollapsePanel { get; set; } = SplitCollapsePanel.None;
+        /// <summary>Which panels are shown.</summary>
+        public SplitPanelVisibility PanelVisibility
+        {
+            get => division.Panel1Collapsed ? SplitPanelVisibility.Panel2 : division.Panel2Collapsed ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both;
+            set { division.Panel1Collapsed = value == SplitPanelVisibility.Panel2; division.Panel2Collapsed = value == SplitPanelVisibility.Panel1; }
+        }
+        public event System.EventHandler SplitterMoved { add => division.SplitterMoved += (s, e) => value(this, e); remove { } }
+}
 }

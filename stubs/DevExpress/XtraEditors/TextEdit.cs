@@ -36,5 +36,7 @@ namespace DevExpress.XtraEditors
         public int SelectionStart { get => caja.SelectionStart; set => caja.SelectionStart = value; }
         public int SelectionLength { get => caja.SelectionLength; set => caja.SelectionLength = value; }
         public override void SelectAll() => caja.SelectAll();
-    }
+            /// <summary>The inner text box with the editor's mask.</summary>
+        public MaskBoxInfo MaskBox => new MaskBoxInfo(caja, Properties.Mask);
+}
 }

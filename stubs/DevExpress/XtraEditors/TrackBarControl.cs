@@ -5,7 +5,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public class TrackBarControl : BaseEdit
+    public class TrackBarControl : BaseEdit, System.ComponentModel.ISupportInitialize
     {
         protected readonly TrackBar barra = new TrackBar { Dock = DockStyle.Fill };
         private bool mostrando;
@@ -48,5 +48,7 @@ namespace DevExpress.XtraEditors
             }
             finally { mostrando = false; }
         }
-    }
+            public void BeginInit() { }
+        public void EndInit() { }
+}
 }

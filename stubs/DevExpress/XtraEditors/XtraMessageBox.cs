@@ -5,6 +5,7 @@ namespace DevExpress.XtraEditors
 {
     public static class XtraMessageBox
     {
+        public static bool AllowCustomLookAndFeel { get; set; }
         public static DialogResult Show(string text) => MessageBox.Show(text);
         public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
         public static DialogResult Show(IWin32Window owner, string text) => MessageBox.Show(owner, text);

@@ -59,6 +59,9 @@ namespace DevExpress.XtraGrid
 
         private ColumnView Vista => mainView as ColumnView;
 
+        /// <summary>The detail levels of the grid (relation name and the view that shows its rows).</summary>
+        public GridLevelNode LevelTree { get; } = new GridLevelNode();
+
         /// <summary>A DataTable, DataView, DataSet (with DataMember), BindingSource or list.</summary>
         public object DataSource
         {
@@ -224,6 +227,7 @@ namespace DevExpress.XtraGrid
                 chk.LanzarCambiado(vista);
             }
             else if (c.ColumnEdit != null) valor = c.ColumnEdit.ValorDeTexto(Convert.ToString(e.Value));
+            if (!vista.LanzarValidatingEditor(c, ref valor)) return;
             vista.SetRowCellValue(e.RowIndex, c, valor);
         }
 
@@ -256,5 +260,9 @@ namespace DevExpress.XtraGrid
         }
 
         #endregion
-    }
+            public object MenuManager { get; set; }
+        public DevExpress.XtraEditors.ControlNavigator EmbeddedNavigator { get; } = new DevExpress.XtraEditors.ControlNavigator();
+        public event ViewFocusEventHandler FocusedViewChanged;
+        internal void LanzarFocusedViewChanged(Views.Base.BaseView anterior, Views.Base.BaseView vista) => FocusedViewChanged?.Invoke(this, new ViewFocusEventArgs(anterior, vista));
+}
 }

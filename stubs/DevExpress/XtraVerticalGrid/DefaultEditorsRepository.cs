@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraVerticalGrid.DefaultEditorsRepository (DevExpress is not served): the editor used for every property of a type. A combo
-// editor's items become the values the grid offers for that type (shown through the editor's display text).
+// editor's items become the values the grid offers for that type (shown through the editor's display text); other editors leave the type's own
+// converter and editor in place.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
@@ -12,18 +12,25 @@ namespace DevExpress.XtraVerticalGrid
 {
     public class DefaultEditorsRepository
     {
-        private static readonly Dictionary<Type, RepositoryItem> editores = new Dictionary<Type, RepositoryItem>();
+        private static readonly Dictionary<Type, RepositoryItemComboBox> combos = new Dictionary<Type, RepositoryItemComboBox>();
+        private static readonly Dictionary<Type, TypeConverter> originales = new Dictionary<Type, TypeConverter>();
+        private readonly Dictionary<Type, RepositoryItem> editores = new Dictionary<Type, RepositoryItem>();
         private readonly Dictionary<Type, TypeDescriptionProvider> proveedores = new Dictionary<Type, TypeDescriptionProvider>();
         private readonly PropertyGridControl grid;
         internal DefaultEditorsRepository(PropertyGridControl grid) { this.grid = grid; }
 
-        public int Count => proveedores.Count;
+        public int Count => editores.Count;
 
         public void Add(Type tipo, RepositoryItem editor)
         {
             Remove(tipo);
             editores[tipo] = editor;
-            proveedores[tipo] = TypeDescriptor.AddAttributes(tipo, new TypeConverterAttribute(typeof(ConvertidorEditor)));
+            if (editor is RepositoryItemComboBox combo)
+            {
+                originales[tipo] = TypeDescriptor.GetConverter(tipo);
+                combos[tipo] = combo;
+                proveedores[tipo] = TypeDescriptor.AddAttributes(tipo, new TypeConverterAttribute(typeof(ConvertidorEditor)));
+            }
         }
 
         public void Remove(Type tipo)
@@ -31,25 +38,33 @@ namespace DevExpress.XtraVerticalGrid
             if (proveedores.TryGetValue(tipo, out TypeDescriptionProvider p)) TypeDescriptor.RemoveProvider(p, tipo);
             proveedores.Remove(tipo);
             editores.Remove(tipo);
+            combos.Remove(tipo);
         }
 
-        public void Clear() { foreach (Type t in proveedores.Keys.ToList()) Remove(t); }
+        public void Clear() { foreach (Type t in editores.Keys.ToList()) Remove(t); }
 
-        /// <summary>Offers the combo editor's items for a property type and shows them with the editor's display text.</summary>
-        public class ConvertidorEditor : EnumConverter
+        /// <summary>The editor registered for a type, null when none.</summary>
+        public RepositoryItem this[Type tipo] => editores.TryGetValue(tipo, out RepositoryItem r) ? r : null;
+
+        /// <summary>Offers the combo editor's items for a property type and shows them with the editor's display text; the rest goes to the type's own converter.</summary>
+        public class ConvertidorEditor : TypeConverter
         {
             private readonly Type tipo;
-            public ConvertidorEditor(Type tipo) : base(tipo) { this.tipo = tipo; }
-            private RepositoryItemComboBox Editor => editores.TryGetValue(tipo, out RepositoryItem r) ? r as RepositoryItemComboBox : null;
+            public ConvertidorEditor(Type tipo) { this.tipo = tipo; }
+            private RepositoryItemComboBox Editor => combos.TryGetValue(tipo, out RepositoryItemComboBox r) ? r : null;
+            private TypeConverter Original => originales.TryGetValue(tipo, out TypeConverter c) ? c : new TypeConverter();
 
             public override bool GetStandardValuesSupported(ITypeDescriptorContext context) => true;
+            public override bool GetStandardValuesExclusive(ITypeDescriptorContext context) => Editor != null && Editor.TextEditStyle != DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
             public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context) =>
-                Editor == null ? base.GetStandardValues(context) : new StandardValuesCollection(Editor.Items.ToArray());
+                Editor == null ? Original.GetStandardValues(context) : new StandardValuesCollection(Editor.Items.ToArray());
+            public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) => sourceType == typeof(string) || Original.CanConvertFrom(context, sourceType);
+            public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType) => destinationType == typeof(string) || Original.CanConvertTo(context, destinationType);
 
             public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
             {
                 if (destinationType == typeof(string) && Editor != null && value != null && value.GetType() == tipo) return Editor.GetDisplayText(value);
-                return base.ConvertTo(context, culture, value, destinationType);
+                return Original.ConvertTo(context, culture, value, destinationType);
             }
 
             public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
@@ -59,7 +74,7 @@ namespace DevExpress.XtraVerticalGrid
                     object v = Editor.Items.FirstOrDefault(i => Editor.GetDisplayText(i) == s);
                     if (v != null) return v;
                 }
-                return base.ConvertFrom(context, culture, value);
+                return Original.ConvertFrom(context, culture, value);
             }
         }
     }

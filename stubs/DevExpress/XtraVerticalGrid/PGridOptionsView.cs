@@ -4,6 +4,7 @@ namespace DevExpress.XtraVerticalGrid
     public class PGridOptionsView
     {
         public bool ShowButtons { get; set; } = true;
+        public bool ShowRootCategories { get; set; } = true;
         public bool ShowFocusedFrame { get; set; } = true;
     }
 }

@@ -32,6 +32,7 @@ namespace DevExpress.XtraVerticalGrid
                 }
                 CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(Fila(e.ChangedItem), e.ChangedItem?.Value));
             };
+            SelectedObjectsChanged += (s, e) => PersonalizarFilas();
             SelectedGridItemChanged += (s, e) =>
             {
                 BaseRow anterior = enfocada;
@@ -78,7 +79,60 @@ namespace DevExpress.XtraVerticalGrid
         }
 
         public void CloseEditor() => base.Refresh();
+        public void ShowEditor() => Focus();
+        /// <summary>Builds the rows again from the selected objects' properties.</summary>
+        public void RetrieveFields(bool forceRecreate) => base.Refresh();
+        public ShowButtonModeEnum ShowButtonMode { get; set; }
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public event CustomPropertyDescriptorsEventHandler CustomPropertyDescriptors;
+
+        private readonly System.Collections.Generic.HashSet<object> personalizados = new System.Collections.Generic.HashSet<object>();
+
+        /// <summary>Routes the selected objects' properties through CustomPropertyDescriptors and their captions through CustomDrawRowHeaderCell.</summary>
+        private void PersonalizarFilas()
+        {
+            if (CustomPropertyDescriptors == null && CustomDrawRowHeaderCell == null) return;
+            if (CustomPropertyDescriptors != null) PropertySort = PropertySort.NoSort;
+            bool nuevos = false;
+            foreach (object o in SelectedObjects ?? new object[0])
+            {
+                if (o == null || !personalizados.Add(o)) continue;
+                TypeDescriptor.AddProvider(new ProveedorFilas(this, TypeDescriptor.GetProvider(o)), o);
+                nuevos = true;
+            }
+            if (nuevos) base.Refresh();
+        }
+
+        internal PropertyDescriptorCollection PersonalizarPropiedades(object instancia, PropertyDescriptorCollection propiedades)
+        {
+            if (CustomPropertyDescriptors == null) return propiedades;
+            var e = new CustomPropertyDescriptorsEventArgs(new ContextoFila(instancia), propiedades);
+            CustomPropertyDescriptors(this, e);
+            return e.Properties;
+        }
+
+        internal string TituloFila(PropertyDescriptor p, int indice)
+        {
+            if (CustomDrawRowHeaderCell == null) return p.DisplayName;
+            var e = new CustomDrawRowHeaderCellEventArgs(new BaseRow("row" + p.Name, p.Name, p.DisplayName, indice), p.DisplayName);
+            CustomDrawRowHeaderCell(this, e);
+            return string.IsNullOrEmpty(e.Caption) ? p.DisplayName : e.Caption;
+        }
+
+        /// <summary>The context of the root level of an object: its instance, no parent property.</summary>
+        private class ContextoFila : ITypeDescriptorContext
+        {
+            public ContextoFila(object instancia) { Instance = instancia; }
+            public IContainer Container => null;
+            public object Instance { get; }
+            public PropertyDescriptor PropertyDescriptor => null;
+            public object GetService(System.Type serviceType) => null;
+            public bool OnComponentChanging() => true;
+            public void OnComponentChanged() { }
+        }
         public void RestoreDefaultStyles() { }
+        /// <summary>Leaves no object selected in the grid.</summary>
+        public void ClearSelection() => SelectedObject = null;
         public void BeginInit() { }
         public void EndInit() { }
     }

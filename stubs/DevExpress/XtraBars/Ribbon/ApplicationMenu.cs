@@ -8,5 +8,7 @@ namespace DevExpress.XtraBars.Ribbon
         public ApplicationMenu(IContainer container) : base(container) { }
         public PopupControlContainer BottomPaneControlContainer { get; set; }
         public PopupControlContainer RightPaneControlContainer { get; set; }
-    }
+            public bool ShowRightPane { get; set; }
+        public int RightPaneWidth { get; set; }
+}
 }

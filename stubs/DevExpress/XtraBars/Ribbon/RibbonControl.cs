@@ -118,5 +118,6 @@ namespace DevExpress.XtraBars.Ribbon
             item?.PerformClick();
             return item != null;
         }
-    }
+            public RibbonBarManager Manager { get; } = new RibbonBarManager();
+}
 }

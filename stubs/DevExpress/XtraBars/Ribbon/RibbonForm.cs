@@ -14,5 +14,6 @@ namespace DevExpress.XtraBars.Ribbon
             if (Ribbon != null && !(ActiveControl is TextBoxBase) && Ribbon.EjecutarAtajo(keyData)) return true;
             return base.ProcessCmdKey(ref msg, keyData);
         }
-    }
+            public DevExpress.Utils.DefaultBoolean AllowFormGlass { get; set; }
+}
 }

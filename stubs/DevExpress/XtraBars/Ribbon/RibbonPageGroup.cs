@@ -14,6 +14,7 @@ namespace DevExpress.XtraBars.Ribbon
         public bool Visible { get => visible; set { visible = value; Cambio?.Invoke(this, EventArgs.Empty); } }
         private bool visible = true;
         public bool ShowCaptionButton { get; set; } = true;
+        public System.Drawing.Image Glyph { get; set; }
         public bool AllowMinimize { get; set; } = true;
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         internal event EventHandler Cambio;

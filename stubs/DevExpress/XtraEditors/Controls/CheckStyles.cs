@@ -2,5 +2,5 @@
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum CheckStyles { Standard, Radio, UserDefined, Style1, Style2, Style3 }
+    public enum CheckStyles { Standard, Radio, UserDefined, Style1, Style2, Style3, Style16 }
 }

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public class CheckedListBoxItem
+    public class CheckedListBoxItem : ListBoxItem
     {
         public CheckedListBoxItem() { }
         public CheckedListBoxItem(object value) { Value = value; Description = System.Convert.ToString(value); }
@@ -11,7 +11,6 @@ namespace DevExpress.XtraEditors.Controls
         public CheckedListBoxItem(object value, string description) { Value = value; Description = description; }
         public CheckedListBoxItem(object value, string description, CheckState checkState) : this(value, description) { CheckState = checkState; }
         public CheckedListBoxItem(object value, string description, CheckState checkState, bool enabled) : this(value, description, checkState) { Enabled = enabled; }
-        public object Value { get; set; }
         public string Description { get; set; } = "";
         public CheckState CheckState { get; set; } = CheckState.Unchecked;
         public bool Enabled { get; set; } = true;

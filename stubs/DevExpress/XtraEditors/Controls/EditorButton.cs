@@ -26,5 +26,10 @@ namespace DevExpress.XtraEditors.Controls
         public string ToolTip { get; set; }
         public object Tag { get; set; }
         public SuperToolTip SuperTip { get; set; }
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, HorzAlignment imageAlignment, Image image)
+        {
+            Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible; IsLeft = isLeft; Image = image;
+            ImageLocation = imageAlignment == HorzAlignment.Near ? ImageLocation.MiddleLeft : imageAlignment == HorzAlignment.Far ? ImageLocation.MiddleRight : ImageLocation.MiddleCenter;
+        }
     }
 }

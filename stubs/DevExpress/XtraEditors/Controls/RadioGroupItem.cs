@@ -7,5 +7,7 @@ namespace DevExpress.XtraEditors.Controls
         public RadioGroupItem(object value, string description) { Value = value; Description = description; }
         public object Value { get; set; }
         public string Description { get; set; } = "";
-    }
+            public RadioGroupItem(object value, string description, bool enabled) : this(value, description) { Enabled = enabled; }
+        public bool Enabled { get; set; } = true;
+}
 }

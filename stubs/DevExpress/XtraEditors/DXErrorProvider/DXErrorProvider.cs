@@ -8,8 +8,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     {
         public DXErrorProvider() { }
         public DXErrorProvider(IContainer container) : base(container) { }
-        public void SetError(Control control, string text, ErrorType tipo) => SetError(control, text);
+        public void SetError(Control control, string text, ErrorType tipo) { SetError(control, text); if (!string.IsNullOrEmpty(text)) conError.Add(control); else conError.Remove(control); }
+        private readonly System.Collections.Generic.HashSet<Control> conError = new System.Collections.Generic.HashSet<Control>();
+        /// <summary>Removes every error shown.</summary>
+        public void ClearErrors() { foreach (Control c in conError) SetError(c, ""); conError.Clear(); }
     }
-
-    public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
 }

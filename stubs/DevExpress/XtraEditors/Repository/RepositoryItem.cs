@@ -6,8 +6,11 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItem : Component
+    public class RepositoryItem : Component, ISupportInitialize
     {
+        public virtual void BeginInit() { }
+        public virtual void EndInit() { }
+
         public string Name { get; set; } = "";
         public bool ReadOnly { get; set; }
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
@@ -64,5 +67,11 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         internal void LanzarCambiado(object sender) => EditValueChanged?.Invoke(sender, EventArgs.Empty);
-    }
+        public object Tag { get; set; }
+        /// <summary>The editor class these settings belong to (RepositoryItemComboBox gives "ComboBoxEdit").</summary>
+        public virtual string EditorTypeName { get { string n = GetType().Name.Replace("RepositoryItem", ""); return n.EndsWith("Edit") || n.EndsWith("Control") ? n : n + "Edit"; } }
+            /// <summary>Raised for each key typed in an editor with these settings (a grid cell editor included).</summary>
+        public event System.Windows.Forms.KeyPressEventHandler KeyPress;
+        internal void LanzarKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) => KeyPress?.Invoke(sender, e);
+}
 }

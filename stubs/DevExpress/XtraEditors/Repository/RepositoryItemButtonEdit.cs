@@ -11,5 +11,11 @@ namespace DevExpress.XtraEditors.Repository
         public event ButtonPressedEventHandler ButtonPressed;
         /// <summary>Presses a button, as a click on it does.</summary>
         public void PulsarBoton(EditorButton b) { var e = new ButtonPressedEventArgs(b); ButtonPressed?.Invoke(OwnerEdit ?? (object)this, e); ButtonClick?.Invoke(OwnerEdit ?? (object)this, e); }
-    }
+            public event System.EventHandler Click;
+        public event DevExpress.XtraEditors.Controls.ClosedEventHandler Closed;
+        /// <summary>Raises Click, as a click on the editor does.</summary>
+        public void PulsarEditor() => Click?.Invoke(OwnerEdit ?? (object)this, System.EventArgs.Empty);
+        /// <summary>Raises Closed, as closing the editor's drop-down does.</summary>
+        public void CerrarDesplegable() => Closed?.Invoke(OwnerEdit ?? (object)this, new DevExpress.XtraEditors.Controls.ClosedEventArgs(DevExpress.XtraEditors.PopupCloseMode.Normal));
+}
 }

@@ -4,5 +4,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemCalcEdit : RepositoryItemButtonEdit
     {
         public int Precision { get; set; } = 6;
-    }
+            public string EditMask { get => Mask.EditMask; set => Mask.EditMask = value; }
+}
 }

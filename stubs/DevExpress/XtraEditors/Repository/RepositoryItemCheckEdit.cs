@@ -18,9 +18,14 @@ namespace DevExpress.XtraEditors.Repository
         public int ImageIndexChecked { get; set; } = -1;
         public int ImageIndexUnchecked { get; set; } = -1;
         public int ImageIndexGrayed { get; set; } = -1;
+        public System.Drawing.Image PictureChecked { get; set; }
+        public System.Drawing.Image PictureUnchecked { get; set; }
         public bool AllowGrayed { get; set; }
 
         public event EventHandler CheckedChanged;
+        public event EventHandler Click;
+        /// <summary>Raises Click, as a click on the check box does.</summary>
+        public void LanzarClick(object sender) => Click?.Invoke(sender, EventArgs.Empty);
 
         /// <summary>True when the value stands for checked (compared as text, so "1" matches 1).</summary>
         internal bool EsMarcado(object valor)
@@ -38,5 +43,6 @@ namespace DevExpress.XtraEditors.Repository
         internal new void LanzarCambiado(object sender) { LanzarCheckedChanged(sender); base.LanzarCambiado(sender); }
 
         protected override string TextoDe(object valor) => EsMarcado(valor) ? "X" : "";
-    }
+            public bool AutoWidth { get; set; }
+}
 }

@@ -10,5 +10,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool StoreColorAsInteger { get; set; }
 
         protected override string TextoDe(object valor) => valor is Color c ? (c.IsNamedColor ? c.Name : c.R + ", " + c.G + ", " + c.B) : base.TextoDe(valor);
-    }
+            public DevExpress.Utils.HorzAlignment ColorAlignment { get; set; } = DevExpress.Utils.HorzAlignment.Default;
+}
 }

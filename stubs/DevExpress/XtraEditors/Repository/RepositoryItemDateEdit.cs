@@ -15,5 +15,6 @@ namespace DevExpress.XtraEditors.Repository
             DateTime d;
             return DateTime.TryParse(texto, out d) ? (object)d : null;
         }
-    }
+            public RepositoryItemTimeEdit VistaTimeProperties { get; } = new RepositoryItemTimeEdit();
+}
 }

@@ -10,6 +10,7 @@ namespace DevExpress.XtraEditors.Repository
         public GridLookUpViewType ViewType { get; set; } = GridLookUpViewType.Default;
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public bool ImmediatePopup { get; set; }
+        public System.Drawing.Size PopupFormMinSize { get; set; }
     }
 
     public enum GridLookUpViewType { Default, GridView, BandedView, AdvBandedView, CardView, LayoutView }

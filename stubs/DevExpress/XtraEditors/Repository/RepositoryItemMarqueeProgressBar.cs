@@ -31,5 +31,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public void BeginInit() { }
         public void EndInit() { Changed?.Invoke(this, EventArgs.Empty); }
-    }
+            public bool AllowFocused { get; set; } = true;
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+}
 }

@@ -10,5 +10,7 @@ namespace DevExpress.XtraEditors.Repository
         public int CustomHeight { get; set; }
 
         protected override string TextoDe(object valor) => valor is byte[] || valor is System.Drawing.Image ? "" : null;
-    }
+            public DevExpress.XtraEditors.Controls.PictureStoreMode PictureStoreMode { get; set; } = DevExpress.XtraEditors.Controls.PictureStoreMode.Default;
+        public DevExpress.XtraEditors.Controls.EditValueChangedFiringMode EditValueChangedFiringMode { get; set; } = DevExpress.XtraEditors.Controls.EditValueChangedFiringMode.Default;
+}
 }

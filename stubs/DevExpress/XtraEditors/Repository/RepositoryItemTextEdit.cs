@@ -9,6 +9,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         public MaskProperties Mask { get; } = new MaskProperties();
         public int MaxLength { get; set; }
+        public bool ValidateOnEnterKey { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
         public CharacterCasing CharacterCasing { get; set; } = CharacterCasing.Normal;
         public char PasswordChar { get; set; }
         public bool UseSystemPasswordChar { get; set; }
@@ -34,5 +36,7 @@ namespace DevExpress.XtraEditors.Repository
             ParseEditValue(this, e);
             return e.Value;
         }
-    }
+            public string NullValuePrompt { get; set; } = "";
+        public bool NullValuePromptShowForEmptyValue { get; set; }
+}
 }

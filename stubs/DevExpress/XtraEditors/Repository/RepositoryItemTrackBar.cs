@@ -12,5 +12,6 @@ namespace DevExpress.XtraEditors.Repository
         public int LargeChange { get; set; } = 5;
         public Orientation Orientation { get; set; } = Orientation.Horizontal;
         public TickStyle TickStyle { get; set; } = TickStyle.BottomRight;
-    }
+            public bool ShowValueToolTip { get; set; }
+}
 }

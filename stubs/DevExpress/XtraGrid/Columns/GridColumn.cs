@@ -76,5 +76,13 @@ namespace DevExpress.XtraGrid.Columns
         internal void Cambiado() => View?.ColumnasCambiadas();
 
         public override string ToString() => string.IsNullOrEmpty(caption) ? FieldName : caption;
+        public FixedStyle Fixed { get; set; } = FixedStyle.None;
+        public FormatInfo GroupFormat { get; } = new FormatInfo();
+        public ColumnGroupInterval GroupInterval { get; set; } = ColumnGroupInterval.Default;
+        public ColumnSortMode SortMode { get; set; } = ColumnSortMode.Default;
+        public string FieldNameSortGroup { get; set; } = "";
+        public int ImageIndex { get; set; } = -1;
+        /// <summary>Widens the column to its contents.</summary>
+        public void BestFit() => View?.GridControl?.Tabla.AutoResizeColumns();
     }
 }

@@ -60,5 +60,7 @@ namespace DevExpress.XtraGrid.Columns
             base.ClearItems();
             vista?.ColumnasCambiadas();
         }
+        /// <summary>The view that holds the columns.</summary>
+        public ColumnView View => vista;
     }
 }

@@ -11,8 +11,12 @@ namespace DevExpress.XtraGrid.Columns
         public DevExpress.Utils.DefaultBoolean AllowSort { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
+        public DevExpress.Utils.DefaultBoolean AllowGroup { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
         public bool ShowInCustomizationForm { get; set; } = true;
         public bool FixedWidth { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowMerge { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
+        public bool AllowShowHide { get; set; } = true;
+        public bool AllowIncrementalSearch { get; set; } = true;
+        public bool ShowCaption { get; set; } = true;
     }
 }

@@ -6,5 +6,6 @@ namespace DevExpress.XtraGrid.Columns
     {
         public bool AllowFilter { get; set; } = true;
         public bool AllowAutoFilter { get; set; } = true;
+        public bool ShowEmptyDateFilter { get; set; }
     }
 }

@@ -9,5 +9,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public int RowIndex { get; set; }
         public int ColVIndex { get; set; }
         public bool AutoFillDown { get; set; }
-    }
+            public int RowCount { get; set; } = 1;
+}
 }

@@ -13,5 +13,14 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public event BandHeaderCustomDrawEventHandler CustomDrawBandHeader;
 
         internal void LanzarCustomDrawBandHeader(BandHeaderCustomDrawEventArgs e) => CustomDrawBandHeader?.Invoke(this, e);
-    }
+            public int BandPanelRowHeight { get; set; } = -1;
+        /// <summary>What lies at a point (with the band under it).</summary>
+        public new ViewInfo.BandedGridHitInfo CalcHitInfo(System.Drawing.Point pt)
+        {
+            var h = base.CalcHitInfo(pt);
+            var b = new ViewInfo.BandedGridHitInfo { RowHandle = h.RowHandle, Column = h.Column, HitTest = h.HitTest };
+            b.Band = (h.Column as BandedGridColumn)?.OwnerBand;
+            return b;
+        }
+}
 }

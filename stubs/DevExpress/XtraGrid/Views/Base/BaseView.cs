@@ -63,5 +63,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public void ExportToText(string filePath) => Exportador.Texto(Tabla(), filePath, null);
         public void ExportToText(string filePath, TextExportOptions options) => Exportador.Texto(Tabla(), filePath, options);
         public void ExportToHtml(string filePath) => Exportador.Html(Tabla(), filePath);
-    }
+            /// <summary>The rows the view shows (set by column views).</summary>
+        public virtual object DataSource => null;
+        /// <summary>For a detail view, the handle of its master row; -1 for a main view.</summary>
+        public int SourceRowHandle { get; internal set; } = -1;
+}
 }

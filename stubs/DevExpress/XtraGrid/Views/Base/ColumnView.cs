@@ -33,6 +33,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnCollection Columns { get; }
         public GridColumn FocusedColumn { get; set; }
         public bool Editable => OpcionEditable;
+        public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
+        public string ViewCaption { get; set; } = "";
+        /// <summary>The value being typed in the focused cell, before it is stored.</summary>
+        public object EditingValue => GridControl?.Tabla.CurrentCell?.EditedFormattedValue;
         internal virtual bool OpcionEditable => true;
         internal virtual bool OpcionMultiSelect => false;
 
@@ -47,7 +51,7 @@ namespace DevExpress.XtraGrid.Views.Base
         #region Datos
 
         /// <summary>The list the grid's DataSource/DataMember resolve to, before filter and sort.</summary>
-        public object DataSource => (object)vista?.Table ?? lista;
+        public override object DataSource => (object)vista?.Table ?? lista;
 
         internal override void Enlazar()
         {
@@ -473,5 +477,36 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             return t;
         }
-    }
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
+        /// <summary>Raises ValidatingEditor for a value typed in a cell; false (with the error on the cell) refuses it.</summary>
+        internal bool LanzarValidatingEditor(GridColumn column, ref object valor)
+        {
+            if (ValidatingEditor == null) return true;
+            var e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(valor);
+            ValidatingEditor(this, e);
+            valor = e.Value;
+            if (!e.Valid) SetColumnError(column, e.ErrorText);
+            return e.Valid;
+        }
+        /// <summary>Shows an error on the focused row's cell of the column (on the row when column is null).</summary>
+        public void SetColumnError(GridColumn column, string errorText)
+        {
+            var t = GridControl?.Tabla;
+            if (t == null || !IsValidRowHandle(FocusedRowHandle) || FocusedRowHandle >= t.RowCount) return;
+            if (column == null) { t.Rows[FocusedRowHandle].ErrorText = errorText ?? ""; return; }
+            foreach (System.Windows.Forms.DataGridViewColumn c in t.Columns)
+                if (c.Tag == column) t.Rows[FocusedRowHandle].Cells[c.Index].ErrorText = errorText ?? "";
+        }
+        /// <summary>Removes the errors shown on the focused row.</summary>
+        public void ClearColumnErrors()
+        {
+            var t = GridControl?.Tabla;
+            if (t == null || !IsValidRowHandle(FocusedRowHandle) || FocusedRowHandle >= t.RowCount) return;
+            t.Rows[FocusedRowHandle].ErrorText = "";
+            foreach (System.Windows.Forms.DataGridViewCell c in t.Rows[FocusedRowHandle].Cells) c.ErrorText = "";
+        }
+            public ViewFilter ActiveFilter => filtroActivo ?? (filtroActivo = new ViewFilter(this));
+        private ViewFilter filtroActivo;
+        public void SetColumnError(GridColumn column, string errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType errorType) => SetColumnError(column, errorText);
+}
 }

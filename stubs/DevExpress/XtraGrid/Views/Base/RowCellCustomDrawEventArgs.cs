@@ -19,5 +19,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public string CellText => DisplayText;
         public string DisplayText { get; set; }
         public bool Handled { get; set; }
+        /// <summary>The view info of the cell.</summary>
+        public object Cell => new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridCellInfo(Column, RowHandle, Bounds) { CellValue = CellValue };
     }
 }

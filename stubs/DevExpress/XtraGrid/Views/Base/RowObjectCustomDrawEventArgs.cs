@@ -5,7 +5,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public class RowObjectCustomDrawEventArgs : EventArgs
+    public class RowObjectCustomDrawEventArgs : CustomDrawObjectEventArgs
     {
         public RowObjectCustomDrawEventArgs(Graphics graphics, Rectangle bounds, AppearanceObject appearance, int rowHandle)
         { Graphics = graphics; Bounds = bounds; Appearance = appearance; RowHandle = rowHandle; }
@@ -13,6 +13,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public Rectangle Bounds { get; }
         public AppearanceObject Appearance { get; }
         public int RowHandle { get; }
-        public bool Handled { get; set; }
+        public DevExpress.Utils.Drawing.GraphicsCache Cache => new DevExpress.Utils.Drawing.GraphicsCache(Graphics);
     }
 }

@@ -23,6 +23,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public string DisplayText { get; set; } = "";
         public object Value { get; set; }
+        public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
     }
 
     public delegate void FooterCellCustomDrawEventHandler(object sender, FooterCellCustomDrawEventArgs e);

@@ -7,9 +7,14 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
+        public bool AutoUpdateTotalSummary { get; set; } = true;
         public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;
         public bool AutoPopulateColumns { get; set; } = true;
         public bool FocusLeaveOnTab { get; set; }
-    }
+            public bool SmartVertScrollBar { get; set; } = true;
+        public bool AutoExpandAllGroups { get; set; }
+        public bool ImmediateUpdateRowPosition { get; set; } = true;
+        public bool KeepFocusedRowOnUpdate { get; set; } = true;
+}
 }

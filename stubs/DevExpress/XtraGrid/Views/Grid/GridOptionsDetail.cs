@@ -9,5 +9,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableMasterViewMode { get; set; } = true;
         public bool ShowDetailTabs { get; set; } = true;
         public bool SmartDetailExpand { get; set; } = true;
+        public bool AllowOnlyOneMasterRowExpanded { get; set; }
+        public DetailExpandButtonMode SmartDetailExpandButtonMode { get; set; } = DetailExpandButtonMode.Default;
     }
 }

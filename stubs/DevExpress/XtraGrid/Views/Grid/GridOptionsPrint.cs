@@ -10,5 +10,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool PrintGroupFooter { get; set; } = true;
         public bool PrintHeader { get; set; } = true;
         public bool AutoWidth { get; set; } = true;
+        public bool UsePrintStyles { get; set; }
+        public bool PrintCardCaption { get; set; } = true;
+        public bool EnableAppearanceOddRow { get; set; }
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool ExpandAllDetails { get; set; }
+        public bool ExpandAllGroups { get; set; } = true;
+        public bool PrintDetails { get; set; }
     }
 }

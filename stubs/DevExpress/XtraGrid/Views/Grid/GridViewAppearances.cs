@@ -6,6 +6,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridViewAppearances
     {
         public AppearanceObject Empty { get; } = new AppearanceObject();
+        public AppearanceObject ViewCaption { get; } = new AppearanceObject();
         public AppearanceObject FooterPanel { get; } = new AppearanceObject();
         public AppearanceObject Row { get; } = new AppearanceObject();
         public AppearanceObject EvenRow { get; } = new AppearanceObject();
@@ -16,5 +17,28 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
         public AppearanceObject GroupRow { get; } = new AppearanceObject();
         public AppearanceObject GroupPanel { get; } = new AppearanceObject();
-    }
+            public AppearanceObject VertLine { get; } = new AppearanceObject();
+        public AppearanceObject TopNewRow { get; } = new AppearanceObject();
+        public AppearanceObject RowSeparator { get; } = new AppearanceObject();
+        public AppearanceObject Preview { get; } = new AppearanceObject();
+        public AppearanceObject HorzLine { get; } = new AppearanceObject();
+        public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
+        public AppearanceObject GroupFooter { get; } = new AppearanceObject();
+        public AppearanceObject GroupButton { get; } = new AppearanceObject();
+        public AppearanceObject FixedLine { get; } = new AppearanceObject();
+        public AppearanceObject FilterPanel { get; } = new AppearanceObject();
+        public AppearanceObject FilterCloseButton { get; } = new AppearanceObject();
+        public AppearanceObject DetailTip { get; } = new AppearanceObject();
+        public AppearanceObject CustomizationFormHint { get; } = new AppearanceObject();
+        public AppearanceObject ColumnFilterButtonActive { get; } = new AppearanceObject();
+        public AppearanceObject ColumnFilterButton { get; } = new AppearanceObject();
+        public AppearanceObject Lines { get; } = new AppearanceObject();
+        /// <summary>Copies the colours and fonts of another set of appearances.</summary>
+        public void Assign(GridViewAppearances otra)
+        {
+            foreach (System.Reflection.PropertyInfo p in typeof(GridViewAppearances).GetProperties())
+                if (p.PropertyType == typeof(AppearanceObject)) Copiar((AppearanceObject)p.GetValue(otra, null), (AppearanceObject)p.GetValue(this, null));
+        }
+        private static void Copiar(AppearanceObject de, AppearanceObject a) { a.BackColor = de.BackColor; a.BackColor2 = de.BackColor2; a.ForeColor = de.ForeColor; a.BorderColor = de.BorderColor; a.Font = de.Font; }
+}
 }

@@ -9,5 +9,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) { RowHandle = rowHandle; Appearance = appearance; }
         public int RowHandle { get; }
         public AppearanceObject Appearance { get; }
+        /// <summary>When set, this row style wins over the focused/selected row look.</summary>
+        public bool HighPriority { get; set; }
     }
 }

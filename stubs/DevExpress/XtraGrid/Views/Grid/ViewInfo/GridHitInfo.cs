@@ -15,5 +15,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool InGroupPanel => false;
         public bool InFilterPanel => false;
         public bool IsValid => HitTest != GridHitTest.None;
+        public System.Drawing.Point HitPoint { get; internal set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using JALNENOR;
 using System.Data;
 using System.Drawing;
 using System.Resources;
@@ -7,7 +8,7 @@ using System.Net;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using ColorAdvertisingDesigner.Traducciones;
+using JALNENOR.Traducciones;
 
 namespace ColorAdvertisingDesigner
 {
@@ -46,13 +47,13 @@ namespace ColorAdvertisingDesigner
         /// </summary>
         private void TraducirPantalla()
         {
-            this.Text = MensajesCDA.Licencias;
-            lblLicencias.Text = MensajesCDA.CodLicencia;
-            btnActivarDesactivar.Text = MensajesCDA.Activar + " / " + MensajesCDA.Desactivar;
-            cModulo.Caption = MensajesCDA.Modulo;
-            cEstado.Caption = MensajesCDA.Estado;
-            cUsos.Caption = MensajesCDA.Usos;
-            lblIp.Text = MensajesCDA.Ip;
+            this.Text = MensajesDLD.Licencias;
+            lblLicencias.Text = MensajesDLD.CodLicencia;
+            btnActivarDesactivar.Text = MensajesDLD.Activar + " / " + MensajesDLD.Desactivar;
+            cModulo.Caption = MensajesDLD.Modulo;
+            cEstado.Caption = MensajesDLD.Estado;
+            cUsos.Caption = MensajesDLD.Usos;
+            lblIp.Text = MensajesDLD.Ip;
         }
 
         private void CargarIP()
@@ -147,7 +148,7 @@ namespace ColorAdvertisingDesigner
             }
 
             CargarGrid();
-            XtraMessageBox.Show(Mensaje, MensajesCDA.Licencias, MessageBoxButtons.OK, Icono);
+            XtraMessageBox.Show(Mensaje, MensajesDLD.Licencias, MessageBoxButtons.OK, Icono);
         }
 
         private EstadoUsos DameEstado(string modulo)
@@ -203,7 +204,7 @@ namespace ColorAdvertisingDesigner
 
                 if (string.IsNullOrEmpty(txtLicencias.Text))
                 {
-                    mensaje = MensajesCDA.CodLicenciaObligatorio;
+                    mensaje = MensajesDLD.CodLicenciaObligatorio;
                     error.SetError(txtLicencias, mensaje, DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
                     error.SetIconAlignment(txtLicencias, ErrorIconAlignment.MiddleRight);
                     txtLicencias.Focus();
@@ -268,11 +269,11 @@ namespace ColorAdvertisingDesigner
                 {   
                     if (e.Column.FieldName.Equals(cUsos.FieldName) && Convert.ToString(e.Value) != "ilimitado")
                     {
-                        e.DisplayText = Convert.ToString(e.Value) + " " + MensajesCDA.Dias;
+                        e.DisplayText = Convert.ToString(e.Value) + " " + MensajesDLD.Dias;
                     }
                     else
                     {
-                        ResourceManager rm = new ResourceManager("ColorAdvertisingDesigner.Traducciones.MensajesCDA", typeof(MensajesCDA).Assembly);
+                        ResourceManager rm = MensajesDLD.ResourceManager;
                         e.DisplayText = rm.GetString(Convert.ToString(e.Value));
                     }
                     

@@ -219,7 +219,7 @@ namespace ColorAdvertisingDesigner
             // 
             this.btnCancelar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancelar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancelar.Image = global::ColorAdvertisingDesigner.Properties.Resources.StopLarge;
+            this.btnCancelar.Image = global::JALNENOR.Properties.Resources.RibbonUserDesigner_HtmlStopLarge;
             this.btnCancelar.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopCenter;
             this.btnCancelar.Location = new System.Drawing.Point(344, 236);
             this.btnCancelar.Name = "btnCancelar";

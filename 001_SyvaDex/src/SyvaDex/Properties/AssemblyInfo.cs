@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("PRISAVIA.Tests")]
+[assembly: InternalsVisibleTo("CDA.Tests")]

@@ -1,0 +1,32 @@
+/*
+ * Editor of an alphanumeric advertisement (dat_publicidad_alfanumerica): code and text; changes are
+ * queued for the scales in dat_publicidad_alfanumerica_t_b.
+ */
+using System.Data;
+using System.Data.Common;
+
+namespace Mantenimientos.Publicidad
+{
+    public class FrmPublicidadAlfanumerica : EditorTabla
+    {
+        public FrmPublicidadAlfanumerica()
+            : base()
+        {
+            InitializeComponent();
+        }
+
+        public FrmPublicidadAlfanumerica(string Operacion, DataSet ds, DbDataAdapter da, string tabla, DevExpress.XtraGrid.Views.Grid.GridView vista)
+            : base(Operacion, ds, da, tabla, vista)
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            tablaEnvio = "dat_publicidad_alfanumerica_t_b";
+            AgregarCampo("IdPublicidad", "Numero", true, true);
+            AgregarCampo("NombrePublicidad", "Texto", true, false);
+            Name = "FrmPublicidadAlfanumerica";
+        }
+    }
+}

@@ -1,0 +1,31 @@
+/*
+ * Editor of a graphic advertisement screen (dat_publicidad_grafica): the logo shown and its screen
+ * number; changes are queued for the scales in dat_publicidad_grafica_t_b.
+ */
+using System.Data;
+using System.Data.Common;
+
+namespace Mantenimientos.Publicidad
+{
+    public class FrmPublicidadGrafica : EditorTabla
+    {
+        public FrmPublicidadGrafica()
+            : base()
+        {
+            InitializeComponent();
+        }
+
+        public FrmPublicidadGrafica(string Operacion, DataSet ds, DbDataAdapter da, string tabla, DevExpress.XtraGrid.Views.Grid.GridView vista)
+            : base(Operacion, ds, da, tabla, vista)
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            AgregarCampo("IdLogo", "Numero", true, true);
+            AgregarCampo("IdNumeroPantalla", "Numero", true, false);
+            Name = "FrmPublicidadGrafica";
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for the DevExpress.XtraCharts series views and labels (DevExpress is not served): how a series is drawn (bars or pie) and its labels.
+namespace DevExpress.XtraCharts
+{
+    public class SeriesViewBase { }
+    public class BarSeriesView : SeriesViewBase { }
+    public class SideBySideBarSeriesView : BarSeriesView { }
+    public class PieSeriesView : SeriesViewBase
+    {
+        public PieSeriesView() { }
+        public PieSeriesView(int[] explodedPointIds) { }
+        public bool RuntimeExploding { get; set; }
+    }
+
+    public class SeriesLabelBase
+    {
+        public bool Visible { get; set; } = true;
+        public ResolveOverlappingMode ResolveOverlappingMode { get; set; }
+    }
+    public class SideBySideBarSeriesLabel : SeriesLabelBase { }
+    public class PieSeriesLabel : SeriesLabelBase {         public bool LineVisible { get; set; } = true;
+}
+}

@@ -1,0 +1,12 @@
+// Stand-in for DevExpress.XtraGrid.Columns.GridColumnSortInfo (DevExpress is not served): one column of a view's sort order.
+using DevExpress.Data;
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public class GridColumnSortInfo
+    {
+        public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder) { Column = column; SortOrder = sortOrder; }
+        public GridColumn Column { get; }
+        public ColumnSortOrder SortOrder { get; }
+    }
+}

@@ -1,0 +1,137 @@
+// Test setup: a MySQL schema of its own loaded with the suite's schema (013's SYS_DATOS_DFS.SQL) plus the
+// rows the designer reads (the scale models' catalogue fields, the company and its PC address, a
+// networked scale in dat_balanzas_DLD), a dot-matrix font, the LP scale's Access store, the settings
+// file of the scale communications (ComunicacionesBalPCInterface.exe.config, read from the program's
+// folder) and, when a test asks, a stand-in scale (stubs/scale).
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using Mono.Data.Sqlite;
+using MySql.Data.MySqlClient;
+
+namespace JALNENOR.Tests
+{
+    public class Entorno : IDisposable
+    {
+        public const string Esquema = "jalnenor_tests";
+        public static readonly string Servidor = (Environment.GetEnvironmentVariable("DFS_CNN") ?? "server=127.0.0.1;user id=root;password=root").TrimEnd(';');
+        public const string Interceptor = "commandinterceptors=MariaDbCompat.Interceptor,MariaDbCompat";
+        public readonly string Cadena;
+        public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "jalnenor_" + Guid.NewGuid().ToString("N"));
+        readonly string rutaConfig = Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config");
+        readonly List<Process> balanzas = new List<Process>();
+
+        public Entorno()
+        {
+            Directory.CreateDirectory(Path.Combine(Carpeta, "Fonts"));
+            Ejecutar(Servidor, "DROP DATABASE IF EXISTS " + Esquema + "; CREATE DATABASE " + Esquema + ";");
+            Cadena = Servidor + ";database=" + Esquema + ";" + Interceptor;
+            Ejecutar(Cadena, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SYS_DATOS_DFS.SQL")));
+            // What the upgrade steps of 002 add to the version-101 schema and the designer reads.
+            foreach (string columna in new[] { "NombreLogo VARCHAR(255)", "BmpL LONGBLOB", "OrdenL INT", "Bmp500 LONGBLOB", "Orden500 INT", "BmpLP LONGBLOB", "OrdenLP INT" })
+                AnadirColumna("sys_logos", columna.Split(' ')[0], columna.Split(' ')[1]);
+            Ejecutar(Cadena, @"
+CREATE TABLE IF NOT EXISTS sys_tipo_fuente (IdEmpresa INT, IdFuente INT, Representacion VARCHAR(20), Monoespaciada INT);
+CREATE TABLE IF NOT EXISTS dat_logos_impresion LIKE sys_logos;
+CREATE TABLE IF NOT EXISTS dat_logos_articulo LIKE sys_logos;
+CREATE TABLE IF NOT EXISTS dat_logos_publicidad LIKE sys_logos;
+INSERT INTO sys_tipo_fuente (IdEmpresa, IdFuente, Representacion, Monoespaciada) VALUES (1, 0, '12x17', 1);
+INSERT INTO dat_empresa (IdEmpresa, NombreEmpresa, Dir_IP, NumReintentosComunicaciones, Operacion) VALUES (1, 'Empresa', '127.0.0.1', 1, 'A');
+INSERT INTO dat_tienda (IdEmpresa, IdTienda, Nombre) VALUES (1, 1, 'Tienda');
+INSERT INTO dat_balanzas_dld (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_Publica, DireccionLogica, Grupo, IdTienda, Nombre, PuertoEnvio_Tx, PuertoRecepcion_RX, Modificado, Operacion)
+  VALUES (1, 1, 20, '127.0.0.4', '01', '0', 1, 'Balanza DLD', 3004, 3000, 1, 'A');");
+            // The catalogue fields of each series (SERIE_L 1, SERIE_500 20, BALANZA_PC 60, SERIE_LP 80).
+            foreach (int modelo in new int[] { 1, 20 })
+                Ejecutar(Cadena, "INSERT INTO sys_campos_etiqueta (IdEmpresa, IdModeloBalanza, IdCampo, NombreCampo, ValorEnBD, Agrupacion, OrdenAgrupacion, OrdenCampos) VALUES " +
+                    "(1, " + modelo + ", 10, 'Precio', 'PrecioConIVA', 'Articulos', 1, 1), (1, " + modelo + ", 11, 'NombreArticulo', 'Descripcion', 'Articulos', 1, 2)," +
+                    "(1, " + modelo + ", 20, 'Linea', '', 'Otros', 0, 1), (1, " + modelo + ", 21, 'Rectangulo', '', 'Otros', 0, 2), (1, " + modelo + ", 1, 'CodigoBarrasEAN13', '', 'Otros', 0, 3);");
+            Ejecutar(Cadena, "INSERT INTO sys_campos_etiqueta (IdEmpresa, IdModeloBalanza, IdCampo, NombreCampo, ValorEnBD, Agrupacion, OrdenAgrupacion, OrdenCampos) VALUES " +
+                "(1, 60, 10, 'Precio', 'PrecioConIVA', 'Articulos', 1, 1), (1, 60, 11, 'TextoLibre', '', 'Otros', 0, 1), (1, 60, 20, 'Linea', '', 'Otros', 0, 2)," +
+                "(1, 80, 10, 'PesoNeto', 'Peso', 'Peso', 1, 1), (1, 80, 30, 'EAN13', '', 'CodigoBarras', 0, 1);");
+
+            EscribirFuente(Path.Combine(Carpeta, "Fonts", "F_12x17.fnt"));
+            LN.Fonts.Fuente.PATH_FUENTES = Path.Combine(Carpeta, "Fonts") + Path.DirectorySeparatorChar;
+            BD.AccesoDatosGenerico.ConnectionString = Cadena;
+            // The designer's own translations, as FrmPrincipal gives them to LN.
+            LN.Designs.Design.traductor = JALNENOR.Traducciones.MensajesNORVOVIK.ResourceManager;
+            string mdb = Path.Combine(Carpeta, "Dalbebex.mdb");
+            using (SqliteConnection con = new SqliteConnection("Data Source=" + mdb))
+            using (SqliteCommand cmd = new SqliteCommand("CREATE TABLE DAT_FontsVariablesBalanza (Cod_Font INTEGER, Descripcion TEXT, Size REAL, Estilo INTEGER);" +
+                "INSERT INTO DAT_FontsVariablesBalanza VALUES (0, 'DejaVu Sans', 10, 0);", con))
+            {
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+            BD.AccesoDatosGenerico.ConnectionStringAccess = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb;
+
+            string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ComunicacionesBalPCInterface.exe.config"));
+            File.WriteAllText(rutaConfig, config.Replace("\"sys_datos_dfs\"", "\"" + Esquema + "\""));
+        }
+
+        private void AnadirColumna(string tabla, string columna, string tipo)
+        {
+            if (Convert.ToInt32(Valor("SELECT COUNT(*) FROM information_schema.columns WHERE table_schema = '" + Esquema + "' AND table_name = '" + tabla + "' AND column_name = '" + columna + "'")) == 0)
+                Ejecutar(Cadena, "ALTER TABLE " + tabla + " ADD " + columna + " " + tipo);
+        }
+
+        /// <summary>Starts a stand-in scale at ip:3000 that sends to this PC at 127.0.0.1:puertoPC; returns its record folder.</summary>
+        public string ArrancarBalanza(string ip, int puertoPC)
+        {
+            string carpeta = Path.Combine(Carpeta, "balanza_" + ip);
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "stubs", "scale", "bin", "EscalaSimulada.exe"));
+            Process p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --ip " + ip + " --rx 3000 --pc 127.0.0.1 --tx " + puertoPC + " --carpeta \"" + carpeta + "\"")
+            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            balanzas.Add(p);
+            p.StandardOutput.ReadLine();
+            return Path.Combine(carpeta, ip + "_3000");
+        }
+
+        public static void Ejecutar(string cadena, string sql)
+        {
+            using (MySqlConnection con = new MySqlConnection(cadena))
+            using (MySqlCommand cmd = new MySqlCommand(sql, con))
+            {
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        public object Valor(string sql)
+        {
+            using (MySqlConnection con = new MySqlConnection(Cadena))
+            using (MySqlCommand cmd = new MySqlCommand(sql, con))
+            {
+                con.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>A dot-matrix font in the .fnt layout LN reads: five header rows, then each character's rows of dots.</summary>
+        private static void EscribirFuente(string ruta)
+        {
+            using (StreamWriter sw = new StreamWriter(ruta))
+            {
+                sw.NewLine = "\r\n";
+                foreach (string l in new[] { "Alto = 17", "Ancho = 12", "Primero = 32", "EspaciadoX = 1", "EspaciadoY = 1" })
+                    sw.WriteLine(l);
+                for (int c = 0x20; c < 0x7f; c++)
+                {
+                    sw.WriteLine(";\"" + (char)c + "\" 0x" + c.ToString("X2"));
+                    for (int fila = 0; fila < 17; fila++)
+                        sw.WriteLine(c == 0x20 ? new string(' ', 12) : (fila % 4 == 0 ? "xxxxxxxxxxx " : "x         x "));
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (Process p in balanzas)
+                try { p.Kill(); } catch { }
+            File.Delete(rutaConfig);
+            Ejecutar(Servidor, "DROP DATABASE IF EXISTS " + Esquema);
+            try { Directory.Delete(Carpeta, true); } catch (IOException) { }
+        }
+    }
+}

@@ -1,0 +1,135 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using LBS;
+using LBS.Controls;
+using Xunit;
+
+namespace LBS.Tests
+{
+    /// <summary>
+    /// LBS against the stand-in scale on 127.0.0.3 (rx 3400, tx 3401), as FrmMenuDesign starts its
+    /// backups and restores: the scale row of ComData.xml through FrmBackgroundLBS, then
+    /// FrmComunicaciones shown as a dialog until the scale has answered.
+    /// </summary>
+    public class LBSTests : IDisposable
+    {
+        const string IP = "127.0.0.3";
+        readonly string carpeta = Path.Combine(Path.GetTempPath(), "lbs_" + Guid.NewGuid().ToString("N"));
+        readonly Process escala;
+
+        public LBSTests()
+        {
+            Directory.CreateDirectory(carpeta);
+            // The records the scale holds, kept from type on in its folder.
+            Directory.CreateDirectory(Path.Combine(carpeta, IP + "_3400"));
+            File.WriteAllLines(Path.Combine(carpeta, IP + "_3400", "memoria.txt"), new[] { "PL0000000042ARTICULO 42", "PL0000000043ARTICULO 43" });
+            File.WriteAllText(Path.Combine(carpeta, "ventas.txt"), "");
+            escala = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EscalaSimulada.exe") + "\" " + IP +
+                " 3400 127.0.0.1 3401 --carpeta \"" + carpeta + "\" --ventas \"" + Path.Combine(carpeta, "ventas.txt") + "\"")
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
+            Assert.StartsWith("Escuchando", escala.StandardOutput.ReadLine());
+            new Thread(() => { while (escala.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
+            if (Directory.Exists(Globales.RutaBCKFILES)) Directory.Delete(Globales.RutaBCKFILES, true);
+            Directory.CreateDirectory(Globales.RutaBCKFILES);
+        }
+
+        public void Dispose()
+        {
+            try { escala.Kill(); } catch (InvalidOperationException) { }
+            Directory.Delete(carpeta, true);
+        }
+
+        static DataTable Balanzas()
+        {
+            FileCommunicate datos = new FileCommunicate();
+            datos.dataCom.ipPcAddress = "127.0.0.1";
+            datos.dataCom.scaleDat = new CommunicateData.ScaleData { masterAddress = "01", ipAddress = IP, rxPort = "3400", txPort = "3401", group = "50", modelScale = "20" };
+            string ruta = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            datos.Guardar(ruta);
+            FrmBackgroundLBS fondo = new FrmBackgroundLBS(FileCommunicate.Cargar(ruta));
+            File.Delete(ruta);
+            return fondo.dtBalanzas;
+        }
+
+        /// <summary>Shows the dialog until listo holds, then closes every window it opened.</summary>
+        static void Mostrar(Form dialogo, Func<bool> listo)
+        {
+            var reloj = new System.Windows.Forms.Timer { Interval = 200 };
+            DateTime limite = DateTime.Now.AddSeconds(40);
+            reloj.Tick += (s, e) =>
+            {
+                if (!listo() && DateTime.Now < limite) return;
+                reloj.Stop();
+                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Close();
+            };
+            reloj.Start();
+            dialogo.ShowDialog();
+        }
+
+        [Fact]
+        public void Backup_completo_guarda_los_registros_de_la_balanza_en_un_fichero_bck()
+        {
+            DataTable balanzas = Balanzas();
+            Assert.Equal(IP, balanzas.Rows[0]["Dir_IP_Publica"]);
+            Assert.Equal("3400", balanzas.Rows[0]["PuertoRecepcion_Rx"]);
+
+            Mostrar(new FrmComunicaciones(FrmComunicaciones.Operacion.BACKUP, 0, balanzas, "127.0.0.1", new FrmBackgroundLBS(new FileCommunicate())),
+                () => Directory.GetFiles(Globales.RutaBCKFILES, "*.bck").Any(f => File.ReadAllText(f).Contains("ARTICULO 43")));
+
+            string bck = Directory.GetFiles(Globales.RutaBCKFILES, "*.bck").Single();
+            Assert.Matches(@"\d{8}_01_127\.0\.0\.3_\d+\.bck$", bck);
+            Assert.Contains("ARTICULO 42", File.ReadAllText(bck));
+        }
+
+        [Fact]
+        public void Restore_envia_las_lineas_del_fichero_a_la_balanza()
+        {
+            string fichero = Path.Combine(Globales.RutaBCKFILES, "restore.bck");
+            File.WriteAllLines(fichero, new[] { "01PL0000000077ARTICULO 77".PadRight(130, '0') });
+            string recibidos = Path.Combine(carpeta, IP + "_3400", "recibidos.txt");
+
+            Mostrar(new FrmComunicaciones(FrmComunicaciones.Operacion.RESTORE, Balanzas(), "127.0.0.1", fichero),
+                () => File.Exists(recibidos) && File.ReadAllText(recibidos).Contains("ARTICULO 77"));
+
+            string recibido = File.ReadAllText(recibidos);
+            Assert.Contains("KB000201", recibido);
+            Assert.Contains("ARTICULO 77", recibido);
+        }
+
+        [Fact]
+        public void Una_balanza_que_no_responde_no_pasa_la_prueba_de_conexion()
+        {
+            Assert.True(FrmComunicaciones.TestearConexion(IP, 3400));
+            Assert.False(FrmComunicaciones.TestearConexion("127.0.0.9", 3400));
+        }
+
+        [Fact]
+        public void El_usuario_General_entra_con_la_clave_de_la_configuracion_y_ve_el_menu()
+        {
+            // ClaveGeneral in LBS.Tests.dll.config holds the hash of "balanza" (Base64 of its MD5).
+            Globales.UsuarioActual = new Usuario();
+            Usuario.CargarDatosUsuario(Globales.UsuarioActual, "general");
+            FrmAcceso acceso = new FrmAcceso();
+            Assert.True(acceso.ValidarUsuarioContrasenia("balanza"));
+            Assert.False(acceso.ValidarUsuarioContrasenia("otra"));
+
+            // The menu that CargarFormulario builds after the login (it also reads the running
+            // program's file version, which under the test runner is not LBS's).
+            VentanaPrincipal principal = new VentanaPrincipal();
+            typeof(FrmPrincipal).GetMethod("CargarMenu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(principal, null);
+            Assert.NotNull(principal.Menu["ConfiguracionLBS"]);
+        }
+
+        class VentanaPrincipal : FrmPrincipal
+        {
+            public ToolStripItemCollection Menu => ctlmenu.Items;
+        }
+    }
+}

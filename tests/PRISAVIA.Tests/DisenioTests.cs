@@ -1,0 +1,88 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using SyvaDex;
+using SyvaDex.Clips;
+using SyvaDex.Objetos;
+using Xunit;
+
+[Collection("PRISAVIA")]
+public class DisenioTests
+{
+    readonly Entorno entorno;
+    public DisenioTests(Entorno e)
+    {
+        entorno = e;
+        BRALATRA.Fonts.Fuente.PATH_FUENTES = Path.Combine(e.Carpeta, "Fonts") + Path.DirectorySeparatorChar;
+    }
+
+    /// <summary>A clip folder (Clips\name\*.bmp beside the program) with n frames.</summary>
+    internal static string CrearClip(string nombre, int fotogramas)
+    {
+        Programa.EnlazarCarpetaConBarras("Clips");
+        string carpeta = Path.Combine(ClipManager.RUTA_CLIPS.Replace('\\', Path.DirectorySeparatorChar), nombre);
+        Directory.CreateDirectory(carpeta);
+        for (int i = 0; i < fotogramas; i++)
+            using (var b = new Bitmap(16, 8))
+            {
+                using (var g = Graphics.FromImage(b)) { g.Clear(Color.White); g.FillRectangle(Brushes.Black, i * 2, 0, 2, 8); }
+                b.Save(Path.Combine(carpeta, i + ".bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+        return carpeta;
+    }
+
+    [Fact]
+    public void Un_disenio_de_escenas_con_texto_clip_y_efectos_se_guarda_y_se_abre_en_los_tres_formatos()
+    {
+        string clip = CrearClip("Barra_" + Guid.NewGuid().ToString("N").Substring(0, 6), 3);
+        try
+        {
+            using (FrmPubliGrafica f = Programa.Abrir())
+            {
+                Publicidad p = Programa.Campo<Publicidad>(f, "publicidad1");
+                Programa.Pulsar(f, "btnAddTexto");
+                Texto texto = (Texto)p.EscenaActual.LstObjetos.Single();
+                texto.Letras = "OFERTA";
+                texto.Efecto = Objeto.EFECTO.SCROLL_IZQUIERDO;
+                p.EscenaActual.EfectoEntrada = Escena.EFECTO_ENTRADA.PERSIANA;
+
+                Programa.Pulsar(f, "btnAniadirEscena");
+                Programa.Pulsar(f, "btnAddClip");
+                Clip c = (Clip)p.EscenaActual.LstObjetos.Single();
+                c.Seleccionado = true;
+                using (new Dialogo<FrmBuscarClip>(d =>
+                {
+                    foreach (PanelBorder pb in d.Controls.Find("flowLayoutPanel1", true)[0].Controls)
+                        if (Convert.ToString(pb.Controls[0].Tag) == Path.GetFileName(clip)) pb.Seleccionado = true;
+                    Programa.Llamar(d, "btnAceptar_Click", null, null);
+                }))
+                    Programa.Llamar(f, "botonClips_Click", null, null);
+                Assert.Equal(3, c.LstImagenes.Count);
+                Assert.Equal(2, p.LstEscenas.Count);
+
+                foreach (string ext in new[] { ".prisavia", ".txt", ".tx" })
+                {
+                    string ruta = Path.Combine(entorno.Carpeta, "disenio" + ext);
+                    File.WriteAllText(ruta, "");
+                    p.Path = ruta;
+                    Programa.Pulsar(f, "btnGuardar");
+                    Assert.StartsWith("00PG00B", File.ReadLines(ruta).First());
+
+                    using (FrmPubliGrafica g = Programa.Abrir())
+                    {
+                        g.Open(ruta);
+                        Publicidad q = Programa.Campo<Publicidad>(g, "publicidad1");
+                        Assert.Equal(2, q.LstEscenas.Count);
+                        Texto t = (Texto)q.LstEscenas[0].LstObjetos.Single();
+                        Assert.Equal("OFERTA", t.Letras);
+                        Assert.Equal(Objeto.EFECTO.SCROLL_IZQUIERDO, t.Efecto);
+                        Assert.Equal(Escena.EFECTO_ENTRADA.PERSIANA, q.LstEscenas[0].EfectoEntrada);
+                        Assert.Equal(3, ((Clip)q.LstEscenas[1].LstObjetos.Single()).LstImagenes.Count);
+                    }
+                }
+            }
+        }
+        finally { Directory.Delete(clip, true); }
+    }
+}

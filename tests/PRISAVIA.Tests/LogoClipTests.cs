@@ -1,0 +1,74 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using SyvaDex;
+using SyvaDex.Clips;
+using SyvaDex.Objetos;
+using Xunit;
+
+[Collection("PRISAVIA")]
+public class LogoClipTests
+{
+    /// <summary>An animated GIF of 4 frames (32x16, a black bar moving right).</summary>
+    const string Gif = "R0lGODlhIAAQAPABAAAAAP///yH5BAAKAAAAIf8LTkVUU0NBUEUyLjADAQAAACwAAAAAIAAQAAACJ4Rvocvti9CbNB6Km025b9B5W5h9JGaeU6o6bMu8sCLPNXy3ubqfBQAh+QQACgAAACwAAAAAIAAQAAACK4xvoKvoDxNbscJJrZZ4b9x4FgiII2hWZBqt7OO+SCxzUz2juM3sfLajbQoAIfkEAAoAAAAsAAAAACAAEAAAAiiMjxnAzQrjcU7aRNvdKwN+eR8oiWTpnZGpKmyLvLAhzzV8t7m6n3sBACH5BAAKAAAALAAAAAAgABAAAAIrjI+pB+29onxP2kTd3SFDbnkAGHrkZJ6LqK5pi7Bw/M5dPcv2ne2GbhMVAAA7";
+    readonly Entorno entorno;
+    public LogoClipTests(Entorno e) { entorno = e; }
+
+    [Fact]
+    public void Importar_un_logo_lo_reduce_a_1_bit_y_lo_guarda_en_la_primera_posicion_libre_desde_101()
+    {
+        entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad");
+        string ruta = Path.Combine(entorno.Carpeta, "logo.png");
+        using (var b = new Bitmap(520, 64))
+        {
+            using (var g = Graphics.FromImage(b)) { g.Clear(Color.White); g.FillEllipse(Brushes.Gray, 0, 0, 520, 64); }
+            b.Save(ruta, ImageFormat.Png);
+        }
+        using (FrmPubliGrafica f = Programa.Abrir())
+        {
+            var editor = Programa.Campo<DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit>(f, "gridLogos");
+            for (int i = 0; i < 2; i++)
+                using (Dialogos.Fichero(ruta))
+                    editor.PulsarBoton(editor.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis));
+        }
+        Assert.Equal("101,102", Convert.ToString(entorno.Valor("SELECT GROUP_CONCAT(Orden500 ORDER BY Orden500) FROM dat_logos_publicidad")));
+        using (var bmp500 = new Bitmap(new MemoryStream((byte[])entorno.Valor("SELECT Bmp500 FROM dat_logos_publicidad WHERE Orden500=101"))))
+        {
+            // fitted to 260x64 and dithered to two colours
+            Assert.Equal(new Size(264, 32), bmp500.Size);
+            Assert.Equal(PixelFormat.Format1bppIndexed, bmp500.PixelFormat);
+        }
+        Assert.Equal("logo", Convert.ToString(entorno.Valor("SELECT NombreLogo FROM dat_logos_publicidad WHERE Orden500=102")));
+    }
+
+    [Fact]
+    public void Un_gif_animado_se_convierte_en_los_fotogramas_de_un_clip()
+    {
+        Programa.EnlazarCarpetaConBarras("Clips");
+        string nombre = "gif_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        string carpeta = Path.Combine(ClipManager.RUTA_CLIPS.Replace('\\', Path.DirectorySeparatorChar), nombre);
+        try
+        {
+            using (var f = new FrmImportarGif())
+            {
+                f.Show();
+                string gif = Path.Combine(entorno.Carpeta, "anim.gif");
+                File.WriteAllBytes(gif, Convert.FromBase64String(Gif));
+                using (Dialogos.Fichero(gif))
+                    Programa.Llamar(f, "btnAbrir_Click", null, null);
+                Assert.Equal(4m, Programa.Campo<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit1").Value);
+                Programa.Llamar(f, "btnGenerar_Click", null, null);
+                Clip clip = Programa.Campo<Clip>(f, "clip1");
+                Assert.Equal(4, clip.LstImagenes.Count);
+                Programa.Campo<DevExpress.XtraEditors.TextEdit>(f, "txtNombre").Text = nombre;
+                using (Dialogos.Mensaje())
+                    Programa.Llamar(f, "btnSave_Click", null, null);
+            }
+            Assert.Equal(4, Directory.GetFiles(carpeta, "*.bmp").Length);
+            Assert.Equal(4, ClipManager.ObtenerClip(nombre).LstImagenes.Count);
+        }
+        finally { if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true); }
+    }
+}

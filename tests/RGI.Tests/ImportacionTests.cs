@@ -1,0 +1,84 @@
+using System.IO;
+using GeneralIntegration;
+using Xunit;
+
+/// <summary>RGI's import job on files in a local folder, designed as 011 writes LineData.xml.</summary>
+public class ImportacionTests : IClassFixture<BaseRgi>, IClassFixture<ServidorFtp>
+{
+    private readonly BaseRgi b;
+    private readonly ServidorFtp ftp;
+    public ImportacionTests(BaseRgi b, ServidorFtp ftp) { this.b = b; this.ftp = ftp; }
+
+    private void Disenio(string ruta, string separador, params FileConfig.Field[] campos)
+    {
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig
+        {
+            importName = "Articulos", typeFile = FileConfig.TypeDataFile.ARTICLES, operation = FileConfig.OPERATION_FLAG.INSERT,
+            PATH_FILE = ruta, separator = separador, listFields = campos
+        });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+    }
+
+    internal static FileConfig.Field Campo(string nombre, int posicion, int longitud, FileConfig.TipoDato tipo) =>
+        new FileConfig.Field { name = nombre, initialLocation = posicion, lenght = longitud, type = tipo.ToString() };
+
+    [Fact]
+    public void Un_fichero_de_articulos_separado_por_puntos_y_coma_queda_en_dat_articulo_para_las_balanzas_y_pasa_a_procesados()
+    {
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig
+        {
+            importName = "Articulos", typeFile = FileConfig.TypeDataFile.ARTICLES, operation = FileConfig.OPERATION_FLAG.INSERT,
+            PATH_FILE = b.Entrada + "\\ART.TXT", separator = ";",
+            listFields = new[] { Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER), Campo("Descripcion", 1, 30, FileConfig.TipoDato.STRING),
+                                 Campo("PrecioConIVA", 2, 8, FileConfig.TipoDato.DECIMAL_2), Campo("IdSeccion", 3, 4, FileConfig.TipoDato.INTEGER) }
+        });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        b.Configurar("SEND_DATA", "0");
+        File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "101;MANZANA GOLDEN;195;1\r\n102;PERA CONFERENCIA;240;1\r\n");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => !File.Exists(Path.Combine(b.Entrada, "ART.TXT"))), b.Log());
+        Assert.Equal("MANZANA GOLDEN", b.Escalar("SELECT Descripcion FROM dat_articulo WHERE IdArticulo=101"));
+        Assert.Equal(2.40m, System.Convert.ToDecimal(b.Escalar("SELECT PrecioConIVA FROM dat_articulo WHERE IdArticulo=102")));
+        Assert.Equal(2L, System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdArticulo IN (101,102) AND IdBalanza=1")));
+        Assert.Single(Directory.GetFiles(b.Entrada, "*ART*", SearchOption.AllDirectories));
+    }
+
+    [Fact]
+    public void Un_fichero_de_ancho_fijo_importa_sus_lineas_buenas_y_el_resultado_marca_la_mala()
+    {
+        Disenio(b.Entrada + "\\PLU.DAT", "", Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER), Campo("Descripcion", 6, 20, FileConfig.TipoDato.STRING),
+                Campo("PrecioConIVA", 26, 6, FileConfig.TipoDato.DECIMAL_2), Campo("IdSeccion", 32, 2, FileConfig.TipoDato.INTEGER));
+        b.Configurar("SEND_DATA", "0", "RESULT_FILE_TYPE_BD", "1", "RESULT_PATH_BD", b.Programa + "\\res");
+        Directory.CreateDirectory(Path.Combine(b.Programa, "res"));
+        File.WriteAllText(Path.Combine(b.Entrada, "PLU.DAT"),
+            "000201CEBOLLA             00012501\r\n" +
+            "000202PUERRO              0X9,5001\r\n");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => File.Exists(Path.Combine(b.Programa, "res", "PLU.RES"))), b.Log());
+        Assert.Equal("CEBOLLA", b.Escalar("SELECT TRIM(Descripcion) FROM dat_articulo WHERE IdArticulo=201"));
+        Assert.Equal(1.25m, System.Convert.ToDecimal(b.Escalar("SELECT PrecioConIVA FROM dat_articulo WHERE IdArticulo=201")));
+        Assert.Equal("1", File.ReadAllText(Path.Combine(b.Programa, "res", "PLU.RES")).Trim());
+    }
+
+    [Fact]
+    public void Un_fichero_de_articulos_de_un_sitio_ftp_se_descarga_se_importa_y_se_borra_del_servidor()
+    {
+        Directory.CreateDirectory(Path.Combine(ftp.Carpeta, "in"));
+        File.WriteAllText(Path.Combine(ftp.Carpeta, "in", "ARTFTP.TXT"), "301;NARANJA;150;1\r\n");
+        Disenio(ftp.Ruta("ARTFTP.TXT", "in"), ";", Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER), Campo("Descripcion", 1, 30, FileConfig.TipoDato.STRING),
+                Campo("PrecioConIVA", 2, 8, FileConfig.TipoDato.DECIMAL_2), Campo("IdSeccion", 3, 4, FileConfig.TipoDato.INTEGER));
+        b.Configurar("SEND_DATA", "0");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => "NARANJA".Equals(b.Escalar("SELECT Descripcion FROM dat_articulo WHERE IdArticulo=301"))), b.Log());
+        Assert.True(b.Esperar(() => !File.Exists(Path.Combine(ftp.Carpeta, "in", "ARTFTP.TXT")), 10));
+        Assert.Equal(1L, System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_ftp WHERE ServidorFtp='127.0.0.1' AND PuertoFtp=" + ftp.Puerto)));
+    }
+}
