@@ -7,6 +7,7 @@ export MONO_IOMAP=all
 bash .ci/mariadb.sh >/dev/null || { echo "MariaDB did not start"; exit 1; }
 [ -n "$(ls stubs/native/*.c 2>/dev/null)" ] && { make -s -C stubs/native || exit 1; }
 dotnet build Suite.sln -nologo -v q -clp:ErrorsOnly || exit 1
+bash tools/layout.sh || exit 1
 if [ -z "${DISPLAY:-}" ]; then
   Xvfb :97 -screen 0 1024x768x24 >/dev/null 2>&1 & XVFB=$!
   export DISPLAY=:97; sleep 1

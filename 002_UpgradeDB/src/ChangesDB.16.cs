@@ -53,6 +53,15 @@ namespace UpgradeDB
             return sql.ToString();
         }
 
-        public static string GetChanges_163_to_164() { return string.Empty; }
+        public static string GetChanges_163_to_164()
+        {
+            StringBuilder sql = new StringBuilder();
+
+            // Usuarios: marca para regenerar la plantilla de pantalla de la balanza (la lee el RGI)
+            ComprobarCampo("sys_seg_usuario", "RegenerarPlantilla");
+            sql.Append("ALTER TABLE sys_seg_usuario ADD `RegenerarPlantilla` tinyint(1) default '0' AFTER `TipoDisplay`;");
+
+            return sql.ToString();
+        }
     }
 }

@@ -1050,11 +1050,12 @@ CREATE TABLE `dat_logos_articulo_t_b` (
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
   `IdBalanza` int(11) NOT NULL,
+  `IdLogo` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanza`)
+  PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanza`, `IdLogo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_logos_aux_t_b`;
@@ -1456,7 +1457,8 @@ CREATE TABLE `dat_subfamilia` (
 
 DROP TABLE IF EXISTS `dat_tabla_alergenos`;
 CREATE TABLE `dat_tabla_alergenos` (
-  `IdEmpresa` int(11) default NULL
+  `IdEmpresa` int(11) default NULL,
+  `Alergeno` varchar(255) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_tabla_teclas_vendedor`;
@@ -1855,13 +1857,20 @@ CREATE TABLE `sys_com_ordenes` (
 
 DROP TABLE IF EXISTS `sys_com_select`;
 CREATE TABLE `sys_com_select` (
-  `TipoDestino` varchar(255) default NULL
+  `TipoDestino` varchar(255) default NULL,
+  `NombreTablaPpal` varchar(100) default NULL,
+  `Sentencia` text,
+  `NombreTablaChange` varchar(100) default NULL,
+  `TipoOrigen` int(11) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `sys_com_ticket_select`;
 CREATE TABLE `sys_com_ticket_select` (
   `NombreTablaPpal` varchar(255) default NULL,
-  `TipoDestino` int(11) default NULL
+  `TipoDestino` int(11) default NULL,
+  `Sentencia` text,
+  `NombreTablaChange` varchar(100) default NULL,
+  `TipoOrigen` int(11) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `sys_importacion_campos`;

@@ -38,8 +38,7 @@ CREATE TABLE IF NOT EXISTS dat_logos_impresion LIKE sys_logos;
 CREATE TABLE IF NOT EXISTS dat_logos_articulo LIKE sys_logos;
 CREATE TABLE IF NOT EXISTS dat_logos_publicidad LIKE sys_logos;
 INSERT INTO sys_tipo_fuente (IdEmpresa, IdFuente, Representacion, Monoespaciada) VALUES (1, 0, '12x17', 1);
-INSERT INTO dat_empresa (IdEmpresa, NombreEmpresa, Dir_IP, NumReintentosComunicaciones, Operacion) VALUES (1, 'Empresa', '127.0.0.1', 1, 'A');
-INSERT INTO dat_tienda (IdEmpresa, IdTienda, Nombre) VALUES (1, 1, 'Tienda');
+UPDATE dat_empresa SET Dir_IP = '127.0.0.1', NumReintentosComunicaciones = 1 WHERE IdEmpresa = 1;
 INSERT INTO dat_balanzas_dld (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_Publica, DireccionLogica, Grupo, IdTienda, Nombre, PuertoEnvio_Tx, PuertoRecepcion_RX, Modificado, Operacion)
   VALUES (1, 1, 20, '127.0.0.4', '01', '0', 1, 'Balanza DLD', 3004, 3000, 1, 'A');");
             // The catalogue fields of each series (SERIE_L 1, SERIE_500 20, BALANZA_PC 60, SERIE_LP 80).

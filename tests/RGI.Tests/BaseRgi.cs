@@ -55,6 +55,15 @@ public class BaseRgi : IDisposable
             if (e == null) { e = xml.CreateElement("add"); e.SetAttribute("key", claveValor[i]); ajustes.AppendChild(e); }
             e.SetAttribute("value", claveValor[i + 1]);
         }
+        // Mono's Configuration.Save drops the <dllmap> lines when RGI rewrites its config: put
+        // back those of the built RGI.exe.config (stubs/native) before each start
+        if (xml.SelectSingleNode("//dllmap") == null)
+        {
+            var origen = new XmlDocument();
+            origen.Load(Path.Combine(Application.StartupPath, "RGI.exe.config"));
+            foreach (XmlNode n in origen.SelectNodes("/configuration/dllmap"))
+                xml.DocumentElement.AppendChild(xml.ImportNode(n, true));
+        }
         xml.Save(ruta);
     }
 

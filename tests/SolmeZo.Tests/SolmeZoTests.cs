@@ -153,9 +153,11 @@ public class ImpresionTests
             {
                 string fichero = Path.Combine(dir, "iva." + formato.ToLower());
                 File.Delete(fichero);
-                using (new Dialogos(fichero))
+                using (Dialogos dialogos = new Dialogos(fichero))
+                {
                     lista.Pulsar("btn" + formato);
-                Assert.True(File.Exists(fichero), fichero);
+                    Assert.True(File.Exists(fichero), fichero + ": " + string.Join(" / ", dialogos.Mensajes));
+                }
             }
             lista.Close();
         }
