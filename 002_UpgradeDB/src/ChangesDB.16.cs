@@ -37,9 +37,12 @@ namespace UpgradeDB
         {
             StringBuilder sql = new StringBuilder();
 
-            // Logos de la serie D900 de 12 pulgadas: orden, imagen, ancho y alto en cada tabla de logos
+            // Logos de la serie D900 de 12 pulgadas: orden, imagen, ancho y alto en cada tabla de logos,
+            // y la marca de logo activo que leen los programas de diseño al enviar
             foreach (string tabla in new string[] { "dat_logos_articulo", "dat_logos_impresion", "dat_logos_inicio", "dat_logos_publicidad", "sys_logos" })
             {
+                ComprobarCampo(tabla, "Activo");
+                sql.Append("ALTER TABLE " + tabla + " ADD `Activo` tinyint(1) default '1' AFTER NombreLogo;");
                 ComprobarCampo(tabla, "OrdenD900_12");
                 sql.Append("ALTER TABLE " + tabla + " ADD `OrdenD900_12` int(11) default NULL;");
                 ComprobarCampo(tabla, "BmpD900_12");

@@ -2188,6 +2188,9 @@ namespace DORROREL {
 			this.Controls.SetChildIndex(this.chkDefectoProcesado, 0);
 			this.Controls.SetChildIndex(this.btnGuardarFichero, 0);
 			this.Controls.SetChildIndex(this.chkSeccionMasCodigo, 0);
+			// This form places the base buttons on itself, not on panelForm.
+			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.panelOperacion, this.lblOperacionRegistro, this.btnDown, this.btnClose, this.btnUp, this.btnAceptar, this.panelOcultar });
+			this.panelForm.Visible = false;
 			this.Controls.SetChildIndex(this.panelOperacion, 0);
 			this.Controls.SetChildIndex(this.lblOperacionRegistro, 0);
 			this.Controls.SetChildIndex(this.btnDown, 0);

@@ -331,7 +331,7 @@ namespace DORROREL
             catch (Exception e)
             {
                 // Any failure while loading the lookups is passed on to the caller.
-                throw e;
+                throw;
             }
         }
 
@@ -709,7 +709,7 @@ namespace DORROREL
             catch (Exception e)
             {
                 // Any failure while opening the screen is passed on to the caller.
-                throw e;
+                throw;
             }
         }
 

@@ -579,12 +579,9 @@ namespace DORROREL
                 // directory, so launching from a shortcut with another working folder does not
                 // change it.
                 string sWAppPath = Application.StartupPath;
-                // Removes the last "\DORROREL" segment (four characters) and appends "\RGI". For
-                // example, "C:\App\DORROREL" becomes "C:\App" and then "C:\App\RGI", while
-                // "C:\App\DORROREL\bin" gives "C:\App\bin\RGI". The startup path must contain "\DORROREL"
-                // with that case; otherwise LastIndexOf returns -1 and Remove throws
-                // ArgumentOutOfRangeException.
-                string sDirectoryToRestore = sWAppPath.Remove(sWAppPath.LastIndexOf("\\DORROREL"), 4) + "\\RGI";
+                // The RGI folder beside the program's folder, where the designs are written too
+                // (DataDesignManager): "C:\App\DORROREL" gives "C:\App\RGI".
+                string sDirectoryToRestore = Path.GetDirectoryName(sWAppPath) + "\\RGI";
                 // Reads the config file of the sibling RGI executable, not this program's own
                 // configuration.
                 string sdirectoryConfigFile = sDirectoryToRestore + "\\RGI.exe.config";

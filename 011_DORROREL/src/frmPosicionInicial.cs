@@ -185,6 +185,9 @@ namespace DORROREL
             this.Load += new System.EventHandler(this.frmPosicionInicial_Load);
             this.Controls.SetChildIndex(this.lblPosicion, 0);
             this.Controls.SetChildIndex(this.cbPosicionInicial, 0);
+            // This form places the base buttons on itself, not on panelForm.
+            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.panelOperacion, this.lblOperacionRegistro, this.btnDown, this.btnClose, this.btnUp, this.btnAceptar, this.panelOcultar });
+            this.panelForm.Visible = false;
             this.Controls.SetChildIndex(this.panelOperacion, 0);
             this.Controls.SetChildIndex(this.lblOperacionRegistro, 0);
             this.Controls.SetChildIndex(this.btnDown, 0);

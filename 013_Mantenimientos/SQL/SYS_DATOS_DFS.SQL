@@ -208,8 +208,8 @@ CREATE TABLE `dat_articulo_t_b` (
 DROP TABLE IF EXISTS `dat_avisos_email`;
 CREATE TABLE `dat_avisos_email` (
   `IdEmpresa` int(11) NOT NULL NOT NULL,
-  `Importacion` varchar(255) default NULL,
   `SMTP` varchar(255) default NULL,
+  `Importacion` varchar(255) default NULL,
   `EnvioModificaciones` tinyint(1) default '0',
   `RecogidaVentas` tinyint(1) default '0',
   `FinDia` tinyint(1) default '0',
@@ -960,6 +960,16 @@ CREATE TABLE `dat_importacion` (
   `FicheroImportacion` varchar(255) default NULL,
   `NombreImportacion` varchar(255) default NULL,
   `SeparadorCampos` varchar(255) default NULL,
+  `LineaInicio` int(11) default '0',
+  `TipoFichero` varchar(50) default NULL,
+  `TipoOperacion` varchar(20) default NULL,
+  `FicheroRegular` varchar(255) default NULL,
+  `DirectorioProcesado` varchar(255) default NULL,
+  `FicheroProcesado` varchar(255) default NULL,
+  `DefectoProcesado` tinyint(1) default '0',
+  `SeccionMasCodigo` tinyint(1) default '0',
+  `NivelXml` int(11) default '0',
+  `TipoImagen` varchar(50) default NULL,
   PRIMARY KEY (`IdEmpresa`, `IdImportacion`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -970,6 +980,10 @@ CREATE TABLE `dat_importacion_campos` (
   `IdCampo` varchar(100) NOT NULL,
   `IdTipo` int(11) default NULL,
   `Orden` int(11) default NULL,
+  `PosicionInicial` int(11) default NULL,
+  `Longitud` int(11) default NULL,
+  `CampoInicial` varchar(255) default NULL,
+  `CampoInicialPadre` varchar(255) default NULL,
   PRIMARY KEY (`IdEmpresa`, `IdImportacion`, `IdCampo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -980,7 +994,9 @@ CREATE TABLE `dat_importacion_imagenes` (
   `IdImportacion` int(11) default NULL,
   `IdTienda` int(11) default NULL,
   `Orden` int(11) default NULL,
-  `PathImagen` varchar(255) default NULL
+  `PathImagen` varchar(255) default NULL,
+  `NombreBalanza` varchar(255) default NULL,
+  `TipoImagen` varchar(50) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_importacion_parametros`;
@@ -1336,6 +1352,7 @@ CREATE TABLE `dat_publicidad_grafica` (
   `IdEmpresa` int(11) default NULL,
   `IdLogo` int(11) default NULL,
   `IdNumeroPantalla` int(11) default NULL,
+  `NombrePublicidad` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
@@ -1654,8 +1671,8 @@ CREATE TABLE `dat_ticket_linea` (
   `Precio` decimal(15,4) default NULL,
   `TaraFija` decimal(15,4) default NULL,
   `TipoVenta` int(11) default NULL,
-  `Facturada` varchar(255) default NULL,
   `NombreElemAsociado` varchar(255) default NULL,
+  `Facturada` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdTicket`, `IdLineaTicket`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
@@ -1740,7 +1757,8 @@ CREATE TABLE `dat_transformacion_campos` (
   `IdCampo` varchar(255) default NULL,
   `IdEmpresa` int(11) default NULL,
   `IdImportacion` int(11) default NULL,
-  `ValorTransformado` decimal(15,4) default NULL
+  `ValorTransformado` decimal(15,4) default NULL,
+  `ValorOriginal` varchar(255) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_transformacion_campos_exportacion`;
@@ -1748,6 +1766,8 @@ CREATE TABLE `dat_transformacion_campos_exportacion` (
   `IdEmpresa` int(11) NOT NULL,
   `IdExportacion` int(11) NOT NULL,
   `IdCampo` varchar(100) NOT NULL,
+  `ValorOriginal` varchar(255) default NULL,
+  `ValorTransformado` varchar(255) default NULL,
   PRIMARY KEY (`IdEmpresa`, `IdExportacion`, `IdCampo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -44,6 +45,33 @@ namespace ComunicacionesBalPC.Tests
                 .Replace("key=\"TPickerServer\" value=\"127.0.0.1\"", "key=\"TPickerServer\" value=\"" + b.Server + "\"");
             File.WriteAllText(rutaConfig, config);
             Directory.SetCurrentDirectory(Carpeta);
+            new Thread(CerrarDialogos) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Texts of the message boxes that the code opened during the tests: each is noted and
+        /// closed, so that a dialog never blocks the run.
+        /// </summary>
+        public readonly List<string> Dialogos = new List<string>();
+
+        void CerrarDialogos()
+        {
+            while (true)
+            {
+                Thread.Sleep(200);
+                try
+                {
+                    foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    {
+                        if (!f.Modal)
+                            continue;
+                        string texto = string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text));
+                        lock (Dialogos) Dialogos.Add(f.Text + ": " + texto);
+                        f.BeginInvoke(new Action(f.Close));
+                    }
+                }
+                catch (Exception) { }
+            }
         }
 
         /// <summary>Starts a stand-in scale at ip:3000 that sends to this PC at 127.0.0.1:puertoPC.</summary>

@@ -55,5 +55,28 @@ namespace ComunicacionesBalPC.Tests
             Assert.True(entorno.Smtp.Mensajes.Count > correos);
             Assert.Contains("Balanza 2", entorno.Smtp.Mensajes[entorno.Smtp.Mensajes.Count - 1]);
         }
+
+        [Fact]
+        public void AvisoSoloSiError_EnvioCorrectoNoMandaCorreo()
+        {
+            entorno.ArrancarBalanza("127.0.0.2", 3001);
+            string tx = Path.Combine(entorno.Carpeta, "precios2.tx");
+            File.WriteAllText(tx, "01L20A000125" + new string('0', 118) + "\r\n");
+            Entorno.Ejecutar(entorno.Cadena, "UPDATE dat_avisos_email SET OpcionesEnvio = 2");
+            try
+            {
+                int correos = entorno.Smtp.Mensajes.Count;
+                Comunicador c = new Comunicador(1, false);
+                Comunicador.ResultEnvioFicheros? r = null;
+                c.EnvioFicherosFinalizado += (s, e) => r = (Comunicador.ResultEnvioFicheros)s;
+                c.EnvioFicherosTX(Balanzas(1), new List<string> { tx }, false, false);
+                Assert.Single(r.Value.ListaBalanzasCorrectos);
+                Assert.Equal(correos, entorno.Smtp.Mensajes.Count);
+            }
+            finally
+            {
+                Entorno.Ejecutar(entorno.Cadena, "UPDATE dat_avisos_email SET OpcionesEnvio = 1");
+            }
+        }
     }
 }

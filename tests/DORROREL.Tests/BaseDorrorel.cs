@@ -80,7 +80,7 @@ public static class Pantalla
         hilo.SetApartmentState(ApartmentState.STA);
         hilo.Start();
         if (!hilo.Join(TimeSpan.FromMinutes(3))) throw new TimeoutException("the window did not return");
-        if (fallo != null) throw new Exception(fallo.Message, fallo);
+        if (fallo != null) throw new Exception(fallo.Message + " [mensajes: " + string.Join(" // ", Mensajes) + "]", fallo);
     }
 
     private static void Contestar()

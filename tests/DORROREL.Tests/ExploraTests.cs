@@ -17,6 +17,7 @@ public class ExploraTests : IClassFixture<BaseDorrorel>
         string error = null;
         Pantalla.Ejecutar(() =>
         {
+            Pantalla.Mensajes.Add("SP=" + Application.StartupPath);
             var lista = new FrmListaDetalle("Select * from dat_importacion WHERE IdEmpresa = 1", "dat_importacion", "FrmImport");
             lista.commandBuilder = true;
             lista.Show();
@@ -24,6 +25,11 @@ public class ExploraTests : IClassFixture<BaseDorrorel>
             var ds = Pantalla.Campo<DataSet>(lista, "ds");
             var con = Pantalla.Campo<IDbConnection>(lista, "conexion");
             var f = new FrmImport("Alta", ds, lista.da, "dat_importacion", 0, con);
+            foreach (var paso in new[] { "QuitarEventos", "TraducirPantalla", "CargarOtrosDatos", "CargarOtrosDatosEspeciales", "VincularDatos", "BloquearClaves", "Posicionar", "CalcularDatos", "AnadirEventos", "InicializarVariables" })
+            {
+                try { Pantalla.Llamar(f, paso); }
+                catch (System.Reflection.TargetInvocationException ex) { throw new Exception(paso + ": " + ex.InnerException, ex); }
+            }
             f.Show();
             Pantalla.Procesar();
             error = string.Join("\n", Pantalla.Mensajes);

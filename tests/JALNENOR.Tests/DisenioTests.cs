@@ -53,14 +53,18 @@ namespace JALNENOR.Tests
             Elemento nombre = panel.Design.ObtenerElemento("NombreArticulo");
             precio.Seleccionado = true;
 
+            // Each step is kept for undo, as the ribbon's buttons do.
             Assert.True(panel.DesplazarElementos(30, 5));
+            panel.Design.CopyDesign();
             Assert.Equal(new Point(40, 15), precio.Location);
             nombre.Seleccionado = true;
             panel.Alinear(LN.HelpDesign.ALINEACION.IZQUIERDA);
+            panel.Design.CopyDesign();
             Assert.Equal(precio.Bounds.Left, nombre.Bounds.Left);
 
             int elementos = panel.Design.Elementos.Count;
             panel.Eliminar(true);
+            panel.Design.CopyDesign();
             Assert.Equal(elementos - 2, panel.Design.Elementos.Count);
             panel.Deshacer();
             Assert.Equal(elementos, panel.Design.Elementos.Count);

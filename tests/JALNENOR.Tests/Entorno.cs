@@ -75,12 +75,13 @@ INSERT INTO dat_balanzas_dld (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_P
                 Ejecutar(Cadena, "ALTER TABLE " + tabla + " ADD " + columna + " " + tipo);
         }
 
-        /// <summary>Starts a stand-in scale at ip:3000 that sends to this PC at 127.0.0.1:puertoPC; returns its record folder.</summary>
-        public string ArrancarBalanza(string ip, int puertoPC)
+        /// <summary>Starts a stand-in scale at ip:3000 that sends to this PC at 127.0.0.1:puertoPC (holding the records of the data file, if given); returns its record folder.</summary>
+        public string ArrancarBalanza(string ip, int puertoPC, string datos = null)
         {
             string carpeta = Path.Combine(Carpeta, "balanza_" + ip);
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "stubs", "scale", "bin", "EscalaSimulada.exe"));
-            Process p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --ip " + ip + " --rx 3000 --pc 127.0.0.1 --tx " + puertoPC + " --carpeta \"" + carpeta + "\"")
+            Process p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --ip " + ip + " --rx 3000 --pc 127.0.0.1 --tx " + puertoPC + " --carpeta \"" + carpeta + "\""
+                + (datos == null ? "" : " --datos \"" + datos + "\""))
             { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
             balanzas.Add(p);
             p.StandardOutput.ReadLine();

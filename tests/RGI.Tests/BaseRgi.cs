@@ -34,6 +34,9 @@ public class BaseRgi : IDisposable
         Directory.CreateDirectory(Programa);
         foreach (string f in Directory.GetFiles(Application.StartupPath).Where(f => !Path.GetFileName(f).StartsWith("xunit") && !Path.GetFileName(f).StartsWith("RGI.Tests")))
             File.Copy(f, Path.Combine(Programa, Path.GetFileName(f)));
+        // the scale communications (021) take their database from their own settings file
+        string coms = Path.Combine(Programa, "ComunicacionesBalPCInterface.exe.config");
+        File.WriteAllText(coms, File.ReadAllText(coms).Replace("\"sys_datos_dfs\"", "\"" + Bd + "\""));
         Entrada = Path.Combine(Programa, "entrada");
         Directory.CreateDirectory(Entrada);
     }

@@ -2,14 +2,13 @@ using System.IO;
 using GeneralIntegration;
 using Xunit;
 
-/// <summary>RGI's import job on files in a local folder, designed as 011 writes LineData.xml.</summary>
-public class ImportacionTests : IClassFixture<BaseRgi>, IClassFixture<ServidorFtp>
+/// <summary>RGI's import job, on a design written as 011 writes LineData.xml; each case on a schema of its own.</summary>
+public abstract class Importacion
 {
-    private readonly BaseRgi b;
-    private readonly ServidorFtp ftp;
-    public ImportacionTests(BaseRgi b, ServidorFtp ftp) { this.b = b; this.ftp = ftp; }
+    protected readonly BaseRgi b;
+    protected Importacion(BaseRgi b) { this.b = b; }
 
-    private void Disenio(string ruta, string separador, params FileConfig.Field[] campos)
+    protected void Disenio(string ruta, string separador, params FileConfig.Field[] campos)
     {
         var diseno = new GeneralConfig();
         diseno.lstFileConfig.Add(new FileConfig
@@ -22,6 +21,11 @@ public class ImportacionTests : IClassFixture<BaseRgi>, IClassFixture<ServidorFt
 
     internal static FileConfig.Field Campo(string nombre, int posicion, int longitud, FileConfig.TipoDato tipo) =>
         new FileConfig.Field { name = nombre, initialLocation = posicion, lenght = longitud, type = tipo.ToString() };
+}
+
+public class ImportacionSeparadaTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionSeparadaTests(BaseRgi b) : base(b) { }
 
     [Fact]
     public void Un_fichero_de_articulos_separado_por_puntos_y_coma_queda_en_dat_articulo_para_las_balanzas_y_pasa_a_procesados()
@@ -46,6 +50,11 @@ public class ImportacionTests : IClassFixture<BaseRgi>, IClassFixture<ServidorFt
         Assert.Equal(2L, System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdArticulo IN (101,102) AND IdBalanza=1")));
         Assert.Single(Directory.GetFiles(b.Entrada, "*ART*", SearchOption.AllDirectories));
     }
+}
+
+public class ImportacionAnchoFijoTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionAnchoFijoTests(BaseRgi b) : base(b) { }
 
     [Fact]
     public void Un_fichero_de_ancho_fijo_importa_sus_lineas_buenas_y_el_resultado_marca_la_mala()
@@ -65,6 +74,12 @@ public class ImportacionTests : IClassFixture<BaseRgi>, IClassFixture<ServidorFt
         Assert.Equal(1.25m, System.Convert.ToDecimal(b.Escalar("SELECT PrecioConIVA FROM dat_articulo WHERE IdArticulo=201")));
         Assert.Equal("1", File.ReadAllText(Path.Combine(b.Programa, "res", "PLU.RES")).Trim());
     }
+}
+
+public class ImportacionFtpTests : Importacion, IClassFixture<BaseRgi>, IClassFixture<ServidorFtp>
+{
+    private readonly ServidorFtp ftp;
+    public ImportacionFtpTests(BaseRgi b, ServidorFtp ftp) : base(b) { this.ftp = ftp; }
 
     [Fact]
     public void Un_fichero_de_articulos_de_un_sitio_ftp_se_descarga_se_importa_y_se_borra_del_servidor()

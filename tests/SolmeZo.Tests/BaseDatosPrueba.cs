@@ -49,6 +49,16 @@ public class BaseDatosPrueba : IDisposable
         usuario.CargarDatosUsuario(AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, "SELECT * FROM sys_seg_usuario WHERE NombreUsuario = 'ana'"));
         Globales.UsuarioActual = usuario;
         System.IO.Directory.CreateDirectory(Globales.RUTA_DIRECTORIO_CONFIG.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+        BorrarDisenios();
+    }
+
+    /// <summary>
+    /// Deletes the grid layouts the lists save on closing, so each run starts from the default.
+    /// </summary>
+    private static void BorrarDisenios()
+    {
+        foreach (string ventana in new[] { "frmIVA", "FrmOfertasTemporales" })
+            System.IO.File.Delete(Globales.RUTA_DIRECTORIO_CONFIG + "\\" + ventana + ".xml");
     }
 
     /// <summary>
@@ -79,6 +89,7 @@ public class BaseDatosPrueba : IDisposable
 
     public void Dispose()
     {
+        BorrarDisenios();
         Servidor("DROP DATABASE IF EXISTS " + BD);
     }
 }

@@ -132,6 +132,11 @@ public sealed class Dialogos : IDisposable
                     nombre.Text = ficheroGuardar;
                     guardar.PerformClick();
                 }
+                else if (f is DevExpress.XtraPrinting.Preview.PrintPreviewFormEx)
+                {
+                    Mensajes.Add("vista previa " + ((DevExpress.XtraPrinting.Preview.PrintPreviewFormEx)f).PageCount);
+                    f.DialogResult = DialogResult.Cancel;
+                }
                 else if (f is GarbeLor.CustomMessageBox)
                 {
                     Mensajes.Add(string.Join("|", Todos(f).OfType<Label>().Select(l => l.Text)));

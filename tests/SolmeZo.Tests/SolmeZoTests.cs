@@ -123,6 +123,38 @@ public class EditorTests
     }
 
     [Fact]
+    public void Con_el_tope_de_filas_de_la_tabla_no_se_abre_el_editor()
+    {
+        ListaTests.DatosIVA();
+        BaseDatosPrueba.Ejecutar("INSERT INTO dat_iva (IdIVA, IdEmpresa, PorcentajeIVA) VALUES (4, 1, 5), (5, 1, 7)");
+        using (ListaPrueba lista = ListaTests.Abrir("Select * from dat_iva WHERE IdEmpresa = 1", "dat_iva", "frmIVA"))
+        using (Dialogos dialogos = new Dialogos(null))
+        {
+            bool abierto = false;
+            lista.Rellenar = e => abierto = true;
+            lista.Pulsar("btnNuevo");
+            Assert.False(abierto);
+            Assert.Single(dialogos.Mensajes);
+            Assert.Equal(5, Filas("SELECT COUNT(*) FROM dat_iva WHERE IdEmpresa = 1"));
+            lista.Close();
+        }
+    }
+
+    [Fact]
+    public void Pasado_el_99_la_oferta_temporal_toma_el_primer_numero_libre()
+    {
+        ListaTests.DatosIVA();
+        BaseDatosPrueba.Ejecutar("DELETE FROM dat_ofertas_temporales; DELETE FROM dat_ofertas_temporales_t_b");
+        BaseDatosPrueba.Ejecutar("INSERT INTO dat_ofertas_temporales (IdOfertaTemporal, IdEmpresa, NombreOfertaTemporal) SELECT seq, 1, 'x' FROM seq_1_to_99 WHERE seq <> 42");
+        using (ListaPrueba lista = ListaTests.Abrir("Select * from dat_ofertas_temporales WHERE IdEmpresa = 1", "dat_ofertas_temporales", "FrmOfertasTemporales"))
+        {
+            lista.Pulsar("btnNuevo");
+            Assert.Equal("Oferta 42", BaseDatosPrueba.Escalar("SELECT NombreOfertaTemporal FROM dat_ofertas_temporales WHERE IdOfertaTemporal = 42"));
+            lista.Close();
+        }
+    }
+
+    [Fact]
     public void Oferta_temporal_nueva_toma_el_primer_numero_y_se_encola_salvo_en_serie_L()
     {
         ListaTests.DatosIVA();
@@ -173,6 +205,31 @@ public class ImpresionTests
 }
 
 [Collection("BD")]
+public class VistaPreviaTests
+{
+    [Fact]
+    public void Vista_previa_de_la_lista_guarda_margenes_y_textos_para_la_siguiente()
+    {
+        ListaTests.DatosIVA();
+        Listado previo = new Listado();
+        previo.config.left = 33;
+        previo.config.textosSuperiores[0] = "Tienda Centro";
+        previo.Guardar();
+        using (ListaPrueba lista = ListaTests.Abrir("Select * from dat_iva WHERE IdEmpresa = 1", "dat_iva", "frmIVA"))
+        using (Dialogos dialogos = new Dialogos(null))
+        {
+            lista.Pulsar("btnPrint");
+            Assert.Equal(new[] { "vista previa 1" }, dialogos.Mensajes);
+            lista.Close();
+        }
+        Listado.Config leido = Listado.Cargar(new Listado());
+        Assert.Equal(33, leido.left);
+        Assert.Equal("Tienda Centro", leido.textosSuperiores[0]);
+        File.Delete(leido.ruta);
+    }
+}
+
+[Collection("BD")]
 public class EnvioTests
 {
     [Fact]
@@ -196,6 +253,62 @@ public class EnvioTests
             Assert.Equal("127.0.0.5", balanza.DirIPBalanza);
             Assert.Equal(ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_H, balanza.TipoBalanza);
             lista.Close();
+        }
+    }
+}
+
+/// <summary>
+/// The main window as the maintenance program derives it: the screen of an action is recorded
+/// instead of built.
+/// </summary>
+public class PrincipalPrueba : frmPrincipal
+{
+    public PrincipalPrueba(string menu) : base(menu) { }
+    public MenuStrip Menu { get { return ctlmenu; } }
+    public System.Windows.Forms.ComboBox Navegador { get { return cboNavegador; } }
+    public string Accion;
+
+    public override void CargarFormulario(string accion, string tagFormulario)
+    {
+        Accion = accion;
+        formulario = new System.Windows.Forms.Form();
+        bexcepcion = false;
+    }
+}
+
+[Collection("BD")]
+public class PrincipalTests
+{
+    [Fact]
+    public void Menu_del_perfil_en_arbol_ordenado_y_el_clic_abre_la_pantalla_en_el_navegador()
+    {
+        BaseDatosPrueba.Ejecutar("DELETE FROM sys_seg_menu");
+        BaseDatosPrueba.Ejecutar("INSERT INTO sys_seg_menu (IdPerfilSeguridad, IdMenu, IdNombre, IdPadre, IdClaveTraduccion, Orden, Visible, Accion, IdEmpresa) VALUES " +
+            "('AdminDFS', 'Mantenimiento', 'Asociaciones', NULL, 'mnuAsociaciones', 150, 1, NULL, 1), " +
+            "('AdminDFS', 'Mantenimiento', 'Menu Articulos', NULL, 'mnuMArticulo', 50, 1, '', 1), " +
+            "('AdminDFS', 'Mantenimiento', 'IVA', 'Menu Articulos', 'dat_iva_Titulo', 20, 1, 'frmIVA', 1), " +
+            "('AdminDFS', 'Mantenimiento', 'Articulos', 'Menu Articulos', 'dat_articulo_Titulo', 10, 1, 'frmArticulo', 1), " +
+            "('AdminDFS', 'Mantenimiento', 'Oculto', 'Menu Articulos', 'oculto', 5, 0, 'frmOculto', 1), " +
+            "('VENDEDOR', 'Mantenimiento', 'Taras', NULL, 'dat_taras_Titulo', 1, 1, 'FrmTaras', 1), " +
+            "('AdminDFS', 'DLD', 'Otro', NULL, 'otro', 1, 1, 'FrmOtro', 1)");
+        using (PrincipalPrueba principal = new PrincipalPrueba("Mantenimiento"))
+        {
+            principal.CargarFormulario();
+            Assert.Equal(new[] { "Menu Articulos", "Asociaciones" }, principal.Menu.Items.Cast<ToolStripItem>().Select(i => i.Name));
+            ToolStripMenuItemCustom articulos = (ToolStripMenuItemCustom)principal.Menu.Items[0];
+            Assert.Equal(AccesoMensajes.ObtenerTraduccion("mnuMArticulo"), articulos.Text);
+            Assert.Equal(new[] { "Articulos", "IVA" }, articulos.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name));
+
+            principal.Show();
+            ToolStripMenuItemCustom iva = (ToolStripMenuItemCustom)articulos.DropDownItems[1];
+            iva.PerformClick();
+            Assert.Equal("frmIVA", principal.Accion);
+            Assert.Equal(iva.Text, principal.Navegador.SelectedItem);
+            Assert.Single(principal.MdiChildren);
+
+            principal.BorrarElementoComboNavegador(iva.Text);
+            Assert.Empty(principal.Navegador.Items);
+            principal.Close();
         }
     }
 }

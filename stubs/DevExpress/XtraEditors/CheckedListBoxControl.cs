@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, System.ComponentModel.ISupportInitialize
     {
         private readonly ListaElementos elementos;
 
@@ -18,6 +18,8 @@ namespace DevExpress.XtraEditors
         }
 
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        public void BeginInit() { }
+        public void EndInit() { }
         public bool HotTrackItems { get; set; }
         public HighlightStyle HighlightedItemStyle { get; set; }
         public bool IncrementalSearch { get; set; }

@@ -27,6 +27,10 @@ namespace DevExpress.XtraGrid
         private string dataMember = "";
         private BaseView mainView;
         private bool moviendo;
+        /// <summary>The auto filter row: one box per visible column above the table (GridOptionsView.ShowAutoFilterRow).</summary>
+        private readonly Panel filaFiltro = new Panel { Dock = DockStyle.Top, Height = 22, Visible = false };
+        private bool conFiltros;
+        private readonly Dictionary<GridColumn, string> textosFiltro = new Dictionary<GridColumn, string>();
 
         /// <summary>The table that shows the rows.</summary>
         internal readonly DataGridView Tabla;
@@ -55,6 +59,10 @@ namespace DevExpress.XtraGrid
             Tabla.KeyDown += (s, e) => { mainView?.LanzarKeyDown(e); OnKeyDown(e); };
             Tabla.KeyPress += (s, e) => { mainView?.LanzarKeyPress(e); OnKeyPress(e); };
             Controls.Add(Tabla);
+            Controls.Add(filaFiltro);
+            Tabla.ColumnWidthChanged += (s, e) => ColocarFiltros();
+            Tabla.Scroll += (s, e) => ColocarFiltros();
+            Tabla.SizeChanged += (s, e) => ColocarFiltros();
         }
 
         private ColumnView Vista => mainView as ColumnView;
@@ -151,6 +159,44 @@ namespace DevExpress.XtraGrid
             Tabla.AutoSizeColumnsMode = vista is GridView gv && gv.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             Tabla.ReadOnly = false;
             SincronizarFilas(vista.RowCount);
+            CrearFiltros(vista);
+        }
+
+        /// <summary>One text box per visible column; typing filters the column's values that start with the text.</summary>
+        private void CrearFiltros(ColumnView vista)
+        {
+            conFiltros = vista is GridView gv && gv.OptionsView.ShowAutoFilterRow;
+            filaFiltro.Visible = conFiltros;
+            filaFiltro.Controls.Clear();
+            if (!conFiltros) return;
+            foreach (DataGridViewColumn col in Tabla.Columns)
+            {
+                var c = (GridColumn)col.Tag;
+                textosFiltro.TryGetValue(c, out string texto);
+                var caja = new TextBox { Tag = c, Text = texto ?? "", Enabled = c.OptionsFilter.AllowAutoFilter };
+                caja.TextChanged += (s, e) =>
+                {
+                    textosFiltro[c] = caja.Text;
+                    string valor = caja.Text.Replace("'", "''").Replace("[", "[[]").Replace("*", "[*]").Replace("%", "[%]");
+                    c.FilterInfo = caja.Text.Length == 0 ? ColumnFilterInfo.Empty
+                        : new ColumnFilterInfo("Convert([" + c.FieldName + "], 'System.String') LIKE '" + valor + "%'");
+                };
+                filaFiltro.Controls.Add(caja);
+            }
+            ColocarFiltros();
+        }
+
+        private void ColocarFiltros()
+        {
+            if (!conFiltros) return;
+            foreach (TextBox caja in filaFiltro.Controls)
+            {
+                DataGridViewColumn col = Tabla.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Tag == caja.Tag);
+                if (col == null) continue;
+                Rectangle r = Tabla.GetColumnDisplayRectangle(col.Index, false);
+                caja.Visible = r.Width > 0;
+                caja.SetBounds(r.Left, 0, r.Width, filaFiltro.Height);
+            }
         }
 
         internal void SincronizarFilas(int filas)

@@ -15,10 +15,11 @@ namespace DevExpress.XtraPrinting
     {
         public static void Pdf(TablaExportable t, string ruta, XtraPageSettings pagina)
         {
+            FuentesPdf.Instalar();
             var doc = new PdfDocument();
             var fuente = new XFont("Arial", 8);
-            var negrita = new XFont("Arial", 8, XFontStyle.Bold);
-            var titulo = new XFont("Arial", 11, XFontStyle.Bold);
+            var negrita = new XFont("Arial", 8, XFontStyleEx.Bold);
+            var titulo = new XFont("Arial", 11, XFontStyleEx.Bold);
             const double margen = 40, alto = 14;
             int total = t.Anchos.Sum(a => Math.Max(a, 1));
             PdfPage hoja = null; XGraphics g = null; double y = 0, ancho = 0;

@@ -22,6 +22,8 @@ namespace DevExpress.XtraPrinting
         public static string Expandir(string texto, int pagina, int paginas)
         {
             if (string.IsNullOrEmpty(texto)) return "";
+            // "[Image n]" stands for a picture of the link; only the printed page draws it.
+            texto = System.Text.RegularExpressions.Regex.Replace(texto, @"\[Image \d+\]", "");
             return texto.Replace("[Date Printed]", System.DateTime.Now.ToShortDateString())
                 .Replace("[Time Printed]", System.DateTime.Now.ToShortTimeString())
                 .Replace("[Page # of Pages #]", pagina + " / " + paginas)

@@ -1,16 +1,18 @@
-// Stand-in for DevExpress.XtraPrinting.Preview.PrintPreviewFormEx (DevExpress is not served): a window with a print preview of a PrintingSystem's document.
+// Stand-in for DevExpress.XtraPrinting.Preview.PrintPreviewFormEx (DevExpress is not served): a window with the pages of a PrintingSystem's
+// document as images (no printer needed) and a button that prints them.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraPrinting.Preview
 {
     public class PrintPreviewFormEx : Form
     {
-        private readonly PrintPreviewControl control = new PrintPreviewControl { Dock = DockStyle.Fill, AutoZoom = true };
+        private readonly FlowLayoutPanel paginas = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = Color.DarkGray };
 
         public PrintPreviewFormEx()
         {
-            Controls.Add(control);
+            Controls.Add(paginas);
             var barra = new ToolStrip();
             barra.Items.Add("Print", null, (s, e) => PrintingSystem?.PrintDlg());
             Controls.Add(barra);
@@ -18,9 +20,15 @@ namespace DevExpress.XtraPrinting.Preview
 
         public PrintingSystem PrintingSystem { get; set; }
 
+        /// <summary>Number of pages shown.</summary>
+        public int PageCount => paginas.Controls.Count;
+
         protected override void OnShown(EventArgs e)
         {
-            if (PrintingSystem != null) control.Document = PrintingSystem.Impresion();
+            paginas.Controls.Clear();
+            if (PrintingSystem != null)
+                foreach (Bitmap pagina in ((Impresor)PrintingSystem.Impresion()).Paginas())
+                    paginas.Controls.Add(new PictureBox { Image = pagina, SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(10) });
             base.OnShown(e);
         }
 
