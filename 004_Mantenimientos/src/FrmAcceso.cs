@@ -58,6 +58,25 @@ namespace Mantenimientos
         }
 
         /// <summary>
+        /// Fila del usuario (tabla "Table") con los permisos de su perfil (sys_seg_perfil) y el
+        /// nombre de su empresa.
+        /// </summary>
+        internal static DataSet LeerUsuario(string nombreUsuario)
+        {
+            IDbCommand cmd = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection,
+                "SELECT usu.*, perf.ModificarPrecios, perf.ModificarTiendaBalanza, perf.ModificarAsociaciones, perf.EnviarModificaciones, perf.PedirVentas, " +
+                "perf.FinDeDia, perf.Inicializacion, perf.EnviarFicheros, perf.Administrador, emp.NombreEmpresa FROM sys_seg_usuario usu " +
+                "LEFT JOIN sys_seg_perfil perf ON perf.IdEmpresa = usu.IdEmpresa AND perf.IdPerfilSeguridad = usu.IdPerfilSeguridad " +
+                "LEFT JOIN dat_empresa emp ON emp.IdEmpresa = usu.IdEmpresa WHERE usu.NombreUsuario = ?NombreUsuario");
+            AccesoDatosGenerico.AddParametro(cmd, "NombreUsuario", nombreUsuario);
+            DataSet ds = new DataSet();
+            ds.Tables.Add(new DataTable("Table"));
+            using (IDataReader reader = cmd.ExecuteReader())
+                ds.Tables["Table"].Load(reader);
+            return ds;
+        }
+
+        /// <summary>
         /// Comprueba usuario y contraseña; si son correctos deja al usuario como usuario actual.
         /// </summary>
         internal bool ValidarUsuario()
@@ -75,14 +94,7 @@ namespace Mantenimientos
                 return false;
             }
 
-            IDbCommand cmd = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection,
-                "SELECT usu.*, emp.NombreEmpresa FROM sys_seg_usuario usu LEFT JOIN dat_empresa emp ON emp.IdEmpresa = usu.IdEmpresa WHERE usu.NombreUsuario = ?NombreUsuario");
-            AccesoDatosGenerico.AddParametro(cmd, "NombreUsuario", txtUsuario.Text.Trim());
-            DataSet ds = new DataSet();
-            ds.Tables.Add(new DataTable("Table"));
-            using (IDataReader reader = cmd.ExecuteReader())
-                ds.Tables["Table"].Load(reader);
-
+            DataSet ds = LeerUsuario(txtUsuario.Text.Trim());
             Usuario usuario = new Usuario();
             if (ds.Tables["Table"].Rows.Count > 0)
                 usuario.CargarDatosUsuario(ds);

@@ -9,6 +9,8 @@ using System.Windows.Forms;
 using GarbeLor;
 using UpgradeDB;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Mantenimientos.Tests")]
+
 namespace Mantenimientos
 {
     internal static class Program

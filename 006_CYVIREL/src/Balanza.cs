@@ -6,10 +6,6 @@
  * display kind starts as alphanumeric and the configuration id starts at int.MinValue.
  */
 using System.Net.Sockets;
-using AqConstantes;
-using FuncionesCom;
-using Interfaz.BaseDatos;
-using Inicializacion;
 using System.Net.NetworkInformation;
 
 namespace CYVIREL

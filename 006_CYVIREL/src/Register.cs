@@ -1,6 +1,6 @@
 using GarbeLor;
-using AqUpgradeDB;
-using Balanza;
+using FuncionesCom;
+using static CYVIREL.Balanza;
 using System;
 using System.Collections.Generic;
 using System.Data;

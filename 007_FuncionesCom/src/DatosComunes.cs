@@ -488,7 +488,7 @@ namespace FuncionesCom
         {
             string ruta = Application.StartupPath;
 
-            string[] carpetas = ruta.Split('\\');
+            string[] carpetas = ruta.Split('\\', '/');
             ruta = string.Empty;
             for (int i = 0; i < carpetas.Length - 1; i++)
             {

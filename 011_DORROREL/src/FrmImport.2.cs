@@ -331,7 +331,7 @@ namespace DORROREL
             catch (Exception e)
             {
                 // Any failure while loading the lookups is passed on to the caller.
-                throw;
+                throw e;
             }
         }
 
@@ -709,7 +709,7 @@ namespace DORROREL
             catch (Exception e)
             {
                 // Any failure while opening the screen is passed on to the caller.
-                throw;
+                throw e;
             }
         }
 

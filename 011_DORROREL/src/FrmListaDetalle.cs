@@ -205,7 +205,7 @@ namespace DORROREL
                     // Every load sorts ascending by the first column in display order, hidden or
                     // not. Callers that want to keep the user's sort capture it before the load
                     // and apply it again afterwards.
-                    Estilos.EstablecerOrden(grdDatos.Columns.GetFirstColumn(DataGridViewElementStates.None).Name, System.ComponentModel.ListSortDirection.Ascending, grdDatos);
+                    Estilos.EstablecerOrden(grdDatos.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).First().Name, System.ComponentModel.ListSortDirection.Ascending, grdDatos);
                 }
                 grdDatos.SelectionChanged += new EventHandler(grdDatos_SelectionChanged);
             }

@@ -970,6 +970,7 @@ CREATE TABLE `dat_importacion` (
   `SeccionMasCodigo` tinyint(1) default '0',
   `NivelXml` int(11) default '0',
   `TipoImagen` varchar(50) default NULL,
+  `TextoImportacion` longtext,
   PRIMARY KEY (`IdEmpresa`, `IdImportacion`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1766,9 +1767,9 @@ CREATE TABLE `dat_transformacion_campos_exportacion` (
   `IdEmpresa` int(11) NOT NULL,
   `IdExportacion` int(11) NOT NULL,
   `IdCampo` varchar(100) NOT NULL,
-  `ValorOriginal` varchar(255) default NULL,
+  `ValorOriginal` varchar(255) NOT NULL,
   `ValorTransformado` varchar(255) default NULL,
-  PRIMARY KEY (`IdEmpresa`, `IdExportacion`, `IdCampo`)
+  PRIMARY KEY (`IdEmpresa`, `IdExportacion`, `IdCampo`, `ValorOriginal`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_vendedor`;

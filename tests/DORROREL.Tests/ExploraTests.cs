@@ -22,14 +22,10 @@ public class ExploraTests : IClassFixture<BaseDorrorel>
             lista.commandBuilder = true;
             lista.Show();
             Pantalla.Procesar();
+            Pantalla.Mensajes.Add("LISTA OK");
             var ds = Pantalla.Campo<DataSet>(lista, "ds");
             var con = Pantalla.Campo<IDbConnection>(lista, "conexion");
             var f = new FrmImport("Alta", ds, lista.da, "dat_importacion", 0, con);
-            foreach (var paso in new[] { "QuitarEventos", "TraducirPantalla", "CargarOtrosDatos", "CargarOtrosDatosEspeciales", "VincularDatos", "BloquearClaves", "Posicionar", "CalcularDatos", "AnadirEventos", "InicializarVariables" })
-            {
-                try { Pantalla.Llamar(f, paso); }
-                catch (System.Reflection.TargetInvocationException ex) { throw new Exception(paso + ": " + ex.InnerException, ex); }
-            }
             f.Show();
             Pantalla.Procesar();
             error = string.Join("\n", Pantalla.Mensajes);

@@ -47,13 +47,7 @@ namespace Mantenimientos
         /// <summary>True cuando la contraseña es la del usuario.</summary>
         internal bool PasswordCorrecta(string password)
         {
-            IDbCommand cmd = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection,
-                "SELECT * FROM sys_seg_usuario WHERE NombreUsuario = ?NombreUsuario");
-            AccesoDatosGenerico.AddParametro(cmd, "NombreUsuario", nombreUsuario);
-            DataSet ds = new DataSet();
-            ds.Tables.Add(new DataTable("Table"));
-            using (IDataReader lector = cmd.ExecuteReader())
-                ds.Tables["Table"].Load(lector);
+            DataSet ds = FrmAcceso.LeerUsuario(nombreUsuario);
             if (ds.Tables["Table"].Rows.Count == 0)
                 return false;
             Usuario usuario = new Usuario();

@@ -30,6 +30,8 @@ namespace DevExpress.XtraGrid
         /// <summary>The auto filter row: one box per visible column above the table (GridOptionsView.ShowAutoFilterRow).</summary>
         private readonly Panel filaFiltro = new Panel { Dock = DockStyle.Top, Height = 22, Visible = false };
         private bool conFiltros;
+        /// <summary>The row whose cells were edited since it got the focus (-1: none); RowUpdated is raised when it is left.</summary>
+        private int filaEditada = -1;
         private readonly Dictionary<GridColumn, string> textosFiltro = new Dictionary<GridColumn, string>();
 
         /// <summary>The table that shows the rows.</summary>
@@ -51,6 +53,10 @@ namespace DevExpress.XtraGrid
             Tabla.RowPrePaint += Tabla_RowPrePaint;
             Tabla.CellPainting += Tabla_CellPainting;
             Tabla.DataError += (s, e) => e.ThrowException = false;
+            Tabla.SelectionChanged += (s, e) => { if (!moviendo) (mainView as GridView)?.LanzarSelectionChanged(); };
+            Tabla.CellBeginEdit += (s, e) => { if (mainView is GridView gv && !gv.LanzarShowingEditor()) e.Cancel = true; };
+            Tabla.RowValidating += (s, e) => { if (!moviendo && mainView is GridView gv && gv.IsValidRowHandle(e.RowIndex) && !gv.LanzarBeforeLeaveRow(e.RowIndex)) e.Cancel = true; };
+            Tabla.RowValidated += (s, e) => { if (filaEditada == e.RowIndex && mainView is GridView gv) { filaEditada = -1; gv.LanzarRowUpdated(e.RowIndex); } };
             Tabla.DoubleClick += (s, e) => mainView?.LanzarDoubleClick(e);
             Tabla.Click += (s, e) => mainView?.LanzarClick(e);
             Tabla.MouseMove += (s, e) => { mainView?.LanzarMouseMove(e); ToolTipController?.MostrarPara(this, e.Location); OnMouseMove(e); };
@@ -275,6 +281,7 @@ namespace DevExpress.XtraGrid
             else if (c.ColumnEdit != null) valor = c.ColumnEdit.ValorDeTexto(Convert.ToString(e.Value));
             if (!vista.LanzarValidatingEditor(c, ref valor)) return;
             vista.SetRowCellValue(e.RowIndex, c, valor);
+            filaEditada = e.RowIndex;
         }
 
         private void Tabla_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)

@@ -169,6 +169,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event CellMergeEventHandler CellMerge;
         public event DevExpress.Data.CustomSummaryEventHandler CustomSummaryCalculate;
         public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
+        internal void LanzarSelectionChanged() => SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs());
+        /// <summary>Asks ShowingEditor whether a cell editor may open; false when a handler cancelled it.</summary>
+        internal bool LanzarShowingEditor() { var e = new System.ComponentModel.CancelEventArgs(); ShowingEditor?.Invoke(this, e); return !e.Cancel; }
+        /// <summary>Asks BeforeLeaveRow whether the focus may leave the row.</summary>
+        internal bool LanzarBeforeLeaveRow(int rowHandle) { var e = new Views.Base.RowAllowEventArgs(rowHandle, true); BeforeLeaveRow?.Invoke(this, e); return e.Allow; }
+        internal void LanzarRowUpdated(int rowHandle) => RowUpdated?.Invoke(this, new Views.Base.RowObjectEventArgs(rowHandle, GetRow(rowHandle)));
         public event Views.Base.RowAllowEventHandler BeforeLeaveRow;
         public event Views.Base.RowObjectEventHandler RowUpdated;
         public event System.ComponentModel.CancelEventHandler ShowingEditor;

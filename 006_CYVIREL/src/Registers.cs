@@ -1,0 +1,7 @@
+namespace CYVIREL
+{
+    public class Registers
+    {
+        public Registers(System.Data.IDbConnection c) { }
+    }
+}
