@@ -579,7 +579,7 @@ namespace CYVIREL
 		/// Example: a 130-byte record ending in 13,10 returns 128. The loop stops one byte early so
 		/// registro[i + 1] stays in range.
 		/// </summary>
-		private int PosicionCRLF(byte[] registro)
+		private static int PosicionCRLF(byte[] registro)
 		{
 			int posicion = 0;
 			for (int i = 0; i < registro.Length - 1; i++)
@@ -598,7 +598,7 @@ namespace CYVIREL
 		/// record text starts: 2 for 130-byte records, 0 for 128-byte records, -1 when neither
 		/// layout fits. That value is passed on to TratarFicheroDatos.
 		/// </summary>
-		private bool FicheroValido(CultureInfo cultura, string ficheroRegistros, string registrosTratar, out int inicioLinea)
+		internal static bool FicheroValido(CultureInfo cultura, string ficheroRegistros, string registrosTratar, out int inicioLinea)
 		{
 			bool valido = false;
 			inicioLinea = -1;
@@ -626,7 +626,7 @@ namespace CYVIREL
 		/// two-letter type code is read at offset 2 for 130-byte records and offset 0 for 128-byte
 		/// records. The file counts as valid once a code is found in registrosTratar.
 		/// </summary>
-		private bool EsFicheroValido(CultureInfo cultura, string ficheroRegistros, string registrosTratar, int longitudRegistro)
+		private static bool EsFicheroValido(CultureInfo cultura, string ficheroRegistros, string registrosTratar, int longitudRegistro)
 		{
 			string tipoRegistro;
 			bool valido = false;
@@ -686,8 +686,8 @@ namespace CYVIREL
 					
 		/// <summary>
 		/// The button text decides the action. Connecting builds the connection string, makes sure
-		/// the database exists, and runs the upgrade. Only a FINE result creates Registers and
-		/// loads the tabs. BUSY only shows a message, and any other result leaves the screen
+		/// the database exists, and runs the upgrade. Only a CORRECT result creates Registers and
+		/// loads the tabs. UPGRADING only shows a message, and any other result leaves the screen
 		/// unchanged. A null connection or an exception returns the screen to the disconnected
 		/// state.
 		/// </summary>
@@ -707,7 +707,7 @@ namespace CYVIREL
 					// The spinner's Maximum of 65535 keeps the value within a valid port number.
 					port = Convert.ToUInt32(upDownPuerto.Value);
 					database = cboBasesDeDatos.Text;
-					stringConexion = "Server=" + server + "; Database=" + database + "; User Id=user; Password=<password>;Connection TimeOut = 10000; Port=" + port;
+					stringConexion = "Server=" + server + "; Database=" + database + "; User Id=" + Globales.Config.CadenaConexion.UserID + "; Password=" + Globales.Config.CadenaConexion.Password + ";Connection TimeOut = 10000; Port=" + port;
 					
 					//Comprobar si la BD existe, y si no existe crearla.
 					System.Data.IDbConnection conexion = FuncionesGenerales.ConectarCrearBaseDatosDFS(stringConexion, server, port.ToString(), database);
@@ -718,7 +718,7 @@ namespace CYVIREL
 						bool confirmarActualizar = false;
 				   		ResourceManager resources = AccesoMensajes.GetResource();
 				        UpgradeDB.Upgrade.RESULT resultado = UpgradeDB.Upgrade.UpgradeDatabase(stringConexion, resources, ref confirmarActualizar);
-						if (resultado == UpgradeDB.Upgrade.RESULT.FINE)
+						if (resultado == UpgradeDB.Upgrade.RESULT.CORRECT)
 						{
 							// registros must exist before CargarDatosImportar, which loads every
 							// list through it.
@@ -726,7 +726,7 @@ namespace CYVIREL
 							CambiarEstado(true);
 							CargarDatosImportar();
 						}
-						else if (resultado == UpgradeDB.Upgrade.RESULT.BUSY)
+						else if (resultado == UpgradeDB.Upgrade.RESULT.UPGRADING)
 						{
 							CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("Actualizando"), AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						}

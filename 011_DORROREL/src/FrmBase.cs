@@ -201,6 +201,7 @@ namespace DORROREL
                         if (this.bmb != null)
                         {
                             //Compruebo que el registro ha sido modificado
+                            EscribirVinculos();
                             this.bmb.EndEdit();
                             // EndEdit first writes pending control edits into the row so that
                             // RowState reflects them. With an empty list Current is null and
@@ -335,6 +336,7 @@ namespace DORROREL
                             {
                                 // Commits the BindingSource's pending edit, including the row from
                                 // AddNew, into the table so that Update sees it as Added.
+                                EscribirVinculos();
                                 bmb.EndEdit();
                             }
 
@@ -464,6 +466,7 @@ namespace DORROREL
 
                             #region Update de datos en el adaptador
                             //Primero actualizo el dataset mediante el EndEdit del bmb.
+                            EscribirVinculos();
                             bmb.EndEdit();
                         
                             //Carga los campos del update command con los datos de las variables y el parámetro creado de la pantalla
@@ -544,6 +547,7 @@ namespace DORROREL
 
                             //Actualizo el datasource de forma que el registro ya pertenezca al dataset
                             //NOTA: Con aquellos formularios cuyo datasource no es el registro en sí, al hacer esto me daba error y por ello lo he puesto aquí
+                            EscribirVinculos();
                             bmb.EndEdit();
 
                             transaccion.Commit();
@@ -751,6 +755,18 @@ namespace DORROREL
         /// Binds the hidden company label to the row's IdEmpresa column the first time, keeping the
         /// text the label had before binding.
         /// </summary>
+        /// <summary>
+        /// Writes every bound control's value into the current row before the edit is ended, as
+        /// the .NET currency manager does on EndEdit (Mono's does not).
+        /// </summary>
+        private void EscribirVinculos()
+        {
+            foreach (Binding vinculo in this.bmb.CurrencyManager.Bindings)
+            {
+                vinculo.WriteValue();
+            }
+        }
+
         protected void VincularCamposOperacion()
         {
              string auxIdEmpresa = this.lblIdEmpresa.Text;
@@ -759,7 +775,7 @@ namespace DORROREL
              // so this check lets accept run the method on every attempt.
              if (this.lblIdEmpresa.DataBindings["Text"] == null)
              {
-                 this.lblIdEmpresa.DataBindings.Add("Text", this.bmb, "IdEmpresa");
+                 this.lblIdEmpresa.DataBindings.Add("Text", this.bmb, "IdEmpresa", true, DataSourceUpdateMode.OnPropertyChanged);
              }
 
              // Adding the binding reads the current row into the label. Restoring the saved text
@@ -1172,6 +1188,7 @@ namespace DORROREL
             }
 
             //Compruebo que el registro ha sido modificado
+            EscribirVinculos();
             bmb.EndEdit(); 
             // Same check as the close path: EndEdit pushes control edits into the row before
             // RowState is read. With an empty list Current is null and reading Row throws.

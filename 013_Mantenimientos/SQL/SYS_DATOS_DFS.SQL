@@ -979,7 +979,7 @@ CREATE TABLE `dat_importacion_campos` (
   `IdEmpresa` int(11) NOT NULL,
   `IdImportacion` int(11) NOT NULL,
   `IdCampo` varchar(100) NOT NULL,
-  `IdTipo` int(11) default NULL,
+  `IdTipo` varchar(50) default NULL,
   `Orden` int(11) default NULL,
   `PosicionInicial` int(11) default NULL,
   `Longitud` int(11) default NULL,
@@ -1012,7 +1012,7 @@ CREATE TABLE `dat_importacion_tipo_campo` (
   `GrupoTipo` varchar(255) default NULL,
   `IdCodigo` int(11) default NULL,
   `IdEmpresa` int(11) default NULL,
-  `IdTipo` int(11) default NULL,
+  `IdTipo` varchar(50) default NULL,
   `Nombre` varchar(255) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 

@@ -165,7 +165,7 @@ namespace JALNENOR
 
                                     // The headers are also written next to the design's own file.
                                     // Example: a path C:\a\b\x.dld gives C:\a\b\headers.txt.
-                                    String ficheroCabecerasGuardado = panelDesign1.Design.Path.Substring(0, panelDesign1.Design.Path.LastIndexOf("\\")) + "\\headers.txt";
+                                    String ficheroCabecerasGuardado = panelDesign1.Design.Path.Substring(0, panelDesign1.Design.Path.LastIndexOfAny(new char[] { '\\', '/' })) + "\\headers.txt";
                                     panelDesign1.GuardarTxCabeceras(ficheroCabecerasGuardado);
 
                                     // The design's path is stored before it is written to send.txt

@@ -371,8 +371,8 @@ namespace JALNENOR
                     if (panelDesign1.Design.NumeroFormatoValido)
                     {
                         // headers.txt is placed in the layout file's folder by cutting Path at its
-                        // last backslash, so C:\L\a.dld gives C:\L\headers.txt.
-                        string filepath = panelDesign1.Design.Path.Substring(0, panelDesign1.Design.Path.LastIndexOf("\\")) + "\\headers.txt";
+                        // last folder separator, so C:\L\a.dld gives C:\L\headers.txt.
+                        string filepath = panelDesign1.Design.Path.Substring(0, panelDesign1.Design.Path.LastIndexOfAny(new char[] { '\\', '/' })) + "\\headers.txt";
                         panelDesign1.GuardarTxCabeceras(filepath);
                         // Header files are written beside the layout and in the startup folder
                         // before the result is checked, so they are written even when Guardar
@@ -452,7 +452,7 @@ namespace JALNENOR
                         string localpath = Application.StartupPath + "\\headers.txt";
                         // The headers file goes beside the chosen file and into the startup
                         // folder, whether or not the layout save succeeded.
-                        string outpath = save.FileName.Substring(0, save.FileName.LastIndexOf("\\")) + "\\headers.txt";
+                        string outpath = save.FileName.Substring(0, save.FileName.LastIndexOfAny(new char[] { '\\', '/' })) + "\\headers.txt";
                         panelDesign1.GuardarTxCabeceras(localpath);
 
                         panelDesign1.GuardarTxCabeceras(outpath);
@@ -884,7 +884,7 @@ namespace JALNENOR
                             //En la balanza:
                             if (panelDesign1.Design.NumeroFormatoValido)
                             {
-                                string filepath = panelDesign1.Design.Path.Substring(0, panelDesign1.Design.Path.LastIndexOf("\\")) + "\\headers.txt";
+                                string filepath = panelDesign1.Design.Path.Substring(0, panelDesign1.Design.Path.LastIndexOfAny(new char[] { '\\', '/' })) + "\\headers.txt";
                                 panelDesign1.GuardarTxCabeceras(filepath);
                                 bool resultado = panelDesign1.Guardar(panelDesign1.Design.Path);
                                 //Guardar en local:

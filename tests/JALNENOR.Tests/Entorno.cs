@@ -45,9 +45,9 @@ INSERT INTO dat_balanzas_dld (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_P
             foreach (int modelo in new int[] { 1, 20 })
                 Ejecutar(Cadena, "INSERT INTO sys_campos_etiqueta (IdEmpresa, IdModeloBalanza, IdCampo, NombreCampo, ValorEnBD, Agrupacion, OrdenAgrupacion, OrdenCampos) VALUES " +
                     "(1, " + modelo + ", 10, 'Precio', 'PrecioConIVA', 'Articulos', 1, 1), (1, " + modelo + ", 11, 'NombreArticulo', 'Descripcion', 'Articulos', 1, 2)," +
-                    "(1, " + modelo + ", 20, 'Linea', '', 'Otros', 0, 1), (1, " + modelo + ", 21, 'Rectangulo', '', 'Otros', 0, 2), (1, " + modelo + ", 1, 'CodigoBarrasEAN13', '', 'Otros', 0, 3);");
+                    "(1, " + modelo + ", 20, 'Linea', '', 'Formas', 0, 1), (1, " + modelo + ", 21, 'Rectangulo', '', 'Formas', 0, 2), (1, " + modelo + ", 1, 'CodigoBarrasEAN13', '', 'Formas', 0, 3);");
             Ejecutar(Cadena, "INSERT INTO sys_campos_etiqueta (IdEmpresa, IdModeloBalanza, IdCampo, NombreCampo, ValorEnBD, Agrupacion, OrdenAgrupacion, OrdenCampos) VALUES " +
-                "(1, 60, 10, 'Precio', 'PrecioConIVA', 'Articulos', 1, 1), (1, 60, 11, 'TextoLibre', '', 'Otros', 0, 1), (1, 60, 20, 'Linea', '', 'Otros', 0, 2)," +
+                "(1, 60, 10, 'Precio', 'PrecioConIVA', 'Articulos', 1, 1), (1, 60, 11, 'TextoLibre', '', 'Formas', 0, 1), (1, 60, 20, 'Linea', '', 'Formas', 0, 2)," +
                 "(1, 80, 10, 'PesoNeto', 'Peso', 'Peso', 1, 1), (1, 80, 30, 'EAN13', '', 'CodigoBarras', 0, 1);");
 
             EscribirFuente(Path.Combine(Carpeta, "Fonts", "F_12x17.fnt"));

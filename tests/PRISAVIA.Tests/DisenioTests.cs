@@ -50,6 +50,7 @@ public class DisenioTests
                 Programa.Pulsar(f, "btnAniadirEscena");
                 Programa.Pulsar(f, "btnAddClip");
                 Clip c = (Clip)p.EscenaActual.LstObjetos.Single();
+                c.Speed = 250;
                 c.Seleccionado = true;
                 using (new Dialogo<FrmBuscarClip>(d =>
                 {
@@ -71,14 +72,18 @@ public class DisenioTests
 
                     using (FrmPubliGrafica g = Programa.Abrir())
                     {
+                        int mensajes = Programa.Mensajes.Count;
                         g.Open(ruta);
+                        Assert.Equal(new string[0], Programa.Mensajes.Skip(mensajes).ToArray());
                         Publicidad q = Programa.Campo<Publicidad>(g, "publicidad1");
                         Assert.Equal(2, q.LstEscenas.Count);
                         Texto t = (Texto)q.LstEscenas[0].LstObjetos.Single();
                         Assert.Equal("OFERTA", t.Letras);
                         Assert.Equal(Objeto.EFECTO.SCROLL_IZQUIERDO, t.Efecto);
                         Assert.Equal(Escena.EFECTO_ENTRADA.PERSIANA, q.LstEscenas[0].EfectoEntrada);
-                        Assert.Equal(3, ((Clip)q.LstEscenas[1].LstObjetos.Single()).LstImagenes.Count);
+                        Clip d = (Clip)q.LstEscenas[1].LstObjetos.Single();
+                        Assert.Equal(3, d.LstImagenes.Count);
+                        Assert.Equal(250, d.Speed);
                     }
                 }
             }

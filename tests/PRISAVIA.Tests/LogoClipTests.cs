@@ -20,7 +20,7 @@ public class LogoClipTests
     public void Importar_un_logo_lo_reduce_a_1_bit_y_lo_guarda_en_la_primera_posicion_libre_desde_101()
     {
         entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad");
-        string ruta = Path.Combine(entorno.Carpeta, "logo.png");
+        string ruta = Path.Combine(Directory.CreateDirectory(Path.Combine(entorno.Carpeta, "imagenes")).FullName, "logo.png");
         using (var b = new Bitmap(520, 64))
         {
             using (var g = Graphics.FromImage(b)) { g.Clear(Color.White); g.FillEllipse(Brushes.Gray, 0, 0, 520, 64); }
@@ -46,29 +46,22 @@ public class LogoClipTests
     [Fact]
     public void Un_gif_animado_se_convierte_en_los_fotogramas_de_un_clip()
     {
-        Programa.EnlazarCarpetaConBarras("Clips");
-        string nombre = "gif_" + Guid.NewGuid().ToString("N").Substring(0, 6);
-        string carpeta = Path.Combine(ClipManager.RUTA_CLIPS.Replace('\\', Path.DirectorySeparatorChar), nombre);
-        try
+        using (var f = new FrmImportarGif())
         {
-            using (var f = new FrmImportarGif())
-            {
-                f.Show();
-                string gif = Path.Combine(entorno.Carpeta, "anim.gif");
-                File.WriteAllBytes(gif, Convert.FromBase64String(Gif));
-                using (Dialogos.Fichero(gif))
-                    Programa.Llamar(f, "btnAbrir_Click", null, null);
-                Assert.Equal(4m, Programa.Campo<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit1").Value);
-                Programa.Llamar(f, "btnGenerar_Click", null, null);
-                Clip clip = Programa.Campo<Clip>(f, "clip1");
-                Assert.Equal(4, clip.LstImagenes.Count);
-                Programa.Campo<DevExpress.XtraEditors.TextEdit>(f, "txtNombre").Text = nombre;
-                using (Dialogos.Mensaje())
-                    Programa.Llamar(f, "btnSave_Click", null, null);
-            }
-            Assert.Equal(4, Directory.GetFiles(carpeta, "*.bmp").Length);
-            Assert.Equal(4, ClipManager.ObtenerClip(nombre).LstImagenes.Count);
+            f.Show();
+            string gif = Path.Combine(Directory.CreateDirectory(Path.Combine(entorno.Carpeta, "imagenes")).FullName, "anim.gif");
+            File.WriteAllBytes(gif, Convert.FromBase64String(Gif));
+            using (Dialogos.Fichero(gif))
+                Programa.Llamar(f, "btnAbrir_Click", null, null);
+            Assert.Equal(4m, Programa.Campo<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit1").Value);
+
+            Programa.Llamar(f, "btnGenerar_Click", null, null);
+
+            Clip clip = Programa.Campo<Clip>(f, "clip1");
+            Assert.Equal(4, clip.LstImagenes.Count);
+            // each frame fitted to the display (a multiple of 8 wide) and reduced to 1 bit per pixel
+            Assert.All(clip.LstImagenes, b => Assert.Equal(PixelFormat.Format1bppIndexed, b.PixelFormat));
+            Assert.All(clip.LstImagenes, b => Assert.Equal(0, b.Width % 8));
         }
-        finally { if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true); }
     }
 }

@@ -13,8 +13,32 @@ public class ColeccionPrisavia : ICollectionFixture<Entorno> { }
 
 static class Programa
 {
+    /// <summary>Texts of the message boxes the program showed (each is accepted as it opens).</summary>
+    public static readonly System.Collections.Generic.List<string> Mensajes = new System.Collections.Generic.List<string>();
+    static System.Windows.Forms.Timer vigilante;
+
+    /// <summary>Accepts every message box the program shows and keeps its text.</summary>
+    public static void VigilarMensajes()
+    {
+        if (vigilante != null) return;
+        vigilante = new System.Windows.Forms.Timer { Interval = 100 };
+        vigilante.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f.GetType().Name == "MessageBoxForm" && f.Visible && f.Tag == null)
+                {
+                    f.Tag = "visto";
+                    Mensajes.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f)));
+                    f.DialogResult = DialogResult.OK;
+                    return;
+                }
+        };
+        vigilante.Start();
+    }
+
     public static FrmPubliGrafica Abrir()
     {
+        VigilarMensajes();
         var f = new FrmPubliGrafica();
         f.FormularioVisualizado = true;
         Llamar(f, "CargarIdiomas");

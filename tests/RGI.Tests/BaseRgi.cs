@@ -32,7 +32,7 @@ public class BaseRgi : IDisposable
         Escalar("INSERT INTO dat_balanzas_secciones (IdEmpresa, IdBalanza, IdSeccion, IdTienda, SeccionPrincipal, Modificado, Operacion) VALUES (1, 1, 1, 1, 1, 0, 'A')");
         Programa = Path.Combine(Application.StartupPath, Bd);
         Directory.CreateDirectory(Programa);
-        foreach (string f in Directory.GetFiles(Application.StartupPath).Where(f => !Path.GetFileName(f).StartsWith("xunit") && !Path.GetFileName(f).StartsWith("RGI.Tests")))
+        foreach (string f in Directory.GetFiles(Application.StartupPath).Where(f => !Path.GetFileName(f).StartsWith("xunit") && !Path.GetFileName(f).StartsWith("RGI.Tests") && !f.EndsWith("Data.xml")))
             File.Copy(f, Path.Combine(Programa, Path.GetFileName(f)));
         // the scale communications (021) take their database from their own settings file
         string coms = Path.Combine(Programa, "ComunicacionesBalPCInterface.exe.config");

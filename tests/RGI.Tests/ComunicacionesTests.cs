@@ -39,9 +39,10 @@ public class FinDiaTests : IClassFixture<BaseRgi>
     [Fact]
     public void Un_fichero_findia_ord_hace_el_fin_de_dia_de_su_balanza_y_se_consume()
     {
-        // one sale on the scale (its sales file: a ticket line record from its type on)
         using (var balanza = new Balanza(b, "127.0.0.12"))
         {
+            // the export settings 011 writes (ExportData.xml): no export jobs, end of day on request
+            new GeneralConfigExport { endDay = 0, endDayTime = new System.DateTime(2000, 1, 1, 23, 59, 0) }.Guardar(Path.Combine(b.Programa, "ExportData.xml"));
             b.Configurar("SEND_DATA", "0", "BRING_SALES", "1", "END_OF_DAY", "1");
             File.WriteAllText(Path.Combine(b.Programa, "findia.ord"), "1-1-1-1\r\n");
 

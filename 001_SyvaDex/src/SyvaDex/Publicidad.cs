@@ -731,7 +731,8 @@ namespace SyvaDex
                             // For clips, the field that holds the font in a text slot gives the
                             // number of frames, numbered on from NumeroLogoInicial.
                             clip.CantidadLogos = Int16.Parse(fuente);
-                            clip.Speed = Int32.Parse(velocidadClip);
+                            // Save writes the speed in tens, so it is read back multiplied by 10 (025 gives 250).
+                            clip.Speed = Int32.Parse(velocidadClip) * 10;
                             // 000 means cyclic and anything else non-cyclic, which matches Save
                             // writing 000 and 001.
                             if (ciclico.Equals("000"))

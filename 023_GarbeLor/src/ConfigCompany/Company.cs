@@ -26,7 +26,6 @@ namespace ConfigCompany
         public Image CompanyImage { get; private set; }
         public Image SoftwareImage { get; private set; }
         public Image ProgramIcon { get; private set; }
-        public Image ProgramIni { get; private set; } // TEMPORAL-JALNENOR
 
         public static Company Cargar(string ruta)
         {

@@ -4,7 +4,6 @@ namespace DevExpress.XtraBars
     public class BarButtonItem : BarItem
     {
         public BarButtonItem() { }
-        public BarButtonItem(BarManager manager, string caption) { Caption = caption; }
         public BarButtonStyle ButtonStyle { get; set; } = BarButtonStyle.Default;
         public object DropDownControl { get; set; }
         public bool ActAsDropDown { get; set; }

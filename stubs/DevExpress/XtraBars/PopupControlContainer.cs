@@ -12,7 +12,6 @@ namespace DevExpress.XtraBars
         public PopupControlContainer() { Visible = false; }
         public PopupControlContainer(IContainer container) : this() { }
         public RibbonControl Ribbon { get; set; }
-        public BarManager Manager { get; set; }
         public new BorderStyles BorderStyle { get; set; }
         public bool ShowCloseButton { get; set; }
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();

@@ -12,7 +12,6 @@ namespace DevExpress.XtraBars
         public PopupMenu(IContainer container) : this() { container?.Add(this); }
         public string Name { get; set; } = "";
         public RibbonControl Ribbon { get; set; }
-        public BarManager Manager { get; set; }
         public MenuDrawMode MenuDrawMode { get; set; }
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public LinksInfo LinksPersistInfo { get; }

@@ -21,10 +21,9 @@ namespace Gif.Components
         {
             fotogramas.Clear();
             retardos.Clear();
-            if (!File.Exists(name)) return STATUS_OPEN_ERROR;
             try
             {
-                using (Image gif = Image.FromFile(name))
+                using (Image gif = Abrir(name))
                 {
                     if (!gif.RawFormat.Equals(ImageFormat.Gif)) return STATUS_FORMAT_ERROR;
                     FrameDimension dimension = new FrameDimension(gif.FrameDimensionsList[0]);
@@ -40,11 +39,42 @@ namespace Gif.Components
                 }
                 return STATUS_OK;
             }
+            catch (FileNotFoundException)
+            {
+                return STATUS_OPEN_ERROR;
+            }
             catch (System.Exception)
             {
                 return STATUS_FORMAT_ERROR;
             }
         }
+
+        /// <summary>
+        /// The picture at the path: as GDI+ opens it, else through the framework's file access (which maps Windows paths on
+        /// Mono), else the file under the name exactly as written, where GDI+ itself saves a file given a Windows path.
+        /// </summary>
+        private static Image Abrir(string name)
+        {
+            try { return Image.FromFile(name); }
+            catch (System.Exception) { }
+            if (File.Exists(name)) return Image.FromStream(new MemoryStream(File.ReadAllBytes(name)));
+            int fd = System.Environment.OSVersion.Platform == System.PlatformID.Unix ? open(name, 0) : -1;
+            if (fd < 0) throw new FileNotFoundException(name);
+            var ms = new MemoryStream();
+            byte[] trozo = new byte[65536];
+            int leidos;
+            while ((leidos = read(fd, trozo, trozo.Length)) > 0) ms.Write(trozo, 0, leidos);
+            close(fd);
+            ms.Position = 0;
+            return Image.FromStream(ms);
+        }
+
+        [System.Runtime.InteropServices.DllImport("libc", SetLastError = true)]
+        private static extern int open(string pathname, int flags);
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int read(int fd, byte[] buf, int count);
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int close(int fd);
 
         public int GetFrameCount() => fotogramas.Count;
 

@@ -1,0 +1,69 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DORROREL;
+using GeneralIntegration;
+using Xunit;
+
+/// <summary>
+/// Import designs made in the program's import editor (FrmImport opened from the import list as
+/// the list opens it), saved with its accept button, written to ..\RGI\LineData.xml and read back
+/// by 019's GeneralConfig/FileConfig as RGI reads them.
+/// </summary>
+public class ImportacionTests : IClassFixture<BaseDorrorel>
+{
+    private readonly BaseDorrorel b;
+    public ImportacionTests(BaseDorrorel b) { this.b = b; }
+
+    /// <summary>Opens the editor as the import list's new button does and lets the test fill it.</summary>
+    private void Disenar(Action<FrmImport> rellenar)
+    {
+        Pantalla.Mensajes.Clear();
+        Pantalla.Ejecutar(() =>
+        {
+            var lista = new FrmListaDetalle("Select * from dat_importacion WHERE IdEmpresa = " + Globales.IdEmpresa, "dat_importacion", "FrmImport");
+            lista.commandBuilder = true;
+            lista.Show();
+            Pantalla.Procesar();
+            var f = new FrmImport("Alta", Pantalla.Campo<DataSet>(lista, "ds"), lista.da, "dat_importacion", 0, Pantalla.Campo<IDbConnection>(lista, "conexion"));
+            f.Show();
+            Pantalla.Procesar();
+            rellenar(f);
+            Pantalla.Procesar();
+            Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
+            Pantalla.Procesar();
+        });
+    }
+
+    private static DataTable Campos(FrmImport f) => Pantalla.Campo<DataTable>(f, "dtCampos");
+
+    [Fact]
+    public void DisenoAnchoFijoSeGuardaYRgiLoLee()
+    {
+        string muestra = Path.Combine(Path.GetTempPath(), "articulos_fijo.txt");
+        File.WriteAllText(muestra, "000123Manzana   00150\r\n000124Pera      00210\r\n");
+        Disenar(f =>
+        {
+            Pantalla.Campo<TextBox>(f, "txtNombreImportacion").Text = "Articulos ancho fijo";
+            Pantalla.Campo<ComboBox>(f, "cboTipoFichero").SelectedValue = "ARTICLES";
+            Pantalla.Campo<TextBox>(f, "txtFichero").Text = muestra;
+            Pantalla.Campo<Button>(f, "btnAddCampo").PerformClick();
+            Pantalla.Campo<Button>(f, "btnAddCampo").PerformClick();
+            var c = Campos(f);
+            Assert.Equal(2, c.Rows.Count);
+            c.Rows[0]["IdCampo"] = "IdArticulo"; c.Rows[0]["PosicionInicial"] = 0; c.Rows[0]["Longitud"] = 6; c.Rows[0]["IdTipo"] = "INTEGER";
+            c.Rows[1]["IdCampo"] = "Descripcion"; c.Rows[1]["PosicionInicial"] = 6; c.Rows[1]["Longitud"] = 10; c.Rows[1]["IdTipo"] = "STRING";
+        });
+        Assert.True(b.Escalar("SELECT COUNT(*) FROM dat_importacion").ToString() == "1", "mensajes: " + string.Join("\n", Pantalla.Mensajes));
+        Assert.Equal("Articulos ancho fijo", Convert.ToString(b.Escalar("SELECT NombreImportacion FROM dat_importacion WHERE IdImportacion = 1")));
+        Assert.Equal(2L, Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_importacion_campos WHERE IdImportacion = 1")));
+        Assert.True(File.Exists(BaseDorrorel.LineData), string.Join("\n", Pantalla.Mensajes));
+        var g = GeneralConfig.Cargar(BaseDorrorel.LineData);
+        var dl = g.lstFileConfig.Single(x => x.importName == "Articulos ancho fijo");
+        Assert.Equal(FileConfig.TypeDataFile.ARTICLES, dl.typeFile);
+        Assert.Equal(new[] { "IdArticulo", "Descripcion" }, dl.listFields.Select(x => x.name).ToArray());
+        Assert.Equal(new[] { 6, 10 }, dl.listFields.Select(x => x.lenght).ToArray());
+    }
+}

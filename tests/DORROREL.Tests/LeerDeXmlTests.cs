@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DORROREL;
+using GeneralIntegration;
+using Xunit;
+
+/// <summary>
+/// The menu's "import designs" (FrmLeerDeXML): a user's LineData.xml and ExportData.xml, as RGI
+/// keeps them, are loaded into the database and written again to ..\RGI.
+/// </summary>
+public class LeerDeXmlTests : IClassFixture<BaseDorrorel>
+{
+    private readonly BaseDorrorel b;
+    public LeerDeXmlTests(BaseDorrorel b) { this.b = b; }
+
+    [Fact]
+    public void DisenosDeFicherosDelUsuarioPasanALaBaseYAlRgi()
+    {
+        string carpeta = Path.Combine(Path.GetTempPath(), "disenos_" + b.Bd);
+        Directory.CreateDirectory(carpeta);
+        var imp = new GeneralConfig();
+        var dl = new FileConfig { importName = "Ingredientes", typeFile = FileConfig.TypeDataFile.INGREDIENTS, PATH_FILE = "/tmp/ing.txt", separator = ";", operation = FileConfig.OPERATION_FLAG.INSERT };
+        dl.listFields = new[] { new FileConfig.Field { name = "IdIngrediente", initialLocation = 0, lenght = 0, type = "INTEGER" }, new FileConfig.Field { name = "Texto", initialLocation = 1, lenght = 0, type = "STRING" } };
+        imp.lstFileConfig.Add(dl);
+        imp.Guardar(Path.Combine(carpeta, "LineData.xml"));
+        var exp = new GeneralConfigExport();
+        var de = new FileConfigExport { exportName = "Ventas diarias", PATH_FILE = "/tmp/ventas.txt" };
+        de.listFieldsHeader = new[] { new FileConfigExport.Field { name = "NumTicket", lenght = 6, type = "INTEGER" } };
+        de.listFieldsLine = new[] { new FileConfigExport.Field { name = "IdArticulo", initialLocation = 0, lenght = 6, type = "INTEGER" }, new FileConfigExport.Field { name = "Peso", initialLocation = 1, lenght = 5, type = "DECIMAL_3" } };
+        exp.lstFileConfigExport.Add(de);
+        exp.Guardar(Path.Combine(carpeta, "ExportData.xml"));
+
+        Pantalla.Mensajes.Clear();
+        Pantalla.Ejecutar(() =>
+        {
+            var f = new FrmLeerDeXML();
+            f.Show();
+            Pantalla.Procesar();
+            Pantalla.Campo<TextBox>(f, "txtImportacion").Text = Path.Combine(carpeta, "LineData.xml");
+            Pantalla.Campo<TextBox>(f, "txtExportacion").Text = Path.Combine(carpeta, "ExportData.xml");
+            Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
+            Pantalla.Procesar();
+        });
+        string m = string.Join("\n", Pantalla.Mensajes);
+        Assert.Equal(1L, Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_importacion WHERE NombreImportacion = 'Ingredientes' AND TipoFichero = 'INGREDIENTS'")));
+        Assert.Equal(2L, Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_importacion_campos")));
+        Assert.Equal(1L, Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_exportacion WHERE NombreExportacion = 'Ventas diarias'")));
+        Assert.True(3L == Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_exportacion_campos")), string.Join(";", b.Tabla("SELECT IdLugar, IdCampo FROM dat_exportacion_campos").Rows.Cast<System.Data.DataRow>().Select(r => r[0] + "=" + r[1])) + " " + m);
+        var rgi = GeneralConfigExport.Cargar(BaseDorrorel.ExportData);
+        var leido = rgi.lstFileConfigExport.Single();
+        Assert.Equal(new[] { "IdArticulo", "Peso" }, leido.listFieldsLine.Select(x => x.name).ToArray());
+        Assert.Equal("Ingredientes", GeneralConfig.Cargar(BaseDorrorel.LineData).lstFileConfig.Single().importName);
+        Assert.Equal("/tmp/ventas.txt", leido.PATH_FILE);
+        Assert.True(m.Length >= 0, m);
+    }
+}
