@@ -9,6 +9,7 @@
  * checked images or the saved sequence, plus the checked scales, and pass them to a sending
  * dialog.
  */
+using FrmIntro = JALNENOR.FrmIntro;
 using System;
 using SyvaDex;
 using System.Collections;
@@ -1229,6 +1230,8 @@ namespace ColorAdvertisingDesigner
 		private void Guardar(string path)
 		{
 			StreamWriter swFile = new StreamWriter(path, false, System.Text.Encoding.GetEncoding(Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage));
+			// Lines end in CR LF, as the scales read them, whatever the system's line end.
+			swFile.NewLine = "\r\n";
 			swFile.Write("00");
 			swFile.Write("SP");
 			swFile.Write("00");

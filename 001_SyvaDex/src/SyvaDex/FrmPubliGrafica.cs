@@ -8,6 +8,8 @@
  * to a file, builds Balanza records from the checked tree nodes and hands them to a worker thread,
  * while a wait form shows progress.
  */
+using FrmIntro = JALNENOR.FrmIntro;
+using FrmLicencias = ColorAdvertisingDesigner.FrmLicencias;
 using BD;
 using ComunicacionesBalPC;
 using ComunicacionesBalPC.ComunicacionesL;

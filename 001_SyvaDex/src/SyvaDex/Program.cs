@@ -7,6 +7,7 @@
  * Any other licence state, an upgrade error or a finished upgrade ends the program without a
  * message loop; the finished upgrade shows a warning first.
  */
+using FrmLicencias = ColorAdvertisingDesigner.FrmLicencias;
 using System;
 using System.Windows.Forms;
 using DevExpress.UserSkins;

@@ -766,6 +766,8 @@ namespace SyvaDex
                 // The false argument overwrites any existing file; the encoding matches the one
                 // Open reads with.
                 StreamWriter sw = new StreamWriter(path_, false, Encoding.GetEncoding(System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage));
+                // Records end in CR LF, as the scales read them, whatever the system's line end.
+                sw.NewLine = "\r\n";
 
                 // Renumbering comes before any writing, so the descriptors and the logo block use
                 // the same numbers.

@@ -18,6 +18,7 @@ namespace DevExpress.XtraEditors
             caja.KeyPress += (s, e) => OnKeyPress(e);
             caja.KeyUp += (s, e) => OnKeyUp(e);
             caja.Leave += (s, e) => OnLeave(e);
+            caja.Enter += (s, e) => { if (Properties.MaxLength > 0) caja.MaxLength = Properties.MaxLength; };
             caja.Click += (s, e) => OnClick(e);
         }
 

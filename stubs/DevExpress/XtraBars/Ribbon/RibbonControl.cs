@@ -89,16 +89,35 @@ namespace DevExpress.XtraBars.Ribbon
             }
         }
 
+        private bool redibujoPendiente;
+
+        /// <summary>Redraws once the current event is over (an item may change while its own tool is handling an event).</summary>
+        private void RedibujarLuego()
+        {
+            if (!IsHandleCreated) { Dibujar(); return; }
+            if (redibujoPendiente) return;
+            redibujoPendiente = true;
+            BeginInvoke((Action)(() => { redibujoPendiente = false; Dibujar(); }));
+        }
+
+        private readonly System.Collections.Generic.HashSet<BarItem> vigilados = new System.Collections.Generic.HashSet<BarItem>();
+
         private void Anadir(BarItem item)
         {
+            // A change of caption, state or visibility of an item shown redraws the strip.
+            if (vigilados.Add(item)) item.Cambio += (s, e) => RedibujarLuego();
             if (item.Visibility == BarItemVisibility.Never) return;
             if (item is BarButtonGroup grupo) { foreach (BarItemLink l in grupo.ItemLinks) Anadir(l.Item); return; }
             if (item is BarEditItem edit && edit.Edit is RepositoryItemComboBox combo)
             {
                 var cb = new ToolStripComboBox { ToolTipText = edit.Caption, DropDownStyle = ComboBoxStyle.DropDownList };
+                cb.ComboBox.FormattingEnabled = true;
+                cb.ComboBox.Format += (s, e) => e.Value = combo.GetDisplayText(e.ListItem);
+                // The items are read again on each opening: the program fills the list after the ribbon is built.
+                cb.DropDown += (s, e) => { cb.Items.Clear(); cb.Items.AddRange(combo.Items.ToArray()); cb.SelectedItem = edit.EditValue; };
                 cb.Items.AddRange(combo.Items.ToArray());
                 cb.SelectedItem = edit.EditValue;
-                cb.SelectedIndexChanged += (s, e) => edit.EditValue = cb.SelectedItem;
+                cb.SelectedIndexChanged += (s, e) => { if (cb.SelectedItem != null) edit.EditValue = cb.SelectedItem; };
                 barra.Items.Add(cb);
                 return;
             }

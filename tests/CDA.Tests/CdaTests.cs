@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ColorAdvertisingDesigner;
+using ComunicacionesBalPC.ComunicacionesL;
+using DevExpress.XtraTreeList.Nodes;
+using Xunit;
+
+[Collection("CDA")]
+public class CdaTests
+{
+    readonly Entorno entorno;
+    public CdaTests(Entorno e) { entorno = e; }
+
+    /// <summary>Draws an image in the editor (a text, an image and an article field) and stores it as logo n.</summary>
+    static void GrabarImagenDesdeElEditor(int n)
+    {
+        using (var editor = new FrmImagen(n, Balanza.TIPO_DISPLAY.TFT15))
+        {
+            editor.Show();
+            Programa.Llamar(editor, "btnTextoLibre_ItemClick", null, null);
+            Programa.Llamar(editor, "btnImagen_ItemClick", null, null);
+            Programa.Llamar(editor, "btnCampo_ItemClick", null, null);
+            var panel = Programa.Campo<ColorAdvertisingDesigner.Controls.PanelDisenio>(editor, "pnlDisplay");
+            ((ColorAdvertisingDesigner.Controls.Texto)panel.LstObjetos[0]).Text = "OFERTA";
+            using (var b = new Bitmap(40, 20)) { using (var g = Graphics.FromImage(b)) g.Clear(Color.Red); ((ColorAdvertisingDesigner.Controls.Imagen)panel.LstObjetos[1]).Image = new Bitmap(b); }
+            Assert.Equal(3, panel.LstObjetos.Count);
+            Programa.Llamar(editor, "btnGuardarImagen_ItemClick", null, null);
+            Assert.Equal(DialogResult.OK, editor.DialogResult);
+        }
+    }
+
+    [Fact]
+    public void Una_imagen_del_editor_se_guarda_para_los_tres_visores_y_ocupa_su_casilla()
+    {
+        entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad");
+        using (FrmPrincipal f = Programa.Abrir())
+        {
+            var casillas = Programa.Campo<FlowLayoutPanel>(f, "flpImagenes").Controls.Cast<Control>().ToList();
+            Assert.Equal(200, casillas.Count);
+            Assert.All(casillas, c => Assert.Null(c.BackgroundImage));
+
+            GrabarImagenDesdeElEditor(3);
+
+            DataTable fila = Leer("SELECT * FROM dat_logos_publicidad");
+            Assert.Single(fila.Rows);
+            foreach (var v in new[] { new { s = "Star", w = 800, h = 480 }, new { s = "D900_12", w = 800, h = 600 }, new { s = "D900_15", w = 1024, h = 768 } })
+            {
+                Assert.Equal(3, Convert.ToInt32(fila.Rows[0]["Orden" + v.s]));
+                using (var bmp = new Bitmap(new MemoryStream((byte[])fila.Rows[0]["Bmp" + v.s])))
+                {
+                    Assert.True(bmp.Width <= v.w && bmp.Height <= v.h && bmp.Width % 4 == 0);
+                    Assert.Equal(bmp.Width, Convert.ToInt32(fila.Rows[0]["Ancho" + v.s]));
+                    Assert.Equal(System.Drawing.Imaging.PixelFormat.Format8bppIndexed, bmp.PixelFormat);
+                }
+            }
+
+            Programa.Llamar(f, "CargarImagenes", false, true, true);
+            Assert.NotNull(casillas[2].BackgroundImage);
+            Assert.Null(casillas[3].BackgroundImage);
+        }
+    }
+
+    [Fact]
+    public void Una_secuencia_se_guarda_y_se_abre_como_cda()
+    {
+        string ruta = Path.Combine(entorno.Carpeta, "secuencia.cda");
+        using (FrmPrincipal f = Programa.Abrir())
+        {
+            var secuencia = Programa.Campo<FlowLayoutPanel>(f, "flpSecuencia");
+            foreach (int n in new[] { 7, 3, 12 })
+            {
+                ((PanelSecuencia)secuencia.Controls[secuencia.Controls.Count - 1]).NumeroLogo = n;
+                Programa.Llamar(f, "AniadirSecuencia");
+            }
+            File.WriteAllText(ruta, "");
+            typeof(FrmPrincipal).GetField("fileName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(f, ruta);
+            Programa.Llamar(f, "btnGuardar_ItemClick", null, null);
+        }
+        Assert.Equal("00SP000000007000003000012000", File.ReadAllText(ruta).Substring(0, 28));
+        using (FrmPrincipal g = Programa.Abrir())
+        {
+            g.Abrir(ruta);
+            var numeros = Programa.Campo<FlowLayoutPanel>(g, "flpSecuencia").Controls.Cast<PanelSecuencia>().Select(p => p.NumeroLogo).ToArray();
+            Assert.Equal(new[] { 7, 3, 12 }, numeros.Take(3));
+            Assert.Equal(4, numeros.Length);  // and the empty slot to drop the next one
+        }
+    }
+
+    [Fact]
+    public void Las_imagenes_la_secuencia_y_un_borrado_llegan_a_la_balanza_marcada()
+    {
+        string carpeta = entorno.ArrancarBalanza("127.0.0.19", 3119);
+        entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad");
+        entorno.Ejecutar(entorno.Esquema, "UPDATE dat_balanza SET BalanzaTradicional=40, TipoDisplay=5, DireccionLogica='01', Dir_IP='127.0.0.19', " +
+                                          "PuertoRecepcion_Rx=3000, PuertoEnvio_Tx=3119 WHERE IdBalanza=1");
+        using (FrmPrincipal f = Programa.Abrir())
+        {
+            GrabarImagenDesdeElEditor(5);
+            Programa.Llamar(f, "CargarImagenes", false, true, true);
+            var arbol = Programa.Campo<DevExpress.XtraTreeList.TreeList>(f, "treeBalanzas");
+            ((TreeListNode)arbol.Nodes[0]).Nodes[0].Checked = true;
+            var balanzas = (List<Balanza>)Programa.Llamar(f, "ObtenerBalanzasSeleccionadas");
+            Assert.Equal(Balanza.TIPO_BALANZA.D900, balanzas.Single().TipoBalanza);
+            DataRow[] filas = FrmPrincipal.DtLogos.Select("OrdenD900_15 = 5");
+
+            filas[0]["Activo"] = 1;
+            Assert.Equal(new[] { "127.0.0.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, filas)));
+            Assert.Equal("1", Convert.ToString(entorno.Valor("SELECT Activo FROM dat_logos_publicidad")));
+
+            string sec = Path.Combine(entorno.Carpeta, "envio.cda");
+            File.WriteAllText(sec, "00SP0000000050000000000\r\n");
+            Assert.Equal(new[] { "127.0.0.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, sec)));
+
+            filas[0]["Activo"] = 0;
+            Assert.Equal(new[] { "127.0.0.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, filas)));
+            Assert.Equal("0", Convert.ToString(entorno.Valor("SELECT Activo FROM dat_logos_publicidad")));
+        }
+        string[] recibidos = File.ReadAllLines(Path.Combine(carpeta, "recibidos.txt"));
+        Assert.Contains(recibidos, r => r.Contains("DL") && r.Length >= 130);
+        Assert.Contains(recibidos, r => r.Contains("SP00000000005"));
+    }
+
+    static List<string> Enviar(FrmEnvio envio)
+    {
+        bool fin = false;
+        envio.Finalizado += (s, e) => fin = true;
+        envio.Show();
+        Assert.True(Programa.Esperar(() => fin, 60));
+        envio.Close();
+        return envio.Resultado;
+    }
+
+    DataTable Leer(string sql)
+    {
+        var t = new DataTable();
+        using (var c = new MySql.Data.MySqlClient.MySqlConnection(entorno.Cadena))
+            new MySql.Data.MySqlClient.MySqlDataAdapter(sql, c).Fill(t);
+        return t;
+    }
+}

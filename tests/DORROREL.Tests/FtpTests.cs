@@ -1,0 +1,54 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DORROREL;
+using GeneralIntegration;
+using Xunit;
+
+/// <summary>
+/// FTP sites: one added with the site editor (FrmSitioFtp from the site list), then browsed with
+/// the FTP file browser (FrmBuscarFtp) against a real FTP server on this machine.
+/// </summary>
+public class FtpTests : IClassFixture<BaseDorrorel>
+{
+    private readonly BaseDorrorel b;
+    public FtpTests(BaseDorrorel b) { this.b = b; }
+
+    [Fact]
+    public void SitioAnadidoSeExaminaEnElServidor()
+    {
+        using (var ftp = new ServidorFtp())
+        {
+            File.WriteAllText(Path.Combine(ftp.Carpeta, "articulos.txt"), "000123Manzana\r\n");
+            Pantalla.Mensajes.Clear();
+            ListView ficheros = null;
+            Pantalla.Ejecutar(() =>
+            {
+                var lista = new FrmListaDetalle("Select * from dat_ftp WHERE IdEmpresa = 1 AND IdFtp > 0", "dat_ftp", "FrmSitioFtp");
+                lista.commandBuilder = true;
+                lista.Show();
+                Pantalla.Procesar();
+                var f = new FrmSitioFtp("Alta", Pantalla.Campo<DataSet>(lista, "ds"), lista.da, "dat_ftp", 0);
+                f.Show();
+                Pantalla.Procesar();
+                Pantalla.Campo<TextBox>(f, "txtNombre").Text = "Servidor local";
+                Pantalla.Campo<TextBox>(f, "txtServidor").Text = "127.0.0.1";
+                Pantalla.Campo<DevExpress.XtraEditors.SpinEdit>(f, "sePuerto").Value = ftp.Puerto;
+                Pantalla.Campo<TextBox>(f, "txtUsuario").Text = ServidorFtp.Usuario;
+                Pantalla.Campo<TextBox>(f, "txtContrasenia").Text = ServidorFtp.Clave;
+                Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
+                Pantalla.Procesar();
+                var buscar = new FrmBuscarFtp(1, string.Empty, string.Empty, true, FileConfig.TypeDataFile.ARTICLES);
+                buscar.Show();
+                Pantalla.Procesar();
+                ficheros = Pantalla.Campo<ListView>(buscar, "lvwFicheros");
+            });
+            string m = string.Join("\n", Pantalla.Mensajes);
+            Assert.True("127.0.0.1" == Convert.ToString(b.Escalar("SELECT ServidorFtp FROM dat_ftp WHERE IdFtp = 1")), m);
+            Assert.Equal(ftp.Puerto, Convert.ToInt32(b.Escalar("SELECT PuertoFtp FROM dat_ftp WHERE IdFtp = 1")));
+            Assert.Contains("articulos.txt", ficheros.Items.Cast<ListViewItem>().Select(i => i.Text));
+        }
+    }
+}
