@@ -6,6 +6,7 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 bash .ci/mariadb.sh >/dev/null || { echo "MariaDB did not start"; exit 1; }
 [ -n "$(ls stubs/native/*.c 2>/dev/null)" ] && { make -s -C stubs/native || exit 1; }
+sh stubs/native/dllmap.sh --global || exit 1
 dotnet build Suite.sln -nologo -v q -clp:ErrorsOnly || exit 1
 bash tools/layout.sh || exit 1
 if [ -z "${DISPLAY:-}" ]; then

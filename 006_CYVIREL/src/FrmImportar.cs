@@ -181,7 +181,7 @@ namespace CYVIREL
 				// The parsed port goes into the spinner, and the spinner's Value, not the raw
 				// string, is what is passed to CargarBasesDeDatosServidor.
 				int.TryParse(puerto, out puertoInt);
-				upDownPuerto.Text = Convert.ToString(puertoInt);
+				upDownPuerto.Value = puertoInt;
 				upDownPuerto.Refresh();
 				FuncionesGenerales.CargarBasesDeDatosServidor(cboBasesDeDatos, txtServidor.Text, Convert.ToString(upDownPuerto.Value), basedatos, true);
 			}
@@ -201,7 +201,7 @@ namespace CYVIREL
 			// Defaults are the local machine on port 3306; the database list is then reloaded for
 			// them.
 			txtServidor.Text = "localHost";
-			upDownPuerto.Text = "3306";
+			upDownPuerto.Value = 3306;
 			upDownPuerto.Update();
 			FuncionesGenerales.CargarBasesDeDatosServidor(cboBasesDeDatos, txtServidor.Text, Convert.ToString(upDownPuerto.Value), string.Empty, true);
 		}

@@ -763,7 +763,14 @@ namespace DORROREL
         {
             foreach (Binding vinculo in this.bmb.CurrencyManager.Bindings)
             {
-                vinculo.WriteValue();
+                try
+                {
+                    vinculo.WriteValue();
+                }
+                catch (Exception)
+                {
+                    // As there, a value that does not convert leaves the column as it was.
+                }
             }
         }
 

@@ -165,16 +165,17 @@ CREATE TABLE `dat_articulo_segmentos` (
 
 DROP TABLE IF EXISTS `dat_articulo_segmentos_t_b`;
 CREATE TABLE `dat_articulo_segmentos_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdArticulo` int(11) NOT NULL,
+  `IdTipo` int(11) NOT NULL default '0',
+  `IdSegmento` int(11) NOT NULL default '0',
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdArticulo` int(11) NOT NULL,
-  `IdTipo` int(11) default NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdBalanza`, `IdEmpresa`, `IdTienda`, `IdArticulo`)
+  PRIMARY KEY (`IdBalanza`, `IdEmpresa`, `IdTienda`, `IdArticulo`, `IdTipo`, `IdSegmento`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_articulo_t`;
@@ -191,14 +192,14 @@ CREATE TABLE `dat_articulo_t` (
 
 DROP TABLE IF EXISTS `dat_articulo_t_b`;
 CREATE TABLE `dat_articulo_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdArticulo` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdArticulo` int(11) NOT NULL,
-  `ModificadoEAN` tinyint(1) default '0',
-  `ModificadoTextoG` tinyint(1) default '0',
-  `ModificadoTextos` tinyint(1) default '0',
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
+  `ModificadoEAN` tinyint(1) default '0',
+  `ModificadoTextos` tinyint(1) default '0',
+  `ModificadoTextoG` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
@@ -295,7 +296,7 @@ CREATE TABLE `dat_balanzas_dld` (
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
   `IdBalanza` int(11) NOT NULL,
-  `BalanzaTradicional` varchar(255) default NULL,
+  `BalanzaTradicional` int(11) default NULL,
   `Dir_IP_Publica` varchar(255) default NULL,
   `DireccionLogica` varchar(255) default NULL,
   `Grupo` varchar(255) default NULL,
@@ -380,10 +381,10 @@ CREATE TABLE `dat_clase` (
 
 DROP TABLE IF EXISTS `dat_clase_t_b`;
 CREATE TABLE `dat_clase_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdClase` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdClase` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -437,10 +438,10 @@ CREATE TABLE `dat_cod_barras` (
 
 DROP TABLE IF EXISTS `dat_cod_barras_t_b`;
 CREATE TABLE `dat_cod_barras_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdCodBarras` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdCodBarras` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `IdFormatosBarras` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
@@ -611,14 +612,15 @@ CREATE TABLE `dat_divisas` (
 
 DROP TABLE IF EXISTS `dat_divisas_t_b`;
 CREATE TABLE `dat_divisas_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdDivisa` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdBalanza`, `IdEmpresa`, `IdTienda`)
+  PRIMARY KEY (`IdBalanza`, `IdEmpresa`, `IdTienda`, `IdDivisa`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_ean_programable`;
@@ -660,10 +662,10 @@ CREATE TABLE `dat_elem_asociado` (
 
 DROP TABLE IF EXISTS `dat_elem_asociado_t_b`;
 CREATE TABLE `dat_elem_asociado_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdElemAsociado` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdElemAsociado` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -867,10 +869,10 @@ CREATE TABLE `dat_forma_pago` (
 
 DROP TABLE IF EXISTS `dat_forma_pago_t_b`;
 CREATE TABLE `dat_forma_pago_t_b` (
+  `IdFormaPago` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
   `IdBalanza` int(11) NOT NULL,
-  `IdFormaPago` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -892,16 +894,16 @@ CREATE TABLE `dat_grupo_cabeceras` (
 
 DROP TABLE IF EXISTS `dat_grupo_cabeceras_t_b`;
 CREATE TABLE `dat_grupo_cabeceras_t_b` (
-  `IdBalanza` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
+  `IdFormato` int(11) NOT NULL default '0',
   `IdGrupo` int(11) NOT NULL,
-  `IdFormato` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdBalanza`, `IdEmpresa`, `IdTienda`, `IdGrupo`)
+  PRIMARY KEY (`IdBalanza`, `IdEmpresa`, `IdTienda`, `IdFormato`, `IdGrupo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_grupo_macros`;
@@ -933,7 +935,7 @@ CREATE TABLE `dat_grupo_publicidad_grafica` (
 
 DROP TABLE IF EXISTS `dat_grupo_vendedores`;
 CREATE TABLE `dat_grupo_vendedores` (
-  `IdEmpresa` int(11) NOT NULL,
+  `IdEmpresa` int(11) NOT NULL default '1',
   `IdGrupo` int(11) NOT NULL,
   `NombreGrupo` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
@@ -1005,6 +1007,7 @@ CREATE TABLE `dat_importacion_parametros` (
   `HoraFin` varchar(20) default NULL,
   `HoraInicio` varchar(20) default NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
+INSERT INTO `dat_importacion_parametros` (`HoraFin`, `HoraInicio`) VALUES (NULL, NULL);
 
 DROP TABLE IF EXISTS `dat_importacion_tipo_campo`;
 CREATE TABLE `dat_importacion_tipo_campo` (
@@ -1034,10 +1037,10 @@ CREATE TABLE `dat_iva` (
 
 DROP TABLE IF EXISTS `dat_iva_t_b`;
 CREATE TABLE `dat_iva_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdIVA` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdIVA` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -1064,10 +1067,10 @@ CREATE TABLE `dat_logos` (
 
 DROP TABLE IF EXISTS `dat_logos_articulo_t_b`;
 CREATE TABLE `dat_logos_articulo_t_b` (
+  `IdLogo` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
   `IdBalanza` int(11) NOT NULL,
-  `IdLogo` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -1077,10 +1080,10 @@ CREATE TABLE `dat_logos_articulo_t_b` (
 
 DROP TABLE IF EXISTS `dat_logos_aux_t_b`;
 CREATE TABLE `dat_logos_aux_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdLogo` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdLogo` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `DirMemoria` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
@@ -1117,10 +1120,10 @@ CREATE TABLE `dat_logos_display_t_b` (
 
 DROP TABLE IF EXISTS `dat_logos_t_b`;
 CREATE TABLE `dat_logos_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdLogo` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdLogo` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Orden` int(11) default NULL,
   `TipoLogo` int(11) default NULL,
   `idModeloBalanza` int(11) default NULL,
@@ -1154,10 +1157,10 @@ CREATE TABLE `dat_macro_inter` (
 
 DROP TABLE IF EXISTS `dat_macro_t_b`;
 CREATE TABLE `dat_macro_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdMacro` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdMacro` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -1288,15 +1291,16 @@ CREATE TABLE `dat_param_clase` (
 
 DROP TABLE IF EXISTS `dat_param_clase_t_b`;
 CREATE TABLE `dat_param_clase_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdClase` int(11) NOT NULL,
+  `IdParametro` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdClase` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdBalanza`, `IdEmpresa`, `IdTienda`, `IdClase`)
+  PRIMARY KEY (`IdBalanza`, `IdEmpresa`, `IdTienda`, `IdClase`, `IdParametro`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_programacion`;
@@ -1337,10 +1341,10 @@ CREATE TABLE `dat_publicidad_alfanumerica` (
 
 DROP TABLE IF EXISTS `dat_publicidad_alfanumerica_t_b`;
 CREATE TABLE `dat_publicidad_alfanumerica_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdPublicidad` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdPublicidad` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -1360,10 +1364,10 @@ CREATE TABLE `dat_publicidad_grafica` (
 
 DROP TABLE IF EXISTS `dat_publicidad_grafica_t_b`;
 CREATE TABLE `dat_publicidad_grafica_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdPublicidad` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdPublicidad` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -1382,10 +1386,10 @@ CREATE TABLE `dat_puntos_fidelidad` (
 
 DROP TABLE IF EXISTS `dat_puntos_fidelidad_t_b`;
 CREATE TABLE `dat_puntos_fidelidad_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdPuntosFidelidad` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdPuntosFidelidad` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -1415,10 +1419,10 @@ CREATE TABLE `dat_receta_lineas` (
 
 DROP TABLE IF EXISTS `dat_receta_t_b`;
 CREATE TABLE `dat_receta_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdReceta` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdReceta` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -1428,7 +1432,7 @@ CREATE TABLE `dat_receta_t_b` (
 
 DROP TABLE IF EXISTS `dat_seccion`;
 CREATE TABLE `dat_seccion` (
-  `IdEmpresa` int(11) NOT NULL,
+  `IdEmpresa` int(11) NOT NULL default '1',
   `IdSeccion` int(11) NOT NULL,
   `IdCodBarras` int(11) default NULL,
   `IdEAN128` int(11) default NULL,
@@ -1446,13 +1450,13 @@ CREATE TABLE `dat_seccion` (
 
 DROP TABLE IF EXISTS `dat_seccion_t_b`;
 CREATE TABLE `dat_seccion_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdSeccion` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdSeccion` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
+  `Modificado` tinyint(1) default '0',
   `ModificadoCodBarras` tinyint(1) default '0',
   `ModificadoEAN128` tinyint(1) default '0',
-  `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
@@ -1504,10 +1508,10 @@ CREATE TABLE `dat_taras` (
 
 DROP TABLE IF EXISTS `dat_taras_t_b`;
 CREATE TABLE `dat_taras_t_b` (
-  `IdBalanza` int(11) NOT NULL,
+  `IdTara` int(11) NOT NULL,
   `IdEmpresa` int(11) NOT NULL,
   `IdTienda` int(11) NOT NULL,
-  `IdTara` int(11) NOT NULL,
+  `IdBalanza` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -1781,6 +1785,8 @@ CREATE TABLE `dat_vendedor` (
   `MemoriaSerieL` varchar(255) default NULL,
   `Nombre` varchar(255) default NULL,
   `Comision` varchar(255) default NULL,
+  `IdImagen` int(11) default NULL,
+  `Visible` tinyint(1) default '1',
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -2142,7 +2148,7 @@ CREATE TABLE `sys_version` (
 INSERT INTO `sys_version` (`Id`, `Version`) VALUES (1, 101);
 INSERT INTO `dat_empresa` (`IdEmpresa`, `NombreEmpresa`, `Direccion`, `CIF_VAT`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 'Empresa', NULL, NULL, 0, 'A', 'admindfs');
 INSERT INTO `dat_tienda` (`IdEmpresa`, `IdTienda`, `Nombre`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 1, 'Tienda 1', 0, 'A', 'admindfs');
-INSERT INTO `dat_balanza` (`IdEmpresa`, `IdTienda`, `IdBalanza`, `Nombre`, `Dir_IP`, `Port`, `BalanzaTradicional`, `IdSeccion`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 1, 1, 'Balanza 1', '127.0.0.2', '3000', 1, 0, 0, 'A', 'admindfs');
+INSERT INTO `dat_balanza` (`IdEmpresa`, `IdTienda`, `IdBalanza`, `Nombre`, `Dir_IP`, `Port`, `PuertoRecepcion_Rx`, `PuertoEnvio_Tx`, `DireccionLogica`, `BalanzaTradicional`, `IdSeccion`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 1, 1, 'Balanza 1', '127.0.0.2', '3000', 3000, 3001, '01', 1, 0, 0, 'A', 'admindfs');
 INSERT INTO `sys_seg_perfil` (`IdPerfilSeguridad`, `DescripcionPerfil`, `IdEmpresa`, `Modificado`, `Operacion`, `Usuario`) VALUES ('AdminDFS', 'Administrador', 1, 0, 'A', 'admindfs');
 -- Usuario admindfs, contraseña admin (MD5 en Base64, como la guarda el acceso)
 INSERT INTO `sys_seg_usuario` (`IdUsuario`, `NombreUsuario`, `PassWord`, `RecorPassword`, `IdPerfilSeguridad`, `IdMenuArranque`, `IdEmpresa`, `ModoTrabajo`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 'admindfs', 'ISMvKXpXpadDiUoOSoAfww==', 0, 'AdminDFS', 'Mantenimiento', 1, 2, 0, 'A', 'admindfs');

@@ -3,7 +3,7 @@
 // wait for) and 012 LBS (backup and restore). It listens on its address and rx port for 130-byte
 // records (2-digit address, 2-char type, 2-digit group, fixed fields), keeps every record it gets
 // in a folder of its own, and answers by connecting to the PC's address and tx port:
-//  - P0 ...ASK000000<nonce>  -> the sales of its sales file not yet closed, then P0 RES....NO<nonce>
+//  - P0 [group]ASK000000<nonce>  -> the sales of its sales file not yet closed, then P0 RES....NO<nonce>
 //  - KB 116337373737373737373761 / KH 0800E503... (initialisation) -> a 30 record
 //  - KB 06630101010161 / KH 0500E500... (end-of-day close) -> an F9 with the close number and the
 //    totals of the tickets it sent since the last close
@@ -179,10 +179,12 @@ namespace EscalaSimulada
             switch (tipo)
             {
                 case "P0":
-                    if (cuerpo.StartsWith("ASK"))
+                    // 021 writes address, P0, the scale's group (empty where dat_balanza.Grupo is) and ASK000000<nonce>
+                    int ask = r.IndexOf("ASK", 4);
+                    if (ask == 4 || ask == 6)
                     {
                         List<string> ventas = Ventas(dir);
-                        ventas.Add(Registro(dir, "P0", grp, "RES0000NO" + Campo(r, 15, 6, "000000")));
+                        ventas.Add(Registro(dir, "P0", ask == 4 ? grupo : grp, "RES0000NO" + Campo(r, ask + 9, 6, "000000")));
                         respuestas.Add(ventas);
                     }
                     break;

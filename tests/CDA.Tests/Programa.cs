@@ -45,6 +45,8 @@ static class Programa
         var col = Campo<DevExpress.XtraTreeList.TreeList>(f, "treeBalanzas").Columns.Add();
         col.FieldName = "Nombre";
         col.Visible = true;
+        Llamar(f, "CargarArbolBalanzas", Campo<object>(f, "tipoDisplay"));
+        Llamar(f, "CargarImagenes", true, true, false);
         Llamar(f, "CargarDatosDisplay", true, true, false);
         return f;
     }

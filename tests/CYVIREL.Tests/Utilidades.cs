@@ -109,7 +109,7 @@ static class Usuario
             if (f is GarbeLor.CustomMessageBox || f is UpgradeDB.CustomMessageBox)
             {
                 f.Tag = "visto";
-                Mensajes.Add(string.Join("\n", f.Controls.OfType<Label>().Select(l => l.Text)));
+                Mensajes.Add(string.Join("\n", Etiquetas(f)));
                 Campo<Button>(f, "btnAceptar").PerformClick();
             }
             else if (f is CYVIREL.FrmSeleccionIdioma)
@@ -124,6 +124,9 @@ static class Usuario
             }
         }
     }
+
+    static IEnumerable<string> Etiquetas(Control c) =>
+        c.Controls.Cast<Control>().SelectMany(h => h is Label ? new[] { h.Text } : Etiquetas(h));
 
     public static T Campo<T>(object o, string nombre) =>
         (T)o.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);

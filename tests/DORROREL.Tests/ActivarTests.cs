@@ -12,14 +12,16 @@ using Xunit;
 /// (FrmGeneracionExportData): the Activo check of a job is saved and the RGI file is written
 /// again with only the active jobs.
 /// </summary>
-public class ActivarTests : IClassFixture<BaseDorrorel>
+[Collection("Dorrorel")]
+public class ActivarTests
 {
     private readonly BaseDorrorel b;
     public ActivarTests(BaseDorrorel b) { this.b = b; }
 
-    private static void Marcar(Form f, int fila, int activo)
+    private static void Marcar(Form f, int id, string campoId, int activo)
     {
         var grv = Pantalla.Campo<GridView>(f, "grvDatos");
+        int fila = Enumerable.Range(0, grv.RowCount).Single(i => Convert.ToInt32(grv.GetRowCellValue(i, campoId)) == id);
         grv.FocusedRowHandle = fila;
         grv.SetRowCellValue(fila, "Activo", activo);
         Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
@@ -29,30 +31,34 @@ public class ActivarTests : IClassFixture<BaseDorrorel>
     [Fact]
     public void ActivarImportacionesGuardaYReescribeLineData()
     {
-        b.Escalar("INSERT INTO dat_importacion (IdEmpresa, IdImportacion, Activo, NombreImportacion, FicheroImportacion, TipoFichero, TipoOperacion, SeparadorCampos, IdFtp, DirectorioFtp) VALUES (1, 1, 1, 'Uno', '/tmp/a.txt', 'ARTICLES', 'INSERT', ';', 0, ''), (1, 2, 0, 'Dos', '/tmp/b.txt', 'ARTICLES', 'INSERT', ';', 0, '')");
+        b.Escalar("INSERT INTO dat_importacion (IdEmpresa, IdImportacion, Activo, NombreImportacion, FicheroImportacion, TipoFichero, TipoOperacion, SeparadorCampos, IdFtp, DirectorioFtp) VALUES (1, 101, 1, 'Uno', '/tmp/a.txt', 'ARTICLES', 'INSERT', ';', 0, ''), (1, 102, 0, 'Dos', '/tmp/b.txt', 'ARTICLES', 'INSERT', ';', 0, '')");
         Pantalla.Ejecutar(() =>
         {
             var f = new FrmGeneracionLineData();
             f.Show();
             Pantalla.Procesar();
-            Marcar(f, 1, 1);
+            Marcar(f, 102, "IdImportacion", 1);
         });
-        Assert.Equal(2L, Convert.ToInt64(b.Escalar("SELECT SUM(Activo) FROM dat_importacion")));
-        Assert.Equal(new[] { "Dos", "Uno" }, GeneralConfig.Cargar(BaseDorrorel.LineData).lstFileConfig.Select(x => x.importName).OrderBy(x => x).ToArray());
+        Assert.Equal(2L, Convert.ToInt64(b.Escalar("SELECT SUM(Activo) FROM dat_importacion WHERE IdImportacion IN (101, 102)")));
+        var nombres = GeneralConfig.Cargar(BaseDorrorel.LineData).lstFileConfig.Select(x => x.importName).ToList();
+        Assert.Contains("Dos", nombres);
+        Assert.Contains("Uno", nombres);
     }
 
     [Fact]
     public void DesactivarExportacionLaQuitaDeExportData()
     {
-        b.Escalar("INSERT INTO dat_exportacion (IdEmpresa, IdExportacion, Activo, NombreExportacion, FicheroExportacion, IdFtp, DirectorioFtp, NumeroConsecutivo, FicheroRx, FicheroTicket, FormatoRegistro, TipoLineas, ConcaternarLineaATotal, TipoFicheroExportacion) VALUES (1, 1, 1, 'Ventas', '/tmp/v.txt', 0, '', 0, 0, 0, '', 0, 0, 0), (1, 2, 1, 'Totales', '/tmp/t.txt', 0, '', 0, 0, 0, '', 0, 0, 0)");
+        b.Escalar("INSERT INTO dat_exportacion (IdEmpresa, IdExportacion, Activo, NombreExportacion, FicheroExportacion, IdFtp, DirectorioFtp, NumeroConsecutivo, FicheroRx, FicheroTicket, FormatoRegistro, TipoLineas, ConcaternarLineaATotal, TipoFicheroExportacion) VALUES (1, 101, 1, 'Ventas', '/tmp/v.txt', 0, '', 0, 0, 0, '', 0, 0, 0), (1, 102, 1, 'Totales', '/tmp/t.txt', 0, '', 0, 0, 0, '', 0, 0, 0)");
         Pantalla.Ejecutar(() =>
         {
             var f = new FrmGeneracionExportData();
             f.Show();
             Pantalla.Procesar();
-            Marcar(f, 0, 0);
+            Marcar(f, 101, "IdExportacion", 0);
         });
-        Assert.Equal(0, Convert.ToInt32(b.Escalar("SELECT Activo FROM dat_exportacion WHERE IdExportacion = 1")));
-        Assert.Equal(new[] { "Totales" }, GeneralConfigExport.Cargar(BaseDorrorel.ExportData).lstFileConfigExport.Select(x => x.exportName).ToArray());
+        Assert.Equal(0, Convert.ToInt32(b.Escalar("SELECT Activo FROM dat_exportacion WHERE IdExportacion = 101")));
+        var nombres = GeneralConfigExport.Cargar(BaseDorrorel.ExportData).lstFileConfigExport.Select(x => x.exportName).ToList();
+        Assert.Contains("Totales", nombres);
+        Assert.DoesNotContain("Ventas", nombres);
     }
 }

@@ -54,6 +54,10 @@ public class BaseDorrorel : IDisposable
     public void Dispose() => Servidor.Borrar(Bd);
 }
 
+/// <summary>One schema for the whole run: the program keeps its connection in static members.</summary>
+[CollectionDefinition("Dorrorel")]
+public class ColeccionDorrorel : ICollectionFixture<BaseDorrorel> { }
+
 /// <summary>
 /// Runs the program's windows on a UI thread of their own, answering the message boxes like a
 /// user (OK/Yes, or the answer given) and recording their texts.

@@ -10,6 +10,7 @@ using Xunit;
 /// The customer variant (user BRARITOCHINA): its settings window writes client_config.xml and a
 /// LineData.xml with its three fixed layouts (DELETE.TXT, PLU.CSV, MASTER.TXT), read back by 019.
 /// </summary>
+[Collection("Dorrorel")]
 public class ClienteTests
 {
     [Fact]

@@ -11,7 +11,8 @@ using Xunit;
 /// An export job made in the program's export editor (FrmExportacion opened from the export list
 /// as the list opens it), saved with its accept button and written to ..\RGI\ExportData.xml.
 /// </summary>
-public class ExportacionTests : IClassFixture<BaseDorrorel>
+[Collection("Dorrorel")]
+public class ExportacionTests
 {
     private readonly BaseDorrorel b;
     public ExportacionTests(BaseDorrorel b) { this.b = b; }
@@ -29,13 +30,38 @@ public class ExportacionTests : IClassFixture<BaseDorrorel>
             var f = new FrmExportacion("Alta", Pantalla.Campo<DataSet>(lista, "ds"), lista.da, "dat_exportacion", 0, Pantalla.Campo<IDbConnection>(lista, "conexion"));
             f.Show();
             Pantalla.Procesar();
-            Pantalla.Mensajes.Add("id=[" + Pantalla.Campo<TextBox>(f, "txtIdExportacion").Text + "]");
             Pantalla.Campo<TextBox>(f, "txtNombreExportacion").Text = "Ventas del dia";
             Pantalla.Campo<TextBox>(f, "txtPathFichero").Text = "/tmp/ventas";
+            Pantalla.Campo<CheckBox>(f, "chkActivo").Checked = true;
+            foreach (var c in new[] { "cboCamposFicheroSalida", "cboOpcionesExportacion", "cboTipoLineaExportacion" })
+                Pantalla.Campo<ComboBox>(f, c).SelectedIndex = 0;
+            // the fields as the section grids hold them after the user picks them
+            Campo(f, "dtCamposNombre", "NoReemplazable", 0, 6, "ventas");
+            Campo(f, "dtCamposCabecera", "NumTicket", 0, 6, "");
+            Campo(f, "dtCamposLinea", "IdArticulo", 0, 6, "");
+            Campo(f, "dtCamposLinea", "Peso", 1, 5, "");
+            Campo(f, "dtCamposFormaPago", "IdFormaPago", 0, 2, "");
+            Campo(f, "dtCamposFinDia", "ImporteTotal", 0, 8, "");
+            f.ModificadoCamposNombre = f.ModificadoCamposCabecera = f.ModificadoCamposLinea = f.ModificadoCamposFormaPago = f.ModificadoCamposFinDia = true;
             Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
             Pantalla.Procesar();
         });
         string m = string.Join("\n", Pantalla.Mensajes);
-        Assert.True("Ventas del dia" == Convert.ToString(b.Escalar("SELECT NombreExportacion FROM dat_exportacion WHERE IdExportacion = 1")), m);
+        Assert.True("Ventas del dia" == Convert.ToString(b.Escalar("SELECT NombreExportacion FROM dat_exportacion WHERE NombreExportacion = 'Ventas del dia'")), m);
+        Assert.True(File.Exists(BaseDorrorel.ExportData), m);
+        var e = GeneralConfigExport.Cargar(BaseDorrorel.ExportData).lstFileConfigExport.Single(x => x.exportName == "Ventas del dia");
+        Assert.Equal("/tmp/ventas", e.PATH_FILE);
+        Assert.Equal(new[] { "NumTicket" }, e.listFieldsHeader.Select(x => x.name).ToArray());
+        Assert.Equal(new[] { "IdArticulo", "Peso" }, e.listFieldsLine.Select(x => x.name).ToArray());
+        Assert.Equal(new[] { "IdFormaPago" }, e.listFieldsPaymentMode.Select(x => x.name).ToArray());
+        Assert.Equal(new[] { "ImporteTotal" }, e.listFieldsAccumulateTotal.Select(x => x.name).ToArray());
+    }
+
+    private static void Campo(FrmExportacion f, string tabla, string campo, int posicion, int longitud, string valor)
+    {
+        var t = Pantalla.Campo<DataTable>(f, tabla);
+        var r = t.NewRow();
+        r["IdCampo"] = campo; r["PosicionInicial"] = posicion; r["Longitud"] = longitud; r["Valor"] = valor;
+        t.Rows.Add(r);
     }
 }

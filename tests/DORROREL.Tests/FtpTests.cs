@@ -11,7 +11,8 @@ using Xunit;
 /// FTP sites: one added with the site editor (FrmSitioFtp from the site list), then browsed with
 /// the FTP file browser (FrmBuscarFtp) against a real FTP server on this machine.
 /// </summary>
-public class FtpTests : IClassFixture<BaseDorrorel>
+[Collection("Dorrorel")]
+public class FtpTests
 {
     private readonly BaseDorrorel b;
     public FtpTests(BaseDorrorel b) { this.b = b; }

@@ -12,7 +12,8 @@ using Xunit;
 /// the list opens it), saved with its accept button, written to ..\RGI\LineData.xml and read back
 /// by 019's GeneralConfig/FileConfig as RGI reads them.
 /// </summary>
-public class ImportacionTests : IClassFixture<BaseDorrorel>
+[Collection("Dorrorel")]
+public class ImportacionTests
 {
     private readonly BaseDorrorel b;
     public ImportacionTests(BaseDorrorel b) { this.b = b; }
@@ -56,9 +57,9 @@ public class ImportacionTests : IClassFixture<BaseDorrorel>
             c.Rows[0]["IdCampo"] = "IdArticulo"; c.Rows[0]["PosicionInicial"] = 0; c.Rows[0]["Longitud"] = 6; c.Rows[0]["IdTipo"] = "INTEGER";
             c.Rows[1]["IdCampo"] = "Descripcion"; c.Rows[1]["PosicionInicial"] = 6; c.Rows[1]["Longitud"] = 10; c.Rows[1]["IdTipo"] = "STRING";
         });
-        Assert.True(b.Escalar("SELECT COUNT(*) FROM dat_importacion").ToString() == "1", "mensajes: " + string.Join("\n", Pantalla.Mensajes));
-        Assert.Equal("Articulos ancho fijo", Convert.ToString(b.Escalar("SELECT NombreImportacion FROM dat_importacion WHERE IdImportacion = 1")));
-        Assert.Equal(2L, Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_importacion_campos WHERE IdImportacion = 1")));
+        object id = b.Escalar("SELECT IdImportacion FROM dat_importacion WHERE NombreImportacion = 'Articulos ancho fijo' AND TipoFichero = 'ARTICLES'");
+        Assert.True(id != null, "mensajes: " + string.Join("\n", Pantalla.Mensajes));
+        Assert.Equal(2L, Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_importacion_campos WHERE IdImportacion = " + id)));
         Assert.True(File.Exists(BaseDorrorel.LineData), string.Join("\n", Pantalla.Mensajes));
         var g = GeneralConfig.Cargar(BaseDorrorel.LineData);
         var dl = g.lstFileConfig.Single(x => x.importName == "Articulos ancho fijo");

@@ -10,7 +10,8 @@ using Xunit;
 /// The menu's "import designs" (FrmLeerDeXML): a user's LineData.xml and ExportData.xml, as RGI
 /// keeps them, are loaded into the database and written again to ..\RGI.
 /// </summary>
-public class LeerDeXmlTests : IClassFixture<BaseDorrorel>
+[Collection("Dorrorel")]
+public class LeerDeXmlTests
 {
     private readonly BaseDorrorel b;
     public LeerDeXmlTests(BaseDorrorel b) { this.b = b; }
@@ -45,13 +46,13 @@ public class LeerDeXmlTests : IClassFixture<BaseDorrorel>
         });
         string m = string.Join("\n", Pantalla.Mensajes);
         Assert.Equal(1L, Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_importacion WHERE NombreImportacion = 'Ingredientes' AND TipoFichero = 'INGREDIENTS'")));
-        Assert.Equal(2L, Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_importacion_campos")));
+        Assert.Equal(2L, Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_importacion_campos c JOIN dat_importacion i USING (IdEmpresa, IdImportacion) WHERE i.NombreImportacion = 'Ingredientes'")));
         Assert.Equal(1L, Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_exportacion WHERE NombreExportacion = 'Ventas diarias'")));
-        Assert.True(3L == Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_exportacion_campos")), string.Join(";", b.Tabla("SELECT IdLugar, IdCampo FROM dat_exportacion_campos").Rows.Cast<System.Data.DataRow>().Select(r => r[0] + "=" + r[1])) + " " + m);
+        Assert.True(3L == Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_exportacion_campos c JOIN dat_exportacion e USING (IdEmpresa, IdExportacion) WHERE e.NombreExportacion = 'Ventas diarias'")), m);
         var rgi = GeneralConfigExport.Cargar(BaseDorrorel.ExportData);
-        var leido = rgi.lstFileConfigExport.Single();
+        var leido = rgi.lstFileConfigExport.Single(x => x.exportName == "Ventas diarias");
         Assert.Equal(new[] { "IdArticulo", "Peso" }, leido.listFieldsLine.Select(x => x.name).ToArray());
-        Assert.Equal("Ingredientes", GeneralConfig.Cargar(BaseDorrorel.LineData).lstFileConfig.Single().importName);
+        Assert.Contains("Ingredientes", GeneralConfig.Cargar(BaseDorrorel.LineData).lstFileConfig.Select(x => x.importName));
         Assert.Equal("/tmp/ventas.txt", leido.PATH_FILE);
         Assert.True(m.Length >= 0, m);
     }

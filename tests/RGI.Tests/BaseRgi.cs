@@ -50,7 +50,7 @@ public class BaseRgi : IDisposable
         var xml = new XmlDocument();
         xml.Load(ruta);
         var cadena = (XmlElement)xml.SelectSingleNode("//connectionStrings/add[@name='cnnString']");
-        cadena.SetAttribute("connectionString", Servidor.Cadena(Bd) + ";commandinterceptors=MariaDbCompat.Interceptor,MariaDbCompat");
+        cadena.SetAttribute("connectionString", Servidor.Cadena(Bd));
         var ajustes = (XmlElement)xml.SelectSingleNode("//appSettings");
         for (int i = 0; i < claveValor.Length; i += 2)
         {

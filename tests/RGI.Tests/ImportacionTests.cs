@@ -97,3 +97,29 @@ public class ImportacionFtpTests : Importacion, IClassFixture<BaseRgi>, IClassFi
         Assert.Equal(1L, System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_ftp WHERE ServidorFtp='127.0.0.1' AND PuertoFtp=" + ftp.Puerto)));
     }
 }
+
+public class ImportacionVendedoresTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionVendedoresTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void Un_fichero_de_vendedores_queda_en_dat_vendedor_y_pasa_a_procesados()
+    {
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig
+        {
+            importName = "Vendedores", typeFile = FileConfig.TypeDataFile.VENDORS, operation = FileConfig.OPERATION_FLAG.INSERT,
+            PATH_FILE = b.Entrada + "\\VEN.TXT", separator = ";",
+            listFields = new[] { Campo("IdVendedor", 0, 4, FileConfig.TipoDato.INTEGER), Campo("Nombre", 1, 20, FileConfig.TipoDato.STRING) }
+        });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        b.Configurar("SEND_DATA", "0");
+        File.WriteAllText(Path.Combine(b.Entrada, "VEN.TXT"), "7;LUCIA\r\n8;PEDRO\r\n");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => !File.Exists(Path.Combine(b.Entrada, "VEN.TXT"))), b.Log());
+        Assert.True(b.Esperar(() => "LUCIA".Equals(b.Escalar("SELECT Nombre FROM dat_vendedor WHERE IdVendedor=7")), 10), b.Log());
+        Assert.Equal("PEDRO", b.Escalar("SELECT Nombre FROM dat_vendedor WHERE IdVendedor=8"));
+    }
+}

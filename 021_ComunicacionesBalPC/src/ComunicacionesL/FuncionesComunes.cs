@@ -413,9 +413,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
             oBalanza.TipoBalanza = ObtenerTipoBalanza(Convert.ToInt32(dr["BalanzaTradicional"]));
             if (dr.Table.Columns.Contains("TipoDisplay") && dr["TipoDisplay"] != DBNull.Value)
                 oBalanza.TipoDisplay = ObtenerTipoDisplay(Convert.ToInt32(dr["TipoDisplay"]));
-            if (dr.Table.Columns.Contains("IdPublicidad")) oBalanza.IdPublicidad = dr["IdPublicidad"];
-            if (dr.Table.Columns.Contains("IdGrupoMacros")) oBalanza.IdGrupoMacros = dr["IdGrupoMacros"];
-            if (dr.Table.Columns.Contains("IdReceta")) oBalanza.IdReceta = dr["IdReceta"];
+            if (dr.Table.Columns.Contains("IdPublicidad") && dr["IdPublicidad"] != DBNull.Value) oBalanza.IdPublicidad = dr["IdPublicidad"];
+            if (dr.Table.Columns.Contains("IdGrupoMacros") && dr["IdGrupoMacros"] != DBNull.Value) oBalanza.IdGrupoMacros = dr["IdGrupoMacros"];
+            if (dr.Table.Columns.Contains("IdReceta") && dr["IdReceta"] != DBNull.Value) oBalanza.IdReceta = dr["IdReceta"];
             if (dr.Table.Columns.Contains("Grupo") && dr["Grupo"] != DBNull.Value) oBalanza.Grupo = Convert.ToString(dr["Grupo"]);
             if (dr.Table.Columns.Contains("IdConfiguracion") && dr["IdConfiguracion"] != DBNull.Value)
             {

@@ -7,6 +7,7 @@
  * <DataCompany>
  *   <CompanyName/> <ProgramName/> <CopyRight/> <Adress/>
  *   <CompanyImage>file</CompanyImage> <SoftwareImage>file</SoftwareImage> <ProgramIcon>file</ProgramIcon>
+ *   <ProgramIni>file</ProgramIni> (the intro picture)
  * </DataCompany>
  */
 using System;
@@ -26,6 +27,7 @@ namespace ConfigCompany
         public Image CompanyImage { get; private set; }
         public Image SoftwareImage { get; private set; }
         public Image ProgramIcon { get; private set; }
+        public Image ProgramIni { get; private set; }
 
         public static Company Cargar(string ruta)
         {
@@ -47,6 +49,7 @@ namespace ConfigCompany
                 company.CompanyImage = Imagen(carpeta, Texto(raiz, "CompanyImage"));
                 company.SoftwareImage = Imagen(carpeta, Texto(raiz, "SoftwareImage"));
                 company.ProgramIcon = Imagen(carpeta, Texto(raiz, "ProgramIcon"));
+                company.ProgramIni = Imagen(carpeta, Texto(raiz, "ProgramIni"));
                 company.Existe = true;
             }
             catch (Exception)

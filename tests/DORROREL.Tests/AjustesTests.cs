@@ -1,0 +1,54 @@
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+using DORROREL;
+using Xunit;
+
+/// <summary>The import settings window (FrmConfiguracion) and the language window (FrmIdioma).</summary>
+[Collection("Dorrorel")]
+public class AjustesTests
+{
+    private readonly BaseDorrorel b;
+    public AjustesTests(BaseDorrorel b) { this.b = b; }
+
+    [Fact]
+    public void AjustesDeImportacionSeGuardan()
+    {
+        Pantalla.Mensajes.Clear();
+        Pantalla.Ejecutar(() =>
+        {
+            var f = (FrmConfiguracion)Activator.CreateInstance(typeof(FrmConfiguracion), true);
+            f.Show();
+            Pantalla.Procesar();
+            Pantalla.Campo<CheckBox>(f, "chkCicloBorrarFichero").Checked = true;
+            Pantalla.Campo<RadioButton>(f, "optRangoHoras").Checked = true;
+            Pantalla.Campo<DateTimePicker>(f, "dtpHoraDesde").Value = new DateTime(2020, 1, 1, 8, 0, 0);
+            Pantalla.Campo<DateTimePicker>(f, "dtpHoraHasta").Value = new DateTime(2020, 1, 1, 20, 30, 0);
+            Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
+            Pantalla.Procesar();
+        });
+        var fila = b.Tabla("SELECT * FROM dat_importacion_parametros").Rows[0];
+        Assert.True(1 == Convert.ToInt32(fila["CicloCompletoFichero"]), string.Join("\n", Pantalla.Mensajes));
+        Assert.Equal(8, Convert.ToDateTime(fila["HoraInicio"]).Hour);
+        Assert.Equal(30, Convert.ToDateTime(fila["HoraFin"]).Minute);
+    }
+
+    [Fact]
+    public void IdiomaElegidoSeGuardaEnLaBase()
+    {
+        var anterior = System.Threading.Thread.CurrentThread.CurrentUICulture;
+        bool cambiado = false;
+        Pantalla.Ejecutar(() =>
+        {
+            b.Escalar("UPDATE sys_seg_usuario SET IdiomaVendedor = 'es' WHERE IdUsuario = 59");
+            var f = new FrmIdioma();
+            f.Show();
+            Pantalla.Procesar();
+            Pantalla.Campo<ComboBox>(f, "cboIdioma").SelectedValue = "en";
+            Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
+            cambiado = f.IdiomaDORRORELCambiado;
+        });
+        Assert.Equal("en", Convert.ToString(b.Escalar("SELECT IdiomaVendedor FROM sys_seg_usuario WHERE IdUsuario = 59")));
+        Assert.True(cambiado);
+    }
+}
