@@ -17,7 +17,6 @@ namespace JALNENOR.Tests
     {
         public const string Esquema = "jalnenor_tests";
         public static readonly string Servidor = (Environment.GetEnvironmentVariable("DFS_CNN") ?? "server=127.0.0.1;user id=root;password=root").TrimEnd(';');
-        public const string Interceptor = "commandinterceptors=MariaDbCompat.Interceptor,MariaDbCompat";
         public readonly string Cadena;
         public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "jalnenor_" + Guid.NewGuid().ToString("N"));
         readonly string rutaConfig = Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config");
@@ -27,7 +26,7 @@ namespace JALNENOR.Tests
         {
             Directory.CreateDirectory(Path.Combine(Carpeta, "Fonts"));
             Ejecutar(Servidor, "DROP DATABASE IF EXISTS " + Esquema + "; CREATE DATABASE " + Esquema + ";");
-            Cadena = Servidor + ";database=" + Esquema + ";" + Interceptor;
+            Cadena = Servidor + ";database=" + Esquema;
             Ejecutar(Cadena, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SYS_DATOS_DFS.SQL")));
             // What the upgrade steps of 002 add to the version-101 schema and the designer reads.
             foreach (string columna in new[] { "NombreLogo VARCHAR(255)", "BmpL LONGBLOB", "OrdenL INT", "Bmp500 LONGBLOB", "Orden500 INT", "BmpLP LONGBLOB", "OrdenLP INT" })
@@ -129,7 +128,6 @@ INSERT INTO dat_balanzas_dld (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_P
         {
             foreach (Process p in balanzas)
                 try { p.Kill(); } catch { }
-            File.Delete(rutaConfig);
             Ejecutar(Servidor, "DROP DATABASE IF EXISTS " + Esquema);
             try { Directory.Delete(Carpeta, true); } catch (IOException) { }
         }

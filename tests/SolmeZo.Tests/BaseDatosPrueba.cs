@@ -13,7 +13,6 @@ using Xunit;
 public class BaseDatosPrueba : IDisposable
 {
     public const string BD = "solmezo_test";
-    public const string INTERCEPTOR = "commandinterceptors=MariaDbCompat.Interceptor,MariaDbCompat";
 
     private static readonly string[] TABLAS =
     {
@@ -34,7 +33,7 @@ public class BaseDatosPrueba : IDisposable
         string env = Environment.GetEnvironmentVariable("DFS_CNN");
         if (!string.IsNullOrEmpty(env))
         {
-            GarbeLor.MySqlConnectionStringBuilder cadena = new GarbeLor.MySqlConnectionStringBuilder(env + ";" + INTERCEPTOR);
+            GarbeLor.MySqlConnectionStringBuilder cadena = new GarbeLor.MySqlConnectionStringBuilder(env);
             cadena.Database = BD;
             cadena.Provider = AccesoDatosGenerico.PROVIDER_MYSQL;
             Globales.Config.CadenaConexion = cadena;
