@@ -103,7 +103,8 @@ namespace ComunicacionesBalPC
                 switch (oTabla)
                 {
                     case Tablas.Articulos:
-                        oInicializacion.EnviarArticulos((Balanza)oBalanza, !bEnvioDatosOffline, drDatos); 
+                        if (drDatos == null) oInicializacion.EnviarArticulos((Balanza)oBalanza, !bEnvioDatosOffline);
+                        else oInicializacion.EnviarArticulos((Balanza)oBalanza, !bEnvioDatosOffline, drDatos); 
                         break;
                     case Tablas.CodigoBarras:
                         oInicializacion.EnviarCodBarras((Balanza)oBalanza);

@@ -1,5 +1,6 @@
-// Test setup: a MySQL schema of its own (Esquema.sql) with the company (this PC at 127.0.0.1), a
-// shop and two scales, the settings file ComunicacionesBalPCInterface.exe.config (which 007 reads
+// Test setup: a MySQL schema of its own loaded from the suite's SYS_DATOS_DFS.SQL (version 101) and
+// upgraded to 174 by UpgradeDB as each program's start does, with the company (this PC at
+// 127.0.0.1), its shop and two scales, the settings file ComunicacionesBalPCInterface.exe.config (which 007 reads
 // from the program's folder: under the test runner that is the runner's folder) pointed at that
 // schema, stand-in scales on 127.0.0.2 and 127.0.0.3 (stubs/scale) and a small SMTP sink.
 using System;
@@ -25,6 +26,9 @@ namespace ComunicacionesBalPC.Tests
         public readonly string Cadena;
         public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "com_balpc_" + Guid.NewGuid().ToString("N"));
         public readonly SumideroSmtp Smtp = new SumideroSmtp();
+        // The settings file as the build shipped it, put back at the end (the runner's folder
+        // is the test folder).
+        readonly string original;
         readonly string rutaConfig = Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config");
         readonly List<Process> balanzas = new List<Process>();
         readonly List<string> arrancadas = new List<string>();
@@ -33,13 +37,26 @@ namespace ComunicacionesBalPC.Tests
         {
             Directory.CreateDirectory(Carpeta);
             MySqlConnectionStringBuilder b = new MySqlConnectionStringBuilder(Servidor);
-            Ejecutar(Servidor + ";" + Interceptor, "DROP DATABASE IF EXISTS " + Esquema + "; CREATE DATABASE " + Esquema + ";");
+            Ejecutar(Servidor, "DROP DATABASE IF EXISTS " + Esquema + "; CREATE DATABASE " + Esquema + " CHARACTER SET utf8;");
             Cadena = Servidor + ";database=" + Esquema + ";" + Interceptor;
-            Ejecutar(Cadena, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Esquema.sql")));
-            Ejecutar(Cadena, "INSERT INTO dat_avisos_email (SMTP, PortSMTP, `SSL`, Email, Destinatarios, OpcionesEnvio, Inicializacion, RecogidaVentas, FinDia, EnvioModificaciones, EnvioFicheros) " +
-                "VALUES ('127.0.0.1', " + Smtp.Puerto + ", 0, 'balanzas@localhost', 'tienda@localhost', 1, 1, 1, 1, 1, 1)");
+            CargarGuion(b, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SYS_DATOS_DFS.SQL"));
+            Actualizar(Servidor + ";database=" + Esquema);
+            Ejecutar(Cadena, "UPDATE dat_empresa SET Dir_IP = '127.0.0.1' WHERE IdEmpresa = 1; DELETE FROM dat_balanza; " +
+                "INSERT INTO dat_configuracion (IdEmpresa, IdConfiguracion) VALUES (1, 1); " +
+                "INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Dir_IP, DireccionLogica, PuertoEnvio_Tx, PuertoRecepcion_Rx, BalanzaTradicional, TipoDisplay, IdConfiguracion, Operacion) " +
+                "VALUES (1, 1, 1, 'Balanza 1', '127.0.0.2', '01', 3001, 3000, 20, 1, 1, 'A'), (1, 1, 2, 'Balanza 2', '127.0.0.3', '02', 3002, 3000, 20, 1, 1, 'A'), " +
+                "(1, 1, 3, 'Balanza 3', '127.0.0.4', '03', 3003, 3000, 20, 1, 1, 'A')");
+            // A configuration as the maintenance program stores it: every setting with a value.
+            Rellenar("dat_configuracion");
+            Ejecutar(Cadena, "UPDATE dat_configuracion SET Grupo = '00'");
+            // Tables and columns that 021 reads or writes and the suite schema lacks yet: remove
+            // Faltantes.sql once the schema has them.
+            Ejecutar(Cadena, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Faltantes.sql")));
+            Ejecutar(Cadena, "INSERT INTO dat_tipo (IdEmpresa, IdTipo, Comportamiento, Devolucion, PesoFijo, Operacion) VALUES (1, 1, '0', 0, 0, 'A')");
+            Ejecutar(Cadena, "INSERT INTO dat_avisos_email (IdEmpresa, SMTP, PortSMTP, `SSL`, Email, Destinatarios, OpcionesEnvio, Inicializacion, RecogidaVentas, FinDia, EnvioModificaciones, EnvioFicheros) " +
+                "VALUES (1, '127.0.0.1', " + Smtp.Puerto + ", 0, 'balanzas@localhost', 'tienda@localhost', 1, 1, 1, 1, 1, 1)");
 
-            string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ComunicacionesBalPCInterface.exe.config"));
+            string config = original = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ComunicacionesBalPCInterface.exe.config"));
             config = config.Replace("\"sys_datos_dfs\"", "\"" + Esquema + "\"")
                 .Replace("key=\"UPickerServer\" value=\"127.0.0.1\"", "key=\"UPickerServer\" value=\"" + b.Server + "\"")
                 .Replace("key=\"TPickerServer\" value=\"127.0.0.1\"", "key=\"TPickerServer\" value=\"" + b.Server + "\"");
@@ -78,17 +95,78 @@ namespace ComunicacionesBalPC.Tests
         public string ArrancarBalanza(string ip, int puertoPC, string ventas = null)
         {
             string carpeta = Path.Combine(Carpeta, "balanza_" + ip);
+            // What the scale holds besides articles: one label design and one lot.
+            string datos = Path.Combine(Carpeta, "datos.txt");
+            File.WriteAllText(datos, "4R000001DISENIO PRUEBA\r\nB7000000321\r\n");
             if (arrancadas.Contains(ip))
                 return Path.Combine(carpeta, ip + "_3000");
             arrancadas.Add(ip);
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "stubs", "scale", "bin", "EscalaSimulada.exe"));
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" --ip " + ip + " --rx 3000 --pc 127.0.0.1 --tx " + puertoPC
-                + " --carpeta \"" + carpeta + "\"" + (ventas == null ? "" : " --ventas \"" + ventas + "\""))
+                + " --carpeta \"" + carpeta + "\" --datos \"" + datos + "\"" + (ventas == null ? "" : " --ventas \"" + ventas + "\""))
             { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
             Process p = Process.Start(psi);
             balanzas.Add(p);
             p.StandardOutput.ReadLine();
             return Path.Combine(carpeta, ip + "_3000");
+        }
+
+        /// <summary>Loads a script into the schema with the mysql client, as 013 does.</summary>
+        static void CargarGuion(MySqlConnectionStringBuilder b, string guion)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mysql", "--protocol=tcp -h " + b.Server + " -P " + b.Port + " -u " + b.UserID + " " + Esquema)
+            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardError = true };
+            psi.EnvironmentVariables["MYSQL_PWD"] = b.Password;
+            Process p = Process.Start(psi);
+            p.StandardInput.Write(File.ReadAllText(guion));
+            p.StandardInput.Close();
+            string error = p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            if (p.ExitCode != 0) throw new Exception(error);
+        }
+
+        /// <summary>
+        /// Runs UpgradeDB.Upgrade.UpgradeDatabase as a program's start does, on a UI thread,
+        /// answering Yes to its two questions.
+        /// </summary>
+        static void Actualizar(string cadena)
+        {
+            UpgradeDB.Upgrade.RESULT r = UpgradeDB.Upgrade.RESULT.INCORRECT;
+            Thread hilo = new Thread(() =>
+            {
+                using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    t.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                            if (f is UpgradeDB.CustomMessageBox)
+                                ((Button)f.GetType().GetField("btnAceptar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f)).PerformClick();
+                    };
+                    t.Start();
+                    bool marca = false;
+                    r = UpgradeDB.Upgrade.UpgradeDatabase(cadena, null, ref marca);
+                }
+            });
+            hilo.SetApartmentState(ApartmentState.STA);
+            hilo.Start();
+            hilo.Join(TimeSpan.FromMinutes(5));
+            if (r != UpgradeDB.Upgrade.RESULT.CORRECT) throw new Exception("UpgradeDatabase: " + r);
+        }
+
+        /// <summary>Sets every empty numeric or text column of the table's rows to 0.</summary>
+        public void Rellenar(string tabla)
+        {
+            List<string> columnas = new List<string>();
+            using (MySqlConnection con = new MySqlConnection(Cadena))
+            using (MySqlCommand cmd = new MySqlCommand("SELECT column_name FROM information_schema.columns WHERE table_schema = DATABASE() AND table_name = @t " +
+                "AND data_type IN ('int', 'tinyint', 'smallint', 'bigint', 'decimal', 'double', 'float', 'varchar', 'char', 'text')", con))
+            {
+                cmd.Parameters.AddWithValue("@t", tabla);
+                con.Open();
+                using (MySqlDataReader r = cmd.ExecuteReader())
+                    while (r.Read()) columnas.Add("`" + r.GetString(0) + "` = COALESCE(`" + r.GetString(0) + "`, '0')");
+            }
+            Ejecutar(Cadena, "UPDATE " + tabla + " SET " + string.Join(", ", columnas));
         }
 
         public static void Ejecutar(string cadena, string sql)
@@ -118,7 +196,7 @@ namespace ComunicacionesBalPC.Tests
                 try { p.Kill(); } catch { }
             }
             Smtp.Dispose();
-            File.Delete(rutaConfig);
+            File.WriteAllText(rutaConfig, original);
         }
     }
 

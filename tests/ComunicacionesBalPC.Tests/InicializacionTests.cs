@@ -14,7 +14,7 @@ namespace ComunicacionesBalPC.Tests
         readonly Entorno entorno;
         public InicializacionTests(Entorno e) { entorno = e; }
 
-        [Fact(Skip = "needs the suite schema (dat_articulo, dat_articulo_t_b, dat_articulo_grupos and the other master tables)")]
+        [Fact]
         public void Inicializar_EnviaTablasYEsperaEl30()
         {
             string carpeta = entorno.ArrancarBalanza("127.0.0.2", 3001);
@@ -27,8 +27,12 @@ namespace ComunicacionesBalPC.Tests
             Assert.Single(r.Value.ListaBalanzasCorrectos);
             Thread.Sleep(500);
             string[] recibidos = File.ReadAllLines(Path.Combine(carpeta, "recibidos.txt"));
-            Assert.Contains(recibidos, x => x.Substring(2, 2) == "P0" && x.Substring(6, 7) == "INI6000");
-            Assert.Contains(recibidos, x => x.Substring(2, 2) == "P0" && x.Substring(6, 7) == "FIN6000");
+            // INI, the init request that the scale answers with its 30, the tables, FIN
+            int kh = Array.FindLastIndex(recibidos, x => x.Substring(2, 2) == "KH");
+            int ini = Array.FindLastIndex(recibidos, x => x.Substring(2, 2) == "P0" && x.Substring(6, 7) == "INI6000");
+            int fin = Array.FindLastIndex(recibidos, x => x.Substring(2, 2) == "P0" && x.Substring(6, 7) == "FIN6000");
+            Assert.True(ini >= 0 && ini < kh && kh < fin);
+            Assert.Contains(recibidos.Skip(kh).Take(fin - kh), x => x.Substring(2, 2) == "ZH");
         }
     }
 }

@@ -673,7 +673,6 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         // Reached on an error from the insert, the log or the move; ticket, path
                         // and nomFichero still hold the failing ticket because they are set first
                         // in each iteration.
-                        Console.WriteLine("T6DBG " + ObtenerSQLInsert2(ticket)); try { AccesoDatosGenerico.EjecutaNonQuery(Conexion, ObtenerSQLInsert2(ticket)); } catch (Exception exT6) { Console.WriteLine("T6DBG " + exT6.Message); }
                         log.GuardaLog("Ticket no insertado: " + ticket.NumTicket.ToString("D12") + " - IdTienda:" + ticket.IdTienda.ToString("D3") + " - IdBalanza:" + ticket.IdBalanzaMaestra.ToString("D3") +
                             " - " + ticket.NombreBalanzaMaestra);
                         if (!Directory.Exists(pathTicketErr))

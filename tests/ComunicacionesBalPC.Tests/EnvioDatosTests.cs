@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ComunicacionesBalPC.ComunicacionesL;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace ComunicacionesBalPC.Tests
+{
+    [Collection("Comunicaciones")]
+    public class EnvioDatosTests
+    {
+        readonly Entorno entorno;
+        public EnvioDatosTests(Entorno e) { entorno = e; }
+
+        static List<Balanza> Balanza1()
+        {
+            return new List<Balanza> { new Balanza(1, 1, 1) { TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H } };
+        }
+
+        string[] Recibidos(string carpeta, int desde)
+        {
+            Thread.Sleep(500);
+            return File.ReadAllLines(Path.Combine(carpeta, "recibidos.txt")).Skip(desde).ToArray();
+        }
+
+        static int Lineas(string carpeta)
+        {
+            string f = Path.Combine(carpeta, "recibidos.txt");
+            return File.Exists(f) ? File.ReadAllLines(f).Length : 0;
+        }
+
+        [Fact]
+        public void EnviarDatos_LosArticulosDeLaBalanza()
+        {
+            string carpeta = entorno.ArrancarBalanza("127.0.0.2", 3001);
+            // IdTienda and IdBalanza of dat_articulo (in SYS_DATOS_DFS.SQL) come before the scale's own
+            // in the full-load query's row (Registros.2.cs), so they must name the scale here.
+            Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_articulo WHERE IdArticulo = 4712; INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, PrecioConIVA, IdTipo, IdSeccion, IdTienda, IdBalanza, Operacion) VALUES (1, 4712, 'Pera conferencia', 1.95, 1, 7, 1, 1, 'A'); " +
+                "DELETE FROM dat_balanzas_secciones; INSERT INTO dat_balanzas_secciones (IdEmpresa, IdTienda, IdBalanza, IdSeccion, Operacion) VALUES (1, 1, 1, 7, 'A')");
+            entorno.Rellenar("dat_articulo");
+            int desde = Lineas(carpeta);
+            Comunicador c = new Comunicador(1, false);
+            Comunicador.ResultEnvioDatos? r = null;
+            c.EnvioDatosFinalizado += (s, e) => r = (Comunicador.ResultEnvioDatos)s;
+            c.EnviarDatos(Balanza1(), Comunicador.Tablas.Articulos, false, false);
+            Assert.Single(r.Value.ListaBalanzasCorrectos);
+            Assert.Contains(Recibidos(carpeta, desde), x => x.StartsWith("01L200A004712") && x.Contains("Pera conferencia"));
+        }
+
+        [Fact]
+        public void EnviarLogos_ElLogoVaEnRegistrosGL()
+        {
+            string carpeta = entorno.ArrancarBalanza("127.0.0.2", 3001);
+            byte[] bmp;
+            using (Bitmap b = new Bitmap(16, 8))
+            using (MemoryStream m = new MemoryStream())
+            {
+                b.SetPixel(3, 3, Color.Black);
+                b.Save(m, ImageFormat.Bmp);
+                bmp = m.ToArray();
+            }
+            DataTable logos = new DataTable();
+            using (MySqlConnection con = new MySqlConnection(entorno.Cadena))
+            {
+                con.Open();
+                MySqlCommand cmd = new MySqlCommand("DELETE FROM dat_logos_impresion; INSERT INTO dat_logos_impresion (IdEmpresa, IdLogo, TipoLogo, NombreLogo, Activo, Bmp500, Orden500, Ancho500, Alto500, AjusteBmp500, Operacion) " +
+                    "VALUES (1, 1, 1, 'cabecera', 1, @bmp, 1, 16, 8, 0, 'A')", con);
+                cmd.Parameters.AddWithValue("@bmp", bmp);
+                cmd.ExecuteNonQuery();
+                new MySqlDataAdapter("SELECT * FROM dat_logos_impresion", con).Fill(logos);
+            }
+            int desde = Lineas(carpeta);
+            Comunicador c = new Comunicador(1, false);
+            Comunicador.ResultEnvioDatos? r = null;
+            c.EnvioDatosFinalizado += (s, e) => r = (Comunicador.ResultEnvioDatos)s;
+            c.EnviarLogos(Balanza1(), logos.Select(), false);
+            Assert.Single(r.Value.ListaBalanzasCorrectos);
+            Assert.Contains(Recibidos(carpeta, desde), x => x.Substring(2, 2) == "GL");
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using ComunicacionesBalPC.ComunicacionesL;
+using FuncionesCom;
+using Xunit;
+
+namespace ComunicacionesBalPC.Tests
+{
+    [Collection("Comunicaciones")]
+    public class RecogidaDatosTests
+    {
+        readonly Entorno entorno;
+        public RecogidaDatosTests(Entorno e) { entorno = e; }
+
+        // The scale as the programs hand it over: its row of dat_balanza.
+        static Balanza Balanza1()
+        {
+            return FuncionesComunes.ObtenerDatosBalanza(new Balanza(1, 1, 1) { TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H }, ConfiguracionApp.CONEXION_UPICKER, new LogApp("Logs"));
+        }
+
+        [Fact]
+        public void RecogerDatos_LotesDeLaBalanzaALaBase()
+        {
+            entorno.ArrancarBalanza("127.0.0.2", 3001);
+            Comunicador c = new Comunicador(1, false);
+            Balanza b = Balanza1();
+            Comunicador.ResultRecogidaDatos? r = null;
+            c.GetDataFinalized += (s, e) => r = (Comunicador.ResultRecogidaDatos)s;
+            c.RecogerDatos(new List<Balanza> { b }, Comunicador.Campo.Lotes, Comunicador.TipoPeticion.TODOS, 0);
+            Assert.Single(r.Value.ListaBalanzasCorrectos);
+            Assert.Equal(321, Convert.ToInt32(entorno.Valor("SELECT IdLote FROM dat_balanzas_lotes WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1")));
+        }
+
+        [Fact]
+        public void GetLabelDesign_DevuelveLosDiseniosDeLaBalanza()
+        {
+            entorno.ArrancarBalanza("127.0.0.2", 3001);
+            Comunicador c = new Comunicador(1, false);
+            string disenios = c.GetLabelDesign(Balanza1(), true, 0, "127.0.0.1");
+            Assert.Contains("01" + "4R000001DISENIO PRUEBA", disenios);
+        }
+    }
+}
