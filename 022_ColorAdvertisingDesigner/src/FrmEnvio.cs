@@ -2,7 +2,7 @@
  * Envía a las balanzas elegidas las imágenes de publicidad marcadas (filas de
  * dat_logos_publicidad, que se dan de alta con Activo = 1 o de baja con Activo = 0) o el fichero de
  * la secuencia. Con filas, primero guarda Activo en la base de datos y después escribe los
- * registros DL/IM de las imágenes del visor de las balanzas en un fichero de envío. El envío corre
+ * registros DL/IM de las imágenes del visor de las balanzas (130 bytes y CR LF cada uno) en un fichero de envío. El envío corre
  * en un hilo del comunicador con la IP de la empresa y los reintentos dados; la ventana muestra los
  * registros enviados y, al acabar, cada balanza con su resultado, y entonces se puede cerrar.
  */
@@ -94,10 +94,15 @@ namespace ColorAdvertisingDesigner
                 cmd.ExecuteNonQuery();
             }
             Balanza primera = balanzas[0];
-            List<string> registros = Registros.GenerarDL_IM(primera.TipoDisplay, primera.DireccionLogica, primera.Grupo, imagenes,
+            List<byte[]> registros = Registros.GenerarDL_IM_EnBytes(primera.TipoDisplay, primera.DireccionLogica, primera.Grupo, imagenes,
                 new FuncionesCom.LogApp(Path.Combine(Application.StartupPath, "Logs")));
             string ruta = Path.Combine(Application.StartupPath, "send_imagenes.txt");
-            File.WriteAllLines(ruta, registros, Encoding.Default);
+            using (FileStream fs = File.Create(ruta))
+                foreach (byte[] registro in registros)
+                {
+                    fs.Write(registro, 0, registro.Length);
+                    fs.Write(new byte[] { 13, 10 }, 0, 2);
+                }
             return ruta;
         }
 

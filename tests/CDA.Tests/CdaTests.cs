@@ -100,7 +100,7 @@ public class CdaTests
                                           "PuertoRecepcion_Rx=3000, PuertoEnvio_Tx=3119 WHERE IdBalanza=1");
         using (FrmPrincipal f = Programa.Abrir())
         {
-            GrabarImagenDesdeElEditor(5);
+            InsertarLogo(5);
             Programa.Llamar(f, "CargarImagenes", false, true, true);
             var arbol = Programa.Campo<DevExpress.XtraTreeList.TreeList>(f, "treeBalanzas");
             ((TreeListNode)arbol.Nodes[0]).Nodes[0].Checked = true;
@@ -110,19 +110,45 @@ public class CdaTests
 
             filas[0]["Activo"] = 1;
             Assert.Equal(new[] { "127.0.0.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, filas)));
-            Assert.Equal("1", Convert.ToString(entorno.Valor("SELECT Activo FROM dat_logos_publicidad")));
+            Assert.Equal(1, Convert.ToInt32(entorno.Valor("SELECT Activo FROM dat_logos_publicidad")));
 
             string sec = Path.Combine(entorno.Carpeta, "envio.cda");
-            File.WriteAllText(sec, "00SP0000000050000000000\r\n");
+            var secuencia = Programa.Campo<FlowLayoutPanel>(f, "flpSecuencia");
+            ((PanelSecuencia)secuencia.Controls[0]).NumeroLogo = 5;
+            Programa.Llamar(f, "AniadirSecuencia");
+            Programa.Llamar(f, "Guardar", sec);
             Assert.Equal(new[] { "127.0.0.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, sec)));
 
             filas[0]["Activo"] = 0;
             Assert.Equal(new[] { "127.0.0.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, filas)));
-            Assert.Equal("0", Convert.ToString(entorno.Valor("SELECT Activo FROM dat_logos_publicidad")));
+            Assert.Equal(0, Convert.ToInt32(entorno.Valor("SELECT Activo FROM dat_logos_publicidad")));
         }
         string[] recibidos = File.ReadAllLines(Path.Combine(carpeta, "recibidos.txt"));
         Assert.Contains(recibidos, r => r.Contains("DL") && r.Length >= 130);
-        Assert.Contains(recibidos, r => r.Contains("SP00000000005"));
+        Assert.Contains(recibidos, r => r.StartsWith("01SP000000005000"));
+    }
+
+    /// <summary>A small advertising image (32x16) for every display, at position n, as the editor stores one.</summary>
+    void InsertarLogo(int n)
+    {
+        byte[] bmp;
+        using (var b = new Bitmap(32, 16))
+        {
+            using (var g = Graphics.FromImage(b)) { g.Clear(Color.Yellow); g.FillRectangle(Brushes.Blue, 0, 0, 16, 16); }
+            var ms = new MemoryStream();
+            Indexando.ImagePalettized.AjustarTamanioStar(b, 1024, 768).Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+            bmp = ms.ToArray();
+        }
+        using (var c = new MySql.Data.MySqlClient.MySqlConnection(entorno.Cadena))
+        {
+            c.Open();
+            var cmd = new MySql.Data.MySqlClient.MySqlCommand("INSERT INTO dat_logos_publicidad (IdEmpresa, IdLogo, TipoLogo, NombreLogo, OrdenStar, BmpStar, AnchoStar, AltoStar, " +
+                "OrdenD900_12, BmpD900_12, AnchoD900_12, AltoD900_12, OrdenD900_15, BmpD900_15, AnchoD900_15, AltoD900_15, Modificado, Operacion, Usuario) " +
+                "VALUES (1, 900, 4, 'Color advertising', @n, @b, 32, 16, @n, @b, 32, 16, @n, @b, 32, 16, 1, 'A', 'CDA')", c);
+            cmd.Parameters.AddWithValue("@n", n);
+            cmd.Parameters.AddWithValue("@b", bmp);
+            cmd.ExecuteNonQuery();
+        }
     }
 
     static List<string> Enviar(FrmEnvio envio)

@@ -45,8 +45,6 @@ static class Programa
         var col = Campo<DevExpress.XtraTreeList.TreeList>(f, "treeBalanzas").Columns.Add();
         col.FieldName = "Nombre";
         col.Visible = true;
-        Llamar(f, "CargarArbolBalanzas", Campo<object>(f, "tipoDisplay"));
-        Llamar(f, "CargarImagenes", true, true, false);
         Llamar(f, "CargarDatosDisplay", true, true, false);
         return f;
     }
@@ -70,4 +68,21 @@ static class Programa
         while (!condicion() && DateTime.Now < fin) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
         return condicion();
     }
+}
+
+/// <summary>Answers the next dialog of type T that opens (a modal window runs its own message loop): the action runs on it once.</summary>
+sealed class Dialogo<T> : IDisposable where T : Form
+{
+    readonly System.Windows.Forms.Timer reloj = new System.Windows.Forms.Timer { Interval = 100 };
+    bool contestado;
+    public Dialogo(Action<T> accion)
+    {
+        reloj.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f is T d && d.Visible && !contestado) { contestado = true; reloj.Stop(); accion(d); return; }
+        };
+        reloj.Start();
+    }
+    public void Dispose() => reloj.Dispose();
 }

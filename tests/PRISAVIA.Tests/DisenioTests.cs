@@ -90,4 +90,38 @@ public class DisenioTests
         }
         finally { Directory.Delete(clip, true); }
     }
+
+    [Fact]
+    public void El_asistente_abre_el_disenio_de_la_plantilla_elegida()
+    {
+        string plantillas = System.Windows.Forms.Application.StartupPath + "/Templates";
+        Directory.CreateDirectory(plantillas);
+        string plantilla = Path.Combine(plantillas, "oferta_" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".txt");
+        try
+        {
+            using (FrmPubliGrafica f = Programa.Abrir())
+            {
+                Publicidad p = Programa.Campo<Publicidad>(f, "publicidad1");
+                Programa.Pulsar(f, "btnAddTexto");
+                ((Texto)p.EscenaActual.LstObjetos.Single()).Letras = "PLANTILLA";
+                Programa.Pulsar(f, "btnAniadirEscena");
+                p.Save(plantilla);
+            }
+            using (FrmPubliGrafica f = Programa.Abrir())
+            {
+                using (new Dialogo<FrmPlantillas>(d =>
+                {
+                    foreach (System.Windows.Forms.Control pb in d.Controls.Find("flowLayoutPanel1", true)[0].Controls)
+                        if (((Publicidad)pb.Tag).Path.Replace('\\', '/').EndsWith(Path.GetFileName(plantilla)))
+                            ((DevExpress.XtraEditors.CheckEdit)pb.Controls["chk"]).Checked = true;
+                    Programa.Llamar(d, "btnAceptar_Click", null, null);
+                }))
+                    Programa.Pulsar(f, "mnuWizard");
+                Publicidad q = Programa.Campo<Publicidad>(f, "publicidad1");
+                Assert.Equal(2, q.LstEscenas.Count);
+                Assert.Equal("PLANTILLA", ((Texto)q.LstEscenas[0].LstObjetos.Single()).Letras);
+            }
+        }
+        finally { File.Delete(plantilla); }
+    }
 }

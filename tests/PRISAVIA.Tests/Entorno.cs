@@ -27,6 +27,8 @@ public class Entorno : IDisposable
     public Entorno()
     {
         Directory.CreateDirectory(Carpeta);
+        // Mono's registry (licences, file types) kept in the test's own folder
+        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Carpeta, "registro"));
         Cadena = new MySqlConnectionStringBuilder(Servidor) { Database = Esquema }.ToString();
         Ejecutar("", "CREATE DATABASE `" + Esquema + "` CHARACTER SET utf8");
         CargarGuion(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SYS_DATOS_DFS.SQL"));

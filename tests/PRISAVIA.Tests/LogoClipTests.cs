@@ -29,11 +29,16 @@ public class LogoClipTests
         using (FrmPubliGrafica f = Programa.Abrir())
         {
             var editor = Programa.Campo<DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit>(f, "gridLogos");
-            for (int i = 0; i < 2; i++)
+            var examinar = editor.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis);
+            for (int i = 0; i < 3; i++)
                 using (Dialogos.Fichero(ruta))
-                    editor.PulsarBoton(editor.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis));
+                    editor.PulsarBoton(examinar);
+            // a freed position is taken again before the next one
+            entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad WHERE Orden500=102");
+            using (Dialogos.Fichero(ruta))
+                editor.PulsarBoton(examinar);
         }
-        Assert.Equal("101,102", Convert.ToString(entorno.Valor("SELECT GROUP_CONCAT(Orden500 ORDER BY Orden500) FROM dat_logos_publicidad")));
+        Assert.Equal("101,102,103", Convert.ToString(entorno.Valor("SELECT GROUP_CONCAT(Orden500 ORDER BY Orden500) FROM dat_logos_publicidad")));
         using (var bmp500 = new Bitmap(new MemoryStream((byte[])entorno.Valor("SELECT Bmp500 FROM dat_logos_publicidad WHERE Orden500=101"))))
         {
             // fitted to 260x64 and dithered to two colours

@@ -824,7 +824,7 @@ namespace LN.Fonts
 
 			//el ak es el nocolor
 			//Creo la figura
-			Bitmap ret = new Bitmap(anchoImagen, fuente.alto, System.Drawing.Imaging.PixelFormat.Format16bppArgb1555);
+			Bitmap ret = new Bitmap(anchoImagen, fuente.alto, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 			// Black, the colour of the new bitmap's empty pixels, is made transparent, so only the
 			// filled dots cover what is already on the label.
 			ret.MakeTransparent(Color.Black);
