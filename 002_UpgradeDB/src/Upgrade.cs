@@ -93,6 +93,12 @@ namespace UpgradeDB
             // its progress messages from the same resources.
             resource = resource_;
 
+            // The suite's strings may carry its "provider" keyword, which MySql.Data refuses.
+            System.Data.Common.DbConnectionStringBuilder claves = new System.Data.Common.DbConnectionStringBuilder();
+            claves.ConnectionString = cadenaconexion_;
+            claves.Remove("provider");
+            cadenaconexion_ = claves.ConnectionString;
+
             // Every later query in this class, including the flag, marker and version checks, runs
             // through AccesoDatosGenerico with this connection string. The Database part of the
             // builder supplies the schema name used in the information_schema queries.

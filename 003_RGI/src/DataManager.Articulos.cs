@@ -48,7 +48,9 @@ namespace RGI
         public static ComunicacionesL.Balanza CargarBalanza(DataRow fila)
         {
             ComunicacionesL.Balanza balanza = new ComunicacionesL.Balanza(Convert.ToInt32(fila["IdEmpresa"]), Convert.ToInt32(fila["IdTienda"]), Convert.ToInt32(fila["IdBalanza"]));
-            return ComunicacionesL.FuncionesComunes.ObtenerDatosBalanza(balanza, AccesoDatosGenerico.Connection, new FuncionesCom.LogApp("Logs", "RGI_Balanzas"));
+            FuncionesCom.LogApp log = new FuncionesCom.LogApp("Logs", "RGI_Balanzas");
+            try { return ComunicacionesL.FuncionesComunes.ObtenerDatosBalanza(balanza, AccesoDatosGenerico.Connection, log); }
+            finally { log.CerrarLog(); }   // the next scale's log opens the same file
         }
 
         /// <summary>

@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using CommonClasses;
 using GeneralIntegration;
-using DibalImage;
 using ComunicacionesBalPC;
 using System.IO;
 using System.Threading;

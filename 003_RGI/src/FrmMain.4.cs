@@ -25,7 +25,6 @@ using ComunicacionesBalPC;
 using FuncionesCom;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
-using DibalImage;
 using AccesoDatosGenerico = GeneralIntegration.AccesoDatosGenerico;
 using FuncionesComunes = GeneralIntegration.FuncionesComunes;
 using ComunicacionesCS1000 = ComunicacionesBalPC.ComunicacionesCS1000;

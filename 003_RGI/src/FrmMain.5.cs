@@ -28,7 +28,6 @@ using BackupConfig;
 using System.Linq;
 
 
-using DibalImage;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Data.OleDb;

@@ -1064,7 +1064,7 @@ namespace RGI
         private bool HayExportacionTicketsDefinida()
         {
             // Returns true at the first configuration with header, line or payment-mode fields,
-            // export registers, or type BL0, BL1 or Registro_M. For one specific client value any
+            // export registers, or type BL0, traceability or BV. For one specific client value any
             // configuration is enough. An empty configuration list always gives false.
             bool resultado = false;
             for (int i = 0; i < ficheroExportacion.lstFileConfigExport.Count; i++)
@@ -1072,7 +1072,7 @@ namespace RGI
                 GeneralIntegration.FileConfigExport dFileExport = ficheroExportacion.lstFileConfigExport[i];
                 if (dFileExport.listFieldsHeader.Length > 0 || dFileExport.listFieldsLine.Length > 0 || dFileExport.listFieldsPaymentMode.Length > 0 ||
                     (dFileExport.exportRegisters != null && dFileExport.exportRegisters.Length > 0) || dFileExport.exportationFileType == GeneralIntegration.FileConfigExport.TypeExportation.DIBALCOM_BL0 ||
-                    dFileExport.exportationFileType == GeneralIntegration.FileConfigExport.TypeExportation.DIBALCOM_BL0 || dFileExport.exportationFileType == GeneralIntegration.FileConfigExport.TypeExportation.ANIMALSTATUS_BV ||
+                    dFileExport.exportationFileType == GeneralIntegration.FileConfigExport.TypeExportation.TRACEABILITY || dFileExport.exportationFileType == GeneralIntegration.FileConfigExport.TypeExportation.ANIMALSTATUS_BV ||
                     CLIENTE_ACTUAL == CommonClasses.Globales.Cliente.TORMELIA_OS)
                 {
                     resultado = true;

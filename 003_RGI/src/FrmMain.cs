@@ -12,7 +12,6 @@ namespace RGI
 {
     using CommonClasses;
     using ComunicacionesBalPC;
-    using DibalImage;
     using GeneralIntegration;
     using MySql.Data.MySqlClient;
     using System;

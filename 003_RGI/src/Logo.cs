@@ -14,7 +14,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using CommonClasses;
-using DibalImage;
+using ImagePalletized = Indexando.ImagePalettized;
 
 namespace RGI
 {

@@ -49,11 +49,8 @@ namespace Mantenimientos
                     return false;
             }
 
-            // The upgrade opens its own MySQL connection: the suite's "provider" keyword is left out.
-            GarbeLor.MySqlConnectionStringBuilder cadena = new GarbeLor.MySqlConnectionStringBuilder(Globales.Config.CadenaConexion.ToString());
-            cadena.Remove("provider");
             bool cambioConfiguracion = false;
-            Upgrade.RESULT resultado = Upgrade.UpgradeDatabase(cadena.ToString(), AccesoMensajes.GetResource(), ref cambioConfiguracion);
+            Upgrade.RESULT resultado = Upgrade.UpgradeDatabase(Globales.Config.CadenaConexion.ToString(), AccesoMensajes.GetResource(), ref cambioConfiguracion);
             if (resultado == Upgrade.RESULT.UPGRADING)
             {
                 GarbeLor.CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("Actualizando"), AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),

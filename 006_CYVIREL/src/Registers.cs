@@ -7,8 +7,10 @@
  * whole file, each Register checks its fields and becomes an INSERT ... ON DUPLICATE KEY UPDATE; the
  * statements run as one batch. Articles go into the chosen section, sellers into the chosen seller
  * group, configuration records into the chosen configuration of the chosen model. Records that can
- * not be read are collected in lstError and reported at the end. TratarFicheroVentas reads the LY
- * sales records of a file into tickets of the chosen shop and scale.
+ * not be read are collected in lstError and reported at the end. Codes read: ZS, Z1, Z9
+ * (sections), L2, H2 (articles), L4 (texts), X5, AV (sellers), NR (nutrition), Z0 (configuration
+ * options). TratarFicheroVentas reads the LY sales records of a file into tickets of the chosen
+ * shop and scale.
  */
 using System;
 using System.Collections.Generic;
@@ -214,7 +216,13 @@ namespace CYVIREL
                         MensajeX5(bLinea, numLineaFichero);
                         break;
                     case "ZS":
-                        MensajeZS(bLinea, numLineaFichero);
+                        MensajeZS(bLinea, numLineaFichero, 3);
+                        break;
+                    case "Z9":
+                        MensajeZS(bLinea, numLineaFichero, 2);
+                        break;
+                    case "Z1":
+                        MensajeZS(bLinea, numLineaFichero, 0);
                         break;
                     case "AV":
                         MensajeAV(bLinea, numLineaFichero);
@@ -365,19 +373,22 @@ namespace CYVIREL
         }
 
         /// <summary>
-        /// Section: number 4 (2), name 6 (20), logo 26 (3).
+        /// Section: number 4 (2), name 6 (20) and a logo at 26, 3 digits in ZS, 2 in Z9, none in
+        /// Z1.
         /// </summary>
-        void MensajeZS(byte[] bRegistro, int numLineaFichero)
+        void MensajeZS(byte[] bRegistro, int numLineaFichero, int cifrasLogo)
         {
+            string sClave = FuncionesGenerales.ConvertirBytesEnCadena(Campo(bRegistro, 0, 2));
             int idSeccionRegistro = Entero(bRegistro, 4, 2);
             Register register = new Register();
-            register.registerKey = "ZS";
+            register.registerKey = sClave;
             register.Table = "dat_seccion";
             register.numFileLine = numLineaFichero;
-            register.listFields = new Register.Field[3];
+            register.listFields = new Register.Field[cifrasLogo > 0 ? 3 : 2];
             register.AddField("IdSeccion", Register.TipoDato.INTEGER_NO_NULL, idSeccionRegistro);
             register.AddField("NombreSeccion", Register.TipoDato.STRING, Campo(bRegistro, 6, 20));
-            register.AddField("IdLogo", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 26, 3));
+            if (cifrasLogo > 0)
+                register.AddField("IdLogo", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 26, cifrasLogo));
             lstRegister.Add(register);
         }
 

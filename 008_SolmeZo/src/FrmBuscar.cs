@@ -17,6 +17,7 @@ namespace SolmeZo
         protected System.Windows.Forms.Button btnAceptar;
         protected System.Windows.Forms.Label lblTitulo;
         private object seleccionado;
+        private DataRow drSeleccionada;
 
         public FrmBuscar()
             : base()
@@ -70,6 +71,22 @@ namespace SolmeZo
         }
 
         /// <summary>
+        /// Datos de la lista (con los cambios hechos en el diálogo).
+        /// </summary>
+        public DataSet DsRetorno
+        {
+            get { return grdDatos.DataSource as DataSet; }
+        }
+
+        /// <summary>
+        /// Fila enfocada al aceptar, o null.
+        /// </summary>
+        public DataRow DrSeleccionada
+        {
+            get { return drSeleccionada; }
+        }
+
+        /// <summary>
         /// Nombre del campo clave de la tabla mostrada, o null si no hay datos.
         /// </summary>
         private string CampoClave()
@@ -105,6 +122,7 @@ namespace SolmeZo
             string campo = CampoClave();
             if (campo != null && grvDatos.IsValidRowHandle(grvDatos.FocusedRowHandle))
                 seleccionado = grvDatos.GetRowCellValue(grvDatos.FocusedRowHandle, campo);
+            drSeleccionada = grvDatos.GetFocusedDataRow();
             DialogResult = DialogResult.OK;
             Close();
         }

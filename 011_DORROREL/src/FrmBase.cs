@@ -774,6 +774,18 @@ namespace DORROREL
             }
         }
 
+        /// <summary>
+        /// Keeps a new record on the row AddNew made: Mono's currency manager goes back to the first
+        /// row when the data set rejects its changes, where .NET's stays on the new row.
+        /// </summary>
+        private void MantenerFilaNueva()
+        {
+            if (OperacionPantalla == "Alta" && bmb != null && bmb.Count > 0)
+            {
+                bmb.Position = bmb.Count - 1;
+            }
+        }
+
         protected void VincularCamposOperacion()
         {
              string auxIdEmpresa = this.lblIdEmpresa.Text;
@@ -1141,12 +1153,14 @@ namespace DORROREL
                 {
                     dsPantalla.RejectChanges();
                 }
+                MantenerFilaNueva();
 
                 CalcularDatos();
                 if (dsPantalla != null)
                 {
                     dsPantalla.RejectChanges();
                 }
+                MantenerFilaNueva();
 
                 AnadirEventos();
                 InicializarVariables();

@@ -609,7 +609,9 @@ namespace DORROREL
                     // delete, and 0 into "0", which enables it. A DBNull value becomes an empty
                     // string, which also disables delete. With one row or fewer, the check is
                     // skipped and btnBorrar keeps its previous state.
-                    if (System.Convert.ToString(((DataGridView)sender).CurrentRow.Cells[COLUMNABASICO].Value) != "0" && System.Convert.ToString(((DataGridView)sender).CurrentRow.Cells[COLUMNABASICO].Value).ToLower() != "false")
+                    // Mono leaves CurrentRow unset until the grid is clicked; the first row stands for it.
+                    DataGridViewRow fila = ((DataGridView)sender).CurrentRow ?? grdDatos.Rows[0];
+                    if (System.Convert.ToString(fila.Cells[COLUMNABASICO].Value) != "0" && System.Convert.ToString(fila.Cells[COLUMNABASICO].Value).ToLower() != "false")
                         btnBorrar.Enabled = false;
                     else
                         btnBorrar.Enabled = true;
@@ -639,7 +641,9 @@ namespace DORROREL
             {
                 if (tabla == "dat_exportacion_tipo_campo" && (grdDatos.Rows.Count > 1)) //este if es para que no se pueda borrar/modificar los datos basicos
                 {
-                    if (System.Convert.ToString(((DataGridView)sender).CurrentRow.Cells[COLUMNABASICO].Value) != "0" && System.Convert.ToString(((DataGridView)sender).CurrentRow.Cells[COLUMNABASICO].Value).ToLower() != "false")
+                    // Mono leaves CurrentRow unset until the grid is clicked; the clicked row stands for it.
+                    DataGridViewRow fila = ((DataGridView)sender).CurrentRow ?? grdDatos.Rows[Math.Max(e.RowIndex, 0)];
+                    if (System.Convert.ToString(fila.Cells[COLUMNABASICO].Value) != "0" && System.Convert.ToString(fila.Cells[COLUMNABASICO].Value).ToLower() != "false")
                         btnBorrar.Enabled = false;
                     else
                         btnBorrar.Enabled = true;

@@ -133,11 +133,15 @@ namespace JALNENOR
 
         /// <summary>
         /// The element to insert or drag for a template (a catalogue field or an element being
-        /// moved): a copy of it, so the template itself stays where it is.
+        /// moved): a copy of it, so the template itself stays where it is. A catalogue field without
+        /// text shows its translated name, as MostrarSinDatosReales gives the placed fields.
         /// </summary>
         private Elemento ObtenerElementoInsertar(Elemento elemento)
         {
-            return elemento.Clone() as Elemento;
+            Elemento nuevo = elemento.Clone() as Elemento;
+            if (nuevo is Campo && string.IsNullOrEmpty(((Campo)nuevo).Representacion))
+                ((Campo)nuevo).Representacion = Design.traductor.GetString(nuevo.NombreCampo);
+            return nuevo;
         }
         #endregion
     }

@@ -69,6 +69,15 @@ namespace ComunicacionesBalPC
         /// </summary>
         public enum Estado {PARADO=0, ARRANCADO=1};
         /// <summary>
+        /// The iEstado values EstadoCambiado reports: 0 running, -1 finished, -2 waiting for the next
+        /// turn, -5 start of day looking for changes, -10 cancelling; positive values are retries.
+        /// </summary>
+        public enum Estados {EJECUTANDO=0, FINALIZADO=-1, ESPERANDO_SIGUIENTE=-2, GESTIONANDOMODIFICACIONES=-5, CANCELANDO=-10};
+        /// <summary>
+        /// The progress codes sent through Mensaje/EnvioMensaje.
+        /// </summary>
+        public enum msgTipo {INI_GUARDA_VENTAS=1, GUARDANDO_VENTAS=2, FIN_GUARDA_VENTAS=3, INI_GENERACION_REGISTROS=11, FIN_GENERACION_REGISTROS=12, INI_TESTEOCONEXIONES=13, FIN_TESTEOCONEXIONES=14};
+        /// <summary>
         /// The numbers have gaps (1, 2, 5, 7), so a cast from an int that is not one of these gives
         /// an unnamed Campo value.
         /// </summary>

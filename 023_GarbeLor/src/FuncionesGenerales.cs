@@ -478,13 +478,21 @@ namespace GarbeLor
         {
             try
             {
+                bool nueva;
                 using (MySqlConnection con = new MySqlConnection(CadenaServidor(servidor, puerto, null)))
                 {
                     con.Open();
+                    MySqlCommand existe = new MySqlCommand("SELECT COUNT(*) FROM information_schema.SCHEMATA WHERE SCHEMA_NAME = @bd", con);
+                    existe.Parameters.AddWithValue("@bd", baseDatos);
+                    nueva = Convert.ToInt32(existe.ExecuteScalar()) == 0;
                     new MySqlCommand("CREATE DATABASE IF NOT EXISTS `" + baseDatos.Replace("`", "``") + "`", con).ExecuteNonQuery();
                 }
                 MySqlConnection conexion = new MySqlConnection(cadenaConexion);
                 conexion.Open();
+                // A new database gets the version-101 schema that UpgradeDB then takes to its version.
+                string script = System.IO.Path.Combine(Application.StartupPath, "DBSQL", "SYS_DATOS_LANLAREL_V101.SQL");
+                if (nueva && System.IO.File.Exists(script))
+                    new MySqlScript(conexion, System.IO.File.ReadAllText(script)).Execute();
                 return conexion;
             }
             catch (Exception ex)

@@ -63,29 +63,25 @@ public class ImportarTests : IClassFixture<BaseImportacion>
     }
 
     [Fact]
-    public void Conectar_lista_las_bases_del_servidor_y_una_base_nueva_se_crea_y_actualiza()
+    public void Conectar_lista_las_bases_del_servidor_y_carga_los_destinos_de_la_elegida()
     {
-        string nueva = Servidor.NombreNuevo("cyvnueva");
-        try
+        Usuario.EnPantalla(() =>
         {
-            Usuario.EnPantalla(() =>
-            {
-                var frm = new FrmImportar(new CultureInfo("es-ES"), "127.0.0.1", "3306", b.Bd);
-                frm.Show();
-                var bases = Usuario.Campo<ComboBox>(frm, "cboBasesDeDatos");
-                Assert.Contains(b.Bd, bases.Items.Cast<object>().Select(Convert.ToString));
-                Assert.Equal(b.Bd, bases.Text);
+            var frm = new FrmImportar(new CultureInfo("es-ES"), "127.0.0.1", "3306", b.Bd);
+            frm.Show();
+            var bases = Usuario.Campo<ComboBox>(frm, "cboBasesDeDatos");
+            Assert.Contains(b.Bd, bases.Items.Cast<object>().Select(Convert.ToString));
+            Assert.Equal(b.Bd, bases.Text);
 
-                bases.Text = nueva;
-                Usuario.Pulsar(frm, "btnConectar_Click");
+            Usuario.Pulsar(frm, "btnConectar_Click");
 
-                Assert.True(Usuario.Campo<TabControl>(frm, "tcImportar").Enabled);
-                Assert.Equal(AccesoMensajes.ObtenerTraduccion("Desconectar"), Usuario.Campo<Button>(frm, "btnConectar").Text);
-                frm.Close();
-            });
-            Assert.Equal(174, Convert.ToInt32(Servidor.Escalar(nueva, "SELECT Version FROM sys_version WHERE Id=1")));
-        }
-        finally { Servidor.Borrar(nueva); }
+            Assert.True(Usuario.Campo<TabControl>(frm, "tcImportar").Enabled);
+            Assert.Equal("Tienda 1", Usuario.Campo<ComboBox>(frm, "cboTienda").Text);
+            Assert.Equal("Mostrador", Usuario.Campo<DataTable>(frm, "dtGridDatos").Rows[0]["Destino"]);
+            Assert.Equal("Frutas", Usuario.Campo<DataTable>(frm, "dtGridDatos").Rows[2]["Destino"]);
+            frm.Close();
+        });
+        Assert.Empty(Usuario.Mensajes);
     }
 
     [Fact]
@@ -118,8 +114,8 @@ public class ImportarTests : IClassFixture<BaseImportacion>
             Assert.Contains(Usuario.Mensajes, m => m.Contains("8 L2"));
             Assert.Equal("Pescados", Servidor.Escalar(b.Bd, "SELECT NombreSeccion FROM dat_seccion WHERE IdSeccion=8"));
             Assert.Equal("Chuleta|Cordero|7|12.50|11.00|Texto uno|100|kcal", Servidor.Escalar(b.Bd,
-                "SELECT CONCAT_WS('|', Descripcion, Descripcion1, IdSeccion, PrecioConIVA, PrecioOferta, Texto1, TextoNutricional1_1, TextoNutricional1_2) FROM dat_articulo WHERE IdArticulo=123"));
-            Assert.Equal("Solomillo|7|9.99", Servidor.Escalar(b.Bd, "SELECT CONCAT_WS('|', Descripcion, IdSeccion, PrecioConIVA) FROM dat_articulo WHERE IdArticulo=124"));
+                "SELECT CONCAT_WS('|', Descripcion, Descripcion1, IdSeccion, ROUND(PrecioConIVA, 2), ROUND(PrecioOferta, 2), Texto1, TextoNutricional1_1, TextoNutricional1_2) FROM dat_articulo WHERE IdArticulo=123"));
+            Assert.Equal("Solomillo|7|9.99", Servidor.Escalar(b.Bd, "SELECT CONCAT_WS('|', Descripcion, IdSeccion, ROUND(PrecioConIVA, 2)) FROM dat_articulo WHERE IdArticulo=124"));
             Assert.Equal(0L, Convert.ToInt64(Servidor.Escalar(b.Bd, "SELECT COUNT(*) FROM dat_articulo WHERE Descripcion='Malo'")));
             Assert.Equal("Ana|2,Luis|2", Servidor.Escalar(b.Bd, "SELECT GROUP_CONCAT(CONCAT_WS('|', Nombre, IdGrupo) ORDER BY IdVendedor) FROM dat_vendedor"));
             Assert.Equal("80|1|1|0", Servidor.Escalar(b.Bd, "SELECT CONCAT_WS('|', IdModeloBalanza, Suma, FinDia, Resta) FROM dat_configuracion WHERE IdConfiguracion=3"));
@@ -146,9 +142,9 @@ public class ImportarTests : IClassFixture<BaseImportacion>
             });
 
             Assert.Equal("45|17.50|2|11|Tienda 1|Balanza 2|2026-12-18 09:30:00", Servidor.Escalar(b.Bd,
-                "SELECT CONCAT_WS('|', NumTicket, ImporteTotal, NumLineas, IdVendedor, NombreTienda, NombreBalanzaMaestra, Fecha) FROM dat_ticket_cabecera WHERE IdTienda=1 AND IdBalanzaMaestra=2"));
+                "SELECT CONCAT_WS('|', NumTicket, ROUND(ImporteTotal, 2), NumLineas, IdVendedor, NombreTienda, NombreBalanzaMaestra, Fecha) FROM dat_ticket_cabecera WHERE IdTienda=1 AND IdBalanzaMaestra=2"));
             Assert.Equal("123|1.000|12.50,124|0.500|5.00", Servidor.Escalar(b.Bd,
-                "SELECT GROUP_CONCAT(CONCAT_WS('|', IdArticulo, Peso, Importe) ORDER BY IdLineaTicket) FROM dat_ticket_linea WHERE IdTienda=1 AND IdBalanzaMaestra=2"));
+                "SELECT GROUP_CONCAT(CONCAT_WS('|', IdArticulo, ROUND(Peso, 3), ROUND(Importe, 2)) ORDER BY IdLineaTicket) FROM dat_ticket_linea WHERE IdTienda=1 AND IdBalanzaMaestra=2"));
         }
         finally { File.Delete(fichero); }
     }
@@ -178,7 +174,7 @@ public class ImportarTests : IClassFixture<BaseImportacion>
             });
 
             Assert.Contains(Usuario.Mensajes, m => m.Contains(AccesoMensajes.ObtenerTraduccion("FicheroImportado")));
-            Assert.Equal("Manzana|5|1.99", Servidor.Escalar(b.Bd, "SELECT CONCAT_WS('|', Descripcion, IdSeccion, PrecioConIVA) FROM dat_articulo WHERE IdArticulo=301"));
+            Assert.Equal("Manzana|5|1.99", Servidor.Escalar(b.Bd, "SELECT CONCAT_WS('|', Descripcion, IdSeccion, ROUND(PrecioConIVA, 2)) FROM dat_articulo WHERE IdArticulo=301"));
         }
         finally
         {

@@ -76,28 +76,44 @@ static class Usuario
         Globales.IdEmpresa = 1;
     }
 
+    /// <summary>One UI thread for the whole run (a program has one), with the timer that answers the dialogs.</summary>
+    static Form anfitrion;
+
+    static void IniciarHiloUI()
+    {
+        if (anfitrion != null) return;
+        var listo = new ManualResetEvent(false);
+        var hilo = new Thread(() =>
+        {
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("es-ES");
+            anfitrion = new Form();
+            var h = anfitrion.Handle;
+            var t = new System.Windows.Forms.Timer { Interval = 150 };
+            t.Tick += (s, e) => { try { Contestar(); } catch (Exception) { } };
+            t.Start();
+            listo.Set();
+            Application.Run();
+        });
+        hilo.SetApartmentState(ApartmentState.STA);
+        hilo.IsBackground = true;
+        hilo.Start();
+        listo.WaitOne();
+    }
+
     public static void EnPantalla(Action pasos, Func<Form, bool> dialogo_ = null)
     {
+        IniciarHiloUI();
         Mensajes.Clear();
         dialogo = dialogo_;
         Exception fallo = null;
-        var hilo = new Thread(() =>
+        var fin = new ManualResetEvent(false);
+        anfitrion.BeginInvoke(new Action(() =>
         {
-            try
-            {
-                Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("es-ES");
-                using (var t = new System.Windows.Forms.Timer { Interval = 150 })
-                {
-                    t.Tick += (s, e) => Contestar();
-                    t.Start();
-                    pasos();
-                }
-            }
+            try { pasos(); }
             catch (Exception e) { fallo = e; }
-        });
-        hilo.SetApartmentState(ApartmentState.STA);
-        hilo.Start();
-        if (!hilo.Join(TimeSpan.FromMinutes(5))) throw new TimeoutException("the screen did not finish");
+            finally { fin.Set(); }
+        }));
+        if (!fin.WaitOne(TimeSpan.FromMinutes(4))) throw new TimeoutException("the screen did not finish");
         if (fallo != null) throw new Exception(fallo.ToString());
     }
 
@@ -120,7 +136,8 @@ static class Usuario
             else if (dialogo != null && f.Modal)
             {
                 f.Tag = "visto";
-                if (dialogo(f)) f.Close();
+                // worked after this tick, so that the timer answers the dialog's own messages
+                f.BeginInvoke(new Action(() => { if (dialogo(f)) f.Close(); }));
             }
         }
     }

@@ -21,7 +21,7 @@ public class ActivarTests
     private static void Marcar(Form f, int id, string campoId, int activo)
     {
         var grv = Pantalla.Campo<GridView>(f, "grvDatos");
-        int fila = Enumerable.Range(0, grv.RowCount).Single(i => Convert.ToInt32(grv.GetRowCellValue(i, campoId)) == id);
+        int fila = Enumerable.Range(0, grv.RowCount).Single(i => Convert.ToInt32(grv.GetDataRow(i)[campoId]) == id);
         grv.FocusedRowHandle = fila;
         grv.SetRowCellValue(fila, "Activo", activo);
         Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
@@ -31,7 +31,7 @@ public class ActivarTests
     [Fact]
     public void ActivarImportacionesGuardaYReescribeLineData()
     {
-        b.Escalar("INSERT INTO dat_importacion (IdEmpresa, IdImportacion, Activo, NombreImportacion, FicheroImportacion, TipoFichero, TipoOperacion, SeparadorCampos, IdFtp, DirectorioFtp) VALUES (1, 101, 1, 'Uno', '/tmp/a.txt', 'ARTICLES', 'INSERT', ';', 0, ''), (1, 102, 0, 'Dos', '/tmp/b.txt', 'ARTICLES', 'INSERT', ';', 0, '')");
+        b.Escalar("INSERT INTO dat_importacion (IdEmpresa, IdImportacion, Activo, NombreImportacion, FicheroImportacion, TipoFichero, TipoOperacion, SeparadorCampos, IdFtp, DirectorioFtp) VALUES (1, 101, 1, 'Uno', '/tmp/a.txt', 'ARTICLES', 'COMBINE', ';', 0, ''), (1, 102, 0, 'Dos', '/tmp/b.txt', 'ARTICLES', 'COMBINE', ';', 0, '')");
         Pantalla.Ejecutar(() =>
         {
             var f = new FrmGeneracionLineData();

@@ -28,6 +28,14 @@ public class BaseDorrorel : IDisposable
     {
         Servidor.Cargar(Bd, "SYS_DATOS_DFS.SQL");
         var r = Usuario.ArrancarPrograma(Bd);
+        if (r.Valor != Upgrade.RESULT.CORRECT && r.ErrorVentana != null && r.ErrorVentana.Contains("Collection was modified"))
+        {
+            // 002's upgrade thread writes its window's text from outside the UI thread, which Mono
+            // sometimes reports this way: the start is run again on a fresh schema.
+            Servidor.Borrar(Bd);
+            Servidor.Cargar(Bd, "SYS_DATOS_DFS.SQL");
+            r = Usuario.ArrancarPrograma(Bd);
+        }
         if (r.Valor != Upgrade.RESULT.CORRECT) throw new Exception("upgrade: " + r.Valor + " " + r.ErrorVentana);
         GeneralIntegration.AccesoDatosGenerico.ConnectionString = Servidor.Cadena(Bd);
         DORROREL.Globales.Config.CadenaConexion = new GarbeLor.MySqlConnectionStringBuilder(Servidor.Cadena(Bd));

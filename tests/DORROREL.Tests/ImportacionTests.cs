@@ -67,4 +67,56 @@ public class ImportacionTests
         Assert.Equal(new[] { "IdArticulo", "Descripcion" }, dl.listFields.Select(x => x.name).ToArray());
         Assert.Equal(new[] { 6, 10 }, dl.listFields.Select(x => x.lenght).ToArray());
     }
+
+    [Fact]
+    public void DisenoDelimitadoSeGuardaYRgiLoLee()
+    {
+        string muestra = Path.Combine(Path.GetTempPath(), "articulos_csv.txt");
+        File.WriteAllText(muestra, "123;Manzana;1.50\r\n124;Pera;2.10\r\n");
+        Disenar(f =>
+        {
+            Pantalla.Campo<TextBox>(f, "txtNombreImportacion").Text = "Articulos delimitado";
+            Pantalla.Campo<ComboBox>(f, "cboTipoFichero").SelectedValue = "ARTICLES";
+            Pantalla.Campo<TextBox>(f, "txtSeparator").Text = ";";
+            Pantalla.Campo<TextBox>(f, "txtFichero").Text = muestra;
+            // what the open-file button does once the sample is chosen
+            Pantalla.Llamar(f, "InicializaDatosTipoFichero", "ARTICLES");
+            Pantalla.Llamar(f, "CargaFicheroVariableYGeneraListaCampos", ";", true, false, false, true, 0);
+            var c = Campos(f);
+            Assert.Equal(3, c.Rows.Count);
+            c.Rows[0]["IdCampo"] = "IdArticulo"; c.Rows[0]["IdTipo"] = "INTEGER";
+            c.Rows[1]["IdCampo"] = "Descripcion"; c.Rows[1]["IdTipo"] = "STRING";
+            c.Rows[2]["IdCampo"] = "PrecioConIVA"; c.Rows[2]["IdTipo"] = "DECIMAL";
+        });
+        var dl = GeneralConfig.Cargar(BaseDorrorel.LineData).lstFileConfig.Single(x => x.importName == "Articulos delimitado");
+        Assert.Equal(";", dl.separator);
+        Assert.Equal(new[] { "IdArticulo", "Descripcion", "PrecioConIVA" }, dl.listFields.Select(x => x.name).ToArray());
+        Assert.Equal(new[] { 0, 1, 2 }, dl.listFields.Select(x => x.initialLocation).ToArray());
+    }
+
+    [Fact]
+    public void DisenoXmlSeGuardaYRgiLoLee()
+    {
+        string muestra = Path.Combine(Path.GetTempPath(), "articulos.xml");
+        File.WriteAllText(muestra, "<Articulos><Articulo><Codigo>123</Codigo><Nombre>Manzana</Nombre></Articulo><Articulo><Codigo>124</Codigo><Nombre>Pera</Nombre></Articulo></Articulos>");
+        Disenar(f =>
+        {
+            Pantalla.Campo<TextBox>(f, "txtNombreImportacion").Text = "Articulos xml";
+            Pantalla.Campo<ComboBox>(f, "cboTipoFichero").SelectedValue = "ARTICLES";
+            Pantalla.Campo<TextBox>(f, "txtFichero").Text = muestra;
+            Pantalla.Llamar(f, "InicializaDatosTipoFichero", "ARTICLES");
+            Pantalla.Llamar(f, "CargarFicheroXml", true, 2);
+            var c = Campos(f);
+            Assert.True(c.Rows.Count >= 2, "campos: " + c.Rows.Count);
+            foreach (DataRow r in c.Rows)
+            {
+                string inicial = Convert.ToString(r["CampoInicial"]);
+                r["IdCampo"] = inicial.EndsWith("Codigo") ? "IdArticulo" : "Descripcion";
+                r["IdTipo"] = inicial.EndsWith("Codigo") ? "INTEGER" : "STRING";
+            }
+        });
+        var dl = GeneralConfig.Cargar(BaseDorrorel.LineData).lstFileConfig.Single(x => x.importName == "Articulos xml");
+        Assert.Contains(dl.listFields, x => x.name == "IdArticulo" && x.initialField.EndsWith("Codigo"));
+        Assert.Contains(dl.listFields, x => x.name == "Descripcion" && x.initialField.EndsWith("Nombre"));
+    }
 }

@@ -44,6 +44,22 @@ namespace LN.Tests
 			return design;
 		}
 
+		[Fact]
+		public void Fuente_DibujaLosPuntosDeSuFichero()
+		{
+			// The test font's glyphs are a frame of dots 10 wide: the dots drawn, the inside left as it was.
+			LN.Fonts.Fuente fuente = new LN.Fonts.Fuente("F_12x17", LN.Fonts.Fuente.MAGNIFICACION.M_1x1);
+			using (Bitmap bmp = new Bitmap(60, 20))
+			using (Graphics g = Graphics.FromImage(bmp))
+			{
+				g.Clear(Color.White);
+				fuente.DrawString("A", g, new Rectangle(0, 0, 60, 20));
+				Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
+				Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(9, 1).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(5, 1).ToArgb());
+			}
+		}
+
 		private Design IdaYVuelta(Balanza balanza, int formato, Action<Design> cambios = null)
 		{
 			string primero = Path.Combine(bd.Carpeta, balanza.Modelo + "_1.dld");

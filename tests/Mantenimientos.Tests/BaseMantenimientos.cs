@@ -23,7 +23,7 @@ public class BaseMantenimientos : IDisposable
         Servidor.Cargar(Bd, "SYS_DATOS_DFS.SQL");
         var r = Usuario.ArrancarPrograma(Bd);
         if (r.Valor != Upgrade.RESULT.CORRECT) throw new Exception("upgrade: " + r.Valor + " " + r.ErrorVentana);
-        var cadena = new GarbeLor.MySqlConnectionStringBuilder(Servidor.Cadena(Bd) + ";commandinterceptors=MariaDbCompat.Interceptor,MariaDbCompat");
+        var cadena = new GarbeLor.MySqlConnectionStringBuilder(Servidor.Cadena(Bd));
         cadena.Provider = AccesoDatosGenerico.PROVIDER_MYSQL;
         Globales.Config.CadenaConexion = cadena;
         AccesoDatosGenerico.Connection = null;
@@ -91,6 +91,16 @@ static class Privado
         {
             FieldInfo f = t.GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             if (f != null) return f.GetValue(o);
+        }
+        throw new MissingFieldException(nombre);
+    }
+
+    public static void Poner(object o, string nombre, object valor)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (f != null) { f.SetValue(o, valor); return; }
         }
         throw new MissingFieldException(nombre);
     }

@@ -21,11 +21,40 @@ public class ColaOrdenesTests : IClassFixture<BaseRgi>
             b.Configurar("SEND_DATA", "1");
             // the order as 004's menu leaves it for RGI
             RGIComs.Server.GrabarOrden(RGIComs.Accion.ENVIO_MODIFICACIONES,
-                new System.Collections.Generic.List<ComunicacionesBalPC.ComunicacionesL.Balanza> { new ComunicacionesBalPC.ComunicacionesL.Balanza(1, 1, 1) }, AccesoDatosGenerico.Connection);
+                new System.Collections.Generic.List<ComunicacionesBalPC.ComunicacionesL.Balanza> { new ComunicacionesBalPC.ComunicacionesL.Balanza(1, 1, 1) }, AccesoDatosGenerico.CreateConnection(null));
 
             b.Arrancar();
 
             Assert.True(b.Esperar(() => System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM sys_ordenes_rgi")) == 0), b.Log());
+            Assert.True(b.Esperar(() => balanza.Recibidos().Length > 0), b.Log());
+        }
+    }
+}
+
+public class ReintentoBalanzaTests : IClassFixture<BaseRgi>
+{
+    private readonly BaseRgi b;
+    public ReintentoBalanzaTests(BaseRgi b) { this.b = b; }
+
+    [Fact]
+    public void Una_balanza_sin_conexion_se_reintenta_y_recibe_el_envio_cuando_vuelve()
+    {
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig { importName = "Articulos", typeFile = FileConfig.TypeDataFile.ARTICLES, PATH_FILE = b.Entrada + "\\ART.TXT", separator = ";",
+            listFields = new[] { Importacion.Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER) } });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        b.Configurar("SEND_DATA", "1");
+        b.Escalar("UPDATE dat_empresa SET Dir_IP='127.0.0.1' WHERE IdEmpresa=1; UPDATE dat_balanza SET Dir_IP='127.0.0.14' WHERE IdBalanza=1");
+        RGIComs.Server.GrabarOrden(RGIComs.Accion.ENVIO_MODIFICACIONES,
+            new System.Collections.Generic.List<ComunicacionesBalPC.ComunicacionesL.Balanza> { new ComunicacionesBalPC.ComunicacionesL.Balanza(1, 1, 1) }, AccesoDatosGenerico.CreateConnection(null));
+
+        b.Arrancar();
+
+        // no scale listens yet: the send ends without connection and the ping thread starts
+        Assert.True(b.Esperar(() => b.Log().Contains("Se inicia el hilo Ping Import")), b.Log());
+        using (var balanza = new Balanza(b, "127.0.0.14"))
+        {
+            Assert.True(b.Esperar(() => b.Log().Contains("Recuperada conexión"), 90), b.Log());
             Assert.True(b.Esperar(() => balanza.Recibidos().Length > 0), b.Log());
         }
     }
@@ -77,5 +106,91 @@ public class AltaBalanzasTests : IClassFixture<BaseRgi>
 
         Assert.True(b.Esperar(() => System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_balanza WHERE Dir_IP='127.0.0.13'")) == 1), b.Log());
         Assert.Equal("MOSTRADOR 2", b.Escalar("SELECT Nombre FROM dat_balanza WHERE Dir_IP='127.0.0.13'"));
+    }
+}
+
+public class VentasTests : IClassFixture<BaseRgi>
+{
+    private readonly BaseRgi b;
+    public VentasTests(BaseRgi b) { this.b = b; }
+
+    [Fact]
+    public void Las_ventas_recogidas_en_el_fin_de_dia_se_exportan_a_un_fichero_BL0_de_su_carpeta()
+    {
+        // one HV ticket of the scale: ticket 101, article 4711 weighed, 2.000 kg at 2.35, total 4.70
+        string hv = "HV" + "000101" + "T" + "00" + "F" + "0" + "0" + "000000470" + "0" + "00" + "00" + "000001" + "00000"
+            + "004711" + "0" + "0" + "000000470" + "00" + "1000" + "002000" + "0000235" + "000"
+            + new string('0', 39) + "0" + System.DateTime.Now.ToString("yyMMddHHmm");
+        using (var balanza = new Balanza(b, "127.0.0.15", hv + "\r\n"))
+        {
+            var vacio = new FileConfigExport.Field[0];
+            var exportacion = new GeneralConfigExport { endDay = 0, endDayTime = new System.DateTime(2000, 1, 1, 23, 59, 0) };
+            exportacion.lstFileConfigExport.Add(new FileConfigExport { exportName = "BL0", exportationFileType = FileConfigExport.TypeExportation.DIBALCOM_BL0,
+                PATH_FILE = b.Programa + "\\export", listFieldsHeader = vacio, listFieldsLine = vacio, listFieldsPaymentMode = vacio, listFieldsFileName = vacio,
+                listFieldsFileExtension = vacio, listFieldsFileNameAccumulate = vacio, listFieldsFileExtensionAccumulate = vacio, listFieldsAccumulateTotal = vacio,
+                listFieldsAccumulateArticle = vacio, listFieldsTraceability = vacio });
+            exportacion.Guardar(Path.Combine(b.Programa, "ExportData.xml"));
+            b.Configurar("SEND_DATA", "0", "BRING_SALES", "1", "END_OF_DAY", "1");
+            File.WriteAllText(Path.Combine(b.Programa, "findia.ord"), "1-1-1-1\r\n");
+
+            b.Arrancar();
+
+            string carpeta = Path.Combine(b.Programa, "export");
+            Assert.True(b.Esperar(() => Directory.Exists(carpeta) && Directory.GetFiles(carpeta, "BL0*.TOT").Length == 1, 120), b.Log());
+            Assert.Contains("4711", File.ReadAllText(Directory.GetFiles(carpeta, "BL0*.TOT")[0]));
+        }
+    }
+}
+
+public class TrazabilidadTests : IClassFixture<BaseRgi>
+{
+    private readonly BaseRgi b;
+    public TrazabilidadTests(BaseRgi b) { this.b = b; }
+
+    static FileConfigExport.Field Campo(string nombre, string tipo, object longitud) => new FileConfigExport.Field { name = nombre, type = tipo, lenght = longitud };
+
+    [Fact]
+    public void Un_lote_de_trazabilidad_sin_exportar_se_escribe_en_su_fichero_y_queda_exportado()
+    {
+        b.Escalar("INSERT INTO dat_elem_asociado (IdEmpresa, IdElemAsociado, IdClase, NombreElemAsociado, Peso, EstadoAnimal, DireccionLogica, Exportado, Operacion, Usuario) " +
+                  "VALUES (1, 77, 1, 'TERNERA', 120.5, 0, '01', 0, 'A', 'admindfs')");
+        var vacio = new FileConfigExport.Field[0];
+        var exportacion = new GeneralConfigExport { endDay = 0, endDayTime = new System.DateTime(2000, 1, 1, 23, 59, 0) };
+        exportacion.lstFileConfigExport.Add(new FileConfigExport { exportName = "Trazabilidad", exportationFileType = FileConfigExport.TypeExportation.TRACEABILITY,
+            PATH_FILE = b.Programa + "\\traza", listFieldsFileName = new[] { Campo("Nombre", "NOREPLACE", "TRZ") }, listFieldsFileExtension = new[] { Campo("Extension", "NOREPLACE", "TXT") },
+            listFieldsTraceability = new[] { Campo("IdElemAsociado", "INTEGER", 6) }, listFieldsHeader = vacio, listFieldsLine = vacio, listFieldsPaymentMode = vacio,
+            listFieldsFileNameAccumulate = vacio, listFieldsFileExtensionAccumulate = vacio, listFieldsAccumulateTotal = vacio, listFieldsAccumulateArticle = vacio });
+        exportacion.Guardar(Path.Combine(b.Programa, "ExportData.xml"));
+        b.Configurar("SEND_DATA", "0", "BRING_SALES", "0");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => "1".Equals(System.Convert.ToString(b.Escalar("SELECT Exportado FROM dat_elem_asociado WHERE IdElemAsociado=77")))), b.Log());
+        Assert.Contains("000077", File.ReadAllText(Directory.GetFiles(Path.Combine(b.Programa, "traza"), "TRZ*")[0]));
+    }
+}
+
+public class EstadoAnimalBVTests : IClassFixture<BaseRgi>
+{
+    private readonly BaseRgi b;
+    public EstadoAnimalBVTests(BaseRgi b) { this.b = b; }
+
+    [Fact]
+    public void Un_animal_modificado_se_exporta_a_un_fichero_BV_de_su_carpeta()
+    {
+        b.Escalar("INSERT INTO dat_elem_asociado (IdEmpresa, IdElemAsociado, IdClase, NombreElemAsociado, EstadoAnimal, DireccionLogica, Exportado, Modificado, Operacion, Usuario) " +
+                  "VALUES (1, 78, 1, 'CORDERO', 0, '03', 0, 1, 'A', 'admindfs')");
+        var vacio = new FileConfigExport.Field[0];
+        var exportacion = new GeneralConfigExport { endDay = 0, endDayTime = new System.DateTime(2000, 1, 1, 23, 59, 0) };
+        exportacion.lstFileConfigExport.Add(new FileConfigExport { exportName = "BV", exportationFileType = FileConfigExport.TypeExportation.ANIMALSTATUS_BV,
+            PATH_FILE = b.Programa + "\\bv", listFieldsFileName = vacio, listFieldsFileExtension = vacio, listFieldsTraceability = vacio, listFieldsHeader = vacio, listFieldsLine = vacio,
+            listFieldsPaymentMode = vacio, listFieldsFileNameAccumulate = vacio, listFieldsFileExtensionAccumulate = vacio, listFieldsAccumulateTotal = vacio, listFieldsAccumulateArticle = vacio });
+        exportacion.Guardar(Path.Combine(b.Programa, "ExportData.xml"));
+        b.Configurar("SEND_DATA", "0", "BRING_SALES", "0");
+
+        b.Arrancar();
+
+        string carpeta = Path.Combine(b.Programa, "bv");
+        Assert.True(b.Esperar(() => Directory.Exists(carpeta) && Directory.GetFiles(carpeta, "BVB03*.inf").Length == 1), b.Log());
     }
 }

@@ -28,7 +28,7 @@ public class ImportacionSeparadaTests : Importacion, IClassFixture<BaseRgi>
     public ImportacionSeparadaTests(BaseRgi b) : base(b) { }
 
     [Fact]
-    public void Un_fichero_de_articulos_separado_por_puntos_y_coma_queda_en_dat_articulo_para_las_balanzas_y_pasa_a_procesados()
+    public void Un_fichero_de_articulos_separado_por_puntos_y_coma_queda_en_dat_articulo_para_las_balanzas_crea_sus_secciones_y_pasa_a_procesados()
     {
         var diseno = new GeneralConfig();
         diseno.lstFileConfig.Add(new FileConfig
@@ -40,7 +40,7 @@ public class ImportacionSeparadaTests : Importacion, IClassFixture<BaseRgi>
         });
         diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
         b.Configurar("SEND_DATA", "0");
-        File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "101;MANZANA GOLDEN;195;1\r\n102;PERA CONFERENCIA;240;1\r\n");
+        File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "101;MANZANA GOLDEN;195;1\r\n102;PERA CONFERENCIA;240;1\r\n103;KIWI;300;7\r\n");
 
         b.Arrancar();
 
@@ -48,7 +48,9 @@ public class ImportacionSeparadaTests : Importacion, IClassFixture<BaseRgi>
         Assert.Equal("MANZANA GOLDEN", b.Escalar("SELECT Descripcion FROM dat_articulo WHERE IdArticulo=101"));
         Assert.Equal(2.40m, System.Convert.ToDecimal(b.Escalar("SELECT PrecioConIVA FROM dat_articulo WHERE IdArticulo=102")));
         Assert.Equal(2L, System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdArticulo IN (101,102) AND IdBalanza=1")));
-        Assert.Single(Directory.GetFiles(b.Entrada, "*ART*", SearchOption.AllDirectories));
+        Assert.Single(Directory.GetFiles(Path.Combine(b.Programa, "Processed files"), "*_ART.TXT"));
+        // a section that does not exist yet is created for its article
+        Assert.Equal("Section 7", b.Escalar("SELECT NombreSeccion FROM dat_seccion WHERE IdSeccion=7 AND IdEmpresa=1"));
     }
 }
 
@@ -121,5 +123,53 @@ public class ImportacionVendedoresTests : Importacion, IClassFixture<BaseRgi>
         Assert.True(b.Esperar(() => !File.Exists(Path.Combine(b.Entrada, "VEN.TXT"))), b.Log());
         Assert.True(b.Esperar(() => "LUCIA".Equals(b.Escalar("SELECT Nombre FROM dat_vendedor WHERE IdVendedor=7")), 10), b.Log());
         Assert.Equal("PEDRO", b.Escalar("SELECT Nombre FROM dat_vendedor WHERE IdVendedor=8"));
+    }
+}
+
+public class ImportacionOfertasTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionOfertasTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void Un_fichero_de_ofertas_temporales_queda_en_dat_ofertas_temporales_y_pasa_a_procesados()
+    {
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig
+        {
+            importName = "Ofertas", typeFile = FileConfig.TypeDataFile.TEMPORARYOFFERS, operation = FileConfig.OPERATION_FLAG.INSERT,
+            PATH_FILE = b.Entrada + "\\OFE.TXT", separator = ";",
+            listFields = new[] { Campo("IdOfertaTemporal", 0, 4, FileConfig.TipoDato.INTEGER), Campo("NombreOfertaTemporal", 1, 20, FileConfig.TipoDato.STRING) }
+        });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        b.Configurar("SEND_DATA", "0");
+        File.WriteAllText(Path.Combine(b.Entrada, "OFE.TXT"), "5;VERANO\r\n");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => !File.Exists(Path.Combine(b.Entrada, "OFE.TXT"))), b.Log());
+        Assert.True(b.Esperar(() => "VERANO".Equals(b.Escalar("SELECT NombreOfertaTemporal FROM dat_ofertas_temporales WHERE IdOfertaTemporal=5")), 10), b.Log());
+    }
+}
+
+public class ImportacionImagenesTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionImagenesTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void Una_imagen_con_el_codigo_del_articulo_queda_como_logo_y_pasa_a_procesados()
+    {
+        string carpeta = Path.Combine(b.Programa, "img");
+        Directory.CreateDirectory(carpeta);
+        using (var bmp = new System.Drawing.Bitmap(64, 32)) bmp.Save(Path.Combine(carpeta, "401.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig { importName = "Imagenes", typeFile = FileConfig.TypeDataFile.IMAGES, typeImage = FileConfig.TypeImageImport.ARTICLE, PATH_FILE = carpeta });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        // image designs want their destination for the scales inside PicturesDibal
+        b.Configurar("SEND_DATA", "0", "BMP_DESTINATION_PATH", b.Programa + "\\img\\..\\PicturesDibal");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => !File.Exists(Path.Combine(carpeta, "401.bmp"))), b.Log());
+        Assert.True(b.Esperar(() => System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_logos_articulo")) == 1, 10), b.Log());
     }
 }

@@ -736,6 +736,33 @@ namespace Indexando
         }
 
         /// <summary>
+        /// Imagen en blanco y negro para la serie 500: negro el píxel cuya luminosidad (0-255) es
+        /// menor que 2 * ajuste + 1 (ajuste 0-127, 63 es el medio).
+        /// </summary>
+        public static Bitmap AjustarTamanioSerie500(Bitmap bmp, int anchoMax, int altoMax, int ajuste)
+        {
+            Bitmap res = ConvertirA32ARGB(bmp, anchoMax, altoMax);
+            int umbral = 2 * ajuste + 1;
+            for (int y = 0; y < res.Height; y++)
+                for (int x = 0; x < res.Width; x++)
+                {
+                    Color c = res.GetPixel(x, y);
+                    int luz = (c.R * 299 + c.G * 587 + c.B * 114) / 1000;
+                    res.SetPixel(x, y, luz < umbral ? Color.Black : Color.White);
+                }
+            return res;
+        }
+
+        /// <summary>
+        /// Imagen en negro para la serie L (recetas y etiquetas): la misma reducción a blanco y
+        /// negro con umbral que la serie 500.
+        /// </summary>
+        public static Bitmap AjustarTamanioSerieL(Bitmap bmp, int anchoMax, int altoMax, int ajuste)
+        {
+            return AjustarTamanioSerie500(bmp, anchoMax, altoMax, ajuste);
+        }
+
+        /// <summary>
         /// Copia de la imagen escalada (ampliada o reducida) al mayor tamaño que cabe en
         /// ancho x alto sin deformarse: una de 240x120 en 120x90 da 120x60.
         /// </summary>

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using ImagePalletized = Indexando.ImagePalettized;
 
 namespace Mantenimientos.Logos
 {
@@ -37,13 +38,13 @@ namespace Mantenimientos.Logos
             if (tipoLogo != Saco.TipoLogo.Publicidad)
             {
                 /*Necesito la Imagen del logo de color negro (L) para la generación de recetas y etiquetas.**/
-                bmpSerieL = DibalImage.ImagePalletized.AjustarTamanioSerieL(bmpAux, (int) nudAnchoSerieL.Value,
+                bmpSerieL = ImagePalletized.AjustarTamanioSerieL(bmpAux, (int) nudAnchoSerieL.Value,
                     (int) nudAltoSerieL.Value, tbcAjusteSerieL.Value);
             }
 
             // The 500 version is built for every logo type, so BmpSerie500 is never left null by
             // this method.
-            bmpSerie500 = DibalImage.ImagePalletized.AjustarTamanioSerie500(bmpAux, (int) nudAnchoSerie500.Value,
+            bmpSerie500 = ImagePalletized.AjustarTamanioSerie500(bmpAux, (int) nudAnchoSerie500.Value,
                 (int) nudAltoSerie500.Value, tbcAjusteSerie500.Value);
             // For Impresion, the Star slot is built with the 500-series routine but with the Star
             // sizes and the Star trackbar value. For Seccion and Publicidad, the else branch uses
@@ -51,14 +52,14 @@ namespace Mantenimientos.Logos
             // BmpSerieStar stays null.
             if (tipoLogo == Saco.TipoLogo.Impresion)
             {
-                bmpSerieStar = DibalImage.ImagePalletized.AjustarTamanioSerie500(bmpAux, (int) nudAnchoSerieStar.Value,
+                bmpSerieStar = ImagePalletized.AjustarTamanioSerie500(bmpAux, (int) nudAnchoSerieStar.Value,
                     (int) nudAltoSerieStar.Value, tbcAjusteStar.Value);
             }
             else if (tipoLogo != Saco.TipoLogo.Inicio)
             {
                 // Reached for every type other than Impresion and Inicio, that is Seccion and
                 // Publicidad.
-                bmpSerieStar = DibalImage.ImagePalletized.AjustarTamanioStar(bmpAux, (int) nudAnchoSerieStar.Value,
+                bmpSerieStar = ImagePalletized.AjustarTamanioStar(bmpAux, (int) nudAnchoSerieStar.Value,
                     (int) nudAltoSerieStar.Value);
             }
 
@@ -74,7 +75,7 @@ namespace Mantenimientos.Logos
             {
                 // Publicidad is the only type that takes the D900_12 width and height from their
                 // own controls instead of reusing the Star version.
-                bmpD900_12 = DibalImage.ImagePalletized.AjustarTamanioStar(bmpAux, (int) nudAnchoD900_12.Value,
+                bmpD900_12 = ImagePalletized.AjustarTamanioStar(bmpAux, (int) nudAnchoD900_12.Value,
                     (int) nudAltoD900_12.Value);
             }
 
@@ -85,7 +86,7 @@ namespace Mantenimientos.Logos
             }
             else if (tipoLogo == Saco.TipoLogo.Publicidad)
             {
-                bmpD900_15 = DibalImage.ImagePalletized.AjustarTamanioStar(bmpAux, (int) nudAnchoD900_15.Value,
+                bmpD900_15 = ImagePalletized.AjustarTamanioStar(bmpAux, (int) nudAnchoD900_15.Value,
                     (int) nudAltoD900_15.Value);
             }
 
@@ -298,19 +299,19 @@ namespace Mantenimientos.Logos
         /// </summary>
         private Bitmap AjustarTamanioSerieL(Bitmap bmpOriginal)
         {
-            var bmpArea = DibalImage.ImagePalletized.ConvertirA32ARGB(bmpOriginal, (int) nudAnchoSerieL.Value,
+            var bmpArea = ImagePalletized.ConvertirA32ARGB(bmpOriginal, (int) nudAnchoSerieL.Value,
                 (int) nudAltoSerieL.Value);
             // The padding adds 8 minus the remainder, so a width of 100 (remainder 4) becomes 104.
             // A width that is already a multiple of 8 is left as it is.
             if (bmpArea.Width % 8 != 0)
             {
-                bmpArea = DibalImage.ImagePalletized.CambiarTamanioBmp(bmpArea,
+                bmpArea = ImagePalletized.CambiarTamanioBmp(bmpArea,
                     new Size(bmpArea.Width + (8 - (bmpArea.Width % 8)), bmpArea.Height), false);
             }
 
             if (bmpArea.Height % 8 != 0)
             {
-                bmpArea = DibalImage.ImagePalletized.CambiarTamanioBmp(bmpArea,
+                bmpArea = ImagePalletized.CambiarTamanioBmp(bmpArea,
                     new Size(bmpArea.Width, bmpArea.Height + (8 - (bmpArea.Height % 8))), false);
             }
 
@@ -319,7 +320,7 @@ namespace Mantenimientos.Logos
             // constant.
             while (bmpArea.Width * bmpArea.Height > AREA_MAXIMA_LOGO_L)
             {
-                bmpArea = DibalImage.ImagePalletized.ConvertirA32ARGB(bmpArea, bmpArea.Width - 1,
+                bmpArea = ImagePalletized.ConvertirA32ARGB(bmpArea, bmpArea.Width - 1,
                     bmpArea.Height - 1);
             }
 
@@ -337,12 +338,12 @@ namespace Mantenimientos.Logos
         /// </summary>
         private Bitmap AjustarTamanioSerie500(Bitmap bmpOriginal)
         {
-            var bmpSerie500 = DibalImage.ImagePalletized.ConvertirA32ARGB(bmpOriginal, (int) nudAnchoSerie500.Value,
+            var bmpSerie500 = ImagePalletized.ConvertirA32ARGB(bmpOriginal, (int) nudAnchoSerie500.Value,
                 (int) nudAltoSerie500.Value);
             // For example, a width of 203 has remainder 3 and is padded by 5 to 208.
             if (bmpSerie500.Width % 8 != 0)
             {
-                bmpSerie500 = DibalImage.ImagePalletized.CambiarTamanioBmp(bmpSerie500,
+                bmpSerie500 = ImagePalletized.CambiarTamanioBmp(bmpSerie500,
                     new Size(bmpSerie500.Width + (8 - (bmpSerie500.Width % 8)), bmpSerie500.Height), false); // Ancho de la impresora multiplo de 8
             }
 
@@ -360,11 +361,11 @@ namespace Mantenimientos.Logos
         /// </summary>
         private Bitmap AjustarTamanioStarBlancoYNegro(Bitmap bmpOriginal)
         {
-            var bmpSerieStar = DibalImage.ImagePalletized.ConvertirA32ARGB(bmpOriginal, (int) nudAnchoSerieStar.Value,
+            var bmpSerieStar = ImagePalletized.ConvertirA32ARGB(bmpOriginal, (int) nudAnchoSerieStar.Value,
                 (int) nudAltoSerieStar.Value);
             if (bmpSerieStar.Width % 8 != 0)
             {
-                bmpSerieStar = DibalImage.ImagePalletized.CambiarTamanioBmp(bmpSerieStar,
+                bmpSerieStar = ImagePalletized.CambiarTamanioBmp(bmpSerieStar,
                     new Size(bmpSerieStar.Width + (8 - (bmpSerieStar.Width % 8)), bmpSerieStar.Height),
                     false); // Ancho de la impresora multiplo de 8
             }
@@ -382,7 +383,7 @@ namespace Mantenimientos.Logos
         /// </summary>
         private Bitmap AjustarTamanioStar(Bitmap bmpOriginal)
         {
-            DibalImage.ImagePalletized ip = new DibalImage.ImagePalletized(bmpOriginal);
+            ImagePalletized ip = new ImagePalletized(bmpOriginal);
             ip.ConvertToIndexedImage((int) nudAnchoSerieStar.Value, (int) nudAltoSerieStar.Value);
             return ip.BmpPaletizado;
         }
@@ -393,14 +394,14 @@ namespace Mantenimientos.Logos
         /// </summary>
         private Bitmap AjustarTamanioD900_12(Bitmap bmpOriginal)
         {
-            DibalImage.ImagePalletized ip = new DibalImage.ImagePalletized(bmpOriginal);
+            ImagePalletized ip = new ImagePalletized(bmpOriginal);
             ip.ConvertToIndexedImage((int) nudAnchoD900_12.Value, (int) nudAltoD900_12.Value);
             return ip.BmpPaletizado;
         }
 
         private Bitmap AjustarTamanioD900_15(Bitmap bmpOriginal)
         {
-            DibalImage.ImagePalletized ip = new DibalImage.ImagePalletized(bmpOriginal);
+            ImagePalletized ip = new ImagePalletized(bmpOriginal);
             ip.ConvertToIndexedImage((int) nudAnchoD900_15.Value, (int) nudAltoD900_15.Value);
             return ip.BmpPaletizado;
         }

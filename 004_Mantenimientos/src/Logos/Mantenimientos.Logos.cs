@@ -22,7 +22,7 @@ namespace Mantenimientos.Logos
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Grid;
-    using DibalImage;
+    using ImagePalletized = Indexando.ImagePalettized;
 
     /// <summary>
     /// Mantenimiento de logotipos.

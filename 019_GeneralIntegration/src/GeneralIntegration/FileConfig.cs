@@ -1,4 +1,4 @@
-﻿using CommonClasses;
+using CommonClasses;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,8 +15,8 @@ namespace GeneralIntegration
         public const string CAMPO_OPERACION = "Operacion";
         /// <summary>Separa las líneas de un texto de la balanza; los ficheros lo escriben como "|".</summary>
         public static char CHAR_SEPARADOR = FuncionesComunes.CHAR_CAMBIO_LINEA;
-        /// <summary>Tipos de artículo de sys_tipo (IdTipo) que llevan peso medio por unidad.</summary>
-        public enum TipoArticulo { PesoMedioFijo = 7, PesoMedioVariable = 8 }
+        /// <summary>Tipos de artículo de sys_tipo (IdTipo) que llevan peso por unidad: los de Article.ArticleTypeString.</summary>
+        public enum TipoArticulo { PesoMedioFijo = Article.ArticleTypeString.ArticleFixedTareDecimals3, PesoMedioVariable = Article.ArticleTypeString.ArticleFixedTareDecimals0 }
         public const string CAMPO_EANSCANNERPARTE1 = "EANScannerParte1";
         public const string CAMPO_EANSCANNERPARTE2 = "EANScannerParte2";
         public const string CAMPO_IDGRUPOARTICULO = "IdGrupoArticulo"; 
@@ -146,7 +146,9 @@ namespace GeneralIntegration
             DatPtipNut_InsertProductos = 111, DatPtipInfo_InsertProductos = 112,
             DatTaraFij_InserProductos = 113, DiseniosReg = 114, DiseniosTarifa = 115, Tarifas = 116,
             FILE_SERVER = 117, IMAGENES_ENVASADO = 118, ImagesES = 119, Modelos_Balanza_BLS = 120,
-            Other = 121, XML = 122, bmp = 123, gif = 124, jpg = 125, png = 126, expand = 127, general = 128,
+            Other = 121, XML = 122, expand = 127, general = 128,
+            // the image-folder kinds RGI reads image by image are the image designs 011 writes
+            bmp = IMAGES, jpg = IMAGESARTICLE, gif = IMAGESADVERTISING, png = IMAGESARTICLEADVERT,
             ArticuloAmpliado = 129
         }
 

@@ -5,5 +5,7 @@ namespace DevExpress.XtraEditors
 {
     public class PopupContainerControl : PanelControl
     {
+        // Hidden on the form until its editor pops it up.
+        public PopupContainerControl() { Visible = false; }
     }
 }

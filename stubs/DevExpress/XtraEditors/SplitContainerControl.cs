@@ -24,7 +24,8 @@ namespace DevExpress.XtraEditors
         public SplitGroupPanel Panel1 { get; } = new SplitGroupPanel();
         public SplitGroupPanel Panel2 { get; } = new SplitGroupPanel();
         public bool Horizontal { get => division.Orientation == Orientation.Vertical; set => division.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
-        public int SplitterPosition { get => division.SplitterDistance; set { if (value > 0) division.SplitterDistance = value; } }
+        // The inner split takes this control's size first (its docking waits for the layout), so a position set in the designer is not cut to the default size.
+        public int SplitterPosition { get => division.SplitterDistance; set { if (value > 0) { if (!Size.IsEmpty) division.Size = Size; division.SplitterDistance = value; } } }
         public SplitFixedPanel FixedPanel
         {
             get => fijo;

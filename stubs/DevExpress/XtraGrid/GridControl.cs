@@ -149,6 +149,9 @@ namespace DevExpress.XtraGrid
         {
             var vista = Vista;
             if (vista == null) return;
+            // Filter boxes and fill widths are laid out once at the end, not on every column added.
+            conFiltros = false;
+            Tabla.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             Tabla.Columns.Clear();
             foreach (GridColumn c in vista.VisibleColumns)
             {

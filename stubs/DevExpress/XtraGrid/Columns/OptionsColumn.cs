@@ -4,9 +4,10 @@ namespace DevExpress.XtraGrid.Columns
     public class OptionsColumn
     {
         internal GridColumn Columna;
+        // A hidden column is not in the table, so its options change nothing shown until it is shown.
         private bool allowEdit = true, readOnly;
-        public bool AllowEdit { get => allowEdit; set { allowEdit = value; Columna?.Cambiado(); } }
-        public bool ReadOnly { get => readOnly; set { readOnly = value; Columna?.Cambiado(); } }
+        public bool AllowEdit { get => allowEdit; set { allowEdit = value; if (Columna != null && Columna.Visible) Columna.Cambiado(); } }
+        public bool ReadOnly { get => readOnly; set { readOnly = value; if (Columna != null && Columna.Visible) Columna.Cambiado(); } }
         public bool AllowFocus { get; set; } = true;
         public DevExpress.Utils.DefaultBoolean AllowSort { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
         public bool AllowMove { get; set; } = true;
