@@ -133,7 +133,7 @@ namespace FuncionesCom
                 dcsb.Add("password", sPassword);
                 dcsb.Add("provider", sProvider);
                 dcsb.Add("connection timeout", sTimeOut);
-                return dcsb.ConnectionString + ConfiguracionApp.OPCIONES_CONEXION;
+                return dcsb.ConnectionString;
             }
         }
 
@@ -267,7 +267,7 @@ namespace FuncionesCom
                 dcsb.Add("password", sPassword);
                 dcsb.Add("provider", sProvider);
                 dcsb.Add("connection timeout", sTimeOut);
-                return dcsb.ConnectionString + ConfiguracionApp.OPCIONES_CONEXION;
+                return dcsb.ConnectionString;
             }
         }
     }
@@ -760,20 +760,6 @@ namespace FuncionesCom
                 if (resultado == 0)
                     resultado = 10;
                 return resultado;
-            }
-        }
-
-        /// <summary>
-        /// Further options of the connection strings built from the Picker and Sender settings
-        /// (appSetting OpcionesConexion, e.g. the connector's command interceptors), preceded by
-        /// ';'; empty when the key is absent or empty.
-        /// </summary>
-        public static string OPCIONES_CONEXION
-        {
-            get
-            {
-                KeyValueConfigurationElement opciones = Config.AppSettings.Settings["OpcionesConexion"];
-                return opciones == null || string.IsNullOrEmpty(opciones.Value) ? string.Empty : ";" + opciones.Value;
             }
         }
 

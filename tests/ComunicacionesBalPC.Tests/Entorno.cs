@@ -22,7 +22,6 @@ namespace ComunicacionesBalPC.Tests
         public const string Esquema = "com_balpc_tests";
         public static readonly string Servidor = Environment.GetEnvironmentVariable("DFS_CNN")
             ?? "server=127.0.0.1;user id=root;password=root";
-        public const string Interceptor = "commandinterceptors=MariaDbCompat.Interceptor,MariaDbCompat";
         public readonly string Cadena;
         public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "com_balpc_" + Guid.NewGuid().ToString("N"));
         public readonly SumideroSmtp Smtp = new SumideroSmtp();
@@ -38,7 +37,7 @@ namespace ComunicacionesBalPC.Tests
             Directory.CreateDirectory(Carpeta);
             MySqlConnectionStringBuilder b = new MySqlConnectionStringBuilder(Servidor);
             Ejecutar(Servidor, "DROP DATABASE IF EXISTS " + Esquema + "; CREATE DATABASE " + Esquema + " CHARACTER SET utf8;");
-            Cadena = Servidor + ";database=" + Esquema + ";" + Interceptor;
+            Cadena = Servidor + ";database=" + Esquema;
             CargarGuion(b, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SYS_DATOS_DFS.SQL"));
             Actualizar(Servidor + ";database=" + Esquema);
             Ejecutar(Cadena, "UPDATE dat_empresa SET Dir_IP = '127.0.0.1' WHERE IdEmpresa = 1; DELETE FROM dat_balanza; " +

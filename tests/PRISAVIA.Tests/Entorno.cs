@@ -38,8 +38,7 @@ public class Entorno : IDisposable
 
         string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ComunicacionesBalPCInterface.exe.config"));
         var b = new MySqlConnectionStringBuilder(Servidor);
-        config = config.Replace("\"sys_datos_dfs\"", "\"" + Esquema + "\"").Replace("value=\"127.0.0.1\"", "value=\"" + b.Server + "\"")
-            .Replace("key=\"OpcionesConexion\" value=\"commandinterceptors=MariaDbCompat.Interceptor,MariaDbCompat\"", "key=\"OpcionesConexion\" value=\"\"");
+        config = config.Replace("\"sys_datos_dfs\"", "\"" + Esquema + "\"").Replace("value=\"127.0.0.1\"", "value=\"" + b.Server + "\"");
         File.WriteAllText(rutaConfig, config);
         // this PC for the scales, and 1 retry
         Ejecutar(Esquema, "UPDATE dat_empresa SET Dir_IP='127.0.0.1', Dir_IP_Publica='127.0.0.1', NumReintentosComunicaciones=1");

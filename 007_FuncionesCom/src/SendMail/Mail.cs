@@ -26,7 +26,7 @@ namespace SendMail
             cadena.UserID = usuario;
             cadena.Password = contrasenia;
             Config = new Config();
-            using (MySqlConnection con = new MySqlConnection(cadena.ConnectionString + FuncionesCom.ConfiguracionApp.OPCIONES_CONEXION))
+            using (MySqlConnection con = new MySqlConnection(cadena.ConnectionString))
             using (MySqlDataAdapter da = new MySqlDataAdapter("SELECT * FROM dat_avisos_email LIMIT 1", con))
             {
                 DataTable dt = new DataTable();
