@@ -3,7 +3,6 @@
 # Last line: "N passed, N failed".
 set -uo pipefail
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
 bash .ci/mariadb.sh >/dev/null || { echo "MariaDB did not start"; exit 1; }
 [ -n "$(ls stubs/native/*.c 2>/dev/null)" ] && { make -s -C stubs/native || exit 1; }
 sh stubs/native/dllmap.sh --global || exit 1
@@ -13,6 +12,8 @@ if [ -z "${DISPLAY:-}" ]; then
   Xvfb :97 -screen 0 1024x768x24 >/dev/null 2>&1 & XVFB=$!
   export DISPLAY=:97; sleep 1
 fi
+# Windows paths (backslashes) reach the real folders through the path stand-in (stubs/native/iomap.c).
+export LD_PRELOAD="$PWD/stubs/native/bin/libiomap.so"
 # The runner is copied beside each test assembly, so that Application.StartupPath is the test folder.
 runner=$(dirname "$(ls "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)")
 rm -rf tests/results; mkdir -p tests/results
