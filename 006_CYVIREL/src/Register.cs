@@ -485,7 +485,7 @@ namespace CYVIREL
             if (iRetorno > 3359)// Fecha normal
             {
                 iFechaActivada = (int)FechaActivada.FechaActiva;
-                dtFecha = ConvertirCadenaEnDate(Convert.ToString(iRetorno));
+                dtFecha = ConvertirCadenaEnDate(iRetorno.ToString("D6"));
                 oFecha = "'" + dtFecha.ToString("yyyy-MM-dd") + "'";
             }
             else if (iRetorno >= 1000 & iRetorno <= 3359)
@@ -515,7 +515,7 @@ namespace CYVIREL
             DateTime dtFecha = DateTime.MinValue;
             if (iRetorno > 999)// Fecha normal
             {
-                dtFecha = ConvertirCadenaEnDate(Convert.ToString(iRetorno));
+                dtFecha = ConvertirCadenaEnDate(iRetorno.ToString("D6"));
                 oReturn = "'" + dtFecha.ToString("yyyy-MM-dd") + "'";
             }
             else if (iRetorno > 0)// Vida Útil

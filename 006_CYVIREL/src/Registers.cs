@@ -7,10 +7,12 @@
  * whole file, each Register checks its fields and becomes an INSERT ... ON DUPLICATE KEY UPDATE; the
  * statements run as one batch. Articles go into the chosen section, sellers into the chosen seller
  * group, configuration records into the chosen configuration of the chosen model. Records that can
- * not be read are collected in lstError and reported at the end. Codes read: ZS, Z1, Z9
- * (sections), L2, H2 (articles), L4 (texts), X5, AV (sellers), NR (nutrition), Z0 (configuration
- * options). TratarFicheroVentas reads the LY sales records of a file into tickets of the chosen
- * shop and scale.
+ * not be read are collected in lstError and reported at the end. Codes read: Z0, ZH, ZI, ZA
+ * (configuration), ZS, Z1, Z9, ST, SA (sections), L2, H2, L3, H3, L5, AS, CW, PK (articles, segment
+ * prices, packs), L4, H4, H5, X4, TE (texts), X5, AV (sellers), NR (nutrition). Not read: ZP (the
+ * loyalty points record names no loyalty scheme to write to) and HE (it carries a section's
+ * barcode template, not the barcode it stands for). TratarFicheroVentas reads the LY, LA, HV, HA
+ * and HT sales records of a file into tickets of the chosen shop and scale.
  */
 using System;
 using System.Collections.Generic;
@@ -232,6 +234,53 @@ namespace CYVIREL
                         break;
                     case "Z0":
                         MensajeZ0(bLinea, numLineaFichero);
+                        break;
+                    case "ZH":
+                        MensajeConfiguracion(bLinea, numLineaFichero, "ZH", OPCIONES_ZH, OTROS_CAMPOS_ZH);
+                        break;
+                    case "ZI":
+                        MensajeConfiguracion(bLinea, numLineaFichero, "ZI", OPCIONES_ZI, OTROS_CAMPOS_ZI);
+                        break;
+                    case "ZA":
+                        MensajeZA(bLinea, numLineaFichero);
+                        break;
+                    case "ST":
+                        MensajeST(bLinea, numLineaFichero);
+                        break;
+                    case "SA":
+                        MensajeSA(bLinea, numLineaFichero);
+                        break;
+                    case "L3":
+                        MensajeL3(bLinea, numLineaFichero);
+                        break;
+                    case "H3":
+                        MensajeH3(bLinea, numLineaFichero);
+                        break;
+                    case "L5":
+                        MensajeL5(bLinea, numLineaFichero);
+                        break;
+                    case "AS":
+                        MensajeAS(bLinea, numLineaFichero);
+                        break;
+                    case "CW":
+                        MensajeCW(bLinea, numLineaFichero);
+                        break;
+                    case "PK":
+                        MensajePK(bLinea, numLineaFichero);
+                        break;
+                    case "H4":
+                        MensajeH4(bLinea, numLineaFichero, 24, 4);
+                        break;
+                    case "H5":
+                        MensajeH4(bLinea, numLineaFichero, 48, 2);
+                        break;
+                    case "X4":
+                        MensajeTextoLargo(bLinea, numLineaFichero, "X4", "dat_articulo", "IdArticulo", "TextoLibre");
+                        break;
+                    case "TE":
+                        // Sólo la subclave 0 es un texto extendido de la tabla de textos
+                        if (Entero(bLinea, 2, 2) == 0)
+                            MensajeTextoLargo(bLinea, numLineaFichero, "TE", "dat_txtextendido", "IdTextoExtendido", "TextoExtendido");
                         break;
                 }
             }
@@ -495,15 +544,507 @@ namespace CYVIREL
             }
         }
 
+        /// <summary>
+        /// One-digit options of the ZH configuration record, by their position in it.
+        /// </summary>
+        static readonly KeyValuePair<string, int>[] OPCIONES_ZH =
+        {
+            new KeyValuePair<string, int>("MovimientoDia", 20), new KeyValuePair<string, int>("FinDia", 21),
+            new KeyValuePair<string, int>("MarcarMensajeEtiqueta", 22), new KeyValuePair<string, int>("RegistroCompletoVentas", 23),
+            new KeyValuePair<string, int>("InformeComunicaciones", 24), new KeyValuePair<string, int>("DevolucionPeso", 25),
+            new KeyValuePair<string, int>("FijarPrecio", 26), new KeyValuePair<string, int>("PrecioLibre", 27),
+            new KeyValuePair<string, int>("PrecioDirecto", 28), new KeyValuePair<string, int>("Multiplicacion", 29),
+            new KeyValuePair<string, int>("Resta", 30), new KeyValuePair<string, int>("Suma", 31),
+            new KeyValuePair<string, int>("Subtotal", 32), new KeyValuePair<string, int>("CalculoCambio", 33),
+            new KeyValuePair<string, int>("NumeroCliente", 34), new KeyValuePair<string, int>("CodigoEnTicket", 35),
+            new KeyValuePair<string, int>("TaraEnTicket", 36), new KeyValuePair<string, int>("DescuentoEnTicket", 37),
+            new KeyValuePair<string, int>("DescuentoEnLinea", 38), new KeyValuePair<string, int>("IVAEnTicket", 39),
+            new KeyValuePair<string, int>("ConfiguracionTicket", 40), new KeyValuePair<string, int>("LineasAnuladas", 41),
+            new KeyValuePair<string, int>("RedondeoTicket", 42), new KeyValuePair<string, int>("UnArticulo", 43),
+            new KeyValuePair<string, int>("PapelAdhesivo", 44), new KeyValuePair<string, int>("PesajeAutomatico", 45),
+            new KeyValuePair<string, int>("EtiquetaPorPesada", 46), new KeyValuePair<string, int>("CentradoTextos", 47),
+            new KeyValuePair<string, int>("AcumularEnEtiqueta", 48), new KeyValuePair<string, int>("ImprimirTextoG", 49),
+            new KeyValuePair<string, int>("TalonCaja", 50), new KeyValuePair<string, int>("TalonCaja2", 51),
+            new KeyValuePair<string, int>("CopiaTicket", 52), new KeyValuePair<string, int>("Reapertura", 53),
+            new KeyValuePair<string, int>("DosModosPago", 54), new KeyValuePair<string, int>("CodigoBarrasSeccion", 55),
+            new KeyValuePair<string, int>("CodigoBarrasTicket", 56), new KeyValuePair<string, int>("CodigoBarrasEtiqueta", 57),
+            new KeyValuePair<string, int>("LineaInterpretacionEAN", 58), new KeyValuePair<string, int>("FormatoEAN13Ticket", 59),
+            new KeyValuePair<string, int>("FormatoEAN13Etiqueta", 72), new KeyValuePair<string, int>("FormatoEAN128", 85),
+            new KeyValuePair<string, int>("VentaEscaner", 86), new KeyValuePair<string, int>("LecturaEAN128", 87),
+            new KeyValuePair<string, int>("AnalisisComodines", 88), new KeyValuePair<string, int>("UnidadesX1000", 89),
+            new KeyValuePair<string, int>("CifrasCodigo", 90), new KeyValuePair<string, int>("Caducidad", 91),
+            new KeyValuePair<string, int>("Publicidad", 92), new KeyValuePair<string, int>("ControlCajon", 93),
+            new KeyValuePair<string, int>("PrecioPorcentaje", 94), new KeyValuePair<string, int>("ModoAutomatico", 95),
+            new KeyValuePair<string, int>("TemporizacionCodigo", 96), new KeyValuePair<string, int>("MemorizarImporteCero", 97),
+            new KeyValuePair<string, int>("MemorizarPesoCero", 98), new KeyValuePair<string, int>("CabeceraListados", 99),
+            new KeyValuePair<string, int>("AperturaCajonCero", 102)
+        };
+
+        /// <summary>
+        /// The other fields of ZH: wholesale limit 14 (6), the two barcode texts 60 and 73 (12)
+        /// and the default class 100 (2).
+        /// </summary>
+        static readonly Register.Field[] OTROS_CAMPOS_ZH =
+        {
+            CampoConfiguracion("LimiteMayoristas", Register.TipoDato.DECIMAL_PRICE, 14, 6),
+            CampoConfiguracion("EAN13Ticket", Register.TipoDato.STRING, 60, 12),
+            CampoConfiguracion("EAN13Etiqueta", Register.TipoDato.STRING, 73, 12),
+            CampoConfiguracion("ClaseDefecto", Register.TipoDato.INTEGER_NO_NULL, 100, 2)
+        };
+
+        /// <summary>
+        /// One-digit options of the ZI configuration record, by their position in it (the D900
+        /// stock options and the advertising interval, whose value depends on the scale type, are
+        /// left out).
+        /// </summary>
+        static readonly KeyValuePair<string, int>[] OPCIONES_ZI =
+        {
+            new KeyValuePair<string, int>("ModoPublicidad", 7), new KeyValuePair<string, int>("DisplayPublicidad", 8),
+            new KeyValuePair<string, int>("ImagenPLU", 9), new KeyValuePair<string, int>("RecibirParametrosImpresion", 13),
+            new KeyValuePair<string, int>("NombreArticuloImpresion", 14), new KeyValuePair<string, int>("ConfirmarEtiqueta", 15),
+            new KeyValuePair<string, int>("UsarContadorYAvisos", 42), new KeyValuePair<string, int>("UsarSalidaCajonAvisos", 45),
+            new KeyValuePair<string, int>("ControlStock", 46), new KeyValuePair<string, int>("EtiquetaConjuntoArticulos", 47),
+            new KeyValuePair<string, int>("QRTodosEANsArticulos", 48), new KeyValuePair<string, int>("ImagenPublicidadArticulo", 49),
+            new KeyValuePair<string, int>("EtiquetaAutoextensible", 50), new KeyValuePair<string, int>("ImprimirTextoDesbordado", 51),
+            new KeyValuePair<string, int>("EstiloTablaNutricional", 52), new KeyValuePair<string, int>("ImprimirEAN5", 53),
+            new KeyValuePair<string, int>("RetardoCopiaEtiqueta", 60), new KeyValuePair<string, int>("ImprimirTrazaTicket", 61),
+            new KeyValuePair<string, int>("ConvertirNoPesado", 62), new KeyValuePair<string, int>("TrazabilidadPDF417", 63),
+            new KeyValuePair<string, int>("EnviarMovimientosStock", 64), new KeyValuePair<string, int>("CifrasReferencia", 66)
+        };
+
+        /// <summary>
+        /// The other fields of ZI: highlighted text 4 (3), advertising entry time 10 (3), fixed
+        /// self-service code 19 (6), active section 25 (3, blank when none) and warning threshold
+        /// 43 (2).
+        /// </summary>
+        static readonly Register.Field[] OTROS_CAMPOS_ZI =
+        {
+            CampoConfiguracion("DestacarTexto", Register.TipoDato.INTEGER_NO_NULL, 4, 3),
+            CampoConfiguracion("TiempoEntradaPublicidadDD", Register.TipoDato.INTEGER_NO_NULL, 10, 3),
+            CampoConfiguracion("AutoservicioCodFijo", Register.TipoDato.INTEGER_NO_NULL, 19, 6),
+            CampoConfiguracion("SeccionActiva", Register.TipoDato.INTEGER, 25, 3),
+            CampoConfiguracion("UmbralAviso", Register.TipoDato.INTEGER_NO_NULL, 43, 2)
+        };
+
+        /// <summary>
+        /// A field of a configuration record: its value holds the position and length.
+        /// </summary>
+        static Register.Field CampoConfiguracion(string nombre, Register.TipoDato tipo, int posicion, int longitud)
+        {
+            Register.Field campo = new Register.Field();
+            campo.name = nombre;
+            campo.type = tipo.ToString();
+            campo.value = new int[] { posicion, longitud };
+            return campo;
+        }
+
+        /// <summary>
+        /// A configuration record (ZH, ZI) written, like Z0, to the chosen configuration of the
+        /// chosen model; a file read without a configuration to write to leaves it out.
+        /// </summary>
+        void MensajeConfiguracion(byte[] bRegistro, int numLineaFichero, string sClave, KeyValuePair<string, int>[] opciones, Register.Field[] otrosCampos)
+        {
+            if (idConfiguracion > 0)
+            {
+                Register register = new Register();
+                register.registerKey = sClave;
+                register.Table = "dat_configuracion";
+                register.numFileLine = numLineaFichero;
+                register.listFields = new Register.Field[opciones.Length + otrosCampos.Length + 2];
+                register.AddField("IdConfiguracion", Register.TipoDato.INTEGER_NO_NULL, idConfiguracion);
+                register.AddField("IdModeloBalanza", Register.TipoDato.INTEGER_NO_NULL, idModelo);
+                foreach (KeyValuePair<string, int> opcion in opciones)
+                    register.AddField(opcion.Key, Register.TipoDato.INTEGER_NO_NULL, Campo(bRegistro, opcion.Value, 1));
+                foreach (Register.Field campo in otrosCampos)
+                {
+                    int[] posicion = (int[])campo.value;
+                    register.AddField(campo.name, (Register.TipoDato)Enum.Parse(typeof(Register.TipoDato), campo.type), Campo(bRegistro, posicion[0], posicion[1]));
+                }
+                lstRegister.Add(register);
+            }
+        }
+
+        /// <summary>
+        /// Stamps and gift vouchers (ZA) of the chosen configuration: stamp price 14 and
+        /// reference price 18 (4, always two decimals), stamp name 22 (20), stamp code 42 (6),
+        /// voucher points 48 (6), days without activity 54 (4).
+        /// </summary>
+        void MensajeZA(byte[] bRegistro, int numLineaFichero)
+        {
+            if (idConfiguracion > 0)
+            {
+                Register register = new Register();
+                register.registerKey = "ZA";
+                register.Table = "dat_configuracion";
+                register.numFileLine = numLineaFichero;
+                register.listFields = new Register.Field[8];
+                register.AddField("IdConfiguracion", Register.TipoDato.INTEGER_NO_NULL, idConfiguracion);
+                register.AddField("IdModeloBalanza", Register.TipoDato.INTEGER_NO_NULL, idModelo);
+                register.AddField("PrecioSello", Register.TipoDato.NO_CHECK, (Entero(bRegistro, 14, 4) / 100m).ToString(CultureInfo.InvariantCulture));
+                register.AddField("PrecioReferencia", Register.TipoDato.NO_CHECK, (Entero(bRegistro, 18, 4) / 100m).ToString(CultureInfo.InvariantCulture));
+                register.AddField("NombreSello", Register.TipoDato.STRING, Campo(bRegistro, 22, 20));
+                register.AddField("CodigoSello", Register.TipoDato.INTEGER_NO_NULL, Campo(bRegistro, 42, 6));
+                register.AddField("PuntosBonoRegalo", Register.TipoDato.INTEGER_NO_NULL, Campo(bRegistro, 48, 6));
+                register.AddField("DiasSinActividad", Register.TipoDato.INTEGER_NO_NULL, Campo(bRegistro, 54, 4));
+                lstRegister.Add(register);
+            }
+        }
+
+        /// <summary>
+        /// Sections (ST): twelve per record, each number (2), prefix (3) and direct key (3) at
+        /// 4 + 8 * i; a blank prefix or key is left as it is.
+        /// </summary>
+        void MensajeST(byte[] bRegistro, int numLineaFichero)
+        {
+            for (int i = 0; i < 12; i++)
+            {
+                int idSeccionRegistro;
+                int.TryParse(FuncionesGenerales.ConvertirBytesEnCadena(Campo(bRegistro, 4 + (i * 8), 2)), out idSeccionRegistro);
+                if (idSeccionRegistro > 0)
+                {
+                    string sPrefijo = FuncionesGenerales.ConvertirBytesEnCadena(Campo(bRegistro, 6 + (i * 8), 3));
+                    string sTeclaDirecta = FuncionesGenerales.ConvertirBytesEnCadena(Campo(bRegistro, 9 + (i * 8), 3));
+                    Register register = new Register();
+                    register.registerKey = "ST";
+                    register.Table = "dat_seccion";
+                    register.numFileLine = numLineaFichero;
+                    register.listFields = new Register.Field[1 + (sPrefijo.Trim().Length > 0 ? 1 : 0) + (sTeclaDirecta.Trim().Length > 0 ? 1 : 0)];
+                    register.AddField("IdSeccion", Register.TipoDato.INTEGER_NO_NULL, idSeccionRegistro);
+                    if (sPrefijo.Trim().Length > 0)
+                        register.AddField("Prefijo", Register.TipoDato.INTEGER, sPrefijo);
+                    if (sTeclaDirecta.Trim().Length > 0)
+                        register.AddField("TeclaDirecta", Register.TipoDato.INTEGER, sTeclaDirecta);
+                    lstRegister.Add(register);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sections that allow sales (SA): twenty-four per record, each number (4) and flag (1) at
+        /// 5 + 5 * i.
+        /// </summary>
+        void MensajeSA(byte[] bRegistro, int numLineaFichero)
+        {
+            for (int i = 0; i < 24; i++)
+            {
+                int idSeccionRegistro;
+                int.TryParse(FuncionesGenerales.ConvertirBytesEnCadena(Campo(bRegistro, 5 + (i * 5), 4)), out idSeccionRegistro);
+                if (idSeccionRegistro > 0)
+                {
+                    Register register = new Register();
+                    register.registerKey = "SA";
+                    register.Table = "dat_seccion";
+                    register.numFileLine = numLineaFichero;
+                    register.listFields = new Register.Field[2];
+                    register.AddField("IdSeccion", Register.TipoDato.INTEGER_NO_NULL, idSeccionRegistro);
+                    register.AddField("PermitirVenta", Register.TipoDato.INTEGER_NO_NULL, Campo(bRegistro, 9 + (i * 5), 1));
+                    lstRegister.Add(register);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Article, L3 layout (as RGI reads it): id 4 (6), type 10 (1), expiry and extra dates 11
+        /// and 17 (6), tare 29 (5) and percentage 34 (2), label format 36 (2), barcode 38 (2),
+        /// section 42 (4), VAT 46 (2), smiley 48 (1), class 49 (2), associated element 51 (2),
+        /// logo 55 (2) and the calculation method 103 (1, stored inverted as ModificaPV).
+        /// </summary>
+        void MensajeL3(byte[] bRegistro, int numLineaFichero)
+        {
+            int idArticulo = Entero(bRegistro, 4, 6);
+            if (idArticulo > 0)
+            {
+                byte[] bMetodoCalculado = Campo(bRegistro, 103, 1);
+                if (bMetodoCalculado[0] == (byte)'0')
+                    bMetodoCalculado[0] = (byte)'1';
+                else if (bMetodoCalculado[0] == (byte)'1')
+                    bMetodoCalculado[0] = (byte)'0';
+                Register register = new Register();
+                register.registerKey = "L3";
+                register.Table = "dat_articulo";
+                register.numFileLine = numLineaFichero;
+                // Cada fecha activa añade cuatro campos al comprobarse
+                register.listFields = new Register.Field[15 + 8];
+                register.AddField("IdArticulo", Register.TipoDato.INTEGER_NO_NULL, idArticulo);
+                register.AddField("IdTipo", Register.TipoDato.INTEGER_NO_NULL, Campo(bRegistro, 10, 1));
+                register.AddField("FechaCaducidad", Register.TipoDato.DATE_ACTIVE, Campo(bRegistro, 11, 6));
+                register.AddField("FechaExtra", Register.TipoDato.DATE_ACTIVE, Campo(bRegistro, 17, 6));
+                register.AddField("TaraFija", Register.TipoDato.DECIMAL_WEIGHT, Campo(bRegistro, 29, 5));
+                register.AddField("TaraPorcentual", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 34, 2));
+                register.AddField("FormatoEtiquetaSerieL", Register.TipoDato.STRING, Campo(bRegistro, 36, 2));
+                register.AddField("IdCodBarras", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 38, 2));
+                register.AddField("IdIVA", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 46, 2));
+                register.AddField("CodSmiley", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 48, 1));
+                register.AddField("IdClase", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 49, 2));
+                register.AddField("IdElemAsociado", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 51, 2));
+                register.AddField("IdLogo", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 55, 2));
+                register.AddField("ModificaPV", Register.TipoDato.INTEGER_NO_NULL, bMetodoCalculado);
+                register.AddField("IdSeccion", Register.TipoDato.INTEGER_NO_NULL, SeccionArticulo(Campo(bRegistro, 42, 4)));
+                lstRegister.Add(register);
+            }
+        }
+
+        /// <summary>
+        /// Article, H3 layout: id 4 (6), type 10 (1, H3 group numbers), expiry and extra dates 12
+        /// and 18 (6), tare 30 (5) and percentage 35 (2), label format 37 (2), barcode 39 (2),
+        /// section 43 (4), VAT 47 (2), logo 49 (3), class 52 (2), associated element 54 (3),
+        /// smiley 57 (1), recipe 58 (3), price change 61 (1, sent inverted) and scanner EAN 62
+        /// (13).
+        /// </summary>
+        void MensajeH3(byte[] bRegistro, int numLineaFichero)
+        {
+            int idArticulo = Entero(bRegistro, 4, 6);
+            if (idArticulo > 0)
+            {
+                byte[] bModificaPV = Campo(bRegistro, 61, 1);
+                if (bModificaPV[0] == (byte)'0')
+                    bModificaPV[0] = (byte)'1';
+                else if (bModificaPV[0] == (byte)'1')
+                    bModificaPV[0] = (byte)'0';
+                Register register = new Register();
+                register.registerKey = "H3";
+                register.Table = "dat_articulo";
+                register.numFileLine = numLineaFichero;
+                register.listFields = new Register.Field[17 + 8];
+                register.AddField("IdArticulo", Register.TipoDato.INTEGER_NO_NULL, idArticulo);
+                register.AddField("IdTipo", Register.TipoDato.INTEGER_NO_NULL, Campo(bRegistro, 10, 1));
+                register.AddField("FechaCaducidad", Register.TipoDato.DATE_ACTIVE, Campo(bRegistro, 12, 6));
+                register.AddField("FechaExtra", Register.TipoDato.DATE_ACTIVE, Campo(bRegistro, 18, 6));
+                register.AddField("TaraFija", Register.TipoDato.DECIMAL_WEIGHT, Campo(bRegistro, 30, 5));
+                register.AddField("TaraPorcentual", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 35, 2));
+                register.AddField("FormatoEtiquetaSerieL", Register.TipoDato.STRING, Campo(bRegistro, 37, 2));
+                register.AddField("IdCodBarras", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 39, 2));
+                register.AddField("IdIVA", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 47, 2));
+                register.AddField("IdLogo", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 49, 3));
+                register.AddField("IdClase", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 52, 2));
+                register.AddField("IdElemAsociado", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 54, 3));
+                register.AddField("CodSmiley", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 57, 1));
+                register.AddField("IdReceta", Register.TipoDato.INTEGER_0_NULL, Campo(bRegistro, 58, 3));
+                register.AddField("ModificaPV", Register.TipoDato.INTEGER_NO_NULL, bModificaPV);
+                register.AddField("EANScanner", Register.TipoDato.STRING, Campo(bRegistro, 62, 13));
+                register.AddField("IdSeccion", Register.TipoDato.INTEGER_NO_NULL, SeccionArticulo(Campo(bRegistro, 43, 4)));
+                lstRegister.Add(register);
+            }
+        }
+
+        /// <summary>
+        /// Segment prices of an article (L5): id 4 (6), three segments at 10 + 14 * i, each price
+        /// (8; a quantity when the offer type is not 1) and quantity (6), and the offer type 52
+        /// (1). The type goes to the article, each filled segment to dat_articulo_segmentos.
+        /// </summary>
+        void MensajeL5(byte[] bRegistro, int numLineaFichero)
+        {
+            int idArticulo = Entero(bRegistro, 4, 6);
+            if (idArticulo > 0)
+            {
+                int iTipoOferta = Entero(bRegistro, 52, 1);
+                Register register = new Register();
+                register.registerKey = "L5";
+                register.Table = "dat_articulo";
+                register.numFileLine = numLineaFichero;
+                register.listFields = new Register.Field[2];
+                register.AddField("IdArticulo", Register.TipoDato.INTEGER_NO_NULL, idArticulo);
+                register.AddField("TipoOferta", Register.TipoDato.INTEGER_NO_NULL, iTipoOferta);
+                lstRegister.Add(register);
+                for (int i = 0; i < 3; i++)
+                {
+                    if (FuncionesGenerales.ConvertirBytesEnCadena(Campo(bRegistro, 10 + (i * 14), 14)).Trim('0', ' ').Length == 0)
+                        continue;
+                    register = new Register();
+                    register.registerKey = "L5";
+                    register.Table = "dat_articulo_segmentos";
+                    register.numFileLine = numLineaFichero;
+                    register.listFields = new Register.Field[5];
+                    register.AddField("IdArticulo", Register.TipoDato.INTEGER_NO_NULL, idArticulo);
+                    register.AddField("IdSegmento", Register.TipoDato.INTEGER_NO_NULL, i + 1);
+                    register.AddField("IdTipo", Register.TipoDato.INTEGER_NO_NULL, iTipoOferta);
+                    register.AddField("Precio", iTipoOferta == 1 ? Register.TipoDato.DECIMAL_PRICE : Register.TipoDato.DECIMAL_WEIGHT, Campo(bRegistro, 10 + (i * 14), 8));
+                    register.AddField("Cantidad", Register.TipoDato.DECIMAL_WEIGHT, Campo(bRegistro, 18 + (i * 14), 6));
+                    lstRegister.Add(register);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Scanner EANs of articles (AS): six per record, each article id (6) and EAN (13, blank
+        /// when removed) at 4 + 19 * i.
+        /// </summary>
+        void MensajeAS(byte[] bRegistro, int numLineaFichero)
+        {
+            for (int i = 0; i < 6; i++)
+            {
+                int idArticulo;
+                int.TryParse(FuncionesGenerales.ConvertirBytesEnCadena(Campo(bRegistro, 4 + (i * 19), 6)), out idArticulo);
+                if (idArticulo > 0)
+                {
+                    Register register = new Register();
+                    register.registerKey = "AS";
+                    register.Table = "dat_articulo";
+                    register.numFileLine = numLineaFichero;
+                    register.listFields = new Register.Field[2];
+                    register.AddField("IdArticulo", Register.TipoDato.INTEGER_NO_NULL, idArticulo);
+                    register.AddField("EANScanner", Register.TipoDato.STRING, Campo(bRegistro, 10 + (i * 19), 13));
+                    lstRegister.Add(register);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Checkweigher margins of an article (CW): id 4 (6), lower and upper margins 24 and 29
+        /// (5, weights).
+        /// </summary>
+        void MensajeCW(byte[] bRegistro, int numLineaFichero)
+        {
+            int idArticulo = Entero(bRegistro, 4, 6);
+            if (idArticulo > 0)
+            {
+                Register register = new Register();
+                register.registerKey = "CW";
+                register.Table = "dat_articulo";
+                register.numFileLine = numLineaFichero;
+                register.listFields = new Register.Field[3];
+                register.AddField("IdArticulo", Register.TipoDato.INTEGER_NO_NULL, idArticulo);
+                register.AddField("CHKW_MargenInferior", Register.TipoDato.DECIMAL_WEIGHT, Campo(bRegistro, 24, 5));
+                register.AddField("CHKW_MargenSuperior", Register.TipoDato.DECIMAL_WEIGHT, Campo(bRegistro, 29, 5));
+                lstRegister.Add(register);
+            }
+        }
+
+        /// <summary>
+        /// An article of a pack (PK): pack id 4 (6), article id 24 (6), price 30 (8) and units 38
+        /// (5).
+        /// </summary>
+        void MensajePK(byte[] bRegistro, int numLineaFichero)
+        {
+            int idPack = Entero(bRegistro, 4, 6);
+            int idArticulo = Entero(bRegistro, 24, 6);
+            if (idPack > 0 && idArticulo > 0)
+            {
+                Register register = new Register();
+                register.registerKey = "PK";
+                register.Table = "dat_articulo_pack";
+                register.numFileLine = numLineaFichero;
+                register.listFields = new Register.Field[4];
+                register.AddField("IdPack", Register.TipoDato.INTEGER_NO_NULL, idPack);
+                register.AddField("IdArticulo", Register.TipoDato.INTEGER_NO_NULL, idArticulo);
+                register.AddField("PrecioConIVA", Register.TipoDato.DECIMAL_PRICE, Campo(bRegistro, 30, 8));
+                register.AddField("Unidades", Register.TipoDato.INTEGER_NO_NULL, Campo(bRegistro, 38, 5));
+                lstRegister.Add(register);
+            }
+        }
+
+        /// <summary>
+        /// Article texts of the H layout: id 4 (6), then slots at 13, each text number (2, from 0)
+        /// and text; H4 holds four of 24 characters, H5 two of 48. A blank slot is empty.
+        /// </summary>
+        void MensajeH4(byte[] bRegistro, int numLineaFichero, int longitudTexto, int huecos)
+        {
+            int idArticulo = Entero(bRegistro, 4, 6);
+            for (int i = 0; i < huecos && idArticulo > 0; i++)
+            {
+                int numLinea;
+                if (!int.TryParse(FuncionesGenerales.ConvertirBytesEnCadena(Campo(bRegistro, 13 + (i * (longitudTexto + 2)), 2)), out numLinea))
+                    continue;
+                numLinea++;
+                Register register = new Register();
+                register.registerKey = FuncionesGenerales.ConvertirBytesEnCadena(Campo(bRegistro, 0, 2));
+                register.Table = "dat_articulo";
+                register.numFileLine = numLineaFichero;
+                register.listFields = new Register.Field[3];
+                register.AddField("IdArticulo", Register.TipoDato.INTEGER_NO_NULL, idArticulo);
+                register.AddField("Texto" + numLinea.ToString(), Register.TipoDato.STRING, Campo(bRegistro, 15 + (i * (longitudTexto + 2)), longitudTexto));
+                register.AddField("ModificadoTextos", Register.TipoDato.INTEGER, "1");
+                lstRegister.Add(register);
+            }
+        }
+
+        /// <summary>
+        /// Long texts cut into records (as RGI reads X4): id 4 (6), part number 10 (2, from 1)
+        /// and 116 text bytes from 12, up to the byte 27 that ends the text. Part 1 starts the
+        /// text; the next parts are added to the last one of the same id. X4 is the free text of
+        /// an article, TE (subkey 0 at 2) an extended text.
+        /// </summary>
+        void MensajeTextoLargo(byte[] bRegistro, int numLineaFichero, string sClave, string tabla, string campoId, string campoTexto)
+        {
+            int id = Entero(bRegistro, 4, 6);
+            if (id > 0)
+            {
+                int iNumeroOrden;
+                int.TryParse(FuncionesGenerales.ConvertirBytesEnCadena(Campo(bRegistro, 10, 2)), out iNumeroOrden);
+                byte[] bTexto = Campo(bRegistro, 12, 116);
+                int longitud = Array.IndexOf(bTexto, (byte)27);
+                if (longitud >= 0)
+                    bTexto = Campo(bTexto, 0, longitud);
+                if (iNumeroOrden == 1)
+                {
+                    Register register = new Register();
+                    register.registerKey = sClave;
+                    register.Table = tabla;
+                    register.numFileLine = numLineaFichero;
+                    register.listFields = new Register.Field[2];
+                    register.AddField(campoId, Register.TipoDato.INTEGER_NO_NULL, id);
+                    register.AddField(campoTexto, Register.TipoDato.STRING, bTexto);
+                    lstRegister.Add(register);
+                }
+                else
+                {
+                    for (int i = lstRegister.Count - 1; i >= 0; i--)
+                    {
+                        Register register = lstRegister[i];
+                        if (sClave.Equals(register.registerKey) && Convert.ToString(register.listFields[0].value) == Convert.ToString(id))
+                        {
+                            byte[] textoActual = (byte[])register.listFields[1].value;
+                            byte[] textoFinal = new byte[textoActual.Length + bTexto.Length];
+                            Buffer.BlockCopy(textoActual, 0, textoFinal, 0, textoActual.Length);
+                            Buffer.BlockCopy(bTexto, 0, textoFinal, textoActual.Length, bTexto.Length);
+                            register.listFields[1].value = textoFinal;
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
         #endregion
 
         #region Ventas
 
         /// <summary>
-        /// Reads the LY records of a sales file (scale address, code, segment letter at 6, ticket
-        /// number at 7, seller 32, total 23 with its sign at 22, two article slots at 44 and 82,
-        /// date yyMMddHHmm at 120) into tickets of the chosen shop and scale: one header per ticket
-        /// number and one line per filled slot.
+        /// Where a kind of sales record holds its fields (positions in the 130-byte line, scale
+        /// address first, as ComunicacionesBalPC's tickets read them): ticket number, movement
+        /// letter, seller, sign and total, and its article slots. A slot holds the article (6)
+        /// and, counted from it, weight, amount (9) and price (7, -1 when the record has none); a
+        /// slot whose blank area is all zeros is empty. The date yyMMddHHmm is at 120 in all.
+        /// </summary>
+        class DisenioVentas
+        {
+            public int posNumTicket, lonNumTicket, posMovimiento, posVendedor, lonVendedor, posSigno, posTotal;
+            public int[] huecos;
+            public int desdeBlanco, lonBlanco, despPeso, lonPeso, despImporte, despPrecio;
+
+            public DisenioVentas(int posNumTicket_, int lonNumTicket_, int posMovimiento_, int posVendedor_, int lonVendedor_, int posSigno_, int[] huecos_,
+                int desdeBlanco_, int lonBlanco_, int despPeso_, int lonPeso_, int despImporte_, int despPrecio_)
+            {
+                posNumTicket = posNumTicket_; lonNumTicket = lonNumTicket_; posMovimiento = posMovimiento_;
+                posVendedor = posVendedor_; lonVendedor = lonVendedor_; posSigno = posSigno_; posTotal = posSigno_ + 1;
+                huecos = huecos_; desdeBlanco = desdeBlanco_; lonBlanco = lonBlanco_;
+                despPeso = despPeso_; lonPeso = lonPeso_; despImporte = despImporte_; despPrecio = despPrecio_;
+            }
+        }
+
+        static readonly Dictionary<string, DisenioVentas> DISENIOS_VENTAS = new Dictionary<string, DisenioVentas>
+        {
+            { "LY", new DisenioVentas(7, 6, 6, 32, 5, 22, new int[] { 44, 82 }, 0, 38, 6, 6, 13, 22) },
+            { "LA", new DisenioVentas(7, 5, 6, 31, 5, 21, new int[] { 36, 57, 78, 99 }, 0, 21, 6, 5, 12, -1) },
+            { "HV", new DisenioVentas(4, 6, 10, 30, 6, 15, new int[] { 41, 80 }, 0, 39, 23, 6, 8, 29) },
+            { "HA", new DisenioVentas(4, 6, 10, 30, 6, 15, new int[] { 49 }, -8, 56, 23, 6, 8, 29) },
+            { "HT", new DisenioVentas(4, 12, 16, 37, 6, 22, new int[] { 43 }, 5, 41, 23, 6, 8, 29) }
+        };
+
+        /// <summary>
+        /// Reads the sales records of a file (LY, LA, HV, HA, HT, each with its layout in
+        /// DISENIOS_VENTAS) into tickets of the chosen shop and scale: one header per ticket
+        /// number, taken from its last record, and one line per filled slot.
         /// </summary>
         public void TratarFicheroVentas(CultureInfo cultura, int idTienda, int idBalanza, string ficheroRegistros, string sRegistrosTratar)
         {
@@ -513,7 +1054,7 @@ namespace CYVIREL
             int decimales = FuncionesCom.DatosComunes.NumeroDecimalesImporte;
             int decimalesPeso = FuncionesCom.DatosComunes.NumeroDecimalesPeso;
 
-            // Registros LY agrupados por número de ticket, en el orden del fichero
+            // Registros de venta agrupados por número de ticket, en el orden del fichero
             List<string> tickets = new List<string>();
             Dictionary<string, List<string>> registrosTicket = new Dictionary<string, List<string>>();
             int numLineaFichero = 0;
@@ -522,14 +1063,15 @@ namespace CYVIREL
                 numLineaFichero++;
                 if (linea.Length < 4 || !sRegistrosTratar.Contains(linea.Substring(2, 2)))
                     continue;
-                if (linea.Substring(2, 2) != "LY")
+                if (!DISENIOS_VENTAS.ContainsKey(linea.Substring(2, 2)))
                     continue;
+                DisenioVentas disenio = DISENIOS_VENTAS[linea.Substring(2, 2)];
                 if (linea.Length < 130)
                 {
-                    AniadirError("LY", numLineaFichero, codificacion.GetBytes(linea), AccesoMensajes.ObtenerTraduccion("FicheroNoValido"));
+                    AniadirError(linea.Substring(2, 2), numLineaFichero, codificacion.GetBytes(linea), AccesoMensajes.ObtenerTraduccion("FicheroNoValido"));
                     continue;
                 }
-                string numTicket = linea.Substring(7, 6);
+                string numTicket = linea.Substring(disenio.posNumTicket, disenio.lonNumTicket);
                 if (!registrosTicket.ContainsKey(numTicket))
                 {
                     tickets.Add(numTicket);
@@ -556,11 +1098,13 @@ namespace CYVIREL
                     string ultimo = registros[registros.Count - 1];
                     idTicket++;
                     int numLineas = 0;
+                    DisenioVentas disenio = DISENIOS_VENTAS[ultimo.Substring(2, 2)];
                     foreach (string registro in registros)
                     {
-                        for (int slot = 44; slot <= 82; slot += 38)
+                        DisenioVentas disenioRegistro = DISENIOS_VENTAS[registro.Substring(2, 2)];
+                        foreach (int slot in disenioRegistro.huecos)
                         {
-                            if (registro.Substring(slot, 38) == new string('0', 38))
+                            if (registro.Substring(slot + disenioRegistro.desdeBlanco, disenioRegistro.lonBlanco) == new string('0', disenioRegistro.lonBlanco))
                                 continue;
                             numLineas++;
                             int idArticulo = int.Parse(registro.Substring(slot, 6));
@@ -569,15 +1113,15 @@ namespace CYVIREL
                                 "FROM (SELECT 1) x LEFT JOIN dat_articulo a ON a.IdEmpresa = @IdEmpresa AND a.IdArticulo = @IdArticulo",
                                 "@IdEmpresa", Globales.IdEmpresa, "@IdTienda", idTienda, "@IdBalanza", idBalanza, "@IdTicket", idTicket, "@IdLinea", numLineas,
                                 "@IdArticulo", idArticulo,
-                                "@Peso", Decimal(registro.Substring(slot + 6, 6), decimalesPeso),
-                                "@Importe", Decimal(registro.Substring(slot + 13, 9), decimales),
-                                "@Precio", Decimal(registro.Substring(slot + 22, 7), decimales));
+                                "@Peso", Decimal(registro.Substring(slot + disenioRegistro.despPeso, disenioRegistro.lonPeso), decimalesPeso),
+                                "@Importe", Decimal(registro.Substring(slot + disenioRegistro.despImporte, 9), decimales),
+                                "@Precio", disenioRegistro.despPrecio < 0 ? (object)DBNull.Value : Decimal(registro.Substring(slot + disenioRegistro.despPrecio, 7), decimales));
                         }
                     }
                     int idVendedor;
-                    int.TryParse(ultimo.Substring(32, 5), out idVendedor);
-                    decimal importeTotal = Decimal(ultimo.Substring(23, 9), decimales);
-                    if (ultimo.Substring(22, 1) == "1")
+                    int.TryParse(ultimo.Substring(disenio.posVendedor, disenio.lonVendedor), out idVendedor);
+                    decimal importeTotal = Decimal(ultimo.Substring(disenio.posTotal, 9), decimales);
+                    if (ultimo.Substring(disenio.posSigno, 1) == "1")
                         importeTotal = -importeTotal;
                     string fecha = ultimo.Substring(120, 10);
                     DateTime dtFecha = new DateTime(2000 + int.Parse(fecha.Substring(0, 2)), int.Parse(fecha.Substring(2, 2)), int.Parse(fecha.Substring(4, 2)), int.Parse(fecha.Substring(6, 2)), int.Parse(fecha.Substring(8, 2)), 0);
@@ -585,8 +1129,8 @@ namespace CYVIREL
                         "VALUES (@IdEmpresa, @IdTienda, @IdBalanza, @IdTicket, @Fecha, @IdBalanza, @IdVendedor, @ImporteTotal, @NombreBalanza, @NombreTienda, @NumLineas, @NumTicket, @Tipo, @TipoVenta, 1, 0)",
                         "@IdEmpresa", Globales.IdEmpresa, "@IdTienda", idTienda, "@IdBalanza", idBalanza, "@IdTicket", idTicket, "@Fecha", dtFecha,
                         "@IdVendedor", idVendedor, "@ImporteTotal", importeTotal, "@NombreBalanza", nombreBalanza, "@NombreTienda", nombreTienda,
-                        "@NumLineas", numLineas, "@NumTicket", long.Parse(numTicket), "@Tipo", ultimo.Substring(6, 1) == "E" ? "E" : "T",
-                        "@TipoVenta", (ultimo.Substring(6, 1) == "H" || ultimo.Substring(6, 1) == "I" || ultimo.Substring(6, 1) == "O") ? 3 : 2);
+                        "@NumLineas", numLineas, "@NumTicket", long.Parse(numTicket), "@Tipo", ultimo.Substring(disenio.posMovimiento, 1) == "E" ? "E" : "T",
+                        "@TipoVenta", (ultimo.Substring(disenio.posMovimiento, 1) == "H" || ultimo.Substring(disenio.posMovimiento, 1) == "I" || ultimo.Substring(disenio.posMovimiento, 1) == "O") ? 3 : 2);
                 }
                 transaccion.Commit();
             }

@@ -159,6 +159,22 @@ static class Registros
     /// <summary>A 130-byte record: scale address "00" and the 128-byte record, padded with blanks.</summary>
     public static string Con_direccion(string registro) => "00" + registro.PadRight(128);
 
+    /// <summary>
+    /// A record of the given length: its code at 0, the rest filled with the given character
+    /// and the fields written at their positions (pairs of position and text).
+    /// </summary>
+    public static string Campos(int longitud, char relleno, string clave, params object[] campos)
+    {
+        var r = new string(relleno, longitud).ToCharArray();
+        clave.CopyTo(0, r, 0, clave.Length);
+        for (int i = 0; i < campos.Length; i += 2)
+        {
+            string valor = (string)campos[i + 1];
+            valor.CopyTo(0, r, (int)campos[i], valor.Length);
+        }
+        return new string(r);
+    }
+
     public static void Escribir(string fichero, params string[] registros) =>
         File.WriteAllText(fichero, string.Join("\r\n", registros) + "\r\n", System.Text.Encoding.GetEncoding(1252));
 }
