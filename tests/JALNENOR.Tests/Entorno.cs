@@ -1,4 +1,4 @@
-// Test setup: a MySQL schema of its own loaded with the suite's schema (013's SYS_DATOS_DFS.SQL) plus the
+// Test setup: a MySQL schema of its own loaded with the suite's schema (013's SYS_DATOS_DFS.SQL, upgraded to 174) plus the
 // rows the designer reads (the scale models' catalogue fields, the company and its PC address, a
 // networked scale in dat_balanzas_DLD), a dot-matrix font, the LP scale's Access store, the settings
 // file of the scale communications (ComunicacionesBalPCInterface.exe.config, read from the program's
@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using MySql.Data.MySqlClient;
@@ -28,14 +29,11 @@ namespace JALNENOR.Tests
             Ejecutar(Servidor, "DROP DATABASE IF EXISTS " + Esquema + "; CREATE DATABASE " + Esquema + ";");
             Cadena = Servidor + ";database=" + Esquema;
             Ejecutar(Cadena, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SYS_DATOS_DFS.SQL")));
-            // What the upgrade steps of 002 add to the version-101 schema and the designer reads.
-            foreach (string columna in new[] { "NombreLogo VARCHAR(255)", "BmpL LONGBLOB", "OrdenL INT", "Bmp500 LONGBLOB", "Orden500 INT", "BmpLP LONGBLOB", "OrdenLP INT" })
-                AnadirColumna("sys_logos", columna.Split(' ')[0], columna.Split(' ')[1]);
+            // Upgraded to 174 as the designer's start does; the test's own font and catalogue fields
+            // in place of those the upgrade fills.
+            Actualizar(Cadena);
             Ejecutar(Cadena, @"
-CREATE TABLE IF NOT EXISTS sys_tipo_fuente (IdEmpresa INT, IdFuente INT, Representacion VARCHAR(20), Monoespaciada INT);
-CREATE TABLE IF NOT EXISTS dat_logos_impresion LIKE sys_logos;
-CREATE TABLE IF NOT EXISTS dat_logos_articulo LIKE sys_logos;
-CREATE TABLE IF NOT EXISTS dat_logos_publicidad LIKE sys_logos;
+DELETE FROM sys_tipo_fuente; DELETE FROM sys_campos_etiqueta;
 INSERT INTO sys_tipo_fuente (IdEmpresa, IdFuente, Representacion, Monoespaciada) VALUES (1, 0, '12x17', 1);
 UPDATE dat_empresa SET Dir_IP = '127.0.0.1', NumReintentosComunicaciones = 1 WHERE IdEmpresa = 1;
 INSERT INTO dat_balanzas_dld (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_Publica, DireccionLogica, Grupo, IdTienda, Nombre, PuertoEnvio_Tx, PuertoRecepcion_RX, Modificado, Operacion)
@@ -68,10 +66,32 @@ INSERT INTO dat_balanzas_dld (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_P
             File.WriteAllText(rutaConfig, config.Replace("\"sys_datos_dfs\"", "\"" + Esquema + "\""));
         }
 
-        private void AnadirColumna(string tabla, string columna, string tipo)
+        /// <summary>
+        /// Runs UpgradeDB.Upgrade.UpgradeDatabase as a program's start does, on a UI thread,
+        /// answering Yes to its two questions.
+        /// </summary>
+        static void Actualizar(string cadena)
         {
-            if (Convert.ToInt32(Valor("SELECT COUNT(*) FROM information_schema.columns WHERE table_schema = '" + Esquema + "' AND table_name = '" + tabla + "' AND column_name = '" + columna + "'")) == 0)
-                Ejecutar(Cadena, "ALTER TABLE " + tabla + " ADD " + columna + " " + tipo);
+            UpgradeDB.Upgrade.RESULT r = UpgradeDB.Upgrade.RESULT.INCORRECT;
+            Thread hilo = new Thread(() =>
+            {
+                using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    t.Tick += (s, e) =>
+                    {
+                        foreach (Form f in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                            if (f is UpgradeDB.CustomMessageBox)
+                                ((Button)f.GetType().GetField("btnAceptar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f)).PerformClick();
+                    };
+                    t.Start();
+                    bool marca = false;
+                    r = UpgradeDB.Upgrade.UpgradeDatabase(cadena, null, ref marca);
+                }
+            });
+            hilo.SetApartmentState(ApartmentState.STA);
+            hilo.Start();
+            hilo.Join(TimeSpan.FromMinutes(5));
+            if (r != UpgradeDB.Upgrade.RESULT.CORRECT) throw new Exception("UpgradeDatabase: " + r);
         }
 
         /// <summary>Starts a stand-in scale at ip:3000 that sends to this PC at 127.0.0.1:puertoPC (holding the records of the data file, if given); returns its record folder.</summary>
