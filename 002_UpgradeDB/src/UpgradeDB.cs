@@ -222,6 +222,8 @@ namespace UpgradeDB
         {
             set
             {
+                // El hilo de la actualización lo pone: se hace en el hilo de la ventana
+                if (this.InvokeRequired) { this.Invoke(new Action(() => this.Texto = value)); return; }
                 this.marqueeProgressBarControl1.Text = value;
             }
         }
@@ -234,6 +236,8 @@ namespace UpgradeDB
         {
             set
             {
+                // El hilo de la actualización lo pone: se hace en el hilo de la ventana
+                if (this.InvokeRequired) { this.Invoke(new Action(() => this.Stopped = value)); return; }
                 this.marqueeProgressBarControl1.Properties.Stopped = value;
             }
         }
