@@ -46,6 +46,9 @@ namespace FuncionesCom
                     sRutaMySQL = rk.GetValue("Location").ToString();
                 }
             }
+            // Sin la clave del registro, la carpeta de MySQL de la configuración del programa (relativa a la suya)
+            if (string.IsNullOrEmpty(sRutaMySQL) && !string.IsNullOrEmpty(System.Configuration.ConfigurationManager.AppSettings["RutaMySQL"]))
+                sRutaMySQL = Path.Combine(Application.StartupPath, System.Configuration.ConfigurationManager.AppSettings["RutaMySQL"]);
             return sRutaMySQL + "\\bin\\";
         }
 
@@ -57,13 +60,13 @@ namespace FuncionesCom
             ComprobamosRutas(sRutaCopia);
             string sNombreFichero = ObtenerNombre(sRutaCopia);
 
-            string sArgumentos = "-c -h " + Entrecomillar(sServer) + " --port=" + iPort + " -p" + Entrecomillar(sPassword) + " -u " + Entrecomillar(sUser) + " " + Entrecomillar(sBaseDatos) + " -r \"" + sRutaCopia + "\\" + sNombreFichero + "\"";
+            string sArgumentos = "-c -h " + Entrecomillar(sServer) + " --port=" + iPort + " -p" + Entrecomillar(sPassword) + " -u " + Entrecomillar(sUser) + " " + Entrecomillar(sBaseDatos) + " -r \"" + Path.GetFullPath(sRutaCopia + "\\" + sNombreFichero) + "\"";
             System.Collections.Generic.List<string> lstErrores = new System.Collections.Generic.List<string>();
 
             System.Diagnostics.Process p = new Process();
             p.StartInfo.FileName = sRutaMySQL + "mysqldump.exe";
             
-            p.StartInfo.WorkingDirectory = sRutaMySQL;
+            p.StartInfo.WorkingDirectory = Path.GetFullPath(sRutaMySQL);
             p.StartInfo.ErrorDialog = true;
             p.StartInfo.RedirectStandardError = true;
             p.StartInfo.UseShellExecute = false;
