@@ -63,7 +63,7 @@ public class ArranqueTests
 }
 
 [Collection("BD")]
-public class EditoresTests
+public partial class EditoresTests
 {
     private readonly BaseMantenimientos bd;
     public EditoresTests(BaseMantenimientos bd_)
@@ -88,14 +88,18 @@ public class EditoresTests
             caja.Text = columnaValor[i + 1];
             caja.DataBindings["Text"]?.WriteValue();
         }
-        Privado.Llamar(editor, "btnAceptar_Click", editor, EventArgs.Empty);
-        if (editor.Visible)
-            editor.DialogResult = DialogResult.Cancel;
+        // accepted after the tick that found it, so that the message boxes it opens are answered
+        editor.BeginInvoke((Action)delegate
+        {
+            Privado.Llamar(editor, "btnAceptar_Click", editor, EventArgs.Empty);
+            if (editor.Visible)
+                editor.DialogResult = DialogResult.Cancel;
+        });
     };
 
     private int Filas(string sql) => Convert.ToInt32(bd.Escalar(sql));
 
-    [Fact(Skip = "frmDetalle.FormatearColumnas names dat_articulo columns the schema lacks (IdFamilia, IdSubFamilia, DiaSemanaOferta, HorasEnvasado): the list load fails and the new article is not stored")]
+    [Fact]
     public void Articulo_se_da_de_alta_desde_su_lista_con_precio_y_codigo_y_queda_en_la_cola_y_sin_descripcion_se_rechaza()
     {
         bd.Escalar("DELETE FROM dat_articulo WHERE IdArticulo = 1; DELETE FROM dat_articulo_t_b");
