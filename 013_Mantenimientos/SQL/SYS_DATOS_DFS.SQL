@@ -265,6 +265,7 @@ CREATE TABLE `dat_balanza` (
   `IdTablaTeclaVendedor` int(11) default NULL,
   `IdUsuarioArranque` int(11) default NULL,
   `ImportarClientes` int(11) default NULL,
+  `ListadoFinDeDia` tinyint(1) default '0',
   `Nombre` varchar(255) default NULL,
   `PasswDB` varchar(255) default NULL,
   `Port` varchar(255) default NULL,
@@ -1841,6 +1842,8 @@ CREATE TABLE `dat_tienda` (
   `TimeOutConnection` int(11) default NULL,
   `TipoBase` varchar(255) default NULL,
   `UserDB` varchar(255) default NULL,
+  `PathImagen` varchar(255) default NULL,
+  `DisenoImagen` int(11) default '0',
   `Importe` decimal(15,4) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
@@ -2256,6 +2259,8 @@ INSERT INTO `sys_seg_perfil` (`IdPerfilSeguridad`, `DescripcionPerfil`, `IdEmpre
 -- Usuario admindfs, contraseña admin (MD5 en Base64, como la guarda el acceso)
 INSERT INTO `sys_seg_usuario` (`IdUsuario`, `NombreUsuario`, `PassWord`, `RecorPassword`, `IdPerfilSeguridad`, `IdMenuArranque`, `IdEmpresa`, `ModoTrabajo`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 'admindfs', 'ISMvKXpXpadDiUoOSoAfww==', 0, 'AdminDFS', 'Mantenimiento', 1, 2, 0, 'A', 'admindfs');
 INSERT INTO `sys_usuarios_balanzas` (`IdUsuario`, `IdModeloBalanza`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 1, 0, 'A', 'admindfs'), (1, 20, 0, 'A', 'admindfs'), (1, 40, 0, 'A', 'admindfs');
+-- Modelos de balanza a los que el usuario está asociado (capacidades: las de ComunicacionesL.LimitacionesBalanza)
+INSERT INTO `sys_balanzas` (`IdModeloBalanza`, `Modelo`, `Descripcion`, `ArticulosTotal`, `VendedoresTotal`, `SeccionesTotal`, `IVASTotal`, `IVASPrimero`, `IVASUltimo`, `TarasTotal`, `TarasPrimero`, `TarasUltimo`, `DivisasTotal`, `DivisasPrimero`, `DivisasUltimo`, `CodigosBarraTotal`, `CodigosBarraPrimero`, `CodigosBarraUltimo`, `LogosTotal`, `LogosPrimeroSeccion`, `LogosUltimoSeccion`, `LogosPrimeroImpresion`, `LogosUltimoImpresion`, `LogosPrimeroInicio`, `LogosUltimoInicio`, `ClasesTotal`, `ClasesPrimero`, `ClasesUltimo`, `TextosClase`, `RespuestasAnimal`, `AnimalesTotal`, `AnimalesPrimero`, `AnimalesUltimo`, `TextosTotal`) VALUES (1,'SerieL','Serie L',8000,30,0,5,1,5,5,1,5,10,0,9,10,1,10,100,101,200,0,0,0,0,10,1,10,20,20,20,1,20,10), (20,'500Range','Serie 500',8000,30,0,5,1,5,5,1,5,10,0,9,10,1,10,100,101,200,0,0,0,0,10,1,10,20,20,20,1,20,10), (40,'D900','D900',8000,30,0,5,1,5,5,1,5,10,0,9,10,1,10,100,101,200,0,0,0,0,10,1,10,20,20,20,1,20,10);
 -- Menú del programa de mantenimiento: una fila por acción de frmPrincipalManten.CargarFormulario
 INSERT INTO `sys_seg_menu` (`IdPerfilSeguridad`, `IdMenu`, `IdNombre`, `IdPadre`, `IdClaveTraduccion`, `Icono`, `Orden`, `Visible`, `Accion`, `IdEmpresa`, `Modificado`, `Operacion`, `Usuario`) VALUES
 ('AdminDFS','Mantenimiento','AccesoBD','Configuracion','mnuAccesoBD',NULL,20,1,'FrmReAccesoBD',1,0,'A','admindfs'),

@@ -35,6 +35,17 @@ public class BaseMantenimientos : IDisposable
 
     public object Escalar(string sql) => Servidor.Escalar(Bd, sql);
 
+    /// <summary>The script's administrator logs in through the program's login window.</summary>
+    public void Entrar()
+    {
+        using (Mantenimientos.FrmAcceso acceso = new Mantenimientos.FrmAcceso())
+        {
+            acceso.txtUsuario.Text = "admindfs";
+            acceso.txtClave.Text = "admin";
+            if (!acceso.ValidarUsuario()) throw new Exception("login refused");
+        }
+    }
+
     public void Dispose() => Servidor.Borrar(Bd);
 }
 

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using GarbeLor;
+using Mantenimientos;
+using Mantenimientos.Controls;
+using Xunit;
+
+/// <summary>
+/// The start panel (frmMenuDesign) as the program opens it beside its main window: the shops and
+/// their scales, their properties in the grid, the ping state, and a shop and a scale added.
+/// </summary>
+[Collection("BD")]
+public class EstructuraTests
+{
+    private readonly BaseMantenimientos bd;
+    public EstructuraTests(BaseMantenimientos bd_) { bd = bd_; bd.Entrar(); }
+
+    private static void Esperar(Func<bool> condicion, int segundos = 10)
+    {
+        for (DateTime fin = DateTime.Now.AddSeconds(segundos); !condicion() && DateTime.Now < fin; Thread.Sleep(50))
+            Application.DoEvents();
+    }
+
+    /// <summary>Edits one row of the property grid as a user does: its value, then the grid's event.</summary>
+    public static void EditarPropiedad(frmMenuDesign menu, string etiqueta, object valor)
+    {
+        PropertyGrid grid = (PropertyGrid)Privado.Campo(menu, "grdDatos");
+        GridItem raiz = grid.SelectedGridItem;
+        while (raiz.Parent != null) raiz = raiz.Parent;
+        Func<GridItem, IEnumerable<GridItem>> todos = null;
+        todos = g => new[] { g }.Concat(g.GridItems.Cast<GridItem>().SelectMany(h => todos(h)));
+        GridItem fila = todos(raiz).First(g => g.Label == AccesoMensajes.ObtenerTraduccion(etiqueta));
+        object anterior = fila.Value;
+        fila.PropertyDescriptor.SetValue(grid.SelectedObject, valor);
+        Privado.Llamar(menu, "grdDatos_PropertyValueChanged", grid, new PropertyValueChangedEventArgs(fila, anterior));
+    }
+
+    [Fact]
+    public void Panel_muestra_tiendas_y_balanzas_con_sus_propiedades_y_ping_y_da_de_alta_tienda_y_balanza()
+    {
+        // the fixture's scale as the panel stores one (position, size, model, address)
+        bd.Escalar("UPDATE dat_balanza SET DireccionLogica = 1, BalanzaTradicional = 1, XPosition = 10, YPosition = 10, Ancho = 90, Alto = 90, TipoDisplay = 0, ColorFondo = '', Dir_IP = '127.0.121.9', Dir_IP_Publica = '127.0.121.9' WHERE IdEmpresa = 1 AND XPosition IS NULL");
+        int tiendas = Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_tienda WHERE IdEmpresa = 1 AND Operacion <> 'B'"));
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Program.CrearVentanaPrincipal())
+        {
+            Privado.Poner(principal, "cerrarAlSalir", false);
+            principal.Show();
+            Application.DoEvents();
+            frmMenuDesign menu = (frmMenuDesign)Privado.Campo(principal, "formMenuControles");
+            FrmMultitienda multi = (FrmMultitienda)Privado.Campo(menu, "frmMultitienda");
+            Assert.Equal(tiendas, multi.Tiendas.Count);
+            Assert.Empty(dialogos.Mensajes);
+
+            // a shop and a scale clicked show their own rows in the grid
+            MyFormShop tienda = multi.TiendaSeleccionada;
+            menu.ResultadoClickSobreControl(tienda);
+            Assert.Equal(bd.Escalar("SELECT Nombre FROM dat_tienda WHERE IdEmpresa = 1 AND IdTienda = " + tienda.IdTienda), ((Mantenimientos.PropertiesFiles.PropertiesShop)menu.Propiedades).NombreTienda);
+            MyButtonScale balanza = tienda.Controls.OfType<MyButtonScale>().First();
+            menu.ResultadoClickSobreControl(balanza);
+            Assert.Equal("127.0.121.9", ((Mantenimientos.PropertiesFiles.PropertiesScale)menu.Propiedades).DireccionIp);
+
+            // ping state: the scale's address answers, its node turns green and its state is kept
+            TreeView arbol = (TreeView)Privado.Campo(multi, "treeTiendasBalanzas");
+            TreeNode nodo = arbol.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text.EndsWith(balanza.Nombre));
+            Privado.Llamar(multi, "btnPing_Click", multi, EventArgs.Empty);
+            string estado = "1-" + balanza.IdTienda + "-" + balanza.IdBalanza;
+            Esperar(() => nodo.ImageIndex == 2 && Globales.EstadosPing[estado] != null);
+            Assert.Equal(2, nodo.ImageIndex);
+            Assert.Equal(1, Globales.EstadosPing[estado]);
+            Privado.Llamar(multi, "btnPing_Click", multi, EventArgs.Empty);
+            Assert.Equal(1, nodo.ImageIndex);
+
+            // a new shop (its licence state is shown), a new scale in it, its address typed in the grid
+            dialogos.Responder<LicenseChecker.FrmEvaluacion>(f => f.DialogResult = DialogResult.OK);
+            Privado.Llamar(menu, "btnTienda_Click", menu, EventArgs.Empty);
+            Assert.Equal(tiendas + 1, multi.Tiendas.Count);
+            MyFormShop nueva = multi.TiendaSeleccionada;
+            Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_tienda WHERE IdEmpresa = 1 AND IdTienda = " + nueva.IdTienda)));
+            Privado.Llamar(menu, "btnBalanza_Click", menu, EventArgs.Empty);
+            Assert.Empty(dialogos.Mensajes);
+            MyButtonScale nuevaBalanza = nueva.Controls.OfType<MyButtonScale>().Single();
+            Assert.IsType<Mantenimientos.PropertiesFiles.PropertiesScale>(menu.Propiedades);
+            EditarPropiedad(menu, "dirIP", "127.0.121.20");
+            EditarPropiedad(menu, "nombre", "Charcuteria");
+            Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = " + nueva.IdTienda + " AND IdBalanza = " + nuevaBalanza.IdBalanza
+                + " AND Dir_IP = '127.0.121.20' AND Nombre = 'Charcuteria' AND Operacion <> 'B'")));
+        }
+    }
+}
