@@ -916,6 +916,8 @@ namespace RGI
                                 break;
                         }
                     }
+                    // The BL0, BV and traceability files written for an FTP site go up as the tickets' files do.
+                    PasarTicketCompletoCarpetaFtp();
 
                     #region Exportar Registros Principales
                     // Exportar Registros Principales

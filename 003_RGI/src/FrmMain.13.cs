@@ -405,7 +405,7 @@ namespace RGI
 			// line for each LoteMultilote in ListaLotes, reusing textoLinea for each.
 			if (dFileExport.TratarDatosTrazabilidad(ficheroExportacion.lstError, lote, out textoLinea, null))
 			{				
-				if (!AddLineaFichero(ficheroExportacion.lstError, dFileExport.PATH_FILE, NombreFicheroExportacion, textoLinea))
+				if (!AddLineaFichero(ficheroExportacion.lstError, textoLinea, dFileExport.PATH_FILE, NombreFicheroExportacion, IdCarpetaFtpLocal, true))
 				{
 					resultado = false;
 				}
@@ -419,7 +419,7 @@ namespace RGI
 						if (dFileExport.TratarDatosTrazabilidad(ficheroExportacion.lstError, lote, out textoLinea, loteSub))
 						{
 
-							if (!AddLineaFichero(ficheroExportacion.lstError, dFileExport.PATH_FILE, NombreFicheroExportacion, textoLinea))
+							if (!AddLineaFichero(ficheroExportacion.lstError, textoLinea, dFileExport.PATH_FILE, NombreFicheroExportacion, IdCarpetaFtpLocal, true))
 							{
 								resultado = false;
 							}

@@ -167,7 +167,7 @@ namespace RGI
                                 // + "07" + "B" + ".TOT" = "BL00307B.TOT".
                                 nombreFichero = "BL0" + puesto.ToString("00") + diaTicket + mesTicket + ".TOT";
                             }
-                            string carpeta = dFileExport.PATH_FILE;
+                            string carpeta = dFileExport.PATH_FILE.StartsWith("ftp://") ? pathFtpExportLinea + "\\" + idCarpetaLocal : dFileExport.PATH_FILE;
                             if (!Directory.Exists(carpeta))
                             {
                                 Directory.CreateDirectory(carpeta);
@@ -400,7 +400,8 @@ namespace RGI
                     // give "BVA04" + "13050921" + "A" + ".inf".
                     nombreFichero = @"BV" + estado + sufijo + timestamp.ToString("HHmmssdd") + mesFichero + @".inf";
 
-                    string carpeta = dFileExport.PATH_FILE;
+                    DataRow drSitio = ObtenerLineaSitioFtp(dtSitiosFtpExport, dFileExport.PATH_FILE);
+                    string carpeta = drSitio != null ? pathFtpExportLinea + "\\" + Convert.ToString(drSitio["IdCarpetaLocal"]) : dFileExport.PATH_FILE;
                     if (!Directory.Exists(carpeta))
                     {
                         Directory.CreateDirectory(carpeta);

@@ -12,7 +12,7 @@ public class ColaOrdenesTests : IClassFixture<BaseRgi>
     [Fact]
     public void Una_orden_de_envio_en_sys_ordenes_rgi_se_recoge_se_borra_y_se_envia_a_la_balanza()
     {
-        using (var balanza = new Balanza(b, "127.0.0.11"))
+        using (var balanza = new Balanza(b, "127.0.14.11"))
         {
             var diseno = new GeneralConfig();
             diseno.lstFileConfig.Add(new FileConfig { importName = "Articulos", typeFile = FileConfig.TypeDataFile.ARTICLES, PATH_FILE = b.Entrada + "\\ART.TXT", separator = ";",
@@ -44,7 +44,7 @@ public class ReintentoBalanzaTests : IClassFixture<BaseRgi>
             listFields = new[] { Importacion.Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER) } });
         diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
         b.Configurar("SEND_DATA", "1");
-        b.Escalar("UPDATE dat_empresa SET Dir_IP='127.0.0.1' WHERE IdEmpresa=1; UPDATE dat_balanza SET Dir_IP='127.0.0.14' WHERE IdBalanza=1");
+        b.Escalar("UPDATE dat_empresa SET Dir_IP='127.0.14.1' WHERE IdEmpresa=1; UPDATE dat_balanza SET Dir_IP='127.0.14.14' WHERE IdBalanza=1");
         RGIComs.Server.GrabarOrden(RGIComs.Accion.ENVIO_MODIFICACIONES,
             new System.Collections.Generic.List<ComunicacionesBalPC.ComunicacionesL.Balanza> { new ComunicacionesBalPC.ComunicacionesL.Balanza(1, 1, 1) }, AccesoDatosGenerico.CreateConnection(null));
 
@@ -52,7 +52,7 @@ public class ReintentoBalanzaTests : IClassFixture<BaseRgi>
 
         // no scale listens yet: the send ends without connection and the ping thread starts
         Assert.True(b.Esperar(() => b.Log().Contains("Se inicia el hilo Ping Import")), b.Log());
-        using (var balanza = new Balanza(b, "127.0.0.14"))
+        using (var balanza = new Balanza(b, "127.0.14.14"))
         {
             Assert.True(b.Esperar(() => b.Log().Contains("Recuperada conexión"), 90), b.Log());
             Assert.True(b.Esperar(() => balanza.Recibidos().Length > 0), b.Log());
@@ -68,7 +68,7 @@ public class FinDiaTests : IClassFixture<BaseRgi>
     [Fact]
     public void Un_fichero_findia_ord_hace_el_fin_de_dia_de_su_balanza_y_se_consume()
     {
-        using (var balanza = new Balanza(b, "127.0.0.12"))
+        using (var balanza = new Balanza(b, "127.0.14.12"))
         {
             // the export settings 011 writes (ExportData.xml): no export jobs, end of day on request
             new GeneralConfigExport { endDay = 0, endDayTime = new System.DateTime(2000, 1, 1, 23, 59, 0) }.Guardar(Path.Combine(b.Programa, "ExportData.xml"));
@@ -98,14 +98,14 @@ public class AltaBalanzasTests : IClassFixture<BaseRgi>
         diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
         b.Configurar("SEND_DATA", "0");
         File.WriteAllText(Path.Combine(b.Entrada, "ScaleData.ini"),
-            "[DATACONFIG]\r\nipPcAddress=127.0.0.1\r\n[Scale1]\r\nshop=1\r\nname=MOSTRADOR 2\r\nmasterAddress=02\r\nipAddress=127.0.0.13\r\n" +
+            "[DATACONFIG]\r\nipPcAddress=127.0.14.1\r\n[Scale1]\r\nshop=1\r\nname=MOSTRADOR 2\r\nmasterAddress=02\r\nipAddress=127.0.14.13\r\n" +
             "rxPort=3000\r\ntxPort=3001\r\nmodel=LSERIES\r\nconfiguration=1\r\ntypeDisplay=GRAPHIC\r\nsectionsList=1\r\n");
         File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "401;UVA;1\r\n");
 
         b.Arrancar();
 
-        Assert.True(b.Esperar(() => System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_balanza WHERE Dir_IP='127.0.0.13'")) == 1), b.Log());
-        Assert.Equal("MOSTRADOR 2", b.Escalar("SELECT Nombre FROM dat_balanza WHERE Dir_IP='127.0.0.13'"));
+        Assert.True(b.Esperar(() => System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_balanza WHERE Dir_IP='127.0.14.13'")) == 1), b.Log());
+        Assert.Equal("MOSTRADOR 2", b.Escalar("SELECT Nombre FROM dat_balanza WHERE Dir_IP='127.0.14.13'"));
     }
 }
 
@@ -121,7 +121,7 @@ public class VentasTests : IClassFixture<BaseRgi>
         string hv = "HV" + "000101" + "T" + "00" + "F" + "0" + "0" + "000000470" + "0" + "00" + "00" + "000001" + "00000"
             + "004711" + "0" + "0" + "000000470" + "00" + "1000" + "002000" + "0000235" + "000"
             + new string('0', 39) + "0" + System.DateTime.Now.ToString("yyMMddHHmm");
-        using (var balanza = new Balanza(b, "127.0.0.15", hv + "\r\n"))
+        using (var balanza = new Balanza(b, "127.0.14.15", hv + "\r\n"))
         {
             var vacio = new FileConfigExport.Field[0];
             var exportacion = new GeneralConfigExport { endDay = 0, endDayTime = new System.DateTime(2000, 1, 1, 23, 59, 0) };

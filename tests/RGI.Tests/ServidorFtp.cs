@@ -19,8 +19,12 @@ public class ServidorFtp : IDisposable
     {
         Carpeta = Path.Combine(Path.GetTempPath(), "rgi_ftp_" + Guid.NewGuid().ToString("N").Substring(0, 8));
         Directory.CreateDirectory(Carpeta);
-        var l = new TcpListener(System.Net.IPAddress.Loopback, 0);
-        l.Start(); Puerto = ((System.Net.IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+        // the first free port of 2121-2130 (the range these tests keep to)
+        for (Puerto = 2121; Puerto < 2130; Puerto++)
+        {
+            var l = new TcpListener(System.Net.IPAddress.Loopback, Puerto);
+            try { l.Start(); l.Stop(); break; } catch (SocketException) { }
+        }
         proceso = Process.Start(new ProcessStartInfo("/usr/bin/python3",
             "-m pyftpdlib -i 127.0.0.1 -p " + Puerto + " -w -d " + Carpeta + " -u " + Usuario + " -P " + Clave)
         { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
