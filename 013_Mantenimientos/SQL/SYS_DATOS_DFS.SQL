@@ -129,7 +129,6 @@ CREATE TABLE `dat_articulo` (
   `TextoLibre` text,
   `TextosEAN128` int(11) default NULL,
   `TipoOferta` int(11) default NULL,
-  `DiaSemanaOferta` int(11) default NULL,
   `PesoFijo` decimal(15,4) default NULL,
   `FechaEnvasadoActivada` tinyint(1) default '0',
   `FechaEnvasado` datetime default NULL,
