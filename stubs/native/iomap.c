@@ -23,6 +23,9 @@ static __thread char bufA[4096], bufB[4096];
 static const char *ruta(const char *p, char *buf)
 {
 	if (p == NULL || strchr(p, '\\') == NULL || strlen(p) >= sizeof bufA) return p;
+	/* "\\x" is rooted on Windows; Mono, which does not know it, puts the current folder before it. */
+	const char *raiz = strstr(p, "/\\");
+	if (raiz != NULL) p = raiz + 1;
 	char *d = buf;
 	for (; *p; p++, d++) *d = *p == '\\' ? '/' : *p;
 	*d = 0;

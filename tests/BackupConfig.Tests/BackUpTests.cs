@@ -9,7 +9,9 @@ public class BackUpTests
     [Fact]
     public void ComprobarConfig_guarda_copia_del_valido_y_restaura_el_roto()
     {
-        string carpeta = Path.Combine(Path.GetTempPath(), "bkcfg" + Path.GetRandomFileName());
+        // A folder relative to the test's: the code rebuilds the folder with backslashes, which Mono's XML reader
+        // (through a file URI) resolves against the current folder.
+        string carpeta = "bkcfg" + Path.GetRandomFileName();
         Directory.CreateDirectory(carpeta);
         string fichero = Path.Combine(carpeta, "RGI.exe.config");
         File.WriteAllText(fichero, Valido);

@@ -11,7 +11,7 @@ using Xunit;
 
 /// <summary>
 /// A schema of the suite (the version-101 script upgraded at a program's start) with two sections,
-/// a configuration of the model 80, two seller groups and a second scale in shop 1; the scale
+/// a configuration of the model 1 (the first in the list), two seller groups and a second scale in shop 1; the scale
 /// communications' settings file in the program's folder (the runner's) points at it.
 /// </summary>
 public class BaseImportacion : IDisposable
@@ -35,7 +35,7 @@ public class BaseImportacion : IDisposable
             Assert.Equal(UpgradeDB.Upgrade.RESULT.CORRECT, UpgradeDB.Upgrade.UpgradeDatabase(Servidor.Cadena(Bd), null, ref marca));
         });
         Servidor.Escalar(Bd, "INSERT INTO dat_seccion (IdEmpresa, IdSeccion, NombreSeccion, Modificado, Operacion) VALUES (1, 5, 'Frutas', 0, 'A'), (1, 7, 'Carnes', 0, 'A');" +
-                             "INSERT INTO dat_configuracion (IdEmpresa, IdConfiguracion, NombreConfiguracion, IdModeloBalanza, Suma, FinDia, Modificado, Operacion) VALUES (1, 3, 'Mostrador', 80, 0, 0, 0, 'A');" +
+                             "INSERT INTO dat_configuracion (IdEmpresa, IdConfiguracion, NombreConfiguracion, IdModeloBalanza, Suma, FinDia, Modificado, Operacion) VALUES (1, 3, 'Mostrador', 1, 0, 0, 0, 'A');" +
                              "INSERT INTO dat_grupo_vendedores (IdEmpresa, IdGrupo, NombreGrupo, Modificado, Operacion) VALUES (1, 1, 'Mañana', 0, 'A'), (1, 2, 'Tarde', 0, 'A');" +
                              "INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Modificado, Operacion) VALUES (1, 1, 2, 'Balanza 2', 0, 'A')");
     }
@@ -127,7 +127,7 @@ public class ImportarTests : IClassFixture<BaseImportacion>
             Assert.Equal("Solomillo|7|9.99", Servidor.Escalar(b.Bd, "SELECT CONCAT_WS('|', Descripcion, IdSeccion, ROUND(PrecioConIVA, 2)) FROM dat_articulo WHERE IdArticulo=124"));
             Assert.Equal(0L, Convert.ToInt64(Servidor.Escalar(b.Bd, "SELECT COUNT(*) FROM dat_articulo WHERE Descripcion='Malo'")));
             Assert.Equal("Ana|2,Luis|2", Servidor.Escalar(b.Bd, "SELECT GROUP_CONCAT(CONCAT_WS('|', Nombre, IdGrupo) ORDER BY IdVendedor) FROM dat_vendedor"));
-            Assert.Equal("80|1|1|0", Servidor.Escalar(b.Bd, "SELECT CONCAT_WS('|', IdModeloBalanza, Suma, FinDia, Resta) FROM dat_configuracion WHERE IdConfiguracion=3"));
+            Assert.Equal("1|1|1|0", Servidor.Escalar(b.Bd, "SELECT CONCAT_WS('|', IdModeloBalanza, Suma, FinDia, Resta) FROM dat_configuracion WHERE IdConfiguracion=3"));
         }
         finally { File.Delete(fichero); }
     }
