@@ -1592,7 +1592,7 @@ namespace DORROREL
                     else
                     {
                         int valor = 0;
-                        int.TryParse(Convert.ToString(drAux["ImportarBalanzasSeleccionadas"]), out valor);
+                        valor = Convert.ToInt32(drAux["ImportarBalanzasSeleccionadas"]);
                         if (valor == 1)
                         {
                             varGenConfig.importSelectedScales = 1;
@@ -2078,7 +2078,7 @@ namespace DORROREL
             else
             {
                 int valor = 0;
-                int.TryParse(Convert.ToString(dtGeneral.Rows[0]["ExportarBalanzasSeleccionadas"]), out valor);
+                valor = Convert.ToInt32(dtGeneral.Rows[0]["ExportarBalanzasSeleccionadas"]);
                 if (valor == 1)
                 {
                     varGenConfig.exportSelectedScales = 1;
@@ -2096,7 +2096,7 @@ namespace DORROREL
             else
             {
                 int valor = 0;
-                int.TryParse(Convert.ToString(dtGeneral.Rows[0]["tipoExportacion"]), out valor);
+                valor = Convert.ToInt32(dtGeneral.Rows[0]["tipoExportacion"]);
                 if (valor == 1)
                 {
                     varGenConfig.typeExportation = 1;
@@ -2114,7 +2114,7 @@ namespace DORROREL
             else
             {
                 int valor = 0;
-                int.TryParse(Convert.ToString(dtGeneral.Rows[0]["FinDia"]), out valor);
+                valor = Convert.ToInt32(dtGeneral.Rows[0]["FinDia"]);
                 if (valor == 1)
                 {
                     varGenConfig.endDay = 1;

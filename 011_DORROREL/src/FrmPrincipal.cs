@@ -436,6 +436,8 @@ namespace DORROREL
                     ventanaEspecial = true;
                     break;
                 case "FrmBorradoVenta":
+                    // 004's window reads the database through 023, whose connection names its provider (DORROREL's cnnString has none)
+                    GarbeLor.Globales.Config.CadenaConexion.Provider = GarbeLor.AccesoDatosGenerico.PROVIDER_MYSQL;
                     frmIni = new Mantenimientos.FrmBorradoVentas();
                     frmIni.ShowDialog();
                     ventanaEspecial = true;

@@ -2,9 +2,10 @@ using System;
 using System.Globalization;
 using System.Windows.Forms;
 using DORROREL;
+using GeneralIntegration;
 using Xunit;
 
-/// <summary>The import settings window (FrmConfiguracion) and the language window (FrmIdioma).</summary>
+/// <summary>The import and export settings windows (FrmConfiguracion, FrmConfiguracionExportacion) and the language window (FrmIdioma).</summary>
 [Collection("Dorrorel")]
 public class AjustesTests
 {
@@ -31,6 +32,34 @@ public class AjustesTests
         Assert.True(1 == Convert.ToInt32(fila["CicloCompletoFichero"]), string.Join("\n", Pantalla.Mensajes));
         Assert.Equal(8, Convert.ToDateTime(fila["HoraInicio"]).Hour);
         Assert.Equal(30, Convert.ToDateTime(fila["HoraFin"]).Minute);
+    }
+
+    [Fact]
+    public void AjustesDeExportacionSeGuardanYRgiLosLee()
+    {
+        Pantalla.Mensajes.Clear();
+        Pantalla.Ejecutar(() =>
+        {
+            var f = new FrmConfiguracionExportacion();
+            f.Show();
+            Pantalla.Procesar();
+            Pantalla.Campo<RadioButton>(f, "optExportacion").Checked = true;
+            Pantalla.Campo<System.Data.DataTable>(f, "dtHorasExportacion").Rows[0]["Hora"] = new DateTime(2020, 1, 1, 14, 15, 0);
+            Pantalla.Campo<CheckBox>(f, "chkFinDia").Checked = true;
+            Pantalla.Campo<DateTimePicker>(f, "dtpHoraFinDia").Value = new DateTime(2020, 1, 1, 22, 30, 0);
+            Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
+            Pantalla.Procesar();
+        });
+        string m = string.Join("\n", Pantalla.Mensajes);
+        var fila = b.Tabla("SELECT * FROM dat_exportacion_parametros_general").Rows[0];
+        Assert.True(1 == Convert.ToInt32(fila["FinDia"]), m);
+        Assert.Equal(1, Convert.ToInt32(fila["tipoExportacion"]));
+        // ExportData.xml as RGI reads it: end of day at 22:30, exports at the hours given
+        var g = GeneralConfigExport.Cargar(BaseDorrorel.ExportData);
+        Assert.Equal(1, g.endDay);
+        Assert.Equal(new TimeSpan(22, 30, 0), g.endDayTime.TimeOfDay);
+        Assert.Equal(1, g.typeExportation);
+        Assert.Contains(g.listTimes, t => t.hourMinutes.Hour == 14 && t.hourMinutes.Minute == 15);
     }
 
     [Fact]

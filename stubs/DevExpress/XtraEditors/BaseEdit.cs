@@ -36,6 +36,9 @@ namespace DevExpress.XtraEditors
         public string ErrorText { get; set; } = "";
         public bool ReadOnly { get => Properties.ReadOnly; set => Properties.ReadOnly = value; }
         public object MenuManager { get; set; }
+        /// <summary>An editor's font is its own (its appearance), not its parent's: the default font until one is set.</summary>
+        private System.Drawing.Font fuente;
+        public override System.Drawing.Font Font { get => fuente ?? DefaultFont; set { fuente = value; base.Font = value; } }
 
         /// <summary>The value; setting it asks EditValueChanging (which may cancel), shows the text and raises EditValueChanged.</summary>
         [Bindable(true)]
