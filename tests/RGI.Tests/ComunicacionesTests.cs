@@ -194,3 +194,29 @@ public class EstadoAnimalBVTests : IClassFixture<BaseRgi>
         Assert.True(b.Esperar(() => Directory.Exists(carpeta) && Directory.GetFiles(carpeta, "BVB03*.inf").Length == 1), b.Log());
     }
 }
+
+public class ImportacionEnvioTests : IClassFixture<BaseRgi>
+{
+    private readonly BaseRgi b;
+    public ImportacionEnvioTests(BaseRgi b) { this.b = b; }
+
+    [Fact]
+    public void Un_articulo_importado_con_SEND_DATA_llega_a_la_balanza_de_su_seccion()
+    {
+        using (var balanza = new Balanza(b, "127.0.14.16"))
+        {
+            var diseno = new GeneralConfig();
+            diseno.lstFileConfig.Add(new FileConfig { importName = "Articulos", typeFile = FileConfig.TypeDataFile.ARTICLES, operation = FileConfig.OPERATION_FLAG.INSERT,
+                PATH_FILE = b.Entrada + "\\ART.TXT", separator = ";",
+                listFields = new[] { Importacion.Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER), Importacion.Campo("Descripcion", 1, 30, FileConfig.TipoDato.STRING),
+                                     Importacion.Campo("PrecioConIVA", 2, 8, FileConfig.TipoDato.DECIMAL_2), Importacion.Campo("IdSeccion", 3, 4, FileConfig.TipoDato.INTEGER) } });
+            diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+            b.Configurar("SEND_DATA", "1");
+            File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "601;MELON PIEL DE SAPO;199;1\r\n");
+
+            b.Arrancar();
+
+            Assert.True(b.Esperar(() => balanza.Recibidos().Any(r => r.Contains("MELON PIEL DE SAPO")), 90), string.Join("\n", balanza.Recibidos().Take(20)) + "\n" + b.Log());
+        }
+    }
+}
