@@ -26,6 +26,15 @@ public class BaseRgi : IDisposable
     {
         Servidor.Cargar(Bd, "SYS_DATOS_DFS.SQL");
         var r = Usuario.ArrancarPrograma(Bd);
+        if (r.Valor != Upgrade.RESULT.CORRECT && r.ErrorVentana != null)
+        {
+            // 002's upgrade thread writes its window from outside the UI thread, which Mono now and
+            // then reports as an error (a null reference, a modified collection): the start is run
+            // again on a fresh schema, as DORROREL's tests do
+            Servidor.Borrar(Bd);
+            Servidor.Cargar(Bd, "SYS_DATOS_DFS.SQL");
+            r = Usuario.ArrancarPrograma(Bd);
+        }
         if (r.Valor != Upgrade.RESULT.CORRECT) throw new Exception("upgrade: " + r.Valor + " " + r.ErrorVentana);
         GeneralIntegration.AccesoDatosGenerico.ConnectionString = Servidor.Cadena(Bd);
         // the scale of the script serves section 1 (as 004's scale screen sets it)
