@@ -5,7 +5,8 @@
  * of tablaPantalla with its caption key (<tabla>_<Columna>), its control, whether it is required
  * and whether it is the code. The editor binds the controls to the current row, builds the filter
  * of the Filtro mode, refuses an empty required field or a code already used, proposes the first
- * free code on Alta/Copiar, inserts the row with parameters, and queues the change for every scale
+ * free code on Alta/Copiar, inserts, updates (code locked) and deletes the row with parameters, and
+ * queues the change for every scale
  * in <tabla>_t_b (Operacion A on insert and update, B on delete) when the table has one.
  */
 using System;
@@ -38,6 +39,9 @@ namespace Mantenimientos
 
         /// <summary>Tabla de la cola de envío a las balanzas (vacía si la tabla no se envía).</summary>
         protected string tablaEnvio = string.Empty;
+
+        /// <summary>Columnas que enlazan los controles propios del editor (no campos): se guardan desde la fila actual.</summary>
+        protected readonly List<string> columnasFila = new List<string>();
 
         /// <summary>Mayor código que se propone en un alta.</summary>
         protected int codigoMaximo = 999999;
@@ -217,8 +221,8 @@ namespace Mantenimientos
         {
             DataTable tabla = dsPantalla.Tables[tablaPantalla];
             List<Campo> columnas = campos.Where(c => tabla.Columns.Contains(c.Columna)).ToList();
-            string query = "INSERT INTO " + tablaPantalla + " (" + string.Join(", ", columnas.Select(c => c.Columna)) + ", IdEmpresa, Modificado, Operacion, Usuario) VALUES (" +
-                string.Join(", ", columnas.Select(c => "?" + c.Columna)) + ", ?IdEmpresa, ?Modificado, ?Operacion, ?Usuario);";
+            string query = "INSERT INTO " + tablaPantalla + " (" + string.Join(", ", columnas.Select(c => c.Columna).Concat(columnasFila)) + ", IdEmpresa, Modificado, Operacion, Usuario) VALUES (" +
+                string.Join(", ", columnas.Select(c => c.Columna).Concat(columnasFila).Select(c => "?" + c)) + ", ?IdEmpresa, ?Modificado, ?Operacion, ?Usuario);";
             IDbCommand cmd = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, AccesoDatosGenerico.AdaptarSentenciaProveedor(query));
             AccesoDatosGenerico.LimpiarParametros(cmd);
             foreach (Campo c in columnas)
@@ -226,11 +230,70 @@ namespace Mantenimientos
                 string valor = Valor(c);
                 AccesoDatosGenerico.AddParametro(cmd, c.Columna, valor == string.Empty && c.Tipo != "Texto" ? (object)DBNull.Value : valor);
             }
+            AgregarColumnasFila(cmd);
             AccesoDatosGenerico.AddParametro(cmd, "IdEmpresa", this.lblIdEmpresa.Text);
             AccesoDatosGenerico.AddParametro(cmd, "Modificado", "1", DbType.String);
             AccesoDatosGenerico.AddParametro(cmd, "Operacion", this.lblOperacion.Text, DbType.String);
             AccesoDatosGenerico.AddParametro(cmd, "Usuario", this.lblNombreUsuario.Text, DbType.String);
             AccesoDatosGenerico.AsignarInsertCommand(daPantalla, cmd);
+        }
+
+        /// <summary>Actualiza la fila de la empresa con el código del registro (la clave no se cambia en Modificacion).</summary>
+        public override void CargaUpdateCommand(DbDataAdapter daPantalla)
+        {
+            DataTable tabla = dsPantalla.Tables[tablaPantalla];
+            Campo clave = CampoClave;
+            List<Campo> columnas = campos.Where(c => c != clave && tabla.Columns.Contains(c.Columna)).ToList();
+            string query = "UPDATE " + tablaPantalla + " SET " + string.Join(", ", columnas.Select(c => c.Columna).Concat(columnasFila).Select(c => c + " = ?" + c)) +
+                ", Modificado = ?Modificado, Operacion = ?Operacion, Usuario = ?Usuario WHERE IdEmpresa = ?IdEmpresa AND " + clave.Columna + " = ?" + clave.Columna + ";";
+            IDbCommand cmd = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, AccesoDatosGenerico.AdaptarSentenciaProveedor(query));
+            AccesoDatosGenerico.LimpiarParametros(cmd);
+            foreach (Campo c in columnas)
+            {
+                string valor = Valor(c);
+                AccesoDatosGenerico.AddParametro(cmd, c.Columna, valor == string.Empty && c.Tipo != "Texto" ? (object)DBNull.Value : valor);
+            }
+            AgregarColumnasFila(cmd);
+            AccesoDatosGenerico.AddParametro(cmd, "Modificado", "1", DbType.String);
+            AccesoDatosGenerico.AddParametro(cmd, "Operacion", this.lblOperacion.Text, DbType.String);
+            AccesoDatosGenerico.AddParametro(cmd, "Usuario", this.lblNombreUsuario.Text, DbType.String);
+            AccesoDatosGenerico.AddParametro(cmd, "IdEmpresa", this.lblIdEmpresa.Text);
+            AccesoDatosGenerico.AddParametro(cmd, clave.Columna, clave.Control.Text);
+            AccesoDatosGenerico.AsignarUpdateCommand(daPantalla, cmd);
+        }
+
+        private void AgregarColumnasFila(IDbCommand cmd)
+        {
+            DataRowView fila = bmb.Current as DataRowView;
+            foreach (string columna in columnasFila)
+                AccesoDatosGenerico.AddParametro(cmd, columna, fila[columna]);
+        }
+
+        /// <summary>Borra la fila de la empresa con el código del registro.</summary>
+        public override void CargaDeleteCommand(DbDataAdapter daPantalla)
+        {
+            Campo clave = CampoClave;
+            IDbCommand cmd = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection,
+                AccesoDatosGenerico.AdaptarSentenciaProveedor("DELETE FROM " + tablaPantalla + " WHERE IdEmpresa = ?IdEmpresa AND " + clave.Columna + " = ?" + clave.Columna + ";"));
+            AccesoDatosGenerico.LimpiarParametros(cmd);
+            AccesoDatosGenerico.AddParametro(cmd, "IdEmpresa", this.lblIdEmpresa.Text);
+            AccesoDatosGenerico.AddParametro(cmd, clave.Columna, clave.Control.Text);
+            AccesoDatosGenerico.AsignarDeleteCommand(daPantalla, cmd);
+        }
+
+        /// <summary>El artículo de la primera fila se borra como los demás.</summary>
+        public override void BorradoFila0()
+        {
+            dsPantalla.Tables[tablaPantalla].Rows[filaActualPantalla].Delete();
+            daPantalla.Update(dsPantalla, tablaPantalla);
+            dsPantalla.AcceptChanges();
+        }
+
+        /// <summary>En Modificacion el código no se cambia: es el de la fila que se actualiza.</summary>
+        public override void BloquearClaves()
+        {
+            if (OperacionPantalla == "Modificacion" && CampoClave != null)
+                CampoClave.Control.Enabled = false;
         }
 
         /// <summary>Deja el registro en la cola de envío de cada balanza de la empresa.</summary>

@@ -181,6 +181,9 @@ namespace Mantenimientos
                 case "frmPasswordUsuario":
                     frmHijo = new Mantenimientos.frmPassUsuario(operacion, dsDatos, this.da, tabla, grvDatos);
                     break;               
+                case "frmPerfil":
+                    frmHijo = new Mantenimientos.frmPerfil(operacion, dsDatos, this.da, tabla, grvDatos);
+                    break;
                 case "FrmEditarPlantillas":
                     {
                         int nIdPlantilla = 0;

@@ -73,6 +73,21 @@ namespace Mantenimientos
         }
 
         /// <summary>
+        /// The same for the list's editor switch (frmDetalleManten.LlamarFormularioHijo), which
+        /// passes its grid, as for the editors beside this one.
+        /// </summary>
+        public frmPerfil(string Operacion, DataSet ds, DbDataAdapter da, string tabla, DevExpress.XtraGrid.Views.Grid.GridView grvDatos)
+            : base(Operacion, ds, da, tabla, grvDatos)
+        {
+            InitializeComponent();
+            if (Operacion == "Duplicar")
+            {
+                OperacionPantalla = "Copiar";
+                duplicar = true;
+            }
+        }
+
+        /// <summary>
         /// Every label key is the table name plus a suffix. With tablaPantalla "sys_seg_perfil",
         /// the title key becomes "sys_seg_perfil_Titulo".
         /// </summary>

@@ -91,7 +91,7 @@ namespace SolmeZo
         /// </summary>
         private string CampoClave()
         {
-            DataTable dt = grvDatos.DataSource as DataTable;
+            DataTable dt = (grvDatos.DataSource as DataView)?.Table;
             if (dt == null)
                 return null;
             foreach (DataColumn columna in dt.Columns)

@@ -28,6 +28,10 @@ namespace DevExpress.XtraEditors
 
         protected virtual RepositoryItem CrearPropiedades() => new RepositoryItem();
 
+        private System.Drawing.Font fuente;
+        /// <summary>The editor's own font (its appearance's), not its parent's: a parent may read its font back from the editor.</summary>
+        public override System.Drawing.Font Font { get => fuente ?? DefaultFont; set { fuente = value; base.Font = value; } }
+
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
 

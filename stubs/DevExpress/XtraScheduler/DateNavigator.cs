@@ -8,7 +8,7 @@ using DevExpress.XtraEditors.Calendar;
 
 namespace DevExpress.XtraScheduler
 {
-    public class DateNavigator : MonthCalendar
+    public class DateNavigator : MonthCalendar, System.ComponentModel.ISupportInitialize
     {
         public DateNavigator()
         {
@@ -26,10 +26,13 @@ namespace DevExpress.XtraScheduler
         public DateTime DateTime
         {
             get => SelectionStart;
-            set => SetDate(value);
+            set => SetDate(value < MinDate ? MinDate : value > MaxDate ? MaxDate : value); // the calendar's range bounds any date (DateTime.MinValue too)
         }
 
         public Size CalcBestSize() => SingleMonthSize;
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public CalendarHitInfo GetHitInfo(MouseEventArgs e)
         {

@@ -50,8 +50,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         #region Datos
 
-        /// <summary>The list the grid's DataSource/DataMember resolve to, before filter and sort.</summary>
-        public override object DataSource => (object)vista?.Table ?? lista;
+        /// <summary>The list the grid's DataSource/DataMember resolve to, before filter and sort (a table's DefaultView, as callers cast it to DataView).</summary>
+        public override object DataSource => (object)vista?.Table.DefaultView ?? lista;
 
         internal override void Enlazar()
         {

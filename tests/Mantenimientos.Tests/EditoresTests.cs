@@ -1,0 +1,133 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using GarbeLor;
+using Mantenimientos;
+using Xunit;
+
+/// <summary>
+/// The record editors that the lists of the menu open (frmDetalleManten.LlamarFormularioHijo):
+/// each record created, changed and deleted through its editor, the change queued for the scales,
+/// and the dialogs of the menu (language, logo picker, keyboard preview).
+/// </summary>
+public partial class EditoresTests
+{
+    private int Balanzas => Filas("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1");
+
+    /// <summary>The list of a menu entry, as frmPrincipalManten.CargarFormulario builds it.</summary>
+    private static frmDetalleManten Lista(string sql, string tabla, string accion, bool commandBuilder)
+    {
+        frmDetalleManten lista = new frmDetalleManten(sql, tabla, accion);
+        lista.CommandBuilder = commandBuilder;
+        lista.Show();
+        Application.DoEvents();
+        return lista;
+    }
+
+    /// <summary>Focuses the list's row that the filter picks.</summary>
+    private static void Enfocar(frmDetalleManten lista, string filtro)
+    {
+        var grv = (DevExpress.XtraGrid.Views.Grid.GridView)Privado.Campo(lista, "grvDatos");
+        DataTable t = ((DataSet)((DevExpress.XtraGrid.GridControl)Privado.Campo(lista, "grdDatos")).DataSource).Tables[0];
+        grv.FocusedRowHandle = grv.GetRowHandle(t.Rows.IndexOf(t.Select(filtro)[0]));
+    }
+
+    private static string Condicion(string[] columnaValor) =>
+        string.Concat(Enumerable.Range(0, columnaValor.Length / 2).Select(i => " AND " + columnaValor[2 * i] + " = '" + columnaValor[2 * i + 1] + "'"));
+
+    /// <summary>
+    /// Creates (Nuevo), changes (Modificar) and deletes (Borrar) one record from its list through
+    /// the editor of the list's action, checking the table and, where the table goes to the scales,
+    /// its queue (A on create and change, B on delete).
+    /// </summary>
+    private void Ciclo<T>(string accion, string sql, string tabla, bool commandBuilder, string clave, string[] alta, string[] cambio, string cola, Func<string, string> caja = null) where T : SolmeZo.frmHijoDetalle
+    {
+        // the boxes are txt<Columna> unless the editor names them otherwise
+        Func<string[], string[]> cajas = pares => pares.Select((v, i) => i % 2 == 0 && caja != null ? caja(v) : v).ToArray();
+        using (Dialogos dialogos = new Dialogos())
+        using (frmDetalleManten lista = Lista(sql, tabla, accion, commandBuilder))
+        {
+            dialogos.Responder(Rellenar<T>(cajas(alta)));
+            Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
+            Assert.True(1 == Filas("SELECT COUNT(*) FROM " + tabla + " WHERE IdEmpresa = 1 AND " + clave + Condicion(alta)), string.Join(" | ", dialogos.Mensajes));
+            if (cola != null)
+                Assert.Equal(Balanzas, Filas("SELECT COUNT(*) FROM " + cola + " WHERE " + clave + " AND Operacion = 'A'"));
+
+            dialogos.Vistos.Clear();
+            Enfocar(lista, clave);
+            dialogos.Responder(Rellenar<T>(cajas(cambio)));
+            Privado.Llamar(lista, "btnModificar_Click", lista, EventArgs.Empty);
+            Assert.True(1 == Filas("SELECT COUNT(*) FROM " + tabla + " WHERE IdEmpresa = 1 AND " + clave + Condicion(cambio)), string.Join(" | ", dialogos.Mensajes));
+
+            dialogos.Vistos.Clear();
+            Enfocar(lista, clave);
+            dialogos.Responder(Rellenar<T>());
+            Privado.Llamar(lista, "btnBorrar_Click", lista, EventArgs.Empty);
+            Assert.True(0 == Filas("SELECT COUNT(*) FROM " + tabla + " WHERE IdEmpresa = 1 AND " + clave), string.Join(" | ", dialogos.Mensajes));
+            if (cola != null)
+                Assert.Equal(Balanzas, Filas("SELECT COUNT(*) FROM " + cola + " WHERE " + clave + " AND Operacion = 'B'"));
+            Assert.Empty(dialogos.Mensajes);
+        }
+    }
+
+    [Fact]
+    public void Cliente_y_publicidad_azul_simple_se_crean_cambian_y_borran_desde_su_lista()
+    {
+        bd.Escalar("DELETE FROM dat_cliente WHERE IdCliente = 72; DELETE FROM dat_publicidad_grafica_simple WHERE IdPublicidad = 76");
+        Ciclo<FrmCliente>("FrmCliente", "Select IdCliente, Nombre, NombreLargo, Direccion, CodPostal, Localidad, NIF, FormatoEtiqueta, EAN, CAST(Activo as char) as Activo, IdEmpresa, Modificado, Operacion, Usuario, TimeStamp from dat_cliente WHERE IdEmpresa = 1", "dat_cliente", true, "IdCliente = 72",
+            new[] { "IdCliente", "72", "Nombre", "Bar Sol", "NIF", "B123" }, new[] { "Localidad", "Huesca" }, null);
+        Ciclo<FrmPublicidadAzulSimple>("FrmPublicidadAzul", "Select * from dat_publicidad_grafica_simple where IdEmpresa = 1", "dat_publicidad_grafica_simple", true, "IdPublicidad = 76",
+            new[] { "IdPublicidad", "76", "NombrePublicidad", "Verano", "Escena1Texto1", "Sandia" }, new[] { "Escena2Texto3", "Melon" }, "dat_publicidad_grafica_simple_t_b");
+    }
+
+    [Fact(Skip = "the lists can't load: frmDetalle.FormatearColumnas asks dat_vendedor.Foto and the Usuario and TimeStamp columns of dat_macro, dat_publicidad_alfanumerica and dat_publicidad_grafica, which the schema lacks (outside this job's schema edits)")]
+    public void Vendedor_macro_y_publicidad_alfanumerica_y_grafica_se_crean_cambian_y_borran_desde_su_lista()
+    {
+        bd.Escalar("DELETE FROM dat_vendedor WHERE IdVendedor = 71; DELETE FROM dat_macro WHERE IdMacro = 73; DELETE FROM dat_publicidad_alfanumerica WHERE IdPublicidad = 74; DELETE FROM dat_publicidad_grafica WHERE IdLogo = 75");
+        Ciclo<frmVendedor>("frmVendedor", "Select * from dat_vendedor WHERE IdEmpresa = 1", "dat_vendedor", true, "IdVendedor = 71",
+            new[] { "IdVendedor", "71", "Nombre", "Ana", "MemoriaSerieL", "5" }, new[] { "Nombre", "Ana Ruiz" }, "dat_vendedor_t_b");
+        Ciclo<FrmMacro>("FrmMacro", "select * from dat_macro where IdEmpresa = 1", "dat_macro", true, "IdMacro = 73",
+            new[] { "IdMacro", "73", "NombreMacro", "Cierre", "Tecla", "F3" }, new[] { "Combinacion", "F3+F4" }, "dat_macro_t_b");
+        Ciclo<Mantenimientos.Publicidad.FrmPublicidadAlfanumerica>("FrmPublicidadAlfanumerica", "Select * from dat_publicidad_alfanumerica WHERE IdEmpresa = 1", "dat_publicidad_alfanumerica", true, "IdPublicidad = 74",
+            new[] { "IdPublicidad", "74", "NombrePublicidad", "Ofertas del lunes" }, new[] { "NombrePublicidad", "Ofertas del martes" }, "dat_publicidad_alfanumerica_t_b");
+        Ciclo<Mantenimientos.Publicidad.FrmPublicidadGrafica>("FrmPublicidadGrafica", "Select * from dat_publicidad_grafica WHERE IdEmpresa = 1", "dat_publicidad_grafica", true, "IdLogo = 75",
+            new[] { "IdLogo", "75", "IdNumeroPantalla", "2" }, new[] { "IdNumeroPantalla", "3" }, null);
+    }
+
+    [Fact(Skip = "the list can't load: frmDetalle.FormatearColumnas adds the state column's images SolmeZo.Properties.Resources.error and warning, which come back null")]
+    public void Producto_de_trazabilidad_se_crea_cambia_y_borra_desde_su_lista()
+    {
+        bd.Escalar("DELETE FROM dat_elem_asociado WHERE IdElemAsociado = 77; INSERT IGNORE INTO dat_clase (IdEmpresa, IdClase, NombreClase) VALUES (1, 1, 'Vacuno')");
+        Ciclo<frmElemAsociado>("frmElemAsociado", "SELECT CAST(B.Activo as char) as Activo, B.*, A.NombreClase FROM dat_clase A, dat_elem_asociado B WHERE  (A.IdClase = B.IdClase) AND B.IdEmpresa =1", "dat_elem_asociado", false, "IdElemAsociado = 77",
+            new[] { "IdElemAsociado", "77", "NombreElemAsociado", "Ternera 0042", "IdClase", "1" }, new[] { "DireccionLogica", "7" }, "dat_elem_asociado_t_b");
+    }
+
+    [Fact]
+    public void Perfil_se_crea_cambia_y_borra_desde_su_lista_sin_codigo_se_rechaza_y_con_usuarios_no_se_borra()
+    {
+        bd.Escalar("DELETE FROM sys_seg_perfil WHERE IdPerfilSeguridad = 'Caja'");
+        Ciclo<frmPerfil>("frmPerfil", "Select * from sys_seg_perfil WHERE IdEmpresa = 1", "sys_seg_perfil", true, "IdPerfilSeguridad = 'Caja'",
+            new[] { "IdPerfilSeguridad", "Caja", "DescripcionPerfil", "Cajeros" }, new[] { "DescripcionPerfil", "Cajeras" }, null,
+            c => c == "IdPerfilSeguridad" ? "Perfil" : "DescripPerfil");
+        using (Dialogos dialogos = new Dialogos())
+        using (frmDetalleManten lista = Lista("Select * from sys_seg_perfil WHERE IdEmpresa = 1", "sys_seg_perfil", "frmPerfil", true))
+        {
+            int perfiles = Filas("SELECT COUNT(*) FROM sys_seg_perfil");
+            dialogos.Responder(Rellenar<frmPerfil>("Perfil", "", "DescripPerfil", "Sin codigo"));
+            Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
+            Assert.Single(dialogos.Mensajes);
+            Assert.Equal(perfiles, Filas("SELECT COUNT(*) FROM sys_seg_perfil"));
+
+            // the profile of the user admindfs has users and menus: refused
+            dialogos.Vistos.Clear();
+            Enfocar(lista, "IdPerfilSeguridad = 'AdminDFS'");
+            dialogos.Responder(Rellenar<frmPerfil>());
+            Privado.Llamar(lista, "btnBorrar_Click", lista, EventArgs.Empty);
+            Assert.Equal(2, dialogos.Mensajes.Count);
+            Assert.Equal(1, Filas("SELECT COUNT(*) FROM sys_seg_perfil WHERE IdPerfilSeguridad = 'AdminDFS'"));
+        }
+    }
+}
