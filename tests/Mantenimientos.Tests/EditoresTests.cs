@@ -130,4 +130,40 @@ public partial class EditoresTests
             Assert.Equal(1, Filas("SELECT COUNT(*) FROM sys_seg_perfil WHERE IdPerfilSeguridad = 'AdminDFS'"));
         }
     }
+
+    [Fact]
+    public void Articulo_cambia_precio_codigo_y_dias_de_caducidad_y_se_borra_con_su_cola()
+    {
+        bd.Escalar("DELETE FROM dat_articulo WHERE IdArticulo = 78; DELETE FROM dat_articulo_t_b WHERE IdArticulo = 78; " +
+            "INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, PrecioConIVA, FechaCaducidadActivada, DiasCaducidad, Modificado, Operacion) VALUES (1, 78, 'Pera', 1.2, 1, 3, 0, 'A')");
+        string consulta = "SELECT dat_articulo.*, (SELECT CONCAT(CAST(dat_txtextendido.IdTextoExtendido AS CHAR CHARACTER SET utf8), '-', dat_txtextendido.NombreTexto) FROM dat_txtextendido WHERE dat_txtextendido.IdTextoExtendido=dat_articulo.IdTextoExtendido AND dat_txtextendido.IdEmpresa = 1) as NombreTexto, (SELECT dat_txtextendido.TextoExtendido FROM dat_txtextendido WHERE dat_txtextendido.IdTextoExtendido=dat_articulo.IdTextoExtendido AND dat_txtextendido.IdEmpresa = 1) as TextoExtendido FROM dat_articulo WHERE dat_articulo.IdEmpresa = 1 order by dat_articulo.IdArticulo";
+        using (Dialogos dialogos = new Dialogos())
+        using (frmDetalleManten lista = Lista(consulta, "dat_articulo", "frmArticulo", false))
+        {
+            string diasLeidos = null;
+            Enfocar(lista, "IdArticulo = 78");
+            dialogos.Responder<frmArticulo>(editor =>
+            {
+                // the expiry days read from the row through the article's FechaODia, changed to 5
+                FechaODia caducidad = (FechaODia)Buscar(editor, "fechaCaducidad");
+                diasLeidos = caducidad.Dias;
+                Control dias = Buscar(caducidad, "txtDias");
+                dias.Text = "5";
+                dias.DataBindings["Text"].WriteValue();
+                Rellenar<frmArticulo>("PrecioConIVA", "3.75", "EANScanner", "8410000000019")(editor);
+            });
+            Privado.Llamar(lista, "btnModificar_Click", lista, EventArgs.Empty);
+            Assert.Equal("3", diasLeidos);
+            Assert.True(1 == Filas("SELECT COUNT(*) FROM dat_articulo WHERE IdArticulo = 78 AND PrecioConIVA = 3.75 AND EANScanner = '8410000000019' AND FechaCaducidadActivada = 1 AND DiasCaducidad = 5"), string.Join(" | ", dialogos.Mensajes));
+            Assert.Equal(Balanzas, Filas("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdArticulo = 78 AND Operacion = 'A'"));
+
+            dialogos.Vistos.Clear();
+            Enfocar(lista, "IdArticulo = 78");
+            dialogos.Responder(Rellenar<frmArticulo>());
+            Privado.Llamar(lista, "btnBorrar_Click", lista, EventArgs.Empty);
+            Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_articulo WHERE IdArticulo = 78"));
+            Assert.Equal(Balanzas, Filas("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdArticulo = 78 AND Operacion = 'B'"));
+            Assert.Empty(dialogos.Mensajes);
+        }
+    }
 }
