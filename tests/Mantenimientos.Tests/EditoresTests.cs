@@ -166,4 +166,56 @@ public partial class EditoresTests
             Assert.Empty(dialogos.Mensajes);
         }
     }
+
+    [Fact]
+    public void Idioma_distinto_se_guarda_para_el_usuario_y_marca_IdiomaDFSCambiado_y_el_mismo_no()
+    {
+        CultureInfo cultura = Thread.CurrentThread.CurrentUICulture;
+        bd.Escalar("UPDATE sys_seg_usuario SET IdiomaVendedor = 'fr' WHERE NombreUsuario = 'admindfs'");
+        try
+        {
+            // no culture folder beside the program: English only, chosen instead of the user's French
+            using (FrmIdioma idioma = new FrmIdioma())
+            {
+                Assert.Equal(1, idioma.cboIdioma.Items.Count);
+                idioma.cboIdioma.SelectedIndex = 0;
+                Privado.Llamar(idioma, "btnAceptar_Click", idioma, EventArgs.Empty);
+                Assert.True(idioma.IdiomaDFSCambiado);
+            }
+            Assert.Equal("en", bd.Escalar("SELECT IdiomaVendedor FROM sys_seg_usuario WHERE NombreUsuario = 'admindfs'"));
+            using (FrmIdioma idioma = new FrmIdioma())
+            {
+                Privado.Llamar(idioma, "btnAceptar_Click", idioma, EventArgs.Empty);
+                Assert.False(idioma.IdiomaDFSCambiado);
+            }
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentUICulture = cultura;
+            bd.Escalar("UPDATE sys_seg_usuario SET IdiomaVendedor = NULL WHERE NombreUsuario = 'admindfs'");
+        }
+    }
+
+    [Fact]
+    public void Buscador_de_logos_lista_solo_los_del_tipo_pedido_y_devuelve_el_elegido_y_la_vista_del_teclado_muestra_sus_teclas()
+    {
+        bd.Escalar("DELETE FROM dat_logos_articulo; DELETE FROM dat_logos_impresion; " +
+            "INSERT INTO dat_logos_articulo (IdEmpresa, IdLogo, NombreLogo, Modificado, Operacion) VALUES (1, 4, 'Carne', 0, 'A'), (1, 6, 'Pescado', 0, 'A'), (1, 8, 'Borrado', 1, 'B'); " +
+            "INSERT INTO dat_logos_impresion (IdEmpresa, IdLogo, NombreLogo, Modificado, Operacion) VALUES (1, 5, 'Ticket', 0, 'A')");
+        using (Mantenimientos.Logos.FrmBuscarLogo buscar = new Mantenimientos.Logos.FrmBuscarLogo(true, false, false))
+        {
+            buscar.Show();
+            Assert.Equal(new[] { "Carne", "Pescado" }, ((DataTable)buscar.lstLogos.DataSource).Rows.Cast<DataRow>().Select(f => f["NombreLogo"]).ToArray());
+            buscar.lstLogos.SelectedIndex = 1;
+            buscar.btnAceptar.PerformClick();
+            Assert.Equal(DialogResult.OK, buscar.DialogResult);
+            Assert.Equal(6, Convert.ToInt32(buscar.IdLogo));
+        }
+
+        DataTable teclas = new DataTable();
+        teclas.Columns.Add("TeclaDirecta"); teclas.Columns.Add("IdArticulo"); teclas.Columns.Add("Descripcion");
+        teclas.Rows.Add("A1", "12", "Manzana");
+        using (Mantenimientos.TeclasDirectas.FrmPrevTeclado vista = new Mantenimientos.TeclasDirectas.FrmPrevTeclado(3, teclas))
+            Assert.Equal("A1 12 Manzana", string.Join(" ", vista.lvTeclas.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text)));
+    }
 }

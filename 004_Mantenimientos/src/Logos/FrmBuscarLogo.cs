@@ -1,6 +1,7 @@
 /*
- * Picker of a logo of dat_logos for the section, payment mode and recipe editors: it lists the
- * company's logos of the kinds asked for (section, start-up, print) with a preview, and closes with
+ * Picker of a logo for the section, payment mode and recipe editors: it lists the company's logos
+ * of the kinds asked for (section: dat_logos_articulo, start-up: dat_logos_inicio, print:
+ * dat_logos_impresion, the tables the upgrade splits dat_logos into) with a preview, and closes with
  * OK and IdLogo set to the chosen one. It does not add or delete logos, so CambiadoDataTable stays
  * false and the callers keep their lists.
  */
@@ -32,11 +33,11 @@ namespace Mantenimientos.Logos
         {
             InitializeComponent();
             Text = AccesoMensajes.ObtenerTraduccion("dat_logos_Titulo");
-            List<int> tipos = new List<int>();
-            if (seccion) tipos.Add((int)Saco.TipoLogo.Seccion);
-            if (inicio) tipos.Add((int)Saco.TipoLogo.Inicio);
-            if (impresion) tipos.Add((int)Saco.TipoLogo.Impresion);
-            CargarLogos(tipos);
+            List<string> tablas = new List<string>();
+            if (seccion) tablas.Add("dat_logos_articulo");
+            if (inicio) tablas.Add("dat_logos_inicio");
+            if (impresion) tablas.Add("dat_logos_impresion");
+            CargarLogos(tablas);
         }
 
         private void InitializeComponent()
@@ -57,17 +58,14 @@ namespace Mantenimientos.Logos
             Name = "FrmBuscarLogo";
         }
 
-        private void CargarLogos(List<int> tipos)
+        private void CargarLogos(List<string> tablas)
         {
-            IDbCommand cmd = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection,
-                "SELECT IdLogo, NombreLogo, TipoLogo, Bmp FROM dat_logos WHERE IdEmpresa = ?IdEmpresa AND (Operacion IS NULL OR Operacion <> 'B') ORDER BY IdLogo");
+            IDbCommand cmd = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, string.Join(" UNION ", tablas.ConvertAll(t =>
+                "SELECT IdLogo, NombreLogo, Bmp FROM " + t + " WHERE IdEmpresa = ?IdEmpresa AND (Operacion IS NULL OR Operacion <> 'B')")) + " ORDER BY IdLogo");
             AccesoDatosGenerico.AddParametro(cmd, "IdEmpresa", Globales.IdEmpresa);
             dtLogos = new DataTable("dat_logos");
             using (IDataReader lector = cmd.ExecuteReader())
                 dtLogos.Load(lector);
-            for (int i = dtLogos.Rows.Count - 1; i >= 0; i--)
-                if (tipos.Count > 0 && !tipos.Contains(Convert.ToInt32(dtLogos.Rows[i]["TipoLogo"] == DBNull.Value ? 0 : dtLogos.Rows[i]["TipoLogo"])))
-                    dtLogos.Rows.RemoveAt(i);
             lstLogos.DisplayMember = "NombreLogo";
             lstLogos.ValueMember = "IdLogo";
             lstLogos.DataSource = dtLogos;
