@@ -10,6 +10,11 @@ namespace Mantenimientos
             {
                 components.Dispose();
             }
+            // the communicator's events are static: a disposed screen must not receive the next job's records
+            ComunicacionesBalPC.Comunicador.RegistrosRecibidosChange -= Comunicador_RegistrosRecibidosChange;
+            ComunicacionesBalPC.Comunicador.RegistrosEnviadosChange -= Comunicador_RegistrosEnviadosChange;
+            ComunicacionesBalPC.Comunicador.RegistroChange -= Comunicador_RegistroChange;
+            ComunicacionesBalPC.Comunicador.EnvioMensaje -= Comunicador_EnvioMensajeEventHandler;
             base.Dispose(disposing);
         }
 

@@ -5,6 +5,7 @@
  */
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using GarbeLor;
 using UpgradeDB;
@@ -65,10 +66,23 @@ namespace Mantenimientos
         /// </summary>
         internal static frmPrincipalManten CrearVentanaPrincipal()
         {
+            // Este PC comunica con las balanzas cuando tiene la dirección del PC de la empresa, a la
+            // que responden; si no, las comunicaciones quedan como órdenes para RGI.
+            Globales.PCServidor = EsDireccionDeEstePC(Convert.ToString(AccesoDatosGenerico.EjecutaScalar(AccesoDatosGenerico.Connection,
+                "SELECT Dir_IP FROM dat_empresa WHERE IdEmpresa = " + Globales.IdEmpresa)));
             frmPrincipalManten frmPrincipal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, true);
             frmPrincipal.CargarFormulario();
             frmPrincipal.CargarMenuDesign();
             return frmPrincipal;
+        }
+
+        private static bool EsDireccionDeEstePC(string direccion)
+        {
+            System.Net.IPAddress ip;
+            if (!System.Net.IPAddress.TryParse(FuncionesGenerales.IPSinCeros(direccion), out ip))
+                return false;
+            return System.Net.IPAddress.IsLoopback(ip) || System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()
+                .SelectMany(n => n.GetIPProperties().UnicastAddresses).Any(u => u.Address.Equals(ip));
         }
     }
 }

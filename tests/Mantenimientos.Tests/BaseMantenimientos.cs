@@ -62,6 +62,8 @@ public sealed class Dialogos : IDisposable
     public readonly List<string> Mensajes = new List<string>();
     private readonly Dictionary<Type, Action<Form>> respuestas = new Dictionary<Type, Action<Form>>();
     public readonly List<Form> Vistos = new List<Form>();
+    /// <summary>The answer given to message boxes (Yes for the questions of the scale jobs).</summary>
+    public DialogResult Respuesta = DialogResult.OK;
 
     public Dialogos()
     {
@@ -75,7 +77,7 @@ public sealed class Dialogos : IDisposable
                 {
                     Vistos.Add(f);
                     Mensajes.Add(string.Join("\n", Controles(f).OfType<Label>().Select(l => l.Text)));
-                    f.DialogResult = DialogResult.OK;
+                    f.DialogResult = Respuesta;
                 }
                 else if (respuestas.ContainsKey(f.GetType()))
                 {

@@ -38,20 +38,26 @@ public class EstructuraTests
         Privado.Llamar(menu, "grdDatos_PropertyValueChanged", grid, new PropertyValueChangedEventArgs(fila, anterior));
     }
 
+    /// <summary>The main window as the program's start builds it, shown, with its start panel.</summary>
+    public static frmPrincipalManten AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi)
+    {
+        frmPrincipalManten principal = Program.CrearVentanaPrincipal();
+        Privado.Poner(principal, "cerrarAlSalir", false);
+        principal.Show();
+        Application.DoEvents();
+        menu = (frmMenuDesign)Privado.Campo(principal, "formMenuControles");
+        multi = (FrmMultitienda)Privado.Campo(menu, "frmMultitienda");
+        return principal;
+    }
+
     [Fact]
     public void Panel_muestra_tiendas_y_balanzas_con_sus_propiedades_y_ping_y_da_de_alta_tienda_y_balanza()
     {
-        // the fixture's scale as the panel stores one (position, size, model, address)
-        bd.Escalar("UPDATE dat_balanza SET DireccionLogica = 1, BalanzaTradicional = 1, XPosition = 10, YPosition = 10, Ancho = 90, Alto = 90, TipoDisplay = 0, ColorFondo = '', Dir_IP = '127.0.121.9', Dir_IP_Publica = '127.0.121.9' WHERE IdEmpresa = 1 AND XPosition IS NULL");
+        bd.Escalar("UPDATE dat_balanza SET Dir_IP = '127.0.121.9', Dir_IP_Publica = '127.0.121.9' WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
         int tiendas = Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_tienda WHERE IdEmpresa = 1 AND Operacion <> 'B'"));
         using (Dialogos dialogos = new Dialogos())
-        using (frmPrincipalManten principal = Program.CrearVentanaPrincipal())
+        using (frmPrincipalManten principal = AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
         {
-            Privado.Poner(principal, "cerrarAlSalir", false);
-            principal.Show();
-            Application.DoEvents();
-            frmMenuDesign menu = (frmMenuDesign)Privado.Campo(principal, "formMenuControles");
-            FrmMultitienda multi = (FrmMultitienda)Privado.Campo(menu, "frmMultitienda");
             Assert.Equal(tiendas, multi.Tiendas.Count);
             Assert.Empty(dialogos.Mensajes);
 

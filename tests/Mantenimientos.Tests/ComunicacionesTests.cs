@@ -1,0 +1,154 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using FuncionesCom;
+using Mantenimientos;
+using Mantenimientos.Controls;
+using Xunit;
+
+/// <summary>
+/// The stand-in scale (stubs/scale) at ip:3000, answering this PC at 127.0.121.1:3001, in a
+/// folder of its own, with the sales it holds.
+/// </summary>
+public sealed class BalanzaSimulada : IDisposable
+{
+    public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "mant_balanza_" + Guid.NewGuid().ToString("N"));
+    private readonly Process proceso;
+
+    public BalanzaSimulada(string ip, string ventas = "")
+    {
+        Directory.CreateDirectory(Carpeta);
+        string fichero = Path.Combine(Carpeta, "ventas.txt");
+        File.WriteAllText(fichero, ventas);
+        proceso = Process.Start(new ProcessStartInfo("mono", "EscalaSimulada.exe --ip " + ip + " --rx 3000 --pc 127.0.121.1 --tx 3001 --ventas \"" + fichero + "\" --carpeta \"" + Carpeta + "\"")
+        { WorkingDirectory = Application.StartupPath, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
+        string linea;
+        while ((linea = proceso.StandardOutput.ReadLine()) != null && !linea.StartsWith("Escuchando")) { }
+        new Thread(() => { while (proceso.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
+    }
+
+    /// <summary>Records the scale has received.</summary>
+    public string[] Recibidos()
+    {
+        string f = Directory.GetFiles(Carpeta, "recibidos.txt", SearchOption.AllDirectories).FirstOrDefault();
+        return f == null ? new string[0] : File.ReadAllLines(f);
+    }
+
+    public void Dispose()
+    {
+        try { proceso.StandardInput.WriteLine("salir"); if (!proceso.WaitForExit(3000)) proceso.Kill(); } catch { }
+        try { Directory.Delete(Carpeta, true); } catch { }
+    }
+}
+
+/// <summary>
+/// The scale jobs of the start panel's buttons (FrmComunicaciones) against a stand-in scale: the
+/// fixture's scale at 127.0.121.2, this PC at 127.0.121.1, and the communications' own settings
+/// file pointed at the test schema.
+/// </summary>
+[Collection("BD")]
+public class ComunicacionesTests : IDisposable
+{
+    private readonly BaseMantenimientos bd;
+    private readonly string rutaConfig = Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config");
+    private readonly string configOriginal;
+
+    public ComunicacionesTests(BaseMantenimientos bd_)
+    {
+        bd = bd_;
+        bd.Entrar();
+        configOriginal = File.ReadAllText(rutaConfig);
+        File.WriteAllText(rutaConfig, System.Text.RegularExpressions.Regex.Replace(configOriginal, "(key=\"[TU](Picker|Sender)DB\" value=\")[^\"]*", "${1}" + bd.Bd));
+        ConfiguracionApp.UPDATES_PICKER_DB = new Picker(ConfiguracionApp.TIPO_TRAN.Datos);
+        ConfiguracionApp.UPDATES_SENDER_DB = new Sender(ConfiguracionApp.TIPO_TRAN.Datos);
+        ConfiguracionApp.TICKETS_PICKER_DB = new Picker(ConfiguracionApp.TIPO_TRAN.Tickets);
+        ConfiguracionApp.TICKETS_SENDER_DB = new Sender(ConfiguracionApp.TIPO_TRAN.Tickets);
+        // the database lock of the communications is server-wide: one of this test's own
+        SchedulerComs.ServicioProgramaciones.NOMBRE_SEMAFORO = "semaforo_" + bd.Bd;
+        // this PC, the scale as the panel stores it, and its configuration profile
+        bd.Escalar("UPDATE dat_empresa SET Dir_IP = '127.0.121.1' WHERE IdEmpresa = 1");
+        bd.Escalar("UPDATE dat_balanza SET BalanzaTradicional = 20, "
+            + "Dir_IP = '127.0.121.2', Dir_IP_Publica = '127.0.121.2', PuertoRecepcion_Rx = 3000, PuertoEnvio_Tx = 3001, IdConfiguracion = 1 WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
+        bd.Escalar("INSERT IGNORE INTO dat_configuracion (IdEmpresa, IdConfiguracion) VALUES (1, 1)");
+        bd.Escalar("INSERT IGNORE INTO dat_tipo (IdEmpresa, IdTipo, Comportamiento, Devolucion, PesoFijo, Operacion) VALUES (1, 1, '0', 0, 0, 'A')");
+        bd.Escalar("UPDATE dat_configuracion SET Grupo = '00', " + bd.Escalar("SET SESSION group_concat_max_len = 65536; SELECT GROUP_CONCAT(CONCAT('`', column_name, '` = COALESCE(`', column_name, '`, ''0'')')) " +
+            "FROM information_schema.columns WHERE table_schema = DATABASE() AND table_name = 'dat_configuracion' AND column_name <> 'Grupo' " +
+            "AND data_type IN ('int', 'tinyint', 'smallint', 'bigint', 'decimal', 'double', 'float', 'varchar', 'char', 'text')"));
+    }
+
+    public void Dispose() => File.WriteAllText(rutaConfig, configOriginal);
+
+    /// <summary>The value of the query once it has one (the scale's records are stored by the communicator's own threads).</summary>
+    private object Esperar(string sql)
+    {
+        object v = null;
+        for (DateTime fin = DateTime.Now.AddSeconds(15); (v = bd.Escalar(sql)) == null && DateTime.Now < fin; Thread.Sleep(200))
+            Application.DoEvents();
+        return v;
+    }
+
+    /// <summary>Answers the next file dialog with this file, as a user picks it.</summary>
+    private static void ElegirFichero(string ruta)
+    {
+        Type tipo = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+        System.Windows.Forms.Timer reloj = new System.Windows.Forms.Timer { Interval = 150 };
+        reloj.Tick += delegate
+        {
+            Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType() == tipo && x.Visible);
+            if (f == null) return;
+            reloj.Stop();
+            FileDialog dialogo = (FileDialog)Privado.Campo(f, "owner");
+            ((ComboBox)Privado.Campo(dialogo, "fileNameComboBox")).Text = ruta;
+            Privado.Llamar(dialogo, "OnClickOpenSaveButton", dialogo, EventArgs.Empty);
+        };
+        reloj.Start();
+    }
+
+    // one HV ticket of the scale: ticket 101, article 4711 weighed, 2.000 kg at 2.35, total 4.70
+    private static readonly string Ticket = "HV" + "000101" + "T" + "00" + "F" + "0" + "0" + "000000470" + "0" + "00" + "00" + "000001" + "00000"
+        + "004711" + "0" + "0" + "000000470" + "00" + "1000" + "002000" + "0000235" + "000" + new string('0', 39) + "0" + DateTime.Now.ToString("yyMMddHHmm");
+
+    [Fact]
+    public void Botones_del_panel_inicializan_envian_cierran_el_dia_y_mandan_un_fichero_tx_a_la_balanza()
+    {
+        bd.Escalar("DELETE FROM dat_ticket_cabecera; DELETE FROM dat_fin_de_dia");
+        using (BalanzaSimulada balanza = new BalanzaSimulada("127.0.121.2", Ticket + "\r\n"))
+        using (Dialogos dialogos = new Dialogos { Respuesta = DialogResult.Yes })
+        using (frmPrincipalManten principal = EstructuraTests.AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
+        {
+            // the scale is ticked in the panel's tree
+            TreeView arbol = (TreeView)Privado.Campo(multi, "treeTiendasBalanzas");
+            arbol.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text.EndsWith("Balanza 1")).Checked = true;
+
+            // initialisation (asked first): the scale gets the initialisation order
+            Privado.Llamar(menu, "btnInicializacion_Click", menu, EventArgs.Empty);
+            Assert.Single(dialogos.Mensajes);
+            Assert.Contains(balanza.Recibidos(), r => r.StartsWith("01KH000800E5"));
+
+            // send changes: a start of day closed by its P0 FIN
+            int antes = balanza.Recibidos().Length;
+            Privado.Llamar(menu, "btnEnvioModificaciones_Click", menu, EventArgs.Empty);
+            Assert.Single(dialogos.Mensajes);
+            Assert.Contains(balanza.Recibidos().Skip(antes), r => r.StartsWith("01P000FIN"));
+
+            // end of day: the scale's ticket and its close are stored
+            Privado.Llamar(menu, "btnCierreTienda_Click", menu, EventArgs.Empty);
+            Assert.Single(dialogos.Mensajes);
+            Assert.Equal(4.70m, Convert.ToDecimal(Esperar("SELECT ImporteTotal FROM dat_fin_de_dia WHERE IdBalanzaMaestra = 1")));
+            Assert.Equal(4.70m, Convert.ToDecimal(Esperar("SELECT ImporteTotal FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 1")));
+
+            // a .tx file picked in the file dialog reaches the scale as it is
+            string registro = "00NP00001023Texto de prueba".PadRight(130);
+            string tx = Path.Combine(balanza.Carpeta, "envio.txt");
+            File.WriteAllText(tx, registro + "\r\n");
+            ElegirFichero(tx);
+            Privado.Llamar(menu, "btnEnvioFicheroTx_Click", menu, EventArgs.Empty);
+            Assert.Single(dialogos.Mensajes);
+            Assert.Contains(balanza.Recibidos(), r => r.Contains("NP00001023Texto de prueba"));
+        }
+    }
+}
