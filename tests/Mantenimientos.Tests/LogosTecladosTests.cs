@@ -1,0 +1,83 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GarbeLor;
+using Mantenimientos.TeclasDirectas;
+using Xunit;
+
+/// <summary>
+/// Keyboards: the key editor (FrmEditorTeclado) as the traditional keyboards screen opens it on a
+/// keyboard picture: flood fill, a text label placed, caught by its frame, dragged and released
+/// with the mouse (005's Mover), and the picture it gives back on accept.
+/// </summary>
+[Collection("BD")]
+public class LogosTecladosTests
+{
+    private readonly BaseMantenimientos bd;
+    public LogosTecladosTests(BaseMantenimientos bd_) { bd = bd_; bd.Entrar(); }
+
+    private static T Metodo<T>(object o, string nombre) =>
+        (T)o.GetType().GetMethod(nombre, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, null);
+
+    private static void Marcar(object editor, string nombre) =>
+        Privado.Campo(editor, nombre).GetType().GetProperty("Checked").SetValue(Privado.Campo(editor, nombre), true);
+
+    private static MouseEventArgs Raton(Point p) => new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
+
+    [Fact]
+    public void Editor_de_teclado_rellena_y_el_texto_arrastrado_por_su_marco_se_guarda_donde_se_suelta()
+    {
+        // a keyboard picture: white, with a black line that closes its left half
+        Bitmap teclado = new Bitmap(400, 200);
+        using (Graphics g = Graphics.FromImage(teclado))
+        {
+            g.Clear(Color.White);
+            g.DrawLine(Pens.Black, 200, 0, 200, 199);
+        }
+        using (FrmEditorTeclado editor = new FrmEditorTeclado(teclado, new Font("Tahoma", 10f)))
+        {
+            editor.Show();
+            Application.DoEvents();
+            float proporcion = Metodo<float>(editor, "ObtenerProporcion");
+            int x0 = Metodo<int>(editor, "ObtenerOffsetX"), y0 = Metodo<int>(editor, "ObtenerOffsetY");
+            Func<int, int, Point> enPantalla = (x, y) => new Point(x0 + (int)(x * proporcion / 100), y0 + (int)(y * proporcion / 100));
+            PictureBox pic = (PictureBox)Privado.Campo(editor, "picTeclado");
+
+            // flood fill of the left half with the bucket's colour
+            Marcar(editor, "rbtCubo");
+            ((DevExpress.XtraEditors.ColorEdit)Privado.Campo(editor, "colorEditCubo")).Color = Color.Red;
+            Privado.Llamar(editor, "picTeclado_MouseDown", pic, Raton(enPantalla(50, 100)));
+            Bitmap pintado = (Bitmap)pic.Image;
+            Assert.Equal(Color.Red.ToArgb(), pintado.GetPixel(10, 10).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), pintado.GetPixel(300, 100).ToArgb());
+
+            // a text label placed on the right half, selected, caught by its frame and dragged 60 px right and 40 px down
+            Marcar(editor, "rbtTexto");
+            Point sitio = enPantalla(220, 20);
+            Privado.Llamar(editor, "picTeclado_MouseDown", pic, Raton(sitio));
+            CustomLabel etiqueta = pic.Controls.OfType<CustomLabel>().Single();
+            Assert.Equal(sitio, etiqueta.Location);
+            Privado.Llamar(editor, "lbl_MouseDown", etiqueta, Raton(new Point(5, 5)));
+            Point marco = new Point(sitio.X - 4, sitio.Y - 4);
+            Privado.Llamar(editor, "picTeclado_MouseDown", pic, Raton(marco));
+            Privado.Llamar(editor, "picTeclado_OnMouseMove", pic, Raton(new Point(marco.X + 30, marco.Y + 20)));
+            Privado.Llamar(editor, "picTeclado_OnMouseMove", pic, Raton(new Point(marco.X + 60, marco.Y + 40)));
+            Privado.Llamar(editor, "picTeclado_OnMouseUp", pic, Raton(new Point(marco.X + 60, marco.Y + 40)));
+            Assert.Equal(new Point(sitio.X + 60, sitio.Y + 40), etiqueta.Location);
+            // released: a further move of the mouse no longer drags it
+            Privado.Llamar(editor, "picTeclado_OnMouseMove", pic, Raton(new Point(marco.X + 90, marco.Y + 90)));
+            Assert.Equal(new Point(sitio.X + 60, sitio.Y + 40), etiqueta.Location);
+
+            // accepted: the text is drawn where the label was left, not where it was put first
+            Privado.Llamar(editor, "btnAceptar_Click", editor, EventArgs.Empty);
+            Bitmap resultado = editor.BmpResul;
+            Func<Rectangle, bool> escrito = r => Enumerable.Range(r.Left, r.Width).Any(x => Enumerable.Range(r.Top, r.Height).Any(y => resultado.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
+            Rectangle nuevo = new Rectangle(220 + (int)(6000 / proporcion), 20 + (int)(4000 / proporcion), (int)(5400 / proporcion), (int)(5400 / proporcion));
+            Assert.True(escrito(Rectangle.Intersect(nuevo, new Rectangle(201, 0, 199, 200))));
+            Assert.False(escrito(new Rectangle(205, 0, (int)(6000 / proporcion) + 10, 20 + (int)(4000 / proporcion) - 2)));
+            Assert.Equal(DialogResult.OK, editor.DialogResult);
+        }
+    }
+}
