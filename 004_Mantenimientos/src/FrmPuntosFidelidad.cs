@@ -83,6 +83,7 @@ namespace Mantenimientos
 		/// </summary>
 		public override void VincularDatos()
 		{
+			bmb=new BindingSource();
 			bmb.DataSource=dsPantalla;
 			bmb.DataMember=tablaPantalla;
 			txtIdPuntosFidelidad.DataBindings.Add("Text",bmb,"IdPuntosFidelidad");

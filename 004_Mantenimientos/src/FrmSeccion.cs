@@ -358,7 +358,7 @@ namespace Mantenimientos
                     break;
             }
             miId = 0;
-            if (Int32.TryParse(Convert.ToString(dsPantalla.Tables[tablaPantalla].Rows[filaActualPantalla]["IdSeccion"]), out miId))
+            if (filaActualPantalla < dsPantalla.Tables[tablaPantalla].Rows.Count && Int32.TryParse(Convert.ToString(dsPantalla.Tables[tablaPantalla].Rows[filaActualPantalla]["IdSeccion"]), out miId))
             {
             }
         }

@@ -71,11 +71,11 @@ namespace Mantenimientos
         }
 
         /// <summary>
-        /// Rechaza el nuevo valor de un editor numérico cuando no es un número entero.
+        /// Rechaza el nuevo valor de un editor numérico cuando no es un número (sus llamadores son taras, cambios y precios, con decimales).
         /// </summary>
         public static void ctrlNumerico_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
-            ctrlNumerico_EditValueChanging(sender, e, false);
+            ctrlNumerico_EditValueChanging(sender, e, true);
         }
 
         /// <summary>

@@ -157,6 +157,7 @@ namespace Mantenimientos
                 case "FrmTecladosTradicionales":
                     frmHijo = new Mantenimientos.TeclasDirectas.FrmTecladosTradicionales(operacion, dsDatos, this.da, tabla, grvDatos);
                     break;
+                case "frmFormaPago":
                 case "FrmModosPago":
                     frmHijo = new Mantenimientos.frmFormaPago(operacion, dsDatos, this.da, tabla, grvDatos);
                     break;

@@ -565,6 +565,8 @@ CREATE TABLE `dat_datadicional` (
   `ValorDatAdicional` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdDatAdicional`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -611,6 +613,10 @@ CREATE TABLE `dat_divisas` (
   `Simbolo` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `Nombre` varchar(255) default NULL,
+  `Cambio` decimal(15,4) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdDivisa`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -744,6 +750,11 @@ DROP TABLE IF EXISTS `dat_estado`;
 CREATE TABLE `dat_estado` (
   `IdEmpresa` int(11) NOT NULL,
   `IdEstado` int(11) NOT NULL,
+  `NombreEstado` varchar(255) default NULL,
+  `Modificado` tinyint(1) default '0',
+  `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdEstado`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -882,6 +893,7 @@ CREATE TABLE `dat_forma_pago` (
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdFormaPago`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -930,6 +942,9 @@ CREATE TABLE `dat_grupo_macros` (
   `IdGrupo` int(11) NOT NULL,
   `NombreGrupo` varchar(255) default NULL,
   `Operacion` char(1) default NULL,
+  `Modificado` tinyint(1) default '0',
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdGrupo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -948,6 +963,9 @@ CREATE TABLE `dat_grupo_publicidad_grafica` (
   `IdGrupo` int(11) NOT NULL,
   `NombreGrupo` varchar(255) default NULL,
   `Operacion` char(1) default NULL,
+  `Modificado` tinyint(1) default '0',
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdGrupo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1051,6 +1069,8 @@ CREATE TABLE `dat_iva` (
   `PorcentajeIVA` decimal(15,4) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdIVA`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1355,6 +1375,8 @@ CREATE TABLE `dat_publicidad_alfanumerica` (
   `NombrePublicidad` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdPublicidad`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1400,6 +1422,10 @@ CREATE TABLE `dat_puntos_fidelidad` (
   `IdPuntosFidelidad` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `PuntosFidelidad` int(11) default NULL,
+  `TextoPuntosFidelidad` varchar(255) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdPuntosFidelidad`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1424,6 +1450,16 @@ CREATE TABLE `dat_receta` (
   `TextoTitulo` text,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `ModoTitulo` int(11) default NULL,
+  `FuenteTitulo` int(11) default NULL,
+  `MagnificacionTitulo` int(11) default NULL,
+  `ModoLineas` int(11) default NULL,
+  `FuenteLineas` int(11) default NULL,
+  `MagnificacionLineas` int(11) default NULL,
+  `ModoLogo` int(11) default NULL,
+  `RotacionLogo` int(11) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdReceta`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1511,6 +1547,8 @@ CREATE TABLE `dat_tabla_teclas_vendedor` (
   `TeclaVendedor` varchar(255) default NULL,
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
+  `Modificado` tinyint(1) default '0',
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdTabla`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1522,6 +1560,7 @@ CREATE TABLE `dat_taras` (
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdTara`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 

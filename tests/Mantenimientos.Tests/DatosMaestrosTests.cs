@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using GarbeLor;
+using Mantenimientos;
+using Xunit;
+
+/// <summary>
+/// The master-data editors, each reached from its menu entry: the list that the entry opens
+/// (frmPrincipalManten.CargarFormulario), its New button, the editor filled in and accepted.
+/// </summary>
+[Collection("BD")]
+public class DatosMaestrosTests
+{
+    private readonly BaseMantenimientos bd;
+    public DatosMaestrosTests(BaseMantenimientos bd_)
+    {
+        bd = bd_;
+        using (FrmAcceso acceso = new FrmAcceso())
+        {
+            acceso.txtUsuario.Text = "admindfs";
+            acceso.txtClave.Text = "admin";
+            Assert.True(acceso.ValidarUsuario());
+        }
+    }
+
+    private static IEnumerable<ToolStripItem> Entradas(ToolStripItemCollection items) =>
+        items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? Entradas(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+
+    /// <summary>
+    /// Opens the list of the menu entry with that action and presses its New button; the editor
+    /// that opens gets the values (box or combo name = text or list index) and is accepted, and
+    /// is cancelled if it stays open. Returns the messages shown.
+    /// </summary>
+    internal static List<string> Alta<T>(string accion, params string[] controlValor) where T : SolmeZo.frmHijoDetalle
+    {
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
+        {
+            principal.CargarFormulario();
+            SolmeZo.ToolStripMenuItemCustom entrada = Entradas(principal.MainMenuStrip.Items).OfType<SolmeZo.ToolStripMenuItemCustom>().First(i => i.Action == accion);
+            principal.CargarFormulario(entrada.Action, entrada.Text);
+            using (SolmeZo.frmDetalle lista = (SolmeZo.frmDetalle)Privado.Campo(principal, "formulario"))
+            {
+                lista.Show();
+                Application.DoEvents();
+                dialogos.Responder<T>(editor =>
+                {
+                    for (int i = 0; i < controlValor.Length; i += 2)
+                    {
+                        Control control = editor.Controls.Find(controlValor[i], true).First();
+                        if (control is ComboBox combo)
+                            combo.SelectedIndex = int.Parse(controlValor[i + 1]);
+                        else if (control is DevExpress.XtraEditors.BaseEdit editorNumero && decimal.TryParse(controlValor[i + 1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decimal numero))
+                            editorNumero.EditValue = numero;
+                        else
+                            control.Text = controlValor[i + 1];
+                        foreach (Binding vinculo in control.DataBindings)
+                            vinculo.WriteValue();
+                    }
+                    Privado.Llamar(editor, "btnAceptar_Click", editor, EventArgs.Empty);
+                    if (editor.Visible)
+                        editor.DialogResult = DialogResult.Cancel;
+                });
+                Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
+            }
+            return dialogos.Mensajes;
+        }
+    }
+
+    private string Volcar(string t) { var d = GarbeLor.AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, "SELECT * FROM " + t).Tables[0]; return string.Join(";", d.Rows.Cast<System.Data.DataRow>().Select(r => string.Join(",", r.ItemArray))); }
+    private int Filas(string sql) => Convert.ToInt32(bd.Escalar(sql));
+
+    [Fact]
+    public void Cada_editor_de_datos_maestros_da_de_alta_desde_su_menu_y_los_que_van_a_todas_las_balanzas_quedan_en_su_cola()
+    {
+        int balanzas = Filas("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1");
+        var fallos = new List<string>();
+        void Caso(string tabla, List<string> mensajes, string condicion, bool cola = true)
+        {
+            if (Filas("SELECT COUNT(*) FROM " + tabla + " WHERE IdEmpresa = 1 AND Usuario = 'admindfs' AND " + condicion) != 1)
+                fallos.Add(tabla + ": " + string.Join(" / ", mensajes) + " DUMP " + Volcar(tabla));
+            else if (cola && Filas("SELECT COUNT(*) FROM " + tabla + "_t_b WHERE Operacion = 'A'") != balanzas)
+                fallos.Add(tabla + "_t_b");
+        }
+        Caso("dat_iva", Alta<frmIVA>("frmIVA", "txtPorcentajeIVA", "21"), "PorcentajeIVA = 21");
+        Caso("dat_divisas", Alta<frmDivisas>("frmDivisas", "txtNombre", "Dolar", "txtSimbolo", "$", "txeCambio", "1.5", "cboDivisaActiva", "0"), "Nombre = 'Dolar' AND Cambio = 1.5");
+        Caso("dat_taras", Alta<FrmTaras>("FrmTaras", "txeTara", "0.25"), "Tara = 0.25");
+        Caso("dat_puntos_fidelidad", Alta<FrmPuntosFidelidad>("FrmPuntosFidelidad", "txtPuntosFidelidad", "50", "txtTextoPuntosFidelidad", "Puntos"), "PuntosFidelidad = 50 AND TextoPuntosFidelidad = 'Puntos'", false);
+        Caso("dat_numero_ticket", Alta<FrmNumTicket>("FrmNumTicket", "txtDescipcion", "Caja", "txtNumTicket", "100", "txtNumFinDia", "5"), "NombreNumTicket = 'Caja' AND NumeroTicket = 100", false);
+        Caso("dat_clase", Alta<frmClase>("frmClase", "txtNombreClase", "Carne"), "NombreClase = 'Carne'", false);
+        Caso("dat_txtextendido", Alta<FrmtxtExtendido>("FrmtxtExtendido", "txtNombre", "Receta", "txtTextoExtendido", "Texto largo"), "NombreTexto = 'Receta' AND TextoExtendido = 'Texto largo'", false);
+        Caso("dat_receta", Alta<FrmRecetas>("FrmRecetas", "txtTextoTitulo", "Tarta"), "TextoTitulo = 'Tarta'");
+        Caso("dat_estado", Alta<frmEstado>("frmEstado", "txtNombreEstado", "Fresco"), "NombreEstado = 'Fresco'", false);
+        Caso("dat_grupo_cabeceras", Alta<FrmGrupoCabeceras>("FrmGrupoCabeceras", "txtDescripcion", "Cabecera"), "Descripcion = 'Cabecera'", false);
+        Caso("dat_forma_pago", Alta<frmFormaPago>("frmFormaPago", "txtDescripcion", "Tarjeta", "cboModoPago", "0"), "Descripcion = 'Tarjeta'");
+        Assert.Empty(fallos);
+    }
+}
