@@ -570,6 +570,8 @@ CREATE TABLE `dat_datadicional` (
   `ValorDatAdicional` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdDatAdicional`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -616,6 +618,10 @@ CREATE TABLE `dat_divisas` (
   `Simbolo` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `Nombre` varchar(255) default NULL,
+  `Cambio` decimal(15,4) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdDivisa`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -749,6 +755,11 @@ DROP TABLE IF EXISTS `dat_estado`;
 CREATE TABLE `dat_estado` (
   `IdEmpresa` int(11) NOT NULL,
   `IdEstado` int(11) NOT NULL,
+  `NombreEstado` varchar(255) default NULL,
+  `Modificado` tinyint(1) default '0',
+  `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdEstado`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -887,6 +898,7 @@ CREATE TABLE `dat_forma_pago` (
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdFormaPago`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -935,6 +947,9 @@ CREATE TABLE `dat_grupo_macros` (
   `IdGrupo` int(11) NOT NULL,
   `NombreGrupo` varchar(255) default NULL,
   `Operacion` char(1) default NULL,
+  `Modificado` tinyint(1) default '0',
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdGrupo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -953,6 +968,9 @@ CREATE TABLE `dat_grupo_publicidad_grafica` (
   `IdGrupo` int(11) NOT NULL,
   `NombreGrupo` varchar(255) default NULL,
   `Operacion` char(1) default NULL,
+  `Modificado` tinyint(1) default '0',
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdGrupo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1056,6 +1074,8 @@ CREATE TABLE `dat_iva` (
   `PorcentajeIVA` decimal(15,4) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdIVA`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1360,6 +1380,8 @@ CREATE TABLE `dat_publicidad_alfanumerica` (
   `NombrePublicidad` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdPublicidad`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1405,6 +1427,10 @@ CREATE TABLE `dat_puntos_fidelidad` (
   `IdPuntosFidelidad` int(11) NOT NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `PuntosFidelidad` int(11) default NULL,
+  `TextoPuntosFidelidad` varchar(255) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdPuntosFidelidad`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1429,6 +1455,16 @@ CREATE TABLE `dat_receta` (
   `TextoTitulo` text,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `ModoTitulo` int(11) default NULL,
+  `FuenteTitulo` int(11) default NULL,
+  `MagnificacionTitulo` int(11) default NULL,
+  `ModoLineas` int(11) default NULL,
+  `FuenteLineas` int(11) default NULL,
+  `MagnificacionLineas` int(11) default NULL,
+  `ModoLogo` int(11) default NULL,
+  `RotacionLogo` int(11) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdReceta`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1516,6 +1552,8 @@ CREATE TABLE `dat_tabla_teclas_vendedor` (
   `TeclaVendedor` varchar(255) default NULL,
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
+  `Modificado` tinyint(1) default '0',
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdTabla`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1527,6 +1565,7 @@ CREATE TABLE `dat_taras` (
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdTara`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
