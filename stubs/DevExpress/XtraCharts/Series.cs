@@ -10,8 +10,10 @@ using System.Text.RegularExpressions;
 
 namespace DevExpress.XtraCharts
 {
-    public class SeriesBase
+    public class SeriesBase : ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private SeriesViewBase view = new SideBySideBarSeriesView();
 
         public string ArgumentDataMember { get; set; } = "";

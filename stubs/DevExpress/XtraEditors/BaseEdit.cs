@@ -37,6 +37,10 @@ namespace DevExpress.XtraEditors
         public bool ReadOnly { get => Properties.ReadOnly; set => Properties.ReadOnly = value; }
         public object MenuManager { get; set; }
 
+        private System.Drawing.Font fuente;
+        /// <summary>The editor's own font (the library's editors take theirs from their appearance, not from the parent).</summary>
+        public override System.Drawing.Font Font { get => fuente ?? DefaultFont; set { fuente = value; base.Font = value; } }
+
         /// <summary>The value; setting it asks EditValueChanging (which may cancel), shows the text and raises EditValueChanged.</summary>
         [Bindable(true)]
         public virtual object EditValue

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraScheduler.DateNavigator (DevExpress is not served): a month calendar over the WinForms MonthCalendar; picking a
 // day sets DateTime and raises EditDateModified.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
@@ -8,7 +9,7 @@ using DevExpress.XtraEditors.Calendar;
 
 namespace DevExpress.XtraScheduler
 {
-    public class DateNavigator : MonthCalendar
+    public class DateNavigator : MonthCalendar, ISupportInitialize
     {
         public DateNavigator()
         {
@@ -26,8 +27,11 @@ namespace DevExpress.XtraScheduler
         public DateTime DateTime
         {
             get => SelectionStart;
-            set => SetDate(value);
+            set => SetDate(value < MinDate ? MinDate : value > MaxDate ? MaxDate : value);
         }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public Size CalcBestSize() => SingleMonthSize;
 

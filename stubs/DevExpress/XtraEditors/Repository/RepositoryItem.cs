@@ -43,7 +43,7 @@ namespace DevExpress.XtraEditors.Repository
             if (CustomDisplayText != null)
             {
                 var e = new CustomDisplayTextEventArgs(valor, texto);
-                CustomDisplayText(this, e);
+                CustomDisplayText((object)OwnerEdit ?? this, e);
                 texto = e.DisplayText;
             }
             return texto;
