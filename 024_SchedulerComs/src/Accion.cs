@@ -30,7 +30,7 @@ namespace SchedulerComs
         /// <summary>
         /// Clase enumeradora. Identifica las acciones de Backup.
         /// </summary>
-        public enum ACCIONESBACKUP { BACKUP = 20 + 1};
+        public enum ACCIONESBACKUP { Manual = 0, BACKUP = 20 + 1};
 
      
         /// <summary>

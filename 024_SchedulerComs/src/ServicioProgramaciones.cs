@@ -49,10 +49,21 @@ namespace SchedulerComs
         /// find update and delete marker files; any MySQL session asking for NOMBRE_SEMAFORO
         /// competes for the same lock.
         /// </summary>
-        public static string RUTA_PROGS = @"c:\schedule.xml";
-        public static string RUTA_UPDATES = @"c:\update_.txt";
-        public static string RUTA_DELETES = @"c:\delete_.txt";
+        public static string RUTA_PROGS = RutaEnEsteEquipo(@"c:\schedule.xml");
+        public static string RUTA_UPDATES = RutaEnEsteEquipo(@"c:\update_.txt");
+        public static string RUTA_DELETES = RutaEnEsteEquipo(@"c:\delete_.txt");
         public static string NOMBRE_SEMAFORO = @"semaforo_scheduler";
+
+        /// <summary>
+        /// On Windows the path stays as written. Elsewhere Mono (MONO_IOMAP=all) maps the
+        /// backslashes but not the drive, so "c:\x" would name a folder "c:" under each process's
+        /// working folder; the root of the drive becomes the root of the file system instead
+        /// (/schedule.xml), the same file for 004, which writes it, and for this program.
+        /// </summary>
+        private static string RutaEnEsteEquipo(string ruta)
+        {
+            return Path.DirectorySeparatorChar == '\\' ? ruta : Path.DirectorySeparatorChar + ruta.Substring(3);
+        }
 
         /// <summary>
         /// FIFO queue of jobs waiting to start; index 0 runs next, and a manual job is inserted

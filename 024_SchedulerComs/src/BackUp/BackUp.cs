@@ -32,7 +32,7 @@ namespace SchedulerComs.BackUp
 
                 ObtenerSQL();
 
-                string Argumentos = "-c -h " + Entrecomillar(Servidor) + " --port=" + System.Convert.ToString(Puerto) + " -pPASSWORD -u root " + Entrecomillar(NombreBD) + " -r " + Entrecomillar(Destino);
+                string Argumentos = "-c -h " + Entrecomillar(Servidor) + " --port=" + System.Convert.ToString(Puerto) + " -p" + Entrecomillar(GarbeLor.Globales.Config.CadenaConexion.Password) + " -u " + Entrecomillar(GarbeLor.Globales.Config.CadenaConexion.UserID) + " " + Entrecomillar(NombreBD) + " -r " + Entrecomillar(Destino);
 
                 string ruta = GarbeLor.FuncionesGenerales.ObtenerRutaMySQL();
 

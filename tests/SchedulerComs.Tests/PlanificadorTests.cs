@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using ComunicacionesBalPC.ComunicacionesL;
+using SchedulerComs;
+using Xunit;
+
+/// <summary>The scheduler's jobs, each run by its tray program at its time.</summary>
+[Collection("Planificador")]
+public class PlanificadorTests
+{
+    private readonly Entorno e;
+    public PlanificadorTests(Entorno e_)
+    {
+        e = e_;
+        e.Escalar("DELETE FROM dat_programacion; DELETE FROM dat_programacion_balanzas; DELETE FROM dat_programacion_backup");
+        lock (e.Dialogos) e.Dialogos.Clear();
+    }
+
+    private string Dialogos() { lock (e.Dialogos) return string.Join(" | ", e.Dialogos); }
+
+    [Fact]
+    public void Comunicaciones_se_lanzan_en_su_minuto_y_hacen_sus_acciones_una_tras_otra_con_el_semaforo_tomado()
+    {
+        string balanza = e.ArrancarBalanza();
+        // start of day, then end of day, on scale 1, every day at the coming minute
+        e.Programar(1, (int)Programacion.REPETICION.DIARIA, Entorno.MinutoDeDisparo(),
+            ((int)Accion.ACCIONES.ENVIO_MODIFICACIONES).ToString(), ((int)Accion.ACCIONES.FIN_DE_DIA).ToString());
+        e.Arrancar();
+        Programacion p = e.Programaciones().Single();
+
+        // the named lock is held by the scheduler's connection to its database while the run lasts
+        string bloqueo = "SELECT DB FROM information_schema.PROCESSLIST WHERE ID = IS_USED_LOCK('" + ServicioProgramaciones.NOMBRE_SEMAFORO + "')";
+        Assert.True(e.Esperar(() => p.Estado == Programacion.ESTADO.EJECUTANDO && Equals(e.Escalar(bloqueo), e.Bd), 180), Dialogos());
+        Assert.True(e.Esperar(() => p.Estado == Programacion.ESTADO.TERMINADO, 120), p.Estado + " " + Dialogos());
+        Assert.True(e.Esperar(() => e.Escalar(bloqueo) == null, 10));
+
+        // each action reached the scale, the second after the first had ended
+        Assert.All(p.Acciones, a => Assert.True(a.Finalizada && a.LstCorrectas.Count == 1 && !a.HayErrores, a + ": " + a.LstErroneas.Count + " " + a.LstSinConexion.Count));
+        string[] recibidos = File.ReadAllLines(Path.Combine(balanza, "recibidos.txt"));
+        int finComienzo = Array.FindIndex(recibidos, r => r.Substring(2, 2) == "P0" && r.Substring(6, 7) == "FIN5000");
+        int cierre = Array.FindIndex(recibidos, r => r.Substring(2, 2) == "P0" && r.Substring(6, 7) == "INI2000");
+        Assert.InRange(finComienzo, 0, int.MaxValue);
+        Assert.InRange(cierre, finComienzo + 1, int.MaxValue);
+        e.Parar();
+    }
+
+    [Fact]
+    public void Un_listado_programado_escribe_su_fichero_de_exportacion()
+    {
+        // a payment of yesterday's ticket on scale 1: the daily listing covers the day before
+        e.Escalar("INSERT INTO dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdTicket, NumTicket, Fecha) VALUES (1, 1, 1, 77, 77, NOW() - INTERVAL 1 DAY); " +
+                  "INSERT INTO dat_ticket_forma_pago (IdEmpresa, IdTienda, IdBalanzaMaestra, IdTicket, IdFormaPago, ImporteFormaPago, NumTicket) VALUES (1, 1, 1, 77, 2, 12.34, 77)");
+        string fichero = Path.Combine(e.Carpeta, "yyyyMMddHHmmss_formaspago.txt");
+        // the filter 004 writes for one ticked scale
+        e.Programar(2, (int)Programacion.REPETICIONLISTADOS.DIARIA, Entorno.MinutoDeDisparo(),
+            (int)Accion.ACCIONESLISTADOS.FRMLISTADOFORMASPAGO + "| AND ((dat_ticket_forma_pago.IdTienda = 1 and dat_ticket_forma_pago.IdBalanzaMaestra = 1) ) |" + fichero);
+        e.Arrancar();
+        Programacion p = e.Programaciones().Single();
+        DateTime siguiente = p.FechaProxEjecucion;
+
+        Assert.True(e.Esperar(() => p.Estado == Programacion.ESTADO.TERMINADO, 200), p.Estado + " " + Dialogos());
+        string[] escritos = Directory.GetFiles(e.Carpeta, "*_formaspago.txt");
+        Assert.Single(escritos);
+        Assert.Matches(@"^\d{14}_formaspago\.txt$", Path.GetFileName(escritos[0]));
+        string texto = File.ReadAllText(escritos[0]);
+        Assert.Contains("77", texto);
+        Assert.Contains("12", texto);
+        // the next run is the next day at the same time
+        Assert.Equal(siguiente.AddDays(1), p.FechaProxEjecucion);
+        e.Parar();
+    }
+
+    [Fact]
+    public void Una_copia_programada_vuelca_la_base_de_datos_con_las_credenciales_de_cnnString()
+    {
+        e.Escalar("INSERT INTO dat_programacion_backup (IdEmpresa, IdProgramacion, Servidor, Puerto, NombreBD) VALUES (1, 3, '127.0.0.1', 3306, DATABASE())");
+        e.Programar(3, (int)Programacion.REPETICIONBACKUP.DIARIA, Entorno.MinutoDeDisparo(),
+            (int)Accion.ACCIONESBACKUP.BACKUP + "||" + Path.Combine(e.Carpeta, "yyyyMMddHHmmss_copia.sql"));
+        e.Arrancar();
+        Programacion p = e.Programaciones().Single();
+
+        Assert.True(e.Esperar(() => p.Estado == Programacion.ESTADO.TERMINADO || p.Estado == Programacion.ESTADO.CANCELADO, 200), p.Estado + " " + Dialogos());
+        Assert.Equal(Programacion.ESTADO.TERMINADO, p.Estado);
+        string[] copias = Directory.GetFiles(e.Carpeta, "*_copia.sql");
+        Assert.Single(copias);
+        string volcado = File.ReadAllText(copias[0]);
+        Assert.Contains("CREATE TABLE `dat_programacion_backup`", volcado);
+        Assert.Contains("'Programacion 3'", volcado);
+        e.Parar();
+    }
+
+    [Fact]
+    public void Una_ejecucion_manual_y_los_ficheros_de_actualizacion_y_borrado_de_004_se_recogen()
+    {
+        string balanza = e.ArrancarBalanza();
+        // a schedule far from now keeps the scheduler running
+        e.Programar(4, (int)Programacion.REPETICION.DIARIA, DateTime.Now.AddHours(-3), ((int)Accion.ACCIONES.RECOGIDA_VENTAS).ToString());
+        e.Arrancar();
+        Assert.Equal(new[] { 4 }, e.Programaciones().Select(x => x.IdProgramacion));
+
+        // the manual run as 004's "execute now" saves it: end of day on scale 1
+        var acciones = new ListActions { new Accion(1, Accion.ACCIONES.FIN_DE_DIA) };
+        new Programacion(new List<Balanza> { new Balanza(1, 1, 1) { TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H, DirIPBalanza = Entorno.IpBalanza, DireccionLogica = "01" } }, acciones, DateTime.Now)
+            .Guardar(ServicioProgramaciones.RUTA_PROGS);
+        Assert.True(e.Esperar(() => e.Programaciones().Any(x => x.IsManual && x.Estado == Programacion.ESTADO.TERMINADO), 120), Dialogos());
+        Programacion manual = e.Programaciones().Single(x => x.IsManual);
+        Assert.Single(manual.Acciones.Single().LstCorrectas);
+        Assert.Contains(File.ReadAllLines(Path.Combine(balanza, "recibidos.txt")), r => r.Substring(2, 2) == "P0" && r.Substring(6, 7) == "INI2000");
+        // a finished manual run removes its file, so 004 may start another
+        Assert.False(File.Exists(ServicioProgramaciones.RUTA_PROGS));
+
+        // 004 saves a changed schedule and leaves update_4.txt: the schedule is loaded again
+        e.Escalar("UPDATE dat_programacion SET NombreProgramacion = 'Renombrada' WHERE IdProgramacion = 4");
+        Mantenimientos.Programacion.FrmProgramacionComs.GrabarActualizacionScheduler(true, 4);
+        Assert.True(File.Exists(Path.Combine(e.Carpeta, "update_4.txt")));
+        Assert.True(e.Esperar(() => e.Programaciones().Any(x => x.IdProgramacion == 4 && x.NombreProgramacion == "Renombrada"), 20), Dialogos());
+        Assert.False(File.Exists(Path.Combine(e.Carpeta, "update_4.txt")));
+
+        // and deactivating it leaves delete_4.txt: the schedule is dropped
+        Mantenimientos.Programacion.FrmProgramacionComs.GrabarActualizacionScheduler(false, 4);
+        Assert.True(e.Esperar(() => !e.Programaciones().Any(x => x.IdProgramacion == 4), 20), Dialogos());
+        Assert.False(File.Exists(Path.Combine(e.Carpeta, "delete_4.txt")));
+        e.Parar();
+    }
+
+    [Fact]
+    public void Con_RGI_en_marcha_y_una_programacion_de_comunicaciones_activa_avisa_y_no_arranca()
+    {
+        e.Programar(5, (int)Programacion.REPETICION.DIARIA, DateTime.Now.AddHours(-3), ((int)Accion.ACCIONES.FIN_DE_DIA).ToString());
+        // a process named RGI (the check looks at the name only)
+        string rgi = Path.Combine(e.Carpeta, "RGI");
+        File.Copy("/bin/sleep", rgi, true);
+        Process.Start("chmod", "+x \"" + rgi + "\"").WaitForExit();
+        using (Process proceso = Process.Start(rgi, "120"))
+        {
+            try
+            {
+                Assert.True(e.EjecutarMain(30), "Main did not return: " + Dialogos());
+                Assert.Contains("RGIRunning", Dialogos());
+                Assert.Null(e.Principal());
+            }
+            finally { proceso.Kill(); }
+        }
+    }
+}
