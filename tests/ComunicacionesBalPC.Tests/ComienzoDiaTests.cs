@@ -16,7 +16,7 @@ namespace ComunicacionesBalPC.Tests
         [Fact]
         public void ComienzoDia_EnviaLosCambiosYLosDesmarca()
         {
-            string carpeta = entorno.ArrancarBalanza("127.0.0.2", 3001);
+            string carpeta = entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
             Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_articulo WHERE IdArticulo = 4711; INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, PrecioConIVA, IdTipo, Operacion) VALUES (1, 4711, 'Manzana reineta', 2.35, 1, 'M')");
             entorno.Rellenar("dat_articulo");
             Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_articulo_t_b; INSERT INTO dat_articulo_t_b (IdBalanza, IdEmpresa, IdTienda, IdArticulo, Modificado, Operacion) VALUES (1, 1, 1, 4711, 1, 'M')");

@@ -1,8 +1,9 @@
 // Test setup: a MySQL schema of its own loaded from the suite's SYS_DATOS_DFS.SQL (version 101) and
 // upgraded to 174 by UpgradeDB as each program's start does, with the company (this PC at
-// 127.0.0.1), its shop and two scales, the settings file ComunicacionesBalPCInterface.exe.config (which 007 reads
+// Red + 1), its shop and three scales, the settings file ComunicacionesBalPCInterface.exe.config (which 007 reads
 // from the program's folder: under the test runner that is the runner's folder) pointed at that
-// schema, stand-in scales on 127.0.0.2 and 127.0.0.3 (stubs/scale) and a small SMTP sink.
+// schema, stand-in scales on Red + 2 to 4 (stubs/scale) and a small SMTP sink. The schema's name is
+// new on each run and the addresses are this run's own range, so that runs side by side don't meet.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -19,7 +20,8 @@ namespace ComunicacionesBalPC.Tests
 {
     public class Entorno : IDisposable
     {
-        public const string Esquema = "com_balpc_tests";
+        public static readonly string Esquema = "com_balpc_" + Guid.NewGuid().ToString("N");
+        public static readonly string Red = Environment.GetEnvironmentVariable("DFS_RED_BALANZAS") ?? "127.0.6.";
         public static readonly string Servidor = Environment.GetEnvironmentVariable("DFS_CNN")
             ?? "server=127.0.0.1;user id=root;password=root";
         public readonly string Cadena;
@@ -40,11 +42,11 @@ namespace ComunicacionesBalPC.Tests
             Cadena = Servidor + ";database=" + Esquema;
             CargarGuion(b, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SYS_DATOS_DFS.SQL"));
             Actualizar(Servidor + ";database=" + Esquema);
-            Ejecutar(Cadena, "UPDATE dat_empresa SET Dir_IP = '127.0.0.1' WHERE IdEmpresa = 1; DELETE FROM dat_balanza; " +
+            Ejecutar(Cadena, "UPDATE dat_empresa SET Dir_IP = '" + Red + "1' WHERE IdEmpresa = 1; DELETE FROM dat_balanza; " +
                 "INSERT INTO dat_configuracion (IdEmpresa, IdConfiguracion) VALUES (1, 1); " +
                 "INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Dir_IP, DireccionLogica, PuertoEnvio_Tx, PuertoRecepcion_Rx, BalanzaTradicional, TipoDisplay, IdConfiguracion, Operacion) " +
-                "VALUES (1, 1, 1, 'Balanza 1', '127.0.0.2', '01', 3001, 3000, 20, 1, 1, 'A'), (1, 1, 2, 'Balanza 2', '127.0.0.3', '02', 3002, 3000, 20, 1, 1, 'A'), " +
-                "(1, 1, 3, 'Balanza 3', '127.0.0.4', '03', 3003, 3000, 20, 1, 1, 'A')");
+                "VALUES (1, 1, 1, 'Balanza 1', '" + Red + "2', '01', 3001, 3000, 20, 1, 1, 'A'), (1, 1, 2, 'Balanza 2', '" + Red + "3', '02', 3002, 3000, 20, 1, 1, 'A'), " +
+                "(1, 1, 3, 'Balanza 3', '" + Red + "4', '03', 3003, 3000, 20, 1, 1, 'A')");
             // A configuration as the maintenance program stores it: every setting with a value.
             Rellenar("dat_configuracion");
             Ejecutar(Cadena, "UPDATE dat_configuracion SET Grupo = '00'");
@@ -87,7 +89,7 @@ namespace ComunicacionesBalPC.Tests
             }
         }
 
-        /// <summary>Starts a stand-in scale at ip:3000 that sends to this PC at 127.0.0.1:puertoPC.</summary>
+        /// <summary>Starts a stand-in scale at ip:3000 that sends to this PC at Red + 1:puertoPC.</summary>
         public string ArrancarBalanza(string ip, int puertoPC, string ventas = null)
         {
             string carpeta = Path.Combine(Carpeta, "balanza_" + ip);
@@ -98,7 +100,7 @@ namespace ComunicacionesBalPC.Tests
                 return Path.Combine(carpeta, ip + "_3000");
             arrancadas.Add(ip);
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "stubs", "scale", "bin", "EscalaSimulada.exe"));
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" --ip " + ip + " --rx 3000 --pc 127.0.0.1 --tx " + puertoPC
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" --ip " + ip + " --rx 3000 --pc " + Red + "1 --tx " + puertoPC
                 + " --carpeta \"" + carpeta + "\" --datos \"" + datos + "\"" + (ventas == null ? "" : " --ventas \"" + ventas + "\""))
             { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
             Process p = Process.Start(psi);
@@ -193,6 +195,7 @@ namespace ComunicacionesBalPC.Tests
             }
             Smtp.Dispose();
             File.WriteAllText(rutaConfig, original);
+            Ejecutar(Servidor, "DROP DATABASE IF EXISTS " + Esquema);
         }
     }
 

@@ -38,7 +38,7 @@ namespace ComunicacionesBalPC.Tests
         [Fact]
         public void EnviarDatos_LosArticulosDeLaBalanza()
         {
-            string carpeta = entorno.ArrancarBalanza("127.0.0.2", 3001);
+            string carpeta = entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
             // IdTienda and IdBalanza of dat_articulo (in SYS_DATOS_DFS.SQL) come before the scale's own
             // in the full-load query's row (Registros.2.cs), so they must name the scale here.
             Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_articulo WHERE IdArticulo = 4712; INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, PrecioConIVA, IdTipo, IdSeccion, IdTienda, IdBalanza, Operacion) VALUES (1, 4712, 'Pera conferencia', 1.95, 1, 7, 1, 1, 'A'); " +
@@ -56,7 +56,7 @@ namespace ComunicacionesBalPC.Tests
         [Fact]
         public void EnviarLogos_ElLogoVaEnRegistrosGL()
         {
-            string carpeta = entorno.ArrancarBalanza("127.0.0.2", 3001);
+            string carpeta = entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
             byte[] bmp;
             using (Bitmap b = new Bitmap(16, 8))
             using (MemoryStream m = new MemoryStream())

@@ -20,14 +20,14 @@ namespace ComunicacionesBalPC.Tests
         {
             List<Balanza> l = new List<Balanza>();
             foreach (int id in ids)
-                l.Add(new Balanza(1, 1, id) { NombreBalanzaMaestra = "Balanza " + id, DireccionLogica = "0" + id, DirIPBalanza = "127.0.0." + (id + 1), TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H });
+                l.Add(new Balanza(1, 1, id) { NombreBalanzaMaestra = "Balanza " + id, DireccionLogica = "0" + id, DirIPBalanza = Entorno.Red + (id + 1), TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H });
             return l;
         }
 
         [Fact]
         public void EnvioFicheroTX_LlegaALaBalanza()
         {
-            string carpeta = entorno.ArrancarBalanza("127.0.0.2", 3001);
+            string carpeta = entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
             string tx = Path.Combine(entorno.Carpeta, "precios.tx");
             File.WriteAllText(tx, "01L20A000123" + new string('0', 118) + "\r\n");
             Comunicador c = new Comunicador(3, false);
@@ -59,7 +59,7 @@ namespace ComunicacionesBalPC.Tests
         [Fact]
         public void AvisoSoloSiError_EnvioCorrectoNoMandaCorreo()
         {
-            entorno.ArrancarBalanza("127.0.0.2", 3001);
+            entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
             string tx = Path.Combine(entorno.Carpeta, "precios2.tx");
             File.WriteAllText(tx, "01L20A000125" + new string('0', 118) + "\r\n");
             Entorno.Ejecutar(entorno.Cadena, "UPDATE dat_avisos_email SET OpcionesEnvio = 2");

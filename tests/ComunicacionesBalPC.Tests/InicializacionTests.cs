@@ -17,11 +17,11 @@ namespace ComunicacionesBalPC.Tests
         [Fact]
         public void Inicializar_EnviaTablasYEsperaEl30()
         {
-            string carpeta = entorno.ArrancarBalanza("127.0.0.2", 3001);
+            string carpeta = entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
             Comunicador c = new Comunicador(1, false);
             Comunicador.ResultInicializacion? r = null;
             c.InicializacionFinalizada += (s, e) => r = (Comunicador.ResultInicializacion)s;
-            List<Balanza> l = new List<Balanza> { new Balanza(1, 1, 1) { NombreBalanzaMaestra = "Balanza 1", DireccionLogica = "01", DirIPBalanza = "127.0.0.2", TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H } };
+            List<Balanza> l = new List<Balanza> { new Balanza(1, 1, 1) { NombreBalanzaMaestra = "Balanza 1", DireccionLogica = "01", DirIPBalanza = Entorno.Red + "2", TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H } };
             c.Inicializar(l, new List<string>(), false);
             Assert.NotNull(r);
             Assert.Single(r.Value.ListaBalanzasCorrectos);

@@ -21,7 +21,7 @@ namespace ComunicacionesBalPC.Tests
         [Fact]
         public void RecogerDatos_LotesDeLaBalanzaALaBase()
         {
-            entorno.ArrancarBalanza("127.0.0.2", 3001);
+            entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
             Comunicador c = new Comunicador(1, false);
             Balanza b = Balanza1();
             Comunicador.ResultRecogidaDatos? r = null;
@@ -34,9 +34,9 @@ namespace ComunicacionesBalPC.Tests
         [Fact]
         public void GetLabelDesign_DevuelveLosDiseniosDeLaBalanza()
         {
-            entorno.ArrancarBalanza("127.0.0.2", 3001);
+            entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
             Comunicador c = new Comunicador(1, false);
-            string disenios = c.GetLabelDesign(Balanza1(), true, 0, "127.0.0.1");
+            string disenios = c.GetLabelDesign(Balanza1(), true, 0, Entorno.Red + "1");
             Assert.Contains("01" + "4R000001DISENIO PRUEBA", disenios);
         }
     }

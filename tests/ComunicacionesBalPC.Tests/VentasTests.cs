@@ -47,7 +47,7 @@ namespace ComunicacionesBalPC.Tests
         // here (raw socket), so the ticket path is run through FinDia.
         public void FinDia_VentasCierreYTotalesF9()
         {
-            entorno.ArrancarBalanza("127.0.0.4", 3003, Ventas(entorno.Carpeta));
+            entorno.ArrancarBalanza(Entorno.Red + "4", 3003, Ventas(entorno.Carpeta));
             Comunicador c = new Comunicador(1, false);
             Comunicador.ResultFinDia? r = null;
             c.FinDiaFinalizado += (s, e) => r = (Comunicador.ResultFinDia)s;
