@@ -28,10 +28,6 @@ namespace DevExpress.XtraEditors
 
         protected virtual RepositoryItem CrearPropiedades() => new RepositoryItem();
 
-        private System.Drawing.Font fuente;
-        /// <summary>The editor's own font (its appearance's), not its parent's: a parent may read its font back from the editor.</summary>
-        public override System.Drawing.Font Font { get => fuente ?? DefaultFont; set { fuente = value; base.Font = value; } }
-
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
 
@@ -42,10 +38,6 @@ namespace DevExpress.XtraEditors
         public object MenuManager { get; set; }
         /// <summary>An editor's font is its own (its appearance), not its parent's: the default font until one is set.</summary>
         private System.Drawing.Font fuente;
-        public override System.Drawing.Font Font { get => fuente ?? DefaultFont; set { fuente = value; base.Font = value; } }
-
-        private System.Drawing.Font fuente;
-        /// <summary>The editor's own font (the library's editors take theirs from their appearance, not from the parent).</summary>
         public override System.Drawing.Font Font { get => fuente ?? DefaultFont; set { fuente = value; base.Font = value; } }
 
         /// <summary>The value; setting it asks EditValueChanging (which may cancel), shows the text and raises EditValueChanged.</summary>
