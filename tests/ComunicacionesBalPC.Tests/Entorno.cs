@@ -167,11 +167,14 @@ namespace ComunicacionesBalPC.Tests
             Ejecutar(Cadena, "UPDATE " + tabla + " SET " + string.Join(", ", columnas));
         }
 
-        public static void Ejecutar(string cadena, string sql)
+        /// <summary>Runs the SQL with its values bound to @p0, @p1...</summary>
+        public static void Ejecutar(string cadena, string sql, params object[] valores)
         {
             using (MySqlConnection con = new MySqlConnection(cadena))
             using (MySqlCommand cmd = new MySqlCommand(sql, con))
             {
+                for (int i = 0; i < valores.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, valores[i]);
                 con.Open();
                 cmd.ExecuteNonQuery();
             }

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using ComunicacionesBalPC.ComunicacionesL;
+using FuncionesCom;
+using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace ComunicacionesBalPC.Tests
@@ -17,12 +19,16 @@ namespace ComunicacionesBalPC.Tests
         // 2.000 kg at 2.35, VAT 10.00 (second line empty).
         static string Ventas(string carpeta)
         {
-            string hv = "HV" + "000101" + "T" + "00" + "F" + "0" + "0" + "000000470" + "0" + "00" + "00" + "000001" + "00000"
+            string f = Path.Combine(carpeta, "ventas_balanza3.txt");
+            File.WriteAllText(f, Hv(101) + "\r\n");
+            return f;
+        }
+
+        static string Hv(int ticket)
+        {
+            return "HV" + ticket.ToString("000000") + "T" + "00" + "F" + "0" + "0" + "000000470" + "0" + "00" + "00" + "000001" + "00000"
                 + "004711" + "0" + "0" + "000000470" + "00" + "1000" + "002000" + "0000235" + "000"
                 + new string('0', 39) + "0" + DateTime.Now.ToString("yyMMddHHmm");
-            string f = Path.Combine(carpeta, "ventas_balanza3.txt");
-            File.WriteAllText(f, hv + "\r\n");
-            return f;
         }
 
         static List<Balanza> Balanza3()
@@ -58,6 +64,115 @@ namespace ComunicacionesBalPC.Tests
             Assert.Equal(4.70m, Convert.ToDecimal(Esperar(string.Format("SELECT c.ImporteTotal" + ticket, "dat_ticket_cabecera"))));
             Assert.Equal(4711, Convert.ToInt32(Esperar(string.Format("SELECT x.IdArticulo" + ticket, "dat_ticket_linea"))));
             Assert.Equal(4.70m, Convert.ToDecimal(Esperar(string.Format("SELECT x.ImporteFormaPago" + ticket, "dat_ticket_forma_pago"))));
+        }
+
+        [Fact]
+        // Collect sales (once) from a traditional scale. The code asks such a scale for its sales
+        // only when the sniffer has seen it knock at the PC, and the sniffer can't listen here (raw
+        // socket). What runs is the rest: the scale is not asked, the no-sales timer counts it as
+        // done after 12 s, and GuardadoVentas saves the ticket files that wait in Sales_Files\Tickets.
+        public void RecogidaVentas_BalanzaTradicional_SinSnifferGuardaLosTicketsEnEspera()
+        {
+            string carpeta = entorno.ArrancarBalanza(Entorno.Red + "4", 3003, Ventas(entorno.Carpeta));
+            string recibidos = Path.Combine(carpeta, "recibidos.txt");
+            long antes = File.Exists(recibidos) ? new FileInfo(recibidos).Length : 0;
+            Directory.CreateDirectory(DatosComunes.Path_Tickets);
+            File.WriteAllText(DatosComunes.Path_Tickets + DateTime.Now.ToString("yyyyMMddHHmmss") + "_000000000103_1_1_3_.txt",
+                ("03" + Hv(103)).PadRight(130, '0') + "\r\n");
+            Comunicador c = new Comunicador(1, false);
+            Comunicador.ResultRecogidaVentas? r = null;
+            c.RecogidaVentasFinalizada += (s, e) => r = (Comunicador.ResultRecogidaVentas)s;
+            c.RecogidaVentas(Balanza3());
+            Assert.Single(r.Value.ListaBalanzasCorrectos);
+            Assert.Equal(4.70m, Convert.ToDecimal(Esperar("SELECT ImporteTotal FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 3 AND NumTicket = 103")));
+            Assert.Equal(antes, File.Exists(recibidos) ? new FileInfo(recibidos).Length : 0);
+        }
+
+        [Fact]
+        // Collect sales from a PC-type scale: its own database (at its dat_balanza Dir_IP, Port,
+        // BaseDatos) is read without the sniffer; the tickets not yet collected go to the shop's
+        // tables and are marked as collected on the scale.
+        public void RecogidaVentas_BalanzaPC_TicketsDeSuBaseALaTienda()
+        {
+            ConBalanzaPC(cadenaPC =>
+            {
+                TicketPC(cadenaPC, 1, 201);
+                Comunicador c = new Comunicador(1, false);
+                Comunicador.ResultRecogidaVentas? r = null;
+                c.RecogidaVentasFinalizada += (s, e) => r = (Comunicador.ResultRecogidaVentas)s;
+                c.RecogidaVentas(BalanzaPC());
+                Assert.Single(r.Value.ListaBalanzasCorrectos);
+                string ticket = " FROM dat_ticket_cabecera c JOIN {0} x ON c.IdEmpresa = x.IdEmpresa AND c.IdTienda = x.IdTienda AND c.IdBalanzaMaestra = x.IdBalanzaMaestra AND c.IdTicket = x.IdTicket WHERE c.IdBalanzaMaestra = 4 AND c.NumTicket = 201";
+                Assert.Equal(9.40m, Convert.ToDecimal(entorno.Valor(string.Format("SELECT c.ImporteTotal" + ticket, "dat_ticket_cabecera"))));
+                Assert.Equal(4711, Convert.ToInt32(entorno.Valor(string.Format("SELECT x.IdArticulo" + ticket, "dat_ticket_linea"))));
+                Assert.Equal(9.40m, Convert.ToDecimal(entorno.Valor(string.Format("SELECT x.ImporteFormaPago" + ticket, "dat_ticket_forma_pago"))));
+                Assert.Equal(0, Convert.ToInt32(entorno.Valor("SELECT Modificado FROM " + Entorno.Esquema + "_pc.dat_ticket_cabecera WHERE NumTicket = 201")));
+            });
+        }
+
+        [Fact]
+        // Continuous collection keeps reading the PC-type scale: a ticket made on it after the first
+        // pass still reaches the shop, until the collection is cancelled.
+        public void RecogidaVentasContinua_BalanzaPC_HastaCancelar()
+        {
+            ConBalanzaPC(cadenaPC =>
+            {
+                TicketPC(cadenaPC, 2, 202);
+                Comunicador c = new Comunicador(1, false);
+                Comunicador.ResultRecogidaVentas? r = null;
+                c.RecogidaVentasFinalizada += (s, e) => r = (Comunicador.ResultRecogidaVentas)s;
+                Thread hilo = new Thread(() => c.RecogidaVentasContinua(BalanzaPC()));
+                hilo.Start();
+                Assert.NotNull(Esperar("SELECT IdTicket FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 4 AND NumTicket = 202"));
+                TicketPC(cadenaPC, 3, 203);
+                Assert.NotNull(Esperar("SELECT IdTicket FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 4 AND NumTicket = 203"));
+                Assert.True(hilo.IsAlive);
+                c.CancelarOperacion(Comunicador.Operacion.RECOGIDA_VENTAS);
+                Assert.True(hilo.Join(TimeSpan.FromSeconds(30)));
+                Assert.NotNull(r);
+            });
+        }
+
+        static List<Balanza> BalanzaPC()
+        {
+            return new List<Balanza> { new Balanza(1, 1, 4) { NombreBalanzaMaestra = "Balanza PC", TipoBalanza = Balanza.TIPO_BALANZA.PC } };
+        }
+
+        static void TicketPC(string cadenaPC, int id, int num)
+        {
+            Entorno.Ejecutar(cadenaPC, "INSERT INTO dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, NumTicket, TipoVenta, EstadoTicket, ImporteTotal, Fecha, Modificado, Operacion) " +
+                "VALUES (1, 1, 4, 0, @p0, @p1, 0, 0, 9.40, NOW(), 1, 'A'); " +
+                "INSERT INTO dat_ticket_linea (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, IdLineaTicket, TipoVenta, IdArticulo, Importe, Modificado, Operacion) VALUES (1, 1, 4, 0, @p0, 1, 0, 4711, 9.40, 1, 'A'); " +
+                "INSERT INTO dat_ticket_forma_pago (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, IdFormaPago, NumTicket, TipoVenta, ImporteFormaPago, Modificado, Operacion) VALUES (1, 1, 4, 0, @p0, 1, @p1, 0, 9.40, 1, 'A')", id, num);
+        }
+
+        /// <summary>
+        /// A PC-type scale (balanza 4): its database is a schema of its own with the sales tables,
+        /// named in its dat_balanza row; both go at the end.
+        /// </summary>
+        void ConBalanzaPC(Action<string> prueba)
+        {
+            string esquema = Entorno.Esquema + "_pc";
+            string cadenaPC = Entorno.Servidor + ";database=" + esquema;
+            MySqlConnectionStringBuilder b = new MySqlConnectionStringBuilder(Entorno.Servidor);
+            Entorno.Ejecutar(Entorno.Servidor, "CREATE DATABASE " + esquema);
+            try
+            {
+                foreach (string t in new[] { "dat_ticket_cabecera", "dat_ticket_linea", "dat_ticket_forma_pago", "dat_operacion_contra_cajon",
+                    "dat_albaran_cabecera", "dat_albaran_linea", "dat_factura_cabecera", "dat_factura_linea", "dat_elem_asociado" })
+                    Entorno.Ejecutar(cadenaPC, "CREATE TABLE " + t + " LIKE " + Entorno.Esquema + "." + t);
+                // The scale's database also has the document numbers that the collection's queries
+                // read (the shop's schema lacks them).
+                Entorno.Ejecutar(cadenaPC, "ALTER TABLE dat_albaran_cabecera ADD NumAlbaran int; ALTER TABLE dat_factura_cabecera ADD NumFactura int, ADD `Timestamp` timestamp NULL");
+                Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Dir_IP, Dir_IP_Publica, Port, BaseDatos, UserDB, PasswDB, TipoBase, ActivedScale, BalanzaTradicional, IdConfiguracion, Operacion) " +
+                    "VALUES (1, 1, 4, 'Balanza PC', @p0, @p0, @p1, @p2, @p3, @p4, @p5, 1, 0, 1, 'A')", b.Server, (int)b.Port, esquema, b.UserID, b.Password, AccesoDatosGenerico.PROVIDER_MYSQL);
+                prueba(cadenaPC);
+            }
+            finally
+            {
+                Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_balanza WHERE IdBalanza = 4");
+                Entorno.Ejecutar(Entorno.Servidor, "DROP DATABASE IF EXISTS " + esquema);
+            }
         }
     }
 }
