@@ -3,7 +3,8 @@
 // Red + 1), its shop and three scales, the settings file ComunicacionesBalPCInterface.exe.config (which 007 reads
 // from the program's folder: under the test runner that is the runner's folder) pointed at that
 // schema, stand-in scales on Red + 2 to 4 (stubs/scale) and a small SMTP sink. The schema's name is
-// new on each run and the addresses are this run's own range, so that runs side by side don't meet.
+// new on each run, and so is the address range 127.x.y. (or DFS_RED_BALANZAS), so that runs side by
+// side do not meet.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -21,7 +22,8 @@ namespace ComunicacionesBalPC.Tests
     public class Entorno : IDisposable
     {
         public static readonly string Esquema = "com_balpc_" + Guid.NewGuid().ToString("N");
-        public static readonly string Red = Environment.GetEnvironmentVariable("DFS_RED_BALANZAS") ?? "127.0.6.";
+        public static readonly string Red = Environment.GetEnvironmentVariable("DFS_RED_BALANZAS")
+            ?? "127." + (64 + Guid.NewGuid().ToByteArray()[0] % 190) + "." + Guid.NewGuid().ToByteArray()[0] + ".";
         public static readonly string Servidor = Environment.GetEnvironmentVariable("DFS_CNN")
             ?? "server=127.0.0.1;user id=root;password=root";
         public readonly string Cadena;

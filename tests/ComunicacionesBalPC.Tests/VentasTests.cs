@@ -112,16 +112,22 @@ namespace ComunicacionesBalPC.Tests
 
         [Fact]
         // Continuous collection keeps reading the PC-type scale: a ticket made on it after the first
-        // pass still reaches the shop, until the collection is cancelled.
+        // pass still reaches the shop, until the collection is cancelled. The traditional scale
+        // beside it counts as correct from its connection test and, with no sniffer, is never asked.
         public void RecogidaVentasContinua_BalanzaPC_HastaCancelar()
         {
+            string carpeta = entorno.ArrancarBalanza(Entorno.Red + "4", 3003, Ventas(entorno.Carpeta));
+            string recibidos = Path.Combine(carpeta, "recibidos.txt");
+            long antes = File.Exists(recibidos) ? new FileInfo(recibidos).Length : 0;
             ConBalanzaPC(cadenaPC =>
             {
                 TicketPC(cadenaPC, 2, 202);
                 Comunicador c = new Comunicador(1, false);
                 Comunicador.ResultRecogidaVentas? r = null;
                 c.RecogidaVentasFinalizada += (s, e) => r = (Comunicador.ResultRecogidaVentas)s;
-                Thread hilo = new Thread(() => c.RecogidaVentasContinua(BalanzaPC()));
+                List<Balanza> balanzas = BalanzaPC();
+                balanzas.AddRange(Balanza3());
+                Thread hilo = new Thread(() => c.RecogidaVentasContinua(balanzas));
                 hilo.Start();
                 Assert.NotNull(Esperar("SELECT IdTicket FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 4 AND NumTicket = 202"));
                 TicketPC(cadenaPC, 3, 203);
@@ -129,7 +135,8 @@ namespace ComunicacionesBalPC.Tests
                 Assert.True(hilo.IsAlive);
                 c.CancelarOperacion(Comunicador.Operacion.RECOGIDA_VENTAS);
                 Assert.True(hilo.Join(TimeSpan.FromSeconds(30)));
-                Assert.NotNull(r);
+                Assert.Equal(2, r.Value.ListaBalanzasCorrectos.Count);
+                Assert.Equal(antes, File.Exists(recibidos) ? new FileInfo(recibidos).Length : 0);
             });
         }
 
