@@ -16,6 +16,7 @@ CREATE TABLE `dat_albaran_cabecera` (
   `IdAlbaran` int(11) NOT NULL,
   `Fecha` datetime default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
+  `NumAlbaran` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
   PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdAlbaran`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
@@ -779,6 +780,8 @@ CREATE TABLE `dat_factura_cabecera` (
   `Fecha` datetime default NULL,
   `IdBalanzaEsclava` int(11) default NULL,
   `IdTiendaCreacion` int(11) default NULL,
+  `NumFactura` int(11) default NULL,
+  `Timestamp` timestamp NULL default NULL,
   `Modificado` tinyint(1) default '0',
   PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdFactura`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;

@@ -168,9 +168,6 @@ namespace ComunicacionesBalPC.Tests
                 foreach (string t in new[] { "dat_ticket_cabecera", "dat_ticket_linea", "dat_ticket_forma_pago", "dat_operacion_contra_cajon",
                     "dat_albaran_cabecera", "dat_albaran_linea", "dat_factura_cabecera", "dat_factura_linea", "dat_elem_asociado" })
                     Entorno.Ejecutar(cadenaPC, "CREATE TABLE " + t + " LIKE " + Entorno.Esquema + "." + t);
-                // The scale's database also has the document numbers that the collection's queries
-                // read (the shop's schema lacks them).
-                Entorno.Ejecutar(cadenaPC, "ALTER TABLE dat_albaran_cabecera ADD NumAlbaran int; ALTER TABLE dat_factura_cabecera ADD NumFactura int, ADD `Timestamp` timestamp NULL");
                 Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Dir_IP, Dir_IP_Publica, Port, BaseDatos, UserDB, PasswDB, TipoBase, ActivedScale, BalanzaTradicional, IdConfiguracion, Operacion) " +
                     "VALUES (1, 1, 4, 'Balanza PC', @p0, @p0, @p1, @p2, @p3, @p4, @p5, 1, 0, 1, 'A')", b.Server, (int)b.Port, esquema, b.UserID, b.Password, AccesoDatosGenerico.PROVIDER_MYSQL);
                 prueba(cadenaPC);
