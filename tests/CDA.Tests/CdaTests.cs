@@ -16,19 +16,27 @@ public class CdaTests
     readonly Entorno entorno;
     public CdaTests(Entorno e) { entorno = e; }
 
-    /// <summary>Draws an image in the editor (a text, an image and an article field) and stores it as logo n.</summary>
-    static void GrabarImagenDesdeElEditor(int n)
+    /// <summary>Draws an image in the editor (a text, an image and an article's description) and stores it as logo n.</summary>
+    void GrabarImagenDesdeElEditor(int n)
     {
+        entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_articulo");
+        entorno.Ejecutar(entorno.Esquema, "INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, PrecioConIVA) VALUES (1, 77, 'MANZANAS', 1.95)");
         using (var editor = new FrmImagen(n, Balanza.TIPO_DISPLAY.TFT15))
         {
             editor.Show();
             Programa.Llamar(editor, "btnTextoLibre_ItemClick", null, null);
             Programa.Llamar(editor, "btnImagen_ItemClick", null, null);
-            Programa.Llamar(editor, "btnCampo_ItemClick", null, null);
             var panel = Programa.Campo<ColorAdvertisingDesigner.Controls.PanelDisenio>(editor, "pnlDisplay");
             ((ColorAdvertisingDesigner.Controls.Texto)panel.LstObjetos[0]).Text = "OFERTA";
             using (var b = new Bitmap(40, 20)) { using (var g = Graphics.FromImage(b)) g.Clear(Color.Red); ((ColorAdvertisingDesigner.Controls.Imagen)panel.LstObjetos[1]).Image = new Bitmap(b); }
+            // the article picked in the grid, its description dropped on the display
+            var articulos = Programa.Campo<DevExpress.XtraGrid.Views.Grid.GridView>(editor, "grvArticulos");
+            articulos.FocusedRowHandle = 0;
+            var campo = new ColorAdvertisingDesigner.Controls.Campo { TipoCampo = ColorAdvertisingDesigner.Controls.Campo.TIPO_CAMPO.DESCRIPCION };
+            var punto = panel.PointToScreen(new Point(10, 200));
+            Programa.Llamar(editor, "pnlDisplay_DragDrop", panel, new DragEventArgs(new DataObject(campo), 0, punto.X, punto.Y, DragDropEffects.Copy, DragDropEffects.Copy));
             Assert.Equal(3, panel.LstObjetos.Count);
+            Assert.Equal("MANZANAS", campo.Text);
             Programa.Llamar(editor, "btnGuardarImagen_ItemClick", null, null);
             Assert.Equal(DialogResult.OK, editor.DialogResult);
         }
@@ -66,6 +74,28 @@ public class CdaTests
     }
 
     [Fact]
+    public void Cada_visor_muestra_en_sus_200_casillas_las_imagenes_de_su_tamanio()
+    {
+        entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad");
+        InsertarLogo(1);
+        entorno.Ejecutar(entorno.Esquema, "UPDATE dat_logos_publicidad SET OrdenStar=4, OrdenD900_12=6, OrdenD900_15=9");
+        entorno.Ejecutar(entorno.Esquema, "UPDATE sys_seg_usuario SET TipoDisplay=5 WHERE IdUsuario=61");
+        using (FrmPrincipal f = Programa.Abrir())
+        {
+            var casillas = Programa.Campo<FlowLayoutPanel>(f, "flpImagenes").Controls.Cast<Control>().ToList();
+            // the user's display (15"), then each display as its button is pressed
+            foreach (var v in new[] { new { boton = "", casilla = 9, tipo = Balanza.TIPO_DISPLAY.TFT15 }, new { boton = "chk7", casilla = 4, tipo = Balanza.TIPO_DISPLAY.TFT7 },
+                                      new { boton = "chk12", casilla = 6, tipo = Balanza.TIPO_DISPLAY.TFT12 }, new { boton = "chk15", casilla = 9, tipo = Balanza.TIPO_DISPLAY.TFT15 } })
+            {
+                if (v.boton != "") Programa.Campo<DevExpress.XtraBars.BarItem>(f, v.boton).PerformClick();
+                Assert.Equal(200, casillas.Count);
+                Assert.Equal(new[] { v.casilla }, casillas.Select((c, i) => c.BackgroundImage != null ? i + 1 : 0).Where(i => i > 0).ToArray());
+                Assert.Equal((int)v.tipo, Convert.ToInt32(entorno.Valor("SELECT TipoDisplay FROM sys_seg_usuario WHERE IdUsuario=61")));
+            }
+        }
+    }
+
+    [Fact]
     public void Una_secuencia_se_guarda_y_se_abre_como_cda()
     {
         string ruta = Path.Combine(entorno.Carpeta, "secuencia.cda");
@@ -94,13 +124,14 @@ public class CdaTests
     [Fact]
     public void Las_imagenes_la_secuencia_y_un_borrado_llegan_a_la_balanza_marcada()
     {
-        string carpeta = entorno.ArrancarBalanza("127.0.0.19", 3119);
+        string carpeta = entorno.ArrancarBalanza("127.0.18.19", 3119);
         entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad");
-        entorno.Ejecutar(entorno.Esquema, "UPDATE dat_balanza SET BalanzaTradicional=40, TipoDisplay=5, DireccionLogica='01', Dir_IP='127.0.0.19', " +
+        entorno.Ejecutar(entorno.Esquema, "UPDATE dat_balanza SET BalanzaTradicional=40, TipoDisplay=5, DireccionLogica='01', Dir_IP='127.0.18.19', " +
                                           "PuertoRecepcion_Rx=3000, PuertoEnvio_Tx=3119 WHERE IdBalanza=1");
         using (FrmPrincipal f = Programa.Abrir())
         {
-            InsertarLogo(5);
+            // a picture of some size: several hundred records, each logged by the scale as it gets it
+            InsertarLogo(5, 320, 240);
             Programa.Llamar(f, "CargarImagenes", false, true, true);
             var arbol = Programa.Campo<DevExpress.XtraTreeList.TreeList>(f, "treeBalanzas");
             ((TreeListNode)arbol.Nodes[0]).Nodes[0].Checked = true;
@@ -109,7 +140,7 @@ public class CdaTests
             DataRow[] filas = FrmPrincipal.DtLogos.Select("OrdenD900_15 = 5");
 
             filas[0]["Activo"] = 1;
-            Assert.Equal(new[] { "127.0.0.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, filas)));
+            Assert.Equal(new[] { "127.0.18.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, filas)));
             Assert.Equal(1, Convert.ToInt32(entorno.Valor("SELECT Activo FROM dat_logos_publicidad")));
 
             string sec = Path.Combine(entorno.Carpeta, "envio.cda");
@@ -117,10 +148,10 @@ public class CdaTests
             ((PanelSecuencia)secuencia.Controls[0]).NumeroLogo = 5;
             Programa.Llamar(f, "AniadirSecuencia");
             Programa.Llamar(f, "Guardar", sec);
-            Assert.Equal(new[] { "127.0.0.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, sec)));
+            Assert.Equal(new[] { "127.0.18.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, sec)));
 
             filas[0]["Activo"] = 0;
-            Assert.Equal(new[] { "127.0.0.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, filas)));
+            Assert.Equal(new[] { "127.0.18.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, filas)));
             Assert.Equal(0, Convert.ToInt32(entorno.Valor("SELECT Activo FROM dat_logos_publicidad")));
         }
         string[] recibidos = File.ReadAllLines(Path.Combine(carpeta, "recibidos.txt"));
@@ -128,13 +159,17 @@ public class CdaTests
         Assert.Contains(recibidos, r => r.StartsWith("01SP000000005000"));
     }
 
-    /// <summary>A small advertising image (32x16) for every display, at position n, as the editor stores one.</summary>
-    void InsertarLogo(int n)
+    /// <summary>An advertising image (32x16 unless told) for every display, at position n, as the editor stores one.</summary>
+    void InsertarLogo(int n, int ancho = 32, int alto = 16)
     {
         byte[] bmp;
-        using (var b = new Bitmap(32, 16))
+        using (var b = new Bitmap(ancho, alto))
         {
-            using (var g = Graphics.FromImage(b)) { g.Clear(Color.Yellow); g.FillRectangle(Brushes.Blue, 0, 0, 16, 16); }
+            using (var g = Graphics.FromImage(b))
+            {
+                g.Clear(Color.Yellow);
+                for (int x = 0; x < ancho; x += 16) g.FillRectangle(new SolidBrush(Color.FromArgb(x * 7 % 256, 0, 255 - x % 256)), x, 0, 8, alto);
+            }
             var ms = new MemoryStream();
             Indexando.ImagePalettized.AjustarTamanioStar(b, 1024, 768).Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
             bmp = ms.ToArray();
@@ -144,7 +179,9 @@ public class CdaTests
             c.Open();
             var cmd = new MySql.Data.MySqlClient.MySqlCommand("INSERT INTO dat_logos_publicidad (IdEmpresa, IdLogo, TipoLogo, NombreLogo, OrdenStar, BmpStar, AnchoStar, AltoStar, " +
                 "OrdenD900_12, BmpD900_12, AnchoD900_12, AltoD900_12, OrdenD900_15, BmpD900_15, AnchoD900_15, AltoD900_15, Modificado, Operacion, Usuario) " +
-                "VALUES (1, 900, 4, 'Color advertising', @n, @b, 32, 16, @n, @b, 32, 16, @n, @b, 32, 16, 1, 'A', 'CDA')", c);
+                "VALUES (1, 900, 4, 'Color advertising', @n, @b, @w, @h, @n, @b, @w, @h, @n, @b, @w, @h, 1, 'A', 'CDA')", c);
+            cmd.Parameters.AddWithValue("@w", ancho);
+            cmd.Parameters.AddWithValue("@h", alto);
             cmd.Parameters.AddWithValue("@n", n);
             cmd.Parameters.AddWithValue("@b", bmp);
             cmd.ExecuteNonQuery();

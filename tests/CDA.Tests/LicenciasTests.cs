@@ -17,14 +17,14 @@ public class LicenciasTests
     public void La_activacion_desde_la_pantalla_de_licencias_la_rechaza_el_servidor()
     {
         string raiz = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
-        Environment.SetEnvironmentVariable("DFS_LICENCIAS", "127.0.0.20");
+        Environment.SetEnvironmentVariable("DFS_LICENCIAS", "127.0.18.20");
         string registro = Path.Combine(entorno.Carpeta, "servidor_licencias.log");
-        var servidor = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(raiz, "stubs", "licence-server", "servidor_licencias.py") + "\" --ip 127.0.0.20 --registro \"" + registro + "\"") { UseShellExecute = false });
+        var servidor = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(raiz, "stubs", "licence-server", "servidor_licencias.py") + "\" --ip 127.0.18.20 --registro \"" + registro + "\"") { UseShellExecute = false });
         try
         {
             for (int i = 0; i < 100; i++)
             {
-                try { using (new TcpClient("127.0.0.20", 20248)) break; }
+                try { using (new TcpClient("127.0.18.20", 20248)) break; }
                 catch (SocketException) { Thread.Sleep(100); }
             }
             Programa.VigilarMensajes();

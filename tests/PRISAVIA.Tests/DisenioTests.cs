@@ -20,7 +20,6 @@ public class DisenioTests
     /// <summary>A clip folder (Clips\name\*.bmp beside the program) with n frames.</summary>
     internal static string CrearClip(string nombre, int fotogramas)
     {
-        Programa.EnlazarCarpetaConBarras("Clips");
         string carpeta = Path.Combine(ClipManager.RUTA_CLIPS.Replace('\\', Path.DirectorySeparatorChar), nombre);
         Directory.CreateDirectory(carpeta);
         for (int i = 0; i < fotogramas; i++)
@@ -123,5 +122,51 @@ public class DisenioTests
             }
         }
         finally { File.Delete(plantilla); }
+    }
+
+    [Fact]
+    public void Reproducir_pasa_por_las_escenas_con_sus_efectos_y_al_parar_acaba_tras_la_escena_en_curso()
+    {
+        using (FrmPubliGrafica f = Programa.Abrir())
+        {
+            Publicidad p = Programa.Campo<Publicidad>(f, "publicidad1");
+            Programa.Pulsar(f, "btnAddTexto");
+            Texto texto = (Texto)p.EscenaActual.LstObjetos.Single();
+            texto.Letras = "HOLA";
+            texto.Efecto = Objeto.EFECTO.SCROLL_DERECHO;
+            int izquierda = texto.Left = p.EscenaActual.Width - texto.Width - 12;
+            Escena primera = p.EscenaActual;
+            primera.EfectoEntrada = Escena.EFECTO_ENTRADA.PERSIANA;
+            primera.Tiempo = 1;
+            Programa.Pulsar(f, "btnAniadirEscena");
+            Programa.Pulsar(f, "btnAddTexto");
+            p.EscenaActual.Tiempo = 1;
+
+            var escenas = new System.Collections.Generic.List<Escena>();
+            var posiciones = new System.Collections.Generic.List<int>();
+            p.EscenaActualChange += (s, e) => escenas.Add(p.EscenaActual);
+            texto.LocationChanged += (s, e) => posiciones.Add(texto.Left);
+            var reproducir = Programa.Campo<DevExpress.XtraBars.BarCheckItem>(f, "chkPlay");
+
+            reproducir.PerformClick();   // plays to the end before it returns
+
+            Assert.Equal(p.LstEscenas, escenas);
+            // the text scrolled in from the right edge to its place
+            Assert.Contains(posiciones, x => x > izquierda);
+            Assert.Equal(izquierda, texto.Left);
+            Assert.False(reproducir.Checked);
+            Assert.Equal(SyvaDex.Traducciones.MensajesPRISAVIA.Reproducir, reproducir.Caption);
+            Assert.True(p.ModoDisenio);
+
+            // stopping during the first scene ends the run after it
+            escenas.Clear();
+            EventHandler parar = (s, e) => { if (escenas.Count == 1) reproducir.PerformClick(); };
+            p.EscenaActualChange += new Publicidad.SceneChangedEventHandler(parar);
+            reproducir.PerformClick();
+            Assert.Equal(new[] { primera }, escenas);
+            Assert.False(reproducir.Checked);
+            Assert.True(reproducir.Enabled);
+            Assert.True(p.ModoDisenio);
+        }
     }
 }

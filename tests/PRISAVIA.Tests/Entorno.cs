@@ -2,7 +2,7 @@
 // suite builds one (013's script at version 101) and brought up to date by the programs' own start
 // (UpgradeDB, its questions answered Yes); the communications settings (007 reads
 // ComunicacionesBalPCInterface.exe.config from the program folder, here the runner's) pointed at it;
-// a working folder; and stand-in scales (stubs/scale) on 127.0.0.x.
+// a working folder; and stand-in scales (stubs/scale) on 127.0.18.x.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -22,6 +22,7 @@ public class Entorno : IDisposable
     public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "t18_" + Guid.NewGuid().ToString("N"));
     readonly string rutaConfig = Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config");
     readonly List<Process> balanzas = new List<Process>();
+    readonly string configOriginal;
     public Upgrade.RESULT ResultadoArranque;
 
     public Entorno()
@@ -36,7 +37,8 @@ public class Entorno : IDisposable
         ResultadoArranque = ArrancarActualizacion();
         BD.AccesoDatosGenerico.ConnectionString = Cadena;
 
-        string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ComunicacionesBalPCInterface.exe.config"));
+        // the build's copy is the runner's own: kept, and put back at the end
+        string config = configOriginal = File.ReadAllText(rutaConfig);
         var b = new MySqlConnectionStringBuilder(Servidor);
         config = config.Replace("\"sys_datos_dfs\"", "\"" + Esquema + "\"").Replace("value=\"127.0.0.1\"", "value=\"" + b.Server + "\"");
         File.WriteAllText(rutaConfig, config);
@@ -142,13 +144,15 @@ public class Entorno : IDisposable
         Process p = Process.Start(psi);
         balanzas.Add(p);
         p.StandardOutput.ReadLine();
+        // the scale writes a line for each record it gets: read on, so that it never waits on a full pipe
+        new Thread(() => p.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
         return Path.Combine(carpeta, ip + "_3000");
     }
 
     public void Dispose()
     {
         foreach (Process p in balanzas) { try { p.Kill(); } catch { } }
-        try { File.Delete(rutaConfig); } catch { }
+        try { File.WriteAllText(rutaConfig, configOriginal); } catch { }
         try { Ejecutar("", "DROP DATABASE IF EXISTS `" + Esquema + "`"); } catch { }
     }
 }

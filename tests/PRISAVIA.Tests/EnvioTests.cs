@@ -18,8 +18,8 @@ public class EnvioTests
     [Fact]
     public void Enviar_manda_el_disenio_a_las_balanzas_marcadas_y_la_espera_muestra_el_resultado()
     {
-        string carpeta = entorno.ArrancarBalanza("127.0.0.18", 3118);
-        entorno.Ejecutar(entorno.Esquema, "UPDATE dat_balanza SET BalanzaTradicional=20, TipoDisplay=2, DireccionLogica='01', Dir_IP='127.0.0.18', " +
+        string carpeta = entorno.ArrancarBalanza("127.0.18.18", 3118);
+        entorno.Ejecutar(entorno.Esquema, "UPDATE dat_balanza SET BalanzaTradicional=20, TipoDisplay=2, DireccionLogica='01', Dir_IP='127.0.18.18', " +
                                           "PuertoRecepcion_Rx=3000, PuertoEnvio_Tx=3118 WHERE IdBalanza=1");
         using (FrmPubliGrafica f = Programa.Abrir())
         {
@@ -31,7 +31,7 @@ public class EnvioTests
             Programa.Llamar(f, "btnEnviar_Click", null, null);
 
             Assert.True(Programa.Esperar(() => Programa.Campo<FrmEspera>(f, "frmEspera")?.Resultado.Any() == true, 60));
-            Assert.Equal("127.0.0.18 Balanza 1  OK", Programa.Campo<FrmEspera>(f, "frmEspera").Resultado.Single());
+            Assert.Equal("127.0.18.18 Balanza 1  OK", Programa.Campo<FrmEspera>(f, "frmEspera").Resultado.Single());
         }
         string recibidos = File.ReadAllText(Path.Combine(carpeta, "recibidos.txt"));
         Assert.Contains("PG", recibidos);

@@ -49,24 +49,41 @@ public class LogoClipTests
     }
 
     [Fact]
-    public void Un_gif_animado_se_convierte_en_los_fotogramas_de_un_clip()
+    public void El_asistente_de_la_lista_de_clips_convierte_un_gif_animado_en_un_clip_nuevo()
     {
-        using (var f = new FrmImportarGif())
+        string gif = Path.Combine(Directory.CreateDirectory(Path.Combine(entorno.Carpeta, "imagenes")).FullName, "anim.gif");
+        File.WriteAllBytes(gif, Convert.FromBase64String(Gif));
+        string nombre = "gif_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        string carpeta = Path.Combine(Directory.CreateDirectory(ClipManager.RUTA_CLIPS.Replace('\\', '/')).FullName, nombre);
+        Programa.VigilarMensajes();
+        try
         {
-            f.Show();
-            string gif = Path.Combine(Directory.CreateDirectory(Path.Combine(entorno.Carpeta, "imagenes")).FullName, "anim.gif");
-            File.WriteAllBytes(gif, Convert.FromBase64String(Gif));
-            using (Dialogos.Fichero(gif))
-                Programa.Llamar(f, "btnAbrir_Click", null, null);
-            Assert.Equal(4m, Programa.Campo<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit1").Value);
+            using (var lista = new FrmBuscarClip())
+            {
+                lista.Show();
+                Clip vista = null;
+                using (new Dialogo<FrmImportarGif>(f =>
+                {
+                    using (Dialogos.Fichero(gif))
+                        Programa.Llamar(f, "btnAbrir_Click", null, null);
+                    Assert.Equal(4m, Programa.Campo<DevExpress.XtraEditors.SpinEdit>(f, "spinEdit1").Value);
+                    Programa.Llamar(f, "btnGenerar_Click", null, null);
+                    vista = Programa.Campo<Clip>(f, "clip1");
+                    Programa.Campo<DevExpress.XtraEditors.TextEdit>(f, "txtNombre").Text = nombre;
+                    Programa.Llamar(f, "btnSave_Click", null, null);
+                }))
+                    Programa.Campo<DevExpress.XtraEditors.CheckButton>(lista, "btnAsistente").Checked = true;
 
-            Programa.Llamar(f, "btnGenerar_Click", null, null);
-
-            Clip clip = Programa.Campo<Clip>(f, "clip1");
-            Assert.Equal(4, clip.LstImagenes.Count);
-            // each frame fitted to the display (a multiple of 8 wide) and reduced to 1 bit per pixel
-            Assert.All(clip.LstImagenes, b => Assert.Equal(PixelFormat.Format1bppIndexed, b.PixelFormat));
-            Assert.All(clip.LstImagenes, b => Assert.Equal(0, b.Width % 8));
+                // the preview: each frame fitted to the display (a multiple of 8 wide) and reduced to 1 bit per pixel
+                Assert.Equal(4, vista.LstImagenes.Count);
+                Assert.All(vista.LstImagenes, b => Assert.Equal(PixelFormat.Format1bppIndexed, b.PixelFormat));
+                Assert.All(vista.LstImagenes, b => Assert.Equal(0, b.Width % 8));
+                // saved as the clip's numbered frames, which the list now offers
+                Assert.Equal(new[] { "001.bmp", "002.bmp", "003.bmp", "004.bmp" }, Directory.GetFiles(carpeta).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+                Clip nuevo = lista.Controls.Find("flowLayoutPanel1", true)[0].Controls.Cast<PanelBorder>().Select(pb => (Clip)pb.Controls[0]).Single(c => Convert.ToString(c.Tag) == nombre);
+                Assert.Equal(4, nuevo.LstImagenes.Count);
+            }
         }
+        finally { if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true); }
     }
 }

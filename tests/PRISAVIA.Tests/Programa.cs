@@ -58,20 +58,6 @@ static class Programa
         throw new MissingFieldException(o.GetType().Name, nombre);
     }
 
-    /// <summary>
-    /// The program builds picture paths with backslashes (StartupPath + "\\Clips\\" + name); MONO_IOMAP maps them for
-    /// .NET file calls, but GDI+ opens picture files itself, so the folder is also reachable under its backslash name.
-    /// </summary>
-    public static void EnlazarCarpetaConBarras(string carpeta)
-    {
-        string completa = (Application.StartupPath + "/" + carpeta).Replace('\\', '/');
-        Directory.CreateDirectory(completa);
-        symlink(completa, Application.StartupPath + "\\" + carpeta + "\\");
-    }
-
-    [System.Runtime.InteropServices.DllImport("libc", SetLastError = true)]
-    static extern int symlink(string destino, string enlace);
-
     public static object Llamar(object o, string metodo, params object[] args) =>
         o.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public | BindingFlags.Static).Invoke(o, args);
 
