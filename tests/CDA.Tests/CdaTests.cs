@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ColorAdvertisingDesigner;
+using ColorAdvertisingDesigner.Traducciones;
 using ComunicacionesBalPC.ComunicacionesL;
 using DevExpress.XtraTreeList.Nodes;
 using Xunit;
@@ -16,43 +17,44 @@ public class CdaTests
     readonly Entorno entorno;
     public CdaTests(Entorno e) { entorno = e; }
 
-    /// <summary>Draws an image in the editor (a text, an image and an article's description) and stores it as logo n.</summary>
-    void GrabarImagenDesdeElEditor(int n)
+    /// <summary>What the editor showed: its objects and the text of the article field.</summary>
+    static string[] enElEditor;
+
+    /// <summary>Draws an image in the open editor (a text, an image and the description of article 77) and stores it.</summary>
+    static void GrabarImagenDesdeElEditor(FrmImagen editor)
     {
-        entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_articulo");
-        entorno.Ejecutar(entorno.Esquema, "INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, PrecioConIVA) VALUES (1, 77, 'MANZANAS', 1.95)");
-        using (var editor = new FrmImagen(n, Balanza.TIPO_DISPLAY.TFT15))
-        {
-            editor.Show();
-            Programa.Llamar(editor, "btnTextoLibre_ItemClick", null, null);
-            Programa.Llamar(editor, "btnImagen_ItemClick", null, null);
-            var panel = Programa.Campo<ColorAdvertisingDesigner.Controls.PanelDisenio>(editor, "pnlDisplay");
-            ((ColorAdvertisingDesigner.Controls.Texto)panel.LstObjetos[0]).Text = "OFERTA";
-            using (var b = new Bitmap(40, 20)) { using (var g = Graphics.FromImage(b)) g.Clear(Color.Red); ((ColorAdvertisingDesigner.Controls.Imagen)panel.LstObjetos[1]).Image = new Bitmap(b); }
-            // the article picked in the grid, its description dropped on the display
-            var articulos = Programa.Campo<DevExpress.XtraGrid.Views.Grid.GridView>(editor, "grvArticulos");
-            articulos.FocusedRowHandle = 0;
-            var campo = new ColorAdvertisingDesigner.Controls.Campo { TipoCampo = ColorAdvertisingDesigner.Controls.Campo.TIPO_CAMPO.DESCRIPCION };
-            var punto = panel.PointToScreen(new Point(10, 200));
-            Programa.Llamar(editor, "pnlDisplay_DragDrop", panel, new DragEventArgs(new DataObject(campo), 0, punto.X, punto.Y, DragDropEffects.Copy, DragDropEffects.Copy));
-            Assert.Equal(3, panel.LstObjetos.Count);
-            Assert.Equal("MANZANAS", campo.Text);
-            Programa.Llamar(editor, "btnGuardarImagen_ItemClick", null, null);
-            Assert.Equal(DialogResult.OK, editor.DialogResult);
-        }
+        Programa.Llamar(editor, "btnTextoLibre_ItemClick", null, null);
+        Programa.Llamar(editor, "btnImagen_ItemClick", null, null);
+        var panel = Programa.Campo<ColorAdvertisingDesigner.Controls.PanelDisenio>(editor, "pnlDisplay");
+        ((ColorAdvertisingDesigner.Controls.Texto)panel.LstObjetos[0]).Text = "OFERTA";
+        using (var b = new Bitmap(40, 20)) { using (var g = Graphics.FromImage(b)) g.Clear(Color.Red); ((ColorAdvertisingDesigner.Controls.Imagen)panel.LstObjetos[1]).Image = new Bitmap(b); }
+        // the article picked in the grid, its description dropped on the display
+        Programa.Campo<DevExpress.XtraGrid.Views.Grid.GridView>(editor, "grvArticulos").FocusedRowHandle = 0;
+        var campo = new ColorAdvertisingDesigner.Controls.Campo { TipoCampo = ColorAdvertisingDesigner.Controls.Campo.TIPO_CAMPO.DESCRIPCION };
+        var punto = panel.PointToScreen(new Point(10, 200));
+        Programa.Llamar(editor, "pnlDisplay_DragDrop", panel, new DragEventArgs(new DataObject(campo), 0, punto.X, punto.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+        enElEditor = panel.LstObjetos.Cast<object>().Select(o => o.GetType().Name).Concat(new[] { campo.Text }).ToArray();
+        Programa.Llamar(editor, "btnGuardarImagen_ItemClick", null, null);
     }
 
     [Fact]
     public void Una_imagen_del_editor_se_guarda_para_los_tres_visores_y_ocupa_su_casilla()
     {
         entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad");
+        entorno.Ejecutar(entorno.Esquema, "UPDATE sys_seg_usuario SET TipoDisplay=5 WHERE IdUsuario=61");
+        entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_articulo");
+        entorno.Ejecutar(entorno.Esquema, "INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, PrecioConIVA) VALUES (1, 77, 'MANZANAS', 1.95)");
         using (FrmPrincipal f = Programa.Abrir())
         {
             var casillas = Programa.Campo<FlowLayoutPanel>(f, "flpImagenes").Controls.Cast<Control>().ToList();
             Assert.Equal(200, casillas.Count);
             Assert.All(casillas, c => Assert.Null(c.BackgroundImage));
 
-            GrabarImagenDesdeElEditor(3);
+            // a click on the empty third slot opens the editor for image 3
+            using (new Dialogo<FrmImagen>(GrabarImagenDesdeElEditor))
+                Programa.Llamar(casillas[2], "OnClick", EventArgs.Empty);
+            Assert.Equal(new[] { "Texto", "Imagen", "Campo", "MANZANAS" }, enElEditor);
+            Assert.NotNull(casillas[2].BackgroundImage);
 
             DataTable fila = Leer("SELECT * FROM dat_logos_publicidad");
             Assert.Single(fila.Rows);
@@ -70,6 +72,13 @@ public class CdaTests
             Programa.Llamar(f, "CargarImagenes", false, true, true);
             Assert.NotNull(casillas[2].BackgroundImage);
             Assert.Null(casillas[3].BackgroundImage);
+
+            // the slot's delete button, once confirmed, deletes the image
+            Programa.Respuesta = DialogResult.Yes;
+            try { Programa.Llamar(casillas[2], "btnBorrar_Click", null, null); }
+            finally { Programa.Respuesta = DialogResult.OK; }
+            Assert.Equal(0, Convert.ToInt32(entorno.Valor("SELECT COUNT(*) FROM dat_logos_publicidad")));
+            Assert.Null(casillas[2].BackgroundImage);
         }
     }
 
@@ -157,6 +166,25 @@ public class CdaTests
         string[] recibidos = File.ReadAllLines(Path.Combine(carpeta, "recibidos.txt"));
         Assert.Contains(recibidos, r => r.Contains("DL") && r.Length >= 130);
         Assert.Contains(recibidos, r => r.StartsWith("01SP000000005000"));
+    }
+
+    [Fact]
+    public void Enviar_sin_imagen_sin_balanza_o_sin_secuencia_lo_avisa()
+    {
+        entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad");
+        entorno.Ejecutar(entorno.Esquema, "UPDATE sys_seg_usuario SET TipoDisplay=5 WHERE IdUsuario=61");
+        InsertarLogo(5);
+        using (FrmPrincipal f = Programa.Abrir())
+        {
+            int mensajes = Programa.Mensajes.Count;
+            Programa.Llamar(f, "btnEnviarImagenes_Click", null, null);
+            ((PanelImagen)Programa.Campo<FlowLayoutPanel>(f, "flpImagenes").Controls[4]).Checked = true;
+            Programa.Llamar(f, "btnEnviarImagenes_Click", null, null);
+            Programa.Llamar(f, "btnEnviarBorradoImagenes_Click", null, null);
+            Programa.Llamar(f, "btnEnviarSecuencia_Click", null, null);
+            Assert.Equal(new[] { MensajesCDA.SeleccioneImagen, MensajesCDA.SeleccioneBalanza, MensajesCDA.SeleccioneBalanza, MensajesCDA.DisenieSecuencia },
+                         Programa.Mensajes.Skip(mensajes).ToArray());
+        }
     }
 
     /// <summary>An advertising image (32x16 unless told) for every display, at position n, as the editor stores one.</summary>

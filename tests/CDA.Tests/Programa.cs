@@ -13,6 +13,8 @@ public class ColeccionCda : ICollectionFixture<Entorno> { }
 static class Programa
 {
     public static readonly System.Collections.Generic.List<string> Mensajes = new System.Collections.Generic.List<string>();
+    /// <summary>The answer given to the message boxes (OK unless a test says otherwise).</summary>
+    public static DialogResult Respuesta = DialogResult.OK;
     static System.Windows.Forms.Timer vigilante;
 
     /// <summary>Accepts every message box the program shows and keeps its text.</summary>
@@ -27,7 +29,7 @@ static class Programa
                 {
                     f.Tag = "visto";
                     Mensajes.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f)));
-                    f.DialogResult = DialogResult.OK;
+                    f.DialogResult = Respuesta;
                     return;
                 }
         };

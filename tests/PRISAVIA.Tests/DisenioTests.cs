@@ -32,9 +32,10 @@ public class DisenioTests
     }
 
     [Fact]
-    public void Un_disenio_de_escenas_con_texto_clip_y_efectos_se_guarda_y_se_abre_en_los_tres_formatos()
+    public void Un_disenio_de_escenas_con_texto_logo_clip_y_efectos_se_guarda_y_se_abre_en_los_tres_formatos()
     {
         string clip = CrearClip("Barra_" + Guid.NewGuid().ToString("N").Substring(0, 6), 3);
+        InsertarLogo(150);
         try
         {
             using (FrmPubliGrafica f = Programa.Abrir())
@@ -45,6 +46,11 @@ public class DisenioTests
                 texto.Letras = "OFERTA";
                 texto.Efecto = Objeto.EFECTO.SCROLL_IZQUIERDO;
                 p.EscenaActual.EfectoEntrada = Escena.EFECTO_ENTRADA.PERSIANA;
+                Programa.Pulsar(f, "btnAddLogo");
+                Imagen logo = p.EscenaActual.LstObjetos.OfType<Imagen>().Single();
+                logo.NumeroLogo = 150;   // as the logo picker of the property grid sets it
+                logo.Left = 120;
+                Assert.Equal(new Size(16, 8), logo.Bmp.Size);
 
                 Programa.Pulsar(f, "btnAniadirEscena");
                 Programa.Pulsar(f, "btnAddClip");
@@ -76,10 +82,13 @@ public class DisenioTests
                         Assert.Equal(new string[0], Programa.Mensajes.Skip(mensajes).ToArray());
                         Publicidad q = Programa.Campo<Publicidad>(g, "publicidad1");
                         Assert.Equal(2, q.LstEscenas.Count);
-                        Texto t = (Texto)q.LstEscenas[0].LstObjetos.Single();
+                        Texto t = q.LstEscenas[0].LstObjetos.OfType<Texto>().Single();
                         Assert.Equal("OFERTA", t.Letras);
                         Assert.Equal(Objeto.EFECTO.SCROLL_IZQUIERDO, t.Efecto);
                         Assert.Equal(Escena.EFECTO_ENTRADA.PERSIANA, q.LstEscenas[0].EfectoEntrada);
+                        Imagen l = q.LstEscenas[0].LstObjetos.OfType<Imagen>().Single();
+                        Assert.Equal(new Size(16, 8), l.Bmp.Size);
+                        Assert.Equal(120, l.Left);
                         Clip d = (Clip)q.LstEscenas[1].LstObjetos.Single();
                         Assert.Equal(3, d.LstImagenes.Count);
                         Assert.Equal(250, d.Speed);
@@ -87,7 +96,31 @@ public class DisenioTests
                 }
             }
         }
-        finally { Directory.Delete(clip, true); }
+        finally
+        {
+            Directory.Delete(clip, true);
+            entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad WHERE Orden500=150");
+        }
+    }
+
+    /// <summary>A 16x8 one-bit logo at position n of dat_logos_publicidad, as the logo import stores one.</summary>
+    void InsertarLogo(int n)
+    {
+        var ms = new MemoryStream();
+        using (var b = new Bitmap(16, 8))
+        {
+            using (var g = Graphics.FromImage(b)) { g.Clear(Color.White); g.FillRectangle(Brushes.Black, 0, 0, 8, 8); }
+            LN.Canvas.CopyToBpp(b, 1).Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+        }
+        using (var c = new MySql.Data.MySqlClient.MySqlConnection(entorno.Cadena))
+        {
+            c.Open();
+            var cmd = new MySql.Data.MySqlClient.MySqlCommand("INSERT INTO dat_logos_publicidad (IdEmpresa, IdLogo, TipoLogo, NombreLogo, Orden500, Bmp500, Ancho500, Alto500) " +
+                "VALUES (1, 950, 4, 'logo', @n, @b, 16, 8)", c);
+            cmd.Parameters.AddWithValue("@n", n);
+            cmd.Parameters.AddWithValue("@b", ms.ToArray());
+            cmd.ExecuteNonQuery();
+        }
     }
 
     [Fact]
@@ -167,6 +200,23 @@ public class DisenioTests
             Assert.False(reproducir.Checked);
             Assert.True(reproducir.Enabled);
             Assert.True(p.ModoDisenio);
+        }
+    }
+
+    [Fact]
+    public void Una_escena_admite_8_objetos_y_el_disenio_32_escenas_y_pasado_el_limite_se_avisa()
+    {
+        using (FrmPubliGrafica f = Programa.Abrir())
+        {
+            Publicidad p = Programa.Campo<Publicidad>(f, "publicidad1");
+            int mensajes = Programa.Mensajes.Count;
+            for (int i = 0; i < 9; i++) Programa.Pulsar(f, i % 3 == 0 ? "btnAddTexto" : i % 3 == 1 ? "btnAddLogo" : "btnAddClip");
+            Assert.Equal(8, p.EscenaActual.LstObjetos.Count);
+            while (p.LstEscenas.Count < 32) Programa.Pulsar(f, "btnAniadirEscena");
+            Programa.Pulsar(f, "btnAniadirEscena");
+            Assert.Equal(32, p.LstEscenas.Count);
+            Assert.Equal(32, Programa.Campo<System.Windows.Forms.FlowLayoutPanel>(f, "flpEscenas").Controls.Count);
+            Assert.Equal(new[] { SyvaDex.Traducciones.MensajesPRISAVIA.ErrorMaxObjetos, SyvaDex.Traducciones.MensajesPRISAVIA.ErrorMaxEscenas }, Programa.Mensajes.Skip(mensajes).ToArray());
         }
     }
 }

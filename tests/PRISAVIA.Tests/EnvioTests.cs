@@ -37,4 +37,17 @@ public class EnvioTests
         Assert.Contains("PG", recibidos);
         Assert.Contains("PROMO", recibidos);
     }
+
+    [Fact]
+    public void Enviar_sin_balanza_marcada_lo_avisa_y_no_envia()
+    {
+        using (FrmPubliGrafica f = Programa.Abrir())
+        {
+            int mensajes = Programa.Mensajes.Count;
+            Programa.Llamar(f, "btnEnviar_Click", null, null);
+            Assert.Equal(new[] { SyvaDex.Traducciones.MensajesPRISAVIA.SeleccioneBalanza }, Programa.Mensajes.Skip(mensajes).ToArray());
+            Assert.Null(Programa.Campo<FrmEspera>(f, "frmEspera"));
+            Assert.True(f.Enabled);
+        }
+    }
 }
