@@ -116,14 +116,15 @@ public class CdaTests
                 ((PanelSecuencia)secuencia.Controls[secuencia.Controls.Count - 1]).NumeroLogo = n;
                 Programa.Llamar(f, "AniadirSecuencia");
             }
-            File.WriteAllText(ruta, "");
-            typeof(FrmPrincipal).GetField("fileName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(f, ruta);
-            Programa.Llamar(f, "btnGuardar_ItemClick", null, null);
+            // the first save asks for a name, as Save As does
+            using (Dialogos.Fichero(ruta))
+                Programa.Llamar(f, "btnGuardar_ItemClick", null, null);
         }
         Assert.Equal("00SP000000007000003000012000", File.ReadAllText(ruta).Substring(0, 28));
         using (FrmPrincipal g = Programa.Abrir())
         {
-            g.Abrir(ruta);
+            using (Dialogos.Fichero(ruta))
+                Programa.Llamar(g, "btnAbrir_ItemClick", null, null);
             var numeros = Programa.Campo<FlowLayoutPanel>(g, "flpSecuencia").Controls.Cast<PanelSecuencia>().Select(p => p.NumeroLogo).ToArray();
             Assert.Equal(new[] { 7, 3, 12 }, numeros.Take(3));
             Assert.Equal(4, numeros.Length);  // and the empty slot to drop the next one
@@ -144,23 +145,18 @@ public class CdaTests
             Programa.Llamar(f, "CargarImagenes", false, true, true);
             var arbol = Programa.Campo<DevExpress.XtraTreeList.TreeList>(f, "treeBalanzas");
             ((TreeListNode)arbol.Nodes[0]).Nodes[0].Checked = true;
-            var balanzas = (List<Balanza>)Programa.Llamar(f, "ObtenerBalanzasSeleccionadas");
-            Assert.Equal(Balanza.TIPO_BALANZA.D900, balanzas.Single().TipoBalanza);
-            DataRow[] filas = FrmPrincipal.DtLogos.Select("OrdenD900_15 = 5");
+            Assert.Equal(Balanza.TIPO_BALANZA.D900, ((List<Balanza>)Programa.Llamar(f, "ObtenerBalanzasSeleccionadas")).Single().TipoBalanza);
+            var casilla = (PanelImagen)Programa.Campo<FlowLayoutPanel>(f, "flpImagenes").Controls[4];
+            casilla.Checked = true;
 
-            filas[0]["Activo"] = 1;
-            Assert.Equal(new[] { "127.0.18.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, filas)));
+            Assert.Equal(new[] { "127.0.18.19 Balanza 1 OK" }, EnviarConElBoton(f, "btnEnviarImagenes_Click"));
             Assert.Equal(1, Convert.ToInt32(entorno.Valor("SELECT Activo FROM dat_logos_publicidad")));
 
-            string sec = Path.Combine(entorno.Carpeta, "envio.cda");
-            var secuencia = Programa.Campo<FlowLayoutPanel>(f, "flpSecuencia");
-            ((PanelSecuencia)secuencia.Controls[0]).NumeroLogo = 5;
-            Programa.Llamar(f, "AniadirSecuencia");
-            Programa.Llamar(f, "Guardar", sec);
-            Assert.Equal(new[] { "127.0.18.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, sec)));
+            // a double click on the slot puts its image in the sequence
+            Programa.Llamar(f, "pi_DoubleClick", casilla, EventArgs.Empty);
+            Assert.Equal(new[] { "127.0.18.19 Balanza 1 OK" }, EnviarConElBoton(f, "btnEnviarSecuencia_Click"));
 
-            filas[0]["Activo"] = 0;
-            Assert.Equal(new[] { "127.0.18.19 Balanza 1 OK" }, Enviar(new FrmEnvio(balanzas, FrmPrincipal.IpEmpresa, 1, filas)));
+            Assert.Equal(new[] { "127.0.18.19 Balanza 1 OK" }, EnviarConElBoton(f, "btnEnviarBorradoImagenes_Click"));
             Assert.Equal(0, Convert.ToInt32(entorno.Valor("SELECT Activo FROM dat_logos_publicidad")));
         }
         string[] recibidos = File.ReadAllLines(Path.Combine(carpeta, "recibidos.txt"));
@@ -216,14 +212,19 @@ public class CdaTests
         }
     }
 
-    static List<string> Enviar(FrmEnvio envio)
+    /// <summary>Presses a send button and waits, in the send window it opens, for the result of each scale; then closes it.</summary>
+    static List<string> EnviarConElBoton(FrmPrincipal f, string boton)
     {
-        bool fin = false;
-        envio.Finalizado += (s, e) => fin = true;
-        envio.Show();
-        Assert.True(Programa.Esperar(() => fin, 60));
-        envio.Close();
-        return envio.Resultado;
+        List<string> resultado = null;
+        using (new Dialogo<FrmEnvio>(envio =>
+        {
+            Button cerrar = Programa.Campo<Button>(envio, "btnCerrar");
+            Programa.Esperar(() => cerrar.Enabled, 60);
+            resultado = envio.Resultado;
+            cerrar.PerformClick();
+        }))
+            Programa.Llamar(f, boton, null, null);
+        return resultado;
     }
 
     DataTable Leer(string sql)

@@ -77,14 +77,25 @@ sealed class Dialogo<T> : IDisposable where T : Form
 {
     readonly System.Windows.Forms.Timer reloj = new System.Windows.Forms.Timer { Interval = 100 };
     bool contestado;
-    public Dialogo(Action<T> accion)
+    public Dialogo(Action<T> accion, Func<T, bool> cual = null)
     {
         reloj.Tick += (s, e) =>
         {
             foreach (Form f in Application.OpenForms)
-                if (f is T d && d.Visible && !contestado) { contestado = true; reloj.Stop(); accion(d); return; }
+                if (f is T d && d.Visible && !contestado && (cual == null || cual(d))) { contestado = true; reloj.Stop(); accion(d); return; }
         };
         reloj.Start();
     }
     public void Dispose() => reloj.Dispose();
+}
+
+static class Dialogos
+{
+    /// <summary>Picks the file in the next open/save file dialog, as the user types its name and accepts.</summary>
+    public static Dialogo<Form> Fichero(string ruta) => new Dialogo<Form>(f =>
+    {
+        var dialogo = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        Programa.Campo<ComboBox>(dialogo, "fileNameComboBox").Text = ruta;
+        Programa.Campo<Button>(dialogo, "openSaveButton").PerformClick();
+    }, f => f.GetType().Name == "DialogForm");
 }

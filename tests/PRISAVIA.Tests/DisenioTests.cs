@@ -69,17 +69,20 @@ public class DisenioTests
 
                 foreach (string ext in new[] { ".prisavia", ".txt", ".tx" })
                 {
+                    // the first save asks for a name, as Save As does
                     string ruta = Path.Combine(entorno.Carpeta, "disenio" + ext);
-                    File.WriteAllText(ruta, "");
-                    p.Path = ruta;
-                    Programa.Pulsar(f, "btnGuardar");
+                    using (Dialogos.Fichero(ruta))
+                        Programa.Pulsar(f, ext == ".prisavia" ? "btnGuardar" : "mnuGuardarComo");
+                    Assert.Equal(ruta, p.Path);
                     Assert.StartsWith("00PG00B", File.ReadLines(ruta).First());
 
                     using (FrmPubliGrafica g = Programa.Abrir())
                     {
                         int mensajes = Programa.Mensajes.Count;
-                        g.Open(ruta);
-                        Assert.Equal(new string[0], Programa.Mensajes.Skip(mensajes).ToArray());
+                        using (Dialogos.Fichero(ruta))
+                            Programa.Pulsar(g, "btnAbrir");
+                        // the new window's own design was never saved: it warns before it is replaced
+                        Assert.Equal(new[] { SyvaDex.Traducciones.MensajesPRISAVIA.SePerderanCambios }, Programa.Mensajes.Skip(mensajes).ToArray());
                         Publicidad q = Programa.Campo<Publicidad>(g, "publicidad1");
                         Assert.Equal(2, q.LstEscenas.Count);
                         Texto t = q.LstEscenas[0].LstObjetos.OfType<Texto>().Single();
