@@ -18,11 +18,15 @@ public partial class EditoresTests
     private int Balanzas => Filas("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1");
 
     /// <summary>The list of a menu entry, as frmPrincipalManten.CargarFormulario builds it.</summary>
-    private static frmDetalleManten Lista(string sql, string tabla, string accion, bool commandBuilder)
+    private static frmDetalleManten Lista(string sql, string tabla, string accion, bool commandBuilder, bool mostrar = true)
     {
         frmDetalleManten lista = new frmDetalleManten(sql, tabla, accion);
         lista.CommandBuilder = commandBuilder;
-        lista.Show();
+        // a list whose column layout can't load (see the skipped test below) only loads its rows
+        if (mostrar)
+            lista.Show();
+        else
+            lista.CargarDatos();
         Application.DoEvents();
         return lista;
     }
@@ -43,16 +47,16 @@ public partial class EditoresTests
     /// the editor of the list's action, checking the table and, where the table goes to the scales,
     /// its queue (A on create and change, B on delete).
     /// </summary>
-    private void Ciclo<T>(string accion, string sql, string tabla, bool commandBuilder, string clave, string[] alta, string[] cambio, string cola, Func<string, string> caja = null) where T : SolmeZo.frmHijoDetalle
+    private void Ciclo<T>(string accion, string sql, string tabla, bool commandBuilder, string clave, string[] alta, string[] cambio, string cola, Func<string, string> caja = null, bool mostrar = true, Action<T> antesAlta = null, string condicionAlta = "") where T : SolmeZo.frmHijoDetalle
     {
         // the boxes are txt<Columna> unless the editor names them otherwise
         Func<string[], string[]> cajas = pares => pares.Select((v, i) => i % 2 == 0 && caja != null ? caja(v) : v).ToArray();
         using (Dialogos dialogos = new Dialogos())
-        using (frmDetalleManten lista = Lista(sql, tabla, accion, commandBuilder))
+        using (frmDetalleManten lista = Lista(sql, tabla, accion, commandBuilder, mostrar))
         {
-            dialogos.Responder(Rellenar<T>(cajas(alta)));
+            dialogos.Responder<T>(editor => { antesAlta?.Invoke(editor); Rellenar<T>(cajas(alta))(editor); });
             Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
-            Assert.True(1 == Filas("SELECT COUNT(*) FROM " + tabla + " WHERE IdEmpresa = 1 AND " + clave + Condicion(alta)), string.Join(" | ", dialogos.Mensajes));
+            Assert.True(1 == Filas("SELECT COUNT(*) FROM " + tabla + " WHERE IdEmpresa = 1 AND " + clave + Condicion(alta) + condicionAlta), string.Join(" | ", dialogos.Mensajes));
             if (cola != null)
                 Assert.Equal(Balanzas, Filas("SELECT COUNT(*) FROM " + cola + " WHERE " + clave + " AND Operacion = 'A'"));
 
@@ -69,7 +73,8 @@ public partial class EditoresTests
             Assert.True(0 == Filas("SELECT COUNT(*) FROM " + tabla + " WHERE IdEmpresa = 1 AND " + clave), string.Join(" | ", dialogos.Mensajes));
             if (cola != null)
                 Assert.Equal(Balanzas, Filas("SELECT COUNT(*) FROM " + cola + " WHERE " + clave + " AND Operacion = 'B'"));
-            Assert.Empty(dialogos.Mensajes);
+            if (mostrar) // (a list that can't show still fails its column layout when it reloads after a delete)
+                Assert.Empty(dialogos.Mensajes);
         }
     }
 
@@ -83,12 +88,10 @@ public partial class EditoresTests
             new[] { "IdPublicidad", "76", "NombrePublicidad", "Verano", "Escena1Texto1", "Sandia" }, new[] { "Escena2Texto3", "Melon" }, "dat_publicidad_grafica_simple_t_b");
     }
 
-    [Fact(Skip = "the lists can't load: frmDetalle.FormatearColumnas asks dat_vendedor.Foto and the Usuario and TimeStamp columns of dat_macro, dat_publicidad_alfanumerica and dat_publicidad_grafica, which the schema lacks (outside this job's schema edits)")]
-    public void Vendedor_macro_y_publicidad_alfanumerica_y_grafica_se_crean_cambian_y_borran_desde_su_lista()
+    [Fact(Skip = "dat_macro, dat_publicidad_alfanumerica and dat_publicidad_grafica lack the Usuario and TimeStamp columns that frmDetalle.FormatearColumnas and the editors' insert ask (outside this job's schema edits)")]
+    public void Macro_y_publicidad_alfanumerica_y_grafica_se_crean_cambian_y_borran_desde_su_lista()
     {
-        bd.Escalar("DELETE FROM dat_vendedor WHERE IdVendedor = 71; DELETE FROM dat_macro WHERE IdMacro = 73; DELETE FROM dat_publicidad_alfanumerica WHERE IdPublicidad = 74; DELETE FROM dat_publicidad_grafica WHERE IdLogo = 75");
-        Ciclo<frmVendedor>("frmVendedor", "Select * from dat_vendedor WHERE IdEmpresa = 1", "dat_vendedor", true, "IdVendedor = 71",
-            new[] { "IdVendedor", "71", "Nombre", "Ana", "MemoriaSerieL", "5" }, new[] { "Nombre", "Ana Ruiz" }, "dat_vendedor_t_b");
+        bd.Escalar("DELETE FROM dat_macro WHERE IdMacro = 73; DELETE FROM dat_publicidad_alfanumerica WHERE IdPublicidad = 74; DELETE FROM dat_publicidad_grafica WHERE IdLogo = 75");
         Ciclo<FrmMacro>("FrmMacro", "select * from dat_macro where IdEmpresa = 1", "dat_macro", true, "IdMacro = 73",
             new[] { "IdMacro", "73", "NombreMacro", "Cierre", "Tecla", "F3" }, new[] { "Combinacion", "F3+F4" }, "dat_macro_t_b");
         Ciclo<Mantenimientos.Publicidad.FrmPublicidadAlfanumerica>("FrmPublicidadAlfanumerica", "Select * from dat_publicidad_alfanumerica WHERE IdEmpresa = 1", "dat_publicidad_alfanumerica", true, "IdPublicidad = 74",
@@ -97,12 +100,27 @@ public partial class EditoresTests
             new[] { "IdLogo", "75", "IdNumeroPantalla", "2" }, new[] { "IdNumeroPantalla", "3" }, null);
     }
 
-    [Fact(Skip = "the list can't load: frmDetalle.FormatearColumnas adds the state column's images SolmeZo.Properties.Resources.error and warning, which come back null")]
-    public void Producto_de_trazabilidad_se_crea_cambia_y_borra_desde_su_lista()
+    /// <summary>
+    /// The seller and traceability lists can't show (frmDetalle.FormatearColumnas asks dat_vendedor.Foto,
+    /// which the schema lacks, and adds SolmeZo's error and warning images, which come back null):
+    /// their rows are loaded as the list loads them and their editors run from its buttons.
+    /// </summary>
+    [Fact]
+    public void Vendedor_y_producto_de_trazabilidad_con_su_fecha_se_crean_cambian_y_borran_desde_los_datos_de_su_lista()
     {
-        bd.Escalar("DELETE FROM dat_elem_asociado WHERE IdElemAsociado = 77; INSERT IGNORE INTO dat_clase (IdEmpresa, IdClase, NombreClase) VALUES (1, 1, 'Vacuno')");
+        bd.Escalar("DELETE FROM dat_vendedor WHERE IdVendedor = 71; DELETE FROM dat_elem_asociado WHERE IdElemAsociado = 77; INSERT IGNORE INTO dat_clase (IdEmpresa, IdClase, NombreClase) VALUES (1, 1, 'Vacuno')");
+        Ciclo<frmVendedor>("frmVendedor", "Select * from dat_vendedor WHERE IdEmpresa = 1", "dat_vendedor", true, "IdVendedor = 71",
+            new[] { "IdVendedor", "71", "Nombre", "Ana", "MemoriaSerieL", "5" }, new[] { "Nombre", "Ana Ruiz" }, "dat_vendedor_t_b", mostrar: false);
         Ciclo<frmElemAsociado>("frmElemAsociado", "SELECT CAST(B.Activo as char) as Activo, B.*, A.NombreClase FROM dat_clase A, dat_elem_asociado B WHERE  (A.IdClase = B.IdClase) AND B.IdEmpresa =1", "dat_elem_asociado", false, "IdElemAsociado = 77",
-            new[] { "IdElemAsociado", "77", "NombreElemAsociado", "Ternera 0042", "IdClase", "1" }, new[] { "DireccionLogica", "7" }, "dat_elem_asociado_t_b");
+            new[] { "IdElemAsociado", "77", "NombreElemAsociado", "Ternera 0042", "IdClase", "1" }, new[] { "DireccionLogica", "7" }, "dat_elem_asociado_t_b", mostrar: false,
+            antesAlta: editor =>
+            {
+                // the expiry date through its HijriDate (the picker under a non-Arabic culture)
+                DateTimePicker fecha = (DateTimePicker)Buscar(Buscar(editor, "hdFechaCaducidad"), "dtpFechaGreg");
+                fecha.Value = new DateTime(2027, 1, 15);
+                fecha.DataBindings["Value"].WriteValue();
+            },
+            condicionAlta: " AND FechaCaducidad = '2027-01-15'");
     }
 
     [Fact]
