@@ -61,7 +61,18 @@ public class ComunicacionesTests : IDisposable
     {
         bd = bd_;
         bd.Entrar();
-        configOriginal = File.ReadAllText(rutaConfig);
+        configOriginal = Preparar(bd);
+    }
+
+    /// <summary>
+    /// Points the communications' settings file at the test schema (returns the file as it was),
+    /// gives the communications lock a name of this test's own, and sets this PC, the script's
+    /// scale (127.0.121.2, model 500) and its configuration profile as the program stores them.
+    /// </summary>
+    internal static string Preparar(BaseMantenimientos bd)
+    {
+        string rutaConfig = Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config");
+        string configOriginal = File.ReadAllText(rutaConfig);
         File.WriteAllText(rutaConfig, System.Text.RegularExpressions.Regex.Replace(configOriginal, "(key=\"[TU](Picker|Sender)DB\" value=\")[^\"]*", "${1}" + bd.Bd));
         ConfiguracionApp.UPDATES_PICKER_DB = new Picker(ConfiguracionApp.TIPO_TRAN.Datos);
         ConfiguracionApp.UPDATES_SENDER_DB = new Sender(ConfiguracionApp.TIPO_TRAN.Datos);
@@ -78,6 +89,7 @@ public class ComunicacionesTests : IDisposable
         bd.Escalar("UPDATE dat_configuracion SET Grupo = '00', " + bd.Escalar("SET SESSION group_concat_max_len = 65536; SELECT GROUP_CONCAT(CONCAT('`', column_name, '` = COALESCE(`', column_name, '`, ''0'')')) " +
             "FROM information_schema.columns WHERE table_schema = DATABASE() AND table_name = 'dat_configuracion' AND column_name <> 'Grupo' " +
             "AND data_type IN ('int', 'tinyint', 'smallint', 'bigint', 'decimal', 'double', 'float', 'varchar', 'char', 'text')"));
+        return configOriginal;
     }
 
     public void Dispose() => File.WriteAllText(rutaConfig, configOriginal);
@@ -92,7 +104,7 @@ public class ComunicacionesTests : IDisposable
     }
 
     /// <summary>Answers the next file dialog with this file, as a user picks it.</summary>
-    private static void ElegirFichero(string ruta)
+    internal static void ElegirFichero(string ruta)
     {
         Type tipo = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
         System.Windows.Forms.Timer reloj = new System.Windows.Forms.Timer { Interval = 150 };

@@ -80,4 +80,69 @@ public class LogosTecladosTests
             Assert.Equal(DialogResult.OK, editor.DialogResult);
         }
     }
+
+    [Fact]
+    public void Logo_importado_se_guarda_ajustado_a_cada_serie_y_se_envia_a_la_balanza_marcada()
+    {
+        // a 300x120 picture with a black bar, as a user has it on disk
+        string carpeta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mant_logo_" + Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(carpeta);
+        string imagen = System.IO.Path.Combine(carpeta, "tienda.png");
+        using (Bitmap b = new Bitmap(300, 120))
+        {
+            using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.White); g.FillRectangle(Brushes.Black, 20, 20, 260, 40); }
+            b.Save(imagen, System.Drawing.Imaging.ImageFormat.Png);
+        }
+        bd.Escalar("DELETE FROM dat_logos_impresion");
+        string rutaConfig = System.IO.Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config");
+        string config = ComunicacionesTests.Preparar(bd);
+        try
+        {
+            using (BalanzaSimulada balanza = new BalanzaSimulada("127.0.121.2"))
+            using (Dialogos dialogos = new Dialogos())
+            using (Mantenimientos.Logos.FrmDetalleLogo logos = new Mantenimientos.Logos.FrmDetalleLogo())
+            {
+                logos.Show();
+                Application.DoEvents();
+                // new print logo: the picture picked in the file dialog, accepted
+                dialogos.Responder<Mantenimientos.Logos.FrmLogo>(f =>
+                {
+                    ComunicacionesTests.ElegirFichero(imagen);
+                    Privado.Llamar(f, "btnCargar_Click", f, EventArgs.Empty);
+                    Privado.Llamar(f, "btnAceptar_Click", f, EventArgs.Empty);
+                    if (f.Visible) f.DialogResult = DialogResult.Cancel;
+                });
+                Privado.Llamar(logos, "btnAltaImpresion_Click", logos, EventArgs.Empty);
+                Assert.Empty(dialogos.Mensajes);
+                Assert.Equal("tienda", bd.Escalar("SELECT NombreLogo FROM dat_logos_impresion WHERE IdEmpresa = 1"));
+                // each printer series keeps its own picture: black and white dots for L, a width in multiples of 4 for the colour displays
+                Func<string, Bitmap> serie = c => new Bitmap(new System.IO.MemoryStream((byte[])bd.Escalar("SELECT " + c + " FROM dat_logos_impresion WHERE IdEmpresa = 1")));
+                using (Bitmap l = serie("BmpL"))
+                using (Bitmap star = serie("BmpStar"))
+                {
+                    int[] blancoYNegro = { Color.Black.ToArgb(), Color.White.ToArgb() };
+                    Assert.All(Enumerable.Range(0, l.Width).SelectMany(x => Enumerable.Range(0, l.Height).Select(y => l.GetPixel(x, y).ToArgb())), p => Assert.Contains(p, blancoYNegro));
+                    Assert.Equal(Color.Black.ToArgb(), l.GetPixel(100, 40).ToArgb());
+                    Assert.Equal(0, star.Width % 4);
+                }
+
+                // sent: its row selected in the list, the scale ticked in the tree
+                var vista = (DevExpress.XtraGrid.Views.Base.ColumnView)Privado.Campo(logos, "grvDatos");
+                Privado.Llamar(logos, "btnRefrescar_Click", logos, EventArgs.Empty);
+                vista.SelectRow(0);
+                TreeView arbol = (TreeView)Privado.Campo(logos, "scalesTreeList");
+                arbol.Nodes[0].Nodes[0].Checked = true;
+                int antes = balanza.Recibidos().Length;
+                Privado.Llamar(logos, "btnEnviar_Click", Privado.Campo(logos, "btnEnviar"), EventArgs.Empty);
+                // after the warning that pictures are sent, the scale gets the logo's records
+                Assert.Single(dialogos.Mensajes);
+                Assert.Contains(balanza.Recibidos().Skip(antes), r => r.StartsWith("01GL"));
+            }
+        }
+        finally
+        {
+            System.IO.File.WriteAllText(rutaConfig, config);
+            System.IO.Directory.Delete(carpeta, true);
+        }
+    }
 }
