@@ -163,4 +163,24 @@ public class ComunicacionesTests : IDisposable
             Assert.Contains(balanza.Recibidos(), r => r.Contains("NP00001023Texto de prueba"));
         }
     }
+
+    [Fact]
+    public void Mensaje_escrito_se_guarda_y_llega_a_la_balanza_marcada_y_queda_enviado()
+    {
+        bd.Escalar("DELETE FROM dat_mensajes");
+        using (BalanzaSimulada balanza = new BalanzaSimulada("127.0.121.2"))
+        using (Dialogos dialogos = new Dialogos())
+        using (FrmEnvioSMS mensajes = new FrmEnvioSMS())
+        {
+            mensajes.Show();
+            Application.DoEvents();
+            ((TextBox)Privado.Campo(mensajes, "txtMensaje")).Text = "Oferta de fresas";
+            ((TreeView)Privado.Campo(mensajes, "scalesTreeList1")).Nodes[0].Nodes[0].Checked = true;
+            Privado.Llamar(mensajes, "btnEnviar_Click", mensajes, EventArgs.Empty);
+            Assert.Empty(dialogos.Mensajes);
+            // message 1 of the scale, 16 characters (the stand-in keeps a record up to its first zero byte)
+            Assert.Contains("01SM0000101016", balanza.Recibidos());
+            Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_mensajes WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1 AND IdMensaje = 1 AND Texto = 'Oferta de fresas' AND Enviado = 1")));
+        }
+    }
 }

@@ -145,4 +145,30 @@ public class LogosTecladosTests
             System.IO.Directory.Delete(carpeta, true);
         }
     }
+
+    [Fact]
+    public void Lectura_EAN128_de_un_lote_con_su_peso_lo_graba_una_vez_y_rechaza_repetirlo()
+    {
+        // a class read by AI 10 (lot) and 310n (net weight, n decimals), as the classes screen stores it
+        bd.Escalar("DELETE FROM dat_detalle_elem_asociado; DELETE FROM dat_elem_asociado; DELETE FROM dat_param_clase WHERE IdClase = 7; DELETE FROM dat_clase WHERE IdClase = 7");
+        bd.Escalar("INSERT INTO dat_clase (IdEmpresa, IdClase, NombreClase, CodigoIALote, CodigoIAPeso, Modificado, Operacion) VALUES (1, 7, 'Ternera', '10', '310n', 0, 'A')");
+        using (Dialogos dialogos = new Dialogos())
+        using (Mantenimientos.Trazabilidad.frmLecturaEAN128 lectura = new Mantenimientos.Trazabilidad.frmLecturaEAN128())
+        {
+            lectura.Show();
+            Application.DoEvents();
+            ((ComboBox)Privado.Campo(lectura, "cboClase")).SelectedValue = 7;
+            TextBox caja = (TextBox)Privado.Campo(lectura, "txtLectura");
+            // the scanner types the code and its end of line
+            caja.Text = "]C1" + "3102001250" + "10L0TE77" + "\r\n";
+            Application.DoEvents();
+            Assert.True(lectura.AlgunLoteGrabado);
+            Assert.Equal(12.50m, Convert.ToDecimal(bd.Escalar("SELECT Peso FROM dat_elem_asociado WHERE IdEmpresa = 1 AND IdClase = 7 AND NombreElemAsociado = 'L0TE77'")));
+            // the same lot read again is refused and not stored twice
+            caja.Text = "]C1" + "3102000500" + "10L0TE77" + "\r\n";
+            Application.DoEvents();
+            Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_elem_asociado")));
+            Assert.Empty(dialogos.Mensajes);
+        }
+    }
 }

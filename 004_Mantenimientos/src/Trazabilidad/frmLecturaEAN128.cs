@@ -1215,7 +1215,7 @@ namespace Mantenimientos.Trazabilidad
             {
                 if (EsUnEAN128(txtLectura.Text))
                 {
-                    ValidarEAN128(txtLectura.Text);
+                    ValidarEAN128(txtLectura.Text.TrimEnd('\r', '\n'));
                 }
 
                 // Emptying the box raises TextChanged again, but the empty text splits into one
