@@ -8,7 +8,7 @@ using Mantenimientos.TeclasDirectas;
 using Xunit;
 
 /// <summary>
-/// Keyboards: the key editor (FrmEditorTeclado) as the traditional keyboards screen opens it on a
+/// Keyboards and logos. The key editor (FrmEditorTeclado) as the traditional keyboards screen opens it on a
 /// keyboard picture: flood fill, a text label placed, caught by its frame, dragged and released
 /// with the mouse (005's Mover), and the picture it gives back on accept.
 /// </summary>
@@ -169,6 +169,37 @@ public class LogosTecladosTests
             Application.DoEvents();
             Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_elem_asociado")));
             Assert.Empty(dialogos.Mensajes);
+        }
+    }
+
+    [Fact]
+    public void Teclado_tradicional_nuevo_toma_el_tipo_elegido_en_el_selector_y_se_guarda()
+    {
+        bd.Escalar("DELETE FROM dat_teclado_tradicional");
+        using (Dialogos dialogos = new Dialogos())
+        using (Dialogos selector = new Dialogos())
+        using (Mantenimientos.frmDetalleManten lista = new Mantenimientos.frmDetalleManten("Select * from dat_teclado_tradicional WHERE IdEmpresa = 1", "dat_teclado_tradicional", "FrmTecladosTradicionales"))
+        {
+            lista.CommandBuilder = true;   // as the menu entry opens it
+            lista.Show();
+            Application.DoEvents();
+            object elegido = null;
+            // the selector (a window over the editor): the card at the front of the carousel is accepted
+            selector.Responder<FrmSelectorTeclado>(f => { Privado.Llamar(f, "btnAceptar_Click", f, EventArgs.Empty); elegido = f.Teclado?.Id; });
+            dialogos.Responder<FrmTecladosTradicionales>(f =>
+            {
+                Privado.Llamar(f, "btnSelectorTeclado_Click", f, EventArgs.Empty);
+                TextBox nombre = (TextBox)Privado.Campo(f, "txtNombre");
+                nombre.Text = "Frutas";
+                nombre.DataBindings["Text"].WriteValue();
+                Privado.Llamar(f, "btnAceptar_Click", f, EventArgs.Empty);
+                if (f.Visible) f.DialogResult = DialogResult.Cancel;
+            });
+            Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
+            Assert.Empty(dialogos.Mensajes);
+            Assert.NotNull(elegido);
+            // the keyboard is stored with the chosen type and that type's own picture
+            Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_teclado_tradicional WHERE IdEmpresa = 1 AND NombreTeclado = 'Frutas' AND TipoTeclado = " + elegido + " AND ImagenTeclado <> ''")));
         }
     }
 }
