@@ -8,7 +8,7 @@ using Mantenimientos.TeclasDirectas;
 using Xunit;
 
 /// <summary>
-/// Keyboards: the key editor (FrmEditorTeclado) as the traditional keyboards screen opens it on a
+/// Keyboards and logos. The key editor (FrmEditorTeclado) as the traditional keyboards screen opens it on a
 /// keyboard picture: flood fill, a text label placed, caught by its frame, dragged and released
 /// with the mouse (005's Mover), and the picture it gives back on accept.
 /// </summary>
@@ -78,6 +78,128 @@ public class LogosTecladosTests
             Assert.True(escrito(Rectangle.Intersect(nuevo, new Rectangle(201, 0, 199, 200))));
             Assert.False(escrito(new Rectangle(205, 0, (int)(6000 / proporcion) + 10, 20 + (int)(4000 / proporcion) - 2)));
             Assert.Equal(DialogResult.OK, editor.DialogResult);
+        }
+    }
+
+    [Fact]
+    public void Logo_importado_se_guarda_ajustado_a_cada_serie_y_se_envia_a_la_balanza_marcada()
+    {
+        // a 300x120 picture with a black bar, as a user has it on disk
+        string carpeta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mant_logo_" + Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(carpeta);
+        string imagen = System.IO.Path.Combine(carpeta, "tienda.png");
+        using (Bitmap b = new Bitmap(300, 120))
+        {
+            using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.White); g.FillRectangle(Brushes.Black, 20, 20, 260, 40); }
+            b.Save(imagen, System.Drawing.Imaging.ImageFormat.Png);
+        }
+        bd.Escalar("DELETE FROM dat_logos_impresion");
+        string rutaConfig = System.IO.Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config");
+        string config = ComunicacionesTests.Preparar(bd);
+        try
+        {
+            using (BalanzaSimulada balanza = new BalanzaSimulada("127.0.121.2"))
+            using (Dialogos dialogos = new Dialogos())
+            using (Mantenimientos.Logos.FrmDetalleLogo logos = new Mantenimientos.Logos.FrmDetalleLogo())
+            {
+                logos.Show();
+                Application.DoEvents();
+                // new print logo: the picture picked in the file dialog, accepted
+                dialogos.Responder<Mantenimientos.Logos.FrmLogo>(f =>
+                {
+                    ComunicacionesTests.ElegirFichero(imagen);
+                    Privado.Llamar(f, "btnCargar_Click", f, EventArgs.Empty);
+                    Privado.Llamar(f, "btnAceptar_Click", f, EventArgs.Empty);
+                    if (f.Visible) f.DialogResult = DialogResult.Cancel;
+                });
+                Privado.Llamar(logos, "btnAltaImpresion_Click", logos, EventArgs.Empty);
+                Assert.Empty(dialogos.Mensajes);
+                Assert.Equal("tienda", bd.Escalar("SELECT NombreLogo FROM dat_logos_impresion WHERE IdEmpresa = 1"));
+                // each printer series keeps its own picture: black and white dots for L, a width in multiples of 4 for the colour displays
+                Func<string, Bitmap> serie = c => new Bitmap(new System.IO.MemoryStream((byte[])bd.Escalar("SELECT " + c + " FROM dat_logos_impresion WHERE IdEmpresa = 1")));
+                using (Bitmap l = serie("BmpL"))
+                using (Bitmap star = serie("BmpStar"))
+                {
+                    int[] blancoYNegro = { Color.Black.ToArgb(), Color.White.ToArgb() };
+                    Assert.All(Enumerable.Range(0, l.Width).SelectMany(x => Enumerable.Range(0, l.Height).Select(y => l.GetPixel(x, y).ToArgb())), p => Assert.Contains(p, blancoYNegro));
+                    Assert.Equal(Color.Black.ToArgb(), l.GetPixel(100, 40).ToArgb());
+                    Assert.Equal(0, star.Width % 4);
+                }
+
+                // sent: its row selected in the list, the scale ticked in the tree
+                var vista = (DevExpress.XtraGrid.Views.Base.ColumnView)Privado.Campo(logos, "grvDatos");
+                Privado.Llamar(logos, "btnRefrescar_Click", logos, EventArgs.Empty);
+                vista.SelectRow(0);
+                TreeView arbol = (TreeView)Privado.Campo(logos, "scalesTreeList");
+                arbol.Nodes[0].Nodes[0].Checked = true;
+                int antes = balanza.Recibidos().Length;
+                Privado.Llamar(logos, "btnEnviar_Click", Privado.Campo(logos, "btnEnviar"), EventArgs.Empty);
+                // after the warning that pictures are sent, the scale gets the logo's records
+                Assert.Single(dialogos.Mensajes);
+                Assert.Contains(balanza.Recibidos().Skip(antes), r => r.StartsWith("01GL"));
+            }
+        }
+        finally
+        {
+            System.IO.File.WriteAllText(rutaConfig, config);
+            System.IO.Directory.Delete(carpeta, true);
+        }
+    }
+
+    [Fact]
+    public void Lectura_EAN128_de_un_lote_con_su_peso_lo_graba_una_vez_y_rechaza_repetirlo()
+    {
+        // a class read by AI 10 (lot) and 310n (net weight, n decimals), as the classes screen stores it
+        bd.Escalar("DELETE FROM dat_detalle_elem_asociado; DELETE FROM dat_elem_asociado; DELETE FROM dat_param_clase WHERE IdClase = 7; DELETE FROM dat_clase WHERE IdClase = 7");
+        bd.Escalar("INSERT INTO dat_clase (IdEmpresa, IdClase, NombreClase, CodigoIALote, CodigoIAPeso, Modificado, Operacion) VALUES (1, 7, 'Ternera', '10', '310n', 0, 'A')");
+        using (Dialogos dialogos = new Dialogos())
+        using (Mantenimientos.Trazabilidad.frmLecturaEAN128 lectura = new Mantenimientos.Trazabilidad.frmLecturaEAN128())
+        {
+            lectura.Show();
+            Application.DoEvents();
+            ((ComboBox)Privado.Campo(lectura, "cboClase")).SelectedValue = 7;
+            TextBox caja = (TextBox)Privado.Campo(lectura, "txtLectura");
+            // the scanner types the code and its end of line
+            caja.Text = "]C1" + "3102001250" + "10L0TE77" + "\r\n";
+            Application.DoEvents();
+            Assert.True(lectura.AlgunLoteGrabado);
+            Assert.Equal(12.50m, Convert.ToDecimal(bd.Escalar("SELECT Peso FROM dat_elem_asociado WHERE IdEmpresa = 1 AND IdClase = 7 AND NombreElemAsociado = 'L0TE77'")));
+            // the same lot read again is refused and not stored twice
+            caja.Text = "]C1" + "3102000500" + "10L0TE77" + "\r\n";
+            Application.DoEvents();
+            Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_elem_asociado")));
+            Assert.Empty(dialogos.Mensajes);
+        }
+    }
+
+    [Fact]
+    public void Teclado_tradicional_nuevo_toma_el_tipo_elegido_en_el_selector_y_se_guarda()
+    {
+        bd.Escalar("DELETE FROM dat_teclado_tradicional");
+        using (Dialogos dialogos = new Dialogos())
+        using (Dialogos selector = new Dialogos())
+        using (Mantenimientos.frmDetalleManten lista = new Mantenimientos.frmDetalleManten("Select * from dat_teclado_tradicional WHERE IdEmpresa = 1", "dat_teclado_tradicional", "FrmTecladosTradicionales"))
+        {
+            lista.CommandBuilder = true;   // as the menu entry opens it
+            lista.Show();
+            Application.DoEvents();
+            object elegido = null;
+            // the selector (a window over the editor): the card at the front of the carousel is accepted
+            selector.Responder<FrmSelectorTeclado>(f => { Privado.Llamar(f, "btnAceptar_Click", f, EventArgs.Empty); elegido = f.Teclado?.Id; });
+            dialogos.Responder<FrmTecladosTradicionales>(f =>
+            {
+                Privado.Llamar(f, "btnSelectorTeclado_Click", f, EventArgs.Empty);
+                TextBox nombre = (TextBox)Privado.Campo(f, "txtNombre");
+                nombre.Text = "Frutas";
+                nombre.DataBindings["Text"].WriteValue();
+                Privado.Llamar(f, "btnAceptar_Click", f, EventArgs.Empty);
+                if (f.Visible) f.DialogResult = DialogResult.Cancel;
+            });
+            Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
+            Assert.Empty(dialogos.Mensajes);
+            Assert.NotNull(elegido);
+            // the keyboard is stored with the chosen type and that type's own picture
+            Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_teclado_tradicional WHERE IdEmpresa = 1 AND NombreTeclado = 'Frutas' AND TipoTeclado = " + elegido + " AND ImagenTeclado <> ''")));
         }
     }
 }
