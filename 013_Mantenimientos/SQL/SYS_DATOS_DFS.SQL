@@ -1191,6 +1191,8 @@ CREATE TABLE `dat_macro` (
   `Tecla` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdMacro`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1403,12 +1405,15 @@ CREATE TABLE `dat_publicidad_alfanumerica_t_b` (
 
 DROP TABLE IF EXISTS `dat_publicidad_grafica`;
 CREATE TABLE `dat_publicidad_grafica` (
-  `IdEmpresa` int(11) default NULL,
+  `IdEmpresa` int(11) NOT NULL,
   `IdLogo` int(11) default NULL,
-  `IdNumeroPantalla` int(11) default NULL,
+  `IdNumeroPantalla` int(11) NOT NULL,
   `NombrePublicidad` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
-  `Operacion` char(1) default NULL
+  `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
+  PRIMARY KEY (`IdEmpresa`, `IdNumeroPantalla`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_publicidad_grafica_t_b`;
@@ -1937,6 +1942,7 @@ CREATE TABLE `dat_vendedor` (
   `MemoriaSerieL` varchar(255) default NULL,
   `Nombre` varchar(255) default NULL,
   `Comision` varchar(255) default NULL,
+  `Foto` longblob,
   `IdImagen` int(11) default NULL,
   `Visible` tinyint(1) default '1',
   `Modificado` tinyint(1) default '0',

@@ -4,10 +4,12 @@
  * "..\\RGI\\LineData.xml"), and GDI+ (libgdiplus) opens picture files itself. Loaded with
  * LD_PRELOAD=.../libiomap.so (run-tests.sh and the README's start commands do this), it turns each
  * backslash of a path into a slash before the C library's file calls see it, so that Mono's file
- * classes and libgdiplus both reach the real folder. Paths without a backslash pass untouched.
+ * classes and libgdiplus both reach the real folder; a path rooted with a backslash or a drive
+ * ("c:\\schedule.xml") starts at the root. Paths without a backslash pass untouched.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
+#include <ctype.h>
 #include <dirent.h>
 #include <fcntl.h>
 #include <stdarg.h>
@@ -26,6 +28,9 @@ static const char *ruta(const char *p, char *buf)
 	/* "\\x" is rooted on Windows; Mono, which does not know it, puts the current folder before it. */
 	const char *raiz = strstr(p, "/\\");
 	if (raiz != NULL) p = raiz + 1;
+	/* So is "c:\\x": a drive is the root of this machine's one file system. */
+	for (const char *c = strstr(p, ":\\"); c != NULL; c = strstr(c + 1, ":\\"))
+		if (c - p >= 1 && isalpha((unsigned char)c[-1]) && (c - p == 1 || c[-2] == '/')) { p = c + 1; break; }
 	char *d = buf;
 	for (; *p; p++, d++) *d = *p == '\\' ? '/' : *p;
 	*d = 0;

@@ -88,16 +88,16 @@ public partial class EditoresTests
             new[] { "IdPublicidad", "76", "NombrePublicidad", "Verano", "Escena1Texto1", "Sandia" }, new[] { "Escena2Texto3", "Melon" }, "dat_publicidad_grafica_simple_t_b");
     }
 
-    [Fact(Skip = "dat_macro, dat_publicidad_alfanumerica and dat_publicidad_grafica lack the Usuario and TimeStamp columns that frmDetalle.FormatearColumnas and the editors' insert ask (outside this job's schema edits)")]
+    [Fact]
     public void Macro_y_publicidad_alfanumerica_y_grafica_se_crean_cambian_y_borran_desde_su_lista()
     {
-        bd.Escalar("DELETE FROM dat_macro WHERE IdMacro = 73; DELETE FROM dat_publicidad_alfanumerica WHERE IdPublicidad = 74; DELETE FROM dat_publicidad_grafica WHERE IdLogo = 75");
+        bd.Escalar("DELETE FROM dat_macro WHERE IdMacro = 73; DELETE FROM dat_publicidad_alfanumerica WHERE IdPublicidad = 74; DELETE FROM dat_publicidad_grafica WHERE IdNumeroPantalla = 75");
         Ciclo<FrmMacro>("FrmMacro", "select * from dat_macro where IdEmpresa = 1", "dat_macro", true, "IdMacro = 73",
             new[] { "IdMacro", "73", "NombreMacro", "Cierre", "Tecla", "F3" }, new[] { "Combinacion", "F3+F4" }, "dat_macro_t_b");
         Ciclo<Mantenimientos.Publicidad.FrmPublicidadAlfanumerica>("FrmPublicidadAlfanumerica", "Select * from dat_publicidad_alfanumerica WHERE IdEmpresa = 1", "dat_publicidad_alfanumerica", true, "IdPublicidad = 74",
             new[] { "IdPublicidad", "74", "NombrePublicidad", "Ofertas del lunes" }, new[] { "NombrePublicidad", "Ofertas del martes" }, "dat_publicidad_alfanumerica_t_b");
-        Ciclo<Mantenimientos.Publicidad.FrmPublicidadGrafica>("FrmPublicidadGrafica", "Select * from dat_publicidad_grafica WHERE IdEmpresa = 1", "dat_publicidad_grafica", true, "IdLogo = 75",
-            new[] { "IdLogo", "75", "IdNumeroPantalla", "2" }, new[] { "IdNumeroPantalla", "3" }, null);
+        Ciclo<Mantenimientos.Publicidad.FrmPublicidadGrafica>("FrmPublicidadGrafica", "Select * from dat_publicidad_grafica WHERE IdEmpresa = 1", "dat_publicidad_grafica", true, "IdNumeroPantalla = 75",
+            new[] { "IdNumeroPantalla", "75", "NombrePublicidad", "Portada", "IdLogo", "2" }, new[] { "IdLogo", "3" }, null);
     }
 
     /// <summary>

@@ -1,6 +1,6 @@
 /*
- * Editor of a graphic advertisement screen (dat_publicidad_grafica): the logo shown and its screen
- * number; changes are queued for the scales in dat_publicidad_grafica_t_b.
+ * Editor of a graphic advertisement screen (dat_publicidad_grafica): its screen number, name and the
+ * logo shown; changes are queued for the scales in dat_publicidad_grafica_t_b.
  */
 using System.Data;
 using System.Data.Common;
@@ -23,8 +23,9 @@ namespace Mantenimientos.Publicidad
 
         private void InitializeComponent()
         {
-            AgregarCampo("IdLogo", "Numero", true, true);
-            AgregarCampo("IdNumeroPantalla", "Numero", true, false);
+            AgregarCampo("IdNumeroPantalla", "Numero", true, true);
+            AgregarCampo("NombrePublicidad", "Texto", true, false);
+            AgregarCampo("IdLogo", "Numero", false, false);
             Name = "FrmPublicidadGrafica";
         }
     }
