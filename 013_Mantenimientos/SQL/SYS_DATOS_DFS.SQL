@@ -548,9 +548,10 @@ CREATE TABLE `dat_configuracion` (
 DROP TABLE IF EXISTS `dat_configuracion_dfs`;
 CREATE TABLE `dat_configuracion_dfs` (
   `ActivarScanner` varchar(255) default NULL,
-  `IdEmpresa` int(11) default NULL,
+  `IdEmpresa` int(11) NOT NULL,
   `SalirCom` varchar(255) default NULL,
-  `PermitirEdicionTiendaBalanza` tinyint(1) default '0'
+  `PermitirEdicionTiendaBalanza` tinyint(1) default '0',
+  PRIMARY KEY (`IdEmpresa`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_configuracion_lanlarel`;
