@@ -138,9 +138,9 @@ namespace Mantenimientos
 
             // Fixed two-row list where Id "0" is shown as "0-" plus the yes text and Id "1" as
             // "1-" plus the no text. A stored 0 therefore means sale is allowed. The Ids are
-            // strings.
+            // integers, like the PermitirVenta column they are bound to.
             DataTable dtPermitirVenta = new DataTable();
-            dtPermitirVenta.Columns.Add("Id");
+            dtPermitirVenta.Columns.Add("Id", typeof(int));
             dtPermitirVenta.Columns.Add("Valor");
 
             DataRow row = dtPermitirVenta.NewRow();

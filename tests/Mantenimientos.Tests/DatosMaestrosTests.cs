@@ -35,6 +35,8 @@ public class DatosMaestrosTests
     /// </summary>
     internal static List<string> Alta<T>(string accion, params string[] controlValor) where T : SolmeZo.frmHijoDetalle
     {
+        // the editor is answered from one timer; the messages it shows while it is answered, from the other
+        using (Dialogos mensajes = new Dialogos())
         using (Dialogos dialogos = new Dialogos())
         using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
         {
@@ -65,7 +67,7 @@ public class DatosMaestrosTests
                 });
                 Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
             }
-            return dialogos.Mensajes;
+            return mensajes.Mensajes.Concat(dialogos.Mensajes).ToList();
         }
     }
 
@@ -96,5 +98,27 @@ public class DatosMaestrosTests
         Caso("dat_grupo_cabeceras", Alta<FrmGrupoCabeceras>("FrmGrupoCabeceras", "txtDescripcion", "Cabecera"), "Descripcion = 'Cabecera'", false);
         Caso("dat_forma_pago", Alta<frmFormaPago>("frmFormaPago", "txtDescripcion", "Tarjeta", "cboModoPago", "0"), "Descripcion = 'Tarjeta'");
         Assert.Empty(fallos);
+    }
+
+    [Fact]
+    public void La_primera_seccion_toma_el_codigo_1_y_la_siguiente_el_primero_libre()
+    {
+        bd.Escalar("DELETE FROM dat_seccion");
+        Alta<frmSeccion>("frmSeccion", "txtNombreSeccion", "Carniceria", "cboPermitirVenta", "1");
+        Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_seccion WHERE IdEmpresa = 1 AND IdSeccion = 1 AND NombreSeccion = 'Carniceria' AND PermitirVenta = 1"));
+        bd.Escalar("UPDATE dat_seccion SET IdSeccion = 2");
+        Alta<frmSeccion>("frmSeccion", "txtNombreSeccion", "Pescaderia", "cboPermitirVenta", "0");
+        Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_seccion WHERE IdSeccion = 1 AND NombreSeccion = 'Pescaderia' AND PermitirVenta = 0"));
+    }
+
+    [Fact]
+    public void Clave_de_balanza_de_4_cifras_confirmada_se_guarda_y_otra_longitud_o_sin_confirmar_se_rechaza()
+    {
+        bd.Escalar("DELETE FROM dat_pwd_balanza");
+        Assert.NotEmpty(Alta<FrmClavesBalanza>("FrmClavesBalanza", "cboTipo", "0", "txtClaveActual", "0000", "txtClaveNueva", "123", "txtConfirmarClaveNueva", "123"));
+        Assert.NotEmpty(Alta<FrmClavesBalanza>("FrmClavesBalanza", "cboTipo", "0", "txtClaveActual", "0000", "txtClaveNueva", "1234", "txtConfirmarClaveNueva", "1243"));
+        Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_pwd_balanza"));
+        Assert.Empty(Alta<FrmClavesBalanza>("FrmClavesBalanza", "cboTipo", "0", "txtClaveActual", "0000", "txtClaveNueva", "1234", "txtConfirmarClaveNueva", "1234"));
+        Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_pwd_balanza WHERE IdEmpresa = 1 AND PwdActual = '0000' AND PwdNuevo = '1234'"));
     }
 }
