@@ -110,8 +110,9 @@ namespace SolmeZo
             DataTable dtMenu = new DataTable();
             new MySqlDataAdapter(cmd).Fill(dtMenu);
 
-            // Los hijos de cada entrada, ya en el orden de la consulta.
-            Dictionary<string, List<DataRow>> hijos = new Dictionary<string, List<DataRow>>();
+            // Los hijos de cada entrada, ya en el orden de la consulta; el padre se compara sin
+            // distinguir mayúsculas, como en la base de datos ("Asoc articulos" / "Asoc Articulos").
+            Dictionary<string, List<DataRow>> hijos = new Dictionary<string, List<DataRow>>(StringComparer.OrdinalIgnoreCase);
             foreach (DataRow fila in dtMenu.Rows)
             {
                 string padre = Convert.ToString(fila["IdPadre"]);

@@ -77,12 +77,14 @@ CREATE TABLE `dat_articulo` (
   `IdEAN128` int(11) default NULL,
   `IdElemAsociado` int(11) default NULL,
   `IdEtiqueta` int(11) default NULL,
+  `IdFamilia` int(11) default NULL,
   `IdIVA` int(11) default NULL,
   `IdLogo` int(11) default NULL,
   `IdLogoColor` int(11) default NULL,
   `IdOfertaTemporal` int(11) default NULL,
   `IdReceta` int(11) default NULL,
   `IdSeccion` int(11) default NULL,
+  `IdSubFamilia` int(11) default NULL,
   `IdTienda` int(11) default NULL,
   `IdTipo` int(11) default NULL,
   `LogoPantalla` varchar(255) default NULL,
@@ -126,10 +128,12 @@ CREATE TABLE `dat_articulo` (
   `TextoLibre` text,
   `TextosEAN128` int(11) default NULL,
   `TipoOferta` int(11) default NULL,
+  `DiaSemanaOferta` int(11) default NULL,
   `PesoFijo` decimal(15,4) default NULL,
   `FechaEnvasadoActivada` tinyint(1) default '0',
   `FechaEnvasado` datetime default NULL,
   `DiasEnvasado` int(11) default '0',
+  `HorasEnvasado` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -1183,6 +1187,8 @@ CREATE TABLE `dat_macro` (
   `Tecla` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
   PRIMARY KEY (`IdEmpresa`, `IdMacro`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1933,6 +1939,7 @@ CREATE TABLE `dat_vendedor` (
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
+  `Foto` longblob,
   PRIMARY KEY (`IdEmpresa`, `IdVendedor`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
