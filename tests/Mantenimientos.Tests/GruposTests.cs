@@ -69,4 +69,54 @@ public class GruposTests
         finally { Application.ThreadException -= anotar; }
         Assert.True(errores.Count == 0, string.Join("\n", errores));
     }
+
+    /// <summary>Drag event over the first row of a grid, with the rows dragged from a view.</summary>
+    private static DragEventArgs Arrastre(DevExpress.XtraGrid.GridControl grid, string vista, DataRow[] filas)
+    {
+        var datos = new DataObject();
+        datos.SetData(new Datos(vista, filas));
+        var tabla = (DataGridView)Privado.Campo(grid, "Tabla");
+        Rectangle celda = tabla.GetCellDisplayRectangle(tabla.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index, 0, false);
+        Point punto = tabla.PointToScreen(new Point(celda.X + celda.Width / 2, celda.Y + celda.Height / 2));
+        return new DragEventArgs(datos, 0, punto.X, punto.Y, DragDropEffects.All, DragDropEffects.All);
+    }
+
+    [Fact]
+    public void Balanza_arrastrada_a_una_seccion_queda_asociada_con_sus_articulos_en_cola_y_devuelta_se_desasocia()
+    {
+        bd.Escalar("DELETE FROM dat_seccion; DELETE FROM dat_balanzas_secciones; DELETE FROM dat_seccion_t_b; DELETE FROM dat_articulo_t_b; DELETE FROM dat_articulo WHERE IdArticulo = 77");
+        bd.Escalar("INSERT INTO dat_seccion (IdEmpresa, IdSeccion, NombreSeccion, Modificado, Operacion) VALUES (1, 5, 'Fruteria', 0, 'A')");
+        bd.Escalar("INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, IdSeccion, Modificado, Operacion) VALUES (1, 77, 'Pera', 5, 0, 'A')");
+        var errores = new List<string>();
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
+        {
+            principal.CargarFormulario();
+            using (SolmeZo.frmDetalle pantalla = Abrir(principal, "FrmGrupoArticulos", errores))
+            {
+                var grdDatos = (DevExpress.XtraGrid.GridControl)Privado.Campo(pantalla, "grdDatos");
+                var grdBalanzas = (DevExpress.XtraGrid.GridControl)Privado.Campo(pantalla, "grdBalanzas");
+                DataTable balanzas = grdBalanzas.DataSource is DataSet ds ? ds.Tables[0] : (DataTable)grdBalanzas.DataSource;
+                DataRow[] balanza = balanzas.Select("IdBalanza = 1");
+                Assert.Single(balanza);
+
+                DragEventArgs soltar = Arrastre(grdDatos, "grvBalanzas", balanza);
+                Privado.Llamar(pantalla, "grdDatos_DragOver", grdDatos, soltar);
+                Privado.Llamar(pantalla, "grdDatos_DragDrop", grdDatos, soltar);
+                Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_balanzas_secciones WHERE IdEmpresa = 1 AND IdSeccion = 5 AND IdBalanza = 1"));
+                Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_seccion_t_b WHERE IdSeccion = 5 AND IdBalanza = 1 AND Operacion = 'A'"));
+                Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdArticulo = 77 AND IdBalanza = 1 AND Operacion = 'A'"));
+
+                DataRow[] enlace = ((DataSet)grdDatos.DataSource).Tables["Asociacion"].Select("IdSeccion = 5 AND IdBalanza = 1");
+                Assert.Single(enlace);
+                DragEventArgs devolver = Arrastre(grdBalanzas, "grvAsociacion", enlace);
+                Privado.Llamar(pantalla, "grdBalanzas_DragOver", grdBalanzas, devolver);
+                Privado.Llamar(pantalla, "grdBalanzas_DragDrop", grdBalanzas, devolver);
+                Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_balanzas_secciones"));
+                Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_seccion_t_b WHERE IdSeccion = 5 AND IdBalanza = 1 AND Operacion = 'B'"));
+                Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdArticulo = 77 AND IdBalanza = 1 AND Operacion = 'B'"));
+            }
+        }
+        Assert.Empty(errores);
+    }
 }
