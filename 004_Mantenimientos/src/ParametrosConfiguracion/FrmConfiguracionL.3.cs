@@ -1544,9 +1544,8 @@ namespace Mantenimientos.ParametrosConfiguracion
                 var dtPuntosFidelidad = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection,sql).Tables[0];
 
                 // Convert.ToString turns DBNull or null into an empty string, so a screen row with
-                // no IdPuntosFidelidad skips the lookup. Indexing the screen table throws if
-                // filaActualPantalla is not a valid row.
-                var IdPuntosFidelidad = Convert.ToString(dsPantalla.Tables[tablaPantalla].Rows[filaActualPantalla]["IdPuntosFidelidad"]);
+                // no IdPuntosFidelidad skips the lookup, and so does an empty list (the first profile).
+                var IdPuntosFidelidad = filaActualPantalla < dsPantalla.Tables[tablaPantalla].Rows.Count ? Convert.ToString(dsPantalla.Tables[tablaPantalla].Rows[filaActualPantalla]["IdPuntosFidelidad"]) : string.Empty;
                 if (!string.IsNullOrEmpty(IdPuntosFidelidad))
                 {
                     // Select filters the rows already loaded, in memory, with the Id spliced into

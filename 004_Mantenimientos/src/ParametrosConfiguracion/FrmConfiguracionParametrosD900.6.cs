@@ -194,7 +194,6 @@ namespace Mantenimientos.ParametrosConfiguracion
             AccesoDatos.AccesoDatosGenerico.AddParametro(spInsertCommand, "Caducidad", this.cboCaducidad.SelectedValue);
             AccesoDatos.AccesoDatosGenerico.AddParametro(spInsertCommand, "Publicidad", this.cboPublicidad.SelectedValue);
             AccesoDatos.AccesoDatosGenerico.AddParametro(spInsertCommand, "ImagenPublicidadArticulo", this.cboImagenPublicidadArticulos.SelectedValue);
-            AccesoDatos.AccesoDatosGenerico.AddParametro(spInsertCommand, "Publicidad", this.cboPublicidad.SelectedValue);
             AccesoDatos.AccesoDatosGenerico.AddParametro(spInsertCommand, "ControlCajon", this.cboControlCajon.SelectedValue);
             // PrecioPorcentaje takes cboIncrementoPrecio, again under a different name from its
             // column.

@@ -199,6 +199,7 @@ namespace Mantenimientos.ParametrosConfiguracion
             this.lblTiempoEntradaPublicidadDD = new Label { Name = "lblTiempoEntradaPublicidadDD" };
             this.txtIntervaloTiempo = new DevExpress.XtraEditors.TextEdit { Name = "txtIntervaloTiempo" };
             this.lblSeccionActiva = new Label { Name = "lblSeccionActiva" };
+            this.cboSeccion = new System.Windows.Forms2.ComboBox { Name = "cboSeccion" };
             this.lblAutoservicio = new Label { Name = "lblAutoservicio" };
             this.txtAutoservicio = new DevExpress.XtraEditors.TextEdit { Name = "txtAutoservicio" };
             this.cboCheksum = new ComboBox { Name = "cboCheksum" };
@@ -619,7 +620,8 @@ namespace Mantenimientos.ParametrosConfiguracion
             this.txtIntervaloTiempo.Location = new Point(350, 356); this.txtIntervaloTiempo.Width = 240;
             this.gAjustesImpresora.Controls.Add(this.txtIntervaloTiempo);
             this.lblSeccionActiva.Location = new Point(10, 384); this.lblSeccionActiva.Size = new Size(330, 22);
-            this.gAjustesImpresora.Controls.Add(this.lblSeccionActiva);
+            this.cboSeccion.Location = new Point(350, 384); this.cboSeccion.Width = 240;
+            this.gAjustesImpresora.Controls.Add(this.lblSeccionActiva); this.gAjustesImpresora.Controls.Add(this.cboSeccion);
             this.lblAutoservicio.Location = new Point(10, 415); this.lblAutoservicio.Size = new Size(330, 22);
             this.txtAutoservicio.Location = new Point(350, 412); this.txtAutoservicio.Width = 240;
             this.gAjustesImpresora.Controls.Add(this.lblAutoservicio); this.gAjustesImpresora.Controls.Add(this.txtAutoservicio);

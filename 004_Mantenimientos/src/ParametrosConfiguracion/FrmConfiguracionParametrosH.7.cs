@@ -43,7 +43,7 @@ namespace Mantenimientos.ParametrosConfiguracion
                 // with just a name creates columns of type string. So `Id` holds text such as "0",
                 // and the value a bound list reports is that text, not an integer.
                 System.Data.DataTable dtIds = new System.Data.DataTable();
-                dtIds.Columns.Add("Id");
+                dtIds.Columns.Add("Id", typeof(int));
                 dtIds.Columns.Add("Valor");
                 // A `DataTable` can belong to only one `DataSet`, and adding one that already
                 // belongs to another throws. For that reason every list adds `dtIds.Copy()` rather

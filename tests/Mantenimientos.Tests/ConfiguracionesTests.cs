@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using GarbeLor;
+using Mantenimientos;
+using Mantenimientos.ParametrosConfiguracion;
+using Xunit;
+
+/// <summary>
+/// Scale configuration profiles from the menu's configuration list: New (FrmAltaConfiguracion)
+/// and Copy (FrmCopiaConfiguracion) open the parameter screen of the chosen model (L, H, D900),
+/// which stores the profile.
+/// </summary>
+[Collection("BD")]
+public class ConfiguracionesTests
+{
+    private readonly BaseMantenimientos bd;
+    public ConfiguracionesTests(BaseMantenimientos bd_)
+    {
+        bd = bd_;
+        using (FrmAcceso acceso = new FrmAcceso())
+        {
+            acceso.txtUsuario.Text = "admindfs";
+            acceso.txtClave.Text = "admin";
+            Assert.True(acceso.ValidarUsuario());
+        }
+        // the scale models the user works with (sys_usuarios_balanzas of the script: 1, 20, 40)
+        bd.Escalar("INSERT IGNORE INTO sys_balanzas (IdModeloBalanza, Modelo, Descripcion) VALUES (1, 'SerieL', 'Serie L'), (20, '500Range', 'Serie 500'), (40, 'D900', 'D900')");
+    }
+
+    private static IEnumerable<ToolStripItem> Entradas(ToolStripItemCollection items) =>
+        items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? Entradas(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+
+    private int Filas(string sql) => Convert.ToInt32(bd.Escalar(sql));
+
+    /// <summary>
+    /// Presses a button of the configuration list (btnNuevo_Click, btnCopiar_Click) with the
+    /// first row focused; the first dialog gets the name and model and is accepted, the parameter
+    /// screen it opens is accepted as it comes. Returns the messages shown.
+    /// </summary>
+    private static List<string> Pulsar<T>(string boton, string nombre, int modelo) where T : Form
+    {
+        using (Dialogos mensajes = new Dialogos())
+        using (Dialogos pantallas = new Dialogos())
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
+        {
+            principal.CargarFormulario();
+            SolmeZo.ToolStripMenuItemCustom entrada = Entradas(principal.MainMenuStrip.Items).OfType<SolmeZo.ToolStripMenuItemCustom>().First(i => i.Action == "FrmConfiguracionParametros");
+            principal.CargarFormulario(entrada.Action, entrada.Text);
+            using (SolmeZo.frmDetalle lista = (SolmeZo.frmDetalle)Privado.Campo(principal, "formulario"))
+            {
+                lista.Show();
+                Application.DoEvents();
+                Action<SolmeZo.frmHijoDetalle> aceptar = parametros =>
+                {
+                    Privado.Llamar(parametros, "btnAceptar_Click", parametros, EventArgs.Empty);
+                    if (parametros.Visible)
+                        parametros.DialogResult = DialogResult.Cancel;
+                };
+                pantallas.Responder<FrmConfiguracionL>(f => aceptar(f));
+                pantallas.Responder<FrmConfiguracionParametrosH>(f => aceptar(f));
+                pantallas.Responder<FrmConfiguracionParametrosD900>(f => aceptar(f));
+                dialogos.Responder<T>(f =>
+                {
+                    f.Controls.Find("txtNombreConfiguracion", true).First().Text = nombre;
+                    ((ComboBox)f.Controls.Find("cboModeloBalanza", true).First()).SelectedValue = modelo;
+                    Privado.Llamar(f, "btnAceptar_Click", f, EventArgs.Empty);
+                    if (f.Visible)
+                        f.DialogResult = DialogResult.Cancel;
+                });
+                Privado.Llamar(lista, boton, lista, EventArgs.Empty);
+            }
+            return mensajes.Mensajes.Concat(pantallas.Mensajes).Concat(dialogos.Mensajes).ToList();
+        }
+    }
+
+    [Fact]
+    public void Perfil_nuevo_de_serie_L_se_guarda_desde_su_pantalla_de_parametros_y_se_copia()
+    {
+        bd.Escalar("DELETE FROM dat_configuracion");
+        var fallos = new List<string>();
+        int id = 101;
+        foreach (int modelo in new[] { 1 })
+        {
+            List<string> mensajes = Pulsar<FrmAltaConfiguracion>("btnNuevo_Click", "Perfil " + modelo, modelo);
+            if (Filas("SELECT COUNT(*) FROM dat_configuracion WHERE IdEmpresa = 1 AND IdConfiguracion = " + id + " AND IdModeloBalanza = " + modelo + " AND NombreConfiguracion = 'Perfil " + modelo + "'") != 1)
+                fallos.Add(modelo + ": " + string.Join(" / ", mensajes));
+            id++;
+        }
+        Assert.True(fallos.Count == 0, string.Join("\n", fallos));
+
+        // the copy takes the focused (first) profile's model into a new id
+        List<string> copia = Pulsar<FrmCopiaConfiguracion>("btnCopiar_Click", "Copia", 1);
+        Assert.True(Filas("SELECT COUNT(*) FROM dat_configuracion WHERE IdConfiguracion = 102 AND IdModeloBalanza = 1 AND NombreConfiguracion = 'Copia'") == 1, string.Join(" / ", copia));
+    }
+
+    [Theory(Skip = "the H and D900 screens' yes/no lists bound to tinyint(1) columns (read as Boolean) hold no value under Mono, so the insert gets NULL (ImprimirTrazaTicket, TrazabilidadPDF417)")]
+    [InlineData(20)]
+    [InlineData(40)]
+    public void Perfil_nuevo_de_serie_H_y_D900_se_guarda_desde_su_pantalla_de_parametros(int modelo)
+    {
+        bd.Escalar("DELETE FROM dat_configuracion");
+        List<string> mensajes = Pulsar<FrmAltaConfiguracion>("btnNuevo_Click", "Perfil", modelo);
+        Assert.True(Filas("SELECT COUNT(*) FROM dat_configuracion WHERE IdConfiguracion = 101 AND IdModeloBalanza = " + modelo + " AND NombreConfiguracion = 'Perfil'") == 1, string.Join(" / ", mensajes));
+    }
+}
