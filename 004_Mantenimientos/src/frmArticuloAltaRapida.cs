@@ -643,7 +643,8 @@ namespace Mantenimientos
             sSQL.Append( "SELECT IdTipo, NombreTipo FROM sys_tipo WHERE IdEmpresa = " + GarbeLor.Globales.IdEmpresa + " AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) ORDER BY IdTipo;" );
             DataSet dsD = AccesoDatosGenerico.EjecutaQuery( AccesoDatosGenerico.Connection, sSQL.ToString() );
             // Copied for the same reason as the article tables: the query's DataSet still owns the
-            // original table.
+            // original table. The one of a previous load goes first (the grids are reloaded).
+            dsTipo.Tables.Clear();
             dsTipo.Tables.Add(dsD.Tables[0].Copy());
 
             // Añadimos la columna que nos traducirá el idioma correspondiente

@@ -95,6 +95,7 @@ CREATE TABLE `dat_articulo` (
   `ModificadoTextoG` tinyint(1) default '0',
   `ModificadoTextos` tinyint(1) default '0',
   `PrecioConIVA` decimal(15,4) default NULL,
+  `PrecioSinIVA` decimal(15,4) default NULL,
   `PrecioEstandar` decimal(15,4) default NULL,
   `PrecioMedio` decimal(15,4) default NULL,
   `PrecioOferta` decimal(15,4) default NULL,
@@ -1532,6 +1533,7 @@ CREATE TABLE `dat_seriel_registros_tmp` (
 
 DROP TABLE IF EXISTS `dat_subfamilia`;
 CREATE TABLE `dat_subfamilia` (
+  `IdEmpresa` int(11) NOT NULL,
   `IdSubFamilia` int(11) NOT NULL,
   `IdFamilia` int(11) default NULL,
   `NombreSubFamilia` varchar(255) default NULL,

@@ -121,4 +121,26 @@ public class DatosMaestrosTests
         Assert.Empty(Alta<FrmClavesBalanza>("FrmClavesBalanza", "cboTipo", "0", "txtClaveActual", "0000", "txtClaveNueva", "1234", "txtConfirmarClaveNueva", "1234"));
         Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_pwd_balanza WHERE IdEmpresa = 1 AND PwdActual = '0000' AND PwdNuevo = '1234'"));
     }
+
+    /// <summary>
+    /// The percentage price change as the quick article entry's button opens it (its preview,
+    /// every row marked, accepted). Opened from the quick entry itself, the entry's grid reload
+    /// afterwards fails under the grid stand-in (a row painted before its data), see the report.
+    /// </summary>
+    [Fact]
+    public void Cambio_de_precios_en_porcentaje_sube_los_articulos_marcados_con_su_redondeo()
+    {
+        bd.Escalar("DELETE FROM dat_articulo; DELETE FROM dat_articulo_t_b");
+        bd.Escalar("INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, IdTipo, PrecioConIVA, Modificado, Operacion) VALUES (1, 31, 'Pan', 1, 2.00, 0, 'A'), (1, 32, 'Leche', 1, 1.55, 0, 'A')");
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrevCambioPrecios previa = new frmPrevCambioPrecios(10m, frmPrevCambioPrecios.DESTINO.ARTICULOS, 2, "#,##0.00", "#,##0.000"))
+        {
+            previa.Show();
+            Application.DoEvents();
+            Privado.Llamar(previa, "btnAceptar_Click", previa, EventArgs.Empty);
+            Assert.Empty(dialogos.Mensajes);
+        }
+        // 1.55 + 10% = 1.705, rounded to 2 decimals away from zero
+        Assert.Equal(2, Filas("SELECT COUNT(*) FROM dat_articulo WHERE Modificado = 1 AND Operacion = 'M' AND ((IdArticulo = 31 AND PrecioConIVA = 2.20) OR (IdArticulo = 32 AND PrecioConIVA = 1.71))"));
+    }
 }
