@@ -594,7 +594,7 @@ namespace Mantenimientos
                 DataTable dt = new DataTable();
                 // The columns hold strings, so SelectedValue later yields the ids as text, and the
                 // code compares them with "1" to "4".
-                dt.Columns.Add("IdFormatosBarras");
+                dt.Columns.Add("IdFormatosBarras", typeof(int));
                 dt.Columns.Add("NombreFormatosBarras");
                 // Rows are added in id order, so a row's combo index is its id minus one.
                 // CargarFormatoNuevo relies on this when it compares SelectedIndex with IdEAN13-1.

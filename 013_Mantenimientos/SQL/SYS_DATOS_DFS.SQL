@@ -432,7 +432,7 @@ CREATE TABLE `dat_cod_barras` (
   `IdEmpresa` int(11) NOT NULL,
   `IdCodBarras` int(11) NOT NULL,
   `AEnviar` int(11) default NULL,
-  `IdFormatosBarras` int(11) default NULL,
+  `IdFormatosBarras` int(11) NOT NULL,
   `NombreCodBarras` varchar(255) default NULL,
   `Plantilla` text,
   `TratamientoNegativos` varchar(255) default NULL,
@@ -441,7 +441,7 @@ CREATE TABLE `dat_cod_barras` (
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdCodBarras`)
+  PRIMARY KEY (`IdEmpresa`, `IdCodBarras`, `IdFormatosBarras`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_cod_barras_t_b`;

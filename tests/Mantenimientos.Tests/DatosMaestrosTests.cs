@@ -143,4 +143,14 @@ public class DatosMaestrosTests
         // 1.55 + 10% = 1.705, rounded to 2 decimals away from zero
         Assert.Equal(2, Filas("SELECT COUNT(*) FROM dat_articulo WHERE Modificado = 1 AND Operacion = 'M' AND ((IdArticulo = 31 AND PrecioConIVA = 2.20) OR (IdArticulo = 32 AND PrecioConIVA = 1.71))"));
     }
+
+    [Fact]
+    public void Codigo_de_barras_EAN13_y_EAN128_se_dan_de_alta_con_su_plantilla()
+    {
+        bd.Escalar("DELETE FROM dat_cod_barras WHERE IdCodBarras > 20");
+        List<string> ean13 = Alta<frmCodBarras>("frmCodBarras", "cboFormatoBarras", "0", "txtNombreBarras", "Peso", "txtPlantilla", "20CCCCCIIIIIV");
+        List<string> ean128 = Alta<frmCodBarras>("frmCodBarras", "cboFormatoBarras", "1", "txtNombreBarras", "Lote", "txtPlantilla", "01PPPPPPPPPPPPPP");
+        Assert.True(Filas("SELECT COUNT(*) FROM dat_cod_barras WHERE IdEmpresa = 1 AND IdFormatosBarras = 1 AND NombreCodBarras = 'Peso' AND Plantilla = '20CCCCCIIIIIV'") == 1, string.Join(" / ", ean13) + " " + Volcar("dat_cod_barras"));
+        Assert.True(Filas("SELECT COUNT(*) FROM dat_cod_barras WHERE IdEmpresa = 1 AND IdFormatosBarras = 2 AND NombreCodBarras = 'Lote'") == 1, string.Join(" / ", ean128) + " " + Volcar("dat_cod_barras"));
+    }
 }
