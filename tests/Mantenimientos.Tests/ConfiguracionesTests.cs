@@ -48,11 +48,11 @@ public class ConfiguracionesTests
         {
             principal.CargarFormulario();
             SolmeZo.ToolStripMenuItemCustom entrada = Entradas(principal.MainMenuStrip.Items).OfType<SolmeZo.ToolStripMenuItemCustom>().First(i => i.Action == "FrmConfiguracionParametros");
-            principal.CargarFormulario(entrada.Action, entrada.Text);
-            using (SolmeZo.frmDetalle lista = (SolmeZo.frmDetalle)Privado.Campo(principal, "formulario"))
+            principal.Show();
+            entrada.PerformClick();
+            Application.DoEvents();
+            using (SolmeZo.frmDetalle lista = principal.MdiChildren.OfType<SolmeZo.frmDetalle>().Single(f => Equals(f.Tag, entrada.Text)))
             {
-                lista.Show();
-                Application.DoEvents();
                 Action<SolmeZo.frmHijoDetalle> aceptar = parametros =>
                 {
                     Privado.Llamar(parametros, "btnAceptar_Click", parametros, EventArgs.Empty);

@@ -7,8 +7,8 @@ using Mantenimientos;
 using Xunit;
 
 /// <summary>
-/// The master-data editors, each reached from its menu entry: the list that the entry opens
-/// (frmPrincipalManten.CargarFormulario), its New button, the editor filled in and accepted.
+/// The master-data editors, each reached from its menu entry: the list that the entry's click
+/// opens in the main window, its New button, the editor filled in and accepted.
 /// </summary>
 [Collection("BD")]
 public class DatosMaestrosTests
@@ -29,7 +29,7 @@ public class DatosMaestrosTests
         items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? Entradas(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
 
     /// <summary>
-    /// Opens the list of the menu entry with that action and presses its New button; the editor
+    /// Clicks the menu entry with that action and presses New on the list it opens; the editor
     /// that opens gets the values (box or combo name = text or list index) and is accepted, and
     /// is cancelled if it stays open. Returns the messages shown.
     /// </summary>
@@ -42,11 +42,11 @@ public class DatosMaestrosTests
         {
             principal.CargarFormulario();
             SolmeZo.ToolStripMenuItemCustom entrada = Entradas(principal.MainMenuStrip.Items).OfType<SolmeZo.ToolStripMenuItemCustom>().First(i => i.Action == accion);
-            principal.CargarFormulario(entrada.Action, entrada.Text);
-            using (SolmeZo.frmDetalle lista = (SolmeZo.frmDetalle)Privado.Campo(principal, "formulario"))
+            principal.Show();
+            entrada.PerformClick();
+            Application.DoEvents();
+            using (SolmeZo.frmDetalle lista = principal.MdiChildren.OfType<SolmeZo.frmDetalle>().Single(f => Equals(f.Tag, entrada.Text)))
             {
-                lista.Show();
-                Application.DoEvents();
                 dialogos.Responder<T>(editor =>
                 {
                     for (int i = 0; i < controlValor.Length; i += 2)

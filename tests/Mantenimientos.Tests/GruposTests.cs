@@ -31,15 +31,16 @@ public class GruposTests
     private static IEnumerable<ToolStripItem> Entradas(ToolStripItemCollection items) =>
         items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? Entradas(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
 
-    /// <summary>The screen of the menu entry with that action, shown; errors while it loads are kept.</summary>
+    /// <summary>The screen that the menu entry with that action opens in the main window; errors while it loads are kept.</summary>
     private static SolmeZo.frmDetalle Abrir(frmPrincipalManten principal, string accion, List<string> errores)
     {
         SolmeZo.ToolStripMenuItemCustom entrada = Entradas(principal.MainMenuStrip.Items).OfType<SolmeZo.ToolStripMenuItemCustom>().FirstOrDefault(i => i.Action == accion);
         if (entrada == null) { errores.Add(accion + ": no menu entry"); return null; }
-        principal.CargarFormulario(entrada.Action, entrada.Text);
-        var pantalla = (SolmeZo.frmDetalle)Privado.Campo(principal, "formulario");
-        pantalla.Show();
+        if (!principal.Visible) principal.Show();
+        entrada.PerformClick();
         Application.DoEvents();
+        SolmeZo.frmDetalle pantalla = principal.MdiChildren.OfType<SolmeZo.frmDetalle>().SingleOrDefault(f => Equals(f.Tag, entrada.Text));
+        if (pantalla == null) errores.Add(accion + ": no window");
         return pantalla;
     }
 
