@@ -566,13 +566,13 @@ DROP TABLE IF EXISTS `dat_datadicional`;
 CREATE TABLE `dat_datadicional` (
   `IdEmpresa` int(11) NOT NULL,
   `IdDatAdicional` int(11) NOT NULL,
-  `ClaveDatAdicional` varchar(255) default NULL,
+  `ClaveDatAdicional` varchar(255) NOT NULL,
   `ValorDatAdicional` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdDatAdicional`)
+  PRIMARY KEY (`IdEmpresa`, `IdDatAdicional`, `ClaveDatAdicional`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_departamento`;

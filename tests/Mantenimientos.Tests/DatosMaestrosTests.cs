@@ -153,4 +153,44 @@ public class DatosMaestrosTests
         Assert.True(Filas("SELECT COUNT(*) FROM dat_cod_barras WHERE IdEmpresa = 1 AND IdFormatosBarras = 1 AND NombreCodBarras = 'Peso' AND Plantilla = '20CCCCCIIIIIV'") == 1, string.Join(" / ", ean13) + " " + Volcar("dat_cod_barras"));
         Assert.True(Filas("SELECT COUNT(*) FROM dat_cod_barras WHERE IdEmpresa = 1 AND IdFormatosBarras = 2 AND NombreCodBarras = 'Lote'") == 1, string.Join(" / ", ean128) + " " + Volcar("dat_cod_barras"));
     }
+
+    [Fact]
+    public void Datos_adicionales_de_una_lista_se_dan_de_alta_seguidos_y_una_clave_repetida_se_rechaza()
+    {
+        bd.Escalar("DELETE FROM dat_datadicional");
+        var claves = new Queue<string[]>(new[] { new[] { "5", "Rojo" }, new[] { "6", "Verde" }, new[] { "6", "Azul" } });
+        using (Dialogos mensajes = new Dialogos())
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
+        {
+            principal.CargarFormulario();
+            principal.Show();
+            Entradas(principal.MainMenuStrip.Items).OfType<SolmeZo.ToolStripMenuItemCustom>().First(i => i.Action == "frmDatosAdicionales").PerformClick();
+            Application.DoEvents();
+            using (SolmeZo.frmDetalle lista = principal.MdiChildren.OfType<SolmeZo.frmDetalle>().Single())
+            {
+                // the editor reopens after each entry until it is cancelled
+                dialogos.Responder<frmDatosAdicionales>(editor =>
+                {
+                    if (claves.Count > 0)
+                    {
+                        string[] clave = claves.Dequeue();
+                        editor.cboLista.Text = "1";
+                        editor.Controls.Find("txtClave", true).First().Text = clave[0];
+                        editor.Controls.Find("txtValor", true).First().Text = clave[1];
+                        Privado.Llamar(editor, "btnAceptar_Click", editor, EventArgs.Empty);
+                    }
+                    if (editor.Visible)
+                    {
+                        Privado.Poner(editor, "cerrar", true);
+                        editor.DialogResult = DialogResult.Cancel;
+                    }
+                });
+                Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
+            }
+            Assert.Empty(claves);
+            Assert.Single(mensajes.Mensajes.Concat(dialogos.Mensajes));
+        }
+        Assert.Equal(2, Filas("SELECT COUNT(*) FROM dat_datadicional WHERE IdEmpresa = 1 AND IdDatAdicional = 1 AND ((ClaveDatAdicional = '5' AND ValorDatAdicional = 'Rojo') OR (ClaveDatAdicional = '6' AND ValorDatAdicional = 'Verde'))"));
+    }
 }
