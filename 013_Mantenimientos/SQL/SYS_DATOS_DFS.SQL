@@ -97,6 +97,7 @@ CREATE TABLE `dat_articulo` (
   `ModificadoTextoG` tinyint(1) default '0',
   `ModificadoTextos` tinyint(1) default '0',
   `PrecioConIVA` decimal(15,4) default NULL,
+  `PrecioSinIVA` decimal(15,4) default NULL,
   `PrecioEstandar` decimal(15,4) default NULL,
   `PrecioMedio` decimal(15,4) default NULL,
   `PrecioOferta` decimal(15,4) default NULL,
@@ -130,6 +131,7 @@ CREATE TABLE `dat_articulo` (
   `TextoLibre` text,
   `TextosEAN128` int(11) default NULL,
   `TipoOferta` int(11) default NULL,
+  `DiaSemanaOferta` int(11) default NULL,
   `PesoFijo` decimal(15,4) default NULL,
   `FechaEnvasadoActivada` tinyint(1) default '0',
   `FechaEnvasado` datetime default NULL,
@@ -433,7 +435,7 @@ CREATE TABLE `dat_cod_barras` (
   `IdEmpresa` int(11) NOT NULL,
   `IdCodBarras` int(11) NOT NULL,
   `AEnviar` int(11) default NULL,
-  `IdFormatosBarras` int(11) default NULL,
+  `IdFormatosBarras` int(11) NOT NULL,
   `NombreCodBarras` varchar(255) default NULL,
   `Plantilla` text,
   `TratamientoNegativos` varchar(255) default NULL,
@@ -442,7 +444,7 @@ CREATE TABLE `dat_cod_barras` (
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdCodBarras`)
+  PRIMARY KEY (`IdEmpresa`, `IdCodBarras`, `IdFormatosBarras`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_cod_barras_t_b`;
@@ -568,13 +570,13 @@ DROP TABLE IF EXISTS `dat_datadicional`;
 CREATE TABLE `dat_datadicional` (
   `IdEmpresa` int(11) NOT NULL,
   `IdDatAdicional` int(11) NOT NULL,
-  `ClaveDatAdicional` varchar(255) default NULL,
+  `ClaveDatAdicional` varchar(255) NOT NULL,
   `ValorDatAdicional` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  PRIMARY KEY (`IdEmpresa`, `IdDatAdicional`)
+  PRIMARY KEY (`IdEmpresa`, `IdDatAdicional`, `ClaveDatAdicional`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_departamento`;
@@ -1540,6 +1542,7 @@ CREATE TABLE `dat_seriel_registros_tmp` (
 
 DROP TABLE IF EXISTS `dat_subfamilia`;
 CREATE TABLE `dat_subfamilia` (
+  `IdEmpresa` int(11) NOT NULL,
   `IdSubFamilia` int(11) NOT NULL,
   `IdFamilia` int(11) default NULL,
   `NombreSubFamilia` varchar(255) default NULL,
@@ -1950,6 +1953,7 @@ CREATE TABLE `dat_vendedor` (
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
+  `Foto` longblob,
   PRIMARY KEY (`IdEmpresa`, `IdVendedor`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 

@@ -7,8 +7,8 @@ using Mantenimientos;
 using Xunit;
 
 /// <summary>
-/// The master-data editors, each reached from its menu entry: the list that the entry opens
-/// (frmPrincipalManten.CargarFormulario), its New button, the editor filled in and accepted.
+/// The master-data editors, each reached from its menu entry: the list that the entry's click
+/// opens in the main window, its New button, the editor filled in and accepted.
 /// </summary>
 [Collection("BD")]
 public class DatosMaestrosTests
@@ -29,22 +29,24 @@ public class DatosMaestrosTests
         items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? Entradas(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
 
     /// <summary>
-    /// Opens the list of the menu entry with that action and presses its New button; the editor
+    /// Clicks the menu entry with that action and presses New on the list it opens; the editor
     /// that opens gets the values (box or combo name = text or list index) and is accepted, and
     /// is cancelled if it stays open. Returns the messages shown.
     /// </summary>
     internal static List<string> Alta<T>(string accion, params string[] controlValor) where T : SolmeZo.frmHijoDetalle
     {
+        // the editor is answered from one timer; the messages it shows while it is answered, from the other
+        using (Dialogos mensajes = new Dialogos())
         using (Dialogos dialogos = new Dialogos())
         using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
         {
             principal.CargarFormulario();
             SolmeZo.ToolStripMenuItemCustom entrada = Entradas(principal.MainMenuStrip.Items).OfType<SolmeZo.ToolStripMenuItemCustom>().First(i => i.Action == accion);
-            principal.CargarFormulario(entrada.Action, entrada.Text);
-            using (SolmeZo.frmDetalle lista = (SolmeZo.frmDetalle)Privado.Campo(principal, "formulario"))
+            principal.Show();
+            entrada.PerformClick();
+            Application.DoEvents();
+            using (SolmeZo.frmDetalle lista = principal.MdiChildren.OfType<SolmeZo.frmDetalle>().Single(f => Equals(f.Tag, entrada.Text)))
             {
-                lista.Show();
-                Application.DoEvents();
                 dialogos.Responder<T>(editor =>
                 {
                     for (int i = 0; i < controlValor.Length; i += 2)
@@ -65,7 +67,7 @@ public class DatosMaestrosTests
                 });
                 Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
             }
-            return dialogos.Mensajes;
+            return mensajes.Mensajes.Concat(dialogos.Mensajes).ToList();
         }
     }
 
@@ -96,5 +98,99 @@ public class DatosMaestrosTests
         Caso("dat_grupo_cabeceras", Alta<FrmGrupoCabeceras>("FrmGrupoCabeceras", "txtDescripcion", "Cabecera"), "Descripcion = 'Cabecera'", false);
         Caso("dat_forma_pago", Alta<frmFormaPago>("frmFormaPago", "txtDescripcion", "Tarjeta", "cboModoPago", "0"), "Descripcion = 'Tarjeta'");
         Assert.Empty(fallos);
+    }
+
+    [Fact]
+    public void La_primera_seccion_toma_el_codigo_1_y_la_siguiente_el_primero_libre()
+    {
+        bd.Escalar("DELETE FROM dat_seccion");
+        Alta<frmSeccion>("frmSeccion", "txtNombreSeccion", "Carniceria", "cboPermitirVenta", "1");
+        Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_seccion WHERE IdEmpresa = 1 AND IdSeccion = 1 AND NombreSeccion = 'Carniceria' AND PermitirVenta = 1"));
+        bd.Escalar("UPDATE dat_seccion SET IdSeccion = 2");
+        Alta<frmSeccion>("frmSeccion", "txtNombreSeccion", "Pescaderia", "cboPermitirVenta", "0");
+        Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_seccion WHERE IdSeccion = 1 AND NombreSeccion = 'Pescaderia' AND PermitirVenta = 0"));
+    }
+
+    [Fact]
+    public void Clave_de_balanza_de_4_cifras_confirmada_se_guarda_y_otra_longitud_o_sin_confirmar_se_rechaza()
+    {
+        bd.Escalar("DELETE FROM dat_pwd_balanza");
+        Assert.NotEmpty(Alta<FrmClavesBalanza>("FrmClavesBalanza", "cboTipo", "0", "txtClaveActual", "0000", "txtClaveNueva", "123", "txtConfirmarClaveNueva", "123"));
+        Assert.NotEmpty(Alta<FrmClavesBalanza>("FrmClavesBalanza", "cboTipo", "0", "txtClaveActual", "0000", "txtClaveNueva", "1234", "txtConfirmarClaveNueva", "1243"));
+        Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_pwd_balanza"));
+        Assert.Empty(Alta<FrmClavesBalanza>("FrmClavesBalanza", "cboTipo", "0", "txtClaveActual", "0000", "txtClaveNueva", "1234", "txtConfirmarClaveNueva", "1234"));
+        Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_pwd_balanza WHERE IdEmpresa = 1 AND PwdActual = '0000' AND PwdNuevo = '1234'"));
+    }
+
+    /// <summary>
+    /// The percentage price change as the quick article entry's button opens it (its preview,
+    /// every row marked, accepted). Opened from the quick entry itself, the entry's grid reload
+    /// afterwards fails under the grid stand-in (a row painted before its data), see the report.
+    /// </summary>
+    [Fact]
+    public void Cambio_de_precios_en_porcentaje_sube_los_articulos_marcados_con_su_redondeo()
+    {
+        bd.Escalar("DELETE FROM dat_articulo; DELETE FROM dat_articulo_t_b");
+        bd.Escalar("INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, IdTipo, PrecioConIVA, Modificado, Operacion) VALUES (1, 31, 'Pan', 1, 2.00, 0, 'A'), (1, 32, 'Leche', 1, 1.55, 0, 'A')");
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrevCambioPrecios previa = new frmPrevCambioPrecios(10m, frmPrevCambioPrecios.DESTINO.ARTICULOS, 2, "#,##0.00", "#,##0.000"))
+        {
+            previa.Show();
+            Application.DoEvents();
+            Privado.Llamar(previa, "btnAceptar_Click", previa, EventArgs.Empty);
+            Assert.Empty(dialogos.Mensajes);
+        }
+        // 1.55 + 10% = 1.705, rounded to 2 decimals away from zero
+        Assert.Equal(2, Filas("SELECT COUNT(*) FROM dat_articulo WHERE Modificado = 1 AND Operacion = 'M' AND ((IdArticulo = 31 AND PrecioConIVA = 2.20) OR (IdArticulo = 32 AND PrecioConIVA = 1.71))"));
+    }
+
+    [Fact]
+    public void Codigo_de_barras_EAN13_y_EAN128_se_dan_de_alta_con_su_plantilla()
+    {
+        bd.Escalar("DELETE FROM dat_cod_barras WHERE IdCodBarras > 20");
+        List<string> ean13 = Alta<frmCodBarras>("frmCodBarras", "cboFormatoBarras", "0", "txtNombreBarras", "Peso", "txtPlantilla", "20CCCCCIIIIIV");
+        List<string> ean128 = Alta<frmCodBarras>("frmCodBarras", "cboFormatoBarras", "1", "txtNombreBarras", "Lote", "txtPlantilla", "01PPPPPPPPPPPPPP");
+        Assert.True(Filas("SELECT COUNT(*) FROM dat_cod_barras WHERE IdEmpresa = 1 AND IdFormatosBarras = 1 AND NombreCodBarras = 'Peso' AND Plantilla = '20CCCCCIIIIIV'") == 1, string.Join(" / ", ean13) + " " + Volcar("dat_cod_barras"));
+        Assert.True(Filas("SELECT COUNT(*) FROM dat_cod_barras WHERE IdEmpresa = 1 AND IdFormatosBarras = 2 AND NombreCodBarras = 'Lote'") == 1, string.Join(" / ", ean128) + " " + Volcar("dat_cod_barras"));
+    }
+
+    [Fact]
+    public void Datos_adicionales_de_una_lista_se_dan_de_alta_seguidos_y_una_clave_repetida_se_rechaza()
+    {
+        bd.Escalar("DELETE FROM dat_datadicional");
+        var claves = new Queue<string[]>(new[] { new[] { "5", "Rojo" }, new[] { "6", "Verde" }, new[] { "6", "Azul" } });
+        using (Dialogos mensajes = new Dialogos())
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
+        {
+            principal.CargarFormulario();
+            principal.Show();
+            Entradas(principal.MainMenuStrip.Items).OfType<SolmeZo.ToolStripMenuItemCustom>().First(i => i.Action == "frmDatosAdicionales").PerformClick();
+            Application.DoEvents();
+            using (SolmeZo.frmDetalle lista = principal.MdiChildren.OfType<SolmeZo.frmDetalle>().Single())
+            {
+                // the editor reopens after each entry until it is cancelled
+                dialogos.Responder<frmDatosAdicionales>(editor =>
+                {
+                    if (claves.Count > 0)
+                    {
+                        string[] clave = claves.Dequeue();
+                        editor.cboLista.Text = "1";
+                        editor.Controls.Find("txtClave", true).First().Text = clave[0];
+                        editor.Controls.Find("txtValor", true).First().Text = clave[1];
+                        Privado.Llamar(editor, "btnAceptar_Click", editor, EventArgs.Empty);
+                    }
+                    if (editor.Visible)
+                    {
+                        Privado.Poner(editor, "cerrar", true);
+                        editor.DialogResult = DialogResult.Cancel;
+                    }
+                });
+                Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
+            }
+            Assert.Empty(claves);
+            Assert.Single(mensajes.Mensajes.Concat(dialogos.Mensajes));
+        }
+        Assert.Equal(2, Filas("SELECT COUNT(*) FROM dat_datadicional WHERE IdEmpresa = 1 AND IdDatAdicional = 1 AND ((ClaveDatAdicional = '5' AND ValorDatAdicional = 'Rojo') OR (ClaveDatAdicional = '6' AND ValorDatAdicional = 'Verde'))"));
     }
 }

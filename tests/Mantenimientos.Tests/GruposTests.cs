@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using GarbeLor;
+using Mantenimientos;
+using Xunit;
+
+/// <summary>
+/// The association and group screens (FrmDetalleGrupo, FrmDetalleGrupoArticulos) reached from
+/// their menu entries, and a scale dragged onto a group and back.
+/// </summary>
+[Collection("BD")]
+public class GruposTests
+{
+    private readonly BaseMantenimientos bd;
+    public GruposTests(BaseMantenimientos bd_)
+    {
+        bd = bd_;
+        using (FrmAcceso acceso = new FrmAcceso())
+        {
+            acceso.txtUsuario.Text = "admindfs";
+            acceso.txtClave.Text = "admin";
+            Assert.True(acceso.ValidarUsuario());
+        }
+    }
+
+    private static IEnumerable<ToolStripItem> Entradas(ToolStripItemCollection items) =>
+        items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? Entradas(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+
+    /// <summary>The screen that the menu entry with that action opens in the main window; errors while it loads are kept.</summary>
+    private static SolmeZo.frmDetalle Abrir(frmPrincipalManten principal, string accion, List<string> errores)
+    {
+        SolmeZo.ToolStripMenuItemCustom entrada = Entradas(principal.MainMenuStrip.Items).OfType<SolmeZo.ToolStripMenuItemCustom>().FirstOrDefault(i => i.Action == accion);
+        if (entrada == null) { errores.Add(accion + ": no menu entry"); return null; }
+        if (!principal.Visible) principal.Show();
+        entrada.PerformClick();
+        Application.DoEvents();
+        SolmeZo.frmDetalle pantalla = principal.MdiChildren.OfType<SolmeZo.frmDetalle>().SingleOrDefault(f => Equals(f.Tag, entrada.Text));
+        if (pantalla == null) errores.Add(accion + ": no window");
+        return pantalla;
+    }
+
+    private int Filas(string sql) => Convert.ToInt32(bd.Escalar(sql));
+
+    [Fact]
+    public void Cada_pantalla_de_asociaciones_y_grupos_abre_desde_su_menu()
+    {
+        var errores = new List<string>();
+        ThreadExceptionEventHandler anotar = (s, e) => errores.Add(e.Exception.Message + e.Exception.StackTrace.Split('\n')[0] + e.Exception.StackTrace.Split('\n')[1]);
+        Application.ThreadException += anotar;
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
+            {
+                principal.CargarFormulario();
+                foreach (string accion in new[] { "FrmGrupoArticulos", "FrmArticulosPorBalanza", "FrmGrupoVendedores", "FrmTablaTeclasVendedor", "FrmGruposPublicidadGrafica", "FrmAsocPublicidadAlfanumerica", "FrmAsocPublicidadGraficaSimple", "FrmAsocConfiguracionParametros", "FrmGrupoMacros" })
+                {
+                    int antes = errores.Count + dialogos.Mensajes.Count;
+                    using (SolmeZo.frmDetalle pantalla = Abrir(principal, accion, errores))
+                        if (pantalla != null && (pantalla.IsDisposed || errores.Count + dialogos.Mensajes.Count > antes))
+                            errores.Add(accion + ": " + string.Join(" / ", dialogos.Mensajes));
+                }
+            }
+        }
+        finally { Application.ThreadException -= anotar; }
+        Assert.True(errores.Count == 0, string.Join("\n", errores));
+    }
+
+    /// <summary>Drag event over the first row of a grid, with the rows dragged from a view.</summary>
+    private static DragEventArgs Arrastre(DevExpress.XtraGrid.GridControl grid, string vista, DataRow[] filas)
+    {
+        var datos = new DataObject();
+        datos.SetData(new Datos(vista, filas));
+        var tabla = (DataGridView)Privado.Campo(grid, "Tabla");
+        Rectangle celda = tabla.GetCellDisplayRectangle(tabla.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index, 0, false);
+        Point punto = tabla.PointToScreen(new Point(celda.X + celda.Width / 2, celda.Y + celda.Height / 2));
+        return new DragEventArgs(datos, 0, punto.X, punto.Y, DragDropEffects.All, DragDropEffects.All);
+    }
+
+    [Fact]
+    public void Balanza_arrastrada_a_una_seccion_queda_asociada_con_sus_articulos_en_cola_y_devuelta_se_desasocia()
+    {
+        bd.Escalar("DELETE FROM dat_seccion; DELETE FROM dat_balanzas_secciones; DELETE FROM dat_seccion_t_b; DELETE FROM dat_articulo_t_b; DELETE FROM dat_articulo WHERE IdArticulo = 77");
+        bd.Escalar("INSERT INTO dat_seccion (IdEmpresa, IdSeccion, NombreSeccion, Modificado, Operacion) VALUES (1, 5, 'Fruteria', 0, 'A')");
+        bd.Escalar("INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, IdSeccion, Modificado, Operacion) VALUES (1, 77, 'Pera', 5, 0, 'A')");
+        var errores = new List<string>();
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
+        {
+            principal.CargarFormulario();
+            using (SolmeZo.frmDetalle pantalla = Abrir(principal, "FrmGrupoArticulos", errores))
+            {
+                var grdDatos = (DevExpress.XtraGrid.GridControl)Privado.Campo(pantalla, "grdDatos");
+                var grdBalanzas = (DevExpress.XtraGrid.GridControl)Privado.Campo(pantalla, "grdBalanzas");
+                DataTable balanzas = grdBalanzas.DataSource is DataSet ds ? ds.Tables[0] : (DataTable)grdBalanzas.DataSource;
+                DataRow[] balanza = balanzas.Select("IdBalanza = 1");
+                Assert.Single(balanza);
+
+                DragEventArgs soltar = Arrastre(grdDatos, "grvBalanzas", balanza);
+                Privado.Llamar(pantalla, "grdDatos_DragOver", grdDatos, soltar);
+                Privado.Llamar(pantalla, "grdDatos_DragDrop", grdDatos, soltar);
+                Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_balanzas_secciones WHERE IdEmpresa = 1 AND IdSeccion = 5 AND IdBalanza = 1"));
+                Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_seccion_t_b WHERE IdSeccion = 5 AND IdBalanza = 1 AND Operacion = 'A'"));
+                Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdArticulo = 77 AND IdBalanza = 1 AND Operacion = 'A'"));
+
+                DataRow[] enlace = ((DataSet)grdDatos.DataSource).Tables["Asociacion"].Select("IdSeccion = 5 AND IdBalanza = 1");
+                Assert.Single(enlace);
+                DragEventArgs devolver = Arrastre(grdBalanzas, "grvAsociacion", enlace);
+                Privado.Llamar(pantalla, "grdBalanzas_DragOver", grdBalanzas, devolver);
+                Privado.Llamar(pantalla, "grdBalanzas_DragDrop", grdBalanzas, devolver);
+                Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_balanzas_secciones"));
+                Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_seccion_t_b WHERE IdSeccion = 5 AND IdBalanza = 1 AND Operacion = 'B'"));
+                Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdArticulo = 77 AND IdBalanza = 1 AND Operacion = 'B'"));
+            }
+        }
+        Assert.Empty(errores);
+    }
+}
