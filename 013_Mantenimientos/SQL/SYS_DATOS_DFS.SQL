@@ -131,7 +131,6 @@ CREATE TABLE `dat_articulo` (
   `TextoLibre` text,
   `TextosEAN128` int(11) default NULL,
   `TipoOferta` int(11) default NULL,
-  `DiaSemanaOferta` int(11) default NULL,
   `PesoFijo` decimal(15,4) default NULL,
   `FechaEnvasadoActivada` tinyint(1) default '0',
   `FechaEnvasado` datetime default NULL,
@@ -1953,7 +1952,6 @@ CREATE TABLE `dat_vendedor` (
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
   `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
-  `Foto` longblob,
   PRIMARY KEY (`IdEmpresa`, `IdVendedor`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
