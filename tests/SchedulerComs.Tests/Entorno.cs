@@ -53,10 +53,16 @@ public class Entorno : IDisposable
         using (var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\MySQL AB\MySQL Server 5.0"))
             k.SetValue("Location", mysql + "\\");
 
-        Escalar("UPDATE dat_empresa SET Dir_IP = '" + IpPC + "' WHERE IdEmpresa = 1; " +
-                "INSERT INTO dat_configuracion (IdEmpresa, IdConfiguracion, Grupo) VALUES (1, 1, '00'); " +
-                "UPDATE dat_balanza SET Dir_IP = '" + IpBalanza + "', DireccionLogica = '01', PuertoRecepcion_Rx = 3000, PuertoEnvio_Tx = 3001, " +
+        // (one statement per call: the client does not wait for the rest of a batch)
+        Escalar("UPDATE dat_empresa SET Dir_IP = '" + IpPC + "' WHERE IdEmpresa = 1");
+        Escalar("INSERT INTO dat_configuracion (IdEmpresa, IdConfiguracion, Grupo) VALUES (1, 1, '00')");
+        Escalar("UPDATE dat_balanza SET Dir_IP = '" + IpBalanza + "', DireccionLogica = '01', PuertoRecepcion_Rx = 3000, PuertoEnvio_Tx = 3001, " +
                 "BalanzaTradicional = 20, TipoDisplay = 1, IdConfiguracion = 1 WHERE IdBalanza = 1");
+        Escalar("INSERT INTO dat_balanzas_secciones (IdEmpresa, IdBalanza, IdSeccion, IdTienda, SeccionPrincipal, Modificado, Operacion) VALUES (1, 1, 1, 1, 1, 0, 'A')");
+        // the scale's configuration as 004 stores it: every setting with a value
+        Escalar("UPDATE dat_configuracion SET " + Escalar("SET SESSION group_concat_max_len = 65536; SELECT GROUP_CONCAT(CONCAT('`', column_name, '` = COALESCE(`', column_name, '`, ''0'')')) " +
+                "FROM information_schema.columns WHERE table_schema = DATABASE() AND table_name = 'dat_configuracion' AND column_name <> 'Grupo' " +
+                "AND data_type IN ('int', 'tinyint', 'smallint', 'bigint', 'decimal', 'double', 'float', 'varchar', 'char', 'text')"));
 
         var cadena = new GarbeLor.MySqlConnectionStringBuilder(Servidor.Cadena(Bd));
         cadena.Provider = AccesoDatosGenerico.PROVIDER_MYSQL;
@@ -211,9 +217,9 @@ public class Entorno : IDisposable
         fin = true;
         try { balanza?.StandardInput.WriteLine("salir"); if (balanza != null && !balanza.WaitForExit(3000)) balanza.Kill(); } catch { }
         File.WriteAllText(rutaComs, comsOriginal);
+        if (Environment.GetEnvironmentVariable("SCHED_TESTS_KEEP") != null) return;
         Servidor.Borrar(Bd);
-        if (Environment.GetEnvironmentVariable("SCHED_TESTS_KEEP") == null)
-            Process.Start("rm", "-rf \"" + Carpeta + "\"").WaitForExit();
+        Process.Start("rm", "-rf \"" + Carpeta + "\"").WaitForExit();
     }
 }
 

@@ -15,7 +15,8 @@ public class PlanificadorTests
     public PlanificadorTests(Entorno e_)
     {
         e = e_;
-        e.Escalar("DELETE FROM dat_programacion; DELETE FROM dat_programacion_balanzas; DELETE FROM dat_programacion_backup");
+        foreach (string tabla in new[] { "dat_programacion", "dat_programacion_balanzas", "dat_programacion_backup" })
+            e.Escalar("DELETE FROM " + tabla);
         lock (e.Dialogos) e.Dialogos.Clear();
     }
 
@@ -51,8 +52,8 @@ public class PlanificadorTests
     public void Un_listado_programado_escribe_su_fichero_de_exportacion()
     {
         // a payment of yesterday's ticket on scale 1: the daily listing covers the day before
-        e.Escalar("INSERT INTO dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdTicket, NumTicket, Fecha) VALUES (1, 1, 1, 77, 77, NOW() - INTERVAL 1 DAY); " +
-                  "INSERT INTO dat_ticket_forma_pago (IdEmpresa, IdTienda, IdBalanzaMaestra, IdTicket, IdFormaPago, ImporteFormaPago, NumTicket) VALUES (1, 1, 1, 77, 2, 12.34, 77)");
+        e.Escalar("INSERT INTO dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdTicket, NumTicket, Fecha) VALUES (1, 1, 1, 77, 77, NOW() - INTERVAL 1 DAY)");
+        e.Escalar("INSERT INTO dat_ticket_forma_pago (IdEmpresa, IdTienda, IdBalanzaMaestra, IdTicket, IdFormaPago, ImporteFormaPago, NumTicket) VALUES (1, 1, 1, 77, 2, 12.34, 77)");
         string fichero = Path.Combine(e.Carpeta, "yyyyMMddHHmmss_formaspago.txt");
         // the filter 004 writes for one ticked scale
         e.Programar(2, (int)Programacion.REPETICIONLISTADOS.DIARIA, Entorno.MinutoDeDisparo(),

@@ -39,7 +39,7 @@ namespace SchedulerComs.BackUp
                 List<string> ListaError = new List<string>();
                 Process myProcess = new Process();
                 myProcess.StartInfo.FileName = ruta + @"\bin\mysqldump.exe";
-                myProcess.StartInfo.WorkingDirectory = ruta + @"\bin\";
+                myProcess.StartInfo.WorkingDirectory = Path.Combine(ruta, "bin");
                 myProcess.StartInfo.ErrorDialog = true;
                 myProcess.StartInfo.RedirectStandardError = true;
                 myProcess.StartInfo.UseShellExecute = false;
