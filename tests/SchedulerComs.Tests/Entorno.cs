@@ -132,6 +132,13 @@ public class Entorno : IDisposable
         return Path.Combine(carpeta, IpBalanza + "_3000");
     }
 
+    /// <summary>The records the stand-in scale has received so far.</summary>
+    public string[] Recibidos(string carpeta)
+    {
+        string f = Path.Combine(carpeta, "recibidos.txt");
+        return File.Exists(f) ? File.ReadAllLines(f) : new string[0];
+    }
+
     /// <summary>Runs the scheduler's tray window as Main does once RGI is not in the way.</summary>
     public void Arrancar()
     {
@@ -173,7 +180,7 @@ public class Entorno : IDisposable
             f.BeginInvoke(new Action(cerrar.PerformClick));
         }
         if (hiloPrograma != null && !hiloPrograma.Join(TimeSpan.FromSeconds(60)))
-            throw new Exception("the scheduler did not close");
+            throw new Exception("the scheduler did not close: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name)) + " " + string.Join(" | ", Dialogos));
         hiloPrograma = null;
     }
 

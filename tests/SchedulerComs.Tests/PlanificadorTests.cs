@@ -9,7 +9,7 @@ using Xunit;
 
 /// <summary>The scheduler's jobs, each run by its tray program at its time.</summary>
 [Collection("Planificador")]
-public class PlanificadorTests
+public class PlanificadorTests : IDisposable
 {
     private readonly Entorno e;
     public PlanificadorTests(Entorno e_)
@@ -22,10 +22,14 @@ public class PlanificadorTests
 
     private string Dialogos() { lock (e.Dialogos) return string.Join(" | ", e.Dialogos); }
 
+    // the scheduler is closed after each test, as its tray menu's Cerrar does
+    public void Dispose() => e.Parar();
+
     [Fact]
     public void Comunicaciones_se_lanzan_en_su_minuto_y_hacen_sus_acciones_una_tras_otra_con_el_semaforo_tomado()
     {
         string balanza = e.ArrancarBalanza();
+        int antes = e.Recibidos(balanza).Length;
         // start of day, then end of day, on scale 1, every day at the coming minute
         e.Programar(1, (int)Programacion.REPETICION.DIARIA, Entorno.MinutoDeDisparo(),
             ((int)Accion.ACCIONES.ENVIO_MODIFICACIONES).ToString(), ((int)Accion.ACCIONES.FIN_DE_DIA).ToString());
@@ -40,12 +44,11 @@ public class PlanificadorTests
 
         // each action reached the scale, the second after the first had ended
         Assert.All(p.Acciones, a => Assert.True(a.Finalizada && a.LstCorrectas.Count == 1 && !a.HayErrores, a + ": " + a.LstErroneas.Count + " " + a.LstSinConexion.Count));
-        string[] recibidos = File.ReadAllLines(Path.Combine(balanza, "recibidos.txt"));
+        string[] recibidos = e.Recibidos(balanza).Skip(antes).ToArray();
         int finComienzo = Array.FindIndex(recibidos, r => r.Substring(2, 2) == "P0" && r.Substring(6, 7) == "FIN5000");
         int cierre = Array.FindIndex(recibidos, r => r.Substring(2, 2) == "P0" && r.Substring(6, 7) == "INI2000");
         Assert.InRange(finComienzo, 0, int.MaxValue);
         Assert.InRange(cierre, finComienzo + 1, int.MaxValue);
-        e.Parar();
     }
 
     [Fact]
@@ -71,7 +74,6 @@ public class PlanificadorTests
         Assert.Contains("12", texto);
         // the next run is the next day at the same time
         Assert.Equal(siguiente.AddDays(1), p.FechaProxEjecucion);
-        e.Parar();
     }
 
     [Fact]
@@ -90,7 +92,6 @@ public class PlanificadorTests
         string volcado = File.ReadAllText(copias[0]);
         Assert.Contains("CREATE TABLE `dat_programacion_backup`", volcado);
         Assert.Contains("'Programacion 3'", volcado);
-        e.Parar();
     }
 
     [Fact]
@@ -109,7 +110,7 @@ public class PlanificadorTests
         Assert.True(e.Esperar(() => e.Programaciones().Any(x => x.IsManual && x.Estado == Programacion.ESTADO.TERMINADO), 120), Dialogos());
         Programacion manual = e.Programaciones().Single(x => x.IsManual);
         Assert.Single(manual.Acciones.Single().LstCorrectas);
-        Assert.Contains(File.ReadAllLines(Path.Combine(balanza, "recibidos.txt")), r => r.Substring(2, 2) == "P0" && r.Substring(6, 7) == "INI2000");
+        Assert.Contains(e.Recibidos(balanza), r => r.Substring(2, 2) == "P0" && r.Substring(6, 7) == "INI2000");
         // a finished manual run removes its file, so 004 may start another
         Assert.False(File.Exists(ServicioProgramaciones.RUTA_PROGS));
 
@@ -124,7 +125,28 @@ public class PlanificadorTests
         Mantenimientos.Programacion.FrmProgramacionComs.GrabarActualizacionScheduler(false, 4);
         Assert.True(e.Esperar(() => !e.Programaciones().Any(x => x.IdProgramacion == 4), 20), Dialogos());
         Assert.False(File.Exists(Path.Combine(e.Carpeta, "delete_4.txt")));
-        e.Parar();
+    }
+
+    [Fact]
+    public void Una_ejecucion_manual_se_cancela_desde_su_alerta_y_al_cerrarla_se_cierra_el_programa()
+    {
+        e.ArrancarBalanza();
+        // 004 leaves the manual run (end of day on scale 1) and starts the scheduler, which has no
+        // schedule of its own and stays for the file
+        new Programacion(new List<Balanza> { new Balanza(1, 1, 1) { TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H } },
+            new ListActions { new Accion(1, Accion.ACCIONES.FIN_DE_DIA) }, DateTime.Now).Guardar(ServicioProgramaciones.RUTA_PROGS);
+        e.Arrancar();
+        Assert.True(e.Esperar(() => e.Programaciones().Any(x => x.Estado == Programacion.ESTADO.EJECUTANDO), 60), Dialogos());
+        Programacion manual = e.Programaciones().Single();
+
+        manual.FrmAlerta.Invoke(new Action(manual.FrmAlerta.BtnCancelar.PerformClick));
+        Assert.True(e.Esperar(() => manual.Estado == Programacion.ESTADO.CANCELADO, 60), manual.Estado + " " + Dialogos());
+        Assert.True(manual.Acciones.Single().Cancelada);
+        Assert.False(File.Exists(ServicioProgramaciones.RUTA_PROGS));
+
+        // closing the alert of the only, finished manual run closes the scheduler
+        manual.FrmAlerta.BeginInvoke(new Action(manual.FrmAlerta.BtnCerrar.PerformClick));
+        Assert.True(e.Esperar(() => e.Principal() == null, 30), Dialogos());
     }
 
     [Fact]
