@@ -70,8 +70,9 @@ public class PlanificadorTests : IDisposable
         Assert.Single(escritos);
         Assert.Matches(@"^\d{14}_formaspago\.txt$", Path.GetFileName(escritos[0]));
         string texto = File.ReadAllText(escritos[0]);
-        Assert.Contains("77", texto);
-        Assert.Contains("12", texto);
+        // the payment's row: its method, ticket and amount
+        Assert.Contains("Tarjeta  77", texto);
+        Assert.Contains("12.34", texto);
         // the next run is the next day at the same time
         Assert.Equal(siguiente.AddDays(1), p.FechaProxEjecucion);
     }
