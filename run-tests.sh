@@ -4,6 +4,7 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 bash .ci/mariadb.sh >/dev/null || { echo "MariaDB did not start"; exit 1; }
+bash .ci/impresora.sh >/dev/null || { echo "No printer (CUPS) for the listings"; exit 1; }
 [ -n "$(ls stubs/native/*.c 2>/dev/null)" ] && { make -s -C stubs/native || exit 1; }
 sh stubs/native/dllmap.sh --global || exit 1
 dotnet build Suite.sln -nologo -v q -clp:ErrorsOnly || exit 1
