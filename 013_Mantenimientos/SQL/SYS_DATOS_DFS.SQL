@@ -1770,6 +1770,8 @@ CREATE TABLE `dat_ticket_linea` (
   `PorcentajeIVA` decimal(15,4) default NULL,
   `PrecioConIVASinDtoL` decimal(15,4) default NULL,
   `PrecioSinIVA` decimal(15,4) default NULL,
+  `PrecioPorCienGramos` tinyint(1) default NULL,
+  `PrecioSinOferta` decimal(15,4) default NULL,
   `Signo` int(11) default NULL,
   `Tara` decimal(15,4) default NULL,
   `TaraPorcentual` decimal(15,4) default NULL,

@@ -56,7 +56,8 @@ static class Programa
 
     /// <summary>
     /// When a T opens, accion gets it and a second answerer for the windows it opens in turn (a
-    /// window answered from the first answerer's tick waits for that tick, so it needs its own).
+    /// window answered from the first answerer's tick waits for that tick, so it needs its own); then it is
+    /// ended as a dialog (cancelled).
     /// </summary>
     public static void Con<T>(this Dialogos dialogos, Action<T, Dialogos> accion) where T : Form =>
         dialogos.Responder<T>(f =>
@@ -64,7 +65,7 @@ static class Programa
             using (Dialogos interno = new Dialogos())
             {
                 try { accion(f, interno); }
-                finally { dialogos.Mensajes.AddRange(interno.Mensajes); f.Close(); }
+                finally { dialogos.Mensajes.AddRange(interno.Mensajes); f.DialogResult = DialogResult.Cancel; }
             }
         });
 
@@ -159,5 +160,32 @@ public class ListadosTests
         Assert.Equal(new[] { 7.5m, 3m }, filas[typeof(FrmListadoFormasPagoNew)].Rows.Cast<DataRow>().Select(f => Convert.ToDecimal(f[0])));
         Assert.Equal(new[] { "Manzana", "Pera" }, filas[typeof(FrmListadoArticulosPorBalanzaNew)].Rows.Cast<DataRow>().Select(f => f["Descripcion"]));
         Assert.Equal(4.5m, Convert.ToDecimal(filas[typeof(FrmListadoStock)].Rows.Cast<DataRow>().Single()["StockActual"]));
+    }
+
+    [Fact]
+    public void Listado_personalizado_carga_las_lineas_de_los_tickets_se_previsualiza_y_se_exporta()
+    {
+        DataSet datos = null;
+        int paginas = 0;
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            // the report is a licensed module: in its trial the trial notice comes first
+            dialogos.Responder<LicenseChecker.FrmEvaluacion>(aviso => aviso.DialogResult = DialogResult.OK);
+            dialogos.Con<FrmListadoPersonalizado>((listado, interno) =>
+            {
+                Programa.Pulsar(listado, "btnCargarListado");
+                datos = (DataSet)Privado.Campo(listado, "dsTicketsDetalle");
+                interno.Responder<DevExpress.XtraPrinting.Preview.PrintPreviewFormEx>(vista => { paginas = vista.PageCount; vista.DialogResult = DialogResult.OK; });
+                Programa.Pulsar(listado, "btnPrevisualizarInforme");
+                interno.ElegirFichero(Path.Combine(carpeta, "personalizado.pdf"));
+                Programa.Pulsar(listado, "btnPdf");
+            });
+            Programa.Menu(principal, "FrmListadoPersonalizado");
+            Assert.Equal(new[] { "AbrirArchivo" }, dialogos.Mensajes.Select(m => m.Split('\n').Last()));
+        }
+        Assert.Equal(3, datos.Tables[0].Rows.Count);
+        Assert.True(paginas > 0);
+        Assert.True(new FileInfo(Path.Combine(carpeta, "personalizado.pdf")).Length > 0);
     }
 }

@@ -131,7 +131,6 @@ namespace Mantenimientos.Listados
             btnPdf.Click += btnPdf_Click; btnRtf.Click += btnRtf_Click; btnXls.Click += btnXls_Click; btnTxt.Click += btnTxt_Click;
             cboFiltroTienda.EditValueChanged += cboFiltroTienda_EditValueChanged;
             chkVerEtiquetas.CheckedChanged += chkVerEtiquetas_CheckedChanged;
-            dtpFechaDesde.ValueChanged += dtpFechaDesde_ValueChanged;
             chartBarras.CustomDrawAxisLabel += chartBarras_CustomDrawAxisLabel;
             chartBarras.CustomDrawSeriesPoint += chartBarras_CustomDrawSeriesPoint;
             gridViewListado.CustomColumnDisplayText += gridViewListado_CustomColumnDisplayText;
