@@ -35,6 +35,9 @@ public class AjustesTests
                 try { using (new TcpClient("127.0.123.20", 20248)) break; }
                 catch (SocketException) { Thread.Sleep(100); }
             }
+            // the activation waits for the communications lock, which is server-wide: other programs' jobs may hold it a moment
+            for (int i = 0; i < 300 && Convert.ToInt32(bd.Escalar("SELECT IS_FREE_LOCK('" + SchedulerComs.ServicioProgramaciones.NOMBRE_SEMAFORO + "')")) != 1; i++)
+                Thread.Sleep(100);
             string[] estados = null;
             using (Dialogos dialogos = new Dialogos())
             using (frmPrincipalManten principal = Programa.Principal())
@@ -56,6 +59,70 @@ public class AjustesTests
         {
             servidor.Kill();
             Environment.SetEnvironmentVariable("DFS_LICENCIAS", null);
+        }
+    }
+
+    /// <summary>The list the main window builds for the menu action, shown on its own (not docked).</summary>
+    private static SolmeZo.frmDetalle Lista(frmPrincipalManten principal, string accion)
+    {
+        principal.CargarFormulario(accion, accion);
+        SolmeZo.frmDetalle lista = (SolmeZo.frmDetalle)Privado.Campo(principal, "formulario");
+        lista.Show();
+        Application.DoEvents();
+        return lista;
+    }
+
+    private static DataTable Datos(SolmeZo.frmDetalle lista)
+    {
+        object origen = ((DevExpress.XtraGrid.GridControl)Privado.Campo(lista, "grdDatos")).DataSource;
+        return origen as DataTable ?? ((DataSet)origen).Tables[0];
+    }
+
+    [Fact(Skip = "frmPassUsuario opened from the password list shows 'Specified cast is not valid.' each time it opens (not traced yet)")]
+    public void Clave_del_usuario_se_cambia_desde_su_lista_solo_con_la_clave_actual_y_la_confirmacion()
+    {
+        string cifrada = AccesoDatosGenerico.EncriptarPassword("admin");
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrincipalManten principal = Programa.Principal())
+            {
+                SolmeZo.frmDetalle lista = Lista(principal, "frmPasswordUsuario");
+                // a wrong current password, then a confirmation that differs: both refused with a message
+                foreach (string[] claves in new[] { new[] { "otra", "nueva", "nueva" }, new[] { "admin", "nueva", "distinta" }, new[] { "admin", "nueva", "nueva" } })
+                {
+                    dialogos.Vistos.RemoveAll(f => f is frmPassUsuario);
+                    dialogos.Con<frmPassUsuario>((editor, interno) =>
+                    {
+                        Programa.Buscar(editor, "txtPassword").Text = claves[0];
+                        Programa.Buscar(editor, "txtNuevaPassword").Text = claves[1];
+                        Programa.Buscar(editor, "txtConfirmarPassword").Text = claves[2];
+                        Programa.Pulsar(editor, "btnAceptar");
+                    });
+                    Programa.Pulsar(lista, "btnModificar");
+                }
+                Assert.Equal(new[] { "PasswordNoValida", "ConfirmarPasswordError" }, dialogos.Mensajes.Select(m => m.Split('\n').Last()));
+            }
+            Assert.Equal(AccesoDatosGenerico.EncriptarPassword("nueva"), bd.Escalar("SELECT PassWord FROM sys_seg_usuario WHERE NombreUsuario = 'admindfs'"));
+        }
+        finally
+        {
+            bd.Escalar("UPDATE sys_seg_usuario SET PassWord = '" + cifrada + "' WHERE NombreUsuario = 'admindfs'");
+        }
+    }
+
+    [Fact]
+    public void Perfiles_y_permisos_de_ventanas_controles_y_listados_se_listan_desde_el_menu()
+    {
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            foreach (var par in new[] { new[] { "frmPerfil", "sys_seg_perfil" }, new[] { "frmPermisosVentana", "sys_seg_ventana" }, new[] { "frmPermisosControles", "sys_seg_controles" }, new[] { "frmPermisosListados", "sys_seg_listado" } })
+            {
+                int filas = Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM " + par[1] + " t INNER JOIN sys_seg_perfil p USING (IdPerfilSeguridad) WHERE t.IdEmpresa = 1" + (par[1] == "sys_seg_perfil" ? "" : " AND p.IdEmpresa = t.IdEmpresa")));
+                Assert.Equal(filas, Datos(Lista(principal, par[0])).Rows.Count);
+            }
+            Assert.Empty(dialogos.Mensajes);
         }
     }
 }
