@@ -542,9 +542,11 @@ CREATE TABLE `dat_configuracion` (
 DROP TABLE IF EXISTS `dat_configuracion_dfs`;
 CREATE TABLE `dat_configuracion_dfs` (
   `ActivarScanner` varchar(255) default NULL,
-  `IdEmpresa` int(11) default NULL,
+  `IdEmpresa` int(11) NOT NULL,
   `SalirCom` varchar(255) default NULL,
-  `PermitirEdicionTiendaBalanza` tinyint(1) default '0'
+  `PermitirEdicionTiendaBalanza` tinyint(1) default '0',
+  `Usuario` varchar(50) default NULL,
+  PRIMARY KEY (`IdEmpresa`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
 DROP TABLE IF EXISTS `dat_configuracion_lanlarel`;
@@ -2253,6 +2255,7 @@ CREATE TABLE `sys_version` (
 INSERT INTO `sys_version` (`Id`, `Version`) VALUES (1, 101);
 INSERT INTO `dat_empresa` (`IdEmpresa`, `NombreEmpresa`, `Direccion`, `CIF_VAT`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 'Empresa', NULL, NULL, 0, 'A', 'admindfs');
 INSERT INTO `dat_tienda` (`IdEmpresa`, `IdTienda`, `Nombre`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 1, 'Tienda 1', 0, 'A', 'admindfs');
+INSERT INTO `dat_configuracion_dfs` (`IdEmpresa`, `SalirCom`, `ActivarScanner`, `PermitirEdicionTiendaBalanza`, `Usuario`) VALUES (1, '0', '0', 1, 'admindfs');
 INSERT INTO `dat_balanza` (`IdEmpresa`, `IdTienda`, `IdBalanza`, `Nombre`, `Dir_IP`, `Port`, `PuertoRecepcion_Rx`, `PuertoEnvio_Tx`, `DireccionLogica`, `BalanzaTradicional`, `IdSeccion`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 1, 1, 'Balanza 1', '127.0.0.2', '3000', 3000, 3001, '01', 1, 0, 0, 'A', 'admindfs');
 INSERT INTO `sys_seg_perfil` (`IdPerfilSeguridad`, `DescripcionPerfil`, `IdEmpresa`, `Modificado`, `Operacion`, `Usuario`) VALUES ('AdminDFS', 'Administrador', 1, 0, 'A', 'admindfs');
 -- Usuario admindfs, contraseña admin (MD5 en Base64, como la guarda el acceso)

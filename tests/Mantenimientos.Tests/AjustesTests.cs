@@ -125,4 +125,39 @@ public class AjustesTests
             Assert.Empty(dialogos.Mensajes);
         }
     }
+
+    [Fact]
+    public void Configuracion_del_programa_guarda_sus_opciones_en_la_fila_de_la_empresa()
+    {
+        bd.Escalar("UPDATE dat_configuracion_dfs SET NombresArticulo30Caracteres = 0, FichasVendedor = 0, ActivarScanner = 0, Usuario = NULL");
+        // opened as the menu's case opens it (its OK branch then refreshes the structure panel's shown shop, which a hidden main window has not built)
+        using (Dialogos dialogos = new Dialogos())
+        using (FrmConfiguracionDFS formulario = new FrmConfiguracionDFS())
+        {
+            dialogos.Con<FrmConfiguracionDFS>((configuracion, interno) =>
+            {
+                ((CheckBox)Programa.Buscar(configuracion, "chkNombresArticulo30Caracteres")).Checked = true;
+                ((CheckBox)Programa.Buscar(configuracion, "chkFichasVendedor")).Checked = true;
+                Programa.Pulsar(configuracion, "btnAceptar");
+                Assert.Equal(DialogResult.OK, configuracion.DialogResult);
+            });
+            Assert.Equal(DialogResult.OK, formulario.ShowDialog());
+            Assert.Empty(dialogos.Mensajes);
+        }
+        Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_configuracion_dfs WHERE IdEmpresa = 1 AND NombresArticulo30Caracteres = 1 AND FichasVendedor = 1 AND ActivarScanner = 0 AND Usuario = 'admindfs'")));
+        Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_configuracion_dfs")));
+    }
+
+    [Fact]
+    public void Importacion_de_un_fichero_de_registros_de_balanza_abre_la_pantalla_de_CYVIREL_con_la_conexion_actual()
+    {
+        bool abierta = false;
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            dialogos.Con<CYVIREL.FrmImportar>((importar, interno) => abierta = true);
+            Programa.Menu(principal, "FrmImportarFicheroBD");
+        }
+        Assert.True(abierta);
+    }
 }

@@ -57,7 +57,7 @@ static class Programa
     /// <summary>
     /// When a T opens, accion gets it and a second answerer for the windows it opens in turn (a
     /// window answered from the first answerer's tick waits for that tick, so it needs its own); then it is
-    /// ended as a dialog (cancelled).
+    /// ended as a dialog (cancelled, unless it gave its own result).
     /// </summary>
     public static void Con<T>(this Dialogos dialogos, Action<T, Dialogos> accion) where T : Form =>
         dialogos.Responder<T>(f =>
@@ -65,7 +65,7 @@ static class Programa
             using (Dialogos interno = new Dialogos())
             {
                 try { accion(f, interno); }
-                finally { dialogos.Mensajes.AddRange(interno.Mensajes); f.DialogResult = DialogResult.Cancel; }
+                finally { dialogos.Mensajes.AddRange(interno.Mensajes); if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel; }
             }
         });
 
