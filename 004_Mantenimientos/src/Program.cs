@@ -61,11 +61,14 @@ namespace Mantenimientos
         }
 
         /// <summary>
-        /// Ventana principal con el menú de arranque del usuario y el panel de tiendas y balanzas.
+        /// Ventana principal con el menú de arranque del usuario y el panel de tiendas y balanzas
+        /// (la del cliente Brarito cuando DataCompany.xml lo nombra y entra su usuario).
         /// </summary>
         internal static frmPrincipalManten CrearVentanaPrincipal()
         {
-            frmPrincipalManten frmPrincipal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, true);
+            frmPrincipalManten frmPrincipal = Globales.EsBraritoCliente
+                ? new Customers.FrmPrincipalMantenBrarito(Globales.UsuarioActual.IdMenuArranque, true)
+                : new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, true);
             frmPrincipal.CargarFormulario();
             frmPrincipal.CargarMenuDesign();
             return frmPrincipal;
