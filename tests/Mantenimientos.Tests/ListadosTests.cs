@@ -65,6 +65,8 @@ static class Programa
             using (Dialogos interno = new Dialogos())
             {
                 try { accion(f, interno); }
+                // a failure is kept as a message (thrown out of the tick it would stop the timer)
+                catch (Exception ex) { dialogos.Mensajes.Add((ex.InnerException ?? ex).ToString()); }
                 finally { dialogos.Mensajes.AddRange(interno.Mensajes); if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel; }
             }
         });

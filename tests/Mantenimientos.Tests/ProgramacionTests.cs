@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GarbeLor;
+using Mantenimientos;
+using Mantenimientos.Programacion;
+using Xunit;
+
+[Collection("BD")]
+public class ProgramacionTests
+{
+    private readonly BaseMantenimientos bd;
+
+    public ProgramacionTests(BaseMantenimientos bd_)
+    {
+        bd = bd_;
+        Programa.Entrar();
+    }
+
+    [Fact]
+    public void Programacion_de_comunicaciones_se_guarda_con_sus_balanzas_y_acciones_desde_la_lista_de_programaciones()
+    {
+        bd.Escalar("DELETE FROM dat_programacion; DELETE FROM dat_programacion_balanzas");
+        // the notice files for the scheduler go to a folder of the test (the program's own c:\ path is a Windows drive)
+        string carpeta = Path.Combine(Path.GetTempPath(), "programacion" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(carpeta);
+        string rutaUpdates = SchedulerComs.ServicioProgramaciones.RUTA_UPDATES;
+        SchedulerComs.ServicioProgramaciones.RUTA_UPDATES = Path.Combine(carpeta, "update_.txt");
+        try
+        {
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            principal.CargarFormulario("FrmDetalleProgramacion", "FrmDetalleProgramacion");
+            var lista = Assert.IsType<FrmDetalleProgramacion>(Privado.Campo(principal, "formulario"));
+            lista.Show();
+            Application.DoEvents();
+            dialogos.Con<frmProgramacion>((programacion, interno) =>
+            {
+                interno.Con<FrmProgramacionComs>((coms, interno2) =>
+                {
+                    Programa.Buscar(coms, "txtNombre").Text = "Noche";
+                    ((Mantenimientos.Controls.CustomDate)Privado.Campo(coms, "dtpFecha")).Value = DateTime.Today.AddDays(1);
+                    ((ComboBox)Privado.Campo(coms, "cboRepeticion")).SelectedIndex = 2;
+                    TreeView arbol = (TreeView)Privado.Campo(coms, "scalesTreeList");
+                    foreach (TreeNode balanza in arbol.Nodes.Cast<TreeNode>().SelectMany(t => t.Nodes.Cast<TreeNode>()))
+                        balanza.Checked = true;
+                    ((ComboBox)Privado.Campo(coms, "cboPrimero")).SelectedValue = Convert.ToInt32(SchedulerComs.Accion.ACCIONES.ENVIO_MODIFICACIONES);
+                    ((ComboBox)Privado.Campo(coms, "cboSegundo")).SelectedValue = Convert.ToInt32(SchedulerComs.Accion.ACCIONES.FIN_DE_DIA);
+                    Programa.Pulsar(coms, "btnAceptar");
+                });
+                Programa.Pulsar(programacion, "btnComunicaciones");
+            });
+            Programa.Pulsar(lista, "btnNuevo");
+            lista.Close();
+            Assert.Empty(dialogos.Mensajes);
+        }
+        }
+        finally { SchedulerComs.ServicioProgramaciones.RUTA_UPDATES = rutaUpdates; }
+        Assert.True(File.Exists(Path.Combine(carpeta, "update_1.txt")));
+        // an active schedule starts the scheduler and leaves its shortcut in the Startup folder (Mono has none: "" gives the root)
+        string acceso = Environment.GetFolderPath(Environment.SpecialFolder.Startup) + "\\SchedulerComs.url";
+        Assert.Contains("URL=file:///" + Application.StartupPath + "\\SchedulerComs.exe", File.ReadAllText(acceso));
+        File.Delete(acceso);
+        Assert.Equal("Noche:1", bd.Escalar("SELECT CONCAT(NombreProgramacion, ':', Activa) FROM dat_programacion WHERE IdEmpresa = 1"));
+        int balanzas = Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1"));
+        Assert.Equal(2 * balanzas, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_programacion_balanzas WHERE IdEmpresa = 1 AND Orden IN (1, 2)")));
+    }
+}
