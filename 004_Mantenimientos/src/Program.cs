@@ -62,7 +62,8 @@ namespace Mantenimientos
         }
 
         /// <summary>
-        /// Ventana principal con el menú de arranque del usuario y el panel de tiendas y balanzas.
+        /// Ventana principal con el menú de arranque del usuario y el panel de tiendas y balanzas
+        /// (la del cliente Brarito cuando DataCompany.xml lo nombra y entra su usuario).
         /// </summary>
         internal static frmPrincipalManten CrearVentanaPrincipal()
         {
@@ -70,7 +71,9 @@ namespace Mantenimientos
             // que responden; si no, las comunicaciones quedan como órdenes para RGI.
             Globales.PCServidor = EsDireccionDeEstePC(Convert.ToString(AccesoDatosGenerico.EjecutaScalar(AccesoDatosGenerico.Connection,
                 "SELECT Dir_IP FROM dat_empresa WHERE IdEmpresa = " + Globales.IdEmpresa)));
-            frmPrincipalManten frmPrincipal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, true);
+            frmPrincipalManten frmPrincipal = Globales.EsBraritoCliente
+                ? new Customers.FrmPrincipalMantenBrarito(Globales.UsuarioActual.IdMenuArranque, true)
+                : new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, true);
             frmPrincipal.CargarFormulario();
             frmPrincipal.CargarMenuDesign();
             return frmPrincipal;

@@ -552,6 +552,7 @@ CREATE TABLE `dat_configuracion_dfs` (
   `IdEmpresa` int(11) NOT NULL,
   `SalirCom` varchar(255) default NULL,
   `PermitirEdicionTiendaBalanza` tinyint(1) default '0',
+  `Usuario` varchar(50) default NULL,
   PRIMARY KEY (`IdEmpresa`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
@@ -1825,6 +1826,8 @@ CREATE TABLE `dat_ticket_linea` (
   `PorcentajeIVA` decimal(15,4) default NULL,
   `PrecioConIVASinDtoL` decimal(15,4) default NULL,
   `PrecioSinIVA` decimal(15,4) default NULL,
+  `PrecioPorCienGramos` tinyint(1) default NULL,
+  `PrecioSinOferta` decimal(15,4) default NULL,
   `Signo` int(11) default NULL,
   `Tara` decimal(15,4) default NULL,
   `TaraPorcentual` decimal(15,4) default NULL,
@@ -2317,7 +2320,7 @@ INSERT INTO `sys_usuarios_balanzas` (`IdUsuario`, `IdModeloBalanza`, `Modificado
 -- Modelos de balanza a los que el usuario está asociado (capacidades: las de ComunicacionesL.LimitacionesBalanza)
 INSERT INTO `sys_balanzas` (`IdModeloBalanza`, `Modelo`, `Descripcion`, `ArticulosTotal`, `VendedoresTotal`, `SeccionesTotal`, `IVASTotal`, `IVASPrimero`, `IVASUltimo`, `TarasTotal`, `TarasPrimero`, `TarasUltimo`, `DivisasTotal`, `DivisasPrimero`, `DivisasUltimo`, `CodigosBarraTotal`, `CodigosBarraPrimero`, `CodigosBarraUltimo`, `LogosTotal`, `LogosPrimeroSeccion`, `LogosUltimoSeccion`, `LogosPrimeroImpresion`, `LogosUltimoImpresion`, `LogosPrimeroInicio`, `LogosUltimoInicio`, `ClasesTotal`, `ClasesPrimero`, `ClasesUltimo`, `TextosClase`, `RespuestasAnimal`, `AnimalesTotal`, `AnimalesPrimero`, `AnimalesUltimo`, `TextosTotal`) VALUES (1,'SerieL','Serie L',8000,30,0,5,1,5,5,1,5,10,0,9,10,1,10,100,101,200,0,0,0,0,10,1,10,20,20,20,1,20,10), (20,'500Range','Serie 500',8000,30,0,5,1,5,5,1,5,10,0,9,10,1,10,100,101,200,0,0,0,0,10,1,10,20,20,20,1,20,10), (40,'D900','D900',8000,30,0,5,1,5,5,1,5,10,0,9,10,1,10,100,101,200,0,0,0,0,10,1,10,20,20,20,1,20,10);
 -- Ajustes del programa de la empresa 1 (FrmConfiguracionDFS y FrmComunicaciones leen su fila): fin de comunicaciones automático
-INSERT INTO `dat_configuracion_dfs` (`IdEmpresa`, `SalirCom`, `PermitirEdicionTiendaBalanza`) VALUES (1, '0', 1);
+INSERT INTO `dat_configuracion_dfs` (`IdEmpresa`, `SalirCom`, `ActivarScanner`, `PermitirEdicionTiendaBalanza`, `Usuario`) VALUES (1, '0', '0', 1, 'admindfs');
 -- Menú del programa de mantenimiento: una fila por acción de frmPrincipalManten.CargarFormulario
 INSERT INTO `sys_seg_menu` (`IdPerfilSeguridad`, `IdMenu`, `IdNombre`, `IdPadre`, `IdClaveTraduccion`, `Icono`, `Orden`, `Visible`, `Accion`, `IdEmpresa`, `Modificado`, `Operacion`, `Usuario`) VALUES
 ('AdminDFS','Mantenimiento','AccesoBD','Configuracion','mnuAccesoBD',NULL,20,1,'FrmReAccesoBD',1,0,'A','admindfs'),
