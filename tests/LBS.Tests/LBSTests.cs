@@ -14,13 +14,18 @@ using Xunit;
 namespace LBS.Tests
 {
     /// <summary>
-    /// LBS against the stand-in scale on 127.0.0.3 (rx 3400, tx 3401), as FrmMenuDesign starts its
+    /// LBS against the stand-in scale on 127.0.16.3 (rx 3400, tx 3401, PC 127.0.16.x), as FrmMenuDesign starts its
     /// backups and restores: the scale row of ComData.xml through FrmBackgroundLBS, then
     /// FrmComunicaciones shown as a dialog until the scale has answered.
     /// </summary>
-    public class LBSTests : IDisposable
+    public partial class LBSTests : IDisposable
     {
-        const string IP = "127.0.0.3";
+        const string IP = "127.0.16.3";
+        // A PC address of its own for each test: an article backup ends at the scale's PB record
+        // without closing its listener in the register DLL's stand-in, which keeps that address and
+        // port for the rest of the run.
+        static int ultimoPC = 10;
+        readonly string IP_PC = "127.0.16." + Interlocked.Increment(ref ultimoPC);
         readonly string carpeta = Path.Combine(Path.GetTempPath(), "lbs_" + Guid.NewGuid().ToString("N"));
         readonly Process escala;
 
@@ -29,10 +34,10 @@ namespace LBS.Tests
             Directory.CreateDirectory(carpeta);
             // The records the scale holds, kept from type on in its folder.
             Directory.CreateDirectory(Path.Combine(carpeta, IP + "_3400"));
-            File.WriteAllLines(Path.Combine(carpeta, IP + "_3400", "memoria.txt"), new[] { "PL0000000042ARTICULO 42", "PL0000000043ARTICULO 43" });
+            File.WriteAllLines(Path.Combine(carpeta, IP + "_3400", "memoria.txt"), new[] { "PL0000000001PLU 1", "L200A000042ARTICULO 42", "L200A000043ARTICULO 43" });
             File.WriteAllText(Path.Combine(carpeta, "ventas.txt"), "");
             escala = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EscalaSimulada.exe") + "\" " + IP +
-                " 3400 127.0.0.1 3401 --carpeta \"" + carpeta + "\" --ventas \"" + Path.Combine(carpeta, "ventas.txt") + "\"")
+                " 3400 " + IP_PC + " 3401 --carpeta \"" + carpeta + "\" --ventas \"" + Path.Combine(carpeta, "ventas.txt") + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
             Assert.StartsWith("Escuchando", escala.StandardOutput.ReadLine());
             new Thread(() => { while (escala.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
@@ -46,10 +51,10 @@ namespace LBS.Tests
             Directory.Delete(carpeta, true);
         }
 
-        static DataTable Balanzas()
+        DataTable Balanzas()
         {
             FileCommunicate datos = new FileCommunicate();
-            datos.dataCom.ipPcAddress = "127.0.0.1";
+            datos.dataCom.ipPcAddress = IP_PC;
             datos.dataCom.scaleDat = new CommunicateData.ScaleData { masterAddress = "01", ipAddress = IP, rxPort = "3400", txPort = "3401", group = "50", modelScale = "20" };
             string ruta = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
             datos.Guardar(ruta);
@@ -58,7 +63,7 @@ namespace LBS.Tests
             return fondo.dtBalanzas;
         }
 
-        /// <summary>Shows the dialog until listo holds, then closes every window it opened.</summary>
+        /// <summary>Shows the dialog until listo holds, then closes it (and the progress window it owns).</summary>
         static void Mostrar(Form dialogo, Func<bool> listo)
         {
             var reloj = new System.Windows.Forms.Timer { Interval = 200 };
@@ -67,7 +72,7 @@ namespace LBS.Tests
             {
                 if (!listo() && DateTime.Now < limite) return;
                 reloj.Stop();
-                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Close();
+                dialogo.Close();
             };
             reloj.Start();
             dialogo.ShowDialog();
@@ -80,11 +85,12 @@ namespace LBS.Tests
             Assert.Equal(IP, balanzas.Rows[0]["Dir_IP_Publica"]);
             Assert.Equal("3400", balanzas.Rows[0]["PuertoRecepcion_Rx"]);
 
-            Mostrar(new FrmComunicaciones(FrmComunicaciones.Operacion.BACKUP, 0, balanzas, "127.0.0.1", new FrmBackgroundLBS(new FileCommunicate())),
-                () => Directory.GetFiles(Globales.RutaBCKFILES, "*.bck").Any(f => File.ReadAllText(f).Contains("ARTICULO 43")));
+            // Done when the file is added to the backup list.
+            FrmBackgroundLBS fondo = new FrmBackgroundLBS(new FileCommunicate());
+            Mostrar(new FrmComunicaciones(FrmComunicaciones.Operacion.BACKUP, 0, balanzas, IP_PC, fondo), () => fondo.dtFicherosBackup.Rows.Count == 1);
 
             string bck = Directory.GetFiles(Globales.RutaBCKFILES, "*.bck").Single();
-            Assert.Matches(@"\d{8}_01_127\.0\.0\.3_\d+\.bck$", bck);
+            Assert.Matches(@"\d{8}_01_127\.0\.16\.3_\d+\.bck$", bck);
             Assert.Contains("ARTICULO 42", File.ReadAllText(bck));
         }
 
@@ -95,7 +101,7 @@ namespace LBS.Tests
             File.WriteAllLines(fichero, new[] { "01PL0000000077ARTICULO 77".PadRight(130, '0') });
             string recibidos = Path.Combine(carpeta, IP + "_3400", "recibidos.txt");
 
-            Mostrar(new FrmComunicaciones(FrmComunicaciones.Operacion.RESTORE, Balanzas(), "127.0.0.1", fichero),
+            Mostrar(new FrmComunicaciones(FrmComunicaciones.Operacion.RESTORE, Balanzas(), IP_PC, fichero),
                 () => File.Exists(recibidos) && File.ReadAllText(recibidos).Contains("ARTICULO 77"));
 
             string recibido = File.ReadAllText(recibidos);
@@ -107,7 +113,7 @@ namespace LBS.Tests
         public void Una_balanza_que_no_responde_no_pasa_la_prueba_de_conexion()
         {
             Assert.True(FrmComunicaciones.TestearConexion(IP, 3400));
-            Assert.False(FrmComunicaciones.TestearConexion("127.0.0.9", 3400));
+            Assert.False(FrmComunicaciones.TestearConexion("127.0.17.9", 3400));
         }
 
         [Fact]

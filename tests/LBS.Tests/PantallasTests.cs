@@ -1,0 +1,247 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using GarbeLor;
+using LBS.Controls;
+using Xunit;
+
+namespace LBS.Tests
+{
+    /// <summary>
+    /// The jobs of LBS's own screens, as FrmAcceso opens them after the login: FrmPrincipal with its
+    /// menu, the design panel FrmMenuDesign and the background screen FrmBackgroundLBS, with the
+    /// scale of ComData.xml (in the program's folder) at the stand-in scale.
+    /// </summary>
+    public partial class LBSTests
+    {
+        static readonly string rutaComData = Application.StartupPath + Globales.fileDatosComunicar;
+
+        void GuardarComData(string ipBalanza)
+        {
+            FileCommunicate datos = new FileCommunicate();
+            datos.dataCom.ipPcAddress = IP_PC;
+            datos.dataCom.scaleDat = new CommunicateData.ScaleData { masterAddress = "01", ipAddress = ipBalanza, rxPort = "3400", txPort = "3401", group = "50", modelScale = "20" };
+            datos.Guardar(rutaComData);
+        }
+
+        /// <summary>
+        /// The main window as FrmAcceso.AbrirPantalla opens it for the user General. Of CargarFormulario
+        /// only its menu is built: the rest reads the running program's file version, which under the
+        /// test runner (three parts) is not LBS's.
+        /// </summary>
+        static VentanaPrincipal AbrirLBS()
+        {
+            Globales.UsuarioActual = new Usuario();
+            Usuario.CargarDatosUsuario(Globales.UsuarioActual, "general");
+            VentanaPrincipal menu = new VentanaPrincipal();
+            typeof(FrmPrincipal).GetMethod("CargarMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, null);
+            menu.Show();
+            menu.CargarMenuDesign();
+            return menu;
+        }
+
+        static void Cerrar(Form menu)
+        {
+            menu.Close();
+            menu.Dispose();
+            File.Delete(rutaComData);
+        }
+
+        static T Campo<T>(object o, string nombre)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, nombre);
+        }
+
+        /// <summary>The button's click handler, as a click on it runs it.</summary>
+        static Action Clic(object form, string manejador) => () =>
+            form.GetType().GetMethod(manejador, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+
+        static FrmMenuDesign Panel(Form menu) => Campo<FrmMenuDesign>(menu, "formMenuDesigno");
+
+        /// <summary>The PC address typed into the panel's combo and the combo left, as the user does.</summary>
+        static void DireccionPC(FrmMenuDesign panel, string ip)
+        {
+            Campo<ComboBox>(panel, "cboDirIpPc").Text = ip;
+            typeof(FrmMenuDesign).GetMethod("cboDirIpPc_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { panel, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs the click while a timer hands every open window to contestar; once listo holds it
+        /// closes the windows the click opened (not the main window and its children).
+        /// </summary>
+        static void Pulsar(Form principal, Action clic, Func<bool> listo, Action<Form> contestar = null)
+        {
+            var reloj = new System.Windows.Forms.Timer { Interval = 200 };
+            DateTime limite = DateTime.Now.AddSeconds(40);
+            reloj.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    contestar?.Invoke(f);
+                if (!listo() && DateTime.Now < limite) return;
+                reloj.Stop();
+                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().Where(f => f != principal && f.MdiParent != principal).ToList()) f.Close();
+            };
+            reloj.Start();
+            try { clic(); }
+            finally { reloj.Stop(); reloj.Dispose(); }
+        }
+
+
+        [Fact]
+        public void La_balanza_y_la_direccion_del_PC_se_editan_y_se_guardan_en_ComData()
+        {
+            // Without ComData.xml the panel lists the default scale.
+            File.Delete(rutaComData);
+            VentanaPrincipal menu = AbrirLBS();
+            try
+            {
+                FrmMenuDesign panel = Panel(menu);
+                DataRowLista(panel, out GridView grv, out System.Data.DataRow fila);
+                Assert.Equal("192.168.2.1", fila["Dir_IP_Publica"]);
+
+                // Cells edited in the scale grid; the address and group are formatted to two digits.
+                grv.SetRowCellValue(0, "Dir_IP_Publica", IP);
+                grv.SetRowCellValue(0, "DireccionLogica", "7");
+                grv.SetRowCellValue(0, "PuertoRecepcion_Rx", "3400");
+                grv.SetRowCellValue(0, "Grupo", "5");
+                Assert.Equal("07", fila["DireccionLogica"]);
+                Assert.Equal("05", fila["Grupo"]);
+                DireccionPC(panel, IP_PC);
+                Assert.Equal(IP_PC, panel.DirIpPC);
+
+                // Saved as the close button does.
+                panel.GuardarDatosComunicar();
+                CommunicateData guardado = FileCommunicate.Cargar(rutaComData).dataCom;
+                Assert.Equal(IP_PC, guardado.ipPcAddress);
+                Assert.Equal(IP, guardado.scaleDat.ipAddress);
+                Assert.Equal("07", guardado.scaleDat.masterAddress);
+                Assert.Equal("3400", guardado.scaleDat.rxPort);
+                Assert.Equal("05", guardado.scaleDat.group);
+            }
+            finally { menu.Close(); menu.Dispose(); }
+
+            // The next start lists the saved scale and address.
+            menu = AbrirLBS();
+            try
+            {
+                DataRowLista(Panel(menu), out GridView grv, out System.Data.DataRow fila);
+                Assert.Equal(IP, fila["Dir_IP_Publica"]);
+                Assert.Equal(IP_PC, Campo<ComboBox>(Panel(menu), "cboDirIpPc").Text);
+            }
+            finally { Cerrar(menu); }
+        }
+
+        static void DataRowLista(FrmMenuDesign panel, out GridView grv, out System.Data.DataRow fila)
+        {
+            grv = Campo<GridView>(panel.FondoPantalla, "grvBalanzas");
+            Assert.Equal(1, grv.RowCount);
+            fila = grv.GetDataRow(0);
+        }
+
+        [Fact]
+        public void Los_ficheros_de_backup_se_listan_se_ven_y_se_borran()
+        {
+            string viejo = Path.Combine(Globales.RutaBCKFILES, "20260101_01_127.0.16.3_1.bck");
+            string nuevo = Path.Combine(Globales.RutaBCKFILES, "20260102_01_127.0.16.3_1.bck");
+            File.WriteAllLines(viejo, new[] { "L200A000042ARTICULO 42" });
+            File.WriteAllLines(nuevo, new[] { "L200A000043ARTICULO 43", "L200A000044ARTICULO 44" });
+            File.WriteAllText(Path.Combine(Globales.RutaBCKFILES, "notas.txt"), "no es un backup");
+            GuardarComData(IP);
+            VentanaPrincipal menu = AbrirLBS();
+            try
+            {
+                FrmBackgroundLBS fondo = Panel(menu).FondoPantalla;
+                GridView grv = Campo<GridView>(fondo, "grvDatos");
+                // Only .bck files, newest name first and focused.
+                Assert.Equal(2, grv.RowCount);
+                Assert.Equal(Path.GetFileName(nuevo), grv.GetDataRow(grv.FocusedRowHandle)["FileName"]);
+
+                // View: the focused file in FrmEditorFile, as btnModificar_Click opens it.
+                string[] visto;
+                using (FrmEditorFile editor = new FrmEditorFile(fondo.ObtenerPathFicheroBackup()))
+                    visto = Campo<TextBox>(Campo<EditorFichero>(editor, "editorFichero"), "txtFichero").Lines;
+                Assert.Equal(File.ReadAllLines(nuevo), visto);
+
+                // Delete the other file: answered No it stays, answered Yes it goes from folder and list.
+                grv.FocusedRowHandle = 1;
+                Action<bool> borrar = si => Pulsar(menu, Clic(fondo, "btnBorrar_Click"), () => false, f =>
+                {
+                    if (f is CustomMessageBox && f.Visible)
+                        Campo<Button>(f, si ? "btnAceptar" : "btnCancelar").PerformClick();
+                });
+                borrar(false);
+                Assert.True(File.Exists(viejo));
+                Assert.Equal(2, grv.RowCount);
+                borrar(true);
+                Assert.False(File.Exists(viejo));
+                Assert.True(File.Exists(nuevo));
+                Assert.Equal(1, grv.RowCount);
+            }
+            finally { Cerrar(menu); }
+        }
+
+        [Fact]
+        public void El_idioma_elegido_en_el_menu_se_guarda_y_se_aplica()
+        {
+            string config = Path.Combine(Application.StartupPath, "Config", "design_config.xml");
+            new DesignConfig { language = "es" }.Guardar();
+            CultureInfo cultura = Thread.CurrentThread.CurrentUICulture;
+            GuardarComData(IP);
+            VentanaPrincipal menu = AbrirLBS();
+            try
+            {
+                FrmMenuDesign panelAntes = Panel(menu);
+                ToolStripItem idiomas = ((ToolStripMenuItem)menu.Menu["ConfiguracionLBS"]).DropDownItems["FrmIdioma"];
+                Pulsar(menu, idiomas.PerformClick, () => false, f =>
+                {
+                    if (!(f is FrmIdioma) || !f.Visible) return;
+                    Campo<ComboBox>(f, "cboLbs").SelectedValue = "en";
+                    Campo<Button>(f, "btnAceptar").PerformClick();
+                });
+                Assert.Equal("en", DesignConfig.Cargar().language);
+                Assert.Equal("en", Thread.CurrentThread.CurrentUICulture.Name);
+                // The menu and the panel are built again in the new language.
+                Assert.Single(menu.Menu.Cast<ToolStripItem>(), i => i.Name == "ConfiguracionLBS");
+                Assert.NotSame(panelAntes, Panel(menu));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = cultura;
+                File.Delete(config);
+                Cerrar(menu);
+            }
+        }
+
+        [Fact]
+        public void Una_balanza_que_no_responde_se_avisa_y_no_deja_backup()
+        {
+            GuardarComData("127.0.17.9");
+            VentanaPrincipal menu = AbrirLBS();
+            try
+            {
+                FrmMenuDesign panel = Panel(menu);
+                DireccionPC(panel, IP_PC);
+                string mensaje = null;
+                Pulsar(menu, Clic(panel, "btnRecibirBackup_Click"), () => false, f =>
+                {
+                    if (!(f is CustomMessageBox) || !f.Visible) return;
+                    mensaje = Campo<Label>(f, "lblMensaje").Text;
+                    Campo<Button>(f, "btnAceptar").PerformClick();
+                });
+                Assert.Contains(AccesoMensajes.ObtenerTraduccion("errAbrirConexion1"), mensaje);
+                Assert.Empty(Directory.GetFiles(Globales.RutaBCKFILES, "*.bck"));
+            }
+            finally { Cerrar(menu); }
+        }
+    }
+}
