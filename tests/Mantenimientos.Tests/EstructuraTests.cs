@@ -94,6 +94,8 @@ public class EstructuraTests
             EditarPropiedad(menu, "nombre", "Charcuteria");
             Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = " + nueva.IdTienda + " AND IdBalanza = " + nuevaBalanza.IdBalanza
                 + " AND Dir_IP = '127.0.121.20' AND Nombre = 'Charcuteria' AND Operacion <> 'B'")));
+            // the other tests of the collection count on the script's one shop and scale
+            bd.Escalar("DELETE FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = " + nueva.IdTienda + "; DELETE FROM dat_tienda WHERE IdEmpresa = 1 AND IdTienda = " + nueva.IdTienda);
         }
     }
 }

@@ -115,10 +115,11 @@ public partial class EditoresTests
             Assert.Equal(Filas("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1"), Filas("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdArticulo = 1 AND Operacion = 'A'"));
 
             dialogos.Vistos.Clear();
+            int articulos = Filas("SELECT COUNT(*) FROM dat_articulo WHERE IdEmpresa = 1");
             dialogos.Responder(Rellenar<frmArticulo>("Descripcion", ""));
             Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
             Assert.Contains(dialogos.Mensajes, m => m.Length > 0);
-            Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_articulo WHERE IdEmpresa = 1"));
+            Assert.Equal(articulos, Filas("SELECT COUNT(*) FROM dat_articulo WHERE IdEmpresa = 1"));
         }
     }
 

@@ -27,6 +27,10 @@ public class ProgramacionTests
         Directory.CreateDirectory(carpeta);
         string rutaUpdates = SchedulerComs.ServicioProgramaciones.RUTA_UPDATES;
         SchedulerComs.ServicioProgramaciones.RUTA_UPDATES = Path.Combine(carpeta, "update_.txt");
+        // the scheduler's shortcut, named as the program names it, in the Startup folder (Mono has none: "" gives
+        // the root, and the name keeps the program's folder, which a backslash does not end here)
+        string acceso = Environment.GetFolderPath(Environment.SpecialFolder.Startup) + "\\" + Path.GetFileNameWithoutExtension(Application.StartupPath + "\\SchedulerComs.exe") + ".url";
+        Directory.CreateDirectory(acceso.Substring(0, acceso.LastIndexOf('\\')));
         try
         {
         using (Dialogos dialogos = new Dialogos())
@@ -59,8 +63,7 @@ public class ProgramacionTests
         }
         finally { SchedulerComs.ServicioProgramaciones.RUTA_UPDATES = rutaUpdates; }
         Assert.True(File.Exists(Path.Combine(carpeta, "update_1.txt")));
-        // an active schedule starts the scheduler and leaves its shortcut in the Startup folder (Mono has none: "" gives the root)
-        string acceso = Environment.GetFolderPath(Environment.SpecialFolder.Startup) + "\\SchedulerComs.url";
+        // an active schedule starts the scheduler and leaves its shortcut in the Startup folder
         Assert.Contains("URL=file:///" + Application.StartupPath + "\\SchedulerComs.exe", File.ReadAllText(acceso));
         File.Delete(acceso);
         Assert.Equal("Noche:1", bd.Escalar("SELECT CONCAT(NombreProgramacion, ':', Activa) FROM dat_programacion WHERE IdEmpresa = 1"));
