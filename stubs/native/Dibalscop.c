@@ -6,7 +6,11 @@
  *    text, cut or padded with zero bytes to 130. Returns "OK", or the ips of the scales that
  *    could not be reached, separated by ';' (the text 012 parses).
  *  - ReadRegister / ReadRegisterEx: on the first call (*serverHandle == 0) listen on
- *    pcIpAddress:pcPorRx; then return one 130-byte record sent by the scale (connecting from
+ *    pcIpAddress:pcPorRx; where a server of an earlier read loop still listens there and no read
+ *    is waiting on it (012 leaves its handle open when an article backup ends at the scale's PB
+ *    record), that server is taken over: its old peer is dropped and its handle given to this
+ *    caller, so a scale that already connected to it is still read. Then return one 130-byte
+ *    record sent by the scale (connecting from
  *    scaleIpAddress) per call: 1 = a record is in 'register', 0 = nothing more to read (the scale
  *    closed its connection after its records, or nothing came within timeOut seconds; the server
  *    is then closed and *serverHandle set to 0); negative = the error codes 012 lists.
@@ -99,22 +103,57 @@ char *DataSend(void)
     return s;
 }
 
+/* Address and port each server handle listens on, and whether a read is waiting on it. */
+static char escucha_ip[TC_MAX_HANDLES][INET_ADDRSTRLEN];
+static int escucha_puerto[TC_MAX_HANDLES];
+static int leyendo[TC_MAX_HANDLES];
+static pthread_mutex_t escucha_mutex = PTHREAD_MUTEX_INITIALIZER;
+
+/* A server left listening on ip:puerto by an earlier read loop, with no read waiting on it, or 0. */
+static int servidor_abandonado(const char *ip, int puerto)
+{
+    int h;
+    for (h = 1; h < TC_MAX_HANDLES; h++) {
+        tc_handle *t = tc_obtener(h);
+        if (t != NULL && t->tipo == TC_SERVIDOR && !leyendo[h] && escucha_puerto[h] == puerto
+            && strcmp(escucha_ip[h], ip) == 0) {
+            uint64_t v;
+            tc_cerrar_fd(&t->fd);
+            if (read(t->fd_aviso, &v, sizeof v) < 0) { /* no cancel pending */ }
+            return h;
+        }
+    }
+    return 0;
+}
+
 static int leer_registro(int *serverHandle, unsigned char *registro, const char *scaleIpAddress,
                          const char *pcIpAddress, int pcPorRx, int timeOut)
 {
     tc_handle *t;
-    int r;
+    int r, h;
+    const char *ip = pcIpAddress ? pcIpAddress : "";
     if (serverHandle == NULL || registro == NULL) return -9;
-    if (*serverHandle <= 0) {
+    pthread_mutex_lock(&escucha_mutex);
+    if (*serverHandle <= 0 && (*serverHandle = servidor_abandonado(ip, pcPorRx)) == 0) {
         int fd = tc_escuchar(pcIpAddress, pcPorRx);
-        if (fd < 0) return fd;
+        if (fd < 0) { pthread_mutex_unlock(&escucha_mutex); return fd; }
         *serverHandle = tc_nuevo(TC_SERVIDOR, fd, -1);
-        if (*serverHandle < 0) { close(fd); r = *serverHandle; *serverHandle = 0; return r; }
+        if (*serverHandle < 0) {
+            close(fd); r = *serverHandle; *serverHandle = 0;
+            pthread_mutex_unlock(&escucha_mutex);
+            return r;
+        }
+        snprintf(escucha_ip[*serverHandle], INET_ADDRSTRLEN, "%s", ip);
+        escucha_puerto[*serverHandle] = pcPorRx;
     }
     t = tc_obtener(*serverHandle);
-    if (t == NULL) { *serverHandle = 0; return TC_ERR_SOCKET; }
+    if (t == NULL) { *serverHandle = 0; pthread_mutex_unlock(&escucha_mutex); return TC_ERR_SOCKET; }
+    h = *serverHandle;
+    leyendo[h] = 1;
+    pthread_mutex_unlock(&escucha_mutex);
     memset(registro, 0, LARGO_REGISTRO);
     r = tc_leer(t, registro, LARGO_REGISTRO, timeOut, scaleIpAddress);
+    leyendo[h] = 0;
     if (r > 0) return 1;
     if (r == 0 || r == TC_ERR_CERRADO || r == TC_CANCELADO) {
         tc_cerrar(*serverHandle);

@@ -14,18 +14,16 @@ using Xunit;
 namespace LBS.Tests
 {
     /// <summary>
-    /// LBS against the stand-in scale on 127.0.16.3 (rx 3400, tx 3401, PC 127.0.16.x), as FrmMenuDesign starts its
+    /// LBS against the stand-in scale on 127.0.161.3 (rx 3400, tx 3401, PC 127.0.161.11), as FrmMenuDesign starts its
     /// backups and restores: the scale row of ComData.xml through FrmBackgroundLBS, then
     /// FrmComunicaciones shown as a dialog until the scale has answered.
     /// </summary>
     public partial class LBSTests : IDisposable
     {
-        const string IP = "127.0.16.3";
-        // A PC address of its own for each test: an article backup ends at the scale's PB record
-        // without closing its listener in the register DLL's stand-in, which keeps that address and
-        // port for the rest of the run.
-        static int ultimoPC = 10;
-        readonly string IP_PC = "127.0.16." + Interlocked.Increment(ref ultimoPC);
+        const string IP = "127.0.161.3";
+        // One PC address and port for every test, as one LBS keeps it: an article backup leaves its
+        // listener open at the scale's PB record and the next backup listens there again.
+        const string IP_PC = "127.0.161.11";
         readonly string carpeta = Path.Combine(Path.GetTempPath(), "lbs_" + Guid.NewGuid().ToString("N"));
         readonly Process escala;
 
@@ -90,7 +88,7 @@ namespace LBS.Tests
             Mostrar(new FrmComunicaciones(FrmComunicaciones.Operacion.BACKUP, 0, balanzas, IP_PC, fondo), () => fondo.dtFicherosBackup.Rows.Count == 1);
 
             string bck = Directory.GetFiles(Globales.RutaBCKFILES, "*.bck").Single();
-            Assert.Matches(@"\d{8}_01_127\.0\.16\.3_\d+\.bck$", bck);
+            Assert.Matches(@"\d{8}_01_127\.0\.161\.3_\d+\.bck$", bck);
             Assert.Contains("ARTICULO 42", File.ReadAllText(bck));
         }
 
@@ -113,7 +111,7 @@ namespace LBS.Tests
         public void Una_balanza_que_no_responde_no_pasa_la_prueba_de_conexion()
         {
             Assert.True(FrmComunicaciones.TestearConexion(IP, 3400));
-            Assert.False(FrmComunicaciones.TestearConexion("127.0.17.9", 3400));
+            Assert.False(FrmComunicaciones.TestearConexion("127.0.161.9", 3400));
         }
 
         [Fact]

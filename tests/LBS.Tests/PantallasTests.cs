@@ -151,8 +151,8 @@ namespace LBS.Tests
         [Fact]
         public void Los_ficheros_de_backup_se_listan_se_ven_y_se_borran()
         {
-            string viejo = Path.Combine(Globales.RutaBCKFILES, "20260101_01_127.0.16.3_1.bck");
-            string nuevo = Path.Combine(Globales.RutaBCKFILES, "20260102_01_127.0.16.3_1.bck");
+            string viejo = Path.Combine(Globales.RutaBCKFILES, "20260101_01_127.0.161.3_1.bck");
+            string nuevo = Path.Combine(Globales.RutaBCKFILES, "20260102_01_127.0.161.3_1.bck");
             File.WriteAllLines(viejo, new[] { "L200A000042ARTICULO 42" });
             File.WriteAllLines(nuevo, new[] { "L200A000043ARTICULO 43", "L200A000044ARTICULO 44" });
             File.WriteAllText(Path.Combine(Globales.RutaBCKFILES, "notas.txt"), "no es un backup");
@@ -222,10 +222,56 @@ namespace LBS.Tests
             }
         }
 
+        /// <summary>
+        /// The articles button from the panel: unchecked it asks the scale for all its articles,
+        /// checked it asks FrmBckArticulo for one code. Only article records reach the .bck, not
+        /// the scale's other records nor the PB that closes the answer. Both run one after the
+        /// other on the same PC address and port.
+        /// </summary>
+        [Fact]
+        public void Los_articulos_de_la_balanza_todos_o_uno_llegan_a_un_fichero_bck()
+        {
+            GuardarComData(IP);
+            VentanaPrincipal menu = AbrirLBS();
+            try
+            {
+                FrmMenuDesign panel = Panel(menu);
+                DireccionPC(panel, IP_PC);
+                FrmBackgroundLBS fondo = panel.FondoPantalla;
+                string mensaje = null;
+                Func<int, string[]> recibir = id =>
+                {
+                    Campo<DevExpress.XtraEditors.CheckEdit>(panel, "chkRecibirArticulos").Checked = id > 0;
+                    string[] antes = Directory.GetFiles(Globales.RutaBCKFILES, "*.bck");
+                    Pulsar(menu, Clic(panel, "btnRecibirArticulos_Click"), () => fondo.dtFicherosBackup.Rows.Count > antes.Length, f =>
+                    {
+                        if (f is FrmBckArticulo && f.Visible)
+                        {
+                            Campo<TextBox>(f, "txtIdArticulo").Text = id.ToString();
+                            Campo<Button>(f, "btnAceptar").PerformClick();
+                        }
+                        else if (f is CustomMessageBox && f.Visible)
+                        {
+                            mensaje = Campo<Label>(f, "lblMensaje").Text;
+                            Campo<Button>(f, "btnAceptar").PerformClick();
+                        }
+                    });
+                    Assert.Null(mensaje);
+                    string bck = Directory.GetFiles(Globales.RutaBCKFILES, "*.bck").Single(f => !antes.Contains(f));
+                    // The stand-in scale pads its records with zeros to 128 characters.
+                    return File.ReadAllLines(bck).Select(l => l.Substring(0, 22)).ToArray();
+                };
+
+                Assert.Equal(new[] { "L200A000042ARTICULO 42", "L200A000043ARTICULO 43" }, recibir(-1));
+                Assert.Equal(new[] { "L200A000043ARTICULO 43" }, recibir(43));
+            }
+            finally { Cerrar(menu); }
+        }
+
         [Fact]
         public void Una_balanza_que_no_responde_se_avisa_y_no_deja_backup()
         {
-            GuardarComData("127.0.17.9");
+            GuardarComData("127.0.161.9");
             VentanaPrincipal menu = AbrirLBS();
             try
             {
