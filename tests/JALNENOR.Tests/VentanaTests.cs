@@ -1,0 +1,112 @@
+// The designer's main window (FrmPrincipal) with the load steps its constructor runs (the caption
+// step that reads the running program's file version is left out: here it is the test runner's,
+// not in the program's four-part form), its ribbon buttons clicked through their handlers: the
+// logos and several designs sent to the stand-in scale, a preview with an article of dat_articulo.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using LN.Designs;
+using LN.Elementos;
+using Xunit;
+
+namespace JALNENOR.Tests
+{
+    [Collection("BD")]
+    public class VentanaTests
+    {
+        private readonly Entorno entorno;
+        public VentanaTests(Entorno entorno)
+        {
+            this.entorno = entorno;
+            Elemento.EscalaUnidades = 1;
+            Elemento.Factor = 1;
+            Design.ElementosSeleccionados.Clear();
+        }
+
+        const BindingFlags Todo = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        static T Campo<T>(object o, string nombre) { return (T)o.GetType().GetField(nombre, Todo).GetValue(o); }
+
+        static void Llamar(object o, string metodo, params object[] args) { o.GetType().GetMethod(metodo, Todo).Invoke(o, args); }
+
+        FrmPrincipal Abrir()
+        {
+            FrmPrincipal f = (FrmPrincipal)FormatterServices.GetUninitializedObject(typeof(FrmPrincipal));
+            typeof(DevExpress.XtraBars.Ribbon.RibbonForm).GetConstructor(Type.EmptyTypes).Invoke(f, null);
+            Llamar(f, "InitializeComponent");
+            typeof(FrmPrincipal).GetField("config", Todo).SetValue(f, Activator.CreateInstance(typeof(FrmPrincipal).Assembly.GetType("JALNENOR.Config.Configuracion"), true));
+            // The company file is read first, as the constructor does (its flags read the cache).
+            Assert.NotNull(FrmPrincipal.Company);
+            foreach (string paso in new[] { "CargarArticulos", "CargarBalanzas", "CargarComunicador", "CargarIP" })
+                Llamar(f, paso);
+            return f;
+        }
+
+        /// <summary>Selects the stand-in scale's row (only that one) in the scale list's view, as the user does.</summary>
+        static void SeleccionarBalanza(FrmPrincipal f, string ip)
+        {
+            DevExpress.XtraGrid.Views.Base.ColumnView vista = (DevExpress.XtraGrid.Views.Base.ColumnView)Campo<DevExpress.XtraGrid.GridControl>(f, "grdBalanzas").MainView;
+            vista.ClearSelection();
+            for (int i = 0; i < vista.RowCount; i++)
+                if (Convert.ToString(vista.GetDataRow(i)["Dir_IP_Publica"]) == ip)
+                    vista.SelectRow(i);
+        }
+
+        /// <summary>Clicks the button, waits (pumping messages) for the wait form's result, closes it
+        /// with its OK button as the user does and returns the result lines.</summary>
+        static List<string> PulsarYEsperar(FrmPrincipal f, string boton)
+        {
+            Llamar(f, boton + "_ItemClick", null, null);
+            FieldInfo campoEspera = typeof(FrmPrincipal).GetField("frmEspera", BindingFlags.NonPublic | BindingFlags.Static);
+            FrmEspera espera = (FrmEspera)campoEspera.GetValue(null);
+            Button aceptar = Campo<Button>(espera, "btnAceptar");
+            for (int i = 0; i < 600 && !aceptar.Enabled; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            List<string> resultado = new List<string>();
+            foreach (object linea in Campo<ListBox>(espera, "lstResultado").Items)
+                resultado.Add(linea.ToString());
+            aceptar.PerformClick();
+            Application.DoEvents();
+            Assert.Null(campoEspera.GetValue(null));
+            return resultado;
+        }
+
+        [Fact]
+        public void EnviarLogos_LleganALaBalanza()
+        {
+            string carpetaBalanza = entorno.ArrancarBalanza("127.0.171.2", 3172);
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_balanzas_DLD (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_Publica, DireccionLogica, Grupo, IdTienda, Nombre, PuertoEnvio_Tx, PuertoRecepcion_RX, Modificado, Operacion) " +
+                "VALUES (1, 12, 20, '127.0.171.2', '12', '0', 1, 'Logos', 3172, 3000, 1, 'A');");
+            // A print logo of the 500 series, 16 x 8 dots, black, as the logo screen stores it.
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(16, 8))
+            using (MemoryStream ms = new MemoryStream())
+            using (MySql.Data.MySqlClient.MySqlConnection con = new MySql.Data.MySqlClient.MySqlConnection(entorno.Cadena))
+            using (MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand("INSERT INTO dat_logos_impresion (IdEmpresa, IdLogo, Activo, Operacion, TipoLogo, Orden500, Ancho500, Alto500, Bmp500) VALUES (1, 7, 1, 'A', 2, 3, 16, 8, @bmp)", con))
+            {
+                System.Drawing.Graphics.FromImage(bmp).Clear(System.Drawing.Color.Black);
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+                cmd.Parameters.AddWithValue("@bmp", ms.ToArray());
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+            FrmPrincipal f = Abrir();
+            SeleccionarBalanza(f, "127.0.171.2");
+            List<string> resultado = PulsarYEsperar(f, "btnEnviarLogos");
+            Assert.Single(resultado);
+            Assert.EndsWith("OK", resultado[0]);
+            Thread.Sleep(500);
+            // The list of logos (order 3, print logo, 16 x 8 dots), then the logo's dots (16 bytes, all set),
+            // reach the scale under its address.
+            string recibido = File.ReadAllText(Path.Combine(carpetaBalanza, "recibidos.txt"));
+            Assert.Contains("12GL00" + "000001" + "1" + "003" + "2" + "0016" + "0008", recibido);
+            Assert.Contains("12GL00" + "000002" + "2" + "16" + new string('F', 32), recibido);
+        }
+    }
+}
