@@ -108,5 +108,62 @@ namespace JALNENOR.Tests
             Assert.Contains("12GL00" + "000001" + "1" + "003" + "2" + "0016" + "0008", recibido);
             Assert.Contains("12GL00" + "000002" + "2" + "16" + new string('F', 32), recibido);
         }
+
+        /// <summary>A saved 500-series label with a price field and the given format number.</summary>
+        string DisenioGuardado(string nombre, int formato)
+        {
+            PanelDesign panel = new PanelDesign();
+            panel.NewLabel(400, 300);
+            panel.Design.Balanza = new Serie500();
+            panel.Design.IdFormato = formato;
+            Elemento.RecLimites = new System.Drawing.Rectangle(0, 0, 400, 300);
+            Elemento precio = (Elemento)((Elemento)Array.Find(panel.Design.Balanza.Elementos, e => ((Elemento)e).NombreCampo == "Precio")).Clone();
+            precio.Location = new System.Drawing.Point(20, 20);
+            panel.AddElemento(precio);
+            string ruta = Path.Combine(entorno.Carpeta, nombre);
+            Assert.True(panel.Guardar(ruta));
+            return ruta;
+        }
+
+        [Fact]
+        public void EnviarVarios_LosDiseniosLleganALaBalanza()
+        {
+            string carpetaBalanza = entorno.ArrancarBalanza("127.0.171.3", 3173);
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_balanzas_DLD (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_Publica, DireccionLogica, Grupo, IdTienda, Nombre, PuertoEnvio_Tx, PuertoRecepcion_RX, Modificado, Operacion) " +
+                "VALUES (1, 13, 20, '127.0.171.3', '13', '0', 1, 'Varios', 3173, 3000, 1, 'A');");
+            string[] disenios = { DisenioGuardado("varios_1.dld", 31), DisenioGuardado("varios_2.dld", 32) };
+            FrmPrincipal f = Abrir();
+            SeleccionarBalanza(f, "127.0.171.3");
+
+            // The several-designs dialog: the two files as its add button lists them, then its accept button.
+            System.Windows.Forms.Timer dialogo = new System.Windows.Forms.Timer { Interval = 200 };
+            dialogo.Tick += (s, e) =>
+            {
+                foreach (Form abierto in Application.OpenForms)
+                    if (abierto is FrmEnviarVarios && abierto.Visible)
+                    {
+                        dialogo.Stop();
+                        System.Data.DataTable tabla = Campo<System.Data.DataTable>(abierto, "dtDisenios");
+                        foreach (string ruta in disenios)
+                        {
+                            Design design = new Design();
+                            design.Open(ruta);
+                            tabla.Rows.Add(design.IdFormato, design.Path, "Etiqueta", design);
+                        }
+                        Llamar(abierto, "btnAceptar_Click", null, EventArgs.Empty);
+                        return;
+                    }
+            };
+            dialogo.Start();
+            List<string> resultado = PulsarYEsperar(f, "btnEnviarVarios");
+            Assert.Single(resultado);
+            Assert.EndsWith("OK", resultado[0]);
+            Thread.Sleep(500);
+            // Each record of both designs reaches the scale, under the scale's address and group.
+            string recibido = File.ReadAllText(Path.Combine(carpetaBalanza, "recibidos.txt"));
+            foreach (string disenio in disenios)
+                foreach (string registro in File.ReadAllLines(disenio, System.Text.Encoding.Default))
+                    Assert.Contains("13" + registro.Substring(2, 2) + "00" + registro.Substring(6).TrimEnd(), recibido);
+        }
     }
 }
