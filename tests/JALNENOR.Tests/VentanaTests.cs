@@ -165,5 +165,31 @@ namespace JALNENOR.Tests
                 foreach (string registro in File.ReadAllLines(disenio, System.Text.Encoding.Default))
                     Assert.Contains("13" + registro.Substring(2, 2) + "00" + registro.Substring(6).TrimEnd(), recibido);
         }
+
+        [Fact]
+        public void DatosReales_ElCampoMuestraElArticuloElegido()
+        {
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, Modificado, Operacion) VALUES (1, 501, 'Manzana golden', 0, 'A')");
+            FrmPrincipal f = Abrir();
+            // A 500-series label with the article name field, bound to dat_articulo's description.
+            PanelDesign panel = Campo<PanelDesign>(f, "panelDesign1");
+            panel.NewLabel(400, 300);
+            panel.Design.Balanza = new Serie500();
+            Elemento.RecLimites = new System.Drawing.Rectangle(0, 0, 400, 300);
+            Campo nombre = (Campo)((Elemento)Array.Find(panel.Design.Balanza.Elementos, e => ((Elemento)e).NombreCampo == "NombreArticulo")).Clone();
+            nombre.ValorEnBaseDatos = "dat_articulo.Descripcion";
+            panel.AddElemento(nombre);
+
+            // Real data on, and the article picked in the ribbon's list (filled from dat_articulo).
+            Campo<DevExpress.XtraBars.BarCheckItem>(f, "chkDatosReales").Checked = true;
+            object articulo = null;
+            foreach (object item in Campo<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>(f, "riCboArticulos").Items)
+                if (Convert.ToInt32(((System.Data.DataRow)item)["IdArticulo"]) == 501)
+                    articulo = item;
+            Assert.NotNull(articulo);
+            Campo<DevExpress.XtraBars.BarEditItem>(f, "cboArticulos").EditValue = articulo;
+            Llamar(f, "cboArticulos_EditValueChanged", null, EventArgs.Empty);
+            Assert.Equal("Manzana golden", nombre.Representacion);
+        }
     }
 }
