@@ -1,7 +1,8 @@
 // The designer's main window (FrmPrincipal) with the load steps its constructor runs (the caption
 // step that reads the running program's file version is left out: here it is the test runner's,
 // not in the program's four-part form), its ribbon buttons clicked through their handlers: the
-// logos and several designs sent to the stand-in scale, a preview with an article of dat_articulo.
+// logos and several designs sent to the stand-in scale, a preview with an article of dat_articulo,
+// a new label from a template.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -190,6 +191,49 @@ namespace JALNENOR.Tests
             Campo<DevExpress.XtraBars.BarEditItem>(f, "cboArticulos").EditValue = articulo;
             Llamar(f, "cboArticulos_EditValueChanged", null, EventArgs.Empty);
             Assert.Equal("Manzana golden", nombre.Representacion);
+        }
+
+        [Fact]
+        public void Plantilla_NuevaEtiquetaConSusElementos()
+        {
+            // A 500-series template in the Templates folder beside the program.
+            string plantillas = Path.Combine(Application.StartupPath, "Templates");
+            Directory.CreateDirectory(plantillas);
+            string plantilla = Path.Combine(plantillas, "plantilla_" + Guid.NewGuid().ToString("N") + ".txt");
+            File.Copy(DisenioGuardado("plantilla.txt", 33), plantilla);
+            try
+            {
+                FrmPrincipal f = Abrir();
+                System.Windows.Forms.Timer dialogo = new System.Windows.Forms.Timer { Interval = 200 };
+                dialogo.Tick += (s, e) =>
+                {
+                    foreach (Form abierto in Application.OpenForms)
+                        if (abierto is FrmImportar && abierto.Visible)
+                        {
+                            dialogo.Stop();
+                            // The template's row picked in the list, then accept.
+                            DevExpress.XtraGrid.Views.Grid.GridView filas = Campo<DevExpress.XtraGrid.Views.Grid.GridView>(abierto, "grvRows");
+                            for (int i = 0; i < filas.RowCount; i++)
+                                if (Convert.ToString(filas.GetDataRow(i)["Nombre"]) == Path.GetFileNameWithoutExtension(plantilla))
+                                    filas.FocusedRowHandle = i;
+                            Llamar(abierto, "btnAceptar_Click", null, EventArgs.Empty);
+                            return;
+                        }
+                };
+                dialogo.Start();
+                Llamar(f, "btnAsitente_ItemClick", null, null);
+
+                // A new, unsaved label with the template's model, format and field.
+                PanelDesign panel = Campo<PanelDesign>(f, "panelDesign1");
+                Assert.Equal(JALNENOR.Traducciones.MensajesDLD.Nuevo, panel.Design.Path);
+                Assert.Equal(Balanza.MODELO.SERIE_500, panel.Design.Balanza.Modelo);
+                Assert.Equal(33, panel.Design.IdFormato);
+                Assert.NotNull(panel.Design.ObtenerElemento("Precio"));
+            }
+            finally
+            {
+                File.Delete(plantilla);
+            }
         }
     }
 }
