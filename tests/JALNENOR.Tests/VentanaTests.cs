@@ -1,0 +1,239 @@
+// The designer's main window (FrmPrincipal) with the load steps its constructor runs (the caption
+// step that reads the running program's file version is left out: here it is the test runner's,
+// not in the program's four-part form), its ribbon buttons clicked through their handlers: the
+// logos and several designs sent to the stand-in scale, a preview with an article of dat_articulo,
+// a new label from a template.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using LN.Designs;
+using LN.Elementos;
+using Xunit;
+
+namespace JALNENOR.Tests
+{
+    [Collection("BD")]
+    public class VentanaTests
+    {
+        private readonly Entorno entorno;
+        public VentanaTests(Entorno entorno)
+        {
+            this.entorno = entorno;
+            Elemento.EscalaUnidades = 1;
+            Elemento.Factor = 1;
+            Design.ElementosSeleccionados.Clear();
+        }
+
+        const BindingFlags Todo = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        static T Campo<T>(object o, string nombre) { return (T)o.GetType().GetField(nombre, Todo).GetValue(o); }
+
+        static void Llamar(object o, string metodo, params object[] args) { o.GetType().GetMethod(metodo, Todo).Invoke(o, args); }
+
+        FrmPrincipal Abrir()
+        {
+            FrmPrincipal f = (FrmPrincipal)FormatterServices.GetUninitializedObject(typeof(FrmPrincipal));
+            typeof(DevExpress.XtraBars.Ribbon.RibbonForm).GetConstructor(Type.EmptyTypes).Invoke(f, null);
+            Llamar(f, "InitializeComponent");
+            typeof(FrmPrincipal).GetField("config", Todo).SetValue(f, Activator.CreateInstance(typeof(FrmPrincipal).Assembly.GetType("JALNENOR.Config.Configuracion"), true));
+            // The company file is read first, as the constructor does (its flags read the cache).
+            Assert.NotNull(FrmPrincipal.Company);
+            foreach (string paso in new[] { "CargarArticulos", "CargarBalanzas", "CargarComunicador", "CargarIP" })
+                Llamar(f, paso);
+            return f;
+        }
+
+        /// <summary>Selects the stand-in scale's row (only that one) in the scale list's view, as the user does.</summary>
+        static void SeleccionarBalanza(FrmPrincipal f, string ip)
+        {
+            DevExpress.XtraGrid.Views.Base.ColumnView vista = (DevExpress.XtraGrid.Views.Base.ColumnView)Campo<DevExpress.XtraGrid.GridControl>(f, "grdBalanzas").MainView;
+            vista.ClearSelection();
+            for (int i = 0; i < vista.RowCount; i++)
+                if (Convert.ToString(vista.GetDataRow(i)["Dir_IP_Publica"]) == ip)
+                    vista.SelectRow(i);
+        }
+
+        /// <summary>Clicks the button, waits (pumping messages) for the wait form's result, closes it
+        /// with its OK button as the user does and returns the result lines.</summary>
+        static List<string> PulsarYEsperar(FrmPrincipal f, string boton)
+        {
+            Llamar(f, boton + "_ItemClick", null, null);
+            FieldInfo campoEspera = typeof(FrmPrincipal).GetField("frmEspera", BindingFlags.NonPublic | BindingFlags.Static);
+            FrmEspera espera = (FrmEspera)campoEspera.GetValue(null);
+            Button aceptar = Campo<Button>(espera, "btnAceptar");
+            for (int i = 0; i < 600 && !aceptar.Enabled; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            List<string> resultado = new List<string>();
+            foreach (object linea in Campo<ListBox>(espera, "lstResultado").Items)
+                resultado.Add(linea.ToString());
+            aceptar.PerformClick();
+            Application.DoEvents();
+            Assert.Null(campoEspera.GetValue(null));
+            return resultado;
+        }
+
+        [Fact]
+        public void EnviarLogos_LleganALaBalanza()
+        {
+            string carpetaBalanza = entorno.ArrancarBalanza("127.0.171.2", 3172);
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_balanzas_DLD (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_Publica, DireccionLogica, Grupo, IdTienda, Nombre, PuertoEnvio_Tx, PuertoRecepcion_RX, Modificado, Operacion) " +
+                "VALUES (1, 12, 20, '127.0.171.2', '12', '0', 1, 'Logos', 3172, 3000, 1, 'A');");
+            // A print logo of the 500 series, 16 x 8 dots, black, as the logo screen stores it.
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(16, 8))
+            using (MemoryStream ms = new MemoryStream())
+            using (MySql.Data.MySqlClient.MySqlConnection con = new MySql.Data.MySqlClient.MySqlConnection(entorno.Cadena))
+            using (MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand("INSERT INTO dat_logos_impresion (IdEmpresa, IdLogo, Activo, Operacion, TipoLogo, Orden500, Ancho500, Alto500, Bmp500) VALUES (1, 7, 1, 'A', 2, 3, 16, 8, @bmp)", con))
+            {
+                System.Drawing.Graphics.FromImage(bmp).Clear(System.Drawing.Color.Black);
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+                cmd.Parameters.AddWithValue("@bmp", ms.ToArray());
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+            FrmPrincipal f = Abrir();
+            SeleccionarBalanza(f, "127.0.171.2");
+            List<string> resultado = PulsarYEsperar(f, "btnEnviarLogos");
+            Assert.Single(resultado);
+            Assert.EndsWith("OK", resultado[0]);
+            Thread.Sleep(500);
+            // The list of logos (order 3, print logo, 16 x 8 dots), then the logo's dots (16 bytes, all set),
+            // reach the scale under its address.
+            string recibido = File.ReadAllText(Path.Combine(carpetaBalanza, "recibidos.txt"));
+            Assert.Contains("12GL00" + "000001" + "1" + "003" + "2" + "0016" + "0008", recibido);
+            Assert.Contains("12GL00" + "000002" + "2" + "16" + new string('F', 32), recibido);
+        }
+
+        /// <summary>A saved 500-series label with a price field and the given format number.</summary>
+        string DisenioGuardado(string nombre, int formato)
+        {
+            PanelDesign panel = new PanelDesign();
+            panel.NewLabel(400, 300);
+            panel.Design.Balanza = new Serie500();
+            panel.Design.IdFormato = formato;
+            Elemento.RecLimites = new System.Drawing.Rectangle(0, 0, 400, 300);
+            Elemento precio = (Elemento)((Elemento)Array.Find(panel.Design.Balanza.Elementos, e => ((Elemento)e).NombreCampo == "Precio")).Clone();
+            precio.Location = new System.Drawing.Point(20, 20);
+            panel.AddElemento(precio);
+            string ruta = Path.Combine(entorno.Carpeta, nombre);
+            Assert.True(panel.Guardar(ruta));
+            return ruta;
+        }
+
+        [Fact]
+        public void EnviarVarios_LosDiseniosLleganALaBalanza()
+        {
+            string carpetaBalanza = entorno.ArrancarBalanza("127.0.171.3", 3173);
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_balanzas_DLD (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_Publica, DireccionLogica, Grupo, IdTienda, Nombre, PuertoEnvio_Tx, PuertoRecepcion_RX, Modificado, Operacion) " +
+                "VALUES (1, 13, 20, '127.0.171.3', '13', '0', 1, 'Varios', 3173, 3000, 1, 'A');");
+            string[] disenios = { DisenioGuardado("varios_1.dld", 31), DisenioGuardado("varios_2.dld", 32) };
+            FrmPrincipal f = Abrir();
+            SeleccionarBalanza(f, "127.0.171.3");
+
+            // The several-designs dialog: the two files as its add button lists them, then its accept button.
+            System.Windows.Forms.Timer dialogo = new System.Windows.Forms.Timer { Interval = 200 };
+            dialogo.Tick += (s, e) =>
+            {
+                foreach (Form abierto in Application.OpenForms)
+                    if (abierto is FrmEnviarVarios && abierto.Visible)
+                    {
+                        dialogo.Stop();
+                        System.Data.DataTable tabla = Campo<System.Data.DataTable>(abierto, "dtDisenios");
+                        foreach (string ruta in disenios)
+                        {
+                            Design design = new Design();
+                            design.Open(ruta);
+                            tabla.Rows.Add(design.IdFormato, design.Path, "Etiqueta", design);
+                        }
+                        Llamar(abierto, "btnAceptar_Click", null, EventArgs.Empty);
+                        return;
+                    }
+            };
+            dialogo.Start();
+            List<string> resultado = PulsarYEsperar(f, "btnEnviarVarios");
+            Assert.Single(resultado);
+            Assert.EndsWith("OK", resultado[0]);
+            Thread.Sleep(500);
+            // Each record of both designs reaches the scale, under the scale's address and group.
+            string recibido = File.ReadAllText(Path.Combine(carpetaBalanza, "recibidos.txt"));
+            foreach (string disenio in disenios)
+                foreach (string registro in File.ReadAllLines(disenio, System.Text.Encoding.Default))
+                    Assert.Contains("13" + registro.Substring(2, 2) + "00" + registro.Substring(6).TrimEnd(), recibido);
+        }
+
+        [Fact]
+        public void DatosReales_ElCampoMuestraElArticuloElegido()
+        {
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, Modificado, Operacion) VALUES (1, 501, 'Manzana golden', 0, 'A')");
+            FrmPrincipal f = Abrir();
+            // A 500-series label with the article name field, bound to dat_articulo's description.
+            PanelDesign panel = Campo<PanelDesign>(f, "panelDesign1");
+            panel.NewLabel(400, 300);
+            panel.Design.Balanza = new Serie500();
+            Elemento.RecLimites = new System.Drawing.Rectangle(0, 0, 400, 300);
+            Campo nombre = (Campo)((Elemento)Array.Find(panel.Design.Balanza.Elementos, e => ((Elemento)e).NombreCampo == "NombreArticulo")).Clone();
+            nombre.ValorEnBaseDatos = "dat_articulo.Descripcion";
+            panel.AddElemento(nombre);
+
+            // Real data on, and the article picked in the ribbon's list (filled from dat_articulo).
+            Campo<DevExpress.XtraBars.BarCheckItem>(f, "chkDatosReales").Checked = true;
+            object articulo = null;
+            foreach (object item in Campo<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>(f, "riCboArticulos").Items)
+                if (Convert.ToInt32(((System.Data.DataRow)item)["IdArticulo"]) == 501)
+                    articulo = item;
+            Assert.NotNull(articulo);
+            Campo<DevExpress.XtraBars.BarEditItem>(f, "cboArticulos").EditValue = articulo;
+            Llamar(f, "cboArticulos_EditValueChanged", null, EventArgs.Empty);
+            Assert.Equal("Manzana golden", nombre.Representacion);
+        }
+
+        [Fact]
+        public void Plantilla_NuevaEtiquetaConSusElementos()
+        {
+            // A 500-series template in the Templates folder beside the program.
+            string plantillas = Path.Combine(Application.StartupPath, "Templates");
+            Directory.CreateDirectory(plantillas);
+            string plantilla = Path.Combine(plantillas, "plantilla_" + Guid.NewGuid().ToString("N") + ".txt");
+            File.Copy(DisenioGuardado("plantilla.txt", 33), plantilla);
+            try
+            {
+                FrmPrincipal f = Abrir();
+                System.Windows.Forms.Timer dialogo = new System.Windows.Forms.Timer { Interval = 200 };
+                dialogo.Tick += (s, e) =>
+                {
+                    foreach (Form abierto in Application.OpenForms)
+                        if (abierto is FrmImportar && abierto.Visible)
+                        {
+                            dialogo.Stop();
+                            // The template's row picked in the list, then accept.
+                            DevExpress.XtraGrid.Views.Grid.GridView filas = Campo<DevExpress.XtraGrid.Views.Grid.GridView>(abierto, "grvRows");
+                            for (int i = 0; i < filas.RowCount; i++)
+                                if (Convert.ToString(filas.GetDataRow(i)["Nombre"]) == Path.GetFileNameWithoutExtension(plantilla))
+                                    filas.FocusedRowHandle = i;
+                            Llamar(abierto, "btnAceptar_Click", null, EventArgs.Empty);
+                            return;
+                        }
+                };
+                dialogo.Start();
+                Llamar(f, "btnAsitente_ItemClick", null, null);
+
+                // A new, unsaved label with the template's model, format and field.
+                PanelDesign panel = Campo<PanelDesign>(f, "panelDesign1");
+                Assert.Equal(JALNENOR.Traducciones.MensajesDLD.Nuevo, panel.Design.Path);
+                Assert.Equal(Balanza.MODELO.SERIE_500, panel.Design.Balanza.Modelo);
+                Assert.Equal(33, panel.Design.IdFormato);
+                Assert.NotNull(panel.Design.ObtenerElemento("Precio"));
+            }
+            finally
+            {
+                File.Delete(plantilla);
+            }
+        }
+    }
+}
