@@ -78,7 +78,7 @@ public class AjustesTests
         return origen as DataTable ?? ((DataSet)origen).Tables[0];
     }
 
-    [Fact(Skip = "frmPassUsuario opened from the password list shows 'Specified cast is not valid.' each time it opens (not traced yet)")]
+    [Fact]
     public void Clave_del_usuario_se_cambia_desde_su_lista_solo_con_la_clave_actual_y_la_confirmacion()
     {
         string cifrada = AccesoDatosGenerico.EncriptarPassword("admin");
