@@ -600,7 +600,7 @@ namespace GarbeLor
                 string ruta = ObtenerRutaMySQL();
                 Process proceso = new Process();
                 proceso.StartInfo.FileName = ruta + "\\bin\\mysql.exe";
-                proceso.StartInfo.WorkingDirectory = ruta + "\\bin\\";
+                proceso.StartInfo.WorkingDirectory = Path.Combine(ruta, "bin");
                 proceso.StartInfo.Arguments = "-h \"" + servidor + "\" --port=" + puerto + " -u \"" + sUsuario_Sql + "\" -p\"" + sPassword_DecryptString + "\" \"" + baseDatos + "\"";
                 proceso.StartInfo.UseShellExecute = false;
                 proceso.StartInfo.RedirectStandardInput = true;

@@ -107,14 +107,14 @@ namespace Mantenimientos.BaseDatos {
                 // The -c flag writes complete INSERT statements with column names, and -r makes
                 // the tool write the dump to the given file itself. Host, database and path are
                 // quoted because they may contain spaces.
-                string argumentos = "-c -h " + EntreComillas(txtServidor.Text) + " --port=" + Convert.ToString(upDownPuerto.Value) + " -pPASSWORD_PLACEHOLDER -u root " + EntreComillas(cboBasesDeDatos.Text) + " -r " + EntreComillas(txtDestino.Text);
+                string argumentos = "-c -h " + EntreComillas(txtServidor.Text) + " --port=" + Convert.ToString(upDownPuerto.Value) + " -p" + EntreComillas(Globales.Config.CadenaConexion.Password) + " -u " + EntreComillas(Globales.Config.CadenaConexion.UserID) + " " + EntreComillas(cboBasesDeDatos.Text) + " -r " + EntreComillas(txtDestino.Text);
                 string rutaInstalacionMySQL = FuncionesGenerales.ObtenerRutaMySQL();
                 List<string> salida = new List<string>();
                 Process proc = new Process();
                 // The executable path is built from the installation folder returned by
                 // FuncionesGenerales; if the file is missing, Start throws into the catch below.
                 proc.StartInfo.FileName = rutaInstalacionMySQL + @"\bin\mysqldump.exe";
-                proc.StartInfo.WorkingDirectory = rutaInstalacionMySQL + @"\bin\";
+                proc.StartInfo.WorkingDirectory = Path.Combine(rutaInstalacionMySQL, "bin");
                 proc.StartInfo.ErrorDialog = true;
                 // Redirecting standard error requires UseShellExecute to be false. Standard output
                 // is not redirected because the dump goes to the -r file.
