@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -11,7 +12,7 @@ using Microsoft.Win32;
 using Xunit;
 
 /// <summary>
-/// Export of a database from the menu, with the MySQL folder an installer records in
+/// Export and import of a database from the menu, with the MySQL folder an installer records in
 /// the registry (HKLM\SOFTWARE\MySQL AB\MySQL Server 5.0\Location) in the test's own folder: its
 /// bin\ holds this machine's client tools under the names the program runs.
 /// </summary>
@@ -39,6 +40,7 @@ public class BaseDatosExportTests : IDisposable
         string mysql = Path.Combine(carpeta, "MySQL");
         Directory.CreateDirectory(Path.Combine(mysql, "bin"));
         Process.Start("ln", "-s /usr/bin/mysqldump \"" + Path.Combine(mysql, "bin", "mysqldump.exe") + "\"").WaitForExit();
+        Process.Start("ln", "-s /usr/bin/mysql \"" + Path.Combine(mysql, "bin", "mysql.exe") + "\"").WaitForExit();
         using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\MySQL AB\MySQL Server 5.0"))
             k.SetValue("Location", mysql + "\\");
     }
@@ -76,6 +78,51 @@ public class BaseDatosExportTests : IDisposable
         finally
         {
             bd.Escalar("DELETE FROM dat_seccion WHERE IdEmpresa = 1 AND IdSeccion = 77");
+        }
+    }
+
+    /// <summary>
+    /// Sets (null: removes) a setting of the program's configuration as read at run time (Mono
+    /// re-reads no section once loaded, so the loaded copy is changed).
+    /// </summary>
+    private static void FijarAjuste(string clave, string valor)
+    {
+        object sistema = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        var config = (Configuration)sistema.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sistema);
+        config.AppSettings.Settings.Remove(clave);
+        if (valor != null)
+            config.AppSettings.Settings.Add(clave, valor);
+    }
+
+    [Fact]
+    public void Copia_de_base_de_datos_se_importa_desde_el_menu_en_una_base_nueva()
+    {
+        string fichero = Path.Combine(carpeta, "copia.sql");
+        string otra = Servidor.NombreNuevo("mantimp");
+        File.WriteAllText(fichero, "CREATE TABLE dat_seccion (IdEmpresa INT, IdSeccion INT, NombreSeccion VARCHAR(50));\nINSERT INTO dat_seccion VALUES (1, 77, 'Importada');\n");
+        // the server's password, which the import takes from its setting
+        FijarAjuste("PasswordSql", new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(Servidor.Cadena(bd.Bd)).Password);
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrincipalManten principal = Programa.Principal())
+            {
+                dialogos.Con<FrmImportBD>((importar, interno) =>
+                {
+                    interno.ElegirFichero(fichero);
+                    Programa.Pulsar(importar, "btnOrigen");
+                    Programa.Buscar(importar, "cboBasesDeDatos").Text = otra;
+                    Programa.Pulsar(importar, "btnImportar");
+                });
+                Programa.Menu(principal, "FrmImportBD");
+                Assert.Equal(new[] { "ImportacionCorrecta" }, dialogos.Mensajes.Select(m => m.Split('\n').Last()));
+            }
+            Assert.Equal("Importada", Servidor.Escalar(otra, "SELECT NombreSeccion FROM dat_seccion WHERE IdSeccion = 77"));
+        }
+        finally
+        {
+            FijarAjuste("PasswordSql", null);
+            Servidor.Borrar(otra);
         }
     }
 }
