@@ -16,7 +16,7 @@ namespace JALNENOR.Tests
 {
     public class Entorno : IDisposable
     {
-        public const string Esquema = "jalnenor_tests";
+        public static readonly string Esquema = "jalnenor_" + Guid.NewGuid().ToString("N").Substring(0, 8);
         public static readonly string Servidor = (Environment.GetEnvironmentVariable("DFS_CNN") ?? "server=127.0.0.1;user id=root;password=root").TrimEnd(';');
         public readonly string Cadena;
         public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "jalnenor_" + Guid.NewGuid().ToString("N"));

@@ -11,7 +11,7 @@ namespace LN.Tests
 	{
 		public static readonly string CadenaServidor =
 			(Environment.GetEnvironmentVariable("DFS_CNN") ?? "server=127.0.0.1;user id=root;password=root").TrimEnd(';');
-		public const string Esquema = "ln_tests";
+		public static readonly string Esquema = "ln_" + Guid.NewGuid().ToString("N").Substring(0, 8);
 		public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "ln_tests_" + Guid.NewGuid().ToString("N"));
 
 		public BaseDatosPrueba()
