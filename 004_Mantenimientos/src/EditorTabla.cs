@@ -221,20 +221,11 @@ namespace Mantenimientos
         {
             DataTable tabla = dsPantalla.Tables[tablaPantalla];
             List<Campo> columnas = campos.Where(c => tabla.Columns.Contains(c.Columna)).ToList();
-            string query = "INSERT INTO " + tablaPantalla + " (" + string.Join(", ", columnas.Select(c => c.Columna).Concat(columnasFila)) + ", IdEmpresa, Modificado, Operacion, Usuario) VALUES (" +
-                string.Join(", ", columnas.Select(c => c.Columna).Concat(columnasFila).Select(c => "?" + c)) + ", ?IdEmpresa, ?Modificado, ?Operacion, ?Usuario);";
+            string query = "INSERT INTO " + tablaPantalla + " (" + string.Join(", ", columnas.Select(c => c.Columna).Concat(columnasFila)) + ", Modificado, Operacion, Usuario, IdEmpresa) VALUES (" +
+                string.Join(", ", columnas.Select(c => c.Columna).Concat(columnasFila).Select(c => "?" + c)) + ", ?Modificado, ?Operacion, ?Usuario, ?IdEmpresa);";
             IDbCommand cmd = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, AccesoDatosGenerico.AdaptarSentenciaProveedor(query));
-            AccesoDatosGenerico.LimpiarParametros(cmd);
-            foreach (Campo c in columnas)
-            {
-                string valor = Valor(c);
-                AccesoDatosGenerico.AddParametro(cmd, c.Columna, valor == string.Empty && c.Tipo != "Texto" ? (object)DBNull.Value : valor);
-            }
-            AgregarColumnasFila(cmd);
+            AgregarParametros(cmd, columnas);
             AccesoDatosGenerico.AddParametro(cmd, "IdEmpresa", this.lblIdEmpresa.Text);
-            AccesoDatosGenerico.AddParametro(cmd, "Modificado", "1", DbType.String);
-            AccesoDatosGenerico.AddParametro(cmd, "Operacion", this.lblOperacion.Text, DbType.String);
-            AccesoDatosGenerico.AddParametro(cmd, "Usuario", this.lblNombreUsuario.Text, DbType.String);
             AccesoDatosGenerico.AsignarInsertCommand(daPantalla, cmd);
         }
 
@@ -247,26 +238,27 @@ namespace Mantenimientos
             string query = "UPDATE " + tablaPantalla + " SET " + string.Join(", ", columnas.Select(c => c.Columna).Concat(columnasFila).Select(c => c + " = ?" + c)) +
                 ", Modificado = ?Modificado, Operacion = ?Operacion, Usuario = ?Usuario WHERE IdEmpresa = ?IdEmpresa AND " + clave.Columna + " = ?" + clave.Columna + ";";
             IDbCommand cmd = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, AccesoDatosGenerico.AdaptarSentenciaProveedor(query));
+            AgregarParametros(cmd, columnas);
+            AccesoDatosGenerico.AddParametro(cmd, "IdEmpresa", this.lblIdEmpresa.Text);
+            AccesoDatosGenerico.AddParametro(cmd, clave.Columna, clave.Control.Text);
+            AccesoDatosGenerico.AsignarUpdateCommand(daPantalla, cmd);
+        }
+
+        /// <summary>Los valores de los campos y de la fila, en el orden de la sentencia, y las marcas de envío.</summary>
+        private void AgregarParametros(IDbCommand cmd, List<Campo> columnas)
+        {
             AccesoDatosGenerico.LimpiarParametros(cmd);
             foreach (Campo c in columnas)
             {
                 string valor = Valor(c);
                 AccesoDatosGenerico.AddParametro(cmd, c.Columna, valor == string.Empty && c.Tipo != "Texto" ? (object)DBNull.Value : valor);
             }
-            AgregarColumnasFila(cmd);
-            AccesoDatosGenerico.AddParametro(cmd, "Modificado", "1", DbType.String);
-            AccesoDatosGenerico.AddParametro(cmd, "Operacion", this.lblOperacion.Text, DbType.String);
-            AccesoDatosGenerico.AddParametro(cmd, "Usuario", this.lblNombreUsuario.Text, DbType.String);
-            AccesoDatosGenerico.AddParametro(cmd, "IdEmpresa", this.lblIdEmpresa.Text);
-            AccesoDatosGenerico.AddParametro(cmd, clave.Columna, clave.Control.Text);
-            AccesoDatosGenerico.AsignarUpdateCommand(daPantalla, cmd);
-        }
-
-        private void AgregarColumnasFila(IDbCommand cmd)
-        {
             DataRowView fila = bmb.Current as DataRowView;
             foreach (string columna in columnasFila)
                 AccesoDatosGenerico.AddParametro(cmd, columna, fila[columna]);
+            AccesoDatosGenerico.AddParametro(cmd, "Modificado", "1", DbType.String);
+            AccesoDatosGenerico.AddParametro(cmd, "Operacion", this.lblOperacion.Text, DbType.String);
+            AccesoDatosGenerico.AddParametro(cmd, "Usuario", this.lblNombreUsuario.Text, DbType.String);
         }
 
         /// <summary>Borra la fila de la empresa con el código del registro.</summary>

@@ -93,7 +93,9 @@ public class LogosTecladosTests
             using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.White); g.FillRectangle(Brushes.Black, 20, 20, 260, 40); }
             b.Save(imagen, System.Drawing.Imaging.ImageFormat.Png);
         }
-        bd.Escalar("DELETE FROM dat_logos_impresion");
+        // the list shows the four logo tables: only this logo in them
+        foreach (string tabla in new[] { "articulo", "impresion", "inicio", "publicidad" })
+            bd.Escalar("DELETE FROM dat_logos_" + tabla);
         string rutaConfig = System.IO.Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config");
         string config = ComunicacionesTests.Preparar(bd);
         try
