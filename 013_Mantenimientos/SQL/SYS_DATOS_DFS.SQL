@@ -1618,6 +1618,18 @@ CREATE TABLE `dat_tarifa` (
   PRIMARY KEY (`IdEmpresa`, `IdTarifa`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
 
+DROP TABLE IF EXISTS `dat_tarifa_cliente`;
+CREATE TABLE `dat_tarifa_cliente` (
+  `IdEmpresa` int(11) NOT NULL,
+  `IdTarifa` int(11) NOT NULL,
+  `IdCliente` int(11) NOT NULL,
+  `Modificado` tinyint(1) default '0',
+  `Operacion` char(1) default NULL,
+  `Usuario` varchar(50) default NULL,
+  `TimeStamp` timestamp NOT NULL default CURRENT_TIMESTAMP on update CURRENT_TIMESTAMP,
+  PRIMARY KEY (`IdEmpresa`, `IdTarifa`, `IdCliente`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8;
+
 DROP TABLE IF EXISTS `dat_tarifa_segmentos`;
 CREATE TABLE `dat_tarifa_segmentos` (
   `IdEmpresa` int(11) NOT NULL,

@@ -89,6 +89,40 @@ public partial class EditoresTests
     }
 
     [Fact]
+    public void Oferta_anadida_al_cliente_en_su_editor_se_guarda_y_se_lee_al_volver_a_abrirlo()
+    {
+        bd.Escalar("DELETE FROM dat_cliente WHERE IdCliente = 79; DELETE FROM dat_tarifa WHERE IdTarifa = 79; DELETE FROM dat_tarifa_cliente WHERE IdCliente = 79; " +
+            "INSERT INTO dat_cliente (IdEmpresa, IdCliente, Nombre, Modificado, Operacion) VALUES (1, 79, 'Bar Luna', 0, 'A'); " +
+            "INSERT INTO dat_tarifa (IdEmpresa, IdTarifa, IdArticulo, NombreTarifa, TipoTarifa, Modificado, Operacion) VALUES (1, 79, 0, 'Dos por uno', 'O', 0, 'A')");
+        using (Dialogos dialogos = new Dialogos())
+        using (frmDetalleManten lista = Lista("Select IdCliente, Nombre, NombreLargo, Direccion, CodPostal, Localidad, NIF, FormatoEtiqueta, EAN, CAST(Activo as char) as Activo, IdEmpresa, Modificado, Operacion, Usuario, TimeStamp from dat_cliente WHERE IdEmpresa = 1", "dat_cliente", "FrmCliente", true))
+        {
+            Enfocar(lista, "IdCliente = 79");
+            dialogos.Responder<FrmCliente>(editor =>
+            {
+                var disponibles = (ListBox)Buscar(editor, "lbcOfertas");
+                disponibles.SelectedIndex = Enumerable.Range(0, disponibles.Items.Count).First(i => ((Ofertas.Oferta)disponibles.Items[i]).IdOferta == 79);
+                Privado.Llamar(Buscar(editor, "ofertas"), "btnAdd_Click", null, EventArgs.Empty);
+                Rellenar<FrmCliente>()(editor);
+            });
+            Privado.Llamar(lista, "btnModificar_Click", lista, EventArgs.Empty);
+            Assert.True(1 == Filas("SELECT COUNT(*) FROM dat_tarifa_cliente WHERE IdEmpresa = 1 AND IdCliente = 79 AND IdTarifa = 79 AND Operacion = 'A'"), string.Join(" | ", dialogos.Mensajes));
+
+            string[] leidas = null;
+            dialogos.Vistos.Clear();
+            Enfocar(lista, "IdCliente = 79");
+            dialogos.Responder<FrmCliente>(editor =>
+            {
+                leidas = ((ListBox)Buscar(editor, "lbcDestino")).Items.Cast<Ofertas.Oferta>().Select(o => o.Nombre).ToArray();
+                editor.DialogResult = DialogResult.Cancel;
+            });
+            Privado.Llamar(lista, "btnModificar_Click", lista, EventArgs.Empty);
+            Assert.Equal(new[] { "Dos por uno" }, leidas);
+        }
+        bd.Escalar("DELETE FROM dat_cliente WHERE IdCliente = 79; DELETE FROM dat_tarifa WHERE IdTarifa = 79; DELETE FROM dat_tarifa_cliente WHERE IdCliente = 79");
+    }
+
+    [Fact]
     public void Macro_y_publicidad_alfanumerica_y_grafica_se_crean_cambian_y_borran_desde_su_lista()
     {
         bd.Escalar("DELETE FROM dat_macro WHERE IdMacro = 73; DELETE FROM dat_publicidad_alfanumerica WHERE IdPublicidad = 74; DELETE FROM dat_publicidad_grafica WHERE IdNumeroPantalla = 75");
