@@ -101,3 +101,21 @@ int mkdir(const char *p, mode_t m)
 		if (*c == '/') { *c = 0; real_mkdir(bufA, m); *c = '/'; }
 	return real_mkdir(bufA, m);
 }
+
+/* A program started by its Windows path (Application.StartupPath + "\\SchedulerComs.exe", which Mono
+   hands to itself as an argument) would get the folder above as its own: each argument that names an
+   existing file through backslashes is passed with slashes. */
+int execve(const char *p, char *const argv[], char *const envp[])
+{
+	SIG(execve, int, const char *, char *const[], char *const[]);
+	static char args[8][4096];
+	char *nuevos[256];
+	int i, k = 0;
+	for (i = 0; argv[i] != NULL && i < 255; i++) {
+		const char *r = ruta(argv[i], bufA);
+		nuevos[i] = argv[i];
+		if (r != argv[i] && k < 8 && access(r, F_OK) == 0) nuevos[i] = strcpy(args[k++], r);
+	}
+	nuevos[i] = NULL;
+	return real_execve(ruta(p, bufB), nuevos, envp);
+}
