@@ -6,7 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 /// <summary>
-/// The stand-in scale (stubs/scale) on 127.0.14.x:3000, answering the PC on 127.0.14.1:3001, and
+/// The stand-in scale (stubs/scale) on 127.0.N.x:3000, answering the PC on 127.0.N.1:3001, and
 /// the scale row of the test schema pointed at it.
 /// </summary>
 public class Balanza : IDisposable
@@ -22,9 +22,10 @@ public class Balanza : IDisposable
         Directory.CreateDirectory(Carpeta);
         string fichero = Path.Combine(Carpeta, "ventas.txt");
         File.WriteAllText(fichero, ventas);
-        b.Escalar("UPDATE dat_empresa SET Dir_IP='127.0.14.1' WHERE IdEmpresa=1");
+        string pc = ip.Substring(0, ip.LastIndexOf('.')) + ".1";
+        b.Escalar("UPDATE dat_empresa SET Dir_IP='" + pc + "' WHERE IdEmpresa=1");
         b.Escalar("UPDATE dat_balanza SET Dir_IP='" + ip + "', PuertoRecepcion_Rx=3000, PuertoEnvio_Tx=3001, DireccionLogica=1 WHERE IdBalanza=1");
-        var psi = new ProcessStartInfo("mono", "EscalaSimulada.exe " + ip + " 3000 127.0.14.1 3001 --ventas " + fichero + " --carpeta " + Carpeta)
+        var psi = new ProcessStartInfo("mono", "EscalaSimulada.exe " + ip + " 3000 " + pc + " 3001 --ventas " + fichero + " --carpeta " + Carpeta)
         { WorkingDirectory = Application.StartupPath, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true };
         proceso = Process.Start(psi);
         string linea;
