@@ -379,6 +379,8 @@ namespace Mantenimientos
                 if (bOffline)
                 {
                     string strCarpetaTx = System.Windows.Forms.Application.StartupPath + "\\Tx_Offline";
+                    // the writer creates the folder that Path.GetDirectoryName finds, which splits at no backslash on Mono
+                    System.IO.Directory.CreateDirectory(strCarpetaTx);
                     switch (tabla)
                     {
                         //Usa el proceso normal de Envío de datos
@@ -1569,6 +1571,9 @@ namespace Mantenimientos
                     bOfflineCreado = true;
                     string strCarpeta = System.IO.Path.GetDirectoryName(Comunicador.RutaOffline);
                     string strFichero = System.IO.Path.GetFileName(Comunicador.RutaOffline);
+                    // The cross-thread call check is turned off for the question (shown from the job's
+                    // thread) and Close, and turned back on right after.
+                    System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
                     if (CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("mnuConfiguracionDFS") + "-> " +
                                                AccesoMensajes.ObtenerTraduccion("GenerarFicheroTxOffline") + " = " +
                                                AccesoMensajes.ObtenerTraduccion("dat_configuracion_Activado") + "\n\n" +
@@ -1579,9 +1584,6 @@ namespace Mantenimientos
                     {
                         System.Diagnostics.Process.Start("explorer.exe", strCarpeta);
                     }
-                    // The cross-thread call check is turned off only for the duration of Close and
-                    // turned back on right after.
-                    System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
                     this.Close();
                     System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
                 }

@@ -19,12 +19,12 @@ public sealed class BalanzaSimulada : IDisposable
     public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "mant_balanza_" + Guid.NewGuid().ToString("N"));
     private readonly Process proceso;
 
-    public BalanzaSimulada(string ip, string ventas = "")
+    public BalanzaSimulada(string ip, string ventas = "", string pc = "127.0.121.1")
     {
         Directory.CreateDirectory(Carpeta);
         string fichero = Path.Combine(Carpeta, "ventas.txt");
         File.WriteAllText(fichero, ventas);
-        proceso = Process.Start(new ProcessStartInfo("mono", "EscalaSimulada.exe --ip " + ip + " --rx 3000 --pc 127.0.121.1 --tx 3001 --ventas \"" + fichero + "\" --carpeta \"" + Carpeta + "\"")
+        proceso = Process.Start(new ProcessStartInfo("mono", "EscalaSimulada.exe --ip " + ip + " --rx 3000 --pc " + pc + " --tx 3001 --ventas \"" + fichero + "\" --carpeta \"" + Carpeta + "\"")
         { WorkingDirectory = Application.StartupPath, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
         string linea;
         while ((linea = proceso.StandardOutput.ReadLine()) != null && !linea.StartsWith("Escuchando")) { }
@@ -161,6 +161,46 @@ public class ComunicacionesTests : IDisposable
             Privado.Llamar(menu, "btnEnvioFicheroTx_Click", menu, EventArgs.Empty);
             Assert.Single(dialogos.Mensajes);
             Assert.Contains(balanza.Recibidos(), r => r.Contains("NP00001023Texto de prueba"));
+        }
+    }
+
+    [Fact]
+    public void Envio_de_modificaciones_con_fichero_tx_offline_escribe_los_registros_en_el_fichero_y_no_en_la_balanza()
+    {
+        // this PC and the scale on addresses of this test's own
+        bd.Escalar("UPDATE dat_empresa SET Dir_IP = '127.0.131.1' WHERE IdEmpresa = 1");
+        bd.Escalar("UPDATE dat_balanza SET Dir_IP = '127.0.131.2', Dir_IP_Publica = '127.0.131.2' WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
+        string fichero = Path.Combine(Application.StartupPath, "Tx_Offline", "TX_SendUpdates.txt");
+        File.Delete(fichero);
+        // the program settings' "generate .tx file offline" ticked
+        GarbeLor.Globales.bGenerarFicheroTxOffline = true;
+        try
+        {
+            using (BalanzaSimulada balanza = new BalanzaSimulada("127.0.131.2", "", "127.0.131.1"))
+            using (Dialogos dialogos = new Dialogos { Respuesta = DialogResult.No })
+            using (frmPrincipalManten principal = EstructuraTests.AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
+            {
+                TreeView arbol = (TreeView)Privado.Campo(multi, "treeTiendasBalanzas");
+                arbol.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text.EndsWith("Balanza 1")).Checked = true;
+                Privado.Llamar(menu, "btnEnvioModificaciones_Click", menu, EventArgs.Empty);
+                // the file is reported (the folder is not opened) and holds the start of day closed by its P0 FIN
+                Assert.Single(dialogos.Mensajes);
+                Assert.Contains("TX_SendUpdates.txt", dialogos.Mensajes[0]);
+                // the job's thread closes the file once the form has closed
+                string registros = "";
+                for (DateTime fin = DateTime.Now.AddSeconds(15); !registros.Contains("P000FIN") && DateTime.Now < fin; Thread.Sleep(200))
+                {
+                    Application.DoEvents();
+                    using (StreamReader lector = new StreamReader(new FileStream(fichero, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                        registros = lector.ReadToEnd();
+                }
+                Assert.Contains(registros.Split('\n'), r => r.StartsWith("01P000FIN"));
+                Assert.Empty(balanza.Recibidos());
+            }
+        }
+        finally
+        {
+            GarbeLor.Globales.bGenerarFicheroTxOffline = false;
         }
     }
 
