@@ -1058,7 +1058,7 @@ namespace Mantenimientos
                         }
                         finally
                         {
-                            System.Windows.Forms.Application.DoEvents();
+                            // no DoEvents on this thread: it owns no window, and on Mono it would take the form's window events
                             Thread.Sleep(100);
                         }
                     }
@@ -1544,9 +1544,8 @@ namespace Mantenimientos
                 {
                     SetRegistro(txtListaRegistros.Text + "\r\n" + Convert.ToString(sender));
                 }
-                // Pumps pending messages so the new text is drawn while the job keeps raising
-                // events.
-                Application.DoEvents();
+                // No DoEvents here: the job's threads raise this event, own no window, and on Mono
+                // would take the form's window events.
             }
             catch (Exception ex)
             {
@@ -1564,6 +1563,8 @@ namespace Mantenimientos
                 // Offline jobs write no per-scale results: the wait clock is hidden, the lock
                 // released and bOfflineCreado set. The user is then asked whether to open the
                 // folder of the generated file in Explorer.
+                // the question and Close belong on the form's thread (Mono shows no window from the job's thread)
+                if (bOffline && this.InvokeRequired) { this.Invoke(new EventHandler(Comunicador_Finalizado), sender, e); return; }
                 if (bOffline)
                 {
                     frmEspera.OcultarReloj();
@@ -1571,9 +1572,6 @@ namespace Mantenimientos
                     bOfflineCreado = true;
                     string strCarpeta = System.IO.Path.GetDirectoryName(Comunicador.RutaOffline);
                     string strFichero = System.IO.Path.GetFileName(Comunicador.RutaOffline);
-                    // The cross-thread call check is turned off for the question (shown from the job's
-                    // thread) and Close, and turned back on right after.
-                    System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
                     if (CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("mnuConfiguracionDFS") + "-> " +
                                                AccesoMensajes.ObtenerTraduccion("GenerarFicheroTxOffline") + " = " +
                                                AccesoMensajes.ObtenerTraduccion("dat_configuracion_Activado") + "\n\n" +
@@ -1584,6 +1582,9 @@ namespace Mantenimientos
                     {
                         System.Diagnostics.Process.Start("explorer.exe", strCarpeta);
                     }
+                    // The cross-thread call check is turned off only for the duration of Close and
+                    // turned back on right after.
+                    System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
                     this.Close();
                     System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
                 }

@@ -204,6 +204,110 @@ public class ComunicacionesTests : IDisposable
         }
     }
 
+    /// <summary>
+    /// The fixture's scale as a PC-type scale (no traditional model): its sales tables are a
+    /// database of its own, named in its row (dropped at the end); the shop's tickets emptied.
+    /// </summary>
+    private void ConBalanzaPC(Action<string> prueba)
+    {
+        string esquema = bd.Bd + "_pc";
+        var servidor = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(Servidor.Cadena(""));
+        bd.Escalar("CREATE DATABASE " + esquema);
+        // the end of day's ticket saving (021 GuardadoVentas.EjecutarInsert) leaves its pooled session at
+        // autocommit=0, and the collection's transaction on that session would be refused as nested
+        MySql.Data.MySqlClient.MySqlConnection.ClearAllPools();
+        try
+        {
+            foreach (string t in new[] { "dat_ticket_cabecera", "dat_ticket_linea", "dat_ticket_forma_pago", "dat_operacion_contra_cajon",
+                "dat_albaran_cabecera", "dat_albaran_linea", "dat_factura_cabecera", "dat_factura_linea", "dat_elem_asociado" })
+                bd.Escalar("CREATE TABLE " + esquema + "." + t + " LIKE " + t);
+            bd.Escalar("DELETE FROM dat_ticket_cabecera; DELETE FROM dat_ticket_linea; DELETE FROM dat_ticket_forma_pago");
+            bd.Escalar("UPDATE dat_balanza SET BalanzaTradicional = 0, Dir_IP = '" + servidor.Server + "', Dir_IP_Publica = '" + servidor.Server + "', Port = " + servidor.Port
+                + ", BaseDatos = '" + esquema + "', UserDB = '" + servidor.UserID + "', PasswDB = '" + servidor.Password + "', TipoBase = '" + GarbeLor.AccesoDatosGenerico.PROVIDER_MYSQL
+                + "' WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
+            prueba(esquema);
+        }
+        finally
+        {
+            bd.Escalar("DROP DATABASE IF EXISTS " + esquema);
+        }
+    }
+
+    /// <summary>A ticket made on the PC-type scale and not yet collected: 4711 for 9.40.</summary>
+    private void TicketPC(string esquema, int id, int num)
+    {
+        bd.Escalar(string.Format("INSERT INTO {0}.dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, NumTicket, TipoVenta, EstadoTicket, ImporteTotal, Fecha, Modificado, Operacion) "
+            + "VALUES (1, 1, 1, 0, {1}, {2}, 0, 0, 9.40, NOW(), 1, 'A'); "
+            + "INSERT INTO {0}.dat_ticket_linea (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, IdLineaTicket, TipoVenta, IdArticulo, Importe, Modificado, Operacion) VALUES (1, 1, 1, 0, {1}, 1, 0, 4711, 9.40, 1, 'A'); "
+            + "INSERT INTO {0}.dat_ticket_forma_pago (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, IdFormaPago, NumTicket, TipoVenta, ImporteFormaPago, Modificado, Operacion) VALUES (1, 1, 1, 0, {1}, 1, {2}, 0, 9.40, 1, 'A')", esquema, id, num));
+    }
+
+    private const string TicketTienda = " FROM dat_ticket_cabecera c JOIN {0} x ON c.IdEmpresa = x.IdEmpresa AND c.IdTienda = x.IdTienda AND c.IdBalanzaMaestra = x.IdBalanzaMaestra AND c.IdTicket = x.IdTicket WHERE c.IdBalanzaMaestra = 1 AND c.NumTicket = ";
+
+    [Fact]
+    public void Recogida_de_ventas_de_una_balanza_tipo_pc_lleva_sus_tickets_a_la_tienda()
+    {
+        ConBalanzaPC(esquema =>
+        {
+            TicketPC(esquema, 1, 201);
+            using (Dialogos dialogos = new Dialogos { Respuesta = DialogResult.Yes })
+            using (frmPrincipalManten principal = EstructuraTests.AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
+            {
+                TreeView arbol = (TreeView)Privado.Campo(multi, "treeTiendasBalanzas");
+                arbol.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text.EndsWith("Balanza 1")).Checked = true;
+                Privado.Llamar(menu, "btnRecogidaVentas_Click", menu, EventArgs.Empty);
+                Assert.Empty(dialogos.Mensajes);
+                Assert.Equal(9.40m, Convert.ToDecimal(Esperar(string.Format("SELECT c.ImporteTotal" + TicketTienda + 201, "dat_ticket_cabecera"))));
+                Assert.Equal(4711, Convert.ToInt32(Esperar(string.Format("SELECT x.IdArticulo" + TicketTienda + 201, "dat_ticket_linea"))));
+                Assert.Equal(9.40m, Convert.ToDecimal(Esperar(string.Format("SELECT x.ImporteFormaPago" + TicketTienda + 201, "dat_ticket_forma_pago"))));
+                // marked as collected on the scale
+                Assert.Equal(0, Convert.ToInt32(bd.Escalar("SELECT Modificado FROM " + esquema + ".dat_ticket_cabecera WHERE NumTicket = 201")));
+            }
+        });
+    }
+
+    [Fact]
+    public void Recogida_de_ventas_continua_sigue_trayendo_los_tickets_de_la_balanza_tipo_pc_hasta_cancelar()
+    {
+        ConBalanzaPC(esquema =>
+        {
+            TicketPC(esquema, 1, 201);
+            using (Dialogos dialogos = new Dialogos { Respuesta = DialogResult.Yes })
+            using (frmPrincipalManten principal = EstructuraTests.AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
+            {
+                TreeView arbol = (TreeView)Privado.Campo(multi, "treeTiendasBalanzas");
+                arbol.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text.EndsWith("Balanza 1")).Checked = true;
+                ((DevExpress.XtraEditors.CheckEdit)Privado.Campo(menu, "chkRecogidaVentas")).Checked = true;
+                // while the screen runs: a ticket made after the first one reaches the shop too, then the user cancels
+                bool cancelado = false;
+                DateTime limite = DateTime.Now.AddSeconds(60);
+                System.Windows.Forms.Timer reloj = new System.Windows.Forms.Timer { Interval = 300 };
+                reloj.Tick += delegate
+                {
+                    Form com = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is FrmComunicaciones);
+                    if (com == null) return;
+                    if (bd.Escalar("SELECT 1 FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 1 AND NumTicket = 202") != null || DateTime.Now > limite)
+                    {
+                        reloj.Stop();
+                        cancelado = true;
+                        Privado.Llamar(com, "btnCancelar_Click", com, EventArgs.Empty);
+                    }
+                    else if (bd.Escalar("SELECT 1 FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 1 AND NumTicket = 201") != null
+                        && bd.Escalar("SELECT 1 FROM " + esquema + ".dat_ticket_cabecera WHERE NumTicket = 202") == null)
+                        TicketPC(esquema, 2, 202);
+                };
+                reloj.Start();
+                Privado.Llamar(menu, "btnRecogidaVentas_Click", menu, EventArgs.Empty);
+                reloj.Dispose();
+                Assert.True(cancelado);
+                Assert.Empty(dialogos.Mensajes);
+                Assert.Equal(9.40m, Convert.ToDecimal(bd.Escalar(string.Format("SELECT c.ImporteTotal" + TicketTienda + 201, "dat_ticket_cabecera"))));
+                Assert.Equal(9.40m, Convert.ToDecimal(bd.Escalar(string.Format("SELECT x.ImporteFormaPago" + TicketTienda + 202, "dat_ticket_forma_pago"))));
+                ((DevExpress.XtraEditors.CheckEdit)Privado.Campo(menu, "chkRecogidaVentas")).Checked = false;
+            }
+        });
+    }
+
     [Fact]
     public void Mensaje_escrito_se_guarda_y_llega_a_la_balanza_marcada_y_queda_enviado()
     {
