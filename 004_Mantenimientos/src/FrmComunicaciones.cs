@@ -379,6 +379,8 @@ namespace Mantenimientos
                 if (bOffline)
                 {
                     string strCarpetaTx = System.Windows.Forms.Application.StartupPath + "\\Tx_Offline";
+                    // the writer creates the folder that Path.GetDirectoryName finds, which splits at no backslash on Mono
+                    System.IO.Directory.CreateDirectory(strCarpetaTx);
                     switch (tabla)
                     {
                         //Usa el proceso normal de Envío de datos
@@ -1056,7 +1058,7 @@ namespace Mantenimientos
                         }
                         finally
                         {
-                            System.Windows.Forms.Application.DoEvents();
+                            // no DoEvents on this thread: it owns no window, and on Mono it would take the form's window events
                             Thread.Sleep(100);
                         }
                     }
@@ -1542,9 +1544,8 @@ namespace Mantenimientos
                 {
                     SetRegistro(txtListaRegistros.Text + "\r\n" + Convert.ToString(sender));
                 }
-                // Pumps pending messages so the new text is drawn while the job keeps raising
-                // events.
-                Application.DoEvents();
+                // No DoEvents here: the job's threads raise this event, own no window, and on Mono
+                // would take the form's window events.
             }
             catch (Exception ex)
             {
@@ -1562,6 +1563,8 @@ namespace Mantenimientos
                 // Offline jobs write no per-scale results: the wait clock is hidden, the lock
                 // released and bOfflineCreado set. The user is then asked whether to open the
                 // folder of the generated file in Explorer.
+                // the question and Close belong on the form's thread (Mono shows no window from the job's thread)
+                if (bOffline && this.InvokeRequired) { this.Invoke(new EventHandler(Comunicador_Finalizado), sender, e); return; }
                 if (bOffline)
                 {
                     frmEspera.OcultarReloj();

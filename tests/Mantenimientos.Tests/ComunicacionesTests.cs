@@ -19,12 +19,12 @@ public sealed class BalanzaSimulada : IDisposable
     public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "mant_balanza_" + Guid.NewGuid().ToString("N"));
     private readonly Process proceso;
 
-    public BalanzaSimulada(string ip, string ventas = "")
+    public BalanzaSimulada(string ip, string ventas = "", string pc = "127.0.121.1")
     {
         Directory.CreateDirectory(Carpeta);
         string fichero = Path.Combine(Carpeta, "ventas.txt");
         File.WriteAllText(fichero, ventas);
-        proceso = Process.Start(new ProcessStartInfo("mono", "EscalaSimulada.exe --ip " + ip + " --rx 3000 --pc 127.0.121.1 --tx 3001 --ventas \"" + fichero + "\" --carpeta \"" + Carpeta + "\"")
+        proceso = Process.Start(new ProcessStartInfo("mono", "EscalaSimulada.exe --ip " + ip + " --rx 3000 --pc " + pc + " --tx 3001 --ventas \"" + fichero + "\" --carpeta \"" + Carpeta + "\"")
         { WorkingDirectory = Application.StartupPath, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
         string linea;
         while ((linea = proceso.StandardOutput.ReadLine()) != null && !linea.StartsWith("Escuchando")) { }
@@ -162,6 +162,150 @@ public class ComunicacionesTests : IDisposable
             Assert.Single(dialogos.Mensajes);
             Assert.Contains(balanza.Recibidos(), r => r.Contains("NP00001023Texto de prueba"));
         }
+    }
+
+    [Fact]
+    public void Envio_de_modificaciones_con_fichero_tx_offline_escribe_los_registros_en_el_fichero_y_no_en_la_balanza()
+    {
+        // this PC and the scale on addresses of this test's own
+        bd.Escalar("UPDATE dat_empresa SET Dir_IP = '127.0.131.1' WHERE IdEmpresa = 1");
+        bd.Escalar("UPDATE dat_balanza SET Dir_IP = '127.0.131.2', Dir_IP_Publica = '127.0.131.2' WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
+        string fichero = Path.Combine(Application.StartupPath, "Tx_Offline", "TX_SendUpdates.txt");
+        File.Delete(fichero);
+        // the program settings' "generate .tx file offline" ticked
+        GarbeLor.Globales.bGenerarFicheroTxOffline = true;
+        try
+        {
+            using (BalanzaSimulada balanza = new BalanzaSimulada("127.0.131.2", "", "127.0.131.1"))
+            using (Dialogos dialogos = new Dialogos { Respuesta = DialogResult.No })
+            using (frmPrincipalManten principal = EstructuraTests.AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
+            {
+                TreeView arbol = (TreeView)Privado.Campo(multi, "treeTiendasBalanzas");
+                arbol.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text.EndsWith("Balanza 1")).Checked = true;
+                Privado.Llamar(menu, "btnEnvioModificaciones_Click", menu, EventArgs.Empty);
+                // the file is reported (the folder is not opened) and holds the start of day closed by its P0 FIN
+                Assert.Single(dialogos.Mensajes);
+                Assert.Contains("TX_SendUpdates.txt", dialogos.Mensajes[0]);
+                // the job's thread closes the file once the form has closed
+                string registros = "";
+                for (DateTime fin = DateTime.Now.AddSeconds(15); !registros.Contains("P000FIN") && DateTime.Now < fin; Thread.Sleep(200))
+                {
+                    Application.DoEvents();
+                    using (StreamReader lector = new StreamReader(new FileStream(fichero, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                        registros = lector.ReadToEnd();
+                }
+                Assert.Contains(registros.Split('\n'), r => r.StartsWith("01P000FIN"));
+                Assert.Empty(balanza.Recibidos());
+            }
+        }
+        finally
+        {
+            GarbeLor.Globales.bGenerarFicheroTxOffline = false;
+        }
+    }
+
+    /// <summary>
+    /// The fixture's scale as a PC-type scale (no traditional model): its sales tables are a
+    /// database of its own, named in its row (dropped at the end); the shop's tickets emptied.
+    /// </summary>
+    private void ConBalanzaPC(Action<string> prueba)
+    {
+        string esquema = bd.Bd + "_pc";
+        var servidor = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(Servidor.Cadena(""));
+        bd.Escalar("CREATE DATABASE " + esquema);
+        // the end of day's ticket saving (021 GuardadoVentas.EjecutarInsert) leaves its pooled session at
+        // autocommit=0, and the collection's transaction on that session would be refused as nested
+        MySql.Data.MySqlClient.MySqlConnection.ClearAllPools();
+        try
+        {
+            foreach (string t in new[] { "dat_ticket_cabecera", "dat_ticket_linea", "dat_ticket_forma_pago", "dat_operacion_contra_cajon",
+                "dat_albaran_cabecera", "dat_albaran_linea", "dat_factura_cabecera", "dat_factura_linea", "dat_elem_asociado" })
+                bd.Escalar("CREATE TABLE " + esquema + "." + t + " LIKE " + t);
+            bd.Escalar("DELETE FROM dat_ticket_cabecera; DELETE FROM dat_ticket_linea; DELETE FROM dat_ticket_forma_pago");
+            bd.Escalar("UPDATE dat_balanza SET BalanzaTradicional = 0, Dir_IP = '" + servidor.Server + "', Dir_IP_Publica = '" + servidor.Server + "', Port = " + servidor.Port
+                + ", BaseDatos = '" + esquema + "', UserDB = '" + servidor.UserID + "', PasswDB = '" + servidor.Password + "', TipoBase = '" + GarbeLor.AccesoDatosGenerico.PROVIDER_MYSQL
+                + "' WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
+            prueba(esquema);
+        }
+        finally
+        {
+            bd.Escalar("DROP DATABASE IF EXISTS " + esquema);
+        }
+    }
+
+    /// <summary>A ticket made on the PC-type scale and not yet collected: 4711 for 9.40.</summary>
+    private void TicketPC(string esquema, int id, int num)
+    {
+        bd.Escalar(string.Format("INSERT INTO {0}.dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, NumTicket, TipoVenta, EstadoTicket, ImporteTotal, Fecha, Modificado, Operacion) "
+            + "VALUES (1, 1, 1, 0, {1}, {2}, 0, 0, 9.40, NOW(), 1, 'A'); "
+            + "INSERT INTO {0}.dat_ticket_linea (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, IdLineaTicket, TipoVenta, IdArticulo, Importe, Modificado, Operacion) VALUES (1, 1, 1, 0, {1}, 1, 0, 4711, 9.40, 1, 'A'); "
+            + "INSERT INTO {0}.dat_ticket_forma_pago (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, IdFormaPago, NumTicket, TipoVenta, ImporteFormaPago, Modificado, Operacion) VALUES (1, 1, 1, 0, {1}, 1, {2}, 0, 9.40, 1, 'A')", esquema, id, num));
+    }
+
+    private const string TicketTienda = " FROM dat_ticket_cabecera c JOIN {0} x ON c.IdEmpresa = x.IdEmpresa AND c.IdTienda = x.IdTienda AND c.IdBalanzaMaestra = x.IdBalanzaMaestra AND c.IdTicket = x.IdTicket WHERE c.IdBalanzaMaestra = 1 AND c.NumTicket = ";
+
+    [Fact]
+    public void Recogida_de_ventas_de_una_balanza_tipo_pc_lleva_sus_tickets_a_la_tienda()
+    {
+        ConBalanzaPC(esquema =>
+        {
+            TicketPC(esquema, 1, 201);
+            using (Dialogos dialogos = new Dialogos { Respuesta = DialogResult.Yes })
+            using (frmPrincipalManten principal = EstructuraTests.AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
+            {
+                TreeView arbol = (TreeView)Privado.Campo(multi, "treeTiendasBalanzas");
+                arbol.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text.EndsWith("Balanza 1")).Checked = true;
+                Privado.Llamar(menu, "btnRecogidaVentas_Click", menu, EventArgs.Empty);
+                Assert.Empty(dialogos.Mensajes);
+                Assert.Equal(9.40m, Convert.ToDecimal(Esperar(string.Format("SELECT c.ImporteTotal" + TicketTienda + 201, "dat_ticket_cabecera"))));
+                Assert.Equal(4711, Convert.ToInt32(Esperar(string.Format("SELECT x.IdArticulo" + TicketTienda + 201, "dat_ticket_linea"))));
+                Assert.Equal(9.40m, Convert.ToDecimal(Esperar(string.Format("SELECT x.ImporteFormaPago" + TicketTienda + 201, "dat_ticket_forma_pago"))));
+                // marked as collected on the scale
+                Assert.Equal(0, Convert.ToInt32(bd.Escalar("SELECT Modificado FROM " + esquema + ".dat_ticket_cabecera WHERE NumTicket = 201")));
+            }
+        });
+    }
+
+    [Fact]
+    public void Recogida_de_ventas_continua_sigue_trayendo_los_tickets_de_la_balanza_tipo_pc_hasta_cancelar()
+    {
+        ConBalanzaPC(esquema =>
+        {
+            TicketPC(esquema, 1, 201);
+            using (Dialogos dialogos = new Dialogos { Respuesta = DialogResult.Yes })
+            using (frmPrincipalManten principal = EstructuraTests.AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
+            {
+                TreeView arbol = (TreeView)Privado.Campo(multi, "treeTiendasBalanzas");
+                arbol.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text.EndsWith("Balanza 1")).Checked = true;
+                ((DevExpress.XtraEditors.CheckEdit)Privado.Campo(menu, "chkRecogidaVentas")).Checked = true;
+                // while the screen runs: a ticket made after the first one reaches the shop too, then the user cancels
+                bool cancelado = false;
+                DateTime limite = DateTime.Now.AddSeconds(60);
+                System.Windows.Forms.Timer reloj = new System.Windows.Forms.Timer { Interval = 300 };
+                reloj.Tick += delegate
+                {
+                    Form com = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is FrmComunicaciones);
+                    if (com == null) return;
+                    if (bd.Escalar("SELECT 1 FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 1 AND NumTicket = 202") != null || DateTime.Now > limite)
+                    {
+                        reloj.Stop();
+                        cancelado = true;
+                        Privado.Llamar(com, "btnCancelar_Click", com, EventArgs.Empty);
+                    }
+                    else if (bd.Escalar("SELECT 1 FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 1 AND NumTicket = 201") != null
+                        && bd.Escalar("SELECT 1 FROM " + esquema + ".dat_ticket_cabecera WHERE NumTicket = 202") == null)
+                        TicketPC(esquema, 2, 202);
+                };
+                reloj.Start();
+                Privado.Llamar(menu, "btnRecogidaVentas_Click", menu, EventArgs.Empty);
+                reloj.Dispose();
+                Assert.True(cancelado);
+                Assert.Empty(dialogos.Mensajes);
+                Assert.Equal(9.40m, Convert.ToDecimal(bd.Escalar(string.Format("SELECT c.ImporteTotal" + TicketTienda + 201, "dat_ticket_cabecera"))));
+                Assert.Equal(9.40m, Convert.ToDecimal(bd.Escalar(string.Format("SELECT x.ImporteFormaPago" + TicketTienda + 202, "dat_ticket_forma_pago"))));
+                ((DevExpress.XtraEditors.CheckEdit)Privado.Campo(menu, "chkRecogidaVentas")).Checked = false;
+            }
+        });
     }
 
     [Fact]
