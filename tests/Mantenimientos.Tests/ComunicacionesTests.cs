@@ -213,9 +213,6 @@ public class ComunicacionesTests : IDisposable
         string esquema = bd.Bd + "_pc";
         var servidor = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(Servidor.Cadena(""));
         bd.Escalar("CREATE DATABASE " + esquema);
-        // the end of day's ticket saving (021 GuardadoVentas.EjecutarInsert) leaves its pooled session at
-        // autocommit=0, and the collection's transaction on that session would be refused as nested
-        MySql.Data.MySqlClient.MySqlConnection.ClearAllPools();
         try
         {
             foreach (string t in new[] { "dat_ticket_cabecera", "dat_ticket_linea", "dat_ticket_forma_pago", "dat_operacion_contra_cajon",

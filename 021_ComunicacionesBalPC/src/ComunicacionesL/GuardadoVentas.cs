@@ -688,6 +688,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // Only after COMMIT is the processed folder deleted with its contents, so the
                 // files of committed tickets are removed rather than kept.
                 AccesoDatosGenerico.EjecutaNonQuery(Conexion, "COMMIT;");
+                // the pooled session goes back to autocommit, or the next transaction on it is refused as nested
+                AccesoDatosGenerico.EjecutaNonQuery(Conexion, "SET autocommit=1;");
                 if (Directory.Exists(pathProcesados))
                 {
                     Directory.Delete(pathProcesados, true);
