@@ -536,6 +536,9 @@ namespace GarbeLor
                 if (rk != null && rk.GetValue("Location") != null)
                     return rk.GetValue("Location").ToString().TrimEnd('\\', '/');
             }
+            // Sin la clave del registro, la carpeta de MySQL de la configuración del programa (relativa a la suya)
+            if (!string.IsNullOrEmpty(System.Configuration.ConfigurationManager.AppSettings["RutaMySQL"]))
+                return Path.Combine(Application.StartupPath, System.Configuration.ConfigurationManager.AppSettings["RutaMySQL"]).TrimEnd('\\', '/');
             return string.Empty;
         }
 

@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using GarbeLor;
+using Mantenimientos;
+using Xunit;
+
+/// <summary>
+/// Two dialogs of the menu: the quick article entry (frmArticuloAltaRapida), whose New button
+/// stores a bare article queued for every scale and whose grid edits update it; and the
+/// connection switch (FrmReAccesoBD), which points the program's settings at another schema.
+/// </summary>
+[Collection("BD")]
+public class AltaRapidaConexionTests
+{
+    private readonly BaseMantenimientos bd;
+    public AltaRapidaConexionTests(BaseMantenimientos bd_)
+    {
+        bd = bd_;
+        bd.Entrar();
+    }
+
+    private static IEnumerable<ToolStripItem> Entradas(ToolStripItemCollection items) =>
+        items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? Entradas(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+
+    /// <summary>Clicks the menu entry with that action; the dialog it opens gets the answer.</summary>
+    private static List<string> Menu<T>(string accion, Action<T> respuesta, DialogResult respuestaMensajes = DialogResult.OK) where T : Form
+    {
+        using (Dialogos mensajes = new Dialogos { Respuesta = respuestaMensajes })
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
+        {
+            principal.CargarFormulario();
+            dialogos.Responder<T>(f =>
+            {
+                try { respuesta(f); }
+                catch (Exception e) { mensajes.Mensajes.Add(e.ToString()); }
+                if (f.Visible)
+                    f.Close();
+            });
+            principal.Show();
+            Entradas(principal.MainMenuStrip.Items).OfType<SolmeZo.ToolStripMenuItemCustom>().First(i => i.Action == accion).PerformClick();
+            Application.DoEvents();
+            return mensajes.Mensajes.Concat(dialogos.Mensajes).ToList();
+        }
+    }
+
+    [Fact]
+    public void Alta_rapida_guarda_el_articulo_lo_encola_para_las_balanzas_y_graba_lo_tecleado()
+    {
+        int id = Convert.ToInt32(bd.Escalar("SELECT IFNULL(MAX(IdArticulo), 0) + 1 FROM dat_articulo WHERE IdEmpresa = 1"));
+        List<string> mensajes = Menu<frmArticuloAltaRapida>("frmArticuloAltaRapida", f =>
+        {
+            Privado.Llamar(f, "btnAltaArticulo_Click", f, EventArgs.Empty);
+            var vista = (DevExpress.XtraGrid.Views.Grid.GridView)Privado.Campo(f, "grvArticulos");
+            // the description typed into the new row's cell
+            vista.FocusedColumn = vista.Columns["Descripcion"];
+            DataGridView tabla = ((Control)Privado.Campo(f, "grdDatos")).Controls.OfType<DataGridView>().First();
+            tabla.Rows[vista.FocusedRowHandle].Cells[tabla.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == vista.FocusedColumn).Index].Value = "Tomate pera";
+        });
+        string detalle = string.Join(" / ", mensajes);
+        Assert.True(Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo WHERE IdEmpresa = 1 AND IdArticulo = " + id + " AND Descripcion = 'Tomate pera' AND Operacion = 'M'")) == 1, detalle);
+        Assert.True(Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdEmpresa = 1 AND IdArticulo = " + id + " AND Modificado = 1")) == Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1")), detalle);
+    }
+}
