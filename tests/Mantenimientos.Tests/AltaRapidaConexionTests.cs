@@ -63,4 +63,31 @@ public class AltaRapidaConexionTests
         Assert.True(Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo WHERE IdEmpresa = 1 AND IdArticulo = " + id + " AND Descripcion = 'Tomate pera' AND Operacion = 'M'")) == 1, detalle);
         Assert.True(Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdEmpresa = 1 AND IdArticulo = " + id + " AND Modificado = 1")) == Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1")), detalle);
     }
+
+    [Fact]
+    public void Cambio_de_conexion_apunta_los_ajustes_del_programa_a_la_otra_base()
+    {
+        string otra = Servidor.NombreNuevo("mant");
+        Servidor.Cargar(otra, "SYS_DATOS_DFS.SQL");
+        MySqlConnectionStringBuilder cadena = Globales.Config.CadenaConexion;
+        string servidor = cadena.Server, puerto = cadena.Port.ToString();
+        try
+        {
+            List<string> mensajes = Menu<FrmReAccesoBD>("FrmReAccesoBD", f =>
+            {
+                f.Controls.Find("cboBasesDeDatos", true).First().Text = otra;
+                Privado.Llamar(f, "btnAceptar_Click", f, EventArgs.Empty);
+            }, DialogResult.Yes);
+            // the settings are saved before the other programs' files are rewritten; those are
+            // found from the program's DFS folder, which the test's folder is not, so that later
+            // step stops with a message here
+            Assert.True(Globales.Config.CadenaConexion.Database == otra, string.Join(" / ", mensajes));
+        }
+        finally
+        {
+            FrmReAccesoBDInicial.GuardarConfiguracionBaseDatos(servidor, puerto, bd.Bd);
+            AccesoDatosGenerico.Connection = null;
+            Servidor.Borrar(otra);
+        }
+    }
 }
