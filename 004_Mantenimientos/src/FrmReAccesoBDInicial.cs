@@ -391,11 +391,11 @@ namespace Mantenimientos
                 }
             }
             string path = Application.StartupPath;
-            // Strips the last "\DFS" segment from the startup path and appends the program folder
+            // Strips the last "\DFS" segment (the system's separator) from the startup path and appends the program folder
             // and config name. For example, "C:\Suite\DFS" with "RGI" gives
             // "C:\Suite\RGI\RGI.exe.config", or "C:\Suite\RGI\S61RED.exe.config" when EsValrorex is
             // set.
-            string Fichero = (path.Remove(path.LastIndexOf(@"\DFS"), 4) + @"\" + carpetaPrograma) + @"\" + exePrograma + ".exe.config";
+            string Fichero = (path.Remove(path.LastIndexOf(System.IO.Path.DirectorySeparatorChar + "DFS"), 4) + @"\" + carpetaPrograma) + @"\" + exePrograma + ".exe.config";
             if (System.IO.File.Exists(Fichero))
             {
                 System.Xml.XmlDocument FicheroConfig = new System.Xml.XmlDocument();
@@ -436,7 +436,7 @@ namespace Mantenimientos
         private static void GuardarClaveOtroPrograma(string clave, string valor, string carpetaPrograma, string nombreFicheroConfig)
         {
             string path = Application.StartupPath;
-            string Fichero = (path.Remove(path.LastIndexOf("\\DFS"), 4) + @"\" + carpetaPrograma) + @"\" + nombreFicheroConfig + ".exe.config";
+            string Fichero = (path.Remove(path.LastIndexOf(System.IO.Path.DirectorySeparatorChar + "DFS"), 4) + @"\" + carpetaPrograma) + @"\" + nombreFicheroConfig + ".exe.config";
             if (System.IO.File.Exists(Fichero))
             {
                 System.Xml.XmlDocument xmlDocument = new System.Xml.XmlDocument();
