@@ -30,16 +30,16 @@ namespace LBS.Tests
         }
 
         /// <summary>
-        /// The main window as FrmAcceso.AbrirPantalla opens it for the user General. Of CargarFormulario
-        /// only its menu is built: the rest reads the running program's file version, which under the
-        /// test runner (three parts) is not LBS's.
+        /// The main window as FrmAcceso.AbrirPantalla opens it for the user General, its
+        /// CargarFormulario reading LBS.exe's file version as the running program's.
         /// </summary>
         static VentanaPrincipal AbrirLBS()
         {
             Globales.UsuarioActual = new Usuario();
             Usuario.CargarDatosUsuario(Globales.UsuarioActual, "general");
             VentanaPrincipal menu = new VentanaPrincipal();
-            typeof(FrmPrincipal).GetMethod("CargarMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, null);
+            using (new ComoPrograma("LBS.exe"))
+                typeof(FrmPrincipal).GetMethod("CargarFormulario", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, null);
             menu.Show();
             menu.CargarMenuDesign();
             return menu;
@@ -264,6 +264,30 @@ namespace LBS.Tests
 
                 Assert.Equal(new[] { "L200A000042ARTICULO 42", "L200A000043ARTICULO 43" }, recibir(-1));
                 Assert.Equal(new[] { "L200A000043ARTICULO 43" }, recibir(43));
+            }
+            finally { Cerrar(menu); }
+        }
+
+        [Fact]
+        public void Acerca_de_muestra_el_nombre_y_la_version_del_programa()
+        {
+            VentanaPrincipal menu = AbrirLBS();
+            try
+            {
+                string version = null, programa = null;
+                using (new ComoPrograma("LBS.exe"))
+                    Pulsar(menu, Campo<Button>(menu, "btnAcercaDe").PerformClick, () => version != null, f =>
+                    {
+                        if (!(f is FrmAcercaDe) || !f.Visible) return;
+                        version = Campo<Label>(f, "lblVersion").Text;
+                        programa = Campo<Label>(f, "lblVPrograma").Text;
+                    });
+                // LBS.exe's file version a.b.c.d shown as "V. abc-" and the patch's letter ("?" for 0).
+                System.Diagnostics.FileVersionInfo exe = System.Diagnostics.FileVersionInfo.GetVersionInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LBS.exe"));
+                Assert.StartsWith("V. " + exe.FileMajorPart + exe.FileMinorPart + exe.FileBuildPart + "-", version);
+                Assert.Equal(Campo<Label>(menu, "lblInstalVersion").Text, version);
+                Assert.Equal("LBS", menu.Text);
+                Assert.Equal(AccesoMensajes.ObtenerTraduccion("VersionPrograma"), programa);
             }
             finally { Cerrar(menu); }
         }
