@@ -61,6 +61,9 @@ INSERT INTO dat_balanzas_dld (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_P
                 cmd.ExecuteNonQuery();
             }
             BD.AccesoDatosGenerico.ConnectionStringAccess = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb;
+            // The same two in the settings that FrmPrincipal's constructor hands to BD.AccesoDatosGenerico.
+            System.Configuration.ConfigurationManager.ConnectionStrings["cnnString"].ConnectionString = Cadena;
+            System.Configuration.ConfigurationManager.ConnectionStrings["cnnStringAccess"].ConnectionString = BD.AccesoDatosGenerico.ConnectionStringAccess;
 
             string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ComunicacionesBalPCInterface.exe.config"));
             File.WriteAllText(rutaConfig, config.Replace("\"sys_datos_dfs\"", "\"" + Esquema + "\""));

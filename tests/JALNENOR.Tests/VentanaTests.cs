@@ -1,6 +1,5 @@
-// The designer's main window (FrmPrincipal) with the load steps its constructor runs (the caption
-// step that reads the running program's file version is left out: here it is the test runner's,
-// not in the program's four-part form), its ribbon buttons clicked through their handlers: the
+// The designer's main window (FrmPrincipal) built by its constructor, its caption reading DLD.exe's
+// file version as the running program's (ComoPrograma), its ribbon buttons clicked through their handlers: the
 // logos and several designs sent to the stand-in scale, a preview with an article of dat_articulo,
 // a new label from a template.
 using System;
@@ -34,17 +33,11 @@ namespace JALNENOR.Tests
 
         static void Llamar(object o, string metodo, params object[] args) { o.GetType().GetMethod(metodo, Todo).Invoke(o, args); }
 
-        FrmPrincipal Abrir()
+        /// <summary>The main window as Program.Main builds it, with DLD.exe as the running program.</summary>
+        static FrmPrincipal Abrir()
         {
-            FrmPrincipal f = (FrmPrincipal)FormatterServices.GetUninitializedObject(typeof(FrmPrincipal));
-            typeof(DevExpress.XtraBars.Ribbon.RibbonForm).GetConstructor(Type.EmptyTypes).Invoke(f, null);
-            Llamar(f, "InitializeComponent");
-            typeof(FrmPrincipal).GetField("config", Todo).SetValue(f, Activator.CreateInstance(typeof(FrmPrincipal).Assembly.GetType("JALNENOR.Config.Configuracion"), true));
-            // The company file is read first, as the constructor does (its flags read the cache).
-            Assert.NotNull(FrmPrincipal.Company);
-            foreach (string paso in new[] { "CargarArticulos", "CargarBalanzas", "CargarComunicador", "CargarIP" })
-                Llamar(f, paso);
-            return f;
+            using (new ComoPrograma("DLD.exe"))
+                return new FrmPrincipal(null);
         }
 
         /// <summary>Selects the stand-in scale's row (only that one) in the scale list's view, as the user does.</summary>
