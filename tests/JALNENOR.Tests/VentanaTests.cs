@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using LN.Designs;
@@ -158,6 +157,46 @@ namespace JALNENOR.Tests
             foreach (string disenio in disenios)
                 foreach (string registro in File.ReadAllLines(disenio, System.Text.Encoding.Default))
                     Assert.Contains("13" + registro.Substring(2, 2) + "00" + registro.Substring(6).TrimEnd(), recibido);
+        }
+
+        [Fact]
+        public void ListaDeBalanzas_NuevaEditadaYBorradaEnDatBalanzasDLD()
+        {
+            FrmPrincipal f = Abrir();
+            int id = Convert.ToInt32(entorno.Valor("select Max(IdBalanza) from dat_balanzas_DLD where IdEmpresa = 1 and IdTienda = 1")) + 1;
+            string clave = " where IdEmpresa = 1 and IdTienda = 1 and IdBalanza = " + id;
+            try
+            {
+                // New: a row with the next number, stored at once.
+                Llamar(f, "btnNuevaBalanza_ItemClick", null, null);
+                Assert.Equal("192.168.1.1", entorno.Valor("select Dir_IP_Publica from dat_balanzas_DLD" + clave));
+
+                // Edited in the list: each cell saved as it changes (the list's change handler, as the grid raises it).
+                DevExpress.XtraGrid.Views.Base.ColumnView vista = (DevExpress.XtraGrid.Views.Base.ColumnView)Campo<DevExpress.XtraGrid.GridControl>(f, "grdBalanzas").MainView;
+                int fila = -1;
+                for (int i = 0; i < vista.RowCount; i++)
+                    if (Convert.ToInt32(vista.GetDataRow(i)["IdBalanza"]) == id && Convert.ToString(vista.GetDataRow(i)["App"]) == "DLD")
+                        fila = i;
+                Action<string, object> editar = (campo, valor) => Llamar(f, "view_CellValueChanging", vista,
+                    new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(fila, vista.Columns.ColumnByFieldName(campo), valor));
+                editar("Dir_IP_Publica", "127.0.171.9");
+                editar("PuertoEnvio_Tx", "3179");
+                Assert.Equal("127.0.171.9", entorno.Valor("select Dir_IP_Publica from dat_balanzas_DLD" + clave));
+                Assert.Equal(3179, Convert.ToInt32(entorno.Valor("select PuertoEnvio_Tx from dat_balanzas_DLD" + clave)));
+
+                // The next start lists the stored scale with its edits; deleted there, the selected row leaves the table.
+                f = Abrir();
+                vista = (DevExpress.XtraGrid.Views.Base.ColumnView)Campo<DevExpress.XtraGrid.GridControl>(f, "grdBalanzas").MainView;
+                SeleccionarBalanza(f, "127.0.171.9");
+                Assert.Single(vista.GetSelectedRows());
+                Assert.Equal(id, Convert.ToInt32(vista.GetDataRow(vista.GetSelectedRows()[0])["IdBalanza"]));
+                Llamar(f, "btnBorrarBalanza_ItemClick", null, null);
+                Assert.Null(entorno.Valor("select IdBalanza from dat_balanzas_DLD" + clave));
+            }
+            finally
+            {
+                Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_balanzas_DLD" + clave);
+            }
         }
 
         [Fact]
