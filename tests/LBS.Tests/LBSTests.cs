@@ -92,15 +92,32 @@ namespace LBS.Tests
             Assert.Contains("ARTICULO 42", File.ReadAllText(bck));
         }
 
+        /// <summary>
+        /// The panel's restore button: the focused file of the backup list, confirmed in the question
+        /// that names it, goes to the checked scale of ComData.xml.
+        /// </summary>
         [Fact]
         public void Restore_envia_las_lineas_del_fichero_a_la_balanza()
         {
-            string fichero = Path.Combine(Globales.RutaBCKFILES, "restore.bck");
+            string fichero = Path.Combine(Globales.RutaBCKFILES, "20260103_01_127.0.161.3_1.bck");
             File.WriteAllLines(fichero, new[] { "01PL0000000077ARTICULO 77".PadRight(130, '0') });
             string recibidos = Path.Combine(carpeta, IP + "_3400", "recibidos.txt");
-
-            Mostrar(new FrmComunicaciones(FrmComunicaciones.Operacion.RESTORE, Balanzas(), IP_PC, fichero),
-                () => File.Exists(recibidos) && File.ReadAllText(recibidos).Contains("ARTICULO 77"));
+            GuardarComData(IP);
+            VentanaPrincipal menu = AbrirLBS();
+            try
+            {
+                FrmMenuDesign panel = Panel(menu);
+                DireccionPC(panel, IP_PC);
+                string pregunta = null;
+                Pulsar(menu, Clic(panel, "btnEnviarRestore_Click"), () => File.Exists(recibidos) && File.ReadAllText(recibidos).Contains("ARTICULO 77"), f =>
+                {
+                    if (!(f is GarbeLor.CustomMessageBox) || !f.Visible || pregunta != null) return;
+                    pregunta = Campo<Label>(f, "lblMensaje").Text;
+                    Campo<Button>(f, "btnAceptar").PerformClick();
+                });
+                Assert.Contains(Path.GetFileName(fichero), pregunta);
+            }
+            finally { Cerrar(menu); }
 
             string recibido = File.ReadAllText(recibidos);
             Assert.Contains("KB000201", recibido);
@@ -124,10 +141,10 @@ namespace LBS.Tests
             Assert.True(acceso.ValidarUsuarioContrasenia("balanza"));
             Assert.False(acceso.ValidarUsuarioContrasenia("otra"));
 
-            // The menu that CargarFormulario builds after the login (it also reads the running
-            // program's file version, which under the test runner is not LBS's).
+            // The menu that CargarFormulario builds after the login.
             VentanaPrincipal principal = new VentanaPrincipal();
-            typeof(FrmPrincipal).GetMethod("CargarMenu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(principal, null);
+            using (new ComoPrograma("LBS.exe"))
+                typeof(FrmPrincipal).GetMethod("CargarFormulario", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(principal, null);
             Assert.NotNull(principal.Menu["ConfiguracionLBS"]);
         }
 
