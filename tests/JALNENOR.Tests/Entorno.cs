@@ -66,7 +66,8 @@ INSERT INTO dat_balanzas_dld (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_P
             System.Configuration.ConfigurationManager.ConnectionStrings["cnnStringAccess"].ConnectionString = BD.AccesoDatosGenerico.ConnectionStringAccess;
 
             string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ComunicacionesBalPCInterface.exe.config"));
-            File.WriteAllText(rutaConfig, config.Replace("\"sys_datos_dfs\"", "\"" + Esquema + "\""));
+            // The file read is the one written (the program's folder is the tests' folder): an earlier run's schema is replaced too.
+            File.WriteAllText(rutaConfig, System.Text.RegularExpressions.Regex.Replace(config, "\"(sys_datos_dfs|jalnenor_[0-9a-f]{8})\"", "\"" + Esquema + "\""));
         }
 
         /// <summary>
