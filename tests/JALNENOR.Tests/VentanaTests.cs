@@ -1,7 +1,7 @@
 // The designer's main window (FrmPrincipal) built by its constructor, its caption reading DLD.exe's
 // file version as the running program's (ComoPrograma), its ribbon buttons clicked through their handlers: the
 // logos and several designs sent to the stand-in scale, a preview with an article of dat_articulo,
-// a new label from a template.
+// a new label from a template and from the new-label dialog, a ticket header edited in the header editor.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -69,6 +69,79 @@ namespace JALNENOR.Tests
             Application.DoEvents();
             Assert.Null(campoEspera.GetValue(null));
             return resultado;
+        }
+
+        /// <summary>Answers the next dialog of type T that shows (modal, as the ribbon opens it) with the given steps.</summary>
+        static void Contestar<T>(Action<T> pasos) where T : Form
+        {
+            System.Windows.Forms.Timer dialogo = new System.Windows.Forms.Timer { Interval = 200 };
+            dialogo.Tick += (s, e) =>
+            {
+                foreach (Form abierto in Application.OpenForms)
+                    if (abierto is T && abierto.Visible)
+                    {
+                        dialogo.Stop();
+                        pasos((T)abierto);
+                        return;
+                    }
+            };
+            dialogo.Start();
+        }
+
+        [Fact]
+        public void NuevaEtiqueta_ElDialogoDaModeloUnidadYTamanio()
+        {
+            FrmPrincipal f = Abrir();
+            // The ribbon's new-label dialog: 500 series, millimetres, 50 x 40, then accept.
+            Contestar<FrmNuevo>(d =>
+            {
+                Campo<DevExpress.XtraEditors.ComboBoxEdit>(d, "cboBalanza").SelectedIndex = 1;
+                Campo<DevExpress.XtraEditors.ComboBoxEdit>(d, "cboUnidad").SelectedIndex = 0;
+                Campo<DevExpress.XtraEditors.TextEdit>(d, "txtAncho").Text = "50";
+                Campo<DevExpress.XtraEditors.TextEdit>(d, "txtAlto").Text = "40";
+                Llamar(d, "btnAceptar_Click", null, EventArgs.Empty);
+            });
+            Llamar(f, "btnNuevo_ItemClick", null, null);
+            PanelDesign panel = Campo<PanelDesign>(f, "panelDesign1");
+            Assert.Equal(Balanza.MODELO.SERIE_500, panel.Design.Balanza.Modelo);
+            Assert.Equal(Design.UNIDAD_MEDIDA.MM, Design.Unidad);
+            Assert.True(Elemento.EscalaUnidades > 1);
+            Assert.Equal(50 * Elemento.EscalaUnidades, panel.Design.Ancho);
+            Assert.Equal(40 * Elemento.EscalaUnidades, panel.Design.Alto);
+        }
+
+        /// <summary>A new ticket (500 series) from the ribbon's dialog, with header group 8 picked in the list; returns the headers' button.</summary>
+        static Control TicketConGrupo8(FrmPrincipal f)
+        {
+            Contestar<FrmNuevoTicket>(d => { d.Balanza = Balanza.MODELO.SERIE_500; d.DialogResult = DialogResult.OK; });
+            Llamar(f, "btnNuevoTicket_ItemClick", null, null);
+            Campo<DevExpress.XtraEditors.RadioGroup>(f, "radioGroup").EditValue = 8;
+            return Campo<DevExpress.XtraEditors.SplitContainerControl>(f, "splitControlesDisenio").Panel1.Controls["CabecerasTicket"];
+        }
+
+        [Fact]
+        public void CabeceraTicket_EditadaSeGuardaYSeLeeDeNuevo()
+        {
+            Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_grupo_cabeceras WHERE IdGrupo = 8; DELETE FROM dat_cabecera_ticket WHERE IdGrupo = 8;" +
+                "INSERT INTO dat_grupo_cabeceras (IdEmpresa, IdGrupo, Descripcion) VALUES (1, 8, 'Ocho');");
+            FrmPrincipal f = Abrir();
+            // The headers' list opened, its first row's edit button: the header editor, a text typed, accept.
+            Llamar(f, "botonGrupo_Click", TicketConGrupo8(f), EventArgs.Empty);
+            DevExpress.XtraGrid.Views.Grid.GridView vista = Campo<DevExpress.XtraGrid.Views.Grid.GridView>(f, "grvCampos");
+            vista.FocusedRowHandle = 0;
+            vista.FocusedColumn = Campo<DevExpress.XtraGrid.Columns.GridColumn>(f, "gcCampo");
+            Contestar<FrmEditCabecera>(d =>
+            {
+                Campo<DevExpress.XtraEditors.TextEdit>(d, "txtNombre").Text = "FRUTAS PACO";
+                Llamar(d, "btnAceptar_Click", null, EventArgs.Empty);
+            });
+            Llamar(f, "riBotones_ButtonClick", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton { Tag = "edit" }));
+            Assert.Equal("FRUTAS PACO", entorno.Valor("select Descripcion from dat_cabecera_ticket where IdEmpresa = 1 and IdGrupo = 8 and IdCabecera = 1"));
+
+            // A later start lists the stored text as the group's first header.
+            f = Abrir();
+            System.Data.DataTable cabeceras = (System.Data.DataTable)TicketConGrupo8(f).Tag;
+            Assert.Equal("FRUTAS PACO", cabeceras.Rows[0]["Nombre"]);
         }
 
         [Fact]
