@@ -242,6 +242,8 @@ namespace RGI
             //Se obtiene el estado del Ftp del datatable general (global para todos)
             //Si en el datatable lo tenemos como NO ACTIVO (0) se aumenta el contador hasta que llegue a 50,
             //momento en el que se vuelve a testear el FTP por si se ha activado (en este caso se pone a ACTIVO)
+            // (TestearFtpsActivos writes the same table from a thread of its own)
+            lock (dtSitiosFtpGeneral)
             for (int i = 0; i < dtSitiosFtpGeneral.Rows.Count; i++)
             {
                 Int32 idFtp = 0;
@@ -321,6 +323,7 @@ namespace RGI
             // Unlike TesteaFtpActivo, this tests every site at once regardless of
             // ContadorFtpActivo, which it leaves unchanged. A state is written and logged only
             // when it changes, so a site that stays up or stays down produces no log line.
+            lock (dtSitiosFtpGeneral)
             for (int i = 0; i < this.dtSitiosFtpGeneral.Rows.Count; i++)
             {
                 Int32 idFtp = 0;

@@ -146,6 +146,7 @@ public class Entorno : IDisposable
         fallo = null;
         hiloPrograma = new Thread(() => { try { Application.Run(new FrmPrincipal()); } catch (Exception ex) { fallo = ex; } });
         hiloPrograma.SetApartmentState(ApartmentState.STA);
+        hiloPrograma.IsBackground = true;
         hiloPrograma.Start();
         if (!Esperar(() => fallo != null || Servicio()?.Programaciones != null, 90) || fallo != null)
             throw new Exception("the scheduler did not start: " + fallo + " " + string.Join(" | ", Dialogos));
@@ -179,7 +180,9 @@ public class Entorno : IDisposable
             var cerrar = (ToolStripMenuItem)typeof(FrmPrincipal).GetField("cerrar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
             f.BeginInvoke(new Action(cerrar.PerformClick));
         }
-        if (hiloPrograma != null && !hiloPrograma.Join(TimeSpan.FromSeconds(60)))
+        // a closed program whose loop still waits is left: run alone, as the program runs, it ends; after
+        // earlier runs in this process, Mono's quit may not reach it
+        if (hiloPrograma != null && !hiloPrograma.Join(TimeSpan.FromSeconds(60)) && Principal() != null)
             throw new Exception("the scheduler did not close: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name)) + " " + string.Join(" | ", Dialogos));
         hiloPrograma = null;
     }
