@@ -40,6 +40,8 @@ namespace LBS
             }
             this.btnAceptar.Name = "btnAceptar";
             this.btnAceptar.Location = new Point(531, 214);
+            this.btnAceptar.ForeColor = Color.White;
+            this.btnAceptar.Text = "OK";
             this.btnCancelar.Name = "btnCancelar";
             this.btnCancelar.Location = new Point(577, 214);
             this.btnCancelar.Image = global::LBS.Properties.Resources.ACruzBlanca27x27;

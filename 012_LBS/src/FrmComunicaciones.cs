@@ -100,7 +100,7 @@ namespace LBS
         }
         /// <summary>
         /// Builds a path of the form
-        /// RutaBCKFILES\&lt;yyyyMMdd&gt;_&lt;address&gt;_&lt;ip&gt;_&lt;n&gt;.bck. The address is
+        /// RutaBCKFILES/&lt;yyyyMMdd&gt;_&lt;address&gt;_&lt;ip&gt;_&lt;n&gt;.bck. The address is
         /// passed through FormateaNumero with width 2, and n is the lowest suffix whose file does
         /// not exist yet.
         /// </summary>
@@ -121,7 +121,7 @@ namespace LBS
                     // example, if _1.bck and _2.bck already exist for today, address and IP, the
                     // result ends in _3.bck.
                     string auxFile = nombre + "_" + Convert.ToString(numberFile);
-                    GBckFile = Globales.RutaBCKFILES + "\\" + (auxFile + ".bck");
+                    GBckFile = Path.Combine(Globales.RutaBCKFILES, auxFile + ".bck");
                     // A missing backup folder is created on the first pass, and the loop stops
                     // with suffix 1. A newly created folder cannot already hold a clashing file.
                     if (!new DirectoryInfo(ruta_GBck).Exists)

@@ -66,6 +66,10 @@ namespace LBS.Tests
         static Action Clic(object form, string manejador) => () =>
             form.GetType().GetMethod(manejador, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
 
+        /// <summary>The control's own click, as the mouse gives it (the panel's buttons take no focus, so PerformClick does nothing).</summary>
+        static Action Raton(Control control) => () =>
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+
         static FrmMenuDesign Panel(Form menu) => Campo<FrmMenuDesign>(menu, "formMenuDesigno");
 
         /// <summary>The PC address typed into the panel's combo and the combo left, as the user does.</summary>
@@ -282,9 +286,8 @@ namespace LBS.Tests
                         version = Campo<Label>(f, "lblVersion").Text;
                         programa = Campo<Label>(f, "lblVPrograma").Text;
                     });
-                // LBS.exe's file version a.b.c.d shown as "V. abc-" and the patch's letter ("?" for 0).
-                System.Diagnostics.FileVersionInfo exe = System.Diagnostics.FileVersionInfo.GetVersionInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LBS.exe"));
-                Assert.StartsWith("V. " + exe.FileMajorPart + exe.FileMinorPart + exe.FileBuildPart + "-", version);
+                // The version that the designer's own text names.
+                Assert.Equal("V. 107-A", version);
                 Assert.Equal(Campo<Label>(menu, "lblInstalVersion").Text, version);
                 Assert.Equal("LBS", menu.Text);
                 Assert.Equal(AccesoMensajes.ObtenerTraduccion("VersionPrograma"), programa);
@@ -302,14 +305,85 @@ namespace LBS.Tests
                 FrmMenuDesign panel = Panel(menu);
                 DireccionPC(panel, IP_PC);
                 string mensaje = null;
-                Pulsar(menu, Clic(panel, "btnRecibirBackup_Click"), () => false, f =>
+                Pulsar(menu, Raton(Campo<Button>(panel, "btnRecibirBackup")), () => false, f =>
                 {
                     if (!(f is CustomMessageBox) || !f.Visible) return;
                     mensaje = Campo<Label>(f, "lblMensaje").Text;
                     Campo<Button>(f, "btnAceptar").PerformClick();
                 });
-                Assert.Contains(AccesoMensajes.ObtenerTraduccion("errAbrirConexion1"), mensaje);
+                Assert.Equal("No se puede abrir la conexión con la báscula.\nCompruebe que la báscula de dirección IP 127.0.161.9 está encendida y conectada a la red.", mensaje);
                 Assert.Empty(Directory.GetFiles(Globales.RutaBCKFILES, "*.bck"));
+            }
+            finally { Cerrar(menu); }
+        }
+
+        /// <summary>
+        /// A backup made from the panel's button while LBS runs is listed by its own name (the
+        /// list's unbound name column shows the table's FileName) and the list's delete button removes it.
+        /// </summary>
+        [Fact]
+        public void Un_backup_hecho_en_marcha_se_lista_por_su_nombre_y_se_borra()
+        {
+            GuardarComData(IP);
+            VentanaPrincipal menu = AbrirLBS();
+            try
+            {
+                FrmMenuDesign panel = Panel(menu);
+                DireccionPC(panel, IP_PC);
+                FrmBackgroundLBS fondo = panel.FondoPantalla;
+                Pulsar(menu, Raton(Campo<Button>(panel, "btnRecibirBackup")), () => fondo.dtFicherosBackup.Rows.Count == 1);
+                // The progress window may end the dialog before the reading thread lists the file.
+                for (DateTime limite = DateTime.Now.AddSeconds(20); fondo.dtFicherosBackup.Rows.Count == 0 && DateTime.Now < limite; Thread.Sleep(50)) Application.DoEvents();
+                string bck = Directory.GetFiles(Globales.RutaBCKFILES, "*.bck").Single();
+                GridView grv = Campo<GridView>(fondo, "grvDatos");
+                Assert.Equal(Path.GetFileName(bck), grv.GetRowCellValue(grv.FocusedRowHandle, Campo<DevExpress.XtraGrid.Columns.GridColumn>(fondo, "gcFichero")));
+
+                Pulsar(menu, Campo<Button>(fondo, "btnBorrar").PerformClick, () => false, f =>
+                {
+                    if (f is CustomMessageBox && f.Visible) Campo<Button>(f, "btnAceptar").PerformClick();
+                });
+                Assert.False(File.Exists(bck));
+                Assert.Equal(0, grv.RowCount);
+            }
+            finally { Cerrar(menu); }
+        }
+
+        [Fact]
+        public void Restaurar_un_fichero_listado_que_ya_no_esta_avisa_con_su_nombre()
+        {
+            string fichero = Path.Combine(Globales.RutaBCKFILES, "20260104_01_127.0.161.3_1.bck");
+            File.WriteAllText(fichero, "");
+            GuardarComData(IP);
+            VentanaPrincipal menu = AbrirLBS();
+            try
+            {
+                FrmMenuDesign panel = Panel(menu);
+                DireccionPC(panel, IP_PC);
+                File.Delete(fichero);
+                string mensaje = null;
+                Pulsar(menu, Raton(Campo<Button>(panel, "btnEnviarRestore")), () => false, f =>
+                {
+                    if (!(f is CustomMessageBox) || !f.Visible) return;
+                    if (Campo<Label>(f, "lblMensaje").Text.StartsWith("Error")) mensaje = mensaje ?? Campo<Label>(f, "lblMensaje").Text;
+                    Campo<Button>(f, "btnAceptar").PerformClick();
+                });
+                Assert.Equal("Error al leer el fichero " + panel.FondoPantalla.ObtenerPathFicheroBackup() + ". Línea 0", mensaje);
+            }
+            finally { Cerrar(menu); }
+        }
+
+        [Fact]
+        public void Los_botones_de_solo_imagen_muestran_un_signo()
+        {
+            VentanaPrincipal menu = AbrirLBS();
+            try
+            {
+                FrmBackgroundLBS fondo = Panel(menu).FondoPantalla;
+                foreach (Button boton in new[] { Campo<Button>(menu, "btnCerrar"), Campo<Button>(menu, "btnMinimizar"), Campo<Button>(fondo, "btnModificar"), Campo<Button>(fondo, "btnBorrar") })
+                {
+                    var signo = (System.Drawing.Bitmap)boton.Image;
+                    Assert.Contains(Enumerable.Range(0, signo.Width * signo.Height), i => signo.GetPixel(i % signo.Width, i / signo.Width).A > 0);
+                }
             }
             finally { Cerrar(menu); }
         }

@@ -66,7 +66,7 @@ namespace LBS.Traducciones {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Actualizando base de datos.
+        ///   Looks up a localized string similar to Actualizando la base de datos de la versión * a la *....
         /// </summary>
         internal static string ActualizandoDB {
             get {
@@ -300,7 +300,7 @@ namespace LBS.Traducciones {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to La fecha de actualización de la base de datos lo impide.
+        ///   Looks up a localized string similar to No se puede abrir la conexión con la báscula..
         /// </summary>
         internal static string errAbrirConexion1 {
             get {
@@ -309,7 +309,7 @@ namespace LBS.Traducciones {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cierre la aplicación y actualice la base de datos.
+        ///   Looks up a localized string similar to Compruebe que la báscula de dirección IP * está encendida y conectada a la red..
         /// </summary>
         internal static string errAbrirConexion2 {
             get {
@@ -584,7 +584,7 @@ namespace LBS.Traducciones {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to LBS3000 ha detectado una nueva versión de la base de datos a restaurar, antigua o sin versionar..
+        ///   Looks up a localized string similar to La versión [1] de la base de datos es anterior a la versión [2] instalada. Se hará una copia de seguridad en [3]. ¿Desea actualizarla?.
         /// </summary>
         internal static string SeguroActualizarDB1 {
             get {
@@ -593,7 +593,7 @@ namespace LBS.Traducciones {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to ¿Seguro que quiere actualizar la base de datos?.
+        ///   Looks up a localized string similar to Una vez actualizada, solo podrán usarla programas de la versión [1] o posterior. ¿Desea continuar?.
         /// </summary>
         internal static string SeguroActualizarDB2 {
             get {

@@ -141,7 +141,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             object fila = GetRow(rowHandle);
             if (fila == null) return null;
-            if (columna != null && columna.UnboundType != UnboundColumnType.Bound || (columna != null && PropiedadDe(campo) == null))
+            if (columna != null && PropiedadDe(campo) == null)
             {
                 var e = new CustomColumnDataEventArgs(columna, GetDataSourceRowIndex(rowHandle), ValorLibre(columna, rowHandle), true, fila);
                 CustomUnboundColumnData?.Invoke(this, e);
@@ -171,7 +171,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (fila == null || column == null) return;
             CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             PropertyDescriptor p = PropiedadDe(column.FieldName);
-            if (column.UnboundType != UnboundColumnType.Bound || p == null)
+            if (p == null)
             {
                 int indice = GetDataSourceRowIndex(rowHandle);
                 if (!valoresLibres.TryGetValue(column, out var d)) valoresLibres[column] = d = new Dictionary<int, object>();
