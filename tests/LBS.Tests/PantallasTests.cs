@@ -311,7 +311,7 @@ namespace LBS.Tests
                     mensaje = Campo<Label>(f, "lblMensaje").Text;
                     Campo<Button>(f, "btnAceptar").PerformClick();
                 });
-                Assert.Equal("No se puede abrir la conexión con la báscula.\nCompruebe que la báscula de dirección IP 127.0.161.9 está encendida y conectada a la red.", mensaje);
+                Assert.Equal("No se puede abrir la conexión con la báscula.\nCompruebe que la báscula 127.0.161.9 está encendida.", mensaje);
                 Assert.Empty(Directory.GetFiles(Globales.RutaBCKFILES, "*.bck"));
             }
             finally { Cerrar(menu); }

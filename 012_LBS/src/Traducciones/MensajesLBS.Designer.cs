@@ -309,7 +309,7 @@ namespace LBS.Traducciones {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Compruebe que la báscula de dirección IP * está encendida y conectada a la red..
+        ///   Looks up a localized string similar to Compruebe que la báscula * está encendida..
         /// </summary>
         internal static string errAbrirConexion2 {
             get {
