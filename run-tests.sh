@@ -23,7 +23,7 @@ for proj in $(grep -o 'tests[\\/][A-Za-z0-9.]*Tests[\\/][A-Za-z0-9.]*\.csproj' S
   name=$(basename "$proj" .csproj)
   find "$runner" -maxdepth 1 -type f -exec cp -n {} "tests/bin/$name/" \;
   (cd "tests/bin/$name" && timeout 1200 mono xunit.console.exe "$name.dll" -noshadow -parallel none \
-     -xml "../../results/$name.xml") || status=1
+     -xml "../../results/$name.xml") || { echo "$name: exit $?"; status=1; }
 done
 python3 - <<'PY'
 import glob, xml.etree.ElementTree as ET
@@ -31,6 +31,8 @@ p = f = 0
 for x in glob.glob("tests/results/*.xml"):
     for a in ET.parse(x).getroot().iter("assembly"):
         p += int(a.get("passed", 0)); f += int(a.get("failed", 0)) + int(a.get("errors", 0))
+        for t in a.iter("test"):
+            if t.get("result") == "Fail": print("FAILED", t.get("name"), "|", (t.findtext(".//message") or "")[:300].replace("\n", " "))
 print(f"{p} passed, {f} failed")
 PY
 [ -n "${XVFB:-}" ] && kill $XVFB 2>/dev/null
