@@ -49,7 +49,8 @@ static uint32_t primo_aleatorio(void)
     return n;
 }
 
-/* New key pair: public (E, N), private D. N = p*q with 1000 <= p, q < 40000. */
+/* New key pair: public (E, N), private D. N = p*q with 1000 <= p, q < 40000 and N < 10^9, so that
+ * D has at most nine digits (the caller writes D's length as one digit before it). */
 void GenerateKeys(int *myE, int *myN, int *myD)
 {
     static int sembrado = 0;
@@ -59,7 +60,7 @@ void GenerateKeys(int *myE, int *myN, int *myD)
     do {
         p = primo_aleatorio();
         q = primo_aleatorio();
-    } while (p == q || (uint64_t)p * q <= 65536);
+    } while (p == q || (uint64_t)p * q <= 65536 || (uint64_t)p * q >= 1000000000);
     phi = (int64_t)(p - 1) * (q - 1);
     do {
         e = 3 + rand() % (phi - 3 < 60000 ? phi - 3 : 60000);
