@@ -21,6 +21,8 @@ public class BaseMantenimientos : IDisposable
     public BaseMantenimientos()
     {
         Servidor.Cargar(Bd, "SYS_DATOS_DFS.SQL");
+        // the install step (025) records the first-install date that the licence trial counts from
+        ManagementLicenses.ModuleAccess.PrimeraInstalacion("0");
         var r = Usuario.ArrancarPrograma(Bd);
         if (r.Valor != Upgrade.RESULT.CORRECT) throw new Exception("upgrade: " + r.Valor + " " + r.ErrorVentana);
         var cadena = new GarbeLor.MySqlConnectionStringBuilder(Servidor.Cadena(Bd));
