@@ -9,6 +9,7 @@ while read -r carpeta proyecto; do
   cp -r "$proyecto/bin/Debug/." "out/$carpeta/"
 done <<'MAPA'
 DFS 025_assemblydfs
+DFS 018_EULA2003
 DFS 013_Mantenimientos
 DFS 024_SchedulerComs
 DFS 004_Mantenimientos
@@ -19,3 +20,6 @@ DLD 015_JALNENOR
 PRISAVIA 001_SyvaDex
 CDA 022_ColorAdvertisingDesigner
 MAPA
+# PRISAVIA's shipped templates and clips; the folders that CDA writes its pictures and templates to.
+if [ -d out/PRISAVIA ]; then cp -r 001_SyvaDex/Templates 001_SyvaDex/Clips out/PRISAVIA/; fi
+if [ -d out/CDA ]; then mkdir -p out/CDA/{Templates,BackgroundImages}{,12,15}; fi

@@ -646,6 +646,7 @@ namespace ColorAdvertisingDesigner
             System.Windows.Forms.Application.DoEvents();
             Thread.Sleep(1);
          }
+         espera.Close();
       }
 
       /// <summary>
@@ -807,9 +808,9 @@ namespace ColorAdvertisingDesigner
       }
 
       /// <summary>
-      /// While the form is visible, closing never disposes it. It offers to store an unsaved image,
-      /// saves the dock layout, cancels the close and hides the form, so the same instance and its
-      /// canvas are kept for reuse. When the form is already hidden, the close proceeds.
+      /// While the form is visible, it offers to store an unsaved image and saves the dock layout.
+      /// The close ends the editor's ShowDialog, which hides the form without disposing it, so the
+      /// same instance and its canvas are kept for reuse.
       /// </summary>
       private void FrmImagen_FormClosing(object sender, FormClosingEventArgs e)
       {
@@ -820,8 +821,6 @@ namespace ColorAdvertisingDesigner
                GrabarImagen();
             }
             dockManager1.SaveLayoutToXml(PATH_DESIGN_PANELS);
-            e.Cancel = true;
-            this.Hide();
          }
       }
       

@@ -494,7 +494,7 @@ namespace ColorAdvertisingDesigner
 				PanelSecuencia ps = new PanelSecuencia();
 				ps.NumeroLogo = p.NumeroLogo;
 				flpSecuencia.Controls.Add(ps);
-				flpSecuencia.Controls.SetChildIndex(ps, flpSecuencia.Controls.Count - 2);
+				flpSecuencia.Controls.SetChildIndex(ps, Math.Max(0, flpSecuencia.Controls.Count - 2));
 			}
 			else if (flpSecuencia.Controls.Count == 200 && (flpSecuencia.Controls[199] as PanelSecuencia).NumeroLogo == Int32.MinValue)
 			{

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -23,6 +24,21 @@ public class ArranqueTests
             TreeListNode tienda = (TreeListNode)arbol.Nodes.Cast<object>().Single();
             Assert.Equal("Tienda 1", tienda.Text);
             Assert.Equal("01 - Balanza 1", tienda.Nodes[0].Text);
+        }
+    }
+
+    [Fact]
+    public void Un_texto_se_dibuja_con_las_fuentes_que_se_instalan()
+    {
+        BRALATRA.Fonts.Fuente.PATH_FUENTES = Path.Combine(System.Windows.Forms.Application.StartupPath, "Fonts") + Path.DirectorySeparatorChar;
+        using (FrmPubliGrafica f = Programa.Abrir())
+        {
+            Programa.Pulsar(f, "btnAddTexto");
+            var texto = (SyvaDex.Objetos.Texto)Programa.Campo<Publicidad>(f, "publicidad1").EscenaActual.LstObjetos.Single();
+            texto.Letras = "OFERTA";
+            var b = new System.Drawing.Bitmap(texto.Right, texto.Bottom);
+            texto.DibujarObjeto(b);
+            Assert.True(Enumerable.Range(0, b.Width * b.Height).Select(i => b.GetPixel(i % b.Width, i / b.Width)).Distinct().Count() > 1);
         }
     }
 }

@@ -48,7 +48,8 @@ public class DisenioTests
                 p.EscenaActual.EfectoEntrada = Escena.EFECTO_ENTRADA.PERSIANA;
                 Programa.Pulsar(f, "btnAddLogo");
                 Imagen logo = p.EscenaActual.LstObjetos.OfType<Imagen>().Single();
-                logo.NumeroLogo = 150;   // as the logo picker of the property grid sets it
+                // the logo row's picker offers the stored logos
+                new Fila(logo, "NumeroLogo", lista => Fila.Elegir((System.Windows.Forms.ListBox)lista.Controls[0], "150")).Pulsar();
                 logo.Left = 120;
                 Assert.Equal(new Size(16, 8), logo.Bmp.Size);
 
@@ -63,7 +64,7 @@ public class DisenioTests
                         if (Convert.ToString(pb.Controls[0].Tag) == Path.GetFileName(clip)) pb.Seleccionado = true;
                     Programa.Llamar(d, "btnAceptar_Click", null, null);
                 }))
-                    Programa.Llamar(f, "botonClips_Click", null, null);
+                    new Fila(c, "Demo").Pulsar();
                 Assert.Equal(3, c.LstImagenes.Count);
                 Assert.Equal(2, p.LstEscenas.Count);
 

@@ -122,7 +122,7 @@ public class Entorno : IDisposable
                     };
                     t.Start();
                     bool marca = false;
-                    r = Upgrade.UpgradeDatabase(Cadena, null, ref marca);
+                    r = Upgrade.UpgradeDatabase(Cadena, Mensajes(), ref marca);
                 }
             }
             catch (Exception e) { fallo = e; }
@@ -132,6 +132,14 @@ public class Entorno : IDisposable
         if (!hilo.Join(TimeSpan.FromMinutes(5))) throw new TimeoutException("UpgradeDatabase");
         if (fallo != null) throw fallo;
         return r;
+    }
+
+    /// <summary>The program's own texts, as its start hands them to the upgrade (CDA's where the runner holds CDA).</summary>
+    static System.Resources.ResourceManager Mensajes()
+    {
+        string cda = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CDA.exe");
+        return File.Exists(cda) ? new System.Resources.ResourceManager("ColorAdvertisingDesigner.Traducciones.MensajesCDA", Assembly.LoadFrom(cda))
+            : SyvaDex.Traducciones.MensajesPRISAVIA.ResourceManager;
     }
 
     /// <summary>Starts a stand-in scale at ip:3000 that answers this PC at 127.0.0.1:puertoPC; returns its record folder.</summary>

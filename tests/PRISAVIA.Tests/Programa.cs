@@ -113,3 +113,32 @@ static class Dialogos
         foreach (Control h in c.Controls) foreach (string t in ControlesDe(h)) yield return t;
     }
 }
+
+/// <summary>A row of the property grid: its button is clicked as the grid does (the editor of the row's type, with the grid's drop-down, which the action answers).</summary>
+sealed class Fila : System.ComponentModel.ITypeDescriptorContext, System.Windows.Forms.Design.IWindowsFormsEditorService
+{
+    readonly Action<Control> desplegable;
+    public Fila(object o, string propiedad, Action<Control> desplegable = null) { Instance = o; PropertyDescriptor = System.ComponentModel.TypeDescriptor.GetProperties(o)[propiedad]; this.desplegable = desplegable; }
+    public object Instance { get; }
+    public System.ComponentModel.PropertyDescriptor PropertyDescriptor { get; }
+    public System.ComponentModel.IContainer Container => null;
+    public object GetService(Type t) => this;
+    public bool OnComponentChanging() => true;
+    public void OnComponentChanged() { }
+    public void DropDownControl(Control c) => desplegable(c);
+    public void CloseDropDown() { }
+    public DialogResult ShowDialog(Form f) => f.ShowDialog();
+
+    public void Pulsar()
+    {
+        var editor = (System.Drawing.Design.UITypeEditor)PropertyDescriptor.GetEditor(typeof(System.Drawing.Design.UITypeEditor));
+        PropertyDescriptor.SetValue(Instance, editor.EditValue(this, this, PropertyDescriptor.GetValue(Instance)));
+    }
+
+    /// <summary>Clicks the entry of a drop-down list.</summary>
+    public static void Elegir(ListBox lista, string texto)
+    {
+        lista.SelectedIndex = lista.Items.IndexOf(texto);
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lista, new object[] { EventArgs.Empty });
+    }
+}

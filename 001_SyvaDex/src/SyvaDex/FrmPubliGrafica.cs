@@ -1670,7 +1670,8 @@ namespace SyvaDex
             this.RegisterExtension();
             this.CargarControles();
 
-            this.btnAniadirEscena_ItemClick(null, null);
+            if (publicidad1.LstEscenas.Count == 0)
+                this.btnAniadirEscena_ItemClick(null, null);
             // Applies the zoom button's starting state; chkAumento starts checked, so the display
             // opens at Factor 2 and pnlDisplay is doubled.
             this.chkAumento_DownChanged(null, null);

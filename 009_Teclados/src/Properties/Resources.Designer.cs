@@ -95,11 +95,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_500_selfservice_100
+        internal static System.Drawing.Bitmap dibal_500_selfservice_100
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_500_selfservice_100", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_500_selfservice_100", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -107,11 +107,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_500_selfservice_150
+        internal static System.Drawing.Bitmap dibal_500_selfservice_150
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_500_selfservice_150", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_500_selfservice_150", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -119,11 +119,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_500_selfservice_208
+        internal static System.Drawing.Bitmap dibal_500_selfservice_208
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_500_selfservice_208", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_500_selfservice_208", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -131,11 +131,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_l_850_70
+        internal static System.Drawing.Bitmap dibal_l_850_70
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_l_850_70", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_l_850_70", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -143,11 +143,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_l_860
+        internal static System.Drawing.Bitmap dibal_l_860
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_l_860", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_l_860", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -155,11 +155,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_l_864
+        internal static System.Drawing.Bitmap dibal_l_864
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_l_864", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_l_864", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -167,11 +167,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_l_865
+        internal static System.Drawing.Bitmap dibal_l_865
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_l_865", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_l_865", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -179,11 +179,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_l_selfservice_100
+        internal static System.Drawing.Bitmap dibal_l_selfservice_100
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_l_selfservice_100", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_l_selfservice_100", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -191,11 +191,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_l_selfservice_150
+        internal static System.Drawing.Bitmap dibal_l_selfservice_150
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_l_selfservice_150", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_l_selfservice_150", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -203,11 +203,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_l_selfservice_150_15
+        internal static System.Drawing.Bitmap dibal_l_selfservice_150_15
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_l_selfservice_150_15", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_l_selfservice_150_15", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -215,11 +215,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_l5_75_10
+        internal static System.Drawing.Bitmap dibal_l5_75_10
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_l5_75_10", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_l5_75_10", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -227,11 +227,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_l5_864
+        internal static System.Drawing.Bitmap dibal_l5_864
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_l5_864", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_l5_864", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -239,11 +239,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_105_10
+        internal static System.Drawing.Bitmap dibal_mistral_105_10
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_105_10", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_105_10", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -251,11 +251,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_105_10_torre
+        internal static System.Drawing.Bitmap dibal_mistral_105_10_torre
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_105_10_torre", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_105_10_torre", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -263,11 +263,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_105_4
+        internal static System.Drawing.Bitmap dibal_mistral_105_4
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_105_4", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_105_4", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -275,11 +275,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_105_4_torre
+        internal static System.Drawing.Bitmap dibal_mistral_105_4_torre
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_105_4_torre", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_105_4_torre", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -287,11 +287,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_75_5
+        internal static System.Drawing.Bitmap dibal_mistral_75_5
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_75_5", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_75_5", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -299,11 +299,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_75_5_torre
+        internal static System.Drawing.Bitmap dibal_mistral_75_5_torre
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_75_5_torre", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_75_5_torre", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -311,11 +311,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_76_10
+        internal static System.Drawing.Bitmap dibal_mistral_76_10
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_76_10", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_76_10", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -323,11 +323,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_76_4
+        internal static System.Drawing.Bitmap dibal_mistral_76_4
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_76_4", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_76_4", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -335,11 +335,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_76_5
+        internal static System.Drawing.Bitmap dibal_mistral_76_5
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_76_5", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_76_5", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -347,11 +347,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_alphanumeric_75_10
+        internal static System.Drawing.Bitmap dibal_mistral_alphanumeric_75_10
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_alphanumeric_75_10", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_alphanumeric_75_10", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -359,11 +359,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_alphanumeric_75_4
+        internal static System.Drawing.Bitmap dibal_mistral_alphanumeric_75_4
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_alphanumeric_75_4", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_alphanumeric_75_4", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -371,11 +371,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_alphanumeric_75_5
+        internal static System.Drawing.Bitmap dibal_mistral_alphanumeric_75_5
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_alphanumeric_75_5", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_alphanumeric_75_5", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -383,11 +383,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_alphanumeric_76_10
+        internal static System.Drawing.Bitmap dibal_mistral_alphanumeric_76_10
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_alphanumeric_76_10", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_alphanumeric_76_10", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -395,11 +395,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_alphanumeric_76_4
+        internal static System.Drawing.Bitmap dibal_mistral_alphanumeric_76_4
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_alphanumeric_76_4", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_alphanumeric_76_4", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -407,11 +407,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_alphanumeric_76_5
+        internal static System.Drawing.Bitmap dibal_mistral_alphanumeric_76_5
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_alphanumeric_76_5", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_alphanumeric_76_5", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -419,11 +419,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_bluegraphic_75_10
+        internal static System.Drawing.Bitmap dibal_mistral_bluegraphic_75_10
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_bluegraphic_75_10", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_bluegraphic_75_10", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -431,11 +431,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_bluegraphic_75_4
+        internal static System.Drawing.Bitmap dibal_mistral_bluegraphic_75_4
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_bluegraphic_75_4", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_bluegraphic_75_4", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -443,11 +443,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_bluegraphic_76_10
+        internal static System.Drawing.Bitmap dibal_mistral_bluegraphic_76_10
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_bluegraphic_76_10", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_bluegraphic_76_10", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -455,11 +455,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_bluegraphic_76_4
+        internal static System.Drawing.Bitmap dibal_mistral_bluegraphic_76_4
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_bluegraphic_76_4", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_bluegraphic_76_4", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -467,11 +467,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_mistral_pos_105_4
+        internal static System.Drawing.Bitmap dibal_mistral_pos_105_4
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_mistral_pos_105_4", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_mistral_pos_105_4", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -479,11 +479,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_star_105_20
+        internal static System.Drawing.Bitmap dibal_star_105_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_star_105_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_star_105_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -491,11 +491,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_star_105_4
+        internal static System.Drawing.Bitmap dibal_star_105_4
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_star_105_4", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_star_105_4", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -503,11 +503,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_star_135_20
+        internal static System.Drawing.Bitmap dibal_star_135_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_star_135_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_star_135_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -515,11 +515,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_star_140_20
+        internal static System.Drawing.Bitmap dibal_star_140_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_star_140_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_star_140_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -527,11 +527,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_star_alphanumeric_75_20
+        internal static System.Drawing.Bitmap dibal_star_alphanumeric_75_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_star_alphanumeric_75_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_star_alphanumeric_75_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -539,11 +539,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_star_bluegraphic_75_20
+        internal static System.Drawing.Bitmap dibal_star_bluegraphic_75_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_star_bluegraphic_75_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_star_bluegraphic_75_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -551,11 +551,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_star_selfservice_150_20
+        internal static System.Drawing.Bitmap dibal_star_selfservice_150_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_star_selfservice_150_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_star_selfservice_150_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -563,11 +563,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_star_selfservice_208_20
+        internal static System.Drawing.Bitmap dibal_star_selfservice_208_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_star_selfservice_208_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_star_selfservice_208_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -575,11 +575,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_tornado_105_20
+        internal static System.Drawing.Bitmap dibal_tornado_105_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_tornado_105_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_tornado_105_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -587,11 +587,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_tornado_135_20
+        internal static System.Drawing.Bitmap dibal_tornado_135_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_tornado_135_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_tornado_135_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -599,11 +599,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_tornado_140_20
+        internal static System.Drawing.Bitmap dibal_tornado_140_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_tornado_140_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_tornado_140_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -611,11 +611,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_tornado_alphanumeric_75_20
+        internal static System.Drawing.Bitmap dibal_tornado_alphanumeric_75_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_tornado_alphanumeric_75_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_tornado_alphanumeric_75_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -623,11 +623,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_tornado_bluegraphic_75_20
+        internal static System.Drawing.Bitmap dibal_tornado_bluegraphic_75_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_tornado_bluegraphic_75_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_tornado_bluegraphic_75_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -635,11 +635,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_tornado_selfservice_150_20
+        internal static System.Drawing.Bitmap dibal_tornado_selfservice_150_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_tornado_selfservice_150_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_tornado_selfservice_150_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -647,11 +647,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_tornado_selfservice_208_20
+        internal static System.Drawing.Bitmap dibal_tornado_selfservice_208_20
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_tornado_selfservice_208_20", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_tornado_selfservice_208_20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -659,11 +659,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_wind_76_10
+        internal static System.Drawing.Bitmap dibal_wind_76_10
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_wind_76_10", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_wind_76_10", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -671,11 +671,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_wind_76_4
+        internal static System.Drawing.Bitmap dibal_wind_76_4
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_wind_76_4", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_wind_76_4", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -683,11 +683,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_wind_76_5
+        internal static System.Drawing.Bitmap dibal_wind_76_5
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_wind_76_5", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_wind_76_5", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -695,11 +695,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_wind_alphanumeric_76_10
+        internal static System.Drawing.Bitmap dibal_wind_alphanumeric_76_10
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_wind_alphanumeric_76_10", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_wind_alphanumeric_76_10", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -707,11 +707,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_wind_alphanumeric_76_4
+        internal static System.Drawing.Bitmap dibal_wind_alphanumeric_76_4
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_wind_alphanumeric_76_4", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_wind_alphanumeric_76_4", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -719,11 +719,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_wind_alphanumeric_76_5
+        internal static System.Drawing.Bitmap dibal_wind_alphanumeric_76_5
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_wind_alphanumeric_76_5", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_wind_alphanumeric_76_5", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -731,11 +731,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_wind_bluegraphic_76_10
+        internal static System.Drawing.Bitmap dibal_wind_bluegraphic_76_10
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_wind_bluegraphic_76_10", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_wind_bluegraphic_76_10", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -743,11 +743,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap dalbebex_wind_bluegraphic_76_4
+        internal static System.Drawing.Bitmap dibal_wind_bluegraphic_76_4
         {
             get
             {
-                object obj = ResourceManager.GetObject("dalbebex_wind_bluegraphic_76_4", resourceCulture);
+                object obj = ResourceManager.GetObject("dibal_wind_bluegraphic_76_4", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -947,11 +947,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap ohaus_mistral_75_5
+        internal static System.Drawing.Bitmap valrorex_mistral_75_5
         {
             get
             {
-                object obj = ResourceManager.GetObject("ohaus_mistral_75_5", resourceCulture);
+                object obj = ResourceManager.GetObject("valrorex_mistral_75_5", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -983,11 +983,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap precia_l_850_70
+        internal static System.Drawing.Bitmap prinotec_l_850_70
         {
             get
             {
-                object obj = ResourceManager.GetObject("precia_l_850_70", resourceCulture);
+                object obj = ResourceManager.GetObject("prinotec_l_850_70", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -995,11 +995,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap precia_l_860
+        internal static System.Drawing.Bitmap prinotec_l_860
         {
             get
             {
-                object obj = ResourceManager.GetObject("precia_l_860", resourceCulture);
+                object obj = ResourceManager.GetObject("prinotec_l_860", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -1007,11 +1007,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap precia_l_864
+        internal static System.Drawing.Bitmap prinotec_l_864
         {
             get
             {
-                object obj = ResourceManager.GetObject("precia_l_864", resourceCulture);
+                object obj = ResourceManager.GetObject("prinotec_l_864", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -1019,11 +1019,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap precia_l_865
+        internal static System.Drawing.Bitmap prinotec_l_865
         {
             get
             {
-                object obj = ResourceManager.GetObject("precia_l_865", resourceCulture);
+                object obj = ResourceManager.GetObject("prinotec_l_865", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -1031,11 +1031,11 @@ namespace Teclados.Properties
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap precia_l_selfservice_150_15
+        internal static System.Drawing.Bitmap prinotec_l_selfservice_150_15
         {
             get
             {
-                object obj = ResourceManager.GetObject("precia_l_selfservice_150_15", resourceCulture);
+                object obj = ResourceManager.GetObject("prinotec_l_selfservice_150_15", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
