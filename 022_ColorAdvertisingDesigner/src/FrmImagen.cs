@@ -646,7 +646,7 @@ namespace ColorAdvertisingDesigner
             System.Windows.Forms.Application.DoEvents();
             Thread.Sleep(1);
          }
-         espera.Close();
+         espera.Dispose();
       }
 
       /// <summary>

@@ -54,6 +54,9 @@ public class CdaTests
             using (new Dialogo<FrmImagen>(GrabarImagenDesdeElEditor))
                 Programa.Llamar(casillas[2], "OnClick", EventArgs.Empty);
             Assert.Equal(new[] { "Texto", "Imagen", "Campo", "MANZANAS" }, enElEditor);
+            // the editor's wait window is gone, and no modal window is left to block the main one
+            Assert.True(Programa.Esperar(() => !Application.OpenForms.OfType<SyvaDex.FrmEspera>().Any(w => w.Visible), 10));
+            Assert.Empty((System.Collections.Stack)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("ModalWindows", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null));
             Assert.NotNull(casillas[2].BackgroundImage);
 
             DataTable fila = Leer("SELECT * FROM dat_logos_publicidad");
@@ -101,6 +104,18 @@ public class CdaTests
                 Assert.Equal(new[] { v.casilla }, casillas.Select((c, i) => c.BackgroundImage != null ? i + 1 : 0).Where(i => i > 0).ToArray());
                 Assert.Equal((int)v.tipo, Convert.ToInt32(entorno.Valor("SELECT TipoDisplay FROM sys_seg_usuario WHERE IdUsuario=61")));
             }
+        }
+    }
+
+    [Fact]
+    public void Un_doble_clic_en_una_casilla_antes_del_hueco_de_la_secuencia_la_pone_en_ella()
+    {
+        using (FrmPrincipal f = Programa.Abrir())
+        {
+            var secuencia = Programa.Campo<FlowLayoutPanel>(f, "flpSecuencia");
+            secuencia.Controls.Clear();   // as in the first seconds after the start, before the empty slot is added
+            Programa.Llamar(Programa.Campo<FlowLayoutPanel>(f, "flpImagenes").Controls[4], "OnDoubleClick", EventArgs.Empty);
+            Assert.Single(secuencia.Controls);
         }
     }
 
