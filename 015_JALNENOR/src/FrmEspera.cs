@@ -55,8 +55,8 @@ namespace JALNENOR
             if (InvokeRequired) { BeginInvoke(new System.Action<List<Balanza>, List<Balanza>>(Parar), correctas, erroneas); return; }
             parado = true;
             lstResultado.Items.Clear();
-            foreach (Balanza b in correctas ?? new List<Balanza>()) lstResultado.Items.Add(b.ToString() + "  OK");
-            foreach (Balanza b in erroneas ?? new List<Balanza>()) lstResultado.Items.Add(b.ToString() + "  ERROR");
+            foreach (Balanza b in correctas ?? new List<Balanza>()) lstResultado.Items.Add(b.NombreBalanzaMaestra + " (" + b.DirIPBalanza + ")  OK");
+            foreach (Balanza b in erroneas ?? new List<Balanza>()) lstResultado.Items.Add(b.NombreBalanzaMaestra + " (" + b.DirIPBalanza + ")  ERROR");
             lstResultado.Visible = true;
             btnAceptar.Enabled = true;
         }

@@ -17,7 +17,12 @@ namespace DevExpress.XtraBars
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
         public bool ShowSizeGrip { get; set; }
-        public void ShowPopup(Point p) { Location = p; Visible = true; BringToFront(); }
+        /// <summary>Shows the panel over its window at the screen point.</summary>
+        public void ShowPopup(Point p)
+        {
+            if (TopLevelControl is Control ventana) { Parent = ventana; p = ventana.PointToClient(p); }
+            Location = p; Visible = true; BringToFront();
+        }
         public void HidePopup() => Visible = false;
             public void BeginInit() { }
         public void EndInit() { }

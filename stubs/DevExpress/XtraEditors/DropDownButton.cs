@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.DropDownButton (DevExpress is not served): a button that opens its DropDownControl (a popup menu) under itself.
+// Stand-in for DevExpress.XtraEditors.DropDownButton (DevExpress is not served): a button that opens its DropDownControl (a popup menu or a popup control container) under itself.
 using System;
 using System.Drawing;
 
@@ -17,7 +17,8 @@ namespace DevExpress.XtraEditors
             base.OnMouseUp(e);
         }
 
-        private void AbrirMenu() { if (DropDownControl is DevExpress.XtraBars.PopupMenu menu) menu.ShowPopup(PointToScreen(new Point(0, Height))); }
+        private void AbrirMenu() { if (DropDownControl is DevExpress.XtraBars.PopupMenu menu) menu.ShowPopup(PointToScreen(new Point(0, Height)));
+            else if (DropDownControl is DevExpress.XtraBars.PopupControlContainer panel) panel.ShowPopup(PointToScreen(new Point(0, Height))); }
 
         protected override void OnClick(EventArgs e)
         {

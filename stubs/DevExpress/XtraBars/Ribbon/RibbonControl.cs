@@ -1,5 +1,6 @@
-// Stand-in for DevExpress.XtraBars.Ribbon.RibbonControl (DevExpress is not served): the ribbon, drawn as a WinForms ToolStrip with the selected page's
-// groups (caption, then its items); a button runs its item, an editor item shows a combo box of its repository item's values.
+// Stand-in for DevExpress.XtraBars.Ribbon.RibbonControl (DevExpress is not served): the ribbon, drawn as a strip of page tabs over a WinForms ToolStrip
+// (wrapping onto more rows) with the selected page's groups (caption, then its items); a button runs its item (a drop-down one lists its menu),
+// an editor item shows a combo box of its repository item's values, a text box or a toggle bound to its EditValue.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -12,7 +13,8 @@ namespace DevExpress.XtraBars.Ribbon
 {
     public class RibbonControl : Control, ISupportInitialize
     {
-        private readonly ToolStrip barra = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+        private readonly ToolStrip barra = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.Flow };
+        private readonly ToolStrip pestanias = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
         private RibbonPage seleccionada;
         private int bloqueo;
 
@@ -21,6 +23,7 @@ namespace DevExpress.XtraBars.Ribbon
             Dock = DockStyle.Top;
             Height = 100;
             Controls.Add(barra);
+            Controls.Add(pestanias);
             Toolbar = new RibbonQuickAccessToolbar(this);
             Pages.Cambio += (s, e) => Dibujar();
         }
@@ -71,6 +74,8 @@ namespace DevExpress.XtraBars.Ribbon
             }
         }
 
+        protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); Height = barra.Bottom; }
+
         public void BeginInit() => bloqueo++;
         public void EndInit() { bloqueo--; Dibujar(); }
 
@@ -79,7 +84,11 @@ namespace DevExpress.XtraBars.Ribbon
         {
             if (bloqueo > 0) return;
             barra.Items.Clear();
+            pestanias.Items.Clear();
             RibbonPage pagina = seleccionada ?? Pages.FirstOrDefault(p => p.Visible);
+            foreach (RibbonPage p in Pages.Where(p => p.Visible))
+                pestanias.Items.Add(new ToolStripButton(p.Text, null, (s, e) => SelectedPage = p) { Checked = p == pagina });
+            pestanias.Visible = pestanias.Items.Count > 1;
             if (pagina == null) return;
             foreach (RibbonPageGroup g in pagina.Groups.Where(g => g.Visible))
             {
@@ -89,13 +98,13 @@ namespace DevExpress.XtraBars.Ribbon
             }
         }
 
-        private bool redibujoPendiente;
+        private bool redibujoPendiente, escribiendo;
 
         /// <summary>Redraws once the current event is over (an item may change while its own tool is handling an event).</summary>
         private void RedibujarLuego()
         {
             if (!IsHandleCreated) { Dibujar(); return; }
-            if (redibujoPendiente) return;
+            if (redibujoPendiente || escribiendo) return;
             redibujoPendiente = true;
             BeginInvoke((Action)(() => { redibujoPendiente = false; Dibujar(); }));
         }
@@ -107,6 +116,7 @@ namespace DevExpress.XtraBars.Ribbon
             // A change of caption, state or visibility of an item shown redraws the strip.
             if (vigilados.Add(item)) item.Cambio += (s, e) => RedibujarLuego();
             if (item.Visibility == BarItemVisibility.Never) return;
+            if (item is BarEditItem le && !(le.Edit is RepositoryItemCheckEdit) && !string.IsNullOrEmpty(item.Caption)) barra.Items.Add(new ToolStripLabel(item.Caption));
             if (item is BarButtonGroup grupo) { foreach (BarItemLink l in grupo.ItemLinks) Anadir(l.Item); return; }
             if (item is BarEditItem edit && edit.Edit is RepositoryItemComboBox combo)
             {
@@ -121,12 +131,28 @@ namespace DevExpress.XtraBars.Ribbon
                 barra.Items.Add(cb);
                 return;
             }
-            var b = new ToolStripButton(item.Caption, item.Glyph ?? item.LargeGlyph, (s, e) => item.PerformClick())
+            if (item is BarEditItem texto && texto.Edit is RepositoryItemTextEdit)
             {
-                Enabled = item.Enabled,
-                Checked = item is BarCheckItem c && c.Checked,
-                DisplayStyle = (item.RibbonStyle & (RibbonItemStyles.Large | RibbonItemStyles.SmallWithText)) == 0 && item.Glyph != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText
+                var tb = new ToolStripTextBox { Text = Convert.ToString(texto.EditValue), Enabled = item.Enabled };
+                // Typed values are kept without redrawing the strip (which would take the text box away while typing).
+                tb.TextChanged += (s, e) => { escribiendo = true; texto.EditValue = tb.Text; escribiendo = false; };
+                barra.Items.Add(tb);
+                return;
+            }
+            ToolStripItem b;
+            if (item is BarButtonItem boton && boton.DropDownControl is PopupMenu menu)
+            {
+                foreach (BarItemLink l in menu.ItemLinks) if (vigilados.Add(l.Item)) l.Item.Cambio += (s, e) => RedibujarLuego();
+                var sb = new ToolStripSplitButton(item.Caption, item.Glyph ?? item.LargeGlyph) { DropDown = menu.CrearMenu() };
+                sb.ButtonClick += (s, e) => item.PerformClick();
+                b = sb;
+            }
+            else b = new ToolStripButton(item.Caption, item.Glyph ?? item.LargeGlyph, (s, e) => item.PerformClick())
+            {
+                Checked = item is BarCheckItem c && c.Checked || item is BarEditItem v && v.Edit is RepositoryItemCheckEdit && Equals(v.EditValue, true)
             };
+            b.Enabled = item.Enabled;
+            b.DisplayStyle = (item.RibbonStyle & (RibbonItemStyles.Large | RibbonItemStyles.SmallWithText)) == 0 && item.Glyph != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
             barra.Items.Add(b);
         }
 

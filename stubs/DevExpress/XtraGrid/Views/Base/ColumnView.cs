@@ -96,8 +96,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void FilasCambiadas()
         {
-            if (sincronizando) return;
-            GridControl?.SincronizarFilas(RowCount);
+            if (sincronizando || GridControl?.MainView != this) return;
+            GridControl.SincronizarFilas(RowCount);
         }
 
         public int RowCount => lista.Count;
