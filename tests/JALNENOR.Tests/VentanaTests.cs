@@ -1,7 +1,7 @@
 // The designer's main window (FrmPrincipal) built by its constructor, its caption reading DLD.exe's
-// file version as the running program's (ComoPrograma), its ribbon buttons clicked through their handlers: the
-// logos and several designs sent to the stand-in scale, a preview with an article of dat_articulo,
-// a new label from a template and from the new-label dialog, a ticket header edited in the header editor.
+// file version as the running program's (ComoPrograma), its ribbon's tabs, buttons and drop-down entries clicked as a user does:
+// the logos and several designs sent to the stand-in scale, a preview with an article of dat_articulo,
+// a new label from the shipped template and from the new-label dialog, a ticket header edited in the header editor.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,6 +39,17 @@ namespace JALNENOR.Tests
                 return new FrmPrincipal(null);
         }
 
+        /// <summary>Clicks the ribbon's tab of the page, then the item's button (or, given the drop-down button, the item's entry in its menu).</summary>
+        static void Pulsar(FrmPrincipal f, string pagina, string item, string desplegable = null)
+        {
+            DevExpress.XtraBars.Ribbon.RibbonControl ribbon = Campo<DevExpress.XtraBars.Ribbon.RibbonControl>(f, "ribbon");
+            Func<IEnumerable<ToolStripItem>, string, ToolStripItem> boton = (items, nombre) => System.Linq.Enumerable.First(items, b => b.Text == Campo<DevExpress.XtraBars.BarItem>(f, nombre).Caption);
+            IEnumerable<ToolStripItem> todos = System.Linq.Enumerable.SelectMany(System.Linq.Enumerable.OfType<ToolStrip>(ribbon.Controls), t => System.Linq.Enumerable.Cast<ToolStripItem>(t.Items));
+            System.Linq.Enumerable.First(todos, b => b.Text == Campo<DevExpress.XtraBars.Ribbon.RibbonPage>(f, pagina).Text).PerformClick();
+            if (desplegable == null) boton(todos, item).PerformClick();
+            else boton(System.Linq.Enumerable.Cast<ToolStripItem>(((ToolStripSplitButton)boton(todos, desplegable)).DropDownItems), item).PerformClick();
+        }
+
         /// <summary>Selects the stand-in scale's row (only that one) in the scale list's view, as the user does.</summary>
         static void SeleccionarBalanza(FrmPrincipal f, string ip)
         {
@@ -53,7 +64,7 @@ namespace JALNENOR.Tests
         /// with its OK button as the user does and returns the result lines.</summary>
         static List<string> PulsarYEsperar(FrmPrincipal f, string boton)
         {
-            Llamar(f, boton + "_ItemClick", null, null);
+            Pulsar(f, "rPageEnvio", boton);
             FieldInfo campoEspera = typeof(FrmPrincipal).GetField("frmEspera", BindingFlags.NonPublic | BindingFlags.Static);
             FrmEspera espera = (FrmEspera)campoEspera.GetValue(null);
             Button aceptar = Campo<Button>(espera, "btnAceptar");
@@ -88,11 +99,9 @@ namespace JALNENOR.Tests
             dialogo.Start();
         }
 
-        [Fact]
-        public void NuevaEtiqueta_ElDialogoDaModeloUnidadYTamanio()
+        /// <summary>The ribbon's new-label dialog: 500 series, millimetres, 50 x 40, then accept.</summary>
+        static void NuevaEtiqueta(FrmPrincipal f)
         {
-            FrmPrincipal f = Abrir();
-            // The ribbon's new-label dialog: 500 series, millimetres, 50 x 40, then accept.
             Contestar<FrmNuevo>(d =>
             {
                 Campo<DevExpress.XtraEditors.ComboBoxEdit>(d, "cboBalanza").SelectedIndex = 1;
@@ -101,7 +110,14 @@ namespace JALNENOR.Tests
                 Campo<DevExpress.XtraEditors.TextEdit>(d, "txtAlto").Text = "40";
                 Llamar(d, "btnAceptar_Click", null, EventArgs.Empty);
             });
-            Llamar(f, "btnNuevo_ItemClick", null, null);
+            Pulsar(f, "rPageDiseniador", "btnNuevo", "btnGrupoNuevo");
+        }
+
+        [Fact]
+        public void NuevaEtiqueta_ElDialogoDaModeloUnidadYTamanio()
+        {
+            FrmPrincipal f = Abrir();
+            NuevaEtiqueta(f);
             PanelDesign panel = Campo<PanelDesign>(f, "panelDesign1");
             Assert.Equal(Balanza.MODELO.SERIE_500, panel.Design.Balanza.Modelo);
             Assert.Equal(Design.UNIDAD_MEDIDA.MM, Design.Unidad);
@@ -114,7 +130,7 @@ namespace JALNENOR.Tests
         static Control TicketConGrupo8(FrmPrincipal f)
         {
             Contestar<FrmNuevoTicket>(d => { d.Balanza = Balanza.MODELO.SERIE_500; d.DialogResult = DialogResult.OK; });
-            Llamar(f, "btnNuevoTicket_ItemClick", null, null);
+            Pulsar(f, "rPageDiseniador", "btnNuevoTicket", "btnGrupoNuevo");
             Campo<DevExpress.XtraEditors.RadioGroup>(f, "radioGroup").EditValue = 8;
             return Campo<DevExpress.XtraEditors.SplitContainerControl>(f, "splitControlesDisenio").Panel1.Controls["CabecerasTicket"];
         }
@@ -241,11 +257,12 @@ namespace JALNENOR.Tests
             try
             {
                 // New: a row with the next number, stored at once.
-                Llamar(f, "btnNuevaBalanza_ItemClick", null, null);
+                Pulsar(f, "rPageEnvio", "btnNuevaBalanza");
                 Assert.Equal("192.168.1.1", entorno.Valor("select Dir_IP_Publica from dat_balanzas_DLD" + clave));
 
-                // Edited in the list: each cell saved as it changes (the list's change handler, as the grid raises it).
+                // Edited in the list, which shows the new row at once: each cell saved as it changes (the list's change handler, as the grid raises it).
                 DevExpress.XtraGrid.Views.Base.ColumnView vista = (DevExpress.XtraGrid.Views.Base.ColumnView)Campo<DevExpress.XtraGrid.GridControl>(f, "grdBalanzas").MainView;
+                Assert.Equal(vista.RowCount, System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<DataGridView>(Campo<DevExpress.XtraGrid.GridControl>(f, "grdBalanzas").Controls)).RowCount);
                 int fila = -1;
                 for (int i = 0; i < vista.RowCount; i++)
                     if (Convert.ToInt32(vista.GetDataRow(i)["IdBalanza"]) == id && Convert.ToString(vista.GetDataRow(i)["App"]) == "DLD")
@@ -263,7 +280,7 @@ namespace JALNENOR.Tests
                 SeleccionarBalanza(f, "127.0.171.9");
                 Assert.Single(vista.GetSelectedRows());
                 Assert.Equal(id, Convert.ToInt32(vista.GetDataRow(vista.GetSelectedRows()[0])["IdBalanza"]));
-                Llamar(f, "btnBorrarBalanza_ItemClick", null, null);
+                Pulsar(f, "rPageEnvio", "btnBorrarBalanza");
                 Assert.Null(entorno.Valor("select IdBalanza from dat_balanzas_DLD" + clave));
             }
             finally
@@ -277,68 +294,46 @@ namespace JALNENOR.Tests
         {
             Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, Modificado, Operacion) VALUES (1, 501, 'Manzana golden', 0, 'A')");
             FrmPrincipal f = Abrir();
-            // A 500-series label with the article name field, bound to dat_articulo's description.
+            // A new 500-series label with the article name field, bound to dat_articulo's description.
+            NuevaEtiqueta(f);
             PanelDesign panel = Campo<PanelDesign>(f, "panelDesign1");
-            panel.NewLabel(400, 300);
-            panel.Design.Balanza = new Serie500();
-            Elemento.RecLimites = new System.Drawing.Rectangle(0, 0, 400, 300);
             Campo nombre = (Campo)((Elemento)Array.Find(panel.Design.Balanza.Elementos, e => ((Elemento)e).NombreCampo == "NombreArticulo")).Clone();
             nombre.ValorEnBaseDatos = "dat_articulo.Descripcion";
             panel.AddElemento(nombre);
 
-            // Real data on, and the article picked in the ribbon's list (filled from dat_articulo).
-            Campo<DevExpress.XtraBars.BarCheckItem>(f, "chkDatosReales").Checked = true;
-            object articulo = null;
-            foreach (object item in Campo<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>(f, "riCboArticulos").Items)
+            // Real data ticked, and the article picked in the ribbon's list (filled from dat_articulo).
+            Pulsar(f, "rPageDiseniador", "chkDatosReales");
+            ToolStripComboBox lista = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<ToolStripComboBox>(((ToolStrip)Campo<DevExpress.XtraBars.Ribbon.RibbonControl>(f, "ribbon").Controls[0]).Items),
+                c => c.ToolTipText == Campo<DevExpress.XtraBars.BarEditItem>(f, "cboArticulos").Caption);
+            foreach (object item in lista.Items)
                 if (Convert.ToInt32(((System.Data.DataRow)item)["IdArticulo"]) == 501)
-                    articulo = item;
-            Assert.NotNull(articulo);
-            Campo<DevExpress.XtraBars.BarEditItem>(f, "cboArticulos").EditValue = articulo;
-            Llamar(f, "cboArticulos_EditValueChanged", null, EventArgs.Empty);
+                    lista.SelectedItem = item;
             Assert.Equal("Manzana golden", nombre.Representacion);
         }
 
         [Fact]
         public void Plantilla_NuevaEtiquetaConSusElementos()
         {
-            // A 500-series template in the Templates folder beside the program.
-            string plantillas = Path.Combine(Application.StartupPath, "Templates");
-            Directory.CreateDirectory(plantillas);
-            string plantilla = Path.Combine(plantillas, "plantilla_" + Guid.NewGuid().ToString("N") + ".txt");
-            File.Copy(DisenioGuardado("plantilla.txt", 33), plantilla);
-            try
+            // The 500-series price template shipped in the Templates folder beside the program: its row picked in the list, then accept.
+            Entorno.Ejecutar(entorno.Cadena, "INSERT IGNORE INTO sys_campos_etiqueta (IdEmpresa, IdModeloBalanza, IdCampo, NombreCampo, ValorEnBD, Agrupacion, OrdenAgrupacion, OrdenCampos) " +
+                "VALUES (1, 20, 95, 'PrecioConSimbolo', 'dat_articulo.PrecioConIvaConSimbolo', 'Precio', 1, 3)");
+            FrmPrincipal f = Abrir();
+            Contestar<FrmImportar>(d =>
             {
-                FrmPrincipal f = Abrir();
-                System.Windows.Forms.Timer dialogo = new System.Windows.Forms.Timer { Interval = 200 };
-                dialogo.Tick += (s, e) =>
-                {
-                    foreach (Form abierto in Application.OpenForms)
-                        if (abierto is FrmImportar && abierto.Visible)
-                        {
-                            dialogo.Stop();
-                            // The template's row picked in the list, then accept.
-                            DevExpress.XtraGrid.Views.Grid.GridView filas = Campo<DevExpress.XtraGrid.Views.Grid.GridView>(abierto, "grvRows");
-                            for (int i = 0; i < filas.RowCount; i++)
-                                if (Convert.ToString(filas.GetDataRow(i)["Nombre"]) == Path.GetFileNameWithoutExtension(plantilla))
-                                    filas.FocusedRowHandle = i;
-                            Llamar(abierto, "btnAceptar_Click", null, EventArgs.Empty);
-                            return;
-                        }
-                };
-                dialogo.Start();
-                Llamar(f, "btnAsitente_ItemClick", null, null);
+                DevExpress.XtraGrid.Views.Grid.GridView filas = Campo<DevExpress.XtraGrid.Views.Grid.GridView>(d, "grvRows");
+                for (int i = 0; i < filas.RowCount; i++)
+                    if (Convert.ToString(filas.GetDataRow(i)["Nombre"]) == "Precio")
+                        filas.FocusedRowHandle = i;
+                Llamar(d, "btnAceptar_Click", null, EventArgs.Empty);
+            });
+            Pulsar(f, "rPageDiseniador", "btnAsitente", "btnGrupoNuevo");
 
-                // A new, unsaved label with the template's model, format and field.
-                PanelDesign panel = Campo<PanelDesign>(f, "panelDesign1");
-                Assert.Equal(JALNENOR.Traducciones.MensajesDLD.Nuevo, panel.Design.Path);
-                Assert.Equal(Balanza.MODELO.SERIE_500, panel.Design.Balanza.Modelo);
-                Assert.Equal(33, panel.Design.IdFormato);
-                Assert.NotNull(panel.Design.ObtenerElemento("Precio"));
-            }
-            finally
-            {
-                File.Delete(plantilla);
-            }
+            // A new, unsaved label with the template's model, format and field.
+            PanelDesign panel = Campo<PanelDesign>(f, "panelDesign1");
+            Assert.Equal(JALNENOR.Traducciones.MensajesDLD.Nuevo, panel.Design.Path);
+            Assert.Equal(Balanza.MODELO.SERIE_500, panel.Design.Balanza.Modelo);
+            Assert.Equal(21, panel.Design.IdFormato);
+            Assert.NotNull(panel.Design.ObtenerElemento("PrecioConSimbolo"));
         }
     }
 }

@@ -133,7 +133,7 @@ namespace DevExpress.XtraBars.Ribbon
             }
             if (item is BarEditItem texto && texto.Edit is RepositoryItemTextEdit)
             {
-                var tb = new ToolStripTextBox { Text = Convert.ToString(texto.EditValue), Enabled = item.Enabled };
+                var tb = new ToolStripTextBox { AutoSize = false, Width = texto.Width > 0 ? texto.Width : 40, Text = Convert.ToString(texto.EditValue), Enabled = item.Enabled };
                 // Typed values are kept without redrawing the strip (which would take the text box away while typing).
                 tb.TextChanged += (s, e) => { escribiendo = true; texto.EditValue = tb.Text; escribiendo = false; };
                 barra.Items.Add(tb);
