@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.DropDownButton (DevExpress is not served): a button that opens its DropDownControl (a popup menu or a popup control container) under itself.
+// Stand-in for DevExpress.XtraEditors.DropDownButton (DevExpress is not served): a button that opens its DropDownControl (a popup menu or a popup control container, which a second click hides) under itself.
 using System;
 using System.Drawing;
 
@@ -18,7 +18,7 @@ namespace DevExpress.XtraEditors
         }
 
         private void AbrirMenu() { if (DropDownControl is DevExpress.XtraBars.PopupMenu menu) menu.ShowPopup(PointToScreen(new Point(0, Height)));
-            else if (DropDownControl is DevExpress.XtraBars.PopupControlContainer panel) panel.ShowPopup(PointToScreen(new Point(0, Height))); }
+            else if (DropDownControl is DevExpress.XtraBars.PopupControlContainer panel) { if (panel.Visible) panel.HidePopup(); else panel.ShowPopup(PointToScreen(new Point(0, Height))); } }
 
         protected override void OnClick(EventArgs e)
         {
