@@ -131,7 +131,7 @@ INSERT INTO dat_balanzas_dld (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_P
             }
         }
 
-        /// <summary>A dot-matrix font in the .fnt layout LN reads: five header rows, then each character's rows of dots.</summary>
+        /// <summary>A dot-matrix font in the .fnt layout LN reads: five header rows, then each character's rows of dots (ASCII and the euro sign, 0x80).</summary>
         private static void EscribirFuente(string ruta)
         {
             using (StreamWriter sw = new StreamWriter(ruta))
@@ -139,7 +139,7 @@ INSERT INTO dat_balanzas_dld (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_P
                 sw.NewLine = "\r\n";
                 foreach (string l in new[] { "Alto = 17", "Ancho = 12", "Primero = 32", "EspaciadoX = 1", "EspaciadoY = 1" })
                     sw.WriteLine(l);
-                for (int c = 0x20; c < 0x7f; c++)
+                for (int c = 0x20; c <= 0x80; c++)
                 {
                     sw.WriteLine(";\"" + (char)c + "\" 0x" + c.ToString("X2"));
                     for (int fila = 0; fila < 17; fila++)
