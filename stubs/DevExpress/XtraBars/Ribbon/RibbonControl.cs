@@ -111,13 +111,14 @@ namespace DevExpress.XtraBars.Ribbon
 
         private readonly System.Collections.Generic.HashSet<BarItem> vigilados = new System.Collections.Generic.HashSet<BarItem>();
 
-        private void Anadir(BarItem item)
+        /// <summary>Adds the item's tool; sinTexto: an item of a button group, shown by its picture alone.</summary>
+        private void Anadir(BarItem item, bool sinTexto = false)
         {
             // A change of caption, state or visibility of an item shown redraws the strip.
             if (vigilados.Add(item)) item.Cambio += (s, e) => RedibujarLuego();
             if (item.Visibility == BarItemVisibility.Never) return;
             if (item is BarEditItem le && !(le.Edit is RepositoryItemCheckEdit) && !string.IsNullOrEmpty(item.Caption)) barra.Items.Add(new ToolStripLabel(item.Caption));
-            if (item is BarButtonGroup grupo) { foreach (BarItemLink l in grupo.ItemLinks) Anadir(l.Item); return; }
+            if (item is BarButtonGroup grupo) { foreach (BarItemLink l in grupo.ItemLinks) Anadir(l.Item, true); return; }
             if (item is BarEditItem edit && edit.Edit is RepositoryItemComboBox combo)
             {
                 var cb = new ToolStripComboBox { ToolTipText = edit.Caption, DropDownStyle = ComboBoxStyle.DropDownList };
@@ -152,7 +153,7 @@ namespace DevExpress.XtraBars.Ribbon
                 Checked = item is BarCheckItem c && c.Checked || item is BarEditItem v && v.Edit is RepositoryItemCheckEdit && Equals(v.EditValue, true)
             };
             b.Enabled = item.Enabled;
-            b.DisplayStyle = (item.RibbonStyle & (RibbonItemStyles.Large | RibbonItemStyles.SmallWithText)) == 0 && item.Glyph != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
+            b.DisplayStyle = (sinTexto || (item.RibbonStyle & (RibbonItemStyles.Large | RibbonItemStyles.SmallWithText)) == 0) && item.Glyph != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
             barra.Items.Add(b);
         }
 
