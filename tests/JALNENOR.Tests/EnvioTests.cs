@@ -1,5 +1,5 @@
-// Sending saved designs to the networked scales kept in dat_balanzas_DLD, through the designer's
-// ComunicationManager (as FrmPrincipal's send button does), to a stand-in scale.
+// Receiving designs from the networked scales kept in dat_balanzas_DLD, through the designer's
+// ComunicationManager (as FrmPrincipal's receive button does), from a stand-in scale.
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
@@ -41,29 +41,6 @@ namespace JALNENOR.Tests
             return ruta;
         }
 
-        [Fact]
-        public void EnviarDisenio_LlegaALaBalanzaDeLaLista()
-        {
-            string carpetaBalanza = entorno.ArrancarBalanza("127.0.0.4", 3004);
-            string envio = DisenioGuardado("send.txt");
-
-            // The scale list: the rows of dat_balanzas_DLD.
-            DataTable balanzas = BD.AccesoDatosGenerico.EjecutaQuery("select * from dat_balanzas_DLD where IdEmpresa = 1").Tables[0];
-            ComunicationManager manager = new ComunicationManager();
-            ManualResetEvent fin = new ManualResetEvent(false);
-            ComunicacionesBalPC.Comunicador.ResultEnvioFicheros resultado = default(ComunicacionesBalPC.Comunicador.ResultEnvioFicheros);
-            manager.Comunicador.EnvioFicherosFinalizado += (s, e) => { resultado = (ComunicacionesBalPC.Comunicador.ResultEnvioFicheros)s; fin.Set(); };
-            manager.EnviarFichero(new ArrayList { balanzas.Rows[0] }, new List<string> { envio }, "127.0.0.1");
-
-            Assert.True(fin.WaitOne(60000));
-            Assert.Single(resultado.ListaBalanzasCorrectos);
-            Thread.Sleep(500);
-            string recibido = File.ReadAllText(Path.Combine(carpetaBalanza, "recibidos.txt"));
-            // Each record of the saved design reaches the scale, under the scale's address and group.
-            foreach (string registro in File.ReadAllLines(envio, System.Text.Encoding.Default))
-                Assert.Contains("01" + registro.Substring(2, 2) + "00" + registro.Substring(6).TrimEnd(), recibido);
-        }
-    
         [Fact]
         public void RecibirDisenios_SeAbrenEnElPanel()
         {

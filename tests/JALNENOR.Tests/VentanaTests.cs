@@ -39,13 +39,14 @@ namespace JALNENOR.Tests
                 return new FrmPrincipal(null);
         }
 
-        /// <summary>Clicks the ribbon's tab of the page, then the item's button (or, given the drop-down button, the item's entry in its menu).</summary>
+        /// <summary>Clicks the ribbon's tab of the page, then the item's button, if given (or, given the drop-down button, the item's entry in its menu).</summary>
         static void Pulsar(FrmPrincipal f, string pagina, string item, string desplegable = null)
         {
             DevExpress.XtraBars.Ribbon.RibbonControl ribbon = Campo<DevExpress.XtraBars.Ribbon.RibbonControl>(f, "ribbon");
             Func<IEnumerable<ToolStripItem>, string, ToolStripItem> boton = (items, nombre) => System.Linq.Enumerable.First(items, b => b.Text == Campo<DevExpress.XtraBars.BarItem>(f, nombre).Caption);
             IEnumerable<ToolStripItem> todos = System.Linq.Enumerable.SelectMany(System.Linq.Enumerable.OfType<ToolStrip>(ribbon.Controls), t => System.Linq.Enumerable.Cast<ToolStripItem>(t.Items));
             System.Linq.Enumerable.First(todos, b => b.Text == Campo<DevExpress.XtraBars.Ribbon.RibbonPage>(f, pagina).Text).PerformClick();
+            if (item == null) return;
             if (desplegable == null) boton(todos, item).PerformClick();
             else boton(System.Linq.Enumerable.Cast<ToolStripItem>(((ToolStripSplitButton)boton(todos, desplegable)).DropDownItems), item).PerformClick();
         }
@@ -205,6 +206,29 @@ namespace JALNENOR.Tests
             string ruta = Path.Combine(entorno.Carpeta, nombre);
             Assert.True(panel.Guardar(ruta));
             return ruta;
+        }
+
+        [Fact]
+        public void Enviar_ConElFormatoEscritoEnLaCinta()
+        {
+            string carpetaBalanza = entorno.ArrancarBalanza("127.0.171.4", 3174);
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_balanzas_DLD (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_Publica, DireccionLogica, Grupo, IdTienda, Nombre, PuertoEnvio_Tx, PuertoRecepcion_RX, Modificado, Operacion) " +
+                "VALUES (1, 14, 20, '127.0.171.4', '14', '0', 1, 'Uno', 3174, 3000, 1, 'A');");
+            // The saved design opened as `DLD.exe file` opens it; format 35 typed in the send page's box, then its send button.
+            FrmPrincipal f = Abrir();
+            f.Open(DisenioGuardado("uno.dld", 31));
+            SeleccionarBalanza(f, "127.0.171.4");
+            Pulsar(f, "rPageEnvio", null);
+            ToolStrip cinta = (ToolStrip)Campo<DevExpress.XtraBars.Ribbon.RibbonControl>(f, "ribbon").Controls[0];
+            cinta.Items[cinta.Items.IndexOf(System.Linq.Enumerable.First(System.Linq.Enumerable.Cast<ToolStripItem>(cinta.Items), b => b.Text == Campo<DevExpress.XtraBars.BarItem>(f, "txtFormato").Caption)) + 1].Text = "35";
+            Assert.Equal(new List<string> { "Uno (127.0.171.4)  OK" }, PulsarYEsperar(f, "btnEnviar"));
+            Thread.Sleep(500);
+            // Each record of the design, with format 35, reaches the scale under the scale's address and group.
+            string recibido = File.ReadAllText(Path.Combine(carpetaBalanza, "recibidos.txt"));
+            string[] enviado = File.ReadAllLines(Path.Combine(Application.StartupPath, "send.txt"), System.Text.Encoding.Default);
+            Assert.Equal("35", enviado[0].Substring(7, 2));
+            foreach (string registro in enviado)
+                Assert.Contains("14" + registro.Substring(2, 2) + "00" + registro.Substring(6).TrimEnd(), recibido);
         }
 
         [Fact]
