@@ -20,6 +20,7 @@ DLD 015_JALNENOR
 PRISAVIA 001_SyvaDex
 CDA 022_ColorAdvertisingDesigner
 MAPA
-# PRISAVIA's shipped templates and clips; the folders that CDA writes its pictures and templates to.
+# DLD's and PRISAVIA's shipped templates, PRISAVIA's clips; the folders that CDA writes its pictures and templates to.
+if [ -d out/DLD ]; then cp -r 015_JALNENOR/Templates out/DLD/; fi
 if [ -d out/PRISAVIA ]; then cp -r 001_SyvaDex/Templates 001_SyvaDex/Clips out/PRISAVIA/; fi
 if [ -d out/CDA ]; then mkdir -p out/CDA/{Templates,BackgroundImages}{,12,15}; fi
