@@ -1006,7 +1006,7 @@ namespace RGI
                 if (dtSitiosFtpExport != null && dtSitiosFtpExport.Rows.Count > 0)
                 {
                     DirectoryInfo di = new DirectoryInfo(pathFtpExportLinea);
-                    if (di != null)
+                    if (di.Exists)
                     {
                         foreach (DirectoryInfo di2 in di.GetDirectories())
                         {

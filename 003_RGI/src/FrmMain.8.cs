@@ -757,8 +757,8 @@ namespace RGI
 
         /// <summary>
         /// Queues an accepted record. When the base configuration is flagged DELETE, every line
-        /// goes to lstDelete unchanged. For INSERT, each line's own Operacion field decides where
-        /// it goes, and any other flag queues nothing.
+        /// goes to lstDelete unchanged. For INSERT and COMBINE, each line's own Operacion field decides
+        /// where it goes.
         /// </summary>
         private void AddLineaFicheroLista(FileConfig dlBase, FileConfig dLinea, FileConfig.TypeDataFile tipoFichero, int numlinea, string fileName)
         {
@@ -768,7 +768,7 @@ namespace RGI
                 this.ficheroDiseniosImportacion.lstDelete.Add(dLinea);
 
             }
-            else if (dlBase.operation == FileConfig.OPERATION_FLAG.INSERT)
+            else if (dlBase.operation == FileConfig.OPERATION_FLAG.INSERT || dlBase.operation == FileConfig.OPERATION_FLAG.COMBINE)
             {
                 // Default operation when the line has no Operacion field, so such lines are
                 // treated as modifications.

@@ -1382,7 +1382,7 @@ namespace DORROREL
 
             dlImpor.processedFolder = Convert.ToString(drFile["DirectorioProcesado"]);
             dlImpor.processedFile = Convert.ToString(drFile["FicheroProcesado"]);
-            int.TryParse(Convert.ToString(drFile["DefectoProcesado"]), out dlImpor.processedDefault);
+            dlImpor.processedDefault = drFile["DefectoProcesado"] is DBNull ? 0 : Convert.ToInt32(drFile["DefectoProcesado"]);
             int.TryParse(Convert.ToString(drFile["SeccionMasCodigo"]), out dlImpor.sectionPlusCode);
             dlImpor.initialLine = Convert.ToInt32(Convert.ToString(drFile["LineaInicio"]));
 

@@ -352,6 +352,7 @@ namespace DORROREL
 
                             //Aceptar Transacción
                             transaccion.Commit();
+                            transaccion = null;
 
                             //Si realiza inserciones o actualizaciones importantes, llamo a esta función para que haga lo que esté definida en la clase derivada
                             OtrasInserciones();
@@ -480,6 +481,7 @@ namespace DORROREL
 
                             //Aceptar Transacción
                             transaccion.Commit();
+                            transaccion = null;
 
                             //Si hace algún tipo de actualización derivada de la actual me anseguro de que realiza las acciones correspondientes que haya definido
                             OtrasActualizaciones();                            
@@ -551,6 +553,7 @@ namespace DORROREL
                             bmb.EndEdit();
 
                             transaccion.Commit();
+                            transaccion = null;
 
                             //Si hay algún tipo de operación derivada de la acción actual me ansguro de que haga lo que se ha deifnido en la clase derivada
                             OtrosBorrados();

@@ -617,17 +617,16 @@ namespace DORROREL
 
 
             dsPantalla.Tables[tablaPantalla].Columns["FicheroRx"].DefaultValue = "0";
-            // SelectedValue bindings depend on the lists filled in CargarOtrosDatos and
-            // TraducirPantalla. The row's stored code selects the list entry whose value column
-            // equals it, and choosing an entry writes that entry's code back.
-            this.cboCamposFicheroSalida.DataBindings.Add("SelectedValue", bmb, "FicheroRx");
+            // The lists filled in CargarOtrosDatos and TraducirPantalla hold the codes 0, 1, 2 in
+            // order, so each is bound by position: the stored code selects the entry at that index.
+            this.cboCamposFicheroSalida.DataBindings.Add("SelectedIndex", bmb, "FicheroRx");
 
             dsPantalla.Tables[tablaPantalla].Columns["FicheroTicket"].DefaultValue = "0";
-            this.cboOpcionesExportacion.DataBindings.Add("SelectedValue", bmb, "FicheroTicket");
+            this.cboOpcionesExportacion.DataBindings.Add("SelectedIndex", bmb, "FicheroTicket");
 
 
             dsPantalla.Tables[tablaPantalla].Columns["TipoLineas"].DefaultValue = "0";
-            this.cboTipoLineaExportacion.DataBindings.Add("SelectedValue", bmb, "TipoLineas");
+            this.cboTipoLineaExportacion.DataBindings.Add("SelectedIndex", bmb, "TipoLineas");
 
             // FormatoRegistro gets no column default, unlike the other bound lists.
             this.cboRegistros.DataBindings.Add("SelectedValue", bmb, "FormatoRegistro");

@@ -147,7 +147,7 @@ namespace DORROREL
 						dsm.GuardaExportacionesActivo(dtExportacionActiva);
 					}
 					// Actualizar XML con datos modificados, mostrar mensaje y avisar si es midleware
-					dsm.GenerarXMLExportaciones(-1);
+					if (!dsm.GenerarXMLExportaciones(-1)) throw new Exception(AccesoMensajes.ObtenerTraduccion("ErrorExportacion"));
 					CustomMessageBox.Show(CommonClasses.AccesoMensajes.ObtenerTraduccion("DatosInsertadosCorrectamente"), CommonClasses.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 					dsm.AvisarSiRGIRunning();
 					// Cleared so that changes already saved are not reported as pending.

@@ -968,7 +968,7 @@ namespace DORROREL
                 // sWorkingPath "C:\App\Data" the last backslash is at index 6, giving "C:\App\"
                 // plus the fixed folder name chosen by EsValrorex, then "\" and sRenamedDirectory.
                 // With no backslash, limite is -1 and the prefix is empty.
-                int limite = sWorkingPath.LastIndexOf("\\");
+                int limite = sWorkingPath.LastIndexOf(Path.DirectorySeparatorChar);
                 string connectionOficial;
 
                 if (CommonClasses.Globales.EsValrorex)

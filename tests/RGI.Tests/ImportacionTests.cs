@@ -1,4 +1,7 @@
+using System.Data;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using GeneralIntegration;
 using Xunit;
 
@@ -171,5 +174,70 @@ public class ImportacionImagenesTests : Importacion, IClassFixture<BaseRgi>
 
         Assert.True(b.Esperar(() => !File.Exists(Path.Combine(carpeta, "401.bmp"))), b.Log());
         Assert.True(b.Esperar(() => System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_logos_articulo")) == 1, 10), b.Log());
+    }
+}
+
+/// <summary>The chain: an import designed and saved in DORROREL's import editor (opened as its import list opens it) runs in RGI.</summary>
+public class ImportacionDisenadaEnDorrorelTests : IClassFixture<BaseRgi>
+{
+    private readonly BaseRgi b;
+    public ImportacionDisenadaEnDorrorelTests(BaseRgi b) { this.b = b; }
+
+    [Fact]
+    public void Un_diseno_guardado_en_dorrorel_importa_su_fichero_y_lo_pasa_a_su_carpeta_de_procesados_con_el_nombre_por_defecto()
+    {
+        // DORROREL's settings after a login of user GENERAL; RGI installed beside it (..\RGI, where it writes LineData.xml)
+        DORROREL.Globales.Config.CadenaConexion = new GarbeLor.MySqlConnectionStringBuilder(Servidor.Cadena(b.Bd));
+        DORROREL.Globales.IdEmpresa = 1;
+        var u = new DORROREL.Usuario();
+        DORROREL.Usuario.CargarDatosUsuario(u, "GENERAL");
+        DORROREL.Globales.UsuarioActual = u;
+        // the field types an import names (013's script at 101 holds only three decimal_price ones)
+        b.Escalar("INSERT INTO dat_importacion_tipo_campo (IdCodigo, GrupoTipo, IdTipo, IdEmpresa, Basico) VALUES (1, 'numeric_format', 'INTEGER', 1, 1), (2, 'text_format', 'STRING', 1, 1)");
+        string rgi = Path.Combine(Path.GetDirectoryName(Application.StartupPath), "RGI");
+        Directory.CreateDirectory(rgi);
+        string fichero = Path.Combine(b.Entrada, "ART.TXT");
+        File.WriteAllText(fichero, "101;MANZANA GOLDEN\r\n");
+        Pantalla.Ejecutar(() =>
+        {
+            var lista = new DORROREL.FrmListaDetalle("Select * from dat_importacion WHERE IdEmpresa = 1", "dat_importacion", "FrmImport") { commandBuilder = true };
+            lista.Show();
+            Pantalla.Procesar();
+            var f = new DORROREL.FrmImport("Alta", Pantalla.Campo<DataSet>(lista, "ds"), lista.da, "dat_importacion", 0, Pantalla.Campo<IDbConnection>(lista, "conexion"));
+            f.Show();
+            Pantalla.Procesar();
+            Pantalla.Campo<TextBox>(f, "txtNombreImportacion").Text = "Articulos";
+            Pantalla.Campo<ComboBox>(f, "cboTipoFichero").SelectedValue = "ARTICLES";
+            Pantalla.Campo<TextBox>(f, "txtSeparator").Text = ";";
+            Pantalla.Campo<TextBox>(f, "txtFichero").Text = fichero;
+            // what the open-file button does once the file is chosen in its dialog
+            Pantalla.Llamar(f, "InicializaDatosTipoFichero", "ARTICLES");
+            Pantalla.Llamar(f, "CargaFicheroVariableYGeneraListaCampos", ";", true, false, false, true, 0);
+            // each field of the card named by picking it in the name cell's list
+            var nombres = Pantalla.Campo<DataTable>(f, "dtNombreCampo");
+            var tabla = Pantalla.Campo<DataGridView>(Pantalla.Campo<DevExpress.XtraGrid.GridControl>(f, "grdDatos"), "Tabla");
+            string[] campos = { "IdArticulo", "Descripcion" };
+            for (int i = 0; i < campos.Length; i++)
+            {
+                Pantalla.Procesar();
+                tabla.CurrentCell = tabla[tabla.Columns["gcName"].Index, i];
+                tabla.BeginEdit(false);
+                ((ComboBox)tabla.EditingControl).SelectedItem = nombres.Select("Campo = '" + campos[i] + "'")[0]["CampoTraducido"];
+                tabla.EndEdit();
+            }
+            Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
+            Pantalla.Procesar();
+        });
+        File.Copy(Path.Combine(rgi, "LineData.xml"), Path.Combine(b.Programa, "LineData.xml"), true);
+        b.Configurar("SEND_DATA", "0");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => !File.Exists(fichero)), b.Log() + string.Join("\n", Pantalla.Mensajes));
+        Assert.Equal("MANZANA GOLDEN", b.Escalar("SELECT Descripcion FROM dat_articulo WHERE IdArticulo=101"));
+        // DORROREL's default processed folder is RGI's own, the default name RGI's time stamp
+        string procesados = Path.Combine(rgi, "Processed files");
+        Assert.Matches(@"^\d{12}_ART\.TXT$", Path.GetFileName(Directory.GetFiles(procesados).Single()));
+        Directory.Delete(procesados, true);
     }
 }

@@ -225,7 +225,7 @@ namespace CommonClasses
             try
             {
                 if (noSobrescribir && ExisteFicheroFtp(FileFtp, Globales.Cliente.GENERAL))
-                    FileFtp = Path.GetFileNameWithoutExtension(FileFtp) + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + Path.GetExtension(FileFtp);
+                    FileFtp = Path.GetFileNameWithoutExtension(FileFtp) + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + Path.GetExtension(FileFtp);
                 FtpWebRequest req = Peticion(FileFtp, WebRequestMethods.Ftp.UploadFile, true);
                 using (Stream destino = req.GetRequestStream())
                 using (FileStream origen = File.OpenRead(ficheroLocal))

@@ -1275,9 +1275,9 @@ namespace GeneralIntegration
 
                 if (!string.IsNullOrEmpty(processedFolder))
                 {
-                    sProcessedFolder = processedFolder;
+                    sProcessedFolder = Path.Combine(pathRGI, processedFolder);
                 }
-                sProcessedFile = sProcessedFolder + "\\" + sDate;
+                sProcessedFile = Path.Combine(sProcessedFolder, sDate);
             }
             catch (Exception ex)
             {

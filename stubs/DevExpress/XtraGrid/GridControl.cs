@@ -55,6 +55,7 @@ namespace DevExpress.XtraGrid
             Tabla.DataError += (s, e) => e.ThrowException = false;
             Tabla.SelectionChanged += (s, e) => { if (!moviendo) (mainView as GridView)?.LanzarSelectionChanged(); };
             Tabla.CellBeginEdit += (s, e) => { if (mainView is GridView gv && !gv.LanzarShowingEditor()) e.Cancel = true; };
+            Tabla.CellBeginEdit += (s, e) => { if (Tabla[e.ColumnIndex, e.RowIndex] is DataGridViewComboBoxCell cc) { cc.Items.Clear(); cc.Items.AddRange(Textos(((GridColumn)Tabla.Columns[e.ColumnIndex].Tag).ColumnEdit)); } };
             Tabla.RowValidating += (s, e) => { if (!moviendo && mainView is GridView gv && gv.IsValidRowHandle(e.RowIndex) && !gv.LanzarBeforeLeaveRow(e.RowIndex)) e.Cancel = true; };
             Tabla.RowValidated += (s, e) => { if (filaEditada == e.RowIndex && mainView is GridView gv) { filaEditada = -1; gv.LanzarRowUpdated(e.RowIndex); } };
             Tabla.DoubleClick += (s, e) => mainView?.LanzarDoubleClick(e);
@@ -149,13 +150,18 @@ namespace DevExpress.XtraGrid
         {
             var vista = Vista;
             if (vista == null) return;
+            // a cell's editor changed by the handlers of the value being stored: rebuilt once the edit is over
+            if (Tabla.IsCurrentCellInEditMode && IsHandleCreated) { BeginInvoke(new Action(SincronizarColumnas)); return; }
             // Filter boxes and fill widths are laid out once at the end, not on every column added.
             conFiltros = false;
+            // the current cell stays where it was (a focused card's handlers change its columns' captions and editors)
+            object actual = Tabla.CurrentCell?.OwningColumn.Tag; int filaActual = Tabla.CurrentCell?.RowIndex ?? -1;
             Tabla.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             Tabla.Columns.Clear();
             foreach (GridColumn c in vista.VisibleColumns)
             {
-                DataGridViewColumn col = c.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
+                DataGridViewColumn col = c.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn()
+                    : Textos(c.ColumnEdit) != null ? new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox } : (DataGridViewColumn)new DataGridViewTextBoxColumn();
                 col.Name = string.IsNullOrEmpty(c.Name) ? c.FieldName : c.Name;
                 col.HeaderText = c.ToString();
                 col.Width = Math.Max(c.Width, 5);
@@ -168,8 +174,15 @@ namespace DevExpress.XtraGrid
             Tabla.AutoSizeColumnsMode = vista is GridView gv && gv.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             Tabla.ReadOnly = false;
             SincronizarFilas(vista.RowCount);
+            DataGridViewColumn otra = Tabla.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Tag == actual && x.Tag != null);
+            if (otra != null && filaActual >= 0 && filaActual < Tabla.RowCount) { moviendo = true; Tabla.CurrentCell = Tabla[otra.Index, filaActual]; moviendo = false; }
             CrearFiltros(vista);
         }
+
+        /// <summary>The captions a combo or lookup editor lists (its value is stored, see ValorDeTexto); null for other editors.</summary>
+        private static object[] Textos(RepositoryItem ri) => ri is RepositoryItemImageComboBox ic ? ic.Items.Select(i => (object)i.Description).ToArray()
+            : ri is RepositoryItemComboBox cb ? cb.Items.Select(i => (object)Convert.ToString(i)).ToArray()
+            : ri is RepositoryItemLookUpEdit lu ? lu.Filas().Cast<object>().Select(f => (object)Convert.ToString(RepositoryItemLookUpEdit.Campo(f, lu.DisplayMember))).ToArray() : null;
 
         /// <summary>One text box per visible column; typing filters the column's values that start with the text.</summary>
         private void CrearFiltros(ColumnView vista)

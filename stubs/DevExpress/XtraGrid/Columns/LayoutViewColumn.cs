@@ -5,6 +5,8 @@ namespace DevExpress.XtraGrid.Columns
 {
     public class LayoutViewColumn : GridColumn
     {
-        public LayoutViewField LayoutViewField { get; set; }
+        private LayoutViewField campo;
+        /// <summary>The column's place on the card; a column with one is shown.</summary>
+        public LayoutViewField LayoutViewField { get => campo; set { campo = value; if (value != null) Visible = true; } }
     }
 }
