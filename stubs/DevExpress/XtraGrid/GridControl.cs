@@ -175,7 +175,7 @@ namespace DevExpress.XtraGrid
             Tabla.ReadOnly = false;
             SincronizarFilas(vista.RowCount);
             DataGridViewColumn otra = Tabla.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Tag == actual && x.Tag != null);
-            if (otra != null && filaActual >= 0 && filaActual < Tabla.RowCount) { moviendo = true; Tabla.CurrentCell = Tabla[otra.Index, filaActual]; moviendo = false; }
+            if (otra != null && filaActual >= 0 && filaActual < Tabla.RowCount) { moviendo = true; try { Tabla.CurrentCell = Tabla[otra.Index, filaActual]; } catch (InvalidOperationException) { } moviendo = false; }
             CrearFiltros(vista);
         }
 
