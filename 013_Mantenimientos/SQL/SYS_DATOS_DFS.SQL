@@ -1066,6 +1066,7 @@ CREATE TABLE `dat_importacion_tipo_campo` (
   `Nombre` varchar(255) default NULL,
   PRIMARY KEY (`IdEmpresa`, `IdCodigo`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8;
+INSERT INTO `dat_importacion_tipo_campo` (`IdCodigo`, `GrupoTipo`, `IdTipo`, `IdEmpresa`, `Basico`) VALUES (-13,'numeric_format','INTEGER',1,1),(-12,'numeric_format','INTEGER_NO_NULL',1,1),(-11,'numeric_format','INTEGER_CERO_NULL',1,1),(-10,'text_format','STRING',1,1),(-9,'decimal_price','DECIMAL_PRICE',1,1),(-8,'decimal_price','DECIMAL_PRICE_NO_NULL',1,1),(-7,'decimal_price','DECIMAL_REGIONAL',1,1),(-6,'decimal_weight','DECIMAL_WEIGHT',1,1),(-5,'decimal_weight','DECIMAL_WEIGHT_NO_NULL',1,1),(-4,'decimal_percentage','DECIMAL_CERO_DECIMAL',1,1),(-3,'date_format','DATE',1,1),(-2,'time_format','TIME',1,1),(-1,'ean_format','EAN',1,1),(-17,'no_replace','NO_CHECK',1,1);
 
 DROP TABLE IF EXISTS `dat_ingrediente`;
 CREATE TABLE `dat_ingrediente` (

@@ -192,8 +192,6 @@ public class ImportacionDisenadaEnDorrorelTests : IClassFixture<BaseRgi>
         var u = new DORROREL.Usuario();
         DORROREL.Usuario.CargarDatosUsuario(u, "GENERAL");
         DORROREL.Globales.UsuarioActual = u;
-        // the field types an import names (013's script at 101 holds only three decimal_price ones)
-        b.Escalar("INSERT INTO dat_importacion_tipo_campo (IdCodigo, GrupoTipo, IdTipo, IdEmpresa, Basico) VALUES (1, 'numeric_format', 'INTEGER', 1, 1), (2, 'text_format', 'STRING', 1, 1)");
         string rgi = Path.Combine(Path.GetDirectoryName(Application.StartupPath), "RGI");
         Directory.CreateDirectory(rgi);
         string fichero = Path.Combine(b.Entrada, "ART.TXT");
