@@ -59,6 +59,7 @@ namespace DevExpress.XtraGrid
             Tabla.RowValidating += (s, e) => { if (!moviendo && mainView is GridView gv && gv.IsValidRowHandle(e.RowIndex) && !gv.LanzarBeforeLeaveRow(e.RowIndex)) e.Cancel = true; };
             Tabla.RowValidated += (s, e) => { if (filaEditada == e.RowIndex && mainView is GridView gv) { filaEditada = -1; gv.LanzarRowUpdated(e.RowIndex); } };
             Tabla.DoubleClick += (s, e) => mainView?.LanzarDoubleClick(e);
+            Tabla.CellMouseClick += (s, e) => { foreach (var (b, r) in Botones(e.ColumnIndex, e.RowIndex, Point.Empty)) if (r.Contains(e.Location)) (((GridColumn)Tabla.Columns[e.ColumnIndex].Tag).ColumnEdit as RepositoryItemButtonEdit).PulsarBoton(b); };
             Tabla.Click += (s, e) => mainView?.LanzarClick(e);
             Tabla.MouseMove += (s, e) => { mainView?.LanzarMouseMove(e); ToolTipController?.MostrarPara(this, e.Location); OnMouseMove(e); };
             Tabla.MouseDown += (s, e) => { mainView?.LanzarMouseDown(e); OnMouseDown(e); };
@@ -326,6 +327,19 @@ namespace DevExpress.XtraGrid
             if (!a.BackColor.IsEmpty) e.CellStyle.BackColor = a.BackColor;
             if (!a.ForeColor.IsEmpty) e.CellStyle.ForeColor = a.ForeColor;
             if (a.Font != null) e.CellStyle.Font = a.Font;
+            var botones = Botones(e.ColumnIndex, e.RowIndex, e.CellBounds.Location).ToList();
+            if (botones.Count == 0) return;
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.All); e.Handled = true;
+            foreach (var (b, r) in botones) ButtonRenderer.DrawButton(e.Graphics, r, Convert.ToString(b.Tag ?? b.Caption), e.CellStyle.Font, false, System.Windows.Forms.VisualStyles.PushButtonState.Normal);
+        }
+
+        /// <summary>The buttons of a button editor shown always, at the cell's right end (cell at <paramref name="origen"/>).</summary>
+        private IEnumerable<(XtraEditors.Controls.EditorButton, Rectangle)> Botones(int columna, int fila, Point origen)
+        {
+            if (fila < 0 || columna < 0 || !(Tabla.Columns[columna].Tag is GridColumn c) || !(c.ColumnEdit is RepositoryItemButtonEdit be) || c.ShowButtonMode != Views.Base.ShowButtonModeEnum.ShowAlways) yield break;
+            int x = origen.X + Tabla.Columns[columna].Width;
+            foreach (var b in Enumerable.Reverse(be.Buttons).Where(b => b.Visible))
+                yield return (b, new Rectangle(x -= 44, origen.Y, 44, Tabla.Rows[fila].Height));
         }
 
         #endregion
