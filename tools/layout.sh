@@ -19,3 +19,5 @@ DLD 015_JALNENOR
 PRISAVIA 001_SyvaDex
 CDA 022_ColorAdvertisingDesigner
 MAPA
+# 004's advertising templates, read as Publicity\TX-PUBLICIDAD-*.TXT beside Mantenimientos.exe
+cp -r 004_Mantenimientos/Publicity out/DFS/

@@ -632,7 +632,7 @@ namespace UpgradeDB
             sSql.Append("DELETE FROM sys_seg_menu WHERE IdPadre = 'Publicidad';");
             // The insert below rebuilds the tree through IdPadre. Publicidad is the root (IdPadre
             // NULL, Orden 120), with SerieL (10) and Gama500 (20) under it. SerieL holds
-            // PubliAlfaSerieL and PubliGraficaSerieL. Gama500 holds PubliAlfaGama500,
+            // PubliAlfaSerieL, PubliGraficaSerieL and PlantillasPubliGraficaSerieL. Gama500 holds PubliAlfaGama500,
             // PubliGraficaGama500 and CDA. PubliGraficaGama500 holds PubliGraficaSimple and PRISAVIA.
             // Rows with a NULL Accion open no form. No entry named PubliGrafica is inserted again.
             sSql.Append("DELETE FROM sys_seg_menu WHERE IdPadre = 'PubliGrafica';");
@@ -648,6 +648,7 @@ namespace UpgradeDB
                         "('AdminDFS','Mantenimiento','Publicidad',NULL,'mnuPublicidad',120,1,NULL,1,0,'M','admindfs')," +
                         "('AdminDFS','Mantenimiento','PubliGraficaGama500','Gama500','mnuBalanzaGrafica',20,1,NULL,1,0,'M','admindfs')," +
                         "('AdminDFS','Mantenimiento','PubliGraficaSerieL','SerieL','mnuBalanzaGrafica',20,1,'FrmPubliGrafica',1,0,'M','admindfs')," +
+                        "('AdminDFS','Mantenimiento','PlantillasPubliGraficaSerieL','SerieL','mnuPlantillasPubliGrafica',30,1,'FrmPublicidadGrafica',1,0,'M','admindfs')," +
                         "('AdminDFS','Mantenimiento','PubliGraficaSimple','PubliGraficaGama500','mnuSimple',10,1,'FrmPublicidadAzul',1,0,'M','admindfs')," +
                         "('AdminDFS','Mantenimiento','SerieL','Publicidad','SerieL',10,1,NULL,1,0,'M','admindfs');");
             

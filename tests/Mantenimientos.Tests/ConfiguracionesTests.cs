@@ -96,7 +96,7 @@ public class ConfiguracionesTests
         Assert.True(Filas("SELECT COUNT(*) FROM dat_configuracion WHERE IdConfiguracion = 102 AND IdModeloBalanza = 1 AND NombreConfiguracion = 'Copia'") == 1, string.Join(" / ", copia));
     }
 
-    [Theory(Skip = "Mono's ComboBox.SelectedValue setter matches an item only by Equals on the same type (no conversion to the list column's type as .NET's DataView lookup does), so on the H and D900 screens the bound Boolean/Decimal/String values match none of the Int32 or String Ids and the insert gets NULL (ImprimirTrazaTicket, TrazabilidadPDF417)")]
+    [Theory]
     [InlineData(20)]
     [InlineData(40)]
     public void Perfil_nuevo_de_serie_H_y_D900_se_guarda_desde_su_pantalla_de_parametros(int modelo)

@@ -58,7 +58,7 @@ public class GruposTests
             using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
             {
                 principal.CargarFormulario();
-                foreach (string accion in new[] { "FrmGrupoArticulos", "FrmArticulosPorBalanza", "FrmGrupoVendedores", "FrmTablaTeclasVendedor", "FrmGruposPublicidadGrafica", "FrmAsocPublicidadAlfanumerica", "FrmAsocPublicidadGraficaSimple", "FrmAsocConfiguracionParametros", "FrmGrupoMacros" })
+                foreach (string accion in new[] { "FrmGrupoArticulos", "FrmArticulosPorBalanza", "FrmGrupoVendedores", "FrmTablaTeclasVendedor", "FrmGruposPublicidadGrafica", "FrmPublicidadGrafica", "FrmAsocPublicidadAlfanumerica", "FrmAsocPublicidadGraficaSimple", "FrmAsocConfiguracionParametros", "FrmGrupoMacros" })
                 {
                     int antes = errores.Count + dialogos.Mensajes.Count;
                     using (SolmeZo.frmDetalle pantalla = Abrir(principal, accion, errores))
@@ -107,6 +107,9 @@ public class GruposTests
                 Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_balanzas_secciones WHERE IdEmpresa = 1 AND IdSeccion = 5 AND IdBalanza = 1"));
                 Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_seccion_t_b WHERE IdSeccion = 5 AND IdBalanza = 1 AND Operacion = 'A'"));
                 Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdArticulo = 77 AND IdBalanza = 1 AND Operacion = 'A'"));
+                // the group's detail rows under it show the scale
+                var detalle = grdDatos.Controls.OfType<DevExpress.XtraGrid.GridControl>().Single(g => g.MainView.Name == "grvAsociacion");
+                Assert.Equal(1, ((DevExpress.XtraGrid.Views.Base.ColumnView)detalle.MainView).RowCount);
 
                 DataRow[] enlace = ((DataSet)grdDatos.DataSource).Tables["Asociacion"].Select("IdSeccion = 5 AND IdBalanza = 1");
                 Assert.Single(enlace);

@@ -3,6 +3,8 @@
  * and appends Id/Valor rows to that copy. It then binds the copy to the combo, with Id as the
  * value and Valor as the shown text.
  */
+using System;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Data;
 
@@ -10,6 +12,34 @@ namespace Mantenimientos.Configuracion
 {
     public static class DatosConfiguracion
     {
+        /// <summary>
+        /// Mono's ComboBox.SelectedValue finds an item only by a value of its own type: each combo
+        /// bound by SelectedValue under padre gets the column's value in its list's Id type and
+        /// gives it back in the column's type (0/1 for a Boolean column, 2 for a Decimal 2.00).
+        /// </summary>
+        public static void ConvertirValoresCombos(Control padre)
+        {
+            foreach (Control c in padre.Controls)
+            {
+                ConvertirValoresCombos(c);
+                Binding b = c.DataBindings["SelectedValue"];
+                if (b == null || !(c is ComboBox cbo) || !(cbo.DataSource is DataTable lista)) continue;
+                Type tipoId = lista.Columns[cbo.ValueMember].DataType;
+                b.Format += (s, e) => e.Value = Convertir(e.Value, tipoId);
+                b.Parse += (s, e) => e.Value = Convertir(e.Value, e.DesiredType);
+                b.ReadValue();
+            }
+        }
+
+        private static object Convertir(object valor, Type tipo)
+        {
+            if (valor == null || valor is DBNull || tipo == null || tipo.IsInstanceOfType(valor)) return valor;
+            if (valor is bool si) valor = si ? 1 : 0;
+            if (tipo == typeof(bool)) return Convert.ToDecimal(valor, CultureInfo.InvariantCulture) != 0;
+            if (valor is decimal d) valor = (double)d;
+            return Convert.ChangeType(valor, tipo, CultureInfo.InvariantCulture);
+        }
+
         /// <summary>
         /// Adds two rows, Id 0 and 1, whose Valor is the number, a dash and the translated No or Si
         /// text. dt must already have Id and Valor columns, or the row assignments throw. Rows

@@ -1,5 +1,6 @@
 /*
- * Editor of an alphanumeric advertisement (dat_publicidad_alfanumerica): code and text; changes are
+ * Editor of an alphanumeric advertisement (dat_publicidad_alfanumerica): code, name and its four messages
+ * (text and rhythm); changes are
  * queued for the scales in dat_publicidad_alfanumerica_t_b.
  */
 using System.Data;
@@ -26,6 +27,11 @@ namespace Mantenimientos.Publicidad
             tablaEnvio = "dat_publicidad_alfanumerica_t_b";
             AgregarCampo("IdPublicidad", "Numero", true, true);
             AgregarCampo("NombrePublicidad", "Texto", true, false);
+            for (int mensaje = 1; mensaje <= 4; mensaje++)
+            {
+                AgregarCampo("Texto" + mensaje, "Texto", false, false);
+                AgregarCampo("Ritmo" + mensaje, "Numero", false, false);
+            }
             Name = "FrmPublicidadAlfanumerica";
         }
     }

@@ -306,6 +306,7 @@ namespace Mantenimientos.ParametrosConfiguracion
             cboIncluirInfoECI.DataBindings.Add("SelectedValue", bmb, "IncluirInfoECI");
             dsPantalla.Tables[tablaPantalla].Columns["IncluirEnter"].DefaultValue = 1;
             cboIncluirEnter.DataBindings.Add("SelectedValue", bmb, "IncluirEnter");
+            Mantenimientos.Configuracion.DatosConfiguracion.ConvertirValoresCombos(this);
         }
 
         /// <summary>

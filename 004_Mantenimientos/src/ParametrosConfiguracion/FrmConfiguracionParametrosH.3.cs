@@ -299,6 +299,7 @@ namespace Mantenimientos.ParametrosConfiguracion
 			dsPantalla.Tables[tablaPantalla].Columns["UsarSalidaCajonAvisos"].DefaultValue = 0;
 			cboSalidaCajonAvisos.DataBindings.Add("SelectedValue", bmb, "UsarSalidaCajonAvisos");
 			#endregion
+			Mantenimientos.Configuracion.DatosConfiguracion.ConvertirValoresCombos(this);
 		}
 		#endregion
 	

@@ -49,6 +49,6 @@ namespace DevExpress.XtraEditors
             finally { mostrando = false; }
         }
             public void BeginInit() { }
-        public void EndInit() { }
+        public void EndInit() => MostrarValor();
 }
 }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -98,6 +99,7 @@ namespace DevExpress.XtraGrid
                 if (value == null) return;
                 if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
                 if (value.GridControl != this) value.GridControl = this;
+                if (value is ColumnView cv) cv.FocusedRowChanged += (s, e) => { if (mainView == cv) MostrarDetalles(); };
                 value.Enlazar();
             }
         }
@@ -110,6 +112,32 @@ namespace DevExpress.XtraGrid
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public bool UseEmbeddedNavigator { get; set; }
         public bool ShowOnlyPredefinedDetails { get; set; }
+
+        /// <summary>One grid under the table per detail level: its view shows the relation's rows of the focused row.</summary>
+        private readonly List<GridControl> detalles = new List<GridControl>();
+
+        protected override void OnCreateControl() { base.OnCreateControl(); MostrarDetalles(); }
+
+        private void MostrarDetalles()
+        {
+            DataSet ds = dataSource as DataSet ?? (dataSource as DataTable)?.DataSet;
+            DataRow fila = Vista?.GetDataRow(Vista.FocusedRowHandle);
+            foreach (GridLevelNode nivel in LevelTree.Nodes)
+            {
+                DataRelation relacion = ds != null && ds.Relations.Contains(nivel.RelationName) ? ds.Relations[nivel.RelationName] : null;
+                if (relacion == null || !(nivel.LevelTemplate is ColumnView vista)) continue;
+                GridControl detalle = detalles.FirstOrDefault(d => d.MainView == vista);
+                if (detalle == null)
+                {
+                    detalles.Add(detalle = new GridControl { Dock = DockStyle.Bottom, Height = 120 });
+                    Controls.Add(detalle);
+                    detalle.MainView = vista;
+                }
+                vista.ActiveFilterString = fila == null ? "1 = 0" : string.Join(" AND ", relacion.ChildColumns.Select((c, i) =>
+                    "[" + c.ColumnName + "] = '" + Convert.ToString(fila[relacion.ParentColumns[i]]).Replace("'", "''") + "'"));
+                if (detalle.DataSource != relacion.ChildTable) detalle.DataSource = relacion.ChildTable;
+            }
+        }
 
         public BaseView GetViewAt(Point pt) => mainView;
         public void RefreshDataSource() => mainView?.Enlazar();
