@@ -109,7 +109,7 @@ public class GruposTests
                 Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdArticulo = 77 AND IdBalanza = 1 AND Operacion = 'A'"));
                 // the group's detail rows under it show the scale
                 var detalle = grdDatos.Controls.OfType<DevExpress.XtraGrid.GridControl>().Single(g => g.MainView.Name == "grvAsociacion");
-                Assert.Equal(1, ((DevExpress.XtraGrid.Views.Base.ColumnView)detalle.MainView).RowCount);
+                Assert.Equal(1, ((DataGridView)Privado.Campo(detalle, "Tabla")).RowCount);
 
                 DataRow[] enlace = ((DataSet)grdDatos.DataSource).Tables["Asociacion"].Select("IdSeccion = 5 AND IdBalanza = 1");
                 Assert.Single(enlace);

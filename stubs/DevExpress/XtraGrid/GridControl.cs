@@ -135,7 +135,7 @@ namespace DevExpress.XtraGrid
                 }
                 vista.ActiveFilterString = fila == null ? "1 = 0" : string.Join(" AND ", relacion.ChildColumns.Select((c, i) =>
                     "[" + c.ColumnName + "] = '" + Convert.ToString(fila[relacion.ParentColumns[i]]).Replace("'", "''") + "'"));
-                if (detalle.DataSource != relacion.ChildTable) detalle.DataSource = relacion.ChildTable;
+                if (detalle.DataSource != relacion.ChildTable) { detalle.DataSource = relacion.ChildTable; detalle.SincronizarColumnas(); }
             }
         }
 
