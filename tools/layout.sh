@@ -24,3 +24,5 @@ MAPA
 if [ -d out/DLD ]; then cp -r 015_JALNENOR/Templates out/DLD/; fi
 if [ -d out/PRISAVIA ]; then cp -r 001_SyvaDex/Templates 001_SyvaDex/Clips out/PRISAVIA/; fi
 if [ -d out/CDA ]; then mkdir -p out/CDA/{Templates,BackgroundImages}{,12,15}; fi
+# 004's advertising templates, read as Publicity\TX-PUBLICIDAD-*.TXT beside Mantenimientos.exe
+cp -r 004_Mantenimientos/Publicity out/DFS/
