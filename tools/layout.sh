@@ -19,3 +19,6 @@ DLD 015_JALNENOR
 PRISAVIA 001_SyvaDex
 CDA 022_ColorAdvertisingDesigner
 MAPA
+# the folders the programs write to by default without making them
+for d in DFS/Config DFS/Tx_Offline DFS/BackupBD DLD/Config DLD/Templates PRISAVIA/Templates PRISAVIA/Clips \
+  CDA/BackgroundImages CDA/BackgroundImages12 CDA/BackgroundImages15 RGI/FtpExportLine RGI/FtpExportNoUpload; do mkdir -p "out/$d"; done

@@ -142,13 +142,13 @@ namespace UpgradeDB
                         // reported as CORRECT without any change, so this tool never downgrades.
                         if (versiondb < versiondll)
                         {
-                            // The resource string has placeholders [1], [2] and [3]; they are
+                            // The resource string has placeholders [1], [2] and [3] (or {0}, {1}, {2}); they are
                             // replaced by the database version, the installed version and the
                             // quoted path Application.StartupPath plus \BackupBD.
                             if (resource == null)
                                 mensaje = "The database version " + Convert.ToString(versiondb) + " is less than the installation version " + Convert.ToString(versiondll) + ". It'll make a backup of the database in the directory \"" + Application.StartupPath + @"\BackupBD" + "\". Do you want to upgrade?";
                             else
-                                mensaje = resource.GetString("SeguroActualizarDB1").Replace("[1]", Convert.ToString(versiondb)).Replace("[2]", Convert.ToString(versiondll)).Replace("[3]", "\"" + Application.StartupPath + @"\BackupBD" + "\"");
+                                mensaje = string.Format(resource.GetString("SeguroActualizarDB1").Replace("[1]", Convert.ToString(versiondb)).Replace("[2]", Convert.ToString(versiondll)).Replace("[3]", "\"" + Application.StartupPath + @"\BackupBD" + "\""), versiondb, versiondll, Application.StartupPath + @"\BackupBD");
 
                             // The first question covers the backup and the upgrade. Answering No
                             // falls through to INCORRECT, but the ini check and the flag release
@@ -158,7 +158,7 @@ namespace UpgradeDB
                                 if (resource == null)
                                     mensaje = "Remind that once it is updated, it could only run programmes with a higher or same installable version than " + Convert.ToString(versiondll);
                                 else
-                                    mensaje = resource.GetString("SeguroActualizarDB2").Replace("[1]", Convert.ToString(versiondll));
+                                    mensaje = string.Format(resource.GetString("SeguroActualizarDB2").Replace("[1]", Convert.ToString(versiondll)), versiondll, Application.StartupPath + @"\BackupBD");
 
                                 // The second question warns that afterwards only programs at this
                                 // installed version or higher can be used. Both answers must be

@@ -24,8 +24,8 @@ namespace Mantenimientos
         public FrmAcceso()
         {
             InitializeComponent();
-            lblUsuario.Text = AccesoMensajes.ObtenerTraduccion("Usuario") + AccesoMensajes.ObtenerTraduccion("DosPuntos");
-            lblClave.Text = AccesoMensajes.ObtenerTraduccion("Password") + AccesoMensajes.ObtenerTraduccion("DosPuntos");
+            lblUsuario.Text = AccesoMensajes.ObtenerTraduccion("Usuario") + AccesoMensajes.ObtenerTraduccion("dosPuntos");
+            lblClave.Text = AccesoMensajes.ObtenerTraduccion("Password") + AccesoMensajes.ObtenerTraduccion("dosPuntos");
             Text = AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion");
         }
 

@@ -997,7 +997,7 @@ namespace Mantenimientos
             this.gbxOpciones.TabIndex = 121;
             this.gbxOpciones.TabStop = false;
             this.gbxOpciones.Text = "Opciones";
-            this.gbxOpciones.Visible = false;
+            this.gbxOpciones.Visible = true;
             // 
             // cboModoPago
             // 

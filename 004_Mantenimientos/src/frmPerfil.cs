@@ -195,9 +195,9 @@ namespace Mantenimientos
                         {
                             // Single quotes are doubled so DataTable.Select parses the literal: an
                             // id of O'B becomes 'O''B'. Only rows already loaded in the screen
-                            // table are compared.
+                            // table are compared, not the copy being made (an added row).
                             string filtro = "IdPerfilSeguridad ='" + txtPerfil.Text.Replace("'", "''") + "'";
-                            if (dsPantalla.Tables[tablaPantalla].Select(filtro).Length > 0)
+                            if (dsPantalla.Tables[tablaPantalla].Select(filtro, "", DataViewRowState.Unchanged | DataViewRowState.ModifiedCurrent).Length > 0)
                             {
                                 Mensaje = AccesoMensajes.ObtenerTraduccion("yaExisteElRegistro");
                                 error.SetError(txtPerfil, Mensaje);

@@ -74,6 +74,17 @@ namespace SolmeZo
                     }
 
                     break;
+                case "sys_seg_menu":
+                    if ("Visible".Equals(e.Column.FieldName))
+                    {
+                        DataRow drMenu = (sender as GridView).GetDataRow(e.RowHandle);
+                        IDbCommand cmdMenu = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, "UPDATE sys_seg_menu SET Visible = ?Visible WHERE IdEmpresa = ?IdEmpresa AND IdPerfilSeguridad = ?IdPerfilSeguridad AND IdMenu = ?IdMenu AND IdNombre = ?IdNombre");
+                        AccesoDatosGenerico.AddParametro(cmdMenu, "Visible", Convert.ToBoolean(e.Value) ? 1 : 0);
+                        foreach (string columna in new[] { "IdEmpresa", "IdPerfilSeguridad", "IdMenu", "IdNombre" })
+                            AccesoDatosGenerico.AddParametro(cmdMenu, columna, drMenu[columna]);
+                        cmdMenu.ExecuteNonQuery();
+                    }
+                    break;
                 case "dat_cliente":
                     if ("Activo".Equals(e.Column.FieldName))
                     {

@@ -512,6 +512,17 @@ namespace SolmeZo
           this.grvDatos.Columns["IdFormaPago"].VisibleIndex = 0;
           this.grvDatos.Columns["Descripcion"].VisibleIndex = 1;
           break;
+        case "sys_seg_perfil":
+        case "sys_seg_menu":
+        case "sys_seg_ventana":
+        case "sys_seg_controles":
+        case "sys_seg_listado":
+          // the profile's and the permissions' own columns; a menu entry's Visible is changed in its cell
+          foreach (DevExpress.XtraGrid.Columns.GridColumn c in this.grvDatos.Columns)
+            c.Visible = c.FieldName.StartsWith("Id") && c.FieldName != "IdEmpresa" || c.FieldName.StartsWith("Descrip") || c.FieldName == "Accion" || c.FieldName == "Visible";
+          if (tabla == "sys_seg_menu")
+            this.grvDatos.Columns["Visible"].OptionsColumn.AllowEdit = true;
+          break;
       }
       this.grvDatos.Columns["IdEmpresa"].OptionsColumn.ShowInCustomizationForm = false;
       this.grvDatos.Columns["Modificado"].OptionsColumn.ShowInCustomizationForm = false;

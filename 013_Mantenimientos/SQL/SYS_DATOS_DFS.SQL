@@ -88,7 +88,7 @@ CREATE TABLE `dat_articulo` (
   `IdSeccion` int(11) default NULL,
   `IdSubFamilia` int(11) default NULL,
   `IdTienda` int(11) default NULL,
-  `IdTipo` int(11) default NULL,
+  `IdTipo` int(11) default '1',
   `LogoPantalla` varchar(255) default NULL,
   `MinutosCaducidad` int(11) default NULL,
   `MinutosExtra` int(11) default NULL,
@@ -367,8 +367,8 @@ CREATE TABLE `dat_cabecera_ticket` (
   `IdEmpresa` int(11) NOT NULL,
   `IdGrupo` int(11) NOT NULL,
   `IdCabecera` int(11) NOT NULL,
-  `Descripcion` varchar(255) default NULL,
   `Ubicacion` int(11) default NULL,
+  `Descripcion` varchar(255) default NULL,
   `Modificado` tinyint(1) default '0',
   `Operacion` char(1) default NULL,
   `Usuario` varchar(50) default NULL,
@@ -1957,7 +1957,7 @@ CREATE TABLE `dat_vendedor` (
   `IdVendedor` int(11) NOT NULL,
   `IdEstado` int(11) default NULL,
   `IdGrupo` int(11) default NULL,
-  `MemoriaSerieL` varchar(255) default NULL,
+  `MemoriaSerieL` int(11) default NULL,
   `Nombre` varchar(255) default NULL,
   `Comision` varchar(255) default NULL,
   `Foto` longblob,
@@ -2326,6 +2326,7 @@ INSERT INTO `dat_empresa` (`IdEmpresa`, `NombreEmpresa`, `Direccion`, `CIF_VAT`,
 INSERT INTO `dat_tienda` (`IdEmpresa`, `IdTienda`, `Nombre`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 1, 'Tienda 1', 0, 'A', 'admindfs');
 INSERT INTO `dat_balanza` (`IdEmpresa`, `IdTienda`, `IdBalanza`, `Nombre`, `Dir_IP`, `Port`, `PuertoRecepcion_Rx`, `PuertoEnvio_Tx`, `DireccionLogica`, `BalanzaTradicional`, `IdSeccion`, `TipoDisplay`, `XPosition`, `YPosition`, `Ancho`, `Alto`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 1, 1, 'Balanza 1', '127.0.0.2', '3000', 3000, 3001, '01', 1, 0, 1, 20, 60, 250, 40, 0, 'A', 'admindfs');
 INSERT INTO `sys_seg_perfil` (`IdPerfilSeguridad`, `DescripcionPerfil`, `IdEmpresa`, `Modificado`, `Operacion`, `Usuario`) VALUES ('AdminDFS', 'Administrador', 1, 0, 'A', 'admindfs');
+INSERT INTO `sys_seg_aplicacion` (`IdAplicacion`, `ClaveTraduccion`, `NombreAplicacion`) VALUES (0, 'Mantenimiento', 'Mantenimiento');
 -- Usuario admindfs, contraseña admin (MD5 en Base64, como la guarda el acceso)
 INSERT INTO `sys_seg_usuario` (`IdUsuario`, `NombreUsuario`, `PassWord`, `RecorPassword`, `IdPerfilSeguridad`, `IdMenuArranque`, `IdEmpresa`, `ModoTrabajo`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 'admindfs', 'ISMvKXpXpadDiUoOSoAfww==', 0, 'AdminDFS', 'Mantenimiento', 1, 2, 0, 'A', 'admindfs');
 INSERT INTO `sys_usuarios_balanzas` (`IdUsuario`, `IdModeloBalanza`, `Modificado`, `Operacion`, `Usuario`) VALUES (1, 1, 0, 'A', 'admindfs'), (1, 20, 0, 'A', 'admindfs'), (1, 40, 0, 'A', 'admindfs');
