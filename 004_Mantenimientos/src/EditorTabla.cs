@@ -129,8 +129,10 @@ namespace Mantenimientos
                     Binding b = new Binding("Value", bmb, c.Columna, true, DataSourceUpdateMode.OnValidation, DateTime.Today);
                     c.Control.DataBindings.Add(b);
                 }
-                else
+                else if (c.Tipo == "Texto")
                     c.Control.DataBindings.Add(Propiedad(c), bmb, c.Columna);
+                else // un número opcional vacío se guarda nulo (si no, su validación impide cerrar el editor)
+                    c.Control.DataBindings.Add(Propiedad(c), bmb, c.Columna).Parse += (s, e) => { if (Convert.ToString(e.Value) == string.Empty) e.Value = DBNull.Value; };
             }
         }
 

@@ -62,11 +62,15 @@ namespace Mantenimientos
         #region Eventos comunes
 
         /// <summary>
-        /// Deja pasar el retroceso y los dígitos; cualquier otro carácter no llega al control.
+        /// Deja pasar el retroceso y los dígitos (y en un editor con máscara decimal, como el cambio de
+        /// una divisa, el punto o la coma como separador decimal de la cultura); cualquier otro
+        /// carácter no llega al control.
         /// </summary>
         public static void ctrlNumerico_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar != Convert.ToChar(Keys.Back) && !char.IsDigit(e.KeyChar))
+            if (sender is DevExpress.XtraEditors.TextEdit && (e.KeyChar == '.' || e.KeyChar == ','))
+                e.KeyChar = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
+            else if (e.KeyChar != Convert.ToChar(Keys.Back) && !char.IsDigit(e.KeyChar))
                 e.KeyChar = '\0';
         }
 

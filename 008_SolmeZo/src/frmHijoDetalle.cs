@@ -2099,6 +2099,10 @@ namespace SolmeZo
                 {
                     comando.CommandText = comando.CommandText.Replace(subCadenaModificado, String.Empty);
                 }
+                // the same conditions as MySql.Data 8's command builder writes them, with those of
+                // Operacion and Usuario, which each save also rewrites
+                comando.CommandText = System.Text.RegularExpressions.Regex.Replace(comando.CommandText,
+                    @" AND \(\(@p\d+ = 1 AND `(Modificado|Operacion|Usuario)` IS NULL\) OR \(`\1` = @p\d+\)\)| AND \(`TimeStamp` = @p\d+\)", String.Empty);
 
                 if (ValidarDatos(OperacionPantalla))
                 {

@@ -39,7 +39,18 @@ public class MaestrosTests
             for (int i = 0; i < cajaValor.Length; i += 2)
             {
                 Control c = Programa.Buscar(editor, cajaValor[i]);
-                if (c is ComboBox combo) combo.SelectedIndex = int.Parse(cajaValor[i + 1]); else c.Text = cajaValor[i + 1];
+                if (c is ComboBox combo) combo.SelectedIndex = int.Parse(cajaValor[i + 1]);
+                else
+                {
+                    // typed key by key, as the box's key filter lets them through
+                    c.Text = string.Empty;
+                    foreach (char tecla in cajaValor[i + 1])
+                    {
+                        var pulsada = new KeyPressEventArgs(tecla);
+                        Privado.Llamar(c, "OnKeyPress", pulsada);
+                        if (pulsada.KeyChar != '\0') c.Text += pulsada.KeyChar;
+                    }
+                }
             }
             Programa.Pulsar(editor, "btnAceptar");
             if (editor.Visible) interno.Mensajes.Add("abierto");
