@@ -2086,6 +2086,9 @@ namespace SolmeZo
                     comando = adaptador.UpdateCommand;
                 }
 
+                // a copy, which the command builder doesn't write again for each row (with the
+                // conditions removed below)
+                adaptador.UpdateCommand = comando = (IDbCommand)((ICloneable)comando).Clone();
                 // Nos cargamos la parte de modificado y timestamps del select que elimina
                 // modificado
                 String subCadenaModificado = "AND `Modificado` <=> ?Original_Modificado";

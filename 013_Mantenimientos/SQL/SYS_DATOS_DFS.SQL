@@ -896,7 +896,7 @@ DROP TABLE IF EXISTS `dat_forma_pago`;
 CREATE TABLE `dat_forma_pago` (
   `IdEmpresa` int(11) NOT NULL,
   `IdFormaPago` int(11) NOT NULL,
-  `AperturaCajon` varchar(255) default NULL,
+  `AperturaCajon` tinyint(1) default '0',
   `Contado` varchar(255) default NULL,
   `Descripcion` varchar(255) default NULL,
   `Descripcion2` varchar(255) default NULL,
