@@ -26,3 +26,5 @@ if [ -d out/PRISAVIA ]; then cp -r 001_SyvaDex/Templates 001_SyvaDex/Clips out/P
 if [ -d out/CDA ]; then mkdir -p out/CDA/{Templates,BackgroundImages}{,12,15}; fi
 # 004's advertising templates, read as Publicity\TX-PUBLICIDAD-*.TXT beside Mantenimientos.exe
 cp -r 004_Mantenimientos/Publicity out/DFS/
+# the folders the programs write to by default without making them
+for d in DFS/Config DFS/Tx_Offline DFS/BackupBD DLD/Config RGI/FtpExportLine RGI/FtpExportNoUpload; do mkdir -p "out/$d"; done

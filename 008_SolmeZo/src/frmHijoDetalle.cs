@@ -2086,6 +2086,9 @@ namespace SolmeZo
                     comando = adaptador.UpdateCommand;
                 }
 
+                // a copy, which the command builder doesn't write again for each row (with the
+                // conditions removed below)
+                adaptador.UpdateCommand = comando = (IDbCommand)((ICloneable)comando).Clone();
                 // Nos cargamos la parte de modificado y timestamps del select que elimina
                 // modificado
                 String subCadenaModificado = "AND `Modificado` <=> ?Original_Modificado";
@@ -2099,6 +2102,10 @@ namespace SolmeZo
                 {
                     comando.CommandText = comando.CommandText.Replace(subCadenaModificado, String.Empty);
                 }
+                // the same conditions as MySql.Data 8's command builder writes them, with those of
+                // Operacion and Usuario, which each save also rewrites
+                comando.CommandText = System.Text.RegularExpressions.Regex.Replace(comando.CommandText,
+                    @" AND \(\(@p\d+ = 1 AND `(Modificado|Operacion|Usuario)` IS NULL\) OR \(`\1` = @p\d+\)\)| AND \(`TimeStamp` = @p\d+\)", String.Empty);
 
                 if (ValidarDatos(OperacionPantalla))
                 {
