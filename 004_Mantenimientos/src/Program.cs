@@ -71,6 +71,9 @@ namespace Mantenimientos
             // que responden; si no, las comunicaciones quedan como órdenes para RGI.
             Globales.PCServidor = EsDireccionDeEstePC(Convert.ToString(AccesoDatosGenerico.EjecutaScalar(AccesoDatosGenerico.Connection,
                 "SELECT Dir_IP FROM dat_empresa WHERE IdEmpresa = " + Globales.IdEmpresa)));
+            // the settings' "generate the .tx file offline" (FrmConfiguracionDFS) as last saved
+            string txOffline = Convert.ToString(AccesoDatosGenerico.EjecutaScalar(AccesoDatosGenerico.Connection, "SELECT GenerarFicheroTxOffline FROM dat_configuracion_dfs")).ToLower();
+            Globales.bGenerarFicheroTxOffline = txOffline == "1" || txOffline == "true";
             frmPrincipalManten frmPrincipal = Globales.EsBraritoCliente
                 ? new Customers.FrmPrincipalMantenBrarito(Globales.UsuarioActual.IdMenuArranque, true)
                 : new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, true);

@@ -265,6 +265,8 @@ namespace FuncionesCom
                     con = new System.Data.Odbc.OdbcConnection(cadenaconbuilder.ToString());
                     break;
                 case provider_mysql:
+                    // the L series' class records number their rows with a user variable (@i), which the connector passes only so
+                    cadenaconbuilder["allow user variables"] = true;
                     con = new MySql.Data.MySqlClient.MySqlConnection(cadenaconbuilder.ToString());
                     break;
                 default:

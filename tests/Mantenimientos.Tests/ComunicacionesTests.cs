@@ -172,8 +172,15 @@ public class ComunicacionesTests : IDisposable
         bd.Escalar("UPDATE dat_balanza SET Dir_IP = '127.0.131.2', Dir_IP_Publica = '127.0.131.2' WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
         string fichero = Path.Combine(Application.StartupPath, "Tx_Offline", "TX_SendUpdates.txt");
         File.Delete(fichero);
-        // the program settings' "generate .tx file offline" ticked
-        GarbeLor.Globales.bGenerarFicheroTxOffline = true;
+        // the program settings' "generate .tx file offline" ticked and saved: the main window reads it at its start
+        int log = ConfiguracionApp.LOG_ACTIVADO;
+        using (Dialogos ajustes = new Dialogos())
+        using (FrmConfiguracionDFS configuracion = new FrmConfiguracionDFS())
+        {
+            ajustes.Con<FrmConfiguracionDFS>((f, interno) => { ((CheckBox)Programa.Buscar(f, "chkGenerarTxOffline")).Checked = true; Programa.Pulsar(f, "btnAceptar"); });
+            configuracion.ShowDialog();
+        }
+        GarbeLor.Globales.bGenerarFicheroTxOffline = false;
         try
         {
             using (BalanzaSimulada balanza = new BalanzaSimulada("127.0.131.2", "", "127.0.131.1"))
@@ -200,7 +207,9 @@ public class ComunicacionesTests : IDisposable
         }
         finally
         {
+            bd.Escalar("UPDATE dat_configuracion_dfs SET GenerarFicheroTxOffline = 0");
             GarbeLor.Globales.bGenerarFicheroTxOffline = false;
+            ConfiguracionApp.LOG_ACTIVADO = log;
         }
     }
 

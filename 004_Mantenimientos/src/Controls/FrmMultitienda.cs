@@ -56,6 +56,14 @@ namespace Mantenimientos.Controls
 		public FrmMultitienda(frmMenuDesign oFrmMenuDesign_)
 		{
 			InitializeComponent();
+			// the scale states of the ping (the first commit ships blank pictures): grey not asked, green answers, red does not
+			Color[] estados = { Color.Gray, Color.LimeGreen, Color.Red };
+			for (int i = 0; i < estados.Length; i++)
+			{
+				Bitmap imagen = new Bitmap(imageList.ImageSize.Width, imageList.ImageSize.Height);
+				using (Graphics g = Graphics.FromImage(imagen)) g.FillEllipse(new SolidBrush(estados[i]), 2, 2, imagen.Width - 4, imagen.Height - 4);
+				imageList.Images[i + 1] = imagen;
+			}
 
 			oFrmMenuDesign = oFrmMenuDesign_;
 
@@ -223,7 +231,9 @@ namespace Mantenimientos.Controls
 			if (treeTiendasBalanzas.InvokeRequired)
 			{
 				SetResultado d = new SetResultado(this.SetResultPing) ;
-				this.Invoke(d, new object[]{ iResult, oNodo }) ;
+				// while another screen is open the panel has no window: its nodes wait for the next round
+				if (IsHandleCreated)
+					this.Invoke(d, new object[]{ iResult, oNodo }) ;
 			}
 			else
 			{

@@ -161,7 +161,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
         public string Grupo
         {
-            get { return sGrupo; }
+            // a scale without a stored configuration profile takes the group its ZH record defaults to
+            get { return sGrupo ?? "50"; }
             set { sGrupo = value; }
         }
 

@@ -199,10 +199,10 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             // the branch and the builders used for this row.
                             Balanza.TIPO_BALANZA tipoBalanza = FuncionesComunes.ObtenerTipoBalanza(Convert.ToInt32(dr["BalanzaTradicional"]));
                             oBalanza.TipoBalanza = tipoBalanza;
-                            // This series receives SQL text rather than binary records. Each
+                            // A PC-type scale receives SQL text rather than binary records. Each
                             // statement is UTF-8 encoded and added as one packet, to be run
                             // against the scale's own tables.
-                            if (oBalanza.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_L)
+                            if (oBalanza.TipoBalanza == Balanza.TIPO_BALANZA.PC)
                             {
                                 string sqlLocal = string.Empty;
                                 string sqlTableBalanzaArticulo = string.Empty;

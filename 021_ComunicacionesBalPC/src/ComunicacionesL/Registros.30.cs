@@ -956,10 +956,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
             String strSQL = "SELECT c.TrazabilidadPDF417 FROM dat_balanza b, dat_configuracion c WHERE b.IdConfiguracion=c.IdConfiguracion" +
                         " and b.IdBalanza=" + idBalanza + " and b.IdTienda=" + idTienda + " and b.IdEmpresa=" + idEmpresa;
 
-            // Reads the first column of the first row with an unboxing cast, so the scale row must
-            // exist and the value must come back as a 32-bit integer; no row, NULL or another
-            // numeric type throws here.
-            return (int)AccesoDatosGenerico.EjecutaQuery(oConexion, strSQL).Tables[0].Rows[0][0];
+            // A scale whose configuration profile is not stored has no PDF417 traceability.
+            DataRowCollection filas = AccesoDatosGenerico.EjecutaQuery(oConexion, strSQL).Tables[0].Rows;
+            return filas.Count == 0 ? 0 : (int)filas[0][0];
         }
         #endregion ObtenerTrazabilidadPDF417
 
