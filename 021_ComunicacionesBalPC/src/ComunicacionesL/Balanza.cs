@@ -61,11 +61,12 @@ namespace ComunicacionesBalPC.ComunicacionesL
         /// </summary>
         int idconfiguracion=int.MinValue;
         object idGrupoMacros;
-        byte[] aZ0;
-        byte[] aZA;
-        byte[] aZH;
-        byte[] aZI;
-        List<byte[]> aQR;
+        // empty until the scale's configuration profile is read: a scale without one sends no Z records
+        byte[] aZ0 = new byte[0];
+        byte[] aZA = new byte[0];
+        byte[] aZH = new byte[0];
+        byte[] aZI = new byte[0];
+        List<byte[]> aQR = new List<byte[]>();
         byte[] aT7;
         byte[] aIT;
         string sFicheroTX;
