@@ -1,17 +1,34 @@
 #!/usr/bin/env python3
 """Writes a .resx: strings (name=text) and blank PNG placeholder images (name:WxH).
 
-usage: resx.py OUT.resx [name=text ...] [name:WxH ...] [name:icon] [@X.Designer.cs ...]
+usage: resx.py OUT.resx [--signos[=REGEX]] [name=text ...] [name:WxH ...] [name:icon] [@X.Designer.cs ...]
 @X.Designer.cs takes every key of a strongly-typed resource class: a string gets the text of its
 "Looks up a localized string similar to" comment, else the key itself; an image, a blank 64x64 one.
 %X.cs takes every resources.GetObject/GetString key of a form's InitializeComponent.
-A blank image stands for a picture that the first commit did not ship.
+A blank image stands for a picture that the first commit did not ship; with --signos each image (but those whose
+name matches REGEX) is a plain drawn sign instead: a framed grey square with the name's first three letters.
 """
 import base64, struct, sys, zlib
 from xml.sax.saxutils import escape
 
-def png(w, h):
-    raw = b"".join(b"\0" + b"\xff\xff\xff\x00" * w for _ in range(h))
+# 3x5 letters, one octal digit per row (4 = left pixel).
+LETRAS = dict(zip("ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789", "25755 65656 34443 65556 74647 74644 34553 55755 72227 11152 55655 44447 "
+    "57755 57775 25552 65644 25573 65655 34216 72222 55557 55552 55775 55255 55222 71247 75557 26227 61247 61216 55711 74616 "
+    "34757 71222 75757 75711".split()))
+
+def signo(w, h, nombre, x, y):
+    """Pixel colour of the sign for nombre: a dark frame, a light grey square, the first three letters in black."""
+    if x < 2 or y < 2 or x >= w - 2 or y >= h - 2:
+        return b"\x40\x40\x60\xff"
+    texto = [c for c in nombre.upper() if c in LETRAS][:3]
+    e = max(1, min((w - 8) // (4 * max(len(texto), 1)), (h - 8) // 5))
+    cx, cy = (x - (w - 4 * e * len(texto) + e) // 2) // e, (y - (h - 5 * e) // 2) // e
+    if 0 <= cy < 5 and 0 <= cx < 4 * len(texto) and cx % 4 < 3 and int(LETRAS[texto[cx // 4]][cy]) >> (2 - cx % 4) & 1:
+        return b"\x00\x00\x00\xff"
+    return b"\xd8\xd8\xd8\xff"
+
+def png(w, h, nombre=None):
+    raw = b"".join(b"\0" + b"".join(signo(w, h, nombre, x, y) if nombre else b"\xff\xff\xff\x00" for x in range(w)) for y in range(h))
     def chunk(t, d):
         return struct.pack(">I", len(d)) + t + d + struct.pack(">I", zlib.crc32(t + d) & 0xffffffff)
     return (b"\x89PNG\r\n\x1a\n" + chunk(b"IHDR", struct.pack(">IIBBBBB", w, h, 8, 6, 0, 0, 0))
@@ -55,8 +72,9 @@ def formulario(path):
         elif tipo and (tipo.endswith("Image") or tipo.endswith("Bitmap")):
             yield clave + ":64x64"
 
+signos = next((a for a in sys.argv[2:] if a.startswith("--signos")), None)
 args = []
-for arg in sys.argv[2:]:
+for arg in (a for a in sys.argv[2:] if a != signos):
     args.extend(designer(arg[1:]) if arg.startswith("@") else formulario(arg[1:]) if arg.startswith("%") else [arg])
 args = list(dict.fromkeys(args))
 out = [HEAD]
@@ -69,6 +87,7 @@ for arg in args:
     else:
         k, size = arg.rsplit(":", 1)
         w, h = (int(x) for x in size.lower().split("x"))
-        out.append(BIN.format(k, "System.Drawing.Bitmap, System.Drawing", base64.b64encode(png(w, h)).decode()))
+        dibujo = signos and not (len(signos) > 9 and re.search(signos[9:], k))
+        out.append(BIN.format(k, "System.Drawing.Bitmap, System.Drawing", base64.b64encode(png(w, h, k if dibujo else None)).decode()))
 out.append("</root>\n")
 open(sys.argv[1], "w", encoding="utf-8").write("".join(out))

@@ -422,7 +422,7 @@ namespace Mantenimientos
         public static void GuardarCadenaConexionSchedulerComs(string sCadenaConexion)
         {
             System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenExeConfiguration(Application.StartupPath + @"\SchedulerComs.exe");
-            config.ConnectionStrings.ConnectionStrings["cnnString"].ConnectionString = sCadenaConexion;
+            config.ConnectionStrings.ConnectionStrings["cnnString"].ConnectionString = sCadenaConexion + ";provider=" + GarbeLor.Globales.Config.CadenaConexion.Provider;
             config.Save(System.Configuration.ConfigurationSaveMode.Modified);
         }
 

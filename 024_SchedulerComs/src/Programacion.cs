@@ -1081,9 +1081,11 @@ namespace SchedulerComs
             catch
             { }
         }
+        /// <summary>A scale job that threw ends the run as cancelled, as a failed backup does, so that its lock is freed.</summary>
+        private void Fallido() { if (accionActual == null) return; Estado = ESTADO.CANCELANDO; listado_Finalizado(); }
         /// <summary>
-        /// Worker for ENVIO_MODIFICACIONES, running on its own thread. Errors are logged and shown
-        /// from this thread. It does not call listado_Finalizado, so continuation relies on the
+        /// Worker for ENVIO_MODIFICACIONES, running on its own thread. Errors are logged, end the run
+        /// (Fallido) and are shown from this thread; otherwise continuation relies on the
         /// ComienzoDiaFinalizado subscription made in Ejecutar.
         /// </summary>
         private void ComienzoDia(object lstBalanzas)
@@ -1095,6 +1097,7 @@ namespace SchedulerComs
             catch (Exception ex)
             {
                 Log.EscribirError(ex.StackTrace,ex.Message);
+                Fallido();
                 CustomMessageBox.Show(ex.Message,
                     AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1114,6 +1117,7 @@ namespace SchedulerComs
             catch (Exception ex)
             {
                 Log.EscribirError(ex.StackTrace, ex.Message);
+                Fallido();
                 CustomMessageBox.Show(ex.Message,
                     AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1132,6 +1136,7 @@ namespace SchedulerComs
             catch (Exception ex)
             {
                 Log.EscribirError(ex.StackTrace,ex.Message);
+                Fallido();
                 CustomMessageBox.Show(ex.Message,
                     AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1150,6 +1155,7 @@ namespace SchedulerComs
             catch (Exception ex)
             {
                 Log.EscribirError(ex.StackTrace,ex.Message);
+                Fallido();
                 CustomMessageBox.Show(ex.Message,
                     AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1242,8 +1248,7 @@ namespace SchedulerComs
                 // and the current action supplies the SQL. The result fills a DevExpress grid that
                 // the listing configures, a report with a translated title is generated from it
                 // and exported, and listado_Finalizado then starts the next action. When an
-                // exception is caught, it is logged and shown, and listado_Finalizado is not
-                // called. listado is assigned first so that Cancelar can reach it while the query
+                // exception is caught, it is logged, ends the run (Fallido) and is shown. listado is assigned first so that Cancelar can reach it while the query
                 // and export run.
                 listado = new ListadoDetalleTicket(this.repeticionListados, this.accionActual);
                 String sql = listado.ObtenerSql();
@@ -1280,6 +1285,7 @@ namespace SchedulerComs
             catch (Exception ex)
             {
                 Log.EscribirError(ex.StackTrace, ex.Message);
+                Fallido();
                 CustomMessageBox.Show(ex.Message,
                     AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1323,6 +1329,7 @@ namespace SchedulerComs
             catch (Exception ex)
             {
                 Log.EscribirError(ex.StackTrace, ex.Message);
+                Fallido();
                 CustomMessageBox.Show(ex.Message,
                     AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);

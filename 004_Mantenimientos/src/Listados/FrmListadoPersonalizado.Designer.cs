@@ -72,14 +72,14 @@ namespace Mantenimientos.Listados
             panel1 = new Panel { Dock = DockStyle.Top, Height = 56, Name = "panel1" };
             gbxListado = new GroupControl { Location = new Point(0, 0), Size = new Size(330, 54), Name = "gbxListado" };
             lblAgruparPor = new Label { Location = new Point(6, 24), AutoSize = true, Name = "lblAgruparPor" };
-            cboAgrupar = new ComboBoxEdit { Location = new Point(110, 22), Width = 210, Name = "cboAgrupar" };
+            cboAgrupar = new ComboBoxEdit { Location = new Point(110, 22), Width = 210, Name = "cboAgrupar", Enabled = false };
             gbxListado.Controls.AddRange(new Control[] { lblAgruparPor, cboAgrupar });
             gbxDisenio = new GroupControl { Location = new Point(340, 0), Size = new Size(330, 54), Name = "gbxDisenio" };
             lblDisenios = new Label { Location = new Point(6, 24), AutoSize = true, Name = "lblDisenios" };
             gridLookUpEdit1View = new GridView { Name = "gridLookUpEdit1View" };
             gridColumn1 = new GridColumn { Name = "gridColumn1", FieldName = "Nombre", Visible = true };
             gridLookUpEdit1View.Columns.Add(gridColumn1);
-            cboDisenios = new GridLookUpEdit { Location = new Point(110, 22), Width = 210, Name = "cboDisenios" };
+            cboDisenios = new GridLookUpEdit { Location = new Point(110, 22), Width = 210, Name = "cboDisenios", Enabled = false };
             cboDisenios.Properties.View = gridLookUpEdit1View;
             gbxDisenio.Controls.AddRange(new Control[] { lblDisenios, cboDisenios });
             chkVerEtiquetas = new CheckBox { Location = new Point(680, 22), AutoSize = true, Name = "chkVerEtiquetas" };

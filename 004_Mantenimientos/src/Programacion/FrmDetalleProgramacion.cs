@@ -932,12 +932,28 @@ using FuncionesComunes = SolmeZo.FuncionesComunes;
 		/// </summary>
 		private void ArrancarScheduler() {
 			//Comprobamos que el programa esta arrancado, si no arrancamos
-			if (System.Diagnostics.Process.GetProcessesByName("SchedulerComs").Length == 0) {
+			if (!SchedulerEnMarcha()) {
 				// Reached only when no process named SchedulerComs is running, so repeated calls
 				// launch at most one instance.
 				System.Diagnostics.Process.Start(Application.StartupPath + nombreExe);
 			}
 		} //ArrancarScheduler
+
+		/// <summary>A running scheduler, by its name or, under Mono (whose processes are named mono), by its command line.</summary>
+		private static bool SchedulerEnMarcha() {
+			if (System.Diagnostics.Process.GetProcessesByName("SchedulerComs").Length > 0) return true;
+			foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcesses())
+				try { if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("SchedulerComs.exe")) return true; } catch (IOException) { } catch (UnauthorizedAccessException) { }
+			return false;
+		}
+
+		/// <summary>The per-user Startup folder; Mono names none, so there the desktop's autostart folder (made if missing) stands for it.</summary>
+		private static string CarpetaInicio {
+			get {
+				string carpeta = Environment.GetFolderPath(Environment.SpecialFolder.Startup);
+				return carpeta.Length > 0 ? carpeta : Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart")).FullName;
+			}
+		}
 
 		/// <summary>
 		/// Activar Scheduler - Activa la ejecución del proceso automático para comunicaciones
@@ -945,14 +961,14 @@ using FuncionesComunes = SolmeZo.FuncionesComunes;
 		private void ActivarScheduler() {
 			// A shortcut in the per-user Startup folder makes Windows launch the scheduler at
 			// logon. Its presence is what SchedulerActivado reports.
-			CreaAccesoDirecto(Environment.GetFolderPath(Environment.SpecialFolder.Startup), Application.StartupPath + nombreExe);
+			CreaAccesoDirecto(CarpetaInicio, Application.StartupPath + nombreExe);
 		} //ActivarScheduler
 
 		private void DesactivarScheduler() {
 			//Borramos si el acceso directo existe
 			string nombreAppSinExtension = "\\" + System.IO.Path.GetFileNameWithoutExtension(nombreExe) + ".url";
-			if (System.IO.File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Startup) + nombreAppSinExtension)) {
-				System.IO.File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.Startup) + nombreAppSinExtension);
+			if (System.IO.File.Exists(CarpetaInicio + nombreAppSinExtension)) {
+				System.IO.File.Delete(CarpetaInicio + nombreAppSinExtension);
 			}
 		} //DesactivarScheduler
 
@@ -964,7 +980,7 @@ using FuncionesComunes = SolmeZo.FuncionesComunes;
 			bool scActivado = false;
 			//Comprobamos que existe el acceso directo
 			string nombreAppSinExtension = "\\" + System.IO.Path.GetFileNameWithoutExtension(nombreExe) + ".url";
-			if (System.IO.File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Startup) + nombreAppSinExtension)) {
+			if (System.IO.File.Exists(CarpetaInicio + nombreAppSinExtension)) {
 				scActivado = true;
 			}
 			return scActivado;

@@ -1515,7 +1515,7 @@ namespace Mantenimientos.Programacion
 			// C:\bk\yyyyMMddHHmmss_db.sql.
 			if (chkDefectoProcesado.Checked)
 			{
-				string[] rutaYarchivo = rutaFicheroOriginal.Split('\\');
+				string[] rutaYarchivo = rutaFicheroOriginal.Split('\\', '/');
 				if (!rutaYarchivo[rutaYarchivo.Length - 1].Contains(lblformatoNombreFichero.Text.Substring(0, lblformatoNombreFichero.Text.Length - 3)))
 				{
 					rutaYarchivo[(rutaYarchivo.Length - 1)] = lblformatoNombreFichero.Text.Substring(0, lblformatoNombreFichero.Text.Length -3) + rutaYarchivo[rutaYarchivo.Length - 1];
@@ -1535,7 +1535,7 @@ namespace Mantenimientos.Programacion
 			}
 			else
 			{
-				string[] rutaYarchivo = rutaFicheroOriginal.Split('\\');
+				string[] rutaYarchivo = rutaFicheroOriginal.Split('\\', '/');
 				// When the box is unchecked and the name contains the prefix, the name's first
 				// fifteen characters are removed. That equals the prefix when the name starts with
 				// it, so C:\bk\yyyyMMddHHmmss_db.sql becomes C:\bk\db.sql.

@@ -1753,7 +1753,7 @@ namespace Mantenimientos.Programacion
         {
             if (chkDefectoProcesado.Checked)
             {
-                string[] trozos = rutaFicheroOriginal.Split('\\');
+                string[] trozos = rutaFicheroOriginal.Split('\\', '/');
                 if (!trozos[trozos.Length - 1].Contains(lblformatoNombreFichero.Text.Substring(0, lblformatoNombreFichero.Text.Length - 3)))
                 {
                     trozos[trozos.Length - 1] = lblformatoNombreFichero.Text.Substring(0, lblformatoNombreFichero.Text.Length - 3) + trozos[trozos.Length - 1];
@@ -1770,7 +1770,7 @@ namespace Mantenimientos.Programacion
             }
             else
             {
-                string[] trozos = rutaFicheroOriginal.Split('\\');
+                string[] trozos = rutaFicheroOriginal.Split('\\', '/');
                 if (trozos[trozos.Length - 1].Contains(lblformatoNombreFichero.Text.Substring(0, lblformatoNombreFichero.Text.Length - 3)))
                 {
                     trozos[trozos.Length - 1] = trozos[trozos.Length - 1].Remove(0, lblformatoNombreFichero.Text.Length-3);

@@ -8,12 +8,12 @@ namespace DevExpress.Utils
         public FormatType FormatType { get; set; } = FormatType.None;
         public string FormatString { get; set; } = "";
 
-        /// <summary>Text of the value under this format (plain ToString when no format is set).</summary>
+        /// <summary>Text of the value under this format (plain ToString when no format is set; "{0:n3}" is a composite format).</summary>
         public virtual string GetDisplayText(object valor)
         {
             if (valor == null || valor is DBNull) return "";
             if (FormatType != FormatType.None && !string.IsNullOrEmpty(FormatString) && valor is IFormattable f)
-                return f.ToString(FormatString, null);
+                return FormatString.Contains("{0") ? string.Format(FormatString, valor) : f.ToString(FormatString, null);
             return Convert.ToString(valor);
         }
     }

@@ -34,14 +34,18 @@ namespace DevExpress.XtraPrinting
                 paginas++;
                 y = margen;
                 string[] sup = t.TextosSuperiores;
+                double fin = y + alto + 4;
                 for (int i = 0; i < 3 && i < sup.Length; i++)
                 {
                     string s = TablaExportable.Expandir(sup[i], paginas, 0);
                     if (s.Length == 0) continue;
                     var fmt = i == 0 ? XStringFormats.TopLeft : i == 1 ? XStringFormats.TopCenter : XStringFormats.TopRight;
-                    g.DrawString(s, titulo, XBrushes.Black, new XRect(margen, y, ancho, alto + 4), fmt);
+                    double yl = y;
+                    foreach (string linea in s.Split('\n'))
+                    { g.DrawString(linea, titulo, XBrushes.Black, new XRect(margen, yl, ancho, alto + 4), fmt); yl += alto + 4; }
+                    fin = Math.Max(fin, yl);
                 }
-                y += alto * 2;
+                y = fin + alto - 4;
                 double x = margen;
                 for (int c = 0; c < t.Cabeceras.Count; c++)
                 {
@@ -65,6 +69,19 @@ namespace DevExpress.XtraPrinting
                     x += w;
                 }
                 y += alto;
+            }
+            // The link's pictures (a listing's chart) after the rows; those a header/footer names stay there.
+            string textos = string.Concat(t.TextosSuperiores.Concat(t.TextosInferiores));
+            for (int n = 0; n < t.Imagenes.Count; n++)
+            {
+                if (textos.Contains("[Image " + n + "]")) continue;
+                var ms = new MemoryStream();
+                t.Imagenes[n].Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                XImage img = XImage.FromStream(ms);
+                double w = Math.Min(ancho, img.PixelWidth), h = img.PixelHeight * w / img.PixelWidth;
+                if (y + h > hoja.Height.Point - margen - alto) nueva();
+                g.DrawImage(img, margen, y, w, h);
+                y += h;
             }
             g?.Dispose();
             // Footer texts, now that the number of pages is known.
