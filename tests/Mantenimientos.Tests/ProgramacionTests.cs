@@ -27,10 +27,8 @@ public class ProgramacionTests
         Directory.CreateDirectory(carpeta);
         string rutaUpdates = SchedulerComs.ServicioProgramaciones.RUTA_UPDATES;
         SchedulerComs.ServicioProgramaciones.RUTA_UPDATES = Path.Combine(carpeta, "update_.txt");
-        // the scheduler's shortcut, named as the program names it, in the Startup folder (Mono has none: "" gives
-        // the root, and the name keeps the program's folder, which a backslash does not end here)
-        string acceso = Environment.GetFolderPath(Environment.SpecialFolder.Startup) + "\\" + Path.GetFileNameWithoutExtension(Application.StartupPath + "\\SchedulerComs.exe") + ".url";
-        Directory.CreateDirectory(acceso.Substring(0, acceso.LastIndexOf('\\')));
+        // the scheduler's shortcut in the Startup folder (Mono names none: the program makes ~/.config/autostart for it)
+        string acceso = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart", "SchedulerComs.url");
         try
         {
         using (Dialogos dialogos = new Dialogos())

@@ -250,9 +250,10 @@ namespace Mantenimientos.Controls
             }
             else
             {
-            if (FuncionesGenerales.PersianDateTime.IsValidGregorianDateTime(this.buttonEdit1.Text, formato))
+            // Gregorian text is read in the yyyy/MM/dd form that Value writes.
+            if (FuncionesGenerales.PersianDateTime.IsValidGregorianDateTime(this.buttonEdit1.Text, "yyyy/MM/dd"))
             {
-                var time = FuncionesGenerales.PersianDateTime.ConvertToDateTime(this.buttonEdit1.Text, formato);
+                var time = FuncionesGenerales.PersianDateTime.ConvertToDateTime(this.buttonEdit1.Text, "yyyy/MM/dd");
                     this.Value = time;
             }
         }
