@@ -6,7 +6,8 @@ usage: resx.py OUT.resx [--signos[=REGEX]] [name=text ...] [name:WxH ...] [name:
 "Looks up a localized string similar to" comment, else the key itself; an image, a blank 64x64 one.
 %X.cs takes every resources.GetObject/GetString key of a form's InitializeComponent.
 A blank image stands for a picture that the first commit did not ship; with --signos each image (but those whose
-name matches REGEX) is a plain drawn sign instead: a framed grey square with the name's first three letters.
+name matches REGEX) is a plain drawn sign instead: a framed grey square with the initials of the
+name's words (or its first three letters).
 """
 import base64, struct, sys, zlib
 from xml.sax.saxutils import escape
@@ -17,10 +18,11 @@ LETRAS = dict(zip("ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789", "25755 65656 34443 655
     "34757 71222 75757 75711".split()))
 
 def signo(w, h, nombre, x, y):
-    """Pixel colour of the sign for nombre: a dark frame, a light grey square, the first three letters in black."""
+    """Pixel colour of the sign for nombre: a dark frame, a light grey square, up to three letters in black."""
     if x < 2 or y < 2 or x >= w - 2 or y >= h - 2:
         return b"\x40\x40\x60\xff"
-    texto = [c for c in nombre.upper() if c in LETRAS][:3]
+    palabras = re.findall(r"[A-Z]?[a-z]+|[A-Z]+(?![a-z])", nombre)
+    texto = [c for c in ("".join(p[0] for p in palabras) if len(palabras) > 1 else nombre).upper() if c in LETRAS][:3]
     e = max(1, min((w - 8) // (4 * max(len(texto), 1)), (h - 8) // 5))
     cx, cy = (x - (w - 4 * e * len(texto) + e) // 2) // e, (y - (h - 5 * e) // 2) // e
     if 0 <= cy < 5 and 0 <= cx < 4 * len(texto) and cx % 4 < 3 and int(LETRAS[texto[cx // 4]][cy]) >> (2 - cx % 4) & 1:
