@@ -90,7 +90,10 @@ public class ListadosFormatosTests
     [Fact]
     public void El_cambio_de_base_de_datos_deja_al_planificador_su_proveedor()
     {
-        string config = Path.Combine(Application.StartupPath, "SchedulerComs.exe.config"), original = File.ReadAllText(config);
+        string config = Path.Combine(Application.StartupPath, "SchedulerComs.exe.config");
+        // the switch rewrites the configs beside the program: they are put back afterwards
+        var originales = Directory.GetFiles(Application.StartupPath, "*.config").ToDictionary(f => f, File.ReadAllText);
+        string servidor = GarbeLor.Globales.Config.CadenaConexion.Server;
         try
         {
             using (Dialogos dialogos = new Dialogos())
@@ -109,7 +112,11 @@ public class ListadosFormatosTests
             Assert.Contains("Database=" + bd.Bd, File.ReadAllText(config));
             Assert.Contains("provider=Provider MySQL", File.ReadAllText(config));
         }
-        finally { File.WriteAllText(config, original); GarbeLor.Globales.Config.CadenaConexion.Server = "127.0.0.1"; }
+        finally
+        {
+            foreach (var f in originales) File.WriteAllText(f.Key, f.Value);
+            GarbeLor.Globales.Config.CadenaConexion.Server = servidor;
+        }
     }
 
     [Fact]
