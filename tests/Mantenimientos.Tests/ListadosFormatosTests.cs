@@ -60,7 +60,7 @@ public class ListadosFormatosTests
             {
                 ((Button)Programa.Buscar(listado, "btnCargar")).PerformClick();
                 interno.ElegirFichero(pdf);
-                ((Button)Programa.Buscar(listado, "btnPdf")).PerformClick();
+                Programa.Pulsar(listado, "btnPdf");
             });
             Programa.Menu(principal, "FrmVentasPorArticulo");
         }
@@ -78,7 +78,7 @@ public class ListadosFormatosTests
             dialogos.Con<FrmListadoPersonalizado>((listado, interno) =>
             {
                 antes = Programa.Buscar(listado, "cboAgrupar").Enabled;
-                ((Button)Programa.Buscar(listado, "btnCargarListado")).PerformClick();
+                Programa.Pulsar(listado, "btnCargarListado");
                 despues = Programa.Buscar(listado, "cboAgrupar").Enabled;
             });
             Programa.Menu(principal, "FrmListadoPersonalizado");
@@ -105,7 +105,7 @@ public class ListadosFormatosTests
                     Programa.Buscar(cambio, "txtServidor").Text = "localhost";
                     Programa.Buscar(cambio, "cboBasesDeDatos").Text = bd.Bd;
                     interno.Respuesta = DialogResult.Yes;
-                    ((Button)Programa.Buscar(cambio, "btnAceptar")).PerformClick();
+                    Programa.Pulsar(cambio, "btnAceptar");
                 });
                 Programa.Menu(principal, "FrmReAccesoBD");
             }
@@ -159,12 +159,12 @@ public class ListadosFormatosTests
                 interno.Con<FrmProgramacionListados>((listados, interno2) =>
                 {
                     interno2.ElegirFichero(Path.Combine(carpeta, "ventas.pdf"));
-                    ((Button)Programa.Buscar(listados, "btnAbrirRuta")).PerformClick();
+                    Programa.Pulsar(listados, "btnAbrirRuta");
                     texto = Programa.Buscar(listados, "txtPath").Text;
                 });
-                ((Button)Programa.Buscar(programacion, "btnListados")).PerformClick();
+                Programa.Pulsar(programacion, "btnListados");
             });
-            ((Button)Programa.Buscar(lista, "btnNuevo")).PerformClick();
+            Programa.Pulsar(lista, "btnNuevo");
             lista.Close();
         }
         Assert.Equal(Path.Combine(carpeta, "yyyyMMddHHmmss_ventas.pdf"), texto.Replace('\\', '/'));

@@ -162,7 +162,7 @@ public class PlanificadorTests : IDisposable
                 new ListActions { new Accion(1, Accion.ACCIONES.INICIALIZACION) }, DateTime.Now).Guardar(ServicioProgramaciones.RUTA_PROGS);
             e.Arrancar();
             Assert.True(e.Esperar(() => e.Programaciones().Any(x => x.Estado == Programacion.ESTADO.CANCELADO), 120), Dialogos());
-            Assert.True(e.Esperar(() => e.Escalar("SELECT IS_USED_LOCK('" + ServicioProgramaciones.NOMBRE_SEMAFORO + "')") == null, 10));
+            Assert.True(e.Esperar(() => e.Escalar("SELECT ID FROM information_schema.PROCESSLIST WHERE ID = IS_USED_LOCK('" + ServicioProgramaciones.NOMBRE_SEMAFORO + "')") == null, 10));
             Assert.Contains("position 0", Dialogos());
         }
         finally { e.Escalar("UPDATE dat_balanza SET IdConfiguracion = 1 WHERE IdBalanza = 1"); }

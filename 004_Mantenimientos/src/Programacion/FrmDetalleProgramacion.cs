@@ -991,7 +991,7 @@ using FuncionesComunes = SolmeZo.FuncionesComunes;
 		/// executable. StreamWriter replaces any existing file with the same name.
 		/// </summary>
 		private void CreaAccesoDirecto(string directorio, string file) {
-			string nombreAppSinExtension = System.IO.Path.GetFileNameWithoutExtension(file);
+			string nombreAppSinExtension = System.IO.Path.GetFileNameWithoutExtension(file.Replace('\\', '/'));
 			using (StreamWriter writer = new StreamWriter(directorio + "\\" + nombreAppSinExtension + ".url")) {
 				writer.WriteLine("[InternetShortcut]");
 				writer.WriteLine("URL=file:///" + file);
