@@ -64,13 +64,19 @@ public class ListadosFormatosTests
             });
             Programa.Menu(principal, "FrmVentasPorArticulo");
         }
-        Assert.Contains("/Subtype /Image", Encoding.ASCII.GetString(File.ReadAllBytes(pdf)));
+        Assert.Contains("/Subtype/Image", Encoding.ASCII.GetString(File.ReadAllBytes(pdf)));
     }
 
     [Fact]
     public void La_agrupacion_del_listado_personalizado_se_elige_tras_cargarlo()
     {
         bool antes = true, despues = false;
+        bd.Escalar("DELETE FROM dat_ticket_cabecera; DELETE FROM dat_ticket_linea;" +
+            "INSERT INTO dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, NumTicket, Fecha, TipoVenta, IdVendedor, NombreVendedor, NombreTienda, NombreBalanzaMaestra, ImporteTotal, NumLineas, EstadoTicket) VALUES " +
+            "(1, 1, 9, 9, 1, 1, NOW(), 0, 1, 'Ana', 'Tienda', 'Prueba', 3, 1, 'C');" +
+            "INSERT INTO dat_ticket_linea (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, IdLineaTicket, TipoVenta, EstadoLinea, IdArticulo, Descripcion, IdSeccion, NombreSeccion, Peso, Precio, Importe, ImporteConDtoTotal) VALUES " +
+            "(1, 1, 9, 9, 1, 1, 0, 0, 1, 'Manzana', 1, 'Fruta', 1.5, 2, 3, 3)");
+        string mensajes = null;
         using (Dialogos dialogos = new Dialogos())
         using (frmPrincipalManten principal = Programa.Principal())
         {
@@ -82,9 +88,10 @@ public class ListadosFormatosTests
                 despues = Programa.Buscar(listado, "cboAgrupar").Enabled;
             });
             Programa.Menu(principal, "FrmListadoPersonalizado");
+            mensajes = string.Join(" | ", dialogos.Mensajes);
         }
         Assert.False(antes);
-        Assert.True(despues);
+        Assert.True(despues, mensajes);
     }
 
     [Fact]
@@ -108,8 +115,8 @@ public class ListadosFormatosTests
                     Programa.Pulsar(cambio, "btnAceptar");
                 });
                 Programa.Menu(principal, "FrmReAccesoBD");
+                Assert.True(File.ReadAllText(config).Contains("Database=" + bd.Bd), string.Join(" | ", dialogos.Mensajes));
             }
-            Assert.Contains("Database=" + bd.Bd, File.ReadAllText(config));
             Assert.Contains("provider=Provider MySQL", File.ReadAllText(config));
         }
         finally

@@ -59,7 +59,13 @@ public class ProgramacionTests
             Assert.Empty(dialogos.Mensajes);
         }
         }
-        finally { SchedulerComs.ServicioProgramaciones.RUTA_UPDATES = rutaUpdates; }
+        finally
+        {
+            SchedulerComs.ServicioProgramaciones.RUTA_UPDATES = rutaUpdates;
+            // the scheduler that the saved schedule started from the test's folder is closed
+            foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcesses())
+                try { if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(Application.StartupPath + "/SchedulerComs.exe")) p.Kill(); } catch (IOException) { }
+        }
         Assert.True(File.Exists(Path.Combine(carpeta, "update_1.txt")));
         // an active schedule starts the scheduler and leaves its shortcut in the Startup folder
         Assert.Contains("URL=file:///" + Application.StartupPath + "\\SchedulerComs.exe", File.ReadAllText(acceso));

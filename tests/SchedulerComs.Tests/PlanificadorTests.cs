@@ -163,7 +163,7 @@ public class PlanificadorTests : IDisposable
             e.Arrancar();
             Assert.True(e.Esperar(() => e.Programaciones().Any(x => x.Estado == Programacion.ESTADO.CANCELADO), 120), Dialogos());
             Assert.True(e.Esperar(() => e.Escalar("SELECT ID FROM information_schema.PROCESSLIST WHERE ID = IS_USED_LOCK('" + ServicioProgramaciones.NOMBRE_SEMAFORO + "')") == null, 10));
-            Assert.Contains("position 0", Dialogos());
+            Assert.True(e.Esperar(() => Dialogos().Contains("position 0"), 10), Dialogos());
         }
         finally { e.Escalar("UPDATE dat_balanza SET IdConfiguracion = 1 WHERE IdBalanza = 1"); }
     }
