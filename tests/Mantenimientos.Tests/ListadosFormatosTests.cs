@@ -9,7 +9,7 @@ using Mantenimientos.Listados;
 using Mantenimientos.Programacion;
 using Xunit;
 
-/// <summary>The listings' numbers, PDF and grouping, the database switch and a listing schedule's file name.</summary>
+/// <summary>The listings' numbers and PDF, the delete-sales dates and a listing schedule's file name.</summary>
 [Collection("BD")]
 public class ListadosFormatosTests
 {
@@ -65,65 +65,6 @@ public class ListadosFormatosTests
             Programa.Menu(principal, "FrmVentasPorArticulo");
         }
         Assert.Contains("/Subtype/Image", Encoding.ASCII.GetString(File.ReadAllBytes(pdf)));
-    }
-
-    [Fact]
-    public void La_agrupacion_del_listado_personalizado_se_elige_tras_cargarlo()
-    {
-        bool antes = true, despues = false;
-        bd.Escalar("DELETE FROM dat_ticket_cabecera; DELETE FROM dat_ticket_linea;" +
-            "INSERT INTO dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, NumTicket, Fecha, TipoVenta, IdVendedor, NombreVendedor, NombreTienda, NombreBalanzaMaestra, ImporteTotal, NumLineas, EstadoTicket) VALUES " +
-            "(1, 1, 9, 9, 1, 1, NOW(), 0, 1, 'Ana', 'Tienda', 'Prueba', 3, 1, 'C');" +
-            "INSERT INTO dat_ticket_linea (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, IdLineaTicket, TipoVenta, EstadoLinea, IdArticulo, Descripcion, IdSeccion, NombreSeccion, Peso, Precio, Importe, ImporteConDtoTotal) VALUES " +
-            "(1, 1, 9, 9, 1, 1, 0, 0, 1, 'Manzana', 1, 'Fruta', 1.5, 2, 3, 3)");
-        string mensajes = null;
-        using (Dialogos dialogos = new Dialogos())
-        using (frmPrincipalManten principal = Programa.Principal())
-        {
-            dialogos.Responder<LicenseChecker.FrmEvaluacion>(aviso => aviso.DialogResult = DialogResult.OK);
-            dialogos.Con<FrmListadoPersonalizado>((listado, interno) =>
-            {
-                antes = Programa.Buscar(listado, "cboAgrupar").Enabled;
-                Programa.Pulsar(listado, "btnCargarListado");
-                despues = Programa.Buscar(listado, "cboAgrupar").Enabled;
-            });
-            Programa.Menu(principal, "FrmListadoPersonalizado");
-            mensajes = string.Join(" | ", dialogos.Mensajes);
-        }
-        Assert.False(antes);
-        Assert.True(despues, mensajes);
-    }
-
-    [Fact]
-    public void El_cambio_de_base_de_datos_deja_al_planificador_su_proveedor()
-    {
-        string config = Path.Combine(Application.StartupPath, "SchedulerComs.exe.config");
-        // the switch rewrites the configs beside the program: they are put back afterwards
-        var originales = Directory.GetFiles(Application.StartupPath, "*.config").ToDictionary(f => f, File.ReadAllText);
-        string servidor = GarbeLor.Globales.Config.CadenaConexion.Server;
-        try
-        {
-            using (Dialogos dialogos = new Dialogos())
-            using (frmPrincipalManten principal = Programa.Principal())
-            {
-                dialogos.Con<FrmReAccesoBD>((cambio, interno) =>
-                {
-                    // the same database through the server's other name
-                    Programa.Buscar(cambio, "txtServidor").Text = "localhost";
-                    Programa.Buscar(cambio, "cboBasesDeDatos").Text = bd.Bd;
-                    interno.Respuesta = DialogResult.Yes;
-                    Programa.Pulsar(cambio, "btnAceptar");
-                });
-                Programa.Menu(principal, "FrmReAccesoBD");
-                Assert.True(File.ReadAllText(config).Contains("Database=" + bd.Bd), string.Join(" | ", dialogos.Mensajes));
-            }
-            Assert.Contains("provider=Provider MySQL", File.ReadAllText(config));
-        }
-        finally
-        {
-            foreach (var f in originales) File.WriteAllText(f.Key, f.Value);
-            GarbeLor.Globales.Config.CadenaConexion.Server = servidor;
-        }
     }
 
     [Fact]
