@@ -42,7 +42,7 @@ namespace GarbeLor
             // Only the exact string "1" reads as true; a missing key, "0" or "true" all read as
             // false. MultiTienda and PitidosAplicacion follow the same rule.
             get { return ConfigurationManager.AppSettings["personal_translate"] == "1"; }
-            set { ConfigurationManager.AppSettings["personal_translate"] = (value == true) ? "1" : "0"; }
+            set { Escribir("personal_translate", (value == true) ? "1" : "0"); }
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace GarbeLor
         public string FicheroTraduccion
         {
             get { return ConfigurationManager.AppSettings["custom"]; }
-            set { ConfigurationManager.AppSettings["custom"] = value; }
+            set { Escribir("custom", value); }
         }
 
         #endregion        
@@ -64,7 +64,7 @@ namespace GarbeLor
         public bool MultiTienda
         {
             get { return ConfigurationManager.AppSettings["multitienda"] == "1"; }
-            set { ConfigurationManager.AppSettings["multitienda"] = (value == true) ? "1" : "0"; }
+            set { Escribir("multitienda", (value == true) ? "1" : "0"); }
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace GarbeLor
             // Convert.ToString on a string returns it unchanged, so a missing key still gives null
             // here.
             get { return System.Convert.ToString(ConfigurationManager.AppSettings["CompanyLogo"]); }
-            set { ConfigurationManager.AppSettings["CompanyLogo"] = value.ToString(); }
+            set { Escribir("CompanyLogo", value.ToString()); }
         }
 
         #endregion
@@ -87,8 +87,8 @@ namespace GarbeLor
         /// </summary>
         public string FechaOrigenListados
         {
-            get { return ConfigurationManager.AppSettings["DateStartListing"]; }
-            set { ConfigurationManager.AppSettings["DateStartListing"] = value; }
+            get { return Leer("DateStartListing"); }
+            set { Escribir("DateStartListing", value); }
         }
 
         #endregion
@@ -101,7 +101,7 @@ namespace GarbeLor
         public string RutaLog
         {
             get { return ConfigurationManager.AppSettings["LogPath"]; }
-            set { ConfigurationManager.AppSettings["LogPath"] = value; }
+            set { Escribir("LogPath", value); }
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace GarbeLor
         public string NumeroMaxLogs
         {
             get { return ConfigurationManager.AppSettings["numMaxLogs"]; }
-            set { ConfigurationManager.AppSettings["numMaxLogs"] = value; }
+            set { Escribir("numMaxLogs", value); }
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace GarbeLor
         public string TamanioMaxFichLog
         {
             get { return ConfigurationManager.AppSettings["TamanioMaxFichLog"]; }
-            set { ConfigurationManager.AppSettings["TamanioMaxFichLog"] = value; }
+            set { Escribir("TamanioMaxFichLog", value); }
         }
 
         #endregion
@@ -132,7 +132,7 @@ namespace GarbeLor
         public bool PitidosAplicacion
         {
             get { return ConfigurationManager.AppSettings["AppManBeep"] == "1"; }
-            set { ConfigurationManager.AppSettings["AppManBeep"] = (value == true) ? "1" : "0"; }
+            set { Escribir("AppManBeep", (value == true) ? "1" : "0"); }
         }
 
         /// <summary>
@@ -147,13 +147,13 @@ namespace GarbeLor
                 // in text form.
                 if (ConfigurationManager.AppSettings["BeepFrecuency"] == null)
                 {
-                    ConfigurationManager.AppSettings["BeepFrecuency"] = "3000";
+                    Escribir("BeepFrecuency", "3000");
                 }
                 return ConfigurationManager.AppSettings["BeepFrecuency"]; 
             }
             // A null value throws NullReferenceException at ToString, as it does in the other
             // setters that call ToString.
-            set { ConfigurationManager.AppSettings["BeepFrecuency"] = value.ToString(); }
+            set { Escribir("BeepFrecuency", value.ToString()); }
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace GarbeLor
         public string RutaTeclado
         {
             get { return ConfigurationManager.AppSettings["TouchScreenKeyboard_Path"]; }
-            set { ConfigurationManager.AppSettings["TouchScreenKeyboard_Path"] = value.ToString(); }
+            set { Escribir("TouchScreenKeyboard_Path", value.ToString()); }
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace GarbeLor
         public string RutaConfigComunicaciones
         {
             get { return ConfigurationManager.AppSettings["CommunicationsConfig_Path"]; }
-            set { ConfigurationManager.AppSettings["CommunicationsConfig_Path"] = value.ToString(); }
+            set { Escribir("CommunicationsConfig_Path", value.ToString()); }
         }
         #endregion
 
@@ -180,8 +180,8 @@ namespace GarbeLor
       
         public string RutaUltimoDisenioListadoPersonalizado
         {
-            get { return ConfigurationManager.AppSettings["PathLastConfigurationCustomList"]; }
-            set { ConfigurationManager.AppSettings["PathLastConfigurationCustomList"] = value; }
+            get { return Leer("PathLastConfigurationCustomList"); }
+            set { Escribir("PathLastConfigurationCustomList", value); }
         }
 
         #endregion
@@ -200,7 +200,7 @@ namespace GarbeLor
                 // NullReferenceException.
                 return aux.Trim(new char[] { '\\' });
             }
-            set { ConfigurationManager.AppSettings["PrintFormatsPath"] = value; }
+            set { Escribir("PrintFormatsPath", value); }
         }
 
         #endregion
@@ -217,7 +217,7 @@ namespace GarbeLor
             // opened file, so changes made through the properties reach the disk.
             foreach (string s in ConfigurationManager.AppSettings.Keys)
             {
-                config.AppSettings.Settings[s].Value = ConfigurationManager.AppSettings[s];
+                config.AppSettings.Settings[s].Value = Leer(s);
 
             }// for settings
 
@@ -231,6 +231,29 @@ namespace GarbeLor
             config.Save(ConfigurationSaveMode.Full);
         }
 
+
+        /// <summary>
+        /// Reads a setting from the executable's config file as it is now (the in-memory
+        /// AppSettings collection is not reloaded after a save under Mono): for the settings
+        /// that a screen changes and reads again while the program runs.
+        /// </summary>
+        private static string Leer(string clave)
+        {
+            return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[clave]?.Value;
+        }
+
+        /// <summary>
+        /// Writes a setting to the executable's config file (the in-memory AppSettings
+        /// collection is read-only).
+        /// </summary>
+        private static void Escribir(string clave, string valor)
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            if (config.AppSettings.Settings[clave] == null) config.AppSettings.Settings.Add(clave, valor);
+            else config.AppSettings.Settings[clave].Value = valor;
+            config.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
+        }
 
         /// <summary>
         /// Comprueba clave en el fichero de configuración

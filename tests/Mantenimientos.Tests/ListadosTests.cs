@@ -182,8 +182,11 @@ public class ListadosTests
                 Programa.Pulsar(listado, "btnPrevisualizarInforme");
                 interno.ElegirFichero(Path.Combine(carpeta, "personalizado.pdf"));
                 Programa.Pulsar(listado, "btnPdf");
+                // a new design: its path is kept in the program's settings
+                Programa.Pulsar(listado, "btnNuevo");
             });
             Programa.Menu(principal, "FrmListadoPersonalizado");
+            Assert.Equal(GarbeLor.AccesoMensajes.ObtenerTraduccion("Nuevo"), GarbeLor.Globales.Config.RutaUltimoDisenioListadoPersonalizado);
             Assert.Equal(new[] { "AbrirArchivo" }, dialogos.Mensajes.Select(m => m.Split('\n').Last()));
         }
         Assert.Equal(3, datos.Tables[0].Rows.Count);
