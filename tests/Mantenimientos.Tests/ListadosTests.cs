@@ -145,7 +145,8 @@ public class ListadosTests
         {
             Action<FrmDetalleListado, Dialogos> cargar = (listado, interno) => { Programa.Pulsar(listado, "btnCargar"); filas[listado.GetType()] = Datos(listado); };
             dialogos.Con<FrmVentasPorVendedor>(cargar);
-            dialogos.Con<FrmListadoDetalleTicketsNew>(cargar);
+            string[] columnas = null;
+            dialogos.Con<FrmListadoDetalleTicketsNew>((listado, interno) => { cargar(listado, interno); columnas = ((DevExpress.XtraGrid.GridControl)Privado.Campo(listado, "grdDatos")).MainView is DevExpress.XtraGrid.Views.Grid.GridView v ? v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Select(c => c.FieldName).ToArray() : null; });
             dialogos.Con<FrmListadoFormasPagoNew>(cargar);
             dialogos.Con<FrmListadoArticulosPorBalanzaNew>(cargar);
             dialogos.Con<FrmListadoStock>(cargar);
@@ -154,6 +155,8 @@ public class ListadosTests
             // stock has its menu row hidden (Visible = 0): the action key opens it
             principal.CargarFormulario("FrmListadoStock", "");
             Assert.Empty(dialogos.Mensajes);
+            // the ticket lines are the tickets' detail level, not a column of them
+            Assert.DoesNotContain("Ventas", columnas);
         }
         DataRow vendedor = filas[typeof(FrmVentasPorVendedor)].Rows.Cast<DataRow>().Single();
         Assert.Equal(3L, Convert.ToInt64(vendedor["Operaciones"]));

@@ -88,7 +88,8 @@ namespace DevExpress.XtraGrid.Views.Base
             Columns.Clear();
             int i = 0;
             foreach (PropertyDescriptor p in propiedades ?? new PropertyDescriptorCollection(new PropertyDescriptor[0]))
-                Columns.Add(new GridColumn { FieldName = p.Name, Caption = p.Name, Name = "col" + p.Name, VisibleIndex = i++ });
+                // a relation's rows are a detail level, not a column
+                if (!typeof(IBindingList).IsAssignableFrom(p.PropertyType)) Columns.Add(new GridColumn { FieldName = p.Name, Caption = p.Name, Name = "col" + p.Name, VisibleIndex = i++ });
             actualizando--;
             GridControl?.SincronizarColumnas();
             columnasAutomaticas = true;
