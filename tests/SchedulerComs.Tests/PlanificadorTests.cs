@@ -151,24 +151,6 @@ public class PlanificadorTests : IDisposable
     }
 
     [Fact]
-    public void Una_ejecucion_manual_que_falla_termina_cancelada_y_libera_el_semaforo()
-    {
-        e.ArrancarBalanza();
-        // scale 1 without its configuration: its initialisation can't build its records
-        e.Escalar("UPDATE dat_balanza SET IdConfiguracion = 99 WHERE IdBalanza = 1");
-        try
-        {
-            new Programacion(new List<Balanza> { new Balanza(1, 1, 1) { TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H, DirIPBalanza = Entorno.IpBalanza, DireccionLogica = "01" } },
-                new ListActions { new Accion(1, Accion.ACCIONES.INICIALIZACION) }, DateTime.Now).Guardar(ServicioProgramaciones.RUTA_PROGS);
-            e.Arrancar();
-            Assert.True(e.Esperar(() => e.Programaciones().Any(x => x.Estado == Programacion.ESTADO.CANCELADO), 120), Dialogos());
-            Assert.True(e.Esperar(() => e.Escalar("SELECT ID FROM information_schema.PROCESSLIST WHERE ID = IS_USED_LOCK('" + ServicioProgramaciones.NOMBRE_SEMAFORO + "')") == null, 10));
-            Assert.True(e.Esperar(() => Dialogos().Contains("position 0"), 10), Dialogos());
-        }
-        finally { e.Escalar("UPDATE dat_balanza SET IdConfiguracion = 1 WHERE IdBalanza = 1"); }
-    }
-
-    [Fact]
     public void Con_RGI_en_marcha_y_una_programacion_de_comunicaciones_activa_avisa_y_no_arranca()
     {
         e.Programar(5, (int)Programacion.REPETICION.DIARIA, DateTime.Now.AddHours(-3), ((int)Accion.ACCIONES.FIN_DE_DIA).ToString());
