@@ -22,8 +22,15 @@ status=0
 for proj in $(grep -o 'tests[\\/][A-Za-z0-9.]*Tests[\\/][A-Za-z0-9.]*\.csproj' Suite.sln | tr '\\' '/'); do
   name=$(basename "$proj" .csproj)
   find "$runner" -maxdepth 1 -type f -exec cp -n {} "tests/bin/$name/" \;
-  (cd "tests/bin/$name" && timeout 1200 mono xunit.console.exe "$name.dll" -noshadow -parallel none \
-     -xml "../../results/$name.xml") || { echo "$name: exit $?"; status=1; }
+  # A runner that dies by a signal (exit above 128, or Mono's crash text), not by a failed test, runs once more.
+  for vez in 1 2; do
+    (cd "tests/bin/$name" && timeout -k 30 1200 mono xunit.console.exe "$name.dll" -noshadow -parallel none \
+       -xml "../../results/$name.xml" >"../../results/$name.log" 2>&1); rc=$?
+    cat "tests/results/$name.log"
+    [ $vez = 1 ] && { [ $rc -gt 128 ] || grep -q "^Got a SIG" "tests/results/$name.log"; } || break
+    echo "$name: the test runner died (exit $rc), not a failed test: running it once more"
+  done
+  [ $rc = 0 ] || { echo "$name: exit $rc"; status=1; }
 done
 python3 - <<'PY'
 import glob, xml.etree.ElementTree as ET

@@ -2,7 +2,7 @@
  * Exposes application settings as typed properties over ConfigurationManager.AppSettings and the
  * MySQL connection string "cnnString", and writes them back to the executable's configuration
  * file. Getters read AppSettings on every access, so they show the values last loaded or
- * refreshed. Guardar copies all in-memory settings and the current connection builder to disk.
+ * refreshed. Guardar writes the current connection builder to disk (each setter writes its own value).
  * ComprobarClave adds a missing key with its default, saves the file, and reloads the appSettings
  * section so the getters see the key. Boolean settings are kept as the strings "1" and "0".
  */
@@ -212,14 +212,6 @@ namespace GarbeLor
         {           
             // Open App.Config of executable
             System.Configuration.Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-
-            // Copies each in-memory AppSettings value into the entry with the same key in the
-            // opened file, so changes made through the properties reach the disk.
-            foreach (string s in ConfigurationManager.AppSettings.Keys)
-            {
-                config.AppSettings.Settings[s].Value = Leer(s);
-
-            }// for settings
 
             // Clearing first removes every other connection string from the file, leaving
             // cnnString, built from the current CadenaConexion, as the only entry.

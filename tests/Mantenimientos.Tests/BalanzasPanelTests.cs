@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Mantenimientos;
@@ -8,26 +7,13 @@ using Mantenimientos.Controls;
 using Xunit;
 
 /// <summary>
-/// The start panel's scale jobs on the script's scale as a new user has it (no configuration
-/// profile stored yet), its address typed in the panel: a stand-in scale at
-/// 127.0.215.2, this PC at 127.0.215.1. Also the ping's pictures and the lots reading.
+/// The start panel's ping (its state pictures, and the ping stops after another screen opened) and the
+/// lots list's EAN128 reading.
 /// </summary>
 [Collection("BD")]
-public class BalanzasPanelTests : IDisposable
+public class BalanzasPanelTests
 {
-    private readonly BaseMantenimientos bd;
-    private readonly string configOriginal;
-
-    public BalanzasPanelTests(BaseMantenimientos bd_)
-    {
-        bd = bd_;
-        bd.Entrar();
-        configOriginal = ComunicacionesTests.Preparar(bd);
-        bd.Escalar("UPDATE dat_empresa SET Dir_IP = '127.0.215.1' WHERE IdEmpresa = 1; DELETE FROM dat_configuracion; " +
-            "UPDATE dat_balanza SET IdConfiguracion = NULL WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
-    }
-
-    public void Dispose() => File.WriteAllText(Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config"), configOriginal);
+    public BalanzasPanelTests(BaseMantenimientos bd) => bd.Entrar();
 
     [Fact]
     public void Ping_muestra_estados_distintos_y_sigue_mientras_otra_pantalla_se_abre()
