@@ -49,6 +49,36 @@ public class LogoClipTests
     }
 
     [Fact]
+    public void El_clip_que_trae_el_programa_se_elige_con_un_clic_en_la_lista()
+    {
+        using (FrmPubliGrafica f = Programa.Abrir())
+        {
+            Publicidad p = Programa.Campo<Publicidad>(f, "publicidad1");
+            Programa.Pulsar(f, "btnAddClip");
+            Clip c = (Clip)p.EscenaActual.LstObjetos.Single();
+            c.Seleccionado = true;
+            Exception error = null;
+            // the Demo row's button opens the chooser; a click on the shipped clip marks it (its frames take the mark's colour), then accept
+            using (new Dialogo<FrmBuscarClip>(d =>
+            {
+                try
+                {
+                    Clip barra = d.Controls.Find("flowLayoutPanel1", true)[0].Controls.Cast<PanelBorder>().Select(pb => (Clip)pb.Controls[0]).Single(x => Convert.ToString(x.Tag) == "Barra");
+                    typeof(System.Windows.Forms.Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(barra, new object[] { EventArgs.Empty });
+                    Assert.Equal(Color.DarkRed.ToArgb(), barra.LstImagenes[0].Palette.Entries.Select(e => e.ToArgb()).Single(e => e != Publicidad.ColorPixelDisplayAzul.ToArgb()));
+                    Programa.Llamar(d, "btnAceptar_Click", null, null);
+                }
+                catch (Exception ex) { error = ex; d.DialogResult = System.Windows.Forms.DialogResult.Cancel; }
+            }))
+                new Fila(c, "Demo").Pulsar();
+            Assert.Null(error);
+            Assert.Equal("Barra", c.Demo.ToString());
+            Assert.Equal(4, c.LstImagenes.Count);
+            Assert.False(f.IsDisposed);
+        }
+    }
+
+    [Fact]
     public void El_asistente_de_la_lista_de_clips_convierte_un_gif_animado_en_un_clip_nuevo()
     {
         string gif = Path.Combine(Directory.CreateDirectory(Path.Combine(entorno.Carpeta, "imagenes")).FullName, "anim.gif");
