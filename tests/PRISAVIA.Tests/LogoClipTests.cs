@@ -110,6 +110,12 @@ public class LogoClipTests
                 Assert.All(vista.LstImagenes, b => Assert.Equal(0, b.Width % 8));
                 // saved as the clip's numbered frames, which the list now offers
                 Assert.Equal(new[] { "001.bmp", "002.bmp", "003.bmp", "004.bmp" }, Directory.GetFiles(carpeta).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+                // each keeps the GIF's drawing: the black bar on white, not a blank (all white) frame
+                Assert.All(Directory.GetFiles(carpeta), ruta =>
+                {
+                    using (var b = new Bitmap(ruta))
+                        Assert.Equal(2, Enumerable.Range(0, b.Width * b.Height).Select(i => b.GetPixel(i % b.Width, i / b.Width).ToArgb()).Distinct().Count());
+                });
                 Clip nuevo = lista.Controls.Find("flowLayoutPanel1", true)[0].Controls.Cast<PanelBorder>().Select(pb => (Clip)pb.Controls[0]).Single(c => Convert.ToString(c.Tag) == nombre);
                 Assert.Equal(4, nuevo.LstImagenes.Count);
             }

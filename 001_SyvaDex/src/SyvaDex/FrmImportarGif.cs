@@ -97,6 +97,7 @@ namespace SyvaDex
             {
                 Image img = Image.FromFile(ofd.FileName);
                 pictureBox1.Image = img;
+                pictureBox1.Tag = ofd.FileName;
                 GifDecoder gif = new GifDecoder();
                 gif.Read(ofd.FileName);
                 int cantidadFotogramas = gif.GetFrameCount();
@@ -124,11 +125,11 @@ namespace SyvaDex
 
             if (pictureBox1.Image != null)
             {
-                // The image shown in pictureBox1 is saved to temp.gif beside the executable so
+                // The opened GIF shown in pictureBox1 is copied to temp.gif beside the executable so
                 // GifDecoder can read it from a path, and the file is deleted once every frame has
                 // been processed.
                 string archivoActual = Application.StartupPath + "\\temp.gif";
-                pictureBox1.Image.Save(archivoActual, ImageFormat.Gif);
+                File.Copy((string)pictureBox1.Tag, archivoActual, true);
                 d.Read(archivoActual);
                 // caida is the frame step used for even sampling, for example 30 frames with the
                 // spinner at 10 gives caida = 3.
