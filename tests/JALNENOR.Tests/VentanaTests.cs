@@ -115,6 +115,15 @@ namespace JALNENOR.Tests
         }
 
         [Fact]
+        public void Titulo_LlevaLaVersionDelPrograma()
+        {
+            // DLD.exe's file version 1.0.0.1 reads "V. 100-A" (patch 1 = A), as LBS's 1.0.7.1 reads "V. 107-A".
+            FrmPrincipal f = Abrir();
+            Assert.Equal("LABEL DESIGNER V. 100-A", Campo<DevExpress.XtraBars.Ribbon.RibbonControl>(f, "ribbon").ApplicationCaption);
+            Assert.EndsWith(" V. 100-A", Campo<Control>(f, "lblTitulo").Text);
+        }
+
+        [Fact]
         public void NuevaEtiqueta_ElDialogoDaModeloUnidadYTamanio()
         {
             FrmPrincipal f = Abrir();
