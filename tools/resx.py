@@ -2,6 +2,7 @@
 """Writes a .resx: strings (name=text) and blank PNG placeholder images (name:WxH).
 
 usage: resx.py OUT.resx [--signos[=REGEX]] [name=text ...] [name:WxH ...] [name:icon] [@X.Designer.cs ...]
+(a later argument for the same name replaces an earlier one)
 @X.Designer.cs takes every key of a strongly-typed resource class: a string gets the text of its
 "Looks up a localized string similar to" comment, else the key itself; an image, a blank 64x64 one.
 %X.cs takes every resources.GetObject/GetString key of a form's InitializeComponent.
@@ -78,7 +79,7 @@ signos = next((a for a in sys.argv[2:] if a.startswith("--signos")), None)
 args = []
 for arg in (a for a in sys.argv[2:] if a != signos):
     args.extend(designer(arg[1:]) if arg.startswith("@") else formulario(arg[1:]) if arg.startswith("%") else [arg])
-args = list(dict.fromkeys(args))
+args = list({(a.split("=", 1)[0] if "=" in a else a.rsplit(":", 1)[0]): a for a in args}.values())
 out = [HEAD]
 for arg in args:
     if "=" in arg:
