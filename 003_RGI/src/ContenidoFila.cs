@@ -18,7 +18,9 @@ namespace RGI
         public int idBalanzaMaestra;
         public int idBalanzaEsclava;
         public int tipoVenta;
-        /// <summary>T ticket, E etiqueta (columna Tipo de la cabecera).</summary>
+        /// <summary>T ticket, E etiqueta (columna Tipo de la cabecera). El fin de día guarda ahí la letra
+        /// con la regla "E es etiqueta, lo demás ticket"; la columna es entera y la letra llega como 0,
+        /// así que lo que no es "E" se lee como ticket.</summary>
         public string tipoTicketEtiqueta;
         /// <summary>Igual para todas las líneas de un ticket: empresa, tienda, balanzas, tipo de venta e id.</summary>
         public string claveTicket;
@@ -39,7 +41,7 @@ namespace RGI
             idBalanzaMaestra = Entero(fila, "IdBalanzaMaestra");
             idBalanzaEsclava = Entero(fila, "IdBalanzaEsclava");
             tipoVenta = Entero(fila, "TipoVenta");
-            tipoTicketEtiqueta = Texto(fila, "Tipo");
+            tipoTicketEtiqueta = Texto(fila, "Tipo") == "E" ? "E" : "T";
             claveTicket = idEmpresa + "-" + idTienda + "-" + idBalanzaMaestra + "-" + idBalanzaEsclava + "-" + tipoVenta + "-" + idTicket;
             claveTicketMostrar = idTienda + "/" + idBalanzaMaestra + "/" + infoNumTicket;
         }

@@ -1041,6 +1041,9 @@ namespace RGI
                                                 fce.consecutiveNumber = this.ObtenerNumeroConsecutivoExportacion(fce, fce.exportName);
 
                                                 registro.NombreFicheroExportacion = ObtenerNombreFicheroExportacion(fce, dr, false);
+                                                // Fichero por ticket (FicheroTicket 1): cada ticket en su fichero, con su número tras el nombre del diseño; si no, todos en uno
+                                                if (fce.fileTicket == 1 && !string.IsNullOrEmpty(registro.NombreFicheroExportacion))
+                                                    registro.NombreFicheroExportacion = Path.GetFileNameWithoutExtension(registro.NombreFicheroExportacion) + "_" + registro.infoNumTicket + Path.GetExtension(registro.NombreFicheroExportacion);
 
                                                 if (!string.IsNullOrEmpty(registro.NombreFicheroExportacion))
                                                 {

@@ -59,6 +59,71 @@ public class ExportacionFtpTests : IClassFixture<BaseRgi>, IClassFixture<Servido
     }
 }
 
+/// <summary>
+/// Several tickets of one end of day to one FTP design whose name holds nothing of the ticket
+/// (VENTAS.TXT): with "Todas a uno" (FicheroTicket 0) they all end in that one file of the server;
+/// with "Fichero por ticket" (1) each goes to its own file, and the "Ticket" lines choice
+/// (TipoLineas 1) writes them.
+/// </summary>
+public class ExportacionFtpTodasAUnoTests : IClassFixture<BaseRgi>, IClassFixture<ServidorFtp>
+{
+    private readonly BaseRgi b;
+    private readonly ServidorFtp ftp;
+    public ExportacionFtpTodasAUnoTests(BaseRgi b, ServidorFtp ftp) { this.b = b; this.ftp = ftp; }
+
+    /// <summary>An HV ticket of the scale (as in the test above): one line of article 4711, all at this minute.</summary>
+    static string Hv(int ticket) => "HV" + ticket.ToString("000000") + "T" + "00" + "F" + "0" + "0" + "000000470" + "0" + "00" + "00" + "000001" + "00000"
+        + "004711" + "0" + "0" + "000000470" + "00" + "1000" + "002000" + "0000235" + "000"
+        + new string('0', 39) + "0" + System.DateTime.Now.ToString("yyMMddHHmm") + "\r\n";
+
+    /// <summary>Tickets 101-103 through the scale's end of day and RGI's export; the names of the server's files.</summary>
+    internal static string[] Exportar(BaseRgi b, ServidorFtp ftp, string ip, int ficheroTicket, int tipoLineas)
+    {
+        using (var balanza = new Balanza(b, ip, Hv(101) + Hv(102) + Hv(103)))
+        {
+            var exportacion = new GeneralConfigExport { endDay = 0, endDayTime = new System.DateTime(2000, 1, 1, 23, 59, 0) };
+            var tickets = ExportacionFtpTests.Exportacion(ftp, "VENTAS", FileConfigExport.TypeExportation.CUSTOM, "ventas");
+            tickets.listFieldsHeader = new[] { ExportacionFtpTests.Campo("NumTicket", "INTEGER", 6) };
+            tickets.listFieldsLine = new[] { ExportacionFtpTests.Campo("IdArticulo", "INTEGER", 6) };
+            tickets.fileTicket = ficheroTicket;
+            tickets.typeLines = tipoLineas;
+            exportacion.lstFileConfigExport.Add(tickets);
+            exportacion.Guardar(Path.Combine(b.Programa, "ExportData.xml"));
+            b.Configurar("SEND_DATA", "0", "BRING_SALES", "1", "END_OF_DAY", "1");
+            File.WriteAllText(Path.Combine(b.Programa, "findia.ord"), "1-1-1-1\r\n");
+
+            b.Arrancar();
+
+            string carpeta = Path.Combine(ftp.Carpeta, "ventas");
+            string Todo() => string.Join("", Directory.GetFiles(carpeta).Select(File.ReadAllText));
+            Assert.True(b.Esperar(() => new[] { "000101", "000102", "000103" }.All(Todo().Contains), 120), "subidos: " + string.Join(", ", Directory.GetFiles(carpeta).Select(Path.GetFileName)) + "\n" + Todo() + "\n" + b.Log());
+            b.Parar();
+            return Directory.GetFiles(carpeta).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+        }
+    }
+
+    [Fact]
+    public void Los_tickets_de_un_fin_de_dia_acaban_en_el_unico_fichero_del_servidor()
+    {
+        Assert.Equal(new[] { "VENTAS.TXT" }, Exportar(b, ftp, "127.0.43.2", 0, 0));
+        Assert.Equal(3, File.ReadAllText(Path.Combine(ftp.Carpeta, "ventas", "VENTAS.TXT")).Split(new[] { "004711" }, System.StringSplitOptions.None).Length - 1);
+    }
+}
+
+public class ExportacionFtpFicheroPorTicketTests : IClassFixture<BaseRgi>, IClassFixture<ServidorFtp>
+{
+    private readonly BaseRgi b;
+    private readonly ServidorFtp ftp;
+    public ExportacionFtpFicheroPorTicketTests(BaseRgi b, ServidorFtp ftp) { this.b = b; this.ftp = ftp; }
+
+    [Fact]
+    public void Las_lineas_Ticket_se_suben_cada_ticket_en_su_fichero()
+    {
+        Assert.Equal(new[] { "VENTAS_101.TXT", "VENTAS_102.TXT", "VENTAS_103.TXT" }, ExportacionFtpTodasAUnoTests.Exportar(b, ftp, "127.0.43.3", 1, 1));
+        Assert.Contains("000102", File.ReadAllText(Path.Combine(ftp.Carpeta, "ventas", "VENTAS_102.TXT")));
+    }
+}
+
 public class ExportacionFtpAnimalesTests : IClassFixture<BaseRgi>, IClassFixture<ServidorFtp>
 {
     private readonly BaseRgi b;

@@ -218,7 +218,9 @@ namespace CommonClasses
         /// <summary>
         /// Sube el fichero local como FileFtp a la carpeta del sitio. Con noSobrescribir, si el
         /// servidor ya tiene un fichero con ese nombre se sube con la hora añadida y FileFtp
-        /// queda con el nombre usado. False si el servidor no lo acepta.
+        /// queda con el nombre usado; sin él se añade al final del fichero del servidor (APPE, que lo
+        /// crea si no está), como RGI junta en local los tickets de un mismo nombre. False si el
+        /// servidor no lo acepta.
         /// </summary>
         public bool SubirFicheroFtp(string ficheroLocal, bool noSobrescribir)
         {
@@ -226,7 +228,7 @@ namespace CommonClasses
             {
                 if (noSobrescribir && ExisteFicheroFtp(FileFtp, Globales.Cliente.GENERAL))
                     FileFtp = Path.GetFileNameWithoutExtension(FileFtp) + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + Path.GetExtension(FileFtp);
-                FtpWebRequest req = Peticion(FileFtp, WebRequestMethods.Ftp.UploadFile, true);
+                FtpWebRequest req = Peticion(FileFtp, noSobrescribir ? WebRequestMethods.Ftp.UploadFile : WebRequestMethods.Ftp.AppendFile, true);
                 using (Stream destino = req.GetRequestStream())
                 using (FileStream origen = File.OpenRead(ficheroLocal))
                 {
