@@ -551,11 +551,11 @@ namespace DORROREL
             // tabCampos
             //
             tabCampos.BackColor = System.Drawing.Color.LightGray;
-            tabCampos.Controls.Add(this.pnlCampos);
-            tabCampos.Controls.Add(this.lblOpcionesExportacion);
             tabCampos.Controls.Add(this.cboOpcionesExportacion);
+            tabCampos.Controls.Add(this.lblOpcionesExportacion);
             tabCampos.Controls.Add(this.lblCamposFicheroSalida);
             tabCampos.Controls.Add(this.cboCamposFicheroSalida);
+            tabCampos.Controls.Add(this.pnlCampos);
             tabCampos.Location = new System.Drawing.Point(4, 33);
             tabCampos.Name = "tabCampos";
             tabCampos.Padding = new System.Windows.Forms.Padding(3);

@@ -57,6 +57,47 @@ public class ExportacionTests
         Assert.Equal(new[] { "ImporteTotal" }, e.listFieldsAccumulateTotal.Select(x => x.name).ToArray());
     }
 
+    /// <summary>
+    /// The "File fields" tab's output-options list ("Todas a uno" / "Fichero por ticket") is what a
+    /// click over it reaches, and its choice is saved into FicheroTicket and ExportData.xml.
+    /// </summary>
+    [Fact]
+    public void FicheroPorTicketSeAlcanzaEnSuPestanaYSeGuarda()
+    {
+        Pantalla.Mensajes.Clear();
+        string alcanzado = null;
+        Pantalla.Ejecutar(() =>
+        {
+            var lista = new FrmListaDetalle("Select * from dat_exportacion WHERE IdEmpresa = 1", "dat_exportacion", "FrmExportacion");
+            lista.commandBuilder = true;
+            lista.Show();
+            Pantalla.Procesar();
+            var f = new FrmExportacion("Alta", Pantalla.Campo<DataSet>(lista, "ds"), lista.da, "dat_exportacion", 0, Pantalla.Campo<IDbConnection>(lista, "conexion"));
+            f.Show();
+            Pantalla.Procesar();
+            Pantalla.Campo<TabControl>(f, "tabExport").SelectedTab = Pantalla.Campo<TabPage>(f, "tabCampos");
+            Pantalla.Procesar();
+            var opciones = Pantalla.Campo<ComboBox>(f, "cboOpcionesExportacion");
+            // the control the pointer finds over the middle of the list, from the form down
+            Control c = f;
+            var p = f.PointToClient(opciones.PointToScreen(new System.Drawing.Point(opciones.Width / 2, opciones.Height / 2)));
+            for (Control h; (h = c.GetChildAtPoint(p, GetChildAtPointSkip.Invisible)) != null; c = h) p = h.PointToClient(c.PointToScreen(p));
+            alcanzado = c.Name;
+            Pantalla.Campo<TextBox>(f, "txtNombreExportacion").Text = "Por ticket";
+            Pantalla.Campo<TextBox>(f, "txtPathFichero").Text = "/tmp/porticket";
+            opciones.SelectedIndex = 1;
+            Campo(f, "dtCamposNombre", "NoReemplazable", 0, 6, "ventas");
+            Campo(f, "dtCamposCabecera", "NumTicket", 0, 6, "");
+            f.ModificadoCamposNombre = f.ModificadoCamposCabecera = true;
+            Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
+            Pantalla.Procesar();
+        });
+        string m = string.Join("\n", Pantalla.Mensajes);
+        Assert.True("cboOpcionesExportacion" == alcanzado, alcanzado + "\n" + m);
+        Assert.Equal(1, Convert.ToInt32(b.Escalar("SELECT FicheroTicket FROM dat_exportacion WHERE NombreExportacion = 'Por ticket'")));
+        Assert.Equal(1, GeneralConfigExport.Cargar(BaseDorrorel.ExportData).lstFileConfigExport.Single(x => x.exportName == "Por ticket").fileTicket);
+    }
+
     private static void Campo(FrmExportacion f, string tabla, string campo, int posicion, int longitud, string valor)
     {
         var t = Pantalla.Campo<DataTable>(f, tabla);
