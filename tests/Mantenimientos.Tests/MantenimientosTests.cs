@@ -118,7 +118,8 @@ public partial class EditoresTests
             int articulos = Filas("SELECT COUNT(*) FROM dat_articulo WHERE IdEmpresa = 1");
             dialogos.Responder(Rellenar<frmArticulo>("Descripcion", ""));
             Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
-            Assert.Contains(dialogos.Mensajes, m => m.Length > 0);
+            // the refusal names the empty field in its text
+            Assert.Contains(dialogos.Mensajes, m => m.Contains("El campo " + AccesoMensajes.ObtenerTraduccion("dat_articulo_Descripcion") + " es obligatorio"));
             Assert.Equal(articulos, Filas("SELECT COUNT(*) FROM dat_articulo WHERE IdEmpresa = 1"));
         }
     }

@@ -54,6 +54,9 @@ public class ImportacionSeparadaTests : Importacion, IClassFixture<BaseRgi>
         Assert.Single(Directory.GetFiles(Path.Combine(b.Programa, "Processed files"), "*_ART.TXT"));
         // a section that does not exist yet is created for its article
         Assert.Equal("Section 7", b.Escalar("SELECT NombreSeccion FROM dat_seccion WHERE IdSeccion=7 AND IdEmpresa=1"));
+        // the report counts the rows inserted
+        string informe = Path.Combine(b.Programa, "Reports");
+        Assert.True(b.Esperar(() => Directory.GetFiles(informe).Select(File.ReadAllText).Any(t => t.Contains("| 3 registros insertados"))), b.Log());
     }
 }
 
