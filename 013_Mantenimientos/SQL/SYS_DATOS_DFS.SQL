@@ -92,7 +92,7 @@ CREATE TABLE `dat_articulo` (
   `LogoPantalla` varchar(255) default NULL,
   `MinutosCaducidad` int(11) default NULL,
   `MinutosExtra` int(11) default NULL,
-  `ModificaPV` int(11) default NULL,
+  `ModificaPV` int(11) default '1',
   `ModificadoEAN` tinyint(1) default '0',
   `ModificadoTextoG` tinyint(1) default '0',
   `ModificadoTextos` tinyint(1) default '0',
@@ -2343,6 +2343,8 @@ INSERT INTO `sys_usuarios_balanzas` (`IdUsuario`, `IdModeloBalanza`, `Modificado
 INSERT INTO `sys_balanzas` (`IdModeloBalanza`, `Modelo`, `Descripcion`, `ArticulosTotal`, `VendedoresTotal`, `SeccionesTotal`, `IVASTotal`, `IVASPrimero`, `IVASUltimo`, `TarasTotal`, `TarasPrimero`, `TarasUltimo`, `DivisasTotal`, `DivisasPrimero`, `DivisasUltimo`, `CodigosBarraTotal`, `CodigosBarraPrimero`, `CodigosBarraUltimo`, `LogosTotal`, `LogosPrimeroSeccion`, `LogosUltimoSeccion`, `LogosPrimeroImpresion`, `LogosUltimoImpresion`, `LogosPrimeroInicio`, `LogosUltimoInicio`, `ClasesTotal`, `ClasesPrimero`, `ClasesUltimo`, `TextosClase`, `RespuestasAnimal`, `AnimalesTotal`, `AnimalesPrimero`, `AnimalesUltimo`, `TextosTotal`) VALUES (1,'SerieL','Serie L',8000,30,0,5,1,5,5,1,5,10,0,9,10,1,10,100,101,200,0,0,0,0,10,1,10,20,20,20,1,20,10), (20,'500Range','Serie 500',8000,30,0,5,1,5,5,1,5,10,0,9,10,1,10,100,101,200,0,0,0,0,10,1,10,20,20,20,1,20,10), (40,'D900','D900',8000,30,0,5,1,5,5,1,5,10,0,9,10,1,10,100,101,200,0,0,0,0,10,1,10,20,20,20,1,20,10);
 -- Ajustes del programa de la empresa 1 (FrmConfiguracionDFS y FrmComunicaciones leen su fila): fin de comunicaciones automático
 INSERT INTO `dat_configuracion_dfs` (`IdEmpresa`, `SalirCom`, `ActivarScanner`, `PermitirEdicionTiendaBalanza`, `Usuario`) VALUES (1, '0', '0', 1, 'admindfs');
+-- Tipo de artículo que da el editor (IdTipo 1, pesado: Comportamiento 1); las comunicaciones lo leen de dat_tipo
+INSERT INTO `dat_tipo` (`IdEmpresa`, `IdTipo`, `Comportamiento`, `Devolucion`, `PesoFijo`, `Operacion`) VALUES (1, 1, '1', 0, 0, 'A');
 -- Menú del programa de mantenimiento: una fila por acción de frmPrincipalManten.CargarFormulario
 INSERT INTO `sys_seg_menu` (`IdPerfilSeguridad`, `IdMenu`, `IdNombre`, `IdPadre`, `IdClaveTraduccion`, `Icono`, `Orden`, `Visible`, `Accion`, `IdEmpresa`, `Modificado`, `Operacion`, `Usuario`) VALUES
 ('AdminDFS','Mantenimiento','AccesoBD','Configuracion','mnuAccesoBD',NULL,20,1,'FrmReAccesoBD',1,0,'A','admindfs'),

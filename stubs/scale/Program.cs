@@ -2,8 +2,8 @@
 // it: 021 (FinDeDia, Inicializacion, ComienzoDeDia: the records they send and the answers they
 // wait for) and 012 LBS (backup and restore). It listens on its address and rx port for 130-byte
 // records (2-digit address, 2-char type, 2-digit group, fixed fields), keeps every record it gets
-// in a folder of its own, and answers by connecting to the PC's address and tx port:
-//  - P0 [group]ASK000000<nonce>  -> the sales of its sales file not yet closed, then P0 RES....NO<nonce>
+// whole (zero bytes included; recibidos.txt shows them as spaces) in a folder of its own, and answers by connecting to the PC's address and tx port:
+//  - P0 [group]ASK000000<nonce>  -> the sales of its sales file not yet sent, then P0 RES....NO<nonce>
 //  - KB 116337373737373737373761 / KH 0800E503... (initialisation) -> a 30 record
 //  - KB 06630101010161 / KH 0500E500... (end-of-day close) -> an F9 with the close number and the
 //    totals of the tickets it sent since the last close
@@ -13,7 +13,7 @@
 //  - KB 0202 (012 full backup) -> every record it holds, then it closes the connection
 //  - anything else is kept (article records L2/L3/H2/H3 by id: A/M replace, B deletes)
 // Typed on its standard input, "20" or "30" sends that scale-initiated request, "ventas" sends the
-// sales not yet closed unasked (as an LP scale does), "salir" ends it.
+// sales not yet sent unasked (as an LP scale does), "salir" ends it.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -148,10 +148,9 @@ namespace EscalaSimulada
                         if (n <= 0) { abierta = false; break; }
                         leidos += n;
                     }
+                    // the whole record, zero bytes included (a record leaves some fields as zeros)
                     string registro = Latin1.GetString(buffer, 0, leidos);
-                    int cero = registro.IndexOf('\0');
-                    if (cero >= 0) registro = registro.Substring(0, cero);
-                    if (registro.Length >= 4)
+                    if (registro.TrimEnd('\0').Length >= 4)
                         Procesar(registro);
                 }
                 lock (bloqueo) GuardarMemoria();
@@ -167,12 +166,12 @@ namespace EscalaSimulada
         /// <summary>Keeps one record and queues the answer it asks for.</summary>
         void Procesar(string r)
         {
-            Console.WriteLine("<- " + r);
+            Console.WriteLine("<- " + r.Replace('\0', ' '));
             string dir = r.Substring(0, 2), tipo = r.Substring(2, 2);
             string grp = Campo(r, 4, 2, "00"), cuerpo = r.Length > 6 ? r.Substring(6) : "";
             lock (bloqueo)
             {
-                File.AppendAllText(Path.Combine(carpetaBalanza, "recibidos.txt"), r + Environment.NewLine, Latin1);
+                File.AppendAllText(Path.Combine(carpetaBalanza, "recibidos.txt"), r.Replace('\0', ' ') + Environment.NewLine, Latin1);
                 if (!TiposControl.Contains(tipo))
                     Recordar(r);
             }
@@ -262,16 +261,27 @@ namespace EscalaSimulada
             return salida;
         }
 
-        /// <summary>The sales of the sales file not yet closed, as records of this address.</summary>
+        /// <summary>The sales of the sales file not yet sent, as records of this address; from then on they count as sent
+        /// (a scale sends each sale once: the PC's ask carries no ticket number, and it keeps no other mark).</summary>
         List<string> Ventas(string dir)
         {
             lock (bloqueo)
-                return LineasDe(ficheroVentas).Skip(VentasCerradas()).Select(l => Completar(dir, l)).ToList();
+            {
+                List<string> lineas = LineasDe(ficheroVentas);
+                int desde = Math.Min(Math.Max(Contador("ventas_enviadas.txt"), VentasCerradas()), lineas.Count);
+                File.WriteAllText(Path.Combine(carpetaBalanza, "ventas_enviadas.txt"), lineas.Count.ToString());
+                return lineas.Skip(desde).Select(l => Completar(dir, l)).ToList();
+            }
         }
 
         int VentasCerradas()
         {
-            string f = Path.Combine(carpetaBalanza, "ventas_cerradas.txt");
+            return Contador("ventas_cerradas.txt");
+        }
+
+        int Contador(string fichero)
+        {
+            string f = Path.Combine(carpetaBalanza, fichero);
             return File.Exists(f) ? int.Parse(File.ReadAllText(f).Trim()) : 0;
         }
 

@@ -52,7 +52,6 @@ namespace ComunicacionesBalPC.Tests
             // A configuration as the maintenance program stores it: every setting with a value.
             Rellenar("dat_configuracion");
             Ejecutar(Cadena, "UPDATE dat_configuracion SET Grupo = '00'");
-            Ejecutar(Cadena, "INSERT INTO dat_tipo (IdEmpresa, IdTipo, Comportamiento, Devolucion, PesoFijo, Operacion) VALUES (1, 1, '0', 0, 0, 'A')");
             Ejecutar(Cadena, "INSERT INTO dat_avisos_email (IdEmpresa, SMTP, PortSMTP, `SSL`, Email, Destinatarios, OpcionesEnvio, Inicializacion, RecogidaVentas, FinDia, EnvioModificaciones, EnvioFicheros) " +
                 "VALUES (1, '127.0.0.1', " + Smtp.Puerto + ", 0, 'balanzas@localhost', 'tienda@localhost', 1, 1, 1, 1, 1, 1)");
 

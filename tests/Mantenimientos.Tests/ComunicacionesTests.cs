@@ -85,7 +85,6 @@ public class ComunicacionesTests : IDisposable
         bd.Escalar("UPDATE dat_balanza SET BalanzaTradicional = 20, "
             + "Dir_IP = '127.0.121.2', Dir_IP_Publica = '127.0.121.2', PuertoRecepcion_Rx = 3000, PuertoEnvio_Tx = 3001, IdConfiguracion = 1 WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
         bd.Escalar("INSERT IGNORE INTO dat_configuracion (IdEmpresa, IdConfiguracion) VALUES (1, 1)");
-        bd.Escalar("INSERT IGNORE INTO dat_tipo (IdEmpresa, IdTipo, Comportamiento, Devolucion, PesoFijo, Operacion) VALUES (1, 1, '0', 0, 0, 'A')");
         bd.Escalar("UPDATE dat_configuracion SET Grupo = '00', " + bd.Escalar("SET SESSION group_concat_max_len = 65536; SELECT GROUP_CONCAT(CONCAT('`', column_name, '` = COALESCE(`', column_name, '`, ''0'')')) " +
             "FROM information_schema.columns WHERE table_schema = DATABASE() AND table_name = 'dat_configuracion' AND column_name <> 'Grupo' " +
             "AND data_type IN ('int', 'tinyint', 'smallint', 'bigint', 'decimal', 'double', 'float', 'varchar', 'char', 'text')"));
@@ -120,15 +119,15 @@ public class ComunicacionesTests : IDisposable
         reloj.Start();
     }
 
-    // one HV ticket of the scale: ticket 101, article 4711 weighed, 2.000 kg at 2.35, total 4.70
-    private static readonly string Ticket = "HV" + "000101" + "T" + "00" + "F" + "0" + "0" + "000000470" + "0" + "00" + "00" + "000001" + "00000"
+    // one HV ticket of the scale: article 4711 weighed, 2.000 kg at 2.35, total 4.70
+    private static string Ticket(int numero) => "HV" + numero.ToString("000000") + "T" + "00" + "F" + "0" + "0" + "000000470" + "0" + "00" + "00" + "000001" + "00000"
         + "004711" + "0" + "0" + "000000470" + "00" + "1000" + "002000" + "0000235" + "000" + new string('0', 39) + "0" + DateTime.Now.ToString("yyMMddHHmm");
 
     [Fact]
     public void Botones_del_panel_inicializan_envian_cierran_el_dia_y_mandan_un_fichero_tx_a_la_balanza()
     {
         bd.Escalar("DELETE FROM dat_ticket_cabecera; DELETE FROM dat_fin_de_dia");
-        using (BalanzaSimulada balanza = new BalanzaSimulada("127.0.121.2", Ticket + "\r\n"))
+        using (BalanzaSimulada balanza = new BalanzaSimulada("127.0.121.2", Ticket(101) + "\r\n" + Ticket(102) + "\r\n"))
         using (Dialogos dialogos = new Dialogos { Respuesta = DialogResult.Yes })
         using (frmPrincipalManten principal = EstructuraTests.AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
         {
@@ -147,11 +146,13 @@ public class ComunicacionesTests : IDisposable
             Assert.Single(dialogos.Mensajes);
             Assert.Contains(balanza.Recibidos().Skip(antes), r => r.StartsWith("01P000FIN"));
 
-            // end of day: the scale's ticket and its close are stored
+            // end of day: its close is stored, and the scale's tickets once (the initialisation collected them already)
             Privado.Llamar(menu, "btnCierreTienda_Click", menu, EventArgs.Empty);
             Assert.Single(dialogos.Mensajes);
-            Assert.Equal(4.70m, Convert.ToDecimal(Esperar("SELECT ImporteTotal FROM dat_fin_de_dia WHERE IdBalanzaMaestra = 1")));
-            Assert.Equal(4.70m, Convert.ToDecimal(Esperar("SELECT ImporteTotal FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 1")));
+            Assert.Equal(9.40m, Convert.ToDecimal(Esperar("SELECT ImporteTotal FROM dat_fin_de_dia WHERE IdBalanzaMaestra = 1")));
+            Assert.Equal(4.70m, Convert.ToDecimal(Esperar("SELECT ImporteTotal FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 1 AND NumTicket = 102")));
+            Thread.Sleep(2000);
+            Assert.Equal("101:1 102:1", bd.Escalar("SELECT GROUP_CONCAT(NumTicket, ':', n ORDER BY NumTicket SEPARATOR ' ') FROM (SELECT NumTicket, COUNT(*) n FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 1 GROUP BY NumTicket) t"));
 
             // a .tx file picked in the file dialog reaches the scale as it is
             string registro = "00NP00001023Texto de prueba".PadRight(130);
@@ -161,6 +162,54 @@ public class ComunicacionesTests : IDisposable
             Privado.Llamar(menu, "btnEnvioFicheroTx_Click", menu, EventArgs.Empty);
             Assert.Single(dialogos.Mensajes);
             Assert.Contains(balanza.Recibidos(), r => r.Contains("NP00001023Texto de prueba"));
+        }
+    }
+
+    [Fact]
+    public void Articulo_creado_y_cambiado_en_su_editor_llega_con_el_envio_de_modificaciones_a_una_balanza_serie_500_y_a_una_serie_L()
+    {
+        bd.Escalar("DELETE FROM dat_articulo_t_b; DELETE FROM dat_articulo WHERE IdArticulo = 81");
+        // a second scale of the shop as the panel adds one: Serie L at 127.0.121.3, address 02
+        bd.Escalar("CREATE TEMPORARY TABLE b2 SELECT * FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1; "
+            + "UPDATE b2 SET IdBalanza = 2, Nombre = 'Balanza 2', Dir_IP = '127.0.121.3', Dir_IP_Publica = '127.0.121.3', DireccionLogica = '02', BalanzaTradicional = 1; "
+            + "INSERT INTO dat_balanza SELECT * FROM b2; DROP TEMPORARY TABLE b2");
+        try
+        {
+            using (BalanzaSimulada serie500 = new BalanzaSimulada("127.0.121.2"))
+            using (BalanzaSimulada serieL = new BalanzaSimulada("127.0.121.3"))
+            using (Dialogos dialogos = new Dialogos { Respuesta = DialogResult.Yes })
+            {
+                // the article made in its editor, then changed there
+                using (frmDetalleManten lista = new frmDetalleManten("Select * from dat_articulo WHERE IdEmpresa = 1", "dat_articulo", "frmArticulo"))
+                {
+                    lista.Show();
+                    Application.DoEvents();
+                    dialogos.Responder(EditoresTests.Rellenar<frmArticulo>("IdArticulo", "81", "Descripcion", "Ternera filete", "PrecioConIVA", "4.20"));
+                    Privado.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
+                    dialogos.Vistos.Clear();
+                    var grv = (DevExpress.XtraGrid.Views.Grid.GridView)Privado.Campo(lista, "grvDatos");
+                    System.Data.DataTable t = ((System.Data.DataSet)((DevExpress.XtraGrid.GridControl)Privado.Campo(lista, "grdDatos")).DataSource).Tables[0];
+                    grv.FocusedRowHandle = grv.GetRowHandle(t.Rows.IndexOf(t.Select("IdArticulo = 81")[0]));
+                    dialogos.Responder(EditoresTests.Rellenar<frmArticulo>("Descripcion", "Ternera filete extra", "PrecioConIVA", "4.50"));
+                    Privado.Llamar(lista, "btnModificar_Click", lista, EventArgs.Empty);
+                }
+                Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo WHERE IdArticulo = 81 AND Descripcion = 'Ternera filete extra' AND PrecioConIVA = 4.50")));
+                Assert.Empty(dialogos.Mensajes);
+                // the shop ticked in the panel, and send changes
+                using (frmPrincipalManten principal = EstructuraTests.AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
+                {
+                    ((TreeView)Privado.Campo(multi, "treeTiendasBalanzas")).Nodes[0].Checked = true;
+                    Privado.Llamar(menu, "btnEnvioModificaciones_Click", menu, EventArgs.Empty);
+                }
+                foreach (BalanzaSimulada balanza in new[] { serie500, serieL })
+                    Assert.Contains(balanza.Recibidos(), r => r.Length > 13 && "L2 L3 H2 H3".Contains(r.Substring(2, 2)) && r.Substring(7, 6) == "000081");
+                Assert.Contains(serie500.Recibidos(), r => r.ToUpper().Contains("TERNERA FILETE EXTRA"));
+                Assert.Contains(serieL.Recibidos(), r => r.ToUpper().Contains("TERNERA FILETE EXTRA"));
+            }
+        }
+        finally
+        {
+            bd.Escalar("DELETE FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 2; DELETE FROM dat_articulo_t_b WHERE IdBalanza = 2");
         }
     }
 
@@ -328,8 +377,8 @@ public class ComunicacionesTests : IDisposable
             ((TreeView)Privado.Campo(mensajes, "scalesTreeList1")).Nodes[0].Nodes[0].Checked = true;
             Privado.Llamar(mensajes, "btnEnviar_Click", mensajes, EventArgs.Empty);
             Assert.Empty(dialogos.Mensajes);
-            // message 1 of the scale, 16 characters (the stand-in keeps a record up to its first zero byte)
-            Assert.Contains("01SM0000101016", balanza.Recibidos());
+            // message 1 of the scale, 16 characters, and its text (the record's zero bytes shown as spaces)
+            Assert.Contains(balanza.Recibidos(), r => r.StartsWith("01SM0000101016" + new string(' ', 16) + "Oferta de fresas"));
             Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_mensajes WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1 AND IdMensaje = 1 AND Texto = 'Oferta de fresas' AND Enviado = 1")));
         }
     }

@@ -80,7 +80,7 @@ public partial class EditoresTests
     private static Control Buscar(Control c, string nombre) => c.Controls.Find(nombre, true).First();
 
     /// <summary>Fills the editor's boxes (column=value) and accepts it; an editor that stays open is cancelled.</summary>
-    private static Action<T> Rellenar<T>(params string[] columnaValor) where T : SolmeZo.frmHijoDetalle => editor =>
+    internal static Action<T> Rellenar<T>(params string[] columnaValor) where T : SolmeZo.frmHijoDetalle => editor =>
     {
         for (int i = 0; i < columnaValor.Length; i += 2)
         {
