@@ -214,6 +214,53 @@ public class ComunicacionesTests : IDisposable
     }
 
     [Fact]
+    public void Publicidad_grafica_en_un_grupo_arrastrado_a_la_balanza_serie_L_llega_con_el_envio_de_modificaciones()
+    {
+        bd.Escalar("DELETE FROM dat_publicidad_grafica_t_b; DELETE FROM dat_grupo_pantallas; DELETE FROM dat_grupo_publicidad_grafica; DELETE FROM dat_publicidad_grafica");
+        // the scale as a Serie L with a graphic display (as the panel sets it)
+        bd.Escalar("UPDATE dat_balanza SET BalanzaTradicional = 1, TipoDisplay = 2, IdPublicidad = NULL WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
+        var errores = new System.Collections.Generic.List<string>();
+        using (BalanzaSimulada balanza = new BalanzaSimulada("127.0.121.2"))
+        using (Dialogos dialogos = new Dialogos { Respuesta = DialogResult.Yes })
+        using (frmPrincipalManten principal = EstructuraTests.AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
+        {
+            // the design made in its list, then a group whose first screen shows it
+            using (SolmeZo.frmDetalle disenos = GruposTests.Abrir(principal, "FrmPublicidadGrafica", errores))
+            {
+                dialogos.Responder(EditoresTests.Rellenar<Mantenimientos.Publicidad.FrmPublicidadGrafica>("IdNumeroPantalla", "1", "NombrePublicidad", "Grafica pesca", "IdLogo", "57"));
+                Privado.Llamar(disenos, "btnNuevo_Click", disenos, EventArgs.Empty);
+            }
+            dialogos.Vistos.Clear();
+            using (SolmeZo.frmDetalle grupos = GruposTests.Abrir(principal, "FrmGruposPublicidadGrafica", errores))
+            {
+                dialogos.Responder<Mantenimientos.Publicidad.FrmGruposPublicidadGrafica>(editor =>
+                {
+                    ((TextBox)Privado.Campo(editor, "txtNombreGrupo")).Text = "Pesca";
+                    ((ComboBox)Privado.Campo(editor, "cboPublicidad1")).SelectedValue = 1;
+                    editor.BeginInvoke((Action)delegate { Privado.Llamar(editor, "btnAceptar_Click", editor, EventArgs.Empty); });
+                });
+                Privado.Llamar(grupos, "btnNuevo_Click", grupos, EventArgs.Empty);
+                Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_grupo_pantallas WHERE IdGrupo = 1 AND IdPantalla = 1 AND IdPublicidad = 1")));
+                // the scale dragged onto the group
+                var grdDatos = (DevExpress.XtraGrid.GridControl)Privado.Campo(grupos, "grdDatos");
+                var grdBalanzas = (DevExpress.XtraGrid.GridControl)Privado.Campo(grupos, "grdBalanzas");
+                System.Data.DataTable balanzas = grdBalanzas.DataSource is System.Data.DataSet ds ? ds.Tables[0] : (System.Data.DataTable)grdBalanzas.DataSource;
+                DragEventArgs soltar = GruposTests.Arrastre(grdDatos, "grvBalanzas", balanzas.Select("IdBalanza = 1"));
+                Privado.Llamar(grupos, "grdDatos_DragOver", grdDatos, soltar);
+                Privado.Llamar(grupos, "grdDatos_DragDrop", grdDatos, soltar);
+            }
+            Assert.Empty(errores);
+            Assert.Empty(dialogos.Mensajes);
+            // send changes to the ticked scale: its screen 1 with the design's logo
+            TreeView arbol = (TreeView)Privado.Campo(multi, "treeTiendasBalanzas");
+            arbol.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text.EndsWith("Balanza 1")).Checked = true;
+            Privado.Llamar(menu, "btnEnvioModificaciones_Click", menu, EventArgs.Empty);
+            Assert.Contains(balanza.Recibidos(), r => r.StartsWith("01LH00A01"));
+        }
+        bd.Escalar("UPDATE dat_balanza SET TipoDisplay = 1, IdPublicidad = NULL WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
+    }
+
+    [Fact]
     public void Envio_de_modificaciones_con_fichero_tx_offline_escribe_los_registros_en_el_fichero_y_no_en_la_balanza()
     {
         // this PC and the scale on addresses of this test's own

@@ -32,7 +32,7 @@ public class GruposTests
         items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? Entradas(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
 
     /// <summary>The screen that the menu entry with that action opens in the main window; errors while it loads are kept.</summary>
-    private static SolmeZo.frmDetalle Abrir(frmPrincipalManten principal, string accion, List<string> errores)
+    internal static SolmeZo.frmDetalle Abrir(frmPrincipalManten principal, string accion, List<string> errores)
     {
         SolmeZo.ToolStripMenuItemCustom entrada = Entradas(principal.MainMenuStrip.Items).OfType<SolmeZo.ToolStripMenuItemCustom>().FirstOrDefault(i => i.Action == accion);
         if (entrada == null) { errores.Add(accion + ": no menu entry"); return null; }
@@ -72,7 +72,7 @@ public class GruposTests
     }
 
     /// <summary>Drag event over the first row of a grid, with the rows dragged from a view.</summary>
-    private static DragEventArgs Arrastre(DevExpress.XtraGrid.GridControl grid, string vista, DataRow[] filas)
+    internal static DragEventArgs Arrastre(DevExpress.XtraGrid.GridControl grid, string vista, DataRow[] filas)
     {
         var datos = new DataObject();
         datos.SetData(new Datos(vista, filas));
