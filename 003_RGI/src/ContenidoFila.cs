@@ -18,9 +18,8 @@ namespace RGI
         public int idBalanzaMaestra;
         public int idBalanzaEsclava;
         public int tipoVenta;
-        /// <summary>T ticket, E etiqueta (columna Tipo de la cabecera). El fin de día guarda ahí la letra
-        /// con la regla "E es etiqueta, lo demás ticket"; la columna es entera y la letra llega como 0,
-        /// así que lo que no es "E" se lee como ticket.</summary>
+        /// <summary>T ticket, E etiqueta (columna Tipo de la cabecera), con la regla del fin de día: "E" es
+        /// etiqueta, lo demás ticket.</summary>
         public string tipoTicketEtiqueta;
         /// <summary>Igual para todas las líneas de un ticket: empresa, tienda, balanzas, tipo de venta e id.</summary>
         public string claveTicket;

@@ -1689,7 +1689,7 @@ CREATE TABLE `dat_ticket_cabecera` (
   `NumTicket` int(11) default NULL,
   `PorcDescuento` decimal(15,4) default NULL,
   `SerieLIdFinDeDia` varchar(255) default NULL,
-  `Tipo` int(11) default NULL,
+  `Tipo` char(1) default NULL,
   `TipoVenta` int(11) default NULL,
   `CPCliente` varchar(255) default NULL,
   `CodPostalCliente` varchar(255) default NULL,
@@ -1754,7 +1754,7 @@ CREATE TABLE `dat_ticket_cabecera_historico` (
   `NumTicket` int(11) default NULL,
   `PorcDescuento` decimal(15,4) default NULL,
   `SerieLIdFinDeDia` varchar(255) default NULL,
-  `Tipo` int(11) default NULL,
+  `Tipo` char(1) default NULL,
   `TipoVenta` int(11) default NULL,
   `Modificado` tinyint(1) default '0',
   PRIMARY KEY (`IdEmpresa`, `IdTienda`, `IdBalanzaMaestra`, `IdTicket`)

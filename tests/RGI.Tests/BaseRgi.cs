@@ -40,8 +40,7 @@ public class BaseRgi : IDisposable
         // the scale of the script serves section 1 (as 004's scale screen sets it)
         Escalar("INSERT INTO dat_balanzas_secciones (IdEmpresa, IdBalanza, IdSeccion, IdTienda, SeccionPrincipal, Modificado, Operacion) VALUES (1, 1, 1, 1, 1, 0, 'A')");
         // and its configuration as 004 stores it: every setting with a value, group 00
-        Escalar("INSERT INTO dat_configuracion (IdEmpresa, IdConfiguracion) VALUES (1, 1); UPDATE dat_balanza SET IdConfiguracion = 1, TipoDisplay = 1 WHERE IdBalanza = 1; " +
-                "INSERT INTO dat_tipo (IdEmpresa, IdTipo, Comportamiento, Devolucion, PesoFijo, Operacion) VALUES (1, 1, '0', 0, 0, 'A')");
+        Escalar("INSERT INTO dat_configuracion (IdEmpresa, IdConfiguracion) VALUES (1, 1); UPDATE dat_balanza SET IdConfiguracion = 1, TipoDisplay = 1 WHERE IdBalanza = 1");
         Escalar("UPDATE dat_configuracion SET Grupo = '00', " + Escalar("SET SESSION group_concat_max_len = 65536; SELECT GROUP_CONCAT(CONCAT('`', column_name, '` = COALESCE(`', column_name, '`, ''0'')')) " +
                 "FROM information_schema.columns WHERE table_schema = DATABASE() AND table_name = 'dat_configuracion' AND column_name <> 'Grupo' " +
                 "AND data_type IN ('int', 'tinyint', 'smallint', 'bigint', 'decimal', 'double', 'float', 'varchar', 'char', 'text')"));
