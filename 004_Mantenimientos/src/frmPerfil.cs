@@ -3,7 +3,7 @@
  * labels, binding, filtering, validation, adapter commands and extra inserts. The text boxes are
  * bound to the current row of dsPantalla, and the same box values feed both the checks and the SQL
  * parameters. Opening with "Duplicar" switches the screen to the "Copiar" operation and sets a
- * flag. CalcularDatos then clears the key so a new one is typed, and OtrasInserciones copies every
+ * flag (as does "Copiar", the list's copy key). CalcularDatos then clears the key so a new one is typed, and OtrasInserciones copies every
  * menu, window, control and listing row of the source profile to the new id. A delete is refused
  * while any of five dependent tables still counts rows for the profile.
  */
@@ -20,7 +20,7 @@ namespace Mantenimientos
     public class frmPerfil : SolmeZo.frmHijoDetalle
     {
         /// <summary>
-        /// Set only by the constructor when the operation is "Duplicar". It stays true for the
+        /// Set only by the constructor when the operation is "Duplicar" or "Copiar". It stays true for the
         /// form's lifetime. It picks the label text in TraducirPantalla and turns on the permission
         /// copying in OtrasInserciones.
         /// </summary>
@@ -64,8 +64,8 @@ namespace Mantenimientos
             // "Duplicar" is not a case in any switch here, so it is rewritten to "Copiar".
             // ValidarDatos then applies the new-record rules (required and not yet present) and
             // CalcularDatos empties the key. The flag keeps the duplicate intent for the copy
-            // step.
-            if (Operacion == "Duplicar")
+            // step. The list's copy key ("Copiar") duplicates a profile with its permissions too.
+            if (Operacion == "Duplicar" || Operacion == "Copiar")
             {
                 OperacionPantalla = "Copiar";
                 duplicar = true;
@@ -80,7 +80,7 @@ namespace Mantenimientos
             : base(Operacion, ds, da, tabla, grvDatos)
         {
             InitializeComponent();
-            if (Operacion == "Duplicar")
+            if (Operacion == "Duplicar" || Operacion == "Copiar")
             {
                 OperacionPantalla = "Copiar";
                 duplicar = true;
@@ -511,7 +511,7 @@ namespace Mantenimientos
         }
 
         /// <summary>
-        /// Does nothing unless the form was opened with "Duplicar". In that case it copies four
+        /// Does nothing unless the form was opened with "Duplicar" or "Copiar". Then it copies four
         /// permission tables, in the order menu, window, control and listing. Each source row
         /// becomes one INSERT executed at once, with the new id from txtPerfil, company from
         /// lblIdEmpresa as Int32, Modificado "1", Operacion "A", the current user and a timestamp.

@@ -139,9 +139,9 @@ public class MaestrosTests
     }
 
     [Fact]
-    public void Perfil_copiado_con_otro_codigo_se_guarda_y_la_entrada_de_menu_oculta_no_sale_al_volver_a_entrar()
+    public void Perfil_copiado_con_otro_codigo_se_guarda_con_su_menu_y_la_entrada_de_menu_oculta_no_sale_al_volver_a_entrar()
     {
-        bd.Escalar("DELETE FROM sys_seg_perfil WHERE IdPerfilSeguridad = 'Copia'");
+        bd.Escalar("DELETE FROM sys_seg_perfil WHERE IdPerfilSeguridad = 'Copia'; DELETE FROM sys_seg_menu WHERE IdPerfilSeguridad = 'Copia'");
         EnLista("frmPerfil", (lista, dialogos) =>
         {
             Assert.True(((DevExpress.XtraGrid.Views.Grid.GridView)Privado.Campo(lista, "grvDatos")).Columns["DescripcionPerfil"].Visible);
@@ -150,6 +150,9 @@ public class MaestrosTests
             Assert.Empty(dialogos.Mensajes);
         });
         Assert.Equal(1, Filas("SELECT COUNT(*) FROM sys_seg_perfil WHERE IdPerfilSeguridad = 'Copia'"));
+        // the copy key duplicates the profile with its menu, so its users see the same menu
+        Assert.NotEqual(0, Filas("SELECT COUNT(*) FROM sys_seg_menu WHERE IdPerfilSeguridad = 'Copia'"));
+        Assert.Equal(Filas("SELECT COUNT(*) FROM sys_seg_menu WHERE IdPerfilSeguridad = 'AdminDFS' AND (Modificado = 0 OR Operacion <> 'B')"), Filas("SELECT COUNT(*) FROM sys_seg_menu WHERE IdPerfilSeguridad = 'Copia'"));
         try
         {
             EnLista("frmMenu", (lista, dialogos) =>
