@@ -37,9 +37,10 @@ public class ConfiguracionesTests
     /// <summary>
     /// Presses a button of the configuration list (btnNuevo_Click, btnCopiar_Click) with the
     /// first row focused; the first dialog gets the name and model and is accepted, the parameter
-    /// screen it opens is accepted as it comes. Returns the messages shown.
+    /// screen it opens is accepted as it comes (after enPantalla, given); without a name the button
+    /// opens the parameter screen itself. Returns the messages shown.
     /// </summary>
-    private static List<string> Pulsar<T>(string boton, string nombre, int modelo) where T : Form
+    private static List<string> Pulsar<T>(string boton, string nombre, int modelo, Action<Form> enPantalla = null) where T : Form
     {
         using (Dialogos mensajes = new Dialogos())
         using (Dialogos pantallas = new Dialogos())
@@ -55,6 +56,7 @@ public class ConfiguracionesTests
             {
                 Action<SolmeZo.frmHijoDetalle> aceptar = parametros =>
                 {
+                    enPantalla?.Invoke(parametros);
                     Privado.Llamar(parametros, "btnAceptar_Click", parametros, EventArgs.Empty);
                     if (parametros.Visible)
                         parametros.DialogResult = DialogResult.Cancel;
@@ -62,7 +64,7 @@ public class ConfiguracionesTests
                 pantallas.Responder<FrmConfiguracionL>(f => aceptar(f));
                 pantallas.Responder<FrmConfiguracionParametrosH>(f => aceptar(f));
                 pantallas.Responder<FrmConfiguracionParametrosD900>(f => aceptar(f));
-                dialogos.Responder<T>(f =>
+                if (nombre != null) dialogos.Responder<T>(f =>
                 {
                     f.Controls.Find("txtNombreConfiguracion", true).First().Text = nombre;
                     ((ComboBox)f.Controls.Find("cboModeloBalanza", true).First()).SelectedValue = modelo;
@@ -104,5 +106,21 @@ public class ConfiguracionesTests
         bd.Escalar("DELETE FROM dat_configuracion");
         List<string> mensajes = Pulsar<FrmAltaConfiguracion>("btnNuevo_Click", "Perfil", modelo);
         Assert.True(Filas("SELECT COUNT(*) FROM dat_configuracion WHERE IdConfiguracion = 101 AND IdModeloBalanza = " + modelo + " AND NombreConfiguracion = 'Perfil'") == 1, string.Join(" / ", mensajes));
+    }
+
+    [Fact]
+    public void Perfil_D900_guarda_lo_elegido_en_sus_listas_y_lo_muestra_al_volver_a_abrirlo()
+    {
+        bd.Escalar("DELETE FROM dat_configuracion");
+        string[] listas = { "cboMovDia", "cboFinDia", "cboInformeComPC" };
+        // the second choice of each list: 1-Si, 1-..., 1-Si
+        List<string> mensajes = Pulsar<FrmAltaConfiguracion>("btnNuevo_Click", "Ajustes", 40, pantalla =>
+        {
+            foreach (string lista in listas) ((ComboBox)pantalla.Controls.Find(lista, true).First()).SelectedIndex = 1;
+        });
+        Assert.True(Filas("SELECT COUNT(*) FROM dat_configuracion WHERE IdConfiguracion = 101 AND MovimientoDia = 1 AND FinDia = 1 AND InformeComunicaciones = 1") == 1, string.Join(" / ", mensajes));
+        var vistos = new List<object>();
+        mensajes = Pulsar<FrmAltaConfiguracion>("btnModificar_Click", null, 40, pantalla => vistos.AddRange(listas.Select(l => ((ComboBox)pantalla.Controls.Find(l, true).First()).SelectedValue)));
+        Assert.True(vistos.Count == 3 && vistos.All(v => Equals(v, 1)), string.Join(", ", vistos) + " / " + string.Join(" / ", mensajes));
     }
 }

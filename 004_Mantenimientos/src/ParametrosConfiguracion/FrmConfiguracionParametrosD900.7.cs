@@ -24,9 +24,8 @@ namespace Mantenimientos.ParametrosConfiguracion
     {
         /// <summary>
         /// Overrides the base form's hook and fills every list this screen binds. After it runs,
-        /// the value each combo reports for its chosen row comes from the Id column, which is text
-        /// such as "0" or "3", not an integer, so code that reads the selection back has to convert
-        /// it. Running the method again builds new tables and rebinds each control, discarding the
+        /// the value each combo reports for its chosen row comes from the Id column, an integer
+        /// (as on the H screen), so it matches the integer settings it is bound to. Running the method again builds new tables and rebinds each control, discarding the
         /// earlier row lists, and it repeats both database queries at the end.
         /// </summary>
         public override void CargarOtrosDatos()
@@ -36,7 +35,7 @@ namespace Mantenimientos.ParametrosConfiguracion
             // Only these two column names exist in every list. Each ValueMember and DisplayMember
             // below looks them up by name, so renaming either column here means changing every
             // "Id" and "Valor" lookup in the method as well.
-            dtmuestra.Columns.Add("Id");
+            dtmuestra.Columns.Add("Id", typeof(int));
             dtmuestra.Columns.Add("Valor");
             //PUBLICIDAD
             System.Data.DataSet _dsPublicidad = new DataSet();
@@ -53,7 +52,7 @@ namespace Mantenimientos.ParametrosConfiguracion
             drPublicidad = _dsPublicidad.Tables[0].NewRow();
             // ToString() on a string literal returns the same string, so these calls change
             // nothing. The column is found by name, so "Id" and "Valor" must match the template's
-            // column names. The id is stored as text, and the selected value is compared as text.
+            // column names. The text "0" is stored as the integer 0.
             drPublicidad[("Id".ToString())] = "0".ToString();
             // Display pattern used by most lists: code, dash, then the translation looked up by
             // key. If the lookup for dat_configuracion_NoPublicidad returned "No advertising",
