@@ -54,6 +54,9 @@ namespace Mantenimientos
         public EditorTabla(string Operacion, DataSet ds, DbDataAdapter da, string tabla, DevExpress.XtraGrid.Views.Grid.GridView vista)
             : base(Operacion, ds, da, tabla, vista)
         {
+            // the audit labels (not meant to be seen) have no control in front of them here, where the fields
+            // are: their panel keeps them, shown (their values are bound and saved), but takes no room
+            panelOperacion.Height = 0;
         }
 
         /// <summary>Añade un campo de texto (o casilla para "Bool") y lo coloca en el formulario.</summary>
