@@ -814,6 +814,7 @@ namespace Mantenimientos
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.LightGray;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.ClientSize = new System.Drawing.Size(829, 453);
             this.ControlBox = false;
             this.Controls.Add(this.gbActual);
@@ -822,7 +823,6 @@ namespace Mantenimientos
             this.Controls.Add(this.btnAceptar);
             this.Controls.Add(this.grouper1);
             this.DoubleBuffered = true;
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FrmReAccesoBD";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

@@ -1031,6 +1031,7 @@ namespace Mantenimientos
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.LightGray;
+            base.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             base.ClientSize = new Size(910, 0x2a3);
             this.ControlBox = false;
             base.Controls.Add(this.lblVersionDFS);
@@ -1040,7 +1041,6 @@ namespace Mantenimientos
             base.Controls.Add(this.btnAceptar);
             base.Controls.Add(this.lblTitulo);
             this.DoubleBuffered = true;
-            base.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.Icon = (Icon)resources.GetObject("$this.Icon");
             base.Name = "FrmReAccesoBDInicial";
             base.StartPosition = FormStartPosition.CenterParent;

@@ -30,18 +30,18 @@ namespace Mantenimientos.Listados
 
             // Botonera
             fLPBotoneraPrincipal = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 48, Name = "fLPBotoneraPrincipal" };
-            btnNuevo = Boton("btnNuevo");
-            btnAbrir = Boton("btnAbrir");
-            btnGuardar = Boton("btnGuardar");
-            btnGuardarComo = Boton("btnGuardarComo");
-            btnCargarListado = Boton("btnCargarListado");
-            btnExpandir = Boton("btnExpandir");
-            btnEstadisticas = Boton("btnEstadisticas");
-            btnColoresListado = Boton("btnColoresListado");
-            btnPrevisualizarInforme = Boton("btnPrevisualizarInforme");
-            btnImprimirListado = Boton("btnImprimirListado");
-            btnExportar = Boton("btnExportar");
-            btnSalir = Boton("btnSalir");
+            btnNuevo = Boton("btnNuevo", Properties.Resources.document_add);
+            btnAbrir = Boton("btnAbrir", Properties.Resources.Open);
+            btnGuardar = Boton("btnGuardar", Properties.Resources.disk_blue);
+            btnGuardarComo = Boton("btnGuardarComo", Properties.Resources.save_as);
+            btnCargarListado = Boton("btnCargarListado", Properties.Resources.run);
+            btnExpandir = Boton("btnExpandir", Properties.Resources.expandir);
+            btnEstadisticas = Boton("btnEstadisticas", Properties.Resources.column_chart);
+            btnColoresListado = Boton("btnColoresListado", Properties.Resources.colors);
+            btnPrevisualizarInforme = Boton("btnPrevisualizarInforme", Properties.Resources.printer_view);
+            btnImprimirListado = Boton("btnImprimirListado", Properties.Resources.printer);
+            btnExportar = Boton("btnExportar", Properties.Resources.document_into);
+            btnSalir = Boton("btnSalir", Properties.Resources.exit);
             botonGuardar = btnGuardar;
             fLPBotoneraPrincipal.Controls.AddRange(new Control[] { btnNuevo, btnAbrir, btnGuardar, btnGuardarComo, btnCargarListado, btnExpandir, btnEstadisticas,
                 btnColoresListado, btnPrevisualizarInforme, btnImprimirListado, btnExportar, btnSalir });
@@ -143,9 +143,9 @@ namespace Mantenimientos.Listados
             gridCntrlListado.ToolTipController = toolTipController;
         }
 
-        private static Button Boton(string nombre)
+        private static Button Boton(string nombre, Image imagen)
         {
-            return new Button { Size = new Size(40, 40), Name = nombre, FlatStyle = FlatStyle.Flat, BackgroundImageLayout = ImageLayout.Zoom };
+            return new Button { Size = new Size(44, 44), Name = nombre, FlatStyle = FlatStyle.Flat, BackgroundImageLayout = ImageLayout.Zoom, Image = imagen };
         }
 
         private static Panel Panel(string nombre, out Label etiqueta, string nombreEtiqueta)

@@ -947,6 +947,7 @@ namespace Mantenimientos.Logos
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.BackColor = System.Drawing.Color.LightGray;
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.ClientSize = new System.Drawing.Size(1018, 766);
 			this.ControlBox = false;
 			this.Controls.Add(this.pnlD900_15);
@@ -959,7 +960,6 @@ namespace Mantenimientos.Logos
 			this.Controls.Add(this.lblNombre);
 			this.Controls.Add(this.btnCancelar);
 			this.Controls.Add(this.btnAceptar);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.Name = "FrmLogo";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
