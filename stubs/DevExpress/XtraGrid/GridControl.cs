@@ -48,6 +48,7 @@ namespace DevExpress.XtraGrid
             };
             Tabla.CellValueNeeded += Tabla_CellValueNeeded;
             Tabla.CellValuePushed += Tabla_CellValuePushed;
+            Tabla.CurrentCellChanged += (s, e) => { if (Vista != null && Tabla.CurrentCell != null) Vista.ColumnaActualMovida(Tabla.CurrentCell.OwningColumn.Tag as GridColumn); };
             Tabla.CurrentCellChanged += (s, e) => { if (!moviendo && Vista != null && Tabla.CurrentCell != null) Vista.FilaActualMovida(Tabla.CurrentCell.RowIndex); };
             Tabla.CurrentCellDirtyStateChanged += (s, e) => { if (Tabla.IsCurrentCellDirty && Tabla.CurrentCell is DataGridViewCheckBoxCell) Tabla.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             Tabla.ColumnHeaderMouseClick += Tabla_ColumnHeaderMouseClick;
@@ -118,7 +119,7 @@ namespace DevExpress.XtraGrid
         /// <summary>One grid under the table per detail level: its view shows the relation's rows of the focused row.</summary>
         private readonly List<GridControl> detalles = new List<GridControl>();
 
-        protected override void OnCreateControl() { base.OnCreateControl(); MostrarDetalles(); }
+        protected override void OnCreateControl() { base.OnCreateControl(); CrearFiltros(); MostrarDetalles(); }
 
         private void MostrarDetalles()
         {
@@ -205,8 +206,13 @@ namespace DevExpress.XtraGrid
             SincronizarFilas(vista.RowCount);
             DataGridViewColumn otra = Tabla.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Tag == actual && x.Tag != null);
             if (otra != null && filaActual >= 0 && filaActual < Tabla.RowCount) { moviendo = true; try { Tabla.CurrentCell = Tabla[otra.Index, filaActual]; } catch (InvalidOperationException) { } moviendo = false; }
-            CrearFiltros(vista);
+            // the filter boxes (each a window) are made once, when the grid is shown and its columns are set (a form sets them one property at a time)
+            if (filtrosPendientes) return;
+            filtrosPendientes = true;
+            if (IsHandleCreated) BeginInvoke(new Action(CrearFiltros));
         }
+
+        private bool filtrosPendientes;
 
         /// <summary>The captions a combo or lookup editor lists (its value is stored, see ValorDeTexto); null for other editors.</summary>
         private static object[] Textos(RepositoryItem ri) => ri is RepositoryItemImageComboBox ic ? ic.Items.Select(i => (object)i.Description).ToArray()
@@ -214,11 +220,14 @@ namespace DevExpress.XtraGrid
             : ri is RepositoryItemLookUpEdit lu ? lu.Filas().Cast<object>().Select(f => (object)Convert.ToString(RepositoryItemLookUpEdit.Campo(f, lu.DisplayMember))).ToArray() : null;
 
         /// <summary>One text box per visible column; typing filters the column's values that start with the text.</summary>
-        private void CrearFiltros(ColumnView vista)
+        private void CrearFiltros()
         {
+            if (!filtrosPendientes || IsDisposed) return;
+            filtrosPendientes = false;
+            var vista = Vista;
             conFiltros = vista is GridView gv && gv.OptionsView.ShowAutoFilterRow;
             filaFiltro.Visible = conFiltros;
-            filaFiltro.Controls.Clear();
+            foreach (Control caja in filaFiltro.Controls.Cast<Control>().ToList()) caja.Dispose();
             if (!conFiltros) return;
             foreach (DataGridViewColumn col in Tabla.Columns)
             {
@@ -280,6 +289,22 @@ namespace DevExpress.XtraGrid
             }
             catch (InvalidOperationException) { }
             finally { moviendo = false; }
+        }
+
+        internal void MoverColumnaActual(GridColumn columna)
+        {
+            DataGridViewColumn col = Tabla.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Tag == columna && columna != null);
+            if (col == null || Tabla.CurrentCell == null || Tabla.CurrentCell.ColumnIndex == col.Index) return;
+            moviendo = true;
+            try { Tabla.CurrentCell = Tabla[col.Index, Tabla.CurrentCell.RowIndex]; }
+            catch (InvalidOperationException) { }
+            finally { moviendo = false; }
+        }
+
+        internal void AplicarEditable()
+        {
+            if (Vista == null) return;
+            foreach (DataGridViewColumn col in Tabla.Columns) if (col.Tag is GridColumn c) col.ReadOnly = !Vista.ColumnaEditable(c);
         }
 
         internal void Seleccionar(int fila, bool seleccionada)
