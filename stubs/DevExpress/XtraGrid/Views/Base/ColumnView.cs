@@ -31,7 +31,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnView() { Columns = new GridColumnCollection(this); }
 
         public GridColumnCollection Columns { get; }
-        public GridColumn FocusedColumn { get; set; }
+        private GridColumn focusedColumn;
+        /// <summary>The column of the grid's current cell; setting it moves the current cell to that column.</summary>
+        public GridColumn FocusedColumn { get => focusedColumn; set { focusedColumn = value; if (GridControl?.MainView == this) GridControl.MoverColumnaActual(value); } }
+        internal void ColumnaActualMovida(GridColumn columna) => focusedColumn = columna;
+        /// <summary>Applies the view's Editable/ReadOnly options to the grid's cells once they are set.</summary>
+        internal void EditableCambiado() { if (GridControl?.MainView == this) GridControl.AplicarEditable(); }
         public bool Editable => OpcionEditable;
         public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
         public string ViewCaption { get; set; } = "";

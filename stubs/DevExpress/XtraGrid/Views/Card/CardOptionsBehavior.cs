@@ -3,7 +3,9 @@ namespace DevExpress.XtraGrid.Views.Card
 {
     public class CardOptionsBehavior
     {
-        public bool Editable { get; set; } = true;
+        private bool editable = true;
+        internal System.Action Cambiado;
+        public bool Editable { get => editable; set { editable = value; Cambiado?.Invoke(); } }
         public bool FieldAutoHeight { get; set; }
     }
 }

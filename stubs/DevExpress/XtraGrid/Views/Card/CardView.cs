@@ -10,6 +10,7 @@ namespace DevExpress.XtraGrid.Views.Card
 {
     public class CardView : ColumnView
     {
+        public CardView() { OptionsBehavior.Cambiado = EditableCambiado; }
         public CardViewAppearances Appearance { get; } = new CardViewAppearances();
         public CardOptionsBehavior OptionsBehavior { get; } = new CardOptionsBehavior();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();

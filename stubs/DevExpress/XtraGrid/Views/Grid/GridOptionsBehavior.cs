@@ -5,8 +5,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public class GridOptionsBehavior
     {
-        public bool Editable { get; set; } = true;
-        public bool ReadOnly { get; set; }
+        private bool editable = true, soloLectura;
+        internal System.Action Cambiado;
+        public bool Editable { get => editable; set { editable = value; Cambiado?.Invoke(); } }
+        public bool ReadOnly { get => soloLectura; set { soloLectura = value; Cambiado?.Invoke(); } }
         public bool AutoUpdateTotalSummary { get; set; } = true;
         public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;

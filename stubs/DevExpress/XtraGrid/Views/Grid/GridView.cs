@@ -12,8 +12,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public class GridView : ColumnView
     {
-        public GridView() { }
-        public GridView(GridControl grid) { GridControl = grid; }
+        public GridView() { OptionsBehavior.Cambiado = EditableCambiado; }
+        public GridView(GridControl grid) : this() { GridControl = grid; }
 
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
