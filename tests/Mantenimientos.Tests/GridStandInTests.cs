@@ -1,8 +1,12 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Mantenimientos;
+using Mantenimientos.Listados;
 using Xunit;
 
 /// <summary>004's screens on the grid stand-in: lists, detail levels and layout views as a user sees them.</summary>
@@ -32,5 +36,45 @@ public class GridStandInTests
             Assert.InRange(Ventanas() - antes, 0, 1000);
             lista.Close();
         }
+    }
+
+    [Fact]
+    public void El_listado_de_detalle_de_tickets_muestra_sus_tickets_y_bajo_el_abierto_sus_lineas()
+    {
+        // two tickets of this year at scale 9 of shop 1, the first with two lines
+        bd.Escalar("DELETE FROM dat_ticket_cabecera; DELETE FROM dat_ticket_linea;" +
+            "INSERT INTO dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, NumTicket, Fecha, TipoVenta, IdVendedor, NombreVendedor, NombreTienda, NombreBalanzaMaestra, ImporteTotal, NumLineas, EstadoTicket) VALUES " +
+            "(1, 1, 9, 9, 1, 1, NOW(), 0, 1, 'Ana', 'Tienda', 'Prueba', 7.5, 2, 'C'), (1, 1, 9, 9, 2, 2, NOW(), 0, 1, 'Ana', 'Tienda', 'Prueba', 3, 1, 'C');" +
+            "INSERT INTO dat_ticket_linea (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, IdLineaTicket, TipoVenta, EstadoLinea, IdArticulo, Descripcion, IdSeccion, NombreSeccion, Peso, Precio, Importe, ImporteConDtoTotal) VALUES " +
+            "(1, 1, 9, 9, 1, 1, 0, 0, 1, 'Manzana', 1, 'Fruta', 1.5, 2, 3, 3), (1, 1, 9, 9, 1, 2, 0, 0, 2, 'Pera', 1, 'Fruta', 1.5, 3, 4.5, 4.5), (1, 1, 9, 9, 2, 1, 0, 0, 1, 'Manzana', 1, 'Fruta', 1.5, 2, 3, 3)");
+        var tickets = new List<bool>();
+        int lineas = -1;
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            dialogos.Con<FrmListadoDetalleTicketsNew>((listado, interno) =>
+            {
+                Programa.Pulsar(listado, "btnCargar");
+                Application.DoEvents();
+                var grid = (DevExpress.XtraGrid.GridControl)Privado.Campo(listado, "grdDatos");
+                DataGridView tabla = grid.Controls.OfType<DataGridView>().Single();
+                // the first ticket opened with the right arrow key
+                Privado.Llamar(listado, "grvDatos_KeyDown", Privado.Campo(listado, "grvDatos"), new KeyEventArgs(Keys.Right));
+                Application.DoEvents();
+                var detalle = grid.Controls.OfType<DevExpress.XtraGrid.GridControl>().Single(d => d.Visible);
+                lineas = ((DevExpress.XtraGrid.Views.Base.ColumnView)detalle.MainView).RowCount;
+                // each ticket's row is on screen in the grid, and the lines under the first cover none
+                for (int i = 0; i < tabla.RowCount; i++)
+                {
+                    Rectangle fila = tabla.GetRowDisplayRectangle(i, true);
+                    tickets.Add(fila.Height >= tabla.RowTemplate.Height && fila.Bottom <= tabla.ClientSize.Height
+                        && !detalle.Bounds.IntersectsWith(new Rectangle(tabla.Left + fila.X, tabla.Top + fila.Y, fila.Width, tabla.RowTemplate.Height)));
+                }
+            });
+            Programa.Menu(principal, "FrmListadoDetalleTickets");
+            Assert.Empty(dialogos.Mensajes);
+        }
+        Assert.Equal(new[] { true, true }, tickets);
+        Assert.Equal(2, lineas);
     }
 }

@@ -61,6 +61,8 @@ namespace DevExpress.XtraGrid
             Tabla.RowValidating += (s, e) => { if (!moviendo && mainView is GridView gv && gv.IsValidRowHandle(e.RowIndex) && !gv.LanzarBeforeLeaveRow(e.RowIndex)) e.Cancel = true; };
             Tabla.RowValidated += (s, e) => { if (filaEditada == e.RowIndex && mainView is GridView gv) { filaEditada = -1; gv.LanzarRowUpdated(e.RowIndex); } };
             Tabla.DoubleClick += (s, e) => mainView?.LanzarDoubleClick(e);
+            Tabla.RowHeaderMouseClick += (s, e) => { if (e.Button == MouseButtons.Left && EsMaestra(e.RowIndex)) Expandir(e.RowIndex, filaExpandida != e.RowIndex); };
+            Tabla.RowPostPaint += (s, e) => { if (EsMaestra(e.RowIndex)) TextRenderer.DrawText(e.Graphics, filaExpandida == e.RowIndex ? "-" : "+", Tabla.Font, new Rectangle(e.RowBounds.Left, e.RowBounds.Top, Tabla.RowHeadersWidth, Tabla.RowTemplate.Height), Tabla.ForeColor); };
             Tabla.CellMouseClick += (s, e) => { foreach (var (b, r) in Botones(e.ColumnIndex, e.RowIndex, Point.Empty)) if (r.Contains(e.Location)) (((GridColumn)Tabla.Columns[e.ColumnIndex].Tag).ColumnEdit as RepositoryItemButtonEdit).PulsarBoton(b); };
             Tabla.Click += (s, e) => mainView?.LanzarClick(e);
             Tabla.MouseMove += (s, e) => { mainView?.LanzarMouseMove(e); ToolTipController?.MostrarPara(this, e.Location); OnMouseMove(e); };
@@ -71,8 +73,8 @@ namespace DevExpress.XtraGrid
             Controls.Add(Tabla);
             Controls.Add(filaFiltro);
             Tabla.ColumnWidthChanged += (s, e) => ColocarFiltros();
-            Tabla.Scroll += (s, e) => ColocarFiltros();
-            Tabla.SizeChanged += (s, e) => ColocarFiltros();
+            Tabla.Scroll += (s, e) => { ColocarFiltros(); if (filaDetalle >= 0) ColocarDetalles(); };
+            Tabla.SizeChanged += (s, e) => { ColocarFiltros(); if (filaDetalle >= 0) ColocarDetalles(); };
         }
 
         private ColumnView Vista => mainView as ColumnView;
@@ -84,7 +86,7 @@ namespace DevExpress.XtraGrid
         public object DataSource
         {
             get => dataSource;
-            set { dataSource = value; mainView?.Enlazar(); }
+            set { dataSource = value; filaExpandida = InvalidRowHandle; mainView?.Enlazar(); MostrarDetalles(); }
         }
 
         public string DataMember
@@ -102,7 +104,6 @@ namespace DevExpress.XtraGrid
                 if (value == null) return;
                 if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
                 if (value.GridControl != this) value.GridControl = this;
-                if (value is ColumnView cv) cv.FocusedRowChanged += (s, e) => { if (mainView == cv) MostrarDetalles(); };
                 value.Enlazar();
             }
         }
@@ -116,30 +117,81 @@ namespace DevExpress.XtraGrid
         public bool UseEmbeddedNavigator { get; set; }
         public bool ShowOnlyPredefinedDetails { get; set; }
 
-        /// <summary>One grid under the table per detail level: its view shows the relation's rows of the focused row.</summary>
+        /// <summary>One grid per detail level, shown under the expanded master row: its view shows the relation's rows of that row.</summary>
         private readonly List<GridControl> detalles = new List<GridControl>();
+        /// <summary>The master row made taller to hold the detail grids (-1: none).</summary>
+        private int filaDetalle = -1;
+        /// <summary>The master row whose details are open (one at a time; a click on its row header opens or closes them).</summary>
+        private int filaExpandida = InvalidRowHandle;
+        internal int FilaExpandida => filaExpandida;
+        internal bool EsMaestra(int fila) => LevelTree.Nodes.Count > 0 && Vista != null && Vista.IsValidRowHandle(fila);
+
+        /// <summary>Opens (or closes) the details of a master row, raising MasterRowCollapsed/MasterRowExpanded.</summary>
+        internal void Expandir(int fila, bool abrir)
+        {
+            if (abrir ? (fila == filaExpandida || !EsMaestra(fila)) : (fila != filaExpandida || fila < 0)) return;
+            int anterior = filaExpandida;
+            filaExpandida = abrir ? fila : InvalidRowHandle;
+            GridView gv = mainView as GridView;
+            if (anterior >= 0) gv?.LanzarMasterRowCollapsed(anterior, 0);
+            MostrarDetalles();
+            if (abrir && gv != null) for (int i = 0; i < LevelTree.Nodes.Count; i++) if (DetalleDe(fila, i) != null) gv.LanzarMasterRowExpanded(fila, i);
+        }
 
         protected override void OnCreateControl() { base.OnCreateControl(); CrearFiltros(); MostrarDetalles(); }
 
         private void MostrarDetalles()
         {
             DataSet ds = dataSource as DataSet ?? (dataSource as DataTable)?.DataSet;
-            DataRow fila = Vista?.GetDataRow(Vista.FocusedRowHandle);
-            foreach (GridLevelNode nivel in LevelTree.Nodes)
+            DataRow fila = Vista?.GetDataRow(filaExpandida);
+            for (int i = 0; i < LevelTree.Nodes.Count; i++)
             {
+                GridLevelNode nivel = LevelTree.Nodes[i];
                 DataRelation relacion = ds != null && ds.Relations.Contains(nivel.RelationName) ? ds.Relations[nivel.RelationName] : null;
                 if (relacion == null || !(nivel.LevelTemplate is ColumnView vista)) continue;
                 GridControl detalle = detalles.FirstOrDefault(d => d.MainView == vista);
                 if (detalle == null)
                 {
-                    detalles.Add(detalle = new GridControl { Dock = DockStyle.Bottom, Height = 120 });
+                    detalles.Add(detalle = new GridControl { Visible = false });
                     Controls.Add(detalle);
+                    detalle.BringToFront();
                     detalle.MainView = vista;
                 }
-                vista.ActiveFilterString = fila == null ? "1 = 0" : string.Join(" AND ", relacion.ChildColumns.Select((c, i) =>
-                    "[" + c.ColumnName + "] = '" + Convert.ToString(fila[relacion.ParentColumns[i]]).Replace("'", "''") + "'"));
+                vista.ActiveFilterString = fila == null ? "1 = 0" : string.Join(" AND ", relacion.ChildColumns.Select((c, j) => fila[relacion.ParentColumns[j]] is DBNull ? "[" + c.ColumnName + "] IS NULL" :
+                    "[" + c.ColumnName + "] = '" + Convert.ToString(fila[relacion.ParentColumns[j]]).Replace("'", "''") + "'"));
                 if (detalle.DataSource != relacion.ChildTable) { detalle.DataSource = relacion.ChildTable; detalle.SincronizarColumnas(); }
             }
+            ColocarDetalles();
+        }
+
+        /// <summary>The detail grids of a level with rows, under the expanded row, which grows to hold them (its cells keep their text at the top).</summary>
+        private void ColocarDetalles()
+        {
+            List<GridControl> visibles = detalles.Where(d => d.Vista != null && d.Vista.RowCount > 0).ToList();
+            int fila = visibles.Count > 0 && filaExpandida >= 0 && filaExpandida < Tabla.RowCount ? filaExpandida : -1;
+            if (filaDetalle >= 0 && filaDetalle < Tabla.RowCount && filaDetalle != fila) { Tabla.Rows[filaDetalle].Height = Tabla.RowTemplate.Height; Tabla.Rows[filaDetalle].DefaultCellStyle.Padding = Padding.Empty; }
+            filaDetalle = fila;
+            foreach (GridControl d in detalles.Except(visibles)) d.Visible = false;
+            if (fila < 0) return;
+            foreach (GridControl d in visibles) d.Height = d.Tabla.ColumnHeadersHeight + Math.Min(d.Vista.RowCount, 16) * d.Tabla.RowTemplate.Height + 4;
+            int alto = visibles.Sum(d => d.Height);
+            DataGridViewRow r = Tabla.Rows[fila];
+            if (r.Height != Tabla.RowTemplate.Height + alto) { r.Height = Tabla.RowTemplate.Height + alto; r.DefaultCellStyle.Padding = new Padding(0, 0, 0, alto); }
+            Rectangle celdas = Tabla.GetRowDisplayRectangle(fila, false);
+            int y = Tabla.Top + celdas.Bottom - alto, x = Tabla.Left + (Tabla.RowHeadersVisible ? Tabla.RowHeadersWidth : 0);
+            foreach (GridControl d in visibles)
+            {
+                d.SetBounds(x, y, Math.Max(Tabla.DisplayRectangle.Width - x, 50), d.Height);
+                d.Visible = celdas.Height > 0;
+                y += d.Height;
+            }
+        }
+
+        /// <summary>The view of a detail level shown under a master row (null when the row shows none).</summary>
+        internal BaseView DetalleDe(int rowHandle, int relationIndex)
+        {
+            if (rowHandle != filaExpandida || relationIndex < 0 || relationIndex >= LevelTree.Nodes.Count) return null;
+            return detalles.FirstOrDefault(d => d.Vista != null && d.Vista.RowCount > 0 && d.MainView == LevelTree.Nodes[relationIndex].LevelTemplate)?.MainView;
         }
 
         public BaseView GetViewAt(Point pt) => mainView;
@@ -274,6 +326,7 @@ namespace DevExpress.XtraGrid
                         ? (c.SortOrder == DevExpress.Data.ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending) : SortOrder.None;
             }
             finally { moviendo = false; }
+            if (detalles.Count > 0) ColocarDetalles();
             Tabla.Invalidate();
         }
 

@@ -77,18 +77,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridHitInfo CalcHitInfo(Point pt) { var h = GridControl == null ? new GridHitInfo() : GridControl.CalcularHit(this, pt); h.HitPoint = pt; return h; }
         public GridHitInfo CalcHitInfo(int x, int y) => CalcHitInfo(new Point(x, y));
 
-        // No grouping and no detail views are shown: every row is a data row, there are no groups or details to open.
+        // No grouping is shown: every row is a data row, there are no groups to open or close. A master row's details open under it (GridControl.Expandir).
         public void ExpandAllGroups() { }
         public void CollapseAllGroups() { }
         public void ExpandGroupRow(int rowHandle) { }
         public void CollapseGroupRow(int rowHandle) { }
         public int GetChildRowCount(int rowHandle) => 0;
         public int GetChildRowHandle(int rowHandle, int childIndex) => GridControl.InvalidRowHandle;
-        public bool CanExpandMasterRow(int rowHandle) => false;
-        public bool CanExpandMasterRowEx(int rowHandle, int relationIndex) => false;
-        public void ExpandMasterRow(int rowHandle) { }
-        public void ExpandMasterRow(int rowHandle, int relationIndex) { }
-        public void CollapseMasterRow(int rowHandle) { }
+        public bool CanExpandMasterRow(int rowHandle) => IsMasterRow(rowHandle);
+        public bool CanExpandMasterRowEx(int rowHandle, int relationIndex) => IsMasterRow(rowHandle);
+        public void ExpandMasterRow(int rowHandle) => GridControl?.Expandir(rowHandle, true);
+        public void ExpandMasterRow(int rowHandle, int relationIndex) => GridControl?.Expandir(rowHandle, true);
+        public void CollapseMasterRow(int rowHandle) => GridControl?.Expandir(rowHandle, false);
         public void DestroyCustomization() { }
         public void InvalidateColumnHeader(GridColumn column) => GridControl?.Tabla.Invalidate();
         public void ShowCustomization() { }
@@ -131,11 +131,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int GetRowLevel(int rowHandle) => 0;
         public int GetParentRowHandle(int rowHandle) => GridControl.InvalidRowHandle;
         public bool GetRowExpanded(int rowHandle) => false;
-        public bool IsMasterRow(int rowHandle) => false;
-        public bool GetMasterRowExpanded(int rowHandle) => false;
-        public Views.Base.BaseView GetDetailView(int rowHandle, int relationIndex) => null;
-        public Views.Base.BaseView GetVisibleDetailView(int rowHandle) => null;
-        public void CollapseAllDetails() { }
+        public bool IsMasterRow(int rowHandle) => GridControl != null && GridControl.EsMaestra(rowHandle);
+        public bool GetMasterRowExpanded(int rowHandle) => GridControl != null && rowHandle >= 0 && GridControl.FilaExpandida == rowHandle;
+        /// <summary>The detail view shown under the row (null when the row's details are not open).</summary>
+        public Views.Base.BaseView GetDetailView(int rowHandle, int relationIndex) => GridControl?.DetalleDe(rowHandle, relationIndex);
+        public Views.Base.BaseView GetVisibleDetailView(int rowHandle) => GridControl?.DetalleDe(rowHandle, 0);
+        internal void LanzarMasterRowExpanded(int rowHandle, int relationIndex) => MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
+        internal void LanzarMasterRowCollapsed(int rowHandle, int relationIndex) => MasterRowCollapsed?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
+        public void CollapseAllDetails() { if (GridControl != null) GridControl.Expandir(GridControl.FilaExpandida, false); }
         public void BeginSort() => BeginUpdate();
         public void EndSort() => EndUpdate();
         public void BeginSummaryUpdate() { }
@@ -151,9 +154,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             get => GridControl != null && GridControl.Tabla.RowCount > 0 ? GridControl.Tabla.FirstDisplayedScrollingRowIndex : 0;
             set { if (GridControl != null && value >= 0 && value < GridControl.Tabla.RowCount) { GridControl.Tabla.FirstDisplayedScrollingRowIndex = value; TopRowChanged?.Invoke(this, System.EventArgs.Empty); } }
         }
-        public void ExpandMasterRow(int rowHandle, string relationName) { }
-        public void CollapseMasterRow(int rowHandle, string relationName) { }
-        public void CollapseMasterRow(int rowHandle, int relationIndex) { }
+        public void ExpandMasterRow(int rowHandle, string relationName) => GridControl?.Expandir(rowHandle, true);
+        public void CollapseMasterRow(int rowHandle, string relationName) => GridControl?.Expandir(rowHandle, false);
+        public void CollapseMasterRow(int rowHandle, int relationIndex) => GridControl?.Expandir(rowHandle, false);
         public void Invalidate() => GridControl?.Tabla.Invalidate();
         /// <summary>Copies the settings of another view.</summary>
         public void Assign(Views.Base.BaseView v, bool copyEvents) { }
