@@ -77,4 +77,44 @@ public class GridStandInTests
         Assert.Equal(new[] { true, true }, tickets);
         Assert.Equal(2, lineas);
     }
+    [Fact]
+    public void El_selector_de_teclados_lista_los_tipos_y_el_elegido_da_al_teclado_su_tipo_imagen_y_editor()
+    {
+        int tipos = -1;
+        object tipo = null, elegido = null;
+        bool conImagen = false, editor = false;
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            principal.CargarFormulario("FrmTecladosTradicionales", "FrmTecladosTradicionales");
+            var lista = (SolmeZo.frmDetalle)Privado.Campo(principal, "formulario");
+            lista.Show();
+            Application.DoEvents();
+            dialogos.Con<Mantenimientos.TeclasDirectas.FrmTecladosTradicionales>((teclado, interno) =>
+            {
+                // the selector: its carousel's fourth keyboard in front, accepted
+                interno.Con<Mantenimientos.TeclasDirectas.FrmSelectorTeclado>((selector, otro) =>
+                {
+                    var vista = (DevExpress.XtraGrid.Views.Layout.LayoutView)Privado.Campo(selector, "grvTeclados");
+                    tipos = ((Control)Privado.Campo(selector, "grdPlantillas")).Controls.OfType<DataGridView>().Single().RowCount;
+                    vista.VisibleRecordIndex = 3;
+                    elegido = ((Mantenimientos.TeclasDirectas.Teclado)vista.GetRow(3)).Id;
+                    Programa.Pulsar(selector, "btnAceptar");
+                });
+                Programa.Pulsar(teclado, "btnSelectorTeclado");
+                tipo = ((ComboBox)Privado.Campo(teclado, "cboTipoTeclado")).SelectedValue;
+                conImagen = ((PictureBox)Privado.Campo(teclado, "picImagen")).Image != null;
+                interno.Con<Mantenimientos.TeclasDirectas.FrmEditorTeclado>((ed, otro) => { editor = true; ed.DialogResult = DialogResult.Cancel; });
+                Programa.Pulsar(teclado, "btnEditar");
+                teclado.DialogResult = DialogResult.Cancel;
+            });
+            Programa.Pulsar(lista, "btnNuevo");
+            lista.Close();
+            Assert.Empty(dialogos.Mensajes);
+        }
+        Assert.Equal(Mantenimientos.TeclasDirectas.GeneradorTeclados.ArrTeclados.Length, tipos);
+        Assert.Equal(elegido, tipo);
+        Assert.True(conImagen);
+        Assert.True(editor);
+    }
 }

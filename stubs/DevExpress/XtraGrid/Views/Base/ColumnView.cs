@@ -354,7 +354,9 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Puts the columns' sort and the view's and columns' filters into the DataView.</summary>
         internal void AplicarOrdenYFiltro()
         {
-            if (actualizando > 0 || vista == null) return;
+            if (actualizando > 0) return;
+            // a list (not a table) has no filter or sort here: its rows are shown as they are
+            if (vista == null) { if (GridControl?.MainView == this) GridControl.SincronizarFilas(RowCount); return; }
             object enfocada = GetRow(focusedRowHandle);
             var ordenadas = Columns.Where(c => c.SortOrder != ColumnSortOrder.None && vista.Table.Columns.Contains(c.FieldName))
                 .OrderBy(c => c.GroupIndex >= 0 ? c.GroupIndex - 1000 : c.SortIndex < 0 ? int.MaxValue : c.SortIndex);
