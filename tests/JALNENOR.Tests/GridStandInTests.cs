@@ -66,7 +66,8 @@ namespace JALNENOR.Tests
                 Clic(tabla, new Point(celda.Right - 22, celda.Top + celda.Height / 2));
                 Assert.NotNull(abierto);
             }
-            finally { f.Dispose(); }
+            // left open (hidden), as the other tests leave theirs: the designs raise their events on it
+            finally { f.Hide(); }
         }
             [Fact]
         public void ListaDeBalanzas_LoTecleadoNadaMasPulsarNuevaSeGuarda()
@@ -98,9 +99,22 @@ namespace JALNENOR.Tests
             }
             finally
             {
-                f.Dispose();
+                f.Hide();
                 Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_balanzas_DLD" + clave);
             }
+        }
+            [Fact]
+        public void CintaEnvio_LaIpDelPcSeTecleaEnSuCombo()
+        {
+            FrmPrincipal f = Abrir();
+            // the ribbon's send page, its PC address combo: an address not in its list typed in
+            DevExpress.XtraBars.Ribbon.RibbonControl ribbon = Campo<DevExpress.XtraBars.Ribbon.RibbonControl>(f, "ribbon");
+            var items = ribbon.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).ToList();
+            items.First(b => b.Text == Campo<DevExpress.XtraBars.Ribbon.RibbonPage>(f, "rPageEnvio").Text).PerformClick();
+            ToolStripComboBox ip = ribbon.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripComboBox>())
+                .First(c => c.ToolTipText == Campo<DevExpress.XtraBars.BarEditItem>(f, "txtIp").Caption);
+            ip.Text = "127.0.0.9";
+            Assert.Equal("127.0.0.9", Convert.ToString(Campo<DevExpress.XtraBars.BarEditItem>(f, "txtIp").EditValue));
         }
     }
 }

@@ -39,7 +39,13 @@ namespace DevExpress.XtraEditors
             set => Checked = value == CheckState.Checked;
         }
 
-        public override string Text { get => Properties.Caption; set { Properties.Caption = value ?? ""; caja.Text = Properties.Caption; } }
+        public override string Text { get => Properties.Caption; set { Properties.Caption = value ?? ""; caja.Text = Properties.Caption; AjustarAncho(); } }
+
+        /// <summary>The control's default width (75, as the editor's), not a Control's 0.</summary>
+        protected override System.Drawing.Size DefaultSize => new System.Drawing.Size(75, 19);
+
+        /// <summary>With AutoWidth, the width of the box and its caption.</summary>
+        internal void AjustarAncho() { if (Properties.AutoWidth) Width = caja.PreferredSize.Width; }
 
         protected override void OnEditValueChanged()
         {

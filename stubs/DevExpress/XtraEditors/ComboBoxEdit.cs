@@ -15,6 +15,8 @@ namespace DevExpress.XtraEditors
         {
             Controls.Add(lista);
             Height = lista.PreferredHeight;
+            // the items are read when the box gets the focus, before a click opens its list (read only on opening, the list opened empty)
+            lista.Enter += (s, e) => Recargar();
             lista.DropDown += (s, e) => Recargar();
             lista.SelectedIndexChanged += (s, e) =>
             {

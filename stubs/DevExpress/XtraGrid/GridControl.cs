@@ -55,6 +55,8 @@ namespace DevExpress.XtraGrid
             Tabla.RowPrePaint += Tabla_RowPrePaint;
             Tabla.CellPainting += Tabla_CellPainting;
             Tabla.DataError += (s, e) => e.ThrowException = false;
+            // a combo cell's list is as wide as its longest item, not as its column
+            Tabla.EditingControlShowing += (s, e) => { if (e.Control is ComboBox cb && cb.Items.Count > 0) cb.DropDownWidth = Math.Max(cb.Width, cb.Items.Cast<object>().Max(i => TextRenderer.MeasureText(cb.GetItemText(i), cb.Font).Width) + SystemInformation.VerticalScrollBarWidth + 4); };
             Tabla.SelectionChanged += (s, e) => { if (!moviendo) (mainView as GridView)?.LanzarSelectionChanged(); };
             Tabla.CellBeginEdit += (s, e) => { if (mainView is GridView gv && !gv.LanzarShowingEditor()) e.Cancel = true; };
             Tabla.CellBeginEdit += (s, e) => { if (Tabla[e.ColumnIndex, e.RowIndex] is DataGridViewComboBoxCell cc) { cc.Items.Clear(); cc.Items.AddRange(Textos(((GridColumn)Tabla.Columns[e.ColumnIndex].Tag).ColumnEdit)); } };

@@ -42,6 +42,8 @@ namespace DevExpress.XtraBars.Docking
         {
             base.OnControlAdded(e);
             if (e.Control is DockPanel) { titulo.Visible = false; Repartir(); }
+            // the caption is docked first (the last control is), so the content fills the space under it instead of lying beneath it
+            else if (e.Control != titulo) titulo.SendToBack();
         }
 
         protected override void OnLayout(LayoutEventArgs levent)

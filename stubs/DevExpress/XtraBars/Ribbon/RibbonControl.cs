@@ -121,7 +121,9 @@ namespace DevExpress.XtraBars.Ribbon
             if (item is BarButtonGroup grupo) { foreach (BarItemLink l in grupo.ItemLinks) Anadir(l.Item, true); return; }
             if (item is BarEditItem edit && edit.Edit is RepositoryItemComboBox combo)
             {
-                var cb = new ToolStripComboBox { ToolTipText = edit.Caption, DropDownStyle = ComboBoxStyle.DropDownList };
+                // a combo whose text editor is on (TextEditStyle Standard) takes a typed value too
+                bool tecleable = combo.TextEditStyle == DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
+                var cb = new ToolStripComboBox { ToolTipText = edit.Caption, DropDownStyle = tecleable ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList };
                 cb.ComboBox.FormattingEnabled = true;
                 cb.ComboBox.Format += (s, e) => e.Value = combo.GetDisplayText(e.ListItem);
                 // The items are read again on each opening: the program fills the list after the ribbon is built.
@@ -129,6 +131,11 @@ namespace DevExpress.XtraBars.Ribbon
                 cb.Items.AddRange(combo.Items.ToArray());
                 cb.SelectedItem = edit.EditValue;
                 cb.SelectedIndexChanged += (s, e) => { if (cb.SelectedItem != null) edit.EditValue = cb.SelectedItem; };
+                if (tecleable)
+                {
+                    if (cb.SelectedIndex < 0) cb.Text = Convert.ToString(edit.EditValue);
+                    cb.TextChanged += (s, e) => { if (cb.SelectedIndex < 0) { escribiendo = true; edit.EditValue = cb.Text; escribiendo = false; } };
+                }
                 barra.Items.Add(cb);
                 return;
             }

@@ -43,6 +43,7 @@ namespace DevExpress.XtraEditors.Repository
         internal new void LanzarCambiado(object sender) { LanzarCheckedChanged(sender); base.LanzarCambiado(sender); }
 
         protected override string TextoDe(object valor) => EsMarcado(valor) ? "X" : "";
-            public bool AutoWidth { get; set; }
+        private bool autoWidth;
+        public bool AutoWidth { get => autoWidth; set { autoWidth = value; (OwnerEdit as CheckEdit)?.AjustarAncho(); } }
 }
 }
