@@ -15,8 +15,8 @@ namespace DevExpress.XtraEditors
         {
             Controls.Add(lista);
             Height = lista.PreferredHeight;
-            // the items are read when the box gets the focus, before a click opens its list (read only on opening, the list opened empty)
-            lista.Enter += (s, e) => Recargar();
+            // the items are read when the box gets the focus, before a click opens its list
+            lista.Enter += (s, e) => Recargar(false);
             lista.DropDown += (s, e) => Recargar();
             lista.SelectedIndexChanged += (s, e) =>
             {
@@ -36,12 +36,16 @@ namespace DevExpress.XtraEditors
         public event EventHandler SelectedValueChanged;
 
         /// <summary>Copies the settings' items into the inner list (they are added to Properties.Items).</summary>
-        private void Recargar()
+        private void Recargar() => Recargar(true);
+
+        /// <summary>Copies the items; with estilo, sets the list's style too (a change of style remakes the box, so not while it is being clicked).</summary>
+        private void Recargar(bool estilo)
         {
             mostrando = true;
             try
             {
-                lista.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+                ComboBoxStyle deseado = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+                if (estilo && lista.DropDownStyle != deseado) lista.DropDownStyle = deseado;
                 lista.Items.Clear();
                 lista.Items.AddRange(Properties.Items.ToArray());
                 int i = EditValue == null ? -1 : Properties.Items.IndexOf(EditValue);
@@ -52,6 +56,9 @@ namespace DevExpress.XtraEditors
         }
 
         protected override void MostrarValor() => Recargar();
+
+        /// <summary>The list takes its style when TextEditStyle is set (set on its first opening, the list was remade and closed at once: a second click was needed).</summary>
+        internal void AplicarEstilo() => Recargar(true);
 
         public int SelectedIndex
         {

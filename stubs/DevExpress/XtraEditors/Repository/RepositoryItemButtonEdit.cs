@@ -5,7 +5,8 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
-        public TextEditStyles TextEditStyle { get; set; } = TextEditStyles.Standard;
+        private TextEditStyles textEditStyle = TextEditStyles.Standard;
+        public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; (OwnerEdit as ComboBoxEdit)?.AplicarEstilo(); } }
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
