@@ -48,18 +48,23 @@ namespace DevExpress.XtraGrid
             };
             Tabla.CellValueNeeded += Tabla_CellValueNeeded;
             Tabla.CellValuePushed += Tabla_CellValuePushed;
+            Tabla.CurrentCellChanged += (s, e) => { if (Vista != null && Tabla.CurrentCell != null) Vista.ColumnaActualMovida(Tabla.CurrentCell.OwningColumn.Tag as GridColumn); };
             Tabla.CurrentCellChanged += (s, e) => { if (!moviendo && Vista != null && Tabla.CurrentCell != null) Vista.FilaActualMovida(Tabla.CurrentCell.RowIndex); };
             Tabla.CurrentCellDirtyStateChanged += (s, e) => { if (Tabla.IsCurrentCellDirty && Tabla.CurrentCell is DataGridViewCheckBoxCell) Tabla.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             Tabla.ColumnHeaderMouseClick += Tabla_ColumnHeaderMouseClick;
             Tabla.RowPrePaint += Tabla_RowPrePaint;
             Tabla.CellPainting += Tabla_CellPainting;
             Tabla.DataError += (s, e) => e.ThrowException = false;
+            // a combo cell's list is as wide as its longest item, not as its column
+            Tabla.EditingControlShowing += (s, e) => { if (e.Control is ComboBox cb && cb.Items.Count > 0) cb.DropDownWidth = Math.Max(cb.Width, cb.Items.Cast<object>().Max(i => TextRenderer.MeasureText(cb.GetItemText(i), cb.Font).Width) + SystemInformation.VerticalScrollBarWidth + 4); };
             Tabla.SelectionChanged += (s, e) => { if (!moviendo) (mainView as GridView)?.LanzarSelectionChanged(); };
             Tabla.CellBeginEdit += (s, e) => { if (mainView is GridView gv && !gv.LanzarShowingEditor()) e.Cancel = true; };
             Tabla.CellBeginEdit += (s, e) => { if (Tabla[e.ColumnIndex, e.RowIndex] is DataGridViewComboBoxCell cc) { cc.Items.Clear(); cc.Items.AddRange(Textos(((GridColumn)Tabla.Columns[e.ColumnIndex].Tag).ColumnEdit)); } };
             Tabla.RowValidating += (s, e) => { if (!moviendo && mainView is GridView gv && gv.IsValidRowHandle(e.RowIndex) && !gv.LanzarBeforeLeaveRow(e.RowIndex)) e.Cancel = true; };
             Tabla.RowValidated += (s, e) => { if (filaEditada == e.RowIndex && mainView is GridView gv) { filaEditada = -1; gv.LanzarRowUpdated(e.RowIndex); } };
             Tabla.DoubleClick += (s, e) => mainView?.LanzarDoubleClick(e);
+            Tabla.RowHeaderMouseClick += (s, e) => { if (e.Button == MouseButtons.Left && EsMaestra(e.RowIndex)) Expandir(e.RowIndex, filaExpandida != e.RowIndex); };
+            Tabla.RowPostPaint += (s, e) => { if (EsMaestra(e.RowIndex)) TextRenderer.DrawText(e.Graphics, filaExpandida == e.RowIndex ? "-" : "+", Tabla.Font, new Rectangle(e.RowBounds.Left, e.RowBounds.Top, Tabla.RowHeadersWidth, Tabla.RowTemplate.Height), Tabla.ForeColor); };
             Tabla.CellMouseClick += (s, e) => { foreach (var (b, r) in Botones(e.ColumnIndex, e.RowIndex, Point.Empty)) if (r.Contains(e.Location)) (((GridColumn)Tabla.Columns[e.ColumnIndex].Tag).ColumnEdit as RepositoryItemButtonEdit).PulsarBoton(b); };
             Tabla.Click += (s, e) => mainView?.LanzarClick(e);
             Tabla.MouseMove += (s, e) => { mainView?.LanzarMouseMove(e); ToolTipController?.MostrarPara(this, e.Location); OnMouseMove(e); };
@@ -70,8 +75,8 @@ namespace DevExpress.XtraGrid
             Controls.Add(Tabla);
             Controls.Add(filaFiltro);
             Tabla.ColumnWidthChanged += (s, e) => ColocarFiltros();
-            Tabla.Scroll += (s, e) => ColocarFiltros();
-            Tabla.SizeChanged += (s, e) => ColocarFiltros();
+            Tabla.Scroll += (s, e) => { ColocarFiltros(); if (filaDetalle >= 0) ColocarDetalles(); };
+            Tabla.SizeChanged += (s, e) => { ColocarFiltros(); if (filaDetalle >= 0) ColocarDetalles(); };
         }
 
         private ColumnView Vista => mainView as ColumnView;
@@ -83,7 +88,7 @@ namespace DevExpress.XtraGrid
         public object DataSource
         {
             get => dataSource;
-            set { dataSource = value; mainView?.Enlazar(); }
+            set { dataSource = value; filaExpandida = InvalidRowHandle; mainView?.Enlazar(); MostrarDetalles(); }
         }
 
         public string DataMember
@@ -101,7 +106,6 @@ namespace DevExpress.XtraGrid
                 if (value == null) return;
                 if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
                 if (value.GridControl != this) value.GridControl = this;
-                if (value is ColumnView cv) cv.FocusedRowChanged += (s, e) => { if (mainView == cv) MostrarDetalles(); };
                 value.Enlazar();
             }
         }
@@ -115,30 +119,81 @@ namespace DevExpress.XtraGrid
         public bool UseEmbeddedNavigator { get; set; }
         public bool ShowOnlyPredefinedDetails { get; set; }
 
-        /// <summary>One grid under the table per detail level: its view shows the relation's rows of the focused row.</summary>
+        /// <summary>One grid per detail level, shown under the expanded master row: its view shows the relation's rows of that row.</summary>
         private readonly List<GridControl> detalles = new List<GridControl>();
+        /// <summary>The master row made taller to hold the detail grids (-1: none).</summary>
+        private int filaDetalle = -1;
+        /// <summary>The master row whose details are open (one at a time; a click on its row header opens or closes them).</summary>
+        private int filaExpandida = InvalidRowHandle;
+        internal int FilaExpandida => filaExpandida;
+        internal bool EsMaestra(int fila) => LevelTree.Nodes.Count > 0 && Vista != null && Vista.IsValidRowHandle(fila);
 
-        protected override void OnCreateControl() { base.OnCreateControl(); MostrarDetalles(); }
+        /// <summary>Opens (or closes) the details of a master row, raising MasterRowCollapsed/MasterRowExpanded.</summary>
+        internal void Expandir(int fila, bool abrir)
+        {
+            if (abrir ? (fila == filaExpandida || !EsMaestra(fila)) : (fila != filaExpandida || fila < 0)) return;
+            int anterior = filaExpandida;
+            filaExpandida = abrir ? fila : InvalidRowHandle;
+            GridView gv = mainView as GridView;
+            if (anterior >= 0) gv?.LanzarMasterRowCollapsed(anterior, 0);
+            MostrarDetalles();
+            if (abrir && gv != null) for (int i = 0; i < LevelTree.Nodes.Count; i++) if (DetalleDe(fila, i) != null) gv.LanzarMasterRowExpanded(fila, i);
+        }
+
+        protected override void OnCreateControl() { base.OnCreateControl(); CrearFiltros(); MostrarDetalles(); }
 
         private void MostrarDetalles()
         {
             DataSet ds = dataSource as DataSet ?? (dataSource as DataTable)?.DataSet;
-            DataRow fila = Vista?.GetDataRow(Vista.FocusedRowHandle);
-            foreach (GridLevelNode nivel in LevelTree.Nodes)
+            DataRow fila = Vista?.GetDataRow(filaExpandida);
+            for (int i = 0; i < LevelTree.Nodes.Count; i++)
             {
+                GridLevelNode nivel = LevelTree.Nodes[i];
                 DataRelation relacion = ds != null && ds.Relations.Contains(nivel.RelationName) ? ds.Relations[nivel.RelationName] : null;
                 if (relacion == null || !(nivel.LevelTemplate is ColumnView vista)) continue;
                 GridControl detalle = detalles.FirstOrDefault(d => d.MainView == vista);
                 if (detalle == null)
                 {
-                    detalles.Add(detalle = new GridControl { Dock = DockStyle.Bottom, Height = 120 });
+                    detalles.Add(detalle = new GridControl { Visible = false });
                     Controls.Add(detalle);
+                    detalle.BringToFront();
                     detalle.MainView = vista;
                 }
-                vista.ActiveFilterString = fila == null ? "1 = 0" : string.Join(" AND ", relacion.ChildColumns.Select((c, i) =>
-                    "[" + c.ColumnName + "] = '" + Convert.ToString(fila[relacion.ParentColumns[i]]).Replace("'", "''") + "'"));
+                vista.ActiveFilterString = fila == null ? "1 = 0" : string.Join(" AND ", relacion.ChildColumns.Select((c, j) => fila[relacion.ParentColumns[j]] is DBNull ? "[" + c.ColumnName + "] IS NULL" :
+                    "[" + c.ColumnName + "] = '" + Convert.ToString(fila[relacion.ParentColumns[j]]).Replace("'", "''") + "'"));
                 if (detalle.DataSource != relacion.ChildTable) { detalle.DataSource = relacion.ChildTable; detalle.SincronizarColumnas(); }
             }
+            ColocarDetalles();
+        }
+
+        /// <summary>The detail grids of a level with rows, under the expanded row, which grows to hold them (its cells keep their text at the top).</summary>
+        private void ColocarDetalles()
+        {
+            List<GridControl> visibles = detalles.Where(d => d.Vista != null && d.Vista.RowCount > 0).ToList();
+            int fila = visibles.Count > 0 && filaExpandida >= 0 && filaExpandida < Tabla.RowCount ? filaExpandida : -1;
+            if (filaDetalle >= 0 && filaDetalle < Tabla.RowCount && filaDetalle != fila) { Tabla.Rows[filaDetalle].Height = Tabla.RowTemplate.Height; Tabla.Rows[filaDetalle].DefaultCellStyle.Padding = Padding.Empty; }
+            filaDetalle = fila;
+            foreach (GridControl d in detalles.Except(visibles)) d.Visible = false;
+            if (fila < 0) return;
+            foreach (GridControl d in visibles) d.Height = d.Tabla.ColumnHeadersHeight + Math.Min(d.Vista.RowCount, 16) * d.Tabla.RowTemplate.Height + 4;
+            int alto = visibles.Sum(d => d.Height);
+            DataGridViewRow r = Tabla.Rows[fila];
+            if (r.Height != Tabla.RowTemplate.Height + alto) { r.Height = Tabla.RowTemplate.Height + alto; r.DefaultCellStyle.Padding = new Padding(0, 0, 0, alto); }
+            Rectangle celdas = Tabla.GetRowDisplayRectangle(fila, false);
+            int y = Tabla.Top + celdas.Bottom - alto, x = Tabla.Left + (Tabla.RowHeadersVisible ? Tabla.RowHeadersWidth : 0);
+            foreach (GridControl d in visibles)
+            {
+                d.SetBounds(x, y, Math.Max(Tabla.DisplayRectangle.Width - x, 50), d.Height);
+                d.Visible = celdas.Height > 0;
+                y += d.Height;
+            }
+        }
+
+        /// <summary>The view of a detail level shown under a master row (null when the row shows none).</summary>
+        internal BaseView DetalleDe(int rowHandle, int relationIndex)
+        {
+            if (rowHandle != filaExpandida || relationIndex < 0 || relationIndex >= LevelTree.Nodes.Count) return null;
+            return detalles.FirstOrDefault(d => d.Vista != null && d.Vista.RowCount > 0 && d.MainView == LevelTree.Nodes[relationIndex].LevelTemplate)?.MainView;
         }
 
         public BaseView GetViewAt(Point pt) => mainView;
@@ -205,8 +260,13 @@ namespace DevExpress.XtraGrid
             SincronizarFilas(vista.RowCount);
             DataGridViewColumn otra = Tabla.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Tag == actual && x.Tag != null);
             if (otra != null && filaActual >= 0 && filaActual < Tabla.RowCount) { moviendo = true; try { Tabla.CurrentCell = Tabla[otra.Index, filaActual]; } catch (InvalidOperationException) { } moviendo = false; }
-            CrearFiltros(vista);
+            // the filter boxes (each a window) are made once, when the grid is shown and its columns are set (a form sets them one property at a time)
+            if (filtrosPendientes) return;
+            filtrosPendientes = true;
+            if (IsHandleCreated) BeginInvoke(new Action(CrearFiltros));
         }
+
+        private bool filtrosPendientes;
 
         /// <summary>The captions a combo or lookup editor lists (its value is stored, see ValorDeTexto); null for other editors.</summary>
         private static object[] Textos(RepositoryItem ri) => ri is RepositoryItemImageComboBox ic ? ic.Items.Select(i => (object)i.Description).ToArray()
@@ -214,11 +274,14 @@ namespace DevExpress.XtraGrid
             : ri is RepositoryItemLookUpEdit lu ? lu.Filas().Cast<object>().Select(f => (object)Convert.ToString(RepositoryItemLookUpEdit.Campo(f, lu.DisplayMember))).ToArray() : null;
 
         /// <summary>One text box per visible column; typing filters the column's values that start with the text.</summary>
-        private void CrearFiltros(ColumnView vista)
+        private void CrearFiltros()
         {
+            if (!filtrosPendientes || IsDisposed) return;
+            filtrosPendientes = false;
+            var vista = Vista;
             conFiltros = vista is GridView gv && gv.OptionsView.ShowAutoFilterRow;
             filaFiltro.Visible = conFiltros;
-            filaFiltro.Controls.Clear();
+            foreach (Control caja in filaFiltro.Controls.Cast<Control>().ToList()) caja.Dispose();
             if (!conFiltros) return;
             foreach (DataGridViewColumn col in Tabla.Columns)
             {
@@ -265,6 +328,7 @@ namespace DevExpress.XtraGrid
                         ? (c.SortOrder == DevExpress.Data.ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending) : SortOrder.None;
             }
             finally { moviendo = false; }
+            if (detalles.Count > 0) ColocarDetalles();
             Tabla.Invalidate();
         }
 
@@ -280,6 +344,22 @@ namespace DevExpress.XtraGrid
             }
             catch (InvalidOperationException) { }
             finally { moviendo = false; }
+        }
+
+        internal void MoverColumnaActual(GridColumn columna)
+        {
+            DataGridViewColumn col = Tabla.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Tag == columna && columna != null);
+            if (col == null || Tabla.CurrentCell == null || Tabla.CurrentCell.ColumnIndex == col.Index) return;
+            moviendo = true;
+            try { Tabla.CurrentCell = Tabla[col.Index, Tabla.CurrentCell.RowIndex]; }
+            catch (InvalidOperationException) { }
+            finally { moviendo = false; }
+        }
+
+        internal void AplicarEditable()
+        {
+            if (Vista == null) return;
+            foreach (DataGridViewColumn col in Tabla.Columns) if (col.Tag is GridColumn c) col.ReadOnly = !Vista.ColumnaEditable(c);
         }
 
         internal void Seleccionar(int fila, bool seleccionada)

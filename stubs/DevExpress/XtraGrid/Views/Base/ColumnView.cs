@@ -31,7 +31,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnView() { Columns = new GridColumnCollection(this); }
 
         public GridColumnCollection Columns { get; }
-        public GridColumn FocusedColumn { get; set; }
+        private GridColumn focusedColumn;
+        /// <summary>The column of the grid's current cell; setting it moves the current cell to that column.</summary>
+        public GridColumn FocusedColumn { get => focusedColumn; set { focusedColumn = value; if (GridControl?.MainView == this) GridControl.MoverColumnaActual(value); } }
+        internal void ColumnaActualMovida(GridColumn columna) => focusedColumn = columna;
+        /// <summary>Applies the view's Editable/ReadOnly options to the grid's cells once they are set.</summary>
+        internal void EditableCambiado() { if (GridControl?.MainView == this) GridControl.AplicarEditable(); }
         public bool Editable => OpcionEditable;
         public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
         public string ViewCaption { get; set; } = "";
@@ -349,7 +354,9 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Puts the columns' sort and the view's and columns' filters into the DataView.</summary>
         internal void AplicarOrdenYFiltro()
         {
-            if (actualizando > 0 || vista == null) return;
+            if (actualizando > 0) return;
+            // a list (not a table) has no filter or sort here: its rows are shown as they are
+            if (vista == null) { if (GridControl?.MainView == this) GridControl.SincronizarFilas(RowCount); return; }
             object enfocada = GetRow(focusedRowHandle);
             var ordenadas = Columns.Where(c => c.SortOrder != ColumnSortOrder.None && vista.Table.Columns.Contains(c.FieldName))
                 .OrderBy(c => c.GroupIndex >= 0 ? c.GroupIndex - 1000 : c.SortIndex < 0 ? int.MaxValue : c.SortIndex);

@@ -1,0 +1,120 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Mantenimientos;
+using Mantenimientos.Listados;
+using Xunit;
+
+/// <summary>004's screens on the grid stand-in: lists, detail levels and layout views as a user sees them.</summary>
+[Collection("BD")]
+public class GridStandInTests
+{
+    private readonly BaseMantenimientos bd;
+    public GridStandInTests(BaseMantenimientos bd_) { bd = bd_; Programa.Entrar(); }
+
+    /// <summary>The windows the program holds (each one an X window under Mono).</summary>
+    private static int Ventanas() => ((ICollection)typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd")
+        .GetField("windows", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Count;
+
+    [Fact]
+    public void La_lista_de_articulos_se_abre_sin_miles_de_ventanas()
+    {
+        using (new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            int antes = Ventanas();
+            DateTime inicio = DateTime.Now;
+            principal.CargarFormulario("frmArticulo", "frmArticulo");
+            var lista = (SolmeZo.frmDetalle)Privado.Campo(principal, "formulario");
+            lista.Show();
+            Application.DoEvents();
+            Console.WriteLine("ventanas " + antes + " -> " + Ventanas() + " en " + (DateTime.Now - inicio));
+            Assert.InRange(Ventanas() - antes, 0, 1000);
+            lista.Close();
+        }
+    }
+
+    [Fact]
+    public void El_listado_de_detalle_de_tickets_muestra_sus_tickets_y_bajo_el_abierto_sus_lineas()
+    {
+        // two tickets of this year at scale 9 of shop 1, the first with two lines
+        bd.Escalar("DELETE FROM dat_ticket_cabecera; DELETE FROM dat_ticket_linea;" +
+            "INSERT INTO dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, NumTicket, Fecha, TipoVenta, IdVendedor, NombreVendedor, NombreTienda, NombreBalanzaMaestra, ImporteTotal, NumLineas, EstadoTicket) VALUES " +
+            "(1, 1, 9, 9, 1, 1, NOW(), 0, 1, 'Ana', 'Tienda', 'Prueba', 7.5, 2, 'C'), (1, 1, 9, 9, 2, 2, NOW(), 0, 1, 'Ana', 'Tienda', 'Prueba', 3, 1, 'C');" +
+            "INSERT INTO dat_ticket_linea (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, IdLineaTicket, TipoVenta, EstadoLinea, IdArticulo, Descripcion, IdSeccion, NombreSeccion, Peso, Precio, Importe, ImporteConDtoTotal) VALUES " +
+            "(1, 1, 9, 9, 1, 1, 0, 0, 1, 'Manzana', 1, 'Fruta', 1.5, 2, 3, 3), (1, 1, 9, 9, 1, 2, 0, 0, 2, 'Pera', 1, 'Fruta', 1.5, 3, 4.5, 4.5), (1, 1, 9, 9, 2, 1, 0, 0, 1, 'Manzana', 1, 'Fruta', 1.5, 2, 3, 3)");
+        var tickets = new List<bool>();
+        int lineas = -1;
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            dialogos.Con<FrmListadoDetalleTicketsNew>((listado, interno) =>
+            {
+                Programa.Pulsar(listado, "btnCargar");
+                Application.DoEvents();
+                var grid = (DevExpress.XtraGrid.GridControl)Privado.Campo(listado, "grdDatos");
+                DataGridView tabla = grid.Controls.OfType<DataGridView>().Single();
+                // the first ticket opened with the right arrow key
+                Privado.Llamar(listado, "grvDatos_KeyDown", Privado.Campo(listado, "grvDatos"), new KeyEventArgs(Keys.Right));
+                Application.DoEvents();
+                var detalle = grid.Controls.OfType<DevExpress.XtraGrid.GridControl>().Single(d => d.Visible);
+                lineas = ((DevExpress.XtraGrid.Views.Base.ColumnView)detalle.MainView).RowCount;
+                // each ticket's row is on screen in the grid, and the lines under the first cover none
+                for (int i = 0; i < tabla.RowCount; i++)
+                {
+                    Rectangle fila = tabla.GetRowDisplayRectangle(i, true);
+                    tickets.Add(fila.Height >= tabla.RowTemplate.Height && fila.Bottom <= tabla.ClientSize.Height
+                        && !detalle.Bounds.IntersectsWith(new Rectangle(tabla.Left + fila.X, tabla.Top + fila.Y, fila.Width, tabla.RowTemplate.Height)));
+                }
+            });
+            Programa.Menu(principal, "FrmListadoDetalleTickets");
+            Assert.Empty(dialogos.Mensajes);
+        }
+        Assert.Equal(new[] { true, true }, tickets);
+        Assert.Equal(2, lineas);
+    }
+    [Fact]
+    public void El_selector_de_teclados_lista_los_tipos_y_el_elegido_da_al_teclado_su_tipo_imagen_y_editor()
+    {
+        int tipos = -1;
+        object tipo = null, elegido = null;
+        bool conImagen = false, editor = false;
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            principal.CargarFormulario("FrmTecladosTradicionales", "FrmTecladosTradicionales");
+            var lista = (SolmeZo.frmDetalle)Privado.Campo(principal, "formulario");
+            lista.Show();
+            Application.DoEvents();
+            dialogos.Con<Mantenimientos.TeclasDirectas.FrmTecladosTradicionales>((teclado, interno) =>
+            {
+                // the selector: its carousel's fourth keyboard in front, accepted
+                interno.Con<Mantenimientos.TeclasDirectas.FrmSelectorTeclado>((selector, otro) =>
+                {
+                    var vista = (DevExpress.XtraGrid.Views.Layout.LayoutView)Privado.Campo(selector, "grvTeclados");
+                    tipos = ((Control)Privado.Campo(selector, "grdPlantillas")).Controls.OfType<DataGridView>().Single().RowCount;
+                    vista.VisibleRecordIndex = 3;
+                    elegido = ((Mantenimientos.TeclasDirectas.Teclado)vista.GetRow(3)).Id;
+                    Programa.Pulsar(selector, "btnAceptar");
+                });
+                Programa.Pulsar(teclado, "btnSelectorTeclado");
+                tipo = ((ComboBox)Privado.Campo(teclado, "cboTipoTeclado")).SelectedValue;
+                conImagen = ((PictureBox)Privado.Campo(teclado, "picImagen")).Image != null;
+                interno.Con<Mantenimientos.TeclasDirectas.FrmEditorTeclado>((ed, otro) => { editor = true; ed.DialogResult = DialogResult.Cancel; });
+                Programa.Pulsar(teclado, "btnEditar");
+                teclado.DialogResult = DialogResult.Cancel;
+            });
+            Programa.Pulsar(lista, "btnNuevo");
+            lista.Close();
+            Assert.Empty(dialogos.Mensajes);
+        }
+        Assert.Equal(Mantenimientos.TeclasDirectas.GeneradorTeclados.ArrTeclados.Length, tipos);
+        Assert.Equal(elegido, tipo);
+        Assert.True(conImagen);
+        Assert.True(editor);
+    }
+}
