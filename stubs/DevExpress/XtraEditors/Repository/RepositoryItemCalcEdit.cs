@@ -4,6 +4,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemCalcEdit : RepositoryItemButtonEdit
     {
         public int Precision { get; set; } = 6;
+        internal override object ValorDeTexto(string texto) => decimal.TryParse(texto, out decimal d) ? (object)d : base.ValorDeTexto(texto);
             public string EditMask { get => Mask.EditMask; set => Mask.EditMask = value; }
 }
 }
