@@ -78,6 +78,48 @@ public class GridStandInTests
         Assert.Equal(2, lineas);
     }
     [Fact]
+    public void Cargado_otra_vez_el_listado_de_tickets_un_clic_en_la_cabecera_de_otro_abre_sus_lineas_y_las_demas_filas_guardan_su_texto()
+    {
+        bd.Escalar("DELETE FROM dat_ticket_cabecera; DELETE FROM dat_ticket_linea;" +
+            "INSERT INTO dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, NumTicket, Fecha, TipoVenta, IdVendedor, NombreVendedor, NombreTienda, NombreBalanzaMaestra, ImporteTotal, NumLineas, EstadoTicket) VALUES " +
+            "(1, 1, 9, 9, 1, 1, NOW(), 0, 1, 'Ana', 'Tienda', 'Prueba', 3, 1, 'C'), (1, 1, 9, 9, 2, 2, NOW(), 0, 1, 'Ana', 'Tienda', 'Prueba', 4.5, 1, 'C');" +
+            "INSERT INTO dat_ticket_linea (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, IdLineaTicket, TipoVenta, EstadoLinea, IdArticulo, Descripcion, IdSeccion, NombreSeccion, Peso, Precio, Importe, ImporteConDtoTotal) VALUES " +
+            "(1, 1, 9, 9, 1, 1, 0, 0, 1, 'Manzana', 1, 'Fruta', 1.5, 2, 3, 3), (1, 1, 9, 9, 2, 1, 0, 0, 2, 'Pera', 1, 'Fruta', 1.5, 3, 4.5, 4.5)");
+        Padding primera = Padding.Empty, segunda = Padding.Empty;
+        object linea = null;
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            dialogos.Con<FrmListadoDetalleTicketsNew>((listado, interno) =>
+            {
+                // the first ticket opened with the right arrow key, the listing loaded again
+                Programa.Pulsar(listado, "btnCargar");
+                Privado.Llamar(listado, "grvDatos_KeyDown", Privado.Campo(listado, "grvDatos"), new KeyEventArgs(Keys.Right));
+                Programa.Pulsar(listado, "btnCargar");
+                Application.DoEvents();
+                // a click on the second ticket's row header, as the window system hands it (button down, then up)
+                var grid = (DevExpress.XtraGrid.GridControl)Privado.Campo(listado, "grdDatos");
+                DataGridView tabla = grid.Controls.OfType<DataGridView>().Single();
+                Rectangle fila = tabla.GetRowDisplayRectangle(1, true);
+                MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (int mensaje in new[] { 0x0201, 0x0202 })
+                    wndProc.Invoke(tabla, new object[] { Message.Create(tabla.Handle, mensaje, (IntPtr)(mensaje == 0x0201 ? 1 : 0), (IntPtr)(((fila.Y + 5) << 16) | (fila.X + 5))) });
+                Application.DoEvents();
+                primera = tabla.Rows[0].Cells[0].InheritedStyle.Padding;
+                segunda = tabla.Rows[1].Cells[0].InheritedStyle.Padding;
+                var detalle = (DevExpress.XtraGrid.Views.Base.ColumnView)grid.Controls.OfType<DevExpress.XtraGrid.GridControl>().Single(d => d.Visible).MainView;
+                linea = detalle.GetRowCellValue(0, "Descripcion");
+            });
+            Programa.Menu(principal, "FrmListadoDetalleTickets");
+            Assert.Empty(dialogos.Mensajes);
+        }
+        // the first ticket's text is not pushed out of its row by the room made for the lines under the second
+        Assert.Equal(Padding.Empty, primera);
+        Assert.NotEqual(Padding.Empty, segunda);
+        Assert.Equal("Pera", linea);
+    }
+
+    [Fact]
     public void El_selector_de_teclados_lista_los_tipos_y_el_elegido_da_al_teclado_su_tipo_imagen_y_editor()
     {
         int tipos = -1;

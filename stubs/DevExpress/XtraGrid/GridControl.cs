@@ -63,12 +63,14 @@ namespace DevExpress.XtraGrid
             Tabla.RowValidating += (s, e) => { if (!moviendo && mainView is GridView gv && gv.IsValidRowHandle(e.RowIndex) && !gv.LanzarBeforeLeaveRow(e.RowIndex)) e.Cancel = true; };
             Tabla.RowValidated += (s, e) => { if (filaEditada == e.RowIndex && mainView is GridView gv) { filaEditada = -1; gv.LanzarRowUpdated(e.RowIndex); } };
             Tabla.DoubleClick += (s, e) => mainView?.LanzarDoubleClick(e);
-            Tabla.RowHeaderMouseClick += (s, e) => { if (e.Button == MouseButtons.Left && EsMaestra(e.RowIndex)) Expandir(e.RowIndex, filaExpandida != e.RowIndex); };
+            // a click on a master row's header (Mono raises no RowHeaderMouseClick)
+            Tabla.MouseClick += (s, e) => { DataGridView.HitTestInfo h = Tabla.HitTest(e.X, e.Y); if (e.Button == MouseButtons.Left && h.Type == DataGridViewHitTestType.RowHeader && EsMaestra(h.RowIndex)) Expandir(h.RowIndex, filaExpandida != h.RowIndex); };
             Tabla.RowPostPaint += (s, e) => { if (EsMaestra(e.RowIndex)) TextRenderer.DrawText(e.Graphics, filaExpandida == e.RowIndex ? "-" : "+", Tabla.Font, new Rectangle(e.RowBounds.Left, e.RowBounds.Top, Tabla.RowHeadersWidth, Tabla.RowTemplate.Height), Tabla.ForeColor); };
             Tabla.CellMouseClick += (s, e) => { foreach (var (b, r) in Botones(e.ColumnIndex, e.RowIndex, Point.Empty)) if (r.Contains(e.Location)) (((GridColumn)Tabla.Columns[e.ColumnIndex].Tag).ColumnEdit as RepositoryItemButtonEdit).PulsarBoton(b); };
             Tabla.Click += (s, e) => mainView?.LanzarClick(e);
             Tabla.MouseMove += (s, e) => { mainView?.LanzarMouseMove(e); ToolTipController?.MostrarPara(this, e.Location); OnMouseMove(e); };
-            Tabla.MouseDown += (s, e) => { mainView?.LanzarMouseDown(e); OnMouseDown(e); };
+            // a click gives the table the keyboard (under Mono a click after a dialog, the grid being its form's active control already, left it elsewhere)
+            Tabla.MouseDown += (s, e) => { if (!Tabla.ContainsFocus) Tabla.Focus(); mainView?.LanzarMouseDown(e); OnMouseDown(e); };
             Tabla.MouseUp += (s, e) => { mainView?.LanzarMouseUp(e); OnMouseUp(e); };
             Tabla.KeyDown += (s, e) => { mainView?.LanzarKeyDown(e); OnKeyDown(e); };
             Tabla.KeyPress += (s, e) => { mainView?.LanzarKeyPress(e); OnKeyPress(e); };
@@ -150,7 +152,8 @@ namespace DevExpress.XtraGrid
             {
                 GridLevelNode nivel = LevelTree.Nodes[i];
                 DataRelation relacion = ds != null && ds.Relations.Contains(nivel.RelationName) ? ds.Relations[nivel.RelationName] : null;
-                if (relacion == null || !(nivel.LevelTemplate is ColumnView vista)) continue;
+                // a relation shows under its first level (a screen loaded again adds its levels again)
+                if (relacion == null || !(nivel.LevelTemplate is ColumnView vista) || LevelTree.Nodes.FindIndex(n => n.RelationName == nivel.RelationName) < i) continue;
                 GridControl detalle = detalles.FirstOrDefault(d => d.MainView == vista);
                 if (detalle == null)
                 {
@@ -178,7 +181,7 @@ namespace DevExpress.XtraGrid
             foreach (GridControl d in visibles) d.Height = d.Tabla.ColumnHeadersHeight + Math.Min(d.Vista.RowCount, 16) * d.Tabla.RowTemplate.Height + 4;
             int alto = visibles.Sum(d => d.Height);
             DataGridViewRow r = Tabla.Rows[fila];
-            if (r.Height != Tabla.RowTemplate.Height + alto) { r.Height = Tabla.RowTemplate.Height + alto; r.DefaultCellStyle.Padding = new Padding(0, 0, 0, alto); }
+            if (r.Height != Tabla.RowTemplate.Height + alto) { r.Height = Tabla.RowTemplate.Height + alto; r.DefaultCellStyle = new DataGridViewCellStyle(r.DefaultCellStyle) { Padding = new Padding(0, 0, 0, alto) }; }
             Rectangle celdas = Tabla.GetRowDisplayRectangle(fila, false);
             int y = Tabla.Top + celdas.Bottom - alto, x = Tabla.Left + (Tabla.RowHeadersVisible ? Tabla.RowHeadersWidth : 0);
             foreach (GridControl d in visibles)
@@ -226,7 +229,26 @@ namespace DevExpress.XtraGrid
             link.Print();
         }
 
-        internal TablaExportable TablaParaImprimir() => mainView?.Tabla() ?? new TablaExportable();
+        /// <summary>The main view's rows; with OptionsPrint.PrintDetails the open row's detail rows follow it, one cell in, each level under its captions.</summary>
+        internal TablaExportable TablaParaImprimir()
+        {
+            TablaExportable t = mainView?.Tabla() ?? new TablaExportable();
+            if (!(mainView is GridView gv && gv.OptionsPrint.PrintDetails) || filaExpandida < 0 || filaExpandida >= t.Filas.Count) return t;
+            int i = filaExpandida + 1;
+            foreach (GridControl d in detalles.Where(d => d.Vista != null && d.Vista.RowCount > 0))
+            {
+                TablaExportable td = d.TablaParaImprimir();
+                td.Filas.Insert(0, td.Cabeceras);
+                td.Valores.Insert(0, td.Cabeceras.Cast<object>().ToList());
+                for (int f = 0; f < td.Filas.Count; f++, i++)
+                {
+                    t.Filas.Insert(i, new[] { "" }.Concat(td.Filas[f]).ToList());
+                    t.Valores.Insert(i, new object[] { null }.Concat(td.Valores[f]).ToList());
+                }
+                for (int c = t.Anchos.Count; c <= td.Anchos.Count; c++) { t.Cabeceras.Add(""); t.Anchos.Add(td.Anchos[c - 1]); }
+            }
+            return t;
+        }
 
         #region Tabla
 
