@@ -123,4 +123,23 @@ public class ConfiguracionesTests
         mensajes = Pulsar<FrmAltaConfiguracion>("btnModificar_Click", null, 40, pantalla => vistos.AddRange(listas.Select(l => ((ComboBox)pantalla.Controls.Find(l, true).First()).SelectedValue)));
         Assert.True(vistos.Count == 3 && vistos.All(v => Equals(v, 1)), string.Join(", ", vistos) + " / " + string.Join(" / ", mensajes));
     }
+
+    [Fact]
+    public void Perfil_D900_guarda_lo_elegido_con_el_teclado_en_una_lista()
+    {
+        bd.Escalar("DELETE FROM dat_configuracion");
+        // Ajustes, PC: the list has the focus; Down (1-Si) and Enter (key down, its character, key up) reach it as the message loop hands them on
+        List<string> mensajes = Pulsar<FrmAltaConfiguracion>("btnNuevo_Click", "Teclado", 40, pantalla =>
+        {
+            ((TabControl)pantalla.Controls.Find("tabConfiguracion", true).First()).SelectedIndex = 3;
+            Control lista = pantalla.Controls.Find("cboInformeComPC", true).First();
+            lista.Focus();
+            foreach (var (msg, tecla) in new[] { (0x100, Keys.Down), (0x101, Keys.Down), (0x100, Keys.Enter), (0x102, Keys.Enter), (0x101, Keys.Enter) })
+            {
+                Message m = Message.Create(lista.Handle, msg, (IntPtr)tecla, IntPtr.Zero);
+                if (!lista.PreProcessMessage(ref m)) Privado.Llamar(lista, "WndProc", m);
+            }
+        });
+        Assert.True(Filas("SELECT COUNT(*) FROM dat_configuracion WHERE IdConfiguracion = 101 AND InformeComunicaciones = 1") == 1, string.Join(" / ", mensajes));
+    }
 }
