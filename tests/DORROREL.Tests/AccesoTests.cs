@@ -13,10 +13,12 @@ public class AccesoTests
         Globales.UsuarioActual = u;
         Pantalla.Ejecutar(() =>
         {
-            var f = new FrmAcceso();
-            Assert.True(f.ValidarUsuarioContrasenia("prueba"));
-            Assert.False(f.ValidarUsuarioContrasenia("Prueba"));
-            Assert.False(f.ValidarUsuarioContraseniaEncriptada("prueba"));
+            using (var f = new FrmAcceso())
+            {
+                Assert.True(f.ValidarUsuarioContrasenia("prueba"));
+                Assert.False(f.ValidarUsuarioContrasenia("Prueba"));
+                Assert.False(f.ValidarUsuarioContraseniaEncriptada("prueba"));
+            }
         });
         Assert.Equal(DORROREL.Usuario.ClaveUsuario.General, u.pClaveUsuario);
     }
@@ -27,6 +29,6 @@ public class AccesoTests
         var u = new DORROREL.Usuario();
         DORROREL.Usuario.CargarDatosUsuario(u, "BRARITOCHINA");
         Globales.UsuarioActual = u;
-        Pantalla.Ejecutar(() => Assert.False(new FrmAcceso().ValidarUsuarioContrasenia("")));
+        Pantalla.Ejecutar(() => { using (var f = new FrmAcceso()) Assert.False(f.ValidarUsuarioContrasenia("")); });
     }
 }

@@ -71,7 +71,7 @@ namespace EULA2003.Tests
             RegistryKey eula = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\EULA");
             eula.SetValue("Prueba", false);
             DialogResult resultado = DialogResult.None;
-            Pulsando("btnCancelar", () => resultado = new FrmLicense(eula, "Prueba").ShowDialog());
+            Pulsando("btnCancelar", () => { using (FrmLicense frm = new FrmLicense(eula, "Prueba")) resultado = frm.ShowDialog(); });
             Assert.Equal(DialogResult.Cancel, resultado);
             Assert.Equal("False", eula.GetValue("Prueba"));
         }

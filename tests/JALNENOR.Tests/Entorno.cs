@@ -22,6 +22,8 @@ namespace JALNENOR.Tests
         public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "jalnenor_" + Guid.NewGuid().ToString("N"));
         readonly string rutaConfig = Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config");
         readonly List<Process> balanzas = new List<Process>();
+        /// <summary>The main windows the tests open: each stays subscribed to Design's static events, so all are disposed at the end.</summary>
+        public readonly List<Form> Ventanas = new List<Form>();
 
         public Entorno()
         {
@@ -150,6 +152,8 @@ INSERT INTO dat_balanzas_dld (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_P
 
         public void Dispose()
         {
+            foreach (Form f in Ventanas)
+                f.Dispose();
             foreach (Process p in balanzas)
                 try { p.Kill(); } catch { }
             Ejecutar(Servidor, "DROP DATABASE IF EXISTS " + Esquema);

@@ -20,10 +20,14 @@ namespace JALNENOR.Tests
         static T Campo<T>(object o, string nombre) => (T)o.GetType().GetField(nombre, Todo).GetValue(o);
         static void Llamar(object o, string metodo, params object[] args) => o.GetType().GetMethod(metodo, Todo).Invoke(o, args);
 
-        static FrmPrincipal Abrir()
+        FrmPrincipal Abrir()
         {
             using (new ComoPrograma("DLD.exe"))
-                return new FrmPrincipal(null);
+            {
+                FrmPrincipal f = new FrmPrincipal(null);
+                entorno.Ventanas.Add(f);
+                return f;
+            }
         }
 
         /// <summary>A left click at a point of the control, as the window system hands it (button down, then up).</summary>
@@ -66,7 +70,7 @@ namespace JALNENOR.Tests
                 Clic(tabla, new Point(celda.Right - 22, celda.Top + celda.Height / 2));
                 Assert.NotNull(abierto);
             }
-            // left open (hidden), as the other tests leave theirs: the designs raise their events on it
+            // left open (hidden) until Entorno's end, as the other tests leave theirs: the designs raise their events on it
             finally { f.Hide(); }
         }
             [Fact]

@@ -32,11 +32,15 @@ namespace JALNENOR.Tests
 
         static void Llamar(object o, string metodo, params object[] args) { o.GetType().GetMethod(metodo, Todo).Invoke(o, args); }
 
-        /// <summary>The main window as Program.Main builds it, with DLD.exe as the running program.</summary>
-        static FrmPrincipal Abrir()
+        /// <summary>The main window as Program.Main builds it, with DLD.exe as the running program; disposed at Entorno's end.</summary>
+        FrmPrincipal Abrir()
         {
             using (new ComoPrograma("DLD.exe"))
-                return new FrmPrincipal(null);
+            {
+                FrmPrincipal f = new FrmPrincipal(null);
+                entorno.Ventanas.Add(f);
+                return f;
+            }
         }
 
         /// <summary>Clicks the ribbon's tab of the page, then the item's button, if given (or, given the drop-down button, the item's entry in its menu).</summary>

@@ -56,9 +56,11 @@ namespace LBS.Tests
             datos.dataCom.scaleDat = new CommunicateData.ScaleData { masterAddress = "01", ipAddress = IP, rxPort = "3400", txPort = "3401", group = "50", modelScale = "20" };
             string ruta = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
             datos.Guardar(ruta);
-            FrmBackgroundLBS fondo = new FrmBackgroundLBS(FileCommunicate.Cargar(ruta));
-            File.Delete(ruta);
-            return fondo.dtBalanzas;
+            using (FrmBackgroundLBS fondo = new FrmBackgroundLBS(FileCommunicate.Cargar(ruta)))
+            {
+                File.Delete(ruta);
+                return fondo.dtBalanzas;
+            }
         }
 
         /// <summary>Shows the dialog until listo holds, then closes it (and the progress window it owns).</summary>
@@ -73,7 +75,8 @@ namespace LBS.Tests
                 dialogo.Close();
             };
             reloj.Start();
-            dialogo.ShowDialog();
+            using (dialogo)
+                dialogo.ShowDialog();
         }
 
         [Fact]
@@ -84,8 +87,8 @@ namespace LBS.Tests
             Assert.Equal("3400", balanzas.Rows[0]["PuertoRecepcion_Rx"]);
 
             // Done when the file is added to the backup list.
-            FrmBackgroundLBS fondo = new FrmBackgroundLBS(new FileCommunicate());
-            Mostrar(new FrmComunicaciones(FrmComunicaciones.Operacion.BACKUP, 0, balanzas, IP_PC, fondo), () => fondo.dtFicherosBackup.Rows.Count == 1);
+            using (FrmBackgroundLBS fondo = new FrmBackgroundLBS(new FileCommunicate()))
+                Mostrar(new FrmComunicaciones(FrmComunicaciones.Operacion.BACKUP, 0, balanzas, IP_PC, fondo), () => fondo.dtFicherosBackup.Rows.Count == 1);
 
             string bck = Directory.GetFiles(Globales.RutaBCKFILES, "*.bck").Single();
             Assert.Matches(@"\d{8}_01_127\.0\.161\.3_\d+\.bck$", bck);
@@ -137,15 +140,19 @@ namespace LBS.Tests
             // ClaveGeneral in LBS.Tests.dll.config holds the hash of "balanza" (Base64 of its MD5).
             Globales.UsuarioActual = new Usuario();
             Usuario.CargarDatosUsuario(Globales.UsuarioActual, "general");
-            FrmAcceso acceso = new FrmAcceso();
-            Assert.True(acceso.ValidarUsuarioContrasenia("balanza"));
-            Assert.False(acceso.ValidarUsuarioContrasenia("otra"));
+            using (FrmAcceso acceso = new FrmAcceso())
+            {
+                Assert.True(acceso.ValidarUsuarioContrasenia("balanza"));
+                Assert.False(acceso.ValidarUsuarioContrasenia("otra"));
+            }
 
             // The menu that CargarFormulario builds after the login.
-            VentanaPrincipal principal = new VentanaPrincipal();
-            using (new ComoPrograma("LBS.exe"))
-                typeof(FrmPrincipal).GetMethod("CargarFormulario", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(principal, null);
-            Assert.NotNull(principal.Menu["ConfiguracionLBS"]);
+            using (VentanaPrincipal principal = new VentanaPrincipal())
+            {
+                using (new ComoPrograma("LBS.exe"))
+                    typeof(FrmPrincipal).GetMethod("CargarFormulario", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(principal, null);
+                Assert.NotNull(principal.Menu["ConfiguracionLBS"]);
+            }
         }
 
         class VentanaPrincipal : FrmPrincipal

@@ -86,8 +86,8 @@ public class AjustesTests
         {
             using (Dialogos dialogos = new Dialogos())
             using (frmPrincipalManten principal = Programa.Principal())
+            using (SolmeZo.frmDetalle lista = Lista(principal, "frmPasswordUsuario"))
             {
-                SolmeZo.frmDetalle lista = Lista(principal, "frmPasswordUsuario");
                 // a wrong current password, then a confirmation that differs: both refused with a message
                 foreach (string[] claves in new[] { new[] { "otra", "nueva", "nueva" }, new[] { "admin", "nueva", "distinta" }, new[] { "admin", "nueva", "nueva" } })
                 {
@@ -120,7 +120,8 @@ public class AjustesTests
             foreach (var par in new[] { new[] { "frmPerfil", "sys_seg_perfil" }, new[] { "frmPermisosVentana", "sys_seg_ventana" }, new[] { "frmPermisosControles", "sys_seg_controles" }, new[] { "frmPermisosListados", "sys_seg_listado" } })
             {
                 int filas = Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM " + par[1] + " t INNER JOIN sys_seg_perfil p USING (IdPerfilSeguridad) WHERE t.IdEmpresa = 1" + (par[1] == "sys_seg_perfil" ? "" : " AND p.IdEmpresa = t.IdEmpresa")));
-                Assert.Equal(filas, Datos(Lista(principal, par[0])).Rows.Count);
+                using (SolmeZo.frmDetalle lista = Lista(principal, par[0]))
+                    Assert.Equal(filas, Datos(lista).Rows.Count);
             }
             Assert.Empty(dialogos.Mensajes);
         }

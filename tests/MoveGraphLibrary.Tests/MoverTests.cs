@@ -1,14 +1,18 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using MoveGraphLibrary;
 using Xunit;
 
-public class MoverTests
+public class MoverTests : IDisposable
 {
+    Form form;
+    public void Dispose() => form.Dispose();
+
     /// <summary>Una etiqueta de 54 x 54 en (50, 50) dentro de un panel, enmarcada como en el editor de teclados</summary>
-    static Mover Preparar(out Label etiqueta, out FramedControl marco)
+    Mover Preparar(out Label etiqueta, out FramedControl marco)
     {
-        Form form = new Form();
+        form = new Form();
         Panel panel = new Panel { Size = new Size(400, 300) };
         form.Controls.Add(panel);
         etiqueta = new Label { AutoSize = false, Location = new Point(50, 50), Size = new Size(54, 54),

@@ -20,16 +20,20 @@ public class FormResizerTests
     public void Un_formulario_mayor_que_la_pantalla_se_reduce_con_sus_fuentes()
     {
         Size pantalla = Screen.PrimaryScreen.Bounds.Size;
-        Form form = Redimensionar(new Size(pantalla.Width * 2, pantalla.Height * 2), out Label etiqueta);
-        Assert.Equal(new Size(200, 150), form.Size);
-        Assert.True(etiqueta.Font.Size < 16f);
+        using (Form form = Redimensionar(new Size(pantalla.Width * 2, pantalla.Height * 2), out Label etiqueta))
+        {
+            Assert.Equal(new Size(200, 150), form.Size);
+            Assert.True(etiqueta.Font.Size < 16f);
+        }
     }
 
     [Fact]
     public void Un_formulario_que_cabe_se_deja_igual()
     {
-        Form form = Redimensionar(Screen.PrimaryScreen.Bounds.Size, out Label etiqueta);
-        Assert.Equal(new Size(400, 300), form.Size);
-        Assert.Equal(16f, etiqueta.Font.Size);
+        using (Form form = Redimensionar(Screen.PrimaryScreen.Bounds.Size, out Label etiqueta))
+        {
+            Assert.Equal(new Size(400, 300), form.Size);
+            Assert.Equal(16f, etiqueta.Font.Size);
+        }
     }
 }

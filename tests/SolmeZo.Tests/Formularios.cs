@@ -38,7 +38,8 @@ public class ListaPrueba : frmDetalle
                 Rellenar(editor);
             editor.Aceptar();
         };
-        editor.ShowDialog();
+        using (editor)
+            editor.ShowDialog();
     }
 
     protected override void EnviarIVA(List<Balanza> lstBalanzas, DataRow[] drFilas)
