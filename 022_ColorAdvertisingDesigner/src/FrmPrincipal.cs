@@ -126,7 +126,7 @@ namespace ColorAdvertisingDesigner
 		public static DataTable DtLogos { get { return dtLogos; } }
 
 		/// <summary>
-		/// Set when the form is shown; the Intro thread polls it to know when to close the splash.
+		/// Set when the form is shown; nothing reads it since the splash runs on the UI thread.
 		/// </summary>
 		private bool formularioVisalizado = false;
 		/// <summary>
@@ -147,8 +147,7 @@ namespace ColorAdvertisingDesigner
 		private bool modificandoDisplay = false;
 
 		/// <summary>
-		/// Write-only; setting it true ends the Intro polling loop the same way FrmPrincipal_Shown
-		/// does.
+		/// Write-only; sets the same flag as FrmPrincipal_Shown.
 		/// </summary>
 		public bool FormularioVisualizado
 		{
@@ -175,8 +174,8 @@ namespace ColorAdvertisingDesigner
 		#region Eventos del formulario
 
 		/// <summary>
-		/// The designer creates the form at opacity 0, so it becomes visible only here. Setting
-		/// formularioVisalizado lets the intro thread's loop finish and close the splash.
+		/// The designer creates the form at opacity 0, so it becomes visible only here, and the
+		/// splash is closed.
 		/// </summary>
 		private void FrmPrincipal_Shown(object sender, EventArgs e)
 		{
@@ -184,6 +183,7 @@ namespace ColorAdvertisingDesigner
 			this.Invalidate();
 			Thread.Sleep(1);
 			formularioVisalizado = true;
+			introForm?.Dispose();
 			Application.DoEvents();
 			this.Activate();
 		}
@@ -856,36 +856,18 @@ namespace ColorAdvertisingDesigner
 		}
 
 		/// <summary>
-		/// Runs the splash on its own thread so it keeps painting while the main form loads on the
-		/// UI thread.
+		/// Shows the splash on the UI thread, which paints it while the main form loads (Mono's
+		/// WinForms is not safe with a second UI thread: it broke its own lists and memory). The
+		/// Shown event closes it.
 		/// </summary>
 		public void MostrarIntro()
 		{
-			Thread hilo = new Thread(Intro);
-			hilo.Start();
+			introForm = new FrmIntro();
+			introForm.Show();
 		}
 
 		#region Pantalla de Intro
-		/// <summary>
-		/// Shows the splash and pumps this thread's messages about every millisecond until
-		/// formularioVisalizado turns true. The splash is then closed and disposed on the thread
-		/// that created it.
-		/// </summary>
-		private void Intro()
-		{
-			FrmIntro introForm = new FrmIntro();
-			introForm.Show();
-
-			while (formularioVisalizado == false)
-			{
-				introForm.Refresh();
-				Application.DoEvents();
-				Thread.Sleep(1);
-			}
-
-			introForm.Close();
-			introForm.Dispose();
-		}
+		private FrmIntro introForm;
 		#endregion
 
 		/// <summary>
