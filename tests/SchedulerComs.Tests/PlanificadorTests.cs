@@ -119,13 +119,12 @@ public class PlanificadorTests : IDisposable
         e.Escalar("UPDATE dat_programacion SET NombreProgramacion = 'Renombrada' WHERE IdProgramacion = 4");
         Mantenimientos.Programacion.FrmProgramacionComs.GrabarActualizacionScheduler(true, 4);
         Assert.True(File.Exists(Path.Combine(e.Carpeta, "update_4.txt")));
-        Assert.True(e.Esperar(() => e.Programaciones().Any(x => x.IdProgramacion == 4 && x.NombreProgramacion == "Renombrada"), 20), Dialogos());
-        Assert.False(File.Exists(Path.Combine(e.Carpeta, "update_4.txt")));
+        // the scheduler deletes the marker after it reloads the schedule
+        Assert.True(e.Esperar(() => e.Programaciones().Any(x => x.IdProgramacion == 4 && x.NombreProgramacion == "Renombrada") && !File.Exists(Path.Combine(e.Carpeta, "update_4.txt")), 20), Dialogos());
 
         // and deactivating it leaves delete_4.txt: the schedule is dropped
         Mantenimientos.Programacion.FrmProgramacionComs.GrabarActualizacionScheduler(false, 4);
-        Assert.True(e.Esperar(() => !e.Programaciones().Any(x => x.IdProgramacion == 4), 20), Dialogos());
-        Assert.False(File.Exists(Path.Combine(e.Carpeta, "delete_4.txt")));
+        Assert.True(e.Esperar(() => !e.Programaciones().Any(x => x.IdProgramacion == 4) && !File.Exists(Path.Combine(e.Carpeta, "delete_4.txt")), 20), Dialogos());
     }
 
     [Fact]
