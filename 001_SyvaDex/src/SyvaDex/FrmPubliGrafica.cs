@@ -58,9 +58,8 @@ namespace SyvaDex
     {
         #region Atributos
         /// <summary>
-        /// Read in a loop by the splash thread started from MostrarIntro, and set to true by
-        /// FrmPubliGrafica_Shown or the FormularioVisualizado setter; once it is true the splash
-        /// closes itself.
+        /// Set to true by FrmPubliGrafica_Shown or the FormularioVisualizado setter; nothing reads it
+        /// since the splash runs on the UI thread.
         /// </summary>
         private bool formularioVisalizado = false;
         /// <summary>
@@ -150,11 +149,11 @@ namespace SyvaDex
         }
 
         /// <summary>
-        /// Write-only; lets outside code end the splash loop in Intro.
+        /// Write-only; sets the same flag as FrmPubliGrafica_Shown and closes the splash.
         /// </summary>
         public bool FormularioVisualizado
         {
-            set { this.formularioVisalizado = value; }
+            set { this.formularioVisalizado = value; this.frmIntro?.Dispose(); }
         }
        #endregion
 
@@ -276,35 +275,16 @@ namespace SyvaDex
         }
 
         /// <summary>
-        /// Shows the splash on a separate thread so that it can repaint while the main thread is
-        /// busy in FrmPubliGrafica_Load.
+        /// Shows the splash on the UI thread, which paints it while the main form loads (Mono's
+        /// WinForms is not safe with a second UI thread). FrmPubliGrafica_Shown closes it.
         /// </summary>
         public void MostrarIntro()
         {
-            Thread laThread = new Thread(new ThreadStart(this.Intro));
-            laThread.Start();
+            this.frmIntro = new FrmIntro();
+            this.frmIntro.Show();
         }
 
-        /// <summary>
-        /// Creates the splash form on the worker thread and pumps that thread's messages by hand
-        /// with DoEvents, because there is no Application.Run there; the loop ends only when
-        /// formularioVisalizado turns true.
-        /// </summary>
-        private void Intro()
-        {
-            //Constructor del Splash
-            FrmIntro frmIntro = new FrmIntro();
-            frmIntro.Show();
-            while (!this.formularioVisalizado)
-            {
-                //Refrescar splash
-                frmIntro.Refresh();
-                Application.DoEvents();
-                Thread.Sleep(1);
-            }
-            frmIntro.Close();
-            frmIntro.Dispose();
-        }
+        private FrmIntro frmIntro;
 
         /// <summary>
         /// Decides the starting UI culture. It tries the language stored for user idUsuarioBD, then
@@ -1679,13 +1659,14 @@ namespace SyvaDex
 
         private void FrmPubliGrafica_Shown(object sender, EventArgs e)
         {
-            // Makes the form visible and lets it paint once before the flag ends the splash loop,
-            // so the splash does not close before the form appears.
+            // Makes the form visible and lets it paint once before the splash is closed, so the
+            // splash does not close before the form appears.
             this.Opacity = 1;
             this.Invalidate();
             Thread.Sleep(1);
             Application.DoEvents();
             this.formularioVisalizado = true;
+            this.frmIntro?.Dispose();
         }
 
         #region Eventos de los controles
