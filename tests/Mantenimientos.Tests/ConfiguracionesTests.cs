@@ -109,6 +109,16 @@ public class ConfiguracionesTests
     }
 
     [Fact]
+    public void Perfil_H_abierto_de_nuevo_y_aceptado_sin_cambios_se_guarda_sin_mensajes()
+    {
+        bd.Escalar("DELETE FROM dat_configuracion");
+        Pulsar<FrmAltaConfiguracion>("btnNuevo_Click", "Perfil H", 20);
+        // the stored interval (decimal(11,1)) comes back as 5.0; the screen's TextChanged handler shows it as 5
+        List<string> mensajes = Pulsar<FrmAltaConfiguracion>("btnModificar_Click", null, 20);
+        Assert.True(mensajes.Count == 0, string.Join(" / ", mensajes));
+    }
+
+    [Fact]
     public void Perfil_D900_guarda_lo_elegido_en_sus_listas_y_lo_muestra_al_volver_a_abrirlo()
     {
         bd.Escalar("DELETE FROM dat_configuracion");

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.TextEdit (DevExpress is not served): a one-line text editor over a WinForms TextBox; typing sets EditValue.
+// Stand-in for DevExpress.XtraEditors.TextEdit (DevExpress is not served): a one-line text editor over a WinForms TextBox; typing sets EditValue, and a new shown text raises TextChanged.
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
@@ -31,6 +31,17 @@ namespace DevExpress.XtraEditors
             mostrando = true;
             try { caja.Text = Properties.GetDisplayText(EditValue); caja.ReadOnly = Properties.ReadOnly; if (Properties.MaxLength > 0) caja.MaxLength = Properties.MaxLength; }
             finally { mostrando = false; }
+        }
+
+        /// <summary>TextChanged is raised once a new value is shown (typed, bound or set), only when the shown text differs from the last raised,
+        /// so a handler that sets the same text again ends there.</summary>
+        private string textoAvisado = "";
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            if (caja.Text == textoAvisado) return;
+            textoAvisado = caja.Text;
+            OnTextChanged(EventArgs.Empty);
         }
 
         public override string Text { get => caja.Text; set => EditValue = value; }

@@ -178,15 +178,18 @@ namespace DevExpress.XtraGrid
             filaDetalle = fila;
             foreach (GridControl d in detalles.Except(visibles)) d.Visible = false;
             if (fila < 0) return;
-            foreach (GridControl d in visibles) d.Height = d.Tabla.ColumnHeadersHeight + Math.Min(d.Vista.RowCount, 16) * d.Tabla.RowTemplate.Height + 4;
+            int x = Tabla.Left + (Tabla.RowHeadersVisible ? Tabla.RowHeadersWidth : 0), ancho = Math.Max(Tabla.DisplayRectangle.Width - x, 50);
+            // a detail whose columns are wider than it shows its horizontal scroll bar under its rows
+            foreach (GridControl d in visibles) d.Height = d.Tabla.ColumnHeadersHeight + Math.Min(d.Vista.RowCount, 16) * d.Tabla.RowTemplate.Height + 4
+                + (d.Tabla.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + (d.Tabla.RowHeadersVisible ? d.Tabla.RowHeadersWidth : 0) > ancho ? SystemInformation.HorizontalScrollBarHeight : 0);
             int alto = visibles.Sum(d => d.Height);
             DataGridViewRow r = Tabla.Rows[fila];
             if (r.Height != Tabla.RowTemplate.Height + alto) { r.Height = Tabla.RowTemplate.Height + alto; r.DefaultCellStyle = new DataGridViewCellStyle(r.DefaultCellStyle) { Padding = new Padding(0, 0, 0, alto) }; }
             Rectangle celdas = Tabla.GetRowDisplayRectangle(fila, false);
-            int y = Tabla.Top + celdas.Bottom - alto, x = Tabla.Left + (Tabla.RowHeadersVisible ? Tabla.RowHeadersWidth : 0);
+            int y = Tabla.Top + celdas.Bottom - alto;
             foreach (GridControl d in visibles)
             {
-                d.SetBounds(x, y, Math.Max(Tabla.DisplayRectangle.Width - x, 50), d.Height);
+                d.SetBounds(x, y, ancho, d.Height);
                 d.Visible = celdas.Height > 0;
                 y += d.Height;
             }
