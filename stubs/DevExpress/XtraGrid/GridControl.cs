@@ -179,9 +179,9 @@ namespace DevExpress.XtraGrid
             foreach (GridControl d in detalles.Except(visibles)) d.Visible = false;
             if (fila < 0) return;
             int x = Tabla.Left + (Tabla.RowHeadersVisible ? Tabla.RowHeadersWidth : 0), ancho = Math.Max(Tabla.DisplayRectangle.Width - x, 50);
-            // a detail whose columns are wider than it shows its horizontal scroll bar under its rows
-            foreach (GridControl d in visibles) d.Height = d.Tabla.ColumnHeadersHeight + Math.Min(d.Vista.RowCount, 16) * d.Tabla.RowTemplate.Height + 4
-                + (d.Tabla.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + (d.Tabla.RowHeadersVisible ? d.Tabla.RowHeadersWidth : 0) > ancho ? SystemInformation.HorizontalScrollBarHeight : 0);
+            // a detail sized to its width first (its fill columns follow) holds its horizontal scroll bar too when its columns are wider than it
+            foreach (GridControl d in visibles) { d.Width = ancho; d.Height = d.Tabla.ColumnHeadersHeight + Math.Min(d.Vista.RowCount, 16) * d.Tabla.RowTemplate.Height + 4
+                + ((d.Tabla.RowHeadersVisible ? d.Tabla.RowHeadersWidth : 0) + d.Tabla.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) > d.Tabla.ClientSize.Width ? SystemInformation.HorizontalScrollBarHeight : 0); }
             int alto = visibles.Sum(d => d.Height);
             DataGridViewRow r = Tabla.Rows[fila];
             if (r.Height != Tabla.RowTemplate.Height + alto) { r.Height = Tabla.RowTemplate.Height + alto; r.DefaultCellStyle = new DataGridViewCellStyle(r.DefaultCellStyle) { Padding = new Padding(0, 0, 0, alto) }; }
