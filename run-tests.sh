@@ -13,6 +13,8 @@ if [ -z "${DISPLAY:-}" ]; then
   Xvfb :97 -screen 0 1024x768x24 >/dev/null 2>&1 & XVFB=$!
   export DISPLAY=:97; sleep 1
 fi
+# Mono's file dialogs open on the user's desktop, which Windows always has: a missing one stops them with a message box.
+mkdir -p "$HOME/Desktop"
 # Windows paths (backslashes) reach the real folders through the path stand-in (stubs/native/iomap.c).
 export LD_PRELOAD="$PWD/stubs/native/bin/libiomap.so"
 # The runner is copied beside each test assembly, so that Application.StartupPath is the test folder.
