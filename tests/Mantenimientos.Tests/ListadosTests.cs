@@ -196,4 +196,39 @@ public class ListadosTests
         Assert.True(paginas > 0);
         Assert.True(new FileInfo(Path.Combine(carpeta, "personalizado.pdf")).Length > 0);
     }
+
+    [Fact]
+    public void Listado_personalizado_toma_la_hora_desde_tecleada_y_la_muestra_al_volver_a_abrirlo()
+    {
+        // yesterday's tickets at 08:00 and 09:00
+        bd.Escalar("UPDATE dat_ticket_cabecera SET Fecha = CURDATE() - INTERVAL 1 DAY + INTERVAL (7 + IdTicket) HOUR");
+        DataSet datos = null;
+        string mostrada = null;
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            dialogos.Responder<LicenseChecker.FrmEvaluacion>(aviso => aviso.DialogResult = DialogResult.OK);
+            dialogos.Con<FrmListadoPersonalizado>((listado, interno) =>
+            {
+                ((Mantenimientos.Controls.CustomDate)Programa.Buscar(listado, "dtpFechaDesde")).Value = DateTime.Today.AddDays(-1);
+                // Home, then the keys as the message loop hands them on
+                Control caja = Programa.Buscar(listado, "txtHoraDesde").Controls[0];
+                caja.Focus();
+                foreach (var (msg, tecla) in new[] { (0x100, (int)Keys.Home), (0x101, (int)Keys.Home) }.Concat("08:05".Select(c => (0x102, (int)c))))
+                {
+                    Message m = Message.Create(caja.Handle, msg, (IntPtr)tecla, IntPtr.Zero);
+                    if (!caja.PreProcessMessage(ref m)) Privado.Llamar(caja, "WndProc", m);
+                }
+                Programa.Pulsar(listado, "btnCargarListado");
+                datos = (DataSet)Privado.Campo(listado, "dsTicketsDetalle");
+            });
+            Programa.Menu(principal, "FrmListadoPersonalizado");
+            dialogos.Vistos.RemoveAll(f => f is FrmListadoPersonalizado);
+            dialogos.Con<FrmListadoPersonalizado>((listado, interno) => mostrada = Programa.Buscar(listado, "txtHoraDesde").Text);
+            Programa.Menu(principal, "FrmListadoPersonalizado");
+            Assert.Empty(dialogos.Mensajes);
+        }
+        Assert.Equal("08:05", mostrada);
+        Assert.Equal(1, datos.Tables[0].Rows.Count);
+    }
 }

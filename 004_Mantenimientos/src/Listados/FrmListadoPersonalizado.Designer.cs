@@ -53,11 +53,13 @@ namespace Mantenimientos.Listados
             gbxFiltro = new GroupControl { Dock = DockStyle.Top, Height = 110, Name = "gbxFiltro" };
             pnlFechaInicio = Panel("pnlFechaInicio", out lblDesde, "lblDesde");
             dtpFechaDesde = new CustomDate { Location = new Point(90, 2), Width = 120, Name = "dtpFechaDesde" };
-            txtHoraDesde = new TextEdit { Location = new Point(215, 2), Width = 60, Name = "txtHoraDesde" };
+            txtHoraDesde = new TextEdit { Location = new Point(215, 2), Width = 60, Name = "txtHoraDesde",
+                Properties = { Mask = { MaskType = DevExpress.XtraEditors.Mask.MaskType.DateTime, EditMask = "HH:mm", UseMaskAsDisplayFormat = true } } };
             pnlFechaInicio.Controls.AddRange(new Control[] { dtpFechaDesde, txtHoraDesde });
             pnlFechaFin = Panel("pnlFechaFin", out lblHasta, "lblHasta");
             dtpFechaHasta = new CustomDate { Location = new Point(90, 2), Width = 120, Name = "dtpFechaHasta" };
-            txtHoraHasta = new TextEdit { Location = new Point(215, 2), Width = 60, Name = "txtHoraHasta" };
+            txtHoraHasta = new TextEdit { Location = new Point(215, 2), Width = 60, Name = "txtHoraHasta",
+                Properties = { Mask = { MaskType = DevExpress.XtraEditors.Mask.MaskType.DateTime, EditMask = "HH:mm", UseMaskAsDisplayFormat = true } } };
             pnlFechaFin.Controls.AddRange(new Control[] { dtpFechaHasta, txtHoraHasta });
             pnlFiltroTienda = Panel("pnlFiltroTienda", out lblFiltroTienda, "lblFiltroTienda");
             cboFiltroTienda = Filtro("cboFiltroTienda", pnlFiltroTienda);

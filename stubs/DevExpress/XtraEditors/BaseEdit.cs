@@ -73,23 +73,24 @@ namespace DevExpress.XtraEditors
         /// <summary>Shows the value in the editor's inner control.</summary>
         protected virtual void MostrarValor() => base.Text = Properties.GetDisplayText(editValue);
 
-        /// <summary>Sets the value from the inner control without echoing it back.</summary>
-        protected void ValorDesdeControl(object valor)
+        /// <summary>Sets the value from the inner control without echoing it back; false when the change was refused and the old text shown again.</summary>
+        protected bool ValorDesdeControl(object valor)
         {
-            if (cambiando) return;
+            if (cambiando) return true;
             cambiando = true;
             object anterior = editValue;
             try
             {
                 var e = new ChangingEventArgs(anterior, valor);
                 EditValueChanging?.Invoke(this, e);
-                if (e.Cancel || Properties.LanzarCambiando(this, anterior, valor)) { cambiando = false; MostrarValor(); return; }
+                if (e.Cancel || Properties.LanzarCambiando(this, anterior, valor)) { cambiando = false; MostrarValor(); return false; }
                 OldEditValue = anterior;
                 editValue = valor;
                 IsModified = true;
             }
             finally { cambiando = false; }
             OnEditValueChanged();
+            return true;
         }
 
         public virtual bool DoValidate() { return true; }

@@ -13,9 +13,15 @@ namespace DevExpress.XtraEditors
         {
             Controls.Add(caja);
             Height = caja.PreferredHeight;
-            caja.TextChanged += (s, e) => { if (!mostrando) ValorDesdeControl(Properties.ValorDeTexto(caja.Text)); };
-            caja.KeyDown += (s, e) => OnKeyDown(e);
-            caja.KeyPress += (s, e) => OnKeyPress(e);
+            caja.TextChanged += (s, e) =>
+            {
+                if (mostrando) return;
+                // A refused change shows the old text again, with the caret where the refused key went.
+                int cursor = caja.SelectionStart, largo = caja.TextLength;
+                if (!ValorDesdeControl(Properties.ValorDeTexto(caja.Text))) caja.SelectionStart = Math.Max(0, cursor - (largo - caja.TextLength));
+            };
+            caja.KeyDown += (s, e) => { OnKeyDown(e); if (e.KeyCode == Keys.Delete && Properties.Mask.TextoFecha(caja.Text) != null) e.Handled = true; };
+            caja.KeyPress += (s, e) => { OnKeyPress(e); TeclaEnFecha(e); };
             caja.KeyUp += (s, e) => OnKeyUp(e);
             caja.Leave += (s, e) => OnLeave(e);
             caja.Enter += (s, e) => { if (Properties.MaxLength > 0) caja.MaxLength = Properties.MaxLength; };
@@ -42,6 +48,27 @@ namespace DevExpress.XtraEditors
             if (caja.Text == textoAvisado) return;
             textoAvisado = caja.Text;
             OnTextChanged(EventArgs.Empty);
+        }
+
+        /// <summary>Under a date-time mask the text stays a whole value: a typed digit replaces the digit at the caret (past the mask's literals),
+        /// a literal typed on itself moves the caret past it, and other keys are refused. A digit that makes no valid value sets the rest of its
+        /// part to 0 ("28:05" is "20:05"); if that is no value either, the digit is refused.</summary>
+        private void TeclaEnFecha(KeyPressEventArgs e)
+        {
+            string texto = caja.TextLength == 0 ? Properties.Mask.TextoFecha(DateTime.Today.ToString(Properties.Mask.EditMask)) : Properties.Mask.TextoFecha(caja.Text);
+            if (texto == null || e.Handled || (char.IsControl(e.KeyChar) && e.KeyChar != '\b')) return;
+            e.Handled = true;
+            int p = caja.SelectionStart;
+            if (p < texto.Length && e.KeyChar == texto[p] && !char.IsDigit(e.KeyChar)) { caja.Select(p + 1, 0); return; }
+            while (p < texto.Length && !char.IsDigit(texto[p])) p++;
+            if (!char.IsDigit(e.KeyChar) || p == texto.Length) return;
+            char[] nuevo = texto.ToCharArray();
+            nuevo[p] = e.KeyChar;
+            if (Properties.Mask.TextoFecha(new string(nuevo)) == null)
+                for (int i = p + 1; i < nuevo.Length && char.IsDigit(nuevo[i]); i++) nuevo[i] = '0';
+            if (Properties.Mask.TextoFecha(new string(nuevo)) == null) return;
+            caja.Text = new string(nuevo);
+            caja.Select(p + 1, 0);
         }
 
         public override string Text { get => caja.Text; set => EditValue = value; }

@@ -20,7 +20,17 @@ namespace DevExpress.XtraEditors.Mask
             if (!UseMaskAsDisplayFormat || string.IsNullOrEmpty(EditMask) || valor == null || valor is DBNull) return null;
             if (MaskType == MaskType.Numeric && decimal.TryParse(Convert.ToString(valor), out decimal d)) return d.ToString(EditMask);
             if ((MaskType == MaskType.DateTime || MaskType == MaskType.DateTimeAdvancingCaret) && valor is DateTime f) return f.ToString(EditMask);
-            return null;
+            return valor is string s ? TextoFecha(s) : null;
+        }
+
+        /// <summary>Under a date-time mask, the start of a text that is a whole value in the mask's format ("14:30" of "14:30:00" under HH:mm);
+        /// null when there is none.</summary>
+        internal string TextoFecha(string texto)
+        {
+            if ((MaskType != MaskType.DateTime && MaskType != MaskType.DateTimeAdvancingCaret) || string.IsNullOrEmpty(EditMask)) return null;
+            int largo = DateTime.Today.ToString(EditMask).Length;
+            return texto.Length >= largo && DateTime.TryParseExact(texto.Substring(0, largo), EditMask, null, System.Globalization.DateTimeStyles.None, out _)
+                ? texto.Substring(0, largo) : null;
         }
     }
 }
