@@ -70,6 +70,16 @@ namespace DevExpress.XtraEditors
             Properties.LanzarCambiado(this);
         }
 
+        /// <summary>Raises TextChanged when the shown text differs from the last raised, so a handler that sets the same text again ends there
+        /// (editors whose inner control shows the text call it once a new value is shown: typed, bound or set).</summary>
+        private string textoAvisado = "";
+        protected void AvisarTexto()
+        {
+            if (Text == textoAvisado) return;
+            textoAvisado = Text;
+            OnTextChanged(EventArgs.Empty);
+        }
+
         /// <summary>Shows the value in the editor's inner control.</summary>
         protected virtual void MostrarValor() => base.Text = Properties.GetDisplayText(editValue);
 

@@ -56,6 +56,7 @@ namespace DevExpress.XtraEditors
         }
 
         protected override void MostrarValor() => Recargar();
+        protected override void OnEditValueChanged() { base.OnEditValueChanged(); AvisarTexto(); }
 
         /// <summary>The list takes its style when TextEditStyle is set (set on its first opening, the list was remade and closed at once: a second click was needed).</summary>
         internal void AplicarEstilo() => Recargar(true);

@@ -39,16 +39,7 @@ namespace DevExpress.XtraEditors
             finally { mostrando = false; }
         }
 
-        /// <summary>TextChanged is raised once a new value is shown (typed, bound or set), only when the shown text differs from the last raised,
-        /// so a handler that sets the same text again ends there.</summary>
-        private string textoAvisado = "";
-        protected override void OnEditValueChanged()
-        {
-            base.OnEditValueChanged();
-            if (caja.Text == textoAvisado) return;
-            textoAvisado = caja.Text;
-            OnTextChanged(EventArgs.Empty);
-        }
+        protected override void OnEditValueChanged() { base.OnEditValueChanged(); AvisarTexto(); }
 
         /// <summary>Under a date-time mask the text stays a whole value: a typed digit replaces the digit at the caret (past the mask's literals),
         /// a literal typed on itself moves the caret past it, and other keys are refused. A digit that makes no valid value sets the rest of its

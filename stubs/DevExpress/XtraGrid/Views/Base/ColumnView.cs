@@ -364,6 +364,9 @@ namespace DevExpress.XtraGrid.Views.Base
             var filtros = Columns.Select(c => c.FilterInfo.FilterString).Where(f => f.Length > 0).ToList();
             if (activeFilterString.Length > 0) filtros.Insert(0, activeFilterString);
             string filtro = string.Join(" AND ", filtros.Select(f => "(" + f + ")"));
+            // the filter language's Like compares a column of numbers by its text; a DataView's Like takes strings only
+            filtro = System.Text.RegularExpressions.Regex.Replace(filtro, @"\[([^\]]+)\](?=\s+Like\b)", m => vista.Table.Columns.Contains(m.Groups[1].Value)
+                && vista.Table.Columns[m.Groups[1].Value].DataType != typeof(string) ? "Convert(" + m.Value + ", 'System.String')" : m.Value, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             sincronizando = true;
             try
             {
