@@ -50,9 +50,10 @@ public class BraritoTests
                     teclas = (DataTable)grid.DataSource;
                     // the key is hidden in the grid: its change is kept and written on Accept
                     Privado.Llamar(plantilla, "grvDatos_CellValueChanged", vista, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(0, vista.Columns["Visible"], 0));
-                    // a code typed in the filter is matched against the numeric code column as text
+                    // a code typed in the filter is matched against the numeric code column as text; the visible-only filter compares a number
                     ((DevExpress.XtraEditors.TextEdit)Privado.Campo(plantilla, "txtFiltro")).Text = "1";
                     Assert.Equal(1, vista.RowCount);
+                    Programa.Pulsar(plantilla, "filtroActivos");
                     Programa.Pulsar(plantilla, "btnAceptar");
                 });
                 Programa.Pulsar(lista, "btnModificar");

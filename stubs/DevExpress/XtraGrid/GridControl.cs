@@ -422,17 +422,23 @@ namespace DevExpress.XtraGrid
         {
             var vista = Vista;
             if (vista == null || !(Tabla.Columns[e.ColumnIndex].Tag is GridColumn c)) return;
+            if (empujando) return;
             object valor = e.Value;
-            if (c.ColumnEdit is RepositoryItemCheckEdit chk)
-            {
-                valor = chk.ValorDe(e.Value is bool b && b);
-                chk.LanzarCambiado(vista);
-            }
+            var chk = c.ColumnEdit as RepositoryItemCheckEdit;
+            if (chk != null) valor = chk.ValorDe(e.Value is bool b && b);
             else if (c.ColumnEdit != null) valor = c.ColumnEdit.ValorDeTexto(Convert.ToString(e.Value));
             if (!vista.LanzarValidatingEditor(c, ref valor)) return;
-            vista.SetRowCellValue(e.RowIndex, c, valor);
-            filaEditada = e.RowIndex;
+            // the value is set before a check's CheckedChanged is raised; a handler that closes the editor does not push it again
+            empujando = true;
+            try
+            {
+                vista.SetRowCellValue(e.RowIndex, c, valor);
+                filaEditada = e.RowIndex;
+                chk?.LanzarCambiado(vista);
+            }
+            finally { empujando = false; }
         }
+        private bool empujando;
 
         private void Tabla_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {

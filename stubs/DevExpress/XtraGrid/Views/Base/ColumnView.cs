@@ -193,13 +193,15 @@ namespace DevExpress.XtraGrid.Views.Base
                 sincronizando = true;
                 try
                 {
-                    if (fila is DataRowView drv) { drv.Row[p.Name] = v; }
+                    if (fila is DataRowView drv) { drv.Row.BeginEdit(); drv.Row[p.Name] = v; }
                     else p.SetValue(fila, v);
                 }
                 finally { sincronizando = false; }
             }
             GridControl?.Tabla.InvalidateRow(rowHandle);
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
+            // a row's edit ends after CellValueChanged, so a row that leaves the view's filter keeps its handle until the handlers have run
+            try { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value)); }
+            finally { if (fila is DataRowView dv && p != null && dv.Row.HasVersion(DataRowVersion.Proposed)) { sincronizando = true; try { dv.Row.EndEdit(); } finally { sincronizando = false; } } }
         }
 
         public void SetFocusedRowCellValue(string fieldName, object value) => SetRowCellValue(FocusedRowHandle, fieldName, value);
@@ -364,9 +366,11 @@ namespace DevExpress.XtraGrid.Views.Base
             var filtros = Columns.Select(c => c.FilterInfo.FilterString).Where(f => f.Length > 0).ToList();
             if (activeFilterString.Length > 0) filtros.Insert(0, activeFilterString);
             string filtro = string.Join(" AND ", filtros.Select(f => "(" + f + ")"));
-            // the filter language's Like compares a column of numbers by its text; a DataView's Like takes strings only
+            // the filter language's Like compares a column of numbers, or a number, by its text; a DataView's Like takes strings only
             filtro = System.Text.RegularExpressions.Regex.Replace(filtro, @"\[([^\]]+)\](?=\s+Like\b)", m => vista.Table.Columns.Contains(m.Groups[1].Value)
                 && vista.Table.Columns[m.Groups[1].Value].DataType != typeof(string) ? "Convert(" + m.Value + ", 'System.String')" : m.Value, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            filtro = System.Text.RegularExpressions.Regex.Replace(filtro, @"'(?:[^']|'')*'|(\bLike\s+)(-?\d+(?:\.\d+)?)(?=\s|\)|$)",
+                m => m.Groups[1].Success ? m.Groups[1].Value + "'" + m.Groups[2].Value + "'" : m.Value, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             sincronizando = true;
             try
             {
