@@ -51,6 +51,8 @@ namespace DevExpress.XtraGrid
             Tabla.CurrentCellChanged += (s, e) => { if (Vista != null && Tabla.CurrentCell != null) Vista.ColumnaActualMovida(Tabla.CurrentCell.OwningColumn.Tag as GridColumn); };
             Tabla.CurrentCellChanged += (s, e) => { if (!moviendo && Vista != null && Tabla.CurrentCell != null) Vista.FilaActualMovida(Tabla.CurrentCell.RowIndex); };
             Tabla.CurrentCellDirtyStateChanged += (s, e) => { if (Tabla.IsCurrentCellDirty && Tabla.CurrentCell is DataGridViewCheckBoxCell) Tabla.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            // Mono's check cell toggles on a click without marking itself dirty: its value is committed on the click
+            Tabla.CellContentClick += (s, e) => { if (Tabla.IsCurrentCellInEditMode && Tabla.CurrentCell is DataGridViewCheckBoxCell) Tabla.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             Tabla.ColumnHeaderMouseClick += Tabla_ColumnHeaderMouseClick;
             Tabla.RowPrePaint += Tabla_RowPrePaint;
             Tabla.CellPainting += Tabla_CellPainting;
