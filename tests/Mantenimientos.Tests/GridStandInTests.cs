@@ -159,4 +159,63 @@ public class GridStandInTests
         Assert.True(conImagen);
         Assert.True(editor);
     }
+
+    /// <summary>A left click at a point of a grid's table, as the window system hands it, with the pointer there (the forms read Control.MousePosition).</summary>
+    private static void Clic(DataGridView tabla, Point p)
+    {
+        Cursor.Position = tabla.PointToScreen(p);
+        foreach (int mensaje in new[] { 0x0201, 0x0202 })
+            Privado.Llamar(tabla, "WndProc", Message.Create(tabla.Handle, mensaje, (IntPtr)(mensaje == 0x0201 ? 1 : 0), (IntPtr)((p.Y << 16) | p.X)));
+        Application.DoEvents();
+    }
+
+    /// <summary>The centre of a cell (row -1: the header) of the table's column that shows the field.</summary>
+    private static Point Centro(DataGridView tabla, string campo, int fila)
+    {
+        Rectangle r = tabla.GetCellDisplayRectangle(tabla.Columns.Cast<DataGridViewColumn>().First(c => ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag).FieldName == campo).Index, fila, false);
+        return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+    }
+
+    [Fact]
+    public void La_cabecera_Alta_Baja_de_la_lista_de_clientes_los_da_de_alta_a_todos_y_luego_de_baja()
+    {
+        bd.Escalar("DELETE FROM dat_cliente; INSERT INTO dat_cliente (IdEmpresa, IdCliente, Activo, Nombre, Modificado, Operacion) VALUES (1, 1, 1, 'Ana', 0, 'A'), (1, 2, 0, 'Benito', 0, 'A'), (1, 3, 1, 'Carla', 0, 'A')");
+        Func<string> activos = () => string.Join(",", Enumerable.Range(1, 3).Select(i => bd.Escalar("SELECT CAST(Activo AS CHAR) FROM dat_cliente WHERE IdCliente = " + i)));
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            principal.Show();
+            Programa.Menu(principal, "FrmCliente");
+            Application.DoEvents();
+            var grid = (Control)Privado.Campo(principal.MdiChildren.OfType<SolmeZo.frmDetalle>().Single(), "grdDatos");
+            var tabla = (DataGridView)Privado.Campo(grid, "Tabla");
+            Clic(tabla, Centro(tabla, "Activo", -1));
+            Assert.Equal("1,1,1", activos());
+            Clic(tabla, Centro(tabla, "Activo", -1));
+            Assert.Equal("0,0,0", activos());
+            Assert.Empty(dialogos.Mensajes);
+        }
+    }
+
+    [Fact]
+    public void En_la_lista_de_logos_la_marca_de_un_logo_cambia_solo_ese_logo()
+    {
+        bd.Escalar("DELETE FROM dat_logos_articulo; DELETE FROM dat_logos_impresion; DELETE FROM dat_logos_inicio; DELETE FROM dat_logos_publicidad;" +
+            "INSERT INTO dat_logos_articulo (IdEmpresa, IdLogo, TipoLogo, NombreLogo, Activo) VALUES (1, 1, 1, 'Frutas', 1), (1, 2, 1, 'Carnes', 0);" +
+            "INSERT INTO dat_logos_publicidad (IdEmpresa, IdLogo, TipoLogo, NombreLogo, Activo) VALUES (1, 3, 4, 'Oferta', 1)");
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            principal.Show();
+            Programa.Menu(principal, "FrmLogos");
+            Application.DoEvents();
+            var grid = (DevExpress.XtraGrid.GridControl)Privado.Campo(principal.MdiChildren.OfType<Mantenimientos.Logos.FrmDetalleLogo>().Single(), "grdDatos");
+            var vista = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+            var tabla = (DataGridView)Privado.Campo(grid, "Tabla");
+            Func<string, int> fila = nombre => Enumerable.Range(0, vista.RowCount).First(i => Equals(vista.GetRowCellValue(i, "NombreLogo"), nombre));
+            Clic(tabla, Centro(tabla, "Activo", fila("Frutas")));
+            Assert.Equal("0,0,1", string.Join(",", new[] { "Frutas", "Carnes", "Oferta" }.Select(n => vista.GetRowCellValue(fila(n), "Activo"))));
+            Assert.Empty(dialogos.Mensajes);
+        }
+    }
 }

@@ -12,6 +12,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraPrinting;
@@ -70,10 +71,11 @@ namespace DevExpress.XtraGrid
             Tabla.RowPostPaint += (s, e) => { if (EsMaestra(e.RowIndex)) TextRenderer.DrawText(e.Graphics, filaExpandida == e.RowIndex ? "-" : "+", Tabla.Font, new Rectangle(e.RowBounds.Left, e.RowBounds.Top, Tabla.RowHeadersWidth, Tabla.RowTemplate.Height), Tabla.ForeColor); };
             Tabla.CellMouseClick += (s, e) => { foreach (var (b, r) in Botones(e.ColumnIndex, e.RowIndex, Point.Empty)) if (r.Contains(e.Location)) (((GridColumn)Tabla.Columns[e.ColumnIndex].Tag).ColumnEdit as RepositoryItemButtonEdit).PulsarBoton(b); };
             Tabla.Click += (s, e) => mainView?.LanzarClick(e);
-            Tabla.MouseMove += (s, e) => { mainView?.LanzarMouseMove(e); ToolTipController?.MostrarPara(this, e.Location); OnMouseMove(e); };
+            // the view's and the grid's mouse events, and the points CalcHitInfo takes, are in the grid control's client area (the table lies below the filter row)
+            Tabla.MouseMove += (s, e) => { e = EnRejilla(e); mainView?.LanzarMouseMove(e); ToolTipController?.MostrarPara(this, e.Location); OnMouseMove(e); };
             // a click gives the table the keyboard (under Mono a click after a dialog, the grid being its form's active control already, left it elsewhere)
-            Tabla.MouseDown += (s, e) => { if (!Tabla.ContainsFocus) Tabla.Focus(); mainView?.LanzarMouseDown(e); OnMouseDown(e); };
-            Tabla.MouseUp += (s, e) => { mainView?.LanzarMouseUp(e); OnMouseUp(e); };
+            Tabla.MouseDown += (s, e) => { e = EnRejilla(e); if (!Tabla.ContainsFocus) Tabla.Focus(); mainView?.LanzarMouseDown(e); OnMouseDown(e); };
+            Tabla.MouseUp += (s, e) => { e = EnRejilla(e); mainView?.LanzarMouseUp(e); OnMouseUp(e); };
             Tabla.KeyDown += (s, e) => { mainView?.LanzarKeyDown(e); OnKeyDown(e); };
             Tabla.KeyPress += (s, e) => { mainView?.LanzarKeyPress(e); OnKeyPress(e); };
             Controls.Add(Tabla);
@@ -84,6 +86,7 @@ namespace DevExpress.XtraGrid
         }
 
         private ColumnView Vista => mainView as ColumnView;
+        private MouseEventArgs EnRejilla(MouseEventArgs e) => new MouseEventArgs(e.Button, e.Clicks, e.X + Tabla.Left, e.Y + Tabla.Top, e.Delta);
 
         /// <summary>The detail levels of the grid (relation name and the view that shows its rows).</summary>
         public GridLevelNode LevelTree { get; } = new GridLevelNode();
@@ -282,6 +285,7 @@ namespace DevExpress.XtraGrid
                 if (c.MaxWidth > 0 && col.Width > c.MaxWidth) col.Width = c.MaxWidth;
                 Tabla.Columns.Add(col);
             }
+            if (vista is BandedGridView bv && bv.ConBandas && bv.BandPanelRowHeight > 0) Tabla.ColumnHeadersHeight = bv.BandPanelRowHeight;
             Tabla.AutoSizeColumnsMode = vista is GridView gv && gv.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             Tabla.ReadOnly = false;
             SincronizarFilas(vista.RowCount);
@@ -399,7 +403,7 @@ namespace DevExpress.XtraGrid
         internal GridHitInfo CalcularHit(GridView vista, Point pt)
         {
             var hit = new GridHitInfo();
-            DataGridView.HitTestInfo h = Tabla.HitTest(pt.X, pt.Y);
+            DataGridView.HitTestInfo h = Tabla.HitTest(pt.X - Tabla.Left, pt.Y - Tabla.Top);
             GridColumn columna = h.ColumnIndex >= 0 ? Tabla.Columns[h.ColumnIndex].Tag as GridColumn : null;
             switch (h.Type)
             {
@@ -429,6 +433,8 @@ namespace DevExpress.XtraGrid
             var chk = c.ColumnEdit as RepositoryItemCheckEdit;
             if (chk != null) valor = chk.ValorDe(e.Value is bool b && b);
             else if (c.ColumnEdit != null) valor = c.ColumnEdit.ValorDeTexto(Convert.ToString(e.Value));
+            // a check's EditValueChanging may refuse the change: the cell shows the stored value again
+            if (chk != null && chk.LanzarCambiando(this, vista.GetRowCellValue(e.RowIndex, c), valor)) { BeginInvoke(new Action(() => Tabla.RefreshEdit())); return; }
             if (!vista.LanzarValidatingEditor(c, ref valor)) return;
             // the value is set before a check's CheckedChanged is raised; a handler that closes the editor does not push it again
             empujando = true;
@@ -444,7 +450,7 @@ namespace DevExpress.XtraGrid
 
         private void Tabla_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && Tabla.Columns[e.ColumnIndex].Tag is GridColumn c && c.OptionsColumn.AllowSort != DefaultBoolean.False) Vista?.OrdenarPor(c);
+            if (e.Button == MouseButtons.Left && Tabla.Columns[e.ColumnIndex].Tag is GridColumn c && c.OptionsColumn.AllowSort != DefaultBoolean.False && !(mainView is BandedGridView bv && bv.ConBandas)) Vista?.OrdenarPor(c);
         }
 
         private void Tabla_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
@@ -460,7 +466,7 @@ namespace DevExpress.XtraGrid
         private void Tabla_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (!(mainView is GridView vista) || e.ColumnIndex < 0 || !(Tabla.Columns[e.ColumnIndex].Tag is GridColumn c)) return;
-            if (e.RowIndex == -1) { e.Handled = vista.PintarCabecera(e.Graphics, e.CellBounds, c); return; }
+            if (e.RowIndex == -1) { e.Handled = vista is BandedGridView bv && bv.ConBandas && c is BandedGridColumn bc ? PintarBanda(e.Graphics, bv, bc.OwnerBand) : vista.PintarCabecera(e.Graphics, e.CellBounds, c); return; }
             if (!vista.IsValidRowHandle(e.RowIndex)) return;
             string texto = Convert.ToString(e.FormattedValue);
             var a = new AppearanceObject { BackColor = e.CellStyle.BackColor, ForeColor = e.CellStyle.ForeColor, Font = e.CellStyle.Font };
@@ -472,6 +478,14 @@ namespace DevExpress.XtraGrid
             if (botones.Count == 0) return;
             e.Paint(e.ClipBounds, DataGridViewPaintParts.All); e.Handled = true;
             foreach (var (b, r) in botones) ButtonRenderer.DrawButton(e.Graphics, r, Convert.ToString(b.Tag ?? b.Caption), e.CellStyle.Font, false, System.Windows.Forms.VisualStyles.PushButtonState.Normal);
+        }
+
+        /// <summary>A band's header, over the headers of its columns.</summary>
+        private bool PintarBanda(Graphics g, BandedGridView vista, GridBand banda)
+        {
+            vista.PintarBanda(g, Tabla.Columns.Cast<DataGridViewColumn>().Where(x => (x.Tag as BandedGridColumn)?.OwnerBand == banda)
+                .Select(x => Tabla.GetCellDisplayRectangle(x.Index, -1, false)).Where(r => r.Width > 0).Aggregate(Rectangle.Union), banda);
+            return true;
         }
 
         /// <summary>The buttons of a button editor shown always, at the cell's right end (cell at <paramref name="origen"/>).</summary>

@@ -9,5 +9,7 @@ namespace DevExpress.Utils.Drawing
         public Rectangle Bounds { get; set; }
         public string Caption { get; set; } = "";
         public List<object> InnerElements { get; } = new List<object>();
+        /// <summary>The caption at the top (the header's appearance aligns it so), not centred.</summary>
+        internal bool Arriba { get; set; }
     }
 }

@@ -14,7 +14,7 @@ namespace DevExpress.Utils.Drawing
             if (g == null || info == null) return;
             g.FillRectangle(SystemBrushes.Control, info.Bounds);
             ControlPaint.DrawBorder3D(g, info.Bounds, Border3DStyle.Etched);
-            TextRenderer.DrawText(g, info.Caption, SystemFonts.DefaultFont, info.Bounds, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
+            TextRenderer.DrawText(g, info.Caption, SystemFonts.DefaultFont, info.Bounds, SystemColors.ControlText, (info.Arriba ? TextFormatFlags.Top | TextFormatFlags.SingleLine : TextFormatFlags.VerticalCenter) | TextFormatFlags.HorizontalCenter);
         }
     }
 }

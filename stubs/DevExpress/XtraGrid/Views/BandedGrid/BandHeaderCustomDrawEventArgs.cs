@@ -10,7 +10,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public BandHeaderCustomDrawEventArgs(Graphics graphics, Rectangle bounds, GridBand band)
         {
             Graphics = graphics; Bounds = bounds; Band = band;
-            Info = new DevExpress.Utils.Drawing.HeaderObjectInfoArgs { Bounds = bounds, Caption = band?.Caption ?? "" };
+            Info = new DevExpress.Utils.Drawing.HeaderObjectInfoArgs { Bounds = bounds, Caption = band?.Caption ?? "", Arriba = band?.AppearanceHeader.TextOptions.VAlignment == VertAlignment.Top };
             Painter = new DevExpress.Utils.Drawing.HeaderObjectPainter(graphics);
         }
         public Graphics Graphics { get; }

@@ -199,6 +199,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 finally { sincronizando = false; }
             }
             GridControl?.Tabla.InvalidateRow(rowHandle);
+            // and the headers, which a form may draw from the column's values (a tick when every row is ticked)
+            GridControl?.Tabla.Invalidate(new Rectangle(0, 0, GridControl.Tabla.Width, GridControl.Tabla.ColumnHeadersHeight));
             // a row's edit ends after CellValueChanged, so a row that leaves the view's filter keeps its handle until the handlers have run
             try { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value)); }
             finally { if (fila is DataRowView dv && p != null && dv.Row.HasVersion(DataRowVersion.Proposed)) { sincronizando = true; try { dv.Row.EndEdit(); } finally { sincronizando = false; } } }
@@ -303,7 +305,7 @@ namespace DevExpress.XtraGrid.Views.Base
         #region Columnas, orden y filtro
 
         /// <summary>The visible columns in their visible order.</summary>
-        public IList<GridColumn> VisibleColumns => Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+        public virtual IList<GridColumn> VisibleColumns => Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
 
         internal int SiguienteIndiceVisible() => Columns.Where(c => c.Visible).Select(c => c.VisibleIndex + 1).DefaultIfEmpty(0).Max();
 

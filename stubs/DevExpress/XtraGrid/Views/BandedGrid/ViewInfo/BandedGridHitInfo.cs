@@ -6,6 +6,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
     public class BandedGridHitInfo : GridHitInfo
     {
         public GridBand Band { get; internal set; }
-        public bool InBandPanel => Band != null;
+        /// <summary>The point is on a band's header.</summary>
+        public bool InBandPanel { get; internal set; }
     }
 }
