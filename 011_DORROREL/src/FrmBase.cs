@@ -273,6 +273,16 @@ namespace DORROREL
 
             
         }
+
+        /// <summary>
+        /// Mono's Form.WmClose validates every child before closing, and a bound text that does
+        /// not parse (txtSitioFtp emptied over the Int32 IdFtp) cancels the close; .NET does not
+        /// validate a modal form's controls when it closes, so neither does this form.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return Modal || base.ValidateChildren();
+        }
         #endregion
 
         /// <summary>

@@ -119,4 +119,74 @@ public class ImportacionTests
         Assert.Contains(dl.listFields, x => x.name == "IdArticulo" && x.initialField.EndsWith("Codigo"));
         Assert.Contains(dl.listFields, x => x.name == "Descripcion" && x.initialField.EndsWith("Nombre"));
     }
+
+    /// <summary>
+    /// A new design with its sample file chosen through the file button, discarded through the
+    /// close button of the editor as the menu's import list opens it (modal): it closes and
+    /// nothing is saved.
+    /// </summary>
+    [Fact]
+    public void DisenoNuevoConMuestraSeDescartaAlCerrar()
+    {
+        string muestra = Path.Combine(Path.GetTempPath(), "articulos_descartar.csv");
+        File.WriteAllText(muestra, "1001;TOMATE RAMA;235;1\r\n1002;PIMIENTO ROJO;310;1\r\n");
+        bool abierta = true;
+        int enLista = -1;
+        // the menu of user GENERAL (another test may have logged in as the customer's user)
+        var u = new DORROREL.Usuario();
+        DORROREL.Usuario.CargarDatosUsuario(u, "GENERAL");
+        Globales.UsuarioActual = u;
+        Pantalla.Mensajes.Clear();
+        Pantalla.Ejecutar(() =>
+        {
+            var principal = new FrmPrincipal();
+            principal.Show();
+            Pantalla.Llamar(principal, "CargarMenu");
+            var menu = Pantalla.Campo<MenuStrip>(principal, "ctlmenu");
+            Pantalla.Llamar(principal, "menu_Click", menu.Items["FrmImport"], EventArgs.Empty);
+            var lista = principal.MdiChildren.OfType<FrmListaDetalle>().Single();
+            // the editor is modal: filled by a timer once the list's new button has opened it
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<FrmImport>().FirstOrDefault(x => x.Visible);
+                if (f == null) return;
+                t.Stop();
+                Pantalla.Campo<TextBox>(f, "txtNombreImportacion").Text = "ARTICULOS CSV";
+                Pantalla.Campo<TextBox>(f, "txtSeparator").Text = ";";
+                ElegirFichero(muestra);
+                Pantalla.Campo<Button>(f, "btnCargarFichero").PerformClick();
+                Pantalla.Campo<Button>(f, "btnClose").PerformClick();
+                Pantalla.Procesar();
+                abierta = f.Visible;
+                if (abierta) f.Hide();
+            };
+            t.Start();
+            Pantalla.Llamar(lista, "btnNuevo_Click", lista, EventArgs.Empty);
+            t.Dispose();
+            enLista = Pantalla.Campo<DataGridView>(lista, "grdDatos").Rows.Cast<DataGridViewRow>().Count(r => Convert.ToString(r.Cells["NombreImportacion"].Value) == "ARTICULOS CSV");
+        });
+        string m = string.Join("\n", Pantalla.Mensajes);
+        Assert.True(!abierta, m);
+        Assert.Equal(0, enLista);
+        Assert.Equal(0L, Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_importacion WHERE NombreImportacion = 'ARTICULOS CSV'")));
+        Assert.True(!File.Exists(BaseDorrorel.LineData) || GeneralConfig.Cargar(BaseDorrorel.LineData).lstFileConfig.All(x => x.importName != "ARTICULOS CSV"), m);
+    }
+
+    /// <summary>Answers the next file dialog with this file, as a user picks it.</summary>
+    private static void ElegirFichero(string ruta)
+    {
+        Type tipo = typeof(CommonDialog).GetNestedType("DialogForm", System.Reflection.BindingFlags.NonPublic);
+        var reloj = new Timer { Interval = 150 };
+        reloj.Tick += delegate
+        {
+            Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType() == tipo && x.Visible);
+            if (f == null) return;
+            reloj.Stop();
+            var dialogo = Pantalla.Campo<FileDialog>(f, "owner");
+            Pantalla.Campo<ComboBox>(dialogo, "fileNameComboBox").Text = ruta;
+            Pantalla.Llamar(dialogo, "OnClickOpenSaveButton", dialogo, EventArgs.Empty);
+        };
+        reloj.Start();
+    }
 }
