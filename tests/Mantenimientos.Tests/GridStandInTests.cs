@@ -101,10 +101,7 @@ public class GridStandInTests
                 var grid = (DevExpress.XtraGrid.GridControl)Privado.Campo(listado, "grdDatos");
                 DataGridView tabla = grid.Controls.OfType<DataGridView>().Single();
                 Rectangle fila = tabla.GetRowDisplayRectangle(1, true);
-                MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
-                foreach (int mensaje in new[] { 0x0201, 0x0202 })
-                    wndProc.Invoke(tabla, new object[] { Message.Create(tabla.Handle, mensaje, (IntPtr)(mensaje == 0x0201 ? 1 : 0), (IntPtr)(((fila.Y + 5) << 16) | (fila.X + 5))) });
-                Application.DoEvents();
+                Clic(tabla, new Point(fila.X + 5, fila.Y + 5));
                 primera = tabla.Rows[0].Cells[0].InheritedStyle.Padding;
                 segunda = tabla.Rows[1].Cells[0].InheritedStyle.Padding;
                 var detalle = (DevExpress.XtraGrid.Views.Base.ColumnView)grid.Controls.OfType<DevExpress.XtraGrid.GridControl>().Single(d => d.Visible).MainView;
