@@ -58,9 +58,11 @@ namespace SolmeZo
                     // Each toggle of a cell raises check_EditValueChanged with the new value.
                     riCheck.EditValueChanged += check_EditValueChanged;
 
-                    // Each call adds another subscription to these two events, so running the
-                    // method twice on the same grid would make each handler fire twice.
+                    // The method runs again at each refresh, so each handler is taken off before it
+                    // is added, and fires once per event.
+                    grvDatos.CustomDrawColumnHeader -= grvDatos_CustomDrawColumnHeader;
                     grvDatos.CustomDrawColumnHeader += new ColumnHeaderCustomDrawEventHandler(grvDatos_CustomDrawColumnHeader);
+                    grvDatos.MouseDown -= this.grvDatos_MouseDown;
                     grvDatos.MouseDown += new System.Windows.Forms.MouseEventHandler(this.grvDatos_MouseDown);
 
                     grvDatos.Columns["Activo"].Caption = "    " + AccesoMensajes.ObtenerTraduccion("AltaBaja");

@@ -275,6 +275,8 @@ namespace DevExpress.XtraGrid
             foreach (GridColumn c in vista.VisibleColumns)
             {
                 DataGridViewColumn col = c.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn()
+                    : c.ColumnEdit is RepositoryItemPictureEdit pe ? new DataGridViewImageColumn { DefaultCellStyle = { NullValue = null },
+                        ImageLayout = pe.SizeMode == XtraEditors.Controls.PictureSizeMode.Stretch ? DataGridViewImageCellLayout.Stretch : DataGridViewImageCellLayout.Zoom }
                     : Textos(c.ColumnEdit) != null ? new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox } : (DataGridViewColumn)new DataGridViewTextBoxColumn();
                 col.Name = string.IsNullOrEmpty(c.Name) ? c.FieldName : c.Name;
                 col.HeaderText = c.ToString();
@@ -421,6 +423,7 @@ namespace DevExpress.XtraGrid
             var vista = Vista;
             if (vista == null || !(Tabla.Columns[e.ColumnIndex].Tag is GridColumn c) || !vista.IsValidRowHandle(e.RowIndex)) return;
             if (c.ColumnEdit is RepositoryItemCheckEdit chk) e.Value = chk.EsMarcado(vista.GetRowCellValue(e.RowIndex, c));
+            else if (c.ColumnEdit is RepositoryItemPictureEdit) e.Value = RepositoryItemPictureEdit.Imagen(vista.GetRowCellValue(e.RowIndex, c));
             else e.Value = vista.GetRowCellDisplayText(e.RowIndex, c);
         }
 
