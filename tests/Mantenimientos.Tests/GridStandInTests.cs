@@ -215,4 +215,33 @@ public class GridStandInTests
             Assert.Empty(dialogos.Mensajes);
         }
     }
+
+    [Fact]
+    public void En_la_lista_de_logos_la_celda_de_un_logo_con_dibujo_muestra_su_dibujo_y_sin_el_ninguno()
+    {
+        string bmp;
+        using (var dibujo = new Bitmap(60, 30))
+        using (var m = new System.IO.MemoryStream())
+        {
+            dibujo.Save(m, System.Drawing.Imaging.ImageFormat.Bmp);
+            bmp = "0x" + BitConverter.ToString(m.ToArray()).Replace("-", "");
+        }
+        bd.Escalar("DELETE FROM dat_logos_articulo; DELETE FROM dat_logos_impresion; DELETE FROM dat_logos_inicio; DELETE FROM dat_logos_publicidad;" +
+            "INSERT INTO dat_logos_articulo (IdEmpresa, IdLogo, TipoLogo, NombreLogo, Activo, Bmp, BmpL) VALUES (1, 1, 1, 'Frutas', 1, " + bmp + ", " + bmp + "), (1, 2, 1, 'Carnes', 1, NULL, NULL)");
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            principal.Show();
+            Programa.Menu(principal, "FrmLogos");
+            Application.DoEvents();
+            var grid = (DevExpress.XtraGrid.GridControl)Privado.Campo(principal.MdiChildren.OfType<Mantenimientos.Logos.FrmDetalleLogo>().Single(), "grdDatos");
+            var vista = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+            var tabla = (DataGridView)Privado.Campo(grid, "Tabla");
+            int columna = tabla.Columns.Cast<DataGridViewColumn>().First(c => ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag).FieldName == "BmpL").Index;
+            Func<string, object> dibujado = nombre => tabla[columna, Enumerable.Range(0, vista.RowCount).First(i => Equals(vista.GetRowCellValue(i, "NombreLogo"), nombre))].FormattedValue;
+            Assert.Equal(new Size(60, 30), Assert.IsAssignableFrom<Image>(dibujado("Frutas")).Size);
+            Assert.Null(dibujado("Carnes"));
+            Assert.Empty(dialogos.Mensajes);
+        }
+    }
 }
