@@ -195,6 +195,28 @@ public class GridStandInTests
     }
 
     [Fact]
+    public void Refrescada_la_lista_de_clientes_la_cabecera_Alta_Baja_los_da_de_alta_a_todos_y_luego_de_baja()
+    {
+        bd.Escalar("DELETE FROM dat_cliente; INSERT INTO dat_cliente (IdEmpresa, IdCliente, Activo, Nombre, Modificado, Operacion) VALUES (1, 1, 1, 'Ana', 0, 'A'), (1, 2, 0, 'Benito', 0, 'A'), (1, 3, 1, 'Carla', 0, 'A')");
+        Func<string> activos = () => string.Join(",", Enumerable.Range(1, 3).Select(i => bd.Escalar("SELECT CAST(Activo AS CHAR) FROM dat_cliente WHERE IdCliente = " + i)));
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            principal.Show();
+            Programa.Menu(principal, "FrmCliente");
+            var lista = principal.MdiChildren.OfType<SolmeZo.frmDetalle>().Single();
+            Programa.Pulsar(lista, "btnRefrescar");
+            Application.DoEvents();
+            var tabla = (DataGridView)Privado.Campo(Privado.Campo(lista, "grdDatos"), "Tabla");
+            Clic(tabla, Centro(tabla, "Activo", -1));
+            Assert.Equal("1,1,1", activos());
+            Clic(tabla, Centro(tabla, "Activo", -1));
+            Assert.Equal("0,0,0", activos());
+            Assert.Empty(dialogos.Mensajes);
+        }
+    }
+
+    [Fact]
     public void En_la_lista_de_logos_la_marca_de_un_logo_cambia_solo_ese_logo()
     {
         bd.Escalar("DELETE FROM dat_logos_articulo; DELETE FROM dat_logos_impresion; DELETE FROM dat_logos_inicio; DELETE FROM dat_logos_publicidad;" +
