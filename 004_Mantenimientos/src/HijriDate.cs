@@ -83,8 +83,8 @@ namespace Mantenimientos
 
         internal void VincularDato(string propiedad, BindingSource bmb, string campo)
         {
-
-            dtpFechaGreg.DataBindings.Add(propiedad, bmb, campo);
+            // a row without the date (a new one, or one saved by the EAN128 reading or the scales) shows today's
+            dtpFechaGreg.DataBindings.Add(propiedad, bmb, campo).Format += (s, e) => { if (e.Value == DBNull.Value) e.Value = DateTime.Today; };
 
         }
 

@@ -158,6 +158,40 @@ public partial class EditoresTests
     }
 
     [Fact]
+    public void Elemento_asociado_nuevo_y_guardado_se_abren_sin_mensajes_y_con_el_idioma_arabe_su_fecha_se_muestra_hijri()
+    {
+        bd.Escalar("DELETE FROM dat_elem_asociado WHERE IdElemAsociado = 7; INSERT IGNORE INTO dat_clase (IdEmpresa, IdClase, NombreClase) VALUES (1, 1, 'Vacuno'); " +
+            "INSERT INTO dat_elem_asociado (IdEmpresa, IdElemAsociado, NombreElemAsociado, IdClase, FechaCreacion, FechaCaducidad, FechaMaduracion, Modificado, Operacion) VALUES (1, 7, 'Lote 7', 1, '2026-12-01', '2026-12-20', '2026-12-10', 0, 'A'); " +
+            "UPDATE sys_seg_usuario SET IdiomaVendedor = 'ar-EG' WHERE NombreUsuario = 'admindfs'");
+        CultureInfo cultura = Thread.CurrentThread.CurrentCulture, culturaUI = Thread.CurrentThread.CurrentUICulture;
+        string hijri = null;
+        try
+        {
+            bd.Entrar();
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrincipalManten principal = Programa.Principal())
+            {
+                principal.Show();
+                Programa.Menu(principal, "frmElemAsociado");
+                Application.DoEvents();
+                var lista = principal.MdiChildren.OfType<frmDetalleManten>().Single();
+                dialogos.Responder<frmElemAsociado>(editor => { hijri = Buscar(Buscar(editor, "hdFechaCaducidad"), "txtHijriDate").Text; editor.DialogResult = DialogResult.Cancel; });
+                ((Button)Privado.Campo(lista, "btnNuevo")).PerformClick();
+                Enfocar(lista, "IdElemAsociado = 7");
+                ((Button)Privado.Campo(lista, "btnModificar")).PerformClick();
+                Assert.Empty(dialogos.Mensajes);
+            }
+        }
+        finally
+        {
+            bd.Escalar("UPDATE sys_seg_usuario SET IdiomaVendedor = NULL WHERE NombreUsuario = 'admindfs'");
+            Thread.CurrentThread.CurrentCulture = cultura;
+            Thread.CurrentThread.CurrentUICulture = culturaUI;
+        }
+        Assert.Equal("11/07/1448", hijri);
+    }
+
+    [Fact]
     public void Perfil_se_crea_cambia_y_borra_desde_su_lista_sin_codigo_se_rechaza_y_con_usuarios_no_se_borra()
     {
         bd.Escalar("DELETE FROM sys_seg_perfil WHERE IdPerfilSeguridad = 'Caja'");
