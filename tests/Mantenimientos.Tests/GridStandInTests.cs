@@ -239,12 +239,16 @@ public class GridStandInTests
     }
 
     [Fact]
-    public void En_la_lista_de_logos_la_celda_de_un_logo_con_dibujo_muestra_su_dibujo_y_sin_el_ninguno()
+    public void En_la_lista_de_logos_la_celda_de_un_logo_con_dibujo_muestra_todo_su_dibujo_y_sin_el_ninguno()
     {
+        // a red picture with blue top and bottom edges, higher than a row: they are seen only when the whole picture is fitted to the cell
         string bmp;
         using (var dibujo = new Bitmap(60, 30))
+        using (var g = Graphics.FromImage(dibujo))
         using (var m = new System.IO.MemoryStream())
         {
+            g.Clear(Color.Blue);
+            g.FillRectangle(Brushes.Red, 0, 4, 60, 22);
             dibujo.Save(m, System.Drawing.Imaging.ImageFormat.Bmp);
             bmp = "0x" + BitConverter.ToString(m.ToArray()).Replace("-", "");
         }
@@ -260,9 +264,20 @@ public class GridStandInTests
             var vista = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
             var tabla = (DataGridView)Privado.Campo(grid, "Tabla");
             int columna = tabla.Columns.Cast<DataGridViewColumn>().First(c => ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag).FieldName == "BmpL").Index;
-            Func<string, object> dibujado = nombre => tabla[columna, Enumerable.Range(0, vista.RowCount).First(i => Equals(vista.GetRowCellValue(i, "NombreLogo"), nombre))].FormattedValue;
-            Assert.Equal(new Size(60, 30), Assert.IsAssignableFrom<Image>(dibujado("Frutas")).Size);
-            Assert.Null(dibujado("Carnes"));
+            // the colours painted in a logo's BmpL cell
+            Func<string, List<Color>> colores = nombre =>
+            {
+                Rectangle r = tabla.GetCellDisplayRectangle(columna, Enumerable.Range(0, vista.RowCount).First(i => Equals(vista.GetRowCellValue(i, "NombreLogo"), nombre)), false);
+                using (var pantalla = new Bitmap(tabla.Width, tabla.Height))
+                {
+                    tabla.DrawToBitmap(pantalla, new Rectangle(Point.Empty, tabla.Size));
+                    return Enumerable.Range(r.Left + 1, r.Width - 2).SelectMany(x => Enumerable.Range(r.Top + 1, r.Height - 2).Select(y => pantalla.GetPixel(x, y))).ToList();
+                }
+            };
+            Func<Color, bool> rojo = c => c.R > 200 && c.G < 80 && c.B < 80, azul = c => c.B > 200 && c.R < 80 && c.G < 80;
+            List<Color> frutas = colores("Frutas"), carnes = colores("Carnes");
+            Assert.True(frutas.Any(rojo) && frutas.Any(azul), "Frutas: " + string.Join(" ", frutas.Distinct()));
+            Assert.False(carnes.Any(rojo) || carnes.Any(azul), "Carnes: " + string.Join(" ", carnes.Distinct()));
             Assert.Empty(dialogos.Mensajes);
         }
     }

@@ -275,7 +275,7 @@ namespace DevExpress.XtraGrid
             foreach (GridColumn c in vista.VisibleColumns)
             {
                 DataGridViewColumn col = c.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn()
-                    : c.ColumnEdit is RepositoryItemPictureEdit pe ? new DataGridViewImageColumn { DefaultCellStyle = { NullValue = null },
+                    : c.ColumnEdit is RepositoryItemPictureEdit pe ? new DataGridViewImageColumn { CellTemplate = new CeldaImagen(), DefaultCellStyle = { NullValue = null },
                         ImageLayout = pe.SizeMode == XtraEditors.Controls.PictureSizeMode.Stretch ? DataGridViewImageCellLayout.Stretch : DataGridViewImageCellLayout.Zoom }
                     : Textos(c.ColumnEdit) != null ? new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox } : (DataGridViewColumn)new DataGridViewTextBoxColumn();
                 col.Name = string.IsNullOrEmpty(c.Name) ? c.FieldName : c.Name;
@@ -300,6 +300,12 @@ namespace DevExpress.XtraGrid
         }
 
         private bool filtrosPendientes;
+
+        /// <summary>An image cell whose copies keep its layout (Mono's copy of a column's template cell drops it, and each cell drew its picture at its own size).</summary>
+        private sealed class CeldaImagen : DataGridViewImageCell
+        {
+            public override object Clone() { var c = (DataGridViewImageCell)base.Clone(); c.ImageLayout = ImageLayout; return c; }
+        }
 
         /// <summary>The captions a combo or lookup editor lists (its value is stored, see ValorDeTexto); null for other editors.</summary>
         private static object[] Textos(RepositoryItem ri) => ri is RepositoryItemImageComboBox ic ? ic.Items.Select(i => (object)i.Description).ToArray()
@@ -477,6 +483,8 @@ namespace DevExpress.XtraGrid
             if (!a.BackColor.IsEmpty) e.CellStyle.BackColor = a.BackColor;
             if (!a.ForeColor.IsEmpty) e.CellStyle.ForeColor = a.ForeColor;
             if (a.Font != null) e.CellStyle.Font = a.Font;
+            // Mono draws a missing-image glyph in an image cell holding no picture: such a cell is painted without content
+            if (e.FormattedValue == null && c.ColumnEdit is RepositoryItemPictureEdit) { e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground); e.Handled = true; return; }
             var botones = Botones(e.ColumnIndex, e.RowIndex, e.CellBounds.Location).ToList();
             if (botones.Count == 0) return;
             e.Paint(e.ClipBounds, DataGridViewPaintParts.All); e.Handled = true;
