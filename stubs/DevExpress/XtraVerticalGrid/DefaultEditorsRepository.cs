@@ -73,7 +73,9 @@ namespace DevExpress.XtraVerticalGrid
                 var servicio = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
                 object elegido = null; EditorButton pulsado = null;
                 var lista = new ListBox { Dock = DockStyle.Fill };
-                foreach (object fila in l.Filas()) lista.Items.Add(Convert.ToString(RepositoryItemLookUpEdit.Campo(fila, l.DisplayMember)));
+                var filas = l.Filas();
+                foreach (object fila in filas) lista.Items.Add(Convert.ToString(RepositoryItemLookUpEdit.Campo(fila, l.DisplayMember)));
+                if (l is RepositoryItemGridLookUpEdit gl) { lista.DrawMode = DrawMode.OwnerDrawFixed; lista.DrawItem += (s, e) => gl.PintarFila(e, filas, lista.Items); }
                 lista.Click += (s, e) => { elegido = lista.SelectedItem; servicio.CloseDropDown(); };
                 var panel = new Panel { Height = 150 };
                 panel.Controls.Add(lista);
