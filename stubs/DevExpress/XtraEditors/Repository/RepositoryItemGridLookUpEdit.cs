@@ -17,7 +17,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ImmediatePopup { get; set; }
         public System.Drawing.Size PopupFormMinSize { get; set; }
 
-        /// <summary>A row of a list of the lookup's rows: the pictures of the view's picture columns, each fitted to the row's height and twice as wide, then its text.</summary>
+        /// <summary>A row of a list of the lookup's rows: the pictures of the view's picture columns, each fitted to the row's height and twice as wide, (blank without one), then its text.</summary>
         internal void PintarFila(DrawItemEventArgs e, IList filas, IList textos)
         {
             e.DrawBackground();
@@ -25,10 +25,13 @@ namespace DevExpress.XtraEditors.Repository
             var r = new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Height * 2, e.Bounds.Height);
             foreach (GridColumn c in View.VisibleColumns)
             {
-                Image imagen = c.ColumnEdit is RepositoryItemPictureEdit ? RepositoryItemPictureEdit.Imagen(Campo(filas[e.Index], c.FieldName)) : null;
-                if (imagen == null) continue;
-                float k = Math.Min((float)r.Width / imagen.Width, (float)r.Height / imagen.Height);
-                e.Graphics.DrawImage(imagen, r.X, r.Y, imagen.Width * k, imagen.Height * k);
+                if (!(c.ColumnEdit is RepositoryItemPictureEdit)) continue;
+                Image imagen = RepositoryItemPictureEdit.Imagen(Campo(filas[e.Index], c.FieldName));
+                if (imagen != null)
+                {
+                    float k = Math.Min((float)r.Width / imagen.Width, (float)r.Height / imagen.Height);
+                    e.Graphics.DrawImage(imagen, r.X, r.Y, imagen.Width * k, imagen.Height * k);
+                }
                 r.X += r.Width;
             }
             TextRenderer.DrawText(e.Graphics, Convert.ToString(textos[e.Index]), e.Font, new Point(r.X, e.Bounds.Y), e.ForeColor);
