@@ -301,7 +301,7 @@ namespace DevExpress.XtraGrid
 
         private bool filtrosPendientes;
 
-        /// <summary>An image cell whose copies keep its layout (Mono's copy of a column's template cell drops it, and each cell drew its picture at its own size).</summary>
+        /// <summary>An image cell whose copies keep its layout (Mono's copy of a column's template cell drops it, and each picture was stretched out of shape).</summary>
         private sealed class CeldaImagen : DataGridViewImageCell
         {
             public override object Clone() { var c = (DataGridViewImageCell)base.Clone(); c.ImageLayout = ImageLayout; return c; }
