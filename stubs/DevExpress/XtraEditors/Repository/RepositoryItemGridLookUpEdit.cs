@@ -17,7 +17,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ImmediatePopup { get; set; }
         public System.Drawing.Size PopupFormMinSize { get; set; }
 
-        /// <summary>A row of a list of the lookup's rows: the pictures of the view's picture columns, each fitted to the row's height and twice as wide, (blank without one), then its text.</summary>
+        /// <summary>A row of a list of the lookup's rows: the pictures of the view's picture columns, each fitted to the row's height and twice as wide (blank without one), then its text.</summary>
         internal void PintarFila(DrawItemEventArgs e, IList filas, IList textos)
         {
             e.DrawBackground();
