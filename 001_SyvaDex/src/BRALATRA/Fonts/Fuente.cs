@@ -185,7 +185,14 @@ namespace BRALATRA.Fonts
                 // built on demand.
                 if (!magnificacion.Equals(value))
                 {
+                    Size ae = (Size)tablaMagnificaciones[magnificacion];
                     magnificacion = value;
+                    if (Object.ReferenceEquals(tablaFuentes[path], this))
+                    {
+                        Size w = (Size)tablaMagnificaciones[magnificacion];
+                        this.ancho = (this.ancho / ae.Width) * w.Width;
+                        this.alto = (this.alto / ae.Height) * w.Height;
+                    }
                     CargarFuente();
                     if (fuenteChina != null)
                     {
@@ -554,6 +561,7 @@ namespace BRALATRA.Fonts
                     x = 0;
                 }
             }
+            gra.Dispose();
             return b;
         }
 
@@ -590,6 +598,7 @@ namespace BRALATRA.Fonts
 
                         gr.DrawImage(img, new Rectangle(x, y, img.Width * factor, img.Height * factor));
                         x += (img.Width + fuente.EspaciadoX) * factor;
+                        img.Dispose();
                     }
                 }
             }
@@ -642,6 +651,7 @@ namespace BRALATRA.Fonts
 
                         gr.DrawImage(img, new Rectangle(x, y, img.Width * factor, img.Height * factor));
                         x += (img.Width + fuente.EspaciadoX) * factor;
+                        img.Dispose();
                     }
                 }
             }
@@ -670,14 +680,14 @@ namespace BRALATRA.Fonts
             {
                 
                 // Height of p wrapped to width: floor((width - 1) / ((ancho + EspaciadoX) *
-                // factor)) characters per row, times (alto + EspaciadoY) per row, with no factor
-                // on the height. E.g. width 50, cell 7x11, spacing 1 both ways, factor 2: 49 / 16
-                // gives 3 per row, so 7 characters take 3 rows and 3 * 12 = 36.
+                // factor)) characters per row, times (alto + EspaciadoY) * factor per row. E.g.
+                // width 50, cell 7x11, spacing 1 both ways, factor 2: 49 / 16 gives 3 per row,
+                // so 7 characters take 3 rows and 3 * 12 * 2 = 72.
                 decimal cantidadDeLetrasPorRenglon = (Math.Floor((decimal)(width - 1) / (decimal)((fuente.ancho + fuente.EspaciadoX)*factor )));
                 if (cantidadDeLetrasPorRenglon > 0)
                 {
                     // Convert.ToInt16 throws OverflowException for results above 32767.
-                    return Convert.ToInt16(Math.Ceiling(Math.Ceiling(((decimal)p.Length / cantidadDeLetrasPorRenglon)) * ((decimal)(fuente.alto + fuente.EspaciadoY))));
+                    return Convert.ToInt16(Math.Ceiling(Math.Ceiling(((decimal)p.Length / cantidadDeLetrasPorRenglon)) * ((decimal)((fuente.alto + fuente.EspaciadoY) * factor))));
                 }
                 else
                 {
