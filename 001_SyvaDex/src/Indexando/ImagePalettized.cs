@@ -117,6 +117,7 @@ namespace Indexando
                 //Indexo la imagen en el formato de la tabla dada
                 bmpPaletizado = Paletizar(bmp, coloresPaleta);
             }
+            bmp.Dispose();
         }
 
         /// <summary>
@@ -603,7 +604,8 @@ namespace Indexando
 
                 Color color = colores[i];
                 Rectangle rect = new Rectangle(X, Y, anchoReal, altoReal);
-                g.FillRectangle(new SolidBrush(color), rect);
+                using (SolidBrush brush = new SolidBrush(color))
+                    g.FillRectangle(brush, rect);
 
                 X += anchoReal;
             }
@@ -906,10 +908,14 @@ namespace Indexando
                         // list is cleared and the loop ends with it empty; the frequency step
                         // below then fills every slot.
                         colorPaleta.Clear();
+                        agregoWhite = false;
+                        agregoBlack = false;
                     }
                 }
 
                 bmp.UnlockBits(bmpData);
+                if (bmp != bmpOriginal)
+                    bmp.Dispose();
             }
             #endregion
 
