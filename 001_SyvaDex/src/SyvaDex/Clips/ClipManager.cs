@@ -51,8 +51,10 @@ namespace SyvaDex.Clips
                     catch { }
                 }
 
-                // Requires at least one readable bitmap in the folder, since the first frame sets
+                // A folder with no readable bitmap is skipped, since the first frame sets
                 // the size.
+                if (c.LstImagenes.Count == 0)
+                    continue;
                 c.Size = c.LstImagenes[0].Size;
                 
                 // Tag becomes the last segment of the folder path, the same name that ObtenerClip
@@ -86,7 +88,8 @@ namespace SyvaDex.Clips
                 catch { }
             }
 
-            c.Size = c.LstImagenes[0].Size;
+            if (c.LstImagenes.Count > 0)
+                c.Size = c.LstImagenes[0].Size;
 
             // Tag is the name as given, matching what ObtenerTodosLosClips stores.
             c.Tag = nombre;
