@@ -254,6 +254,14 @@ namespace SyvaDex
             }
         }
 
+        private void CambiarFondo(Image nuevo)
+        {
+            Image anterior = BackgroundImage;
+            BackgroundImage = nuevo;
+            if (anterior != null && anterior != bmpOriginal && anterior != nuevo)
+                anterior.Dispose();
+        }
+
         /// <summary>
         /// Must run after Play has set BackgroundImage to the frame, because the bitmap effects
         /// clone it here. Scroll effects record the current position as the target and then move
@@ -419,11 +427,12 @@ namespace SyvaDex
                         // backdrop until Play stores a new one.
                         bmpEscenaAnt = null;
                         etapaCompletada = true;
-                        BackgroundImage = bmpOriginal;
+                        CambiarFondo(bmpOriginal);
+                        bmp.Dispose();
                     }
                     else
                     {
-                        BackgroundImage = bmp;
+                        CambiarFondo(bmp);
                         tamanioPersiana++;
                     }
                     break;
@@ -447,11 +456,12 @@ namespace SyvaDex
                     if (recZoom.Contains(Bounds))
                     {
                         etapaCompletada = true;
-                        BackgroundImage = bmpOriginal;
+                        CambiarFondo(bmpOriginal);
+                        bmp2.Dispose();
                     }
                     else
                     {
-                        BackgroundImage = bmp2;
+                        CambiarFondo(bmp2);
                         recZoom.X -= anchoMarcoZoom / 2;
                         recZoom.Width += anchoMarcoZoom;
                         recZoom.Y -= altoMarcoZoom / 2;
@@ -509,8 +519,10 @@ namespace SyvaDex
                         // Excluding the path from the clip limits DrawImage to the grids below the
                         // current stage.
                         g.ExcludeClip(rg);
+                        rg.Dispose();
+                        grpPath.Dispose();
                         g.DrawImage(bmpOriginal, 0, 0, Width, Height);
-                        BackgroundImage = bmp3;
+                        CambiarFondo(bmp3);
                         etapaDisolucion++;
                         if (etapaDisolucion == 5)
                             etapaCompletada = true;
@@ -564,14 +576,18 @@ namespace SyvaDex
                     // colour. Calls 1 to 8 show bands of 1 to 8 rows, the last one all blue, and
                     // call 9 finishes because of the > 8 test.
                     using (Graphics g = Graphics.FromImage(bmp))
+                    using (SolidBrush brocha = new SolidBrush(Publicidad.ColorDisplayAzul))
                         for (int i = 0; i < Height; i += 8)
-                            g.FillRectangle(new SolidBrush(Publicidad.ColorDisplayAzul),
+                            g.FillRectangle(brocha,
                                 new Rectangle(0, i, Width, tamanioPersiana));                                                            
                     if (tamanioPersiana > 8)
+                    {
                         etapaCompletada = true;
+                        bmp.Dispose();
+                    }
                     else
                     {
-                        BackgroundImage = bmp;
+                        CambiarFondo(bmp);
                         tamanioPersiana++;
                     }
                     break;
@@ -589,10 +605,11 @@ namespace SyvaDex
                     if (recZoom.Width <= anchoMarcoZoom && recZoom.Height <= altoMarcoZoom)
                     {
                         etapaCompletada = true;
+                        bmp2.Dispose();
                     }
                     else
                     {
-                        BackgroundImage = bmp2;
+                        CambiarFondo(bmp2);
                         recZoom.X += anchoMarcoZoom / 2;
                         recZoom.Width -= anchoMarcoZoom;
                         recZoom.Y += altoMarcoZoom / 2;
@@ -647,8 +664,10 @@ namespace SyvaDex
                         }
                         Region rg = new Region(grpPath);
                         g.ExcludeClip(rg);
+                        rg.Dispose();
+                        grpPath.Dispose();
                         g.Clear(Publicidad.ColorDisplayAzul);
-                        BackgroundImage = bmp3;
+                        CambiarFondo(bmp3);
                         etapaDisolucion++;
                         if (etapaDisolucion == 5)
                             etapaCompletada = true;
@@ -704,6 +723,7 @@ namespace SyvaDex
                 Bitmap bmpEscena = new Bitmap(Width, Height, PixelFormat.Format24bppRgb);
                 Graphics g = Graphics.FromImage(bmpEscena);
                 g.Clear(Publicidad.ColorDisplayAzul);
+                g.Dispose();
 
                 foreach (Objeto objeto in lstObjetos)
                     if (objeto.Efecto == Objeto.EFECTO.SIN_SECUENCIA)
@@ -766,7 +786,9 @@ namespace SyvaDex
                 g2.Clear(Publicidad.ColorDisplayAzul);
                 // Clears the shown frame as well, so the exit effect starts only from the objects
                 // redrawn below.
+                g = Graphics.FromImage(bmpEscena);
                 g.Clear(Publicidad.ColorDisplayAzul);
+                g.Dispose();
                 foreach (Objeto objeto in lstObjetos)
                 {
                     objeto.DibujarObjeto(bmpEscenaAnt);
@@ -874,6 +896,7 @@ namespace SyvaDex
             // the panel's size.
             g.DrawImage(bmp, new Rectangle(52, 11, 448, 129));
             g.Dispose();
+            bmp.Dispose();
             return bmp2;
         }
 
