@@ -240,9 +240,15 @@ namespace SyvaDex
         private void CargarClips()
         {
             lstClips.Clear();
+            CambiarEstadoClips(flowLayoutPanel1, Objeto.ESTADO.INACTIVO);
+            List<Control> anteriores = new List<Control>();
+            foreach (Control ctl in flowLayoutPanel1.Controls)
+                anteriores.Add(ctl);
             // Removes the old panels before the list is replaced, so a reload after the wizard
             // does not duplicate entries.
             flowLayoutPanel1.Controls.Clear();
+            foreach (Control ctl in anteriores)
+                ctl.Dispose();
             lstClips = ClipManager.ObtenerTodosLosClips();
             foreach (Clip c in lstClips)
             {
