@@ -95,8 +95,13 @@ namespace SyvaDex
             ofd.Filter = "*.gif |*.gif;";
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                Image img = Image.FromFile(ofd.FileName);
+                Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(ofd.FileName)));
+                Image anterior = pictureBox1.Image;
                 pictureBox1.Image = img;
+                if (anterior != null)
+                {
+                    anterior.Dispose();
+                }
                 pictureBox1.Tag = ofd.FileName;
                 GifDecoder gif = new GifDecoder();
                 gif.Read(ofd.FileName);
@@ -118,7 +123,21 @@ namespace SyvaDex
         /// </summary>
         private void btnGenerar_Click(object sender, EventArgs e)
         {
+            List<Bitmap> anteriores = new List<Bitmap>(clip1.LstImagenes);
             clip1.LstImagenes.Clear();
+            foreach (Bitmap anterior in anteriores)
+            {
+                anterior.Dispose();
+            }
+            for (int j = pnlResultados.Controls.Count - 1; j >= 0; j--)
+            {
+                PictureBox pbAnterior = (PictureBox)pnlResultados.Controls[j];
+                if (pbAnterior.Image != null)
+                {
+                    pbAnterior.Image.Dispose();
+                }
+                pbAnterior.Dispose();
+            }
             pnlResultados.Controls.Clear();
 
             GifDecoder d = new GifDecoder();
@@ -161,12 +180,22 @@ namespace SyvaDex
                         // each row of the 1-bpp bitmap fills whole bytes.
                         if (aux.Width % 8 != 0)
                         {
-                            aux = Indexando.ImagePalettized.CambiarTamanioBmp(new Bitmap(aux), new Size(aux.Width + (8 - aux.Width % 8), aux.Height), false);
+                            Image sinRellenar = aux;
+                            using (Bitmap copia = new Bitmap(sinRellenar))
+                            {
+                                aux = Indexando.ImagePalettized.CambiarTamanioBmp(copia, new Size(sinRellenar.Width + (8 - sinRellenar.Width % 8), sinRellenar.Height), false);
+                            }
+                            sinRellenar.Dispose();
                         }
                         StuckiDithering sd = new StuckiDithering();
                         // The trackbar ranges from 1 to 100 and defaults to 63.
                         sd.VALOR = trackBarControl1.Value;
-                        Bitmap b = sd.Apply(new Bitmap(aux));
+                        Bitmap b;
+                        using (Bitmap copia = new Bitmap(aux))
+                        {
+                            b = sd.Apply(copia);
+                        }
+                        aux.Dispose();
                         b = Canvas.CopyToBpp(b, 1);
 
                         if (chkInvertir.Checked)
@@ -216,11 +245,11 @@ namespace SyvaDex
             string[] directorios = Directory.GetDirectories(ClipManager.RUTA_CLIPS);
             bool nuevoClip = false;
             // Plain concatenation, so the comparison below only matches if RUTA_CLIPS ends with a
-            // separator. string.Equals is also case-sensitive.
+            // separator. The comparison ignores letter case.
             string rutaClip = ClipManager.RUTA_CLIPS + txtNombre.Text;
             foreach (string directorio in directorios)
             {
-                if (rutaClip.Equals(directorio))
+                if (string.Equals(rutaClip, directorio, StringComparison.OrdinalIgnoreCase))
                 {
                     nuevoClip = true;
                     break;
