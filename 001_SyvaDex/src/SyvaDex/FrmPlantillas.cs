@@ -183,8 +183,8 @@ namespace SyvaDex
       Bitmap bmp = objPublicidad.EscenaActual.GetBitmap();
       using (Graphics g = Graphics.FromImage(bmp))
       {
-        g.FillRectangle(new SolidBrush(Color.FromArgb(opacityCapaPlay, Color.DarkGray)),
-                        new Rectangle(0, 0, bmp.Width, bmp.Height));
+        using (SolidBrush capa = new SolidBrush(Color.FromArgb(opacityCapaPlay, Color.DarkGray)))
+          g.FillRectangle(capa, new Rectangle(0, 0, bmp.Width, bmp.Height));
 
         Point[] points = new Point[3];
         Size sizePlay = new Size(40,40);
@@ -196,9 +196,10 @@ namespace SyvaDex
 
         // The gradient runs between the two left corners, so the shading changes from top to
         // bottom.
-        LinearGradientBrush brush = new LinearGradientBrush(points[0], points[1], Color.FromArgb(210, Color.Green), Color.FromArgb(210, Color.DarkGreen));
-        g.FillPolygon(brush, points);
-        g.DrawPolygon(new Pen(new SolidBrush(Color.FromArgb(240, Color.DarkGreen)), 2), points);
+        using (LinearGradientBrush brush = new LinearGradientBrush(points[0], points[1], Color.FromArgb(210, Color.Green), Color.FromArgb(210, Color.DarkGreen)))
+          g.FillPolygon(brush, points);
+        using (Pen pen = new Pen(Color.FromArgb(240, Color.DarkGreen), 2))
+          g.DrawPolygon(pen, points);
         g.Dispose();
       }
       return bmp;
@@ -249,7 +250,9 @@ namespace SyvaDex
           }
           // Every preview is redrawn, because the grey layer depends on each box's new state.
           Bitmap bmp = this.ObtenerImagenBloqueoPlay(picPan);
+          Image anterior = picPan.BackgroundImage;
           picPan.BackgroundImage = bmp;
+          if (anterior != null) anterior.Dispose();
         }
       }
       else
@@ -361,8 +364,9 @@ namespace SyvaDex
       // Moves up one LargeChange when that stays within Minimum; otherwise it jumps to the top.
       if (flowLayoutPanel1.VerticalScroll.Value - flowLayoutPanel1.VerticalScroll.LargeChange >= flowLayoutPanel1.VerticalScroll.Minimum)
       {
-        flowLayoutPanel1.VerticalScroll.Value -= flowLayoutPanel1.VerticalScroll.LargeChange;
-        flowLayoutPanel1.VerticalScroll.Value -= flowLayoutPanel1.VerticalScroll.LargeChange;
+        int nuevoValor = flowLayoutPanel1.VerticalScroll.Value - flowLayoutPanel1.VerticalScroll.LargeChange;
+        flowLayoutPanel1.VerticalScroll.Value = nuevoValor;
+        flowLayoutPanel1.VerticalScroll.Value = nuevoValor;
       }
       else
       {
@@ -375,8 +379,9 @@ namespace SyvaDex
       // bottom.
       if (flowLayoutPanel1.VerticalScroll.Value + flowLayoutPanel1.VerticalScroll.LargeChange <= flowLayoutPanel1.VerticalScroll.Maximum)
       {
-        flowLayoutPanel1.VerticalScroll.Value += flowLayoutPanel1.VerticalScroll.LargeChange;
-        flowLayoutPanel1.VerticalScroll.Value += flowLayoutPanel1.VerticalScroll.LargeChange;
+        int nuevoValor = flowLayoutPanel1.VerticalScroll.Value + flowLayoutPanel1.VerticalScroll.LargeChange;
+        flowLayoutPanel1.VerticalScroll.Value = nuevoValor;
+        flowLayoutPanel1.VerticalScroll.Value = nuevoValor;
       }
       else
       {
