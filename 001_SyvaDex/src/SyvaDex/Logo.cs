@@ -118,7 +118,9 @@ namespace SyvaDex
             // Drawing is finished and the Graphics released before the 24-bit canvas goes through
             // Canvas.CopyToBpp with 1 and then Imagen.CambiarColor.
             graphics.Dispose();
+            Bitmap bmp24 = bmp;
             bmp = Canvas.CopyToBpp(bmp, 1);
+            if (!ReferenceEquals(bmp24, bmp)) { bmp24.Dispose(); }
             Imagen.CambiarColor(bmp);
             return bmp;
         }
