@@ -243,7 +243,7 @@ namespace SyvaDex.Objetos
             {
                 ConfigurarGraphics(graphics);
                 // Left and Top place the frame in the parent's coordinates on the target bitmap.
-                graphics.DrawImage(lstImagenes[index], new Rectangle(Left, Top, Width, Height));
+                if (lstImagenes.Count > 0) graphics.DrawImage(lstImagenes[index], new Rectangle(Left, Top, Width, Height));
             }
         }
 
@@ -258,7 +258,7 @@ namespace SyvaDex.Objetos
             // A cyclic clip wraps to 0 after the last frame. A non-cyclic clip with 3 frames draws
             // 0, moves to 1, draws 1, moves to 2 and stops, and Invalidate then paints frame 2.
             if (index >= lstImagenes.Count && Ciclico) index = 0;
-            else if (index == lstImagenes.Count - 1 && !Ciclico) timerAnimacion.Stop();
+            else if (index >= lstImagenes.Count - 1 && !Ciclico) { index = lstImagenes.Count - 1; timerAnimacion.Stop(); }
 
             Invalidate();
         }
@@ -279,6 +279,7 @@ namespace SyvaDex.Objetos
             // If the table is missing or empty, the list stays empty and painting falls back to
             // the cross.
             lstImagenes.Clear();
+            index = 0;
             if (FrmPubliGrafica.DtLogos != null && FrmPubliGrafica.DtLogos.Rows.Count > 0)
             {
                 for (int i = numeroLogoInicial; i < numeroLogoInicial + cantidadLogos; ++i)
