@@ -138,7 +138,8 @@ namespace SyvaDex.Objetos
                 // If entry 0 is white, it gets the display colour and entry 1 the pixel colour;
                 // otherwise the two are swapped. Either way the white entry becomes the display
                 // colour and the other the pixel colour.
-                if (argbColorPrimerPixel.Equals(argbBlanco))
+                if (argbColorPrimerPixel.Equals(argbBlanco)
+                    || auxPalette.Entries[1].ToArgb().Equals(Publicidad.ColorPixelDisplayAzul.ToArgb()))
                 {
                     auxPalette.Entries[0] = Publicidad.ColorDisplayAzul;
                     auxPalette.Entries[1] = Publicidad.ColorPixelDisplayAzul;
