@@ -593,7 +593,10 @@ namespace SyvaDex.Objetos
                     Rectangle rec = this.Bounds;
                     rec.Inflate(10, 10);
                     boliSeleccion.Brush = Brushes.Red;
-                    this.Parent.CreateGraphics().DrawRectangle(boliSeleccion, rec);
+                    using (Graphics grPadre = this.Parent.CreateGraphics())
+                    {
+                        grPadre.DrawRectangle(boliSeleccion, rec);
+                    }
                 }
             }
         }
@@ -609,7 +612,11 @@ namespace SyvaDex.Objetos
                 LinearGradientBrush lgb = new LinearGradientBrush(rec, Color.GhostWhite, Color.LightGray, 45.0f);
 
                 gr.FillEllipse(lgb, rec);
-                gr.DrawEllipse(new Pen(Brushes.Black, 1f), rec);
+                lgb.Dispose();
+                using (Pen boliIndice = new Pen(Brushes.Black, 1f))
+                {
+                    gr.DrawEllipse(boliIndice, rec);
+                }
 
                 // Shows the object's 1-based position in the scene's list; an object missing from
                 // the list gets IndexOf -1 and shows 0.
@@ -618,7 +625,11 @@ namespace SyvaDex.Objetos
                 sf.Alignment = StringAlignment.Center;
                 sf.LineAlignment = StringAlignment.Center;
 
-                gr.DrawString(Convert.ToString(valor + 1), new Font("Tahoma", 10), Brushes.Black, rec, sf);
+                using (Font fuenteIndice = new Font("Tahoma", 10))
+                {
+                    gr.DrawString(Convert.ToString(valor + 1), fuenteIndice, Brushes.Black, rec, sf);
+                }
+                sf.Dispose();
             }
         }
 
