@@ -56,17 +56,25 @@ namespace SyvaDex.Objetos
                 this.Width - 10 - derecha,
                 this.Height - 10 - cabecera);
 
-            GraphicsPath roundPath = GetPath(rcbg, 10);
-            if (seleccionado)
+            using (GraphicsPath roundPath = GetPath(rcbg, 10))
             {
-                e.Graphics.FillPath(new SolidBrush(Color.DarkRed), roundPath);
-            }
-            else
-            {
-                e.Graphics.FillPath(new SolidBrush(Publicidad.ColorDisplayAzul), roundPath);
-            }
+                if (seleccionado)
+                {
+                    using (SolidBrush relleno = new SolidBrush(Color.DarkRed))
+                    {
+                        e.Graphics.FillPath(relleno, roundPath);
+                    }
+                }
+                else
+                {
+                    using (SolidBrush relleno = new SolidBrush(Publicidad.ColorDisplayAzul))
+                    {
+                        e.Graphics.FillPath(relleno, roundPath);
+                    }
+                }
 
-            e.Graphics.DrawPath(borde, roundPath);
+                e.Graphics.DrawPath(borde, roundPath);
+            }
         }
 
         #endregion
@@ -85,18 +93,18 @@ namespace SyvaDex.Objetos
             radio <<= 1;
             GraphicsPath path = new GraphicsPath();
 
+            if (radio > height)
+            {
+                radio = height;
+            }
+
+            if (radio > width)
+            {
+                radio = width;
+            }
+
             if (radio > 0)
             {
-                if (radio > height)
-                {
-                    radio = height;
-                }
-
-                if (radio > width)
-                {
-                    radio = width;
-                }
-
                 // Corners are added clockwise from top-left, starting at 180 degrees, and
                 // CloseFigure joins them with straight edges.
                 path.AddArc(x, y, radio, radio, 180f, 90f);
