@@ -470,24 +470,34 @@ namespace SyvaDex.Objetos
 
                     Brush colorFondo = new SolidBrush(Publicidad.ColorPixelDisplayAzul);
 
-                    // The frame is a 1-pixel white rectangle on the outermost rows and columns of
-                    // the panel.
-                    if (lstEfectos.Contains(EFECTO_TEXTO.ENCUADRADO))
-                    {
-                        e.Graphics.DrawRectangle(new Pen(Brushes.White, 1f), new Rectangle(0, 0, this.Width - 1, this.Height - 1));
-                    }
-
                     // Inverse swaps the colours: the panel is filled with the pixel colour and the
                     // glyphs use the display blue.
                     if (lstEfectos.Contains(EFECTO_TEXTO.INVERSO))
                     {
+                        colorFondo.Dispose();
                         colorFondo = new SolidBrush(Publicidad.ColorDisplayAzul);
 
-                        e.Graphics.FillRectangle(new SolidBrush(Publicidad.ColorPixelDisplayAzul), new Rectangle(0, 0, this.Width, this.Height));
+                        using (Brush relleno = new SolidBrush(Publicidad.ColorPixelDisplayAzul))
+                        {
+                            e.Graphics.FillRectangle(relleno, new Rectangle(0, 0, this.Width, this.Height));
+                        }
+                    }
+
+                    // The frame is a 1-pixel white rectangle on the outermost rows and columns of
+                    // the panel.
+                    if (lstEfectos.Contains(EFECTO_TEXTO.ENCUADRADO))
+                    {
+                        using (Pen marco = new Pen(Brushes.White, 1f))
+                        {
+                            e.Graphics.DrawRectangle(marco, new Rectangle(0, 0, this.Width - 1, this.Height - 1));
+                        }
                     }
                     if (lstEfectos.Contains(EFECTO_TEXTO.SUBRAYADO))
                     {
-                        e.Graphics.DrawLine(new Pen(Brushes.White, 1), new Point(0, this.Height - 1), new Point(this.Width, this.Height - 1));
+                        using (Pen linea = new Pen(Brushes.White, 1))
+                        {
+                            e.Graphics.DrawLine(linea, new Point(0, this.Height - 1), new Point(this.Width, this.Height - 1));
+                        }
                     }
 
                     // The base paint has already called Sombrear. While hovering, its shadow
@@ -495,6 +505,10 @@ namespace SyvaDex.Objetos
                     if (!cursorDentro)
                     {
                         fuente.ColorFuente = colorFondo;
+                    }
+                    else
+                    {
+                        colorFondo.Dispose();
                     }
                   
                     fuente.DrawString(texto, e.Graphics, new Rectangle(0,0,this.Width,this.Height));
@@ -532,6 +546,16 @@ namespace SyvaDex.Objetos
             // With the 1000 ms interval, the text is hidden for one second and shown for the next.
             flash = !flash;
             this.Invalidate();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                timerFlash.Stop();
+                timerFlash.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         protected override void Sombrear(bool activar)
