@@ -176,7 +176,7 @@ namespace UpgradeDB
         /// Combines schema changes, seed data and a file-system side effect. The NoPrice profile
         /// gets view-only margin controls on frmArticulo, and customers get label columns. The
         /// increment column from the 152→153 step is renamed to Margen with the full definition
-        /// double(15,3), and customer label fields are seeded for model 20.
+        /// double(15,3) default '0.000', and customer label fields are seeded for model 20.
         /// </summary>
         public static string GetChanges_154_to_155()
         {
@@ -212,7 +212,7 @@ namespace UpgradeDB
             sbSQL.Append("ALTER TABLE dat_cliente ADD `EAN` varchar(20) default NULL AFTER `FormatoEtiqueta`;");
 
             // Cambio nombre del campo Incremento por margen
-            sbSQL.Append("ALTER TABLE dat_articulo CHANGE `IncrementoPrecioEstandar` `Margen` double(15,3);");
+            sbSQL.Append("ALTER TABLE dat_articulo CHANGE `IncrementoPrecioEstandar` `Margen` double(15,3) default '0.000';");
 
 
             // Campos nuevos de cliente y articulo en la etiqueta
