@@ -232,10 +232,11 @@ namespace UpgradeDB
                 }
                 else
                 {
-                    // Clearing users of i first keeps them from silently switching to a different
-                    // definition. The next statement then moves the users of the source id onto i.
-                    sql.Append("UPDATE dat_articulo SET IdCodBarras=NULL WHERE IdCodBarras=" + i + ";UPDATE dat_seccion SET IdCodBarras=NULL WHERE IdCodBarras=" + i + ";");
-                    sql.Append("UPDATE dat_articulo SET IdCodBarras=" + i + " WHERE IdCodBarras=" + newCBs[i - 1] + ";UPDATE dat_seccion SET IdCodBarras=" + i + " WHERE IdCodBarras=" + newCBs[i - 1] + ";");
+                    // Clearing users of i first, unless another slot takes them over, keeps them from
+                    // silently switching to a different definition. The next statement then moves the
+                    // users of the source id onto -i, and the sign is restored after the loop.
+                    if (Array.IndexOf(newCBs, i) < 0) sql.Append("UPDATE dat_articulo SET IdCodBarras=NULL WHERE IdCodBarras=" + i + ";UPDATE dat_seccion SET IdCodBarras=NULL WHERE IdCodBarras=" + i + ";");
+                    sql.Append("UPDATE dat_articulo SET IdCodBarras=" + (-i) + " WHERE IdCodBarras=" + newCBs[i - 1] + ";UPDATE dat_seccion SET IdCodBarras=" + (-i) + " WHERE IdCodBarras=" + newCBs[i - 1] + ";");
                     // Only a format-1 definition of the source id is copied. Without one in
                     // memory, references still move to i but no dat_cod_barras row is written for
                     // i.
@@ -253,6 +254,8 @@ namespace UpgradeDB
                     }
                 }
             }
+
+            sql.Append("UPDATE dat_articulo SET IdCodBarras=-IdCodBarras WHERE IdCodBarras<0;UPDATE dat_seccion SET IdCodBarras=-IdCodBarras WHERE IdCodBarras<0;");
 
             // EAN-128 assignments on articles are always cleared, and only sections are remapped,
             // onto id 1.
