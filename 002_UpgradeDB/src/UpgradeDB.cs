@@ -110,7 +110,7 @@ namespace UpgradeDB
                                 sComando = "INSERT INTO " + nombrebddestino + "." + tablename + " (" + sCampos + ") SELECT " + sCampos + " FROM " + nombrebdorigen + "." + tablename + " " + sIndices;
                             else
                             {
-                                AccesoDatosGenerico.EjecutaQuery("SELECT @i:=0", conexionOrigen);
+                                AccesoDatosGenerico.EjecutaQuery("SELECT @i:=0", conexionDestino);
                                 // For an origin dat_datadicional without IdIndice, the column is
                                 // prepended and filled from the user variable @i, which is
                                 // incremented once per selected row.
@@ -247,6 +247,8 @@ namespace UpgradeDB
         /// </summary>
         private void moverform(object sender, MouseEventArgs e)
         {
+            if (e.Button != MouseButtons.Left)
+                return;
             ReleaseCapture();
             SendMessage(this.Handle, WM_SYSCOMMAND, MOUSE_MOVE, 0);
         }
