@@ -167,14 +167,14 @@ namespace RGI
             set { grabarFicheroControlBeltalix = value; }
         }
 
-        private static bool hiloEnvioEnMarcha = false;
+        private static int hiloEnvioEnMarcha = 0;
         /// <summary>
         /// True while a ComienzoDia or EnvioDatos worker runs. It is static, so it reflects any
         /// instance, and the other workers leave it untouched.
         /// </summary>
         public static bool HiloEnvioEnMarcha
         {
-            get { return hiloEnvioEnMarcha; }
+            get { return Thread.VolatileRead(ref hiloEnvioEnMarcha) > 0; }
         }
 
         public string processedFolder = string.Empty;
@@ -297,9 +297,9 @@ namespace RGI
 
         private void ComienzoDia(object lstBalanzas)
         {
-            // Raised before the call and cleared after the catch, so it drops back to false
+            // Counted up before the call and down after the catch, so this worker stops counting
             // whether the start of day succeeds or fails.
-            hiloEnvioEnMarcha = true;
+            Interlocked.Increment(ref hiloEnvioEnMarcha);
             try
             {
                 if (Globales.CS_1000)
@@ -335,7 +335,7 @@ namespace RGI
                 // translated "Error" prefix.
                 Report.AddLineaReport(e.Message);
             }
-            hiloEnvioEnMarcha = false;
+            Interlocked.Decrement(ref hiloEnvioEnMarcha);
         }
 
         /// <summary>
@@ -495,7 +495,7 @@ namespace RGI
 
         private void EnvioDatos(object lstBalanzas)
         {
-            hiloEnvioEnMarcha = true;
+            Interlocked.Increment(ref hiloEnvioEnMarcha);
             try
             {
                 // Sends the drDatos rows for the tabla table, both read from the instance when the
@@ -508,7 +508,7 @@ namespace RGI
                 flgFin = true;
                 Report.AddLineaReport(AccesoMensajes.ObtenerTraduccion("Error") + ": " + e.Message);
             }
-            hiloEnvioEnMarcha = false;
+            Interlocked.Decrement(ref hiloEnvioEnMarcha);
         }
 
 
