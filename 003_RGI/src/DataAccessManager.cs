@@ -202,16 +202,17 @@ namespace RGI
                             int filasAfectadas = comando.ExecuteNonQuery();
 
                             fila = fila + filasAfectadas;
+                            sb.Length = 0;
                         }
-                        int filasAfectadasTotal = form.dtInsertImport.Rows.Count;
-                        if (fila >= filasAfectadasTotal)
-                        {
-                            Report.AddLineaReport(AccesoMensajes.ObtenerTraduccion("ItemsInserted").Replace("*", filasAfectadasTotal.ToString()));
-                        }
-                        else
-                        {
-                            Report.AddLineaReport(AccesoMensajes.ObtenerTraduccion("ErrorItemsInserted"));
-                        }
+                    }
+                    int filasAfectadasTotal = form.dtInsertImport.Rows.Count;
+                    if (fila >= filasAfectadasTotal)
+                    {
+                        Report.AddLineaReport(AccesoMensajes.ObtenerTraduccion("ItemsInserted").Replace("*", filasAfectadasTotal.ToString()));
+                    }
+                    else
+                    {
+                        Report.AddLineaReport(AccesoMensajes.ObtenerTraduccion("ErrorItemsInserted"));
                     }
 
                 }
@@ -252,8 +253,13 @@ namespace RGI
 
         private static void InsertarOnDuplicateVendedores(StringBuilder sbVendedores, FileConfig fc, String Operacion)
         {
+            String operacionUpdate = Operacion;
+            foreach (FileConfig.Field field in fc.listFields)
+            {
+                if (field.name == "Operacion") { operacionUpdate = "VALUES(Operacion)"; }
+            }
             sbVendedores.Remove(sbVendedores.Length - 2, 2);
-            sbVendedores.Append(" ON DUPLICATE KEY UPDATE IdEmpresa = 1, Modificado = 1, Operacion = " + Operacion + ", Usuario = 'rgi', TimeStamp = CURRENT_TIMESTAMP(), ");
+            sbVendedores.Append(" ON DUPLICATE KEY UPDATE IdEmpresa = 1, Modificado = 1, Operacion = " + operacionUpdate + ", Usuario = 'rgi', TimeStamp = CURRENT_TIMESTAMP(), ");
             foreach (FileConfig.Field field in fc.listFields)
             {
                 if (field.name != "Operacion")
