@@ -409,10 +409,11 @@ namespace RGI
         /// <param name="lstArticulos"></param>
         internal static bool ActualizarSeccionesArticulo(IDbConnection iDbConnection, List<FileConfig.Item> lstArticulos)
         {
+            IDbTransaction viDbTransaction = null;
             try
             {
                 bool actualizaSeccionArticulo = false;
-                IDbTransaction viDbTransaction = iDbConnection.BeginTransaction();
+                viDbTransaction = iDbConnection.BeginTransaction();
                 //Insertamos en la secciones la informacion.
                 string sqlInsert = "REPLACE INTO dat_plantilla_plu(IdEmpresa, IdPlantilla , IdArticulo, Categoria, Nivel1, Nivel2, Visible, Imagen, TeclaDirecta, EANScaner, Modificado, Operacion, Usuario) values ";
                 StringBuilder sbInsert = new StringBuilder();
@@ -425,7 +426,7 @@ namespace RGI
 
                     bool existePlantilla = false;
                     // Evaluamos que plantilla debemos de actualizar
-                    if (x % 500 == 0 && x > 0)
+                    if (x % 500 == 0 && x > 0 && sbInsert.ToString().EndsWith(","))
                     {
                         sbInsert.Remove(sbInsert.Length - 1, 1);
                         sbInsert.Append(";");
@@ -519,6 +520,11 @@ namespace RGI
             }
             catch (Exception ex)
             {
+                if (viDbTransaction != null)
+                {
+                    try { viDbTransaction.Rollback(); } catch { }
+                    viDbTransaction.Dispose();
+                }
                 lock (listaBalanzasEnviarModificaciones)
                 {
                     listaBalanzasEnviarModificaciones.Clear();
@@ -534,10 +540,11 @@ namespace RGI
         /// <param name="lstPlantillas"></param>
         internal static bool ActualizarPlantillasBrarito(IDbConnection iDbConnection, List<FileConfig.Template> lstPlantillas)
         {  
+            IDbTransaction viDbTransaction = null;
             try
             {
                 bool actualizaPlantilla = false;
-                IDbTransaction viDbTransaction = iDbConnection.BeginTransaction();
+                viDbTransaction = iDbConnection.BeginTransaction();
                 //Insertamos en la tabla plantillas
                 string sql = "INSERT INTO dat_plantilla (IdPlantilla,IdEmpresa,Nombre,Modificado,Operacion,Usuario,TimeStamp)" +
                             " VALUES (?IdPlantilla,?IdEmpresa,?Nombre,?Modificado,?Operacion,"+ 
@@ -619,6 +626,11 @@ namespace RGI
             }
             catch (Exception ex)
             {
+                if (viDbTransaction != null)
+                {
+                    try { viDbTransaction.Rollback(); } catch { }
+                    viDbTransaction.Dispose();
+                }
                 lock (listaBalanzasEnviarModificaciones)
                 {
                     listaBalanzasEnviarModificaciones.Clear();
