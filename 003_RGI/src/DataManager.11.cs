@@ -60,6 +60,10 @@ namespace RGI
                         {
                             BorraLote(linea, DeleteLote, DeleteRespuestasLote);
                         }
+                        else if (idMultilote > 0 && idLote > 0)
+                        {
+                            DeleteMultilote.Append(" (IdMultilote = " + idMultilote.ToString() + " AND IdLote = " + idLote.ToString() + ") OR");
+                        }
                     }
 
                     sConsulta = string.Empty;
@@ -204,9 +208,12 @@ namespace RGI
                     int c = comando.ExecuteNonQuery();
 
 
-                    IDbCommand comando1 = AccesoDatosGenerico.CreateCommand(conexion, INSERTAR);
-                    comando1.Transaction = transaccion;
-                    comando1.ExecuteNonQuery();
+                    if (!String.IsNullOrEmpty(INSERTAR))
+                    {
+                        IDbCommand comando1 = AccesoDatosGenerico.CreateCommand(conexion, INSERTAR);
+                        comando1.Transaction = transaccion;
+                        comando1.ExecuteNonQuery();
+                    }
 
                     // Comprobamos que se ha insertado el registro correctamente.
                     int iRegInsertoBBDD = form.dtInsertImport.Rows.Count;
@@ -420,7 +427,7 @@ namespace RGI
                                     IdDatAdicional = "'" + Datos.Rows[iPosicionRespuesta]["IdDatAdicional"].ToString() + "-" + Respuesta.Substring(1, Respuesta.Length - 2) + "'";
                                 }
 
-                                sAux = sAux + "(" + idLote.ToString() + ", " + Clase.ToString() + ", '" + Datos.Rows[iPosicionRespuesta]["IdParametro"] + "', '" + Datos.Rows[iPosicionRespuesta]["Parametro"] + "', '" + Datos.Rows[iPosicionRespuesta]["IdDatAdicional"] +
+                                sAux = sAux + "(" + idLote.ToString() + ", " + Clase.ToString() + ", '" + Datos.Rows[iPosicionRespuesta]["IdParametro"] + "', '" + Datos.Rows[iPosicionRespuesta]["Parametro"].ToString().Replace("'", "''") + "', '" + Datos.Rows[iPosicionRespuesta]["IdDatAdicional"] +
                                             "', " + Respuesta + ", " + IdDatAdicional + ", " + Globales.IdEmpresa + ", 1, " + Operacion + ", 'RGI'" + "),";
 
                             }
@@ -931,6 +938,7 @@ namespace RGI
                             comando.Transaction = transaccion;
                             int regModificados = comando.ExecuteNonQuery();
                             rgRegModificadosClases += regModificados;
+                            sInsertsPreguntas.Length = 0;
 
 
                         }
@@ -1049,8 +1057,11 @@ namespace RGI
             System.Text.StringBuilder Update = new System.Text.StringBuilder();
             String Delete = String.Empty;
             Int32 Clase = Int32.Parse(dtPreguntas.Rows[0][0].ToString());
-            conexion.Close();
-            conexion.Open();
+            if (transaccion == null)
+            {
+                conexion.Close();
+                conexion.Open();
+            }
             String Consulta = "Select IdElemAsociado,IdClase,IdParametro from dat_detalle_elem_asociado where idClase = " + Clase + ";";
             DataTable Pregunta = AccesoDatosGenerico.EjecutaQuery(conexion, Consulta).Tables[0];
 
