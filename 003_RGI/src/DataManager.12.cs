@@ -41,10 +41,13 @@ namespace RGI
             string insert = string.Empty;
             int idClaseActual;
             
-            // The connection is closed and reopened so the command built later runs on a freshly
-            // opened connection.
-            conexion.Close();
-            conexion.Open();
+            // When no transaction is open, the connection is closed and reopened so the command
+            // built later runs on a freshly opened connection.
+            if (transaccion == null)
+            {
+                conexion.Close();
+                conexion.Open();
+            }
             
             foreach (DataRow row in dtPreguntas.Rows)
             {
@@ -79,6 +82,11 @@ namespace RGI
                         // the statement directly with the upsert clause.
                         insert += i < 20 ? "," : "ON DUPLICATE KEY UPDATE Orden=VALUES(Orden), Parametro=VALUES(Parametro), IdEmpresa = 1" +
                             ", Modificado = 1, Operacion = 'A', Usuario = 'rgi', TimeStamp = CURRENT_TIMESTAMP();";
+                    }
+                    else if (i == 20 && contOrden == 1)
+                    {
+                        // No slot is present, so only the delete is kept.
+                        insert = insert.Substring(0, insert.IndexOf("INSERT INTO"));
                     }
                     else if (i == 20)
                     {
@@ -248,9 +256,13 @@ namespace RGI
         /// </summary>
         public static void EliminarTrazabilidadClases(System.Data.IDbConnection conexion, System.Data.IDbTransaction transaccion, List<FileConfig> lstFilas, FrmMain form)
         {
-            // The connection is reopened here, as in GuardarPreguntas, before the update is built.
-            conexion.Close();
-            conexion.Open();
+            // When no transaction is open, the connection is reopened here, as in GuardarPreguntas,
+            // before the update is built.
+            if (transaccion == null)
+            {
+                conexion.Close();
+                conexion.Open();
+            }
 
             int idx = 0;
             try
@@ -354,8 +366,11 @@ namespace RGI
         /// </summary>
         public static void EliminarTrazabilidadClasesPreguntas(IDbConnection conexion, IDbTransaction transaccion, List<FileConfig> lstFilas, FrmMain form)
         {
-            conexion.Close();
-            conexion.Open();
+            if (transaccion == null)
+            {
+                conexion.Close();
+                conexion.Open();
+            }
 
             int idx = 0;
             try
