@@ -155,6 +155,16 @@ namespace RGI
                                 int idClaseExiste = 1;
                                 //Para sacar los campos que voy a meter, sacando cabeceras
 
+                                tengoID = false;
+                                foreach (GeneralIntegration.FileConfig.Field f in GPF.listFields)
+                                {
+                                    if ("IdElemAsociado".Equals(f.name))
+                                    {
+                                        tengoID = true;
+                                        break;
+                                    }
+                                }
+
                                 if (!tengoID)
                                 {
                                     foreach (GeneralIntegration.FileConfig.Field f in GPF.listFields)
@@ -381,6 +391,7 @@ namespace RGI
                             comando.Transaction = transaccion;
                             int contadorFilasTratadas = comando.ExecuteNonQuery();
                             contador = contador + contadorFilasTratadas;
+                            sb.Length = 0;
                         }
 
                         #endregion
@@ -500,8 +511,11 @@ namespace RGI
             string instruccionSql = "";
             string Parametros = string.Empty;
 
-            conexion.Close();
-            conexion.Open();
+            if (transaccion == null)
+            {
+                conexion.Close();
+                conexion.Open();
+            }
             string sql = "Select IdParametro,Parametro from dat_param_clase where idClase = " + idClase + ";";
             DataTable dtParametrosClase = GeneralIntegration.AccesoDatosGenerico.EjecutaQuery(conexion, sql).Tables[0];
 
@@ -533,6 +547,10 @@ namespace RGI
 
                     }
                     //En el caso de modificar, no existe alta de parametro, solo modificación, no tenemos que meter nada en OnDup del insert
+                    else if (j == 20 && pos == 1)
+                    {
+                        instruccionSql = string.Empty;
+                    }
                     else if (j == 20)
                     {
                         instruccionSql = instruccionSql.Substring(0, instruccionSql.Length - 1);
@@ -887,8 +905,11 @@ namespace RGI
         public static void EliminarLotes(IDbConnection conexion, IDbTransaction transaccion,
             List<GeneralIntegration.FileConfig> lstFilas, FrmMain form)
         {
-            conexion.Close();
-            conexion.Open();
+            if (transaccion == null)
+            {
+                conexion.Close();
+                conexion.Open();
+            }
             List<int> LstIdLote = new List<int>();
             int test = 0;
             try
