@@ -132,8 +132,13 @@ namespace RGI {
                         filasAfectadas = Convert.ToInt32(comand.ExecuteNonQuery());
                         comand.CommandText = sql;
                         filasAfectadas = Convert.ToInt32(comand.ExecuteNonQuery());
+                        comand.Dispose();
                     } catch (Exception ex) {
                         throw ex;
+                    } finally {
+                        if (connection != null) {
+                            connection.Dispose();
+                        }
                     }
                     System.Threading.Thread.Sleep(2000);
                 } else {
@@ -271,10 +276,11 @@ namespace RGI {
                         sbArticulos = sbArticulos.Remove(sbArticulos.Length - 3, 3);
                         sbArticulos.Append(";");
 
+                        bool hayGrupos = sbArticuloGrupo.ToString().EndsWith(") or ");
                         sbArticuloGrupo = sbArticuloGrupo.Remove(sbArticuloGrupo.Length - 3, 3);
                         sbArticuloGrupo.Append(";");
 
-                        if (eliminarArticuloGeneral || !eliminarArticuloGeneral) {
+                        if (hayGrupos) {
                             sbArticulos.Append(sbArticuloGrupo);
                         }
 
@@ -579,7 +585,7 @@ namespace RGI {
                     "WHERE K.Modificado = 1";
                 sql += " GROUP BY K.IdEmpresa, K.IdTienda, K.IdBalanza";
 
-                sql += " UNION select M.IdIVA, N.IdTienda, N.IdBalanza, N.*  " +
+                sql += " UNION select M.IdEmpresa, N.IdTienda, N.IdBalanza, N.*  " +
                     "FROM dat_iva_t_b M INNER JOIN dat_balanza N ON M.IdEmpresa = N.IdEmpresa AND M.IdTienda = N.IdTienda AND M.IdBalanza = N.IdBalanza  " +
                     "WHERE M.Modificado = 1";
                 sql += " GROUP BY M.IdEmpresa, M.IdTienda, M.IdBalanza";
