@@ -92,7 +92,13 @@ namespace RGI
                 }
                 sql = sql.Substring(0, sql.Length - 1);
                 sql += " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado);";
+            }
+            else
+            {
+                sql = string.Empty;
+            }
 
+            {
                 sql += "delete from dat_txtextendido where IdTextoExtendido=" + idTextoExtendido + ";";
 
                 IDbCommand comandoAux = AccesoDatosGenerico.CreateCommand(conexion, sql);
@@ -164,10 +170,10 @@ namespace RGI
                 // Validar que exista el grupo al que se quieren relacionar los artículos
                 StringBuilder sbGrupos = new StringBuilder();
                 StringBuilder sbUpdateResultados = new StringBuilder();
+                pathCompletoFicheroIntegracion = pathCompletoFicheroIntegracion.Replace(@"\", @"\\");
+                pathCompletoFicheroIntegracion = pathCompletoFicheroIntegracion.Replace("'", "''"); ;
                 foreach (int item in lstGrupos)
                 {
-                    pathCompletoFicheroIntegracion = pathCompletoFicheroIntegracion.Replace(@"\", @"\\");
-                    pathCompletoFicheroIntegracion = pathCompletoFicheroIntegracion.Replace("'", "''"); ;
 
                     string sql = string.Concat("select * from dat_grupo_articulos where IdGrupo = ", item, " and IdEmpresa = 1 and Operacion != 'B'");
                     DataSet ds = AccesoDatosGenerico.EjecutaQuery(conexion, sql);
