@@ -202,7 +202,7 @@ namespace RGI
                 MySqlParameter pBmp = new MySqlParameter("Bmp", MySqlDbType.Blob);
                 MemoryStream yMemoryStreambmp = new MemoryStream();
                 lg.BmpOriginal.Save(yMemoryStreambmp, ImageFormat.Png);
-                pBmp.Value = yMemoryStreambmp.GetBuffer();
+                pBmp.Value = yMemoryStreambmp.ToArray();
                 cmdActualizar.Parameters.Add(pBmp);
 
                 //500
@@ -216,7 +216,7 @@ namespace RGI
                     lg.Bmp500.Save(yMemoryStreambmp500, ImageFormat.Bmp);
                     AccesoDatosGenerico.AddParametro(cmdActualizar, "Orden500", ordenImagen);
                     MySqlParameter pBmp500 = new MySqlParameter("Bmp500", MySqlDbType.Blob);
-                    pBmp500.Value = yMemoryStreambmp500.GetBuffer();
+                    pBmp500.Value = yMemoryStreambmp500.ToArray();
                     cmdActualizar.Parameters.Add(pBmp500);
                     AccesoDatosGenerico.AddParametro(cmdActualizar, "AjusteBmp500", lg.AjusteBmp500);
                     AccesoDatosGenerico.AddParametro(cmdActualizar, "Ancho500", lg.AnchoMax500);
@@ -240,7 +240,7 @@ namespace RGI
                     lg.BmpStar.Save(yMemoryStreambmpStar, ImageFormat.Bmp);
                     AccesoDatosGenerico.AddParametro(cmdActualizar, "OrdenStar", ordenImagen);
                     MySqlParameter pBmpStar = new MySqlParameter("BmpStar", MySqlDbType.Blob);
-                    pBmpStar.Value = yMemoryStreambmpStar.GetBuffer();
+                    pBmpStar.Value = yMemoryStreambmpStar.ToArray();
                     cmdActualizar.Parameters.Add(pBmpStar);
                     AccesoDatosGenerico.AddParametro(cmdActualizar, "AnchoStar", lg.AnchoMaxStar);
                     AccesoDatosGenerico.AddParametro(cmdActualizar, "AltoStar", lg.AltoMaxStar);
@@ -271,7 +271,7 @@ namespace RGI
 
                     AccesoDatosGenerico.AddParametro(cmdActualizar, "OrdenD900_12", ordenImagen);
                     MySqlParameter pBmpD900_12 = new MySqlParameter("BmpD900_12", MySqlDbType.Blob);
-                    pBmpD900_12.Value = yMemoryStreambmpD900_12.GetBuffer();
+                    pBmpD900_12.Value = yMemoryStreambmpD900_12.ToArray();
                     cmdActualizar.Parameters.Add(pBmpD900_12);
                     AccesoDatosGenerico.AddParametro(cmdActualizar, "AnchoD900_12", lg.AnchoMaxD900_12);
                     AccesoDatosGenerico.AddParametro(cmdActualizar, "AltoD900_12", lg.AltoMaxD900_12);
@@ -301,7 +301,7 @@ namespace RGI
 
                     AccesoDatosGenerico.AddParametro(cmdActualizar, "OrdenD900_15", ordenImagen);
                     MySqlParameter pBmpD900_15 = new MySqlParameter("BmpD900_15", MySqlDbType.Blob);
-                    pBmpD900_15.Value = yMemoryStreambmpD900_15.GetBuffer();
+                    pBmpD900_15.Value = yMemoryStreambmpD900_15.ToArray();
                     cmdActualizar.Parameters.Add(pBmpD900_15);
                     AccesoDatosGenerico.AddParametro(cmdActualizar, "AnchoD900_15", lg.AnchoMaxD900_15);
                     AccesoDatosGenerico.AddParametro(cmdActualizar, "AltoD900_15", lg.AltoMaxD900_15);
@@ -370,7 +370,7 @@ namespace RGI
                 MySqlParameter pBmp = new MySqlParameter("Bmp", MySqlDbType.Blob); 
                 MemoryStream yMemoryStreambmp = new MemoryStream();
                 lg.BmpOriginal.Save(yMemoryStreambmp, ImageFormat.Png);  
-                pBmp.Value = yMemoryStreambmp.GetBuffer();
+                pBmp.Value = yMemoryStreambmp.ToArray();
                 cmdInsertar.Parameters.Add(pBmp);
 
                 //500
@@ -381,7 +381,7 @@ namespace RGI
                     AccesoDatosGenerico.AddParametro(cmdInsertar, "Orden500", ordenImagen);
 
                     MySqlParameter pBmp500 = new MySqlParameter("Bmp500", MySqlDbType.Blob);
-                    pBmp500.Value = yMemoryStreambmp500.GetBuffer();
+                    pBmp500.Value = yMemoryStreambmp500.ToArray();
                     cmdInsertar.Parameters.Add(pBmp500);
                     AccesoDatosGenerico.AddParametro(cmdInsertar, "AjusteBmp500", lg.AjusteBmp500);
                     AccesoDatosGenerico.AddParametro(cmdInsertar, "Ancho500", lg.AnchoMax500);
@@ -411,7 +411,7 @@ namespace RGI
                     AccesoDatosGenerico.AddParametro(cmdInsertar, "OrdenStar", ordenImagen);
 
                     MySqlParameter pBmpStar = new MySqlParameter("BmpStar", MySqlDbType.Blob);
-                    pBmpStar.Value = yMemoryStreambmpStar.GetBuffer();
+                    pBmpStar.Value = yMemoryStreambmpStar.ToArray();
                     cmdInsertar.Parameters.Add(pBmpStar);
                     AccesoDatosGenerico.AddParametro(cmdInsertar, "AnchoStar", lg.AnchoMaxStar);
                     AccesoDatosGenerico.AddParametro(cmdInsertar, "AltoStar", lg.AltoMaxStar);
@@ -439,7 +439,7 @@ namespace RGI
 
                     AccesoDatosGenerico.AddParametro(cmdInsertar, "OrdenD900_12", ordenImagen);
                     MySqlParameter pBmpD900_12 = new MySqlParameter("BmpD900_12", MySqlDbType.Blob);
-                    pBmpD900_12.Value = yMemoryStreambmpD900_12.GetBuffer();
+                    pBmpD900_12.Value = yMemoryStreambmpD900_12.ToArray();
                     cmdInsertar.Parameters.Add(pBmpD900_12);
                     AccesoDatosGenerico.AddParametro(cmdInsertar, "AnchoD900_12", lg.AnchoMaxD900_12);
                     AccesoDatosGenerico.AddParametro(cmdInsertar, "AltoD900_12", lg.AltoMaxD900_12);
@@ -467,7 +467,7 @@ namespace RGI
 
                     AccesoDatosGenerico.AddParametro(cmdInsertar, "OrdenD900_15", ordenImagen);
                     MySqlParameter pBmpD900_15 = new MySqlParameter("BmpD900_15", MySqlDbType.Blob);
-                    pBmpD900_15.Value = yMemoryStreambmpD900_15.GetBuffer();
+                    pBmpD900_15.Value = yMemoryStreambmpD900_15.ToArray();
                     cmdInsertar.Parameters.Add(pBmpD900_15);
                     AccesoDatosGenerico.AddParametro(cmdInsertar, "AnchoD900_15", lg.AnchoMaxD900_15);
                     AccesoDatosGenerico.AddParametro(cmdInsertar, "AltoD900_15", lg.AltoMaxD900_15);
