@@ -173,8 +173,10 @@ namespace RGI
 
                             respuestaInsertInfoVenta = comando.ExecuteNonQuery();
                             registrosInsertados += respuestaInsertInfoVenta;
+                            sbOfertaTemporal.Length = 0;
                             #endregion
                         }
+                    }
 
                         int contInsert = form.dtInsertImport.Rows.Count;
                         if (registrosInsertados >= contInsert)
@@ -185,7 +187,6 @@ namespace RGI
                         {
                             Report.AddLineaReport(AccesoMensajes.ObtenerTraduccion("ErrorItemsInserted"));
                         }
-                    }
                 }
             }
             catch (Exception e2)
@@ -246,6 +247,10 @@ namespace RGI
         /// <param name="sbOfertaTemporal"></param>
         private static void InsertarOnDuplicateOfertaTemporal(StringBuilder sbOfertaTemporal, GeneralIntegration.FileConfig fc, string Operacion)
         {
+            foreach (GeneralIntegration.FileConfig.Field f in fc.listFields)
+            {
+                if (f.name == "Operacion" && f.type != GeneralIntegration.FileConfig.TipoDato.VIRTUAL.ToString()) { Operacion = "VALUES(Operacion)"; }
+            }
             sbOfertaTemporal.Remove(sbOfertaTemporal.Length - 2, 2);
             sbOfertaTemporal.Append(" ON DUPLICATE KEY UPDATE IdEmpresa = 1, Modificado = 1, Operacion = " + Operacion + ", Usuario = '" + "rgi" + "', TimeStamp = CURRENT_TIMESTAMP(), ");
 
@@ -556,6 +561,7 @@ namespace RGI
                                 comando.Transaction = transaccion;
 
                                 int respuestaInsertIngredientes = comando.ExecuteNonQuery();
+                                sbIngredientes.Length = 0;
 
                                 if (respuestaInsertIngredientes >= arrInsertarIngrediente.Length)
                                 {
