@@ -153,6 +153,7 @@ namespace RGI
                                 InsertarOnDuplicateNutricionales(sb, (FileConfig)rowArray[0]["LstInsert"]);
                             }
                             IDbCommand command = AccesoDatosGenerico.CreateCommand(conexion, sb.ToString());
+                            sb.Length = 0;
                             command.Transaction = transaccion;
                             if (command.ExecuteNonQuery() >= rowArray.Length)
                             {
@@ -602,6 +603,7 @@ namespace RGI
                                 InsertarOnDuplicateInformacionExtra(sb, (FileConfig)rowArray[0]["LstInsert"]);
                             }
                             IDbCommand command = AccesoDatosGenerico.CreateCommand(conexion, sb.ToString());
+                            sb.Length = 0;
                             command.Transaction = transaccion;
                             if (command.ExecuteNonQuery() >= rowArray.Length)
                             {
