@@ -90,6 +90,19 @@ namespace RGI
                         }
                     }
 
+                    if (drExtra == null)
+                    {
+                        drExtra = dtInformacionExtra.Select("IdArticulo = " + Convert.ToInt32(idArticulo));
+                        if (drExtra.Length == 0)
+                        {
+                            System.Data.DataRow drExtraNueva = dtInformacionExtra.NewRow();
+                            drExtraNueva["IdArticulo"] = idArticulo;
+                            drExtraNueva["CodigoInforExtra"] = 0;
+                            dtInformacionExtra.Rows.Add(drExtraNueva);
+                            drExtra = dtInformacionExtra.Select("IdArticulo = " + Convert.ToInt32(idArticulo));
+                        }
+                    }
+
                     for (int i = 1; i <= 11; i++)
                     {
                         string textoNuevoInforExtra = string.Empty;
@@ -542,7 +555,7 @@ namespace RGI
                                     }
                                 }
 
-                                int.TryParse(System.Configuration.ConfigurationManager.AppSettings["DIRECT_KEY_MODE"].ToString(), out directKeyMode);
+                                int.TryParse(Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["DIRECT_KEY_MODE"]), out directKeyMode);
                                 if (directKeyMode > 0)
                                 {
                                     if (posDirectKey < 0)
@@ -561,7 +574,7 @@ namespace RGI
                                                 posIdArticulo = ii;
                                         }
                                     }
-                                    if (directKeyMode == 1)
+                                    if (directKeyMode == 1 && posDirectKey >= 0 && posIdArticulo >= 0)
                                     {
                                         for (int j = 0; j < lstTecladirecta.Count && !"".Equals(fcInsert.listFields[posDirectKey].value); j++)
                                         {
@@ -587,7 +600,7 @@ namespace RGI
                                             lstTecladirecta.Add(td);
                                         }
                                     }
-                                    else if (directKeyMode == 2)
+                                    else if (directKeyMode == 2 && posDirectKey >= 0 && posIdArticulo >= 0)
                                     {
                                         if (posIdSeccion < 0)
                                         {
@@ -601,7 +614,7 @@ namespace RGI
 
                                         if (fcInsert.listFields[posDirectKey].value != null)
                                         {
-                                            for (int j = 0; k < lstTecladirecta.Count && !"".Equals(fcInsert.listFields[posDirectKey].value.ToString()); j++)
+                                            for (int j = 0; j < lstTecladirecta.Count && !"".Equals(fcInsert.listFields[posDirectKey].value.ToString()); j++)
                                             {
                                                 if (fcInsert.listFields[posDirectKey].value != null && (Convert.ToInt32(fcInsert.listFields[posIdSeccion].value.ToString())) == lstTecladirecta[j].IdSeccion && Convert.ToInt32(fcInsert.listFields[posDirectKey].value.ToString()) == lstTecladirecta[j].TeclaDirecta)
                                                 {
@@ -802,7 +815,7 @@ namespace RGI
 
                             } //fin iteraciones con la misma query
 
-                            if (lstArticulos.Count > 0)
+                            if (lstArticulos.Count > 0 && numeroArticulos > 1)
                             {
                                 if (rows.Length%500 != 0)
                                 {
