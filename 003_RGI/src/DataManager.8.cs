@@ -350,9 +350,12 @@ namespace RGI
                             int idTarifa = 0;
                             if (int.TryParse(Convert.ToString(objResult), out idTarifa))
                             {
-                                bld.Append("UPDATE dat_tarifa SET Modificado=1, Operacion='B', TimeStamp=CURRENT_TIMESTAMP() WHERE IdArticulo=" + Convert.ToString(idArticulo) + " AND IdTarifa=" + Convert.ToString(idTarifa) + ";");
-                                bld.Append("UPDATE dat_tarifa SET Modificado=1, Operacion='B', TimeStamp=CURRENT_TIMESTAMP() WHERE IdArticulo=0 AND IdTarifa=" + Convert.ToString(idTarifa) + ";");
-                                bld.Append("UPDATE dat_tarifa_tienda SET Modificado=1, Operacion='B', TimeStamp=CURRENT_TIMESTAMP() WHERE IdTarifa=" + Convert.ToString(idTarifa) + ";");
+                                string sqlBajaTarifa = "UPDATE dat_tarifa SET Modificado=1, Operacion='B', TimeStamp=CURRENT_TIMESTAMP() WHERE IdArticulo=" + Convert.ToString(idArticulo) + " AND IdTarifa=" + Convert.ToString(idTarifa) + ";"
+                                    + "UPDATE dat_tarifa SET Modificado=1, Operacion='B', TimeStamp=CURRENT_TIMESTAMP() WHERE IdArticulo=0 AND IdTarifa=" + Convert.ToString(idTarifa) + ";"
+                                    + "UPDATE dat_tarifa_tienda SET Modificado=1, Operacion='B', TimeStamp=CURRENT_TIMESTAMP() WHERE IdTarifa=" + Convert.ToString(idTarifa) + ";";
+                                IDbCommand cmdTar = AccesoDatosGenerico.CreateCommand(conexion, sqlBajaTarifa);
+                                cmdTar.Transaction = transaccion;
+                                cmdTar.ExecuteNonQuery();
                             }
                         }
                         if (!bajaPrevia)
