@@ -217,8 +217,8 @@ namespace RGI
                                 ",'" + oferta.Descripcion.Replace("\\", "\\\\").Replace("'", "''") + "', null" + ", null" + ", " + oferta.PrecioOferta.ToString().Replace(",", ".") + ", null" + ", null" + ", null, 1, 1, '" + oferta.Operacion + "', 'rgi', '" +
                                 moment.ToString("yyyy-MM-dd HH:mm:ss") + "'),");
 
-                            // existe records that at least one row has been appended during the
-                            // run; both sends below require it.
+                            // existe records that at least one row has been appended since the
+                            // last send; both sends below require it.
                             existe = true;
 
                             // Solo se cuentan las tarifas que ya existian y se van a borrar (B)
@@ -258,6 +258,7 @@ namespace RGI
                             // Set to 0 because the increment at the end of this iteration brings
                             // it back to 1 for the next offer.
                             iContador = 0;
+                            existe = false;
                         }
 
                         form.RegArticulo = nombreOferta;
@@ -727,6 +728,9 @@ namespace RGI
         private static bool InsertarEnSysComFicheros(IDbConnection conexion, IDbTransaction transaccion, string filename, int idempresa, int idtienda, int idbalanza, string nombre, string ip, string puerto, string nombrebd, string usuario, string contrasenia, string creado)
         {
             bool resultado = false;
+            Bitmap bmpImage = null;
+            Bitmap bmpImage2 = null;
+            Graphics g = null;
             try
             {
                 FileInfo fi = new FileInfo(filename);
@@ -772,12 +776,12 @@ namespace RGI
                 // because it carries bytes instead of text.
                 var imageParameter = new MySql.Data.MySqlClient.MySqlParameter("Imagen", MySql.Data.MySqlClient.MySqlDbType.LongBlob);
 
-                Bitmap bmpImage = new Bitmap(filename);
+                bmpImage = new Bitmap(filename);
                 // The source is redrawn onto a 32-bit ARGB canvas of the same size, first cleared
                 // to transparent, so the PNG gets an alpha channel whatever the source pixel
                 // format; the target rectangle matches the canvas, so no scaling happens.
-                Bitmap bmpImage2 = new Bitmap(bmpImage.Width, bmpImage.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-                Graphics g = Graphics.FromImage(bmpImage2);
+                bmpImage2 = new Bitmap(bmpImage.Width, bmpImage.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                g = Graphics.FromImage(bmpImage2);
 
                 g.FillRectangle(Brushes.Transparent, new System.Drawing.Rectangle(0, 0, bmpImage2.Width, bmpImage2.Height));
                 g.DrawImage(bmpImage, new System.Drawing.Rectangle(0, 0, bmpImage2.Width, bmpImage2.Height));
@@ -798,8 +802,9 @@ namespace RGI
 
                 bmpImage.Dispose();
                 g.Dispose();
+                bmpImage2.Dispose();
 
-                imageParameter.Value = ms.GetBuffer();
+                imageParameter.Value = ms.ToArray();
                 cmd.Parameters.Add(imageParameter);
                 cmd.Transaction = transaccion;
                 // Zero affected rows leaves resultado false, the same as a failure.
@@ -814,6 +819,12 @@ namespace RGI
                 // moves on to the next.
                 LogApl.GuardaLog("Funcion: InsertarEnSysComFicheros, Error: " + ex.Message);
                 return resultado;
+            }
+            finally
+            {
+                if (g != null) { g.Dispose(); }
+                if (bmpImage2 != null) { bmpImage2.Dispose(); }
+                if (bmpImage != null) { bmpImage.Dispose(); }
             }
             return resultado;
         }
