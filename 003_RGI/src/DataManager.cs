@@ -669,7 +669,7 @@ namespace RGI
                                     //IdGrupoArticulo obtiene el grupo al que pertenece dicho articulo
                                     //IdGrupoArticulo 999 indica que el articulo pertenece a todos los grupos existentes
 
-                                    if (System.Convert.ToInt32(IdGrupoArticulo) != int.MinValue)
+                                    if (!int.MinValue.Equals(IdGrupoArticulo))
                                     {
                                         int grupo = 0;
                                         int.TryParse(((string)IdGrupoArticulo).Trim(), out grupo);
@@ -694,7 +694,8 @@ namespace RGI
                                     {
                                         IdGrupoArticulo = grupoUnidoaGuardar;
 
-                                        if (System.Convert.ToInt32(IdGrupoArticulo) != int.MinValue)
+                                        int grupoGuardar;
+                                        if (int.TryParse(grupoUnidoaGuardar.Trim(), out grupoGuardar) && grupoGuardar != int.MinValue)
                                         {
                                             if (asignarGrupoPrecio)
                                             {
@@ -817,6 +818,7 @@ namespace RGI
                                 }
 
                                 registrosInsertados += registrosinsert;
+                                strInsert.Length = 0;
                             }
                         }
                     }
