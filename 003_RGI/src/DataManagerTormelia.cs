@@ -205,7 +205,7 @@ namespace RGI
 							sbSql.Append("TextoNutricional11_1 = VALUES(TextoNutricional11_1), TextoNutricional11_2 = VALUES(TextoNutricional11_2);");
 
 
-							if (cont < lstFilas.Count - 1)
+							if (lstFilas.Skip(cont + 1).Any(f => f.IdIngrediente > 0 && f.IdSeccion > 0))
 							{
 								sbSql.Append("insert into " + sNombTabla + " (IdSeccion, IdIngredienteSeccion, Descripcion, TextoIngrediente, ");
 								for (int i = 1; i <= 10; i++)
@@ -234,7 +234,7 @@ namespace RGI
 
 
 
-					if (lstFilas.Count % 500 != 0)
+					if (contSQL > 0)
 					{
 						sbSql.Remove(sbSql.Length - 2, 2);
 						sbSql.Append(" ON DUPLICATE KEY UPDATE IdSeccion = VALUES(IdSeccion), IdIngredienteSeccion = VALUES(IdIngredienteSeccion), Descripcion = VALUES(Descripcion), TextoIngrediente = VALUES(TextoIngrediente), ");
@@ -699,7 +699,7 @@ namespace RGI
 							sbSql.Remove(sbSql.Length - 2, 2);
 							sbSql.Append(" ON DUPLICATE KEY UPDATE IdSeccion = VALUES(IdSeccion), IdTaraSeccion = VALUES(IdTaraSeccion), TaraFija = VALUES(TaraFija);");
 
-							if (cont < lstFilas.Count - 1)
+							if (lstFilas.Skip(cont + 1).Any(f => f.IdTara > 0 && f.IdSeccion > 0))
 							{
 								sbSql.Append("insert into " + sNombTabla + " (IdSeccion, IdTaraSeccion, TaraFija) values ");
 							}
@@ -721,7 +721,7 @@ namespace RGI
 
 					} //Cierre FOR
 
-					if (lstFilas.Count % 500 != 0)
+					if (contSQL > 0)
 					{
 						sbSql.Remove(sbSql.Length - 2, 2);
 						sbSql.Append(" ON DUPLICATE KEY UPDATE IdSeccion = VALUES(IdSeccion), IdTaraSeccion = VALUES(IdTaraSeccion), TaraFija = VALUES(TaraFija);");
