@@ -1262,7 +1262,7 @@ namespace RGI
         /// <summary>
         /// Assigns memory addresses to each graphic L-series scale's section and start logos in
         /// Orden order, then writes that scale's S2 records. Each address is computed as the
-        /// previous address plus the previous logo's byte size.
+        /// previous address plus the previous logo's byte size, rounded up to whole 16-byte lines.
         /// </summary>
         private void GeneraInformacionLogosDisplayL()
         {
@@ -1345,6 +1345,8 @@ namespace RGI
                                 // bytes, so the next logo's address is 256 higher. The integer
                                 // division drops any width remainder below 8 pixels.
                                 NumBytesLogo = (AnchoBmp / 8) * AltoBmp; // Anchobmp/8*altobmp son los bytes que ocupa el logo
+                                if (NumBytesLogo % NBYTESLINEA_DISPLAYAZUL != 0)
+                                    NumBytesLogo = ((NumBytesLogo / NBYTESLINEA_DISPLAYAZUL) + 1) * NBYTESLINEA_DISPLAYAZUL;
 
                                 // Actualizamos la dirección con el valor de la posición anterior más el número de bytes del logo
                                 dirMemoria = dirMemoria + NumBytesLogo;
