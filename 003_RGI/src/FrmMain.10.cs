@@ -343,6 +343,7 @@ namespace RGI
         /// </summary>
         private void LeerFicheroTarasTormelia(string fileName, List<FileConfig.Tara> lstInsert, List<FileConfig.Tara> lstDelete)
         {
+            System.IO.StreamReader reader = null;
             try
             {
                 // These four modified flags are cleared before any line is read, so they start
@@ -353,7 +354,7 @@ namespace RGI
                 ficheroDiseniosImportacion.SetModificadoNutricionales(false);
                 // The file is decoded with the ANSI code page of the current thread's culture, so
                 // the same bytes can read differently under other regional settings.
-                System.IO.StreamReader reader = new System.IO.StreamReader(fileName, Encoding.GetEncoding(System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage));
+                reader = new System.IO.StreamReader(fileName, Encoding.GetEncoding(System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage));
                 int linea = 0;
                 while (!reader.EndOfStream)
                 {
@@ -426,6 +427,8 @@ namespace RGI
             }
             catch (Exception ex)
             {
+                if (reader != null)
+                    reader.Dispose();
                 if (ex.Message.Equals(LogApl.userClosed))
                     throw ex;
                 LogApl.GuardaLog("(RGI-I) Error en el fichero de taras:  " + Path.GetFileName(fileName) ,ex.StackTrace );
@@ -806,7 +809,7 @@ namespace RGI
                     // The tool receives "1 2", the full file path and its folder. The form thread
                     // then polls in 1 ms sleeps until the tool exits, so the window does not
                     // repaint while it runs.
-                    Process proceso = Process.Start(new ProcessStartInfo(rutaAplDescomprimir, "1 2 " + fichero.FullName + " " + fichero.DirectoryName));
+                    Process proceso = Process.Start(new ProcessStartInfo(rutaAplDescomprimir, "1 2 \"" + fichero.FullName + "\" \"" + fichero.DirectoryName + "\""));
                     while (!proceso.HasExited)
                     {
                         System.Threading.Thread.Sleep(1);
