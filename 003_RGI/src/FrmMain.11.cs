@@ -200,28 +200,32 @@ namespace RGI
         /// </summary>
         private void SetSitioFtpNoActivo(int idFtp, string nombreFtp, bool esImportacion)
         {
-            // Ids of zero or less are ignored. Only the first row of dtSitiosFtpGeneral is
-            // compared. When its IdFtp equals the given id, the site is marked inactive and its
+            // Ids of zero or less are ignored. Every row of dtSitiosFtpGeneral is
+            // compared. When a row's IdFtp equals the given id, the site is marked inactive and its
             // retry counter restarts, so TesteaFtpActivo waits another 50 calls before it tests
             // the site again.
             if (idFtp > 0)
             {
                 if (dtSitiosFtpGeneral != null && dtSitiosFtpGeneral.Rows.Count > 0)
                 {
-                    if (dtSitiosFtpGeneral.Rows[0]["IdFtp"].ToString() == idFtp.ToString())
+                    lock (dtSitiosFtpGeneral)
+                    for (int i = 0; i < dtSitiosFtpGeneral.Rows.Count; i++)
                     {
-                        dtSitiosFtpGeneral.Rows[0]["FtpActivo"] = 0;
-                        dtSitiosFtpGeneral.Rows[0]["ContadorFtpActivo"] = 0;
+                        if (dtSitiosFtpGeneral.Rows[i]["IdFtp"].ToString() == idFtp.ToString())
+                        {
+                            dtSitiosFtpGeneral.Rows[i]["FtpActivo"] = 0;
+                            dtSitiosFtpGeneral.Rows[i]["ContadorFtpActivo"] = 0;
 
-                        // AcceptChanges commits the edit, so the row stays in the Unchanged state
-                        // instead of Modified.
-                        dtSitiosFtpGeneral.AcceptChanges();
-                        // The log prefix separates import activity (RGI-I) from export activity
-                        // (RGI-E).
-                        if (esImportacion)
-                            LogApl.GuardaLog("(RGI-I) Ftp: " + idFtp + " - " + nombreFtp + ", no activo");
-                        else
-                            LogApl.GuardaLog("(RGI-E) Ftp: " + idFtp + " - " + nombreFtp + ", no activo");
+                            // AcceptChanges commits the edit, so the row stays in the Unchanged state
+                            // instead of Modified.
+                            dtSitiosFtpGeneral.AcceptChanges();
+                            // The log prefix separates import activity (RGI-I) from export activity
+                            // (RGI-E).
+                            if (esImportacion)
+                                LogApl.GuardaLog("(RGI-I) Ftp: " + idFtp + " - " + nombreFtp + ", no activo");
+                            else
+                                LogApl.GuardaLog("(RGI-E) Ftp: " + idFtp + " - " + nombreFtp + ", no activo");
+                        }
                     }
                 }
             }
@@ -562,7 +566,7 @@ namespace RGI
                     if (!Directory.Exists(carpetaProcesados)) Directory.CreateDirectory(carpetaProcesados);
 
                     // Copy and delete are tried independently, and each failure is only logged.
-                    // The delete runs even when the copy failed, and a failed delete leaves the
+                    // The delete is skipped when the copy failed, and a failed delete leaves the
                     // original in place alongside its copy.
                     try
                     {
@@ -573,6 +577,7 @@ namespace RGI
                     catch (Exception ex)
                     {
                         LogApl.GuardaLog("(RGI-I) Funcion: RenombrarFicheroError, Error al copiar fichero: " + ex.Message);
+                        return;
                     }
 
                     try
@@ -710,6 +715,7 @@ namespace RGI
                 {
                     cambiarTextoControl(lblFichero, AccesoMensajes.ObtenerTraduccion("Copiando"));
 
+                    bool copiado = false;
                     //Guardamos una copia en la carpeta de Procesados
                     try
                     {
@@ -721,6 +727,7 @@ namespace RGI
                             string destino = Path.GetDirectoryName(ficheroDiseniosImportacion.lstFileConfig[0].PATH_FILE);
                             if (!Directory.Exists(destino)) Directory.CreateDirectory(destino);
                             File.Copy(fileName, destino + "\\" + Path.GetFileName(fileName), true);
+                            copiado = true;
                         }
                     }
                     catch (Exception) { }
@@ -732,12 +739,14 @@ namespace RGI
                         string carpetaCopia = Path.GetDirectoryName(fileName) + "\\Copia";
                         if (!Directory.Exists(carpetaCopia)) Directory.CreateDirectory(carpetaCopia);
                         File.Copy(fileName, carpetaCopia + "\\" + Path.GetFileName(fileName), true);
+                        copiado = true;
                     }
                     catch (Exception) { }
 
-                    // The original is deleted even if both copies failed. A failure to delete is
+                    // The original is deleted only if at least one copy succeeded. A failure to delete is
                     // logged and rethrown by the handler below.
-                    File.Delete(fileName);
+                    if (copiado)
+                        File.Delete(fileName);
 
                     cambiarTextoControl(lblFichero, AccesoMensajes.ObtenerTraduccion("Copiado"));
                 }
@@ -754,6 +763,7 @@ namespace RGI
         /// </summary>       
         private void AdaptarFicheroBeltalix(string fileName)
         {
+            StreamWriter swArticulo = null;
             try
             {
                 cambiarTextoControl(lblFichero, AccesoMensajes.ObtenerTraduccion("AdaptandoFichero"));
@@ -784,7 +794,7 @@ namespace RGI
 
                 // Opened before the content is analysed and without append, so the article file is
                 // always created or emptied, even when the input holds only an ingredient section.
-                StreamWriter swArticulo = new StreamWriter(articuloFile, false, Encoding.GetEncoding(Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage));
+                swArticulo = new StreamWriter(articuloFile, false, Encoding.GetEncoding(Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage));
 
                 string[] aFileSections = null;
 
@@ -948,6 +958,7 @@ namespace RGI
             }
             catch (Exception ex)
             {
+                if (swArticulo != null) swArticulo.Close();
 
                 throw (ex);
             }
@@ -974,40 +985,46 @@ namespace RGI
                     //Enviamos las líneas de transacciones a las balanzas
                     IDbConnection conexion = AccesoDatosGenerico.CreateConnection(ConfiguracionApp.UPDATES_SENDER_DB.Server, ConfiguracionApp.UPDATES_SENDER_DB.Database,
                               ConfiguracionApp.UPDATES_SENDER_DB.Port.ToString(), ConfiguracionApp.UPDATES_SENDER_DB.UserID, ConfiguracionApp.UPDATES_SENDER_DB.Password);
-                    // When control files are enabled for a start-of-day run and
-                    // resulImport.ListaBalanzasCorrectos is empty, a separate connection to
-                    // UPDATES_SENDER_DB reads the pending transactions with BalanzaTradicional=0,
-                    // ordered by Tabla. That connection is closed again below.
-                    string query = "SELECT * FROM dat_transacciones WHERE BalanzaTradicional=0 order by Tabla;";
-
-                    DataSet dstTransacciones = AccesoDatosGenerico.EjecutaQuery(conexion, query);
-
-                    StringBuilder sb = new StringBuilder();
-
-                    // Only dat_articulo rows are used. Their SentenciaInsert texts are joined with
-                    // ", ", so three rows give "r1, r2, r3", and the trailing separator is removed
-                    // whenever anything was appended.
-                    foreach (DataRow dr in dstTransacciones.Tables[0].Rows)
+                    try
                     {
-                        if (dr["Tabla"].Equals("dat_articulo"))
+                        // When control files are enabled for a start-of-day run and
+                        // resulImport.ListaBalanzasCorrectos is empty, a separate connection to
+                        // UPDATES_SENDER_DB reads the pending transactions with BalanzaTradicional=0,
+                        // ordered by Tabla. That connection is closed again below.
+                        string query = "SELECT * FROM dat_transacciones WHERE BalanzaTradicional=0 order by Tabla;";
+
+                        DataSet dstTransacciones = AccesoDatosGenerico.EjecutaQuery(conexion, query);
+
+                        StringBuilder sb = new StringBuilder();
+
+                        // Only dat_articulo rows are used. Their SentenciaInsert texts are joined with
+                        // ", ", so three rows give "r1, r2, r3", and the trailing separator is removed
+                        // whenever anything was appended.
+                        foreach (DataRow dr in dstTransacciones.Tables[0].Rows)
                         {
-                            sb.Append(Convert.ToString(dr["SentenciaInsert"]));
-                            sb.Append(", ");
+                            if (dr["Tabla"].Equals("dat_articulo"))
+                            {
+                                sb.Append(Convert.ToString(dr["SentenciaInsert"]));
+                                sb.Append(", ");
+                            }
                         }
+
+                        if (sb.Length > 2)
+                            sb = sb.Remove(sb.Length - 2, 2);
+
+                        // ObtenerInsert wraps the joined rows into a single INSERT ... ON DUPLICATE
+                        // KEY UPDATE statement, which is written to the control file, when there are
+                        // rows, before the file is finished. Both calls receive a null LogApp.
+                        if (sb.Length > 0)
+                            ComunicacionesCS1000.FuncionesComunes.GrabarFicheroControl(ObtenerInsert("dat_articulo", sb.ToString()), false, (FuncionesCom.LogApp)null);
+
+                        ComunicacionesCS1000.FuncionesComunes.FinFicheroControl((FuncionesCom.LogApp)null);
                     }
-
-                    if (sb.Length > 2)
-                        sb = sb.Remove(sb.Length - 2, 2);
-
-                    // ObtenerInsert wraps the joined rows into a single INSERT ... ON DUPLICATE
-                    // KEY UPDATE statement, which is written to the control file before the file
-                    // is finished. Both calls receive a null LogApp.
-                    ComunicacionesCS1000.FuncionesComunes.GrabarFicheroControl(ObtenerInsert("dat_articulo", sb.ToString()), false, (FuncionesCom.LogApp)null);
-
-                    ComunicacionesCS1000.FuncionesComunes.FinFicheroControl((FuncionesCom.LogApp)null);
-
-                    conexion.Close();
-                    conexion.Dispose();
+                    finally
+                    {
+                        conexion.Close();
+                        conexion.Dispose();
+                    }
                 }
 
                 string pathRaiz = Path.GetDirectoryName(ficheroDiseniosImportacion.lstFileConfig[0].PATH_FILE);
@@ -1205,12 +1222,12 @@ namespace RGI
 
         private void IniciarHiloPingExport()
         {
-            // No second ping thread is started while the previous one reports exactly
-            // ThreadState.Running. Otherwise a new thread runs PingExport, with its UI culture set
+            // No second ping thread is started while the previous one is still alive.
+            // Otherwise a new thread runs PingExport, with its UI culture set
             // from the user's language.
             if (hiloPingExport != null)
             {
-                if (hiloPingExport.ThreadState == ThreadState.Running)
+                if (hiloPingExport.IsAlive)
                     return;
             }
             CultureInfo idiomaAcceso = GeneralIntegration.FuncionesComunes.ObtenerCulturaIdiomaUsuario(62);
