@@ -183,10 +183,10 @@ namespace RGI
                 var stopwatch = new Stopwatch();
                 stopwatch.Start();
                 // Restart zeroes the stopwatch and starts it again. The loop pumps window messages
-                // every 10 ms until the seconds part of Elapsed (0–59) reaches 30 or haciendoPing
-                // is cleared.
+                // every 10 ms until the seconds part of Elapsed (0–59) reaches 30 or
+                // haciendoPingExport is cleared.
                 stopwatch.Restart();
-                while (haciendoPing && (stopwatch.Elapsed.Seconds < 30))
+                while (haciendoPingExport && (stopwatch.Elapsed.Seconds < 30))
                 {                    
                     Application.DoEvents();
                     Thread.Sleep(10);
@@ -669,6 +669,8 @@ namespace RGI
                         if (CLIENTE_ACTUAL == Globales.Cliente.PRIDATIA)
                         {
                             CrearFicheroExportLockFile();
+                            try
+                            {
 
                             // Exportamos partes de venta si está configurado o ticktes si no lo está
                             FileConfigExport fcePartesVenta = ficheroExportacion.lstFileConfigExport[0];                            
@@ -687,18 +689,27 @@ namespace RGI
 
                             BorrarVentasDias();
                             GenerarFicherosFinesDia();
-                            BorrarFicheroExportLockFile();
+                            }
+                            finally
+                            {
+                                BorrarFicheroExportLockFile();
+                            }
                         }
                         else
                         {
                             CrearFicheroExportLockFile();
+                            try
+                            {
 
                             this.GenerarFicherosTickets();
                             BorrarVentasDias();
                             GenerarFicherosFinesDia();
                             this.GenerarFicheroFinDiaMitevia();
-
-                            BorrarFicheroExportLockFile();
+                            }
+                            finally
+                            {
+                                BorrarFicheroExportLockFile();
+                            }
                         }
                     }
                     else
