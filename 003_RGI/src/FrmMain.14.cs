@@ -264,7 +264,8 @@ namespace RGI
                 }
                 //Ordenamos por seccion
                 secciones.Sort();
-                StreamWriter writerFile = new StreamWriter(nombreFichero, true);
+                using (StreamWriter writerFile = new StreamWriter(nombreFichero, true))
+                {
                 
                 // With several sections, each section is written as a block: its item lines
                 // followed by its own ticket line. For example, sections 3 and 7 give the lines of
@@ -331,6 +332,7 @@ namespace RGI
                 
                 writerFile.Close();
                 writerFile.Dispose();
+                }
             }
             catch (Exception ex)
             {
@@ -609,7 +611,7 @@ namespace RGI
                 // The amount is scaled by 100 into eight digits, so 3.45 becomes "00000345".
                 // Importe336 is the amount multiplied by 6.55957 and then scaled the same way:
                 // 3.45 gives 22.63, which becomes "00002263".
-                ImporteTotal = Convert.ToInt32((numImporte.ToString("0.00")).Replace(".", "").Replace(",", "")).ToString("00000000");
+                ImporteTotal = Convert.ToInt32((numImporte.ToString("0.00")).Replace(".", "").Replace(",", "")).ToString("00000000;-0000000");
                 if (ImporteTotal.Length > 8)
                 {
                     ImporteTotal = ImporteTotal.Substring((ImporteTotal.Length - 8), 8);
@@ -801,7 +803,7 @@ namespace RGI
                 // The ticket total is scaled by 100 into eight digits, so 12.50 becomes
                 // "00001250". The second amount is the total multiplied by 6.55957 and scaled the
                 // same way.
-                ImporteTotal = Convert.ToInt32((numImporteTotal.ToString("0.00")).Replace(".", "").Replace(",", "")).ToString("00000000");
+                ImporteTotal = Convert.ToInt32((numImporteTotal.ToString("0.00")).Replace(".", "").Replace(",", "")).ToString("00000000;-0000000");
                 if (ImporteTotal.Length > 8)
                 {
                     ImporteTotal = ImporteTotal.Substring((ImporteTotal.Length - 8), 8);
