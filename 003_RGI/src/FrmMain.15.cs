@@ -186,13 +186,11 @@ namespace RGI
                                         // so the file is staged in the subfolder named 0.
                                         int.TryParse(Convert.ToString(drSitioFtp["IdCarpetaLocal"]), out idCarpeta);
                                         // The local folder for each site is created on demand. The
-                                        // File.Copy below does not overwrite, so it throws
-                                        // IOException if the file is already staged there, and the
-                                        // catch then ends the run.
+                                        // File.Copy below overwrites a file already staged there.
                                         if (!Directory.Exists(pathFtpExportTicketCompleto + @"\" + idCarpeta))
                                             Directory.CreateDirectory(pathFtpExportTicketCompleto + @"\" + idCarpeta);
                                         //Copiar el fichero a la carpeta de exportacion ftp
-                                        File.Copy(pathFicheroHex + @"\" + ficheroFinDiaMitevia, pathFtpExportTicketCompleto + @"\" + idCarpeta + @"\" + ficheroFinDiaMitevia);
+                                        File.Copy(pathFicheroHex + @"\" + ficheroFinDiaMitevia, pathFtpExportTicketCompleto + @"\" + idCarpeta + @"\" + ficheroFinDiaMitevia, true);
                                         // Records that at least one copy was staged for FTP
                                         // upload.
                                         avisoSubirFtp = true;
@@ -527,7 +525,7 @@ namespace RGI
                     // Example for one combination: a sale row with Importe 50.00, 4 lines and
                     // weight 1.2, then a return row with Importe -8.00, 1 line and weight -0.3.
                     // The result is ImporteBruto 58.00, ImporteLineasDevolucion 8.00, Importe
-                    // 42.00, NumLineas 5, NumLineasDevolucion 1 and Peso 1.5.
+                    // 42.00, NumLineas 5, NumLineasDevolucion 1 and Peso 0.9.
                     if(iComportamientoDevolucion >= 10)
                     {
                         // Caso que sea devolucion y se resten los valores, sabiendo que previamente en el fichero han puesto valores negativos se guarde el valor en positivo y se opere con esos valores
@@ -594,9 +592,8 @@ namespace RGI
                         // Peso
                         decimal dN = 0;
                         decimal.TryParse(Convert.ToString(drAux["Peso"]), out dN);
-                        // Return weight is added as a magnitude, so it increases Peso rather than
-                        // reducing it.
-                        drAux["Peso"] = dN + dPeso;
+                        // Return weight is subtracted as a magnitude, so it reduces Peso.
+                        drAux["Peso"] = dN - dPeso;
 
                         // Numero de lineas de devolucion
                         int iNLR = 0;
