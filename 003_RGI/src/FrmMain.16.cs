@@ -876,8 +876,14 @@ namespace RGI
                                                     // appending and then deleting the original, so later
                                                     // appends to the original name start a new file
                                                     // while the copy is uploaded.
-                                                    CopiaContenidoFichero(fichero, fichero2, true);
-                                                    accediendoFicheroTicket = false;
+                                                    try
+                                                    {
+                                                        CopiaContenidoFichero(fichero, fichero2, true);
+                                                    }
+                                                    finally
+                                                    {
+                                                        accediendoFicheroTicket = false;
+                                                    }
                                                     ftpActivo = TesteaFtpActivo(sitioFTp.IdFtp, false);
                                                     if (ftpActivo == 1)
                                                     {
