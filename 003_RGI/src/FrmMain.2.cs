@@ -834,7 +834,7 @@ namespace RGI {
                     if (!Directory.Exists(Application.StartupPath + "\\tmp")) {
                         Directory.CreateDirectory(Application.StartupPath + "\\tmp");
                     }
-                    File.Create(Application.StartupPath + "\\tmp\\RGIWatcher.stop");
+                    File.Create(Application.StartupPath + "\\tmp\\RGIWatcher.stop").Close();
                 }
                 Application.Exit();
             }
@@ -913,6 +913,10 @@ namespace RGI {
             } catch (Exception ex) {
                 if (ex.Message.Equals(CommonClasses.LogApl.userClosed)) {
                     CierreControladoAplicacion(true);
+                }
+                else {
+                    CommonClasses.LogApl.GuardaLog("(RGI-I) Funcion: beginOfDayToolStripMenuItem_Click, Error: " + ex.Message, ex.StackTrace);
+                    MessageBox.Show(ex.Message, "Integration", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 HabilitarMenus(true);
             }
