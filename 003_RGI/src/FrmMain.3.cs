@@ -635,7 +635,7 @@ namespace RGI
 
 
                             //creamos el fichero para que la utilidad de control export, compruebe si el fin de dia ha sido un fin de dia correcto
-                            File.Create(Application.StartupPath + @"\enddayok.txt");
+                            File.Create(Application.StartupPath + @"\enddayok.txt").Dispose();
 
                             // Re-enables the end-of-day button that the tick disabled when the
                             // automatic close began.
