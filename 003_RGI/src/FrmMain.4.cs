@@ -191,6 +191,8 @@ namespace RGI
                             // still checked; the TCP branch below stops at the first answer.
                             if (balanza.TipoBalanza == Balanza.TIPO_BALANZA.PC)
                             {
+                                if (dbConnection != null)
+                                    dbConnection.Dispose();
                                 dbConnection = AccesoDatosGenerico.CreateConnection(null);
                                 CadenaConexion cadenaConexionTemporal = ComunicacionesCS1000.Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { balanza.IdEmpresa.ToString(), balanza.IdTienda.ToString(), balanza.IdBalanzaMaestra.ToString() }, true, dbConnection);
                                 // Port 0 keeps whatever port the built connection string already
@@ -282,13 +284,13 @@ namespace RGI
         }
 
         /// <summary>
-        /// Starts hiloPing unless it is already in the Running state, and only when the database
+        /// Starts hiloPing unless it is still alive, and only when the database
         /// has the sys_ordenes_rgi table. The thread takes the culture returned for the user so
         /// that the messages it translates match the form's language.
         /// </summary>
         private void IniciarHiloPingImport()
         {
-            if (hiloPing != null && hiloPing.ThreadState == System.Threading.ThreadState.Running)
+            if (hiloPing != null && hiloPing.IsAlive)
                 return;
 
             if (!FuncionesComunes.ExisteTabla(AccesoDatosGenerico.Connection, "sys_ordenes_rgi"))
