@@ -431,22 +431,22 @@ namespace RGI
                         break;
 
                     case FileConfig.TypeDataFile.IMAGESARTICLE:
-                        accionLog += "(RGI-I) DETECTADA LA IMAGEN DE ARTÍCULO";
+                        accionLog = "(RGI-I) DETECTADA LA IMAGEN DE ARTÍCULO";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadaImagen").ToUpper();
                         break;
 
                     case FileConfig.TypeDataFile.IMAGESARTICLEADVERT:
-                        accionLog += "(RGI-I) DETECTADA LA IMAGEN DE ARTÍCULO DE PUBLICIDAD";
+                        accionLog = "(RGI-I) DETECTADA LA IMAGEN DE ARTÍCULO DE PUBLICIDAD";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadaImagenPublicidad").ToUpper();
                         break;
 
                     case FileConfig.TypeDataFile.IMAGESADVERTISING:
-                        accionLog += "(RGI-I) DETECTADA LA IMAGEN DE PUBLICIDAD";
+                        accionLog = "(RGI-I) DETECTADA LA IMAGEN DE PUBLICIDAD";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadaImagenPublicidad").ToUpper();
                         break;
 
                     case FileConfig.TypeDataFile.IMAGESCS1000:
-                        accionLog += "(RGI-I) DETECTADA LA IMAGEN CS1100";
+                        accionLog = "(RGI-I) DETECTADA LA IMAGEN CS1100";
                         accion = AccesoMensajes.ObtenerTraduccion("DetectadaImagenCS1000").ToUpper();
                         break;
 
@@ -750,9 +750,10 @@ namespace RGI
                     LogApl.GuardaLog("(RGI-I) Balanzas no válidas");
                 }
 
-                // Unlike the other two send methods, this path re-enables the menus without
-                // setting ESPERANDO, so the process state stays as it was.
+                // Like the other two send methods, this path re-enables the menus and returns
+                // the process state to ESPERANDO.
                 HabilitarMenus(true);
+                this.EstadoProcesoImportacion = enumEstadoProceso.ESPERANDO;
             }
         }
 
