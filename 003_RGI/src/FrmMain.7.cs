@@ -228,6 +228,8 @@ namespace RGI
                             // format below and must start at 0 for each file.
                             contadorMitevia = 0;
 
+                            try
+                            {
                             while (!lector.EndOfStream)
                             {
                             // For one client, files whose name starts with "ING" are read as fixed
@@ -372,6 +374,11 @@ namespace RGI
                         // is closed before the throw.
                         lector.Close();
                         lector.Dispose();
+                            }
+                            finally
+                            {
+                                lector.Dispose();
+                            }
                         }
                         //FIN - TXT
                         MostrarLineasError(ficheroDiseniosImportacion.lstError, ficheroDiseniosImportacion.lstWarning, tipoFichero, true);
@@ -663,6 +670,9 @@ namespace RGI
                         int countLineas = 0;
                         GeneralIntegration.FileConfig.ultimoTextoEscrito = 0;
 
+                        try
+                        {
+
                         while (!lector.EndOfStream)
                         {
                             // leerLinea is never changed in this method, so every pass reads and
@@ -702,6 +712,11 @@ namespace RGI
                         cambiarTextoControl(lblFichero, AccesoMensajes.ObtenerTraduccion("Readed").Replace("*", total.ToString()));
                         lector.Close();
                         lector.Dispose();
+                        }
+                        finally
+                        {
+                            lector.Dispose();
+                        }
                     }
 
                     //Control relativo a multilotes.
@@ -892,7 +907,7 @@ namespace RGI
                                     // group's line, and continue skips the other checks, so each
                                     // group gets at most one error.
                                     GeneralIntegration.FileError newError = new GeneralIntegration.FileError();
-                                    newError.value = lstLineasFichero[auxMulti.indiceLineaMultilote - 1];
+                                    newError.value = auxMulti.indiceLineaMultilote <= lstLineasFichero.Count ? lstLineasFichero[auxMulti.indiceLineaMultilote - 1] : string.Empty;
                                     newError.line = auxMulti.indiceLineaMultilote;
                                     newError.descriptionError = CommonClasses.AccesoMensajes.ObtenerTraduccion("LimiteAlcanzado");
                                     ficheroDiseniosImportacion.lstError.Add(newError);
@@ -911,7 +926,7 @@ namespace RGI
                                     // 1200 fails; how PesoSuma totals the batch weights is up to
                                     // Multilote.
                                     GeneralIntegration.FileError newError = new GeneralIntegration.FileError();
-                                    newError.value = lstLineasFichero[auxMulti.indiceLineaMultilote - 1];
+                                    newError.value = auxMulti.indiceLineaMultilote <= lstLineasFichero.Count ? lstLineasFichero[auxMulti.indiceLineaMultilote - 1] : string.Empty;
                                     newError.line = auxMulti.indiceLineaMultilote;
                                     newError.descriptionError = CommonClasses.AccesoMensajes.ObtenerTraduccion("PesosNoConcuerdan");
                                     ficheroDiseniosImportacion.lstError.Add(newError);
@@ -928,7 +943,7 @@ namespace RGI
                                 {
                                     // A group whose batches are 7, 3 and 7 fails here.
                                     GeneralIntegration.FileError newError = new GeneralIntegration.FileError();
-                                    newError.value = lstLineasFichero[auxMulti.indiceLineaMultilote - 1];
+                                    newError.value = auxMulti.indiceLineaMultilote <= lstLineasFichero.Count ? lstLineasFichero[auxMulti.indiceLineaMultilote - 1] : string.Empty;
                                     newError.line = auxMulti.indiceLineaMultilote;
                                     newError.descriptionError = CommonClasses.AccesoMensajes.ObtenerTraduccion("LotesRepetidos");
                                     ficheroDiseniosImportacion.lstError.Add(newError);
