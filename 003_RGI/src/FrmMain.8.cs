@@ -44,10 +44,13 @@ namespace RGI
                 string ruta = string.Empty;
                 List<string> lines = new List<string>();
                 int indiceGpo= 0;
-                while (!sr.EndOfStream)
+                using (sr)
                 {
-                    string linea = sr.ReadLine();
-                    lines.Add(linea);
+                    while (!sr.EndOfStream)
+                    {
+                        string linea = sr.ReadLine();
+                        lines.Add(linea);
+                    }
                 }
 
                 // Moves a GPO line to the front so that the template file is handled before the
