@@ -188,6 +188,8 @@ namespace RGI
                             int numTicket = int.MinValue;
                             int.TryParse(Convert.ToString(drcabecera["NumTicket"]), out numTicket);
 
+                            if (numTicket <= 0)
+                                numFiles = 0;
                             if (numTicket > 0)
                             {
                                 string sNumTicket, sArticulo, sDireccionLogica, sgrupo, sIdCliente, sTipoRegistro;
@@ -388,6 +390,7 @@ namespace RGI
                         {
                             CommonClasses.Report.AddLineaReport(CommonClasses.AccesoMensajes.ObtenerTraduccion("ErrorLineasTicket") + " " + Convert.ToString(drcabecera["NumTicket"]));
                             CommonClasses.LogApl.GuardaLog("(RGI-I) Funcion ExportarARegistroLA: No se encuentran todas las lineas del ticket: " + Convert.ToString(drcabecera["NumTicket"]));
+                            numFiles = 0;
                         }
 
                         // Escribimos el fichero y nos quedamos con el path
@@ -494,6 +497,8 @@ namespace RGI
                             int numTicket = int.MinValue;
                             int.TryParse(Convert.ToString(drcabecera["NumTicket"]), out numTicket);
 
+                            if (numTicket <= 0)
+                                numFiles = 0;
                             if (numTicket > 0)
                             {
                                 string sNumTicket, sDireccionLogica, sgrupo, sTipoRegistro, sArticuloA, sArticuloP;
@@ -696,7 +701,16 @@ namespace RGI
                                         int idVendedor = 0;
                                         int.TryParse(Convert.ToString(drcabecera["IdVendedor"]), out idVendedor);
 
-                                        dependiente = sImporte1 + sImporte2 + idVendedor.ToString("D5");
+                                        int porcentajeDescuento = int.MinValue;
+                                        int.TryParse(Convert.ToString(drcabecera["PorcDescuento"]), out porcentajeDescuento);
+
+                                        int dImporteRedondeo = int.MinValue;
+                                        int.TryParse(Convert.ToString(drcabecera["ImporteDelRedondeo"]), out dImporteRedondeo);
+
+                                        string sImporte3 = "0";
+                                        if (dImporteRedondeo < 0)
+                                            sImporte3 = "1";
+                                        dependiente = sImporte1 + sImporte2 + idVendedor.ToString("D5") + porcentajeDescuento.ToString("D2") + sImporte3 + dImporteRedondeo.ToString("D2");
 
                                         if (j % 2 == 0)
                                         {
@@ -787,6 +801,7 @@ namespace RGI
                         {
                             CommonClasses.Report.AddLineaReport(CommonClasses.AccesoMensajes.ObtenerTraduccion("ErrorLineasTicket") + " " + Convert.ToString(drcabecera["NumTicket"]));
                             CommonClasses.LogApl.GuardaLog("(RGI-I) Funcion ExportarARegistroLY: No se encuentran todas las lineas del ticket: " + Convert.ToString(drcabecera["NumTicket"]));
+                            numFiles = 0;
                         }
 
                         // Escribimos el fichero y nos quedamos con el path
