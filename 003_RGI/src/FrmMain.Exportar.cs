@@ -67,7 +67,11 @@ namespace RGI
                 {
                     // Only the first line of fecha.asc is used, after trimming. If the file is
                     // absent, the ticket dates drive the names.
-                    string line = new StreamReader(folder + @"\fecha.asc", System.Text.Encoding.ASCII).ReadLine().Trim();
+                    string line;
+                    using (StreamReader srFecha = new StreamReader(folder + @"\fecha.asc", System.Text.Encoding.ASCII))
+                    {
+                        line = (srFecha.ReadLine() ?? string.Empty).Trim();
+                    }
                     
                     // With 8 or more characters, digits 0-1 must be 1..31, digits 2-3 must be
                     // 1..12, and digits 4-7 must be above 1900. A non-numeric substring makes
@@ -181,7 +185,8 @@ namespace RGI
                             // The writer is opened per header and closed after that header's
                             // lines.
                             StreamWriter sw = new StreamWriter(carpeta + nombreFichero, true, System.Text.Encoding.ASCII);
-
+                            try
+                            {
                             foreach (DataRow drLinea in drLineasVenta.Rows)
                             {
                                 // Lines whose EstadoLinea is "1" are skipped completely: nothing
@@ -273,10 +278,14 @@ namespace RGI
                                     }
                                 }
                             }
-                            // Closing per header releases the file so the next header for the same
-                            // post and day can reopen it in append mode.
-                            sw.Close();
-                            sw.Dispose();
+                            }
+                            finally
+                            {
+                                // Closing per header releases the file so the next header for the same
+                                // post and day can reopen it in append mode.
+                                sw.Close();
+                                sw.Dispose();
+                            }
                         } 
                         else
                         {
@@ -322,7 +331,7 @@ namespace RGI
             try
             {
                 // Copiamos el fichero y lo manipulamos
-                File.Copy(fichero, fichero + ".tmp");
+                File.Copy(fichero, fichero + ".tmp", true);
                 StreamReader sr = new StreamReader(fichero + ".tmp", System.Text.Encoding.Default);
 
                 while (!sr.EndOfStream)
