@@ -1016,7 +1016,7 @@ namespace RGI
                 pcScales.listScales[1].rxPort = "3000";
                 pcScales.listScales[1].txPort = "3001";
                 pcScales.listScales[1].model = "500RANGE";
-                pcScales.listScales[0].configuration = 1;
+                pcScales.listScales[1].configuration = 1;
                 pcScales.listScales[1].typeDisplay = "ALPHANUMERIC";
                 pcScales.listScales[1].sectionsList = "0";
 
