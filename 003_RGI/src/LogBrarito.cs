@@ -264,9 +264,10 @@ namespace RGI
             // With no file, the new object keeps number 1.
             if (File.Exists(ficheroFechaUltimaIntegracion))
             {
+                StreamReader sr = null;
                 try
                 {
-                    StreamReader sr = new StreamReader(ficheroFechaUltimaIntegracion, System.Text.Encoding.GetEncoding(System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage));
+                    sr = new StreamReader(ficheroFechaUltimaIntegracion, System.Text.Encoding.GetEncoding(System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage));
                     XmlSerializer serializador = new XmlSerializer(typeof(DatosIntegracion));
 
                     XmlReaderSettings opciones = new XmlReaderSettings();
@@ -291,6 +292,13 @@ namespace RGI
                 catch (Exception ex)
                 {
                     LogApl.GuardaLog(ex.Message);
+                }
+                finally
+                {
+                    if (sr != null)
+                    {
+                        sr.Close();
+                    }
                 }
             }
 
