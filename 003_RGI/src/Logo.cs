@@ -305,14 +305,14 @@ namespace RGI
             // only the original as PNG and the Star copy as BMP, together with the Star limits and
             // the given order.
             fila["TipoLogo"] = 1;
-            fila["Bmp"] = msOriginal.GetBuffer();
+            fila["Bmp"] = msOriginal.ToArray();
             fila["Orden500"] = DBNull.Value;
             fila["Bmp500"] = DBNull.Value;
             fila["Ancho500"] = DBNull.Value;
             fila["Alto500"] = DBNull.Value;
             fila["AjusteBmp500"] = DBNull.Value;
             fila["OrdenStar"] = ordenImagen;
-            fila["BmpStar"] = msStar.GetBuffer();
+            fila["BmpStar"] = msStar.ToArray();
             fila["AnchoStar"] = AnchoMaxStar;
             fila["AltoStar"] = AltoMaxStar;
             tabla.Rows.Add(fila);
