@@ -42,7 +42,10 @@ namespace RGIComs
                 {
                     //Comprobar por si la base de datos ha cerrado la conexión
                     if (!((MySql.Data.MySqlClient.MySqlConnection)conexionAcciones).Ping())
+                    {
+                        conexionAcciones.Dispose();
                         conexionAcciones = AccesoDatosGenerico.CreateConnection();
+                    }
 
                     if (conexionAcciones.State != System.Data.ConnectionState.Open)
                         conexionAcciones.Open();
