@@ -145,7 +145,7 @@ namespace RGI
                                 }
                                 campo.value = sFormatedLine;
                             }
-                            oValorSalida = "'" + campo.value.ToString().TrimEnd(' ').Replace("'", "''") + "'";
+                            oValorSalida = "'" + campo.value.ToString().TrimEnd(' ').Replace("\\", "\\\\").Replace("'", "''") + "'";
                             break;
                         case "DECIMAL_REGIONAL":
                             int iNumeroDecimales = CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalDigits;
@@ -350,6 +350,7 @@ namespace RGI
                 //Si la cultura de windows esta en persa se convierte la fecha a gregoriana
                 if (Globales.CulturaPersa)
                 {
+                    sCadena = sCadena.PadLeft(6, '0');
                     sCadena = ConvertToGregorianDate(sCadena);
                 }
                 //La cadena es un integer de 6 caracteres, en este formato, DDMMYY. Si es HMMDYY el cero se elimina del string, por tanto se deben agregar los ceros necesarios
@@ -532,7 +533,7 @@ namespace RGI
             }
             this.sbInsert.Append(Globales.IdEmpresa + ", 1, " + sOperacion + ", 'rgi', CURRENT_TIMESTAMP()) ");
 
-            this.sbInsert.Append(" ON DUPLICATE KEY UPDATE IdEmpresa = 1, Modificado = 1, Operacion = " + sOperacion + ", Usuario = 'rgi', TimeStamp = CURRENT_TIMESTAMP(), ");
+            this.sbInsert.Append(" ON DUPLICATE KEY UPDATE IdEmpresa = " + Globales.IdEmpresa + ", Modificado = 1, Operacion = " + sOperacion + ", Usuario = 'rgi', TimeStamp = CURRENT_TIMESTAMP(), ");
             foreach (Field campo in listFields)
             {
                 if (campo.name != CAMPO_OPERACION)
@@ -553,12 +554,18 @@ namespace RGI
                 }
                 form.RegArticulo = AccesoMensajes.ObtenerTraduccion("Articulo") + " " + Convert.ToString(iIdArticulo);
             }
-            if (iIdVendedor != int.MinValue && iIdVendedor > 0 && !DataManager.lstVendedores.Contains(iIdVendedor))
+            bool bNuevoVendedor = false;
+            if (iIdVendedor != int.MinValue && iIdVendedor > 0)
             {
                 lock (DataManager.lstVendedores)
                 {
-                    DataManager.lstVendedores.Add(iIdVendedor);
+                    bNuevoVendedor = !DataManager.lstVendedores.Contains(iIdVendedor);
+                    if (bNuevoVendedor)
+                        DataManager.lstVendedores.Add(iIdVendedor);
                 }
+            }
+            if (bNuevoVendedor)
+            {
                 form.RegArticulo = AccesoMensajes.ObtenerTraduccion("Vendedor") + " " + Convert.ToString(iIdVendedor);
             }
 
