@@ -25,8 +25,8 @@ using System.Threading;
 namespace RGI
 {
     /// <summary>
-    /// One instance carries the state of a run. The lists are recreated at the start of every
-    /// TratarRegistrosDatos call, while sInsertDatos and form stay on the instance between calls.
+    /// One instance carries the state of a run. The lists are recreated and sInsertDatos emptied at
+    /// the start of every TratarRegistrosDatos call, while form stays on the instance between calls.
     /// The record handlers depend on those lists existing, so they only work inside a
     /// TratarRegistrosDatos run.
     /// </summary>
@@ -94,7 +94,7 @@ namespace RGI
         /// <summary>
         /// Accumulates the SQL text of every generated statement, which runs as a single command at
         /// the end of TratarRegistrosDatos. The builder is created once with the instance and is
-        /// only appended to in this class.
+        /// emptied at the start of each TratarRegistrosDatos run.
         /// </summary>
         StringBuilder sInsertDatos = new StringBuilder();
         /// <summary>
@@ -169,6 +169,7 @@ namespace RGI
                 lstError = new List<FileError>();
                 lstSimulacion = new List<SimulacionTeclado>();
                 lstRegister = new List<Register>();
+                sInsertDatos.Length = 0;
 
                 // Rewinding lets the method accept a stream that has already been read.
                 oFile.Position = 0;
@@ -607,7 +608,8 @@ namespace RGI
                 // a power-off for that address. Any other value, including text that does not
                 // parse, queues nothing. There is no duplicate check here, so repeated lines add
                 // repeated entries.
-                Int32.TryParse(oEncoding.GetString(bRegistro, 2, 2), out iOperacion);
+                if (!Int32.TryParse(oEncoding.GetString(bRegistro, 2, 2), out iOperacion))
+                    iOperacion = int.MinValue;
                 if (iOperacion == 0)
                 {
                     SimulacionTeclado simu = new SimulacionTeclado(sDireccion, OperacionSimulacion.REINICIAR_BALANZA);
