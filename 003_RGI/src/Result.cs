@@ -260,8 +260,8 @@ namespace RGI
             {
                 if (GrabarFicheroResultados)
                 {
-                    if (!Directory.Exists(Path.GetDirectoryName(FrmMain.RESULT_PATH)))
-                        Directory.CreateDirectory(Path.GetDirectoryName(FrmMain.RESULT_PATH));
+                    if (!Directory.Exists(FrmMain.RESULT_PATH))
+                        Directory.CreateDirectory(FrmMain.RESULT_PATH);
 
                     DateTimeConverter conv = new DateTimeConverter();
                     // Append mode in the ANSI code page of the UI culture, so several sends on one
@@ -324,8 +324,8 @@ namespace RGI
                 {
                     if (GrabarFicheroResultados)
                     {
-                        if (!Directory.Exists(Path.GetDirectoryName(FrmMain.RESULT_PATH)))
-                            Directory.CreateDirectory(Path.GetDirectoryName(FrmMain.RESULT_PATH));
+                        if (!Directory.Exists(FrmMain.RESULT_PATH))
+                            Directory.CreateDirectory(FrmMain.RESULT_PATH);
 
                         DateTimeConverter conv = new DateTimeConverter();
                         StreamWriter fout = new StreamWriter(FicheroResultados, true, System.Text.Encoding.GetEncoding(System.Threading.Thread.CurrentThread.CurrentUICulture.TextInfo.ANSICodePage));
@@ -511,9 +511,9 @@ namespace RGI
                 foreach (DataRow row in dt.Select("true", "IdTienda,IdBalanza"))
                 {
                     // Pads ID, IP and Status to 13, 18 and 8 characters to match the reader's
-                    // offsets; a value longer than its column makes the padding count negative and
-                    // throws.
-                    string linea = Convert.ToString(row["ID"]) + new string(' ', 13 - Convert.ToString(row["ID"]).Length) + Convert.ToString(row["IP"]) + new string(' ', 18 - Convert.ToString(row["IP"]).Length) + Convert.ToString(row["Status"]) + new string(' ', 8 - Convert.ToString(row["Status"]).Length) + Convert.ToString(row["Date"]);
+                    // offsets; an ID longer than its column is written unpadded, while a longer IP
+                    // or Status makes the padding count negative and throws.
+                    string linea = Convert.ToString(row["ID"]).PadRight(13) + Convert.ToString(row["IP"]) + new string(' ', 18 - Convert.ToString(row["IP"]).Length) + Convert.ToString(row["Status"]) + new string(' ', 8 - Convert.ToString(row["Status"]).Length) + Convert.ToString(row["Date"]);
                     fout.WriteLine(linea);
                 }
 
