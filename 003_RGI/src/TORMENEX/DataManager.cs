@@ -264,7 +264,7 @@ namespace RGI
                                     if (aux == 500)
                                     {
                                         queryA.Remove(queryA.Length - 2, 2);
-                                        queryA.Append(" ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Usuario='tormenex', TimeStamp=CURRENT_TIMESTAMP();");
+                                        queryA.Append(" ON DUPLICATE KEY UPDATE Modificado=VALUES(Modificado), Operacion='M', Usuario='tormenex', TimeStamp=CURRENT_TIMESTAMP();");
                                         IDbCommand command = AccesoDatosGenerico.CreateCommand(conexion, queryA.ToString());
                                         command.Transaction = transaccion;
                                         command.ExecuteNonQuery();
@@ -290,7 +290,7 @@ namespace RGI
                                 if (aux2 == 500)
                                 {
                                     queryAB.Remove(queryAB.Length - 2, 2);
-                                    queryAB.Append(" ON DUPLICATE KEY UPDATE Modificado=VALUES(Modificado), Operacion=VALUES(Operacion), Usuario='tormenex', TimeStamp=CURRENT_TIMESTAMP();");
+                                    queryAB.Append(" ON DUPLICATE KEY UPDATE Modificado=VALUES(Modificado), Operacion='M', Usuario='tormenex', TimeStamp=CURRENT_TIMESTAMP();");
                                     IDbCommand command = AccesoDatosGenerico.CreateCommand(conexion, queryAB.ToString());
                                     command.Transaction = transaccion;
                                     command.ExecuteNonQuery();
@@ -352,7 +352,7 @@ namespace RGI
                     }
                 }
 
-                // Sends the last partial batches. For these, an existing row is set to
+                // Sends the last partial batches. As in the full ones, an existing row is set to
                 // Operacion='M'.
                 if (!string.IsNullOrEmpty(queryA.ToString()) && aux > 0)
                 {
@@ -418,7 +418,7 @@ namespace RGI
                             if (aux == 500)
                             {
                                 queryV.Remove(queryV.Length - 2, 2);
-                                queryV.Append(" ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Usuario='tormenex', TimeStamp=CURRENT_TIMESTAMP();");
+                                queryV.Append(" ON DUPLICATE KEY UPDATE Operacion='M', Usuario='tormenex', TimeStamp=CURRENT_TIMESTAMP();");
 
                                 IDbCommand command = AccesoDatosGenerico.CreateCommand(conexion, queryV.ToString());
                                 command.Transaction = transaccion;
