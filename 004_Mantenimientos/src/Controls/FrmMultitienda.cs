@@ -156,7 +156,7 @@ namespace Mantenimientos.Controls
 
 							try
 							{
-								System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
+								using (System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping())
 								if (((int)ping.Send(FuncionesGenerales.IPSinCeros(((MyButtonScale)oValueNode).DireccionIp), 200).Status) == ((int)System.Net.NetworkInformation.IPStatus.Success))
 								{
 									SetResultPing(1, (TreeNode)oKeyNode);
@@ -281,6 +281,7 @@ namespace Mantenimientos.Controls
 				nodosControles.Clear();
 			}
 			tabTiendas.TabPages.Clear();
+			treeTiendasBalanzas.Nodes.Clear();
 
 			DataRow[] rows = ds.Tables[1].Select("IdEmpresa = " + GarbeLor.Globales.IdEmpresa);
 			int nTiendas = rows.Length;
