@@ -507,14 +507,16 @@ namespace Mantenimientos.Controls
                 rectanglePulsacion.Inflate(-1, -1);
                 pevent.Graphics.FillRectangle(color, rectanglePulsacion);
 
-                StringFormat stringFormat = new StringFormat();
+                using (StringFormat stringFormat = new StringFormat())
+                using (SolidBrush brushPulsacion = new SolidBrush(colorPulsacion))
+                {
+                    //Center the string both horizontally and vertically
+                    stringFormat.Alignment = StringAlignment.Center;
+                    // Centred in both directions within the 13×13 inner square.
+                    stringFormat.LineAlignment = StringAlignment.Center;
 
-                //Center the string both horizontally and vertically
-                stringFormat.Alignment = StringAlignment.Center;
-                // Centred in both directions within the 13×13 inner square.
-                stringFormat.LineAlignment = StringAlignment.Center;
-
-                pevent.Graphics.DrawString(p, fuentePulsacion, new SolidBrush(colorPulsacion), rectanglePulsacion, stringFormat);
+                    pevent.Graphics.DrawString(p, fuentePulsacion, brushPulsacion, rectanglePulsacion, stringFormat);
+                }
             }
         }
 
