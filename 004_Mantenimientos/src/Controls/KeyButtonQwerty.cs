@@ -197,6 +197,8 @@ namespace Mantenimientos.Controls
             set
             {
                 botonEliminar = value;
+                for (int i = this.Controls.Count - 1; i >= 0; i--)
+                    this.Controls[i].Dispose();
                 if (botonEliminar)
                 {
                     Button boton = new Button();
@@ -771,10 +773,13 @@ namespace Mantenimientos.Controls
                  pevent.Graphics.FillRectangle(color, r);
 
                  // Centres the letter both ways inside the inner coloured square.
-                 StringFormat sf = new StringFormat();
+                 using (StringFormat sf = new StringFormat())
+                 using (SolidBrush brochaLetra = new SolidBrush(colorPulsacion))
+                 {
                 sf.Alignment = StringAlignment.Center;
                 sf.LineAlignment = StringAlignment.Center;
-                pevent.Graphics.DrawString(letra, fuentePulsacion, new SolidBrush(colorPulsacion), r, sf);
+                pevent.Graphics.DrawString(letra, fuentePulsacion, brochaLetra, r, sf);
+                 }
             }            
         }
 
