@@ -440,6 +440,7 @@ namespace Mantenimientos.Controls
             {
                 // Start square at the top-left corner; nothing is drawn on this repaint.
                 recPulsacionLarga = new Rectangle(1, 1, 4, 4);
+                if (gp != null) gp.Dispose();
                 gp = new GraphicsPath();
                 gp.AddEllipse(recPulsacionLarga);
             }
@@ -476,6 +477,7 @@ namespace Mantenimientos.Controls
                         // again and the second lap restarts along the top edge. The new path wipes
                         // the red ring.
                         recPulsacionLarga.Y -= 2;
+                        if (gp != null) gp.Dispose();
                         gp = new GraphicsPath();
                     }
                     else
@@ -500,7 +502,7 @@ namespace Mantenimientos.Controls
                 if (((KeyButton)sender).Pulsacion == KeyButton.PULSACION.LARGA)
                     b = Brushes.Purple;
 
-                e.Graphics.DrawPath(new Pen(b, 3), gp);
+                using (Pen p = new Pen(b, 3)) e.Graphics.DrawPath(p, gp);
             }
             else
             {
@@ -527,9 +529,9 @@ namespace Mantenimientos.Controls
                 // A finished ring shows green for DELAY and purple otherwise, redrawn on each
                 // flash repaint.
                 if (((KeyButton)sender).Pulsacion == KeyButton.PULSACION.DELAY)
-                    e.Graphics.DrawPath(new Pen(Brushes.Green, 3), gp);
+                    using (Pen p = new Pen(Brushes.Green, 3)) e.Graphics.DrawPath(p, gp);
                 else
-                    e.Graphics.DrawPath(new Pen(Brushes.Purple, 3), gp);
+                    using (Pen p = new Pen(Brushes.Purple, 3)) e.Graphics.DrawPath(p, gp);
                 // Counts this flash repaint toward the ten that commit the press.
                 flash++;
             }
