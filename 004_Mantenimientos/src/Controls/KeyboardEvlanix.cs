@@ -331,6 +331,7 @@ namespace Mantenimientos.Controls
                 {
                     // Inicializar el primer anillo
                     recPulsacionLarga = new Rectangle(1, 1, 4, 4);
+                    gp?.Dispose();
                     gp = new GraphicsPath();
                     gp.AddEllipse(recPulsacionLarga);
                 }
@@ -378,6 +379,7 @@ namespace Mantenimientos.Controls
                                 {
                                     ((KeyButton)sender).Pulsacion = KeyButton.PULSACION.LARGA;  // Caso contrario pulsacion delay o no seleccionado
                                     recPulsacionLarga.Y -= 2;
+                                    gp?.Dispose();
                                     gp = new GraphicsPath();
                                 }
                                 else
@@ -400,7 +402,7 @@ namespace Mantenimientos.Controls
                         {
                             brush = Brushes.Purple;
                         }
-                        e.Graphics.DrawPath(new Pen(brush, 3), gp);
+                        using (Pen pen = new Pen(brush, 3)) e.Graphics.DrawPath(pen, gp);
                     }
                     else
                     {
@@ -433,11 +435,11 @@ namespace Mantenimientos.Controls
                         // shows a held key that has no long press.
                         if (((KeyButton)sender).Pulsacion == KeyButton.PULSACION.DELAY)
                         {
-                            e.Graphics.DrawPath(new Pen(Brushes.Green, 3), gp);
+                            using (Pen pen = new Pen(Brushes.Green, 3)) e.Graphics.DrawPath(pen, gp);
                         }
                         else
                         {
-                            e.Graphics.DrawPath(new Pen(Brushes.Purple, 3), gp);
+                            using (Pen pen = new Pen(Brushes.Purple, 3)) e.Graphics.DrawPath(pen, gp);
                         }
                         // This still runs after the stop at 10, leaving flash at 1; the
                         // PararPulsacionLarga call in boton_MouseUp sets it back to 0 before the
