@@ -314,16 +314,16 @@ namespace Mantenimientos.Controls
             {
                 string nuevaDireccionIP = "192.168.2.";
                 string consulta;
-                int nuevaDireccionHasta = 0;
+                int nuevaDireccionHasta = -1;
                 //Obtenemos los datos
                 consulta = "SELECT b.Dir_IP, b.PuertoEnvio_Tx FROM dat_balanza as b WHERE b.IdEmpresa = " + Globales.IdEmpresa;
                 DataTable dtBalanzasIPPuertos = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, consulta).Tables[0];
                 for (int dirIP = 0; dirIP <= 255; dirIP++)
                 {
-                    nuevaDireccionHasta = dirIP;
                     if (dtBalanzasIPPuertos.Select("(Dir_IP='" + nuevaDireccionIP + dirIP.ToString("D2") + "' or Dir_IP='" + nuevaDireccionIP + dirIP.ToString("D3") +
                         "') and PuertoEnvio_Tx = '" + PuertoTx + "'").Length == 0)
                     {
+                        nuevaDireccionHasta = dirIP;
                         if (dirIP < 100)
                         {
                             nuevaDireccionIP += dirIP.ToString("D2");
@@ -1223,24 +1223,27 @@ namespace Mantenimientos.Controls
                 if (((MyButtonScale)sender).ClientRectangle.Width > 0)
                 {
                     Pen _pen = new Pen(Color.Transparent, 5);
+                    LinearGradientBrush linearGradientBrush = null;
                     if (seleccionado)
                     {
                         if (ordenSeleccionado == 1)
                         {
-                            LinearGradientBrush linearGradientBrush = new LinearGradientBrush
+                            linearGradientBrush = new LinearGradientBrush
                                               (((MyButtonScale)sender).ClientRectangle, Color.DodgerBlue, Color.SpringGreen,
                                               LinearGradientMode.ForwardDiagonal);
                             _pen.Brush = linearGradientBrush;
                         }
                         else
                         {
-                            LinearGradientBrush linearGradientBrush = new LinearGradientBrush
+                            linearGradientBrush = new LinearGradientBrush
                                               (((MyButtonScale)sender).ClientRectangle, Color.DodgerBlue, Color.DodgerBlue,
                                               LinearGradientMode.ForwardDiagonal);
                             _pen.Brush = linearGradientBrush;
                         }
                     }
                     e.Graphics.DrawRectangle(_pen, 2, 1, this.Width - 10, this.Height - 8);
+                    _pen.Dispose();
+                    if (linearGradientBrush != null) linearGradientBrush.Dispose();
                 }
             }
         }
