@@ -153,7 +153,12 @@ namespace Mantenimientos.Controls
                 if (File.Exists(rutaImg))
                 {
                     this.rutaImagen = rutaImg;
-                    this.BackgroundImage = Image.FromFile(rutaImg);
+                    Image imagenAnterior = this.BackgroundImage;
+                    this.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(rutaImg)));
+                    if (imagenAnterior != null)
+                    {
+                        imagenAnterior.Dispose();
+                    }
                 }
                 else
                 {
@@ -568,12 +573,18 @@ namespace Mantenimientos.Controls
         private void MyFormShop_Paint(object sender, PaintEventArgs e)
         {
             Pen pen = new Pen(Color.Transparent, 4);
+            LinearGradientBrush br = null;
             if (seleccionado)
             {
-                var br = new LinearGradientBrush(((MyFormShop)sender).ClientRectangle, Color.DodgerBlue, Color.SpringGreen, LinearGradientMode.ForwardDiagonal);
+                br = new LinearGradientBrush(((MyFormShop)sender).ClientRectangle, Color.DodgerBlue, Color.SpringGreen, LinearGradientMode.ForwardDiagonal);
                 pen.Brush = br;
             }
             e.Graphics.DrawRectangle(pen, 2, 2, this.Width - 4, this.Height - 4);
+            pen.Dispose();
+            if (br != null)
+            {
+                br.Dispose();
+            }
         }
 
         /// <summary>
@@ -582,7 +593,7 @@ namespace Mantenimientos.Controls
         /// </summary>
         private void MyFormShop_DragOver(object sender, DragEventArgs e)
         {
-            Control controlMovido = (Control)e.Data.GetData(e.Data.GetFormats()[0]);
+            Control controlMovido = e.Data.GetData(e.Data.GetFormats()[0]) as Control;
             if (controlMovido is MyButtonScale && ((MyButtonScale)controlMovido).Seleccionado)
             {
                 // e.X and e.Y are screen coordinates. The grab offset is subtracted before
@@ -857,6 +868,7 @@ namespace Mantenimientos.Controls
                         gr.CompositingQuality = CompositingQuality.HighSpeed;
                         gr.DrawImageUnscaled(bmp, new Point(0, 0));
                         gr.Dispose();
+                        bmp.Dispose();
                     }
                     catch
                     {
@@ -879,6 +891,10 @@ namespace Mantenimientos.Controls
                     this.pnlRecuadroSeleccion.BorderStyle = BorderStyle.FixedSingle;
                     // The snapshot is taken before the band is added, so the band never appears in
                     // its own picture.
+                    if (pantalla != null)
+                    {
+                        pantalla.Dispose();
+                    }
                     pantalla = new Bitmap(this.Width, this.Height);
                     this.DrawToBitmap(pantalla, new Rectangle(new Point(0, 0), this.Size));
                     this.Controls.Add(this.pnlRecuadroSeleccion);
@@ -895,6 +911,7 @@ namespace Mantenimientos.Controls
             {
                 this.Controls.Remove(this.pnlRecuadroSeleccion);
                 SeleccionarControles();
+                pnlRecuadroSeleccion.Dispose();
                 pnlRecuadroSeleccion = null;
             }
         }
