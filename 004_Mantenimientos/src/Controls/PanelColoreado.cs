@@ -44,7 +44,7 @@ namespace Mantenimientos.Controls
                 {
                     rectangleOutline.Inflate(-(int)Math.Ceiling((double)(borderWidth / 2)), -(int)Math.Ceiling((double)(borderWidth / 2)));
                 }
-                e.Graphics.DrawRectangle(new Pen(color, borderWidth), rectangleOutline);
+                using (Pen pen = new Pen(color, borderWidth)) e.Graphics.DrawRectangle(pen, rectangleOutline);
             }
         }
     }
