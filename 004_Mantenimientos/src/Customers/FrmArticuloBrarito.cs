@@ -275,18 +275,18 @@ namespace Mantenimientos.Customers
                 {
                     
                     DateTime myDate = Convert.ToDateTime(lblTimeStamp.Text);
-                   strFecha = myDate.ToString("yyyy/MM/dd HH:mm:ss");
+                   strFecha = myDate.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {
                     DateTime dt = AccesoDatosGenerico.ObtenerFechaBD(AccesoDatosGenerico.Connection);
-                    strFecha = dt.ToString("yyyy/MM/dd HH:mm:ss");                  
+                    strFecha = dt.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             else
             {
                 DateTime dt = AccesoDatosGenerico.ObtenerFechaBD(AccesoDatosGenerico.Connection);
-                strFecha = dt.ToString("yyyy/MM/dd HH:mm:ss");             
+                strFecha = dt.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
 
             AccesoDatosGenerico.AddParametro(cmdUpdate, "TimeStamp", strFecha, DbType.String);
@@ -411,18 +411,18 @@ namespace Mantenimientos.Customers
             {
 
                 //Todos los articulos
-                DataSet dsArticulos = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, "SELECT IdArticulo FROM DAT_ARTICULO");
-                // When the flag is set, every row of DAT_ARTICULO, including this item, is queued
-                // for every listed scale with no section filter, one statement per article. On a
+                DataSet dsArticulos = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, "SELECT IdArticulo, IdEmpresa FROM DAT_ARTICULO");
+                // When the flag is set, every row of DAT_ARTICULO of the current company, including this item, is queued
+                // for every listed scale of that company with no section filter, one statement per article. On a
                 // duplicate, only Operacion, Modificado and TimeStamp change, so the other pending
                 // flags keep their values.
-                foreach (DataRow drArticulo in dsArticulos.Tables[0].Rows)
+                foreach (DataRow drArticulo in dsArticulos.Tables[0].Select("IdEmpresa = " + Globales.IdEmpresa))
                 {
                     sql = "INSERT INTO dat_articulo_t_b " +
                     " SELECT ?IdArticulo, ?IdEmpresa, IdTienda, IdBalanza, 1, 0, 0, 0, 0, 'A', " +
                     "?Usuario, CURRENT_TIMESTAMP() " +
                     " FROM dat_balanza " +
-                    " WHERE Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B') " +
+                    " WHERE IdEmpresa = ?IdEmpresa AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
                     " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
 
                     sql = AccesoDatosGenerico.AdaptarSentenciaProveedor(sql);
