@@ -87,7 +87,8 @@ namespace Mantenimientos.Customers
                     break;
             }
             if (frm != null)
-                frm.ShowDialog(this);
+                using (frm)
+                    frm.ShowDialog(this);
         }
 
         public override void FormatearColumnas()
@@ -128,7 +129,7 @@ namespace Mantenimientos.Customers
                     grvDatos.Columns["PrecioAnterior"].VisibleIndex = 5;
                     grvDatos.Columns["FechaModificacionPrecio"].VisibleIndex = 6;
                     grvDatos.Columns["UsuarioModificacionPrecio"].VisibleIndex = 7;
-                    grvDatos.Columns["IdSeccion"].VisibleIndex = 7;
+                    grvDatos.Columns["IdSeccion"].VisibleIndex = 8;
 
                     // These caps keep short values narrow while ColumnAutoWidth stretches the
                     // remaining columns to fill the grid.
