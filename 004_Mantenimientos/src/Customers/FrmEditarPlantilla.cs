@@ -177,7 +177,7 @@ namespace Mantenimientos.Customers
 
         private void grvDatos_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
         {
-            if (e.Column == this.gcDescripcion && this.grvDatos.IsValidRowHandle(e.ListSourceRowIndex))
+            if (e.Column == this.gcDescripcion && e.ListSourceRowIndex >= 0)
             {
                 // Indents the description by two spaces so it sits visually below its group
                 // header.
@@ -206,7 +206,7 @@ namespace Mantenimientos.Customers
             this.grvDatos.Focus();
             // Same as the page-up handler, but anchored on a point near the bottom edge before
             // paging down.
-            GridHitInfo hi = this.grvDatos.CalcHitInfo(1, this.grdDatos.Bottom - 5);
+            GridHitInfo hi = this.grvDatos.CalcHitInfo(1, this.grdDatos.Height - 5);
             this.grvDatos.FocusedRowHandle = hi.RowHandle;
             this.grvDatos.MoveNextPage();
         }
@@ -273,7 +273,7 @@ namespace Mantenimientos.Customers
             }
             else if (!string.IsNullOrEmpty(this.txtFiltro.Text))
             {
-                filtro = "[Categoria] Like '%" + this.txtFiltro.Text + "%'";
+                filtro = "[Categoria] Like '%" + this.txtFiltro.Text.Replace("'", "''") + "%'";
             }
 
             // The visibility condition is joined to the text condition with AND.
@@ -303,7 +303,7 @@ namespace Mantenimientos.Customers
             int ps = this.posicioCursor;
             this.grvDatos.RefreshData();
             this.grvDatos.TopRowIndex = ps;
-            this.grvDatos.FocusedRowHandle = this.posicioCursor;
+            this.grvDatos.FocusedRowHandle = this.grvDatos.GetVisibleRowHandle(ps);
             this.grvDatos.MoveNext();
         }
 
