@@ -92,14 +92,14 @@ namespace Mantenimientos.Design
         {
             try
             {
-                // Rows whose Operacion is 'B' are left out; groups are not filtered by company
-                // here.
-                string sSQLCarga = "SELECT IdGrupo, NombreGrupo FROM dat_grupo_vendedores WHERE Operacion!='B'";
+                // Rows whose Operacion is 'B' are left out; only the current company's groups
+                // are listed.
+                string sSQLCarga = "SELECT IdGrupo, NombreGrupo, IdEmpresa FROM dat_grupo_vendedores WHERE Operacion!='B'";
                 DataTable dtClientes = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sSQLCarga).Tables[0];
 
                 // Items are appended, never cleared first, so a caller that reloads must clear
                 // Items before calling this.
-                foreach (DataRow dr in dtClientes.Rows)
+                foreach (DataRow dr in dtClientes.Select("IdEmpresa = " + GarbeLor.Globales.IdEmpresa))
                 {
                     // The IdGrupo text is parsed to int to test membership; a group already in
                     // ListaGrupos starts checked. For example IdGrupo 3, NombreGrupo Norte and a
