@@ -79,11 +79,11 @@ namespace Mantenimientos.Design
         {
             // Rows whose Operacion is 'B' are left out, so only those sections can be listed or
             // checked.
-            string sqlTodasSecciones = "SELECT IdSeccion, NombreSeccion FROM dat_seccion WHERE Operacion!='B'";
+            string sqlTodasSecciones = "SELECT IdSeccion, NombreSeccion, IdEmpresa FROM dat_seccion WHERE Operacion!='B'";
 
             DataSet ds = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, sqlTodasSecciones);
 
-            foreach (DataRow dr in ds.Tables[0].Rows)
+            foreach (DataRow dr in ds.Tables[0].Select("IdEmpresa = " + Globales.IdEmpresa))
             {
                 // IdSeccion is read as text and parsed, so it must be numeric; a match against the
                 // incoming ids decides the initial check state.
