@@ -241,19 +241,20 @@ namespace Mantenimientos
 
 				TextBox caja = (TextBox)sender;
 
-				if(!string.IsNullOrEmpty(caja.Text))
+				if(!string.IsNullOrEmpty(caja.Text) && e.KeyChar != '\0')
 				{
+					string texto = caja.Text.Remove(caja.SelectionStart, caja.SelectionLength).Insert(caja.SelectionStart, Convert.ToString(e.KeyChar));
 					int longitudMaxima = 2;
 					if (caja.Name == "txtDias")
 						longitudMaxima = 3;
 				
-					if (caja.Text.Length >= longitudMaxima)
+					if (texto.Length > longitudMaxima)
 						e.KeyChar = '\0';
 
-					else if(caja.Name == "txtHoras" && Convert.ToInt32(caja.Text + Convert.ToString(e.KeyChar)) > 89)
+					else if(caja.Name == "txtHoras" && Convert.ToInt32(texto) > 89)
 						e.KeyChar = '\0';
 
-					else if(caja.Name == "txtMinutos" && Convert.ToInt32(caja.Text + Convert.ToString(e.KeyChar)) > 59)
+					else if(caja.Name == "txtMinutos" && Convert.ToInt32(texto) > 59)
 						e.KeyChar = '\0';
 				}
 			}
