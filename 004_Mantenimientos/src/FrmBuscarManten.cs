@@ -240,6 +240,7 @@ namespace Mantenimientos
 				// Shown modally with this form as owner, so the search waits until the dialog
 				// closes.
 				frmNuevo.ShowDialog(this);
+				frmNuevo.Dispose();
 			}
 		}
 
