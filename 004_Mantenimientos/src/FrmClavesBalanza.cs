@@ -180,12 +180,13 @@ namespace Mantenimientos
         }
 
         /// <summary>
-        /// Only the code box is cleared here, so marks that ValidarPasswords set on the password
-        /// boxes stay until they are overwritten.
+        /// Clears the marks on the code box and on the password boxes that ValidarPasswords sets.
         /// </summary>
         public override void vaciarErrores()
         {
             error.SetError(this.txtCodigo, string.Empty);
+            error.SetError(this.txtClaveNueva, string.Empty);
+            error.SetError(this.txtConfirmarClaveNueva, string.Empty);
            
         }
 
@@ -215,16 +216,16 @@ namespace Mantenimientos
                 {
                     case "Alta":
                     case "Copiar":
-                        // Reads every distinct IdPwd in the table, without a company filter, and
-                        // then searches it in memory.
-                        DataTable tabla = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, "SELECT DISTINCT(IdPwd) FROM dat_pwd_balanza").Tables[0];
+                        // Reads every IdPwd with its company, and then searches the current
+                        // company's codes in memory.
+                        DataTable tabla = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, "SELECT DISTINCT IdPwd, IdEmpresa FROM dat_pwd_balanza").Tables[0];
                         int nNumeroLibre = -1;
 
                         // Takes the lowest code from 1 to 5 that is not in use. With codes 1, 2
                         // and 4 stored, i = 3 is the first with no match and becomes the proposal.
                         for (int i = 1; i <= 5; i++)
                         {
-                            if (tabla.Select("IdPwd=" + i).Length == 0)
+                            if (tabla.Select("IdPwd=" + i + " AND IdEmpresa=" + Globales.IdEmpresa).Length == 0)
                             {
                                 nNumeroLibre = i;
                                 break;
