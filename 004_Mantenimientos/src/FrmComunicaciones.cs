@@ -341,6 +341,13 @@ namespace Mantenimientos
                 Comunicador.RegistrosRecibidosChange += Comunicador_RegistrosRecibidosChange;
                 Comunicador.RegistrosEnviadosChange += Comunicador_RegistrosEnviadosChange;
                 Comunicador.EnvioMensaje += Comunicador_EnvioMensajeEventHandler;
+                this.FormClosed += (s, ev) =>
+                {
+                    Comunicador.RegistrosRecibidosChange -= Comunicador_RegistrosRecibidosChange;
+                    Comunicador.RegistrosEnviadosChange -= Comunicador_RegistrosEnviadosChange;
+                    Comunicador.EnvioMensaje -= Comunicador_EnvioMensajeEventHandler;
+                    Comunicador.RegistroChange -= Comunicador_RegistroChange;
+                };
                 oComunicador.EstadoCambiado += Comunicador_EstadoCambiado; 
 
                 // Only the finished event that matches the current operation is hooked, so
@@ -777,6 +784,7 @@ namespace Mantenimientos
                 // cancel state, mark every requested scale as failed, end the progress form unless
                 // it is in Retry, and set flgFin. All of this happens on the worker thread.
                 Log.EscribirError(ex.StackTrace, "Function: ComienzoDia --> " + ex.Message);
+                SchedulerComs.ServicioProgramaciones.DesbloquearComunicaciones(AccesoDatosGenerico.Connection, SchedulerComs.ServicioProgramaciones.NOMBRE_SEMAFORO);
                 CustomMessageBox.Show(ex.Message, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 SetBotonCancelar(false);
                 MostrarResultados(TipoResultado.Erroneo, (List<Balanza>)lstBalanzas);
@@ -813,6 +821,7 @@ namespace Mantenimientos
             {
                 // Same failure handling as ComienzoDia.
                 Log.EscribirError(ex.StackTrace, "Function: Inicializar --> " + ex.Message);
+                SchedulerComs.ServicioProgramaciones.DesbloquearComunicaciones(AccesoDatosGenerico.Connection, SchedulerComs.ServicioProgramaciones.NOMBRE_SEMAFORO);
                 CustomMessageBox.Show(ex.Message, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 SetBotonCancelar(false);
                 MostrarResultados(TipoResultado.Erroneo, (List<Balanza>)lstBalanzas);
@@ -845,6 +854,7 @@ namespace Mantenimientos
             {
                 // Same failure handling as ComienzoDia.
                 Log.EscribirError(ex.StackTrace, "Function: RecogerVentas --> " + ex.Message);
+                SchedulerComs.ServicioProgramaciones.DesbloquearComunicaciones(AccesoDatosGenerico.Connection, SchedulerComs.ServicioProgramaciones.NOMBRE_SEMAFORO);
                 CustomMessageBox.Show(ex.Message, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 SetBotonCancelar(false);
                 MostrarResultados(TipoResultado.Erroneo, (List<Balanza>)lstBalanzas);
@@ -870,6 +880,7 @@ namespace Mantenimientos
             catch (Exception ex)
             {
                 Log.EscribirError(ex.StackTrace, "Function: FinDia --> " + ex.Message);
+                SchedulerComs.ServicioProgramaciones.DesbloquearComunicaciones(AccesoDatosGenerico.Connection, SchedulerComs.ServicioProgramaciones.NOMBRE_SEMAFORO);
                 CustomMessageBox.Show(ex.Message, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 SetBotonCancelar(false);
                 MostrarResultados(TipoResultado.Erroneo, (List<Balanza>)lstBalanzas);
@@ -896,6 +907,7 @@ namespace Mantenimientos
             catch (Exception ex)
             {
                 Log.EscribirError(ex.StackTrace, "Function: EnvioDatos --> " + ex.Message);
+                SchedulerComs.ServicioProgramaciones.DesbloquearComunicaciones(AccesoDatosGenerico.Connection, SchedulerComs.ServicioProgramaciones.NOMBRE_SEMAFORO);
                 CustomMessageBox.Show(ex.Message, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 SetBotonCancelar(false);
                 MostrarResultados(TipoResultado.Erroneo, (List<Balanza>)lstBalanzas);
@@ -923,6 +935,7 @@ namespace Mantenimientos
             catch (Exception ex)
             {
                 Log.EscribirError(ex.StackTrace, "Function: RecogerDatos --> " + ex.Message);
+                SchedulerComs.ServicioProgramaciones.DesbloquearComunicaciones(AccesoDatosGenerico.Connection, SchedulerComs.ServicioProgramaciones.NOMBRE_SEMAFORO);
                 CustomMessageBox.Show(ex.Message, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 SetBotonCancelar(false);
                 MostrarResultados(TipoResultado.Erroneo, (List<Balanza>)lstBalanzas);
@@ -948,6 +961,7 @@ namespace Mantenimientos
             catch (Exception ex)
             {
                 Log.EscribirError(ex.StackTrace, "Function: EnviarFicheroTx --> " + ex.Message);
+                SchedulerComs.ServicioProgramaciones.DesbloquearComunicaciones(AccesoDatosGenerico.Connection, SchedulerComs.ServicioProgramaciones.NOMBRE_SEMAFORO);
                 CustomMessageBox.Show(ex.Message, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 SetBotonCancelar(false);
                 MostrarResultados(TipoResultado.Erroneo, (List<Balanza>)lstBalanzas);
@@ -1026,7 +1040,6 @@ namespace Mantenimientos
             while (!bParar)
             {
                 //REcorremos tantas veces como columnas haya
-                lock (this.dsGrid)
                 {
                     // bParar is also checked per row, so a stop request ends a pass part-way
                     // instead of waiting for all rows.
@@ -1036,20 +1049,26 @@ namespace Mantenimientos
                         {
                             // Any exception, for example from an address that cannot be parsed, is
                             // shown as a failed ping (0) for that row.
-                            Ping ping = new Ping();
-                            string Ip = Convert.ToString(((DataSet)dsGrid).Tables[1].Rows[i]["Dir_IP_Publica"]);
-                            // FuncionesGenerales.IPSinCeros prepares the stored address text
-                            // before Ping.Send uses it.
-                            if (ping.Send(FuncionesGenerales.IPSinCeros(Ip), 200).Status == IPStatus.Success)
+                            using (Ping ping = new Ping())
                             {
-                                // The row index i refers to Tables[1], the same index
-                                // SetResultPing uses. That call runs on the UI thread through
-                                // Invoke while this thread still holds the lock.
-                                SetResultPing(1, i);
-                            }
-                            else
-                            {
-                                SetResultPing(0, i);
+                                string Ip;
+                                lock (this.dsGrid)
+                                {
+                                    Ip = Convert.ToString(((DataSet)dsGrid).Tables[1].Rows[i]["Dir_IP_Publica"]);
+                                }
+                                // FuncionesGenerales.IPSinCeros prepares the stored address text
+                                // before Ping.Send uses it.
+                                if (ping.Send(FuncionesGenerales.IPSinCeros(Ip), 200).Status == IPStatus.Success)
+                                {
+                                    // The row index i refers to Tables[1], the same index
+                                    // SetResultPing uses. That call runs on the UI thread through
+                                    // Invoke.
+                                    SetResultPing(1, i);
+                                }
+                                else
+                                {
+                                    SetResultPing(0, i);
+                                }
                             }
                         }
                         catch (Exception)
@@ -1207,7 +1226,6 @@ namespace Mantenimientos
                     this.TraducirPantalla();
                     this.CargarPantalla();
                     SchedulerComs.ServicioProgramaciones.BloquearComunicaciones(AccesoDatosGenerico.Connection, SchedulerComs.ServicioProgramaciones.NOMBRE_SEMAFORO);
-                    ArrancarComunicacion();
                     // The first toggle sets mostrar to true, which shows the log box and
                     // subscribes it to RegistroChange.
                     btnMostrarEnvio_Click(btnMostrarEnvio, null);
@@ -1230,6 +1248,7 @@ namespace Mantenimientos
                         frmProgreso.Opacity = 0.01f;
                         frmEspera.MostrarReloj(AccesoMensajes.ObtenerTraduccion("_generando") + " " + AccesoMensajes.ObtenerTraduccion("_FicheroTX"));
                     }
+                    ArrancarComunicacion();
                 }
                 else
                 {
@@ -1531,6 +1550,11 @@ namespace Mantenimientos
                 // The box keeps at most nine lines: once it holds nine or more non-empty lines,
                 // the next message replaces the whole text instead of being appended. For example,
                 // with nine lines shown, the tenth message clears the box down to that one line.
+                if (txtListaRegistros.InvokeRequired)
+                {
+                    this.Invoke(new EventHandler(Comunicador_RegistroChange), new object[] { sender, e });
+                    return;
+                }
                 string[] aArray = new string[] { "\r\n" };
                 if (txtListaRegistros.Text.Split(aArray, StringSplitOptions.RemoveEmptyEntries).Length >= 9)//si se supera el número de registros visualizados
                 {
@@ -1582,11 +1606,8 @@ namespace Mantenimientos
                     {
                         System.Diagnostics.Process.Start("explorer.exe", strCarpeta);
                     }
-                    // The cross-thread call check is turned off only for the duration of Close and
-                    // turned back on right after.
-                    System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
-                    this.Close();
-                    System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
+                    // The form is closed on its own UI thread.
+                    this.Invoke(new MethodInvoker(this.Close));
                 }
                 else
                 {
