@@ -2,8 +2,8 @@
  * Loads one configuration row from dat_configuracion_dfs into the dialog's controls, tracks
  * whether the user edits anything, and on accept writes the values back with a MySQL upsert while
  * storing the store/scale edit permission in the current security profile. On load the captions
- * are translated, the controls are filled, and only then are the change handlers attached. Every
- * activation reloads the controls and clears the bHayCambios flag, which the accept and cancel
+ * are translated, the controls are filled, and only then are the change handlers attached. The
+ * first activation reloads the controls and clears the bHayCambios flag, which the accept and cancel
  * buttons both check. Saving also sets shared Globales flags and the communications logging
  * setting directly. For each export folder option, a label previews the full path of the file that
  * will be used.
@@ -23,6 +23,8 @@ namespace Mantenimientos
         /// it decides whether Accept writes anything and whether Cancel asks for confirmation.
         /// </summary>
         private bool bHayCambios;
+
+        private bool bActivado;
 
         public FrmConfiguracionDFS()
         {
@@ -69,7 +71,7 @@ namespace Mantenimientos
 
         /// <summary>
         /// Fills the end-of-communications combo, then copies the first row of
-        /// dat_configuracion_dfs into the controls. It runs on Load and again on every activation.
+        /// dat_configuracion_dfs into the controls. It runs on Load and again on the first activation.
         /// </summary>
         private void CargarPantalla()
         {
@@ -380,14 +382,24 @@ namespace Mantenimientos
         }
 
         /// <summary>
-        /// This runs on every activation, not only the first. It reloads all controls from the
+        /// This runs only on the first activation. It reloads all controls from the
         /// table and then clears the flag. Clearing must come after the reload, because the reload
         /// itself fires the change handlers that set the flag.
         /// </summary>
         private void FrmConfiguracionDFS_Activated(object sender, EventArgs e)
         {
-            CargarPantalla();
-            bHayCambios = false;
+            if (bActivado)
+                return;
+            bActivado = true;
+            try
+            {
+                CargarPantalla();
+                bHayCambios = false;
+            }
+            catch (Exception ex)
+            {
+                GarbeLor.CustomMessageBox.Show(ex.Message, GarbeLor.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
