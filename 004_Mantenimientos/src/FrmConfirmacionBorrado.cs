@@ -933,7 +933,7 @@ namespace Mantenimientos
                     int datachange = 0;
                     // EditValue is converted to text and parsed into an int key. The deleted
                     // logo's IdLogo is parsed the same way on the next lines.
-                    Int32.TryParse(Convert.ToString(((GridLookUpEdit)control.Controls[1]).EditValue), out datachange);
+                    if(!Int32.TryParse(Convert.ToString(((GridLookUpEdit)control.Controls[1]).EditValue), out datachange)) datachange = Int32.MinValue;
                     int indicechange = 0;
                     Int32.TryParse(Convert.ToString(fila["IdLogo"]), out indicechange);
                     // Si hay algún artículo afectado.
@@ -1051,7 +1051,7 @@ namespace Mantenimientos
                     else
                     {
                         // Imposible eliminar seccion
-                        break;
+                        throw new InvalidOperationException(AccesoMensajes.ObtenerTraduccion("SeccionAsociada"));
                     }
                     break;
                 }
@@ -1331,7 +1331,7 @@ namespace Mantenimientos
 
         internal void Control_MouseMove(object sender, MouseEventArgs e)
         {
-            MoverForm();
+            if(e.Button == MouseButtons.Left) MoverForm();
         }
         #endregion
 
