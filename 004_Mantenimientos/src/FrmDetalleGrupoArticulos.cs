@@ -1014,11 +1014,12 @@ namespace Mantenimientos
                                     // The membership row starts with both ticks at 1, Modificado 1
                                     // and Operacion 'A'. Group and company are written into the
                                     // text; price and key go in as parameters.
-                                    strSql = "INSERT INTO dat_articulo_grupos (IdGrupo, IdEmpresa, IdArticulo, PrecioConIVA_Marcado, PrecioConIVA, TeclaDirecta_Marcado, TeclaDirecta, Modificado, Operacion, Usuario) VALUES(" + this.grupoDragOver + ", " + filaArticulo["IdEmpresa"] + ", " + idArticulo + ", 1, @PrecioConIVA, 1, @TeclaDirecta, 1, 'A', 'admindfs');";
+                                    strSql = "INSERT INTO dat_articulo_grupos (IdGrupo, IdEmpresa, IdArticulo, PrecioConIVA_Marcado, PrecioConIVA, TeclaDirecta_Marcado, TeclaDirecta, Modificado, Operacion, Usuario) VALUES(" + this.grupoDragOver + ", " + filaArticulo["IdEmpresa"] + ", " + idArticulo + ", 1, @PrecioConIVA, 1, @TeclaDirecta, 1, 'A', @Usuario);";
                                     
                                     comm = GarbeLor.AccesoDatosGenerico.CreateCommand(GarbeLor.AccesoDatosGenerico.Connection, strSql);
                                     AgregarParametro(comm, "@PrecioConIVA", valorPrecioConIVA);
                                     AgregarParametro(comm, "@TeclaDirecta", valorTeclaDirecta);
+                                    AgregarParametro(comm, "@Usuario", GarbeLor.Globales.UsuarioActual.NombreUsuario);
                                     comm.Transaction = trans;
                                     comm.ExecuteNonQuery();
 
@@ -1442,12 +1443,12 @@ namespace Mantenimientos
             if (assocs.Length != 0)
             {
                 decimales = Convert.ToString(assocs[0]["DecimalesPrecio"]);
+                moneda = Convert.ToString(assocs[0]["Moneda"]);
             }
             else
             {
                 decimales = Convert.ToString(dsSource.Tables["Asociacion"].Select("IdEmpresa = " + GarbeLor.Globales.IdEmpresa + " and IdTienda = " + idTienda)[0]["DecimalesPrecio"]);
             }
-            moneda = Convert.ToString(assocs[0]["Moneda"]);
 
             foreach (DataRow assoc in assocs)
             {
@@ -1457,7 +1458,8 @@ namespace Mantenimientos
             fila2["IdTienda"] = idTienda;
             fila2["IdEmpresa"] = GarbeLor.Globales.IdEmpresa;
             fila2["DecimalesPrecio"] = decimales;
-            fila2["Moneda"] = moneda;
+            if (moneda.Length != 0)
+                fila2["Moneda"] = moneda;
             fila2["IdBalanza"] = idBalanza;
             fila2["IdGrupoArticulos"] = this.grupoDragOver;
             dsSource.Tables["dat_tienda"].Rows.Add(fila2);
@@ -1657,10 +1659,11 @@ namespace Mantenimientos
 
                                     // The member row is written with Modificado 1 and Operacion
                                     // 'A'; only MemoriaSerieL goes in as a parameter.
-                                    strSql = "INSERT INTO dat_vendedor_tabla_teclas (IdTabla, IdEmpresa, IdVendedor, MemoriaSerieL, Modificado, Operacion, Usuario) VALUES(" + this.grupoDragOver + ", " + filaArticulo["IdEmpresa"] + ", " + idVendedor + ", @MemoriaSerieL, 1, 'A', 'admindfs');";
+                                    strSql = "INSERT INTO dat_vendedor_tabla_teclas (IdTabla, IdEmpresa, IdVendedor, MemoriaSerieL, Modificado, Operacion, Usuario) VALUES(" + this.grupoDragOver + ", " + filaArticulo["IdEmpresa"] + ", " + idVendedor + ", @MemoriaSerieL, 1, 'A', @Usuario);";
                                     
                                     comm = GarbeLor.AccesoDatosGenerico.CreateCommand(GarbeLor.AccesoDatosGenerico.Connection, strSql);
                                     AgregarParametro(comm, "@MemoriaSerieL", valorMemoria);
+                                    AgregarParametro(comm, "@Usuario", GarbeLor.Globales.UsuarioActual.NombreUsuario);
                                     comm.Transaction = trans;
                                     comm.ExecuteNonQuery();
 
@@ -2280,7 +2283,8 @@ namespace Mantenimientos
                 // alpha 64. grdDatos_DragOver moves that focus onto the target group, so the
                 // highlight follows the pointer.
                 System.Drawing.Color c = System.Drawing.Color.FromArgb(64, System.Drawing.Color.Blue);
-                e.Graphics.FillRectangle(new SolidBrush(c), e.Bounds);
+                using (SolidBrush brush = new SolidBrush(c))
+                    e.Graphics.FillRectangle(brush, e.Bounds);
             }
             else if (e.Column.FieldName.Equals("TipoDisplay"))
             {
@@ -2495,7 +2499,7 @@ namespace Mantenimientos
             string campo = e.Column.FieldName;
             if (campo.Equals("PrecioConIVA") || campo.Equals("TeclaDirecta"))
             {
-                if ((campo.Equals("TeclaDirecta") && !string.IsNullOrEmpty(Convert.ToString(e.Value))) || campo.Equals("PrecioConIVA"))
+                if ((campo.Equals("TeclaDirecta") || campo.Equals("PrecioConIVA")) && !string.IsNullOrEmpty(Convert.ToString(e.Value)))
                 {
                     double d = 0;
                     // strange behavior using double.TryParse
@@ -2874,7 +2878,7 @@ namespace Mantenimientos
         /// </summary>
         private void grdDatos_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
         {
-            if (!string.IsNullOrEmpty((e.Data.GetData(typeof(Datos)) as Datos).ViewName))
+            if (e.Data.GetData(typeof(Datos)) is Datos && !string.IsNullOrEmpty((e.Data.GetData(typeof(Datos)) as Datos).ViewName))
             {
                 DevExpress.XtraGrid.GridControl grdDatos = sender as DevExpress.XtraGrid.GridControl;
 
@@ -2977,6 +2981,7 @@ namespace Mantenimientos
                 Datos datos = e.Data.GetData(typeof(Datos)) as Datos;
                 if (datos.Filas != null)
                 {
+                    DataSet dsCopia = ((DataSet)this.grdDatos.DataSource).Copy();
                     try
                     {
                         if (datos.ViewName.Equals("grvBalanzas") || datos.ViewName.Equals("grvAsociacion"))
@@ -3009,7 +3014,16 @@ namespace Mantenimientos
 
                         this.grvDatos.RefreshEditor(true);
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        DataSet dsActual = (DataSet)this.grdDatos.DataSource;
+                        foreach (DataTable dt in dsActual.Tables)
+                        {
+                            dt.Clear();
+                            dt.Merge(dsCopia.Tables[dt.TableName]);
+                        }
+                        GarbeLor.CustomMessageBox.Show(ex.Message, GarbeLor.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
 
