@@ -552,6 +552,7 @@ namespace Mantenimientos
             // top.
             LinearGradientBrush brushLg = new LinearGradientBrush(e.Bounds, Color.White, Color.FromArgb(200, 1, 119, 191), 90);
             e.Graphics.FillRectangle(brushLg, e.Bounds);
+            brushLg.Dispose();
             e.Handled = true;
         }
         #endregion
