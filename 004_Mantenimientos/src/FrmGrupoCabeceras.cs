@@ -171,7 +171,7 @@ namespace Mantenimientos
                         {
                             mensaje = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
                             error.SetError(txtCodigo, mensaje);
-                            mensaje = AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", AccesoMensajes.ObtenerTraduccion(tablaPantalla + "IdGrupo"));
+                            mensaje = AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", AccesoMensajes.ObtenerTraduccion(tablaPantalla + "_IdGrupo"));
                             txtCodigo.Focus();
                             resul = false;
                         }
