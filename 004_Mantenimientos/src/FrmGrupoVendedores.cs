@@ -268,7 +268,7 @@ namespace Mantenimientos
         }
 
         /// <summary>
-        /// Removes every row of dat_balanzas_grupos_vendedores whose IdGrupo matches the box.
+        /// Removes every row of dat_balanzas_grupos_vendedores of the current company whose IdGrupo matches the box.
         /// Non-numeric text makes the id 0.
         /// </summary>
         public override void OtrosBorrados()
@@ -276,7 +276,7 @@ namespace Mantenimientos
             int idGrupo;
             int.TryParse(txtIdGrupo.Text, out idGrupo);
 
-            string Delete = "DELETE FROM dat_balanzas_grupos_vendedores WHERE IdGrupo=" + idGrupo;
+            string Delete = "DELETE FROM dat_balanzas_grupos_vendedores WHERE IdEmpresa = " + GarbeLor.Globales.IdEmpresa + " and IdGrupo=" + idGrupo;
             AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, Delete);
         }
 
