@@ -236,10 +236,9 @@ namespace Mantenimientos
                 {
                     case "Alta":
                     case "Copiar":
-                        // Reads the codes of every company, with no IdEmpresa filter, so a code
-                        // used by any company is skipped here even though the duplicate check is
-                        // per company.
-                        string sql = string.Concat("SELECT DISTINCT(IdNumTicket) FROM dat_numero_ticket");
+                        // Reads only the codes of the current company, matching the duplicate
+                        // check, which is per company.
+                        string sql = string.Concat("SELECT DISTINCT(IdNumTicket) FROM dat_numero_ticket WHERE IdEmpresa = ", Globales.IdEmpresa);
 
                         DataTable dt = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, sql).Tables[0];
 
