@@ -858,7 +858,7 @@ namespace Mantenimientos
 		}
 
 		/// <summary>
-		/// Queues the change for every scale: for each dat_balanza row not pending deletion, one
+		/// Queues the change for every scale: for each dat_balanza row of this company not pending deletion, one
 		/// dat_receta_t_b row is built with recipe, company, store, scale, flag 1, the operation
 		/// letter ("A", "M" or "B"), the user name and the current time.
 		/// </summary>
@@ -878,7 +878,9 @@ namespace Mantenimientos
 					operacion,
 					"', '",
 					MySql.Data.MySqlClient.MySqlHelper.EscapeString(Globales.UsuarioActual.NombreUsuario ?? string.Empty),
-					"', CURRENT_TIMESTAMP() FROM dat_balanza WHERE Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B') ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);"
+					"', CURRENT_TIMESTAMP() FROM dat_balanza WHERE IdEmpresa = ",
+					Globales.IdEmpresa,
+					" AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);"
 				});
 				AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, sql);
 			}
@@ -906,6 +908,7 @@ namespace Mantenimientos
 				this.CargarLogos();
 			}
 			cboLogo.EditValue = editValue;
+			frmBuscarLogo.Dispose();
 		}
 
 		/// <summary>
@@ -970,10 +973,10 @@ namespace Mantenimientos
 						}
 						this.frmVisor.Bmp = bmp;
 						// The preview sits 5 pixels left of the pointer. It goes above the pointer
-						// only when the pointer is at or below the primary screen's height, and
-						// below it otherwise.
+						// only when placing it below would reach the bottom of the primary screen,
+						// and below it otherwise.
 						this.frmVisor.Left = Control.MousePosition.X - this.frmVisor.Width - 5;
-						if (Control.MousePosition.Y >= Screen.PrimaryScreen.Bounds.Height)
+						if (Control.MousePosition.Y + this.frmVisor.Height + 5 >= Screen.PrimaryScreen.Bounds.Height)
 						{
 							this.frmVisor.Top = Control.MousePosition.Y - this.frmVisor.Height - 5;
 						}
@@ -1045,6 +1048,10 @@ namespace Mantenimientos
 			{
 				'-'
 			});
+			if (array.Length < 2)
+			{
+				return;
+			}
 			((ComboBox)sender).Text = array[0] + "-" + AccesoMensajes.ObtenerTraduccion(array[1]);
 		}
 
@@ -1057,6 +1064,11 @@ namespace Mantenimientos
 			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
+			}
+			if (disposing && this.frmVisor != null)
+			{
+				this.frmVisor.Dispose();
+				this.frmVisor = null;
 			}
 			base.Dispose(disposing);
 		}
