@@ -6,7 +6,7 @@
  * formats and sale permission. InicializarVariables reads those values from the database, and the
  * Carga*Command methods copy them from the controls into fixed command parameters. The three
  * lblModificado labels are hidden state shared by these steps: they are loaded with the stored
- * ids, set to "1" when a combo changes, and then written both to dat_seccion and to the
+ * change flags, set to "1" when a combo changes, and then written both to dat_seccion and to the
  * dat_seccion_t_b send queue. GuardarOtros adds one queue row for each store and scale linked to
  * the section in dat_balanzas_secciones.
  */
@@ -382,11 +382,10 @@ namespace Mantenimientos
                 Int32.TryParse(Convert.ToString(drSeccion["IdCodBarras"]), out IdCodBarras);
                 Int32.TryParse(Convert.ToString(drSeccion["IdEAN128"]), out IdEAN128);
                 Int32.TryParse(Convert.ToString(drSeccion["PermitirVenta"]), out PermitirVenta);
-                // The change labels receive the stored barcode ids and permission value, not the
-                // Modificado columns read in the same query.
-                lblModificadoCodBarras.Text = Convert.ToString(IdCodBarras);
-                lblModificadoEAN128.Text = Convert.ToString(IdEAN128);
-                lblModificadoPermitirVenta.Text = Convert.ToString(PermitirVenta);
+                // The change labels receive the stored Modificado columns read in the same query, as 0 or 1.
+                lblModificadoCodBarras.Text = Convert.ToString(Convert.ToInt32(drSeccion["ModificadoCodBarras"] is DBNull ? 0 : drSeccion["ModificadoCodBarras"]));
+                lblModificadoEAN128.Text = Convert.ToString(Convert.ToInt32(drSeccion["ModificadoEAN128"] is DBNull ? 0 : drSeccion["ModificadoEAN128"]));
+                lblModificadoPermitirVenta.Text = Convert.ToString(Convert.ToInt32(drSeccion["ModificadoPermitirVenta"] is DBNull ? 0 : drSeccion["ModificadoPermitirVenta"]));
             }
 
             // These run even when no row was found, so a new section starts with 0 in all three
@@ -470,8 +469,8 @@ namespace Mantenimientos
 
         /// <summary>
         /// Builds the insert with the same fields and the same trailing SELECT as the update. Here
-        /// IdLogo and PermitirVenta are passed as text typed Int32, and an empty logo is sent as an
-        /// empty string rather than null.
+        /// PermitirVenta is passed as text typed Int32, and an empty logo is sent as null, as in
+        /// the update.
         /// </summary>
         public override void CargaInsertCommand(DbDataAdapter daPantalla)
         {
@@ -494,10 +493,10 @@ namespace Mantenimientos
             AccesoDatosGenerico.AddParametro(cmdIns, "TeclaDirecta", txtTeclaDirecta.Text, DbType.Int32);
             AccesoDatosGenerico.AddParametro(cmdIns, "Prefijo", txtPrefijo.Text, DbType.Int32);
             //Controlar la variable IdLogo porque es obligatoria
-            string IdLogo = string.Empty;
-            if (cboLogos.EditValue.ToString() != string.Empty)
-                IdLogo = cboLogos.EditValue.ToString();
-            AccesoDatosGenerico.AddParametro(cmdIns, "IdLogo", IdLogo, DbType.Int32);
+            Object IdLogo = null;
+            if (Convert.ToString(cboLogos.EditValue) != string.Empty)
+                IdLogo = cboLogos.EditValue;
+            AccesoDatosGenerico.AddParametro(cmdIns, "IdLogo", IdLogo);
             AccesoDatosGenerico.AddParametro(cmdIns, "IdCodBarras", cboTipoCodigoBarras.SelectedValue);
             AccesoDatosGenerico.AddParametro(cmdIns, "IdEAN128", cboEAN128.SelectedValue);
             AccesoDatosGenerico.AddParametro(cmdIns, "PermitirVenta", cboPermitirVenta.SelectedValue.ToString(), DbType.Int32);
@@ -715,11 +714,14 @@ namespace Mantenimientos
                             frmVisor = new SolmeZo.FrmVisor();
                         }
                         frmVisor.Bmp = imagen;
+                        if (bmpVisor != null)
+                            bmpVisor.Dispose();
+                        bmpVisor = imagen;
                         // The preview is placed 5 px to the left of the pointer. It goes above the
-                        // pointer only when the pointer is at or past the bottom edge of the
-                        // primary screen, and below it otherwise.
+                        // pointer only when it would not fit below it on the pointer's screen, and
+                        // below it otherwise.
                         frmVisor.Left = MousePosition.X - frmVisor.Width - 5;
-                        if (MousePosition.Y >= Screen.PrimaryScreen.Bounds.Height)
+                        if (MousePosition.Y + 5 + frmVisor.Height > Screen.FromPoint(MousePosition).WorkingArea.Bottom)
                             frmVisor.Top = MousePosition.Y - frmVisor.Height - 5;
                         else
                             frmVisor.Top = MousePosition.Y + 5;
@@ -757,6 +759,10 @@ namespace Mantenimientos
         /// </summary>
         private SolmeZo.FrmVisor frmVisor;
         /// <summary>
+        /// Image currently given to the preview window.
+        /// </summary>
+        private Bitmap bmpVisor;
+        /// <summary>
         /// Any click in the drop-down hides the preview, so it does not stay on screen after a logo
         /// is picked.
         /// </summary>
@@ -772,6 +778,17 @@ namespace Mantenimientos
         /// </summary>
         private void frmSeccion_FormClosed(object sender, FormClosedEventArgs e)
         {
+            if (frmVisor != null)
+            {
+                frmVisor.Close();
+                frmVisor.Dispose();
+                frmVisor = null;
+            }
+            if (bmpVisor != null)
+            {
+                bmpVisor.Dispose();
+                bmpVisor = null;
+            }
             if (cboLogos != null)
                 cboLogos.Properties.DataSource = null;
             if (dsLogos != null)
