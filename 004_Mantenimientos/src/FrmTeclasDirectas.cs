@@ -492,9 +492,9 @@ namespace Mantenimientos
 					switch (row.RowState)
 					{
 					case DataRowState.Added:
+						logos.Append("UPDATE dat_articulo set LogoPantalla = '" + MySqlHelper.EscapeString(Convert.ToString(row["LogoPantalla"])) + "' where IdArticulo = " + row["IdArticulo"] + " and IdEmpresa = " + Globales.IdEmpresa + ";");
 						if (string.IsNullOrEmpty(updateAsociaciones.ToString()))
 						{
-							logos.Append("UPDATE dat_articulo set LogoPantalla = '" + row["LogoPantalla"] + "' where IdArticulo = " + row["IdArticulo"] + " and IdEmpresa = " + Globales.IdEmpresa);
 							updateAsociaciones.Append("INSERT INTO dat_articulos_teclas_directas (IdEmpresa, IdTeclado, NombreTeclado, IdArticulo, TeclaDirecta, Modificado, Operacion, Usuario) VALUES ");
 							updateAsociaciones.Append("(" + Globales.IdEmpresa + ", " + idTeclado + ", '" + nombreTeclado + "', " + row["IdArticulo"] + ", " + row["TeclaDirecta"] + ", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + "')");
 						}
@@ -512,7 +512,7 @@ namespace Mantenimientos
 						}
 						break;
 					case DataRowState.Modified:
-						logos.Append("UPDATE dat_articulo set LogoPantalla = '" + row["LogoPantalla"] + "' where IdArticulo = " + row["IdArticulo"] + " and IdEmpresa = " + Globales.IdEmpresa + ";");
+						logos.Append("UPDATE dat_articulo set LogoPantalla = '" + MySqlHelper.EscapeString(Convert.ToString(row["LogoPantalla"])) + "' where IdArticulo = " + row["IdArticulo"] + " and IdEmpresa = " + Globales.IdEmpresa + ";");
 						if (string.IsNullOrEmpty(updateAsociaciones.ToString()))
 						{
 							updateAsociaciones.Append("INSERT INTO dat_articulos_teclas_directas (IdEmpresa, IdTeclado, NombreTeclado, IdArticulo, TeclaDirecta, Modificado, Operacion, Usuario) VALUES ");
@@ -777,7 +777,7 @@ namespace Mantenimientos
 				{
 					(sender as GridView).ClearColumnErrors();
 					int idArticulo = 0;
-					if (string.IsNullOrEmpty(Convert.ToString(e.Value)) && (sender as GridView).FocusedRowHandle > 0)
+					if (string.IsNullOrEmpty(Convert.ToString(e.Value)) && (sender as GridView).FocusedRowHandle >= 0)
 					{
 						e.ErrorText = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
 						e.Valid = false;
@@ -812,7 +812,7 @@ namespace Mantenimientos
 				{
 					(sender as GridView).ClearColumnErrors();
 					int tecladirecta = 0;
-					if (string.IsNullOrEmpty(Convert.ToString(e.Value)) && (sender as GridView).FocusedRowHandle > 0)
+					if (string.IsNullOrEmpty(Convert.ToString(e.Value)) && (sender as GridView).FocusedRowHandle >= 0)
 					{
 						e.ErrorText = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
 						e.Valid = false;
@@ -960,7 +960,11 @@ namespace Mantenimientos
 				oArchivo.Filter = "*.bmp, *.png, *.jpg, *.jpeg, *.gif|*.bmp;*.png;*.jpg;*.jpeg;*.gif";
 				if (oArchivo.ShowDialog() == DialogResult.OK)
 				{
-					this.grvDatos.GetDataRow(this.grvDatos.FocusedRowHandle)["LogoPantalla"] = oArchivo.FileName.Replace("\\", "\\\\");
+					DataRow filaLogo = this.grvDatos.GetDataRow(this.grvDatos.FocusedRowHandle);
+					if (filaLogo != null)
+					{
+						filaLogo["LogoPantalla"] = oArchivo.FileName;
+					}
 					this.grvDatos.RefreshEditor(true);
 				}
 			}
