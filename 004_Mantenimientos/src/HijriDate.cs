@@ -7,6 +7,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -51,7 +52,7 @@ namespace Mantenimientos
                 {
                     e.Cancel = false;
                     fechaGreg = d.HijriToGreg(txtHijriDate.Text, FormatoFecha);
-                    dtpFechaGreg.Value = System.Convert.ToDateTime(fechaGreg);
+                    dtpFechaGreg.Value = DateTime.ParseExact(fechaGreg, FormatoFecha, CultureInfo.InvariantCulture);
                     
                 }
                 else
@@ -60,7 +61,7 @@ namespace Mantenimientos
                     // date and the text is selected for retyping.
                     e.Cancel = true;
                     fechaGreg = d.GDateNow(FormatoFecha);
-                    dtpFechaGreg.Value = System.Convert.ToDateTime(fechaGreg);
+                    dtpFechaGreg.Value = DateTime.ParseExact(fechaGreg, FormatoFecha, CultureInfo.InvariantCulture);
                     this.txtHijriDate.SelectAll();
                    string mensajeError = "Fecha no válida";
                     error.SetError(txtHijriDate, mensajeError);
