@@ -107,7 +107,7 @@ namespace Mantenimientos.Listados {
         public void Cargar() {
             if (File.Exists(RUTA_FICHERO)) {
                 XmlSerializer mySerializer = new XmlSerializer(typeof(Strings));
-                TextReader miReader = new StreamReader(RUTA_FICHERO);
+                using (TextReader miReader = new StreamReader(RUTA_FICHERO)) {
                 XmlReaderSettings ajustesLectura = new XmlReaderSettings();
                 // With DTDs prohibited and no resolver, a file that contains a DTD makes the
                 // reader throw instead of being expanded, and no external resource is fetched.
@@ -132,6 +132,7 @@ namespace Mantenimientos.Listados {
                 this.colorParciales2 = (Color)colorConverter.ConvertFromInvariantString(
                                                                           this.textosColores.colorParciales2);
                 miReader.Close();
+                }
             }
         }
 
