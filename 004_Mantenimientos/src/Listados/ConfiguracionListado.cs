@@ -177,11 +177,12 @@ namespace Mantenimientos.Listados
             vista.ActiveFilter.Clear();
             
             // Clears every column first, so only this preset's visibility, grouping, footer
-            // summaries and filters remain. Sort indexes are not reset here.
+            // summaries, filters and sorts remain.
             foreach (GridColumn columna in vista.Columns)
             {
                 columna.Visible = false;
                 columna.GroupIndex = -1;
+                columna.SortOrder = DevExpress.Data.ColumnSortOrder.None;
                 columna.VisibleIndex = -1;
                 columna.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.None;
                 columna.FilterInfo = null;
