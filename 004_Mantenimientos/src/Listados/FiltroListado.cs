@@ -31,9 +31,11 @@ namespace Mantenimientos.Listados
                 System.IO.Directory.CreateDirectory(GarbeLor.Globales.RUTA_DIRECTORIO_CONFIG);
             }
             System.Xml.Serialization.XmlSerializer writer = new System.Xml.Serialization.XmlSerializer(typeof(FiltroListado));
-            System.IO.TextWriter file = new System.IO.StreamWriter(RUTA_FICHERO);
-            writer.Serialize(file, this);
-            file.Close();
+            using (System.IO.TextWriter file = new System.IO.StreamWriter(RUTA_FICHERO))
+            {
+                writer.Serialize(file, this);
+                file.Close();
+            }
         }
 
         public static FiltroListado Cargar(string nombreListado)
@@ -43,11 +45,13 @@ namespace Mantenimientos.Listados
             if (!System.IO.File.Exists(RUTA_FICHERO))
                 return new FiltroListado();
             System.Xml.Serialization.XmlSerializer reader = new System.Xml.Serialization.XmlSerializer(typeof(FiltroListado));
-            System.IO.TextReader file = new System.IO.StreamReader(RUTA_FICHERO);
-            FiltroListado listado = (FiltroListado)reader.Deserialize(file);
-            file.Close();
-            file.Dispose();
-            return listado;
+            using (System.IO.TextReader file = new System.IO.StreamReader(RUTA_FICHERO))
+            {
+                FiltroListado listado = (FiltroListado)reader.Deserialize(file);
+                file.Close();
+                file.Dispose();
+                return listado;
+            }
         }
     }
 }
