@@ -74,7 +74,7 @@ namespace Mantenimientos.Listados
             // 
             this.lblColorsubFooter.AutoSize = true;
             this.lblColorsubFooter.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblColorsubFooter.Location = new System.Drawing.Point(12, 131);
+            this.lblColorsubFooter.Location = new System.Drawing.Point(12, 189);
             this.lblColorsubFooter.Name = "lblColorsubFooter";
             this.lblColorsubFooter.Size = new System.Drawing.Size(166, 16);
             this.lblColorsubFooter.TabIndex = 86;
@@ -93,7 +93,7 @@ namespace Mantenimientos.Listados
             // 
             this.lblColorparcFooter.AutoSize = true;
             this.lblColorparcFooter.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblColorparcFooter.Location = new System.Drawing.Point(12, 189);
+            this.lblColorparcFooter.Location = new System.Drawing.Point(12, 131);
             this.lblColorparcFooter.Name = "lblColorparcFooter";
             this.lblColorparcFooter.Size = new System.Drawing.Size(160, 16);
             this.lblColorparcFooter.TabIndex = 88;
