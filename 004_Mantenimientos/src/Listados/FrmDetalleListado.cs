@@ -585,7 +585,7 @@ namespace Mantenimientos.Listados
                 {
                     // Decimals and currency are read per row, so rows in different currencies each
                     // keep their own format.
-                    DataRow fila = grvDatos.GetDataRow(e.ListSourceRowIndex);
+                    DataRow fila = grvDatos.GetDataRow(grvDatos.GetRowHandle(e.ListSourceRowIndex));
 
                     if (fila != null)
                     {
@@ -646,7 +646,7 @@ namespace Mantenimientos.Listados
                     // original text.
                     decimal valor = Convert.ToDecimal(textosGrupo[textosGrupo.Length - 1]);
 
-                    DataRow fil = grvDatos.GetDataRow(e.RowHandle);
+                    DataRow fil = grvDatos.GetDataRow(grvDatos.GetDataRowHandleByGroupRowHandle(e.RowHandle));
                     string formato = Formato.Estilos.FormatoMoneda((int)Convert.ToInt16(fil["DecimalesPrecio"].ToString()), fil["Moneda"].ToString());
 
                     // For example, parts [" Tienda 1 ", " Total", " 1234.5"] keep their first two
@@ -1187,7 +1187,7 @@ namespace Mantenimientos.Listados
         /// </summary>
         public static DataTable ObtenerFormasPago()
         {
-            string sQuery = "SELECT IdFormaPago, Descripcion FROM dat_forma_pago WHERE IdEmpresa = " + Globales.IdEmpresa + ";";
+            string sQuery = "SELECT IdFormaPago, Descripcion FROM dat_forma_pago WHERE IdEmpresa = " + Globales.IdEmpresa + " ORDER BY IdFormaPago;";
 
             DataTable dtFormasPago = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, sQuery).Tables[0];
             DataTable dtResultado = new DataTable();

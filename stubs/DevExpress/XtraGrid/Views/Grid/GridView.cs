@@ -84,6 +84,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void CollapseGroupRow(int rowHandle) { }
         public int GetChildRowCount(int rowHandle) => 0;
         public int GetChildRowHandle(int rowHandle, int childIndex) => GridControl.InvalidRowHandle;
+        public int GetDataRowHandleByGroupRowHandle(int groupRowHandle) => groupRowHandle;
         public bool CanExpandMasterRow(int rowHandle) => IsMasterRow(rowHandle);
         public bool CanExpandMasterRowEx(int rowHandle, int relationIndex) => IsMasterRow(rowHandle);
         public void ExpandMasterRow(int rowHandle) => GridControl?.Expandir(rowHandle, true);
