@@ -272,8 +272,8 @@ namespace Mantenimientos.Listados
                                 DataRow[] rows = ((DataTable)grdDatos.DataSource).Select("IdTienda = " + iIdTienda + " and IdBalanza = " + iIdBalanza + " and TeclaDirecta = " + iTeclaDirecta);
                                 if (rows.Length > 1)
                                 {
-                                    LinearGradientBrush br = new LinearGradientBrush(e.Bounds, Color.Ivory, Color.Gold, LinearGradientMode.Horizontal);
-                                    e.Graphics.FillRectangle(br, e.Bounds);
+                                    using (LinearGradientBrush br = new LinearGradientBrush(e.Bounds, Color.Ivory, Color.Gold, LinearGradientMode.Horizontal))
+                                        e.Graphics.FillRectangle(br, e.Bounds);
                                 }
                             }
                         }
