@@ -234,7 +234,7 @@ namespace Mantenimientos.Listados {
       GridGroupSummaryItem si5 = new GridGroupSummaryItem(SummaryItemType.Count, "NumTicket", null, "| " + this.palabraVentas + "{0:n0}");
       this.grvDatos.GroupSummary.Add(si5);
       string formatoMoneda = Formato.Estilos.FormatoMoneda();
-      GridGroupSummaryItem si6 = new GridGroupSummaryItem(SummaryItemType.Sum, "ImporteTotal", null, this.palabraTotal + formatoMoneda);
+      GridGroupSummaryItem si6 = new GridGroupSummaryItem(SummaryItemType.Sum, "ImporteTotal", null, this.palabraTotal + "{0:" + formatoMoneda + "}");
       this.grvDatos.GroupSummary.Add(si6);
 
       // Configuramos el pie
@@ -759,48 +759,50 @@ namespace Mantenimientos.Listados {
     /// <param name="e"></param>
     private void grvLineas_KeyDown(object sender, KeyEventArgs e) {
 
+      GridView vista = (GridView)sender;
+
       // Se mira que no es una fila fantasma
-      if (this.grvLineas.IsValidRowHandle(this.grvLineas.FocusedRowHandle)) {
+      if (vista.IsValidRowHandle(vista.FocusedRowHandle)) {
         // Si la tecla es la flecha derecha
         if (e.KeyCode == Keys.Right) {
           // Si puede expandir
-          if (this.grvLineas.CanExpandMasterRow(this.grvLineas.FocusedRowHandle)) {
+          if (vista.CanExpandMasterRow(vista.FocusedRowHandle)) {
             // Se expande la fila
-            this.grvLineas.ExpandMasterRow(this.grvLineas.FocusedRowHandle);
+            vista.ExpandMasterRow(vista.FocusedRowHandle);
           }
         }
         // Si la tecla es la flecha izquierda
         else if (e.KeyCode == Keys.Left) {
           // Si es una fila que se puede contraer
-          if (this.grvLineas.CanExpandMasterRow(this.grvLineas.FocusedRowHandle)) {
+          if (vista.CanExpandMasterRow(vista.FocusedRowHandle)) {
             // Se contrae la fila
-            this.grvLineas.CollapseMasterRow(this.grvLineas.FocusedRowHandle);
+            vista.CollapseMasterRow(vista.FocusedRowHandle);
           }
         }
         // Si la tecla es el enter
         else if (e.KeyCode == Keys.Return) {
           // En el caso de que sea un nivel intermedio, colapsa el nivel
-          if (this.grvLineas.IsMasterRow(this.grvLineas.FocusedRowHandle)) {
+          if (vista.IsMasterRow(vista.FocusedRowHandle)) {
             // si esta expandido lo colpaso
-            if (this.grvLineas.GetMasterRowExpanded(this.grvLineas.FocusedRowHandle)) {
+            if (vista.GetMasterRowExpanded(vista.FocusedRowHandle)) {
               // Se colapsa, pasamos el GROUP_LEVEL
-              this.grvLineas.CollapseMasterRow(this.grvLineas.FocusedRowHandle);
+              vista.CollapseMasterRow(vista.FocusedRowHandle);
             }
             else {
               // Se expande
-              this.grvLineas.ExpandMasterRow(this.grvLineas.FocusedRowHandle);
+              vista.ExpandMasterRow(vista.FocusedRowHandle);
             }
 
           }
-          else if (this.grvLineas.IsGroupRow(this.grvLineas.FocusedRowHandle)) {
+          else if (vista.IsGroupRow(vista.FocusedRowHandle)) {
             // si esta expandido lo colpaso
-            if (this.grvLineas.GetRowExpanded(this.grvLineas.FocusedRowHandle)) {
+            if (vista.GetRowExpanded(vista.FocusedRowHandle)) {
               // Se colapsa, pasamos el GROUP_LEVEL
-              this.grvLineas.CollapseGroupRow(this.grvLineas.FocusedRowHandle);
+              vista.CollapseGroupRow(vista.FocusedRowHandle);
             }
             else {
               // Se expande
-              this.grvLineas.ExpandGroupRow(this.grvLineas.FocusedRowHandle);
+              vista.ExpandGroupRow(vista.FocusedRowHandle);
             }
           }
 
