@@ -338,8 +338,8 @@ namespace Mantenimientos.Listados
 			item.FieldName = PESO;
 			item.SummaryType = DevExpress.Data.SummaryItemType.Custom;
 			item.ShowInGroupColumnFooter = this.gridViewListado.Columns[ PESO];
-			// The weight total uses the currency display format, like the money columns.
-			item.DisplayFormat = Formato.Estilos.FormatoMoneda();
+			// The weight total uses the weight display format, like the weight column.
+			item.DisplayFormat = "{0:" + strFormatoPeso + "}";
 			item.Tag = 1;
 			this.gridViewListado.GroupSummary.Add(item);
 
