@@ -518,6 +518,8 @@ namespace Mantenimientos.Listados
             {
                 string rutaDisenio = ofd.FileName;
                 StreamReader sr = new StreamReader(rutaDisenio);
+                try
+                {
                 string primeraLinea = sr.ReadLine();
                 // A file counts as a design only if its first line contains this exact serializer
                 // header. Any other file, including an empty one for which ReadLine returns null,
@@ -546,8 +548,16 @@ namespace Mantenimientos.Listados
                 {
                     CustomMessageBox.Show(GarbeLor.AccesoMensajes.ObtenerTraduccion("ArchivoNoValido"), GarbeLor.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                // The reader is closed on both branches, after the layout has been read.
-                sr.Close(); sr.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    CustomMessageBox.Show(ex.Message, GarbeLor.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                finally
+                {
+                    // The reader is closed on both branches, after the layout has been read.
+                    sr.Close(); sr.Dispose();
+                }
             }
         }
         /// <summary>
