@@ -164,11 +164,12 @@ namespace Mantenimientos.Listados
 				if (!string.IsNullOrEmpty(e.Value.ToString()))
 					importe = Convert.ToDecimal(e.Value);
 
-				DataRow filaActual = gridViewListado.GetDataRow(e.ListSourceRowIndex);
 				// For a negative list index the default text is kept.
 				if (e.ListSourceRowIndex >= 0)
 				{
-					string formatoMoneda = Formato.Estilos.FormatoMoneda(Convert.ToInt16(filaActual["DecimalesPrecio"].ToString()), filaActual["Moneda"].ToString());
+					short decimalesPrecio = 0;
+					short.TryParse(Convert.ToString(gridViewListado.GetListSourceRowCellValue(e.ListSourceRowIndex, "DecimalesPrecio")), out decimalesPrecio);
+					string formatoMoneda = Formato.Estilos.FormatoMoneda(decimalesPrecio, Convert.ToString(gridViewListado.GetListSourceRowCellValue(e.ListSourceRowIndex, "Moneda")));
 					string textoFormateado = importe.ToString(formatoMoneda);
 					e.DisplayText = textoFormateado;
 				}
@@ -248,7 +249,7 @@ namespace Mantenimientos.Listados
 					// still holds the original text, and that text is written back unchanged.
 					decimal importeParcial = Convert.ToDecimal(nuevoGrupo[nuevoGrupo.Length - 1]);
 
-					DataRow filaActual = gridViewListado.GetDataRow(e.RowHandle);
+					DataRow filaActual = gridViewListado.GetDataRow(gridViewListado.GetDataRowHandleByGroupRowHandle(e.RowHandle));
 					string formatoMoneda = Formato.Estilos.FormatoMoneda(Convert.ToInt16(filaActual["DecimalesPrecio"].ToString()), filaActual["Moneda"].ToString());
 
 					nuevoGrupo[nuevoGrupo.Length - 1] = " " + importeParcial.ToString(formatoMoneda);
@@ -287,7 +288,7 @@ namespace Mantenimientos.Listados
 					if (e.Info.Value != null)
 						decimal.TryParse(e.Info.Value.ToString(), out importe);
 
-					DataRow filaActual = gridViewListado.GetDataRow(e.RowHandle);
+					DataRow filaActual = gridViewListado.GetDataRow(gridViewListado.IsGroupRow(e.RowHandle) ? gridViewListado.GetDataRowHandleByGroupRowHandle(e.RowHandle) : e.RowHandle);
 					int IdTienda = 0;
                     // An unparsable IdTienda stays 0 and is passed on as 0.
                     int.TryParse(Convert.ToString(filaActual["IdTienda"]), out IdTienda);
@@ -463,6 +464,7 @@ namespace Mantenimientos.Listados
 				Thread.Sleep(1);
 				Application.DoEvents();
 			}
+			pnlMenuExportar.Size = new Size(anchoPanel, altoPanel);
 		}
 
 		/// <summary>
