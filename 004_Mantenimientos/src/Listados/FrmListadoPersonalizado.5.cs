@@ -31,6 +31,17 @@ namespace Mantenimientos.Listados
             {
                 components.Dispose();
             }
+            if (disposing && (linkGrafica != null))
+            {
+                PrintingSystem psGrafica = linkGrafica.PrintingSystem;
+                if (psGrafica != null)
+                {
+                    psGrafica.PreviewFormEx.Dispose();
+                    psGrafica.Dispose();
+                }
+                linkGrafica.Dispose();
+                linkGrafica = null;
+            }
             base.Dispose(disposing);
         }
         private void CrearInformeGrafica()
