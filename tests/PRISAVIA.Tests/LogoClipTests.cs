@@ -79,6 +79,18 @@ public class LogoClipTests
     }
 
     [Fact]
+    public void Una_carpeta_de_clips_sin_imagenes_no_impide_abrir_la_lista()
+    {
+        string vacia = Directory.CreateDirectory(Path.Combine(ClipManager.RUTA_CLIPS.Replace('\\', '/'), "vacio_" + Guid.NewGuid().ToString("N").Substring(0, 6))).FullName;
+        try
+        {
+            using (var lista = new FrmBuscarClip())
+                Assert.Contains("Barra", lista.Controls.Find("flowLayoutPanel1", true)[0].Controls.Cast<PanelBorder>().Select(pb => Convert.ToString(pb.Controls[0].Tag)));
+        }
+        finally { Directory.Delete(vacia); }
+    }
+
+    [Fact]
     public void El_asistente_de_la_lista_de_clips_convierte_un_gif_animado_en_un_clip_nuevo()
     {
         string gif = Path.Combine(Directory.CreateDirectory(Path.Combine(entorno.Carpeta, "imagenes")).FullName, "anim.gif");
