@@ -162,6 +162,32 @@ public class DisenioTests
     }
 
     [Fact]
+    public void Las_flechas_de_la_lista_de_plantillas_avanzan_y_retroceden_una_pagina()
+    {
+        string plantillas = System.Windows.Forms.Application.StartupPath + "/Templates";
+        Directory.CreateDirectory(plantillas);
+        var rutas = Enumerable.Range(0, 12).Select(i => Path.Combine(plantillas, "lista_" + i + "_" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".txt")).ToList();
+        try
+        {
+            using (FrmPubliGrafica f = Programa.Abrir())
+            {
+                Programa.Pulsar(f, "btnAddTexto");
+                foreach (string ruta in rutas) Programa.Campo<Publicidad>(f, "publicidad1").Save(ruta);
+            }
+            using (var d = new FrmPlantillas())
+            {
+                d.Show();
+                var barra = ((System.Windows.Forms.FlowLayoutPanel)d.Controls.Find("flowLayoutPanel1", true)[0]).VerticalScroll;
+                Programa.Llamar(d, "btnAbajo_Click", null, null);
+                Assert.Equal(barra.LargeChange, barra.Value);
+                Programa.Llamar(d, "btnArriba_Click", null, null);
+                Assert.Equal(0, barra.Value);
+            }
+        }
+        finally { rutas.ForEach(File.Delete); }
+    }
+
+    [Fact]
     public void Reproducir_pasa_por_las_escenas_con_sus_efectos_y_al_parar_acaba_tras_la_escena_en_curso()
     {
         using (FrmPubliGrafica f = Programa.Abrir())
