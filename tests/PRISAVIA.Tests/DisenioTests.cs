@@ -234,6 +234,28 @@ public class DisenioTests
     }
 
     [Fact]
+    public void Una_escena_con_un_clip_sin_logos_se_reproduce()
+    {
+        entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad");
+        using (FrmPubliGrafica f = Programa.Abrir())
+        {
+            Publicidad p = Programa.Campo<Publicidad>(f, "publicidad1");
+            Programa.Pulsar(f, "btnAddClip");
+            Clip c = (Clip)p.EscenaActual.LstObjetos.Single();
+            // no logo stored: the clip has no frame and shows its cross
+            c.NumeroLogoInicial = 101;
+            Assert.Empty(c.LstImagenes);
+            p.EscenaActual.Tiempo = 1;
+            int fotogramas = 0;
+            p.EscenaActual.BackgroundImageChanged += (s, e) => { if (p.EscenaActual.BackgroundImage != null) fotogramas++; };
+
+            Programa.Campo<DevExpress.XtraBars.BarCheckItem>(f, "chkPlay").PerformClick();
+
+            Assert.NotEqual(0, fotogramas);
+        }
+    }
+
+    [Fact]
     public void Una_escena_admite_8_objetos_y_el_disenio_32_escenas_y_pasado_el_limite_se_avisa()
     {
         using (FrmPubliGrafica f = Programa.Abrir())
