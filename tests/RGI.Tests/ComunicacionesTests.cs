@@ -142,6 +142,37 @@ public class VentasTests : IClassFixture<BaseRgi>
     }
 }
 
+/// <summary>The journal (JOUR.DAT) of the PRIDATIA customer (20): a refund ticket keeps its minus.</summary>
+public class VentasDiarioTests : IClassFixture<BaseRgi>
+{
+    private readonly BaseRgi b;
+    public VentasDiarioTests(BaseRgi b) { this.b = b; }
+
+    [Fact]
+    public void Una_devolucion_se_escribe_en_el_diario_con_su_importe_negativo()
+    {
+        b.Escalar("INSERT INTO dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, NumTicket, TipoVenta, Tipo, IdVendedor, ImporteTotal, Fecha, NumLineas, Exportado) " +
+                  "VALUES (1, 1, 1, 1, 501, 42, 0, 'T', 1, -3.45, NOW(), 1, 0)");
+        b.Escalar("INSERT INTO dat_ticket_linea (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, IdTicket, IdLineaTicket, TipoVenta, EstadoLinea, IdArticulo, Descripcion, Comportamiento, Peso, Precio, Importe, IdSeccion) " +
+                  "VALUES (1, 1, 1, 1, 501, 1, 0, 0, 4712, 'PERA', 1, -1.5, 2.30, -3.45, 1)");
+        var vacio = new FileConfigExport.Field[0];
+        var exportacion = new GeneralConfigExport { endDay = 0, endDayTime = new System.DateTime(2000, 1, 1, 23, 59, 0) };
+        exportacion.lstFileConfigExport.Add(new FileConfigExport { exportName = "JOUR", exportationFileType = FileConfigExport.TypeExportation.CUSTOM, PATH_FILE = b.Programa + "\\diario",
+            listFieldsFileName = new[] { new FileConfigExport.Field { name = "Nombre", type = "NOREPLACE", lenght = "JOUR" } }, listFieldsHeader = new[] { new FileConfigExport.Field { name = "NumTicket", type = "INTEGER", lenght = 6 } },
+            listFieldsLine = vacio, listFieldsPaymentMode = vacio, listFieldsFileExtension = vacio, listFieldsTraceability = vacio, listFieldsFileNameAccumulate = vacio,
+            listFieldsFileExtensionAccumulate = vacio, listFieldsAccumulateTotal = vacio, listFieldsAccumulateArticle = vacio });
+        exportacion.Guardar(Path.Combine(b.Programa, "ExportData.xml"));
+        b.Configurar("SEND_DATA", "0", "BRING_SALES", "0", "CURRENT_CUSTOMER", "20");
+
+        b.Arrancar();
+
+        string diario = Path.Combine(b.Programa, "diario", "JOUR.DAT");
+        Assert.True(b.Esperar(() => File.ReadAllText(diario).Contains("4712")), b.Log());
+        // the refund line and the ticket's line, each with its amount of -3.45
+        Assert.Equal(2, File.ReadAllText(diario).Split(new[] { "#-0000345#" }, System.StringSplitOptions.None).Length - 1);
+    }
+}
+
 public class TrazabilidadTests : IClassFixture<BaseRgi>
 {
     private readonly BaseRgi b;
