@@ -157,6 +157,33 @@ public class ImportacionOfertasTests : Importacion, IClassFixture<BaseRgi>
     }
 }
 
+public class ImportacionClasesTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionClasesTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void Una_clase_borrada_deja_en_blanco_las_preguntas_de_sus_lotes()
+    {
+        b.Escalar("INSERT INTO dat_clase (IdEmpresa, IdClase, NombreClase, Operacion) VALUES (1, 7, 'FRUTA', 'A');" +
+                  "INSERT INTO dat_detalle_elem_asociado (IdElemAsociado, IdClase, IdParametro, Parametro, IdEmpresa, Modificado, Operacion) VALUES (1, 7, 1, 'CALIBRE', 1, 0, 'A')");
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig
+        {
+            importName = "Clases", typeFile = FileConfig.TypeDataFile.TRACEABILITY_CLASSES, operation = FileConfig.OPERATION_FLAG.INSERT,
+            PATH_FILE = b.Entrada + "\\CLA.TXT", separator = ";",
+            listFields = new[] { Campo("IdClase", 0, 4, FileConfig.TipoDato.INTEGER), Campo("NombreClase", 1, 20, FileConfig.TipoDato.STRING), Campo("Operacion", 2, 1, FileConfig.TipoDato.STRING) }
+        });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        b.Configurar("SEND_DATA", "0");
+        File.WriteAllText(Path.Combine(b.Entrada, "CLA.TXT"), "7;FRUTA;B\r\n");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_clase WHERE IdClase=7")) == 0), b.Log());
+        Assert.Equal("", b.Escalar("SELECT Parametro FROM dat_detalle_elem_asociado WHERE IdClase=7"));
+    }
+}
+
 public class ImportacionImagenesTests : Importacion, IClassFixture<BaseRgi>
 {
     public ImportacionImagenesTests(BaseRgi b) : base(b) { }
