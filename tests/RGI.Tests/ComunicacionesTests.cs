@@ -29,6 +29,26 @@ public class ColaOrdenesTests : IClassFixture<BaseRgi>
             Assert.True(b.Esperar(() => balanza.Recibidos().Length > 0), b.Log());
         }
     }
+
+    [Fact]
+    public void Tras_un_envio_el_resultado_del_dia_se_escribe_en_su_carpeta_aunque_no_exista()
+    {
+        using (var balanza = new Balanza(b, "127.0.14.16"))
+        {
+            var diseno = new GeneralConfig();
+            diseno.lstFileConfig.Add(new FileConfig { importName = "Articulos", typeFile = FileConfig.TypeDataFile.ARTICLES, PATH_FILE = b.Entrada + "\\ART.TXT", separator = ";",
+                listFields = new[] { Importacion.Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER) } });
+            diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+            b.Configurar("SEND_DATA", "1", "RESULT_PATH", b.Programa + "\\resultados");
+            RGIComs.Server.GrabarOrden(RGIComs.Accion.ENVIO_MODIFICACIONES,
+                new System.Collections.Generic.List<ComunicacionesBalPC.ComunicacionesL.Balanza> { new ComunicacionesBalPC.ComunicacionesL.Balanza(1, 1, 1) }, AccesoDatosGenerico.CreateConnection(null));
+
+            b.Arrancar();
+
+            string carpeta = Path.Combine(b.Programa, "resultados");
+            Assert.True(b.Esperar(() => Directory.Exists(carpeta) && Directory.GetFiles(carpeta, "Result_*.txt").Length == 1, 120), b.Log());
+        }
+    }
 }
 
 public class ReintentoBalanzaTests : IClassFixture<BaseRgi>
