@@ -150,6 +150,26 @@ public class AjustesTests
     }
 
     [Fact]
+    public void Configuracion_del_programa_guarda_lo_marcado_aunque_la_ventana_vuelva_a_activarse()
+    {
+        bd.Escalar("UPDATE dat_configuracion_dfs SET FichasVendedor = 0");
+        using (Dialogos dialogos = new Dialogos())
+        using (FrmConfiguracionDFS formulario = new FrmConfiguracionDFS())
+        {
+            dialogos.Con<FrmConfiguracionDFS>((configuracion, interno) =>
+            {
+                // activated as it opens, a box ticked, then active again as after a folder picked in its dialog
+                Privado.Llamar(configuracion, "FrmConfiguracionDFS_Activated", configuracion, EventArgs.Empty);
+                ((CheckBox)Programa.Buscar(configuracion, "chkFichasVendedor")).Checked = true;
+                Privado.Llamar(configuracion, "FrmConfiguracionDFS_Activated", configuracion, EventArgs.Empty);
+                Programa.Pulsar(configuracion, "btnAceptar");
+            });
+            formulario.ShowDialog();
+        }
+        Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT FichasVendedor FROM dat_configuracion_dfs WHERE IdEmpresa = 1")));
+    }
+
+    [Fact]
     public void Importacion_de_un_fichero_de_registros_de_balanza_abre_la_pantalla_de_CYVIREL_con_la_conexion_actual()
     {
         bool abierta = false;
