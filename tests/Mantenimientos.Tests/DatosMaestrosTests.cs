@@ -122,6 +122,15 @@ public class DatosMaestrosTests
         Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_pwd_balanza WHERE IdEmpresa = 1 AND PwdActual = '0000' AND PwdNuevo = '1234'"));
     }
 
+    [Fact]
+    public void Clave_de_balanza_nueva_toma_un_codigo_libre_de_su_empresa_aunque_otra_use_los_cinco()
+    {
+        bd.Escalar("DELETE FROM dat_pwd_balanza; INSERT INTO dat_pwd_balanza (IdPwd, IdEmpresa, PwdActual, PwdNuevo) VALUES (1, 2, '0000', '1111'), (2, 2, '0000', '2222'), (3, 2, '0000', '3333'), (4, 2, '0000', '4444'), (5, 2, '0000', '5555')");
+        Assert.Empty(Alta<FrmClavesBalanza>("FrmClavesBalanza", "cboTipo", "0", "txtClaveActual", "0000", "txtClaveNueva", "1234", "txtConfirmarClaveNueva", "1234"));
+        Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_pwd_balanza WHERE IdEmpresa = 1 AND IdPwd = 1 AND PwdNuevo = '1234'"));
+        bd.Escalar("DELETE FROM dat_pwd_balanza");
+    }
+
     /// <summary>
     /// The percentage price change as the quick article entry's button opens it (its preview,
     /// every row marked, accepted). Opened from the quick entry itself, the entry's grid reload
