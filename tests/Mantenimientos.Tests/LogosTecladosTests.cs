@@ -149,6 +149,24 @@ public class LogosTecladosTests
     }
 
     [Fact]
+    public void Logo_de_impresion_borrado_sin_elegir_otro_deja_sin_logo_a_sus_recetas()
+    {
+        bd.Escalar("DELETE FROM dat_logos_impresion; DELETE FROM dat_receta WHERE IdReceta = 79; " +
+            "INSERT INTO dat_logos_impresion (IdEmpresa, IdLogo, TipoLogo, NombreLogo, Modificado, Operacion) VALUES (1, 4, 2, 'Ticket', 0, 'A'); " +
+            "INSERT INTO dat_receta (IdEmpresa, IdReceta, TextoTitulo, IdLogo, Modificado, Operacion) VALUES (1, 79, 'Tarta', 4, 0, 'A')");
+        System.Data.DataRow logo = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, "SELECT * FROM dat_logos_impresion WHERE IdLogo = 4").Tables[0].Rows[0];
+        using (Dialogos dialogos = new Dialogos())
+        {
+            // accepted with the replacement list left as it opens
+            dialogos.Con<Mantenimientos.FrmConfirmacionBorrado>((borrado, interno) => Programa.Pulsar(borrado, "btnAceptar"));
+            Assert.True(Mantenimientos.FrmConfirmacionBorrado.Borrar("dat_logos", logo, new System.Collections.Generic.List<string> { "dat_receta" }));
+            Assert.Empty(dialogos.Mensajes);
+        }
+        Assert.Equal(DBNull.Value, bd.Escalar("SELECT IdLogo FROM dat_receta WHERE IdReceta = 79"));
+        bd.Escalar("DELETE FROM dat_receta WHERE IdReceta = 79");
+    }
+
+    [Fact]
     public void Lectura_EAN128_de_un_lote_con_su_peso_lo_graba_una_vez_y_rechaza_repetirlo()
     {
         // a class read by AI 10 (lot) and 310n (net weight, n decimals), as the classes screen stores it
