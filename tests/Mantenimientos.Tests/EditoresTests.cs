@@ -158,6 +158,21 @@ public partial class EditoresTests
     }
 
     [Fact]
+    public void Seccion_cambiada_en_su_editor_guarda_sus_marcas_de_cambio_y_no_sus_codigos()
+    {
+        bd.Escalar("DELETE FROM dat_seccion WHERE IdSeccion = 78; INSERT INTO dat_seccion (IdEmpresa, IdSeccion, NombreSeccion, IdCodBarras, IdEAN128, ModificadoCodBarras, ModificadoEAN128, Modificado, Operacion) VALUES (1, 78, 'Charcuteria', 3, 0, 0, 1, 0, 'A')");
+        using (Dialogos dialogos = new Dialogos())
+        using (frmDetalleManten lista = Lista("Select * from dat_seccion WHERE IdEmpresa = 1", "dat_seccion", "frmSeccion", false))
+        {
+            Enfocar(lista, "IdSeccion = 78");
+            dialogos.Responder(Rellenar<frmSeccion>("NombreSeccion", "Embutidos"));
+            Privado.Llamar(lista, "btnModificar_Click", lista, EventArgs.Empty);
+            Assert.True(1 == Filas("SELECT COUNT(*) FROM dat_seccion WHERE IdSeccion = 78 AND NombreSeccion = 'Embutidos' AND ModificadoCodBarras = 0 AND ModificadoEAN128 = 1"), string.Join(" | ", dialogos.Mensajes));
+        }
+        bd.Escalar("DELETE FROM dat_seccion WHERE IdSeccion = 78");
+    }
+
+    [Fact]
     public void Elemento_asociado_nuevo_y_guardado_se_abren_sin_mensajes_y_con_el_idioma_arabe_su_fecha_se_muestra_hijri()
     {
         bd.Escalar("DELETE FROM dat_elem_asociado WHERE IdElemAsociado = 7; INSERT IGNORE INTO dat_clase (IdEmpresa, IdClase, NombreClase) VALUES (1, 1, 'Vacuno'); " +
