@@ -112,6 +112,18 @@ public class DatosMaestrosTests
     }
 
     [Fact]
+    public void Receta_nueva_va_a_la_cola_de_las_balanzas_de_su_empresa_y_no_a_las_de_otra()
+    {
+        bd.Escalar("DELETE FROM dat_receta_t_b; INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Modificado, Operacion) VALUES (2, 9, 9, 'Otra empresa', 0, 'A')");
+        try
+        {
+            Alta<FrmRecetas>("FrmRecetas", "txtTextoTitulo", "Flan");
+            Assert.Equal(Filas("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1"), Filas("SELECT COUNT(*) FROM dat_receta_t_b"));
+        }
+        finally { bd.Escalar("DELETE FROM dat_balanza WHERE IdEmpresa = 2; DELETE FROM dat_receta WHERE TextoTitulo = 'Flan'; DELETE FROM dat_receta_t_b"); }
+    }
+
+    [Fact]
     public void Clave_de_balanza_de_4_cifras_confirmada_se_guarda_y_otra_longitud_o_sin_confirmar_se_rechaza()
     {
         bd.Escalar("DELETE FROM dat_pwd_balanza");
