@@ -71,6 +71,20 @@ public class GruposTests
         Assert.True(errores.Count == 0, string.Join("\n", errores));
     }
 
+    [Fact]
+    public void Grupo_de_vendedores_borrado_quita_sus_balanzas_y_deja_las_del_mismo_grupo_de_otra_empresa()
+    {
+        bd.Escalar("DELETE FROM dat_balanzas_grupos_vendedores WHERE IdGrupo = 6; INSERT INTO dat_balanzas_grupos_vendedores (IdEmpresa, IdTienda, IdBalanza, IdGrupo) VALUES (1, 1, 1, 6), (2, 9, 9, 6)");
+        using (FrmGrupoVendedores editor = new FrmGrupoVendedores())
+        {
+            ((TextBox)Privado.Campo(editor, "txtIdGrupo")).Text = "6";
+            editor.OtrosBorrados();
+        }
+        Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_balanzas_grupos_vendedores WHERE IdEmpresa = 1 AND IdGrupo = 6"));
+        Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_balanzas_grupos_vendedores WHERE IdEmpresa = 2 AND IdGrupo = 6"));
+        bd.Escalar("DELETE FROM dat_balanzas_grupos_vendedores WHERE IdGrupo = 6");
+    }
+
     /// <summary>Drag event over the first row of a grid, with the rows dragged from a view.</summary>
     internal static DragEventArgs Arrastre(DevExpress.XtraGrid.GridControl grid, string vista, DataRow[] filas)
     {
