@@ -60,6 +60,30 @@ public class ImportacionSeparadaTests : Importacion, IClassFixture<BaseRgi>
     }
 }
 
+public class ImportacionGruposTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionGruposTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void Con_resultados_de_tipo_2_cada_grupo_de_articulos_guarda_la_misma_ruta_del_fichero()
+    {
+        // the price goes to groups 1 and 2
+        var precio = Campo("PrecioConIVA", 2, 8, FileConfig.TipoDato.DECIMAL_2);
+        precio.groupArticle = "1,2";
+        Disenio(b.Entrada + "\\ART.TXT", ";", Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER), Campo("Descripcion", 1, 30, FileConfig.TipoDato.STRING), precio);
+        b.Configurar("SEND_DATA", "0", "RESULT_FILE_TYPE", "2", "RESULT_PATH", b.Programa + "\\res");
+        Directory.CreateDirectory(Path.Combine(b.Programa, "res"));
+        File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "101;MANZANA;195\r\n");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => !File.Exists(Path.Combine(b.Entrada, "ART.TXT"))), b.Log());
+        Assert.True(b.Esperar(() => System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_grupo_articulos WHERE IdGrupo IN (1,2) AND PathCompletoFicheroIntegracion LIKE '%ART.TXT'")) == 2, 10),
+            System.Convert.ToString(b.Escalar("SELECT GROUP_CONCAT(PathCompletoFicheroIntegracion SEPARATOR ' | ') FROM dat_grupo_articulos")));
+        Assert.Equal(1L, System.Convert.ToInt64(b.Escalar("SELECT COUNT(DISTINCT PathCompletoFicheroIntegracion) FROM dat_grupo_articulos WHERE IdGrupo IN (1,2)")));
+    }
+}
+
 public class ImportacionAnchoFijoTests : Importacion, IClassFixture<BaseRgi>
 {
     public ImportacionAnchoFijoTests(BaseRgi b) : base(b) { }
