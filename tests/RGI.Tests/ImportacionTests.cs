@@ -231,6 +231,29 @@ public class ImportacionImagenesTests : Importacion, IClassFixture<BaseRgi>
     }
 }
 
+public class ImportacionImagenLogoTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionImagenLogoTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void El_logo_de_una_imagen_importada_guarda_el_png_sin_bytes_de_mas()
+    {
+        string carpeta = Path.Combine(b.Programa, "img");
+        Directory.CreateDirectory(carpeta);
+        using (var bmp = new System.Drawing.Bitmap(64, 32)) bmp.Save(Path.Combine(carpeta, "402.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig { importName = "Imagenes", typeFile = FileConfig.TypeDataFile.IMAGES, typeImage = FileConfig.TypeImageImport.ARTICLE, PATH_FILE = carpeta });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        b.Configurar("SEND_DATA", "0", "BMP_DESTINATION_PATH", b.Programa + "\\img\\..\\PicturesDibal");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_logos_articulo")) == 1), b.Log());
+        // the stored PNG ends with its IEND chunk, as the file saved by the import does
+        Assert.Equal("49454E44AE426082", b.Escalar("SELECT HEX(RIGHT(Bmp, 8)) FROM dat_logos_articulo"));
+    }
+}
+
 /// <summary>The chain: an import designed and saved in DORROREL's import editor (opened as its import list opens it) runs in RGI.</summary>
 public class ImportacionDisenadaEnDorrorelTests : IClassFixture<BaseRgi>
 {
