@@ -160,6 +160,18 @@ public class VentasTests : IClassFixture<BaseRgi>
             Assert.Contains("4711", File.ReadAllText(Directory.GetFiles(carpeta, "BL0*.TOT")[0]));
         }
     }
+
+    [Fact]
+    public void Un_fecha_asc_vacio_no_impide_exportar_las_ventas_a_BL0()
+    {
+        // the ticket of the case above, again unsold at the scale (its folder) and with no file yet
+        foreach (string d in new[] { "export", "balanza" })
+            if (Directory.Exists(Path.Combine(b.Programa, d))) Directory.Delete(Path.Combine(b.Programa, d), true);
+        Directory.CreateDirectory(Path.Combine(b.Programa, "ExportFecha"));
+        File.WriteAllText(Path.Combine(b.Programa, "ExportFecha", "fecha.asc"), "");
+        try { Las_ventas_recogidas_en_el_fin_de_dia_se_exportan_a_un_fichero_BL0_de_su_carpeta(); }
+        finally { File.Delete(Path.Combine(b.Programa, "ExportFecha", "fecha.asc")); }
+    }
 }
 
 /// <summary>The journal (JOUR.DAT) of the PRIDATIA customer (20): a refund ticket keeps its minus.</summary>
