@@ -411,7 +411,7 @@ namespace Mantenimientos.Listados
                    " LEFT JOIN dat_vendedor ON (" + sTablaCabeceraTicket + ".IdEmpresa = dat_vendedor.IdEmpresa and " + sTablaCabeceraTicket + ".IdVendedor = dat_vendedor.IdVendedor) " +
                    " LEFT JOIN dat_tienda ON (" + sTablaCabeceraTicket + ".IdEmpresa = dat_tienda.IdEmpresa and " + sTablaCabeceraTicket + ".IdTienda = dat_tienda.IdTienda) " +
                    " LEFT JOIN dat_balanza ON (" + sTablaCabeceraTicket + ".IdEmpresa = dat_balanza.IdEmpresa and " + sTablaCabeceraTicket + ".IdTienda = dat_balanza.IdTienda and " + sTablaCabeceraTicket + ".IdBalanzaMaestra = dat_balanza.IdBalanza)" +
-                   " LEFT JOIN `dat_articulo` ON (" + sTablaDetalleTicket + ".`IdArticulo`=`dat_articulo`.`IdArticulo`)" +
+                   " LEFT JOIN `dat_articulo` ON (" + sTablaDetalleTicket + ".IdEmpresa = dat_articulo.IdEmpresa and " + sTablaDetalleTicket + ".`IdArticulo`=`dat_articulo`.`IdArticulo`)" +
                    " LEFT JOIN `sys_tipo` ON (dat_articulo.IdEmpresa = sys_tipo.IdEmpresa and `dat_articulo`.`IdTipo`=`sys_tipo`.`IdTipo`)" +
                    " WHERE " + sTablaCabeceraTicket + ".Fecha >=('" + fechaDesde + "') and " + sTablaCabeceraTicket + ".Fecha <=('" + fechaHasta + "')";
 
