@@ -339,16 +339,16 @@ namespace Mantenimientos.Listados
 		}
 
         /// <summary>
-        /// The label arrives as "argument: value" because of the {A}: {V} pattern. After "!#%"
-        /// becomes "#", splitting on '#' and ':' gives section id, name, decimals, currency and
-        /// value. For example, "3!#%Meat!#%2!#%EUR: 150" yields "3", "Meat", "2", "EUR" and " 150".
+        /// The label arrives as "argument: value" because of the {A}: {V} pattern. Splitting on
+        /// "!#%" gives section id, name, decimals and currency, and the currency part is cut at its
+        /// first ':' to drop the value. For example, "3!#%Meat!#%2!#%EUR: 150" yields "3", "Meat",
+        /// "2" and "EUR".
         /// </summary>
         protected override void chartControl1CustomDrawSeriesPoint(CustomDrawSeriesPointEventArgs e)
         {
 			string Leyenda = e.LabelText;
-			Leyenda = Leyenda.Replace("!#%", "#");
-			char[] delimitador = { '#', ':' };
-			string[] partes = Leyenda.Split(delimitador);
+			string[] partes = Leyenda.Split(new string[] { "!#%" }, StringSplitOptions.None);
+			partes[3] = partes[3].Substring(0, partes[3].IndexOf(':'));
 
 			// The amount is read from the point's numeric value, not from the label text, so it
 			// can be formatted again.
