@@ -270,27 +270,28 @@ namespace Mantenimientos.Listados
 		}
 
 		/// <summary>
-		/// For a label such as "5-Name-(Store)-2-EUR: 120.5", the split gives decimals at index 3
-		/// and currency at index 4. The literal NULL becomes null before the format is built. The
+		/// For a label such as "5-Name-(Store)-2-EUR: 120.5", the point's argument is split and its
+		/// last two parts give decimals and currency. The literal NULL becomes null before the format is built. The
 		/// label and the legend both show the point's value in that format.
 		/// </summary>
 		protected override void chartControl1CustomDrawSeriesPoint(CustomDrawSeriesPointEventArgs e)
 		{
 			string text = e.LabelText;
-			if (!string.IsNullOrEmpty(text))
+			if (!string.IsNullOrEmpty(text) && text.Contains(":"))
 			{
 				char[] separator = new char[]
 				{
 					'-',
 					':'
 				};
-				string[] array = text.Split(separator);
+				string[] array = e.SeriesPoint.Argument.Split(separator);
+				int n = array.Length;
 				double value = e.SeriesPoint.Values[0];
-				if ("NULL".Equals(array[4]))
+				if ("NULL".Equals(array[n - 1]))
 				{
-					array[4] = null;
+					array[n - 1] = null;
 				}
-				string format = Estilos.FormatoMoneda(Convert.ToInt32(array[3]), array[4]);
+				string format = Estilos.FormatoMoneda(Convert.ToInt32(array[n - 2]), array[n - 1]);
 				e.LabelText = value.ToString(format);
 				e.LegendText = e.LabelText;
 			}
