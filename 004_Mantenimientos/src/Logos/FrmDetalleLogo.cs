@@ -448,6 +448,7 @@ namespace Mantenimientos.Logos
 			//	Abrir la pantalla.
 			FrmLogo frmLogo = new FrmLogo(Saco.TipoLogo.Seccion, "Alta", (DataTable)this.grdDatos.DataSource);
 			frmLogo.ShowDialog(this);
+			frmLogo.Dispose();
 		}
 
 		private void btnAltaImpresion_Click(object sender, System.EventArgs e)
@@ -455,6 +456,7 @@ namespace Mantenimientos.Logos
 			//	Abrir la pantalla.
 			FrmLogo frmLogo = new FrmLogo(Saco.TipoLogo.Impresion, "Alta", (DataTable)this.grdDatos.DataSource);
 			frmLogo.ShowDialog(this);
+			frmLogo.Dispose();
 		}
 
 		private void btnAltaInicio_Click(object sender, EventArgs e)
@@ -462,6 +464,7 @@ namespace Mantenimientos.Logos
 			//	Abrir la pantalla.
 			FrmLogo frmLogo = new FrmLogo(Saco.TipoLogo.Inicio, "Alta", (DataTable) this.grdDatos.DataSource);
 			frmLogo.ShowDialog(this);
+			frmLogo.Dispose();
 		}
 
         private void btnAltaPublicidad_Click(object sender, System.EventArgs e)
@@ -469,6 +472,7 @@ namespace Mantenimientos.Logos
 			//	Abrir la pantalla.
 			Mantenimientos.Logos.FrmLogo frmLogo = new FrmLogo(Saco.TipoLogo.Publicidad, "Alta", (DataTable)this.grdDatos.DataSource);
 			frmLogo.ShowDialog(this);
+			frmLogo.Dispose();
 		}
 
 		/// <summary>
@@ -485,6 +489,7 @@ namespace Mantenimientos.Logos
 				FrmLogo frmLogo = new FrmLogo(this.grvDatos.GetDataSourceRowIndex(this.grvDatos.FocusedRowHandle), 
 					"Modificacion", (DataTable)this.grdDatos.DataSource);
 				frmLogo.ShowDialog(this);
+				frmLogo.Dispose();
 			}
 		}
 
@@ -516,6 +521,7 @@ namespace Mantenimientos.Logos
 											"Baja", 
 											(DataTable)this.grdDatos.DataSource);
 				frmLogo.ShowDialog(this);
+				frmLogo.Dispose();
 			}
 		}
 
@@ -617,11 +623,11 @@ namespace Mantenimientos.Logos
 									    // sits just left of the pointer.
 									    this.frmVisor.Left = Control.MousePosition.X - this.frmVisor.Width - 5;
 									
-									    // The viewer goes 5 pixels below the pointer, unless the
-									    // pointer is at or past the bottom edge of the primary
+									    // The viewer goes 5 pixels below the pointer, unless it
+									    // would then reach the bottom edge of the primary
 									    // screen; then it is placed above the pointer by its own
 									    // height plus 5.
-									    if (Control.MousePosition.Y >= System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
+									    if (Control.MousePosition.Y + 5 + this.frmVisor.Height >= System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
 										    this.frmVisor.Top = Control.MousePosition.Y - this.frmVisor.Height - 5;
 									    else
 										    this.frmVisor.Top = Control.MousePosition.Y + 5;
@@ -734,7 +740,7 @@ namespace Mantenimientos.Logos
                 if ("OrdenL".Equals(e.Column.FieldName))
                 {
                     // Obtener el resultado.
-                    DataRow datosDrv = this.grvDatos.GetDataRow(e.ListSourceRowIndex);
+                    DataRow datosDrv = this.grvDatos.GetDataRow(this.grvDatos.GetRowHandle(e.ListSourceRowIndex));
 
                     int tipoLogo = 0;
                     if (int.TryParse(Convert.ToString(datosDrv["TipoLogo"]), out tipoLogo))
