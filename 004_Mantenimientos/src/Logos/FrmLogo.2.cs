@@ -50,9 +50,9 @@ namespace Mantenimientos.Logos
                 object algunoDisponible500 = System.DBNull.Value;
 
                 #region Dispositivo L
-                // The table is read only when Orden500 is DBNull, which is exactly when the 500
-                // proposal below runs; the L proposal below reads this same dts.
-                if (drActual["Orden500"] == System.DBNull.Value)//Logo antiguo
+                // The table is read when Orden500 or OrdenL is DBNull, which covers every case
+                // where a proposal below runs; both proposals read this same dts.
+                if (drActual["Orden500"] == System.DBNull.Value || drActual["OrdenL"] == System.DBNull.Value)//Logo antiguo
                 {
                     //Obtener todos los OrdenL e Orden500 de la tabla
                     string nombreTabla = this.ObtenerNombreTabla();
