@@ -631,13 +631,13 @@ namespace JALNENOR
                 MySqlParameter parameter = new MySqlParameter("Bmp", MySqlDbType.LongBlob);
                 MemoryStream stream = new MemoryStream();
                 bmpOriginal.Save(stream, ImageFormat.Bmp);
-                parameter.Value = stream.GetBuffer();
+                parameter.Value = stream.ToArray();
                 command.Parameters.Add(parameter);
                 AccesoDatosGenerico.AddParametro(command, "Orden500", idOrden);
                 MySqlParameter parameter2 = new MySqlParameter("Bmp500", MySqlDbType.LongBlob);
                 MemoryStream stream2 = new MemoryStream();
                 bmp500.Save(stream2, ImageFormat.Bmp);
-                parameter2.Value = stream2.GetBuffer();
+                parameter2.Value = stream2.ToArray();
                 command.Parameters.Add(parameter2);
                 AccesoDatosGenerico.AddParametro(command, "AjusteBmp500", 0x3f);
                 AccesoDatosGenerico.AddParametro(command, "Ancho500", bmp500.Width);
@@ -646,7 +646,7 @@ namespace JALNENOR
                 MySqlParameter parameter3 = new MySqlParameter("BmpL", MySqlDbType.LongBlob);
                 MemoryStream stream3 = new MemoryStream();
                 bmpL.Save(stream3, ImageFormat.Bmp);
-                parameter3.Value = stream3.GetBuffer();
+                parameter3.Value = stream3.ToArray();
                 command.Parameters.Add(parameter3);
                 AccesoDatosGenerico.AddParametro(command, "AjusteBmpL", 0x3f);
                 AccesoDatosGenerico.AddParametro(command, "AnchoL", bmpL.Width);
@@ -655,7 +655,7 @@ namespace JALNENOR
                 MySqlParameter parameter4 = new MySqlParameter("BmpLP", MySqlDbType.LongBlob);
                 MemoryStream stream4 = new MemoryStream();
                 bmpLP.Save(stream4, ImageFormat.Bmp);
-                parameter4.Value = stream4.GetBuffer();
+                parameter4.Value = stream4.ToArray();
                 command.Parameters.Add(parameter4);
                 AccesoDatosGenerico.AddParametro(command, "AjusteBmpLP", 0x3f);
                 AccesoDatosGenerico.AddParametro(command, "AnchoLP", bmpLP.Width);
@@ -664,19 +664,19 @@ namespace JALNENOR
                 // number instead of adjusting the image again.
                 AccesoDatosGenerico.AddParametro(command, "OrdenStar", idOrden);
                 MySqlParameter parameter5 = new MySqlParameter("BmpStar", MySqlDbType.LongBlob);
-                parameter5.Value = stream2.GetBuffer();
+                parameter5.Value = stream2.ToArray();
                 command.Parameters.Add(parameter5);
                 AccesoDatosGenerico.AddParametro(command, "AnchoStar", bmp500.Width);
                 AccesoDatosGenerico.AddParametro(command, "AltoStar", bmp500.Height);
                 AccesoDatosGenerico.AddParametro(command, "OrdenD900_12", idOrden);
                 MySqlParameter parameter6 = new MySqlParameter("BmpD900_12", MySqlDbType.LongBlob);
-                parameter6.Value = stream2.GetBuffer();
+                parameter6.Value = stream2.ToArray();
                 command.Parameters.Add(parameter6);
                 AccesoDatosGenerico.AddParametro(command, "AnchoD900_12", bmp500.Width);
                 AccesoDatosGenerico.AddParametro(command, "AltoD900_12", bmp500.Height);
                 AccesoDatosGenerico.AddParametro(command, "OrdenD900_15", idOrden);
                 MySqlParameter parameter7 = new MySqlParameter("BmpD900_15", MySqlDbType.LongBlob);
-                parameter7.Value = stream2.GetBuffer();
+                parameter7.Value = stream2.ToArray();
                 command.Parameters.Add(parameter7);
                 AccesoDatosGenerico.AddParametro(command, "AnchoD900_15", bmp500.Width);
                 AccesoDatosGenerico.AddParametro(command, "AltoD900_15", bmp500.Height);

@@ -1816,7 +1816,7 @@ namespace ColorAdvertisingDesigner
 					// size.
 					Bitmap imagenOptimizada = ImagePalettized.AjustarTamanioStar(bmpResultado, anchoMax, altoMax);
 					imagenOptimizada.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
-					param.Value = ms.GetBuffer();
+					param.Value = ms.ToArray();
 					comm.Parameters.Add(param);
 					AccesoDatosGenerico.AddParametro(comm, "Ancho", imagenOptimizada.Width);
 					AccesoDatosGenerico.AddParametro(comm, "Alto", imagenOptimizada.Height);

@@ -645,15 +645,13 @@ namespace SyvaDex
                 MySql.Data.MySqlClient.MySqlParameter paramTLogo = new MySql.Data.MySqlClient.MySqlParameter("Bmp", MySql.Data.MySqlClient.MySqlDbType.LongBlob);
                 MemoryStream ms = new MemoryStream();
                 bmpOriginal.Save(ms, ImageFormat.Bmp);
-                // GetBuffer returns the stream's internal array, which can be longer than the
-                // bytes written.
-                paramTLogo.Value = ms.GetBuffer();
+                paramTLogo.Value = ms.ToArray();
                 cmdInsertDat_logos_publicidad.Parameters.Add(paramTLogo);
                 AccesoDatosGenerico.AddParametro(cmdInsertDat_logos_publicidad, "Orden500", numeroLogo);
                 MySql.Data.MySqlClient.MySqlParameter paramTLogo500 = new MySql.Data.MySqlClient.MySqlParameter("Bmp500", MySql.Data.MySqlClient.MySqlDbType.LongBlob);
                 MemoryStream ms500 = new MemoryStream();
                 bmp500.Save(ms500, ImageFormat.Bmp);
-                paramTLogo500.Value = ms500.GetBuffer();
+                paramTLogo500.Value = ms500.ToArray();
                 cmdInsertDat_logos_publicidad.Parameters.Add(paramTLogo500);
                 AccesoDatosGenerico.AddParametro(cmdInsertDat_logos_publicidad, "AjusteBmp500", 63);
                 AccesoDatosGenerico.AddParametro(cmdInsertDat_logos_publicidad, "Ancho500", bmp500.Width);
@@ -668,7 +666,7 @@ namespace SyvaDex
                 // a fresh reload.
                 System.Data.DataRow fila = dtLogos.NewRow();
                 fila["Orden500"] = numeroLogo;
-                fila["Bmp500"] = ms500.GetBuffer();
+                fila["Bmp500"] = ms500.ToArray();
                 dtLogos.Rows.Add(fila);
             }
             else

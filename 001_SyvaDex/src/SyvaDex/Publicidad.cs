@@ -472,7 +472,7 @@ namespace SyvaDex
                     MemoryStream pngMemStream = new MemoryStream();
                     l.ObtenerBitmap().Save(pngMemStream, System.Drawing.Imaging.ImageFormat.Bmp);
 
-                    dr["Bmp500"] = pngMemStream.GetBuffer();
+                    dr["Bmp500"] = pngMemStream.ToArray();
                     FrmPubliGrafica.DtLogos.Rows.Add(dr);
                 }
 

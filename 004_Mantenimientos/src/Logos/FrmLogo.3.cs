@@ -90,6 +90,7 @@ namespace Mantenimientos.Logos
                     (int) nudAltoD900_15.Value);
             }
 
+            bmpAux.Dispose();
             // The labels are hidden before the properties are assigned, and OcultarEspera hides
             // all five regardless of which ones were shown.
             OcultarEspera();
@@ -480,7 +481,7 @@ namespace Mantenimientos.Logos
                     // The original image is stored as PNG, while every device version below is
                     // stored as BMP.
                     BmpOriginal.Save(msBmpOriginal, System.Drawing.Imaging.ImageFormat.Png);
-                    pBmp.Value = msBmpOriginal.GetBuffer();
+                    pBmp.Value = msBmpOriginal.ToArray();
                     cmdSave.Parameters.Add(pBmp);
                 }
                 else
@@ -499,7 +500,7 @@ namespace Mantenimientos.Logos
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "Orden500", cboOrden500.Text);
                     MySql.Data.MySqlClient.MySqlParameter pBmp500 = new MySql.Data.MySqlClient.MySqlParameter("Bmp500", MySql.Data.MySqlClient.MySqlDbType.LongBlob);
                     BmpSerie500.Save(msBmp500, System.Drawing.Imaging.ImageFormat.Bmp);
-                    pBmp500.Value = msBmp500.GetBuffer();
+                    pBmp500.Value = msBmp500.ToArray();
                     cmdSave.Parameters.Add(pBmp500);
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "AjusteBmp500", tbcAjusteSerie500.Value);
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "Ancho500", nudAnchoSerie500.Value);
@@ -520,7 +521,7 @@ namespace Mantenimientos.Logos
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "OrdenL", cboOrdenSerieL.Text);
                     MySql.Data.MySqlClient.MySqlParameter pBmpL = new MySql.Data.MySqlClient.MySqlParameter("BmpL", MySql.Data.MySqlClient.MySqlDbType.LongBlob);
                     BmpSerieL.Save(msBmpL, System.Drawing.Imaging.ImageFormat.Bmp);
-                    pBmpL.Value = msBmpL.GetBuffer();
+                    pBmpL.Value = msBmpL.ToArray();
                     cmdSave.Parameters.Add(pBmpL);
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "AjusteBmpL", tbcAjusteSerieL.Value);
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "AnchoL", nudAnchoSerieL.Value);
@@ -541,7 +542,7 @@ namespace Mantenimientos.Logos
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "OrdenStar", nudOrdenStar.Text);
                     MySql.Data.MySqlClient.MySqlParameter pBmpStar = new MySql.Data.MySqlClient.MySqlParameter("BmpStar", MySql.Data.MySqlClient.MySqlDbType.LongBlob);
                     BmpSerieStar.Save(msBmpStar, System.Drawing.Imaging.ImageFormat.Bmp);
-                    pBmpStar.Value = msBmpStar.GetBuffer();
+                    pBmpStar.Value = msBmpStar.ToArray();
                     cmdSave.Parameters.Add(pBmpStar);
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "AnchoStar", nudAnchoSerieStar.Value);
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "AltoStar", nudAltoSerieStar.Value);
@@ -560,7 +561,7 @@ namespace Mantenimientos.Logos
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "OrdenD900_12", nudOrdenD900_12.Text);
                     MySql.Data.MySqlClient.MySqlParameter pBmpD900_12 = new MySql.Data.MySqlClient.MySqlParameter("BmpD900_12", MySql.Data.MySqlClient.MySqlDbType.LongBlob);
                     BmpD900_12.Save(msBmpD900_12, System.Drawing.Imaging.ImageFormat.Bmp);
-                    pBmpD900_12.Value = msBmpD900_12.GetBuffer();
+                    pBmpD900_12.Value = msBmpD900_12.ToArray();
                     cmdSave.Parameters.Add(pBmpD900_12);
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "AnchoD900_12", nudAnchoD900_12.Value);
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "AltoD900_12", nudAltoD900_12.Value);
@@ -579,7 +580,7 @@ namespace Mantenimientos.Logos
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "OrdenD900_15", nudOrdenD900_15.Text);
                     MySql.Data.MySqlClient.MySqlParameter pBmpD900_15 = new MySql.Data.MySqlClient.MySqlParameter("BmpD900_15", MySql.Data.MySqlClient.MySqlDbType.LongBlob);
                     BmpD900_15.Save(msBmpD900_15, System.Drawing.Imaging.ImageFormat.Bmp);
-                    pBmpD900_15.Value = msBmpD900_15.GetBuffer();
+                    pBmpD900_15.Value = msBmpD900_15.ToArray();
                     cmdSave.Parameters.Add(pBmpD900_15);
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "AnchoD900_15", nudAnchoD900_15.Value);
                     GarbeLor.AccesoDatosGenerico.AddParametro(cmdSave, "AltoD900_15", nudAltoD900_15.Value);
@@ -618,7 +619,7 @@ namespace Mantenimientos.Logos
                 drow["Activo"] = 1;
                 if (BmpOriginal != null)
                 {
-                    drow["Bmp"] = msBmpOriginal.GetBuffer();
+                    drow["Bmp"] = msBmpOriginal.ToArray();
                 }
                 else
                 {
@@ -627,7 +628,7 @@ namespace Mantenimientos.Logos
                 if (BmpSerie500 != null)
                 {
                     drow["Orden500"] = cboOrden500.Text;
-                    drow["Bmp500"] = msBmp500.GetBuffer();
+                    drow["Bmp500"] = msBmp500.ToArray();
                     drow["AjusteBmp500"] = tbcAjusteSerie500.Value;
                     drow["Ancho500"] = nudAnchoSerie500.Value;
                     drow["Alto500"] = nudAltoSerie500.Value;
@@ -643,7 +644,7 @@ namespace Mantenimientos.Logos
                 if (BmpSerieL != null)
                 {
                     drow["OrdenL"] = cboOrdenSerieL.Text;
-                    drow["BmpL"] = msBmpL.GetBuffer();
+                    drow["BmpL"] = msBmpL.ToArray();
                     drow["AjusteBmpL"] = tbcAjusteSerieL.Value;
                     drow["AnchoL"] = nudAnchoSerieL.Value;
                     drow["AltoL"] = nudAltoSerieL.Value;
@@ -659,7 +660,7 @@ namespace Mantenimientos.Logos
                 if (BmpSerieStar != null)
                 {
                     drow["OrdenStar"] = nudOrdenStar.Text;
-                    drow["BmpStar"] = msBmpStar.GetBuffer();
+                    drow["BmpStar"] = msBmpStar.ToArray();
                     drow["AnchoStar"] = nudAnchoSerieStar.Value;
                     drow["AltoStar"] = nudAltoSerieStar.Value;
                 }
@@ -673,7 +674,7 @@ namespace Mantenimientos.Logos
                 if (BmpD900_12 != null)
                 {
                     drow["OrdenD900_12"] = nudOrdenD900_12.Text;
-                    drow["BmpD900_12"] = msBmpD900_12.GetBuffer();
+                    drow["BmpD900_12"] = msBmpD900_12.ToArray();
                     drow["AnchoD900_12"] = nudAnchoD900_12.Value;
                     drow["AltoD900_12"] = nudAltoD900_12.Value;
                 }
@@ -687,7 +688,7 @@ namespace Mantenimientos.Logos
                 if (BmpD900_15 != null)
                 {
                     drow["OrdenD900_15"] = nudOrdenD900_15.Text;
-                    drow["BmpD900_15"] = msBmpD900_15.GetBuffer();
+                    drow["BmpD900_15"] = msBmpD900_15.ToArray();
                     drow["AnchoD900_15"] = nudAnchoD900_15.Value;
                     drow["AltoD900_15"] = nudAltoD900_15.Value;
                 }

@@ -2948,7 +2948,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             }
             bitmap.Dispose();
 
-            return ms.GetBuffer();
+            return ms.ToArray();
         }
 
         /// <summary>
