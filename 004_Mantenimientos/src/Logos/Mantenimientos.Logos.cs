@@ -31,6 +31,11 @@ namespace Mantenimientos.Logos
     {
         #region Metodos
         /// <summary>
+        /// Set when ModificarLogo or BorrarLogo could not save, so the form is not closed as accepted.
+        /// </summary>
+        bool errorAlModificar;
+
+        /// <summary>
         /// Overwrites every logo column of the row selected by company and idLogo with the form's
         /// current state, then copies the same values into dtDatos.Rows[filaAct] so the grid
         /// matches without reloading. Each series is written as a whole: if its adjusted bitmap
@@ -57,7 +62,7 @@ namespace Mantenimientos.Logos
                 AccesoDatosGenerico.AddParametro(dbCommand, "IdLogo", this.idLogo);
                 AccesoDatosGenerico.AddParametro(dbCommand, "NombreLogo", this.lblNombre.Text);
 
-                // The stream stays in scope after the save because its buffer is reused for the
+                // The stream stays in scope after the save because its contents are reused for the
                 // DataRow below, so the database and the in-memory row get the same bytes.
                 MemoryStream msBmp = new MemoryStream();
                 if (BmpOriginal != null)
@@ -68,7 +73,7 @@ namespace Mantenimientos.Logos
                     // The source image is stored as PNG, while every series image below is stored
                     // as BMP.
                     BmpOriginal.Save(msBmp, ImageFormat.Png);
-                    parameter.Value = msBmp.GetBuffer();
+                    parameter.Value = msBmp.ToArray();
                     dbCommand.Parameters.Add(parameter);
                 }
                 else
@@ -86,7 +91,7 @@ namespace Mantenimientos.Logos
                     AccesoDatosGenerico.AddParametro(dbCommand, "Orden500", this.cboOrden500.Text);
                     MySql.Data.MySqlClient.MySqlParameter parameter = new MySql.Data.MySqlClient.MySqlParameter("Bmp500", MySql.Data.MySqlClient.MySqlDbType.Blob);
                     BmpSerie500.Save(ms500, ImageFormat.Bmp);
-                    parameter.Value = ms500.GetBuffer();
+                    parameter.Value = ms500.ToArray();
                     dbCommand.Parameters.Add(parameter);
                     AccesoDatosGenerico.AddParametro(dbCommand, "AjusteBmp500", this.tbcAjusteSerie500.Value);
                     AccesoDatosGenerico.AddParametro(dbCommand, "Ancho500", this.nudAnchoSerie500.Value);
@@ -111,7 +116,7 @@ namespace Mantenimientos.Logos
                     AccesoDatosGenerico.AddParametro(dbCommand, "OrdenL", this.cboOrdenSerieL.Text);
                     MySql.Data.MySqlClient.MySqlParameter parameter = new MySql.Data.MySqlClient.MySqlParameter("BmpL", MySql.Data.MySqlClient.MySqlDbType.Blob);
                     BmpSerieL.Save(msL, ImageFormat.Bmp);
-                    parameter.Value = msL.GetBuffer();
+                    parameter.Value = msL.ToArray();
                     dbCommand.Parameters.Add(parameter);
                     AccesoDatosGenerico.AddParametro(dbCommand, "AjusteBmpL", this.tbcAjusteSerieL.Value);
                     AccesoDatosGenerico.AddParametro(dbCommand, "AnchoL", this.nudAnchoSerieL.Value);
@@ -135,7 +140,7 @@ namespace Mantenimientos.Logos
                     AccesoDatosGenerico.AddParametro(dbCommand, "OrdenStar", this.nudOrdenStar.Text);
                     MySql.Data.MySqlClient.MySqlParameter parameter = new MySql.Data.MySqlClient.MySqlParameter("BmpStar", MySql.Data.MySqlClient.MySqlDbType.Blob);
                     BmpSerieStar.Save(msStar, ImageFormat.Bmp);
-                    parameter.Value = msStar.GetBuffer();
+                    parameter.Value = msStar.ToArray();
                     dbCommand.Parameters.Add(parameter);
                     AccesoDatosGenerico.AddParametro(dbCommand, "AnchoStar", this.nudAnchoSerieStar.Value);
                     AccesoDatosGenerico.AddParametro(dbCommand, "AltoStar", this.nudAltoSerieStar.Value);
@@ -156,7 +161,7 @@ namespace Mantenimientos.Logos
                     AccesoDatosGenerico.AddParametro(dbCommand, "OrdenD900_12", this.nudOrdenD900_12.Text);
                     MySql.Data.MySqlClient.MySqlParameter parameter = new MySql.Data.MySqlClient.MySqlParameter("BmpD900_12", MySql.Data.MySqlClient.MySqlDbType.Blob);
                     BmpD900_12.Save(msD900_12, ImageFormat.Bmp);
-                    parameter.Value = msD900_12.GetBuffer();
+                    parameter.Value = msD900_12.ToArray();
                     dbCommand.Parameters.Add(parameter);
                     AccesoDatosGenerico.AddParametro(dbCommand, "AnchoD900_12", this.nudAnchoD900_12.Value);
                     AccesoDatosGenerico.AddParametro(dbCommand, "AltoD900_12", this.nudAltoD900_12.Value);
@@ -175,7 +180,7 @@ namespace Mantenimientos.Logos
                     AccesoDatosGenerico.AddParametro(dbCommand, "OrdenD900_15", this.nudOrdenD900_15.Text);
                     MySql.Data.MySqlClient.MySqlParameter parameter = new MySql.Data.MySqlClient.MySqlParameter("BmpD900_15", MySql.Data.MySqlClient.MySqlDbType.Blob);
                     BmpD900_15.Save(msD900_15, ImageFormat.Bmp);
-                    parameter.Value = msD900_15.GetBuffer();
+                    parameter.Value = msD900_15.ToArray();
                     dbCommand.Parameters.Add(parameter);
                     AccesoDatosGenerico.AddParametro(dbCommand, "AnchoD900_15", this.nudAnchoD900_15.Value);
                     AccesoDatosGenerico.AddParametro(dbCommand, "AltoD900_15", this.nudAltoD900_15.Value);
@@ -211,8 +216,8 @@ namespace Mantenimientos.Logos
                 row["NombreLogo"] = this.lblNombre.Text;
                 if (BmpOriginal != null)
                 {
-                    // This is the same buffer that was sent in the Bmp parameter.
-                    row["Bmp"] = msBmp.GetBuffer();
+                    // These are the same bytes that were sent in the Bmp parameter.
+                    row["Bmp"] = msBmp.ToArray();
                 }
                 else
                 {
@@ -224,7 +229,7 @@ namespace Mantenimientos.Logos
                 if (this.BmpSerie500 != null)
                 {
                     row["Orden500"] = this.cboOrden500.Text;
-                    row["Bmp500"] = ms500.GetBuffer();
+                    row["Bmp500"] = ms500.ToArray();
                     row["AjusteBmp500"] = this.tbcAjusteSerie500.Value;
                     row["Ancho500"] = this.nudAnchoSerie500.Value;
                     row["Alto500"] = this.nudAltoSerie500.Value;
@@ -241,7 +246,7 @@ namespace Mantenimientos.Logos
                 if (BmpSerieL != null)
                 {
                     row["OrdenL"] = this.cboOrdenSerieL.Text;
-                    row["BmpL"] = msL.GetBuffer();
+                    row["BmpL"] = msL.ToArray();
                     row["AjusteBmpL"] = this.tbcAjusteSerieL.Value;
                     row["AnchoL"] = this.nudAnchoSerieL.Value;
                     row["AltoL"] = this.nudAltoSerieL.Value;
@@ -258,7 +263,7 @@ namespace Mantenimientos.Logos
                 if (BmpSerieStar != null)
                 {
                     row["OrdenStar"] = this.nudOrdenStar.Text;
-                    row["BmpStar"] = msStar.GetBuffer();
+                    row["BmpStar"] = msStar.ToArray();
                     row["AnchoStar"] = this.nudAnchoSerieStar.Value;
                     row["AltoStar"] = this.nudAltoSerieStar.Value;
                 }
@@ -273,7 +278,7 @@ namespace Mantenimientos.Logos
                 if (BmpD900_12 != null)
                 {
                     row["OrdenD900_12"] = this.nudOrdenD900_12.Text;
-                    row["BmpD900_12"] = msD900_12.GetBuffer();
+                    row["BmpD900_12"] = msD900_12.ToArray();
                     row["AnchoD900_12"] = this.nudAnchoD900_12.Value;
                     row["AltoD900_12"] = this.nudAltoD900_12.Value;
                 }
@@ -288,7 +293,7 @@ namespace Mantenimientos.Logos
                 if (BmpD900_15 != null)
                 {
                     row["OrdenD900_15"] = this.nudOrdenD900_15.Text;
-                    row["BmpD900_15"] = msD900_15.GetBuffer();
+                    row["BmpD900_15"] = msD900_15.ToArray();
                     row["AnchoD900_15"] = this.nudAnchoD900_15.Value;
                     row["AltoD900_15"] = this.nudAltoD900_15.Value;
                 }
@@ -311,6 +316,7 @@ namespace Mantenimientos.Logos
             {
                 // The error is logged with its stack trace and shown to the user, and the method
                 // then returns normally.
+                this.errorAlModificar = true;
                 Log.EscribirError(excepcion.StackTrace, excepcion.Message);
                 CustomMessageBox.Show(excepcion.Message);
             }
@@ -338,6 +344,7 @@ namespace Mantenimientos.Logos
             }
             catch (Exception excepcion)
             {
+                this.errorAlModificar = true;
                 Log.EscribirError(excepcion.StackTrace, excepcion.Message);
                 CustomMessageBox.Show(excepcion.Message);
             }
@@ -353,6 +360,7 @@ namespace Mantenimientos.Logos
         {
             if (ValidarDatos())
             {
+                this.errorAlModificar = false;
                 // The comparisons are exact, case-sensitive string matches. A value other than
                 // "Alta", "Modificacion" or "Baja" saves nothing.
                 if (this.operacionPantalla == "Alta")
@@ -368,9 +376,12 @@ namespace Mantenimientos.Logos
                     BorrarLogo();
                 }
 
-                // On a form shown with ShowDialog, setting DialogResult closes it. This line is
-                // reached whenever validation passes.
-                this.DialogResult = DialogResult.OK;
+                // On a form shown with ShowDialog, setting DialogResult closes it. It is not set
+                // when ModificarLogo or BorrarLogo failed, so the form stays open.
+                if (!this.errorAlModificar)
+                {
+                    this.DialogResult = DialogResult.OK;
+                }
             }
         }
 
@@ -401,9 +412,9 @@ namespace Mantenimientos.Logos
                     // CargarLimites runs before any image processing in every load handler of this
                     // form.
                     CargarLimites();
-                    // The Bitmap constructor reads the file. A missing or unreadable image throws
-                    // and is shown by the catch below.
-                    Bitmap bmpOriginal = new Bitmap(ofdBmp.FileName);
+                    // The file is read into memory, so it is not kept locked. A missing or
+                    // unreadable image throws and is shown by the catch below.
+                    Bitmap bmpOriginal = new Bitmap(new MemoryStream(File.ReadAllBytes(ofdBmp.FileName)));
 
                     // The loaded bitmap goes through ImagePalletized.ConvertirA32ARGB with 1280
                     // and 1280, and the result replaces the local reference, so everything after
@@ -437,6 +448,8 @@ namespace Mantenimientos.Logos
             }
             catch (Exception ex)
             {
+                OcultarEspera();
+                this.Cursor = Cursors.Default;
                 CustomMessageBox.Show(ex.Message);
             }
         }
@@ -460,7 +473,11 @@ namespace Mantenimientos.Logos
                     this.Cursor = Cursors.WaitCursor;
                     CargarLimites();
 
-                    Bitmap bmpOriginal = new Bitmap(ofdBmp.FileName);
+                    Bitmap bmpOriginal;
+                    using (Bitmap bmpArchivo = new Bitmap(ofdBmp.FileName))
+                    {
+                        bmpOriginal = new Bitmap(bmpArchivo);
+                    }
                     MostrarEspera(bmpOriginal, this.lblLoad500);
                     this.Refresh();
                     // The unadjusted clone is stored as bmpOriginal500 before the adjustment. The
@@ -477,6 +494,8 @@ namespace Mantenimientos.Logos
             }
             catch (Exception ex)
             {
+                OcultarEspera();
+                this.Cursor = Cursors.Default;
                 CustomMessageBox.Show(ex.Message);
             }
         }
@@ -499,7 +518,7 @@ namespace Mantenimientos.Logos
                     this.Cursor = Cursors.WaitCursor;
                     CargarLimites();
 
-                    Bitmap bmpOriginal = new Bitmap(ofdBmp.FileName);
+                    Bitmap bmpOriginal = new Bitmap(new MemoryStream(File.ReadAllBytes(ofdBmp.FileName)));
                     MostrarEspera(bmpOriginal, this.lblLoadStar);
                     this.Refresh();
                     this.bmpOriginalStar = bmpOriginal.Clone() as Bitmap;
@@ -529,6 +548,8 @@ namespace Mantenimientos.Logos
             }
             catch (Exception ex)
             {
+                OcultarEspera();
+                this.Cursor = Cursors.Default;
                 CustomMessageBox.Show(ex.Message);
             }
         }
@@ -552,7 +573,7 @@ namespace Mantenimientos.Logos
                     this.Cursor = Cursors.WaitCursor;
                     CargarLimites();
 
-                    Bitmap bmpOriginal = new Bitmap(ofdBmp.FileName);
+                    Bitmap bmpOriginal = new Bitmap(new MemoryStream(File.ReadAllBytes(ofdBmp.FileName)));
                     MostrarEspera(bmpOriginal, this.lblLoadD900_12);
                     this.Refresh();
                     this.bmpOriginalD900_12 = bmpOriginal.Clone() as Bitmap;
@@ -564,6 +585,8 @@ namespace Mantenimientos.Logos
             }
             catch (Exception ex)
             {
+                OcultarEspera();
+                this.Cursor = Cursors.Default;
                 CustomMessageBox.Show(ex.Message);
             }
         }
@@ -587,7 +610,7 @@ namespace Mantenimientos.Logos
                     this.Cursor = Cursors.WaitCursor;
 
                     CargarLimites();
-                    Bitmap bmpOriginal = new Bitmap(ofdBmp.FileName);
+                    Bitmap bmpOriginal = new Bitmap(new MemoryStream(File.ReadAllBytes(ofdBmp.FileName)));
                     MostrarEspera(bmpOriginal, this.lblLoadD900_15);
                     this.Refresh();
                     this.bmpOriginalD900_15 = bmpOriginal.Clone() as Bitmap;
@@ -599,6 +622,8 @@ namespace Mantenimientos.Logos
             }
             catch (Exception ex)
             {
+                OcultarEspera();
+                this.Cursor = Cursors.Default;
                 CustomMessageBox.Show(ex.Message);
             }
         }
@@ -621,7 +646,7 @@ namespace Mantenimientos.Logos
                 {
                     this.Cursor = Cursors.WaitCursor;
                     CargarLimites();
-                    Bitmap bmpOriginal = new Bitmap(ofdBmp.FileName);
+                    Bitmap bmpOriginal = new Bitmap(new MemoryStream(File.ReadAllBytes(ofdBmp.FileName)));
                     MostrarEspera(bmpOriginal, this.lblLoadL);
                     this.Refresh();
                     this.bmpOriginalL = bmpOriginal.Clone() as Bitmap;
@@ -633,6 +658,8 @@ namespace Mantenimientos.Logos
             }
             catch (Exception ex)
             {
+                OcultarEspera();
+                this.Cursor = Cursors.Default;
                 CustomMessageBox.Show(ex.Message);
             }
         }
@@ -675,8 +702,8 @@ namespace Mantenimientos.Logos
         }
 
         /// <summary>
-        /// Rebuilds the Star image with the black-and-white adjustment and assigns the same object
-        /// to Star and both D900 series.
+        /// Rebuilds the Star image as the Star load does: black-and-white adjustment for Impresion,
+        /// and sharing with both D900 series for Seccion and Impresion.
         /// </summary>
         void tbcAjusteStar_EditValueChanged(object sender, EventArgs e)
         {
@@ -684,10 +711,20 @@ namespace Mantenimientos.Logos
             {
                 Bitmap bmpOriginalTratado = bmpOriginalStar.Clone() as Bitmap;
                 bmpOriginalTratado = ImagePalletized.CambiarTamanioBmp(bmpOriginalTratado, new Size((int)this.nudAnchoSerieStar.Value, (int)this.nudAltoSerieStar.Value), true);
-                bmpOriginalTratado = AjustarTamanioStarBlancoYNegro(bmpOriginalTratado);
+                if (tipoLogo == Saco.TipoLogo.Impresion)
+                {
+                    bmpOriginalTratado = AjustarTamanioStarBlancoYNegro(bmpOriginalTratado);
+                }
+                else
+                {
+                    bmpOriginalTratado = AjustarTamanioStar(bmpOriginalTratado);
+                }
                 this.BmpSerieStar = bmpOriginalTratado;
-                this.BmpD900_12 = bmpOriginalTratado;
-                this.BmpD900_15 = bmpOriginalTratado;
+                if (tipoLogo == Saco.TipoLogo.Seccion || tipoLogo == Saco.TipoLogo.Impresion)
+                {
+                    this.BmpD900_12 = bmpOriginalTratado;
+                    this.BmpD900_15 = bmpOriginalTratado;
+                }
             }
         }
         #endregion
