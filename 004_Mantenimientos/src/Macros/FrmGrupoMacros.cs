@@ -101,10 +101,20 @@ namespace Mantenimientos.Macros
                                 goto finValidar;
                             }
 
-                            // Builds a DataTable filter from the raw text, e.g. "12" gives
+                            int iIdGrupo;
+                            if (!int.TryParse(txtIdGrupo.Text, out iIdGrupo))
+                            {
+                                sCadenaError = AccesoMensajes.ObtenerTraduccion("ValorNoValido");
+                                error.SetError(txtIdGrupo, sCadenaError);
+                                txtIdGrupo.Focus();
+                                Valido = false;
+                                goto finValidar;
+                            }
+
+                            // Builds a DataTable filter from the parsed id, e.g. "12" gives
                             // "IdGrupo =12". It is checked only against the rows already loaded in
                             // dsPantalla.
-                            string sFiltro = "IdGrupo =" + txtIdGrupo.Text;
+                            string sFiltro = "IdGrupo =" + iIdGrupo;
 
                             if (dsPantalla.Tables[tablaPantalla].Select(sFiltro).Length > 0)
                             {
