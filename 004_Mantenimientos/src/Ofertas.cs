@@ -195,15 +195,17 @@ namespace Mantenimientos
             // memory. The values go in as parameters through the ?-placeholders.
             string sentencia = "insert into " + tabla + " (IdTarifa, " + campoDestino + ", Operacion, Modificado, Usuario, IdEmpresa, TimeStamp) values (?IdTarifa, ?" + campoDestino + ", 'A', 1, ?Usuario, ?IdEmpresa, ?TimeStamp)";
             sentencia = AccesoDatosGenerico.AdaptarSentenciaProveedor(sentencia);
-            IDbCommand cmd = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, sentencia);
-            AccesoDatosGenerico.LimpiarParametros(cmd);
-            AccesoDatosGenerico.AddParametro(cmd, "IdTarifa", oferta.IdOferta);
-            AccesoDatosGenerico.AddParametro(cmd, campoDestino, idDestino);
-            AccesoDatosGenerico.AddParametro(cmd, "Usuario", Globales.UsuarioActual.NombreUsuario);
-            AccesoDatosGenerico.AddParametro(cmd, "IdEmpresa", Globales.IdEmpresa);
-            AccesoDatosGenerico.AddParametro(cmd, "TimeStamp", DateTime.Now);
+            using (IDbCommand cmd = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, sentencia))
+            {
+                AccesoDatosGenerico.LimpiarParametros(cmd);
+                AccesoDatosGenerico.AddParametro(cmd, "IdTarifa", oferta.IdOferta);
+                AccesoDatosGenerico.AddParametro(cmd, campoDestino, idDestino);
+                AccesoDatosGenerico.AddParametro(cmd, "Usuario", Globales.UsuarioActual.NombreUsuario);
+                AccesoDatosGenerico.AddParametro(cmd, "IdEmpresa", Globales.IdEmpresa);
+                AccesoDatosGenerico.AddParametro(cmd, "TimeStamp", DateTime.Now);
 
-            cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
+            }
             // Once stored, a later removal in multi-store mode marks the entry 'B' instead of
             // dropping it.
             oferta.Grabado = true;
