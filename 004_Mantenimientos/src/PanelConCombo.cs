@@ -491,14 +491,14 @@ namespace Mantenimientos
                     label.Text = AccesoMensajes.ObtenerTraduccion("NuevoGrupoArticulos") + AccesoMensajes.ObtenerTraduccion("dosPuntos");
 
                     // Reads the store table from the DataSet that holds the current row; that
-                    // DataSet must contain "dat_tienda" with at least one row whose
-                    // IdGrupoArticulos equals this group, since the first match is read next.
+                    // DataSet must contain "dat_tienda"; the first row whose IdGrupoArticulos
+                    // equals this group, if any, is read next.
                     DataTable dtTienda = fila_.Table.DataSet.Tables["dat_tienda"];
                     DataRow[] filaTienda = dtTienda.Select("IdGrupoArticulos = " + Convert.ToString(fila_["IdGrupo"]));
 
                     // The group's price decimals come from the first matching store row;
                     // converting through a string accepts text or numeric values.
-                    int decimal_grupo = Convert.ToInt16(Convert.ToString(filaTienda[0]["DecimalesPrecio"]));
+                    int decimal_grupo = filaTienda.Length > 0 ? Convert.ToInt16(Convert.ToString(filaTienda[0]["DecimalesPrecio"])) : 0;
                     // The number of currency decimals for the current thread's culture is the
                     // reference for the one-extra-decimal case below.
                     int decimal_empresa = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalDigits;
@@ -510,7 +510,9 @@ namespace Mantenimientos
                     // a group with 0 or 3 decimals excludes rows other than 0 and 3, so groups
                     // with 0 and 3 stay compatible; a group with 2 decimals excludes every row
                     // other than 2.
-                    if (decimal_grupo == 0)
+                    if (filaTienda.Length == 0)
+                        filaTienda = new DataRow[0];
+                    else if (decimal_grupo == 0)
                         filaTienda = dtTienda.Select("DecimalesPrecio <> " + decimal_grupo
                             + " and DecimalesPrecio <> " + (System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalDigits + 1));
                     else if (decimal_grupo == decimal_empresa + 1)
