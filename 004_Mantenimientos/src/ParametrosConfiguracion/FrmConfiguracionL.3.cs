@@ -1078,9 +1078,9 @@ namespace Mantenimientos.ParametrosConfiguracion
 
                 row = ds.Tables[0].NewRow();
                 row["Id"] = "6";
-                // This suffix is " (3)" exactly as typed, with no apostrophe after the number.
+                // This suffix is " (3')", with an apostrophe after the number.
                 row["Valor"] = "6-" + AccesoMensajes.ObtenerTraduccion("dat_configuracion_ReaperturaTemp") +
-                               " (3)";
+                               " (3')";
                 ds.Tables[0].Rows.Add(row);
 
                 row = ds.Tables[0].NewRow();

@@ -904,7 +904,7 @@ namespace Mantenimientos.ParametrosConfiguracion
             _dsPublicidad.Tables[0].Rows.Add(drPublicidad);
             drPublicidad = _dsPublicidad.Tables[0].NewRow();
             drPublicidad[("Id".ToString())] = "6".ToString();
-            drPublicidad[("Valor".ToString())] = "6" + "-" + GarbeLor.AccesoMensajes.ObtenerTraduccion("dat_configuracion_ReaperturaTemp") + " (3)";
+            drPublicidad[("Valor".ToString())] = "6" + "-" + GarbeLor.AccesoMensajes.ObtenerTraduccion("dat_configuracion_ReaperturaTemp") + " (3')";
             _dsPublicidad.Tables[0].Rows.Add(drPublicidad);
             drPublicidad = _dsPublicidad.Tables[0].NewRow();
             drPublicidad[("Id".ToString())] = "7".ToString();

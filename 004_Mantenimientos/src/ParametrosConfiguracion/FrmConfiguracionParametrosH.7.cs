@@ -858,7 +858,7 @@ namespace Mantenimientos.ParametrosConfiguracion
                 dsCombo.Tables[0].Rows.Add(drNuevaFila);
                 drNuevaFila = dsCombo.Tables[0].NewRow();
                 drNuevaFila["Id"] = "6";
-                drNuevaFila["Valor"] = "6-" + AccesoMensajes.ObtenerTraduccion("dat_configuracion_ReaperturaTemp") + " (3)";
+                drNuevaFila["Valor"] = "6-" + AccesoMensajes.ObtenerTraduccion("dat_configuracion_ReaperturaTemp") + " (3')";
                 dsCombo.Tables[0].Rows.Add(drNuevaFila);
                 drNuevaFila = dsCombo.Tables[0].NewRow();
                 drNuevaFila["Id"] = "7";
