@@ -77,7 +77,7 @@ namespace Mantenimientos.ParametrosConfiguracion
 
                 grdDatos.Columns["IdLetra"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 Font fuente = new Font("Arial", 10);
-                grdDatos.Columns["Representacion"].CellTemplate.Style.Font = fuente;
+                grdDatos.Columns["Representacion"].DefaultCellStyle.Font = fuente;
                 grdDatos.Refresh();
 
                 grdDatos.Columns["IdLetra"].Visible = true;
