@@ -363,10 +363,10 @@ namespace Mantenimientos.ParametrosConfiguracion
                 }
 
                 // Blank text skips the check, so an empty class passes. For example, "10" passes
-                // and "11" fails. Text that is not an integer makes Convert.ToInt32 throw
-                // FormatException, which leaves the method, because only AbrirConexionException is
-                // caught below.
-                if (validarCampos && !string.IsNullOrEmpty(txtClaseCargaScan.Text) && Convert.ToInt32(txtClaseCargaScan.Text) > 10)
+                // and "11" fails. Text that is not an integer fails the check in the same way as a
+                // value above 10.
+                int claseCarga;
+                if (validarCampos && !string.IsNullOrEmpty(txtClaseCargaScan.Text) && (!Int32.TryParse(txtClaseCargaScan.Text, out claseCarga) || claseCarga > 10))
                 {
                     // The message is built from translated pieces plus the literal limit, so it
                     // follows the user's language while the number stays fixed.
@@ -380,10 +380,11 @@ namespace Mantenimientos.ParametrosConfiguracion
                 }
 
                 // Both bounds are inclusive: 0.5 and 25 pass, while 0.4 and 25.5 fail.
-                // Convert.ToSingle reads the text with the current culture, the same culture whose
-                // decimal comma appears in the message as "0,5".
-                if (validarCampos && !string.IsNullOrEmpty(txtIntervaloTiempo.Text) && (Convert.ToSingle(txtIntervaloTiempo.Text) < 0.5 ||
-                    Convert.ToSingle(txtIntervaloTiempo.Text) > 25))
+                // Single.TryParse reads the text with the current culture, the same culture whose
+                // decimal comma appears in the message as "0,5". Text that does not parse fails.
+                float intervalo;
+                if (validarCampos && !string.IsNullOrEmpty(txtIntervaloTiempo.Text) && (!Single.TryParse(txtIntervaloTiempo.Text, out intervalo) || intervalo < 0.5 ||
+                    intervalo > 25))
                 {
                     error = AccesoMensajes.ObtenerTraduccion("elCampo") + " '" +
                           AccesoMensajes.ObtenerTraduccion("IntervaloDeTiempo") + "' " +

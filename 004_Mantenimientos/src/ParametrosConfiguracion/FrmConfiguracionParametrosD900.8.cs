@@ -211,11 +211,12 @@ namespace Mantenimientos.ParametrosConfiguracion
         private void txtIntervaloTiempo_TextChanged(object sender, EventArgs e)
         {
             // Starts at 2 so an empty field is refilled with 2 written in the editor's format.
+            // Text that is not a number is left as typed, for the check on saving.
             float num = 2;
 
-            if (!string.IsNullOrEmpty(txtIntervaloTiempo.Text))
+            if (!string.IsNullOrEmpty(txtIntervaloTiempo.Text) && !Single.TryParse(txtIntervaloTiempo.Text, out num))
             {
-                num = Convert.ToSingle(txtIntervaloTiempo.Text);
+                return;
             }
 
             // The editor's EditMask is reused as a numeric format string, so the text is rewritten
