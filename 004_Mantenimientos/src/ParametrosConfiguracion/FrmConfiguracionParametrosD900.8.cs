@@ -227,10 +227,22 @@ namespace Mantenimientos.ParametrosConfiguracion
 
         private void nudUmbralAviso_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Once the box shows two characters, every key except backspace (code 8) is swallowed,
-            // capping typed input at two characters.
-            if (((NumericUpDown)sender).Text.Length == 2 && e.KeyChar != 8)
+            // Once the box shows two characters and nothing is selected, every key except
+            // backspace (code 8) is swallowed, capping typed input at two characters.
+            if (((NumericUpDown)sender).Text.Length == 2 && e.KeyChar != 8
+                && LongitudSeleccion((NumericUpDown)sender) == 0)
                 e.Handled = true;
+        }
+
+        private static int LongitudSeleccion(NumericUpDown nud)
+        {
+            foreach (Control c in nud.Controls)
+            {
+                TextBox tb = c as TextBox;
+                if (tb != null)
+                    return tb.SelectionLength;
+            }
+            return 0;
         }
 
         private void cboAvisoStock_SelectedIndexChanged(object sender, EventArgs e)
