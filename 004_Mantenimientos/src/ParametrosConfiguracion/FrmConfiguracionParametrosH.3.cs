@@ -363,9 +363,9 @@ namespace Mantenimientos.ParametrosConfiguracion
 				if (Operacion == "Alta" || Operacion == "Copiar" || Operacion == "Modificacion")
 				{
 					// Only an upper bound applies here: 10 passes, 11 fails, and empty text is
-					// skipped. Text that is not an integer makes Convert.ToInt32 throw a
-					// FormatException, which the catch below does not handle.
-					if (!string.IsNullOrEmpty(txtClaseCargaScan.Text) && Convert.ToInt32(txtClaseCargaScan.Text) > 10)
+					// skipped. Text that is not an integer is marked as an error as well.
+					int claseCarga;
+					if (!string.IsNullOrEmpty(txtClaseCargaScan.Text) && (!int.TryParse(txtClaseCargaScan.Text, out claseCarga) || claseCarga > 10))
 					{
 						strMensajeAviso = AccesoMensajes.ObtenerTraduccion("elCampo") + " '" + AccesoMensajes.ObtenerTraduccion("dat_configuracion_ClaseCargaScan") + "' " 
 							+""+ AccesoMensajes.ObtenerTraduccion("noPuedeSerMayorDe")+" 10";
@@ -376,8 +376,9 @@ namespace Mantenimientos.ParametrosConfiguracion
 					}
 					// The interval must lie between 1 and 60 inclusive: 1 and 60 pass, while 0 and
 					// 61 fail.
-					if(!string.IsNullOrEmpty(txtIntervaloTiempo.Text) && (Convert.ToInt32(txtIntervaloTiempo.Text)<1 || 
-						Convert.ToInt32(txtIntervaloTiempo.Text)>60))
+					int intervalo;
+					if(!string.IsNullOrEmpty(txtIntervaloTiempo.Text) && (!int.TryParse(txtIntervaloTiempo.Text, out intervalo) || intervalo<1 || 
+						intervalo>60))
 					{
 						strMensajeAviso = AccesoMensajes.ObtenerTraduccion("elCampo") + " '" + 
 							AccesoMensajes.ObtenerTraduccion("IntervaloDeTiempo") + "' " + 
