@@ -8,6 +8,7 @@
  * the parameters, bind every value, then stamp who saved the row and when.
  */
 using System;
+using System.Globalization;
 using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
@@ -254,24 +255,23 @@ namespace Mantenimientos.ParametrosConfiguracion
                     // culture's order may fail and fall through to the database date, or may be
                     // read with day and month swapped.
                     DateTime Fecha = Convert.ToDateTime(lblTimeStamp.Text);
-                    // In this custom format, "/" stands for the culture's date separator and HH is
-                    // a 24-hour clock. A time of 9:05:03 pm ends in "21:05:03", and the separator
-                    // between year, month and day follows the machine's culture.
-                    Time = Fecha.ToString("yyyy/MM/dd HH:mm:ss");
+                    // Written with the invariant culture, "/" and ":" stay literal and HH is a
+                    // 24-hour clock. A time of 9:05:03 pm ends in "21:05:03".
+                    Time = Fecha.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {
                     // Any parse failure is caught and replaced by ObtenerFechaBD on the shared
                     // connection, so an unreadable stamp still saves with the database's time.
                     DateTime Fecha = AccesoDatosGenerico.ObtenerFechaBD(AccesoDatosGenerico.Connection);
-                    Time = Fecha.ToString("yyyy/MM/dd HH:mm:ss");
+                    Time = Fecha.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
                 }
             }
             else
             {
                 // With no stamp on the form, the database's time is used.
                 DateTime Fecha = AccesoDatosGenerico.ObtenerFechaBD(AccesoDatosGenerico.Connection);
-                Time = Fecha.ToString("yyyy/MM/dd HH:mm:ss");
+                Time = Fecha.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
             // The stamp is sent as a formatted string, not as a DateTime value.
             AccesoDatosGenerico.AddParametro(Comando, "TimeStamp", Time, DbType.String);
@@ -418,18 +418,18 @@ namespace Mantenimientos.ParametrosConfiguracion
                 try
                 {
                     DateTime Fecha = Convert.ToDateTime(lblTimeStamp.Text);
-                    Time = Fecha.ToString("yyyy/MM/dd HH:mm:ss");
+                    Time = Fecha.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {
                     DateTime Fecha = AccesoDatosGenerico.ObtenerFechaBD(AccesoDatosGenerico.Connection);
-                    Time = Fecha.ToString("yyyy/MM/dd HH:mm:ss");
+                    Time = Fecha.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
                 }
             }
             else
             {
                 DateTime Fecha = AccesoDatosGenerico.ObtenerFechaBD(AccesoDatosGenerico.Connection);
-                Time = Fecha.ToString("yyyy/MM/dd HH:mm:ss");
+                Time = Fecha.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
             AccesoDatosGenerico.AddParametro(Comando, "TimeStamp", Time, DbType.String);
             // Hands the command to the adapter as its insert command.

@@ -13,6 +13,7 @@ namespace Mantenimientos.ParametrosConfiguracion
     using SolmeZo;
     using GarbeLor;
     using System;
+    using System.Globalization;
     using System.Data;
     using System.Data.Common;
     using System.Windows.Forms;
@@ -235,9 +236,9 @@ namespace Mantenimientos.ParametrosConfiguracion
         AccesoDatosGenerico.AddParametro(updateCommand, "Operacion", lblOperacion.Text, DbType.String);
         AccesoDatosGenerico.AddParametro(updateCommand, "Usuario", lblNombreUsuario.Text, DbType.String);
 
-        // TimeStamp is sent as a formatted string, not as a DateTime. In this custom format "/"
-        // stands for the current culture's date separator and HH is the 24-hour clock, so on a
-        // culture whose separator is a dash the text contains dashes instead of slashes.
+        // TimeStamp is sent as a formatted string, not as a DateTime. It is written with the
+        // invariant culture, so "/" and ":" stay literal whatever the machine's regional settings,
+        // and HH is the 24-hour clock.
         string TimeStamp;
         // A non-empty label keeps the time already shown on the screen; only an empty or
         // unreadable label falls back to the database server's clock.
@@ -248,7 +249,7 @@ namespace Mantenimientos.ParametrosConfiguracion
             // Convert.ToDateTime parses with the current culture, so the label must hold a date in
             // that culture's format; any failure goes to the catch below.
             DateTime fecha = Convert.ToDateTime(lblTimeStamp.Text);
-            TimeStamp = fecha.ToString("yyyy/MM/dd HH:mm:ss");
+            TimeStamp = fecha.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
           }
           catch (Exception)
           {
@@ -257,7 +258,7 @@ namespace Mantenimientos.ParametrosConfiguracion
             // caught and leaves the method.
             DateTime dtFecha;
             dtFecha = AccesoDatosGenerico.ObtenerFechaBD(AccesoDatosGenerico.Connection);
-            TimeStamp = dtFecha.ToString("yyyy/MM/dd HH:mm:ss");
+            TimeStamp = dtFecha.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
           }
         }
         else
@@ -266,7 +267,7 @@ namespace Mantenimientos.ParametrosConfiguracion
           // paths produce text in the same format.
           DateTime dtFecha;
           dtFecha = AccesoDatosGenerico.ObtenerFechaBD(AccesoDatosGenerico.Connection);
-          TimeStamp = dtFecha.ToString("yyyy/MM/dd HH:mm:ss");
+          TimeStamp = dtFecha.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         // Bound as DbType.String, so the formatted text, not a date value, is what the command

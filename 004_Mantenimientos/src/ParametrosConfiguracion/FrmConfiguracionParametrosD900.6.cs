@@ -9,6 +9,7 @@
  * remove, when each method runs.
  */
 using System;
+using System.Globalization;
 using System.Data;
 using System.Windows.Forms;
 using SolmeZo;
@@ -321,7 +322,7 @@ namespace Mantenimientos.ParametrosConfiguracion
                    
                     // A parsed label value is rewritten with the year-first, 24-hour pattern, the
                     // same pattern as the fallback paths.
-                    TimeStampString = TimeStamp.ToString("yyyy/MM/dd HH:mm:ss");
+                    TimeStampString = TimeStamp.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
 
                 }
                 catch (Exception ex)
@@ -332,7 +333,7 @@ namespace Mantenimientos.ParametrosConfiguracion
                     // the insert goes ahead with that value.
                     DateTime TimeStamp;
                     TimeStamp = AccesoDatos.AccesoDatosGenerico.ObtenerFechaBD(AccesoDatos.AccesoDatosGenerico.Connection);
-                    TimeStampString = TimeStamp.ToString("yyyy/MM/dd HH:mm:ss");
+                    TimeStampString = TimeStamp.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
 
                 }
 
@@ -341,7 +342,7 @@ namespace Mantenimientos.ParametrosConfiguracion
             {
                 // An empty label takes the same ObtenerFechaBD value and pattern as the
                 // parse-failure path.
-                TimeStampString = AccesoDatos.AccesoDatosGenerico.ObtenerFechaBD(AccesoDatos.AccesoDatosGenerico.Connection).ToString("yyyy/MM/dd HH:mm:ss");
+                TimeStampString = AccesoDatos.AccesoDatosGenerico.ObtenerFechaBD(AccesoDatos.AccesoDatosGenerico.Connection).ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
 
             // The timestamp is bound as a string with DbType.String, not as a date, so its text

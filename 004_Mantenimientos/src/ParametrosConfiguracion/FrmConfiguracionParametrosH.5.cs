@@ -8,6 +8,7 @@
  * the command reaches the adapter only in the final step, after all of its parameters exist.
  */
 using System;
+using System.Globalization;
 
 using System.Data;
 using System.Data.Common;
@@ -297,9 +298,8 @@ namespace Mantenimientos.ParametrosConfiguracion
 	
 			// A label with text is reused as the timestamp when it parses. A label that does not
 			// parse, or an empty label (the else branch), falls back to the database's current
-			// date. In the custom format, "/" and ":" are replaced by the current culture's date
-			// and time separators, so the resulting text depends on the machine's regional
-			// settings.
+			// date. The text is formatted with the invariant culture, so "/" and ":" stay literal
+			// whatever the machine's regional settings.
 			if (lblTimeStamp.Text != string.Empty)
 			{
 				try
@@ -308,7 +308,7 @@ namespace Mantenimientos.ParametrosConfiguracion
 					// can be read with day and month swapped, or fail, depending on regional
 					// settings.
 					DateTime dTimeStamp = Convert.ToDateTime(lblTimeStamp.Text);
-					sTimeStamp = dTimeStamp.ToString("yyyy/MM/dd HH:mm:ss");
+					sTimeStamp = dTimeStamp.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
 				}
 				catch (Exception)
 				{
@@ -316,11 +316,11 @@ namespace Mantenimientos.ParametrosConfiguracion
 					// server's time instead of the label's. The save therefore continues with a
 					// fresh time rather than aborting.
 					DateTime dTimeStamp = AccesoDatosGenerico.ObtenerFechaBD(AccesoDatosGenerico.Connection);
-					sTimeStamp = dTimeStamp.ToString("yyyy/MM/dd HH:mm:ss");
+					sTimeStamp = dTimeStamp.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
 				}
 			}
 			else
-				sTimeStamp = AccesoDatosGenerico.ObtenerFechaBD(AccesoDatosGenerico.Connection).ToString("yyyy/MM/dd HH:mm:ss");
+				sTimeStamp = AccesoDatosGenerico.ObtenerFechaBD(AccesoDatosGenerico.Connection).ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
 	
 			// Sent as a string, not a DateTime, so the database receives exactly the formatted
 			// text built above.

@@ -8,6 +8,7 @@
  * a command to the adapter it receives, which executes the command later when it updates.
  */
 using System;
+using System.Globalization;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -244,10 +245,10 @@ namespace Mantenimientos.ParametrosConfiguracion
                         // form a valid date throws, and the catch below handles it by falling back
                         // to server time, so a bad label never stops the insert.
                         DateTime dttsv = Convert.ToDateTime(lblTimeStamp.Text);
-                        // In this custom format, "/" is replaced by the current culture's date
-                        // separator, and HH gives a 24-hour clock. An afternoon time at two
-                        // o'clock is therefore written as 14, not 02.
-                        tsv = dttsv.ToString("yyyy/MM/dd HH:mm:ss");
+                        // Written with the invariant culture, "/" and ":" stay literal, and HH
+                        // gives a 24-hour clock. An afternoon time at two o'clock is therefore
+                        // written as 14, not 02.
+                        tsv = dttsv.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
                     }
                     catch (Exception)
                     {
@@ -255,7 +256,7 @@ namespace Mantenimientos.ParametrosConfiguracion
                         // on the shared connection. Rows saved from different machines are
                         // therefore stamped on the same clock.
                         DateTime dt = GarbeLor.AccesoDatosGenerico.ObtenerFechaBD(GarbeLor.AccesoDatosGenerico.Connection);
-                        tsv = dt.ToString("yyyy/MM/dd HH:mm:ss");
+                        tsv = dt.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
                     }
                 }
             else
@@ -263,7 +264,7 @@ namespace Mantenimientos.ParametrosConfiguracion
                     // An empty label takes the same server-time path as an unparsable one and is
                     // formatted the same way.
                     DateTime dt = GarbeLor.AccesoDatosGenerico.ObtenerFechaBD(GarbeLor.AccesoDatosGenerico.Connection);
-					tsv = dt.ToString("yyyy/MM/dd HH:mm:ss");
+					tsv = dt.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
                 }
             // The timestamp is bound as a string in the format built above, not as a DateTime
             // value.
