@@ -741,8 +741,9 @@ using FuncionesComunes = SolmeZo.FuncionesComunes;
 			grvAutomatico.Columns["IdAccion"].AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
 			grvAutomatico.Columns["Repeticion"].AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
 
-			// The query selects Fecha a second time as Hora. This extra column bound to Hora shows
-			// only hours and minutes, so date and time appear in separate columns.
+			// The query selects Fecha a second time as Hora. This column replaces the generated Hora
+			// column and shows only hours and minutes, so date and time appear in separate columns.
+			grvAutomatico.Columns.Remove(grvAutomatico.Columns["Hora"]);
 			GridColumn gridColumn = new GridColumn();
 			gridColumn.Name = "gcHora";
 			gridColumn.FieldName = "Hora";
@@ -1322,7 +1323,7 @@ using FuncionesComunes = SolmeZo.FuncionesComunes;
 					// The focused row's action picks the editor: 21 and above the backup editor,
 					// 11–20 the listing editor, anything lower the communications editor. For
 					// example, IdAccion 12 opens FrmProgramacionListados.
-					idAccion = (int)grvAutomatico.GetDataRow(grvAutomatico.FocusedRowHandle)["IdAccion"];
+					int.TryParse(Convert.ToString(grvAutomatico.GetDataRow(grvAutomatico.FocusedRowHandle)["IdAccion"]), out idAccion);
 					if (idAccion >= 21) {
 						FrmProgramacionBackUp formProgramacion = new FrmProgramacionBackUp("Modificacion", dsDatos, da, "dat_programacion", grvAutomatico);
 						formProgramacion.ShowDialog(this);
@@ -1500,6 +1501,9 @@ using FuncionesComunes = SolmeZo.FuncionesComunes;
 
 			printingSystem.Dispose();
 			printableComponentLink.Dispose();
+			if (logoTienda != null) {
+				logoTienda.Dispose();
+			}
 		}
 
 		/// <summary>
@@ -1627,6 +1631,7 @@ using FuncionesComunes = SolmeZo.FuncionesComunes;
 			Color.White,
 			Color.FromArgb(200, 1, 119, 191), 90f);
 			e.Graphics.FillRectangle(gradientBrush, e.Bounds);
+			gradientBrush.Dispose();
 			e.Handled = true; //Evitamos el dibujado por defecto
 		}
 
@@ -1689,6 +1694,12 @@ using FuncionesComunes = SolmeZo.FuncionesComunes;
 
 			// Shows the printer selection dialog before printing the generated document.
 			printableComponentLink.PrintDlg(); 
+
+			printingSystem.Dispose();
+			printableComponentLink.Dispose();
+			if (logoTienda != null) {
+				logoTienda.Dispose();
+			}
 		}
 
 		/// <summary>
