@@ -5,8 +5,8 @@
  * commands from those controls, and replace both dependent rows by deleting and then inserting
  * them. cboRepeticion_SelectedIndexChanged decides which day panel is visible, and that visibility
  * decides which day flags get saved. The modificado flag is set by every change handler and read
- * when cancelling. btnAceptar_Click notifies the scheduler through FrmProgramacionComs before the
- * base class saves.
+ * when cancelling. btnAceptar_Click notifies the scheduler through FrmProgramacionComs once the
+ * base class has saved successfully.
  */
 using SolmeZo;
 using GarbeLor;
@@ -480,6 +480,8 @@ namespace Mantenimientos.Programacion
 						mensaje = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
 						
 						mensaje = AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", AccesoMensajes.ObtenerTraduccion("tipo_fichero"));
+						error.SetError(txtPath, mensaje);
+						txtPath.Focus();
 						correcto = false;
 					}
 					else if (cboRepeticion.SelectedValue == null)
@@ -964,24 +966,34 @@ namespace Mantenimientos.Programacion
 		}
 		
 		/// <summary>
-		/// Notifies the scheduler before the base class saves: true for an Alta or an active
-		/// modified schedule, false for a Baja. If the code is not numeric, no notification is
-		/// sent, but the save still runs.
+		/// Notifies the scheduler after the base class saves successfully: true for an Alta or an
+		/// active modified schedule, false for a Baja. If the code is not numeric, no notification
+		/// is sent, but the save still runs.
 		/// </summary>
 		protected override void btnAceptar_Click(object sender, EventArgs e)
 		{
 			int id = 0;
-			if (int.TryParse(txtCodigo.Text, out id))
+			bool codigoValido = int.TryParse(txtCodigo.Text, out id);
+			string operacion = OperacionPantalla;
+			// Compares the focused row's Activa value with the string "1", read before the save.
+			// Inactive schedules are saved without a scheduler notification.
+			bool activa = codigoValido && operacion == "Modificacion" && grvDatos.GetFocusedDataRow()["Activa"].Equals("1");
+			
+		
+			base.btnAceptar_Click(sender, e);
+			
+			// Read after the base handler has run, so it reflects the result of the save.
+			AceptarCorrectoListados = this.AceptarCorrecto;
+			
+			if (codigoValido && this.AceptarCorrecto)
 			{
-				switch (OperacionPantalla)
+				switch (operacion)
 				{
 					case "Alta":
 						FrmProgramacionComs.GrabarActualizacionScheduler(true, id);
 						break;
 					case "Modificacion":
-						// Compares the focused row's Activa value with the string "1". Inactive
-						// schedules are saved without a scheduler notification.
-						if (grvDatos.GetFocusedDataRow()["Activa"].Equals("1"))
+						if (activa)
 						{
 							// Grabar los cambios en la tabla de cambios para que se los envíe al motor de scheduler.
 							FrmProgramacionComs.GrabarActualizacionScheduler(true, id);
@@ -992,12 +1004,6 @@ namespace Mantenimientos.Programacion
 						break;
 				}
 			}
-			
-		
-			base.btnAceptar_Click(sender, e);
-			
-			// Read after the base handler has run, so it reflects the result of the save.
-			AceptarCorrectoListados = this.AceptarCorrecto;
 		}	
 		
 		/// <summary>

@@ -926,10 +926,15 @@ namespace Mantenimientos.Programacion
         
         protected override void btnAceptar_Click(object sender, EventArgs e)
         {
-            // The trigger file is written before the base accept runs, and only for a numeric
+            // The trigger file is written once the base accept has saved, and only for a numeric
             // code. Copiar and any other operation write no file.
             Int32 idProg = 0;
-            if (Int32.TryParse(this.txtCodigo.Text, out idProg))
+            bool codigoValido = Int32.TryParse(this.txtCodigo.Text, out idProg);
+            bool activa = codigoValido && OperacionPantalla == "Modificacion" && this.grvDatos.GetFocusedDataRow()["Activa"].Equals("1");
+            base.btnAceptar_Click(sender, e);
+            // Copies the result that the base accept handler left in AceptarCorrecto.
+            this.AceptarCorrectoComs = this.AceptarCorrecto;
+            if (codigoValido && this.AceptarCorrecto)
             {
                 if (OperacionPantalla == "Alta")
                 {
@@ -938,8 +943,8 @@ namespace Mantenimientos.Programacion
                 else if (OperacionPantalla == "Modificacion")
                 {
                     // An edited schedule writes an update file only when the Activa value of the
-                    // focused grid row equals the string "1".
-                    if (this.grvDatos.GetFocusedDataRow()["Activa"].Equals("1"))
+                    // focused grid row, read before the save, equals the string "1".
+                    if (activa)
                     {
                         FrmProgramacionComs.GrabarActualizacionScheduler(true, idProg);    
                     }
@@ -950,9 +955,6 @@ namespace Mantenimientos.Programacion
                     FrmProgramacionComs.GrabarActualizacionScheduler(false, idProg);
                 }
             }
-            base.btnAceptar_Click(sender, e);
-            // Copies the result that the base accept handler left in AceptarCorrecto.
-            this.AceptarCorrectoComs = this.AceptarCorrecto;
         }
 
         /// <summary>

@@ -1104,7 +1104,12 @@ namespace Mantenimientos.Programacion
         protected override void btnAceptar_Click(object sender, EventArgs e)
         {
             int codigo = 0;
-            if (int.TryParse(txtCodigo.Text, out codigo))
+            bool codigoValido = int.TryParse(txtCodigo.Text, out codigo);
+            bool activa = codigoValido && OperacionPantalla == "Modificacion" && grvDatos.GetFocusedDataRow()["Activa"].Equals("1");
+            base.btnAceptar_Click(sender, e);
+
+            AceptarCorrectoListados = AceptarCorrecto;
+            if (codigoValido && AceptarCorrecto)
             {
                 if(OperacionPantalla == "Alta")
                 {
@@ -1112,7 +1117,7 @@ namespace Mantenimientos.Programacion
                 }
                 else if (OperacionPantalla == "Modificacion")
                 {
-                    if (grvDatos.GetFocusedDataRow()["Activa"].Equals("1"))
+                    if (activa)
                     {
                         FrmProgramacionComs.GrabarActualizacionScheduler(true, codigo);
                     }
@@ -1122,9 +1127,6 @@ namespace Mantenimientos.Programacion
                     FrmProgramacionComs.GrabarActualizacionScheduler(false, codigo);
                 }         
             }
-            base.btnAceptar_Click(sender, e);
-
-            AceptarCorrectoListados = AceptarCorrecto;
         }
         protected override void bCancelar_Click(object sender, EventArgs e)
         {
