@@ -440,6 +440,15 @@ namespace Mantenimientos.Programacion
 				
 				vaciarErrores();
 
+				int codigoNumerico = 0;
+				if (!int.TryParse(txtCodigo.Text, out codigoNumerico))
+				{
+					mensaje = AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", AccesoMensajes.ObtenerTraduccion("dat_programacion_IdProgramacion"));
+					error.SetError(txtCodigo, mensaje);
+					txtCodigo.Focus();
+					return false;
+				}
+
 				if (Operacion == "Alta")
 				{
 					// In an Alta, the code must not already exist for this company among the rows

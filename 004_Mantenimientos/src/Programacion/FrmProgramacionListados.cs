@@ -619,6 +619,15 @@ namespace Mantenimientos.Programacion
                 string smensaje = "";
                 vaciarErrores();
 
+                int codigoNumerico = 0;
+                if (!int.TryParse(txtCodigo.Text, out codigoNumerico))
+                {
+                    smensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", GarbeLor.AccesoMensajes.ObtenerTraduccion("dat_programacion_IdProgramacion"));
+                    error.SetError(txtCodigo, smensaje);
+                    txtCodigo.Focus();
+                    return false;
+                }
+
                 if (Operacion == "Alta")
                 {
                     DataRow[] selection = dsPantalla.Tables[tablaPantalla].Select("IdEmpresa = " + Globales.IdEmpresa + " and IdProgramacion = " + txtCodigo.Text);
@@ -1275,12 +1284,12 @@ namespace Mantenimientos.Programacion
 
                         if (((DataTable)cboFiltroSeccionesVentaArticulo.Properties.DataSource).Rows.Count <= 0)
                         {
-                            lblSeccionesVendedor.Visible = true;
+                            lblSecciones.Visible = false;
                             cboFiltroSeccionesVentaArticulo.Visible = false;
                         }
                         else
                         {
-                            lblSeccionesVendedor.Visible = true;
+                            lblSecciones.Visible = true;
                             cboFiltroSeccionesVentaArticulo.Visible = true;
                         }
 
