@@ -1293,6 +1293,7 @@ using FuncionesComunes = SolmeZo.FuncionesComunes;
 				if( formProgramacion.AceptarCorrectoProg ){
 					RefrescarDatos();
 				}
+				formProgramacion.Dispose();
 
 			}
 			catch (Exception ex) {

@@ -87,6 +87,7 @@ namespace Mantenimientos.Programacion
              
             frmComs.ShowDialog(this);
             this.aceptarCorrectoProg = frmComs.AceptarCorrectoComs;
+            frmComs.Dispose();
         }
 
         private void btnListados_Click(object sender, EventArgs e)
@@ -95,6 +96,7 @@ namespace Mantenimientos.Programacion
             this.Close();
             frmList.ShowDialog(this);
             this.aceptarCorrectoProg = frmList.AceptarCorrectoListados;
+            frmList.Dispose();
 
         }
         private void btnBackUp_Click(object sender, EventArgs e)
@@ -103,6 +105,7 @@ namespace Mantenimientos.Programacion
             this.Close();
             frmList.ShowDialog(this);
             this.aceptarCorrectoProg = frmList.AceptarCorrectoListados;
+            frmList.Dispose();
 
         }
         /// <summary>
