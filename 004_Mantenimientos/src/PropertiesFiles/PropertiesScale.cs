@@ -107,6 +107,8 @@ namespace Mantenimientos.PropertiesFiles
             this._idGrupoMacros = drow["IdGrupoMacros"].ToString();
             // TipoDisplay is unboxed straight to int, so the column must come back as an int.
             this.ModelosDisplay = this.modDisplay.DevolverStringNombre((int)drow["TipoDisplay"]);
+            // The model is applied again now that a display is set, so it can replace a display it does not take.
+            this.ModeloBalanzaTradicional = this.modBalanzaTradicional.DevolverStringNombre(nuevoModelo);
             // The colour is stored by name. Color.FromName turns a name it does not know into a
             // colour that is not a known colour and has zero ARGB.
             this.BackColor = System.Drawing.Color.FromName(drow["ColorFondo"].ToString());
@@ -433,8 +435,9 @@ namespace Mantenimientos.PropertiesFiles
 
             foreach (DataRow drow in myDataSet.Tables[0].Rows)
             {
-                //Si idBalanza son distintos , es que es una balanza nueva.
-                if (Convert.ToInt16(Convert.ToString(drow["IdBalanza"])) != this.IdBalanza && 
+                //Si idBalanza o idTienda son distintos , es que es otra balanza.
+                if ((Convert.ToInt16(Convert.ToString(drow["IdBalanza"])) != this.IdBalanza ||
+                     Convert.ToInt16(Convert.ToString(drow["IdTienda"])) != this.IdTienda) && 
                     Convert.ToString(drow["Dir_IP"]).Equals(ip) &&
                     Convert.ToString(drow["PuertoEnvio_Tx"]).Equals(tx))
                 {
