@@ -118,7 +118,7 @@ namespace Mantenimientos.PropertiesFiles
                     }
                     // Runs the check one more time on the final address before storing it. An
                     // address that fails the format check is never stored.
-                    if (!DatosDeComunicacionRepetidos(value))
+                    if (!DatosDeComunicacionRepetidos(value) && this.strConverter.IsValidFormat(value, StringFormatConverter.FormatoPropiedades.DireccionIp))
                     {
                         this._direccionIp = value;
                     }
@@ -184,8 +184,8 @@ namespace Mantenimientos.PropertiesFiles
 
             foreach (DataRow drow in myDataSet.Tables[0].Rows)
             {
-                //Si idBalanza son distintos , es que es una balanza nueva.
-                if (Convert.ToInt16(Convert.ToString(drow["IdBalanza"])) != this.IdBalanza && Convert.ToString(drow["Dir_IP"]).Equals(ip))
+                //Si idBalanza o idTienda son distintos , es que es otra balanza.
+                if ((Convert.ToInt16(Convert.ToString(drow["IdBalanza"])) != this.IdBalanza || Convert.ToInt16(Convert.ToString(drow["IdTienda"])) != this.IdTienda) && Convert.ToString(drow["Dir_IP"]).Equals(ip))
                 {
                     error = true;
                     break;
