@@ -24,13 +24,14 @@ namespace Mantenimientos.PropertiesFiles.Types
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             // The incoming value must be a Hashtable or null; any other type fails the cast.
-            FrmAsociacionGruposCabeceras f = new FrmAsociacionGruposCabeceras((Hashtable)value);
-
-            if (f.ShowDialog() == DialogResult.OK)
+            using (FrmAsociacionGruposCabeceras f = new FrmAsociacionGruposCabeceras((Hashtable)value))
             {
-                // Copies the form's entries into a new Hashtable. On cancel, the original value
-                // object is returned unchanged.
-                value = new Hashtable(f.ListaGrupos);
+                if (f.ShowDialog() == DialogResult.OK)
+                {
+                    // Copies the form's entries into a new Hashtable. On cancel, the original value
+                    // object is returned unchanged.
+                    value = new Hashtable(f.ListaGrupos);
+                }
             }
             return value;
         }
