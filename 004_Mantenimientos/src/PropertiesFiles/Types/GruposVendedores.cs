@@ -23,11 +23,12 @@ namespace Mantenimientos.PropertiesFiles.Types
         }
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            FrmAsociacionGruposVendedores f = new FrmAsociacionGruposVendedores((FrmAsociacionGruposVendedores.GruposVendedores)value);
-
-            if (f.ShowDialog() == DialogResult.OK)
+            using (FrmAsociacionGruposVendedores f = new FrmAsociacionGruposVendedores((FrmAsociacionGruposVendedores.GruposVendedores)value))
             {
-                value = f.AsociacionVendedores;
+                if (f.ShowDialog() == DialogResult.OK)
+                {
+                    value = f.AsociacionVendedores;
+                }
             }
             // UITypeEditor's base EditValue returns the value it is given. The result is therefore
             // the form's AsociacionVendedores after OK and the original value otherwise.
