@@ -129,7 +129,7 @@ namespace Mantenimientos.PropertiesFiles.Types
             // when none does. Duplicate descriptions resolve to the earliest row.
             object result = null;
 
-            for (int i = 0; i < nombreBalanza.Length; i++)
+            for (int i = 0; nombreBalanza != null && i < nombreBalanza.Length; i++)
             {
                 if (nombre == nombreBalanza[i])
                 {
@@ -152,7 +152,7 @@ namespace Mantenimientos.PropertiesFiles.Types
             // An example of a miss is an id the current user has no link to.
             string result = string.Empty;
 
-            for (int i = 0; i < idBalanza.Length; i++)
+            for (int i = 0; idBalanza != null && i < idBalanza.Length; i++)
             {
                 if (id == idBalanza[i])
                 {
