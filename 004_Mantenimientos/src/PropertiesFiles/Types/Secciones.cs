@@ -25,11 +25,13 @@ namespace Mantenimientos.PropertiesFiles.Types
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             // The direct cast throws unless value is null or a SeccionesArticulos.
-            Design.FrmAsociacionSecciones dlg = new Design.FrmAsociacionSecciones((Design.FrmAsociacionSecciones.SeccionesArticulos)value);
-            DialogResult result = dlg.ShowDialog();
-            if (result == DialogResult.OK)
+            using (Design.FrmAsociacionSecciones dlg = new Design.FrmAsociacionSecciones((Design.FrmAsociacionSecciones.SeccionesArticulos)value))
             {
-                value= dlg.ListaSecciones;
+                DialogResult result = dlg.ShowDialog();
+                if (result == DialogResult.OK)
+                {
+                    value= dlg.ListaSecciones;
+                }
             }
             return base.EditValue(context, provider, value);
         }
