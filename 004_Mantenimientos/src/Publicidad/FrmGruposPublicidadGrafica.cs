@@ -428,7 +428,7 @@ namespace Mantenimientos.Publicidad
                     // The user name is embedded as a quoted literal, so its quotes and backslashes
                     // are doubled by EscaparSql.
                     updatePubliGrafTB.Append("IdTienda, IdBalanza, '1', 'A', '" + EscaparSql(Globales.UsuarioActual.NombreUsuario) + "', CURRENT_TIMESTAMP() ");
-                    updatePubliGrafTB.Append("FROM dat_balanza WHERE TipoDisplay=2 AND BalanzaTradicional=1 AND IdPublicidad=" + idGrupo + " AND Operacion != 'B' ");
+                    updatePubliGrafTB.Append("FROM dat_balanza WHERE IdEmpresa=" + Globales.IdEmpresa + " AND TipoDisplay=2 AND BalanzaTradicional=1 AND IdPublicidad=" + idGrupo + " AND Operacion != 'B' ");
                     updatePubliGrafTB.Append("ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);");
                 }
             }
@@ -451,7 +451,7 @@ namespace Mantenimientos.Publicidad
             int idGrupo = ObtenerIdGrupo();
             // The old slot rows must be read here, before the delete at the end of the method
             // removes them.
-            string sQuery = "select * from dat_grupo_pantallas where IdGrupo=" + idGrupo;
+            string sQuery = "select * from dat_grupo_pantallas where IdEmpresa=" + Globales.IdEmpresa + " and IdGrupo=" + idGrupo;
             DataTable dt = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, sQuery).Tables[0];
             for (int i = 1; i <= 10; i++)
             {
@@ -480,7 +480,7 @@ namespace Mantenimientos.Publicidad
                         updatePubliGrafTB.Append("INSERT INTO dat_publicidad_grafica_t_b ");
                         updatePubliGrafTB.Append("SELECT '" + idPublicidad + "', '" + Globales.IdEmpresa + "', ");
                         updatePubliGrafTB.Append("IdTienda, IdBalanza, '1', 'A', '" + EscaparSql(Globales.UsuarioActual.NombreUsuario) + "', CURRENT_TIMESTAMP() ");
-                        updatePubliGrafTB.Append("FROM dat_balanza WHERE TipoDisplay=2 AND BalanzaTradicional=1 AND IdPublicidad=" + idGrupo + " AND Operacion != 'B' ");
+                        updatePubliGrafTB.Append("FROM dat_balanza WHERE IdEmpresa=" + Globales.IdEmpresa + " AND TipoDisplay=2 AND BalanzaTradicional=1 AND IdPublicidad=" + idGrupo + " AND Operacion != 'B' ");
                         updatePubliGrafTB.Append("ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);");
                     }
                     else if(drs.Length != 0 && Convert.ToString(drs[0]["IdPublicidad"]) != idPublicidad)
@@ -493,7 +493,7 @@ namespace Mantenimientos.Publicidad
                             updatePubliGrafTB.Append("INSERT INTO dat_publicidad_grafica_t_b ");
                             updatePubliGrafTB.Append("SELECT '" + idPublicidad + "', '" + Globales.IdEmpresa + "', ");
                             updatePubliGrafTB.Append("IdTienda, IdBalanza, '1', 'A', '" + EscaparSql(Globales.UsuarioActual.NombreUsuario) + "', CURRENT_TIMESTAMP() ");
-                            updatePubliGrafTB.Append("FROM dat_balanza WHERE TipoDisplay=2 AND BalanzaTradicional=1 AND IdPublicidad=" + idGrupo + " AND Operacion != 'B' ");
+                            updatePubliGrafTB.Append("FROM dat_balanza WHERE IdEmpresa=" + Globales.IdEmpresa + " AND TipoDisplay=2 AND BalanzaTradicional=1 AND IdPublicidad=" + idGrupo + " AND Operacion != 'B' ");
                             updatePubliGrafTB.Append("ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);");
                         }
 
@@ -502,7 +502,7 @@ namespace Mantenimientos.Publicidad
                         updatePubliGrafTB.Append("INSERT INTO dat_publicidad_grafica_t_b ");
                         updatePubliGrafTB.Append("SELECT '" + Convert.ToString(drs[0]["IdPublicidad"]) + "', '" + Globales.IdEmpresa + "', ");
                         updatePubliGrafTB.Append("IdTienda, IdBalanza, '1', 'B', '" + EscaparSql(Globales.UsuarioActual.NombreUsuario) + "', CURRENT_TIMESTAMP() ");
-                        updatePubliGrafTB.Append("FROM dat_balanza WHERE TipoDisplay=2 AND BalanzaTradicional=1 AND IdPublicidad=" + idGrupo + " AND Operacion != 'B' ");
+                        updatePubliGrafTB.Append("FROM dat_balanza WHERE IdEmpresa=" + Globales.IdEmpresa + " AND TipoDisplay=2 AND BalanzaTradicional=1 AND IdPublicidad=" + idGrupo + " AND Operacion != 'B' ");
                         updatePubliGrafTB.Append("ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);");
                     }
                 }
@@ -634,7 +634,8 @@ namespace Mantenimientos.Publicidad
                     ((SolmeZo.frmDetalle)f).CommandBuilder = true;
                     f.Titulo = AccesoMensajes.ObtenerTraduccion("mnuPlantillasPubliGrafica");
                     // Passes the slot's current value so the search form can start on it.
-                    f.Seleccionado = ((ComboBox)combo).SelectedValue;
+                    object seleccionAnterior = ((ComboBox)combo).SelectedValue;
+                    f.Seleccionado = seleccionAnterior;
                     DialogResult dr = f.ShowDialog();
                     // The returned data replaces the shared field. Its Texto column is computed in
                     // code in the same "id - name" format that CargarOtrosDatos builds in SQL, and
@@ -649,16 +650,17 @@ namespace Mantenimientos.Publicidad
                     ((ComboBox)combo).DisplayMember = dsPublicidadGrafica.Tables[0].Columns["Texto"].ToString();
                     ((ComboBox)combo).DataSource = dsPublicidadGrafica.Tables[0].Copy();
                     // Only an OK result with a non-empty choice selects the returned
-                    // advertisement. Every other outcome sets the combo's value to DBNull instead
-                    // of restoring the earlier selection.
+                    // advertisement. An OK result with an empty choice sets the combo's value to
+                    // DBNull, and any other result restores the earlier selection.
                     if (dr == DialogResult.OK && !string.IsNullOrEmpty(Convert.ToString(f.Seleccionado)))
                     {
                         ((ComboBox)combo).SelectedValue = f.Seleccionado;
                     }
                     else
                     {
-                        ((ComboBox)combo).SelectedValue = DBNull.Value;
+                        ((ComboBox)combo).SelectedValue = dr == DialogResult.OK ? DBNull.Value : (seleccionAnterior ?? DBNull.Value);
                     }
+                    f.Dispose();
                 }
             }
             catch (Exception ex)
