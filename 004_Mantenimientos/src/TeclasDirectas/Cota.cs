@@ -20,17 +20,27 @@ namespace Mantenimientos.TeclasDirectas
         /// each side of the head's base.
         /// </summary>
         int tamanioFlecha;
+        // True when boli was created here and may be disposed when replaced.
+        bool boliPropio;
 
         //Accesos
         public Point Punto1 { get => punto1; set { punto1 = value;this.Invalidate(); } }
         public Point Punto2 { get => punto2; set { punto2 = value; this.Invalidate(); } }
-        public Pen Boli { get => boli; set { boli = value; this.Invalidate(); } }
+        public Pen Boli { get => boli; set { boli = value; boliPropio = false; this.Invalidate(); } }
         /// <summary>
         /// Width and colour setters build a new Pen from the current brush or width, so the other
         /// setting is kept.
         /// </summary>
-        public float Grosor { get => boli.Width; set { boli = new Pen(boli.Brush, value);this.Invalidate(); } }
-        public System.Drawing.Color Color { get => boli.Color; set { boli = new Pen(new SolidBrush(value), boli.Width);this.Invalidate(); } }
+        public float Grosor { get => boli.Width; set { Pen nuevo; using (Brush b = boli.Brush) nuevo = new Pen(b, value); ReemplazarBoli(nuevo); } }
+        public System.Drawing.Color Color { get => boli.Color; set { Pen nuevo; using (SolidBrush b = new SolidBrush(value)) nuevo = new Pen(b, boli.Width); ReemplazarBoli(nuevo); } }
+
+        private void ReemplazarBoli(Pen nuevo)
+        {
+            if (boliPropio) boli.Dispose();
+            boli = nuevo;
+            boliPropio = true;
+            this.Invalidate();
+        }
 
 
         //constructores
@@ -41,6 +51,7 @@ namespace Mantenimientos.TeclasDirectas
             this.punto2 = System.Drawing.Point.Empty;
             this.tamanioFlecha = 10;
             this.boli = new Pen(Brushes.Black, 1);
+            this.boliPropio = true;
         }
         public Cota(Point punto1_, Point punto2_, Pen boli_, int tamanioFlecha_)
         {
