@@ -94,7 +94,7 @@ namespace Mantenimientos.TeclasDirectas
 
             // The image must be set before the first snapshot, because GuardarCopiaControles
             // clones picTeclado.Image.
-            this.picTeclado.Image = teclado;
+            this.picTeclado.Image = teclado.Clone() as Bitmap;
             GuardarCopiaControles();
         }
 
@@ -248,9 +248,16 @@ namespace Mantenimientos.TeclasDirectas
         {
             KeyValuePair<Bitmap, CustomLabel[]> kvp = (KeyValuePair
                 <Bitmap, CustomLabel[]>)this.arrDeshacer[index];
+            Control[] anteriores = new Control[this.picTeclado.Controls.Count];
+            this.picTeclado.Controls.CopyTo(anteriores, 0);
             this.picTeclado.Controls.Clear();
 
             this.mover.Clear();
+
+            foreach (Control anterior in anteriores)
+            {
+                anterior.Dispose();
+            }
 
             foreach (CustomLabel lbl in kvp.Value)
             {
@@ -273,7 +280,14 @@ namespace Mantenimientos.TeclasDirectas
             }
 
             // Cloned again so that filling the restored image cannot alter the snapshot.
+            Image imagenAnterior = picTeclado.Image;
             picTeclado.Image = kvp.Key.Clone() as Bitmap;
+
+            if (imagenAnterior != null)
+            {
+                imagenAnterior.Dispose();
+            }
+
             this.picTeclado.Refresh();
         }
 
@@ -306,6 +320,8 @@ namespace Mantenimientos.TeclasDirectas
                             break;
                         }
                     }
+
+                    lbl.Dispose();
 
                     // After RemoveAt the next control shifts into position i, so i is stepped back
                     // to check it too.
@@ -722,10 +738,15 @@ namespace Mantenimientos.TeclasDirectas
                     (customLabel.Font.SizeInPoints * 100) / proporcion,
                     customLabel.Font.Style);
 
+                SolidBrush pincel = new SolidBrush(customLabel.ForeColor);
                 gr.DrawString(customLabel.Text, fuente,
-                    new SolidBrush(customLabel.ForeColor), rectangulo, sf);
+                    pincel, rectangulo, sf);
+                pincel.Dispose();
+                fuente.Dispose();
             }
 
+            gr.Dispose();
+            sf.Dispose();
             this.bmpResul = (Bitmap)image;
             this.DialogResult = DialogResult.OK;
         }
