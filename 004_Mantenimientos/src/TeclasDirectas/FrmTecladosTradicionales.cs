@@ -967,6 +967,7 @@ namespace Mantenimientos.TeclasDirectas
             {
                 if (frm.Teclado != null) cboTipoTeclado.SelectedValue = frm.Teclado.Id;
             }
+            frm.Dispose();
         }
 
         private void btnAniadirImagen_MouseMove(object sender, MouseEventArgs e)
@@ -1055,7 +1056,7 @@ namespace Mantenimientos.TeclasDirectas
                     if (IdTabla == -1 || IdTabla == 0)
                     {
                         string sqlArt = "SELECT IdArticulo, Descripcion, TeclaDirecta, LogoPantalla "+
-                                        "FROM dat_articulo WHERE Operacion!='B' " +
+                                        "FROM dat_articulo WHERE IdEmpresa=" + Globales.IdEmpresa + " AND Operacion!='B' " +
                                         "AND TeclaDirecta IS NOT NULL";
                         dtAux = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, sqlArt).Tables[0];
                     }
@@ -1084,7 +1085,7 @@ namespace Mantenimientos.TeclasDirectas
                     if (idTablaV == -1 || idTablaV == 0)
                     {
                         string sqlVend = "SELECT MemoriaSerieL, IdVendedor, Nombre "+
-                                         "FROM dat_vendedor WHERE Operacion!='B' "+
+                                         "FROM dat_vendedor WHERE IdEmpresa="+Globales.IdEmpresa+" AND Operacion!='B' "+
                                          "AND MemoriaSerieL IS NOT NULL";
                         dtAuxV = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, sqlVend).Tables[0];
                     }
