@@ -203,8 +203,8 @@ namespace Mantenimientos
             // Varios
             string strSQL = string.Empty;
             // Six commands run in sequence, each covering the whole batch rather than one item at
-            // a time. They delete the item rows, write 'B' rows for the scales, delete segments,
-            // delete groups, handle extended texts and delete packs. Each command gets one clause
+            // a time. They write 'B' rows for the scales, delete segments, delete groups, handle
+            // extended texts, delete the item rows and delete packs. Each command gets one clause
             // per row, with a parameter numbered by iFila, so the batch reaches the server in one
             // call per command.
             IDbCommand idbComando;
@@ -238,7 +238,7 @@ namespace Mantenimientos
             // The text is adapted only once it is finished, because the clause list is not known
             // until the loop ends.
             idbComando.CommandText = AccesoDatosGenerico.AdaptarSentenciaProveedor(strSQL);
-            idbComando.ExecuteNonQuery();
+            IDbCommand idbComandoArticulos = idbComando;
 
             // This command joins one complete INSERT ... SELECT statement per item, each ending in
             // its own semicolon, and runs them all in a single ExecuteNonQuery.
@@ -267,7 +267,7 @@ namespace Mantenimientos
                                  "?Usuario, " +
                                  "CURRENT_TIMESTAMP() " +
                           "FROM dat_balanza inner join dat_balanzas_secciones on dat_balanza.IdEmpresa=dat_balanzas_secciones.IdEmpresa and dat_balanza.IdTienda=dat_balanzas_secciones.IdTienda and dat_balanza.IdBalanza=dat_balanzas_secciones.IdBalanza " +
-                          "WHERE Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B') AND dat_balanzas_secciones.IdSeccion=?IdSeccion" + iFila + " " +
+                          "WHERE (dat_balanza.Modificado = 0 OR (dat_balanza.Modificado = 1 AND dat_balanza.Operacion <> 'B')) AND dat_balanzas_secciones.IdSeccion=?IdSeccion" + iFila + " " +
                           "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 // Identifier and section are both read from the caller's rows, so each DataRow
                 // passed in must contain the IdArticulo and IdSeccion columns.
@@ -321,7 +321,7 @@ namespace Mantenimientos
 
 
             // The command is created with the previous statement text only so it can hold
-            // parameters. The loop assigns new text before CommandText is set.
+            // parameters. The text is reset and rebuilt by the loop before CommandText is set.
             idbComando = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, strSQL);
             AccesoDatosGenerico.LimpiarParametros(idbComando);
             AccesoDatosGenerico.AddParametro(idbComando, "IdEmpresa", Globales.IdEmpresa);
@@ -329,6 +329,7 @@ namespace Mantenimientos
             // iFila restarts at 0, so the numbered parameters in this new command begin again from
             // IdArticulo0 and IdSeccion0.
             iFila = 0;
+            strSQL = "";
             foreach (DataRow dr in drArticulos)
             {
                 #region Borrar textos extendidos
@@ -336,7 +337,7 @@ namespace Mantenimientos
                 // to the item, on the scales reached through dat_balanzas_secciones. Each row has
                 // Modificado 1 and operation 'B'. Any existing row takes the new operation, flag
                 // and timestamp through ON DUPLICATE KEY.
-                strSQL = "INSERT INTO dat_txtextendido_t_b (IdTextoExtendido, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) " +
+                strSQL += "INSERT INTO dat_txtextendido_t_b (IdTextoExtendido, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) " +
                          "(SELECT dat_articulo.IdTextoExtendido, " +
                          "dat_balanza.IdEmpresa, " +
                          "dat_balanza.IdTienda, " +
@@ -347,7 +348,7 @@ namespace Mantenimientos
                          "FROM dat_articulo " +
                          "INNER JOIN dat_balanzas_secciones on dat_balanzas_secciones.idSeccion=dat_articulo.IdSeccion " +
                          "INNER JOIN dat_balanza on dat_balanza.IdEmpresa=dat_balanzas_secciones.IdEmpresa and dat_balanza.IdTienda=dat_balanzas_secciones.IdTienda and dat_balanza.IdBalanza=dat_balanzas_secciones.IdBalanza " +
-                         "WHERE dat_articulo.IdArticulo=?IdArticulo" + iFila + " AND dat_articulo.IdSeccion=?IdSeccion" + iFila + " AND `dat_articulo`.IdTextoExtendido != NULL) " +
+                         "WHERE dat_articulo.IdArticulo=?IdArticulo" + iFila + " AND dat_articulo.IdSeccion=?IdSeccion" + iFila + " AND `dat_articulo`.IdTextoExtendido IS NOT NULL) " +
                          "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp); ";
 
                 // The extended text rows are deleted by looking up IdTextoExtendido in
@@ -362,6 +363,7 @@ namespace Mantenimientos
             // Both text statements run together in one call.
             idbComando.CommandText = AccesoDatosGenerico.AdaptarSentenciaProveedor(strSQL);
             idbComando.ExecuteNonQuery();
+            idbComandoArticulos.ExecuteNonQuery();
 
             // Pack rows are matched only by idPack against the item identifier, with no company
             // condition, so any pack whose pack identifier equals a deleted item is removed.

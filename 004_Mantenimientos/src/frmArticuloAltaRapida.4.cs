@@ -361,7 +361,7 @@ namespace Mantenimientos
             else if(fieldName.Equals("IdSeccion"))
             {                
                 consulta = "DELETE FROM dat_articulo_t_b where IdArticulo= ?IdArticulo;";
-                consulta += "INSERT INTO dat_articulo_t_b SELECT ?IdArticulo, ?IdEmpresa, b.IdTienda, b.IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza b INNER JOIN dat_balanzas_secciones s ON b.IdEmpresa=s.IdEmpresa and b.IdTienda=s.IdTienda and b.IdBalanza=s.IdBalanza WHERE b.Modificado = 0 OR (b.Modificado = 1 AND b.Operacion <> 'B') and s.IdSeccion=?IdSeccion ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
+                consulta += "INSERT INTO dat_articulo_t_b SELECT ?IdArticulo, ?IdEmpresa, b.IdTienda, b.IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza b INNER JOIN dat_balanzas_secciones s ON b.IdEmpresa=s.IdEmpresa and b.IdTienda=s.IdTienda and b.IdBalanza=s.IdBalanza WHERE (b.Modificado = 0 OR (b.Modificado = 1 AND b.Operacion <> 'B')) and s.IdSeccion=?IdSeccion ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 consulta = AccesoDatosGenerico.AdaptarSentenciaProveedor(consulta);
                 IDbCommand commSeccion = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, consulta);
                 AccesoDatosGenerico.LimpiarParametros(commSeccion);
@@ -378,7 +378,7 @@ namespace Mantenimientos
                 // number is placed into the SQL text below.
                 Int16 valorSeccion=Convert.ToInt16(Convert.ToString(((DataView)((BaseView)sender).DataSource).Table.Rows[e.RowHandle]["IdSeccion"]));
 
-                consulta = "INSERT INTO dat_articulo_t_b SELECT ?IdArticulo, ?IdEmpresa, b.IdTienda, b.IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza b INNER JOIN dat_balanzas_secciones s ON b.IdEmpresa=s.IdEmpresa and b.IdTienda=s.IdTienda and b.IdBalanza=s.IdBalanza WHERE b.Modificado = 0 OR (b.Modificado = 1 AND b.Operacion <> 'B') and s.IdSeccion=" + valorSeccion + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
+                consulta = "INSERT INTO dat_articulo_t_b SELECT ?IdArticulo, ?IdEmpresa, b.IdTienda, b.IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza b INNER JOIN dat_balanzas_secciones s ON b.IdEmpresa=s.IdEmpresa and b.IdTienda=s.IdTienda and b.IdBalanza=s.IdBalanza WHERE (b.Modificado = 0 OR (b.Modificado = 1 AND b.Operacion <> 'B')) and s.IdSeccion=" + valorSeccion + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 // Every dat_iva row of the company is flagged as modified together with the
                 // article, so tax data is queued along with any field edit.
                 consulta += "update dat_iva set Modificado=1 where idEmpresa=?IdEmpresa;";
