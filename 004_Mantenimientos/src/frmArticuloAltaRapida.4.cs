@@ -374,9 +374,9 @@ namespace Mantenimientos
             else
             {
                 // For any other field, such as price or tax, the article's current section is read
-                // from the table bound to the view. Converting it to Int16 first means only a
+                // from the edited row of the view. Converting it to Int16 first means only a
                 // number is placed into the SQL text below.
-                Int16 valorSeccion=Convert.ToInt16(Convert.ToString(((DataView)((BaseView)sender).DataSource).Table.Rows[e.RowHandle]["IdSeccion"]));
+                Int16 valorSeccion=Convert.ToInt16(Convert.ToString(gridView.GetRowCellValue(e.RowHandle, "IdSeccion")));
 
                 consulta = "INSERT INTO dat_articulo_t_b SELECT ?IdArticulo, ?IdEmpresa, b.IdTienda, b.IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza b INNER JOIN dat_balanzas_secciones s ON b.IdEmpresa=s.IdEmpresa and b.IdTienda=s.IdTienda and b.IdBalanza=s.IdBalanza WHERE (b.Modificado = 0 OR (b.Modificado = 1 AND b.Operacion <> 'B')) and s.IdSeccion=" + valorSeccion + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 // Every dat_iva row of the company is flagged as modified together with the

@@ -87,7 +87,10 @@ namespace Mantenimientos
 						{
 							// With no selection, the first column of the last table row is used as
 							// the previous code.
-							IdArticuloAnterior = Convert.ToInt32(ds.Tables[ARTICULOS].Rows[(ds.Tables[ARTICULOS].Rows.Count - 1)].ItemArray[0]);
+							if (ds.Tables[ARTICULOS].Rows.Count > 0)
+							{
+								IdArticuloAnterior = Convert.ToInt32(ds.Tables[ARTICULOS].Rows[(ds.Tables[ARTICULOS].Rows.Count - 1)].ItemArray[0]);
+							}
 						}
 
 						// Comprueba fuera de rango
@@ -131,7 +134,7 @@ namespace Mantenimientos
                         Filas = grvArticulos.GetSelectedRows();
 						if (Filas.Length != 0)
 						{
-							e.Value = Convert.ToInt32(ds.Tables[ARTICULOS].Rows[Filas[0]]["IdTipo"]);
+							e.Value = Convert.ToInt32(grvArticulos.GetRowCellValue(Filas[0], "IdTipo"));
 						}
 						else
 						{
@@ -154,7 +157,7 @@ namespace Mantenimientos
                             Filas = grvArticulos.GetSelectedRows();
 							if (Filas.Length != 0)
 							{
-								e.Value = Convert.ToInt32(ds.Tables[ARTICULOS].Rows[Filas[0]]["TeclaDirecta"]);
+								e.Value = Convert.ToInt32(grvArticulos.GetRowCellValue(Filas[0], "TeclaDirecta"));
 							}
 							else
 							{
@@ -186,7 +189,7 @@ namespace Mantenimientos
                             Filas = grvArticulos.GetSelectedRows();
 							if (Filas.Length != 0)
 							{
-								e.Value = Convert.ToInt32(ds.Tables[ARTICULOS].Rows[Filas[0]]["PrecioConIVA"]);
+								e.Value = grvArticulos.GetRowCellValue(Filas[0], "PrecioConIVA");
 							}
 							else
 							{
@@ -207,13 +210,13 @@ namespace Mantenimientos
 						if (focusedRowHandle >= 0)
 						{
 							// comprobación de los datos para mostrar el cambio en caso de cambio de precio
-							Int32.TryParse(Convert.ToString(ds.Tables[ARTICULOS].Rows[focusedRowHandle]["IdArticulo"]), out IdArticulo);
+							Int32.TryParse(Convert.ToString(viewActual.GetDataRow(focusedRowHandle)["IdArticulo"]), out IdArticulo);
 							if (IdArticulo > 0)
 							{
 								// comprobamos que sea un número
 								Double.TryParse(Convert.ToString(e.Value), out PrecioNuevo);
-								Double.TryParse(Convert.ToString(ds.Tables[ARTICULOS].Rows[focusedRowHandle]["PrecioConIVA"]), out PrecioAntiguo);
-								Nombre = Convert.ToString(ds.Tables[ARTICULOS].Rows[focusedRowHandle]["Descripcion"]);
+								Double.TryParse(Convert.ToString(viewActual.GetDataRow(focusedRowHandle)["PrecioConIVA"]), out PrecioAntiguo);
+								Nombre = Convert.ToString(viewActual.GetDataRow(focusedRowHandle)["Descripcion"]);
 
 								EscribirCambioPrecio(PrecioAntiguo, PrecioNuevo, IdArticulo, Nombre);
 							}
@@ -231,7 +234,7 @@ namespace Mantenimientos
                     filas = grvArticulos.GetSelectedRows();
 					if (filas.Length != 0)
 					{
-						Id_Tipo = Convert.ToInt32(ds.Tables[ARTICULOS].Rows[filas[0]]["IdTipo"]);
+						Id_Tipo = Convert.ToInt32(grvArticulos.GetRowCellValue(filas[0], "IdTipo"));
 					}
 
 					// Type 8 accepts only whole numbers. Other types need a positive number of at
@@ -344,8 +347,10 @@ namespace Mantenimientos
 					// white, to look like a normal selection.
 					if (e.State == DrawItemState.Selected)
 					{
-						LinearGradientBrush blueBrush = new LinearGradientBrush(e.Bounds, SystemColors.MenuHighlight, SystemColors.MenuHighlight, LinearGradientMode.Horizontal);
-						e.Cache.Graphics.FillRectangle(blueBrush, e.Bounds);
+						using (LinearGradientBrush blueBrush = new LinearGradientBrush(e.Bounds, SystemColors.MenuHighlight, SystemColors.MenuHighlight, LinearGradientMode.Horizontal))
+						{
+							e.Cache.Graphics.FillRectangle(blueBrush, e.Bounds);
+						}
 						e.Cache.DrawString(pNombre, e.Appearance.Font, Brushes.White, e.Bounds, e.Appearance.GetStringFormat());
 					}
 					else
@@ -379,8 +384,10 @@ namespace Mantenimientos
 				{
 					if (e.State == DrawItemState.Selected)
 					{
-						LinearGradientBrush blueBrush = new LinearGradientBrush(e.Bounds, SystemColors.MenuHighlight, SystemColors.MenuHighlight, LinearGradientMode.Horizontal);
-						e.Cache.Graphics.FillRectangle(blueBrush, e.Bounds);
+						using (LinearGradientBrush blueBrush = new LinearGradientBrush(e.Bounds, SystemColors.MenuHighlight, SystemColors.MenuHighlight, LinearGradientMode.Horizontal))
+						{
+							e.Cache.Graphics.FillRectangle(blueBrush, e.Bounds);
+						}
 						e.Cache.DrawString(pNombre, e.Appearance.Font, Brushes.White, e.Bounds, e.Appearance.GetStringFormat());
 					}
 					else
@@ -404,7 +411,7 @@ namespace Mantenimientos
 		{
 			if ("IdTipo".Equals(e.Column.FieldName))
 			{
-				if (grvArticulos.IsValidRowHandle(e.RowHandle))
+				if (grvArticulos.IsValidRowHandle(e.RowHandle) && !string.IsNullOrEmpty(Convert.ToString(e.CellValue)))
 				{
 					DataRow[] fila = dsTipo.Tables[0].Select("IdTipo = " + e.CellValue);
 
@@ -457,7 +464,7 @@ namespace Mantenimientos
 					// For type-8 rows the tare is shown as a whole number. Convert.ToInt32 rounds
 					// the parsed double to the nearest integer, with ties going to the even
 					// number, so 3.7 shows as 4 and 2.5 as 2. Text that does not parse shows as 0.
-					if (Convert.ToInt32(((System.Data.DataView)((GridView)sender).DataSource).Table.Rows[e.RowHandle]["IdTipo"].ToString()) == 8)
+					if (Convert.ToString(((GridView)sender).GetRowCellValue(e.RowHandle, "IdTipo")).Trim() == "8")
 					{
 						DevExpress.XtraGrid.Views.Grid.ViewInfo.GridCellInfo celda = (DevExpress.XtraGrid.Views.Grid.ViewInfo.GridCellInfo)e.Cell;
 						celda.Editor.DisplayFormat.FormatType = DevExpress.Utils.FormatType.None;
@@ -615,7 +622,7 @@ namespace Mantenimientos
 			{
 				if (grvArticulos.IsValidRowHandle(e.RowHandle))
 				{
-					if (Convert.ToInt32(((System.Data.DataView)((GridView)sender).DataSource).Table.Rows[e.RowHandle]["IdTipo"].ToString()) == 8)
+					if (Convert.ToString(((GridView)sender).GetRowCellValue(e.RowHandle, "IdTipo")).Trim() == "8")
 					{
 						e.RepositoryItem.DisplayFormat.FormatString = "##0";
 					}
@@ -629,7 +636,7 @@ namespace Mantenimientos
 			{
 				if (grvArticulos.IsValidRowHandle(e.RowHandle))
 				{
-					if (Convert.ToInt32(((System.Data.DataView)((GridView)sender).DataSource).Table.Rows[e.RowHandle]["IdTipo"].ToString()) == 8)
+					if (Convert.ToString(((GridView)sender).GetRowCellValue(e.RowHandle, "IdTipo")).Trim() == "8")
 					{
 						e.RepositoryItem.DisplayFormat.FormatString = "##0";
 					}
