@@ -352,7 +352,9 @@ namespace Mantenimientos
 			this.grdDatos.EmbeddedNavigator.Buttons.Prev.Visible = false;
 			this.grdDatos.EmbeddedNavigator.Buttons.PrevPage.Visible = false;
 			this.grdDatos.Font = new global::System.Drawing.Font("Verdana", 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
+			gridLevelNode1.LevelTemplate = this.grvPreciosPorSegmentosArticulo;
 			gridLevelNode1.RelationName = "Precios por segmentos articulo";
+			gridLevelNode3.LevelTemplate = this.grvRegalosPorSegmentosArticulo;
 			gridLevelNode3.RelationName = "Regalos por segmentos articulo";
 			this.grdDatos.LevelTree.Nodes.AddRange(new global::DevExpress.XtraGrid.GridLevelNode[]
 			{
