@@ -61,18 +61,22 @@ namespace Mantenimientos
                 if (listado.config is ConfigArticulo)
                 {
                     XmlSerializer xs = new XmlSerializer(typeof(ConfigArticulo));
-                    TextReader tr = new StreamReader(listado.config.ruta); //donde guardamos el archivo
-                    ConfigArticulo estado = (ConfigArticulo)xs.Deserialize(tr);
-                    tr.Close();
-                    return estado;
+                    using (TextReader tr = new StreamReader(listado.config.ruta)) //donde guardamos el archivo
+                    {
+                        ConfigArticulo estado = (ConfigArticulo)xs.Deserialize(tr);
+                        tr.Close();
+                        return estado;
+                    }
                 }
                 else
                 {
                     XmlSerializer xs = new XmlSerializer(typeof(Config));
-                    TextReader tr = new StreamReader(listado.config.ruta); //donde guardamos el archivo
-                    Config estado = (Config)xs.Deserialize(tr);
-                    tr.Close();
-                    return estado;
+                    using (TextReader tr = new StreamReader(listado.config.ruta)) //donde guardamos el archivo
+                    {
+                        Config estado = (Config)xs.Deserialize(tr);
+                        tr.Close();
+                        return estado;
+                    }
                 }
             }
             public class Config
