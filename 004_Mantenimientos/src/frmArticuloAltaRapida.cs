@@ -277,9 +277,9 @@ namespace Mantenimientos
 
                 if (rowFocusedArticulos != GridControl.InvalidRowHandle)
                 {
-                    // Same lookup as Tarifas, but with relation index 1 of the focused article
-                    // row.
-                    vista = Articulos.GetDetailView(rowFocusedArticulos, 1);
+                    // Same lookup as Tarifas, with relation index 0 of the focused article
+                    // row, the price-tier relation.
+                    vista = Articulos.GetDetailView(rowFocusedArticulos, 0);
                 }
 
                 return vista as GridView;
@@ -299,9 +299,9 @@ namespace Mantenimientos
 
                 if (rowFocusedArticulos != GridControl.InvalidRowHandle)
                 {
-                    // Relation index 2 of the focused article row. The getter returns null
-                    // whenever that row has no detail view at this index.
-                    vista = Articulos.GetDetailView(rowFocusedArticulos, 2);
+                    // Relation index 1 of the focused article row, the gift-tier relation. The
+                    // getter returns null whenever that row has no detail view at this index.
+                    vista = Articulos.GetDetailView(rowFocusedArticulos, 1);
                 }
 
                 return vista as GridView;
