@@ -14,6 +14,10 @@ namespace Mantenimientos
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                toolTip.Dispose();
+            }
             base.Dispose(disposing);
         }
 
