@@ -346,7 +346,7 @@ namespace Mantenimientos
             {
                 MantenerParametros();
                 string consulta = string.Empty;
-                consulta = "INSERT INTO dat_clase_t_b SELECT '" + ObtenerIdClase() + "', '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE BalanzaTradicional!=1 AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
+                consulta = "INSERT INTO dat_clase_t_b SELECT '" + ObtenerIdClase() + "', '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE BalanzaTradicional!=1 AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
                            "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, consulta);
@@ -366,7 +366,7 @@ namespace Mantenimientos
                 MantenerParametros();
 
                 string consulta = string.Empty;
-                consulta = "INSERT INTO dat_clase_t_b SELECT '" + ObtenerIdClase() + "', '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE BalanzaTradicional!=1 AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
+                consulta = "INSERT INTO dat_clase_t_b SELECT '" + ObtenerIdClase() + "', '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE BalanzaTradicional!=1 AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
                            "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, consulta);
             }
@@ -382,14 +382,14 @@ namespace Mantenimientos
         {
             try
             {
-                DataSet ds = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection,"select IdElemAsociado FROM dat_elem_asociado WHERE IdClase="+ObtenerIdClase());
+                DataSet ds = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection,"select IdElemAsociado FROM dat_elem_asociado WHERE IdClase="+ObtenerIdClase() + " AND IdEmpresa=" + Globales.IdEmpresa);
                 string consulta;
                 foreach(DataRow Fila in ds.Tables[0].Rows)
                 {
                     consulta = "DELETE FROM dat_detalle_elem_asociado WHERE IdElemAsociado = "+Fila["IdElemAsociado"] +" AND IdEmpresa ="+GarbeLor.Globales.IdEmpresa;
                     AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, consulta); 
 
-                    consulta = "INSERT INTO dat_elem_asociado_t_b SELECT " + Fila["IdElemAsociado"] + ", " + Globales.IdEmpresa + ", IdTienda, IdBalanza, 1, 'B', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B') " +
+                    consulta = "INSERT INTO dat_elem_asociado_t_b SELECT " + Fila["IdElemAsociado"] + ", " + Globales.IdEmpresa + ", IdTienda, IdBalanza, 1, 'B', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B') " +
                                "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                     AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, consulta);
                 }
@@ -398,7 +398,7 @@ namespace Mantenimientos
                 consulta = "DELETE FROM dat_elem_asociado WHERE IdEmpresa = " + Globales.IdEmpresa + " AND IdClase = " + ObtenerIdClase();
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, consulta);                
 
-                consulta = "INSERT INTO dat_clase_t_b SELECT '" + ObtenerIdClase() + "', '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'B', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
+                consulta = "INSERT INTO dat_clase_t_b SELECT '" + ObtenerIdClase() + "', '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'B', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
                                "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, consulta);            
             }
@@ -636,7 +636,7 @@ namespace Mantenimientos
                         
 
                         //Incorporamos ese parámetro a todos los artículos con la clase
-                        consulta = "INSERT INTO dat_detalle_elem_asociado SELECT dat_elem_asociado.IdElemAsociado, " + ObtenerIdClase() + ", " + Convert.ToString(Fila["IdParametro"]) + ", '" + Convert.ToString(Fila["Parametro"]).Replace("\\", "\\\\").Replace("'", "''") + "', '" + Convert.ToString(Fila["IdDatAdicional"]).Replace("\\", "\\\\").Replace("'", "''") + "', '', '', " + Globales.IdEmpresa + ", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() FROM dat_elem_asociado WHERE dat_elem_asociado.Operacion!='B' AND dat_elem_asociado.IdClase=" + ObtenerIdClase() + " " +
+                        consulta = "INSERT INTO dat_detalle_elem_asociado SELECT dat_elem_asociado.IdElemAsociado, " + ObtenerIdClase() + ", " + Convert.ToString(Fila["IdParametro"]) + ", '" + Convert.ToString(Fila["Parametro"]).Replace("\\", "\\\\").Replace("'", "''") + "', '" + Convert.ToString(Fila["IdDatAdicional"]).Replace("\\", "\\\\").Replace("'", "''") + "', '', '', " + Globales.IdEmpresa + ", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() FROM dat_elem_asociado WHERE dat_elem_asociado.Operacion!='B' AND dat_elem_asociado.IdClase=" + ObtenerIdClase() + " AND dat_elem_asociado.IdEmpresa=" + Globales.IdEmpresa + " " +
                                   "ON DUPLICATE KEY UPDATE IdClase=VALUES(IdClase), Parametro=VALUES(Parametro), IdDatAdicional=VALUES(IdDatAdicional), Valor=VALUES(Valor), Valor1=VALUES(Valor1), Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";  
                         AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, consulta);
                         
@@ -721,7 +721,7 @@ namespace Mantenimientos
                             AccesoDatosGenerico.AddParametro(cmd, "TimeStamp", TimeStamp, DbType.String);
                         }
 
-                        consulta = "INSERT INTO dat_detalle_elem_asociado SELECT dat_elem_asociado.IdElemAsociado, " + ObtenerIdClase() + ", " + Convert.ToString(Fila["IdParametro"]) + ", '" + Convert.ToString(Fila["Parametro"]).Replace("\\", "\\\\").Replace("'", "''") + "', '" + Convert.ToString(Fila["IdDatAdicional"]).Replace("\\", "\\\\").Replace("'", "''") + "', '', '', " + Globales.IdEmpresa + ", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() FROM dat_elem_asociado WHERE dat_elem_asociado.Operacion!='B' AND dat_elem_asociado.IdClase=" + ObtenerIdClase() + " " +
+                        consulta = "INSERT INTO dat_detalle_elem_asociado SELECT dat_elem_asociado.IdElemAsociado, " + ObtenerIdClase() + ", " + Convert.ToString(Fila["IdParametro"]) + ", '" + Convert.ToString(Fila["Parametro"]).Replace("\\", "\\\\").Replace("'", "''") + "', '" + Convert.ToString(Fila["IdDatAdicional"]).Replace("\\", "\\\\").Replace("'", "''") + "', '', '', " + Globales.IdEmpresa + ", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() FROM dat_elem_asociado WHERE dat_elem_asociado.Operacion!='B' AND dat_elem_asociado.IdClase=" + ObtenerIdClase() + " AND dat_elem_asociado.IdEmpresa=" + Globales.IdEmpresa + " " +
                                   "ON DUPLICATE KEY UPDATE IdClase=VALUES(IdClase), Parametro=VALUES(Parametro), IdDatAdicional=VALUES(IdDatAdicional), ";
                         if (dt1.Rows.Count == 0)
                         {
@@ -749,7 +749,7 @@ namespace Mantenimientos
                         AccesoDatosGenerico.AddParametro(cmd, "IdParametro", Fila["IdParametro", DataRowVersion.Original].ToString(), DbType.String);
                         AccesoDatosGenerico.AddParametro(cmd, "IdEmpresa", lblIdEmpresa.Text, DbType.String);
 
-                        consulta = "DELETE FROM dat_detalle_elem_asociado WHERE IdClase=" + ObtenerIdClase() + " AND IdParametro=" + Convert.ToString(Fila["IdParametro", DataRowVersion.Original]);
+                        consulta = "DELETE FROM dat_detalle_elem_asociado WHERE IdClase=" + ObtenerIdClase() + " AND IdParametro=" + Convert.ToString(Fila["IdParametro", DataRowVersion.Original]) + " AND IdEmpresa=" + Globales.IdEmpresa;
                         AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, consulta);
 
                         IdBalanzaTradicionalModificado = true;
@@ -797,8 +797,11 @@ namespace Mantenimientos
                             IdBalanzaTradicionalModificado = true;
                         }
                     }
-                    cmd.Connection = AccesoDatosGenerico.Connection;
-                    cmd.ExecuteNonQuery();
+                    if (Operacion != string.Empty)
+                    {
+                        cmd.Connection = AccesoDatosGenerico.Connection;
+                        cmd.ExecuteNonQuery();
+                    }
 
                     if (IdBalanzaTradicionalModificado)
                     {
@@ -812,7 +815,7 @@ namespace Mantenimientos
                         {
                             consulta += Fila["IdParametro"];
                         }
-                        consulta += ", " + Globales.IdEmpresa + ", IdTienda, IdBalanza, '1', '" + Operacion + "', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE BalanzaTradicional=1 AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
+                        consulta += ", " + Globales.IdEmpresa + ", IdTienda, IdBalanza, '1', '" + Operacion + "', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE BalanzaTradicional=1 AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
                                "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                         AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, consulta);
                         
@@ -823,7 +826,7 @@ namespace Mantenimientos
                 if (Articulo)
                 {
                     //Incorporamos a dat elem asociado t b
-                    consulta = "INSERT INTO dat_elem_asociado_t_b SELECT dat_elem_asociado.IdElemAsociado, '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() FROM dat_balanza inner join dat_elem_asociado WHERE dat_balanza.Operacion!='B' AND dat_elem_asociado.Operacion!='B' AND dat_elem_asociado.IdClase=" + ObtenerIdClase() + " " +
+                    consulta = "INSERT INTO dat_elem_asociado_t_b SELECT dat_elem_asociado.IdElemAsociado, '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() FROM dat_balanza inner join dat_elem_asociado WHERE dat_balanza.Operacion!='B' AND dat_elem_asociado.Operacion!='B' AND dat_elem_asociado.IdClase=" + ObtenerIdClase() + " AND dat_elem_asociado.IdEmpresa=" + Globales.IdEmpresa + " " +
                                "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                     AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, consulta);
                 }
