@@ -1158,6 +1158,15 @@ namespace Mantenimientos
             Saco.AsignarMaxLegth(sender, e, 20);
         }
 
+        /// Marca la plantilla como modificada cuando el usuario la edita
+        private void txtPlantilla_TextChanged(object sender, EventArgs e)
+        {
+            if (txtPlantilla.Focused)
+            {
+                plantillaModificado = true;
+            }
+        }
+
         /// Pone en el campo de la plantilla el caracter al que se ha hecho doble click sobre la tabla
         private void grdDatos_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -1173,6 +1182,7 @@ namespace Mantenimientos
                 // and bypasses the KeyPress filter. The caret is then moved to the end so typing
                 // continues after it.
                 txtPlantilla.Text = txtPlantilla.Text + grdDatos[0, e.RowIndex].Value.ToString();
+                plantillaModificado = true;
                 txtPlantilla.Focus();
                 txtPlantilla.SelectionStart = txtPlantilla.Text.Length;
             }
@@ -1491,6 +1501,7 @@ namespace Mantenimientos
                     if (this.caracterControlEAN128)
                     {
                         txtPlantilla.Text = antes + caracter + despues;
+                        plantillaModificado = true;
                         // The caret is placed right after the inserted character, because
                         // assigning Text moves it back to the start.
                         txtPlantilla.SelectionStart = pos + 1;
@@ -1705,6 +1716,7 @@ namespace Mantenimientos
             this.txtPlantilla.TabIndex = 3;
             this.txtPlantilla.Text = "12345678901234567890123456789012345678901234567890123456789012345678901234567890123456789012345678901234567890123456789012345678";
             this.txtPlantilla.MouseMove += new System.Windows.Forms.MouseEventHandler(this.txtPlantilla_MouseMove);
+            this.txtPlantilla.TextChanged += new System.EventHandler(this.txtPlantilla_TextChanged);
             this.txtPlantilla.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtPlantilla_KeyDown);
             this.txtPlantilla.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtPlantilla_KeyUp);
             this.txtPlantilla.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPlantilla_KeyPress);
