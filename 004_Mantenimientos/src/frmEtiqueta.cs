@@ -395,9 +395,11 @@ namespace Mantenimientos
             {
                 // Starting the file by name lets the shell open it with the program associated
                 // with its extension.
-                Process Process = new Process();
-                Process.StartInfo.FileName = FileNamePath;
-                Process.Start();
+                using (Process Process = new Process())
+                {
+                    Process.StartInfo.FileName = FileNamePath;
+                    Process.Start();
+                }
 
             }
         }
