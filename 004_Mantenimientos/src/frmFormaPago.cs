@@ -42,6 +42,10 @@ namespace Mantenimientos
         /// reused and only hidden, never recreated.
         /// </summary>
         private SolmeZo.FrmVisor frmVisor;
+        /// <summary>
+        /// Picture currently given to the preview window.
+        /// </summary>
+        private Bitmap bmpVisor;
         #region Variables
         private IContainer components;
         private GroupBox gbxOpciones;
@@ -224,6 +228,9 @@ namespace Mantenimientos
                     strSelect = strSelect + " AND " + base.ConstruirLike("Contado", this.cboModoPago.SelectedValue.ToString(), "Numero");
                 }
             }
+            // Every comma in the code and mode conditions becomes a dot before the description
+            // conditions are added.
+            strSelect = strSelect.Replace(',', '.');
             if (!string.IsNullOrEmpty(txtDescripcion.Text))
             {
                 if (string.IsNullOrEmpty(strSelect))
@@ -244,9 +251,6 @@ namespace Mantenimientos
                         strSelect = strSelect + " AND " + base.ConstruirLike("Descripcion2", txtDescripcion2.Text, "Texto");
                 }
             }
-            // Every comma in the whole condition, including commas typed in the description
-            // filters, becomes a dot before the condition is returned.
-            strSelect = strSelect.Replace(',', '.');
             return strSelect;
         }
 
@@ -599,7 +603,7 @@ namespace Mantenimientos
             if (tabla.Rows.Count > 0)
             {
                 DataRow fila = tabla.Rows[0];
-                cboLogos.Text = Convert.ToString( fila["IdLogo"]);
+                cboLogos.EditValue = fila["IdLogo"];
                 if (fila["Bmp"] != DBNull.Value)
                 {
                     MemoryStream stream = new MemoryStream((byte[])fila["Bmp"]);
@@ -720,11 +724,14 @@ namespace Mantenimientos
                             if (frmVisor == null)
                                 frmVisor = new FrmVisor();
                             frmVisor.Bmp = bmp;
+                            if (bmpVisor != null && bmpVisor != bmp)
+                                bmpVisor.Dispose();
+                            bmpVisor = bmp;
                             // The preview is placed 5 pixels to the left of the pointer; it goes
-                            // above the pointer only when the pointer is at or below the bottom
+                            // above the pointer only when placing it below would pass the bottom
                             // edge of the primary screen, otherwise 5 pixels below.
                             frmVisor.Left = Control.MousePosition.X - frmVisor.Width - 5;
-                            if (Control.MousePosition.Y >= Screen.PrimaryScreen.Bounds.Height)
+                            if (Control.MousePosition.Y + frmVisor.Height + 5 > Screen.PrimaryScreen.Bounds.Height)
                             {
                                 frmVisor.Top = Control.MousePosition.Y - frmVisor.Height - 5;
                             }
@@ -809,18 +816,23 @@ namespace Mantenimientos
         }
 
         /// <summary>
-        /// Codes up to 5, including a blank or unparsable code that reads as 0, always get every
-        /// field disabled; higher codes are disabled only in Baja and Visualizar and enabled in
-        /// every other operation.
+        /// Outside filter mode, codes up to 5, including a blank or unparsable code that reads as
+        /// 0, always get every field disabled; filter mode enables every field except the drawer
+        /// checkbox; higher codes are disabled only in Baja and Visualizar and enabled in every
+        /// other operation.
         /// </summary>
         private void MiraControles() {
             int intIdFormaPago = 0;
             int.TryParse(txtIdFormaPago.Text, out intIdFormaPago);
 
-            if (intIdFormaPago > 5)
+            if (intIdFormaPago > 5 || OperacionPantalla == "Filtro")
             {
                 switch (OperacionPantalla)
                 {
+                    case "Filtro":
+                        HabilitarControles();
+                        BloquearClaves();
+                        break;
                     case "Baja":
                     case "Visualizar":
                         DesHabilitarControles();
