@@ -270,8 +270,8 @@ namespace Mantenimientos
         
         /// <summary>
         /// For new or copied rows, proposes the lowest code from 1 to 5 that is not yet in dat_iva.
-        /// For example, with codes 1, 2 and 4 in use it proposes 3. The query does not filter by
-        /// company, so codes used by any company count as taken.
+        /// For example, with codes 1, 2 and 4 in use it proposes 3. The query is limited to the
+        /// current company, so only codes used by that company count as taken.
         /// </summary>
         public override void CalcularDatos()
         {
@@ -282,7 +282,7 @@ namespace Mantenimientos
                     // Alta y Copia
                     case ("Alta"):
                     case ("Copiar"):
-                        DataTable tDatos = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, "SELECT DISTINCT(IdIVA) FROM dat_iva").Tables[0];
+                        DataTable tDatos = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, "SELECT DISTINCT(IdIVA) FROM dat_iva WHERE IdEmpresa = " + Globales.IdEmpresa).Tables[0];
                         int codigoLibre = -1;
                         for (int i = 1; i <= 5; i++)
                         {
