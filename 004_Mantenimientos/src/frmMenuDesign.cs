@@ -1319,10 +1319,10 @@ namespace Mantenimientos
                 this.frmMenuPrincipal.Dock = System.Windows.Forms.DockStyle.Right;
                 frmMultitienda.Show();
 
-                // Three statements in one command give three tables in this order. Shops and
-                // scales are filtered by the global company id and exclude rows marked 'B';
-                // companies exclude deleted rows but are not filtered by id.
-                String query = ("select * from dat_empresa WHERE Operacion <> 'B' order by IdEmpresa;"
+                // Three statements in one command give three tables in this order. Companies,
+                // shops and scales are filtered by the global company id and exclude rows marked
+                // 'B'.
+                String query = ("select * from dat_empresa WHERE Operacion <> 'B' and IdEmpresa = " + GarbeLor.Globales.IdEmpresa + " order by IdEmpresa;"
                                 + "select * from dat_tienda WHERE Operacion <> 'B' and IdEmpresa = " + GarbeLor.Globales.IdEmpresa + " order by IdTienda;"
                                 + "select * from dat_balanza WHERE Operacion <> 'B' and IdEmpresa = " + GarbeLor.Globales.IdEmpresa + " order by IdBalanza;");
                 ds = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, query);
@@ -1822,8 +1822,8 @@ namespace Mantenimientos
         #region ENVIAR FICHERO TX
         /// <summary>
         /// Exactly one .txt or .dld file is sent, wrapped in a list because the ENVIO_FICHEROTX
-        /// constructor takes one. Unlike the other handlers, exceptions are rethrown here instead
-        /// of being shown.
+        /// constructor takes one. As in the other handlers, exceptions are shown in an error
+        /// box.
         /// </summary>
         private void btnEnvioFicheroTx_Click(object sender, EventArgs e)
         {
@@ -1858,7 +1858,8 @@ namespace Mantenimientos
             }
             catch (Exception ex)
             {
-                throw ex;
+                this.Cursor = Cursors.Default;
+                GarbeLor.CustomMessageBox.Show(ex.Message, GarbeLor.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
         #endregion
