@@ -220,6 +220,8 @@ namespace Mantenimientos
                 // Clears markers left by a previous attempt on the code and password fields before
                 // checking again.
                 this.error.SetError(this.txtIdUsuario, string.Empty);
+                this.error.SetError(this.txtUsuario, string.Empty);
+                this.error.SetError(this.cbPerfil, string.Empty);
                 this.error.SetError(this.txtPassword, string.Empty);
                 this.error.SetError(this.txtNuevaPassword, string.Empty);
                 this.error.SetError(this.txtConfirmarPassword, string.Empty);
@@ -247,6 +249,15 @@ namespace Mantenimientos
                             error.SetError(txtPassword, mensaje);
                             valido = false;
                             txtPassword.Focus();
+                            break;
+                        }
+
+                        if (cbPerfil.SelectedItem == null)
+                        {
+                            mensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", GarbeLor.AccesoMensajes.ObtenerTraduccion("sys_seg_perfil_IdPerfilSeguridad"));
+                            error.SetError(cbPerfil, mensaje);
+                            valido = false;
+                            cbPerfil.Focus();
                             break;
                         }
 
@@ -302,7 +313,8 @@ namespace Mantenimientos
                         passEncriptado = string.Empty;
                         passPlain = string.Empty;
 
-                        consulta = "SELECT PassWord FROM sys_seg_usuario where NombreUsuario = '" + EscaparTexto(txtUsuario.Text) + "'";
+                        consulta = "SELECT PassWord FROM sys_seg_usuario where NombreUsuario = '" + EscaparTexto(txtUsuario.Text) + "'" +
+                        " and IdEmpresa = " + GarbeLor.Globales.IdEmpresa;
                         DataTable dt = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, consulta).Tables[0];
                         if (dt.Rows.Count > 0)
                         {
@@ -450,7 +462,7 @@ namespace Mantenimientos
 
             // Only the password, profile and change markers are updated. The name is not written,
             // so it cannot change through this screen.
-            strCommand = "UPDATE sys_seg_usuario SET PassWord = ?PassWord, IdPerfilSeguridad = ?IdPerfilSeguridad, Modificado=?Modificado, Operacion=?Operacion";
+            strCommand = "UPDATE sys_seg_usuario SET PassWord = ?PassWord, IdPerfilSeguridad = ?IdPerfilSeguridad, Modificado=?Modificado, Operacion=?Operacion, TimeStamp=?TimeStamp";
             //Condición del Where
             strCommand += " WHERE IdUsuario = ?IdUsuario";
 
@@ -467,8 +479,9 @@ namespace Mantenimientos
             // Stores the encrypted new password, which ValidarDatos requires to be non-empty for
             // edits.
             GarbeLor.AccesoDatosGenerico.AddParametro(comando, "PassWord", GarbeLor.AccesoDatosGenerico.EncriptarPassword(txtNuevaPassword.Text));
-            // Takes the profile from the selected item text of the combo.
-            GarbeLor.AccesoDatosGenerico.AddParametro(comando, "IdPerfilSeguridad", cbPerfil.SelectedItem.ToString());
+            // Takes the profile from the selected item text of the combo; with no item selected (the
+            // combo is left empty for users who are not administrators) the stored profile is kept.
+            GarbeLor.AccesoDatosGenerico.AddParametro(comando, "IdPerfilSeguridad", cbPerfil.SelectedItem != null ? cbPerfil.SelectedItem.ToString() : ((DataRowView)bmb.Current).Row["IdPerfilSeguridad", DataRowVersion.Original].ToString());
             string strFechaTimeStamp = string.Empty;
             // Uses the text of lblTimeStamp reformatted as "yyyy/MM/dd HH:mm:ss". If that text is
             // empty or cannot be parsed as a date, the database's current date is used instead.
