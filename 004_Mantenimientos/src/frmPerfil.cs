@@ -534,9 +534,9 @@ namespace Mantenimientos
                     // first table of dsPantalla, while every copied row receives the id now typed
                     // in txtPerfil.
                     perfil = dsPantalla.Tables[0].Rows[filaActualPantalla]["IdPerfilSeguridad"].ToString();
-                    // Source rows are chosen by profile id only, and rows flagged Modificado = 1
+                    // Source rows are chosen by company and profile id, and rows flagged Modificado = 1
                     // with Operacion 'B' are left out of the copy.
-                    Sql = "SELECT * from sys_seg_menu WHERE IdPerfilSeguridad = ?IdPerfilSeguridad AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B'))";
+                    Sql = "SELECT * from sys_seg_menu WHERE IdEmpresa = " + Globales.IdEmpresa + " AND IdPerfilSeguridad = ?IdPerfilSeguridad AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B'))";
                     ds = ConsultarPorPerfil(Sql, perfil);
                     foreach (DataRow fila in ds.Tables[0].Rows)
                     {
@@ -597,7 +597,7 @@ namespace Mantenimientos
 
                     // Window permissions hold the six action flags per window, and all of them are
                     // copied unchanged.
-                    Sql = "SELECT * from sys_seg_ventana WHERE IdPerfilSeguridad = ?IdPerfilSeguridad AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B'))";
+                    Sql = "SELECT * from sys_seg_ventana WHERE IdEmpresa = " + Globales.IdEmpresa + " AND IdPerfilSeguridad = ?IdPerfilSeguridad AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B'))";
                     ds = ConsultarPorPerfil(Sql, perfil);
                     foreach (DataRow fila in ds.Tables[0].Rows)
                     {
@@ -646,7 +646,7 @@ namespace Mantenimientos
 
                     // Control permissions are keyed by window and control. Visibility, editability
                     // and text are copied as they are.
-                    Sql = "SELECT * from sys_seg_controles WHERE IdPerfilSeguridad = ?IdPerfilSeguridad AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B'))";
+                    Sql = "SELECT * from sys_seg_controles WHERE IdEmpresa = " + Globales.IdEmpresa + " AND IdPerfilSeguridad = ?IdPerfilSeguridad AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B'))";
                     ds = ConsultarPorPerfil(Sql, perfil);
                     foreach (DataRow fila in ds.Tables[0].Rows)
                     {
@@ -693,7 +693,7 @@ namespace Mantenimientos
 
                     // Listing permissions are keyed by table and field, and only the Visible flag
                     // is copied.
-                    Sql = "SELECT * from sys_seg_listado WHERE IdPerfilSeguridad = ?IdPerfilSeguridad AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B'))";
+                    Sql = "SELECT * from sys_seg_listado WHERE IdEmpresa = " + Globales.IdEmpresa + " AND IdPerfilSeguridad = ?IdPerfilSeguridad AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B'))";
                     ds = ConsultarPorPerfil(Sql, perfil);
                     foreach (DataRow fila in ds.Tables[0].Rows)
                     {
