@@ -182,11 +182,11 @@ namespace Mantenimientos
 
                 // HECO por si acaso no peta en el procesado del sqlsent, en vez de meterme el ; y justo despues el select de una, pongo el ; antes
                 sqlSent +=
-                    ";select IdArticulo, PrecioOferta, PrecioOferta2 from dat_tarifa where (Modificado = 0 or (Modificado = 1 and Operacion <> 'B')) " +
+                    ";select IdArticulo, IdTarifa, PrecioOferta, PrecioOferta2 from dat_tarifa where (Modificado = 0 or (Modificado = 1 and Operacion <> 'B')) " +
                     "and (PrecioOferta != 0 || PrecioOferta2 != 0) and IdEmpresa = " + Globales.IdEmpresa;
 
                 sqlSent +=
-                    ";select IdArticulo, IdSegmento, Cantidad, Precio from dat_tarifa_segmentos where IdTipo = 1 and (Modificado = 0 or (Modificado = 1 and Operacion <> 'B')) " +
+                    ";select IdArticulo, IdTarifa, IdSegmento, Cantidad, Precio from dat_tarifa_segmentos where IdTipo = 1 and (Modificado = 0 or (Modificado = 1 and Operacion <> 'B')) " +
                     "and IdEmpresa = " + Globales.IdEmpresa;
             }
 
@@ -522,8 +522,9 @@ namespace Mantenimientos
                     colModificar = "PrecioSinIVA";
                 }
 
-                // Looks up offers by IdArticulo alone and uses only the first match.
-                DataRow[] precioOfertas = ds.Tables[1].Select("IdArticulo = " + idArticulo);
+                // Looks up offers by IdArticulo, and by IdTarifa for rates, and uses only the first match.
+                DataRow[] precioOfertas = ds.Tables[1].Select("IdArticulo = " + idArticulo +
+                    (destino == DESTINO.TARIFAS ? " and IdTarifa = " + idTarifa : string.Empty));
                 decimal precioOfertaFinal = 0;
                 decimal precioOfertaFinal2 = 0;
 
@@ -597,7 +598,8 @@ namespace Mantenimientos
 
 
                 // Actualizar los precios de los segmentos
-                DataRow[] filasSegmentos = ds.Tables[2].Select("IdArticulo = " + idArticulo);
+                DataRow[] filasSegmentos = ds.Tables[2].Select("IdArticulo = " + idArticulo +
+                    (destino == DESTINO.TARIFAS ? " and IdTarifa = " + idTarifa : string.Empty));
 
                 foreach (DataRow drSegmento in filasSegmentos)
                 {
@@ -784,17 +786,19 @@ namespace Mantenimientos
                             Convert.ToString(rowView.Row["FechaFin"]).Replace("-", string.Empty);
                     }
 
-                    // Parses with the current culture; text that cannot be parsed throws from
-                    // inside the paint handler.
-                    DateTime fechaInicio = DateTime.Parse(Convert.ToString(rowView.Row["FechaInicio"]));
-                    DateTime fechaFin = DateTime.Parse(Convert.ToString(rowView.Row["FechaFin"]));
-                    if (fechaInicio <= DateTime.Now && fechaFin >= DateTime.Now)
+                    // Parses with the current culture; text that cannot be parsed leaves the row
+                    // red.
+                    DateTime fechaInicio;
+                    DateTime fechaFin;
+                    bool fechasValidas = DateTime.TryParse(Convert.ToString(rowView.Row["FechaInicio"]), out fechaInicio)
+                                         & DateTime.TryParse(Convert.ToString(rowView.Row["FechaFin"]), out fechaFin);
+                    if (fechasValidas && fechaInicio <= DateTime.Now && fechaFin >= DateTime.Now)
                     {
                         e.Appearance.BackColor = Color.White;
                         e.Appearance.BackColor2 = Color.LightGreen;
                         e.Appearance.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.Vertical;
                     }
-                    else if (fechaInicio > DateTime.Now && fechaFin > DateTime.Now && fechaFin > fechaInicio)
+                    else if (fechasValidas && fechaInicio > DateTime.Now && fechaFin > DateTime.Now && fechaFin > fechaInicio)
                     {
                         e.Appearance.BackColor = Color.White;
                         e.Appearance.BackColor2 = Color.LightBlue;
