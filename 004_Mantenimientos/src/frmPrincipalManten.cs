@@ -241,7 +241,7 @@ namespace Mantenimientos
 			case "frmCodBarras":
 				// Restricts barcodes to those flagged AEnviar, with an extra condition on
 				// IdFormatosBarras and IdCodBarras inside the WHERE clause.
-				formulario = new frmDetalleManten("Select * from dat_cod_barras WHERE IdEmpresa = " + Globales.IdEmpresa + " AND AEnviar=1 AND IdFormatosBarras <> 1 OR (IdFormatosBarras = 1 and IdCodBarras <> 20) ", "dat_cod_barras", saccion);
+				formulario = new frmDetalleManten("Select * from dat_cod_barras WHERE IdEmpresa = " + Globales.IdEmpresa + " AND AEnviar=1 AND (IdFormatosBarras <> 1 OR (IdFormatosBarras = 1 and IdCodBarras <> 20)) ", "dat_cod_barras", saccion);
 				((frmDetalleManten)formulario).CommandBuilder = true;
 				break;
 			case "FrmGrupoCabeceras":
