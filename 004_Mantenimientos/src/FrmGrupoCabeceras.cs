@@ -418,35 +418,35 @@ namespace Mantenimientos
                     if (!string.IsNullOrEmpty(ubicacionEnvio))
                     {
                         stringSql = "INSERT INTO dat_cabecera_ticket values (" + Globales.IdEmpresa + ", " + idGrupo + ", " + (i + 1) + ", " + cabecera + ", " +
-                                    "'" + ubicacionEnvio + "', 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP()) " +
+                                    "'" + ubicacionEnvio + "', 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP()) " +
                                     "ON DUPLICATE KEY UPDATE Descripcion = '" + ubicacionEnvio + "', Ubicacion = " + cabecera + ", Modificado = 1, Operacion = 'M', TimeStamp = CURRENT_TIMESTAMP();";
                         AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, stringSql);
                     }
                 }
 
                 stringSql = "INSERT INTO dat_grupo_cabeceras_t_b " +
-                            "SELECT '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, 0, '" + idGrupo + "', '1', 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() " +
+                            "SELECT '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, 0, '" + idGrupo + "', '1', 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() " +
                             "FROM dat_balanza " +
                             "WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) and IdGrupoCabecerasFormato0 = " + idGrupo + " " +
                             "ON DUPLICATE KEY UPDATE Operacion='M', Modificado=1, TimeStamp=CURRENT_TIMESTAMP();";
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, stringSql);
 
                 stringSql = "INSERT INTO dat_grupo_cabeceras_t_b " +
-                            "SELECT '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, 1, '" + idGrupo + "', '1', 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() " +
+                            "SELECT '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, 1, '" + idGrupo + "', '1', 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() " +
                             "FROM dat_balanza " +
                             "WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) and IdGrupoCabecerasFormato1 = " + idGrupo + " " +
                             "ON DUPLICATE KEY UPDATE Operacion='M', Modificado=1, TimeStamp=CURRENT_TIMESTAMP();";
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, stringSql);
 
                 stringSql = "INSERT INTO dat_grupo_cabeceras_t_b " +
-                            "SELECT '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, 2, '" + idGrupo + "', '1', 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() " +
+                            "SELECT '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, 2, '" + idGrupo + "', '1', 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() " +
                             "FROM dat_balanza " +
                             "WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) and IdGrupoCabecerasFormato2 = " + idGrupo + " " +
                             "ON DUPLICATE KEY UPDATE Operacion='M', Modificado=1, TimeStamp=CURRENT_TIMESTAMP();";
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, stringSql);
 
                 stringSql = "INSERT INTO dat_grupo_cabeceras_t_b " +
-                            "SELECT '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, 3, '" + idGrupo + "', '1', 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() " +
+                            "SELECT '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, 3, '" + idGrupo + "', '1', 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() " +
                             "FROM dat_balanza " +
                             "WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) and IdGrupoCabecerasFormato3 = " + idGrupo + " " +
                             "ON DUPLICATE KEY UPDATE Operacion='M', Modificado=1, TimeStamp=CURRENT_TIMESTAMP();";

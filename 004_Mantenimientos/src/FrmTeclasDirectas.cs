@@ -496,17 +496,17 @@ namespace Mantenimientos
 						if (string.IsNullOrEmpty(updateAsociaciones.ToString()))
 						{
 							updateAsociaciones.Append("INSERT INTO dat_articulos_teclas_directas (IdEmpresa, IdTeclado, NombreTeclado, IdArticulo, TeclaDirecta, Modificado, Operacion, Usuario) VALUES ");
-							updateAsociaciones.Append("(" + Globales.IdEmpresa + ", " + idTeclado + ", '" + nombreTeclado + "', " + row["IdArticulo"] + ", " + row["TeclaDirecta"] + ", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + "')");
+							updateAsociaciones.Append("(" + Globales.IdEmpresa + ", " + idTeclado + ", '" + nombreTeclado + "', " + row["IdArticulo"] + ", " + row["TeclaDirecta"] + ", 1, 'A', '" + MySqlHelper.EscapeString(Globales.UsuarioActual.NombreUsuario) + "')");
 						}
 						else
 						{
-							updateAsociaciones.Append(", (" + Globales.IdEmpresa + ", " + idTeclado + ", '" + nombreTeclado + "', " + row["IdArticulo"] + ", " + row["TeclaDirecta"] + ", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + "')");
+							updateAsociaciones.Append(", (" + Globales.IdEmpresa + ", " + idTeclado + ", '" + nombreTeclado + "', " + row["IdArticulo"] + ", " + row["TeclaDirecta"] + ", 1, 'A', '" + MySqlHelper.EscapeString(Globales.UsuarioActual.NombreUsuario) + "')");
 						}
 						break;
 					case DataRowState.Unchanged:
 						if (esBorrado)
 						{
-							updateDatos.Append("INSERT INTO dat_articulo_t_b SELECT " + row["IdArticulo"] + ", IdEmpresa, IdTienda, IdBalanza, 1, 0, 0, 0, 0, 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE IdTeclado=" + idTeclado + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);");
+							updateDatos.Append("INSERT INTO dat_articulo_t_b SELECT " + row["IdArticulo"] + ", IdEmpresa, IdTienda, IdBalanza, 1, 0, 0, 0, 0, 'A', '" + MySqlHelper.EscapeString(Globales.UsuarioActual.NombreUsuario) + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE IdTeclado=" + idTeclado + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);");
 							updateDatos.Append("DELETE FROM dat_articulos_teclas_directas WHERE IdEmpresa=" + Globales.IdEmpresa + " AND IdTeclado=" + idTeclado + " AND TeclaDirecta=" + row["TeclaDirecta"] + ";");
 							row.Delete();
 						}
@@ -516,11 +516,11 @@ namespace Mantenimientos
 						if (string.IsNullOrEmpty(updateAsociaciones.ToString()))
 						{
 							updateAsociaciones.Append("INSERT INTO dat_articulos_teclas_directas (IdEmpresa, IdTeclado, NombreTeclado, IdArticulo, TeclaDirecta, Modificado, Operacion, Usuario) VALUES ");
-							updateAsociaciones.Append("(" + Globales.IdEmpresa + ", " + idTeclado + ", '" + nombreTeclado + "', " + row["IdArticulo"] + ", " + row["TeclaDirecta"] + ", 1, 'M', '" + Globales.UsuarioActual.NombreUsuario + "')");
+							updateAsociaciones.Append("(" + Globales.IdEmpresa + ", " + idTeclado + ", '" + nombreTeclado + "', " + row["IdArticulo"] + ", " + row["TeclaDirecta"] + ", 1, 'M', '" + MySqlHelper.EscapeString(Globales.UsuarioActual.NombreUsuario) + "')");
 						}
 						else
 						{
-							updateAsociaciones.Append(", (" + Globales.IdEmpresa + ", " + idTeclado + ", '" + nombreTeclado + "', " + row["IdArticulo"] + ", " + row["TeclaDirecta"] + ", 1, 'M', '" + Globales.UsuarioActual.NombreUsuario + "')");
+							updateAsociaciones.Append(", (" + Globales.IdEmpresa + ", " + idTeclado + ", '" + nombreTeclado + "', " + row["IdArticulo"] + ", " + row["TeclaDirecta"] + ", 1, 'M', '" + MySqlHelper.EscapeString(Globales.UsuarioActual.NombreUsuario) + "')");
 						}
 						break;
 					}
@@ -560,7 +560,7 @@ namespace Mantenimientos
 			{
 				if (modificadogrid)
 				{
-					string updateAsociaciones = "insert into dat_articulo_t_b select a.IdArticulo, c.IdEmpresa, c.IdTienda, c.IdBalanza, 1, 0, 0, 0, 0, 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP()  from dat_articulo a" + " inner join dat_articulos_teclas_directas b on (a.IdArticulo = b.IdArticulo and b.Operacion <> 'B')" + " inner join dat_balanza c on (b.IdTeclado = c.IdTeclado and c.Operacion <> 'B')" + " inner join dat_balanzas_secciones d on (c.IdEmpresa = d.IdEmpresa and c.IdTienda = d.IdTienda and c.IdBalanza = d.IdBalanza and a.IdSeccion = d.IdSeccion)" + " where b.IdTeclado = " + this.IdTecladoNumerico() + " and a.Operacion <> 'B' " + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
+					string updateAsociaciones = "insert into dat_articulo_t_b select a.IdArticulo, c.IdEmpresa, c.IdTienda, c.IdBalanza, 1, 0, 0, 0, 0, 'A', '" + MySqlHelper.EscapeString(Globales.UsuarioActual.NombreUsuario) + "', CURRENT_TIMESTAMP()  from dat_articulo a" + " inner join dat_articulos_teclas_directas b on (a.IdArticulo = b.IdArticulo and b.Operacion <> 'B')" + " inner join dat_balanza c on (b.IdTeclado = c.IdTeclado and c.Operacion <> 'B')" + " inner join dat_balanzas_secciones d on (c.IdEmpresa = d.IdEmpresa and c.IdTienda = d.IdTienda and c.IdBalanza = d.IdBalanza and a.IdSeccion = d.IdSeccion)" + " where b.IdTeclado = " + this.IdTecladoNumerico() + " and a.Operacion <> 'B' " + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
 					AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, updateAsociaciones);
 				}
 			}

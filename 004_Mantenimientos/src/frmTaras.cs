@@ -347,7 +347,7 @@ namespace Mantenimientos
                                                     "', '" + GarbeLor.Globales.IdEmpresa +
                                                     "', IdTienda" + 
                                                     ", IdBalanza" +
-                                                    ", '1', 'A', '" + GarbeLor.Globales.UsuarioActual.NombreUsuario +
+                                                    ", '1', 'A', '" + EscaparTexto(GarbeLor.Globales.UsuarioActual.NombreUsuario) +
                                                     "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B') ON DUPLICATE KEY UPDATE " +
                             " Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 // If a row with the same key already exists, ON DUPLICATE KEY UPDATE changes only
@@ -372,7 +372,7 @@ namespace Mantenimientos
                                                 "', '" + GarbeLor.Globales.IdEmpresa +
                                                 "', IdTienda" + 
                                                 ", IdBalanza" +
-                                                ", '1', 'A', '" + GarbeLor.Globales.UsuarioActual.NombreUsuario +
+                                                ", '1', 'A', '" + EscaparTexto(GarbeLor.Globales.UsuarioActual.NombreUsuario) +
                                                 "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B') ON DUPLICATE KEY UPDATE " +
                             " Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
             AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, sqlTarasT);
@@ -393,7 +393,7 @@ namespace Mantenimientos
                                                     "', '" + GarbeLor.Globales.IdEmpresa +
                                                     "', IdTienda" + 
                                                     ", IdBalanza" +
-                                                    ", '1', 'B', '" + GarbeLor.Globales.UsuarioActual.NombreUsuario +
+                                                    ", '1', 'B', '" + EscaparTexto(GarbeLor.Globales.UsuarioActual.NombreUsuario) +
                                                     "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B') ON DUPLICATE KEY UPDATE " +
                                     " Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, sqlTarasT);
@@ -418,6 +418,11 @@ namespace Mantenimientos
             // Value changes in txeTara are handed unchanged to
             // Saco.ctrlNumerico_EditValueChanging.
             Saco.ctrlNumerico_EditValueChanging(sender,e);
+        }
+
+        private static string EscaparTexto(object valor)
+        {
+            return Convert.ToString(valor).Replace("\\", "\\\\").Replace("'", "''");
         }
 
         protected override void Dispose(bool disposing)

@@ -446,8 +446,8 @@ namespace Mantenimientos.Controls
                         // dat_articulo_t_b. ON DUPLICATE KEY UPDATE overwrites existing rows
                         // instead of failing.
                         sentenciaSql = "DELETE FROM dat_balanzas_secciones WHERE IdEmpresa=" + Globales.IdEmpresa + " AND IdTienda=" + idTienda + " AND IdBalanza=" + idBalanza + " AND IdSeccion=" + id + ";";
-                        sentenciaSql += "INSERT INTO dat_seccion_t_b (IdSeccion, IdEmpresa, IdTienda, IdBalanza, Modificado, ModificadoCodBarras, ModificadoEAN128, ModificadoPermitirVenta, Operacion, Usuario, TimeStamp) VALUES (" + id + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + ", 1, 0, 0, 0, 'B', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP())ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), ModificadoCodBarras=VALUES(ModificadoCodBarras), ModificadoEAN128=VALUES(ModificadoEAN128), ModificadoPermitirVenta=VALUES(ModificadoPermitirVenta), TimeStamp=VALUES(TimeStamp);";
-                        sentenciaSql += "INSERT INTO dat_articulo_t_b SELECT dat_articulo.IdArticulo, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + ", 1, 0, 0, 0, 0, 'B', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() FROM dat_articulo WHERE IdSeccion=" + id + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), ModificadoEAN=VALUES(ModificadoEAN), ModificadoTextos=VALUES(ModificadoTextos), ModificadoTextoG=VALUES(ModificadoTextoG), ModificadoNutricionales=VALUES(ModificadoNutricionales), TimeStamp=VALUES(TimeStamp);";
+                        sentenciaSql += "INSERT INTO dat_seccion_t_b (IdSeccion, IdEmpresa, IdTienda, IdBalanza, Modificado, ModificadoCodBarras, ModificadoEAN128, ModificadoPermitirVenta, Operacion, Usuario, TimeStamp) VALUES (" + id + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + ", 1, 0, 0, 0, 'B', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP())ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), ModificadoCodBarras=VALUES(ModificadoCodBarras), ModificadoEAN128=VALUES(ModificadoEAN128), ModificadoPermitirVenta=VALUES(ModificadoPermitirVenta), TimeStamp=VALUES(TimeStamp);";
+                        sentenciaSql += "INSERT INTO dat_articulo_t_b SELECT dat_articulo.IdArticulo, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + ", 1, 0, 0, 0, 0, 'B', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() FROM dat_articulo WHERE IdSeccion=" + id + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), ModificadoEAN=VALUES(ModificadoEAN), ModificadoTextos=VALUES(ModificadoTextos), ModificadoTextoG=VALUES(ModificadoTextoG), ModificadoNutricionales=VALUES(ModificadoNutricionales), TimeStamp=VALUES(TimeStamp);";
                         AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, sentenciaSql);
                     }
                     foreach (int id in ordenParaAdd)
@@ -456,8 +456,8 @@ namespace Mantenimientos.Controls
                         // articles with every change flag set to 1, so the whole section is marked
                         // as modified for this scale.
                         sentenciaSql = "INSERT INTO dat_balanzas_secciones (IdEmpresa, IdTienda, IdBalanza, IdSeccion) VALUES (" + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + ", " + id + ");";
-                        sentenciaSql += "INSERT INTO dat_seccion_t_b (IdSeccion, IdEmpresa, IdTienda, IdBalanza, Modificado, ModificadoCodBarras, ModificadoEAN128, ModificadoPermitirVenta, Operacion, Usuario, TimeStamp) VALUES (" + id + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + ", 1, 1, 1, 1,'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP())ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), ModificadoCodBarras=VALUES(ModificadoCodBarras), ModificadoEAN128=VALUES(ModificadoEAN128), ModificadoPermitirVenta=VALUES(ModificadoPermitirVenta), TimeStamp=VALUES(TimeStamp);";
-                        sentenciaSql += "INSERT INTO dat_articulo_t_b SELECT dat_articulo.IdArticulo, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + ", 1, 1, 1, 1, 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() FROM dat_articulo WHERE IdSeccion=" + id + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), ModificadoEAN=VALUES(ModificadoEAN), ModificadoTextos=VALUES(ModificadoTextos), ModificadoTextoG=VALUES(ModificadoTextoG), ModificadoNutricionales=VALUES(ModificadoNutricionales), TimeStamp=VALUES(TimeStamp);";
+                        sentenciaSql += "INSERT INTO dat_seccion_t_b (IdSeccion, IdEmpresa, IdTienda, IdBalanza, Modificado, ModificadoCodBarras, ModificadoEAN128, ModificadoPermitirVenta, Operacion, Usuario, TimeStamp) VALUES (" + id + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + ", 1, 1, 1, 1,'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP())ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), ModificadoCodBarras=VALUES(ModificadoCodBarras), ModificadoEAN128=VALUES(ModificadoEAN128), ModificadoPermitirVenta=VALUES(ModificadoPermitirVenta), TimeStamp=VALUES(TimeStamp);";
+                        sentenciaSql += "INSERT INTO dat_articulo_t_b SELECT dat_articulo.IdArticulo, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + ", 1, 1, 1, 1, 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() FROM dat_articulo WHERE IdSeccion=" + id + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), ModificadoEAN=VALUES(ModificadoEAN), ModificadoTextos=VALUES(ModificadoTextos), ModificadoTextoG=VALUES(ModificadoTextoG), ModificadoNutricionales=VALUES(ModificadoNutricionales), TimeStamp=VALUES(TimeStamp);";
                         AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, sentenciaSql);
                     }
                     // The article group is only saved when every store already holding a scale
@@ -717,7 +717,7 @@ namespace Mantenimientos.Controls
         {
             if (idGrupo != null)
             {
-                string sentenciaSql = @"insert into dat_articulo_t_b select a.IdArticulo, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 0, 0, 0, 0, 'A', '" + Globales.UsuarioActual.NombreUsuario + @"', CURRENT_TIMESTAMP() 
+                string sentenciaSql = @"insert into dat_articulo_t_b select a.IdArticulo, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 0, 0, 0, 0, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"', CURRENT_TIMESTAMP() 
                  from dat_articulo a inner join dat_articulo_grupos b on (a.IdEmpresa = b.IdEmpresa and a.IdArticulo = b.IdArticulo) inner join dat_balanzas_secciones c on a.IdEmpresa=c.IdEmpresa and a.IdSeccion = c.IdSeccion 
                  where c.IdEmpresa = " + Globales.IdEmpresa + " and c.IdTienda = " + IdTienda + " and c.IdBalanza = " + IdBalanza +
                  " and b.IdGrupo = " + idGrupo + " and a.Operacion <> 'B' " +//Que me aseguro que no meta artículos ya borrados
@@ -736,7 +736,7 @@ namespace Mantenimientos.Controls
         {
             if (idGrupo != null)
             {
-                string sentenciaSql = @"insert into dat_articulo_t_b select a.IdArticulo, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 0, 0, 0, 0, 'A', '" + Globales.UsuarioActual.NombreUsuario + @"', CURRENT_TIMESTAMP() 
+                string sentenciaSql = @"insert into dat_articulo_t_b select a.IdArticulo, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 0, 0, 0, 0, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"', CURRENT_TIMESTAMP() 
                  from dat_articulo a inner join dat_articulo_grupos b on (a.IdEmpresa = b.IdEmpresa and a.IdArticulo = b.IdArticulo) inner join dat_balanzas_secciones c on (a.IdEmpresa=c.IdEmpresa and a.IdSeccion = c.IdSeccion) 
                  where c.IdEmpresa = " + Globales.IdEmpresa + " and c.IdTienda = " + IdTienda + " and c.IdBalanza = " + IdBalanza +
                  " and b.IdGrupo = " + idGrupo + " and a.Operacion <> 'B' " +//Que me aseguro que no meta artículos ya borrados
@@ -830,7 +830,7 @@ namespace Mantenimientos.Controls
             if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Alfanumerico))
             {
                 consulta = @"INSERT INTO dat_publicidad_alfanumerica_t_b (IdPublicidad, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) VALUES (
-                  0, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + @"') ON DUPLICATE KEY UPDATE 
+                  0, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"') ON DUPLICATE KEY UPDATE 
                   Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
             }
             else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == Convert.ToInt32((int)Saco.ModeloBalanzaTradicional.L_8xx))
@@ -838,14 +838,14 @@ namespace Mantenimientos.Controls
                 // An INSERT ... SELECT with GROUP BY, so each advertising id of screen group 0 is
                 // linked once even when it appears on several screens.
                 consulta = @"INSERT INTO dat_publicidad_grafica_t_b SELECT IdPublicidad, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + 
-                    @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + @"', CURRENT_TIMESTAMP() FROM dat_grupo_pantallas WHERE IdGrupo=0 
+                    @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"', CURRENT_TIMESTAMP() FROM dat_grupo_pantallas WHERE IdGrupo=0 
                     GROUP BY IdPublicidad ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
             }
             else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == Convert.ToInt32((int)Saco.ModeloBalanzaTradicional.H_52x))
             {
                 consulta = @"INSERT INTO dat_publicidad_grafica_simple_t_b (IdPublicidad, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) VALUES (0, " + Globales.IdEmpresa + ", " + 
                     idTienda + ", " + idBalanza + @", 1, 'A', '" +
-                    Globales.UsuarioActual.NombreUsuario + @"') ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
+                    Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"') ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
             }
             
             if(!string.IsNullOrEmpty(consulta))
@@ -873,7 +873,7 @@ namespace Mantenimientos.Controls
                     else 
                     {
                         consulta = @"INSERT INTO dat_publicidad_alfanumerica_t_b (IdPublicidad, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) VALUES (" +
-                         idpublicidad + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'B', '" + Globales.UsuarioActual.NombreUsuario + @"') 
+                         idpublicidad + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'B', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"') 
                          ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                     }
                 }
@@ -890,7 +890,7 @@ namespace Mantenimientos.Controls
                         // dat_grupo_pantallas, and every advertising id in that group is marked
                         // 'B'.
                         consulta = @"INSERT INTO dat_publicidad_grafica_t_b SELECT IdPublicidad, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza +
-                            @", 1, 'B', '" + Globales.UsuarioActual.NombreUsuario + @"', CURRENT_TIMESTAMP() FROM dat_grupo_pantallas WHERE IdGrupo=" + 
+                            @", 1, 'B', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"', CURRENT_TIMESTAMP() FROM dat_grupo_pantallas WHERE IdGrupo=" + 
                             idpublicidad + @" GROUP BY IdPublicidad ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), 
                             TimeStamp=VALUES(TimeStamp);";
                     }
@@ -906,7 +906,7 @@ namespace Mantenimientos.Controls
                     {
                         consulta = @"INSERT INTO dat_publicidad_grafica_simple_t_b (IdPublicidad, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) VALUES (" + 
                         idpublicidad + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'B', '" +
-                        Globales.UsuarioActual.NombreUsuario + @"') ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), 
+                        Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"') ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), 
                         TimeStamp=VALUES(TimeStamp);";
                     }
                 }
@@ -934,13 +934,13 @@ namespace Mantenimientos.Controls
                 if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Alfanumerico))
                 {
                     consulta += @"INSERT INTO dat_publicidad_alfanumerica_t_b (IdPublicidad, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) VALUES (" +
-                    idpublicidad + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + @"') 
+                    idpublicidad + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"') 
                     ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 }
                 else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == Convert.ToInt32((int)Saco.ModeloBalanzaTradicional.L_8xx))
                 {
                     consulta += @"INSERT INTO dat_publicidad_grafica_t_b SELECT IdPublicidad, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza +
-                        @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + @"', CURRENT_TIMESTAMP() FROM dat_grupo_pantallas WHERE IdGrupo=" + 
+                        @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"', CURRENT_TIMESTAMP() FROM dat_grupo_pantallas WHERE IdGrupo=" + 
                         idpublicidad + @" GROUP BY IdPublicidad ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), 
                         TimeStamp=VALUES(TimeStamp);";
                 }
@@ -948,7 +948,7 @@ namespace Mantenimientos.Controls
                 {
                     consulta += @"INSERT INTO dat_publicidad_grafica_simple_t_b (IdPublicidad, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) VALUES (" + 
                     idpublicidad + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'A', '" +
-                    Globales.UsuarioActual.NombreUsuario + @"') ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), 
+                    Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"') ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), 
                     TimeStamp=VALUES(TimeStamp);";
                 }
                 // Runs even when no display branch matched, in which case only the initial
@@ -960,13 +960,13 @@ namespace Mantenimientos.Controls
                 if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Alfanumerico))
                 {
                     consulta += @"INSERT INTO dat_publicidad_alfanumerica_t_b (IdPublicidad, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) VALUES (" +
-                    idpublicidadAnterior + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'B', '" + Globales.UsuarioActual.NombreUsuario + @"') 
+                    idpublicidadAnterior + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'B', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"') 
                     ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 }
                 else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == Convert.ToInt32((int)Saco.ModeloBalanzaTradicional.L_8xx))
                 {
                     consulta += @"INSERT INTO dat_publicidad_grafica_t_b SELECT IdPublicidad, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza +
-                        @", 1, 'B', '" + Globales.UsuarioActual.NombreUsuario + @"', CURRENT_TIMESTAMP() FROM dat_grupo_pantallas WHERE IdGrupo=" + 
+                        @", 1, 'B', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"', CURRENT_TIMESTAMP() FROM dat_grupo_pantallas WHERE IdGrupo=" + 
                         idpublicidadAnterior + @" GROUP BY IdPublicidad ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), 
                         TimeStamp=VALUES(TimeStamp);";
                 }
@@ -974,7 +974,7 @@ namespace Mantenimientos.Controls
                 {
                     consulta += @"INSERT INTO dat_publicidad_grafica_simple_t_b (IdPublicidad, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) VALUES (" + 
                     idpublicidadAnterior + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'B', '" +
-                    Globales.UsuarioActual.NombreUsuario + @"') ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), 
+                    Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"') ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), 
                     TimeStamp=VALUES(TimeStamp);";
                 }
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, consulta);
@@ -1124,7 +1124,7 @@ namespace Mantenimientos.Controls
                     // exists, so the scale must already be stored or nothing is written.
                     consulta = "INSERT INTO dat_grupo_cabeceras_t_b SELECT '" +
                         Globales.IdEmpresa + "', IdTienda, IdBalanza, " + idFormato + ", " + n + ", '1', '" + operacion.ToString() + "', '" +
-                        Globales.UsuarioActual.NombreUsuario + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE IdEmpresa = " +
+                        Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + "', CURRENT_TIMESTAMP() FROM dat_balanza WHERE IdEmpresa = " +
                         Globales.IdEmpresa + " and IdTienda = " + idTienda + " and IdBalanza = " + idBalanza + " ON DUPLICATE KEY UPDATE IdFormato = " +
                         idFormato + ", IdGrupo = " + n + ", Operacion='" +
                         operacion.ToString() + "', Modificado=1, TimeStamp=CURRENT_TIMESTAMP();";
@@ -1714,7 +1714,7 @@ namespace Mantenimientos.Controls
                 string consulta = string.Empty;
 
                 consulta = @"INSERT INTO dat_ofertas_temporales_t_b (IdOfertaTemporal, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) 
-                    SELECT ot.IdOfertaTemporal, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario + @"'
+                    SELECT ot.IdOfertaTemporal, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"'
                     FROM dat_ofertas_temporales ot INNER JOIN dat_balanza b ON ot.IdEmpresa = b.IdEmpresa 
                     WHERE b.IdEmpresa = " + Globales.IdEmpresa + " and b.IdTienda = " + idTienda + @" and 
                         b.IdBalanza = " + idBalanza + " AND b.BalanzaTradicional != " + Convert.ToInt32(Balanza.TIPO_BALANZA.SERIE_L) +
