@@ -44,6 +44,7 @@ namespace MoveGraphLibrary
             // bottom
             if (bShow[3]) 
                 grfx.DrawLine(penBorder, rc.Right, rc.Bottom, rc.Left, rc.Bottom);
+            penBorder.Dispose();
         }
 
         /// <summary>
@@ -191,7 +192,8 @@ namespace MoveGraphLibrary
             grfx.DrawLine(pen, right, recttop, rectright - innerspace + 1, recttop);
 
             // text
-            grfx.DrawString(title, font, new SolidBrush(clrTitle), left + endspace, recttop - titlesize.Height / 2);
+            using (SolidBrush brTitle = new SolidBrush(clrTitle))
+                grfx.DrawString(title, font, brTitle, left + endspace, recttop - titlesize.Height / 2);
         }
 
         /// <summary>
@@ -214,6 +216,8 @@ namespace MoveGraphLibrary
             // A path gradient brush paints only inside its path, so filling the bounding rectangle
             // leaves the corners outside the ellipse untouched.
             grfx.FillRectangle(pgbrush, rc);
+            pgbrush.Dispose();
+            grpath.Dispose();
         }
 
         /// <summary>
@@ -234,14 +238,16 @@ namespace MoveGraphLibrary
         /// </summary>
         public static void DrawEllipse(Graphics grfx, Color clr, Point ptCenter, int nRad)
         {
-            grfx.DrawEllipse(new Pen(clr), ptCenter.X - nRad, ptCenter.Y - nRad, 2 * nRad, 2 * nRad);
+            using (Pen penEllipse = new Pen(clr))
+                grfx.DrawEllipse(penEllipse, ptCenter.X - nRad, ptCenter.Y - nRad, 2 * nRad, 2 * nRad);
         }
 
 
 
         public static void DrawEllipse(Graphics grfx, Color clr, PointF ptCenter, int nRad)
         {
-            grfx.DrawEllipse(new Pen(clr), ptCenter.X - nRad, ptCenter.Y - nRad, 2 * nRad, 2 * nRad);
+            using (Pen penEllipse = new Pen(clr))
+                grfx.DrawEllipse(penEllipse, ptCenter.X - nRad, ptCenter.Y - nRad, 2 * nRad, 2 * nRad);
         }
 
         /// <summary>
@@ -269,6 +275,8 @@ namespace MoveGraphLibrary
             switch(marker) 
             {
             default:
+                drawpen.Dispose();
+                drawbrush.Dispose();
                 return;
             case MarkerType.Square:
                 grfx.DrawRectangle(drawpen, pt.X - size, pt.Y - size, 2 * size, 2 * size);  
@@ -372,6 +380,8 @@ namespace MoveGraphLibrary
                 grfx.DrawLine(drawpen, new Point(pt.X - minsize, pt.Y + minsize), new Point(pt.X + minsize, pt.Y - minsize)); 
                 break;
             }
+            drawpen.Dispose();
+            drawbrush.Dispose();
         }
 
         /// <summary>
@@ -485,6 +495,7 @@ namespace MoveGraphLibrary
                 rc.Inflate(-2,-1);
                 grfx.FillRectangle(Brushes.White, rc);
             }
+            pen1.Dispose();
         }
 
         /// <summary>
@@ -527,6 +538,7 @@ namespace MoveGraphLibrary
                 rc.Inflate(-1,-2);
                 grfx.FillRectangle(Brushes.White, rc);
             }
+            pen1.Dispose();
         }
 
         /// <summary>
@@ -582,6 +594,7 @@ namespace MoveGraphLibrary
                     grfx.DrawLine(pen1, width, offset, width, panelheight - offset);
                 }
             }
+            pen1.Dispose();
         }
 
         /// <summary>
@@ -680,7 +693,8 @@ namespace MoveGraphLibrary
             // RotateTransform turns clockwise on screen for positive angles, so negating the angle
             // makes a positive angle turn the text counterclockwise.
             grfx.RotateTransform(-angledg);
-            grfx.DrawString(str, font, new SolidBrush(clr), (float)(-sizestrX * fXcoef), (float)(-sizestrY * fYcoef));
+            using (SolidBrush brText = new SolidBrush(clr))
+                grfx.DrawString(str, font, brText, (float)(-sizestrX * fXcoef), (float)(-sizestrY * fYcoef));
             grfx.ResetTransform();
             // Restore puts back the transform and clip held at Save, so the caller's Graphics ends
             // as it began.
@@ -704,7 +718,8 @@ namespace MoveGraphLibrary
             GraphicsState startgraphstate = grfx.Save();
             grfx.TranslateTransform(ptAnchor.X + cxShift, ptAnchor.Y + cyShift);
             grfx.RotateTransform(System.Convert.ToSingle(-angleDegree));
-            grfx.DrawString(str, font, new SolidBrush(clr), (float)(-sizestrX * fXcoef), (float)(-sizestrY * fYcoef));
+            using (SolidBrush brText = new SolidBrush(clr))
+                grfx.DrawString(str, font, brText, (float)(-sizestrX * fXcoef), (float)(-sizestrY * fYcoef));
             grfx.ResetTransform();
             grfx.Restore(startgraphstate);
         }
@@ -738,6 +753,7 @@ namespace MoveGraphLibrary
             Rectangle rc = new Rectangle(left, top, right - left, bottom - top);
 
             grfx.FillRectangle(pgbrush, rc);
+            pgbrush.Dispose();
         }
 
         /// <summary>
@@ -763,6 +779,7 @@ namespace MoveGraphLibrary
             RectangleF rc = new RectangleF(left, top, right - left, bottom - top);
 
             grfx.FillRectangle(pgbrush, rc);
+            pgbrush.Dispose();
         }
 
         /// <summary>
@@ -770,12 +787,14 @@ namespace MoveGraphLibrary
         /// </summary>
         public static void FillEllipse(Graphics grfx, Color clr, Point ptCenter, int nRad)
         {
-            grfx.FillEllipse(new SolidBrush(clr), ptCenter.X - nRad, ptCenter.Y - nRad, 2 * nRad, 2 * nRad);
+            using (SolidBrush brEllipse = new SolidBrush(clr))
+                grfx.FillEllipse(brEllipse, ptCenter.X - nRad, ptCenter.Y - nRad, 2 * nRad, 2 * nRad);
         }
 
         public static void FillEllipse(Graphics grfx, Color clr, PointF ptCenter, int nRad)
         {
-            grfx.FillEllipse(new SolidBrush(clr), ptCenter.X - nRad, ptCenter.Y - nRad, 2 * nRad, 2 * nRad);
+            using (SolidBrush brEllipse = new SolidBrush(clr))
+                grfx.FillEllipse(brEllipse, ptCenter.X - nRad, ptCenter.Y - nRad, 2 * nRad, 2 * nRad);
         }
 
         /// <summary>
@@ -833,7 +852,10 @@ namespace MoveGraphLibrary
             const int innerspace = 4; 
             const int arcRadSize = 2 * innerspace; // 2 * 4 = 8
             if (rc == Rectangle.Empty || rc.Width < arcRadSize || rc.Height < arcRadSize)
+            {
+                penResizable.Dispose();
                 return;
+            }
 
             int rectleft   = rc.Left;
             int rectright  = rc.Right;
@@ -887,6 +909,7 @@ namespace MoveGraphLibrary
                 grfx.DrawLine(pen, rectleft, recttop + innerspace, rectleft, rectbottom - innerspace + 1);
                 grfx.DrawLine(pen, rectright, recttop + innerspace, rectright, rectbottom - innerspace + 1);
             }
+            penResizable.Dispose();
         }
 
         /// <summary>
@@ -915,7 +938,10 @@ namespace MoveGraphLibrary
             const int innerspace = 4; 
             const int arcRadSize = 2 * innerspace; // 2 * 4 = 8
             if (rc == Rectangle.Empty || rc.Width < arcRadSize || rc.Height < arcRadSize)
+            {
+                penResizable.Dispose();
                 return;
+            }
 
             int rectleft   = rc.Left;
             int rectright  = rc.Right;
@@ -987,7 +1013,9 @@ namespace MoveGraphLibrary
             if (right < rectright - innerspace + 1)
                 grfx.DrawLine(pen, right, recttop, rectright - innerspace + 1, recttop);
             // text
-            grfx.DrawString(title, font, new SolidBrush(clrTitle), left + endspace, recttop - titlesize.Height / 2); 
+            using (SolidBrush brTitle = new SolidBrush(clrTitle))
+                grfx.DrawString(title, font, brTitle, left + endspace, recttop - titlesize.Height / 2); 
+            penResizable.Dispose();
         }
 
 
@@ -1054,7 +1082,8 @@ namespace MoveGraphLibrary
             GraphicsState startgraphstate = grfx.Save();
             grfx.TranslateTransform(ptStart.X, ptStart.Y);
             grfx.RotateTransform(-angledg);
-            grfx.DrawString(str, font, new SolidBrush(clr), 0.0f, 0.0f);
+            using (SolidBrush brText = new SolidBrush(clr))
+                grfx.DrawString(str, font, brText, 0.0f, 0.0f);
             grfx.ResetTransform();
             grfx.Restore(startgraphstate);
         }
@@ -1069,7 +1098,8 @@ namespace MoveGraphLibrary
             GraphicsState startgraphstate = grfx.Save();
             grfx.TranslateTransform(ptStart.X, ptStart.Y);
             grfx.RotateTransform(System.Convert.ToSingle(-angleDegree));
-            grfx.DrawString(str, font, new SolidBrush(clr), 0.0f, 0.0f);
+            using (SolidBrush brText = new SolidBrush(clr))
+                grfx.DrawString(str, font, brText, 0.0f, 0.0f);
             grfx.ResetTransform();
             grfx.Restore(startgraphstate);
         }
@@ -1316,8 +1346,9 @@ namespace MoveGraphLibrary
                 // The title is measured again with the same font, so the text lands inside the box
                 // that was removed from the clip above.
                 Size titlesize = Size.Round(grfx.MeasureString(title, font));
-                grfx.DrawString(title, font, new SolidBrush(clrTitle), 
-                                titleleft + titlespace, top - Convert.ToInt32(titlesize.Height) / 2); 
+                using (SolidBrush brTitle = new SolidBrush(clrTitle))
+                    grfx.DrawString(title, font, brTitle, 
+                                    titleleft + titlespace, top - Convert.ToInt32(titlesize.Height) / 2); 
             }
         }
 
