@@ -651,6 +651,7 @@ namespace MoveGraphLibrary
                 (rc.Left + rc.Right) / 2, (rc.Top + rc.Bottom) / 2);
 
             double a = Distance(centerPoint, pt);
+            if (a == 0.0) return true;
             double angle = Math.Atan((double)(pt.Y - centerPoint.Y) / (double)(pt.X - centerPoint.X));
             double r = EllipseRadius(rc, angle * 180.0 / Math.PI);
 
