@@ -77,7 +77,7 @@ namespace CYVIREL
 		DataTable dtListaBalanzasTienda;
 		DataTable dtListaGruposVendedores;
 		/// <summary>
-		/// The destination ids passed to the import calls. CargarComboDestino sets the first three
+		/// The destination ids passed to the import calls. CargarComboDestino sets all four
 		/// to the first list entry's id, or -1 for an empty list. grvDatos_CellValueChanging sets
 		/// all four from the user's choice.
 		/// </summary>
@@ -486,8 +486,7 @@ namespace CYVIREL
 							drFila["Destino"] = string.Empty;
 						}
 						
-						// idGrupoVendedor is not assigned here; only grvDatos_CellValueChanging
-						// sets it.
+						// Each type stores the first entry's id in its own field.
 						switch (tipoDato)
 						{
 							case "configuraciones":
@@ -498,6 +497,9 @@ namespace CYVIREL
 								break;
 							case "balanzas":
 								idBalanza = iDestino;
+								break;
+							case "gruposVendedores":
+								idGrupoVendedor = iDestino;
 								break;
 						}
 					}
@@ -667,7 +669,6 @@ namespace CYVIREL
 					// read at 0, 130, 260.
 					if (posicion + longitudRegistro == contenido.Length || (contenido[posicion + longitudRegistro] == 13 && contenido[posicion + longitudRegistro + 1] == 10))
 					{
-						valido = true;
 						posicion += 2;
 					}
 				}
@@ -1005,8 +1006,7 @@ namespace CYVIREL
 							}
 							else
 							{
-								FrmSeleccionIdioma frm = new FrmSeleccionIdioma(this.registros.Conexion);
-								
+								using (FrmSeleccionIdioma frm = new FrmSeleccionIdioma(this.registros.Conexion))
 								if (frm.ShowDialog() == DialogResult.OK)
 								{
 									if (!FicheroValido(frm.CulturaSeleccionada, rutaFichero, registrosATratar, out inicioLinea))
@@ -1109,8 +1109,7 @@ namespace CYVIREL
 								}
 								else
 								{
-									FrmSeleccionIdioma frm = new FrmSeleccionIdioma(this.registros.Conexion);
-									
+									using (FrmSeleccionIdioma frm = new FrmSeleccionIdioma(this.registros.Conexion))
 									if (frm.ShowDialog() == DialogResult.OK)
 									{
 										frmEspera.MostrarReloj(AccesoMensajes.ObtenerTraduccion("ImportandoVentas"));
