@@ -121,7 +121,7 @@ namespace FuncionesCom
             }
             catch
             {
-                return Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
+                return DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
         }
         /// <summary>
@@ -174,7 +174,7 @@ namespace FuncionesCom
             {
                 if (con.State == ConnectionState.Open)
                 {
-                    if (((MySqlConnection)con).Ping())
+                    if (!(con is MySqlConnection) || ((MySqlConnection)con).Ping())
                     {
                         return con;
                     }
@@ -394,6 +394,7 @@ namespace FuncionesCom
         public static DataSet EjecutaQuery(IDbConnection con, string sql)
 		{
 			DataSet ds = new DataSet();
+            IDbConnection conOriginal = con;
             try
             {
                 con = AccesoDatosGenerico.CreateConnection(con);
@@ -410,12 +411,20 @@ namespace FuncionesCom
                 ds.Tables.Add();
                 throw exc;
             }
+            finally
+            {
+                if (con != null && con != conOriginal)
+                {
+                    con.Close();
+                }
+            }
 			return ds;
 		}
 
         public static object EjecutaScalar(IDbConnection con, string sql)
 		{
 			object obj = 0;
+            IDbConnection conOriginal = con;
             try
             {
                 con = AccesoDatosGenerico.CreateConnection(con);
@@ -428,6 +437,14 @@ namespace FuncionesCom
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, DatosComunes.NOMBRE_APP);
+                throw;
+            }
+            finally
+            {
+                if (con != null && con != conOriginal)
+                {
+                    con.Close();
+                }
             }
 
 			return obj;
@@ -436,6 +453,7 @@ namespace FuncionesCom
         public static int EjecutaNonQuery(IDbConnection con, string sql)
         {
             int iRespuesta;
+            IDbConnection conOriginal = con;
             try
             {
                 con = AccesoDatosGenerico.CreateConnection(con);
@@ -450,12 +468,20 @@ namespace FuncionesCom
                 iRespuesta = -1;
                 throw ex;
             }
+            finally
+            {
+                if (con != null && con != conOriginal)
+                {
+                    con.Close();
+                }
+            }
             return iRespuesta;
         }
 
         public static int EjecutaNonQuery(IDbConnection con, IDbCommand cmd)
         {
             int iRespuesta;
+            IDbConnection conOriginal = con;
             try
             {
                 con = AccesoDatosGenerico.CreateConnection(con);
@@ -466,6 +492,13 @@ namespace FuncionesCom
             {
                 iRespuesta = -1;
                 throw ex;
+            }
+            finally
+            {
+                if (con != null && con != conOriginal)
+                {
+                    con.Close();
+                }
             }
             return iRespuesta;
         }
@@ -573,9 +606,44 @@ namespace FuncionesCom
         /// <param name="sentenciasql">cadena sql usada sin adaptar</param>
         public static string AdaptarSentenciaProveedor(string sentenciasql)
         {
-            sentenciasql = sentenciasql.Replace("@", "?");
+            sentenciasql = ReemplazarFueraDeLiterales(sentenciasql);
 
             return sentenciasql;
+        }
+
+        private static string ReemplazarFueraDeLiterales(string sentenciasql)
+        {
+            StringBuilder sb = new StringBuilder(sentenciasql.Length);
+            char comilla = '\0';
+            bool escapado = false;
+            foreach (char c in sentenciasql)
+            {
+                if (comilla == '\0')
+                {
+                    if (c == '\'' || c == '"')
+                    {
+                        comilla = c;
+                    }
+                    sb.Append(c == '@' ? '?' : c);
+                }
+                else
+                {
+                    if (escapado)
+                    {
+                        escapado = false;
+                    }
+                    else if (c == '\\')
+                    {
+                        escapado = true;
+                    }
+                    else if (c == comilla)
+                    {
+                        comilla = '\0';
+                    }
+                    sb.Append(c);
+                }
+            }
+            return sb.ToString();
         }
 
         public static bool ExisteTabla(IDbConnection con, string tabla)
