@@ -36,14 +36,14 @@ namespace FuncionesCom
             RegistryKey rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\MySQL AB\\MySQL Server 5.0\\");
             if (rk != null)
             {
-                sRutaMySQL = rk.GetValue("Location").ToString();
+                using (rk) sRutaMySQL = rk.GetValue("Location").ToString();
             }
             else
             {
                 rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\WOW6432node\\MySQL AB\\MySQL Server 5.0\\");
                 if (rk != null)
                 {
-                    sRutaMySQL = rk.GetValue("Location").ToString();
+                    using (rk) sRutaMySQL = rk.GetValue("Location").ToString();
                 }
             }
             // Sin la clave del registro, la carpeta de MySQL de la configuración del programa (relativa a la suya)
