@@ -468,15 +468,15 @@ namespace FuncionesCom
             // below can change it.
             Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
             object valor = rk.GetValue("Comunicaciones", null);
-            // The entry is rewritten only when it already exists and differs from the executable
-            // path followed by 1; an absent entry is never created. The new value points at
-            // Start.vbs in the process's current working directory, which differs from that test
-            // string, so any later call that finds the entry writes it again.
-            if (valor != null && Convert.ToString(valor) != Application.ExecutablePath + " 1")
+            // The entry is rewritten only when it still holds the executable path followed by 1;
+            // an absent entry is never created. The new value points at Start.vbs in the
+            // application folder, so later calls leave it as it is.
+            if (valor != null && Convert.ToString(valor) == Application.ExecutablePath + " 1")
             {
                 rk.SetValue("Comunicaciones",
-                            Directory.GetCurrentDirectory() + @"\Start.vbs 1");
+                            Application.StartupPath + @"\Start.vbs 1");
             }            
+            rk.Close();
         }
     }
 }
