@@ -38,11 +38,13 @@ namespace FuncionesCom
             {
                 if (File.Exists(path))
                 {
-                    StreamReader sr = new StreamReader(path);
-                    StreamWriter sw = new StreamWriter(path + EXTENSIONSEGURIDAD);
-                    sw.Write(sr.ReadToEnd());
-                    sw.Close();
-                    sr.Close();
+                    using (StreamReader sr = new StreamReader(path))
+                    using (StreamWriter sw = new StreamWriter(path + EXTENSIONSEGURIDAD))
+                    {
+                        sw.Write(sr.ReadToEnd());
+                        sw.Close();
+                        sr.Close();
+                    }
                 }
             }
         }
@@ -51,13 +53,15 @@ namespace FuncionesCom
         {
             if (File.Exists(path + EXTENSIONSEGURIDAD))
             {
-                StreamReader sr = new StreamReader(path + EXTENSIONSEGURIDAD);
-                // The true flag opens the target for appending, so the backup text is added after
-                // whatever the file already holds instead of replacing it.
-                StreamWriter sw = new StreamWriter(path, true);
-                sw.Write(sr.ReadToEnd());
-                sw.Close();
-                sr.Close();
+                using (StreamReader sr = new StreamReader(path + EXTENSIONSEGURIDAD))
+                // The false flag opens the target for overwriting, so the backup text replaces
+                // whatever the file already holds.
+                using (StreamWriter sw = new StreamWriter(path, false))
+                {
+                    sw.Write(sr.ReadToEnd());
+                    sw.Close();
+                    sr.Close();
+                }
             }
         }
 
