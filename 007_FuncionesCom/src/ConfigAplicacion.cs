@@ -102,9 +102,11 @@ namespace FuncionesCom
             Directory.CreateDirectory(oFichero.Directory.FullName);
 
             XmlSerializer serializer = new XmlSerializer(typeof(ConfigAplicacion));
-            TextWriter writer = new StreamWriter(sRuta);
-            serializer.Serialize(writer, this);
-            writer.Close();
+            using (TextWriter writer = new StreamWriter(sRuta))
+            {
+                serializer.Serialize(writer, this);
+                writer.Close();
+            }
         }
 
         public static ConfigAplicacion Cargar(string sRuta)
@@ -117,10 +119,12 @@ namespace FuncionesCom
                 return new ConfigAplicacion();
             }
             XmlSerializer serializer = new XmlSerializer(typeof(ConfigAplicacion));
-            TextReader reader = new StreamReader(sRuta);
-            ConfigAplicacion oConfig = (ConfigAplicacion)serializer.Deserialize(reader);
-            reader.Close();
-            return oConfig;
+            using (TextReader reader = new StreamReader(sRuta))
+            {
+                ConfigAplicacion oConfig = (ConfigAplicacion)serializer.Deserialize(reader);
+                reader.Close();
+                return oConfig;
+            }
         }
 
         /// <summary> Comprueba si existe el Proceso por proceso. Buscar por Id del proceso </summary>
