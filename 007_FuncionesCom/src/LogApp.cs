@@ -372,9 +372,13 @@ namespace FuncionesCom
                         fiLog.CopyTo(sLogActual + "." + Convert.ToString(i + 1), true);
                     }
                 }
+                // An open writer on the general file is closed so it can be deleted, then reopened.
+                bool bReabrir = oWriter != null && String.IsNullOrEmpty(sNombreLog);
+                if (bReabrir) CerrarLog();
                 fiLog = new FileInfo(sLogActual);
                 fiLog.CopyTo(sLogActual + ".1", true); // Se crea una copia del .log actual.
                 fiLog.Delete(); // Se borra el .log actual.
+                if (bReabrir) AbrirLog();
             }
         }
 
