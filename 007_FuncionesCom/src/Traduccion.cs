@@ -5,6 +5,7 @@
  * fallback. The methods share no state.
  */
 using System;
+using System.Linq;
 using System.Text;
 using System.Resources;
 using System.Windows.Forms;
@@ -75,7 +76,7 @@ namespace FuncionesCom
         {
             ResourceManager resourceMan = MensajesComs.ResourceManager;
 
-            foreach (ToolStripMenuItem elemento in oMenuStrip.Items)
+            foreach (ToolStripMenuItem elemento in oMenuStrip.Items.OfType<ToolStripMenuItem>())
             {
                 try
                 {
@@ -88,9 +89,9 @@ namespace FuncionesCom
 
                     for (int i = 0; i < elemento.DropDownItems.Count; i++)
                     {
-                        // Separators are recognised only by a name containing "separator"; every
-                        // other drop-down item is cast to ToolStripMenuItem.
-                        if (!elemento.DropDownItems[i].Name.ToLower().Contains("separator"))
+                        // Only ToolStripMenuItem entries whose name does not contain "separator"
+                        // are translated; other drop-down items are skipped.
+                        if (elemento.DropDownItems[i] is ToolStripMenuItem && !elemento.DropDownItems[i].Name.ToLower().Contains("separator"))
                         {
                             ToolStripMenuItem silog = ((ToolStripMenuItem)elemento.DropDownItems[i]);
                             if (!String.IsNullOrEmpty(resourceMan.GetString("_mnu" + silog.Name)))
