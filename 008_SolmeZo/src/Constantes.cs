@@ -283,8 +283,15 @@ namespace SolmeZo
 
             XmlSerializer x = new XmlSerializer(typeof(Config));
             TextReader r = new StreamReader(listado.config.ruta);
-            Config config = (Config)x.Deserialize(r);
-            r.Close();
+            Config config;
+            try
+            {
+                config = (Config)x.Deserialize(r);
+            }
+            finally
+            {
+                r.Close();
+            }
             return config;
         }
 
