@@ -705,20 +705,21 @@ namespace Formato
         public static string Reloj(string Operacion)
         {
             string tiempo = string.Empty;
-            int segundoStop = System.DateTime.Now.Second;
-            int milisegundosStop = System.DateTime.Now.Millisecond;
+            System.DateTime ahora = System.DateTime.Now;
+            int segundoStop = (int)ahora.TimeOfDay.TotalSeconds;
+            int milisegundosStop = ahora.Millisecond;
             switch (Operacion)
             {
                 case "start":
-                    second = System.DateTime.Now.Second;
-                    miliSecond = System.DateTime.Now.Millisecond;
+                    second = segundoStop;
+                    miliSecond = milisegundosStop;
                     break;
                 case "stop":
                     int tiempostart = (second * 1000) + (miliSecond);
                     int tiempostop = (segundoStop * 1000) + (milisegundosStop);
                     if (tiempostart > tiempostop)
                     {
-                        tiempo = Convert.ToString(Convert.ToDecimal((tiempostop + 60000) - (tiempostart)) / 1000);
+                        tiempo = Convert.ToString(Convert.ToDecimal((tiempostop + 86400000) - (tiempostart)) / 1000);
                     }
                     else
                     {
@@ -785,7 +786,7 @@ namespace Formato
                     {
                         // Si no tiene permiso asignado para acceder al formulario todos los botones figuran activos.
                         HabilitarBoton(formulario, BOTON_VISUALIZAR, true);
-                        HabilitarBoton(formulario, BOTON_INSERTAR, true);
+                        HabilitarBoton(formulario, BOTON_INSERTAR, tablaPantalla != "dat_esclava");
                         HabilitarBoton(formulario, BOTON_MODIFICAR, true);
                         if (tablaPantalla != "dat_empresa")
                         {
