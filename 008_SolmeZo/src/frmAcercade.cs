@@ -117,7 +117,14 @@ namespace SolmeZo
 			Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\DFS\\");
 			if (registryKey != null)
 			{
-				empty = registryKey.GetValue("Version").ToString();
+				try
+				{
+					empty = registryKey.GetValue("Version").ToString();
+				}
+				finally
+				{
+					registryKey.Close();
+				}
 			}
 			if (!string.IsNullOrEmpty(empty))
 			{
