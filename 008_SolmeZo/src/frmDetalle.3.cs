@@ -242,13 +242,13 @@ namespace SolmeZo
                 FormatearColumnas();
                 AccesoMensajes.TraducirColumnasGridDevExpress(grvDatos, tabla);
 
-                // Expands each top-level row index in turn, so grouped data opens expanded.
+                // Expands the group row at each visible index in turn, so grouped data opens expanded.
                 for (int i = 0; i < grvDatos.RowCount; i++)
-                    grvDatos.ExpandGroupRow(i);              
+                    grvDatos.ExpandGroupRow(grvDatos.GetVisibleRowHandle(i));              
 
                 // For the "CompatibleRGI" security profile the whole button panel is disabled,
                 // which also disables every control inside it.
-                if ("CompatibleRGI".Equals(Globales.UsuarioActual.IdPerfilSeguridad))
+                if (Globales.UsuarioActual != null && "CompatibleRGI".Equals(Globales.UsuarioActual.IdPerfilSeguridad))
                 {
                     tableLayoutPanel1.Enabled = false;
                 }
@@ -561,8 +561,8 @@ namespace SolmeZo
                     // Focus moves to the row above the last deleted one: after deleting 4 and 7,
                     // row 3 is selected and focused on its first visible column.
                     grvDatos.UnselectRow(0);
-                    grvDatos.SelectRow(focusRowHandle - 1);
-                    grvDatos.FocusedRowHandle = focusRowHandle - 1;
+                    grvDatos.SelectRow(Math.Max(focusRowHandle - 1, 0));
+                    grvDatos.FocusedRowHandle = Math.Max(focusRowHandle - 1, 0);
                     grvDatos.FocusedColumn = grvDatos.VisibleColumns[0];
                 }
             }
