@@ -606,9 +606,15 @@ namespace SolmeZo
             // Both printing objects are disposed once their settings have been copied out.
             printingSystem.Dispose();
             printableComponentLink.Dispose();
+            if (bmp != null)
+            {
+                bmp.Dispose();
+            }
         }
 
         #endregion
+        private System.Drawing.Bitmap bmpVisorMostrado = null;
+
         /// <summary>
         /// For logos and payment methods, hovering a Bmp cell shows the stored image in a floating
         /// viewer. For clients and associated elements, hovering an Activo cell sets an active or
@@ -638,13 +644,18 @@ namespace SolmeZo
                             }
 
                             this.frmVisor.Bmp = bmp;
+                            if (this.bmpVisorMostrado != null && this.bmpVisorMostrado != bmp)
+                            {
+                                this.bmpVisorMostrado.Dispose();
+                            }
+                            this.bmpVisorMostrado = bmp;
 
                             // The viewer sits to the left of the cursor with a 5-pixel gap.
                             this.frmVisor.Left = Control.MousePosition.X - this.frmVisor.Width - 5;
 
-                            // Only when the cursor reaches the bottom edge of the primary screen
-                            // is the viewer placed above it. Otherwise it goes 5 pixels below.
-                            if (Control.MousePosition.Y >= System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
+                            // When the viewer would pass the bottom edge of the primary screen
+                            // it is placed above the cursor. Otherwise it goes 5 pixels below.
+                            if (Control.MousePosition.Y + this.frmVisor.Height + 5 >= System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
                             {
                                 this.frmVisor.Top = Control.MousePosition.Y - this.frmVisor.Height - 5;
                             }
