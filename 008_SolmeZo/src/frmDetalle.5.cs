@@ -106,6 +106,12 @@ namespace SolmeZo
                                 grvDatos.CellValueChanged -= grvDatos_CellValueChanged;
                                 grvDatos.SetFocusedRowCellValue(e.Column, dtValueEditDate);
                                 grvDatos.CellValueChanged += grvDatos_CellValueChanged;
+                                IDbCommand cmdFecha = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, "UPDATE dat_ofertas_temporales SET " + e.Column.FieldName + " = ?Fecha WHERE IdEmpresa = ?IdEmpresa AND IdOfertaTemporal = ?IdOfertaTemporal");
+                                AccesoDatosGenerico.AddParametro(cmdFecha, "Fecha", dtValueEditDate);
+                                AccesoDatosGenerico.AddParametro(cmdFecha, "IdEmpresa", Globales.IdEmpresa);
+                                AccesoDatosGenerico.AddParametro(cmdFecha, "IdOfertaTemporal", drOfertaTemporal["IdOfertaTemporal"]);
+                                cmdFecha.ExecuteNonQuery();
+                                OtrasActualizaciones(e.RowHandle);
                             }
                         }
                         else
@@ -378,8 +384,10 @@ namespace SolmeZo
 
         private void grvDatos_CustomDrawFooter(object sender, DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs e)
         {
-            LinearGradientBrush brush = new LinearGradientBrush(e.Bounds, Color.White, Color.FromArgb(200, 1, 119, 191), 90f);
-            e.Graphics.FillRectangle(brush, e.Bounds);
+            using (LinearGradientBrush brush = new LinearGradientBrush(e.Bounds, Color.White, Color.FromArgb(200, 1, 119, 191), 90f))
+            {
+                e.Graphics.FillRectangle(brush, e.Bounds);
+            }
             e.Handled = true;
         }
         
@@ -395,9 +403,9 @@ namespace SolmeZo
                         e.Value = 2; //Color Normal
                         //comprobar peso
                         double dblPesoLote = 0;
-                        if (double.TryParse(Convert.ToString(grvDatos.GetRowCellValue(e.ListSourceRowIndex, "PesoLote")), out dblPesoLote))
+                        if (double.TryParse(Convert.ToString(grvDatos.GetListSourceRowCellValue(e.ListSourceRowIndex, "PesoLote")), out dblPesoLote))
                         {
-                            double dblPesoVendido = (double)grvDatos.GetRowCellValue(e.ListSourceRowIndex, "PesoVendidoTE");
+                            double dblPesoVendido = (double)grvDatos.GetListSourceRowCellValue(e.ListSourceRowIndex, "PesoVendidoTE");
                             if (dblPesoVendido > dblPesoLote)
                             {
                                 e.Value = 0;//Color Error Peso Sobrepasado
@@ -411,7 +419,7 @@ namespace SolmeZo
                         if (Convert.ToInt16(e.Value) != 0)
                         {
                             DateTime dblFechaCaducidad = DateTime.MinValue;
-                            if (DateTime.TryParse(Convert.ToString(grvDatos.GetRowCellValue(e.ListSourceRowIndex, "FechaCaducidad")), out dblFechaCaducidad))
+                            if (DateTime.TryParse(Convert.ToString(grvDatos.GetListSourceRowCellValue(e.ListSourceRowIndex, "FechaCaducidad")), out dblFechaCaducidad))
                             {
                                 DateTime dtmHoy = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0, 0);
                                 if (dtmHoy > dblFechaCaducidad)
@@ -593,7 +601,7 @@ namespace SolmeZo
                 String strOtrasTemporales = string.Empty;
                 strOtrasTemporales = "INSERT INTO dat_ofertas_temporales_t_b (IdOfertaTemporal, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario, TimeStamp) " +
                    "SELECT '" + Convert.ToInt32(drOfertaTemporal["IdOfertaTemporal"]) + "', '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'A', '" + EscaparSql(Globales.UsuarioActual.NombreUsuario) + "', CURRENT_TIMESTAMP() " +
-                   "FROM dat_balanza WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
+                   "FROM dat_balanza WHERE IdEmpresa = " + Globales.IdEmpresa + " AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
                    "AND BalanzaTradicional != " + Convert.ToInt32(ComunicacionesL.Balanza.TIPO_BALANZA.SERIE_L) + " "+
                    "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, strOtrasTemporales);
