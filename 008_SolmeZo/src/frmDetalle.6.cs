@@ -23,8 +23,8 @@ namespace SolmeZo
     public partial class frmDetalle : GarbeLor.OtherControls.Form
     {
         /// <summary>
-        /// Marks the offer in drOfertaTemporal as deleted for every scale that is not a
-        /// BALANZA_PC_ADVANCE, writing Modificado 1, Operacion 'B' and the current user name.
+        /// Marks the offer in drOfertaTemporal as deleted for every scale of the company that is
+        /// not a BALANZA_PC_ADVANCE, writing Modificado 1, Operacion 'B' and the current user name.
         /// </summary>
         public void OtrosBorrados(DataRow drOfertaTemporal)
         {
@@ -36,7 +36,7 @@ namespace SolmeZo
                 // overwritten. The user name is escaped, and a null name becomes an empty string.
                 strSQL = "INSERT INTO dat_ofertas_temporales_t_b (IdOfertaTemporal, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) " +
                     "SELECT '" + Convert.ToInt32(drOfertaTemporal["IdOfertaTemporal"]) + "', '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'B', '" + MySqlHelper.EscapeString(Globales.UsuarioActual.NombreUsuario ?? string.Empty) + "'" +
-                    " FROM dat_balanza WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) AND BalanzaTradicional != " + (int)ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.PC +
+                    " FROM dat_balanza WHERE IdEmpresa = " + Globales.IdEmpresa + " AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) AND BalanzaTradicional != " + (int)ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.PC +
                     " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado);";
 
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, strSQL);
@@ -70,7 +70,7 @@ namespace SolmeZo
                 // TimeStamp, so an offer queued earlier gets 'A' and the new time.
                 strSQL = "INSERT INTO dat_ofertas_temporales_t_b (IdOfertaTemporal, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario, TimeStamp) " +
                     "SELECT '" + Convert.ToInt32(drOfertaTemporal["IdOfertaTemporal"]) + "', '" + Globales.IdEmpresa + "', IdTienda, IdBalanza, '1', 'A', '" + MySqlHelper.EscapeString(Globales.UsuarioActual.NombreUsuario ?? string.Empty) + "', CURRENT_TIMESTAMP()" +
-                    " FROM dat_balanza WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) AND BalanzaTradicional != " + (int)ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.PC +
+                    " FROM dat_balanza WHERE IdEmpresa = " + Globales.IdEmpresa + " AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) AND BalanzaTradicional != " + (int)ComunicacionesBalPC.ComunicacionesL.Balanza.TIPO_BALANZA.PC +
                     " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
 
                 AccesoDatosGenerico.EjecutaNonQuery(AccesoDatosGenerico.Connection, strSQL);
@@ -110,6 +110,12 @@ namespace SolmeZo
             // The document is built before PrintDlg so the dialog has pages to print.
             link1.CreateDocument();
             link1.PrintDlg();
+            link1.Dispose();
+            printSystem.Dispose();
+            if (imageLogo != null)
+            {
+                imageLogo.Dispose();
+            }
         }
         
         /******************************************************************************
