@@ -769,6 +769,7 @@ namespace SolmeZo
                     {
                         // The adapter is kept through its IDbDataAdapter interface so its insert
                         // command can be read and checked here.
+                        transaccion = null;
                         adaptador = daPantalla;
                         comando = adaptador.InsertCommand;
                         if (comando == null)
@@ -804,6 +805,7 @@ namespace SolmeZo
                             // once every database statement has succeeded.
                             dsPantalla.AcceptChanges();
                             transaccion.Commit();
+                            transaccion = null;
                             AceptarCorrecto = true;
                             // bmb.Position is a data source index. GetRowHandle turns it into the
                             // grid handle, so the grid focuses the newly inserted row.
@@ -896,6 +898,7 @@ namespace SolmeZo
                     try
                     {
                         // Obtiene seleccion + UPDATE
+                        transaccion = null;
                         adaptador = daPantalla;
                         // Like the insert path, a missing delete command is built by the derived
                         // CargaDeleteCommand hook.
@@ -930,6 +933,7 @@ namespace SolmeZo
                                 dsPantalla.AcceptChanges();
                             }
                             transaccion.Commit();
+                            transaccion = null;
                             AceptarCorrecto = true;
                             this.Close();
                         }
@@ -1051,6 +1055,7 @@ namespace SolmeZo
                                 }
                             }
                         }
+                        frmBase.Dispose();
                     }
                 }
                 controles.Tables.Add(tabla_controles);
@@ -1073,7 +1078,7 @@ namespace SolmeZo
             if (tipo == "Texto")
             {
                 // Metemos los caracteres especiales.
-                valorcampo = "%" + valorcampo + "%";
+                valorcampo = "%" + valorcampo.Replace("'", "''") + "%";
                 // sustituimos los * por % y dobles % por simples
                 valorcampo = valorcampo.Replace("*", "%");
                 for (; valorcampo.Contains("**"); )
@@ -1876,9 +1881,13 @@ namespace SolmeZo
                         else
                         {
                             this.btnUp.BackgroundImage = Properties.Resources.VerdeTecla80x40;
-                            if (Object.Equals(this.grvDatos.FocusedValue, drArray[drArray.Length - 1].ItemArray[1]))
+                            if (Object.Equals(this.grvDatos.FocusedValue, drArray[drArray.Length - 1].ItemArray[idGrid]))
                             {
                                 this.btnDown.BackgroundImage = Properties.Resources.RojoTecla40x40;
+                            }
+                            else
+                            {
+                                this.btnDown.BackgroundImage = Properties.Resources.VerdeTecla80x40;
                             }
                         }
                     }
@@ -2078,6 +2087,7 @@ namespace SolmeZo
             guardando = true;
             try
             {
+                transaccion = null;
                 adaptador = daPantalla;
                 comando = adaptador.UpdateCommand;
                 if (comando == null)
@@ -2121,6 +2131,7 @@ namespace SolmeZo
                     OtrasActualizaciones();
                     dsPantalla.AcceptChanges();
                     transaccion.Commit();
+                    transaccion = null;
                     AceptarCorrecto = true;
                     ModificarValoresPantalla();
 
