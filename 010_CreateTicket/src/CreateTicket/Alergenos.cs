@@ -129,7 +129,10 @@ namespace CreateTicket
                 fuenteNormal = value;
                 // Line height is the height of "0" in the normal font, measured on a screen
                 // Graphics. Set this before any text is added, or lines get zero spacing.
-                altoLinea = (int)Graphics.FromHwnd(IntPtr.Zero).MeasureString("0", value).Height;
+                using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+                {
+                    altoLinea = (int)g.MeasureString("0", value).Height;
+                }
             }
         }
 
@@ -248,7 +251,11 @@ namespace CreateTicket
 
             // The width is measured on the text as stored, that is after markers are collapsed,
             // and in the word's own font.
-            int actualWidth = (int)Graphics.FromHwnd(IntPtr.Zero).MeasureString(palabra, newPalabra.fuente).Width;
+            int actualWidth;
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                actualWidth = (int)g.MeasureString(palabra, newPalabra.fuente).Width;
+            }
             // A newline token moves the cursor to the start of the next line and is never added to
             // the list, so it draws nothing.
             if ("\n".Equals(palabra))
@@ -342,6 +349,7 @@ namespace CreateTicket
             // When the whole phrase fits in the highlight font, it is placed in one piece.
             if (anchoDisponible - actualWidth > 0)
             {
+                gr.Dispose();
                 AddPalabraCualquiera(palabra, esAlergeno);
                 return;
             }
@@ -386,6 +394,7 @@ namespace CreateTicket
                     // Sends the last chunk, which always holds at least one word and a space.
                     AddPalabraCualquiera(palabraSeparada, esAlergeno);
                 }
+                gr.Dispose();
             }
         }
         
@@ -772,8 +781,8 @@ namespace CreateTicket
             if (indIniA.Length != 0)
             {
                 texto = texto.Insert(indIniA[0], "¬");
+                n++;
             }
-            n++;
 
             // In a run of adjacent start markers, every second one gets no cut, so a doubled
             // marker stays together as one literal; its index is noted in salir.
