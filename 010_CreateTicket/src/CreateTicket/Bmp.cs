@@ -242,6 +242,7 @@ namespace CreateTicket {
 				if (alto > 0) {
 					imagen = new Bitmap(ticket.ANCHO, alto, PixelFormat.Format32bppArgb);
 					Graphics dibujante = Graphics.FromImage(imagen);
+					try {
 					// The bitmap is 32-bit ARGB and starts fully transparent, so it is filled
 					// white first. Otherwise unpainted areas would come out transparent.
 					dibujante.FillRectangle(Brushes.White, 0, 0, imagen.Width, imagen.Height);
@@ -262,10 +263,9 @@ namespace CreateTicket {
 								if (el.EntraTextoG)
 								{
 									// Strips one pair of enclosing '#' delimiters before drawing.
-									// For example, "#Hello#" becomes "Hello"; a lone "#" is at
-									// least two characters short and is left alone only if it does
-									// not both start and end with '#'.
-									if (el.texto.StartsWith("#") && el.texto.EndsWith("#"))
+									// For example, "#Hello#" becomes "Hello"; a lone "#" is left
+									// alone.
+									if (el.texto.Length >= 2 && el.texto.StartsWith("#") && el.texto.EndsWith("#"))
 									{
 										el.texto = el.texto.Substring(1, el.texto.Length - 2);
 									}
@@ -346,7 +346,9 @@ namespace CreateTicket {
 					if (elReapertura != null) {
 						PintarElemento(elReapertura, dibujante);
 					}
-					dibujante.Dispose();
+					} finally {
+						dibujante.Dispose();
+					}
 				}
 			}
 		}
@@ -580,7 +582,7 @@ namespace CreateTicket {
 								// minus one pixel.
 								dibujante.DrawImage(im, rec.X + 1, rec.Y + 1, im.Width, rec.Height - 1);
 								im.Dispose();
-							} else if (elemento.logo) {
+							} else if (elemento.ImagenElementoEspecial != null) {
 								dibujante.DrawImage(elemento.ImagenElementoEspecial, rec.X + 1, rec.Y + 1, elemento.ImagenElementoEspecial.Width, rec.Height - 1);
 							} else {
 								dibujante.DrawString(texto, fuente, elemento.fontColor, rec, formato);
@@ -623,10 +625,12 @@ namespace CreateTicket {
                         int numLinea = Int32.Parse(texto);
                         string estadoLinea = "0";
                         // Line numbers are 1-based: number 3 reads EstadoLinea of detail row index
-                        // 2. Numbers past the row count are keyed with state "0".
+                        // 2, or of the third non-voided row when voided lines are hidden. Numbers
+                        // past the row count are keyed with state "0".
                         if (numLinea <= dsDatos.Tables[TABLADETALLE].Rows.Count)
                         {
-                            estadoLinea = Convert.ToString(dsDatos.Tables[TABLADETALLE].Rows[numLinea - 1]["EstadoLinea"]);
+                            int fila = ticket.MostrarLineasAnuladas ? numLinea - 1 : ObtenerFilaLineaSinAnuladas(numLinea);
+                            estadoLinea = Convert.ToString(dsDatos.Tables[TABLADETALLE].Rows[fila]["EstadoLinea"]);
                         }
                         // Hashtable.Add throws on a repeated key, so each line number and state
                         // pair may be drawn only once while the static table lives.
@@ -767,6 +771,7 @@ namespace CreateTicket {
 								}
 								Image paintOut = Ean14Bar.Encode(BarcodeLib.TYPE.ITF14, texto_, s.Width, s.Height);
 								dibujante.DrawImage(paintOut, new System.Drawing.Point(elemento.x, elemento.y));
+								paintOut.Dispose();
 							}
 						}
 					}//Fin if texto del Codigo de barras != null
@@ -874,6 +879,21 @@ namespace CreateTicket {
 			formato.Dispose();
 			transRotado.Dispose();
 			transform.Dispose();
+			fuente.Dispose();
+		}
+
+		private int ObtenerFilaLineaSinAnuladas(int numLinea) {
+			int cuenta = 0;
+			DataRowCollection filas = dsDatos.Tables[TABLADETALLE].Rows;
+			for (int i = 0; i < filas.Count; i++) {
+				if (Convert.ToInt16(filas[i]["EstadoLinea"]) != (int)Ticket.ESTADO_LINEA.ANULADA) {
+					cuenta++;
+					if (cuenta == numLinea) {
+						return i;
+					}
+				}
+			}
+			return numLinea - 1;
 		}
 
 		/// <summary>
@@ -924,6 +944,7 @@ namespace CreateTicket {
 				pfin = new Point(pini.X + ancho, pini.Y + Convert.ToInt16(Math.Ceiling(alturaLineaFuente)));
 				pini1 = new Point(pini.X, pini.Y + Convert.ToInt16(Math.Ceiling(alturaLineaFuente)));
 				pfin1 = new Point(pini.X + ancho, pini.Y);
+				lpen.Dispose();
 				lpen = new Pen(Brushes.Red, 2);
 				dibujante.DrawLine(lpen, pini, pfin);
 				dibujante.DrawLine(lpen, pini1, pfin1);
@@ -949,6 +970,7 @@ namespace CreateTicket {
 					dibujante.DrawLine(lpen, pini, pfin);
 				}
 			}
+			lpen.Dispose();
 		}
 
 		/// <summary>
@@ -1090,7 +1112,7 @@ namespace CreateTicket {
                             el.texto = ObtenerTexto(el, 0, 0);
                             // Strips enclosing '#' delimiters here, so measurement and later
                             // barcode or allergen handling see the bare text.
-                            if (el.texto.StartsWith("#") && el.texto.EndsWith("#"))
+                            if (el.texto.Length >= 2 && el.texto.StartsWith("#") && el.texto.EndsWith("#"))
                             {
                                 el.texto = el.texto.Substring(1, el.texto.Length - 2);
                             }
@@ -1144,6 +1166,7 @@ namespace CreateTicket {
                                             el.cuantoHeRedimensionado = -alturaTotal;
                                         }
                                     }
+                                    fuente.Dispose();
                                 }
                             }
                             else if (el.nombreCampo.Equals("TextoLibre"))
@@ -1386,6 +1409,7 @@ namespace CreateTicket {
 												el.cuantoHeRedimensionado = -alturaTotal;
 											}
 										}
+										fuente.Dispose();
 									}
 								}
                                 if (el.autoExtensible && el.logo && File.Exists(el.texto))
@@ -1595,6 +1619,7 @@ namespace CreateTicket {
                                             el.cuantoHeRedimensionado = -alturaTotal;
                                         }
                                     }
+                                    fuente.Dispose();
                                 }
                             }
                             if (el.autoExtensible && el.logo && File.Exists(el.texto))
@@ -1730,9 +1755,12 @@ namespace CreateTicket {
 			// Flags the element and the whole ticket when the element's height is smaller than its
 			// wrapped text needs. It only ever clears EntraTextoG and never sets it back to true.
 			Font fuente = new Font(el.fontName, el.fontSize, (FontStyle)el.fontStyle);
+			Graphics grMedida = Graphics.FromHwnd(IntPtr.Zero);
 			SizeF sfSize =
-				Graphics.FromHwnd(IntPtr.Zero).
+				grMedida.
 				MeasureString(el.texto, fuente, el.width);
+			grMedida.Dispose();
+			fuente.Dispose();
 		    // ToSize truncates the measured height, so a 20.9-pixel need fits in a 20-pixel
 		    // element.
 		    if (el.height < sfSize.ToSize().Height)
@@ -1976,10 +2004,9 @@ namespace CreateTicket {
 							} else {
 								valor = clase["IdClase"].ToString();
 							}
-							// Joins one class value per line. A value already contained in the
-							// text, even as a substring, is skipped, so "12" is left out once
-							// "123" is present.
-							if (!texto.Contains(valor)) {
+							// Joins one class value per line. A value already on one of the
+							// lines is skipped.
+							if (Array.IndexOf(texto.Split(new string[] { "\r\n" }, StringSplitOptions.None), valor) < 0) {
 								texto += valor + "\r\n";
 							}
 						}
@@ -2529,12 +2556,11 @@ namespace CreateTicket {
                     //Magnificación
                     DrawingSize dSize = grafr.SizeCalculator.GetSize(testQr.Matrix.Width);
                     // The element becomes a square of the code width plus one when the code does
-                    // not fit. The recorded change is measured against the old width, not the old
-                    // height.
+                    // not fit. The recorded change is measured against the old height.
                     if (dSize.CodeWidth + 1 > el.width || dSize.CodeWidth + 1 > el.height)
                     {
                         el.redimensionado = true;
-                        el.cuantoHeRedimensionado = dSize.CodeWidth + 1 - el.width;
+                        el.cuantoHeRedimensionado = dSize.CodeWidth + 1 - el.height;
                         el.width = dSize.CodeWidth + 1;
                         el.height = dSize.CodeWidth + 1;
                     }
@@ -2639,7 +2665,10 @@ namespace CreateTicket {
         {
             // Measures the element's box as it will appear after rotation, using a bitmap of its
             // width and height. Both must be positive for the Bitmap constructor.
-            return ObtenerTamBmpRotado(new Bitmap(el.width, el.height), el.rotateFlip);
+            using (Bitmap bmp = new Bitmap(el.width, el.height))
+            {
+                return ObtenerTamBmpRotado(bmp, el.rotateFlip);
+            }
         }
 
         /// <summary>
