@@ -64,6 +64,10 @@ namespace CreateTicket
 
 				this.width = elemento.width - 1;
 				this.height = elemento.height - 1;
+				if(this.fuente != null && this.fuente != SystemFonts.DefaultFont)
+				{
+					this.fuente.Dispose();
+				}
 				this.fuente = new Font(elemento.fontName, elemento.fontSize, (System.Drawing.FontStyle)elemento.fontStyle);
 
 				// Content height is rows times font height, and with auto-growth the element's
@@ -140,7 +144,7 @@ namespace CreateTicket
 				{
 					decimal d = 0;
 					decimal.TryParse(lineas[i, 1], out d);
-					string str = d.ToString(el.format);
+					string str = d.ToString(formatoMoneda);
 					if(str.Length > parteEntera.Length)
 					{
 						parteEntera = str;
