@@ -80,13 +80,18 @@ namespace CreateTicket
 
 				this.width = elemento.width - 1;
 				this.height = elemento.height - 1;
+				if(this.fuente != null)
+				{
+					this.fuente.Dispose();
+				}
 				this.fuente = new Font(elemento.fontName, elemento.fontSize, (System.Drawing.FontStyle)elemento.fontStyle);
 
-				// Lines = rows × 2 − z, multiplied by the font height. Example: 3 rows, one of
+				// Lines = rows × 2 − z in the wide layout and rows otherwise, multiplied by the
+				// font height. Example: 3 rows, one of
 				// them with column 3 "0", and font height 15 give (6 − 1) × 15 = 75. With
 				// auto-growth and element height 60, f = 75 − 60 = 15 and the bitmap is 59 + 15 =
 				// 74 high.
-				f = ((this.lineas.Length / dsDatos.Tables["Iva"].Columns.Count) * 2 - z) * this.fuente.Height;
+				f = ((this.lineas.Length / dsDatos.Tables["Iva"].Columns.Count) * (dsDatos.Tables["Iva"].Columns.Count > 4 ? 2 : 1) - z) * this.fuente.Height;
 				if(elemento.autoExtensible)
 				{
 					f -= (this.height + 1);
