@@ -1122,7 +1122,9 @@ namespace CreateTicket
                 this.y = 0;
                 this.width = elemento.width - 1;
                 this.height = elemento.height - 1;
+                this.fuente1.Dispose();
                 this.fuente1 = new Font(elemento.fontName, elemento.fontSize, (FontStyle)elemento.fontStyle);
+                this.fuente2.Dispose();
                 this.fuente2 = new Font(elemento.fontName2, elemento.fontSize2, (FontStyle)elemento.fontStyle2);
                 this.colorLetra1 = elemento.fontColor;
                 this.colorLetra2 = elemento.fontColor2;
@@ -1132,6 +1134,7 @@ namespace CreateTicket
                 Graphics gr = Graphics.FromHwnd(IntPtr.Zero);
                 
                 diferencia = this.PintarTrazabilidad(gr, false);
+                gr.Dispose();
                 // Worked example: an element height of 41 gives this.height 40. If the text needs
                 // 100, diferencia = 100 - 41 = 59 and the bitmap is 40 + 59 = 99 high. Without
                 // autoExtensible the bitmap keeps the height of 40.
@@ -1297,8 +1300,8 @@ namespace CreateTicket
         /// <summary>
         /// Adds every printable ElemAsoc row whose IdElemAsociado and IdClase both match. The key
         /// is Parametro plus separador1. A new key appends its value, plus separador2 in Continuo.
-        /// A repeated key gets '¬' and the value joined on, unless the value text already appears
-        /// anywhere in the stored string; e.g. "12" is skipped when "123" is present.
+        /// A repeated key gets '¬' and the value joined on, unless that value is already one of
+        /// the '¬'-joined entries stored for the key.
         /// </summary>
         private void AcumulaParametros(DataSet dsDatos, long idElemntoAsociado, int idClase)
         {
@@ -1340,7 +1343,7 @@ namespace CreateTicket
                         }
                         else
                         {
-                            if (!this.valores[pos].ToString().Contains(drElementoAsociado["ValorDatAdicional"].ToString()))
+                            if (Array.IndexOf(this.valores[pos].ToString().Split('¬'), modo == Modo.Salteado ? drElementoAsociado["ValorDatAdicional"].ToString() : drElementoAsociado["ValorDatAdicional"] + separador2) < 0)
                             {
                                 if (modo == Modo.Salteado)
                                 {
