@@ -266,9 +266,9 @@ namespace DORROREL
                         dtAux.Rows.Add(AddCampoVirtual(dtAux, "Cantidad1_2", "decimal_weight", tablaImportacion));
                         dtAux.Rows.Add(AddCampoVirtual(dtAux, "Cantidad2_2", "decimal_weight", tablaImportacion));
                         dtAux.Rows.Add(AddCampoVirtual(dtAux, "Cantidad3_2", "decimal_weight", tablaImportacion));
-                        dtAux.Rows.Add(AddCampoVirtual(dtAux, "Precio1_2", "decimal_weight", tablaImportacion));
-                        dtAux.Rows.Add(AddCampoVirtual(dtAux, "Precio2_2", "decimal_weight", tablaImportacion));
-                        dtAux.Rows.Add(AddCampoVirtual(dtAux, "Precio3_2", "decimal_weight", tablaImportacion));
+                        dtAux.Rows.Add(AddCampoVirtual(dtAux, "Precio1_2", "decimal_price", tablaImportacion));
+                        dtAux.Rows.Add(AddCampoVirtual(dtAux, "Precio2_2", "decimal_price", tablaImportacion));
+                        dtAux.Rows.Add(AddCampoVirtual(dtAux, "Precio3_2", "decimal_price", tablaImportacion));
 
                         dtAux.Rows.Add(AddCampoVirtual(dtAux, "PesoFijoUnitario", "decimal_weight", tablaImportacion));
                         dtAux.Rows.Add(AddCampoVirtual(dtAux, "UnidadesEnPack", "numeric_format", tablaImportacion));
@@ -1464,7 +1464,7 @@ namespace DORROREL
             CultureInfo ci = FuncionesComunes.ObtenerCulturaIdiomaUsuario(62);//62 porque estamos en DORROREL
             if (ci.TextInfo.IsRightToLeft)
             {
-                dlImpor.codePage = ci.TextInfo.ToString();                
+                dlImpor.codePage = Convert.ToString(ci.TextInfo.ANSICodePage);
             }
             else
             {
@@ -1756,7 +1756,7 @@ namespace DORROREL
                 }
 
                 Font tipoFuenteLetra2 = new Font("Arial", 10, FontStyle.Regular);
-                grdDatos.Columns["Representacion"].CellTemplate.Style.Font = tipoFuenteLetra2;
+                grdDatos.Columns["Representacion"].DefaultCellStyle.Font = tipoFuenteLetra2;
                 grdDatos.Columns["IdLetra"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
                 grdDatos.Columns["IdLetra"].Visible = true;
@@ -1920,8 +1920,8 @@ namespace DORROREL
                     }
 
                     dl.transformationsConfig.listFields[contFields].Transformations = listaTransfAux;
+                    contFields += 1;
                 }
-                contFields += 1;
 
             }
 
@@ -2320,8 +2320,8 @@ namespace DORROREL
                         }
 
                         dl.transformationsConfig.listFields[contFields].Transformations = listaTransfAux;
+                        contFields += 1;
                     }
-                    contFields += 1;
                 }
 
             }

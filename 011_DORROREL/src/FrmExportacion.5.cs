@@ -387,7 +387,7 @@ namespace DORROREL
                 grdLetras.Columns["Representacion"].Width = 200;
                 grdLetras.Columns["IdLetra"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 Font currentFont = new Font("Arial", 10, FontStyle.Regular);
-                grdLetras.Columns["Representacion"].CellTemplate.Style.Font = currentFont;
+                grdLetras.Columns["Representacion"].DefaultCellStyle.Font = currentFont;
                 grdLetras.Refresh();
                 grdLetras.Columns["IdLetra"].Visible = true;
                 grdLetras.Columns["Representacion"].Visible = true;
