@@ -1,6 +1,6 @@
 /*
  * Login of the maintenance program: the user of sys_seg_usuario and its password (stored as
- * the MD5 that AccesoDatosGenerico.EncriptarPassword gives, or as remembered). On success it
+ * the MD5 that AccesoDatosGenerico.EncriptarPassword gives). On success it
  * sets Globales.UsuarioActual, the company and the user's language, and closes with OK.
  */
 using System;
@@ -98,7 +98,7 @@ namespace Mantenimientos
             Usuario usuario = new Usuario();
             if (ds.Tables["Table"].Rows.Count > 0)
                 usuario.CargarDatosUsuario(ds);
-            if (ds.Tables["Table"].Rows.Count == 0 || !(usuario.ValidarUsuario(txtClave.Text) || usuario.ValidarUsuarioContraseniaEncriptada(txtClave.Text)))
+            if (ds.Tables["Table"].Rows.Count == 0 || !usuario.ValidarUsuario(txtClave.Text))
             {
                 CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("UsuPassIncorrecto"), AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);

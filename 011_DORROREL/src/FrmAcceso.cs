@@ -25,6 +25,7 @@ namespace DORROREL
         private bool grabarDatos = true;
         private int IdEmpresaAcceso = 1;
         private string NombreEmpresaAcceso = "Dalbebex S.A.";
+        private string claveRecordada = null;
         #endregion
 
         #region Punto de entrada
@@ -170,7 +171,7 @@ namespace DORROREL
 
                 if (!string.IsNullOrEmpty(Convert.ToString(usuario.pNombreUsuario)))
                 {
-                    if (ValidarUsuarioContrasenia(sClave) || ValidarUsuarioContraseniaEncriptada(sClave))
+                    if (ValidarUsuarioContrasenia(sClave) || (claveRecordada != null && String.Equals(sClave, claveRecordada) && ValidarUsuarioContraseniaEncriptada(sClave)))
                     {
                         designConfig.user = chkRecorPassword.Checked ? txtUsuario.Text : "";
                         designConfig.companyName = NombreEmpresaAcceso;
@@ -347,6 +348,7 @@ namespace DORROREL
                     if (designConfig.rememberUser == 1)
                     {
                         txtClave.Text = designConfig.password;
+                        claveRecordada = txtClave.Text;
                         chkRecorPassword.Checked = true;
                     }
                     else
@@ -383,6 +385,7 @@ namespace DORROREL
                 if (usuario.pRecordarPassword == 1)
                 {
                     txtClave.Text = usuario.pPassword;
+                    claveRecordada = txtClave.Text;
                     chkRecorPassword.Checked = true;
                 }
             }

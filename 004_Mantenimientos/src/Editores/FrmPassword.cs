@@ -52,7 +52,7 @@ namespace Mantenimientos
                 return false;
             Usuario usuario = new Usuario();
             usuario.CargarDatosUsuario(ds);
-            return usuario.ValidarUsuario(password) || usuario.ValidarUsuarioContraseniaEncriptada(password);
+            return usuario.ValidarUsuario(password);
         }
 
         private void btnAceptar_Click(object sender, EventArgs e)
