@@ -63,7 +63,14 @@ namespace DORROREL
                 {
                     //Guardamos los cambios sin cerrar la pantalla
                     this.Cursor = Cursors.WaitCursor;
-                    Guardar();
+                    try
+                    {
+                        Guardar();
+                    }
+                    catch (Exception ex)
+                    {
+                        CustomMessageBox.Show(ex.Message, CommonClasses.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                     this.Cursor = Cursors.Default;
                 }
             }
@@ -135,6 +142,7 @@ namespace DORROREL
             }
             catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
                 CustomMessageBox.Show(ex.Message, CommonClasses.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

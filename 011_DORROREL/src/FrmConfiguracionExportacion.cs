@@ -180,6 +180,7 @@ namespace DORROREL
             }
             catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
                 CustomMessageBox.Show(ex.Message, CommonClasses.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
@@ -196,7 +197,14 @@ namespace DORROREL
                     return;
                 }
                 this.Cursor = Cursors.WaitCursor;
-                Guardar();
+                try
+                {
+                    Guardar();
+                }
+                catch (Exception ex)
+                {
+                    CustomMessageBox.Show(ex.Message, CommonClasses.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
                 this.Cursor = Cursors.Default;
                 return;
             }
