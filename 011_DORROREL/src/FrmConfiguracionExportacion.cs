@@ -81,8 +81,8 @@ namespace DORROREL
                         exportacionProgramada = false;
                     }
 
-                    // When CS_1000 is set, the selected-scales checkbox is hidden instead of
-                    // loaded, though Guardar still writes its Checked state.
+                    // When CS_1000 is set, the selected-scales checkbox is loaded but hidden,
+                    // since Guardar still writes its Checked state.
                     if (!CommonClasses.Globales.CS_1000)
                     {
                         if (Convert.ToInt32(parametros["ExportarBalanzasSeleccionadas"]) == 1 || Convert.ToBoolean(parametros["ExportarBalanzasSeleccionadas"]))
@@ -96,6 +96,7 @@ namespace DORROREL
                     }
                     else
                     {
+                        chkComunicarBalSel.Checked = Convert.ToInt32(parametros["ExportarBalanzasSeleccionadas"]) == 1 || Convert.ToBoolean(parametros["ExportarBalanzasSeleccionadas"]);
                         chkComunicarBalSel.Visible = false;
                     }
 
@@ -305,6 +306,7 @@ namespace DORROREL
                     }
                     GeneralIntegration.AccesoDatosGenerico.AddParametro(comando, "IdParametro", idParametro);
                     comando.ExecuteNonQuery();
+                    comando.Dispose();
                 }
 
                 // There is no WHERE clause, so every row of the general table gets these values,
