@@ -31,7 +31,7 @@ namespace DORROREL
         /// <summary>
         /// Array sizes for the master, delete and combined layouts. Each must equal the number of
         /// fields GeneraXmlBraritoChina fills for that file; if a field is added without raising
-        /// its count, the index runs past the array, the catch swallows the exception, and no
+        /// its count, the index runs past the array, the catch reports the exception, and no
         /// layout is saved.
         /// </summary>
         private int contNumeroCamposMaster = 12;
@@ -137,7 +137,7 @@ namespace DORROREL
         /// <summary>
         /// Builds the full layout set from clientConfig and the width/decimal fields, writes it to
         /// rutaFileDatosLinea, and returns true. Any exception anywhere, from time parsing to the
-        /// write, yields false with no detail. Each file's layout is added only when its path in
+        /// write, shows its message and yields false. Each file's layout is added only when its path in
         /// clientConfig is non-empty, so an empty folder box drops that layout entirely. Layouts
         /// are added in the order delete, combined, master.
         /// </summary>
@@ -383,8 +383,9 @@ namespace DORROREL
                 g.Guardar(rutaFileDatosLinea);
                 ret = true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 ret = false;
             }
             return ret;
