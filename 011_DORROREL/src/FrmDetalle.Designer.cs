@@ -184,6 +184,9 @@ namespace DORROREL
             this.ClientSize = new System.Drawing.Size(292, 266);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FrmDetalle";
+            this.Controls.Add(this.grdDatos);
+            this.Controls.Add(this.fLPBotoneraPrincipal);
+            this.Controls.Add(this.btnClose);
             this.fLPBotoneraPrincipal.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.grdDatos)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.grvDatos)).EndInit();
