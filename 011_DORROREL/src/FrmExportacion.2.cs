@@ -688,6 +688,7 @@ namespace DORROREL
                     txtDirectorioFtp.Text = frm.DirectorioFtp;
                     MostrarCarpetaFtpSeleccionada();
                 }
+                frm.Dispose();
                 // Cursor and button are restored only after the dialog closes. An exception from
                 // the dialog would leave the button disabled.
                 btnGuardarFichero.Enabled = true;
@@ -729,6 +730,7 @@ namespace DORROREL
                     txtDirectorioFtp.Text = frm.DirectorioFtp;
                     MostrarCarpetaFtpSeleccionada();
                 }
+                frm.Dispose();
                 btnGuardarFicheroBL0.Enabled = true;
                 Cursor = Cursors.Default;
             }
