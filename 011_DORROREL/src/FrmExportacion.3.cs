@@ -304,6 +304,9 @@ namespace DORROREL
                     case "btnBajaCampoTransformFinDiaArticulo":
                         BajaCamposTransformacion(grdDatosTransformFinDiaArticulo, grvDatosTransformFinDiaArticulo, btnBajaCampoTransformFinDiaArticulo);
                         break;
+                    case "btnBajaCampoTransformFinDiaArticuloVenta":
+                        BajaCamposTransformacion(grdDatosTransformFinDiaArticuloVenta, grvDatosTransformFinDiaArticuloVentas, btnBajaCampoTransformFinDiaArticuloVenta);
+                        break;
                     case "btnBajaCampoTransformTrazabilidad":
                         BajaCamposTransformacion(grdDatosTransformTrazabilidad, grvDatosTransformTrazabilidad, btnBajaCampoTransformTrazabilidad);
                         break;
