@@ -673,8 +673,9 @@ namespace DORROREL
                         // => LO HE IMPLEMENTADO AL REVÉS
                         int[] selectedRows2 = new int[selectedRows.Length];
                         int posAct = 0;
-                        // Handles are processed from the last selected to the first. When they
-                        // arrive in ascending order, this removes higher rows before lower ones,
+                        Array.Sort(selectedRows);
+                        // Handles are sorted ascending and processed from the last to the first.
+                        // This removes higher rows before lower ones,
                         // so each removal does not shift rows still waiting to be removed.
                         for (int i = selectedRows.Length - 1; i >= 0; i--)
                         {

@@ -746,9 +746,10 @@ namespace DORROREL
                     {
 
                         #region Obtenemos los rowHandles en orden inverso para eliminar de mayor a menor.
-                        // Handles are reversed so that a selection of 1, 3 and 4 is removed as 4,
+                        // Handles are sorted and reversed so that a selection of 1, 3 and 4 is removed as 4,
                         // 3, 1; removing a lower row first would shift the rows below it and leave
                         // the higher handles pointing at other rows.
+                        Array.Sort(rowHandles);
                         int[] intSelectedHandles = new int[rowHandles.Length];
                         int aux = 0;
                         for (int i = rowHandles.Length - 1; i >= 0; i--)

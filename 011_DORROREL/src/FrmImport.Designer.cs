@@ -380,6 +380,7 @@ namespace DORROREL
             if (deleteAllow && arrayFilasSelects.Length > 0 &&
                 CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("BorrarCamposSeleccionados"), AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
+                Array.Sort(arrayFilasSelects);
                 int[] filasSelects = new int[arrayFilasSelects.Length];
 
                 //Tenemos que borrar las filas del final hacia el principio para no tener problemas de fila
@@ -699,6 +700,7 @@ namespace DORROREL
                 if (arrayFilasSelects.Length > 0 &&
                     CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("BorrarCamposSeleccionados"), AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
+                    Array.Sort(arrayFilasSelects);
                     int[] filasSelects = new int[arrayFilasSelects.Length];
 
                     //Tenemos que borrar las filas del final hacia el principio para no tener problemas de fila
