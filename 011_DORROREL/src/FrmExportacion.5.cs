@@ -535,6 +535,12 @@ namespace DORROREL
                 case "grvFinDiaArticulo":
                     result = gcValorFinDiaArticulo;
                     break;
+                case "grvFinDiaArticuloVenta":
+                    result = gcValorFinDiaArticuloVenta;
+                    break;
+                case "grvTrazabilidad":
+                    result = gcValorTrazabilidad;
+                    break;
             }
             return result;
         }
