@@ -210,6 +210,8 @@ namespace DORROREL
         MostrarCarpetaFtpSeleccionada();
       }
 
+      f.Dispose();
+
       btnPathFicheroBV.Enabled = true;
       Cursor = Cursors.Default;
     }
