@@ -586,14 +586,13 @@ namespace DORROREL
                             grvDatosTransformFinDiaArticulo, this.btnAltaCampoTransformFinDiaArticulo, this.btnBajaCampoTransformFinDiaArticulo);
                         break;
                     case "grvFinDiaArticuloVenta":
-                        // The sales variant stores into its own types table, but loads through
-                        // riFormatoFinDiaArticulo and filters with the item totals master table
-                        // and transformation controls.
-                        this.dtTiposCampoFinDiaArticuloVenta = this.CargaFormatosCampoGrid(grvFinDiaArticuloVenta, riFormatoFinDiaArticulo);
+                        // The sales variant loads and filters with its own types table,
+                        // repository, master table and transformation controls.
+                        this.dtTiposCampoFinDiaArticuloVenta = this.CargaFormatosCampoGrid(grvFinDiaArticuloVenta, riFormatoFinDiaArticuloVenta);
 
                         //Filtrar transformaciones asociadas al campo
-                        this.FiltrarTransformacionesCampo(campo, dtMaestroCamposFinDiaArticulo, lblCampoTransformFinDiaArticulo,
-                            grvDatosTransformFinDiaArticulo, this.btnAltaCampoTransformFinDiaArticulo, this.btnBajaCampoTransformFinDiaArticulo);
+                        this.FiltrarTransformacionesCampo(campo, dtMaestroCamposFinDiaArticuloVenta, lblCampoTransformFinDiaArticuloVenta,
+                            grvDatosTransformFinDiaArticuloVentas, this.btnAltaCampoTransformFinDiaArticuloVenta, this.btnBajaCampoTransformFinDiaArticuloVenta);
                         break;
                     #endregion
                     #region Trazabilidad
@@ -1060,7 +1059,7 @@ namespace DORROREL
             Datos filaDrop = e.Data.GetData(typeof(Datos)) as Datos;
 
             //Solo se puede hacer el Drop si se da en el mismo GridView.
-            if (!string.IsNullOrEmpty(filaDrop.ViewName) && filaDrop.ViewName.Equals(gridTransformaciones.Name))
+            if (filaDrop != null && !string.IsNullOrEmpty(filaDrop.ViewName) && filaDrop.ViewName.Equals(gridTransformaciones.Name))
             {
                 // Move is allowed only when the drag started in a view with the same name. For any
                 // other drag, Effect is left as received.
