@@ -96,8 +96,16 @@ namespace DORROREL
 				else
 				{
 					// Actualizar datos y generar XML
-					dsm.GuardaExportacionesActivo(dtExportacionActiva);
-					dsm.GenerarXMLExportaciones(-1);
+					try
+					{
+						dsm.GuardaExportacionesActivo(dtExportacionActiva);
+						dsm.GenerarXMLExportaciones(-1);
+						modificado = false;
+					}
+					catch (Exception ex)
+					{
+						CustomMessageBox.Show(ex.Message, CommonClasses.AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					}
 				}
 			}
 			else
@@ -160,6 +168,7 @@ namespace DORROREL
 			}
 			catch (Exception ex) 
 			{
+				this.Cursor = System.Windows.Forms.Cursors.Default;
 				CustomMessageBox.Show(ex.Message, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
