@@ -550,6 +550,7 @@ namespace DORROREL
             error.SetError(txtFichero, string.Empty);
             error.SetError(txtFtp, string.Empty);
             error.SetError(txtNombreImportacion, string.Empty);
+            error.SetError(txtCarpetaImagen, string.Empty);
         }
         #endregion
         #region Control eventos
