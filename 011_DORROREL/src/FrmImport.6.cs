@@ -733,6 +733,8 @@ namespace DORROREL
                 // Re-parses the stored record and refreshes the values of the existing rows
                 // without rebuilding the table. Row mappings and child ranges stay as they are.
                 string label = rtbFileImportacion.Text;
+                if (string.IsNullOrEmpty(label))
+                    return false;
                 documentoXml.Load(new StringReader(label));
                 foreach (XmlElement wNode1 in documentoXml.DocumentElement)
                 {
