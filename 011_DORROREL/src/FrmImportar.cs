@@ -50,6 +50,7 @@ namespace DORROREL
                 // the blank bitmap.
                 if (img.Width == img.Height)
                 {
+                    thumbNail.Dispose();
                     thumbNail = img.GetThumbnailImage(width, width, callb, IntPtr.Zero);
                 }
                 else
@@ -81,6 +82,7 @@ namespace DORROREL
                     using (Graphics g = Graphics.FromImage(thumbNail))
                     {
                         g.DrawImage(thumb, xPositionImg, yPositionImg, thumb.Width, thumb.Height);
+                        thumb.Dispose();
                     }
                 }
             }
@@ -140,9 +142,18 @@ namespace DORROREL
                             if (valorentero > 0 && valorentero <= 999999)
                             {
                                 //Mostrar miniatura
-                                Image thmbIndg = Image.FromFile(archivo);
+                                Image thmbIndg;
+                                try
+                                {
+                                    thmbIndg = Image.FromFile(archivo);
+                                }
+                                catch (Exception)
+                                {
+                                    continue;
+                                }
                                 Image imgTemp = null;
                                 imgTemp = getThumbnaiImage(ilstSmall.ImageSize.Width, thmbIndg);
+                                thmbIndg.Dispose();
                                 ilstSmall.Images.Add(imgTemp);
 
                                 //formato para ordenar (Tener las fotos que se llamen de 1 espacios)
@@ -163,7 +174,12 @@ namespace DORROREL
                         };
                     }
                     this.lvwImagenes.View = View.LargeIcon;
+                    ImageList ilstAnterior = this.lvwImagenes.LargeImageList;
                     this.lvwImagenes.LargeImageList = ilstSmall;
+                    if (ilstAnterior != null && ilstAnterior != ilstSmall)
+                    {
+                        ilstAnterior.Dispose();
+                    }
                     // Ascending sort runs after all items exist and compares item text, which is
                     // why the names are padded.
                     this.lvwImagenes.Sorting = System.Windows.Forms.SortOrder.Ascending;
