@@ -57,6 +57,11 @@ namespace DORROREL
         /// </summary>
         private int idCodigoTipoImportacion;
         /// <summary>
+        /// Import types given a new code during the current import load but not yet written, keyed
+        /// by type text, so a repeated new type reuses its code.
+        /// </summary>
+        private Dictionary<string, string> tiposImportacionNuevos = new Dictionary<string, string>();
+        /// <summary>
         /// Export design parsed most recently; each export load overwrites it.
         /// </summary>
         private GeneralConfigExport ficheroExportacion;
@@ -493,12 +498,14 @@ namespace DORROREL
             // path, unparsed file, an empty configuration list, or an id not greater than zero.
             TipoCarga cargaXML = TipoCarga.CargaError;
             mensajeCarga = string.Empty;
+            IDbConnection cnOpen = null;
             // LEER FICHERO Y CARGAR LA INFORMACIÓN EN LAS TABLAS
             if (!string.IsNullOrEmpty(rutaFileDatosLinea))
             {
                 try
                 {
                     ficheroImportacion = GeneralConfig.Cargar(rutaFileDatosLinea);
+                    this.tiposImportacionNuevos.Clear();
 
                     if (ficheroImportacion != null)
                     {
@@ -512,7 +519,7 @@ namespace DORROREL
                                 // Kept so the deactivation below can tell older rows (ids below
                                 // this value) from the rows inserted by this batch.
                                 int posicionInicial = idImportacion;
-                                IDbConnection cnOpen = AccesoDatosGenerico.CreateConnection();
+                                cnOpen = AccesoDatosGenerico.CreateConnection();
                                 StringBuilder sql = new StringBuilder();
                                 // The id advances only when a file produced SQL, which keeps the
                                 // new ids consecutive. With files A, B (empty path) and C starting
@@ -566,6 +573,7 @@ namespace DORROREL
                                     // Created with the batch connection only when Load has not
                                     // already created the manager.
                                     this.dsm = new DataDesignManager(cnOpen);
+                                    cnOpen = null;
                                 }
                                 // Actualizamos los campos de configuración de la importación
                                 this.dsm.GuardaConfiguracionImportacion(initTime, endTime, completedFileCycle, importSelectedScales, registersByMaster);
@@ -597,6 +605,13 @@ namespace DORROREL
                 {
                     mensajeCarga = e.Message;
                     throw e;
+                }
+                finally
+                {
+                    if (cnOpen != null)
+                    {
+                        cnOpen.Dispose();
+                    }
                 }
             }
 
@@ -920,6 +935,10 @@ namespace DORROREL
                     // El tipo existe, por tanto devuelve el código que tiene.
                     codigo = dt.Rows[0]["IdCodigo"].ToString();
                 }
+                else if (this.tiposImportacionNuevos.ContainsKey(idTipo))
+                {
+                    codigo = this.tiposImportacionNuevos[idTipo];
+                }
                 else
                 {
                     string grupoTipo = string.Empty;
@@ -956,6 +975,7 @@ namespace DORROREL
                         // Crea la sentencia sql de inserción
                         insert = "INSERT INTO dat_importacion_tipo_campo(IdEmpresa, IdCodigo, GrupoTipo, IdTipo, Nombre) " +
                             " VALUES (" + Globales.IdEmpresa + ", " + codigo + ", '" + grupoTipo + "', '" + EscaparSql(idTipo) + "', '" + EscaparSql(nombre) + "');";
+                        this.tiposImportacionNuevos[idTipo] = codigo;
                     }
                 }
             }
@@ -1049,6 +1069,7 @@ namespace DORROREL
             bool carga = false;
             TipoCarga cargaXML = TipoCarga.CargaError;
             mensajeCarga = string.Empty;
+            IDbConnection cnOpen = null;
             // LEER FICHERO Y CARGAR LA INFORMACIÓN EN LAS TABLAS
             if (!string.IsNullOrEmpty(rutaFileDatosExport))
             {
@@ -1080,7 +1101,7 @@ namespace DORROREL
                             {
                                 int posicionInicial = idExportacion;
                                 // Crea la conexión con la BBDD
-                                IDbConnection cnOpen = AccesoDatosGenerico.CreateConnection();
+                                cnOpen = AccesoDatosGenerico.CreateConnection();
                                 StringBuilder sql = new StringBuilder();
                                 // Same consecutive-id rule as for imports: only file
                                 // configurations that produced SQL use up an id.
@@ -1119,6 +1140,7 @@ namespace DORROREL
                                 if (this.dsm == null)
                                 {
                                     this.dsm = new DataDesignManager(cnOpen);
+                                    cnOpen = null;
                                 }
                                 // Guarda los parámetros de aplicación del maestro de exportaciones
                                 for (int h = 0; h < 5; h++)
@@ -1170,6 +1192,13 @@ namespace DORROREL
                 {
                     mensajeCarga = e.Message;
                     throw e;
+                }
+                finally
+                {
+                    if (cnOpen != null)
+                    {
+                        cnOpen.Dispose();
+                    }
                 }
             }
             else
@@ -1272,7 +1301,7 @@ namespace DORROREL
                     }
 
                     // Carga las transformaciones si se ha definido antes 
-                    if (dlFileCampos.transformationsConfig != null)
+                    if (dlFileCampos.transformationsConfig != null && dlFileCampos.transformationsConfig.listFields != null)
                     {
                         foreach (TransformationsConfig.FieldTransformation field in dlFileCampos.transformationsConfig.listFields)
                         {
