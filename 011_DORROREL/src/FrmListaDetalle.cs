@@ -227,14 +227,14 @@ namespace DORROREL
                 case "dat_importacion_tipo_campo":
                     for (int j = 0; j < grdDatos.Rows.Count; j++)
                     {
-                        if (!string.IsNullOrEmpty(AccesoMensajes.ObtenerTraduccion(grdDatos.Rows[j].Cells["GrupoTipo"].Value.ToString())))
+                        if (!string.IsNullOrEmpty(AccesoMensajes.ObtenerTraduccion("dat_importacion_tipo_campo_GrupoTipo_" + grdDatos.Rows[j].Cells["GrupoTipo"].Value.ToString())))
                            grdDatos.Rows[j].Cells["GrupoTipoTraducido"].Value = AccesoMensajes.ObtenerTraduccion( "dat_importacion_tipo_campo_GrupoTipo_" +  grdDatos.Rows[j].Cells["GrupoTipo"].Value.ToString());
                     }
                     break;
                 case "dat_exportacion_tipo_campo":           
                     for (int j = 0; j < grdDatos.Rows.Count; j++)
                     {
-                        if (!string.IsNullOrEmpty(AccesoMensajes.ObtenerTraduccion(grdDatos.Rows[j].Cells["GrupoTipo"].Value.ToString())))
+                        if (!string.IsNullOrEmpty(AccesoMensajes.ObtenerTraduccion("GrupoTipo_" + grdDatos.Rows[j].Cells["GrupoTipo"].Value.ToString())))
                            grdDatos.Rows[j].Cells["GrupoTipoTraducido"].Value = AccesoMensajes.ObtenerTraduccion( "GrupoTipo_" +  grdDatos.Rows[j].Cells["GrupoTipo"].Value.ToString());
                     }
                     break;
@@ -819,6 +819,9 @@ namespace DORROREL
 
                         // Selects the same index in the reloaded, re-sorted grid.
                         grdDatos.Rows[ifilaseleccionada].Cells[0].Selected = true;
+                        DataGridViewColumn primeraVisible = grdDatos.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible);
+                        if (primeraVisible != null)
+                            grdDatos.CurrentCell = grdDatos.Rows[ifilaseleccionada].Cells[primeraVisible.Index];
 
                         if (grdDatos.CurrentCell != null)
                         {
@@ -914,7 +917,7 @@ namespace DORROREL
                 string columnaorden = String.Empty;
                 int ifilaseleccionada = 0;
 
-                Estilos.EfectoClick(btnModificar);
+                Estilos.EfectoClick(btnCopiar);
 
                 if (grdDatos.SortedColumn != null)
                     columnaorden = grdDatos.SortedColumn.Name;
@@ -954,7 +957,7 @@ namespace DORROREL
                         }
                     }
                 }
-                Estilos.FinEfectoClick(btnModificar);
+                Estilos.FinEfectoClick(btnCopiar);
             }
             catch (AbrirConexionException AbrirConexionExceptionErr)
             {
