@@ -80,15 +80,19 @@ namespace DORROREL
         }
         public static DialogResult Show(string texto)
         {
-            FrmMessageBox mensaje = new FrmMessageBox(texto);
-            mensaje.ShowDialog();
-            return mensaje.DialogResult;
+            using (FrmMessageBox mensaje = new FrmMessageBox(texto))
+            {
+                mensaje.ShowDialog();
+                return mensaje.DialogResult;
+            }
         }
         public static DialogResult Show(string texto, string titulo, MessageBoxButtons botones, MessageBoxIcon icono)
         {
-            FrmMessageBox mensaje = new FrmMessageBox(texto, titulo, botones, icono);
-            mensaje.ShowDialog();
-            return mensaje.DialogResult;
+            using (FrmMessageBox mensaje = new FrmMessageBox(texto, titulo, botones, icono))
+            {
+                mensaje.ShowDialog();
+                return mensaje.DialogResult;
+            }
         }
         /// <summary>
         /// Both click handlers pass the clicked button to EstablecerRespuesta, which maps it to a
@@ -194,6 +198,16 @@ namespace DORROREL
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            if (disposing && (this.picIcono != null))
+            {
+                Image imagen = this.picIcono.Image;
+                this.picIcono.Image = null;
+                if (imagen != null)
+                {
+                    imagen.Dispose();
+                }
+                this.picIcono.Dispose();
             }
             base.Dispose(disposing);
         }
