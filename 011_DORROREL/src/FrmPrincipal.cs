@@ -451,8 +451,8 @@ namespace DORROREL
                     {
                         // After a design import, open lists whose titles equal the translations of
                         // these three keys are refreshed.
-                        if (String.Equals(frm.Tag.ToString(), CommonClasses.AccesoMensajes.ObtenerTraduccion("Importaciones")) ||
-                            String.Equals(frm.Tag.ToString(), CommonClasses.AccesoMensajes.ObtenerTraduccion("Exportaciones"))||
+                        if (String.Equals(frm.Tag.ToString(), CommonClasses.AccesoMensajes.ObtenerTraduccion("dat_importacion_Titulo")) ||
+                            String.Equals(frm.Tag.ToString(), CommonClasses.AccesoMensajes.ObtenerTraduccion("dat_exportacion_Titulo"))||
                             String.Equals(frm.Tag.ToString(), CommonClasses.AccesoMensajes.ObtenerTraduccion("SitioFtp")))
                         {
                             ((FrmListaDetalle)frm).RefrescarGrid();                            
@@ -565,7 +565,7 @@ namespace DORROREL
             if (cboNavegador.Items.Count > 0)
             {
                 int indice = cboNavegador.SelectedIndex;//indice actual
-                if (indice == 0)// es el primero ?
+                if (indice <= 0)// es el primero ?
                 {
                     indice = cboNavegador.Items.Count - 1;
                 }
@@ -624,7 +624,7 @@ namespace DORROREL
             String stitulo = String.Empty;
             if (this.MdiChildren.Length > 1)
             {
-                if (cboNavegador.Items.Count > 0)
+                if (cboNavegador.SelectedItem != null)
                 {
                     stitulo = cboNavegador.SelectedItem.ToString();
                 }
