@@ -166,6 +166,7 @@ namespace DORROREL
             {
                 case "Alta":
                 case "Copiar":
+                    int idFtp;
                     if (string.IsNullOrEmpty(this.txtIdFtp.Text))
                     {
                         Mensaje = AccesoMensajes.ObtenerTraduccion("CampoObligatorio");
@@ -177,11 +178,18 @@ namespace DORROREL
                         txtIdFtp.Focus();
                         flag = false;
                     }
+                    else if (!Int32.TryParse(this.txtIdFtp.Text, out idFtp))
+                    {
+                        Mensaje = AccesoMensajes.ObtenerTraduccion("CampoObligatorio");
+                        this.error.SetError(this.txtIdFtp, Mensaje);
+                        txtIdFtp.Focus();
+                        flag = false;
+                    }
                     else
                     {
                         // The duplicate check filters only the rows loaded in the dataset table
                         // and does not query the database.
-                        string strFilter = "IdFtp =" + this.txtIdFtp.Text;
+                        string strFilter = "IdFtp =" + idFtp;
                         if (dsPantalla.Tables[tablaPantalla].Select(strFilter).Length > 0)
                         {
                             Mensaje = AccesoMensajes.ObtenerTraduccion("YaExisteElRegistro");
@@ -243,8 +251,8 @@ namespace DORROREL
         }
 
         /// <summary>
-        /// Removes the site row for the current company and every folder row carrying this IdFtp;
-        /// the folder delete is not filtered by company. Nothing is deleted if the code box does
+        /// Removes the site row for the current company and every folder row carrying this IdFtp
+        /// that no other company's site still uses. Nothing is deleted if the code box does
         /// not hold an integer.
         /// </summary>
         public override void OtrosBorrados()
@@ -258,7 +266,7 @@ namespace DORROREL
 
                     GeneralIntegration.AccesoDatosGenerico.EjecutaNonQuery(GeneralIntegration.AccesoDatosGenerico.Connection, strSQL);
 
-                    strSQL = "DELETE FROM dat_ftp_carpeta WHERE IdFtp = " + ftp;
+                    strSQL = "DELETE FROM dat_ftp_carpeta WHERE IdFtp = " + ftp + " AND IdFtp NOT IN (SELECT IdFtp FROM dat_ftp)";
 
                     GeneralIntegration.AccesoDatosGenerico.EjecutaNonQuery(GeneralIntegration.AccesoDatosGenerico.Connection, strSQL);
                 }
