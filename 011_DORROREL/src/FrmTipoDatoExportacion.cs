@@ -283,8 +283,8 @@ namespace DORROREL
                             if (Convert.ToInt32(cmdSelect.ExecuteScalar().ToString()) > 0)
                             {
                                 sErrorTexto = AccesoMensajes.ObtenerTraduccion("YaExisteElRegistro");
-                                error.SetError(txtPlantilla, sErrorTexto);
-                                txtPlantilla.Focus();
+                                error.SetError(txtCodigo, sErrorTexto);
+                                txtCodigo.Focus();
                                 blnret = false;
                             }
                         }
@@ -420,6 +420,7 @@ namespace DORROREL
                             bDatosAsociados = true;
                             //Modificamos la longitud del tipo de cada campo
                             var sqlInsert = "UPDATE dat_exportacion_campos SET Longitud = ?Longitud WHERE IdTipo = ?IdTipo and IdEmpresa = " + Globales.IdEmpresa;
+                            sqlInsert = AccesoDatosGenerico.AdaptarSentenciaProveedor(sqlInsert);
                             var cmdInsert = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, sqlInsert);
                             AccesoDatosGenerico.LimpiarParametros(cmdInsert);
                             AccesoDatosGenerico.AddParametro(cmdInsert, "Longitud",iLongitudPlantilla);
