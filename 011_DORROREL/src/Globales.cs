@@ -116,6 +116,13 @@ namespace DORROREL
                         i.HeaderText = AccesoMensajes.ObtenerTraduccion(nomtabla + "_" + i.Name);
                     }
                 }
+                finally
+                {
+                    if (string.IsNullOrEmpty(nomtabla))
+                    {
+                        nomtabla = nombreTabla;
+                    }
+                }
             }
         }
 
@@ -322,9 +329,12 @@ namespace DORROREL
             }
 
             XmlSerializer serializer = new XmlSerializer(typeof(ClientConfig));
-            TextReader reader = new StreamReader(RUTA_FICHERO_CLIENTE);
-            ClientConfig clientConfig = (ClientConfig)serializer.Deserialize(reader);
-            reader.Close();
+            ClientConfig clientConfig;
+            using (TextReader reader = new StreamReader(RUTA_FICHERO_CLIENTE))
+            {
+                clientConfig = (ClientConfig)serializer.Deserialize(reader);
+                reader.Close();
+            }
 
             return clientConfig;
         }
@@ -374,9 +384,12 @@ namespace DORROREL
             }
 
             XmlSerializer serializer = new XmlSerializer(typeof(DesignConfig));
-            TextReader reader = new StreamReader(RUTA_FICHERO);
-            DesignConfig designConfig = (DesignConfig)serializer.Deserialize(reader);
-            reader.Close();
+            DesignConfig designConfig;
+            using (TextReader reader = new StreamReader(RUTA_FICHERO))
+            {
+                designConfig = (DesignConfig)serializer.Deserialize(reader);
+                reader.Close();
+            }
 
             return designConfig;
         }

@@ -36,10 +36,8 @@ namespace CommonClasses
                 return new DatosMemorizados();
 
             XmlSerializer serializer = new XmlSerializer(typeof(DatosMemorizados));
-            TextReader reader = new StreamReader(RUTA_FICHERO);
-            DatosMemorizados result = (DatosMemorizados)serializer.Deserialize(reader);
-            reader.Close();
-            return result;
+            using (TextReader reader = new StreamReader(RUTA_FICHERO))
+                return (DatosMemorizados)serializer.Deserialize(reader);
         }
         #endregion
     }
