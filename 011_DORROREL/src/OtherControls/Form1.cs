@@ -28,7 +28,7 @@ namespace DORROREL.OtherControls
                     // automatic centering.
                     this.StartPosition = FormStartPosition.Manual;
                     // Example: 1920x1080 bounds and an 800x600 window give (560, 240).
-                    this.Location = new Point((Screen.AllScreens[0].Bounds.Width - this.Width) / 2, (Screen.AllScreens[0].Bounds.Height - this.Height) / 2);
+                    this.Location = new Point(Screen.AllScreens[0].Bounds.X + (Screen.AllScreens[0].Bounds.Width - this.Width) / 2, Screen.AllScreens[0].Bounds.Y + (Screen.AllScreens[0].Bounds.Height - this.Height) / 2);
                 }
                 foreach (Control c in this.Controls)
                 {

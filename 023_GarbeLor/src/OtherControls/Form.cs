@@ -19,7 +19,7 @@ namespace GarbeLor.OtherControls
                 if (this.StartPosition == FormStartPosition.CenterScreen)
                 {
                     this.StartPosition = FormStartPosition.Manual;
-                    this.Location = new Point((Screen.AllScreens[0].Bounds.Width - this.Width) / 2, (Screen.AllScreens[0].Bounds.Height - this.Height) / 2);
+                    this.Location = new Point(Screen.AllScreens[0].Bounds.X + (Screen.AllScreens[0].Bounds.Width - this.Width) / 2, Screen.AllScreens[0].Bounds.Y + (Screen.AllScreens[0].Bounds.Height - this.Height) / 2);
                 }
                 foreach (Control c in this.Controls)
                 {
