@@ -190,7 +190,7 @@ namespace DORROREL
                         {
                             int totalBlancos = totalLetrasLinea - linea.Length;
                             string blancos = string.Empty;
-                            for (int i = 0; i <= totalBlancos; i++)
+                            for (int i = 0; i < totalBlancos; i++)
                             {
                                     blancos += " ";
                             }
@@ -311,11 +311,15 @@ namespace DORROREL
                 if (control is System.Windows.Forms.Label && ((Label)control).Name.Contains("labelNumeroRegla"))
                 {
                     this.pnlContainer.Controls.Remove(control);
+                    Font fuenteRotulo = control.Font;
+                    control.Dispose();
+                    fuenteRotulo.Dispose();
                     i--;
                 }
                 if (control is System.Windows.Forms.Panel && ((Panel)control).Name.Contains("lineRegla"))
                 {
                     this.pnlContainer.Controls.Remove(control);
+                    control.Dispose();
                     i--;
                 }
             }
@@ -1037,7 +1041,7 @@ namespace DORROREL
             // E.g. a 33 px drag to the right gives round(4.12) = 4 columns; -17 px gives -2.
             posicionMouse = Convert.ToInt32(posRaton / this.anchoLetra);
             // El campo de la posicion inicial no se puede mover antes de 0
-            if (((posicionPanel + posicionMouse) != posicionOrigen) && ((posicionPanel + posicionMouse) >= 0) && ((posicionPanel + posicionMouse) <= this.numLetrasLinea))
+            if (((posicionPanel + posicionMouse) != posicionOrigen) && ((posicionPanel + posicionMouse) >= 0) && ((posicionPanel + posicionMouse) <= this.numLetrasLinea) && (blFinal ? (posicionPanel + posicionMouse) >= rangePosicionInicio : (posicionPanel + posicionMouse) <= rangePosicionFin))
             {
                 this.ModificadoPosicionCamposImportacion = true;
                 if (blFinal)
