@@ -284,6 +284,8 @@ namespace DORROREL
 				if ((ctrl is Label) && ((Label)ctrl).Name.Contains("labelNumeroRegla"))
 				{
 					pnlContainer.Controls.Remove(ctrl);
+					ctrl.Font.Dispose();
+					ctrl.Dispose();
 					// Removing a control shifts the later ones down one index, so i steps back to
 					// avoid skipping the next control.
 					i--;
@@ -291,6 +293,7 @@ namespace DORROREL
 				if ((ctrl is Panel) && ((Panel)ctrl).Name.Contains("lineRegla"))
 				{
 					pnlContainer.Controls.Remove(ctrl);
+					ctrl.Dispose();
 					i--;
 				}
 			}
@@ -1035,7 +1038,8 @@ namespace DORROREL
 			}
 
 			int campoDrag = Convert.ToInt32(posRaton/anchoLetra);
-			if ((campoDF + campoDrag) != campoDI && (campoDF + campoDrag) >= 0 && (campoDF + campoDrag) <= numLetrasCampoPadre)
+			if ((campoDF + campoDrag) != campoDI && (campoDF + campoDrag) >= 0 && (campoDF + campoDrag) <= numLetrasCampoPadre
+				&& (bFin ? (campoDF + campoDrag) >= rangePosicionInicio : (campoDF + campoDrag) <= rangePosicionFin))
 			{
 				ModificadoPosicionCamposImportacion = true;
 				if (bFin)
