@@ -105,7 +105,7 @@ namespace DORROREL
         {
             if (posicion != int.MinValue)
             {
-                for (int i = 0; i < grv.RowCount - 1; i++)
+                for (int i = 0; i < grv.RowCount; i++)
                 {
                     grv.UnselectRow(i);
                 }
@@ -429,6 +429,8 @@ namespace DORROREL
                         CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("dat_importacion_SoloFicheroTexto"));
                     }
                 }
+
+                frmBuscarFtp.Dispose();
 
                 // Runs on every FTP path, including cancel and rejected files.
                 btnCargarFichero.Enabled = true;
@@ -912,9 +914,9 @@ namespace DORROREL
                         }
                     }
 
-                    // Rows with a fixed limit get the old value back. For example, a length of 0
+                    // Rows with a fixed limit, and lengths of 0 or less, get the old value back. For example, a length of 0
                     // on an XML child row is cancelled.
-                    if (estatico)
+                    if (estatico || posicionFinalValor <= 0)
                     {
                         e.Cancel = true;
                         e.NewValue = e.OldValue;
