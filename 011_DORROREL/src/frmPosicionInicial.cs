@@ -47,6 +47,7 @@ namespace DORROREL
         public frmPosicionInicial(List<int> listaHuecos)
         {
             InitializeComponent();
+            lblIdEmpresa.Visible = false;
             lblPosicion.Text = AccesoMensajes.ObtenerTraduccion("dat_importacion_campos_PosicionInicial") + ":";
             // Slots are added in list order as strings; an empty list gives an empty drop-down, so
             // Accept changes nothing.
