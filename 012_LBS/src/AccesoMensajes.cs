@@ -53,6 +53,7 @@ namespace LBS
                 {
                     rm = LBS.Traducciones.MensajesLBS.ResourceManager;
                     valor = rm.GetString(idMensaje);
+                    if (valor == null) valor = idMensaje;
                 }
                     
                 return valor;
@@ -116,14 +117,6 @@ namespace LBS
                         {
                             columna.HeaderText = rm.GetString(nomtabla + "_" + columna.Name);
                         }
-
-                        // Restores the table name saved in valor, so the next column again uses
-                        // the table prefix.
-                        if (string.IsNullOrEmpty(nomtabla))
-                        {
-                            nomtabla = valor;
-                        }
-
                     }
                 }
                 catch
@@ -145,6 +138,15 @@ namespace LBS
                         }
                     }
                     
+                }
+                finally
+                {
+                    // Restores the table name saved in valor, also after a failed lookup, so the
+                    // next column again uses the table prefix.
+                    if (string.IsNullOrEmpty(nomtabla))
+                    {
+                        nomtabla = valor;
+                    }
                 }
                            
             }

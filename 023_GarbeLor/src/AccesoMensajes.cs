@@ -116,13 +116,6 @@ namespace GarbeLor
                         {
                             c.HeaderText = idioma.GetString(nomtabla + "_" + c.Name);
                         }
-                        // nomtabla is a parameter reused by every pass of the loop, so it is
-                        // restored from aux here; otherwise every later column would also be
-                        // looked up without the table name.
-                        if(string.IsNullOrEmpty(nomtabla))
-                        {   //Si se han desactivado(nomtabla = string.Empty) las tdas de este bloque se recupera
-                            nomtabla = aux;
-                        }
                     }
                 }
                 catch
@@ -141,6 +134,16 @@ namespace GarbeLor
                         {
                             c.HeaderText = GarbeLor.Traducciones.MensajesDFS.ResourceManager.GetString(nomtabla + "_" + c.Name);
                         }
+                    }
+                }
+                finally
+                {
+                    // nomtabla is a parameter reused by every pass of the loop, so it is
+                    // restored from aux here; otherwise every later column would also be
+                    // looked up without the table name.
+                    if(string.IsNullOrEmpty(nomtabla))
+                    {   //Si se han desactivado(nomtabla = string.Empty) las tdas de este bloque se recupera
+                        nomtabla = aux;
                     }
                 }
             }
@@ -255,12 +258,6 @@ namespace GarbeLor
                         {
                             c.Caption = idioma.GetString("columnL" + c.FieldName);
                         }
-                        // Puts the table name back from aux so that only the audit column just
-                        // handled was looked up without it.
-                        if (string.IsNullOrEmpty(nomtabla))
-                        {   //Si se han desactivado(nomtabla = string.Empty) las tdas de este bloque se recupera
-                            nomtabla = aux;
-                        }
                     }
                 }
                 catch
@@ -280,6 +277,15 @@ namespace GarbeLor
                         {
                             c.Caption = GarbeLor.Traducciones.MensajesDFS.ResourceManager.GetString(nomtabla + "_" + c.Name.Replace("col", string.Empty));
                         }
+                    }
+                }
+                finally
+                {
+                    // Puts the table name back from aux so that only the audit column just
+                    // handled was looked up without it.
+                    if (string.IsNullOrEmpty(nomtabla))
+                    {   //Si se han desactivado(nomtabla = string.Empty) las tdas de este bloque se recupera
+                        nomtabla = aux;
                     }
                 }
             }
@@ -349,6 +355,7 @@ namespace GarbeLor
                     //Si no hay traduccion, cargar traduccion del fichero por defecto
                     idioma = GarbeLor.Traducciones.MensajesDFS.ResourceManager;
                     result = idioma.GetString(idMensaje);
+                    if (result == null) result = idMensaje;
                 }
             }
             else
