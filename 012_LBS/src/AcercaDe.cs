@@ -40,7 +40,7 @@ namespace LBS
 				char[] numLetras =
 				{ 'A', 'B', 'C', 'D', 'E', 'F', 'G', 'H', 'I', 'J', 'K', 'L', 'M', 'N', 'O', 'P', 'Q', 'R', 'S', 'T', 'U', 'V', 'W', 'X', 'Y', 'Z' };
 				int lenNumLetras = numLetras.Length;
-				int numPat = System.Convert.ToInt16(arrVersion[3]);
+				int numPat = System.Convert.ToInt32(arrVersion[3]);
 				string pat = arrVersion[3];
 				if (numPat <= lenNumLetras)
 				{

@@ -253,10 +253,10 @@ namespace SyvaDex
             {
                 char[] chars = new char[26] { 'A', 'B', 'C', 'D', 'E', 'F', 'G', 'H', 'I', 'J', 'K', 'L', 'M', 'N', 'O', 'P', 'Q', 'R', 'S', 'T', 'U', 'V', 'W', 'X', 'Y', 'Z' };
                 int sTamanioChars = chars.Length;
-                // Convert.ToInt16 throws if the fourth part is not numeric. A value of 0 shows as
+                // Convert.ToInt32 throws if the fourth part is not numeric. A value of 0 shows as
                 // "?", 1 to 26 map to A to Z, and larger values are kept as digits, so 27 gives
                 // "V. 100-27".
-                int sVersionSplitC = Convert.ToInt16(sVersionSplit[3]);
+                int sVersionSplitC = Convert.ToInt32(sVersionSplit[3]);
                 string sLetraVersion = sVersionSplit[3];
                 if (sVersionSplitC <= sTamanioChars)
                 {

@@ -46,8 +46,8 @@ namespace CommonClasses
             {
                 Char[] letras = { 'A', 'B', 'C', 'D', 'E', 'F', 'G', 'H', 'I', 'J', 'K', 'L', 'M', 'N', 'O', 'P', 'Q', 'R', 'S', 'T', 'U', 'V', 'W', 'X', 'Y', 'Z' };
                 int numeroLetras = letras.Length;
-                // The fourth part must fit an Int16, or Convert throws.
-                int intVersion = Convert.ToInt16(partesVersion[3]);
+                // The fourth part must be a number, or Convert throws.
+                int intVersion = Convert.ToInt32(partesVersion[3]);
                 string strVersionLetra = partesVersion[3];
                 if (intVersion <= numeroLetras)
                 {
