@@ -41,7 +41,8 @@ namespace LBS.Controls
         public FileCommunicate fileCommunicat;
         /// <summary>
         /// True means the next CellValueChanging is the first of a new edit and must capture
-        /// valorAnterior; CellValueChanged sets it back to true once the edit is committed.
+        /// valorAnterior; CellValueChanged sets it back to true once the edit is committed, and
+        /// HiddenEditor once the editor closes, also when the edit is cancelled.
         /// </summary>
         bool primeraEdicion = true;
         /// <summary>
@@ -65,6 +66,7 @@ namespace LBS.Controls
             // fileCommunicat.dataCom.
             fileCommunicat = fileComunicat_;
             CargarPantalla();
+            grvBalanzas.HiddenEditor += (s, ev) => primeraEdicion = true;
         }
         private void TraducirPantalla()
         {
@@ -330,8 +332,10 @@ namespace LBS.Controls
                 string fichero = ObtenerPathFicheroBackup();
                 if (!string.IsNullOrEmpty(fichero))
                 {
-                    FrmEditorFile frmEditorFile = new FrmEditorFile(fichero);
-                    frmEditorFile.ShowDialog(this);
+                    using (FrmEditorFile frmEditorFile = new FrmEditorFile(fichero))
+                    {
+                        frmEditorFile.ShowDialog(this);
+                    }
                 }
             }
             catch (Exception ex)
@@ -440,7 +444,7 @@ namespace LBS.Controls
         {
             if (primeraEdicion)
             {
-                valorAnterior = Convert.ToString(((GridView)sender).EditingValue);
+                valorAnterior = Convert.ToString(((GridView)sender).GetRowCellValue(e.RowHandle, e.Column));
                 primeraEdicion = false;
             }
         }

@@ -62,6 +62,7 @@ namespace DevExpress.XtraGrid
             Tabla.EditingControlShowing += (s, e) => { if (e.Control is ComboBox cb && cb.Items.Count > 0) cb.DropDownWidth = Math.Max(cb.Width, cb.Items.Cast<object>().Max(i => TextRenderer.MeasureText(cb.GetItemText(i), cb.Font).Width) + SystemInformation.VerticalScrollBarWidth + 4); };
             Tabla.SelectionChanged += (s, e) => { if (!moviendo) (mainView as GridView)?.LanzarSelectionChanged(); };
             Tabla.CellBeginEdit += (s, e) => { if (mainView is GridView gv && !gv.LanzarShowingEditor()) e.Cancel = true; };
+            Tabla.CellEndEdit += (s, e) => (mainView as GridView)?.LanzarHiddenEditor();
             Tabla.CellBeginEdit += (s, e) => { if (Tabla[e.ColumnIndex, e.RowIndex] is DataGridViewComboBoxCell cc) { cc.Items.Clear(); cc.Items.AddRange(Textos(((GridColumn)Tabla.Columns[e.ColumnIndex].Tag).ColumnEdit)); } };
             Tabla.RowValidating += (s, e) => { if (!moviendo && mainView is GridView gv && gv.IsValidRowHandle(e.RowIndex) && !gv.LanzarBeforeLeaveRow(e.RowIndex)) e.Cancel = true; };
             Tabla.RowValidated += (s, e) => { if (filaEditada == e.RowIndex && mainView is GridView gv) { filaEditada = -1; gv.LanzarRowUpdated(e.RowIndex); } };

@@ -182,5 +182,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event Views.Base.RowAllowEventHandler BeforeLeaveRow;
         public event Views.Base.RowObjectEventHandler RowUpdated;
         public event System.ComponentModel.CancelEventHandler ShowingEditor;
+        public event System.EventHandler HiddenEditor;
+        internal void LanzarHiddenEditor() => HiddenEditor?.Invoke(this, System.EventArgs.Empty);
 }
 }
