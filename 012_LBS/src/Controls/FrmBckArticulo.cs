@@ -17,6 +17,7 @@ namespace LBS.Controls
         public FrmBckArticulo()
         {
             this.InitializeComponent();
+            this.TraducirPantalla();
         }
 
         private void btnAceptar_Click(object sender, EventArgs e)
