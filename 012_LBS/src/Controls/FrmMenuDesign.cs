@@ -124,6 +124,7 @@ namespace LBS.Controls
                                 comunicaciones.Dispose();
                             }
                         }
+                        fBckArt.Dispose();
                     }
                     else
                     {
@@ -259,8 +260,8 @@ namespace LBS.Controls
         private void CargarComboDireccionesIpPc()
         {
             IPAddress[] addressList = Dns.GetHostAddresses(Dns.GetHostName());
-            cboDirIpPc.ValueMember = addressList[0].ToString();
-            cboDirIpPc.DisplayMember = addressList[0].ToString();
+            cboDirIpPc.ValueMember = string.Empty;
+            cboDirIpPc.DisplayMember = string.Empty;
             cboDirIpPc.DataSource = addressList;
         }
 
@@ -422,16 +423,15 @@ namespace LBS.Controls
         }
 
         /// <summary>
-        /// The combo is filled before the saved address is written into it. The text is set
-        /// directly rather than through DirIpPC, so dirIpPC stays null until the combo is left or
-        /// DirIpPC is assigned.
+        /// The combo is filled before the saved address is written into it. The saved address is
+        /// assigned through DirIpPC, which stores it when valid and writes it to the combo text.
         /// </summary>
         private void FrmMenuDesign_Load(object sender, EventArgs e)
         {
             this.TraducirPantalla();
             this.CargarComboDireccionesIpPc();
             this.fileCommunicat = this.CargarDatosComunicar();
-            this.cboDirIpPc.Text = this.fileCommunicat.dataCom.ipPcAddress;
+            this.DirIpPC = this.fileCommunicat.dataCom.ipPcAddress;
         }
 
         private void InitializeComponent()
