@@ -62,6 +62,30 @@ public class AjustesTests
         Assert.Contains(g.listTimes, t => t.hourMinutes.Hour == 14 && t.hourMinutes.Minute == 15);
     }
 
+    /// <summary>With the CS_1000 setting the selected-scales option is hidden; another change keeps its stored value.</summary>
+    [Fact]
+    public void BalanzasSeleccionadasSeConservanConCs1000()
+    {
+        b.Escalar("UPDATE dat_exportacion_parametros_general SET ExportarBalanzasSeleccionadas = 1");
+        Pantalla.Mensajes.Clear();
+        CommonClasses.Globales.CS_1000 = true;
+        try
+        {
+            Pantalla.Ejecutar(() =>
+            {
+                var f = new FrmConfiguracionExportacion();
+                f.Show();
+                Pantalla.Procesar();
+                var finDia = Pantalla.Campo<CheckBox>(f, "chkFinDia");
+                finDia.Checked = !finDia.Checked;
+                Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
+                Pantalla.Procesar();
+            });
+        }
+        finally { CommonClasses.Globales.CS_1000 = false; }
+        Assert.True(1 == Convert.ToInt32(b.Escalar("SELECT ExportarBalanzasSeleccionadas FROM dat_exportacion_parametros_general")), string.Join("\n", Pantalla.Mensajes));
+    }
+
     [Fact]
     public void IdiomaElegidoSeGuardaEnLaBase()
     {
