@@ -120,6 +120,30 @@ public class ImportacionTests
         Assert.Contains(dl.listFields, x => x.name == "Descripcion" && x.initialField.EndsWith("Nombre"));
     }
 
+    /// <summary>An article design offers the second-tier prices the same (price) formats as the first-tier ones.</summary>
+    [Fact]
+    public void PreciosDelSegundoTramoTienenFormatosDePrecio()
+    {
+        string[] primero = null, segundo = null;
+        Pantalla.Ejecutar(() =>
+        {
+            var lista = new FrmListaDetalle("Select * from dat_importacion WHERE IdEmpresa = " + Globales.IdEmpresa, "dat_importacion", "FrmImport");
+            lista.Show();
+            Pantalla.Procesar();
+            var f = new FrmImport("Alta", Pantalla.Campo<DataSet>(lista, "ds"), lista.da, "dat_importacion", 0, Pantalla.Campo<IDbConnection>(lista, "conexion"));
+            f.Show();
+            Pantalla.Procesar();
+            Pantalla.Campo<ComboBox>(f, "cboTipoFichero").SelectedValue = "ARTICLES";
+            var tipos = Pantalla.Campo<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>(f, "ricType");
+            Pantalla.Llamar(f, "CargarTiposCampo", "Precio1_1", null, tipos, "");
+            primero = tipos.Items.Cast<object>().Select(Convert.ToString).ToArray();
+            Pantalla.Llamar(f, "CargarTiposCampo", "Precio1_2", null, tipos, "");
+            segundo = tipos.Items.Cast<object>().Select(Convert.ToString).ToArray();
+        });
+        Assert.NotEmpty(primero);
+        Assert.Equal(primero, segundo);
+    }
+
     /// <summary>
     /// A new design with its sample file chosen through the file button, discarded through the
     /// close button of the editor as the menu's import list opens it (modal): it closes and
