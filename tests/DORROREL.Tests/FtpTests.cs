@@ -52,4 +52,36 @@ public class FtpTests
             Assert.Contains("articulos.txt", ficheros.Items.Cast<ListViewItem>().Select(i => i.Text));
         }
     }
+
+    /// <summary>
+    /// A site deleted with the site editor as the list's delete button opens it: its folder rows
+    /// stay while another company's site has the same code (codes are numbered per company).
+    /// </summary>
+    [Fact]
+    public void SitioBorradoDejaLasCarpetasDeOtraEmpresaConElMismoCodigo()
+    {
+        b.Escalar("INSERT INTO dat_ftp (IdFtp, IdEmpresa, NombreFtp, ServidorFtp, UsuarioFtp, Password) VALUES (7, 1, 'Tienda', 'ftp.uno', 'u', 'p'), (7, 2, 'Otra', 'ftp.dos', 'u', 'p')");
+        b.Escalar("INSERT INTO dat_ftp_carpeta (IdCarpetaLocal, IdFtp, DirectorioFtp) VALUES (70, 7, 'ventas')");
+        bool borrado = false;
+        Pantalla.Mensajes.Clear();
+        Pantalla.Ejecutar(() =>
+        {
+            var lista = new FrmListaDetalle("Select * from dat_ftp WHERE IdEmpresa = 1 AND IdFtp > 0", "dat_ftp", "FrmSitioFtp");
+            lista.commandBuilder = true;
+            lista.Show();
+            Pantalla.Procesar();
+            var ds = Pantalla.Campo<DataSet>(lista, "ds");
+            int fila = ds.Tables[0].Rows.IndexOf(ds.Tables[0].Select("IdFtp = 7")[0]);
+            var f = new FrmSitioFtp("Baja", ds, lista.da, "dat_ftp", fila);
+            f.Show();
+            Pantalla.Procesar();
+            Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
+            Pantalla.Procesar();
+            borrado = f.AceptarCorrecto;
+        });
+        string m = string.Join("\n", Pantalla.Mensajes);
+        Assert.True(borrado, m);
+        Assert.True(0L == Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_ftp WHERE IdEmpresa = 1 AND IdFtp = 7")), m);
+        Assert.True(1L == Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_ftp_carpeta WHERE IdFtp = 7")), m);
+    }
 }
