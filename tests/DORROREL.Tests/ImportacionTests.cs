@@ -197,6 +197,37 @@ public class ImportacionTests
         Assert.True(!File.Exists(BaseDorrorel.LineData) || GeneralConfig.Cargar(BaseDorrorel.LineData).lstFileConfig.All(x => x.importName != "ARTICULOS CSV"), m);
     }
 
+    /// <summary>
+    /// Two lists opened from the main menu (imports, then field types); the first one closed with
+    /// its close button, then the navigator's back button: the other list stays listed and selected.
+    /// </summary>
+    [Fact]
+    public void CerrarLaPrimeraListaYVolverAtrasEnElNavegador()
+    {
+        var u = new DORROREL.Usuario();
+        DORROREL.Usuario.CargarDatosUsuario(u, "GENERAL");
+        Globales.UsuarioActual = u;
+        string seleccionado = null, abierta = null;
+        Pantalla.Mensajes.Clear();
+        Pantalla.Ejecutar(() =>
+        {
+            var principal = new FrmPrincipal();
+            principal.Show();
+            Pantalla.Llamar(principal, "CargarMenu");
+            var menu = Pantalla.Campo<MenuStrip>(principal, "ctlmenu");
+            Pantalla.Llamar(principal, "menu_Click", menu.Items["FrmImport"], EventArgs.Empty);
+            Pantalla.Llamar(principal, "menu_Click", menu.Items["FrmTipoDato"], EventArgs.Empty);
+            Pantalla.Procesar();
+            var importaciones = principal.MdiChildren.OfType<FrmListaDetalle>().First(x => x.Tag.ToString() == menu.Items["FrmImport"].Tag.ToString());
+            Pantalla.Llamar(importaciones, "btnCerrar_Click", importaciones, EventArgs.Empty);
+            Pantalla.Procesar();
+            Pantalla.Llamar(principal, "btnAtras_Metodo_Click");
+            seleccionado = Convert.ToString(Pantalla.Campo<ComboBox>(principal, "cboNavegador").SelectedItem);
+            abierta = principal.MdiChildren.Single().Tag.ToString();
+        });
+        Assert.True(abierta == seleccionado, string.Join("\n", Pantalla.Mensajes));
+    }
+
     /// <summary>Answers the next file dialog with this file, as a user picks it.</summary>
     private static void ElegirFichero(string ruta)
     {
