@@ -56,4 +56,33 @@ public class LeerDeXmlTests
         Assert.Equal("/tmp/ventas.txt", leido.PATH_FILE);
         Assert.True(m.Length >= 0, m);
     }
+
+    /// <summary>A user's LineData.xml whose two fields share a type the table does not hold yet: one type row is added.</summary>
+    [Fact]
+    public void DosCamposConElMismoTipoNuevoDanUnSoloTipo()
+    {
+        string carpeta = Path.Combine(Path.GetTempPath(), "tipos_" + b.Bd);
+        Directory.CreateDirectory(carpeta);
+        var imp = new GeneralConfig();
+        var dl = new FileConfig { importName = "Ofertas", typeFile = FileConfig.TypeDataFile.ARTICLES, PATH_FILE = "/tmp/ofertas.txt", separator = ";", operation = FileConfig.OPERATION_FLAG.INSERT };
+        dl.listFields = new[] { new FileConfig.Field { name = "FechaInicioOferta", initialLocation = 0, type = "DATE_yyMMdd" }, new FileConfig.Field { name = "FechaFinOferta", initialLocation = 1, type = "DATE_yyMMdd" } };
+        imp.lstFileConfig.Add(dl);
+        imp.Guardar(Path.Combine(carpeta, "LineData.xml"));
+        // a type of the user's already in the table, so new types get positive codes
+        b.Escalar("INSERT IGNORE INTO dat_importacion_tipo_campo (IdEmpresa, IdCodigo, GrupoTipo, IdTipo, Nombre, Basico) VALUES (1, 50, 'ean_format', 'EAN_nnCCCCCCPPPP', 'Tipo nnCCCCCCPPPP', 0)");
+        Pantalla.Mensajes.Clear();
+        Pantalla.Ejecutar(() =>
+        {
+            var f = new FrmLeerDeXML();
+            f.Show();
+            Pantalla.Procesar();
+            Pantalla.Campo<TextBox>(f, "txtImportacion").Text = Path.Combine(carpeta, "LineData.xml");
+            Pantalla.Campo<TextBox>(f, "txtExportacion").Text = string.Empty;
+            Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
+            Pantalla.Procesar();
+        });
+        string m = string.Join("\n", Pantalla.Mensajes);
+        Assert.True(1L == Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_importacion_tipo_campo WHERE IdTipo = 'DATE_yyMMdd'")), m);
+        Assert.Equal(2L, Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_importacion_campos c JOIN dat_importacion i USING (IdEmpresa, IdImportacion) JOIN dat_importacion_tipo_campo t ON t.IdEmpresa = c.IdEmpresa AND t.IdCodigo = c.IdCodigoTipoCampo WHERE i.NombreImportacion = 'Ofertas'")));
+    }
 }
