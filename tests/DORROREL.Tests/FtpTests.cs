@@ -84,4 +84,41 @@ public class FtpTests
         Assert.True(0L == Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_ftp WHERE IdEmpresa = 1 AND IdFtp = 7")), m);
         Assert.True(1L == Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_ftp_carpeta WHERE IdFtp = 7")), m);
     }
+
+    /// <summary>
+    /// The second of two sites modified from the list's modify button (the editor is modal): after
+    /// the list reloads, the modified site is still the list's current row.
+    /// </summary>
+    [Fact]
+    public void SitioModificadoSigueSiendoLaFilaActual()
+    {
+        b.Escalar("INSERT INTO dat_ftp (IdFtp, IdEmpresa, NombreFtp, ServidorFtp, UsuarioFtp, Password) VALUES (11, 1, 'Primero', 'ftp.uno', 'u', 'p'), (12, 1, 'Segundo', 'ftp.dos', 'u', 'p')");
+        string actual = null;
+        Pantalla.Mensajes.Clear();
+        Pantalla.Ejecutar(() =>
+        {
+            var lista = new FrmListaDetalle("Select * from dat_ftp WHERE IdEmpresa = 1 AND IdFtp IN (11, 12)", "dat_ftp", "FrmSitioFtp");
+            lista.commandBuilder = true;
+            lista.Show();
+            Pantalla.Procesar();
+            var grid = Pantalla.Campo<DataGridView>(lista, "grdDatos");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["IdFtp"].Value) == "12").Cells["IdFtp"];
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<FrmSitioFtp>().FirstOrDefault(x => x.Visible);
+                if (f == null) return;
+                t.Stop();
+                Pantalla.Campo<TextBox>(f, "txtNombre").Text = "Segundo cambiado";
+                Pantalla.Campo<Button>(f, "btnAceptar").PerformClick();
+            };
+            t.Start();
+            Pantalla.Llamar(lista, "btnModificar_Click", lista, EventArgs.Empty);
+            t.Dispose();
+            Pantalla.Procesar();
+            actual = Convert.ToString(grid.CurrentRow.Cells["IdFtp"].Value);
+        });
+        Assert.True("Segundo cambiado" == Convert.ToString(b.Escalar("SELECT NombreFtp FROM dat_ftp WHERE IdEmpresa = 1 AND IdFtp = 12")), string.Join("\n", Pantalla.Mensajes));
+        Assert.Equal("12", actual);
+    }
 }
