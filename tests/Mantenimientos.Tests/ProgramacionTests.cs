@@ -74,4 +74,30 @@ public class ProgramacionTests
         int balanzas = Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1"));
         Assert.Equal(2 * balanzas, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_programacion_balanzas WHERE IdEmpresa = 1 AND Orden IN (1, 2)")));
     }
+
+    /// <summary>Opens the schedule list (loaded and formatted) and hands it to accion.</summary>
+    private static void ConLista(Action<FrmDetalleProgramacion> accion)
+    {
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            principal.CargarFormulario("FrmDetalleProgramacion", "FrmDetalleProgramacion");
+            var lista = Assert.IsType<FrmDetalleProgramacion>(Privado.Campo(principal, "formulario"));
+            lista.Show();
+            Application.DoEvents();
+            accion(lista);
+            lista.Close();
+        }
+    }
+
+    [Fact]
+    public void Lista_de_programaciones_muestra_la_hora_en_una_sola_columna_de_horas_y_minutos()
+    {
+        using (Dialogos dialogos = new Dialogos())
+            ConLista(lista =>
+            {
+                var vista = (DevExpress.XtraGrid.Views.Grid.GridView)Privado.Campo(lista, "grvAutomatico");
+                Assert.Single(vista.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>(), c => c.FieldName == "Hora");
+                Assert.Equal("HH:mm", vista.Columns["Hora"].DisplayFormat.FormatString);
+            });
+    }
 }
