@@ -100,4 +100,26 @@ public class ProgramacionTests
                 Assert.Equal("HH:mm", vista.Columns["Hora"].DisplayFormat.FormatString);
             });
     }
+
+    [Fact]
+    public void Programacion_sin_balanzas_se_abre_para_modificarla()
+    {
+        bd.Escalar("DELETE FROM dat_programacion; DELETE FROM dat_programacion_balanzas");
+        // schedule 1 has no scales left; schedule 2 sends to scale 9
+        bd.Escalar("INSERT INTO dat_programacion (IdEmpresa, IdProgramacion, NombreProgramacion, Fecha, Repeticion, Activa) VALUES (1, 1, 'Noche', NOW(), 1, 0), (1, 2, 'Tarde', NOW(), 1, 0)");
+        bd.Escalar("INSERT INTO dat_programacion_balanzas (IdEmpresa, IdProgramacion, IdTienda, IdBalanza, IdAccion, Orden) VALUES (1, 2, 1, 9, 1, 1)");
+        string abierta = null;
+        using (Dialogos dialogos = new Dialogos())
+        {
+            dialogos.Con<FrmProgramacionComs>((coms, interno) => abierta = Programa.Buscar(coms, "txtCodigo").Text);
+            ConLista(lista =>
+            {
+                var vista = (DevExpress.XtraGrid.Views.Grid.GridView)Privado.Campo(lista, "grvAutomatico");
+                vista.FocusedRowHandle = Enumerable.Range(0, vista.RowCount).First(h => Equals(vista.GetDataRow(h)["IdProgramacion"], 1));
+                Programa.Pulsar(lista, "btnModificar");
+            });
+            Assert.Empty(dialogos.Mensajes);
+        }
+        Assert.Equal("1", abierta);
+    }
 }
