@@ -122,4 +122,38 @@ public class ProgramacionTests
         }
         Assert.Equal("1", abierta);
     }
+
+    [Fact]
+    public void Copia_de_seguridad_nueva_que_no_se_guarda_no_avisa_al_programador()
+    {
+        bd.Escalar("DELETE FROM dat_programacion; DELETE FROM dat_programacion_balanzas");
+        // the notice's name gets the id after each "_", so the folder has none
+        string carpeta = Path.Combine(Path.GetTempPath(), "copia" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(carpeta);
+        string rutaUpdates = SchedulerComs.ServicioProgramaciones.RUTA_UPDATES;
+        SchedulerComs.ServicioProgramaciones.RUTA_UPDATES = Path.Combine(carpeta, "update_.txt");
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            {
+                dialogos.Con<frmProgramacion>((programacion, interno) =>
+                {
+                    interno.Con<FrmProgramacionBackUp>((copia, interno2) =>
+                    {
+                        // a name but no file: the save is refused
+                        Programa.Buscar(copia, "txtNombre").Text = "Copia";
+                        Programa.Pulsar(copia, "btnAceptar");
+                    });
+                    Programa.Pulsar(programacion, "btnBackUp");
+                });
+                ConLista(lista => Programa.Pulsar(lista, "btnNuevo"));
+            }
+        }
+        finally
+        {
+            SchedulerComs.ServicioProgramaciones.RUTA_UPDATES = rutaUpdates;
+        }
+        Assert.Equal(0, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_programacion")));
+        Assert.Empty(Directory.GetFiles(carpeta));
+    }
 }
