@@ -152,4 +152,26 @@ public class ConfiguracionesTests
         });
         Assert.True(Filas("SELECT COUNT(*) FROM dat_configuracion WHERE IdConfiguracion = 101 AND InformeComunicaciones = 1") == 1, string.Join(" / ", mensajes));
     }
+
+    [Fact]
+    public void Perfil_D900_con_letras_en_el_intervalo_no_se_guarda_y_marca_el_campo()
+    {
+        bd.Escalar("DELETE FROM dat_configuracion");
+        string marca = null;
+        Exception fallo = null;
+        List<string> mensajes = Pulsar<FrmAltaConfiguracion>("btnNuevo_Click", "Letras", 40, pantalla =>
+        {
+            try
+            {
+                Control intervalo = pantalla.Controls.Find("txtIntervaloTiempo", true).First();
+                intervalo.Text = "a";
+                Privado.Llamar(pantalla, "btnAceptar_Click", pantalla, EventArgs.Empty);
+                marca = ((ErrorProvider)Privado.Campo(pantalla, "error")).GetError(intervalo);
+            }
+            catch (Exception ex) { fallo = ex; }
+        });
+        Assert.Null(fallo);
+        Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_configuracion"));
+        Assert.False(string.IsNullOrEmpty(marca), string.Join(" / ", mensajes));
+    }
 }
