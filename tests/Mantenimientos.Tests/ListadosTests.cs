@@ -168,6 +168,32 @@ public class ListadosTests
     }
 
     [Fact]
+    public void Graficas_por_vendedor_y_por_articulo_se_dibujan_con_guiones_y_dos_puntos_en_los_nombres()
+    {
+        bd.Escalar("DELETE FROM dat_vendedor WHERE IdEmpresa = 1; INSERT INTO dat_vendedor (IdEmpresa, IdVendedor, Nombre) VALUES (1, 1, 'Ana-Maria');" +
+            "UPDATE dat_ticket_linea SET NombreSeccion = 'Fruta: temporada'");
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = Programa.Principal())
+        {
+            Action<FrmDetalleListado, Dialogos> dibujar = (listado, interno) =>
+            {
+                Programa.Pulsar(listado, "btnCargar");
+                var grafica = (DevExpress.XtraCharts.ChartControl)Privado.Campo(listado, "chartControl1");
+                using (var imagen = new System.Drawing.Bitmap(600, 400))
+                {
+                    grafica.Size = imagen.Size;
+                    grafica.DrawToBitmap(imagen, new System.Drawing.Rectangle(0, 0, 600, 400));
+                }
+            };
+            dialogos.Con<FrmVentasPorVendedor>(dibujar);
+            dialogos.Con<FrmVentasPorArticulo>(dibujar);
+            Programa.Menu(principal, "FrmVentasPorVendedor");
+            Programa.Menu(principal, "FrmVentasPorArticulo");
+            Assert.Empty(dialogos.Mensajes);
+        }
+    }
+
+    [Fact]
     public void Listado_personalizado_carga_las_lineas_de_los_tickets_se_previsualiza_y_se_exporta()
     {
         DataSet datos = null;
@@ -195,6 +221,26 @@ public class ListadosTests
         Assert.Equal(3, datos.Tables[0].Rows.Count);
         Assert.True(paginas > 0);
         Assert.True(new FileInfo(Path.Combine(carpeta, "personalizado.pdf")).Length > 0);
+    }
+
+    [Fact]
+    public void Listado_personalizado_no_repite_lineas_por_un_articulo_de_otra_empresa_con_el_mismo_codigo()
+    {
+        bd.Escalar("DELETE FROM dat_articulo WHERE IdEmpresa = 2; INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, Operacion) VALUES (2, 1, 'Manzana', 'A')");
+        DataSet datos = null;
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrincipalManten principal = Programa.Principal())
+            {
+                dialogos.Responder<LicenseChecker.FrmEvaluacion>(aviso => aviso.DialogResult = DialogResult.OK);
+                dialogos.Con<FrmListadoPersonalizado>((listado, interno) => { Programa.Pulsar(listado, "btnCargarListado"); datos = (DataSet)Privado.Campo(listado, "dsTicketsDetalle"); });
+                Programa.Menu(principal, "FrmListadoPersonalizado");
+                Assert.Empty(dialogos.Mensajes);
+            }
+        }
+        finally { bd.Escalar("DELETE FROM dat_articulo WHERE IdEmpresa = 2"); }
+        Assert.Equal(3, datos.Tables[0].Rows.Count);
     }
 
     [Fact]
