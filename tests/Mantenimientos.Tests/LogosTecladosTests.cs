@@ -149,6 +149,63 @@ public class LogosTecladosTests
     }
 
     [Fact]
+    public void Logo_de_seccion_con_orden_500_y_sin_orden_L_se_abre_para_editar()
+    {
+        byte[] bmp500;
+        using (Bitmap b = new Bitmap(64, 32))
+        using (var ms = new System.IO.MemoryStream()) { b.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp); bmp500 = ms.ToArray(); }
+        foreach (string tabla in new[] { "articulo", "impresion", "inicio", "publicidad" })
+            bd.Escalar("DELETE FROM dat_logos_" + tabla);
+        bd.Escalar("INSERT INTO dat_logos_articulo (IdEmpresa, IdLogo, TipoLogo, NombreLogo, Orden500, Bmp500, AjusteBmp500, Modificado, Operacion) VALUES (1, 5, 1, 'Carne', 101, X'" + BitConverter.ToString(bmp500).Replace("-", "") + "', 63, 0, 'A')");
+        object orden = null;
+        using (Dialogos dialogos = new Dialogos())
+        using (Mantenimientos.Logos.FrmDetalleLogo logos = new Mantenimientos.Logos.FrmDetalleLogo())
+        {
+            logos.Show();
+            Application.DoEvents();
+            dialogos.Responder<Mantenimientos.Logos.FrmLogo>(f => { orden = ((Control)Privado.Campo(f, "cboOrden500")).Text; f.DialogResult = DialogResult.Cancel; });
+            ((DevExpress.XtraGrid.Views.Base.ColumnView)Privado.Campo(logos, "grvDatos")).FocusedRowHandle = 0;
+            Privado.Llamar(logos, "btnEditar_Click", logos, EventArgs.Empty);
+            Assert.Empty(dialogos.Mensajes);
+        }
+        Assert.Equal("101", orden);
+    }
+
+    [Fact]
+    public void Logo_nuevo_guarda_cada_imagen_sin_bytes_de_mas()
+    {
+        string imagen = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mant_logo_" + Guid.NewGuid().ToString("N") + ".png");
+        using (Bitmap b = new Bitmap(300, 120))
+        {
+            using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.White); g.FillRectangle(Brushes.Black, 20, 20, 260, 40); }
+            b.Save(imagen, System.Drawing.Imaging.ImageFormat.Png);
+        }
+        bd.Escalar("DELETE FROM dat_logos_articulo");
+        using (Dialogos dialogos = new Dialogos())
+        using (Mantenimientos.Logos.FrmDetalleLogo logos = new Mantenimientos.Logos.FrmDetalleLogo())
+        {
+            logos.Show();
+            Application.DoEvents();
+            dialogos.Responder<Mantenimientos.Logos.FrmLogo>(f =>
+            {
+                ComunicacionesTests.ElegirFichero(imagen);
+                Privado.Llamar(f, "btnCargar_Click", f, EventArgs.Empty);
+                Privado.Llamar(f, "btnAceptar_Click", f, EventArgs.Empty);
+                if (f.Visible) f.DialogResult = DialogResult.Cancel;
+            });
+            Privado.Llamar(logos, "btnAltaSeccion_Click", logos, EventArgs.Empty);
+            Assert.Empty(dialogos.Mensajes);
+        }
+        System.IO.File.Delete(imagen);
+        // a BMP gives its own length in its header (bytes 2 to 5)
+        foreach (string columna in new[] { "Bmp500", "BmpL", "BmpStar" })
+        {
+            byte[] guardado = (byte[])bd.Escalar("SELECT " + columna + " FROM dat_logos_articulo WHERE IdEmpresa = 1");
+            Assert.Equal(BitConverter.ToInt32(guardado, 2), guardado.Length);
+        }
+    }
+
+    [Fact]
     public void Logo_de_impresion_borrado_sin_elegir_otro_deja_sin_logo_a_sus_recetas()
     {
         bd.Escalar("DELETE FROM dat_logos_impresion; DELETE FROM dat_receta WHERE IdReceta = 79; " +
