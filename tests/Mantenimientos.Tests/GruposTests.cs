@@ -97,6 +97,37 @@ public class GruposTests
     }
 
     [Fact]
+    public void Grupo_de_articulos_puesto_a_una_balanza_tras_abrir_su_pantalla_ofrece_otro_al_borrarlo()
+    {
+        bd.Escalar("DELETE FROM dat_grupo_articulos WHERE IdGrupo IN (77, 78); UPDATE dat_balanza SET IdGrupoArticulos = NULL;" +
+            "INSERT INTO dat_grupo_articulos (IdEmpresa, IdGrupo, NombreGrupo, Modificado, Operacion) VALUES (1, 77, 'Carnes', 0, 'A'), (1, 78, 'Pescados', 0, 'A')");
+        var errores = new List<string>();
+        bool confirmacion = false;
+        using (Dialogos dialogos = new Dialogos())
+        using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
+        {
+            principal.CargarFormulario();
+            using (SolmeZo.frmDetalle pantalla = Abrir(principal, "FrmArticulosPorBalanza", errores))
+            {
+                // the scale joins the group after the screen has read its stores and scales
+                bd.Escalar("UPDATE dat_balanza SET IdGrupoArticulos = 77 WHERE IdEmpresa = 1");
+                dialogos.Con<FrmGrupoArticulos>((grupo, interno) =>
+                {
+                    interno.Con<FrmConfirmacionBorrado>((borrado, interno2) => confirmacion = true);
+                    Programa.Pulsar(grupo, "btnAceptar");
+                });
+                var vista = (DevExpress.XtraGrid.Views.Base.ColumnView)Privado.Campo(pantalla, "grvDatos");
+                vista.FocusedRowHandle = Enumerable.Range(0, vista.RowCount).First(i => Convert.ToInt32(vista.GetRowCellValue(i, "IdGrupo")) == 77);
+                Privado.Llamar(pantalla, "btnBorrar_Click", pantalla, EventArgs.Empty);
+                Assert.Empty(dialogos.Mensajes);
+            }
+        }
+        bd.Escalar("UPDATE dat_balanza SET IdGrupoArticulos = NULL");
+        Assert.Empty(errores);
+        Assert.True(confirmacion);
+    }
+
+    [Fact]
     public void Balanza_arrastrada_a_una_seccion_queda_asociada_con_sus_articulos_en_cola_y_devuelta_se_desasocia()
     {
         bd.Escalar("DELETE FROM dat_seccion; DELETE FROM dat_balanzas_secciones; DELETE FROM dat_seccion_t_b; DELETE FROM dat_articulo_t_b; DELETE FROM dat_articulo WHERE IdArticulo = 77");
