@@ -143,6 +143,18 @@ public class DatosMaestrosTests
         bd.Escalar("DELETE FROM dat_pwd_balanza");
     }
 
+    [Fact]
+    public void IVA_nuevo_toma_un_codigo_libre_de_su_empresa_aunque_otra_use_los_cinco()
+    {
+        bd.Escalar("DELETE FROM dat_iva WHERE IdEmpresa = 2 OR PorcentajeIVA = 7; INSERT INTO dat_iva (IdIVA, IdEmpresa, PorcentajeIVA) VALUES (1, 2, 4), (2, 2, 10), (3, 2, 21), (4, 2, 0), (5, 2, 5)");
+        try
+        {
+            Assert.Empty(Alta<frmIVA>("frmIVA", "txtPorcentajeIVA", "7"));
+            Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_iva WHERE IdEmpresa = 1 AND PorcentajeIVA = 7"));
+        }
+        finally { bd.Escalar("DELETE FROM dat_iva WHERE IdEmpresa = 2 OR PorcentajeIVA = 7"); }
+    }
+
     /// <summary>
     /// The percentage price change as the quick article entry's button opens it (its preview,
     /// every row marked, accepted). Opened from the quick entry itself, the entry's grid reload
