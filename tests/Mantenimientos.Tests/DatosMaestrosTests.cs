@@ -178,6 +178,25 @@ public class DatosMaestrosTests
     }
 
     [Fact]
+    public void Cambio_de_precios_en_porcentaje_de_tarifas_sube_cada_oferta_desde_la_suya()
+    {
+        bd.Escalar("DELETE FROM dat_tarifa WHERE IdTarifa IN (41, 42); INSERT INTO dat_tarifa (IdEmpresa, IdTarifa, IdArticulo, NombreTarifa, PrecioConIVA, PrecioOferta, Modificado, Operacion) VALUES (1, 41, 31, 'Uno', 3.00, 1.00, 0, 'A'), (1, 42, 31, 'Dos', 4.00, 2.00, 0, 'A')");
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrevCambioPrecios previa = new frmPrevCambioPrecios(10m, frmPrevCambioPrecios.DESTINO.TARIFAS, 2, "#,##0.00", "#,##0.000"))
+            {
+                previa.Show();
+                Application.DoEvents();
+                Privado.Llamar(previa, "btnAceptar_Click", previa, EventArgs.Empty);
+                Assert.Empty(dialogos.Mensajes);
+            }
+            Assert.Equal(2, Filas("SELECT COUNT(*) FROM dat_tarifa WHERE (IdTarifa = 41 AND PrecioOferta = 1.10) OR (IdTarifa = 42 AND PrecioOferta = 2.20)"));
+        }
+        finally { bd.Escalar("DELETE FROM dat_tarifa WHERE IdTarifa IN (41, 42)"); }
+    }
+
+    [Fact]
     public void Codigo_de_barras_EAN13_y_EAN128_se_dan_de_alta_con_su_plantilla()
     {
         bd.Escalar("DELETE FROM dat_cod_barras WHERE IdCodBarras > 20");
