@@ -207,6 +207,27 @@ public class DatosMaestrosTests
     }
 
     [Fact]
+    public void Lista_de_codigos_de_barras_no_muestra_los_de_otra_empresa_ni_los_que_no_se_envian()
+    {
+        bd.Escalar("DELETE FROM dat_cod_barras WHERE IdCodBarras = 30; INSERT INTO dat_cod_barras (IdEmpresa, IdCodBarras, IdFormatosBarras, NombreCodBarras, AEnviar) VALUES (2, 30, 1, 'Otra', 1), (1, 30, 1, 'Oculto', 0)");
+        try
+        {
+            using (frmPrincipalManten principal = Programa.Principal())
+            {
+                principal.CargarFormulario("frmCodBarras", "frmCodBarras");
+                using (SolmeZo.frmDetalle lista = (SolmeZo.frmDetalle)Privado.Campo(principal, "formulario"))
+                {
+                    lista.Show();
+                    Application.DoEvents();
+                    object origen = ((DevExpress.XtraGrid.GridControl)Privado.Campo(lista, "grdDatos")).DataSource;
+                    Assert.Empty((origen as System.Data.DataTable ?? ((System.Data.DataSet)origen).Tables[0]).Select("IdCodBarras = 30"));
+                }
+            }
+        }
+        finally { bd.Escalar("DELETE FROM dat_cod_barras WHERE IdCodBarras = 30"); }
+    }
+
+    [Fact]
     public void Datos_adicionales_de_una_lista_se_dan_de_alta_seguidos_y_una_clave_repetida_se_rechaza()
     {
         bd.Escalar("DELETE FROM dat_datadicional");
