@@ -112,6 +112,37 @@ public class AjustesTests
     }
 
     [Fact]
+    public void Clave_cambiada_por_un_usuario_que_no_es_administrador_se_guarda_y_le_deja_su_perfil()
+    {
+        string cifrada = AccesoDatosGenerico.EncriptarPassword("admin");
+        try
+        {
+            Globales.UsuarioActual.Administrador = false;
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrincipalManten principal = Programa.Principal())
+            using (SolmeZo.frmDetalle lista = Lista(principal, "frmPasswordUsuario"))
+            {
+                dialogos.Con<frmPassUsuario>((editor, interno) =>
+                {
+                    Programa.Buscar(editor, "txtPassword").Text = "admin";
+                    Programa.Buscar(editor, "txtNuevaPassword").Text = "nueva";
+                    Programa.Buscar(editor, "txtConfirmarPassword").Text = "nueva";
+                    Programa.Pulsar(editor, "btnAceptar");
+                });
+                Programa.Pulsar(lista, "btnModificar");
+                Assert.Empty(dialogos.Mensajes);
+            }
+            Assert.Equal(AccesoDatosGenerico.EncriptarPassword("nueva"), bd.Escalar("SELECT PassWord FROM sys_seg_usuario WHERE NombreUsuario = 'admindfs'"));
+            Assert.Equal("AdminDFS", bd.Escalar("SELECT IdPerfilSeguridad FROM sys_seg_usuario WHERE NombreUsuario = 'admindfs'"));
+        }
+        finally
+        {
+            Globales.UsuarioActual.Administrador = true;
+            bd.Escalar("UPDATE sys_seg_usuario SET PassWord = '" + cifrada + "', IdPerfilSeguridad = 'AdminDFS' WHERE NombreUsuario = 'admindfs'");
+        }
+    }
+
+    [Fact]
     public void Perfiles_y_permisos_de_ventanas_controles_y_listados_se_listan_desde_el_menu()
     {
         using (Dialogos dialogos = new Dialogos())
