@@ -123,6 +123,58 @@ public class MaestrosTests
     }
 
     [Fact]
+    public void Tara_creada_por_un_usuario_con_apostrofo_en_su_nombre_va_a_la_cola_de_las_balanzas()
+    {
+        bd.Escalar("DELETE FROM dat_taras; DELETE FROM dat_taras_t_b");
+        string nombre = Globales.UsuarioActual.NombreUsuario;
+        Globales.UsuarioActual.NombreUsuario = "O'Neill";
+        try
+        {
+            EnLista("FrmTaras", (lista, dialogos) =>
+            {
+                Editar<FrmTaras>(dialogos, lista, "btnNuevo", "txeTara", "0.3");
+                Assert.Empty(dialogos.Mensajes);
+            });
+        }
+        finally { Globales.UsuarioActual.NombreUsuario = nombre; }
+        Assert.Equal(Filas("SELECT COUNT(*) FROM dat_balanza WHERE Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')"), Filas("SELECT COUNT(*) FROM dat_taras_t_b WHERE IdTara = 1 AND Usuario = 'O''Neill'"));
+    }
+
+    [Fact]
+    public void Clase_cambiada_en_su_segundo_parametro_se_guarda_y_al_borrarla_no_toca_elementos_de_otra_empresa()
+    {
+        bd.Escalar("DELETE FROM dat_clase WHERE IdClase = 47; DELETE FROM dat_param_clase WHERE IdClase = 47; DELETE FROM dat_elem_asociado WHERE IdElemAsociado = 45 OR IdClase = 47; DELETE FROM dat_detalle_elem_asociado WHERE IdElemAsociado = 45;" +
+            "INSERT INTO dat_clase (IdEmpresa, IdClase, NombreClase, Modificado, Operacion) VALUES (1, 47, 'Vacuno', 0, 'A');" +
+            "INSERT INTO dat_param_clase (IdEmpresa, IdClase, IdParametro, Parametro, Orden, Modificado, Operacion) VALUES (1, 47, 1, 'Raza', 1, 0, 'A'), (1, 47, 2, 'Origen', 2, 0, 'A');" +
+            // element 45 of this company is of another class; element 45 of company 2 is of class 47
+            "INSERT INTO dat_elem_asociado (IdEmpresa, IdElemAsociado, IdClase, Modificado, Operacion) VALUES (1, 45, 48, 0, 'A'), (2, 45, 47, 0, 'A');" +
+            "INSERT INTO dat_detalle_elem_asociado (IdEmpresa, IdElemAsociado, IdClase, IdParametro, Parametro, Valor, Modificado, Operacion) VALUES (1, 45, 48, 1, 'Lote', 'L1', 0, 'A')");
+        try
+        {
+            EnLista("frmClase", (lista, dialogos) =>
+            {
+                Enfocar(lista, "IdClase = 47");
+                dialogos.Con<frmClase>((editor, interno) =>
+                {
+                    ((System.Data.DataSet)Privado.Campo(editor, "dsParametrosClase")).Tables[0].Select("IdParametro = 2")[0]["Parametro"] = "Procedencia";
+                    Programa.Pulsar(editor, "btnAceptar");
+                });
+                Programa.Pulsar(lista, "btnModificar");
+                Assert.Empty(dialogos.Mensajes);
+                Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_param_clase WHERE IdEmpresa = 1 AND IdClase = 47 AND IdParametro = 2 AND Parametro = 'Procedencia'"));
+                dialogos.Vistos.Clear();
+                Enfocar(lista, "IdClase = 47");
+                dialogos.Con<frmClase>((editor, interno) => Programa.Pulsar(editor, "btnAceptar"));
+                Programa.Pulsar(lista, "btnBorrar");
+                Assert.Empty(dialogos.Mensajes);
+            });
+            Assert.Equal(0, Filas("SELECT COUNT(*) FROM dat_clase WHERE IdEmpresa = 1 AND IdClase = 47"));
+            Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_detalle_elem_asociado WHERE IdEmpresa = 1 AND IdElemAsociado = 45 AND Valor = 'L1'"));
+        }
+        finally { bd.Escalar("DELETE FROM dat_clase WHERE IdClase = 47; DELETE FROM dat_param_clase WHERE IdClase = 47; DELETE FROM dat_elem_asociado WHERE IdElemAsociado = 45; DELETE FROM dat_detalle_elem_asociado WHERE IdElemAsociado = 45"); }
+    }
+
+    [Fact]
     public void Forma_de_pago_muestra_su_modo_y_cabecera_de_ticket_guarda_el_texto_de_sus_lineas()
     {
         bd.Escalar("DELETE FROM dat_forma_pago WHERE Descripcion = 'Vale'; DELETE FROM dat_grupo_cabeceras; DELETE FROM dat_cabecera_ticket");
