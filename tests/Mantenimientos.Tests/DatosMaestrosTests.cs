@@ -228,6 +228,40 @@ public class DatosMaestrosTests
     }
 
     [Fact]
+    public void Plantilla_EAN128_completada_desde_su_tabla_pasa_a_los_textos_de_sus_articulos()
+    {
+        bd.Escalar("DELETE FROM dat_cod_barras WHERE IdCodBarras = 31; DELETE FROM dat_articulo WHERE IdArticulo = 33;" +
+            "INSERT INTO dat_cod_barras (IdEmpresa, IdCodBarras, IdFormatosBarras, NombreCodBarras, Plantilla, AEnviar) VALUES (1, 31, 2, 'Lote', '01PPPPPPPPPPPPPP', 1);" +
+            "INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, IdEAN128, TextosEAN128, Texto10, Modificado, Operacion) VALUES (1, 33, 'Queso', 31, 1, 'Viejo', 0, 'A')");
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrincipalManten principal = Programa.Principal())
+            {
+                principal.CargarFormulario("frmCodBarras", "frmCodBarras");
+                using (SolmeZo.frmDetalle lista = (SolmeZo.frmDetalle)Privado.Campo(principal, "formulario"))
+                {
+                    lista.Show();
+                    Application.DoEvents();
+                    var grv = (DevExpress.XtraGrid.Views.Grid.GridView)Privado.Campo(lista, "grvDatos");
+                    System.Data.DataTable t = ((System.Data.DataSet)((DevExpress.XtraGrid.GridControl)Privado.Campo(lista, "grdDatos")).DataSource).Tables[0];
+                    grv.FocusedRowHandle = grv.GetRowHandle(t.Rows.IndexOf(t.Select("IdCodBarras = 31")[0]));
+                    // a character of the table double-clicked goes to the end of the template
+                    dialogos.Con<frmCodBarras>((editor, interno) =>
+                    {
+                        Privado.Llamar(editor, "grdDatos_CellDoubleClick", editor, new DataGridViewCellEventArgs(0, 0));
+                        Programa.Pulsar(editor, "btnAceptar");
+                    });
+                    Programa.Pulsar(lista, "btnModificar");
+                    Assert.Empty(dialogos.Mensajes);
+                }
+            }
+            Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_articulo WHERE IdArticulo = 33 AND Texto10 LIKE '1PPPPPPPPPPPPPP_%'"));
+        }
+        finally { bd.Escalar("DELETE FROM dat_cod_barras WHERE IdCodBarras = 31; DELETE FROM dat_articulo WHERE IdArticulo = 33"); }
+    }
+
+    [Fact]
     public void Datos_adicionales_de_una_lista_se_dan_de_alta_seguidos_y_una_clave_repetida_se_rechaza()
     {
         bd.Escalar("DELETE FROM dat_datadicional");
