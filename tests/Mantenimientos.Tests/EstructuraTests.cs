@@ -98,4 +98,21 @@ public class EstructuraTests
             bd.Escalar("DELETE FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = " + nueva.IdTienda + "; DELETE FROM dat_tienda WHERE IdEmpresa = 1 AND IdTienda = " + nueva.IdTienda);
         }
     }
+
+    [Fact]
+    public void Panel_con_otra_empresa_en_la_base_muestra_sus_tiendas_una_vez_y_la_direccion_de_su_empresa()
+    {
+        bd.Escalar("UPDATE dat_empresa SET Dir_IP = '127.0.121.1' WHERE IdEmpresa = 1; DELETE FROM dat_empresa WHERE IdEmpresa = 2; INSERT INTO dat_empresa (IdEmpresa, NombreEmpresa, Dir_IP, Operacion) VALUES (2, 'Otra', '127.0.121.99', 'A')");
+        try
+        {
+            int tiendas = Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_tienda WHERE IdEmpresa = 1 AND Operacion <> 'B'"));
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrincipalManten principal = AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
+            {
+                Assert.Equal(tiendas, multi.Tiendas.Count);
+                Assert.Equal("127.0.121.1", menu.DirIpEmpresa);
+            }
+        }
+        finally { bd.Escalar("DELETE FROM dat_empresa WHERE IdEmpresa = 2"); }
+    }
 }
