@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using CreateTicket;
 using Xunit;
 
@@ -170,5 +172,29 @@ public class TicketTests
             Assert.False(HayTinta(b, 0, 0, b.Width, b.Height));
         }
         finally { File.Delete(ruta); }
+    }
+
+    static Bitmap Pintar(Ticket formato, DataSet datos)
+    {
+        string ruta = RutaTemporal();
+        try
+        {
+            formato.path = ruta;
+            formato.SaveTicket();
+            return new Ticket(ruta, datos, false, "", false, "", "Kg", "Tara", "TP", "Neto", "Manual", "uds", "% IVA", "% RE", false, false, false, null).imagenTicket;
+        }
+        finally { File.Delete(ruta); }
+    }
+
+    [Fact]
+    public void Un_campo_de_cabecera_con_solo_una_almohadilla_se_pinta()
+    {
+        Ticket t = Formato(null);
+        t.cabecera.AddItem(Elem(Elemento.TIPO.CAMPO, "Vendedor", 4, 36, 96, 20));
+        DataSet ds = Venta();
+        ds.Tables["Head"].Columns.Add("Vendedor");
+        ds.Tables["Head"].Rows[0]["Vendedor"] = "#";
+        Bitmap b = Pintar(t, ds);
+        Assert.True(HayTinta(b, 4, 36, 96, 20));
     }
 }
