@@ -197,4 +197,18 @@ public class TicketTests
         Bitmap b = Pintar(t, ds);
         Assert.True(HayTinta(b, 4, 36, 96, 20));
     }
+
+    [Fact]
+    public void Un_campo_logo_cuyo_fichero_no_existe_pinta_su_texto()
+    {
+        Ticket t = Formato(null);
+        Elemento logo = Elem(Elemento.TIPO.CAMPO, "Logo", 4, 36, 150, 20);
+        logo.logo = true;
+        t.cabecera.AddItem(logo);
+        DataSet ds = Venta();
+        ds.Tables["Head"].Columns.Add("Logo");
+        ds.Tables["Head"].Rows[0]["Logo"] = "logo_que_no_existe.bmp";
+        Bitmap b = Pintar(t, ds);
+        Assert.True(HayTinta(b, 4, 36, 150, 20));
+    }
 }
