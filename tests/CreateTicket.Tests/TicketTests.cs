@@ -211,4 +211,14 @@ public class TicketTests
         Bitmap b = Pintar(t, ds);
         Assert.True(HayTinta(b, 4, 36, 150, 20));
     }
+
+    [Fact]
+    public void Un_texto_sin_marcas_de_alergenos_se_separa_en_sus_palabras()
+    {
+        using (Font fuente = new Font("DejaVu Sans", 10))
+        {
+            List<Alergenos> palabras = new Ticket().TextoFormateado("Pan de trigo", fuente, fuente, '[', ']', new List<string>());
+            Assert.Equal(new[] { "Pan", "de", "trigo" }, palabras.Select(p => p.Palabra.Trim()).Where(p => p != ""));
+        }
+    }
 }
