@@ -221,4 +221,29 @@ public class TicketTests
             Assert.Equal(new[] { "Pan", "de", "trigo" }, palabras.Select(p => p.Palabra.Trim()).Where(p => p != ""));
         }
     }
+
+    /// <summary>Ticket con una línea de venta cuya trazabilidad lleva dos valores del parámetro Lote</summary>
+    static int AltoConLotes(string lote1, string lote2)
+    {
+        Ticket t = Formato(null);
+        t.detalle.autoExtensible = true;
+        Elemento traza = Elem(Elemento.TIPO.TRAZABILIDAD, ": ", 4, 0, 290, 20);
+        traza.autoExtensible = true;
+        t.detalle.AddItem(traza);
+        DataSet ds = Venta();
+        ds.Tables["Detail"].Rows.RemoveAt(1);
+        ds.Tables["Detail"].Rows[0]["IdElemAsociado"] = "5";
+        ds.Tables["Detail"].Rows[0]["IdClase"] = "1";
+        DataTable asoc = ds.Tables.Add("ElemAsoc");
+        foreach (string c in new[] { "IdElemAsociado", "IdClase", "Parametro", "ValorDatAdicional" }) asoc.Columns.Add(c);
+        asoc.Rows.Add("5", "1", "Lote", lote1);
+        asoc.Rows.Add("5", "1", "Lote", lote2);
+        return Pintar(t, ds).Height;
+    }
+
+    [Fact]
+    public void La_trazabilidad_imprime_un_lote_contenido_en_otro_lote_del_mismo_parametro()
+    {
+        Assert.Equal(AltoConLotes("123", "45"), AltoConLotes("123", "12"));
+    }
 }
