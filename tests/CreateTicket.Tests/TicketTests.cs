@@ -246,4 +246,23 @@ public class TicketTests
     {
         Assert.Equal(AltoConLotes("123", "45"), AltoConLotes("123", "12"));
     }
+
+    /// <summary>Alto del ticket con un desglose de IVA de cuatro columnas autoextensible y tantas filas</summary>
+    static int AltoConIva(int filas)
+    {
+        Ticket t = Formato(null);
+        t.pie.autoExtensible = true;
+        t.pie[1].autoExtensible = true;
+        DataSet ds = Venta();
+        for (int i = 1; i < filas; i++)
+            ds.Tables["Iva"].Rows.Add(21m, 1m, 0.21m, 1.21m);
+        return Pintar(t, ds).Height;
+    }
+
+    [Fact]
+    public void El_desglose_de_iva_de_cuatro_columnas_crece_una_linea_por_tipo()
+    {
+        using (Font fuente = new Font("DejaVu Sans", 10))
+            Assert.Equal(2 * fuente.Height, AltoConIva(3) - AltoConIva(1));
+    }
 }
