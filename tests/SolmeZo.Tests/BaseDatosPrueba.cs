@@ -25,6 +25,7 @@ public class BaseDatosPrueba : IDisposable
         "CREATE TABLE dat_iva (IdIVA INT, IdEmpresa INT, PorcentajeIVA DOUBLE, Modificado TINYINT DEFAULT 0, Operacion CHAR(1) DEFAULT 'A', Usuario VARCHAR(50), TimeStamp DATETIME, PRIMARY KEY (IdIVA, IdEmpresa))",
         "CREATE TABLE dat_iva_t_b (IdIVA INT, IdEmpresa INT, IdTienda INT, IdBalanza INT, Modificado TINYINT, Operacion CHAR(1))",
         "CREATE TABLE dat_ofertas_temporales (IdOfertaTemporal INT, IdEmpresa INT, NombreOfertaTemporal VARCHAR(50), FechaInicio DATETIME, FechaFin DATETIME, Dias VARCHAR(20), Modificado TINYINT DEFAULT 0, Operacion CHAR(1) DEFAULT 'A', Usuario VARCHAR(50), TimeStamp DATETIME, PRIMARY KEY (IdOfertaTemporal, IdEmpresa))",
+        "CREATE TABLE dat_divisas (IdEmpresa INT, IdDivisa INT, DivisaActiva INT, Simbolo VARCHAR(255), Nombre VARCHAR(255), Cambio DECIMAL(15,4), Modificado TINYINT DEFAULT 0, Operacion CHAR(1) DEFAULT 'A', Usuario VARCHAR(50), TimeStamp DATETIME, PRIMARY KEY (IdEmpresa, IdDivisa))",
         "CREATE TABLE dat_ofertas_temporales_t_b (IdOfertaTemporal INT, IdEmpresa INT, IdTienda INT, IdBalanza INT, Modificado TINYINT, Operacion CHAR(1), Usuario VARCHAR(50), TimeStamp DATETIME, PRIMARY KEY (IdOfertaTemporal, IdEmpresa, IdTienda, IdBalanza))",
     };
 
@@ -56,7 +57,7 @@ public class BaseDatosPrueba : IDisposable
     /// </summary>
     private static void BorrarDisenios()
     {
-        foreach (string ventana in new[] { "frmIVA", "FrmOfertasTemporales" })
+        foreach (string ventana in new[] { "frmIVA", "FrmOfertasTemporales", "frmDivisas" })
             System.IO.File.Delete(Globales.RUTA_DIRECTORIO_CONFIG + "\\" + ventana + ".xml");
     }
 

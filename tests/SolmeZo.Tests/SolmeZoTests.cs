@@ -63,6 +63,22 @@ public class ListaTests
             File.Delete(diseno);
         }
     }
+
+    [Fact]
+    public void Las_divisas_por_defecto_no_se_pueden_borrar_desde_la_lista()
+    {
+        BaseDatosPrueba.Ejecutar("DELETE FROM dat_divisas");
+        BaseDatosPrueba.Ejecutar("INSERT INTO dat_divisas (IdEmpresa, IdDivisa, DivisaActiva, Simbolo, Nombre, Cambio) VALUES (1, 0, 1, 'E', 'Euro', 1), (1, 8, 0, 'L', 'Libra', 1.08)");
+        using (ListaPrueba lista = Abrir("Select * from dat_divisas WHERE IdEmpresa = 1", "dat_divisas", "frmDivisas"))
+        {
+            Control borrar = lista.Controls.Find("btnBorrar", true).Single();
+            lista.Vista.FocusedRowHandle = Enumerable.Range(0, lista.Vista.RowCount).First(h => Convert.ToInt32(lista.Vista.GetRowCellValue(h, "IdDivisa")) == 8);
+            Assert.True(borrar.Enabled);
+            lista.Vista.FocusedRowHandle = Enumerable.Range(0, lista.Vista.RowCount).First(h => Convert.ToInt32(lista.Vista.GetRowCellValue(h, "IdDivisa")) == 0);
+            Assert.False(borrar.Enabled);
+            lista.Close();
+        }
+    }
 }
 
 [Collection("BD")]
@@ -168,6 +184,7 @@ public class EditorTests
             lista.Close();
         }
     }
+
 }
 
 [Collection("BD")]
