@@ -185,6 +185,25 @@ public class EditorTests
         }
     }
 
+    [Fact]
+    public void La_oferta_temporal_se_encola_solo_en_las_balanzas_de_su_empresa()
+    {
+        ListaTests.DatosIVA();
+        BaseDatosPrueba.Ejecutar("DELETE FROM dat_ofertas_temporales; DELETE FROM dat_ofertas_temporales_t_b");
+        BaseDatosPrueba.Ejecutar("INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, DireccionLogica, Dir_Ip, BalanzaTradicional) VALUES (2, 1, 3, 'Otra empresa', 7, '127.0.0.7', 20)");
+        Func<string> cola = () => string.Concat(AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection,
+            "SELECT IdBalanza, Operacion FROM dat_ofertas_temporales_t_b ORDER BY IdBalanza").Tables[0].Rows.Cast<DataRow>().Select(r => r[0] + "" + r[1]));
+        using (ListaPrueba lista = ListaTests.Abrir("Select * from dat_ofertas_temporales WHERE IdEmpresa = 1", "dat_ofertas_temporales", "FrmOfertasTemporales"))
+        {
+            lista.Pulsar("btnNuevo");
+            Assert.Equal("1A", cola());
+            lista.Vista.SetRowCellValue(0, "NombreOfertaTemporal", "Verano");
+            Assert.Equal("Verano", BaseDatosPrueba.Escalar("SELECT NombreOfertaTemporal FROM dat_ofertas_temporales WHERE IdOfertaTemporal = 1"));
+            Assert.DoesNotContain("3", cola());
+            lista.Close();
+        }
+    }
+
 }
 
 [Collection("BD")]
