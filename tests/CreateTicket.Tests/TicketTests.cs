@@ -265,4 +265,22 @@ public class TicketTests
         using (Font fuente = new Font("DejaVu Sans", 10))
             Assert.Equal(2 * fuente.Height, AltoConIva(3) - AltoConIva(1));
     }
+
+    [Fact]
+    public void Un_qr_que_crece_en_una_caja_ancha_y_baja_desplaza_hacia_abajo_lo_de_debajo()
+    {
+        Ticket t = Formato(null);
+        t.pie.elementos.Clear();
+        t.pie.height = 200;
+        Elemento qr = Elem(Elemento.TIPO.CODIGOBARRAS, "NumTicket", 4, 10, 290, 30);
+        qr.TipoCodigoBarras = Elemento.TIPO_CODIGO_BARRAS.QR_CODE;
+        qr.MagnificacionCodBar = 3;
+        qr.NivelCorreccionErrores = 2;
+        t.pie.AddItem(qr);
+        t.pie.AddItem(Elem(Elemento.TIPO.TEXTO, "FIN", 4, 50, 100, 20));
+        Bitmap b = Pintar(t, Venta());
+        // El código (25 módulos de 3 puntos) ocupa del 10 al 86 del pie; el texto pasa a quedar debajo.
+        int pie = 61 + 2 * 22 + 1;
+        Assert.True(HayTinta(b, 4, pie + 90, 100, 30));
+    }
 }
