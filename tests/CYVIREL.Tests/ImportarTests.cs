@@ -133,6 +133,31 @@ public class ImportarTests : IClassFixture<BaseImportacion>
     }
 
     [Fact]
+    public void Los_vendedores_entran_en_el_grupo_que_muestra_la_rejilla_sin_elegirlo()
+    {
+        string fichero = Path.Combine(Path.GetTempPath(), Servidor.NombreNuevo("vendedores") + ".txt");
+        Registros.Escribir(fichero, Registros.Con_direccion("X500" + "00021" + "Eva".PadRight(26) + "01" + "00022" + "Pablo".PadRight(26) + "02"));
+        try
+        {
+            Usuario.EnPantalla(() =>
+            {
+                var frm = Conectar(b.Bd);
+                Assert.Equal("Mañana", Usuario.Campo<DataTable>(frm, "dtGridDatos").Rows[4]["Destino"]);
+                Usuario.Campo<TextBox>(frm, "txtFichero").Text = fichero;
+                Usuario.Pulsar(frm, "btnImportarDatos_Click");
+                frm.Close();
+            });
+
+            Assert.Equal("Eva|1,Pablo|1", Servidor.Escalar(b.Bd, "SELECT GROUP_CONCAT(CONCAT_WS('|', Nombre, IdGrupo) ORDER BY IdVendedor) FROM dat_vendedor WHERE IdVendedor IN (21, 22)"));
+        }
+        finally
+        {
+            File.Delete(fichero);
+            Servidor.Escalar(b.Bd, "DELETE FROM dat_vendedor WHERE IdVendedor IN (21, 22)");
+        }
+    }
+
+    [Fact]
     public void Las_ventas_de_un_fichero_entran_como_tickets_de_la_tienda_y_balanza_elegidas()
     {
         string fichero = Path.Combine(Path.GetTempPath(), Servidor.NombreNuevo("ventas") + ".txt");
