@@ -157,6 +157,27 @@ public class ImportarTests : IClassFixture<BaseImportacion>
         }
     }
 
+    /// <summary>One 128-byte record without the scale address, ended by CR LF: 130 bytes, as long as one record with the address.</summary>
+    [Fact]
+    public void Un_fichero_de_un_solo_registro_sin_direccion_entra_con_el_formato_de_128()
+    {
+        string fichero = Path.Combine(Path.GetTempPath(), Servidor.NombreNuevo("uno") + ".txt");
+        Registros.Escribir(fichero, ("L200" + "A" + "000141" + "005" + "Pera".PadRight(24) + "".PadRight(24) + "000000000" + "0" + "000000" + "0005" + "0000" + "00000275").PadRight(128, '0'));
+        try
+        {
+            Usuario.EnPantalla(() =>
+            {
+                var frm = Conectar(b.Bd);
+                Usuario.Campo<TextBox>(frm, "txtFichero").Text = fichero;
+                Usuario.Pulsar(frm, "btnImportarDatos_Click");
+                frm.Close();
+            });
+
+            Assert.Equal("Pera|2.75", Servidor.Escalar(b.Bd, "SELECT CONCAT_WS('|', Descripcion, ROUND(PrecioConIVA, 2)) FROM dat_articulo WHERE IdArticulo=141"));
+        }
+        finally { File.Delete(fichero); }
+    }
+
     [Fact]
     public void Las_ventas_de_un_fichero_entran_como_tickets_de_la_tienda_y_balanza_elegidas()
     {
