@@ -145,6 +145,37 @@ namespace LBS.Tests
             finally { Cerrar(menu); }
         }
 
+        /// <summary>
+        /// An address that is not one, typed into the scale's IP cell and left with Enter, gives way
+        /// to the address the cell held before the edit.
+        /// </summary>
+        [Fact]
+        public void Una_IP_mal_tecleada_en_la_rejilla_de_la_balanza_deja_la_que_habia()
+        {
+            GuardarComData(IP);
+            VentanaPrincipal menu = AbrirLBS();
+            try
+            {
+                FrmMenuDesign panel = Panel(menu);
+                DataRowLista(panel, out GridView grv, out System.Data.DataRow fila);
+                DataGridView tabla = Campo<DataGridView>(Campo<DevExpress.XtraGrid.GridControl>(panel.FondoPantalla, "grdBalanzas"), "Tabla");
+                int columna = tabla.Columns.Cast<DataGridViewColumn>().Single(c => ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag).FieldName == "Dir_IP_Publica").Index;
+                tabla.CurrentCell = tabla[columna, 0];
+                tabla.BeginEdit(true);
+                tabla.EditingControl.Text = "127.0.161";
+                string mensaje = null;
+                Pulsar(menu, () => tabla.EndEdit(), () => false, f =>
+                {
+                    if (!(f is CustomMessageBox) || !f.Visible) return;
+                    mensaje = Campo<Label>(f, "lblMensaje").Text;
+                    Campo<Button>(f, "btnAceptar").PerformClick();
+                });
+                Assert.Equal(AccesoMensajes.ObtenerTraduccion("DireccionNoValida"), mensaje);
+                Assert.Equal(IP, fila["Dir_IP_Publica"]);
+            }
+            finally { Cerrar(menu); }
+        }
+
         static void DataRowLista(FrmMenuDesign panel, out GridView grv, out System.Data.DataRow fila)
         {
             grv = Campo<GridView>(panel.FondoPantalla, "grvBalanzas");
