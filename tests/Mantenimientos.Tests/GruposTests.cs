@@ -85,6 +85,51 @@ public class GruposTests
         bd.Escalar("DELETE FROM dat_balanzas_grupos_vendedores WHERE IdGrupo = 6");
     }
 
+    [Fact]
+    public void Grupo_de_publicidad_grafica_con_busquedas_canceladas_guarda_sus_pantallas_y_encola_solo_lo_cambiado()
+    {
+        // group 7 shows design 1 on screen 1; another company's group 7 has its own screen 3
+        bd.Escalar("DELETE FROM dat_publicidad_grafica_t_b; DELETE FROM dat_grupo_pantallas; DELETE FROM dat_grupo_publicidad_grafica; DELETE FROM dat_publicidad_grafica");
+        bd.Escalar("INSERT INTO dat_publicidad_grafica (IdEmpresa, IdNumeroPantalla, NombrePublicidad, Operacion) VALUES (1, 1, 'Pesca', 'A'), (1, 2, 'Rio', 'A'); INSERT INTO dat_grupo_publicidad_grafica (IdEmpresa, IdGrupo, NombreGrupo, Operacion) VALUES (1, 7, 'Mar', 'A')");
+        bd.Escalar("INSERT INTO dat_grupo_pantallas (IdEmpresa, IdGrupo, IdPantalla, IdPublicidad) VALUES (1, 7, 1, 1), (2, 7, 3, 9)");
+        bd.Escalar("UPDATE dat_balanza SET BalanzaTradicional = 1, TipoDisplay = 2, IdPublicidad = 7 WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
+        var errores = new List<string>();
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrincipalManten principal = new frmPrincipalManten(Globales.UsuarioActual.IdMenuArranque, false))
+            {
+                principal.CargarFormulario();
+                using (SolmeZo.frmDetalle grupos = Abrir(principal, "FrmGruposPublicidadGrafica", errores))
+                {
+                    // the search of the filled screen 1 and of the empty screen 2 opened and cancelled, design 2 put on screen 3, accepted
+                    dialogos.Responder<FrmBuscarManten>(f => f.DialogResult = DialogResult.Cancel);
+                    dialogos.Responder<Mantenimientos.Publicidad.FrmGruposPublicidadGrafica>(editor => editor.BeginInvoke((Action)delegate
+                    {
+                        try
+                        {
+                            foreach (string boton in new[] { "btnPublicidad1", "btnPublicidad2" })
+                                Privado.Llamar(editor, "btnPublicidad1_Click", Privado.Campo(editor, boton), EventArgs.Empty);
+                            ((ComboBox)Privado.Campo(editor, "cboPublicidad3")).SelectedValue = 2;
+                            Privado.Llamar(editor, "btnAceptar_Click", editor, EventArgs.Empty);
+                        }
+                        catch (Exception e) { errores.Add(e.ToString()); }
+                        if (editor.Visible) editor.Close();
+                    }));
+                    Privado.Llamar(grupos, "btnModificar_Click", grupos, EventArgs.Empty);
+                }
+                Assert.Empty(dialogos.Mensajes);
+            }
+            Assert.Empty(errores);
+            Assert.Equal(1, Filas("SELECT COUNT(*) FROM dat_grupo_pantallas WHERE IdEmpresa = 1 AND IdGrupo = 7 AND IdPantalla = 1 AND IdPublicidad = 1"));
+            Assert.Equal("2A", Convert.ToString(bd.Escalar("SELECT GROUP_CONCAT(CONCAT(IdPublicidad, Operacion)) FROM dat_publicidad_grafica_t_b")));
+        }
+        finally
+        {
+            bd.Escalar("UPDATE dat_balanza SET TipoDisplay = 1, IdPublicidad = NULL WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1; DELETE FROM dat_grupo_pantallas; DELETE FROM dat_grupo_publicidad_grafica; DELETE FROM dat_publicidad_grafica");
+        }
+    }
+
     /// <summary>Drag event over the first row of a grid, with the rows dragged from a view.</summary>
     internal static DragEventArgs Arrastre(DevExpress.XtraGrid.GridControl grid, string vista, DataRow[] filas)
     {
