@@ -115,4 +115,35 @@ public class EstructuraTests
         }
         finally { bd.Escalar("DELETE FROM dat_empresa WHERE IdEmpresa = 2"); }
     }
+
+    [Fact]
+    public void Balanza_de_otra_tienda_con_el_mismo_numero_no_admite_la_ip_y_el_puerto_de_la_primera()
+    {
+        string ip = Convert.ToString(bd.Escalar("SELECT Dir_IP FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1"));
+        string tx = Convert.ToString(bd.Escalar("SELECT PuertoEnvio_Tx FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1"));
+        // shop 8 and its scale 1, with shop 1's scale's port on another address
+        bd.Escalar("INSERT INTO dat_tienda (IdEmpresa, IdTienda, Nombre, Modificado, Operacion) VALUES (1, 8, 'Tienda 8', 0, 'A')");
+        bd.Escalar("INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, DireccionLogica, Dir_IP, Dir_IP_Publica, PuertoEnvio_Tx, PuertoRecepcion_Rx, Port, BalanzaTradicional, TipoDisplay, XPosition, YPosition, Ancho, Alto, Modificado, Operacion) "
+            + "VALUES (1, 8, 1, 'Balanza 1', '08', '127.0.121.30', '127.0.121.30', " + tx + ", 3000, 3000, 1, 1, 10, 10, 250, 40, 0, 'A')");
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrincipalManten principal = AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
+            {
+                // shop 8's tab chosen and its scale clicked, then shop 1's scale's address typed in the grid
+                MyFormShop tienda = (MyFormShop)multi.Tiendas[8];
+                ((TabControl)Privado.Campo(multi, "tabTiendas")).SelectedTab = (TabPage)tienda.Parent;
+                menu.ResultadoClickSobreControl(tienda.Controls.OfType<MyButtonScale>().Single());
+                Assert.IsType<Mantenimientos.PropertiesFiles.PropertiesScale>(menu.Propiedades);
+                Assert.Empty(dialogos.Mensajes);
+                EditarPropiedad(menu, "dirIP", ip);
+                Assert.Single(dialogos.Mensajes);
+                Assert.Equal("127.0.121.30", bd.Escalar("SELECT Dir_IP FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = 8 AND IdBalanza = 1"));
+            }
+        }
+        finally
+        {
+            bd.Escalar("DELETE FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = 8; DELETE FROM dat_tienda WHERE IdEmpresa = 1 AND IdTienda = 8");
+        }
+    }
 }
