@@ -146,4 +146,26 @@ public class EstructuraTests
             bd.Escalar("DELETE FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = 8; DELETE FROM dat_tienda WHERE IdEmpresa = 1 AND IdTienda = 8");
         }
     }
+
+    [Fact]
+    public void Balanza_pulsada_por_un_usuario_sin_modelos_de_balanza_muestra_sus_propiedades()
+    {
+        int usuario = Convert.ToInt32(Globales.UsuarioActual.IdUsuario);
+        bd.Escalar("UPDATE dat_balanza SET Dir_IP = '127.0.121.9', Dir_IP_Publica = '127.0.121.9' WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1");
+        bd.Escalar("UPDATE sys_usuarios_balanzas SET IdUsuario = IdUsuario + 1000 WHERE IdUsuario = " + usuario);
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrincipalManten principal = AbrirPrincipal(out frmMenuDesign menu, out FrmMultitienda multi))
+            {
+                menu.ResultadoClickSobreControl(multi.TiendaSeleccionada.Controls.OfType<MyButtonScale>().First());
+                Assert.IsType<Mantenimientos.PropertiesFiles.PropertiesScale>(menu.Propiedades);
+                Assert.Empty(dialogos.Mensajes);
+            }
+        }
+        finally
+        {
+            bd.Escalar("UPDATE sys_usuarios_balanzas SET IdUsuario = IdUsuario - 1000 WHERE IdUsuario = " + (usuario + 1000));
+        }
+    }
 }
