@@ -234,7 +234,7 @@ namespace Mantenimientos.ParametrosConfiguracion
                 e.Handled = true;
         }
 
-        private static int LongitudSeleccion(NumericUpDown nud)
+        internal static int LongitudSeleccion(NumericUpDown nud)
         {
             foreach (Control c in nud.Controls)
             {

@@ -150,20 +150,10 @@ namespace Mantenimientos.ParametrosConfiguracion
 
 		void nudUmbralAviso_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if(((NumericUpDown)sender).Text.Length==2 && (e.KeyChar != (char)8) && LongitudSeleccion((NumericUpDown)sender)==0)
+			if(((NumericUpDown)sender).Text.Length==2 && (e.KeyChar != (char)8) && FrmConfiguracionParametrosD900.LongitudSeleccion((NumericUpDown)sender)==0)
 				e.Handled = true;
 		}
 
-		private static int LongitudSeleccion(NumericUpDown nud)
-		{
-			foreach (Control c in nud.Controls)
-			{
-				TextBox tb = c as TextBox;
-				if (tb != null)
-					return tb.SelectionLength;
-			}
-			return 0;
-		}
 		
 		void txtFtoQRLineasVenta_TextChanged(object sender, EventArgs e)
 		{
