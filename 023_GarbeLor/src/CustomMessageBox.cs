@@ -229,9 +229,11 @@ namespace GarbeLor
         /// </summary>
         public static DialogResult Show(string texto)
         {
-            CustomMessageBox customMessageBox = new CustomMessageBox(texto);
-            customMessageBox.ShowDialog();
-            return customMessageBox.DialogResult;
+            using (CustomMessageBox customMessageBox = new CustomMessageBox(texto))
+            {
+                customMessageBox.ShowDialog();
+                return customMessageBox.DialogResult;
+            }
         }
 
         /// <summary>
@@ -240,39 +242,49 @@ namespace GarbeLor
         public static DialogResult Show(string texto, string titulo)
         {
             if (Globales.EsValrorex) titulo = Globales.LBS_Valrorex;
-            CustomMessageBox customMessageBox = new CustomMessageBox(texto, titulo);
-            customMessageBox.ShowDialog();
-            return customMessageBox.DialogResult;
+            using (CustomMessageBox customMessageBox = new CustomMessageBox(texto, titulo))
+            {
+                customMessageBox.ShowDialog();
+                return customMessageBox.DialogResult;
+            }
         }
 
         public static DialogResult Show(string texto, MessageBoxButtons botones)
         {
-            CustomMessageBox customMessageBox = new CustomMessageBox(texto, botones);
-            customMessageBox.ShowDialog();
-            return customMessageBox.DialogResult;
+            using (CustomMessageBox customMessageBox = new CustomMessageBox(texto, botones))
+            {
+                customMessageBox.ShowDialog();
+                return customMessageBox.DialogResult;
+            }
         }
 
         public static DialogResult Show(string texto, string titulo, MessageBoxButtons botones)
         {
             if (Globales.EsValrorex) titulo = Globales.LBS_Valrorex;
-            CustomMessageBox customMessageBox = new CustomMessageBox(texto, titulo, botones);
-            customMessageBox.ShowDialog();
-            return customMessageBox.DialogResult;
+            using (CustomMessageBox customMessageBox = new CustomMessageBox(texto, titulo, botones))
+            {
+                customMessageBox.ShowDialog();
+                return customMessageBox.DialogResult;
+            }
         }
 
         public static DialogResult Show(string texto, MessageBoxButtons botones, MessageBoxIcon icono)
         {
-            CustomMessageBox customMessageBox = new CustomMessageBox(texto, botones, icono);
-            customMessageBox.ShowDialog();
-            return customMessageBox.DialogResult;
+            using (CustomMessageBox customMessageBox = new CustomMessageBox(texto, botones, icono))
+            {
+                customMessageBox.ShowDialog();
+                return customMessageBox.DialogResult;
+            }
         }
 
         public static DialogResult Show(string texto, string titulo, MessageBoxButtons botones, MessageBoxIcon icono)
         {
             if (Globales.EsValrorex) titulo = Globales.LBS_Valrorex;
-            CustomMessageBox customMessageBox = new CustomMessageBox(texto, titulo, botones, icono);
-            customMessageBox.ShowDialog();
-            return customMessageBox.DialogResult;
+            using (CustomMessageBox customMessageBox = new CustomMessageBox(texto, titulo, botones, icono))
+            {
+                customMessageBox.ShowDialog();
+                return customMessageBox.DialogResult;
+            }
         }
 
         /// <summary>
@@ -281,13 +293,15 @@ namespace GarbeLor
         /// </summary>
         public static DialogResult Show(string texto, string titulo, MessageBoxButtons botones, MessageBoxIcon icono, string botonAceptar, string botonCancelar)
         {
-            CustomMessageBox customMessageBox = new CustomMessageBox(texto, titulo, botones, icono);
-            customMessageBox.btnAceptar.Image = null; // Elimina la imagen
-            customMessageBox.btnCancelar.Image = null; // Elimina la imagen
-            customMessageBox.btnAceptar.Text = botonAceptar; // Modifica su Texto
-            customMessageBox.btnCancelar.Text = botonCancelar; // Modifica su Texto
-            customMessageBox.ShowDialog();
-            return customMessageBox.DialogResult;
+            using (CustomMessageBox customMessageBox = new CustomMessageBox(texto, titulo, botones, icono))
+            {
+                customMessageBox.btnAceptar.Image = null; // Elimina la imagen
+                customMessageBox.btnCancelar.Image = null; // Elimina la imagen
+                customMessageBox.btnAceptar.Text = botonAceptar; // Modifica su Texto
+                customMessageBox.btnCancelar.Text = botonCancelar; // Modifica su Texto
+                customMessageBox.ShowDialog();
+                return customMessageBox.DialogResult;
+            }
         }
 
         #endregion
@@ -314,7 +328,8 @@ namespace GarbeLor
         }
 
         /// <summary>
-        /// MouseDown and MouseMove on every panel, label and the icon box all start a window drag.
+        /// MouseDown, and MouseMove with the left button held, on every panel, label and the icon box
+        /// start a window drag.
         /// </summary>
         private void Control_MouseDown(object sender, MouseEventArgs e)
         {
@@ -323,7 +338,8 @@ namespace GarbeLor
 
         private void Control_MouseMove(object sender, MouseEventArgs e)
         {
-            MoverForm();
+            if (e.Button == MouseButtons.Left)
+                MoverForm();
         }
 
         private void btnAceptar_Click(object sender, EventArgs e)
@@ -372,7 +388,9 @@ namespace GarbeLor
                     g.FillRectangle(new SolidBrush(Color.FromArgb(192, 0, 0, 0)), 0, 0, width, height);
             }
 
-            return screenshot.Clone() as Bitmap;
+            Bitmap copia = screenshot.Clone() as Bitmap;
+            screenshot.Dispose();
+            return copia;
         }
 
         #endregion
