@@ -41,8 +41,15 @@ namespace LBS
             XmlSerializer deserializer = new XmlSerializer(typeof(DesignConfig));
             TextReader textReader = new StreamReader(RUTA_FICHERO);
             // Malformed XML makes Deserialize throw, and the exception reaches the caller.
-            DesignConfig camData = (DesignConfig)deserializer.Deserialize(textReader);
-            textReader.Close();
+            DesignConfig camData;
+            try
+            {
+                camData = (DesignConfig)deserializer.Deserialize(textReader);
+            }
+            finally
+            {
+                textReader.Close();
+            }
             return camData;
         }
 
