@@ -21,8 +21,15 @@ namespace LBS
 
             XmlSerializer deserializador = new XmlSerializer(typeof(FileCommunicate));
             TextReader ltrLector = new StreamReader(rutaXml);
-            FileCommunicate miXml = deserializador.Deserialize(ltrLector) as FileCommunicate;
-            ltrLector.Close();
+            FileCommunicate miXml;
+            try
+            {
+                miXml = deserializador.Deserialize(ltrLector) as FileCommunicate;
+            }
+            finally
+            {
+                ltrLector.Close();
+            }
             return miXml;
         }
 
