@@ -296,10 +296,10 @@ namespace LBS
                 Usuario usuario = new Usuario();
                 Usuario.CargarDatosUsuario(usuario, sUsuario);
                 Globales.UsuarioActual = usuario;
-                if (usuario.pRecordarPassword == 1)
+                if (usuario.pRecordarPassword == 1 && designConfig.rememberUser == 1 && String.Equals(sUsuario, designConfig.user))
                 {
-                    txtClave.Text = usuario.pPassword;
-                    claveRecordada = usuario.pPassword;
+                    txtClave.Text = designConfig.password;
+                    claveRecordada = designConfig.password;
                     chkRecorPassword.Checked = true;
                 }
             }
