@@ -744,7 +744,7 @@ namespace LBS
                         // noneRegister counts this scale's records, including a closing PB record.
                         // totalRegisters counts the records of every scale together.
                         noneRegister = noneRegister + 1;
-                        totalRegisters = totalRegisters + 1;
+                        Interlocked.Increment(ref totalRegisters);
 
                         string filePath = ((DibalScale)scale).backupFile;
 
@@ -1269,6 +1269,7 @@ namespace LBS
                     case -29:
                         value = "-29.Close Server error";
                         break;
+                    case 30:
                     case 31:
                         value = "30.Cancelled";
                         break;
