@@ -25,6 +25,7 @@ namespace LBS
 
             // The list must be bound before the current language is selected, because
             // SelectedValue is matched against the bound items' Name values.
+            this.cboLbs.SelectedValueChanged -= new EventHandler(cboLbs_SelectedValueChanged);
             CargarIdiomasDisponibles();
             CargarIdiomasActuales();
         }
