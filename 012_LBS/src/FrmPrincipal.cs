@@ -154,17 +154,18 @@ namespace LBS
                     {
                         // MdiChildren returns a fresh array on each read, so index 0 stays valid
                         // while each Close removes a child from it.
+                        // Saves the design panel's data before the panel is closed and rebuilt
+                        // with the new translations.
+                        formMenuDesigno.GuardarDatosComunicar();
                         int i = 0;
                         while (i < MdiChildren.Length)
                             MdiChildren[i].Close();
                         cboNavegador.Items.Clear();
-                        // Saves the design panel's data before the panel is closed and rebuilt
-                        // with the new translations.
-                        formMenuDesigno.GuardarDatosComunicar();
                         CargarMenu();
                         CargarMenuDesign();
                     }
                 }
+                frm.Dispose();
                 // Stops the dialog from going through the MDI setup below.
                 IrIdenticarUsuario = true;
             }
@@ -391,6 +392,7 @@ namespace LBS
         {
             FrmAcercaDe dlg = new FrmAcercaDe();
             dlg.ShowDialog(this); 
+            dlg.Dispose();
 
         }
 
