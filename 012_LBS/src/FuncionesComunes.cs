@@ -210,7 +210,8 @@ namespace LBS
 		public static bool IsValidPort(string texto)
 		{
 			bool valido = false;
-			if (IsNumeric(texto))
+			int puerto = 0;
+			if (IsNumeric(texto) && int.TryParse(texto, out puerto) && puerto >= 0 && puerto <= 65535)
 			{
 				valido = true;
 			} else {
@@ -230,8 +231,8 @@ namespace LBS
 			if (IsNumeric(texto))
 			{
 				int grupo = 0;
-				int.TryParse(texto, out grupo);
-				if (grupo >= 0 && grupo < 100)
+				bool esEntero = int.TryParse(texto, out grupo);
+				if (esEntero && grupo >= 0 && grupo < 100)
 				{
 					valido = true;
 				}
