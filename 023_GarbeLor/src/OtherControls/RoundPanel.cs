@@ -103,7 +103,8 @@ namespace GarbeLor.OtherControls
             // One pixel is subtracted from each side so the outline stays inside the client area;
             // on a 200x100 panel it spans 0..199 by 0..99.
             Rectangle rx = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
-            e.Graphics.FillPath(color, ImageButton.GetPath(rx, radio));
+            using (GraphicsPath ruta = ImageButton.GetPath(rx, radio))
+                e.Graphics.FillPath(color, ruta);
 
             if (efecto3D)
             {
@@ -117,7 +118,8 @@ namespace GarbeLor.OtherControls
             }
 
             // The outline is drawn last so it lies over the fill and the shadow strips.
-            e.Graphics.DrawPath(boli, ImageButton.GetPath(rx, radio));
+            using (GraphicsPath ruta = ImageButton.GetPath(rx, radio))
+                e.Graphics.DrawPath(boli, ruta);
 
            
 
