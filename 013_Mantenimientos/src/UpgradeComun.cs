@@ -60,8 +60,16 @@ namespace Mantenimientos
             int iNumResult;
             string sSql = "SELECT count(table_name) FROM Information_Schema.Tables where Table_Type = 'BASE TABLE' and Table_Schema = @basededatos";
             IDbCommand objectCmd = DevuelveCommand(sSql, sCadenaConexionAdmin);
-            AddParam(objectCmd, "@basededatos", basededatos);
-            int.TryParse(Convert.ToString(objectCmd.ExecuteScalar()), out iNumResult);
+            try
+            {
+                AddParam(objectCmd, "@basededatos", basededatos);
+                int.TryParse(Convert.ToString(objectCmd.ExecuteScalar()), out iNumResult);
+            }
+            finally
+            {
+                objectCmd.Connection.Close();
+                objectCmd.Dispose();
+            }
             if(iNumResult > 0)
                 Existe = true;
             return Existe;
@@ -156,15 +164,23 @@ namespace Mantenimientos
 
         /// <summary>
         /// Fills a DataSet through a MySqlDataAdapter over a command from DevuelveCommand; because
-        /// the connection is already open, Fill runs the query and leaves it open afterwards.
+        /// the connection is already open, Fill runs the query, and the connection is closed afterwards.
         /// </summary>
         internal static DataSet DevuelveDataSet(string sSql, string sCadenaConexion)
         {
             IDbCommand objectCmd = DevuelveCommand(sSql, sCadenaConexion);
             DbDataAdapter objectDaP = new MySqlDataAdapter((MySqlCommand)objectCmd);
             DataSet ds = new DataSet();
-            objectDaP.Fill(ds);
-            objectCmd.Parameters.Clear();
+            try
+            {
+                objectDaP.Fill(ds);
+                objectCmd.Parameters.Clear();
+            }
+            finally
+            {
+                objectCmd.Connection.Close();
+                objectCmd.Dispose();
+            }
             return ds;
         }
 
