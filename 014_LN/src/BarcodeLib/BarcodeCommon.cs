@@ -5,6 +5,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace BarcodeLib
 {
@@ -51,9 +52,9 @@ namespace BarcodeLib
             {
                 // try the fast way
                 int i = 0;
-                // int.TryParse also accepts a sign or surrounding whitespace, so "-42" or " 7 "
-                // return true here.
-                if (int.TryParse(input, out i))
+                // NumberStyles.None rejects a sign or surrounding whitespace, so "-42" or " 7 "
+                // do not return true here.
+                if (int.TryParse(input, NumberStyles.None, CultureInfo.InvariantCulture, out i))
                     return (true);
 
                 // if the fast way failed, then do it the slower way
