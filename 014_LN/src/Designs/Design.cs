@@ -2542,10 +2542,12 @@ namespace LN.Designs
             SerieLP.OFFSET_ARRIBA = null;
             SerieLP.OFFSET_IZQUIERDA = null;
             SerieLP.OFFSET_DERECHA = null;
+            SerieLP.CTRL_OFFSET = null;
 
             //ConfiguraciOn95
             String CLAVEC95 = ((PosTam)((SerieLP)balanza).configuracion95["CLAVE"]).Valor;
             clave = "";
+            END = false;
             // Only the first configuration 95 record found is used. Each of its fixed slices is
             // copied as raw text into the matching SerieLP static.
             for (temp = 1; temp < disenio.Length && !END; temp++)
@@ -2619,7 +2621,7 @@ namespace LN.Designs
                 if (clave == "*I") END = true;
                 if (clave.Equals(CLAVEC96))
                 {
-                    int suma = 0;
+                    int suma = 21;
                     int linea = 0;
                     int cont = 0;
 
@@ -2690,9 +2692,8 @@ namespace LN.Designs
                                     ((CampoCase3)item).Justificacion = true;
                                 }
                                 ((CampoCase3)item).FontAlergenos = (cadena7);
-                                // Once an entry matches, suma becomes the entry width of 21, and
-                                // linea moves on by suma after each entry. Until something
-                                // matches, suma stays 0.
+                                // suma is the entry width of 21, and linea moves on by suma after
+                                // each entry, whether or not the entry matched an element.
                                 suma = 21;
                                 break;
                             }
@@ -3744,8 +3745,9 @@ namespace LN.Designs
             String[] disenio = null;
             if (File.Exists(path))
             {
-                // Read as UTF-7 text and split on CRLF, with empty lines dropped.
-                using (StreamReader stream = new StreamReader(path, System.Text.UTF7Encoding.UTF7))
+                // Read with the culture's ANSI code page, as Save writes it, and split on CRLF,
+                // with empty lines dropped.
+                using (StreamReader stream = new StreamReader(path, System.Text.Encoding.GetEncoding(System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage)))
                 {
                     String lectura = stream.ReadToEnd();
                     stream.Close();

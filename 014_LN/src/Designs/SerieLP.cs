@@ -1154,6 +1154,11 @@ namespace LN.Designs
 							linea = linea + b;
 						}
 						break;
+					case "CampoTamVariableLP":
+						// No options: the DATOS block is all zeros, so the next group still starts
+						// 21 characters on.
+						linea = linea + new string('0',15);
+						break;
 					case "CodigoBarrasLP":
 						m = (int)((LN.Elementos.SerieLP.CodigoBarrasLP)el).Modo;
 						DATO1 = m.ToString(new string('0',1)); 
