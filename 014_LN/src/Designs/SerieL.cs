@@ -252,7 +252,7 @@ namespace LN.Designs
             this.configuracionTicket1.Add("SEPARACION_CAMBIO_SECUNDARIO", new PosTam(125, 2));
             this.configuracionTicket1.Add("POSICION_CAMBIO_SECUNDARIO", new PosTam(127, 1));
 
-            this.configuracionTicket1.Add("LIBRES", new PosTam(127, 2));
+            this.configuracionTicket1.Add("LIBRES", new PosTam(128, 2));
 
             // Second receipt settings record, keyed "L9" like CLAVE_TICKET. Its LIBRES starts at
             // 69 and takes 61 characters, ending at 130.
@@ -300,7 +300,7 @@ namespace LN.Designs
             this.configuracionTicket2.Add("MODO_LOGO2", new PosTam(54, 1));
             this.configuracionTicket2.Add("NUMERO_LOGO2", new PosTam(55, 2));
             this.configuracionTicket2.Add("ROTACION_LOGO2", new PosTam(57, 1));
-            this.configuracionTicket2.Add("POSICION_LOGO2", new PosTam(68, 1));
+            this.configuracionTicket2.Add("POSICION_LOGO2", new PosTam(58, 1));
 
             this.configuracionTicket2.Add("MODO_LOGO3", new PosTam(59, 1));
             this.configuracionTicket2.Add("NUMERO_LOGO3", new PosTam(60, 2));
@@ -514,14 +514,22 @@ namespace LN.Designs
 
 
          /// <summary>
-         /// Passes the print limits to Logo.ConvertirA32ARGB, then raises each side to the next
-         /// multiple of 8. It shrinks the image until the pixel count fits, then dithers it and
+         /// Passes the print limits to Logo.ConvertirA32ARGB, shrinks the image until the pixel
+         /// count fits, then raises each side to the next multiple of 8, dithers it and
          /// makes a one-bit-per-pixel copy. The method is static, so it needs no instance and reads
          /// the limits through SerieL.
          /// </summary>
          public static Bitmap AjustarLogo(Bitmap bmpL)
          {
              Bitmap bmp = Logo.ConvertirA32ARGB(bmpL, SerieL.ANCHO_LOGO_IMPRESION, SerieL.ALTURA_LOGO_IMPRESION);
+
+             // Each pass scales the original picture one pixel smaller, keeping its proportions,
+             // until its sides rounded up to multiples of 8 give at most AREA_MAXIMA_LOGO_L, so
+             // the rounding below keeps it within the limit.
+             while (((bmp.Width + 7) / 8 * 8) * ((bmp.Height + 7) / 8 * 8) > SerieL.AREA_MAXIMA_LOGO_L)
+             {
+                 bmp = Logo.ConvertirA32ARGB(bmpL, bmp.Width - 1, bmp.Height - 1);
+             }
 
              if (bmp.Width % 8 != 0)
              {
@@ -534,13 +542,6 @@ namespace LN.Designs
              {
                  // Same rounding for the height, done after the width so the new width is kept.
                  bmp = Logo.CambiarTamanioBmp(bmp, new Size(bmp.Width, bmp.Height + (8 - (bmp.Height % 8))));
-             }
-
-             // Each pass takes one pixel off both sides and converts again, until width times
-             // height is at most AREA_MAXIMA_LOGO_L.
-             while (bmp.Width * bmp.Height > SerieL.AREA_MAXIMA_LOGO_L)
-             {
-                 bmp = Logo.ConvertirA32ARGB(bmp, bmp.Width - 1, bmp.Height - 1);
              }
 
              //Aplicamos dithering

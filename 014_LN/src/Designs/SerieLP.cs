@@ -2141,6 +2141,15 @@ namespace LN.Designs
 			// is what every later step reshapes.
 			Bitmap bmpRetVal = LN.Elementos.Logo.ConvertirA32ARGB(bmpLP,ANCHO_LOGO_IMPRESION_LP,ALTURA_LOGO_IMPRESION_LP);
 
+			// Each pass scales the original one pixel smaller, keeping the proportions; the loop ends
+			// as soon as width × height, with both rounded up to multiples of 8, is within the
+			// limit, so the rounding below keeps it there.
+			while (((bmpRetVal.Width + 7) / 8 * 8) * ((bmpRetVal.Height + 7) / 8 * 8) > AREA_MAXIMA_LOGO_LP)
+			{
+				//Mientras su área supere el máximo se reduce un píxel en cada dimensión.
+				bmpRetVal = LN.Elementos.Logo.ConvertirA32ARGB(bmpLP,bmpRetVal.Width - 1,bmpRetVal.Height - 1);
+			}
+
 			// Width is rounded up to the next multiple of 8: 830 becomes 830 + (8 − 6) = 832.
 			if ((bmpRetVal.Width % 8) != 0)
 			{
@@ -2152,13 +2161,6 @@ namespace LN.Designs
 			{
 				//El Alto tiene que ser multiplo de 8
 				bmpRetVal = LN.Elementos.Logo.CambiarTamanioBmp(bmpRetVal,new Size(bmpRetVal.Width, bmpRetVal.Height + (8 - (bmpRetVal.Height % 8))));
-			}
-			// Each pass takes one pixel off both sides, and the loop ends as soon as width ×
-			// height is within the limit.
-			while (bmpRetVal.Width * bmpRetVal.Height > AREA_MAXIMA_LOGO_LP)
-			{
-				//Mientras su área supere el máximo se reduce un píxel en cada dimensión.
-				bmpRetVal = LN.Elementos.Logo.ConvertirA32ARGB(bmpRetVal,bmpRetVal.Width - 1,bmpRetVal.Height - 1);
 			}
 
 			// Stucki error diffusion spreads each pixel's gray error to its neighbours, so shades
