@@ -772,7 +772,7 @@ namespace LN.Designs
 					}
 					else
 					{
-						format = disenio.IdFormato.ToString();
+						format = disenio.IdFormato.ToString(new string('0',((PosTam)this.ConfiguracionCampos["FORMATO"]).Tamanio));
 					}
 					sw.Write(format); 
 				}
@@ -881,7 +881,7 @@ namespace LN.Designs
 					}
 					else
 					{
-						format = disenio.IdFormato.ToString();
+						format = disenio.IdFormato.ToString(new string('0',((PosTam)this.ConfiguracionCampos["FORMATO"]).Tamanio));
 					}
 					sw.Write(format); 
 					string campo = "";
@@ -936,7 +936,11 @@ namespace LN.Designs
 				}
 			}
 			// Closes the last record the same way. With an empty design, the loop never writes a
-			// header, so only the 114 zeros and the 7 trailer characters are written.
+			// header, so it is written here before the 114 zeros and the 7 trailer characters.
+			if (primeraCabecera)
+			{
+				sw.Write("00LR00A" + (disenio.IdFormato > 99 ? disenio.IdFormato.ToString().Substring(1,2) : disenio.IdFormato.ToString(new string('0',((PosTam)this.ConfiguracionCampos["FORMATO"]).Tamanio))));
+			}
 			if (senCam.Length < 114)
 			{
 				espaLibres = 114-senCam.Length;
