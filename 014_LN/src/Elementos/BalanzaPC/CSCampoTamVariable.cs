@@ -376,7 +376,7 @@ namespace LN.Elementos.BalanzaPC
 				// Rebuilds the shown text from the stored raw value and the current affixes;
 				// Sufijo does the same.
 				prefijo = value;
-				representacion = prefijo + representacionOriginal + sufijo;
+				this.Representacion = this.representacionOriginal;
 			}
 		}
 
@@ -391,7 +391,7 @@ namespace LN.Elementos.BalanzaPC
 			set
 			{
 				sufijo = value;
-				representacion = prefijo + representacionOriginal + sufijo;
+				this.Representacion = this.representacionOriginal;
 			}
 		}
 
@@ -560,9 +560,9 @@ namespace LN.Elementos.BalanzaPC
 				// the limits.
 				int valorBase = x;
 				if (rotacion == ROTACION.R_90 || rotacion == ROTACION.R_270)
-					valorBase = value + Height / 2;
+					valorBase = value + height / 2;
 				else if (rotacion == ROTACION.R_180)
-					valorBase = value + Width;
+					valorBase = value + width;
 				else
 					valorBase = value;
 				int antiguo = x;
@@ -584,7 +584,7 @@ namespace LN.Elementos.BalanzaPC
 				if (rotacion == ROTACION.R_180 || rotacion == ROTACION.R_0)
 					valorBase = value;
 				else if (rotacion == ROTACION.R_270)
-					valorBase = value + Width - height / 2;
+					valorBase = value + width - height / 2;
 				else
 					valorBase = value - height / 2;
 				int antiguo = y;
@@ -746,8 +746,9 @@ namespace LN.Elementos.BalanzaPC
 				Brush brushLinea = Brushes.Black;
 				if (colorLinea == COLOR.BLANCO)
 					brushLinea = Brushes.White;
-				Pen penLinia = new Pen(brushLinea, tamLinea * Factor);
+				Pen penLinia = new Pen(brushLinea, tamLinea);
 				gr.DrawRectangle(penLinia, rec);
+				penLinia.Dispose();
 			}
 
 			Font tmp = this.font;
@@ -757,7 +758,22 @@ namespace LN.Elementos.BalanzaPC
 				tmp = new Font(this.font.Name, this.font.Size * Factor, this.font.Style);
 
 			gr.DrawString(this.representacion, tmp, brushTexto, rec, this.stringFormat);
+			if (tmp != this.font)
+				tmp.Dispose();
+			if (brushTexto != Brushes.Black)
+				brushTexto.Dispose();
 
+		}
+
+
+		public override void Scale()
+		{
+			// The border is kept in scaled units like width and height, so it follows the zoom.
+			base.Scale();
+			if (Factor > 1)
+				tamLinea *= Factor;
+			else
+				tamLinea /= 2;
 		}
 
 
@@ -765,7 +781,9 @@ namespace LN.Elementos.BalanzaPC
 		{
 			// Measures the shown text with no width limit and takes the size as truncated by
 			// ToSize, so 57.8 by 19.6 becomes 57 by 19.
-			SizeF tamCadena = Graphics.FromHwnd(IntPtr.Zero).MeasureString(this.representacion, this.font, new PointF(0, 0), this.stringFormat);
+			SizeF tamCadena;
+			using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+				tamCadena = g.MeasureString(this.representacion, this.font, new PointF(0, 0), this.stringFormat);
 			width = tamCadena.ToSize().Width;
 			height = tamCadena.ToSize().Height;
 		}
@@ -775,7 +793,8 @@ namespace LN.Elementos.BalanzaPC
 		{
 			// Measures the shown text wrapped at the current internal width and returns its
 			// height, truncated to whole units.
-			return Graphics.FromHwnd(IntPtr.Zero).MeasureString(this.representacion, this.font, width, this.stringFormat).ToSize().Height;
+			using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+				return g.MeasureString(this.representacion, this.font, width, this.stringFormat).ToSize().Height;
 		}
 
 		private static void CargarFormatos()
