@@ -261,6 +261,7 @@ namespace LN.Elementos.BalanzaPC
                     width = bimapCoBar.Width;
                     height = bimapCoBar.Height;
                     gr.DrawImage(bimapCoBar, new Rectangle(x, y, width, height));
+                    bimapCoBar.Dispose();
                 }
             }
         }
