@@ -175,6 +175,10 @@ namespace LN.Elementos.BalanzaPC
                     {
                         gr.DrawImageUnscaledAndClipped(img, new Rectangle(x + 1, y + 1, width - 1, height - 1));
                     }
+                    if (img != imagen)
+                    {
+                        img.Dispose();
+                    }
                 }
             }
         }
@@ -250,7 +254,7 @@ namespace LN.Elementos.BalanzaPC
             get {
                 try
                 {
-                    if (imagen != null)
+                    if (imagen != null && !File.Exists(rutaImagen))
                     {
                         imagen.Save(rutaImagen, imagen.RawFormat);
                     }
