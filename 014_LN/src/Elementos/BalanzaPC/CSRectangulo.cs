@@ -222,15 +222,19 @@ namespace LN.Elementos.BalanzaPC {
 		public override void Pintar(Graphics gr) {
 			// The first selected element is drawn dark red and other selected ones dark blue;
 			// otherwise COLOR value 0 draws white and anything else black.
-			SolidBrush br = new SolidBrush(Color.Black);
+			Color colorTrazo = Color.Black;
 			if(seleccionado){
 				if (Design.ElementosSeleccionados.IndexOf(this) == 0){
-					br = new SolidBrush(Color.DarkRed);
+					colorTrazo = Color.DarkRed;
 				} else {
-					br = new SolidBrush(Color.DarkBlue);
+					colorTrazo = Color.DarkBlue;
 				}
 			} else if((int)this.ColorLinea == 0){
-				br = new SolidBrush(Color.White);
+				colorTrazo = Color.White;
+			}
+			SolidBrush br = new SolidBrush(colorTrazo);
+			if(ac != null){
+				ac.Dispose();
 			}
 			ac = new System.Drawing.Pen(br, this.z);
 			Rectangle rec = new Rectangle(x, y, width, height);
@@ -240,20 +244,24 @@ namespace LN.Elementos.BalanzaPC {
 				if(ColorRelleno == CSCampoTamVariable.COLOR.NEGRO){
 					relleno = System.Drawing.Brushes.Black;
 				}
-				GraphicsPath path = GetPath(rec, this.curva);
-				gr.FillPath(relleno, path);
+				using(GraphicsPath path = GetPath(rec, this.curva)){
+					gr.FillPath(relleno, path);
+				}
 			}
 			// Average of width and height, rounded half away from zero (80x21 gives 50.5, then
 			// 51). A pen at least that thick would cover the whole shape, so the shape is filled
 			// with the pen colour instead; z of 0 draws no outline.
 			int grosor = Convert.ToInt16(Math.Round((decimal)(rec.Width + rec.Height) / 2, MidpointRounding.AwayFromZero));
 			if(z >= grosor){
-				GraphicsPath path = GetPath(rec, this.curva);
-				gr.FillPath(ac.Brush, path);
+				using(GraphicsPath path = GetPath(rec, this.curva)){
+					gr.FillPath(br, path);
+				}
 			} else if(z > 0){
-				GraphicsPath path = GetPath(rec, this.curva);
-				gr.DrawPath(ac, path);
+				using(GraphicsPath path = GetPath(rec, this.curva)){
+					gr.DrawPath(ac, path);
+				}
 			}
+			br.Dispose();
 		}
 		
 		/// <summary>
