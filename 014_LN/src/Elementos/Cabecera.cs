@@ -38,7 +38,7 @@ namespace LN.Elementos
             get
             {
                 // A null representacion throws here.
-                if (this.representacion.StartsWith(CARACTER_NO_CENTRAR))
+                if (this.representacion.StartsWith(CARACTER_NO_CENTRAR, StringComparison.Ordinal))
                     return true;
                 else
                     return false;
