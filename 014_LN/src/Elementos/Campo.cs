@@ -294,9 +294,9 @@ namespace LN.Elementos
 					recLeft.Height = ab.MeasureString(s[0]).Height;
 					for (int i=0;i<s.Length;i++)
 					{
-						// Second pass: rows are split on "| ", so the spacing after each separator
-						// stays out of the measured column text.
-						string[] vCampos = s[i].Split(new string[]{"| "},StringSplitOptions.None);
+						// Second pass: rows are split on "| " (or on a bare '|'), so the spacing
+						// after each separator stays out of the measured column text.
+						string[] vCampos = s[i].Split(new string[]{"| ","|"},StringSplitOptions.None);
 						string nIngrMay = vCampos[0];
 						if(nIngrMay.Length<nIngrMayLen)
 						{
@@ -345,6 +345,7 @@ namespace LN.Elementos
 						recLeft.Y+=ab.MeasureString(nIngrMay).Height;
 						recLeft.X = rec.Left;
 					}
+					lapiz.Dispose();
 
 				}
 				else if( s.Length > 1 && nombreCampo.ToLower()=="textonutricionalvertical")
@@ -556,6 +557,7 @@ namespace LN.Elementos
 						ab.DrawString(legal,gr,recLeft);
 						gr.DrawRectangle(lapiz,recLeft);
 					}
+					lapiz.Dispose();
 				}
 				else
 				{
