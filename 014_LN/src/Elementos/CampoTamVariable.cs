@@ -167,6 +167,11 @@ namespace LN.Elementos
 				magnificacion = value;
 				ab = new LN.Fonts.Fuente(nombreFuente,Magnificacion);
 				ab.MeasureString(representacion);
+				if(nombreCampo.Equals("TextoNutricional")||nombreCampo.Equals("TextoNutricionalVertical")||valorAnchoReal != 0)
+				{
+					height = ObtenerAlto();
+					return;
+				}
 				Width = 0;
 			}
 		}
