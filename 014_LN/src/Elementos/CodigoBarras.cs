@@ -11,6 +11,7 @@ using System;
 using Barcodes;
 using System.Drawing;
 using System.ComponentModel;
+using System.Runtime.InteropServices;
 using LN.Designs;
 
 namespace LN.Elementos
@@ -36,6 +37,9 @@ namespace LN.Elementos
         /// the add-on and then clears the flag.
         /// </summary>
         private bool reajustarSeleccionEan5 = false;
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         #endregion
 
         [Browsable(false)]
@@ -149,7 +153,8 @@ namespace LN.Elementos
                     int anchoEan5 = 100 * Factor;
 
                     //Dibujamos el ean13
-                    ean13.DrawEan13Barcode(gr, new Point(x, y), new Size(width, height), new SolidBrush(color));
+                    using (SolidBrush pincel = new SolidBrush(color))
+                        ean13.DrawEan13Barcode(gr, new Point(x, y), new Size(width, height), pincel);
 
                     //Si el parámetro global está a ture, se dibujará el ean5 en el ean13
                     if (Design.MostrarEan5EnEan13)
@@ -163,7 +168,8 @@ namespace LN.Elementos
                         int r_ = height - 20;
 
                         //Dibujamos el ean5
-                        ean5.DrawEan5Barcode(gr, new Point(posX, posY), new Size(anchoEan5, r_), new SolidBrush(color));
+                        using (SolidBrush pincel = new SolidBrush(color))
+                            ean5.DrawEan5Barcode(gr, new Point(posX, posY), new Size(anchoEan5, r_), pincel);
                     }
 
                     //Restauramos la selección
@@ -184,14 +190,30 @@ namespace LN.Elementos
                 {
                     // Both DataBar kinds draw a stored resource bitmap stretched to the element's
                     // size.
-                    Image img = Image.FromHbitmap(LN.Resource1.Databar_14.GetHbitmap());
-                    gr.DrawImage(img, x, y, width, height);
+                    IntPtr hBitmap = LN.Resource1.Databar_14.GetHbitmap();
+                    try
+                    {
+                        using (Image img = Image.FromHbitmap(hBitmap))
+                            gr.DrawImage(img, x, y, width, height);
+                    }
+                    finally
+                    {
+                        DeleteObject(hBitmap);
+                    }
                 }
                 //Pintamos el codigo databar expandido si el elemento es de ese tipo
                 else if (idElemento == Convert.ToInt16(TIPO.DATABAREXP))
                 {
-                    Image img = Image.FromHbitmap(LN.Resource1.DatabarExp.GetHbitmap());
-                    gr.DrawImage(img, x, y, width, height);
+                    IntPtr hBitmap = LN.Resource1.DatabarExp.GetHbitmap();
+                    try
+                    {
+                        using (Image img = Image.FromHbitmap(hBitmap))
+                            gr.DrawImage(img, x, y, width, height);
+                    }
+                    finally
+                    {
+                        DeleteObject(hBitmap);
+                    }
                 }
             }
             catch
