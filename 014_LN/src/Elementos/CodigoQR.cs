@@ -155,7 +155,8 @@ namespace LN.Elementos
 
 					// Each module is MODULE_SIZE_IN_PIXELS times the magnification, for example 1
 					// × 5 = 5 pixels, and the code has a two-module quiet zone.
-					QRBarcodes.GraphicsRenderer renderer = new QRBarcodes.GraphicsRenderer(new QRBarcodes.FixedModuleSize(Convert.ToInt32(MODULE_SIZE_IN_PIXELS * this.magnificacionCodBar), QRBarcodes.QuietZoneModules.Two), Brushes.Black, Brushes.White);
+					SolidBrush penBrush = new SolidBrush(penColor);
+					QRBarcodes.GraphicsRenderer renderer = new QRBarcodes.GraphicsRenderer(new QRBarcodes.FixedModuleSize(Convert.ToInt32(MODULE_SIZE_IN_PIXELS * this.magnificacionCodBar), QRBarcodes.QuietZoneModules.Two), penBrush, Brushes.White);
 
 					var drawingSize = renderer.SizeCalculator.GetSize(qrCode.Matrix.Width);
 					// Width and height both take the rendered code width plus one. The element
@@ -166,6 +167,7 @@ namespace LN.Elementos
                     Point startPoint = new Point(this.x+1, this.y+1);
 
 					renderer.Draw(gr, qrCode.Matrix, startPoint);
+					penBrush.Dispose();
                 }
             }
             catch
