@@ -500,11 +500,11 @@ namespace LN.Elementos
                 int y_ = this.y;
                 if (rotacion == ROTACION.R_180)
                 {
-                    y_ = value + this.Height;
+                    y_ = value + this.height;
                 }
                 else if (rotacion == ROTACION.R_270)
                 {
-                    y_ = value + this.Width;
+                    y_ = value + this.width;
                 }
                 else
                 {
@@ -531,11 +531,11 @@ namespace LN.Elementos
                 int x_ = this.x;
                 if (rotacion == ROTACION.R_90)
                 {
-                    x_ = value + this.Height;
+                    x_ = value + this.height;
                 }
                 else if (rotacion == ROTACION.R_180)
                 {
-                    x_ = value + this.Width;
+                    x_ = value + this.width;
                 }
                 else
                 {
@@ -818,6 +818,7 @@ namespace LN.Elementos
                 Color colorSombra = Color.FromArgb(64, Color.DarkBlue);
                 LinearGradientBrush lgb = new LinearGradientBrush(Bounds, colorSombra, colorSombra, 45f);
                 gr.FillRectangle(lgb, Bounds);
+                lgb.Dispose();
             }
         }
 
@@ -917,11 +918,12 @@ namespace LN.Elementos
             // needs undoing; otherwise the old value is written back.
             bool resultado = true;
             int posInic = this.Left;
+            int xInic = this.x;
             this.Left += diferenciaX;
             if (this.Left == posInic)
                 resultado = false;
             else
-                this.Left = posInic;
+                this.x = xInic;
 
             return resultado;
         }
@@ -935,11 +937,12 @@ namespace LN.Elementos
             // Vertical counterpart of ComprobarMovimientoX, going through Top.
             bool resultado = true;
             int posInic = this.Top;
+            int yInic = this.y;
             this.Top += diferenciaY;
             if (this.Top == posInic)
                 resultado = false;
             else
-                this.Top = posInic;
+                this.y = yInic;
 
             return resultado;
         }
