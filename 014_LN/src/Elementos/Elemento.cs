@@ -844,10 +844,13 @@ namespace LN.Elementos
         /// </summary>
         public object Clone()
         {
-            // MemberwiseClone is shallow: the clone shares the pens and the Design reference, and
+            // MemberwiseClone is shallow: the clone shares the Design reference, and
             // it copies the event delegates, so existing MouserHover and MouserLeave subscribers
             // also receive the clone's events.
             Elemento elem = this.MemberwiseClone() as Elemento;
+            // The clone gets a pen of its own, as Pintar disposes the pen it replaces.
+            if (ac != null)
+                elem.ac = (Pen)ac.Clone();
             elem.seleccionado = false;
             elem.sombrear = false;
             // Every other clone is registered as its own message filter so that it tracks the

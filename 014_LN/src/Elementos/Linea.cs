@@ -326,6 +326,8 @@ namespace LN.Elementos
 
 			// A new one-pixel pen replaces ac on every paint, so the drawn thickness comes from
 			// the loop below, not from the pen width.
+			if (ac != null)
+				ac.Dispose();
 			ac = new Pen(colorSeleccion, 1);
 			ac.DashStyle = estilo;
 			// The 8-on, 2-off pattern applies only to the Custom style, and only when puntos was
