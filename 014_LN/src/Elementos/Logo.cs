@@ -213,6 +213,7 @@ namespace LN.Elementos
                 if (img != null)
                 {
                     gr.DrawImage(img, new Rectangle(x, y, width, height));
+                    img.Dispose();
                 }
             }
         }
@@ -316,6 +317,7 @@ namespace LN.Elementos
                 }
             }
 
+            bmp.Dispose();
             string cadenaFinal = string.Empty;
             for (int cont = 0; cont < cadena.Length; cont++)
             {
