@@ -48,7 +48,7 @@ namespace LN.Elementos
 				else
 				{
 					Exception ex = new Exception("AnchoMax");
-					int anchoPantalla = (aux > 999) ? 999 : aux / EscalaUnidades / Factor;
+					int anchoPantalla = ((aux > 999) ? 999 : aux) / EscalaUnidades / Factor;
                     ex.Data.Add("Max", anchoPantalla);
 					throw ex;
 				}
@@ -72,7 +72,7 @@ namespace LN.Elementos
 				else
 				{
 					Exception ex = new Exception("AltoMax");
-					int altoPantalla = (aux > 999) ? 999 : aux / EscalaUnidades / Factor;
+					int altoPantalla = ((aux > 999) ? 999 : aux) / EscalaUnidades / Factor;
                     ex.Data.Add("Max", altoPantalla);
 					throw ex;
 				}
@@ -159,12 +159,14 @@ namespace LN.Elementos
             if (this.seleccionado)
             {
                 if (Design.ElementosSeleccionados.IndexOf(this) == 0)
-                    lapizNegro = new SolidBrush(Color.DarkRed);
+                    lapizNegro.Color = Color.DarkRed;
                 else
-                    lapizNegro = new SolidBrush(Color.DarkBlue);
+                    lapizNegro.Color = Color.DarkBlue;
             }
 
 			// The pen is rebuilt on every paint and stored in ac, with the current thickness z.
+			if (this.ac != null)
+				this.ac.Dispose();
 			this.ac = new Pen(lapizNegro, z);
 			Rectangle rec = new Rectangle(x, y, width, height);
 
@@ -174,9 +176,10 @@ namespace LN.Elementos
 			// 2.5, rounded to 3, so a pen 3 or more wide fills the box instead of outlining it.
 			int media = Convert.ToInt16(Math.Round((rec.Width + rec.Height) / new decimal(2), MidpointRounding.AwayFromZero));
 			if (this.z >= media)	// can't draw a rectangle if the pen width is bigger than rectangle width
-	            gr.FillRectangle(ac.Brush, rec);
+	            gr.FillRectangle(lapizNegro, rec);
 			else
 				gr.DrawRectangle(ac, rec);
+			lapizNegro.Dispose();
 		}
 
 		public override void Scale()
