@@ -28,7 +28,7 @@ namespace LN.Elementos
             set
             {
                 // Values outside 0 to 99 are ignored.
-                if ((value >= 0) && (value < 100) && (value != grosor))
+                if ((value >= 0) && (value < 100) && (value * Elemento.Factor != grosor))
                 {
                     grosor = value*Elemento.Factor;
                     if (grosor == 0)
