@@ -199,7 +199,9 @@ namespace LN.Elementos.SerieLP
 							if(valorRef<=valorRefFinal)
 							{
 								Graphics G=Graphics.FromHwnd(IntPtr.Zero);
-								if((value)*Elemento.EscalaUnidades*Elemento.Factor>G.MeasureString(" ",fontW).ToSize().Width)
+								int anchoEspacio=G.MeasureString(" ",fontW).ToSize().Width;
+								G.Dispose();
+								if((value)*Elemento.EscalaUnidades*Elemento.Factor>anchoEspacio)
 								{
 									width=value*Elemento.EscalaUnidades*Elemento.Factor;
 									this.height=ObtenerAltoW();
@@ -218,6 +220,7 @@ namespace LN.Elementos.SerieLP
 											int ancho=0;
 											if(fontW!=null)
 												ancho=G2.MeasureString(representacion,fontW).ToSize().Width;
+											G2.Dispose();
 											if(ancho>anchoReal)
 											{
 												anchoReal=ancho;
@@ -226,7 +229,8 @@ namespace LN.Elementos.SerieLP
 									}
 									else
 									{
-										anchoReal=Graphics.FromHwnd(IntPtr.Zero).MeasureString(representacion,fontW).ToSize().Width;
+										using(Graphics G3=Graphics.FromHwnd(IntPtr.Zero))
+											anchoReal=G3.MeasureString(representacion,fontW).ToSize().Width;
 									}
 									if(anchoReal>maxAlcanzable)
 									{
@@ -872,16 +876,16 @@ namespace LN.Elementos.SerieLP
 			{
 				if(Design.ElementosSeleccionados.IndexOf(this)==0)
 				{
-					Fuente.ColorFuente = new SolidBrush(Color.DarkRed);
+					Fuente.ColorFuente = Brushes.DarkRed;
 				}
 				else
 				{
-					Fuente.ColorFuente = new SolidBrush(Color.DarkBlue);
+					Fuente.ColorFuente = Brushes.DarkBlue;
 				}
 			}
 			else
 			{
-				Fuente.ColorFuente = new SolidBrush(Color.Black);
+				Fuente.ColorFuente = Brushes.Black;
 			}
 			if(this.representacion!=null)
 			{
@@ -924,7 +928,7 @@ namespace LN.Elementos.SerieLP
 						this.AjustarW();
 
 						rec=new Rectangle(x,y,this.width,this.height);
-						gr.DrawString(this.representacion,this.fontW,new System.Drawing.SolidBrush(System.Drawing.Color.Black),rec,stringFormat);
+						gr.DrawString(this.representacion,this.fontW,System.Drawing.Brushes.Black,rec,stringFormat);
 					}
 					else
 					{
@@ -967,6 +971,8 @@ namespace LN.Elementos.SerieLP
 							// 121 with Ancho 10, EspaciadoX 2 and Factor 1 gives 120/12 = 10
 							// characters.
 							int charEnColumna=(int)((decimal.Divide(this.width-1,(font.Ancho+font.EspaciadoX)*Elemento.Factor)));
+							if(charEnColumna<1)
+								charEnColumna=1;
 							this.representacion2="";
 							foreach(string s in representaciones)
 							{
@@ -1058,7 +1064,8 @@ namespace LN.Elementos.SerieLP
 						}
 	
 						rec=new Rectangle(x,y,this.width,this.height);
-						gr.DrawString(this.representacion,this.fontW,new System.Drawing.SolidBrush(System.Drawing.Color.Black),rec,stringFormat);
+						using(System.Drawing.SolidBrush pincel=new System.Drawing.SolidBrush(System.Drawing.Color.Black))
+							gr.DrawString(this.representacion,this.fontW,pincel,rec,stringFormat);
 					}
 					else
 					{
@@ -1234,6 +1241,7 @@ namespace LN.Elementos.SerieLP
 			
 			this.height=maxAltura;
 			this.width=maxAncho;
+			graph.Dispose();
 		}
 
 		/// <summary>
@@ -1259,7 +1267,7 @@ namespace LN.Elementos.SerieLP
 							int ancho=font.MeasureString(s).Width;
 							if(ancho>maxAncho)
 							{
-								width=ancho;
+								width=Math.Min(ancho,AnchoMaximo());
 								maxAncho=ancho;
 								numCaracMax=s.Length;
 							}
@@ -1272,6 +1280,21 @@ namespace LN.Elementos.SerieLP
 				}
 			}
 			return maxAltura;
+		}
+
+		/// <summary>
+		/// Room left up to the label edge for the current rotation, as used by the Width setter.
+		/// </summary>
+		private int AnchoMaximo()
+		{
+			switch(rotacion)
+			{
+				case ROTACION.R_0: return Elemento.recLimites.Width-Bounds.X;
+				case ROTACION.R_90: return Elemento.recLimites.Height-Bounds.Top;
+				case ROTACION.R_180: return Bounds.Right;
+				case ROTACION.R_270: return Bounds.Bottom;
+			}
+			return 999;
 		}
 
 		/// <summary>
@@ -1313,6 +1336,7 @@ namespace LN.Elementos.SerieLP
 
 				maxAltura=graph.MeasureString(this.representacion,this.fontW,this.width,this.stringFormat).ToSize().Height;
 			}
+			graph.Dispose();
 			return maxAltura;
 		}
 		/// <summary>
