@@ -580,6 +580,12 @@ namespace LN.Elementos.SerieLP
         /// </summary>
         protected int estilo;
         protected MODO modo;
+        /// <summary>
+        /// Brushes shared by every paint, so painting creates no new brushes.
+        /// </summary>
+        private static readonly SolidBrush brochaRoja = new SolidBrush(Color.DarkRed);
+        private static readonly SolidBrush brochaAzul = new SolidBrush(Color.DarkBlue);
+        private static readonly SolidBrush brochaNegra = new SolidBrush(Color.Black);
     #endregion
 
 
@@ -655,17 +661,17 @@ namespace LN.Elementos.SerieLP
             {
                 if (Design.ElementosSeleccionados.IndexOf(this) == 0)
                 {
-                    this.Fuente.ColorFuente = new SolidBrush(Color.DarkRed);
+                    this.Fuente.ColorFuente = brochaRoja;
                 }
                 else
                 {
-                    this.Fuente.ColorFuente = new SolidBrush(Color.DarkBlue);
+                    this.Fuente.ColorFuente = brochaAzul;
                 }
 
             }
             else
             {
-                this.Fuente.ColorFuente = new SolidBrush(Color.Black);
+                this.Fuente.ColorFuente = brochaNegra;
             }
 
             // Nothing is drawn for null text.
@@ -698,7 +704,7 @@ namespace LN.Elementos.SerieLP
                         AjustarW();
 
                         Rectangle rec1 = new Rectangle(this.x, this.y, width, height);
-                        gr.DrawString(representacion, fontW, new SolidBrush(Color.Black), rec1, stringFormat);
+                        gr.DrawString(representacion, fontW, brochaNegra, rec1, stringFormat);
                         return;
                     }
                 }
@@ -723,7 +729,7 @@ namespace LN.Elementos.SerieLP
                     AjustarW();
 
                     rec = new Rectangle(this.x, this.y, width, height);
-                    gr.DrawString(representacion, fontW, new SolidBrush(Color.Black), rec, stringFormat);
+                    gr.DrawString(representacion, fontW, brochaNegra, rec, stringFormat);
                     return;
                 }
                 else
@@ -839,7 +845,8 @@ namespace LN.Elementos.SerieLP
         /// </summary>
         private int ObtenerAltoW()
         {
-            Graphics gr = Graphics.FromHwnd(IntPtr.Zero);
+            using (Graphics gr = Graphics.FromHwnd(IntPtr.Zero))
+            {
 
             int alto = 0;
 
@@ -859,6 +866,7 @@ namespace LN.Elementos.SerieLP
             }
 
             return (alto);
+            }
         }
 
         /// <summary>
@@ -870,7 +878,7 @@ namespace LN.Elementos.SerieLP
             int alto = 0;
             if (representacion != null)
             {
-                string[] strline = representacion.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] strline = representacion.Split(new string[] { representacion.Contains("\r\n") ? "\r\n" : "\u0010" }, StringSplitOptions.RemoveEmptyEntries);
                 if (strline.Length > 1)
                 {
                     int anchoMax = 0;
@@ -940,7 +948,8 @@ namespace LN.Elementos.SerieLP
         /// </summary>
         public virtual void AjustarW()
         {
-            Graphics gr = Graphics.FromHwnd(IntPtr.Zero);
+            using (Graphics gr = Graphics.FromHwnd(IntPtr.Zero))
+            {
             int alto = gr.MeasureString(representacion, this.fontW, this.width, this.stringFormat).ToSize().Height;
 
             int ancho = 0;
@@ -1001,6 +1010,7 @@ namespace LN.Elementos.SerieLP
             // previous width.
             height = alto;
             width = ancho;
+            }
 
 
         }
