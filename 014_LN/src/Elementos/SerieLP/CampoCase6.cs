@@ -642,7 +642,7 @@ namespace LN.Elementos.SerieLP
                     // the current text and font.
                     AjustarW();
                     Rectangle auxR = new Rectangle(x, y, width, height);
-                    gr.DrawString(this.representacion, this.fontW, new SolidBrush(Color.Black), auxR, stringFormat);
+                    gr.DrawString(this.representacion, this.fontW, Brushes.Black, auxR, stringFormat);
                 }
                 else
                 {
@@ -708,6 +708,7 @@ namespace LN.Elementos.SerieLP
                 aux1 = tmpG.MeasureString(representacion, fontW, new PointF(0f, 0f), stringFormat).ToSize().Width;
             }
 
+            tmpG.Dispose();
             height = newAlto;
             width = aux1;
         }
@@ -745,6 +746,7 @@ namespace LN.Elementos.SerieLP
                 newAlto = tmpG.MeasureString(representacion, fontW, width, stringFormat).ToSize().Height;
             }
             
+            tmpG.Dispose();
             return newAlto;
         }
 
