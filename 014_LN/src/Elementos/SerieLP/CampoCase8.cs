@@ -214,6 +214,7 @@ namespace LN.Elementos.SerieLP
             {
                 width = graphics.MeasureString(this.representacion, this.fontW, new PointF(0f, 0f), this.stringFormat).ToSize().Width;
             }
+            graphics.Dispose();
             this.height = height;
             this.width = width;
         }
@@ -255,6 +256,7 @@ namespace LN.Elementos.SerieLP
             if (this.fontW != null)
             {
                 height = graphics.MeasureString(this.representacion, this.fontW, this.width, this.stringFormat).ToSize().Height;
+                graphics.Dispose();
                 return height;
             }
             this.fontW = new Font("Microsoft Sans Serif", (float) ((12 * Elemento.factor) * (((int) this.MagnificacionW) + 1)), FontStyle.Regular);
@@ -262,6 +264,7 @@ namespace LN.Elementos.SerieLP
             // FontVariable path, which shows the raw Size column.
             this.NombreFuenteWindows = this.FontW.Name.ToString() + ", " + ((12 * Elemento.factor) * (((int) this.MagnificacionW) + 1));
             height = graphics.MeasureString(this.representacion, this.fontW, this.width, this.stringFormat).ToSize().Height;
+            graphics.Dispose();
             return height;
         }
 
@@ -278,16 +281,16 @@ namespace LN.Elementos.SerieLP
             {
                 if (Design.ElementosSeleccionados.IndexOf(this) == 0)
                 {
-                    this.Fuente.ColorFuente = new SolidBrush(Color.DarkRed);
+                    this.Fuente.ColorFuente = (SolidBrush) Brushes.DarkRed;
                 }
                 else
                 {
-                    this.Fuente.ColorFuente = new SolidBrush(Color.DarkBlue);
+                    this.Fuente.ColorFuente = (SolidBrush) Brushes.DarkBlue;
                 }
             }
             else
             {
-                this.Fuente.ColorFuente = new SolidBrush(Color.Black);
+                this.Fuente.ColorFuente = (SolidBrush) Brushes.Black;
             }
             if (this.representacion != null)
             {
@@ -295,7 +298,7 @@ namespace LN.Elementos.SerieLP
                 {
                     this.AjustarW();
                     Rectangle rect = new Rectangle(this.x, this.y, this.width, this.height);
-                    gr.DrawString(this.representacion, this.fontW, new SolidBrush(Color.Black), rect, this.stringFormat);
+                    gr.DrawString(this.representacion, this.fontW, Brushes.Black, rect, this.stringFormat);
                 }
                 else
                 {
