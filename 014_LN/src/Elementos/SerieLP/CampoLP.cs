@@ -108,6 +108,13 @@ namespace LN.Elementos.SerieLP
 		private DataTable dtFontVariables;
 
 		/// <summary>
+		/// Pinceles compartidos para pintar el texto
+		/// </summary>
+		private static readonly SolidBrush pincelRojo = new SolidBrush(Color.DarkRed);
+		private static readonly SolidBrush pincelAzul = new SolidBrush(Color.DarkBlue);
+		private static readonly SolidBrush pincelNegro = new SolidBrush(Color.Black);
+
+		/// <summary>
 		/// Tipo de fuente, por defecto Propio
 		/// </summary>
 		public enum TIPOFONT { Propio, Windows };
@@ -621,9 +628,17 @@ namespace LN.Elementos.SerieLP
 			
 			string Query = "select * from DAT_FontsVariablesBalanza where Cod_Font=" + (int)fontVariable;
 			dtFontVariables = BD.AccesoDatosGenerico.EjecutaQueryAccess(Query).Tables[0];
-			// Applies font 0 whether or not the query returned rows; the setter's try/catch
-			// absorbs a missing row.
-			FontVariable = FuenteWindows.NUMEROFONTVARIABLE.Font_0;
+			// With no row a default Microsoft Sans Serif at 12 × factor is used; otherwise font 0
+			// is applied from row 0.
+			if (dtFontVariables.Rows.Count == 0)
+			{
+				fontW = new System.Drawing.Font("Microsoft Sans Serif", (12 * Elemento.factor) * ((int)MagnificacionW + 1), System.Drawing.FontStyle.Regular);
+				NombreFuenteWindows = FontW.Name.ToString() + ", " + (12 * Elemento.factor) * ((int)MagnificacionW + 1);
+			}
+			else
+			{
+				FontVariable = FuenteWindows.NUMEROFONTVARIABLE.Font_0;
+			}
 			stringFormat = new StringFormat();
 			stringFormat.Alignment = StringAlignment.Near;
 			stringFormat.LineAlignment = StringAlignment.Near;
@@ -647,16 +662,16 @@ namespace LN.Elementos.SerieLP
 			{
 				if (Design.ElementosSeleccionados.IndexOf(this) == 0)
 				{
-					this.Fuente.ColorFuente = new SolidBrush(Color.DarkRed);
+					this.Fuente.ColorFuente = pincelRojo;
 				}
 				else
 				{
-					this.Fuente.ColorFuente = new SolidBrush(Color.DarkBlue);
+					this.Fuente.ColorFuente = pincelAzul;
 				}
 			}
 			else
 			{
-				this.Fuente.ColorFuente = new SolidBrush(Color.Black);
+				this.Fuente.ColorFuente = pincelNegro;
 			}
 
 			if (representacion != null)
@@ -667,7 +682,7 @@ namespace LN.Elementos.SerieLP
 				{
 					AjustarW();
 					Rectangle rectD = new Rectangle(x, y, width, height);
-					gr.DrawString(representacion, fontW, new SolidBrush(Color.Black), rectD, this.stringFormat);
+					gr.DrawString(representacion, fontW, pincelNegro, rectD, this.stringFormat);
 				}
 				else
 				{
@@ -749,6 +764,7 @@ namespace LN.Elementos.SerieLP
 			{
 				width_aux = graphicsG1.MeasureString(representacion, this.fontW, new PointF(0, 0), this.stringFormat).ToSize().Width;
 			}
+			graphicsG1.Dispose();
 			height = height_aux;
 			width = width_aux;
 		}
@@ -773,6 +789,7 @@ namespace LN.Elementos.SerieLP
 				NombreFuenteWindows = FontW.Name.ToString() + ", " + (12 * Elemento.factor) * ((int)MagnificacionW + 1);
 				height_aux = graphicsG1.MeasureString(representacion, this.fontW, this.width, this.stringFormat).ToSize().Height;
 			}
+			graphicsG1.Dispose();
 			return height_aux;
 		}
 		#endregion
