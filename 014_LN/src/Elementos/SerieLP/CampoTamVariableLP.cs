@@ -519,7 +519,7 @@ namespace LN.Elementos.SerieLP
                             NombreFuenteWindows = FontW.Name.ToString() + ", " + (12 * Elemento.factor * ((int)MagnificacionW + 1));
                         }
                         else
-                            fontW = new Font(dtFontVariables.Rows[0]["Descripcion"].ToString(), (float.Parse(dtFontVariables.Rows[0]["Size"].ToString()) * Elemento.factor * ((int)magnificacionW + 1)), fontW.Style);
+                            fontW = new Font(dtFontVariables.Rows[0]["Descripcion"].ToString(), (float.Parse(dtFontVariables.Rows[0]["Size"].ToString()) * Elemento.factor * ((int)magnificacionW + 1)), fontW != null ? fontW.Style : FontStyle.Regular);
                     }
                     // Same refit as the FontW setter: grow the height, then let AjustarW set both
                     // height and width from the text.
@@ -753,19 +753,20 @@ namespace LN.Elementos.SerieLP
                 }
                    if (mrepresentaciones.Length > 1)
                    {
+                       String textoPintado = null;
                        int ii = 0;
                        foreach (String s in mrepresentaciones)
                        {
                            if (ii != 0)
                            {
 
-                               representacion += "\r\n";
-                               representacion += s;
+                               textoPintado += "\r\n";
+                               textoPintado += s;
                                ii++;
                            }
                            else
                            {
-                               this.representacion = s;
+                               textoPintado = s;
                                ii++;
                            }
                        }
@@ -779,7 +780,7 @@ namespace LN.Elementos.SerieLP
                         if (alto > height)
                             height = alto;
                         r = new Rectangle(x, y, width, height);
-                        gr.DrawString(representacion, fontW, new SolidBrush(Color.Black), r, stringFormat);
+                        gr.DrawString(textoPintado, fontW, Brushes.Black, r, stringFormat);
                         
                     }
                     else
@@ -790,7 +791,7 @@ namespace LN.Elementos.SerieLP
                         r = new Rectangle(x, y, width, height);
                         // Multi-line scale-font text also grows the height to its measured total
                         // before drawing.
-                        font.DrawString(representacion,gr, r);
+                        font.DrawString(textoPintado,gr, r);
                     }
                        
                    }
@@ -802,7 +803,7 @@ namespace LN.Elementos.SerieLP
                            if (alto > height)
                                height = alto;
                            r = new Rectangle(x, y, width, height);
-                           gr.DrawString(representacion, fontW, new SolidBrush(Color.Black), r, stringFormat);
+                           gr.DrawString(representacion, fontW, Brushes.Black, r, stringFormat);
                            
                        }
                        else
@@ -864,6 +865,7 @@ namespace LN.Elementos.SerieLP
                 // font.MeasureString.
                 max = font.MeasureString(representacion).Width;
             }
+            gr.Dispose();
             width = max;
         }
        
@@ -923,6 +925,7 @@ namespace LN.Elementos.SerieLP
             }
             // Unlike Ajustar, this sets both dimensions: height from the whole text at the old
             // width, width from the widest line.
+            gr.Dispose();
             height = al;
             width = max;
         }
@@ -937,7 +940,7 @@ namespace LN.Elementos.SerieLP
             int al = 0;
             if (representacion != null)
             {
-                string[] lineasTexto = representacion.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] lineasTexto = representacion.Split(new string[] { "\r\n", "\u0010" }, StringSplitOptions.RemoveEmptyEntries);
                 if (lineasTexto.Length > 1)
                 {
                     foreach (string str in lineasTexto)
@@ -967,17 +970,20 @@ namespace LN.Elementos.SerieLP
             // the display name is set to match.
             Graphics gr = Graphics.FromHwnd(IntPtr.Zero);
              int al = 0;
+             // Lines joined by the 0x10 separator are measured as the separate lines Pintar draws.
+             string texto = representacion != null ? representacion.Replace("\u0010", "\r\n") : null;
              if (fontW != null)
              {
                  // The height is taken for the whole text against the current width.
-                 al = gr.MeasureString(representacion, fontW, width, stringFormat).ToSize().Height;
+                 al = gr.MeasureString(texto, fontW, width, stringFormat).ToSize().Height;
              }
              else
              {
                  fontW = new Font("Microsoft Sans Serif", (12 * Elemento.factor) * ((int)MagnificacionW + 1));
                  NombreFuenteWindows = FontW.Name.ToString() + ", " + (12 * Elemento.factor * ((int)MagnificacionW + 1));
-                 al = gr.MeasureString(representacion, fontW, width, stringFormat).ToSize().Height;
+                 al = gr.MeasureString(texto, fontW, width, stringFormat).ToSize().Height;
              } 
+            gr.Dispose();
             return al;
         }
 
