@@ -251,7 +251,9 @@ namespace LN.Elementos.SerieLP {
                 width = 208 * Factor;
                 // The brush carries the selection colour, so the bars themselves show whether the
                 // element is selected.
-                ean13.DrawEan13Barcode(gr, new Point(x, y), new Size(width, valorLP), new SolidBrush(colorLetra));
+                using (SolidBrush brush = new SolidBrush(colorLetra)) {
+                    ean13.DrawEan13Barcode(gr, new Point(x, y), new Size(width, valorLP), brush);
+                }
             }else if (simbolo == SIMBOLO.DOSDCINCO) {
                 //lo pintamos con la libreria Barcode sabados.
                 try {
@@ -268,12 +270,15 @@ namespace LN.Elementos.SerieLP {
                 width = 198 * Elemento.Factor;
                 // The DataBar sample is a stored bitmap stretched to width × valorLP, so its
                 // proportions change with the height code. It is not coloured for selection.
-                Image image = Image.FromHbitmap(Resource1.Databar_14.GetHbitmap());
-                gr.DrawImage(image, x, y, width, valorLP);
+                // Each read of the resource gives a new bitmap, freed after drawing.
+                using (Image image = Resource1.Databar_14) {
+                    gr.DrawImage(image, x, y, width, valorLP);
+                }
             } else if (simbolo == SIMBOLO.DATABAR_EXPANDIDO) {
                 width = 297 * Elemento.Factor;
-                Image imageExp = Image.FromHbitmap(Resource1.DatabarExp.GetHbitmap());
-                gr.DrawImage(imageExp, x, y, width, valorLP);                
+                using (Image imageExp = Resource1.DatabarExp) {
+                    gr.DrawImage(imageExp, x, y, width, valorLP);
+                }
             } else if (simbolo == SIMBOLO.EAN_128) {
                 // Two non-printing characters are placed before the "(01)" text, and the result is
                 // passed to the EAN128 generator as one string.
@@ -287,8 +292,9 @@ namespace LN.Elementos.SerieLP {
                 // The generator returns a bitmap that uses the settings from
                 // ObtenerBarcodSettings. The bitmap is then scaled into the element's rectangle,
                 // so its own pixel size does not matter.
-                Bitmap image = reader.Generate(chain,ajusted_settings);
-                gr.DrawImage(image, new Rectangle(x, y, width, valorLP));
+                using (Bitmap image = reader.Generate(chain,ajusted_settings)) {
+                    gr.DrawImage(image, new Rectangle(x, y, width, valorLP));
+                }
             } else if (simbolo == SIMBOLO.EAN_8) {
                 try {
                     width = 140 * Elemento.factor;
@@ -317,12 +323,13 @@ namespace LN.Elementos.SerieLP {
                 }
             } else if (simbolo == SIMBOLO.DATAMATRIX) {
                 try {
-                    Image image = Image.FromHbitmap(Resource1.datamatrix.GetHbitmap());
+                    using (Image image = Resource1.datamatrix) {
                     // The Data Matrix sample is drawn as a square valorLP wide and tall, so width
                     // is set to valorLP to keep the element's bounds on that square. For example,
                     // _000 gives 63 × 63.
                     width = valorLP;
                     gr.DrawImage(image, x, y, valorLP, valorLP);
+                    }
                 } catch {
                 }
             }
