@@ -86,6 +86,10 @@ namespace LN.Elementos.SerieLP
                     red = Color.DarkBlue;
                 }
             }
+            if (this.ac != null)
+            {
+                this.ac.Dispose();
+            }
             this.ac = new Pen(red, 1f);
             this.ac.DashStyle = this.estilo;
             if ((this.ac.DashStyle == DashStyle.Custom) && (this.puntos != null))
@@ -158,8 +162,8 @@ namespace LN.Elementos.SerieLP
         }
 
         /// <summary>
-        /// Turning it on clears gris and sets idElemento to 0x9f; turning it off sets 0x9d. The
-        /// style ends up Solid either way.
+        /// Turning it on clears gris and sets idElemento to 0x9f with a Solid style; turning it off
+        /// sets 0x9d and Solid unless gris is on.
         /// </summary>
         [Category("Otros"), DisplayName("inversa"), Browsable(true), Description("InfoInversa")]
         public virtual bool Inversa
@@ -180,11 +184,11 @@ namespace LN.Elementos.SerieLP
                     this.idElemento = 0x9f;
                     this.estilo = DashStyle.Solid;
                 }
-                else
+                else if (!this.gris)
                 {
                     this.idElemento = 0x9d;
+                    this.estilo = DashStyle.Solid;
                 }
-                this.estilo = DashStyle.Solid;
             }
         }
 
