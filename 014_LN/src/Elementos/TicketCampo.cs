@@ -511,7 +511,8 @@ namespace LN.Elementos
             if (modo == MODO_OBLIGATORIO.ENCUADRADO)
             {
                 // The frame is drawn 2 pixels outside the text bounds on every side.
-                gr.DrawRectangle(new Pen(Brushes.Black, 1f), r.X - 2, r.Y - 2, r.Width + 4, r.Height + 4);
+                using (Pen penMarco = new Pen(Brushes.Black, 1f))
+                    gr.DrawRectangle(penMarco, r.X - 2, r.Y - 2, r.Width + 4, r.Height + 4);
             }
             else if (modo == MODO_OBLIGATORIO.INVERSO)
             {
@@ -532,6 +533,7 @@ namespace LN.Elementos
                     else
                         gr.DrawLine(pen_, r.X + 1, i, r.Right, i);
                 }
+                pen_.Dispose();
             }
             else if (modo == MODO_OBLIGATORIO.SOMBREADO_SUAVE)
             {
@@ -542,20 +544,24 @@ namespace LN.Elementos
                 // pixels are covered; this is lighter than SOMBREADO_FUERTE.
                 for (int i = y; i < y + Bounds.Height; i = i + 2)
                     gr.DrawLine(pen_, r.X, i, r.Right, i);
+                pen_.Dispose();
             }
             else if (modo == MODO_OBLIGATORIO.SUBRAYADO)
             {
                 // The underline is drawn 2 pixels below the bounds and is as wide as the field.
-                gr.DrawLine(new Pen(Brushes.Black, 1f), x, Bounds.Bottom + 2, x + width, Bounds.Bottom + 2);
+                using (Pen penSubrayado = new Pen(Brushes.Black, 1f))
+                    gr.DrawLine(penSubrayado, x, Bounds.Bottom + 2, x + width, Bounds.Bottom + 2);
             }
 
             if (pen != null)
             {
-                if (puntoA != Point.Empty && puntoB != Point.Empty)
+                if (tipoLinea == TIPO_LINEA.INFERIOR || tipoLinea == TIPO_LINEA.SUPERIOR || tipoLinea == TIPO_LINEA.SUPERIOR_E_INFERIOR)
                     gr.DrawLine(pen, puntoA, puntoB);
 
-                if (puntoC != Point.Empty && puntoD != Point.Empty)
+                if (tipoLinea == TIPO_LINEA.SUPERIOR_E_INFERIOR)
                     gr.DrawLine(pen, puntoC, puntoD);
+
+                pen.Dispose();
             }
 
             // A non-selectable field always draws gray text, even over an INVERSO fill, because
