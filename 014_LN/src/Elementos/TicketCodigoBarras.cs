@@ -128,6 +128,7 @@ namespace LN.Elementos
                     if (i % 2 == 0)
                         gr.DrawLine(pen, new Point(this.Bounds.Left - 8, i), new Point(this.Bounds.Right, i));
                 }
+                pen.Dispose();
             }
         }
     }
