@@ -261,10 +261,10 @@ namespace LN.Elementos
 
             elementos.Insert(index, el);
             int difAlto = el.Bounds.Size.Height;
-            // The margin counted is half the new item's height when it goes first, otherwise half
-            // the height of the item just before it, matching the spacing used in the relayout
-            // below.
-            if (index == 0)
+            // The margin counted is half the new item's height unless it goes last after other
+            // items, where it is half the height of the item just before it, matching the spacing
+            // used in the relayout below.
+            if (index == 0 || index < elementos.Count - 1)
             {
                 difAlto += Convert.ToInt16(Math.Ceiling(el.Size.Height / 2.0F));
             }
@@ -408,7 +408,7 @@ namespace LN.Elementos
                     string cadena = Design.traductor.GetString("CabecerasTicket");
                     Rectangle area = Bounds;
                     Size medidas = fuente.MeasureString(cadena);
-                    area.Location = new Point((area.Width - medidas.Width) / 2, area.Top + ((area.Height - medidas.Height) / 2));
+                    area.Location = new Point(area.Left + ((area.Width - medidas.Width) / 2), area.Top + ((area.Height - medidas.Height) / 2));
                     area.Width = medidas.Width;
                     area.Height = medidas.Height;
                     fuente.DrawString(cadena, gr, area);
@@ -427,12 +427,14 @@ namespace LN.Elementos
                     string cadena = Design.traductor.GetString("Logos");
                     Rectangle area = Bounds;
                     Size medidas = fuente.MeasureString(cadena);
-                    area.Location = new Point((area.Width - medidas.Width) / 2, area.Top + ((area.Height - medidas.Height) / 2));
+                    area.Location = new Point(area.Left + ((area.Width - medidas.Width) / 2), area.Top + ((area.Height - medidas.Height) / 2));
                     area.Width = medidas.Width;
                     area.Height = medidas.Height;
                     fuente.DrawString(cadena, gr, area);
                 }
             }
+
+            plmFondo.Dispose();
 
             //Siempre borde
             gr.DrawRectangle(plmBorde, new Rectangle(x, y, width - 1, height - 1));
