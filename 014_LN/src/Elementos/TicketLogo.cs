@@ -177,7 +177,8 @@ namespace LN.Elementos
             // The frame is drawn two pixels outside the logo on every side.
             if (modo == MODO_OBLIGATORIO.ENCUADRADO)
             {
-                gr.DrawRectangle(new Pen(Brushes.Black, 1.0f), boundLogo.X - 2, boundLogo.Y - 2, boundLogo.Width + 4, boundLogo.Height + 4);
+                using (Pen pMarco = new Pen(Brushes.Black, 1.0f))
+                    gr.DrawRectangle(pMarco, boundLogo.X - 2, boundLogo.Y - 2, boundLogo.Width + 4, boundLogo.Height + 4);
             }
             else if (modo == MODO_OBLIGATORIO.SOMBREADO_FUERTE)
             {
@@ -197,6 +198,7 @@ namespace LN.Elementos
                         gr.DrawLine(plm, boundLogo.X + 1, n, boundLogo.Right, n);
                     }
                 }
+                plm.Dispose();
             }
             else if (modo == MODO_OBLIGATORIO.SOMBREADO_SUAVE)
             {
@@ -209,11 +211,13 @@ namespace LN.Elementos
                 {
                     gr.DrawLine(plm, boundLogo.X, n, boundLogo.Right, n);
                 }
+                plm.Dispose();
             }
             else if (modo == MODO_OBLIGATORIO.SUBRAYADO)
             {
                 // The underline sits two pixels below the element's bottom edge.
-                gr.DrawLine(new Pen(Brushes.Black, 1.0f), x, y + height + 2, x + width, y + height + 2);
+                using (Pen pSubrayado = new Pen(Brushes.Black, 1.0f))
+                    gr.DrawLine(pSubrayado, x, y + height + 2, x + width, y + height + 2);
             }
         }
         #endregion
