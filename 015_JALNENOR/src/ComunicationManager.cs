@@ -195,10 +195,11 @@ namespace JALNENOR
                 Int32.TryParse(Convert.ToString(drBalanza["IdBalanza"]), out idBalanza);
                 bal.IdBalanzaMaestra = idBalanza;
 
-                // The 50 never survives a failed parse: an unparsable Grupo becomes 0 and then
-                // "00". A value of 5 becomes "05" through the two-digit format.
+                // An unparsable Grupo keeps the default 50. A value of 5 becomes "05" through the
+                // two-digit format.
                 int grupo = 50;
-                Int32.TryParse(Convert.ToString(drBalanza["Grupo"]), out grupo);
+                if (!Int32.TryParse(Convert.ToString(drBalanza["Grupo"]), out grupo))
+                    grupo = 50;
                 bal.Grupo = grupo.ToString("00");
 
                 bal.NombreBalanzaMaestra = Convert.ToString(drBalanza["Nombre"]);
