@@ -1,7 +1,8 @@
 /*
  * Wraps the application configuration as typed properties. The getters read the in-memory
  * appSettings and connectionStrings sections through ConfigurationManager, and the setters assign
- * into those in-memory collections. Nothing reaches disk until Guardar runs. Guardar opens the
+ * into the in-memory appSettings collection, or hold the main connection string in a field.
+ * Nothing reaches disk until Guardar runs. Guardar opens the
  * executable's configuration file, copies every in-memory appSettings value into it, rebuilds its
  * connection strings from the two connection properties and saves it. Callers can set any number
  * of properties first and then call Guardar once, while changes made without Guardar last only for
@@ -14,10 +15,12 @@ namespace JALNENOR.Config
 {
     internal class Configuracion
     {
+        private static string cadenaConexion;
+
         public string CadenaConexion
         {
-            get { return ConfigurationManager.ConnectionStrings["cnnString"].ConnectionString; }
-            set { ConfigurationManager.ConnectionStrings["cnnString"].ConnectionString = value; }
+            get { return cadenaConexion ?? ConfigurationManager.ConnectionStrings["cnnString"].ConnectionString; }
+            set { cadenaConexion = value; }
         }
 
         public string CadenaConexionAccess
