@@ -222,6 +222,8 @@ namespace JALNENOR
 			int valorMax = 255;
 			int valorTxt = 0;
 
+			dxErrorProvider.ClearErrors();
+
 			if(string.IsNullOrEmpty(txtFrontera.Text))
 			{
 				dxErrorProvider.SetError(txtFrontera, JALNENOR.Traducciones.MensajesDLD.IntroduzcaValor, ErrorType.Critical);
