@@ -203,7 +203,7 @@ namespace JALNENOR
 
                     string rutaAAbrir = "";
                     // When the marker was found, the lines before it are written to a new file
-                    // under img_temp in the startup folder, named from the current millisecond,
+                    // under img_temp in the startup folder, given a new unique name,
                     // and the design is saved there instead of over its own file.
                     if (encontrada) // El fichero lleva imagen //
                     {
@@ -213,7 +213,7 @@ namespace JALNENOR
                         }
 
                         string rutaFicheroNuevoSinImg = System.Windows.Forms.Application.StartupPath + "\\img_temp"
-                                                      + "\\" + System.DateTime.Now.Millisecond.ToString() + ".txt";
+                                                      + "\\" + System.Guid.NewGuid().ToString() + ".txt";
 
                         StreamWriter sw = new StreamWriter(rutaFicheroNuevoSinImg, true);
                         for (int i = 0; i < listLineas.Count; i++)
