@@ -149,6 +149,7 @@ namespace JALNENOR {
                                         }
                                         el.Pintar(g);
                                     }
+                                    g.Dispose();
                                     DataRow row = tabla.NewRow();
                                     // SERIELP designs are never added here; only the industrial
                                     // branch below adds them. Any other model not matched below
@@ -191,6 +192,7 @@ namespace JALNENOR {
                                     }
                                     el.Pintar(g);
                                 }
+                                g.Dispose();
                                 DataRow row = tabla.NewRow();
                                 // Always true here, given the condition that entered this branch.
                                 if (d.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_LP) {
