@@ -41,11 +41,15 @@ namespace JALNENOR
                 //Clean
                 e.Graphics.CopyFromScreen(this.Left, this.Top, 0, 0, this.Size);
 
-                e.Graphics.DrawImage(Properties.Resources.DalbebexLabelDesignerIndustrial, new System.Drawing.Rectangle(0, 0, this.Width, this.Height));
+                using (System.Drawing.Image industrial = Properties.Resources.DalbebexLabelDesignerIndustrial)
+                {
+                    e.Graphics.DrawImage(industrial, new System.Drawing.Rectangle(0, 0, this.Width, this.Height));
+                }
                 return;
             }
 
             System.Drawing.Image imagen = null;
+            bool liberarImagen = false;
 
             // Leaving imagen null skips the shared drawing below; TELVALIO relies on this because
             // it has already painted itself.
@@ -64,6 +68,7 @@ namespace JALNENOR
 
                 default:
                     imagen = Properties.Resources.DalbebexLabelDesignerIndustrial;
+                    liberarImagen = true;
                     break;
             }
             if (imagen != null)
@@ -72,6 +77,10 @@ namespace JALNENOR
                 e.Graphics.CopyFromScreen(this.Left, this.Top, 0, 0, this.Size);
 
                 e.Graphics.DrawImage(imagen, new System.Drawing.Rectangle(0, 0, this.Width, this.Height));
+                if (liberarImagen)
+                {
+                    imagen.Dispose();
+                }
                 return;
             }
         }
@@ -82,7 +91,10 @@ namespace JALNENOR
             // desktop rather than the magenta transparency-key colour.
             e.Graphics.CopyFromScreen(this.Left, this.Top, 0, 0, this.Size);
 
-            e.Graphics.DrawImage(Properties.Resources.DalbebexLabelDesignerVacio, new System.Drawing.Rectangle(0, 0, this.Width, this.Height));
+            using (System.Drawing.Image vacio = Properties.Resources.DalbebexLabelDesignerVacio)
+            {
+                e.Graphics.DrawImage(vacio, new System.Drawing.Rectangle(0, 0, this.Width, this.Height));
+            }
             string version = FrmPrincipal.ObtenerVersion(System.Windows.Forms.Application.ExecutablePath, false);
             System.Drawing.Size size = this.fuente.MeasureString(version);
             // Fixed pixel positions match the 557x345 client size set in the designer.
@@ -101,7 +113,8 @@ namespace JALNENOR
             box = new System.Drawing.Rectangle(pt, size);
             fuenteTitulo.DrawString(programName.ToUpper(), e.Graphics, box);
 
-            System.Drawing.Image logo = Properties.Resources.LOGO_DALBEBEX_LINEA;
+            System.Drawing.Image logoRecurso = Properties.Resources.LOGO_DALBEBEX_LINEA;
+            System.Drawing.Image logo = logoRecurso;
             if (FrmPrincipal.Company.Existe)
             {
                 logo = FrmPrincipal.Company.CompanyImage;
@@ -114,6 +127,10 @@ namespace JALNENOR
                 // 185*100/400 = 46 pixels high after integer division.
                 int height = width * logo.Height / logo.Width;
                 e.Graphics.DrawImage(logo, 110, 210, width, height);
+            }
+            if (logoRecurso != null)
+            {
+                logoRecurso.Dispose();
             }
         }
 
