@@ -352,6 +352,7 @@ namespace JALNENOR
         {
             System.Data.DataTable dt = ((System.Data.DataTable)BD.AccesoDatosGenerico.EjecutaQuery("select * from dat_logos_impresion where IdEmpresa = 1 and Operacion <> 'B'").Tables[0]);
             bool borrarEste = false;
+            Int32 IdLogoInsertado = 0;
             if (dt.Rows.Count > 0)
             {
 
@@ -369,7 +370,8 @@ namespace JALNENOR
                         // Example: the last row has IdEmpresa 1, IdLogo 7 and Activo 1, so the
                         // inserted row is (1, 8, 1, 94, 'A', 2).
                         Int32 IdLogo = int.Parse(dt.Rows[dt.Rows.Count - 1]["IdLogo"].ToString()) + 1;
-                        Int32 Activo = int.Parse(dt.Rows[dt.Rows.Count - 1]["Activo"].ToString());
+                        IdLogoInsertado = IdLogo;
+                        Int32 Activo = Convert.ToInt32(dt.Rows[dt.Rows.Count - 1]["Activo"]);
                         //INSERTAMOS UNA FILA DESPUES CON ESTOS DATOS PERO CON EL ORDENLP DE 94 2.0
                         BD.AccesoDatosGenerico.EjecutaNonQuery("INSERT dat_logos_impresion (IdEmpresa, IdLogo, Activo,OrdenLP,Operacion,TipoLogo) VALUES (" + IdEmpresa.ToString() + "," + IdLogo.ToString() + "," + Activo.ToString() + ",94,'A',2)");
                         //ACTUALIZAMOS EL DATATABLE
@@ -415,11 +417,13 @@ namespace JALNENOR
                     DevExpress.XtraEditors.XtraMessageBox.Show(JALNENOR.Traducciones.MensajesDLD.SeleccioneBalanza, FrmPrincipal.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 // The delete runs after EnviarLogos returns, whether or not any scale was
-                // selected. It removes every row with OrdenLP 94, while the rows already read into
+                // selected. It removes only the row inserted above, while the rows already read into
                 // dt stay in memory.
                 if (borrarEste)
                 {
-                    BD.AccesoDatosGenerico.EjecutaNonQuery("DELETE FROM dat_logos_impresion WHERE OrdenLP = 94");//BORRAMOS LA FILA INSERTADA ANTERIORMENTE
+                    IDbCommand command = BD.AccesoDatosGenerico.CreateCommand(BD.AccesoDatosGenerico.AdaptarSentenciaProveedor("DELETE FROM dat_logos_impresion WHERE OrdenLP = 94 AND IdEmpresa = 1 AND IdLogo = ?IdLogo"));//BORRAMOS LA FILA INSERTADA ANTERIORMENTE
+                    BD.AccesoDatosGenerico.AddParametro(command, "IdLogo", IdLogoInsertado);
+                    command.ExecuteNonQuery();
                 }
             }
             else
@@ -730,9 +734,9 @@ namespace JALNENOR
                         || e.Row.Name == "rowFontVariable"
                         || e.Row.Name == "rowNombreFuenteWindows")
                     {
-                        // TipoFont is read for the same index as the focused row, so the lock
+                        // TipoFont is read from the grid's one record (0), so the lock
                         // follows the font type of the element being edited.
-                        object tipoFont = propertyGridControl1.GetCellValue(new RowProperties("TipoFont"), e.Row.Index);
+                        object tipoFont = propertyGridControl1.GetCellValue(new RowProperties("TipoFont"), 0);
                         if ("Windows".Equals(Convert.ToString(tipoFont)))
                         {
                             if (e.Row.Name == "rowNombreFuente" || e.Row.Name == "rowMagnificacion")
