@@ -924,8 +924,10 @@ namespace JALNENOR
                         // .dalbebex in the startup folder, which is then deleted. Path is reset to
                         // the "new" text so a later Save still goes to Save As.
                         string temporalFile = Application.StartupPath + "\\temp.dalbebex";
-                        panelDesign1.Guardar(temporalFile);
-                        Open(temporalFile);
+                        if (panelDesign1.Guardar(temporalFile))
+                            Open(temporalFile);
+                        else
+                            XtraMessageBox.Show(JALNENOR.Traducciones.MensajesDLD.ErrorGuardar, APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         File.Delete(temporalFile);
                         this.splitControlesDisenio.Panel2.Text = JALNENOR.Traducciones.MensajesDLD.Nuevo;
                         panelDesign1.Design.Path = JALNENOR.Traducciones.MensajesDLD.Nuevo;
