@@ -69,6 +69,10 @@ namespace JALNENOR
                 {
                     AJuste_Der = (Balanza.AJUSTE_CABEZAL);
                 }
+                if (AJuste_Der < 0)
+                {
+                    AJuste_Der = 0;
+                }
                 int ajusteIzq = AJuste_Der;
                 int marcaMedio = (Balanza.AJUSTE_CABEZAL) - AJuste_Der;
                 if (marcaMedio < 0)
