@@ -287,7 +287,7 @@ namespace JALNENOR
                         simpleButton.ImageLocation = (DevExpress.XtraEditors.ImageLocation)1;
                         simpleButton.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Center;
                         simpleButton.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
-                        this.AniadirMargenIzquierdo(resourceManager.GetObject(elemento.Agrupacion) as Bitmap);
+                        simpleButton.Image = this.AniadirMargenIzquierdo(resourceManager.GetObject(elemento.Agrupacion) as Bitmap);
                         simpleButton.Text = text;
                         simpleButton.Dock = DockStyle.Top;
                         simpleButton.Name = elemento.Agrupacion;
@@ -357,7 +357,7 @@ namespace JALNENOR
             dropDownButton.ImageLocation = (DevExpress.XtraEditors.ImageLocation)1;
             dropDownButton.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Center;
             dropDownButton.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
-            this.AniadirMargenIzquierdo(global::JALNENOR.Properties.Resources.logos);
+            dropDownButton.Image = this.AniadirMargenIzquierdo(global::JALNENOR.Properties.Resources.logos);
             dropDownButton.Text = global::JALNENOR.Traducciones.MensajesNORVOVIK.Logos;
             dropDownButton.Dock = DockStyle.Top;
             dropDownButton.Click += new EventHandler(this.botonGrupo_Click);
