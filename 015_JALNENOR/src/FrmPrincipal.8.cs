@@ -459,7 +459,7 @@ namespace JALNENOR{
 							Object operation = BD.AccesoDatosGenerico.EjecutaScalar("select " + campoBmpDesign + " from sys_logos where IdLogo = " + idLogo + " and IdEmpresa = 1 and Operacion <> 'B' union select " + campoBmpSistemas + " from dat_logos_impresion where IdLogo = " + idLogo + " and IdEmpresa = 1 and Operacion <> 'B';");
 							// When the query returns null the previous image is kept rather than
 							// cleared, unlike the section and LogoSanitarioCEE branches.
-							if (operation != null)
+							if (operation != null && operation != DBNull.Value)
 							{
 								// The MemoryStream is not disposed; GDI+ requires a Bitmap's
 								// source stream to stay open while the Bitmap is in use.
@@ -486,7 +486,7 @@ namespace JALNENOR{
 							// to an IdLogo, whose bitmap is then read from sys_logos through the
 							// design column.
 							Object operation = BD.AccesoDatosGenerico.EjecutaScalar("select " + campoBmpDesign + " from sys_logos where IdLogo in (select IdLogo from dat_seccion where IdSeccion = " + idSeccion + ") and IdEmpresa = 1 and Operacion <> 'B' union select " + campoBmpDesign + " from sys_logos where IdLogo in (select IdLogo from dat_seccion where IdSeccion = " + idSeccion + ") and IdEmpresa = 1 and Operacion <> 'B';");
-							if (operation != null)
+							if (operation != null && operation != DBNull.Value)
 							{
 								System.IO.MemoryStream ms = new System.IO.MemoryStream((byte[])operation);
 								logo.Imagen = new System.Drawing.Bitmap(ms);
@@ -504,7 +504,7 @@ namespace JALNENOR{
 						// reads nothing from the product row; it only needs a product to be
 						// selected at all.
 						Object operation = BD.AccesoDatosGenerico.EjecutaScalar("select " + campoBmpDesign + " from sys_logos where IdLogo = 54 and IdEmpresa = 1 and Operacion <> 'B';");
-						if (operation != null)
+						if (operation != null && operation != DBNull.Value)
 						{
 							System.IO.MemoryStream ms = new System.IO.MemoryStream((byte[])operation);
 							logo.Imagen = new System.Drawing.Bitmap(ms);
