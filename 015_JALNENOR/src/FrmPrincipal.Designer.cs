@@ -141,7 +141,7 @@ namespace JALNENOR
                         {
                             DateTime newDTDay = DateTime.Now.AddDays(Convert.ToDouble(fila[datos[1]]));
                             string valJALNENORDays = Convert.ToString(DateTime.Now.AddDays(Convert.ToDouble(fila[datos[1]])));
-                            campo.Representacion = newDTDay.Day.ToString(new string('0', 2)) + "." + newDTDay.Month.ToString(new string('0', 2)) + "." + newDTDay.Year.ToString(new string('0', 2));
+                            campo.Representacion = newDTDay.Day.ToString(new string('0', 2)) + "." + newDTDay.Month.ToString(new string('0', 2)) + "." + (newDTDay.Year % 100).ToString(new string('0', 2));
                             if (valJALNENORDays == "")
                                 campo.Representacion = LN.Designs.Design.traductor.GetString(el.NombreCampo);
                         }
@@ -154,11 +154,18 @@ namespace JALNENOR
             }
             else if (el is LN.Elementos.SerieLP.CampoCase7)
             {
-                LN.Elementos.SerieLP.CampoCase7 campo = el as LN.Elementos.SerieLP.CampoCase7;
-                datos = campo.ValorEnBaseDatos.Split(new char[] { '.' }, 2);
+                try
+                {
+                    LN.Elementos.SerieLP.CampoCase7 campo = el as LN.Elementos.SerieLP.CampoCase7;
+                    datos = campo.ValorEnBaseDatos.Split(new char[] { '.' }, 2);
 
-                campo.Representacion = Convert.ToString(fila[datos[1]]);
-                if (campo.Representacion == "")
+                    campo.Representacion = Convert.ToString(fila[datos[1]]);
+                    if (campo.Representacion == "")
+                    {
+                        ((LN.Elementos.SerieLP.CampoCase7)el).Representacion = LN.Designs.Design.traductor.GetString(el.NombreCampo);
+                    }
+                }
+                catch
                 {
                     ((LN.Elementos.SerieLP.CampoCase7)el).Representacion = LN.Designs.Design.traductor.GetString(el.NombreCampo);
                 }
