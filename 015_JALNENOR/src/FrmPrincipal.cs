@@ -474,15 +474,15 @@ namespace JALNENOR
         /// Tests the checks in the written order and returns the code of the first that is true;
         /// when none match, it returns 0. For example, a name "Mi Industrial SL" lowercases to
         /// contain "industrial" and returns 1 before any later test is reached. A name that
-        /// satisfies several checks always gets the code of the earliest one. No branch here
-        /// returns 5.
+        /// satisfies several checks gets the code of the earliest one, except that a name
+        /// matching EsMelrabex skips code 1 and gets 7. No branch here returns 5.
         /// </summary>
         public static int CLIENTE
         {
             get
             {
                 //deberia leerse de company.xml, pero como depende del programa compilado, se ha hecho manualmente
-                if (EsIndutrial)
+                if (EsIndutrial && !EsMelrabex)
                 {
                     return 1;
                 }
