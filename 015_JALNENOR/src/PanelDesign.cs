@@ -73,6 +73,7 @@ namespace JALNENOR
             /// size.
             /// </summary>
             private BufferedGraphics grafxPnl = null;     // Se encarga de realizar graficamente el buffer.
+            private Graphics grafxDestino = null;
 
             #region Caracteristicas elementos
 
@@ -961,8 +962,10 @@ namespace JALNENOR
                         // 320 and the width is 300 + 20 + 400 − 320 = 400. Drawing at (−Left,
                         // −Top) lines the image up with the parent's origin, so the panel shows
                         // the part lying under it.
-                        Bitmap b = new Bitmap(this.imgFondo, this.Width + (this.Left + this.Parent.Width - this.Right), this.Height);
-                        gphx.DrawImageUnscaled(b, new Point(-this.Left, -this.Top));                        
+                        using (Bitmap b = new Bitmap(this.imgFondo, this.Width + (this.Left + this.Parent.Width - this.Right), this.Height))
+                        {
+                            gphx.DrawImageUnscaled(b, new Point(-this.Left, -this.Top));
+                        }
                     }
                     else
                     {
@@ -970,8 +973,10 @@ namespace JALNENOR
                         // 2 turns 200×100 into 400×200.
                         if (Elemento.Factor > 1)
                         {
-                            Bitmap b = new Bitmap(imgFondo, imgFondo.Width * Elemento.Factor, imgFondo.Height * Elemento.Factor);
-                            gphx.DrawImageUnscaled(b, new Point(-this.Left, -this.Top));
+                            using (Bitmap b = new Bitmap(imgFondo, imgFondo.Width * Elemento.Factor, imgFondo.Height * Elemento.Factor))
+                            {
+                                gphx.DrawImageUnscaled(b, new Point(-this.Left, -this.Top));
+                            }
                         }
                         else
                         {
@@ -1005,8 +1010,10 @@ namespace JALNENOR
                     Color c = Color.FromArgb(128,Color.LightGreen);
                     if (recSeleccion.Width > 0 && recSeleccion.Height > 0)
                     {
-                        System.Drawing.Drawing2D.LinearGradientBrush lgb = new System.Drawing.Drawing2D.LinearGradientBrush(this.recSeleccion, c, c, 45);
-                        gphx.FillRectangle(lgb, this.recSeleccion);
+                        using (System.Drawing.Drawing2D.LinearGradientBrush lgb = new System.Drawing.Drawing2D.LinearGradientBrush(this.recSeleccion, c, c, 45))
+                        {
+                            gphx.FillRectangle(lgb, this.recSeleccion);
+                        }
                     }
                 }
                  
@@ -1088,7 +1095,10 @@ namespace JALNENOR
                     // Se sube la proridad para que el bufer se realice mas rapido. desactivo el antialias, para agilizar el uso del
                     // buffer. esto supondra optimizar el proceso grafico de realizar el buffer por consola.
 
-                    grafxPnl = context.Allocate(this.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height));
+                    if (grafxPnl != null) grafxPnl.Dispose();
+                    if (grafxDestino != null) grafxDestino.Dispose();
+                    grafxDestino = this.CreateGraphics();
+                    grafxPnl = context.Allocate(grafxDestino, new Rectangle(0, 0, this.Width, this.Height));
 
                     grafxPnl.Graphics.CompositingQuality = CompositingQuality.HighSpeed;
                     grafxPnl.Graphics.SmoothingMode = SmoothingMode.HighSpeed;
