@@ -36,6 +36,9 @@ namespace Resizer
         private Form form; //Formulario que va redimensionar
         //Tamaño minimo en que se puede redimensionar una fuente
         private int tamanioMinimoFuente = 7;
+        //Controles e listas de imágenes que ya se han ajustado
+        private ArrayList controlesAjustados = new ArrayList();
+        private ArrayList listasAjustadas = new ArrayList();
 
         /// <summary>
         /// Chooses Math.Ceiling over Math.Floor in ObtenerFuenteAjustada; for example, a 9 pt font
@@ -141,8 +144,9 @@ namespace Resizer
         {
             // Scales one control, then recurses into its children, so calling it on a parent
             // covers the whole subtree.
-            if (!hijo.Equals(controlExcluido))
+            if (!hijo.Equals(controlExcluido) && !controlesAjustados.Contains(hijo))
             {
+                controlesAjustados.Add(hijo);
                 Boolean defaultCellChange = false;//Almacena el estado de los cambios en los estilos de una DataGridView
 
                 /*Se ajusta la imagen de fondo de un control cuando no se estira*/
@@ -244,11 +248,13 @@ namespace Resizer
                     // Painting is suspended until EndUpdate while the icon size and indent change.
                     tr.BeginUpdate();
 
-                    if (tr.ImageList != null)
+                    if (tr.ImageList != null && !listasAjustadas.Contains(tr.ImageList))
                     {
-                        // Changing ImageSize empties an ImageList, so copies of the images are
-                        // kept here and added back afterwards at the new size.
+                        listasAjustadas.Add(tr.ImageList);
+                        // Changing ImageSize empties an ImageList, so copies of the images and their
+                        // keys are kept here and added back afterwards at the new size.
                         ArrayList imageTemporal = new ArrayList();
+                        ArrayList clavesTemporal = new ArrayList(tr.ImageList.Images.Keys);
 
                         foreach (Image imagen in tr.ImageList.Images)
                         {
@@ -257,9 +263,9 @@ namespace Resizer
                         tr.ImageList.ImageSize = new Size(Convert.ToInt16(tr.ImageList.ImageSize.Width * proporcion),
                             Convert.ToInt16(tr.ImageList.ImageSize.Height * proporcion));
 
-                        foreach (Image imagen in imageTemporal)
+                        for (int i = 0; i < imageTemporal.Count; i++)
                         {
-                            tr.ImageList.Images.Add(imagen);
+                            tr.ImageList.Images.Add((string)clavesTemporal[i], (Image)imageTemporal[i]);
                         }
 
                     }
@@ -268,15 +274,17 @@ namespace Resizer
                     tr.EndUpdate();
 
                 }
-                // The check is on the exact type name, so only types named Panel keep their font.
-                // A Panel's children are still visited below.
-                if (defaultCellChange == false && !hijo.GetType().Name.Equals(typeof(Panel).Name))
-                    hijo.Font = ObtenerFuenteAjustada(hijo.Font);
-
+                // Children are visited first, so those inheriting this control's font read it
+                // before it is shrunk.
                 if (hijo.Controls.Count > 0)
                 {
                     AjustarFuentesImagenesControlSuperior(hijo);
                 }
+
+                // The check is on the exact type name, so only types named Panel keep their font.
+                // A Panel's children are still visited above.
+                if (defaultCellChange == false && !hijo.GetType().Name.Equals(typeof(Panel).Name))
+                    hijo.Font = ObtenerFuenteAjustada(hijo.Font);
             }
         }
         // Metodos que manejan los cambios en las fuentes de las columnas, renglones y control
@@ -352,6 +360,9 @@ namespace Resizer
 
         private void c_ControlAdded(object sender, ControlEventArgs e)
         {//Se escala el tamaño de los nuevos controles del formulario
+            // Controls already adjusted keep their current size, fonts and handlers.
+            if (controlesAjustados.Contains(e.Control))
+                return;
             // Docked controls are skipped because their parent sets their size; Panels, matched by
             // type name, keep their layout.
             if (e.Control.Dock == DockStyle.None && !e.Control.GetType().Name.Equals(typeof(Panel).Name))
