@@ -54,7 +54,14 @@ namespace BackupConfig
                 // general catch.
                 string consultas = ConfigurationManager.ConnectionStrings["cnnString"].ConnectionString;
 				#endregion
-                GuardarCopiaSeguridadFicheroConfig(mappedConfig.FilePath);
+                try
+                {
+                    GuardarCopiaSeguridadFicheroConfig(mappedConfig.FilePath);
+                }
+                catch
+                {
+                    // A failed backup copy leaves the checked file as it is.
+                }
             }
 			#region Excepciones
 			catch (ConfigurationErrorsException ex)
@@ -105,7 +112,14 @@ namespace BackupConfig
                 if (File.Exists(fichero))
                 {
                     ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
-                    GuardarCopiaSeguridadFicheroConfig(fichero);
+                    try
+                    {
+                        GuardarCopiaSeguridadFicheroConfig(fichero);
+                    }
+                    catch
+                    {
+                        // A failed backup copy leaves the checked file as it is.
+                    }
                 }
                 else
                 {
@@ -148,7 +162,14 @@ namespace BackupConfig
                 }
                 #endregion
 
-                GuardarCopiaSeguridadFicheroConfig(mappedConfig.FilePath);
+                try
+                {
+                    GuardarCopiaSeguridadFicheroConfig(mappedConfig.FilePath);
+                }
+                catch
+                {
+                    // A failed backup copy leaves the checked file as it is.
+                }
             }
             #region Excepciones
             catch (ConfigurationErrorsException ex)
@@ -199,7 +220,14 @@ namespace BackupConfig
 
                     // The reader is closed before the backup copy so its file handle is released.
                     xmlFile.Close();
-                    GuardarCopiaSeguridadFicheroConfig(fichero);
+                    try
+                    {
+                        GuardarCopiaSeguridadFicheroConfig(fichero);
+                    }
+                    catch
+                    {
+                        // A failed backup copy leaves the checked file as it is.
+                    }
                 }
                 else
                 {
