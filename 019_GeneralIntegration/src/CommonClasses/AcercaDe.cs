@@ -82,6 +82,7 @@ namespace CommonClasses
                 // When the key exists, it must hold a Version value, since the result of GetValue
                 // is converted with ToString.
                 strVersionInstalacion = RegistryKeyDFS.GetValue("Version").ToString();
+                RegistryKeyDFS.Close();
             }
 
             //Si existe quitamos el nombre de la versión.
@@ -102,6 +103,7 @@ namespace CommonClasses
                 // Same rules as ObtenerVersionInstalacion, read from this method's own key, with
                 // only its single prefix stripped.
                 strVersionInstalacion = RegistryKeySW1100.GetValue("Version").ToString();
+                RegistryKeySW1100.Close();
             }
 
             //Si existe quitamos el nombre de la versión.
