@@ -134,7 +134,7 @@ namespace CommonClasses
                     }
                     catch (Exception e2)
                     {
-                        throw new Exception("Error en el fichero Excel " + e.Message + " " + e.StackTrace);
+                        throw new Exception("Error en el fichero Excel " + e.Message + " " + e.StackTrace + " / " + e2.Message + " " + e2.StackTrace, e2);
                     }
                 }
 
