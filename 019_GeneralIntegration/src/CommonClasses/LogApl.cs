@@ -50,7 +50,8 @@ namespace CommonClasses
                 int valorLog = 0;
                 // Any value other than 1, or a non-numeric value that falls back to 0, leaves
                 // logging off unless a log name is set.
-                if (!int.TryParse(ConfiguracionComun.Config.AppSettings.Settings["Log_Activado"].Value, out valorLog))
+                var settingLog = ConfiguracionComun.Config.AppSettings.Settings["Log_Activado"];
+                if (settingLog == null || !int.TryParse(settingLog.Value, out valorLog))
                     return DEFECTO_LOG_ACTIVADO;
                 else
                     return valorLog;
@@ -244,11 +245,13 @@ namespace CommonClasses
                     sLogFullPath = sWorkingPath + "\\" + sLogDirectory + "\\" + sNombreLog + ".log";
                 else
                     sLogFullPath = sWorkingPath + "\\" + sLogDirectory + "\\" + DateTime.Now.ToString("yyyyMMdd") + ".log";
-                StreamWriter sw = new StreamWriter(sLogFullPath, true, System.Text.Encoding.UTF8);
-                sw.AutoFlush = true;
-                sw.WriteLine(sMensaje);
-                sw.Close();
-                sw.Dispose();
+                using (StreamWriter sw = new StreamWriter(sLogFullPath, true, System.Text.Encoding.UTF8))
+                {
+                    sw.AutoFlush = true;
+                    sw.WriteLine(sMensaje);
+                    sw.Close();
+                    sw.Dispose();
+                }
                 // Released here and the flag cleared so the finally block does not release a
                 // second time; any exception is swallowed, so a failed write never reaches the
                 // caller.
@@ -293,19 +296,21 @@ namespace CommonClasses
                     sLogFullPath = sWorkingPath + "\\" + sLogDirectory + "\\" + sNombreLog + ".log";
                 else
                     sLogFullPath = sWorkingPath + "\\" + sLogDirectory + "\\" + DateTime.Now.ToString("yyyyMMdd") + ".log";
-                StreamWriter sw = new StreamWriter(sLogFullPath, true, System.Text.Encoding.UTF8);
-                sw.AutoFlush = true;
-                // With a call stack, the entry takes two lines: the message prefixed "Error: " and
-                // the stack prefixed "Pila llamadas: ".
-                if (string.IsNullOrEmpty(sPilaLlamadas))
-                    sw.WriteLine(sMensaje);
-                else
+                using (StreamWriter sw = new StreamWriter(sLogFullPath, true, System.Text.Encoding.UTF8))
                 {
-                    sw.WriteLine("Error: " + sMensaje);
-                    sw.WriteLine("Pila llamadas: " + sPilaLlamadas);
+                    sw.AutoFlush = true;
+                    // With a call stack, the entry takes two lines: the message prefixed "Error: " and
+                    // the stack prefixed "Pila llamadas: ".
+                    if (string.IsNullOrEmpty(sPilaLlamadas))
+                        sw.WriteLine(sMensaje);
+                    else
+                    {
+                        sw.WriteLine("Error: " + sMensaje);
+                        sw.WriteLine("Pila llamadas: " + sPilaLlamadas);
+                    }
+                    sw.Close();
+                    sw.Dispose();
                 }
-                sw.Close();
-                sw.Dispose();
                 mutexLog.ReleaseMutex();
                 bMutexAcquired = false;
             }
