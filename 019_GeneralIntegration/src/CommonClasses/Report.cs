@@ -122,10 +122,16 @@ namespace CommonClasses
                 // The second argument opens the file for appending; the file is created if it does
                 // not exist.
                 StreamWriter outputFile = new System.IO.StreamWriter(fileName, true, Encoding.UTF8);
-                outputFile.AutoFlush = true;
-                outputFile.WriteLine(sMensaje);
-                outputFile.Close();
-                outputFile.Dispose();
+                try
+                {
+                    outputFile.AutoFlush = true;
+                    outputFile.WriteLine(sMensaje);
+                }
+                finally
+                {
+                    outputFile.Close();
+                    outputFile.Dispose();
+                }
             }
             catch (Exception)
             {
@@ -177,10 +183,16 @@ namespace CommonClasses
                     
 
                 StreamWriter outputFile = new System.IO.StreamWriter(fileName, true, Encoding.UTF8);
-                outputFile.AutoFlush = true;
-                outputFile.WriteLine(sMensaje);
-                outputFile.Close();
-                outputFile.Dispose();
+                try
+                {
+                    outputFile.AutoFlush = true;
+                    outputFile.WriteLine(sMensaje);
+                }
+                finally
+                {
+                    outputFile.Close();
+                    outputFile.Dispose();
+                }
             }
             catch (Exception)
             {
