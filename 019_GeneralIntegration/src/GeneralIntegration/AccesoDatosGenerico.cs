@@ -333,6 +333,7 @@ namespace GeneralIntegration
         public static DataSet EjecutaQuery(IDbConnection connection, String sql)
         {
             DataSet datos = new DataSet();
+            bool conexionPropia = connection == null;
 
             // A null connection is replaced by a new opened one for this call only and is not
             // stored as the shared connection.
@@ -385,6 +386,8 @@ namespace GeneralIntegration
                 }
                 command.Parameters.Clear();
             }
+            if (conexionPropia)
+                connection.Close();
             return datos;
         }
 
@@ -397,6 +400,7 @@ namespace GeneralIntegration
         public static int EjecutaNonQuery(IDbConnection connection, String sql)
         {
             int datos;
+            bool conexionPropia = connection == null;
             try
             {
                 // A null connection is replaced by a new opened one for this call only and is not
@@ -426,6 +430,11 @@ namespace GeneralIntegration
             {
                 datos = -1;
                 throw e;
+            }
+            finally
+            {
+                if (conexionPropia && connection != null)
+                    connection.Close();
             }
             return datos;
         }
@@ -587,6 +596,7 @@ namespace GeneralIntegration
             // Starts at 0 and becomes -1 on any exception. Callers therefore get the scalar value,
             // null when the query returns no rows, or -1 on failure.
             object result = 0;
+            bool conexionPropia = con == null;
             try
             {
                 if (con == null)
@@ -607,6 +617,11 @@ namespace GeneralIntegration
             catch
             {
                 result = -1;
+            }
+            finally
+            {
+                if (conexionPropia && con != null)
+                    con.Close();
             }
             return result;
         }
