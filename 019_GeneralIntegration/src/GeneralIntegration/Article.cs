@@ -806,7 +806,7 @@ namespace GeneralIntegration
         {
             string warning = string.Empty;
             // The limit is 39 bytes, or 59 when NombresArticulo30Caracteres is 1. An overlong name
-            // is cut to that many characters and a warning is returned.
+            // is trimmed to fit that many bytes and a warning is returned.
             int tamMax = 39;
             if (Article.NombresArticulo30Caracteres == 1)
             {
@@ -815,16 +815,25 @@ namespace GeneralIntegration
             int tamBytes = StringToBytes(value);
             if (tamBytes > tamMax)
             {
-                value = value.Substring(0, tamMax);
+                while (tamMax < tamBytes)
+                {
+                    value = value.Substring(0, value.Length - 1);
+                    tamBytes = StringToBytes(value);
+                }
                 tamBytes = StringToBytes(value);
                 warning = AccesoMensajes.ObtenerTraduccion("RecortaTexto") + " " + tamBytes;
             }
             // A name longer than half the limit gets char code 8 inserted as a split. With 39 the
-            // threshold is 20 bytes and the mark goes after character 19; with 59 it is 30 bytes
-            // and the mark goes after character 29.
+            // threshold is 20 bytes and the mark goes after at most 19 bytes of characters; with 59
+            // it is 30 bytes and the mark goes after at most 29 bytes of characters.
             if (tamBytes > (tamMax+1) / 2)
             {
-                value = value.Substring(0, (tamMax + 1) / 2 - 1) + Convert.ToChar(8).ToString() + value.Substring((tamMax + 1) / 2 - 1);
+                int corte = Math.Min((tamMax + 1) / 2 - 1, value.Length);
+                while (corte > 0 && StringToBytes(value.Substring(0, corte)) > (tamMax + 1) / 2 - 1)
+                {
+                    corte--;
+                }
+                value = value.Substring(0, corte) + Convert.ToChar(8).ToString() + value.Substring(corte);
             }
             return warning;
 
