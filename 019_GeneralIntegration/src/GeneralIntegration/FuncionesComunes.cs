@@ -145,7 +145,7 @@ namespace GeneralIntegration
                     {
                         //convierto el número a formato y lo ajusto con el formateo del texto
                         int iFrom = iDigitosNumero - NDigitos + 1;
-                        aux = Convert.ToInt32(numero.ToString().Substring(iFrom));
+                        aux = -Convert.ToInt32("0" + numero.ToString().Substring(iFrom));
                     }
                     // A negative number gets one digit fewer in the format so that, with its minus
                     // sign, it still fills NDigitos characters: -7 with 3 gives "-07".
@@ -182,7 +182,7 @@ namespace GeneralIntegration
                     {
                         //convierto el número a formato y lo ajusto con el formateo del texto
                         int iFrom = iDigitosNumero - NDigitos + 1;
-                        aux = Convert.ToInt64(numero.ToString().Substring(iFrom));
+                        aux = -Convert.ToInt64("0" + numero.ToString().Substring(iFrom));
                     }
                     sFormato = new String('0', NDigitos - 1);
                 }
@@ -202,12 +202,12 @@ namespace GeneralIntegration
             if (nDecimales == int.MinValue)
             {
                 decimal numero2;
-                decimal.TryParse(numero, out numero2);
+                numero2 = nume;
                 int ndec = 0;
                 bool continuar = true;
                 do
                 {
-                    decimal resto = nume % 10;
+                    decimal resto = numero2 % 1;
                     if (resto != 0)
                     {
                         numero2 = numero2 * 10;
