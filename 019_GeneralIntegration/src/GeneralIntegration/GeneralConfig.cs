@@ -204,8 +204,15 @@ namespace GeneralIntegration
             }
             XmlSerializer deserializador = new XmlSerializer(typeof(GeneralConfig));
             TextReader lector = new StreamReader(rutaXml);
-            GeneralConfig generalConfig = deserializador.Deserialize(lector) as GeneralConfig;
-            lector.Close();
+            GeneralConfig generalConfig;
+            try
+            {
+                generalConfig = deserializador.Deserialize(lector) as GeneralConfig;
+            }
+            finally
+            {
+                lector.Close();
+            }
             string hexadecimalValue = string.Empty;
             // Transformation values equal to one of the three HEX_ codes are replaced through
             // SustituirHexadecimalPorChar, which also receives the field name; other values stay
