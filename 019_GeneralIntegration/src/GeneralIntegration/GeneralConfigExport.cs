@@ -95,13 +95,15 @@ namespace GeneralIntegration
         {
             if (!File.Exists(rutaXml))
                 return null;
-            StreamReader txtReader = new StreamReader(rutaXml);
-            XmlReader tmpXmlReader = XmlReader.Create(txtReader);
-            XmlSerializer serializer = new XmlSerializer(typeof(GeneralConfigExport));
-            GeneralConfigExport configurationSales = (serializer.Deserialize(tmpXmlReader)) as GeneralConfigExport;
-            txtReader.Close();
-            tmpXmlReader.Close();
-            return configurationSales;
+            using (StreamReader txtReader = new StreamReader(rutaXml))
+            using (XmlReader tmpXmlReader = XmlReader.Create(txtReader))
+            {
+                XmlSerializer serializer = new XmlSerializer(typeof(GeneralConfigExport));
+                GeneralConfigExport configurationSales = (serializer.Deserialize(tmpXmlReader)) as GeneralConfigExport;
+                txtReader.Close();
+                tmpXmlReader.Close();
+                return configurationSales;
+            }
         }
 
 
