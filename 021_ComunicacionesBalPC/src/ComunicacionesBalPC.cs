@@ -320,6 +320,11 @@ namespace ComunicacionesBalPC
         {
             this.bParar = true;
 
+            if (this.mainSocket != null)
+            {
+                this.mainSocket.Close();
+            }
+
             if (this.NoSales != null && invocarFin)
             {
                 lock (this.balanzasAAceptar)
