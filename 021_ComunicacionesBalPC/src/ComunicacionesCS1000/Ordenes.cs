@@ -230,7 +230,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         oTransaccion.Rollback();
                     }
 
-                    if (ex.Message.Contains("40001"))
+                    if (ex.Message.Contains("40001") && numIntentos < 3)
                         System.Threading.Thread.Sleep(200);
                     else
                         throw ex;
@@ -479,14 +479,14 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             }
             catch (Exception ex)
             {
-                if (oConexionBalanza != null && oConexionBalanza.State != ConnectionState.Closed)
-                {
-                    oConexionBalanza.Close();
-                }
-
                 if (oTransaccion != null)
                 {
                     oTransaccion.Rollback();
+                }
+
+                if (oConexionBalanza != null && oConexionBalanza.State != ConnectionState.Closed)
+                {
+                    oConexionBalanza.Close();
                 }
 
                 throw ex;
@@ -526,17 +526,24 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             }
             catch (Exception ex)
             {
-                if (oConexionEsclava != null && oConexionEsclava.State != ConnectionState.Closed)
-                {
-                    oConexionEsclava.Close();
-                }
-
                 if (oTransaccion != null)
                 {
                     oTransaccion.Rollback();
                 }
 
+                if (oConexionEsclava != null && oConexionEsclava.State != ConnectionState.Closed)
+                {
+                    oConexionEsclava.Close();
+                }
+
                 throw ex;
+            }
+            finally
+            {
+                if (oConexionEsclava != null && oConexionEsclava.State != ConnectionState.Closed)
+                {
+                    oConexionEsclava.Close();
+                }
             }
         }
 
@@ -1181,7 +1188,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         }
                         break;
                 }
-                if (!String.IsNullOrEmpty(sql))
+                if (!String.IsNullOrEmpty(sql) && oCadena != null)
                 {
                     oConexionDestino = AccesoDatosGenerico.CreateConnection(null, oCadena.ConnectionString);
                     if (oConexionDestino != null)
