@@ -595,7 +595,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                 // happens after the if/else.
                 if (dsStockArticulo.Tables[0].Rows.Count > 0)
                 {
-                    String strQueryUpdate = "update dat_almacen_articulos set StockActual=?StockActual, Modificado=1, Operacion='M' "
+                    String strQueryUpdate = "update dat_almacen_articulos set StockActual=?StockActual, StockActual2=?StockActual2, Modificado=1, Operacion='M' "
                                             + " where IdEmpresa=" + Convert.ToString(drMovimiento["CodEmpresa"])
                                             + " and IdAlmacen=" + Convert.ToString(drMovimiento["IdAlmacen"])
                                             + " and IdArticulo=" + Convert.ToString(drMovimiento["IdArticulo"]);
@@ -1312,7 +1312,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     // the item average. With the item at 100 units and 2.000, the warehouse at 40
                     // units and 2.000, and an amount of 100.000: 100/40 = 2.5, then 2 + 0.5*40/100
                     // = 2.200.
-                    if (decStockActual != 0)
+                    if (decStockActual != 0 && decStockActualAlmacenVIEJO != 0)
                     {
                         decPrecioMedioViejo = decPrecioMedioViejo + ((decImporteMovimiento / decStockActualAlmacenVIEJO) - decPrecioMedioViejoAlmVIEJO) * decStockActualAlmacenVIEJO / decStockActual;
                     }
@@ -1581,6 +1581,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                 decimal decStockActualViejo = 0;
                 decimal decStockActual2Viejo = 0;
                 decimal decPrecioMovimiento = 0;
+                decimal.TryParse(Convert.ToString(drMovimiento["PrecioMovimiento"]), out decPrecioMovimiento);
                 decimal decPrecioMedio = 0;
                 IDbCommand dbCommand;
 
