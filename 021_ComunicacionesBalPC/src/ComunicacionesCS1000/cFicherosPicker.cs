@@ -218,10 +218,12 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
 
             // Guardamos la imagen en disco
             Bitmap image = null;
+            MemoryStream ms = null;
             try
             {
                 // Si la imagen es incorrecta borramos el registro.
-                image = new Bitmap(new MemoryStream(imagen));
+                ms = new MemoryStream(imagen);
+                image = new Bitmap(ms);
             }
             catch (Exception ex)
             {
@@ -231,9 +233,18 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                 // per-row catch in PickerThread, which logs it and skips the Creado update.
                 AccesoDatosGenerico.EjecutaNonQuery(CONEXION_FICHEROS, "DELETE FROM sys_com_ficheros WHERE Id=" + id);
 
+                if (ms != null) ms.Dispose();
                 throw ex;
             }
-            image.Save(sRuta);
+            try
+            {
+                image.Save(sRuta);
+            }
+            finally
+            {
+                image.Dispose();
+                ms.Dispose();
+            }
         }
 
         /// <summary>
@@ -297,8 +308,8 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
         }
 
         /// <summary>
-        /// True when the master lock could not be taken, so the next pass retries even with no new
-        /// rows.
+        /// True when the master lock could not be taken or the order could not be inserted, so the
+        /// next pass retries even with no new rows.
         /// </summary>
         private bool ordenPendiente = false;
 
@@ -315,6 +326,8 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                 {
                     //Conectamos a master
                     IDbConnection conexionMaster = AccesoDatosGenerico.CreateConnection(null, ConfiguracionApp.CONNECTIONSTRING_MASTER);
+                    try
+                    {
 
                     //Generamos un lock para evitar crear múltiples órdenes desde tiendas diferentes.
                     if (conexionMaster != null && conexionMaster.State == ConnectionState.Open)
@@ -328,7 +341,9 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         if (resultadoLock == 1)
                         {
                             //Este proceso ha generado el semáforo y puede crear la orden de regenerar plantillas.
-                            this.ordenPendiente = false;
+                            this.ordenPendiente = true;
+                            try
+                            {
 
                             //Obtenemos el máximo de las órdenes.
                             int idOrden = 0;
@@ -350,10 +365,13 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                             // not from the local clock.
                             string queryOrden = "INSERT INTO sys_com_ordenes (IdOrden, TipoOrden, IdDestino, Destino, Prioridad, Enviado, NIntentos, Realizado, Modificado, Usuario, Fecha) VALUES (" + idOrden + ", 'REGENERAR_PLANTILLAS', '" + idDestino + "', '" + destino + "', 100, 1, 0, 0, 1, 'Comunicaciones', '" + AccesoDatosGenerico.ObtenerFechaBD(this.CONEXION_FICHEROS).ToString("yyyy/MM/dd HH:mm:ss") + "')";
                             AccesoDatosGenerico.EjecutaNonQuery(conexionMaster, queryOrden);
-
-
+                            this.ordenPendiente = false;
+                            }
+                            finally
+                            {
                             // Releasing the named lock lets other stores post their own orders.
                             AccesoDatosGenerico.EjecutaScalar(conexionMaster, "select release_lock('semaforo_regeneracion_plantillas')");
+                            }
                         }
                         else
                         {
@@ -361,9 +379,13 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         }
                     }
 
-                    if (conexionMaster != null && conexionMaster.State != ConnectionState.Closed)
+                    }
+                    finally
                     {
-                        conexionMaster.Close();
+                        if (conexionMaster != null && conexionMaster.State != ConnectionState.Closed)
+                        {
+                            conexionMaster.Close();
+                        }
                     }
                 }
 
