@@ -197,7 +197,9 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         System.Windows.Forms.Application.DoEvents();
                         // The interval is in seconds, so IntervaloTiempo 10 waits 10000 ms. The
                         // wait ends early if the stop event is signalled.
-                        if (this.m_EventStop.WaitOne(ConfiguracionApp.TICKETS_SENDER_DB.IntervaloTiempo * 1000, true))
+                        if (this.m_EventStop == null)
+                            Thread.Sleep(ConfiguracionApp.TICKETS_SENDER_DB.IntervaloTiempo * 1000);
+                        else if (this.m_EventStop.WaitOne(ConfiguracionApp.TICKETS_SENDER_DB.IntervaloTiempo * 1000, true))
                         {
                             flgArrancado = false;
                         }

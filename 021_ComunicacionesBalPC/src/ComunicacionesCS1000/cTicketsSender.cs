@@ -210,9 +210,9 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
 
                         Application.DoEvents();
 
-                        // m_EventStop is used here without the null checks above, so StopEvent
-                        // must be set whenever the loop reaches a wait.
-                        if (m_EventStop.WaitOne(FuncionesCom.ConfiguracionApp.TICKETS_SENDER_DB.IntervaloTiempo * 1000, true))
+                        if (m_EventStop == null)
+                            Thread.Sleep(FuncionesCom.ConfiguracionApp.TICKETS_SENDER_DB.IntervaloTiempo * 1000);
+                        else if (m_EventStop.WaitOne(FuncionesCom.ConfiguracionApp.TICKETS_SENDER_DB.IntervaloTiempo * 1000, true))
                         {
                             flgArrancado = false;
                         }
