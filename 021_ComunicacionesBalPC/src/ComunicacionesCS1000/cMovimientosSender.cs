@@ -110,7 +110,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     {
                         //Tenemos que enviar líneas
                         if (ConfiguracionApp.TICKETS_SENDER_DB.NMaxIntentosTran == 0)
-                            Sql = "Select * from dat_tick_transacciones where Modificado = 1 and enviado = 0 and Tabla='dat_movimientos_almacen' limit 1000";
+                            Sql = "Select * from dat_tick_transacciones where Modificado = 1 and enviado = 0 and Tabla='dat_movimientos_almacen' order by NIntentos, IdTransaccion limit 1000";
                         else
                             Sql = "Select * from dat_tick_transacciones where Modificado = 1 and enviado = 0 and NIntentos < " + Convert.ToString(ConfiguracionApp.TICKETS_SENDER_DB.NMaxIntentosTran) + " and Tabla='dat_movimientos_almacen' limit 1000";
                         // Rows beyond the first 1000 wait for a later pass.

@@ -117,7 +117,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         if (FuncionesCom.ConfiguracionApp.TICKETS_SENDER_DB.NMaxIntentosTran == 0)
                         {
                             // At most 1000 rows per round; the rest stay pending for later rounds.
-                            sSql = "Select * from dat_tick_transacciones " + "where Modificado = 1 and enviado = 0 and Tabla!='dat_movimientos_almacen' limit 1000";
+                            sSql = "Select * from dat_tick_transacciones " + "where Modificado = 1 and enviado = 0 and Tabla!='dat_movimientos_almacen' order by NIntentos, IdTransaccion limit 1000";
                         }
                         else
                         {
