@@ -337,12 +337,20 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     {
                         IDbConnection _conexionpadre = AccesoDatosGenerico.CreateConnection(null, oConexionPadre.ConnectionString);
 
-                        // Si el origen es el padre.
-                        // Aqui enviariamos la orden al padre.
-                        AccesoDatosGenerico.EjecutaNonQuery(_conexionpadre
-                            , "update sys_com_ordenes set Enviado=0, Realizado = 1 where IdOrden=" + dr["IdOrdenPadre"].ToString());
-                        if (_conexionpadre != null && _conexionpadre.State != ConnectionState.Closed)
-                            _conexionpadre.Close();
+                        try
+                        {
+                            // Si el origen es el padre.
+                            // Aqui enviariamos la orden al padre.
+                            AccesoDatosGenerico.EjecutaNonQuery(_conexionpadre
+                                , "update sys_com_ordenes set Enviado=0, Realizado = 1 where IdOrden=" + dr["IdOrdenPadre"].ToString());
+                        }
+                        finally
+                        {
+                            if (_conexionpadre != null && _conexionpadre.State != ConnectionState.Closed)
+                                _conexionpadre.Close();
+                            if (_conexionpadre != null)
+                                _conexionpadre.Dispose();
+                        }
 
                         AccesoDatosGenerico.EjecutaNonQuery(CONEXION_ORIGEN
                         , "update sys_com_ordenes set Enviado=1, Realizado = 1 where IdOrden=" + dr["IdOrden"].ToString());
@@ -1025,6 +1033,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
         {
             LogApp logBal = null;
             IDbConnection conexionTransacciones = null;
+            IDbConnection conexionDestino = null;
             bool correcto = false;
             bool bCancelar = false;
 
@@ -1039,7 +1048,6 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                 int numIntentosAbrirPuerto = 0;
                 string fecha_transaccion = string.Empty;
                 IDbConnection conexionanterior = null;
-                IDbConnection conexionDestino = null;
 
                 StringBuilder sb = new StringBuilder();
                 int iContUpdate = 0;
@@ -1047,6 +1055,8 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
 
                 StringBuilder sbInserts = new StringBuilder();
                 StringBuilder sbReplaces = new StringBuilder();
+                List<long> idsInserts = new List<long>();
+                List<long> idsReplaces = new List<long>();
 
                 DataRow dr_anterior = null;
 
@@ -1150,23 +1160,26 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                     {
                                         resultado = EnviarTransaccion(sbInserts.ToString(), dr_anterior, ref conexionanterior, ref numReg, string.Empty, OBalanza, 0,
                                                                                         false, logBal, sRutaLogComDllB);
+                                        MarcarEnviadas(resultado, idsInserts, conexionTransacciones);
                                         sbInserts = new StringBuilder();
-
-                                        if ("B".Equals(drTransaccion["Operacion"].ToString()))
-                                            sbReplaces.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
-                                        else
-                                            sbInserts.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
                                     }
-                                    else if (!String.IsNullOrEmpty(sbReplaces.ToString()))
+                                    if (!String.IsNullOrEmpty(sbReplaces.ToString()))
                                     {
                                         resultado = EnviarTransaccion(sbReplaces.ToString(), dr_anterior, ref conexionanterior, ref numReg, string.Empty, OBalanza, 0,
                                                                                         false, logBal, sRutaLogComDllB, true);
+                                        MarcarEnviadas(resultado, idsReplaces, conexionTransacciones);
                                         sbReplaces = new StringBuilder();
+                                    }
 
-                                        if ("B".Equals(drTransaccion["Operacion"].ToString()))
-                                            sbReplaces.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
-                                        else
-                                            sbInserts.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
+                                    if ("B".Equals(drTransaccion["Operacion"].ToString()))
+                                    {
+                                        sbReplaces.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
+                                        idsReplaces.Add((long)drTransaccion["IdTransaccion"]);
+                                    }
+                                    else
+                                    {
+                                        sbInserts.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
+                                        idsInserts.Add((long)drTransaccion["IdTransaccion"]);
                                     }
                                     contadorInserts = 1;
                                 }
@@ -1178,24 +1191,27 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                         {
                                             resultado = EnviarTransaccion(sbInserts.ToString(), drTransaccion, ref conexionDestino, ref iCont, string.Empty, OBalanza, 0,
                                                                                             false, logBal, sRutaLogComDllB);
+                                            MarcarEnviadas(resultado, idsInserts, conexionTransacciones);
                                             sbInserts = new StringBuilder();
-
-                                            if ("B".Equals(drTransaccion["Operacion"].ToString()))
-                                                sbReplaces.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
-                                            else
-                                                sbInserts.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
                                         }
 
                                         if (!String.IsNullOrEmpty(sbReplaces.ToString()))
                                         {
                                             resultado = EnviarTransaccion(sbReplaces.ToString(), dr_anterior, ref conexionanterior, ref iCont, string.Empty, OBalanza, 0,
                                                                                             false, logBal, sRutaLogComDllB, true);
+                                            MarcarEnviadas(resultado, idsReplaces, conexionTransacciones);
                                             sbReplaces = new StringBuilder();
+                                        }
 
-                                            if ("B".Equals(drTransaccion["Operacion"].ToString()))
-                                                sbReplaces.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
-                                            else
-                                                sbInserts.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
+                                        if ("B".Equals(drTransaccion["Operacion"].ToString()))
+                                        {
+                                            sbReplaces.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
+                                            idsReplaces.Add((long)drTransaccion["IdTransaccion"]);
+                                        }
+                                        else
+                                        {
+                                            sbInserts.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
+                                            idsInserts.Add((long)drTransaccion["IdTransaccion"]);
                                         }
                                         contadorInserts = 1;
                                     }
@@ -1211,6 +1227,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                                     sbReplaces.Append(" OR ");
                                                 }
                                                 sbReplaces.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
+                                                idsReplaces.Add((long)drTransaccion["IdTransaccion"]);
 
                                             }
                                             else
@@ -1220,6 +1237,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                                     sbInserts.Append(", ");
                                                 }
                                                 sbInserts.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
+                                                idsInserts.Add((long)drTransaccion["IdTransaccion"]);
                                             }
                                         }
                                         else
@@ -1229,6 +1247,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                                 sbInserts.Append(", ");
                                             }
                                             sbInserts.Append(Convert.ToString(drTransaccion["SentenciaInsert"]));
+                                            idsInserts.Add((long)drTransaccion["IdTransaccion"]);
                                         }
                                         contadorInserts++;
                                         resultado = true;   // Si no se envia y se envian 100 transacciones se suma 1 en intentos.
@@ -1242,12 +1261,14 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                     {
                                         resultado = EnviarTransaccion(sbInserts.ToString(), drTransaccion, ref conexionDestino, ref iCont, string.Empty, OBalanza, 0,
                                                                                         false, logBal, sRutaLogComDllB);
+                                        MarcarEnviadas(resultado, idsInserts, conexionTransacciones);
                                     }
 
                                     if (!String.IsNullOrEmpty(sbReplaces.ToString()))
                                     {
                                         resultado = EnviarTransaccion(sbReplaces.ToString(), drTransaccion, ref conexionDestino, ref iCont, string.Empty, OBalanza, 0,
                                                                                         false, logBal, sRutaLogComDllB, true);
+                                        MarcarEnviadas(resultado, idsReplaces, conexionTransacciones);
                                     }
                                     sbInserts = new StringBuilder();
                                     sbReplaces = new StringBuilder();
@@ -1272,7 +1293,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                 #endregion
                             }
 
-                            if (resultado)  // Control de cancelación del proceso.
+                            if (resultado && iBalanzaTradicional > 0)  // Control de cancelación del proceso.
                             {
                                 if (isPrimeraTransaccion)
                                 {
@@ -1298,7 +1319,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                                 }
                                 #endregion
                             }
-                            else
+                            else if (iBalanzaTradicional > 0)
                             {
                                 // Enviamos aviso de envio fallido
                                 Int32.TryParse(Convert.ToString(drTransaccion["NIntentos"]), out numIntentos);
@@ -1358,12 +1379,14 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                             {
                                 resultado1 = EnviarTransaccion(sbInserts.ToString(), dr_anterior, ref conexionanterior, ref numReg, string.Empty, OBalanza, 0,
                                                                                 false, logBal, sRutaLogComDllB);
+                                MarcarEnviadas(resultado1, idsInserts, conexionTransacciones);
                             }
 
                             if (!String.IsNullOrEmpty(sbReplaces.ToString()))
                             {
                                 resultado2 = EnviarTransaccion(sbReplaces.ToString(), dr_anterior, ref conexionanterior, ref numReg, string.Empty, OBalanza, 0,
                                                                                 false, logBal, sRutaLogComDllB, true);
+                                MarcarEnviadas(resultado2, idsReplaces, conexionTransacciones);
                             }
                         }
                     }
@@ -1395,6 +1418,13 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     conexionTransacciones.Close();
                     conexionTransacciones.Dispose();
                     conexionTransacciones = null;
+                }
+
+                if (conexionDestino != null)
+                {
+                    conexionDestino.Close();
+                    conexionDestino.Dispose();
+                    conexionDestino = null;
                 }
 
                 if (bCancelar && logBal != null)
@@ -1444,6 +1474,27 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             }
         }
         
+        /// <summary>
+        /// Marca como enviadas las transacciones de un bloque ejecutado correctamente, o suma un intento si ha fallado.
+        /// </summary>
+        private void MarcarEnviadas(bool bCorrecto, List<long> lstIds, IDbConnection conexionTransacciones)
+        {
+            if (lstIds.Count > 0)
+            {
+                IDbCommand cmd = AccesoDatosGenerico.CreateCommand();
+                StringBuilder sbWhere = new StringBuilder(" WHERE IdTransaccion IN (?Id0");
+                AccesoDatosGenerico.AddParametro(cmd, "Id0", lstIds[0]);
+                for (int i = 1; i < lstIds.Count; i++)
+                {
+                    sbWhere.Append(", ?Id" + i);
+                    AccesoDatosGenerico.AddParametro(cmd, "Id" + i, lstIds[i]);
+                }
+                cmd.CommandText = (bCorrecto ? "UPDATE dat_transacciones SET Enviado=1" : "UPDATE dat_transacciones SET NIntentos=NIntentos+1") + sbWhere.ToString() + ")";
+                AccesoDatosGenerico.EjecutaNonQuery(conexionTransacciones, cmd);
+            }
+            lstIds.Clear();
+        }
+
         /// <summary>
         /// Este método verifica si la conexión a la BBDD destino puede realizarse. Si no se puede abre un socket cliente.
         /// Si se puede abrir un socket cliente retorna true. Con los parámetros out se devuelve la conexión BBDD y el IClientHandle.
@@ -1741,6 +1792,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             StringBuilder sInsert = new StringBuilder();
             StringBuilder sOnDuplicate = new StringBuilder();
 
+            lock (cabeceraInserts)
             if (cabeceraInserts[nombreTabla] == null)
             {
                 #region Query
@@ -1811,6 +1863,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             StringBuilder sDelete = new StringBuilder();
 
 
+            lock (cabeceraInserts)
             if (cabeceraDeletes[nombreTabla] == null)
             {
                 #region Query
