@@ -3,8 +3,8 @@
  * assigned. Each setter checks an upper limit and throws a plain Exception with a message, so the
  * old value stays in place. Numeric codes live in string fields as zero-padded text, and the
  * literal text "null" means never set. Their getters parse the text back, or return int.MinValue
- * when unset. Dates are cut to midnight by formatting them as day/month/year text and parsing that
- * text again. The six-argument constructor assigns through the same setters, so its arguments face
+ * when unset. Dates are cut to midnight by keeping only their date part. The six-argument
+ * constructor assigns through the same setters, so its arguments face
  * the same checks.
  */
 using System;
@@ -41,15 +41,14 @@ namespace ComunicacionesBalPC.ComunicacionesL
         decimal iOfferPrice = 0;
         decimal iCostPrice = 0;
         /// <summary>
-        /// Formatting DateTime.Now as day/month/year and parsing it back drops the time of day, so
-        /// every date field starts at today's midnight. The parse goes through the current culture,
-        /// which must read the text day first.
+        /// Taking the date part of DateTime.Now drops the time of day, so every date field starts
+        /// at today's midnight.
         /// </summary>
-        DateTime iExpirationDate = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+        DateTime iExpirationDate = DateTime.Now.Date;
         string iExpirationDays = "null";
         string iExpirationHours = "null";
         string iExpirationMinutes = "null";
-        DateTime iExtraDate = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+        DateTime iExtraDate = DateTime.Now.Date;
         string iExtraDays = "null";
         string iExtraHours = "null";
         string iExtraMinutes = "null";
@@ -86,8 +85,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
         string iTextG = string.Empty;
         string iLogo = "null";
         string iPLUNumber = "null";
-        DateTime iStartingOfferDay = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
-        DateTime iEndingOfferDay = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+        DateTime iStartingOfferDay = DateTime.Now.Date;
+        DateTime iEndingOfferDay = DateTime.Now.Date;
         /// <summary>
         /// Offer times stay empty until set. The setters accept only text of exactly four
         /// characters whose two halves parse as numbers within range, such as "0930".
@@ -310,9 +309,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
             get { return iExpirationDate; }
             set
             {
-                // The assigned date loses its time of day through the same text round trip used
-                // for the initial value, so 15:30 on a given day is stored as that day at 00:00.
-                iExpirationDate = Convert.ToDateTime(value.ToString("dd/MM/yyyy"));
+                // The assigned date loses its time of day in the same way as the initial value,
+                // so 15:30 on a given day is stored as that day at 00:00.
+                iExpirationDate = value.Date;
             }
         }
         public int ExpirationDays
@@ -376,7 +375,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             set
             {
                 // Same midnight truncation as ExpirationDate.
-                iExtraDate = Convert.ToDateTime(value.ToString("dd/MM/yyyy"));
+                iExtraDate = value.Date;
             }
         }
         public int ExtraDays
@@ -838,7 +837,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 // Truncated to midnight like the other dates; nothing checks that the ending offer
                 // day falls on or after this one.
-                iStartingOfferDay = Convert.ToDateTime(value.ToString("dd/MM/yyyy"));
+                iStartingOfferDay = value.Date;
             }
         }
         public DateTime EndingOfferDay
@@ -846,7 +845,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             get { return iEndingOfferDay; }
             set
             {
-                iEndingOfferDay = Convert.ToDateTime(value.ToString("dd/MM/yyyy"));
+                iEndingOfferDay = value.Date;
             }
         }
         public string StartingOfferTime
