@@ -615,7 +615,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                 // taken again on the second read.
                                 if (Z0.Length != 0)
                                 {
-                                    FuncionesComunes.EnviarRegistroABalanza(ref iClientHandle, Z0, this.oBalanza, dirIPPC, this.log
+                                    FuncionesComunes.EnviarRegistroABalanza(ref iClientHandle, Z0, this.oBalanza, DirIPPC, this.log
                                         , bRutaLogComDll, bOffline, oComunicador);
                                 }
 
@@ -1034,7 +1034,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             cadenaExpedicion = Ordenes.CrearCadenaConexion(ConfiguracionApp.IDENTIDAD.Master, new string[] { this.oBalanza.IdEmpresa.ToString(), this.oBalanza.IdTienda.ToString(), this.oBalanza.IdBalanzaMaestra.ToString() }, true, Conexion);
 
             string identidad = this.oBalanza.IdEmpresa.ToString() + "_" + this.oBalanza.IdTienda.ToString() + "_" + this.oBalanza.IdBalanzaMaestra.ToString();
-            string ficheroStatus = Application.StartupPath + @"\tmp\" + identidad + "_" + cadenaExpedicion.Servidor + "_import.status";
+            string ficheroStatus = (cadenaExpedicion != null) ? Application.StartupPath + @"\tmp\" + identidad + "_" + cadenaExpedicion.Servidor + "_import.status" : string.Empty;
 
             try
             {
@@ -1091,10 +1091,15 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         query += "UPDATE dat_articulo a set a.IdElemAsociado=null where (Select count(*) from `dat_elem_asociado` where IdElemAsociado = a.`IdElemAsociado` and (Operacion='B' or EstadoAnimal='B'));";
                     }
 
-                    AccesoDatosGenerico.EjecutaNonQuery(cadenaPrincipal, query);
-
-                    cadenaPrincipal.Close();
-                    cadenaPrincipal.Dispose();
+                    try
+                    {
+                        AccesoDatosGenerico.EjecutaNonQuery(cadenaPrincipal, query);
+                    }
+                    finally
+                    {
+                        cadenaPrincipal.Close();
+                        cadenaPrincipal.Dispose();
+                    }
 
                     DatosComunes.escribirFicheroControl(ficheroStatus);
 
@@ -1386,13 +1391,6 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     }
                 }
 
-                // Only failures reported by a flush count toward this test. Exceptions caught per
-                // row do not block the regeneration flag.
-                if (iPlantillasContador == 0)
-                {
-                    crearOrdenRegeneracionPlantilla = true;
-                }
-
                 DatosComunes.escribirFicheroControl(ficheroStatus);
 
                 // Final flush of the last pending batch, which the loop itself never writes.
@@ -1404,6 +1402,20 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                     // Guardamos en el fichero de control la sentencia
                     ComunicacionesCS1000.FuncionesComunes.GrabarFicheroControl(sSql, respuesta, log);
+
+                    if (!respuesta)
+                    {
+                        iInserts = 0;
+                        sInsert = new StringBuilder();
+                        iPlantillasContador++;
+                    }
+                }
+
+                // Only failures reported by a flush count toward this test. Exceptions caught per
+                // row do not block the regeneration flag.
+                if (iPlantillasContador == 0)
+                {
+                    crearOrdenRegeneracionPlantilla = true;
                 }
 
                 // Marks the remaining collected ids as sent.
@@ -1834,10 +1846,12 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                         DatosComunes.escribirFicheroControl(ficheroStatus);
 
-                        // This connection is closed only after the loop. The finally block deals
-                        // with the status file, not with this connection.
+                        // This connection is closed in its own finally block once the loop ends,
+                        // whether it finishes or throws.
                         IDbConnection updatesConexion = AccesoDatosGenerico.CreateConnection(null, cadenaExpedicion.ConnectionString);
 
+                        try
+                        {
                         foreach (byte[] bRegistroSecciones in (List<byte[]>)oHasRegistrosSecciones[oBalanza.IdEmpresa + "-" + oBalanza.IdTienda + "-" + oBalanza.IdBalanzaMaestra])
                         {
                             try
@@ -1870,8 +1884,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             }
                             System.Threading.Thread.Sleep(10);
                         }
-
-                        updatesConexion.Close();
+                        }
+                        finally
+                        {
+                            updatesConexion.Close();
+                        }
                     }
 
                     DatosComunes.escribirFicheroControl(ficheroStatus);
@@ -1927,6 +1944,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                         IDbConnection updatesConexion = AccesoDatosGenerico.CreateConnection(null, cadenaExpedicion.ConnectionString);
 
+                        try
+                        {
                         foreach (byte[] bRegistroArticulo in (List<byte[]>)oHasRegistrosArticulos[oBalanza.IdEmpresa + "-" + oBalanza.IdTienda + "-" + oBalanza.IdBalanzaMaestra])
                         {
                             try
@@ -1982,8 +2001,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             // offline.
                             this.DesmarcarArticulosModificados(iUltimoIdArticulo);
                         }
-
-                        updatesConexion.Close();
+                        }
+                        finally
+                        {
+                            updatesConexion.Close();
+                        }
                     }
                 }
             }
@@ -2027,6 +2049,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                         IDbConnection updatesConexion = AccesoDatosGenerico.CreateConnection(null, cadenaExpedicion.ConnectionString);
 
+                        try
+                        {
                         foreach (byte[] bRegistroPlantilla in (List<byte[]>)oHasRegistrosPlantillas[oBalanza.IdEmpresa + "-" + oBalanza.IdTienda + "-" + oBalanza.IdBalanzaMaestra])
                         {
                             try
@@ -2057,8 +2081,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             }
                             System.Threading.Thread.Sleep(10);
                         }
-
-                        updatesConexion.Close();
+                        }
+                        finally
+                        {
+                            updatesConexion.Close();
+                        }
                     }
 
                     DatosComunes.escribirFicheroControl(ficheroStatus);
@@ -2109,6 +2136,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                         IDbConnection updatesConexion = AccesoDatosGenerico.CreateConnection(null, cadenaExpedicion.ConnectionString);
 
+                        try
+                        {
                         foreach (byte[] bRegistroEmpresa in (List<byte[]>)oHasRegistrosEmpresa[oBalanza.IdEmpresa + "-" + oBalanza.IdTienda + "-" + oBalanza.IdBalanzaMaestra])
                         {
                             try
@@ -2139,8 +2168,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             }
                             System.Threading.Thread.Sleep(10);
                         }
-
-                        updatesConexion.Close();
+                        }
+                        finally
+                        {
+                            updatesConexion.Close();
+                        }
                     }
 
                     DatosComunes.escribirFicheroControl(ficheroStatus);
@@ -2189,6 +2221,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                         IDbConnection updatesConexion = AccesoDatosGenerico.CreateConnection(null, cadenaExpedicion.ConnectionString);
 
+                        try
+                        {
                         foreach (byte[] bRegistroTienda in (List<byte[]>)oHasRegistrosTiendas[oBalanza.IdEmpresa + "-" + oBalanza.IdTienda + "-" + oBalanza.IdBalanzaMaestra])
                         {
                             try
@@ -2219,8 +2253,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             }
                             System.Threading.Thread.Sleep(10);
                         }
-
-                        updatesConexion.Close();
+                        }
+                        finally
+                        {
+                            updatesConexion.Close();
+                        }
                     }
 
                     DatosComunes.escribirFicheroControl(ficheroStatus);
@@ -2268,6 +2305,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                         IDbConnection updatesConexion = AccesoDatosGenerico.CreateConnection(null, cadenaExpedicion.ConnectionString);
 
+                        try
+                        {
                         foreach (byte[] bRegistroBalanza in (List<byte[]>)oHasRegistrosBalanzas[oBalanza.IdEmpresa + "-" + oBalanza.IdTienda + "-" + oBalanza.IdBalanzaMaestra])
                         {
                             try
@@ -2298,8 +2337,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             }
                             System.Threading.Thread.Sleep(10);
                         }
-
-                        updatesConexion.Close();
+                        }
+                        finally
+                        {
+                            updatesConexion.Close();
+                        }
                     }
 
                     DatosComunes.escribirFicheroControl(ficheroStatus);
@@ -3480,8 +3522,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
         }
 
         /// <summary>
-        /// Sends the payment-mode records, restamped. The flag clearing depends only on DFS, so
-        /// unlike most groups it also runs offline.
+        /// Sends the payment-mode records, restamped. Flags are cleared only under DFS and
+        /// online.
         /// </summary>
         private void EnviarModosPago(ref int iClientHandle)
         {
@@ -3522,7 +3564,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     System.Threading.Thread.Sleep(10);
                 }
 
-                if (DatosComunes.DFS)
+                if (DatosComunes.DFS && !bOffline)
                 {
                     DesmarcarModosPagoModificados(oBalanza, Conexion, log);
                 }

@@ -606,7 +606,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         tipoPeticion = tipoPeticion_;
                         campo = campo_;
                         idElemento = idElemento_;
-                        FuncionesComunes.EnviarRegistroABalanza(ref iClientHandle, PB_RecogidaDatos, oBalanza, dirIPPC, log, bRutaLogComDll, bOffline, parent);
+                        FuncionesComunes.EnviarRegistroABalanza(ref iClientHandle, PB_RecogidaDatos, oBalanza, DirIPPC, log, bRutaLogComDll, bOffline, parent);
 
                         RecogerRegistrosDeDatos(ref iClientHandle, ref iServerHandle);
 
