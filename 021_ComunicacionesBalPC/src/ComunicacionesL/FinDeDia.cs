@@ -2070,7 +2070,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             int dia = int.Parse(sfechaHora.Substring(4, 2));
             int hora = int.Parse(sfechaHora.Substring(2, 2));
             int minutos = int.Parse(sfechaHora.Substring(0, 2));
-            DateTime FechaRespuesta = new DateTime(anio, mes, dia, minutos, hora, 0, 0);
+            DateTime FechaRespuesta = new DateTime(anio, mes, dia, hora, minutos, 0, 0);
             int iRecibido = 0;
             if (iTipo.ToString().ToLower() == "r")
             {
