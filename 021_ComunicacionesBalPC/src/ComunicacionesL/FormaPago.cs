@@ -18,10 +18,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
         private decimal dImporteFormaPago;
         private int iContado;
         /// <summary>
-        /// Shared by all instances and loaded only while it is empty, so once filled it keeps the
-        /// payment methods of the company of the first ticket that loaded it.
+        /// Shared by all instances and loaded while it is empty or when a ticket of a company other
+        /// than the one it was loaded for needs it.
         /// </summary>
         private static DataTable dtFormaPago = new DataTable();
+        private static int iIdEmpresaFormaPago = int.MinValue;
         private int iIdBalanzaEsclava;
         private int iIdBalanzaMaestra;
         private int iIdEmpresa;
@@ -65,10 +66,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
             this.iTipoVenta = oTicket_.TipoVenta;
             this.iIdFormaPago = iIdFormaPago_;
             this.dImporteFormaPago = dImporteFormaPagoDefecto_;
-            if (dtFormaPago.Rows.Count == 0)
+            if (dtFormaPago.Rows.Count == 0 || iIdEmpresaFormaPago != this.iIdEmpresa)
             {
                 string strSQL = "SELECT Descripcion, Contado, IdFormaPago FROM dat_forma_pago WHERE IdEmpresa=" + this.iIdEmpresa;
                 dtFormaPago = AccesoDatosGenerico.EjecutaQuery(this.oConexion, strSQL).Tables[0];
+                iIdEmpresaFormaPago = this.iIdEmpresa;
             }
             if (dtFormaPago.Rows.Count > 0)
             {
@@ -106,10 +108,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // The first character of the record is the method id, so ids above 9 cannot be
             // expressed, and a non-digit makes Convert.ToInt32 throw a FormatException.
             this.iIdFormaPago = Convert.ToInt32(this.sLQ.Substring(0, 1));
-            if (dtFormaPago.Rows.Count == 0)
+            if (dtFormaPago.Rows.Count == 0 || iIdEmpresaFormaPago != this.iIdEmpresa)
             {
                 string strSQL = "SELECT Descripcion, Contado, IdFormaPago FROM dat_forma_pago WHERE IdEmpresa=" + this.iIdEmpresa;
                 dtFormaPago = AccesoDatosGenerico.EjecutaQuery(this.oConexion, strSQL).Tables[0];
+                iIdEmpresaFormaPago = this.iIdEmpresa;
             }
             if (dtFormaPago.Rows.Count > 0)
             {
