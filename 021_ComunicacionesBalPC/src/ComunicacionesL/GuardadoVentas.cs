@@ -255,13 +255,14 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         {
                             Balanza bal = null;
                             Ticket2 ticket = null;
+                            StreamReader archivoTicket = null;
                             try
                             {
                                 bal = (Balanza)balanzas[idEmpresa + "-" + tienda + "-" + balanza];
 
                                 ticket = new Ticket2(numTicket, idEmpresa, tienda, balanza, -1, log, Conexion, ficheros[t2], bal.NombreBalanzaMaestra);
 
-                                StreamReader archivoTicket = new StreamReader(ficheros[t2]);
+                                archivoTicket = new StreamReader(ficheros[t2]);
                                 string lq = string.Empty;
                                 string hq = string.Empty;
                                 // Each line's record type is the two characters at index 2; a line
@@ -407,14 +408,25 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             }
                             catch (Exception e)
                             {
-                                if (intentos > 0)
+                                // A file that failed while being read is closed and goes to the
+                                // error folder, so later passes do not stop at it again.
+                                if (archivoTicket != null)
+                                {
+                                    archivoTicket.Close();
+                                    string[] nomFicheroErr = ficheros[t2].Split('\\');
+                                    if (!Directory.Exists(DatosComunes.Path_Tickets_Err))
+                                    {
+                                        Directory.CreateDirectory(DatosComunes.Path_Tickets_Err);
+                                    }
+                                    File.Move(ficheros[t2], DatosComunes.Path_Tickets_Err + nomFicheroErr[nomFicheroErr.Length - 1]);
+                                }
+                                if (lstTicket2.Count > 0)
                                 {
                                     EjecutarInsert(lstTicket2);
                                 }
-                                // Setting hayVentas requests a new pass. The rethrow reaches the
-                                // outer catch, so tickets already queued in lstTicket2 are not
-                                // written in this pass; their files are still in the incoming
-                                // folder and are read again next time.
+                                // Setting hayVentas requests a new pass. Tickets already queued in
+                                // lstTicket2 are written above before the rethrow reaches the
+                                // outer catch.
                                 hayVentas = true;
                                 log.GuardaLog("Error Function: GuardarVentas --> Error: " + e.Message, e.StackTrace);
                                 throw e;
@@ -706,7 +718,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // already moved stay in the processed folder until Guardar's next pass moves them
                 // back to be read again.
                 intento++;
-                if (intento >= 2)
+                if (intento >= 1)
                 {
                     throw e;
                 }
