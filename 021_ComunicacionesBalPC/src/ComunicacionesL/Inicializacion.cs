@@ -108,11 +108,7 @@ namespace ComunicacionesBalPC.ComunicacionesL{
         /// finds no entry makes the matching sender do nothing.
         /// </summary>
         private static Hashtable oHasRegistrosArticulos = new Hashtable();
-        /// <summary>
-        /// Not keyed by scale: EnviarPreciosSegmento sends every record in this one list to
-        /// whichever scale is current.
-        /// </summary>
-        private static List<byte[]> lstRegistrosSegmentos = new List<byte[]>();
+        private static Hashtable oHasRegistrosSegmentos = new Hashtable();
         /// <summary>
         /// Sellers, sent first in a full initialisation.
         /// </summary>
@@ -457,6 +453,7 @@ namespace ComunicacionesBalPC.ComunicacionesL{
         public Inicializacion(LogApp oLogThread, string sRutaLogComDll_, bool bOffline_, Comunicador oComunicador_)
         {
             log = oLogThread;
+            sRutaLogComDll = sRutaLogComDll_;
             bRutaLogComDll = System.Text.Encoding.Unicode.GetBytes(sRutaLogComDll);
             bOffline = bOffline_;
             tablaEnviada = Comunicador.Tablas.Default;
@@ -472,6 +469,7 @@ namespace ComunicacionesBalPC.ComunicacionesL{
         public Inicializacion(LogApp oLogThread, string sRutaLogComDll_, bool bOffline_, Comunicador.Tablas tablaEnviada_, int indiceEnviado_, Comunicador oComunicador_)
         {
             log = oLogThread;
+            sRutaLogComDll = sRutaLogComDll_;
             bRutaLogComDll = System.Text.Encoding.Unicode.GetBytes(sRutaLogComDll);
             bOffline = bOffline_;
             tablaEnviada = tablaEnviada_;
@@ -2068,7 +2066,7 @@ namespace ComunicacionesBalPC.ComunicacionesL{
             // Adds further article records to the same table, passed by ref, after the main
             // article records.
             Registros.GenerarRegistrosArticulosVarios(ref oHasRegistrosArticulos, lstBalanzas, false, oConexion_, oLog);
-            oHasRegistrosSecciones = Registros.GenerarRegistrosSegmentos(lstBalanzas, false, oConexion_, oLog);
+            oHasRegistrosSegmentos = Registros.GenerarRegistrosSegmentos(lstBalanzas, false, oConexion_, oLog);
             oHasRegistrosVendedores = Registros.GenerarRegistrosVendedores(lstBalanzas, oConexion_, oLog);
             oHasRegistrosSecciones = Registros.GenerarRegistrosSecciones(lstBalanzas, false, oConexion_, oLog);
             if (DatosComunes.DFS)
@@ -2438,13 +2436,14 @@ namespace ComunicacionesBalPC.ComunicacionesL{
         }
 
         /// <summary>
-        /// Sends the single segment list to the current scale from indiceEnviado, stamping address
+        /// Sends the current scale's segment list from indiceEnviado, stamping address
         /// and group, with no step-back on resume. The index is reset before unmarking, and with
         /// DFS the modified segments are unmarked even when the list is empty.
         /// </summary>
         private void EnviarPreciosSegmento(ref int iClientHandle)
         {
             this.tablaEnviada = Comunicador.Tablas.PreciosSegmento;
+            List<byte[]> lstRegistrosSegmentos = (List<byte[]>)oHasRegistrosSegmentos[oBalanza.IdEmpresa + "-" + oBalanza.IdTienda + "-" + oBalanza.IdBalanzaMaestra] ?? new List<byte[]>();
             for (int i = this.indiceEnviado; i < lstRegistrosSegmentos.Count; i++)
             {
                 try
@@ -3696,7 +3695,7 @@ namespace ComunicacionesBalPC.ComunicacionesL{
         /// Opens a client if none is open, online only, then sends each file the enumerator yields,
         /// converted with Convert.ToString. A failing file does not stop the others: messages are
         /// joined with spaces and thrown together at the end as FicheroRegistrosErroneoException. A
-        /// CancelarException from a file is gathered the same way, so later files are still opened.
+        /// CancelarException from a file propagates at once, so later files are not opened.
         /// </summary>
         private void EnviarVariosFicherosTX(IEnumerator oEnumFicherosTX, ref int iClientHandle, bool bReemplazarGrupo, bool enviarPorMaestra)
         {
@@ -3711,6 +3710,10 @@ namespace ComunicacionesBalPC.ComunicacionesL{
                 try
                 {
                     EnviarFicheroTX(Convert.ToString(oEnumFicherosTX.Current), ref iClientHandle, bReemplazarGrupo, enviarPorMaestra);
+                }
+                catch (ComunicacionesBalPC.Excepciones.CancelarException ex)
+                {
+                    throw ex;
                 }
                 catch (Exception ex)
                 {
@@ -3848,7 +3851,7 @@ namespace ComunicacionesBalPC.ComunicacionesL{
                                 // restart after that CR LF. For example, CR LF at 100 sets i back
                                 // by 28, and the +130 makes the next read start at the old i plus
                                 // 102.
-                                if (iPosicionCRLF > 0 && i + iTamanoRegistro != byFichero.Length)
+                                if (iPosicionCRLF > 0 && i + iTamanoRegistro + 1 < byFichero.Length)
                                 {
                                     if (byFichero[i + iTamanoRegistro] != 0xD || byFichero[i + iTamanoRegistro + 1] != 0xA)
                                     {
@@ -3861,10 +3864,11 @@ namespace ComunicacionesBalPC.ComunicacionesL{
                                 }
                                 if (!bRegistroErroneo)
                                 {
-                                    // The piece is complete when the file ends here or CR LF
-                                    // follows. A pending fragment gets this piece appended and
-                                    // goes out as one longer array.
-                                    if (i + iTamanoRegistro == byFichero.Length || (byFichero[i + iTamanoRegistro] == 0xD && byFichero[i + iTamanoRegistro + 1] == 0xA))    //Registro lleno o final de fichero
+                                    // The piece is complete when the file ends here, or one
+                                    // byte later (a lone CR), or CR LF follows. A pending
+                                    // fragment gets this piece appended and goes out as one
+                                    // longer array.
+                                    if (i + iTamanoRegistro + 1 >= byFichero.Length || (byFichero[i + iTamanoRegistro] == 0xD && byFichero[i + iTamanoRegistro + 1] == 0xA))    //Registro lleno o final de fichero
                                     {
                                         if (iLineaFragmentada == 0)   //Sin fragmentar
                                         {
