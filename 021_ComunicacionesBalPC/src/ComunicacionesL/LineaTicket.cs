@@ -587,6 +587,10 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 Importe = (decimal)FuncionesComunes.ConvertirCadenaEnDecimal(sRegistro.Substring(48 + iAumentoPosicion, 9), DatosComunes.NumeroDecimalesImporte);
             }
 
+            // Set before the price setter runs, because the setter reads it. With 0 here, the
+            // discount columns are written as NULL.
+            dDescuento = 0;//en esta trama no hay descuento
+
             //Calculo el precio
             if (dPeso != 0)
             {
@@ -599,9 +603,6 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 PrecioConIVASinDtoL = dImporte;
             }
 
-            // Set after both setters have run, so it affects only what the SQL builders see. With
-            // 0 here, the discount columns are written as NULL.
-            dDescuento = 0;//en esta trama no hay descuento
             ObtenerOtrosDatos();
         }
 
@@ -987,7 +988,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 case REGISTRO.OPERACION.UNIDADES:
                 {
                     iComportamiento = (int)BAL_LINEA.COMPORTAMIENTO.VENTA_UNIDAD;
-                    bEsDevolucion = true;
+                    bEsDevolucion = false;
                     break;
                 }
             }
@@ -1144,8 +1145,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     Configuration config = ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
 
                     // Only the exact text "0" turns the factor off; any other value keeps it on.
-                    // If the key is absent, the indexer returns null and reading Value throws.
-                    string sValor = config.AppSettings.Settings["UnitsX1000"].Value;//cargo el valor del parámetro
+                    // If the key is absent, the indexer returns null and the default is kept.
+                    KeyValueConfigurationElement oElemento = config.AppSettings.Settings["UnitsX1000"];
+                    string sValor = oElemento != null ? oElemento.Value : null;//cargo el valor del parámetro
                     if ("0".Equals(sValor))
                     {
                         unidadesPor1000 = false;
