@@ -550,9 +550,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 lTeclaDirecta = DatosComunes.ObtenerTeclaDirectaArticulo(Convert.ToInt32(drArticulo["IdArticulo"]), lTeclaDirecta, balanza.IdEmpresa, balanza.IdTienda, balanza.IdBalanzaMaestra, oConexion);
 
-                // A negative key, or a key above 699 on SERIE_L, gets a fixed three-byte marker
-                // instead of digits.
-                if (lTeclaDirecta <= -1 || (balanza.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_L && lTeclaDirecta > 699))
+                // A negative key, one with more than three digits, or a key above 699 on SERIE_L,
+                // gets a fixed three-byte marker instead of digits.
+                if (lTeclaDirecta <= -1 || Convert.ToString(lTeclaDirecta).Length > 3 || (balanza.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_L && lTeclaDirecta > 699))
                 {
                     bRegL2[13] = 0x2D;
                     bRegL2[14] = 0x30;

@@ -273,9 +273,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 iTeclaDirecta = DatosComunes.ObtenerTeclaDirectaArticulo(Convert.ToInt32(drArticulo["IdArticulo"]), iTeclaDirecta, balanza.IdEmpresa, balanza.IdTienda, balanza.IdBalanzaMaestra, oConexion);
 
-                // The test groups as SERIE_L && above 699. Negative keys and SERIE_L keys of 700
-                // or more are written as the three bytes '-', '0', '1'.
-                if (iTeclaDirecta <= -1L || balanza.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_L && iTeclaDirecta > 699L)
+                // The test groups as SERIE_L && above 699. Negative keys, keys longer than three
+                // digits and SERIE_L keys of 700 or more are written as the three bytes '-', '0', '1'.
+                if (iTeclaDirecta <= -1L || Convert.ToString(iTeclaDirecta).Length > 3 || balanza.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_L && iTeclaDirecta > 699L)
                 {
                     vRegistro[13] = Convert.ToByte('-');
                     vRegistro[14] = Convert.ToByte('0');
