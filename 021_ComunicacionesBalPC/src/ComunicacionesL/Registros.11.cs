@@ -594,12 +594,14 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dImporte), 8, oLog)), 0, bRegL2, 88, 8);
 
                 // An offer row's PrecioConIVA is copied into bytes 96-103 without applying
-                // Descuento. It is always scaled by NumeroDecimalesImporte, whatever
-                // DecimalesTienda holds.
+                // Descuento, with the same choice of decimals as the normal price.
                 if (drOferta != null)
                 {
                     decimal.TryParse(Convert.ToString(drOferta["PrecioConIVA"]), out dImporte);
-                    dImporte = Math.Round(dImporte, DatosComunes.NumeroDecimalesImporte, MidpointRounding.AwayFromZero) * Convert.ToDecimal(Math.Pow(Convert.ToDouble(10), Convert.ToDouble(DatosComunes.NumeroDecimalesImporte)));
+                    if (balanza.DecimalesTienda == Int32.MinValue)
+                        dImporte = Math.Round(dImporte, DatosComunes.NumeroDecimalesImporte, MidpointRounding.AwayFromZero) * Convert.ToDecimal(Math.Pow(Convert.ToDouble(10), Convert.ToDouble(DatosComunes.NumeroDecimalesImporte)));
+                    else
+                        dImporte = Math.Round(dImporte, balanza.DecimalesTienda, MidpointRounding.AwayFromZero) * Convert.ToDecimal(Math.Pow(Convert.ToDouble(10), Convert.ToDouble(balanza.DecimalesTienda)));
                     Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(dImporte), 8, oLog)), 0, bRegL2, 96, 8);
                 }
                 else

@@ -336,10 +336,17 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 if (drOferta != null)
                 {
-                    // The offer row's price is scaled by NumeroDecimalesImporte even when
-                    // DecimalesTienda is set, and this method reads no Descuento.
+                    // The offer row's price uses the same choice of decimals as the base price,
+                    // and this method reads no Descuento.
                     decimal.TryParse(Convert.ToString(drOferta["PrecioConIVA"]), out decPrecio);
-                    decPrecio = Math.Round(decPrecio, DatosComunes.NumeroDecimalesImporte, MidpointRounding.AwayFromZero) * (decimal)Math.Pow(Convert.ToDouble(10), Convert.ToDouble(DatosComunes.NumeroDecimalesImporte));
+                    if (balanza.DecimalesTienda == Int32.MinValue)
+                    {
+                        decPrecio = Math.Round(decPrecio, DatosComunes.NumeroDecimalesImporte, MidpointRounding.AwayFromZero) * (decimal)Math.Pow(Convert.ToDouble(10), Convert.ToDouble(DatosComunes.NumeroDecimalesImporte));
+                    }
+                    else
+                    {
+                        decPrecio = Math.Round(decPrecio, balanza.DecimalesTienda, MidpointRounding.AwayFromZero) * (decimal)Math.Pow(Convert.ToDouble(10), Convert.ToDouble(balanza.DecimalesTienda));
+                    }
                     System.Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(decPrecio), 8, oLog)), 0, vRegistro, 78 + 6, 8);
                 }
                 else
