@@ -265,15 +265,15 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         // Only the first byte of the UTF-8 form of iTexto is copied into the index
                         // position.
                         Buffer.BlockCopy(Encoding.UTF8.GetBytes(Convert.ToString(iTexto)), 0, arrBuffer, 12 + iTextoEnComando * 55, 1);
-                        // In alta only 45 bytes of the transformed text are copied, so bytes 58–60
-                        // and 113–115 keep the zero the array was created with. Without PC_CHINO
+                        // In alta all 48 bytes of the transformed text are copied, as in the
+                        // update path. Without PC_CHINO
                         // the text is spread to 48 before TransformarTextos2 is called with 48,
                         // the reverse of the string version's order. BlockCopy throws if the
                         // returned array is shorter than the count copied.
                         if (DatosComunes.PC_CHINO)
-                            Buffer.BlockCopy(TransformarTextos2(oTipoBalanza, Convert.ToString(drArticulo["Texto" + (iTexto + 1).ToString()]), 48, true, true, oConexion, oLog), 0, arrBuffer, 13 + iTextoEnComando * 55, 45);
+                            Buffer.BlockCopy(TransformarTextos2(oTipoBalanza, Convert.ToString(drArticulo["Texto" + (iTexto + 1).ToString()]), 48, true, true, oConexion, oLog), 0, arrBuffer, 13 + iTextoEnComando * 55, 48);
                         else
-                            Buffer.BlockCopy(TransformarTextos2(oTipoBalanza, FuncionesComunes.SepararCadenaConBlancos(Convert.ToString(drArticulo["Texto" + (iTexto + 1).ToString()]), 48, oLog), 48, true, true, oConexion, oLog), 0, arrBuffer, 13 + iTextoEnComando * 55, 45);
+                            Buffer.BlockCopy(TransformarTextos2(oTipoBalanza, FuncionesComunes.SepararCadenaConBlancos(Convert.ToString(drArticulo["Texto" + (iTexto + 1).ToString()]), 48, oLog), 48, true, true, oConexion, oLog), 0, arrBuffer, 13 + iTextoEnComando * 55, 48);
                         // The counter advances after both copies, because its old value places
                         // this slot's offsets.
                         iTextoEnComando++;
