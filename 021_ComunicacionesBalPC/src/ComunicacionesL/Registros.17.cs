@@ -137,14 +137,15 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 aTextos.Add("17" + Convert.ToString(drArticulo["Texto18"]));
                 aTextos.Add("18" + Convert.ToString(drArticulo["Texto19"]));
                 aTextos.Add("19" + Convert.ToString(drArticulo["Texto20"]));
-                // Counts the non-empty texts. This count, not where the texts sit, decides how
-                // many records follow and which flag each one gets. With only Texto9 filled, the
-                // count is 1, so only the record for indexes 00–03 is built.
+                // Finds the position of the last non-empty text. That position, not how many
+                // texts are filled, decides how many records follow and which flag each one
+                // gets. With only Texto9 filled, it is 9, so the records for 00–03, 04–07 and
+                // 08 onwards are built.
                 for (int iContador = 0; iContador < aTextos.Count; iContador++)
                 {
                     if (aTextos[iContador].Length > 2)
                     {
-                        iNumTextos++;
+                        iNumTextos = iContador + 1;
                     }
                 }
 
@@ -154,8 +155,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 sBuilderMensaje.Append(sDirLogica + "H4" + sGrupo);
                 sBuilderMensaje.Append(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drArticulo["IdArticulo"]), 6, oLog));
 
-                // '0' tells the scale that more records follow, which happens when more than four
-                // texts are filled; with four or fewer this record is the last.
+                // '0' tells the scale that more records follow, which happens when a text past
+                // the fourth is filled; otherwise this record is the last.
                 if (iNumTextos > 4)
                 {
                     sBuilderMensaje.Append("0");
@@ -177,8 +178,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 }
                 aMensajesH4.Add(FuncionesComunes.RellenarCadenaConBlancos(sBuilderMensaje.ToString(), 130, oLog));
 
-                // A second record, with indexes 04–07, is built only when more than four texts are
-                // filled. Its flag is '0' when more than eight are filled.
+                // A second record, with indexes 04–07, is built only when a text past the fourth
+                // is filled. Its flag is '0' when a text past the eighth is filled.
                 if (iNumTextos > 4)
                 {
                     sBuilderMensaje = new StringBuilder();
@@ -201,7 +202,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     }
                     aMensajesH4.Add(FuncionesComunes.RellenarCadenaConBlancos(sBuilderMensaje.ToString(), 130, oLog));
 
-                    // A third record is built when more than eight texts are filled. It always
+                    // A third record is built when a text past the eighth is filled. It always
                     // carries indexes 08 and 09.
                     if (iNumTextos > 8)
                     {
@@ -237,8 +238,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         aMensajesH4.Add(FuncionesComunes.RellenarCadenaConBlancos(sBuilderMensaje.ToString(), 130, oLog));
 
                         // Records for indexes 12–15 and 16–19 need the scale type to take more
-                        // than twelve texts, plus a filled count above 12 and above 16
-                        // respectively.
+                        // than twelve texts, plus a filled text past the twelfth and past the
+                        // sixteenth respectively.
                         if (LimitacionesDatos.Obtener(oTipoBalanza, oConexion, oLog).Textos.CantidadTotal > 12)
                         {
                             if (iNumTextos > 12)
@@ -288,7 +289,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 // Puts '1' at position 12 of whichever record came last. This also covers a record
                 // built with '0' when no further record followed it: if the scale type takes
-                // twelve texts or fewer and thirteen are filled, the third record is built with
+                // twelve texts or fewer and the thirteenth is filled, the third record is built with
                 // '0' and becomes the last.
                 if (aMensajesH4.Count > 0)
                 {
