@@ -856,9 +856,12 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 }
 
             }
-            // After the loop, whatever the builder holds is padded and added as the final record.
-            // This also covers a partly filled last record.
-            lstRegistroAI.Add(FuncionesComunes.RellenarCadenaConCeros(oStr.ToString(), 130, oLog));
+            // After the loop, a partly filled record still in the builder is padded and added as
+            // the final record.
+            if (iCont > 1)
+            {
+                lstRegistroAI.Add(FuncionesComunes.RellenarCadenaConCeros(oStr.ToString(), 130, oLog));
+            }
             return lstRegistroAI;
         }
 
