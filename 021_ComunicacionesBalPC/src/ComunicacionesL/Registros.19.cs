@@ -192,15 +192,17 @@ namespace ComunicacionesBalPC.ComunicacionesL
 		{
 
 			StringBuilder stSQL = new StringBuilder();
-			// Only rows not marked 'B' in both tables and with a non-null MemoriaSerieL are taken,
-			// ordered by id.
+			// Only rows not marked 'B' in both tables and with a non-null MemoriaSerieL or a key in
+			// the scale's key table are taken, ordered by id.
 			stSQL.Append("SELECT dat_vendedor.IdVendedor, dat_vendedor.MemoriaSerieL, dat_vendedor.Nombre FROM dat_vendedor INNER JOIN dat_vendedor_t_b ON ");
 			stSQL.Append("(dat_vendedor.IdEmpresa = dat_vendedor_t_b.IdEmpresa) AND (dat_vendedor.IdVendedor = dat_vendedor_t_b.IdVendedor) ");
 			stSQL.Append("WHERE dat_vendedor_t_b.IdEmpresa=" + oBalanza.IdEmpresa);
 			stSQL.Append(" AND dat_vendedor_t_b.IdTienda=" + oBalanza.IdTienda);
 			stSQL.Append(" AND dat_vendedor_t_b.IdBalanza=" + oBalanza.IdBalanzaMaestra);
 			stSQL.Append(" AND dat_vendedor.Operacion != 'B' AND dat_vendedor_t_b.Operacion != 'B'");
-			stSQL.Append(" AND dat_vendedor.MemoriaSerieL IS NOT NULL ");
+			stSQL.Append(" AND (dat_vendedor.MemoriaSerieL IS NOT NULL OR EXISTS (SELECT 1 FROM dat_tabla_teclas_vendedor t INNER JOIN dat_balanza b ON t.IdEmpresa=b.IdEmpresa AND t.IdTabla=b.IdTablaTeclaVendedor ");
+			stSQL.Append("WHERE b.IdEmpresa=" + oBalanza.IdEmpresa + " AND b.IdTienda=" + oBalanza.IdTienda + " AND b.IdBalanza=" + oBalanza.IdBalanzaMaestra + " ");
+			stSQL.Append("AND t.IdVendedor=dat_vendedor.IdVendedor AND t.TeclaVendedor!=-2 AND t.Operacion!='B')) ");
 			stSQL.Append(" ORDER BY dat_vendedor.IdVendedor");
 			// The row count is capped at the scale type's salesperson total from
 			// LimitacionesDatos.
@@ -371,9 +373,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
 					string stCodigo = stIdVendedor.Substring(1);
 
 					// Only the last five characters of the six-character id are copied.
+					byte[] bNombre = TransformarTextos2(oTipoBalanza, Convert.ToString(drVendedor["Nombre"]), 26, true, true, oConexion, oLog);
+					byte[] bTecla = Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drVendedor["MemoriaSerieL"]), 2, oLog));
 					System.Buffer.BlockCopy(Encoding.UTF8.GetBytes(stCodigo), 0, bRegistro, 6 + iContVendedor * 33, 5);
-					System.Buffer.BlockCopy(TransformarTextos2(oTipoBalanza, Convert.ToString(drVendedor["Nombre"]), 26, true, true, oConexion, oLog), 0, bRegistro, 11 + iContVendedor * 33, 26);
-					System.Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(drVendedor["MemoriaSerieL"]), 2, oLog)), 0, bRegistro, 37 + iContVendedor * 33, 2);
+					System.Buffer.BlockCopy(bNombre, 0, bRegistro, 11 + iContVendedor * 33, 26);
+					System.Buffer.BlockCopy(bTecla, 0, bRegistro, 37 + iContVendedor * 33, 2);
 					
 					iContVendedor++;
 
@@ -651,6 +655,10 @@ namespace ComunicacionesBalPC.ComunicacionesL
 				}
 				catch (Exception)
 				{
+					if (iPosicionBytes > 0 && bRegistro != null)
+					{
+						Array.Clear(bRegistro, 6 + iPosicionBytes, 62);
+					}
 					oLog.GuardaLog("Error al enviar vendedor: " + Convert.ToString(drVendedor["IdVendedor"]));
 				}
 			}

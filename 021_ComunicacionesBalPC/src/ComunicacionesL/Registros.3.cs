@@ -584,16 +584,18 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 else
                 {
                     sbQuery = new StringBuilder();
-                    // Outside DFS: sellers with a slot of their own that dat_vendedor_t_b links to
-                    // this scale, with neither side marked 'B'. This query does not depend on
-                    // bSoloModificados.
+                    // Outside DFS: sellers with a slot of their own or a key in the scale's key
+                    // table that dat_vendedor_t_b links to this scale, with neither side marked
+                    // 'B'. This query does not depend on bSoloModificados.
                     sbQuery.Append("SELECT dat_vendedor.IdVendedor, dat_vendedor.MemoriaSerieL, dat_vendedor.Nombre, dat_vendedor.Operacion FROM dat_vendedor INNER JOIN dat_vendedor_t_b ON ");
                     sbQuery.Append("(dat_vendedor.IdEmpresa = dat_vendedor_t_b.IdEmpresa) AND (dat_vendedor.IdVendedor = dat_vendedor_t_b.IdVendedor) ");
                     sbQuery.Append("WHERE dat_vendedor_t_b.IdEmpresa=" + Convert.ToString(oBalanza.IdEmpresa));
                     sbQuery.Append(" AND dat_vendedor_t_b.IdTienda=" + Convert.ToString(oBalanza.IdTienda));
                     sbQuery.Append(" AND dat_vendedor_t_b.IdBalanza=" + Convert.ToString(oBalanza.IdBalanzaMaestra));
                     sbQuery.Append(" AND dat_vendedor.Operacion != 'B' AND dat_vendedor_t_b.Operacion != 'B'");
-                    sbQuery.Append(" AND dat_vendedor.MemoriaSerieL IS NOT NULL ");
+                    sbQuery.Append(" AND (dat_vendedor.MemoriaSerieL IS NOT NULL OR EXISTS (SELECT 1 FROM dat_tabla_teclas_vendedor t INNER JOIN dat_balanza b ON t.IdEmpresa=b.IdEmpresa AND t.IdTabla=b.IdTablaTeclaVendedor ");
+                    sbQuery.Append("WHERE b.IdEmpresa=" + Convert.ToString(oBalanza.IdEmpresa) + " AND b.IdTienda=" + Convert.ToString(oBalanza.IdTienda) + " AND b.IdBalanza=" + Convert.ToString(oBalanza.IdBalanzaMaestra) + " ");
+                    sbQuery.Append("AND t.IdVendedor=dat_vendedor.IdVendedor AND t.TeclaVendedor!=-2 AND t.Operacion!='B')) ");
                     sbQuery.Append(" ORDER BY dat_vendedor.IdVendedor");
                     // Rows are sorted by IdVendedor and capped at the scale type's total seller
                     // count from LimitacionesDatos, so a cap of 50 keeps the 50 lowest ids. The
