@@ -115,7 +115,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     {
                         // Full load through the link table, leaving out rows where either the
                         // product or its link to the scale is marked 'B'.
-                        sql = "SELECT dat_articulo.*, dat_balanza.IdTienda, dat_balanza.IdBalanza, dat_balanza.BalanzaTradicional, dat_balanza.TipoDisplay, dat_balanza.DireccionLogica, dat_balanza.Dir_IP_Publica, 'A' as Operacion2, 1 as Modificado2, 1 as ModificadoTextos2, 1 as ModificadoTextoG2, 1 as ModificadoEAN2, 1 as ModificadoNutricionales FROM dat_articulo " +
+                        sql = "SELECT dat_articulo.*, dat_balanza.IdTienda, dat_balanza.IdBalanza, dat_balanza.BalanzaTradicional, dat_balanza.TipoDisplay, dat_balanza.DireccionLogica, dat_balanza.Dir_IP_Publica, 'A' as Operacion2, 1 as Modificado2, 1 as ModificadoTextos2, 1 as ModificadoTextoG2, 1 as ModificadoEAN2, 1 as ModificadoNutricionales2 FROM dat_articulo " +
                             "INNER JOIN dat_articulo_t_b ON dat_articulo.IdArticulo=dat_articulo_t_b.IdArticulo AND dat_articulo.IdEmpresa=dat_articulo_t_b.IdEmpresa " +
                             "INNER JOIN dat_balanza ON dat_articulo_t_b.IdEmpresa=dat_balanza.IdEmpresa AND dat_articulo_t_b.IdTienda=dat_balanza.IdTienda AND dat_articulo_t_b.IdBalanza=dat_balanza.IdBalanza " +
                             "WHERE dat_articulo.Operacion!='B' and dat_articulo_t_b.Operacion != 'B' AND (" + sCondicionBalanzas + ")";
@@ -328,7 +328,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                     sqlLocal = "INSERT INTO dat_articulo (IdArticulo,Descripcion,Descripcion1,TeclaDirecta,IdSeccion,IdTipo,PrecioConIVA,TaraFija,Texto2,Texto3,Texto4,Texto5,TextoLibre,LogoPantalla,DiasCaducidad,DiasExtra,FechaCaducidadActivada,idCodBarras,Operacion,Modificado,Usuario) values (" +
                                                 int.Parse(dr["IdArticulo"].ToString()).ToString("000000") + ",'" + Descripcion + "','" + Descripcion1 + "'," + TeclaDirecta + "," + dr["IdSeccion"] + "," + dr["IdTipo"] + ","
                                                 + dr["PrecioConIVA"].ToString().Replace(',', '.') + "," + TaraFija
-                                                + ",'" + Texto2 + "','" + Texto3 + "','" + Texto4 + "','" + Texto5 + "','" + TextoLibre + "','" + dr["LogoPantalla"].ToString().Replace("\\", "\\\\") +
+                                                + ",'" + Texto2 + "','" + Texto3 + "','" + Texto4 + "','" + Texto5 + "','" + TextoLibre + "','" + dr["LogoPantalla"].ToString().Replace("\\", "\\\\").Replace("'", "''") +
                                                 "'," + diasCaducidad + "," + DiasExtra + "," + dr["FechaCaducidadActivada"] + "," + codBarras + ",'" + dr["Operacion"] + "',0,'RGI')" +
                                                 " ON DUPLICATE KEY UPDATE IdArticulo = VALUES(IdArticulo)" +
                                                 " ,Descripcion = VALUES(Descripcion)" +
@@ -600,7 +600,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
 
                             // Uses the same "IdEmpresa-IdTienda-IdBalanza" key format. For a key
-                            // already present, the hash entry is set to this list.
+                            // already present, these records are appended to the stored list.
                             string sKey = Convert.ToString(drTextoExtendido["IdEmpresa"]) + "-" + Convert.ToString(drTextoExtendido["IdTienda"]) + "-" + Convert.ToString(drTextoExtendido["IdBalanza"]);
                             if (oHash[sKey] == null)
                             {
@@ -608,7 +608,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             }
                             else
                             {
-                                oHash[sKey] = lstBytesRegistros;
+                                ((List<byte[]>)oHash[sKey]).AddRange(lstBytesRegistros);
                             }
                         }
                     }
