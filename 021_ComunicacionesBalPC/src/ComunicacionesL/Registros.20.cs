@@ -140,7 +140,10 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     // The bitmap data string from ObtenerDatosBmp is cut into 114-character
                     // chunks. Example: 300 characters gives ceil(300/114) = 3 chunks of 114, 114
                     // and 72. An empty string produces no data records.
-                    object oDatosBmp2 = GeneradorRegistrosLogos.ObtenerDatosBmp(new System.Drawing.Bitmap(new System.IO.MemoryStream((byte[])dr[sBmp])));
+                    object oDatosBmp2;
+                    using (System.IO.MemoryStream msGL = new System.IO.MemoryStream((byte[])dr[sBmp]))
+                    using (System.Drawing.Bitmap oBmpGL = new System.Drawing.Bitmap(msGL))
+                        oDatosBmp2 = GeneradorRegistrosLogos.ObtenerDatosBmp(oBmpGL);
                     int iNumTrozos = Convert.ToInt32(Math.Ceiling(Convert.ToDecimal(Convert.ToString(oDatosBmp2).Length) / 114));
                     for (int a = 0; a < iNumTrozos; a++)
                     {
@@ -232,7 +235,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     sb.Append(sPadding);
                     lListaRegistrosLogos.Add(sb.ToString());
                 }
-                else
+                else if (dr[sBmpLogo] != DBNull.Value)
                 {
                     // The first record of an active logo carries id 1.
                     EscribirCabeceraLogos(sMagic, sb, 1, sDirLogica, sGrupo, tipoLogo, orden);
@@ -383,6 +386,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         }
                         // The bits are unlocked only after every row has been copied into sb.
                         oBmp.UnlockBits(oBmpdata);
+                        oBmp.Dispose();
 
                         /* Si el logo no ocupa un múltiplo entero de registros, se rellena el último registro.
                          */
@@ -603,6 +607,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                 regWidth++;
                             }
                             oBmp.UnlockBits(oBmpdata);
+                            oBmp.Dispose();
 
                             /* Si el logo no ocupa un múltiplo entero de registros, se rellena el último registro.
                              */
@@ -789,7 +794,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 // Example: OrdenL 12, unrotated, width 240, height 80 gives "02" + "030" + "080".
                 // The hundreds digit of the slot, "0", follows on the next line.
-                sb.Append(iOrdenAux.ToString("D2") + ancho.ToString("D3") + alto.ToString("D3"));
+                sb.Append((iOrdenAux % 100).ToString("D2") + ancho.ToString("D3") + alto.ToString("D3"));
                 sb.Append((iOrdenAux / 100).ToString("D1"));
             }
             // The result goes through RellenarCadenaConCeros with 130 as the length.
@@ -900,6 +905,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     lRegistrosLogo.Add(FuncionesComunes.RellenarCadenaConCeros(sb.ToString(), 130, oLog));
                 }
             }
+            oBmp.Dispose();
+            ms.Dispose();
             return lRegistrosLogo;
         }
     }
