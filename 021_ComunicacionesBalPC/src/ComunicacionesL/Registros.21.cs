@@ -60,7 +60,10 @@ namespace ComunicacionesBalPC.ComunicacionesL
             MemoryStream ms = new MemoryStream((byte[])drLogo["BmpL"]);
 
             if (oTipoBalanza == Balanza.TIPO_BALANZA.LP)
+            {
+                ms.Dispose();
                 ms = new MemoryStream((byte[])drLogo["BmpLP"]);
+            }
 
             // The same Bitmap instance is rotated in place later for the second pass, so the
             // normal-orientation data must be taken before that.
@@ -104,9 +107,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     // and the extension flag appended below marks the overflow. For example,
                     // record 1005 is written as "005" with flag '1'.
                     if (iRegistro < 1000)
-                        oInformacion.Append(sDirLogica + "LD" + sGrupo + iOrden.ToString("D2") + iRegistro.ToString("D3"));
+                        oInformacion.Append(sDirLogica + "LD" + sGrupo + (iOrden % 100).ToString("D2") + iRegistro.ToString("D3"));
                     else
-                        oInformacion.Append(sDirLogica + "LD" + sGrupo + iOrden.ToString("D2") + iRegistro.ToString().Substring(1));
+                        oInformacion.Append(sDirLogica + "LD" + sGrupo + (iOrden % 100).ToString("D2") + iRegistro.ToString().Substring(1));
 
                     // Status character: '2' for the last chunk, '1' for the first, '0' for the
                     // rest. A single-chunk logo gets '2', because the last-chunk test comes first.
@@ -190,9 +193,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         oInformacion = new StringBuilder();
 
                         if (iRegistro < 1000)
-                            oInformacion.Append(sDirLogica + "LD" + sGrupo + iOrden.ToString("D2") + iRegistro.ToString("D3"));
+                            oInformacion.Append(sDirLogica + "LD" + sGrupo + (iOrden % 100).ToString("D2") + iRegistro.ToString("D3"));
                         else
-                            oInformacion.Append(sDirLogica + "LD" + sGrupo + iOrden.ToString("D2") + iRegistro.ToString().Substring(1));
+                            oInformacion.Append(sDirLogica + "LD" + sGrupo + (iOrden % 100).ToString("D2") + iRegistro.ToString().Substring(1));
 
                         if (bEnviado)
                             oInformacion.Append("2");
@@ -222,6 +225,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     }
                 }
             }
+
+            oTotemIzq.Dispose();
+            ms.Dispose();
 
             return rListaLogos;
         }
@@ -339,8 +345,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
         /// <summary>
         /// Builds the L0 size header for one logo slot. The header holds the slot, the width in
-        /// 8-pixel columns, the height in rows and one extra digit. For a deleted logo it holds the
-        /// slot followed by seven zeros.
+        /// 8-pixel columns, the height in rows and one extra digit, the slot's hundreds. For a
+        /// deleted logo it holds the slot, six zeros and that digit.
         /// </summary>
         public static String GenerarL0(Balanza.TIPO_BALANZA oTipoBalanza, string sDirLogica, string sGrupo, DataRow drLogo, bool bRotado, LogApp oLog)
         {
@@ -361,9 +367,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // OperacionReal, when the table has that column, takes precedence over Operacion. A
             // value of "B" in either produces the empty size fields.
             if (drLogo.Table.Columns.Contains("OperacionReal") && Convert.ToString(drLogo["OperacionReal"]) == "B")
-                oInformacion.Append(iOrden.ToString("D2") + "0000000");
+                oInformacion.Append((iOrden % 100).ToString("D2") + "000000" + (iOrden / 100).ToString("D1"));
             else if (Convert.ToString(drLogo["Operacion"]) == "B")
-                oInformacion.Append(iOrden.ToString("D2") + "0000000");
+                oInformacion.Append((iOrden % 100).ToString("D2") + "000000" + (iOrden / 100).ToString("D1"));
             else
             {
                 int iNumCols, iNumRows;
@@ -386,7 +392,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // Integer division truncates, so a width of 100 pixels gives 12 columns.
                 // Unparsable sizes leave 0.
                 iNumCols = iNumCols / 8;
-                oInformacion.Append(iOrden.ToString("D2") + iNumCols.ToString("D3") + iNumRows.ToString("D3"));
+                oInformacion.Append((iOrden % 100).ToString("D2") + iNumCols.ToString("D3") + iNumRows.ToString("D3"));
                 // The extra digit is the hundreds part of the slot: '1' for LP slots from 100 up,
                 // '0' otherwise.
                 oInformacion.Append((iOrden / 100).ToString("D1"));
@@ -569,9 +575,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     // Sequence numbers of 1000 and over lose their leading digit here and set the
                     // extension flag further down.
                     if (iRegistro < 1000)
-                        oInformacion.Append(sDirLogica + "LD" + sGrupo + iOrden.ToString("D2") + iRegistro.ToString("D3"));
+                        oInformacion.Append(sDirLogica + "LD" + sGrupo + (iOrden % 100).ToString("D2") + iRegistro.ToString("D3"));
                     else
-                        oInformacion.Append(sDirLogica + "LD" + sGrupo + iOrden.ToString("D2") + iRegistro.ToString().Substring(1));
+                        oInformacion.Append(sDirLogica + "LD" + sGrupo + (iOrden % 100).ToString("D2") + iRegistro.ToString().Substring(1));
 
                     if (bEnviado)
                         oInformacion.Append("2");
@@ -639,9 +645,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         oInformacion = new StringBuilder();
 
                         if (iRegistro < 1000)
-                            oInformacion.Append(sDirLogica + "LD" + sGrupo + iOrden.ToString("D2") + iRegistro.ToString("D3"));
+                            oInformacion.Append(sDirLogica + "LD" + sGrupo + (iOrden % 100).ToString("D2") + iRegistro.ToString("D3"));
                         else
-                            oInformacion.Append(sDirLogica + "LD" + sGrupo + iOrden.ToString("D2") + iRegistro.ToString().Substring(1));
+                            oInformacion.Append(sDirLogica + "LD" + sGrupo + (iOrden % 100).ToString("D2") + iRegistro.ToString().Substring(1));
 
                         if (bEnviado)
                             oInformacion.Append("2");
