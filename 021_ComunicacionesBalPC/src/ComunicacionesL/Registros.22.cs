@@ -334,7 +334,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // 130, is stored, and the slot resets to 1.
                 if (iContElemAsociados == iCantidad)
                 {
-                    sRegistro.Append(FuncionesComunes.RellenarCadenaConCeros(sRegistro.ToString(), 130, oLog));
+                    sRegistro = new StringBuilder(FuncionesComunes.RellenarCadenaConCeros(sRegistro.ToString(), 130, oLog));
                     aRegistros.Add(sRegistro.ToString());
                     iContElemAsociados = 1;
                 }
@@ -348,7 +348,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             if (iContElemAsociados > 1)
             {
                 //Hay registros pendientes de completar
-                sRegistro.Append(FuncionesComunes.RellenarCadenaConCeros(sRegistro.ToString(), 130, oLog));
+                sRegistro = new StringBuilder(FuncionesComunes.RellenarCadenaConCeros(sRegistro.ToString(), 130, oLog));
                 aRegistros.Add(sRegistro.ToString());
             }
 
@@ -484,7 +484,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                 (byte)'0', (byte)'0', (byte)'0', (byte)'0', (byte)'0', (byte)'0',
                                 (byte)'0', (byte)'0', (byte)'0', (byte)'0', (byte)'0', (byte)'0',
                                 (byte)'0', (byte)'0', (byte)'0', (byte)'0', (byte)'0', (byte)'0',
-                                (byte)'0'
+                                (byte)'0', (byte)'0', (byte)'0'
                             }, 0, bRegistro, 15, 115);
             }
             aRegistros.Add(bRegistro);
@@ -742,12 +742,12 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     iContParametro++;
                 }
             }
-            // A part-filled record is passed to the blank helper with length 107 and then to the
+            // A part-filled record is passed to the blank helper with length 109 and then to the
             // zero helper with 130 before it is stored.
             if (iContParametro > 1)
             {
                 //Hay registros pendientes de completar
-                bRegistro = FuncionesComunes.RellenarCadenaConBlancos(bRegistro, 107, oLog);
+                bRegistro = FuncionesComunes.RellenarCadenaConBlancos(bRegistro, 109, oLog);
                 bRegistro = FuncionesComunes.RellenarCadenaConCeros(bRegistro, 130, oLog);
                 aRegistros.Add(bRegistro);
             }
