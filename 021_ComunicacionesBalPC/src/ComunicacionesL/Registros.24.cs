@@ -307,7 +307,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             //Número display (24)
             intAuxiliar = 0;
             Int32.TryParse(Convert.ToString(ConfiguracionApp.TL710N), out intAuxiliar);
-            Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(intAuxiliar, 1, oLog)), 0, arrFormato, 58, 1);
+            Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(intAuxiliar, 1, oLog)), 0, arrFormato, 61, 1);
             arrFormato[58] = (byte)'0';
             arrFormato[59] = (byte)'0';
             arrFormato[60] = (byte)'0';
@@ -356,11 +356,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 Int32.TryParse(Convert.ToString(drParametrosConfiguracion["CifrasReferencia"]), out intAuxiliar);
             }
-            // Written at 68. Position 67, like 61, is not set by any field above.
+            // Written at 68. Position 67 is not set by any field above.
             Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(intAuxiliar, 1, oLog)), 0, arrFormato, 68, 1);
 
             // The whole array is passed in and replaced by the result with a requested length of
-            // 130. Every position no field wrote, including 61, 67 and 69 to 129, gets its final
+            // 130. Every position no field wrote, including 67 and 69 to 129, gets its final
             // content from this call.
             arrFormato = FuncionesComunes.RellenarCadenaConCeros(arrFormato, 130, oLog); //Por lo tanto el total es 130
             #endregion
