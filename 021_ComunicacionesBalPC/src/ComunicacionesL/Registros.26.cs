@@ -28,8 +28,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
         /// <summary>
         /// Builds the tare record as text. With two-character sDirLogica and sGrupo, the header
         /// takes 6 characters, the five slots end at 36, the marker at 38, and each listed row adds
-        /// 9. Ten rows therefore reach 128 before padding to 130, while an eleventh row pushes the
-        /// record past 130.
+        /// 9. Ten rows therefore reach 128 before padding to 130; with eleven or more rows no
+        /// entries are listed, as in the byte version.
         /// </summary>
         public static string GenerarZ5(Balanza.TIPO_BALANZA oTipoBalanza, string sDirLogica, string sGrupo, DataTable dtTaras, LogApp oLog)
         {
@@ -127,7 +127,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // GenerarZ5_EnBytes fills with "1" and "0".
             sbRellenadorTaras.Append("10");
             // Every row is listed in table order, including ids 1 to 5 already written in the
-            // fixed slots. Unlike the byte version, this loop has no 10-row guard.
+            // fixed slots. As in the byte version, entries are listed only for at most 10 rows.
+            if (dtTaras.Rows.Count <= 10)
             foreach (DataRow dtRow in dtTaras.Rows)
             {
                 // An id that doesn't parse becomes 0 and is written as 000; D3 pads to three
