@@ -76,7 +76,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     linea[2] = 77;    //"M"
                     linea[3] = 54;    //"6"
                     Buffer.BlockCopy(Encoding.UTF8.GetBytes(seccionLinea), 0, linea, 4, 1);
-                    esUltimo = "1";     // 0 Si, 1 => No
+                    esUltimo = (macroSplit.Length - listaMacros.Count * 20 >= 20) ? "0" : "1";     // 0 Si, 1 => No
                     Buffer.BlockCopy(Encoding.UTF8.GetBytes(esUltimo), 0, linea, 5, 1);
                         //número macro      
                     Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(numeroMacro, 3, oLog)), 0, linea, 6, 3);
@@ -107,15 +107,23 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 int _Cursor = 19 + sDatos.Length; //19 por Nombre Anterior
 
-                Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(2, 2, oLog)), 0, linea, _Cursor, 2);    //Cod: Descripción.
-                _Cursor += 2;
-
                 sDatos = Convert.ToString(drFila["NombreLargo"]);
 
                 if (string.IsNullOrEmpty(sDatos))
                 {
                     sDatos = " ";
                 }
+
+                if (_Cursor + 4 + sDatos.Length > 130) // _Cursor + _Tag(4) + Longitud de campo
+                {
+                    linea = FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
+                    listaClientes.Add(linea);
+                    linea = ObtenerComienzoRegistro(drFila, oLog);
+                    _Cursor = 15;
+                }
+
+                Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(2, 2, oLog)), 0, linea, _Cursor, 2);    //Cod: Descripción.
+                _Cursor += 2;
 
                 Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(sDatos.Length, 2, oLog)), 0, linea, _Cursor, 2);   //Longitud del campo a incorporar al registro.
                 _Cursor += 2;
@@ -127,15 +135,23 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 #region Direccion
 
-                Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(3), 2, oLog)), 0, linea, _Cursor, 2);   //Cod: Descripción.
-                _Cursor += 2;
-
                 sDatos = Convert.ToString(drFila["Direccion"]);
 
                 if (string.IsNullOrEmpty(sDatos))
                 {
                     sDatos = " ";
                 }
+
+                if (_Cursor + 4 + sDatos.Length > 130) // _Cursor + _Tag(4) + Longitud de campo
+                {
+                    linea = FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
+                    listaClientes.Add(linea);
+                    linea = ObtenerComienzoRegistro(drFila, oLog);
+                    _Cursor = 15;
+                }
+
+                Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(3), 2, oLog)), 0, linea, _Cursor, 2);   //Cod: Descripción.
+                _Cursor += 2;
                 Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(sDatos.Length), 2, oLog)), 0, linea, _Cursor, 2);   //Longitud del campo a incorporar al registro.
                 _Cursor += 2;
 
@@ -146,15 +162,23 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                 #region CodPostal
 
-                Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(4), 2, oLog)), 0, linea, _Cursor, 2);   //Cod: Descripción.
-                _Cursor += 2;
-
                 sDatos = Convert.ToString(drFila["CodPostal"]);
 
                 if (string.IsNullOrEmpty(sDatos))
                 {
                     sDatos = " ";
                 }
+
+                if (_Cursor + 4 + sDatos.Length > 130) // _Cursor + _Tag(4) + Longitud de campo
+                {
+                    linea = FuncionesComunes.RellenarCadenaConBlancos(linea, 130, oLog);  // Longitud total del registro 130 caracteres
+                    listaClientes.Add(linea);
+                    linea = ObtenerComienzoRegistro(drFila, oLog);
+                    _Cursor = 15;
+                }
+
+                Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(4), 2, oLog)), 0, linea, _Cursor, 2);   //Cod: Descripción.
+                _Cursor += 2;
 
                 Buffer.BlockCopy(Encoding.UTF8.GetBytes(FuncionesComunes.ConvertirEnteroEnCadena(Convert.ToInt32(sDatos.Length), 2, oLog)), 0, linea, _Cursor, 2);   //Longitud del campo a incorporar al registro.
                 _Cursor += 2;
