@@ -191,6 +191,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             // value is stored in the decimal, so the fraction is lost, for example 250 / 116 = 2.
             if (baTexto.Length >= longitudTextoTotal)
             {
+                Array.Resize(ref baTexto, longitudTextoTotal);
                 decNumeroRegistros = longitudTextoTotal / LONGITUD_FIJA_REGISTRO_TE;
             }
             else
