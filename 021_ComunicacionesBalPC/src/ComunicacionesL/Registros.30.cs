@@ -145,8 +145,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             // a line feed.
                             if ((cadenaUnicode.Length > i + 3) && ((((int)cadenaUnicode[i + 3]).ToString("X2")) + (Convert.ToInt32(cadenaUnicode[i + 2])).ToString("X2")) == "000A")
                             {
-                                cadenaUnicode[i] = 0;
-                                cadenaUnicode[i + 1] = 0;
+                                unicodeByteMenosSignificativo = "00"; unicodeByteMasSignificativo = "00";
                                 iValorPLU = int.MinValue;
                             }
                             break;
@@ -261,7 +260,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 for (int iLongCad = 0; iLongCad < cadenaUnicode.Length; iLongCad++, iLongCad++)
                 {
                     valores.Add(cadenaUnicode[iLongCad]);
-                    if (cadenaUnicode[iLongCad + 1] != 0)
+                    if (iLongCad + 1 < cadenaUnicode.Length && cadenaUnicode[iLongCad + 1] != 0)
                         valores.Add(cadenaUnicode[iLongCad + 1]);
                 }
 
@@ -674,10 +673,10 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                 // Comprueba si la palabra ya tiene el formato alergenos en cuyo caso no hay que cambiarlo
                                 else
                                 {
-                                    // Walks back from the match start down to index 1: meeting a
+                                    // Walks back from the match start down to index 0: meeting a
                                     // start marker before an end marker means the word sits inside
                                     // a marked span, so it is left alone.
-                                    for (int i = IndiceActual; i > 0; i--)
+                                    for (int i = IndiceActual; i >= 0; i--)
                                     {
                                         if (resultado[i] == iniAlergenos)
                                         {
@@ -1289,7 +1288,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
             // BmpL must hold image file bytes that Bitmap can load; the hex layout comes from
             // ObtenerDatosBmp.
-            sDatosLogo = Convert.ToString(ObtenerDatosBmp(new Bitmap(new MemoryStream((byte[])drLogo["BmpL"]))));
+            using (Bitmap oBmpLogo = new Bitmap(new MemoryStream((byte[])drLogo["BmpL"])))
+                sDatosLogo = Convert.ToString(ObtenerDatosBmp(oBmpLogo));
 
             int longSDatosLogo = sDatosLogo.Length;
 
