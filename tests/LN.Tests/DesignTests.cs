@@ -113,6 +113,21 @@ namespace LN.Tests
 		}
 
 		[Fact]
+		public void EtiquetaLPConImagenDeFondoConservaLaConfiguracionDeImpresora()
+		{
+			string fichero = Path.Combine(bd.Carpeta, "lp_fondo.dld");
+			Design design = NuevaEtiqueta(new SerieLP(), 125, 400, 300);
+			SerieLP.CONTRASTE = "7";
+			// The background image block is written after message 95.
+			using (Bitmap fondo = new Bitmap(8, 8))
+				design.Save(fichero, fondo);
+			SerieLP.CONTRASTE = null;
+
+			new Design().Open(fichero);
+			Assert.Equal("07", SerieLP.CONTRASTE);
+		}
+
+		[Fact]
 		public void GuardarYAbrirBalanzaPC()
 		{
 			Design abierto = IdaYVuelta(new SerieBalanzaPC(), 0, delegate(Design design)
