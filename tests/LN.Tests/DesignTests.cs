@@ -128,6 +128,38 @@ namespace LN.Tests
 		}
 
 		[Fact]
+		public void EtiquetaLPConservaLasOpcionesTrasUnCampoDeTamanioVariable()
+		{
+			// A variable-size field (an article text) and a text with print options (IdCampo 13).
+			string cadena = BD.AccesoDatosGenerico.ConnectionString;
+			BaseDatosPrueba.Ejecutar(cadena, "INSERT INTO sys_campos_etiqueta VALUES " +
+				"(80, 11, 'NombreArticulo', 'Descripcion', 'Articulos', 1, 2), (80, 13, 'TextoLibre', '', 'Articulos', 1, 3);");
+			try
+			{
+				string fichero = Path.Combine(bd.Carpeta, "lp_opciones.dld");
+				Design design = NuevaEtiqueta(new SerieLP(), 125, 400, 300);
+				// The variable-size field is the first entry of the options record (message 96),
+				// the barcode and the text follow it.
+				Elemento codigo = design.Elementos.Find(e => e is LN.Elementos.SerieLP.CodigoBarrasLP);
+				Elemento texto = design.Elementos.Find(e => e is LN.Elementos.SerieLP.CampoCase3);
+				design.Elementos.Remove(codigo);
+				design.Elementos.Remove(texto);
+				design.Elementos.Add(codigo);
+				design.Elementos.Add(texto);
+				((LN.Elementos.SerieLP.CampoCase3)texto).Centrado = true;
+				design.Save(fichero, null);
+
+				Design abierto = new Design();
+				abierto.Open(fichero);
+				Assert.True(((LN.Elementos.SerieLP.CampoCase3)abierto.Elementos.Find(e => e is LN.Elementos.SerieLP.CampoCase3)).Centrado);
+			}
+			finally
+			{
+				BaseDatosPrueba.Ejecutar(cadena, "DELETE FROM sys_campos_etiqueta WHERE IdModeloBalanza = 80 AND IdCampo IN (11, 13)");
+			}
+		}
+
+		[Fact]
 		public void GuardarYAbrirBalanzaPC()
 		{
 			Design abierto = IdaYVuelta(new SerieBalanzaPC(), 0, delegate(Design design)
