@@ -188,6 +188,23 @@ namespace LN.Tests
 		}
 
 		[Fact]
+		public void TicketConservaUnaCabeceraConAcentoYSignoMas()
+		{
+			string fichero = Path.Combine(bd.Carpeta, "ticket_cabecera.dld");
+			Design ticket = new Design(Design.TIPO.TICKET);
+			ticket.Balanza = new SerieL();
+			TicketCabecera cabecera = new TicketCabecera(1, "Cabecera1", "Carnicería+Hijos", TicketCampo.ALINEACION.IZQUIERDA, string.Empty, 0);
+			((TicketContenedor)ticket.ObtenerElemento("PosicionCabecera1")).AddElemento(cabecera);
+			ticket.AddElemento(cabecera);
+			ticket.Save(fichero, null);
+
+			Design abierto = new Design();
+			abierto.Open(fichero);
+			abierto.ConfigurarCamposTicket();
+			Assert.Equal("Carnicería+Hijos", ((Campo)abierto.ObtenerElemento("Cabecera1")).Representacion);
+		}
+
+		[Fact]
 		public void MoverAlinearDeshacerYRehacer()
 		{
 			Design design = NuevaEtiqueta(new SerieL(), 21, 400, 300);
