@@ -255,5 +255,21 @@ namespace LN.Tests
 			Assert.StartsWith("FF", fila);
 			Assert.EndsWith("00", fila);
 		}
+
+		[Fact]
+		public void LogoGrandeAjustadoEntero()
+		{
+			// White with a black band along the bottom, larger than the scale's logo area.
+			Bitmap imagen = new Bitmap(432, 1200);
+			using (Graphics g = Graphics.FromImage(imagen))
+			{
+				g.Clear(Color.White);
+				g.FillRectangle(Brushes.Black, 0, 1100, 432, 100);
+			}
+			Bitmap ajustado = SerieL.AjustarLogo(imagen);
+			Assert.True(new SerieL().ValidarLogo(ajustado));
+			// Shrunk as a whole, not cut: the band is still at the bottom.
+			Assert.Equal(Color.Black.ToArgb(), ajustado.GetPixel(ajustado.Width / 2, ajustado.Height - 12).ToArgb());
+		}
 	}
 }
