@@ -271,5 +271,21 @@ namespace LN.Tests
 			// Shrunk as a whole, not cut: the band is still at the bottom.
 			Assert.Equal(Color.Black.ToArgb(), ajustado.GetPixel(ajustado.Width / 2, ajustado.Height - 12).ToArgb());
 		}
+
+		[Fact]
+		public void TablaNutricionalSinEspacioTrasLaBarraSePinta()
+		{
+			Campo campo = new Campo(1, 0, "Valor|100 g|Racion\nGrasas|3 g|1 g", "TextoNutricional", string.Empty, string.Empty);
+			campo.Location = new Point(5, 5);
+			campo.Size = new Size(300, 60);
+			using (Bitmap bmp = new Bitmap(400, 100))
+			using (Graphics g = Graphics.FromImage(bmp))
+			{
+				g.Clear(Color.White);
+				campo.Pintar(g);
+				// The first cell's frame.
+				Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(5, 5).ToArgb());
+			}
+		}
 	}
 }
