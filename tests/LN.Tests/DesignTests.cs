@@ -233,6 +233,43 @@ namespace LN.Tests
 			Assert.Equal(precio.Bounds.Left, design.ObtenerElemento("NombreArticulo").Bounds.Left);
 		}
 
+		/// <summary>Each element drawn on a screen-sized bitmap, as the designer's panel does.</summary>
+		private static void Pintar(params Elemento[] elementos)
+		{
+			using (Bitmap pantalla = new Bitmap(400, 300))
+			using (Graphics g = Graphics.FromImage(pantalla))
+				foreach (Elemento el in elementos)
+					el.Pintar(g);
+		}
+
+		[Fact]
+		public void DeshacerTrasAumentarConElementosPintados()
+		{
+			// The undo snapshot shares its pens with the painted elements; zooming in and undoing
+			// rescales the snapshot, pens and borders included.
+			Design design = NuevaEtiqueta(new SerieBalanzaPC(), 0, 400, 300);
+			((LN.Elementos.BalanzaPC.CSCampoTamVariable)design.ObtenerElemento("Precio")).TamLinea = 2;
+			design.CopyDesign();
+			Point linea = design.ObtenerElemento("Linea").Location;
+			Pintar(design.Elementos.ToArray());
+			design.ObtenerElemento("Precio").Location = new Point(20, 10);
+			design.CopyDesign();
+			try
+			{
+				Elemento.Factor = 2;
+				foreach (Elemento el in design.Elementos)
+					el.Scale();
+				design.Deshacer();
+				Assert.Equal(new Point(linea.X * 2, linea.Y * 2), design.ObtenerElemento("Linea").Location);
+				Assert.Equal(2, ((LN.Elementos.BalanzaPC.CSCampoTamVariable)design.ObtenerElemento("Precio")).TamLinea);
+				Pintar(design.Elementos.ToArray());
+			}
+			finally
+			{
+				Elemento.Factor = 1;
+			}
+		}
+
 		[Fact]
 		public void LogoAjustadoYCodificado()
 		{
