@@ -271,6 +271,25 @@ namespace LN.Tests
 		}
 
 		[Fact]
+		public void GuardarNoReescribeLaImagenDelDisenio()
+		{
+			string jpg = Path.Combine(bd.Carpeta, "foto.jpg");
+			using (Bitmap bmp = new Bitmap(20, 10))
+			{
+				using (Graphics g = Graphics.FromImage(bmp))
+					g.Clear(Color.Red);
+				bmp.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
+			}
+			byte[] antes = File.ReadAllBytes(jpg);
+			Design design = NuevaEtiqueta(new SerieBalanzaPC(), 0, 400, 300);
+			LN.Elementos.BalanzaPC.CSImagen imagen = new LN.Elementos.BalanzaPC.CSImagen(40, "Imagen", "Otros");
+			imagen.RutaImagen = jpg;
+			design.AddElemento(imagen);
+			design.Save(Path.Combine(bd.Carpeta, "imagen.dld"), null);
+			Assert.Equal(antes, File.ReadAllBytes(jpg));
+		}
+
+		[Fact]
 		public void LogoAjustadoYCodificado()
 		{
 			// Left half black, right half white.
