@@ -290,6 +290,24 @@ namespace LN.Tests
 		}
 
 		[Fact]
+		public void CamposLPDeVariasLineasSePintan()
+		{
+			Elemento.RecLimites = new Rectangle(0, 0, 400, 300);
+			// Own font, a fixed width of one character cell plus one dot: less than a cell with
+			// its spacing, so no whole character fits a row.
+			LN.Elementos.SerieLP.CampoCase3 estrecho = new LN.Elementos.SerieLP.CampoCase3(3, "Texto", "Texto", "Otros");
+			estrecho.Representacion = "AB\r\nCD";
+			estrecho.TipoFont = LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Propio;
+			estrecho.Width = 13;
+			// Lines joined by the scale's 0x10 separator, in its own font.
+			LN.Elementos.SerieLP.CampoCase5 separador = new LN.Elementos.SerieLP.CampoCase5(5, "Texto", "Texto", "Otros");
+			separador.Representacion = "AB\u0010CDEF";
+			separador.TipoFont = LN.Elementos.SerieLP.CampoCase5.TIPOFONT.Propio;
+			Pintar(estrecho, separador);
+			Assert.True(separador.Size.Height >= 2 * 17);
+		}
+
+		[Fact]
 		public void LogoAjustadoYCodificado()
 		{
 			// Left half black, right half white.
