@@ -308,6 +308,22 @@ namespace LN.Tests
 		}
 
 		[Fact]
+		public void CampoTamVariableLPPintaSinCambiarSuTexto()
+		{
+			Elemento.RecLimites = new Rectangle(0, 0, 400, 300);
+			LN.Elementos.SerieLP.CampoTamVariableLP campo = new LN.Elementos.SerieLP.CampoTamVariableLP(10, "NombreArticulo", "Descripcion", "Articulos");
+			campo.Representacion = "Uno\r\n\r\nDos";
+			Pintar(campo);
+			Assert.Equal("Uno\r\n\r\nDos", campo.Representacion);
+			// Lines joined by the scale's 0x10 separator take the height of their lines.
+			campo.Representacion = "Uno";
+			int unaLinea = campo.Size.Height;
+			campo.Representacion = "Uno\u0010Dos\u0010Tres";
+			Pintar(campo);
+			Assert.True(campo.Size.Height >= 3 * unaLinea);
+		}
+
+		[Fact]
 		public void LogoAjustadoYCodificado()
 		{
 			// Left half black, right half white.
