@@ -324,6 +324,18 @@ namespace LN.Tests
 		}
 
 		[Fact]
+		public void CodigosDataBarLPSePintan()
+		{
+			Elemento.RecLimites = new Rectangle(0, 0, 400, 300);
+			LN.Elementos.SerieLP.CodigoBarrasLP databar = new LN.Elementos.SerieLP.CodigoBarrasLP(30, Balanza.MODELO.SERIE_LP);
+			databar.Simbolo = LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.DATABAR;
+			LN.Elementos.SerieLP.CodigoBarrasLP expandido = new LN.Elementos.SerieLP.CodigoBarrasLP(30, Balanza.MODELO.SERIE_LP);
+			expandido.Simbolo = LN.Elementos.SerieLP.CodigoBarrasLP.SIMBOLO.DATABAR_EXPANDIDO;
+			Pintar(databar, expandido);
+			Assert.Equal(198, databar.Size.Width);
+		}
+
+		[Fact]
 		public void LogoAjustadoYCodificado()
 		{
 			// Left half black, right half white.
