@@ -192,7 +192,7 @@ namespace JALNENOR
         /// </summary>
         private void btnAniadirGrupoCabeceras_Click(object sender, EventArgs e)
         {
-            FrmNuevoGrupo group = new FrmNuevoGrupo();
+            using (FrmNuevoGrupo group = new FrmNuevoGrupo())
             if (group.ShowDialog(this) == DialogResult.OK)
             {
                 this.panelDesign1.Design.IdGrupoCabeceras = group.IdGrupo;
@@ -453,7 +453,17 @@ namespace JALNENOR
                     {
                         if (this.panelDesign1.Design.Balanza.LogosProgramables.Count < this.panelDesign1.Design.Balanza.MaxLogosProgramables)
                         {
-                            Image image = new Bitmap(str3);
+                            Image image;
+                            try
+                            {
+                                image = new Bitmap(str3);
+                            }
+                            catch (Exception)
+                            {
+                                // A file that is not a readable image is named in the invalid-logo message.
+                                str = str + "\n" + Path.GetFileName(str3);
+                                continue;
+                            }
                             // Each file goes through ConvertirA32ARGB with 0x400 and 0x300. The
                             // resulting bitmap is then adjusted separately for the 500, L and LP
                             // series, so all three start from the same image.
