@@ -205,6 +205,34 @@ namespace JALNENOR.Tests
             Assert.Contains("12GL00" + "000002" + "2" + "16" + new string('F', 32), recibido);
         }
 
+        [Fact]
+        public void EnviarLogos_Industrial_ElLogoDeOrden94GuardadoSeQueda()
+        {
+            entorno.ArrancarBalanza("127.0.171.6", 3176);
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_balanzas_DLD (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_Publica, DireccionLogica, Grupo, IdTienda, Nombre, PuertoEnvio_Tx, PuertoRecepcion_RX, Modificado, Operacion) " +
+                "VALUES (1, 16, 20, '127.0.171.6', '16', '0', 1, 'Industrial', 3176, 3000, 1, 'A');" +
+                // A stored logo of order 94, then the last logo (order 3): the send adds an order-94 row of its own and removes it afterwards.
+                "INSERT INTO dat_logos_impresion (IdEmpresa, IdLogo, Activo, Operacion, TipoLogo, OrdenLP) VALUES (1, 30, 1, 'A', 2, 94), (1, 31, 1, 'A', 2, 3);");
+            string xml = Path.Combine(entorno.Carpeta, "DataCompany.xml");
+            File.WriteAllText(xml, "<DataCompany><CompanyName>industrial</CompanyName></DataCompany>");
+            FieldInfo company = typeof(FrmPrincipal).GetField("company", BindingFlags.NonPublic | BindingFlags.Static);
+            object antes = company.GetValue(null);
+            company.SetValue(null, ConfigCompany.Company.Cargar(xml));
+            try
+            {
+                FrmPrincipal f = Abrir();
+                SeleccionarBalanza(f, "127.0.171.6");
+                PulsarYEsperar(f, "btnEnviarLogos");
+                Assert.Equal(94, Convert.ToInt32(entorno.Valor("select OrdenLP from dat_logos_impresion where IdEmpresa = 1 and IdLogo = 30")));
+                Assert.Null(entorno.Valor("select IdLogo from dat_logos_impresion where IdEmpresa = 1 and IdLogo = 32"));
+            }
+            finally
+            {
+                company.SetValue(null, antes);
+                Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_logos_impresion WHERE IdEmpresa = 1 AND IdLogo IN (30, 31, 32)");
+            }
+        }
+
         /// <summary>A saved 500-series label with a price field and the given format number.</summary>
         string DisenioGuardado(string nombre, int formato)
         {
