@@ -377,6 +377,27 @@ namespace JALNENOR.Tests
         }
 
         [Fact]
+        public void DatosReales_LogoDelArticuloSinImagenDeLaSerie_SeQuedaComoEstaba()
+        {
+            // The article's logo is stored, but without a picture for the 500 series.
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO sys_logos (IdEmpresa, IdLogo, TipoLogo, Operacion) VALUES (1, 40, 1, 'A');" +
+                "INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, IdLogo, Modificado, Operacion) VALUES (1, 502, 'Pera', 40, 0, 'A')");
+            FrmPrincipal f = Abrir();
+            NuevaEtiqueta(f);
+            System.Drawing.Bitmap imagen = new System.Drawing.Bitmap(16, 8);
+            Logo logo = new Logo(0) { NombreCampo = "LogoArticulo", Imagen = imagen };
+            Campo<PanelDesign>(f, "panelDesign1").AddElemento(logo);
+
+            Pulsar(f, "rPageDiseniador", "chkDatosReales");
+            ToolStripComboBox lista = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<ToolStripComboBox>(((ToolStrip)Campo<DevExpress.XtraBars.Ribbon.RibbonControl>(f, "ribbon").Controls[0]).Items),
+                c => c.ToolTipText == Campo<DevExpress.XtraBars.BarEditItem>(f, "cboArticulos").Caption);
+            foreach (object item in lista.Items)
+                if (Convert.ToInt32(((System.Data.DataRow)item)["IdArticulo"]) == 502)
+                    lista.SelectedItem = item;
+            Assert.Same(imagen, logo.Imagen);
+        }
+
+        [Fact]
         public void Plantilla_NuevaEtiquetaConSusElementos()
         {
             // The 500-series price template shipped in the Templates folder beside the program: its row picked in the list, then accept.
