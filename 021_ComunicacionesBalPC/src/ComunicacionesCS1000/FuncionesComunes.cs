@@ -90,6 +90,14 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
         /// </summary>
         static object idTransaccionTickets = long.MinValue;
         /// <summary>
+        /// Bloqueo para el id de transacción de datos
+        /// </summary>
+        static readonly object lockIdTransaccionDatos = new object();
+        /// <summary>
+        /// Bloqueo para el id de transacción de tickets
+        /// </summary>
+        static readonly object lockIdTransaccionTickets = new object();
+        /// <summary>
         /// Establece id transaccion datos
         /// </summary>
         public static object IdTransaccionDatos
@@ -1661,7 +1669,22 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                 {
                     sbInsert.Append(sFinalOnDuplicateKey + ";");
 
-                    AccesoDatosGenerico.EjecutaNonQuery(oConexion, sbInsert.ToString());
+                    if (htParametros.Count > 0)
+                    {
+                        IDbCommand commandLote = AccesoDatosGenerico.CreateCommand(oConexion, sbInsert.ToString());
+                        foreach (DictionaryEntry entry in htParametros)
+                        {
+                            MySqlParameter paramLote = new MySqlParameter(Convert.ToString(entry.Key), MySqlDbType.LongBlob);
+                            paramLote.Value = Convert.FromBase64String(Convert.ToString(entry.Value));
+                            commandLote.Parameters.Add(paramLote);
+                        }
+                        commandLote.ExecuteNonQuery();
+                        htParametros.Clear();
+                    }
+                    else
+                    {
+                        AccesoDatosGenerico.EjecutaNonQuery(oConexion, sbInsert.ToString());
+                    }
 
                     sbInsert = new StringBuilder();
                     sbInsert.Append(sSql);
@@ -1858,6 +1881,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                 {
                     if (!string.IsNullOrEmpty(sSqlLock))
                     {
+                        iSemaforo = 1;
                         while (iSemaforo > 0)
                         {
                             int.TryParse(Convert.ToString(AccesoDatosGenerico.EjecutaScalar(con,
@@ -2110,7 +2134,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
 
             if (nombreTabla == TABLA_TRANSACCIONES)
             {
-                object lockAux = idTransaccionDatos;
+                object lockAux = lockIdTransaccionDatos;
                 bool lockTaken = false;
                 try
                 {
@@ -2140,7 +2164,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             }
             else if (nombreTabla == TABLA_TICKETS)
             {
-                object lockAux = idTransaccionTickets;
+                object lockAux = lockIdTransaccionTickets;
                 bool lockTaken = false;
 
                 try
@@ -3166,7 +3190,8 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     string sTextoUltimaLinea1 = string.Empty;
                     int iEscritasEnUltimaLinea = ContarRegistrosUltimaLinea(out sTextoUltimaLinea1, log);
 
-                    StreamWriter resultado = new StreamWriter(sPath, true, System.Text.Encoding.GetEncoding(System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage));
+                    using (StreamWriter resultado = new StreamWriter(sPath, true, System.Text.Encoding.GetEncoding(System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage)))
+                    {
                     for (int i = 1; i < arrDatosControl.Length; i++)
                     {
                         string[] arr = ObtenerValores(" " + arrDatosControl[i] + ")", log);
@@ -3230,6 +3255,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     }
                     resultado.Close();
                     resultado.Dispose();
+                    }
                 }
             }
             catch (Exception ex)
