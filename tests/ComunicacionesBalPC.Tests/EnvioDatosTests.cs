@@ -83,5 +83,54 @@ namespace ComunicacionesBalPC.Tests
             Assert.Single(r.Value.ListaBalanzasCorrectos);
             Assert.Contains(Recibidos(carpeta, desde), x => x.Substring(2, 2) == "GL");
         }
+
+        [Fact]
+        public void TraspasarDatos_TablaConImagenesDeMasDe500Filas()
+        {
+            // The transfer of a PC scale's initialisation (cUpdatesPicker) writes its rows in
+            // blocks of 500; 501 logos make two blocks, each with its pictures.
+            string destino = Entorno.Esquema + "_destino";
+            byte[] bmp = { 0x42, 0x4D, 0x00, 0x01, 0xFF, 0x27 };
+            Entorno.Ejecutar(Entorno.Servidor, "DROP DATABASE IF EXISTS " + destino + "; CREATE DATABASE " + destino + " CHARACTER SET utf8; " +
+                "CREATE TABLE " + destino + ".dat_logos_impresion LIKE " + Entorno.Esquema + ".dat_logos_impresion");
+            try
+            {
+                using (MySqlConnection con = new MySqlConnection(entorno.Cadena))
+                {
+                    con.Open();
+                    new MySqlCommand("DELETE FROM dat_logos_impresion", con).ExecuteNonQuery();
+                    MySqlCommand cmd = new MySqlCommand("INSERT INTO dat_logos_impresion (IdEmpresa, IdLogo, TipoLogo, NombreLogo, Activo, Bmp500, Operacion) VALUES (1, @id, 1, 'logo', 1, @bmp, 'A')", con);
+                    cmd.Parameters.AddWithValue("@id", 0);
+                    cmd.Parameters.AddWithValue("@bmp", bmp);
+                    for (int i = 1; i <= 501; i++)
+                    {
+                        cmd.Parameters["@id"].Value = i;
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+                // The scale's database is reached through the connection handed in.
+                using (MySqlConnection con = new MySqlConnection(entorno.Cadena))
+                {
+                    con.Open();
+                    int tablas = 0;
+                    IDbConnection conDestino = new MySqlConnection(Entorno.Servidor + ";database=" + destino);
+                    conDestino.Open();
+                    new ComunicacionesCS1000.FuncionesComunes().TraspasarDatos("SELECT * FROM dat_logos_impresion", "dat_logos_impresion", "dat_balanza", "Shop", "Master", 100,
+                        con, Entorno.Esquema, "", "0", new FuncionesCom.LogApp("Logs\\Traspaso"), ref tablas, ref conDestino);
+                    conDestino.Close();
+                }
+                using (MySqlConnection con = new MySqlConnection(entorno.Cadena))
+                using (MySqlCommand cmd = new MySqlCommand("SELECT COUNT(*) FROM " + destino + ".dat_logos_impresion WHERE Bmp500 = @bmp", con))
+                {
+                    cmd.Parameters.AddWithValue("@bmp", bmp);
+                    con.Open();
+                    Assert.Equal(501L, Convert.ToInt64(cmd.ExecuteScalar()));
+                }
+            }
+            finally
+            {
+                Entorno.Ejecutar(Entorno.Servidor, "DROP DATABASE IF EXISTS " + destino);
+            }
+        }
     }
 }
