@@ -140,6 +140,44 @@ namespace ComunicacionesBalPC.Tests
             });
         }
 
+        [Fact]
+        // A ticket file whose line is too short for its record type goes to the error folder, and
+        // the ticket waiting beside it is still saved.
+        public void GuardadoVentas_FicheroConLineaCorta_NoDetieneLosDemas()
+        {
+            string sello = DateTime.Now.ToString("yyyyMMddHHmmss");
+            string malo = sello + "_000000000104_1_1_3_.txt";
+            EnEspera(malo, "03");
+            EnEspera(sello + "_000000000105_1_1_3_.txt", "03" + Hv(105));
+            ConGuardado(() =>
+            {
+                Assert.Equal(4.70m, Convert.ToDecimal(Esperar("SELECT ImporteTotal FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 3 AND NumTicket = 105")));
+                Assert.True(File.Exists(DatosComunes.Path_Tickets_Err + malo));
+            });
+        }
+
+        /// <summary>A ticket file waiting in Sales_Files\Tickets, as the collections leave it.</summary>
+        static void EnEspera(string nombre, string linea)
+        {
+            Directory.CreateDirectory(DatosComunes.Path_Tickets);
+            File.WriteAllText(DatosComunes.Path_Tickets + nombre, linea + "\r\n");
+        }
+
+        /// <summary>Runs the check while the sales saver of balanza 3 works through the waiting files.</summary>
+        static void ConGuardado(Action prueba)
+        {
+            GuardadoVentas g = new GuardadoVentas(new LogApp("Logs"), new List<Balanza> { FuncionesComunes.ObtenerDatosBalanza(Balanza3()[0], ConfiguracionApp.CONEXION_UPICKER, new LogApp("Logs")) });
+            g.Start();
+            try
+            {
+                prueba();
+            }
+            finally
+            {
+                g.Stop(false);
+            }
+        }
+
         static List<Balanza> BalanzaPC()
         {
             return new List<Balanza> { new Balanza(1, 1, 4) { NombreBalanzaMaestra = "Balanza PC", TipoBalanza = Balanza.TIPO_BALANZA.PC } };
