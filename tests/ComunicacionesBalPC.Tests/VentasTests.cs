@@ -24,10 +24,11 @@ namespace ComunicacionesBalPC.Tests
             return f;
         }
 
-        static string Hv(int ticket)
+        // operacion: the line's operation code (0 weighed, 6 unit sale).
+        static string Hv(int ticket, string operacion = "0")
         {
             return "HV" + ticket.ToString("000000") + "T" + "00" + "F" + "0" + "0" + "000000470" + "0" + "00" + "00" + "000001" + "00000"
-                + "004711" + "0" + "0" + "000000470" + "00" + "1000" + "002000" + "0000235" + "000"
+                + "004711" + operacion + "0" + "000000470" + "00" + "1000" + "002000" + "0000235" + "000"
                 + new string('0', 39) + "0" + DateTime.Now.ToString("yyMMddHHmm");
         }
 
@@ -154,6 +155,15 @@ namespace ComunicacionesBalPC.Tests
                 Assert.Equal(4.70m, Convert.ToDecimal(Esperar("SELECT ImporteTotal FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 3 AND NumTicket = 105")));
                 Assert.True(File.Exists(DatosComunes.Path_Tickets_Err + malo));
             });
+        }
+
+        [Fact]
+        // A unit sale (operation 6) is saved as a sale: its amount stays positive.
+        public void GuardadoVentas_VentaPorUnidades_NoEsDevolucion()
+        {
+            EnEspera(DateTime.Now.ToString("yyyyMMddHHmmss") + "_000000000106_1_1_3_.txt", "03" + Hv(106, "6"));
+            ConGuardado(() => Assert.Equal(4.70m, Convert.ToDecimal(Esperar("SELECT x.Importe FROM dat_ticket_cabecera c JOIN dat_ticket_linea x ON c.IdEmpresa = x.IdEmpresa AND c.IdTienda = x.IdTienda " +
+                "AND c.IdBalanzaMaestra = x.IdBalanzaMaestra AND c.IdTicket = x.IdTicket WHERE c.IdBalanzaMaestra = 3 AND c.NumTicket = 106"))));
         }
 
         /// <summary>A ticket file waiting in Sales_Files\Tickets, as the collections leave it.</summary>
