@@ -54,6 +54,32 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        public void EnviarDatos_ElBorradoDeUnTextoExtendidoNoQuitaLosArticulos()
+        {
+            string carpeta = entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
+            Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_articulo WHERE IdArticulo = 4713; INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, PrecioConIVA, IdTipo, IdSeccion, IdTienda, IdBalanza, Operacion) VALUES (1, 4713, 'Kiwi verde', 3.10, 1, 7, 1, 1, 'A'); " +
+                "DELETE FROM dat_balanzas_secciones; INSERT INTO dat_balanzas_secciones (IdEmpresa, IdTienda, IdBalanza, IdSeccion, Operacion) VALUES (1, 1, 1, 7, 'A'); " +
+                "DELETE FROM dat_txtextendido_t_b; INSERT INTO dat_txtextendido_t_b (IdTextoExtendido, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion) VALUES (5, 1, 1, 1, 1, 'B')");
+            entorno.Rellenar("dat_articulo");
+            int desde = Lineas(carpeta);
+            try
+            {
+                Comunicador c = new Comunicador(1, false);
+                Comunicador.ResultEnvioDatos? r = null;
+                c.EnvioDatosFinalizado += (s, e) => r = (Comunicador.ResultEnvioDatos)s;
+                c.EnviarDatos(Balanza1(), Comunicador.Tablas.Articulos, false, false);
+                Assert.Single(r.Value.ListaBalanzasCorrectos);
+                string[] recibidos = Recibidos(carpeta, desde);
+                Assert.Contains(recibidos, x => x.StartsWith("01L200A004713") && x.Contains("Kiwi verde"));
+                Assert.Contains(recibidos, x => x.Substring(2, 2) == "TE");
+            }
+            finally
+            {
+                Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_txtextendido_t_b");
+            }
+        }
+
+        [Fact]
         public void EnviarLogos_ElLogoVaEnRegistrosGL()
         {
             string carpeta = entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
