@@ -80,6 +80,27 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        public void EnviarDatos_UnClienteConDatosLargosVaEnVariosRegistros()
+        {
+            string carpeta = entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
+            // Name, long name and address together need more than one 130-character C5 record.
+            Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_cliente; INSERT INTO dat_cliente (IdEmpresa, IdCliente, Nombre, NombreLargo, Direccion, CodPostal, Localidad, NIF, Operacion) " +
+                "VALUES (1, 31, 'Hermanos Garcia Fernandez', 'Distribuciones y Comercial de Frutas Hermanos Garcia Fernandez', 'Avenida de la Constitucion 123', '46001', 'Valencia', 'B12345678', 'A')");
+            DataTable clientes = new DataTable();
+            using (MySqlConnection con = new MySqlConnection(entorno.Cadena))
+                new MySqlDataAdapter("SELECT * FROM dat_cliente", con).Fill(clientes);
+            int desde = Lineas(carpeta);
+            Comunicador c = new Comunicador(1, false);
+            Comunicador.ResultEnvioDatos? r = null;
+            c.EnvioDatosFinalizado += (s, e) => r = (Comunicador.ResultEnvioDatos)s;
+            c.EnviarDatos(Balanza1(), Comunicador.Tablas.Clientes, clientes.Select(), false);
+            Assert.Single(r.Value.ListaBalanzasCorrectos);
+            string[] recibidos = Recibidos(carpeta, desde);
+            Assert.Contains(recibidos, x => x.StartsWith("01C5") && x.Contains("Distribuciones y Comercial de Frutas"));
+            Assert.Contains(recibidos, x => x.StartsWith("01C5") && x.Contains("Avenida de la Constitucion 123"));
+        }
+
+        [Fact]
         public void EnviarLogos_ElLogoVaEnRegistrosGL()
         {
             string carpeta = entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
