@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Resizer;
 using Xunit;
@@ -36,4 +37,28 @@ public class FormResizerTests
             Assert.Equal(16f, etiqueta.Font.Size);
         }
     }
+
+    static void Reducir(Form form)
+    {
+        Size pantalla = Screen.PrimaryScreen.Bounds.Size;
+        var resizer = new FormResizer { FormRedimensionar = form, TamanioReal = new Size(pantalla.Width * 2, pantalla.Height * 2), TamanioMinimoFuente = 6 };
+        resizer.BeginInit();
+        resizer.EndInit();
+    }
+
+    [Fact]
+    public void Una_etiqueta_que_hereda_la_fuente_de_su_grupo_se_reduce_una_sola_vez()
+    {
+        using (var form = new Form { Size = new Size(400, 300) })
+        {
+            var grupo = new GroupBox { Font = new Font(FontFamily.GenericSansSerif, 16f) };
+            var etiqueta = new Label { Text = "Peso" };
+            grupo.Controls.Add(etiqueta);
+            form.Controls.Add(grupo);
+            Reducir(form);
+            Assert.Equal(8f, grupo.Font.Size);
+            Assert.Equal(8f, etiqueta.Font.Size);
+        }
+    }
+
 }
