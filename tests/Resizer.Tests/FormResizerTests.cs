@@ -61,4 +61,20 @@ public class FormResizerTests
         }
     }
 
+    [Fact]
+    public void Dos_arboles_con_la_misma_lista_de_iconos_la_reducen_una_vez_y_conservan_sus_claves()
+    {
+        var iconos = new ImageList { ImageSize = new Size(32, 32) };
+        iconos.Images.Add("balanza", new Bitmap(32, 32));
+        iconos.Images.Add("tienda", new Bitmap(32, 32));
+        using (var form = new Form { Size = new Size(400, 300) })
+        {
+            form.Controls.Add(new TreeView { ImageList = iconos });
+            form.Controls.Add(new TreeView { ImageList = iconos });
+            Reducir(form);
+            Assert.Equal(new Size(16, 16), iconos.ImageSize);
+            Assert.Equal(new[] { "balanza", "tienda" }, iconos.Images.Keys.Cast<string>());
+        }
+    }
+
 }
