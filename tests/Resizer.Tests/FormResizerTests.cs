@@ -77,4 +77,20 @@ public class FormResizerTests
         }
     }
 
+    [Fact]
+    public void Un_control_quitado_y_vuelto_a_poner_no_se_reduce_otra_vez()
+    {
+        using (var form = new Form { Size = new Size(400, 300) })
+        {
+            var panel = new GroupBox { Size = new Size(200, 100) };
+            var etiqueta = new Label { Size = new Size(100, 40), Font = new Font(FontFamily.GenericSansSerif, 16f) };
+            panel.Controls.Add(etiqueta);
+            form.Controls.Add(panel);
+            Reducir(form);
+            panel.Controls.Remove(etiqueta);
+            panel.Controls.Add(etiqueta);
+            Assert.Equal(new Size(50, 20), etiqueta.Size);
+            Assert.Equal(8f, etiqueta.Font.Size);
+        }
+    }
 }
