@@ -269,4 +269,30 @@ public class MensajesTests
 
         Assert.Equal(DialogResult.Yes, resultado);
     }
+
+    [Fact]
+    public void El_mensaje_personalizado_se_libera_al_cerrarse()
+    {
+        System.Windows.Forms.Form caja = null;
+        Timer pulsar = new Timer();
+        pulsar.Interval = 300;
+        pulsar.Tick += delegate
+        {
+            foreach (System.Windows.Forms.Form f in Application.OpenForms)
+            {
+                if (f is CustomMessageBox)
+                {
+                    pulsar.Stop();
+                    caja = f;
+                    ((Button)f.Controls.Find("btnAceptar", true)[0]).PerformClick();
+                    return;
+                }
+            }
+        };
+        pulsar.Start();
+
+        CustomMessageBox.Show("Guardado");
+
+        Assert.True(caja.IsDisposed);
+    }
 }
