@@ -155,6 +155,22 @@ namespace LBS.Tests
             }
         }
 
+        [Fact]
+        public void Una_configuracion_ilegible_no_deja_bloqueado_su_fichero()
+        {
+            string config = Path.Combine(Application.StartupPath, "Config", "design_config.xml");
+            new DesignConfig().Guardar();
+            File.WriteAllText(config, "<DesignConfig><user>");
+            try
+            {
+                Assert.ThrowsAny<InvalidOperationException>(() => DesignConfig.Cargar());
+                // The login saves its settings over the unreadable file.
+                new DesignConfig { user = "GENERAL" }.Guardar();
+                Assert.Equal("GENERAL", DesignConfig.Cargar().user);
+            }
+            finally { File.Delete(config); }
+        }
+
         class VentanaPrincipal : FrmPrincipal
         {
             public ToolStripItemCollection Menu => ctlmenu.Items;
