@@ -171,6 +171,26 @@ namespace LBS.Tests
             finally { File.Delete(config); }
         }
 
+        [Fact]
+        public void Un_puerto_mayor_que_65535_no_es_valido()
+        {
+            string aviso = null;
+            var reloj = new System.Windows.Forms.Timer { Interval = 200 };
+            reloj.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f is GarbeLor.CustomMessageBox && f.Visible)
+                    {
+                        aviso = ((Label)f.Controls.Find("lblMensaje", true)[0]).Text;
+                        ((Button)f.Controls.Find("btnAceptar", true)[0]).PerformClick();
+                    }
+            };
+            reloj.Start();
+            try { Assert.False(FuncionesComunes.IsValidPort("70000")); }
+            finally { reloj.Stop(); reloj.Dispose(); }
+            Assert.NotNull(aviso);
+        }
+
         class VentanaPrincipal : FrmPrincipal
         {
             public ToolStripItemCollection Menu => ctlmenu.Items;
