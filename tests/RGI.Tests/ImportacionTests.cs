@@ -60,6 +60,33 @@ public class ImportacionSeparadaTests : Importacion, IClassFixture<BaseRgi>
     }
 }
 
+public class ImportacionNombreUnidoTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionNombreUnidoTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void Un_articulo_con_su_nombre_de_dos_lineas_con_acentos_se_importa()
+    {
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig
+        {
+            importName = "Articulos", typeFile = FileConfig.TypeDataFile.ARTICLES, operation = FileConfig.OPERATION_FLAG.INSERT,
+            PATH_FILE = b.Entrada + "\\ART.TXT", separator = ";", codePage = "65001",
+            listFields = new[] { Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER), Campo("Descripcion_Descripcion1", 1, 40, FileConfig.TipoDato.STRING) }
+        });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        b.Configurar("SEND_DATA", "0");
+        // 18 characters, three of them two bytes long in the system encoding (UTF-8 under Mono):
+        // 21 bytes, more than half the name's limit
+        File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "501;PAT\u00C9 IB\u00C9RICO A\u00D1EJO\r\n");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => !File.Exists(Path.Combine(b.Entrada, "ART.TXT"))), b.Log());
+        Assert.True(b.Esperar(() => System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_articulo WHERE IdArticulo=501 AND Descripcion LIKE 'PAT%'")) == 1, 10), b.Log());
+    }
+}
+
 public class ImportacionGruposTests : Importacion, IClassFixture<BaseRgi>
 {
     public ImportacionGruposTests(BaseRgi b) : base(b) { }
