@@ -87,6 +87,25 @@ public class ImportacionNombreUnidoTests : Importacion, IClassFixture<BaseRgi>
     }
 }
 
+public class ImportacionSinLogActivadoTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionSinLogActivadoTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void Sin_Log_Activado_en_CommonClasses_config_RGI_arranca_e_importa()
+    {
+        string comun = Path.Combine(b.Programa, "CommonClasses.config");
+        File.WriteAllLines(comun, File.ReadAllLines(comun).Where(l => !l.Contains("\"Log_Activado\"")));
+        Disenio(b.Entrada + "\\ART.TXT", ";", Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER), Campo("Descripcion", 1, 30, FileConfig.TipoDato.STRING));
+        b.Configurar("SEND_DATA", "0");
+        File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "701;CIRUELA\r\n");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => "CIRUELA".Equals(b.Escalar("SELECT Descripcion FROM dat_articulo WHERE IdArticulo=701"))), b.Log());
+    }
+}
+
 public class ImportacionGruposTests : Importacion, IClassFixture<BaseRgi>
 {
     public ImportacionGruposTests(BaseRgi b) : base(b) { }
