@@ -285,7 +285,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // receives the same set of statements.
                 if (bSoloModificados)
                 {
-                    sSelect = "SELECT * FROM dat_balanza WHERE operacion != 'B' AND modificado = 1;";
+                    sSelect = "SELECT * FROM dat_balanza WHERE modificado = 1;";
                 }
                 else
                 {
@@ -336,7 +336,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         sSQL = "INSERT INTO dat_balanza(IdBalanza,IdTienda,IdEmpresa,Nombre,ActivedScale,Dir_IP,Dir_IP_Publica,Port,TipoBase,BaseDatos,UserDB,"
                             + "PasswDB,TimeOutConnection,Modificado,Operacion,Usuario)"
                             + "values(" + row["IdBalanza"] + "," + row["IdTienda"] + "," + row["IdEmpresa"] + ",'"
-                            + EscaparValorSql(row["Nombre"]) + "'," + row["ActivedScale"] + ",'" + EscaparValorSql(row["Dir_IP"]) + "','" + EscaparValorSql(row["Dir_IP"]) + "'," + port + ",'" + EscaparValorSql(row["TipoBase"]) + "','"
+                            + EscaparValorSql(row["Nombre"]) + "'," + row["ActivedScale"] + ",'" + EscaparValorSql(row["Dir_IP"]) + "','" + EscaparValorSql(row["Dir_IP_Publica"]) + "'," + port + ",'" + EscaparValorSql(row["TipoBase"]) + "','"
                             + EscaparValorSql(row["BaseDatos"]) + "','" + EscaparValorSql(row["UserDB"]) + "','" + EscaparValorSql(row["PasswDB"]) + "'," + time_out + ",0,'A','TORMENEX') ON DUPLICATE KEY UPDATE IdBalanza = VALUES(IdBalanza)," +
                             "IdTienda = VALUES(IdTienda),IdEmpresa = VALUES(IdEmpresa),Nombre = VALUES(Nombre),ActivedScale = VALUES(ActivedScale),Dir_IP = VALUES(Dir_IP),Dir_IP_Publica = VALUES(Dir_IP_Publica),Port = VALUES(Port),TipoBase = VALUES(TipoBase)," +
                             "BaseDatos =VALUES(BaseDatos),UserDB = VALUES(UserDB),PasswDB = VALUES(PasswDB),TimeOutConnection = VALUES(TimeOutConnection),Modificado = 0, Operacion = 'M', Usuario = 'TORMENEX';";
@@ -376,7 +376,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // filtered per target scale, so every scale receives all matching companies.
                 if (bSoloModificados)
                 {
-                    sSelect = "SELECT * FROM dat_empresa WHERE operacion != 'B' AND modificado = 1;";
+                    sSelect = "SELECT * FROM dat_empresa WHERE modificado = 1;";
                 }
                 else
                 {
@@ -418,7 +418,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         sSQL = "INSERT INTO dat_Empresa(IdEmpresa,CIF_VAT,NombreEmpresa,Direccion,Dir_IP,Dir_IP_Publica,Port,TipoBase,BaseDatos,UserDB,"
                             + "PasswDB,TimeOutConnection,Modificado,Operacion,Usuario)"
                             + "values(" + row["IdEmpresa"] + ",'" + EscaparValorSql(row["CIF_VAT"]) + "','" + EscaparValorSql(row["NombreEmpresa"]) + "','"
-                            + EscaparValorSql(row["Direccion"]) + "','" + EscaparValorSql(row["Dir_IP"]) + "','" + EscaparValorSql(row["Dir_IP"]) + "'," + port + ",'" + EscaparValorSql(row["TipoBase"]) + "','"
+                            + EscaparValorSql(row["Direccion"]) + "','" + EscaparValorSql(row["Dir_IP"]) + "','" + EscaparValorSql(row["Dir_IP_Publica"]) + "'," + port + ",'" + EscaparValorSql(row["TipoBase"]) + "','"
                             + EscaparValorSql(row["BaseDatos"]) + "','" + EscaparValorSql(row["UserDB"]) + "','" + EscaparValorSql(row["PasswDB"]) + "'," + time_out + ",0,'A','TORMENEX') ON DUPLICATE KEY UPDATE IdEmpresa = VALUES(IdEmpresa)," +
                             "CIF_VAT = VALUES(CIF_VAT),NombreEmpresa = VALUES(NombreEmpresa),Direccion = VALUES(Direccion)," +
                             "Dir_IP = VALUES(Dir_IP),Dir_IP_Publica = VALUES(Dir_IP_Publica),Port = VALUES(Port),TipoBase = VALUES(TipoBase),BaseDatos = VALUES(BaseDatos),UserDB = VALUES(UserDB)," +
@@ -458,7 +458,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // Same selection rules applied to dat_tienda, with no per-scale filter.
                 if (bSoloModificados)
                 {
-                    sSelect = "SELECT * FROM dat_tienda WHERE operacion != 'B' AND modificado = 1;";
+                    sSelect = "SELECT * FROM dat_tienda WHERE modificado = 1;";
                 }
                 else
                 {
@@ -499,7 +499,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         sSQL = "INSERT INTO dat_tienda(IdTienda,IdEmpresa,Nombre,Dir_IP,Dir_IP_Publica,Port,TipoBase,BaseDatos,UserDB,"
                             + "PasswDB,TimeOutConnection,Modificado,Operacion,Usuario)"
                             + "values(" + row["IdTienda"] + "," + row["IdEmpresa"] + ",'" + EscaparValorSql(row["Nombre"]) + "','"
-                            + EscaparValorSql(row["Dir_IP"]) + "','" + EscaparValorSql(row["Dir_IP"]) + "'," + port + ",'" + EscaparValorSql(row["TipoBase"]) + "','"
+                            + EscaparValorSql(row["Dir_IP"]) + "','" + EscaparValorSql(row["Dir_IP_Publica"]) + "'," + port + ",'" + EscaparValorSql(row["TipoBase"]) + "','"
                             + EscaparValorSql(row["BaseDatos"]) + "','" + EscaparValorSql(row["UserDB"]) + "','" + EscaparValorSql(row["PasswDB"]) + "'," + time_out + ",0,'A','TORMENEX') ON DUPLICATE KEY UPDATE IdTienda = VALUES(IdTienda)," +
                             "IdEmpresa = VALUES(IdEmpresa),Nombre = VALUES(Nombre),Dir_IP = VALUES(Dir_IP),Dir_IP_Publica = VALUES(Dir_IP_Publica) ," +
                             "Port = VALUES(Port),TipoBase = VALUES(TipoBase),BaseDatos = VALUES(BaseDatos),UserDB = VALUES(UserDB),PasswDB = VALUES(PasswDB),TimeOutConnection = VALUES(TimeOutConnection),Modificado = 0, Operacion = 'M', Usuario = 'TORMENEX';";
@@ -761,7 +761,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             // logo number. The update branch rewrites the name and logo, clears
                             // Modificado and marks 'A'.
                             sSQL = "INSERT INTO dat_seccion(IdSeccion,NombreSeccion,IdLogo,Modificado,Operacion,Usuario)"
-                                + "values(" + row["IdSeccion"] + ",'" + EscaparValorSql(row["NombreSeccion"]) + "'," + logo.ToString() + " , Modificado = 0, Operacion = 'A', Usuario = 'TORMENEX') "
+                                + "values(" + row["IdSeccion"] + ",'" + EscaparValorSql(row["NombreSeccion"]) + "'," + logo.ToString() + " , 0, 'A', 'TORMENEX') "
                                 + "ON DUPLICATE KEY UPDATE IdSeccion = " + row["IdSeccion"] + ",NombreSeccion = '" + EscaparValorSql(row["NombreSeccion"]) + "' ,"
                                 + "IdLogo = " + logo.ToString() + " ,Modificado = 0, Operacion = 'A', Usuario = 'TORMENEX';";
 
