@@ -422,7 +422,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 oBalanza.IdConfiguracion = Convert.ToInt32(dr["IdConfiguracion"]);
                 if (DatosComunes.Existe_dat_configuracion(oConexion))
                 {
-                    DataTable dtConf = Consultar(oConexion, "SELECT * FROM dat_configuracion WHERE IdConfiguracion = @IdConfiguracion", "IdConfiguracion", oBalanza.IdConfiguracion);
+                    DataTable dtConf = Consultar(oConexion, "SELECT * FROM dat_configuracion WHERE IdEmpresa = @IdEmpresa AND IdConfiguracion = @IdConfiguracion",
+                        "IdEmpresa", oBalanza.IdEmpresa, "IdConfiguracion", oBalanza.IdConfiguracion);
                     if (dtConf.Rows.Count > 0)
                     {
                         if (oBalanza.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_L)

@@ -326,9 +326,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
 
                     //Buscar EAN13 Ticket
-                    string sSQLControllerEAN = "SELECT FormatoEAN13Ticket, EAN13Ticket FROM dat_configuracion INNER JOIN dat_balanza ON (dat_balanza.IdConfiguracion = dat_configuracion.IdConfiguracion) WHERE dat_balanza.IdBalanza = " + ((Balanza)iLstBalanzas.Current).IdBalanzaMaestra + ";";
-                    // Reads the ticket settings of the configuration linked to the scale, giving
-                    // one row for each dat_balanza row with that IdBalanza.
+                    string sSQLControllerEAN = "SELECT FormatoEAN13Ticket, EAN13Ticket FROM dat_configuracion INNER JOIN dat_balanza ON (dat_balanza.IdConfiguracion = dat_configuracion.IdConfiguracion AND dat_balanza.IdEmpresa = dat_configuracion.IdEmpresa) WHERE dat_balanza.IdEmpresa = " + ((Balanza)iLstBalanzas.Current).IdEmpresa + " AND dat_balanza.IdTienda = " + ((Balanza)iLstBalanzas.Current).IdTienda + " AND dat_balanza.IdBalanza = " + ((Balanza)iLstBalanzas.Current).IdBalanzaMaestra + ";";
+                    // Reads the ticket settings of the scale's configuration in its own company,
+                    // giving one row for the dat_balanza row of that company, store and IdBalanza.
                     DataTable dtController = AccesoDatosGenerico.EjecutaQuery(oConexion, sSQLControllerEAN).Tables[0];
                     foreach (DataRow dr in dtController.Rows)
                     {
@@ -342,7 +342,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             // Re-reads the same configuration, shaping the template as one encoder
                             // row with IdentificadorEAN 0, TipoEAN 6, IdCodBarras 1 and format 3.
                             // GenerarHE_EnBytes then handles it like a section barcode.
-                            sSQLControllerEAN = "SELECT 0 as IdentificadorEAN, 6 as TipoEAN, 1 as IdCodBarras, 3 as IdFormatosBarras, EAN13Ticket as Plantilla FROM dat_configuracion INNER JOIN dat_balanza ON (dat_balanza.IdConfiguracion = dat_configuracion.IdConfiguracion) WHERE dat_balanza.IdBalanza = " + ((Balanza)iLstBalanzas.Current).IdBalanzaMaestra + ";";
+                            sSQLControllerEAN = "SELECT 0 as IdentificadorEAN, 6 as TipoEAN, 1 as IdCodBarras, 3 as IdFormatosBarras, EAN13Ticket as Plantilla FROM dat_configuracion INNER JOIN dat_balanza ON (dat_balanza.IdConfiguracion = dat_configuracion.IdConfiguracion AND dat_balanza.IdEmpresa = dat_configuracion.IdEmpresa) WHERE dat_balanza.IdEmpresa = " + ((Balanza)iLstBalanzas.Current).IdEmpresa + " AND dat_balanza.IdTienda = " + ((Balanza)iLstBalanzas.Current).IdTienda + " AND dat_balanza.IdBalanza = " + ((Balanza)iLstBalanzas.Current).IdBalanzaMaestra + ";";
                             DataTable tbEANTicket = AccesoDatosGenerico.EjecutaQuery(oConexion, sSQLControllerEAN).Tables[0];
                             List<byte[]> listaBytesMensajeEANTicket = new List<byte[]>();
                             listaBytesMensajeEANTicket = GenerarHE_EnBytes(((Balanza)iLstBalanzas.Current).TipoBalanza, tbEANTicket, oConexion, oLog);
@@ -352,7 +352,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     
 
                     //Buscar EAN13 Etiqueta
-                    string sSQLControllerEAN13Etiqueta = "SELECT FormatoEAN13Etiqueta, EAN13Etiqueta FROM dat_configuracion INNER JOIN dat_balanza ON (dat_balanza.IdConfiguracion = dat_configuracion.IdConfiguracion) WHERE dat_balanza.IdBalanza = " + ((Balanza)iLstBalanzas.Current).IdBalanzaMaestra + ";";
+                    string sSQLControllerEAN13Etiqueta = "SELECT FormatoEAN13Etiqueta, EAN13Etiqueta FROM dat_configuracion INNER JOIN dat_balanza ON (dat_balanza.IdConfiguracion = dat_configuracion.IdConfiguracion AND dat_balanza.IdEmpresa = dat_configuracion.IdEmpresa) WHERE dat_balanza.IdEmpresa = " + ((Balanza)iLstBalanzas.Current).IdEmpresa + " AND dat_balanza.IdTienda = " + ((Balanza)iLstBalanzas.Current).IdTienda + " AND dat_balanza.IdBalanza = " + ((Balanza)iLstBalanzas.Current).IdBalanzaMaestra + ";";
                     DataTable dtController13Etiqueta = AccesoDatosGenerico.EjecutaQuery(oConexion, sSQLControllerEAN13Etiqueta).Tables[0];
                     foreach (DataRow dr in dtController13Etiqueta.Rows)
                     {
@@ -361,7 +361,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         if (Convert.ToInt32(dr["FormatoEAN13Etiqueta"]) == 1 && !dr["EAN13Etiqueta"].Equals(null) && dr["EAN13Etiqueta"].ToString().Trim().Length > 12)
                         {
                             // Same row shape as the ticket template, told apart only by TipoEAN 7.
-                            sSQLControllerEAN13Etiqueta = "SELECT 0 as IdentificadorEAN, 7 as TipoEAN, 1 as IdCodBarras, 3 as IdFormatosBarras, EAN13Etiqueta as Plantilla FROM dat_configuracion INNER JOIN dat_balanza ON (dat_balanza.IdConfiguracion = dat_configuracion.IdConfiguracion) WHERE dat_balanza.IdBalanza = " + ((Balanza)iLstBalanzas.Current).IdBalanzaMaestra + ";";
+                            sSQLControllerEAN13Etiqueta = "SELECT 0 as IdentificadorEAN, 7 as TipoEAN, 1 as IdCodBarras, 3 as IdFormatosBarras, EAN13Etiqueta as Plantilla FROM dat_configuracion INNER JOIN dat_balanza ON (dat_balanza.IdConfiguracion = dat_configuracion.IdConfiguracion AND dat_balanza.IdEmpresa = dat_configuracion.IdEmpresa) WHERE dat_balanza.IdEmpresa = " + ((Balanza)iLstBalanzas.Current).IdEmpresa + " AND dat_balanza.IdTienda = " + ((Balanza)iLstBalanzas.Current).IdTienda + " AND dat_balanza.IdBalanza = " + ((Balanza)iLstBalanzas.Current).IdBalanzaMaestra + ";";
                             DataTable tbEAN13Etiqueta = AccesoDatosGenerico.EjecutaQuery(oConexion, sSQLControllerEAN13Etiqueta).Tables[0];
                             List<byte[]> listaBytesMensajeEAN13Etiqueta = new List<byte[]>();
                             listaBytesMensajeEAN13Etiqueta = GenerarHE_EnBytes(((Balanza)iLstBalanzas.Current).TipoBalanza, tbEAN13Etiqueta, oConexion, oLog);
