@@ -565,13 +565,13 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     List<byte[]> lstRegistros = new List<byte[]>();
                     bool boEscrito_D1_D0 = false;
 
-                    // Reassigning dtTabla keeps only rows that have an OrdenLP value. dtTabla is
-                    // shared by the loop over scales, so every scale processed after an LP scale
-                    // also sees the narrowed table.
+                    // For LP scales, a per-scale copy keeps only rows that have an OrdenLP value.
+                    // dtTabla itself is left whole for the scales processed afterwards.
+                    DataTable dtTablaBalanza = dtTabla;
                     if (oBALANZA.TipoBalanza == Balanza.TIPO_BALANZA.LP)
-                        dtTabla = FuncionesComunes.CrearTabla(dtTabla.Select("OrdenLP is not Null"));
+                        dtTablaBalanza = FuncionesComunes.CrearTabla(dtTabla.Select("OrdenLP is not Null"));
 
-                    foreach (DataRow dr in dtTabla.Rows)
+                    foreach (DataRow dr in dtTablaBalanza.Rows)
                     {
                         if (Convert.ToInt32(dr["TipoLogo"]) == (int)Balanza.TIPO_LOGO.IMPRESION)
                         {
@@ -613,9 +613,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         {
                             if (!boEscrito_D1_D0)
                             {
-                                // The D1 and D0 block is built from the current dtTabla. For LP
+                                // The D1 and D0 block is built from this scale's table. For LP
                                 // scales this includes only rows with an OrdenLP value.
-                                DataTable dt = FuncionesComunes.CrearTabla(dtTabla.Select("TipoLogo <> 2 and TipoLogo <> 4"));
+                                DataTable dt = FuncionesComunes.CrearTabla(dtTablaBalanza.Select("TipoLogo <> 2 and TipoLogo <> 4"));
                                 if (dt != null && dt.Rows.Count > 0)
                                 {
                                     lstRegistros.AddRange(GenerarD1_EnBytes(oBALANZA.DireccionLogica, oBALANZA.Grupo, oLog));
