@@ -798,7 +798,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                 DataTable dtDetElemAsociado = AccesoDatosGenerico.EjecutaQuery(oConexion, sSql).Tables[0];
                                 // Primero dividimos entre elementos de control
                                 int iIdElementoControlActual = -1;
-                                foreach (DataRow drDetElemAsociado in dtDetElemAsociado.Rows)
+                                foreach (DataRow drDetElemAsociado in dtDetElemAsociado.Select("", "IdElemAsociado"))
                                 {
                                     // Ids are compared as strings. Whenever a row's id differs
                                     // from the previous group's, all detail rows with that id go
