@@ -99,7 +99,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                         if (dtClase.Rows.Count > 0)
                                             bytesLineasAnimales.AddRange(Generar4V_EnBytes(filaBalanza.TipoBalanza, oConexion, dtClase.Rows[0], oLog));
                                     }
-                                    else if (filaBalanza.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_L)
+                                    else if (filaBalanza.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_L && lstClasesReceta.Count == 0)
                                     {
                                         // Resets the MySQL user variable @i on this connection; it
                                         // must run right before the numbering query on the same
