@@ -390,8 +390,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     }
                     // Builds one OR-joined filter across all scales. Two scales give (IdEmpresa=1
                     // AND IdTienda=2 AND IdBalanza=3) OR (IdEmpresa=1 AND IdTienda=2 AND
-                    // IdBalanza=4), so the changed-only query returns the tracking rows of every
-                    // listed scale, not only the current one.
+                    // IdBalanza=4). The changed-only query filters by the current scale only.
                     if (!string.IsNullOrEmpty(sCzQuery))
                     {
                         sCzQuery += " OR ";
@@ -425,7 +424,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         // columns are null.
                         sQuery = "SELECT * FROM dat_forma_pago " +
                             "RIGHT JOIN dat_forma_pago_t_b ON dat_forma_pago.IdFormaPago = dat_forma_pago_t_b.IdFormaPago " +
-                            "AND dat_forma_pago.IdEmpresa = dat_forma_pago_t_b.IdEmpresa WHERE " + sCzQuery;
+                            "AND dat_forma_pago.IdEmpresa = dat_forma_pago_t_b.IdEmpresa WHERE dat_forma_pago_t_b.IdEmpresa=" + oBalanza.IdEmpresa +
+                            " AND dat_forma_pago_t_b.IdTienda=" + oBalanza.IdTienda +
+                            " AND dat_forma_pago_t_b.IdBalanza=" + oBalanza.IdBalanzaMaestra;
 
                         dsModosPago = AccesoDatosGenerico.EjecutaQuery(oConexion, sQuery);
 
@@ -510,7 +511,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             // Select() with no filter returns every row, including the padding
                             // rows just added and any stored id above 9.
                             DataRow[] dtModosPago = dsModosPago.Tables[0].Select();
-                            sIdEmpresa = Convert.ToString(lstBalanzas[0].IdEmpresa);
+                            sIdEmpresa = Convert.ToString(oBalanza.IdEmpresa);
                             foreach (DataRow drModoPago in dtModosPago)
                             {
                                 int idFormaPago = 0;
