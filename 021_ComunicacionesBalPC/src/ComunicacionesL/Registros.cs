@@ -865,7 +865,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 
                 
                 // GENERAR IVA - X8
-                if (existoIVA)
+                if (existoIVA && registros[key] != null)
                 {
                     // VAT goes out once per scale as the full table, rows marked B included, with
                     // Operacion copied to OperacionReal.
@@ -883,7 +883,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
 
                 // GENERAR COD. BARRAS - X9
-                if (existoCOD_BARRAS)
+                if (existoCOD_BARRAS && registros[key] != null)
                 {
                     // Barcodes not marked B are split by format: 1 to Z3, 3 to DB and, on non-L
                     // scales, 2 or 4 to LV. Empty groups are skipped.
@@ -923,7 +923,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 
                 
                 // SI EXISTEN LAS PREGUNTAS HAY QUE MANDARLAS EN UN MENSAJE BN destino=3
-                if(existoALERGENOS)
+                if(existoALERGENOS && registros[key] != null)
                 {
                     // Active nutritional questions go out once per scale in an NP block, only when
                     // some article of this scale had nutritional text.
