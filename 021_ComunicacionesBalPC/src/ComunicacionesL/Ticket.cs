@@ -1408,6 +1408,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             if (dtLANLAREL.Rows.Count > 0 && !String.IsNullOrEmpty(Convert.ToString(dtLANLAREL.Rows[0]["GenerarFicheroInventario"])) && Convert.ToString(dtLANLAREL.Rows[0]["GenerarFicheroInventario"]) == "1")
             {
                 String sNombreFichero = String.Empty;
+                StreamWriter objFichero = null;
                 try
                 {
                     // Construimos el nombre del fichero de inventario
@@ -1442,7 +1443,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     }
 
                     // Creamos las líneas que se añadirán al fichero de inventario
-                    StreamWriter objFichero = new StreamWriter(sNombreFichero, true, Encoding.Default);
+                    objFichero = new StreamWriter(sNombreFichero, true, Encoding.Default);
                     // The file is opened for appending, so records from the same suffix build up
                     // one file; empty entries from ObtenerLineasInventario are skipped.
                     foreach (String sLinea in ObtenerLineasInventario(registro))
@@ -1460,6 +1461,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     // Any failure (folder, file, query) is logged and swallowed, so the ticket
                     // import goes on.
                     log.GuardaLog("GenerarFicheroInventario: " + ex.Message + "-" + ex.StackTrace);
+                    // Releasing the file flushes what is left, which can fail again after a failed write.
+                    try { if (objFichero != null) objFichero.Dispose(); } catch (Exception) { }
                 }
             }
         }
