@@ -242,7 +242,7 @@ namespace ComunicacionesBalPC
                             ((Balanza)oBalanza).IdBalanzaMaestra, -1);
                     }
 
-                    iNumBalanzasFinalizadasComienzoDia++;
+                    Interlocked.Increment(ref iNumBalanzasFinalizadasComienzoDia);
                 }
                 else
                 {
@@ -254,7 +254,7 @@ namespace ComunicacionesBalPC
 
                 // Incremented on every exit, whatever the outcome, including cancellation and
                 // caught exceptions.
-                iNumHilosLibresComienzoDia++;
+                Interlocked.Increment(ref iNumHilosLibresComienzoDia);
             }
         }
 
@@ -340,6 +340,7 @@ namespace ComunicacionesBalPC
                 this.oLog.BorraLogsDiasAnteriores();
             }
 
+            Boolean bArrancada = false;
             // There is no catch here: an exception leaves the method after finally has run.
             try
             {
@@ -349,6 +350,7 @@ namespace ComunicacionesBalPC
                 if (oResultadosRecogidaDisenios.Estado == Estado.PARADO && balanza != null)
                 {
                     oResultadosRecogidaDisenios.Estado = Estado.ARRANCADO;
+                    bArrancada = true;
                     oLog.GuardaLog("INICIO RECOGIDA DE DISEÑOS");
 
                     // Fresh result lists and a zero finished count give the loop below a clean
@@ -381,6 +383,10 @@ namespace ComunicacionesBalPC
                             {
                                 respuesta = RecogerDiseniosBalanzaTradicional(balanza, todos, numeroFormato);
                             }
+                            else
+                            {
+                                break;
+                            }
                         }
                         else if ((profundidadColaReintento < oResultadosRecogidaDisenios.ListaBalanzasAReintentar.Count))
                         {
@@ -399,14 +405,17 @@ namespace ComunicacionesBalPC
             }
             finally
             {
-                // Always runs: the state becomes PARADO, handlers receive the results object, and
+                // When this call started the collection, the state becomes PARADO, handlers receive the results object, and
                 // only then does InicializarResultados run, so handlers see the lists as filled by
                 // this run.
-                this.oResultadosRecogidaDisenios.Estado = Estado.PARADO;
                 this.oLog.GuardaLog("FIN RECOGIDA DE DISEÑOS");
-                if (GetDesignFinalized != null)
-                    GetDesignFinalized(oResultadosRecogidaDisenios, new EventArgs());
-                InicializarResultados();
+                if (bArrancada)
+                {
+                    this.oResultadosRecogidaDisenios.Estado = Estado.PARADO;
+                    if (GetDesignFinalized != null)
+                        GetDesignFinalized(oResultadosRecogidaDisenios, new EventArgs());
+                    InicializarResultados();
+                }
             }
 
             return respuesta;
