@@ -27,7 +27,7 @@ namespace ComunicacionesBalPC
     {
         /// <summary>
         /// Work starts only when the results state is PARADO, and the outer finally always logs the
-        /// end and sets the state back to PARADO. The reset flag is copied into a field because
+        /// end and sets the state back to PARADO when this call started the run. The reset flag is copied into a field because
         /// InicializarBalanzaPC reads bResetearIdTickets from its own thread.
         /// </summary>
         private void Inicializacion(List<Balanza> lstBalanzas, List<String> lstFicherosTX_, bool bResetearIdTickets_, bool bOffline_)
@@ -40,6 +40,7 @@ namespace ComunicacionesBalPC
                 oLog.BorraLogsDiasAnteriores();
             }
 
+            bool bArrancadaPorEstaLlamada = false;
             try
             {
                 if (oResultadosInicializacion.Estado == Estado.PARADO)
@@ -50,6 +51,7 @@ namespace ComunicacionesBalPC
                         // this run takes the "ya arrancada" branch instead of starting a parallel
                         // dispatch.
                         oResultadosInicializacion.Estado = Estado.ARRANCADO;
+                        bArrancadaPorEstaLlamada = true;
 
                         oLog.GuardaLog("INICIO INICIALIZACION");
 
@@ -137,7 +139,7 @@ namespace ComunicacionesBalPC
                                     // so the loop still reaches its exit count.
                                     if (!bPararInicializacion)
                                     {
-                                        iNumHilosLibresInicializacion--;
+                                        Interlocked.Decrement(ref iNumHilosLibresInicializacion);
 
                                         oLog.GuardaLog("Se va a realizar la incializacion de " + lstBalanzas[iIndice].NombreBalanzaMaestra);
 
@@ -165,7 +167,7 @@ namespace ComunicacionesBalPC
                                         {
                                             oResultadosInicializacion.ListaBalanzasCanceladas.Add(lstBalanzas[iIndice]);
                                         }
-                                        iNumBalanzasFinalizadasInicializacion++;
+                                        Interlocked.Increment(ref iNumBalanzasFinalizadasInicializacion);
 
                                         if (EstadoCambiado != null)
                                         {
@@ -179,8 +181,10 @@ namespace ComunicacionesBalPC
 
                                     iIndice++;
                                 }
-                                else if (iIndiceReintentar < oResultadosInicializacion.ListaBalanzasAReintentar.Count)
+                                else if (iIndiceReintentar < ContarBalanzas(oResultadosInicializacion.ListaBalanzasAReintentar))
                                 {
+                                    Balanza oReintento;
+                                    lock (oResultadosInicializacion.ListaBalanzasAReintentar) oReintento = oResultadosInicializacion.ListaBalanzasAReintentar[iIndiceReintentar];
                                     // Retries are dispatched only after every scale of the
                                     // original list has been started or cancelled.
                                     // iIndiceReintentar only moves forward, so each retry entry is
@@ -188,32 +192,32 @@ namespace ComunicacionesBalPC
                                     // new entry.
                                     if (!bPararInicializacion)
                                     {
-                                        iNumHilosLibresInicializacion--;
+                                        Interlocked.Decrement(ref iNumHilosLibresInicializacion);
 
-                                        oLog.GuardaLog("Se va a realizar la incializacion de " + oResultadosInicializacion.ListaBalanzasAReintentar[iIndiceReintentar].NombreBalanzaMaestra);
+                                        oLog.GuardaLog("Se va a realizar la incializacion de " + oReintento.NombreBalanzaMaestra);
 
-                                        if (oResultadosInicializacion.ListaBalanzasAReintentar[iIndiceReintentar].TipoBalanza == Balanza.TIPO_BALANZA.PC)
+                                        if (oReintento.TipoBalanza == Balanza.TIPO_BALANZA.PC)
                                         {
                                             Thread threadBalanza = new Thread(InicializarBalanzaPC);
                                             threadBalanza.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-                                            threadBalanza.Start(ConvertirBalanzaATreeNode(oResultadosInicializacion.ListaBalanzasAReintentar[iIndiceReintentar]));
+                                            threadBalanza.Start(ConvertirBalanzaATreeNode(oReintento));
                                         }
                                         else
                                         {
                                             Thread threadBalanza = new Thread(InicializarBalanzaSerieL);
                                             threadBalanza.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-                                            threadBalanza.Start(oResultadosInicializacion.ListaBalanzasAReintentar[iIndiceReintentar]);
+                                            threadBalanza.Start(oReintento);
                                         }
                                     }
                                     else
                                     {
                                         lock (oResultadosInicializacion.ListaBalanzasCanceladas)
                                         {
-                                            oResultadosInicializacion.ListaBalanzasCanceladas.Add(oResultadosInicializacion.ListaBalanzasAReintentar[iIndiceReintentar]);
+                                            oResultadosInicializacion.ListaBalanzasCanceladas.Add(oReintento);
                                         }
                                         // Counting the cancelled retry as finished keeps the loop
                                         // able to reach its exit count.
-                                        iNumBalanzasFinalizadasInicializacion++;
+                                        Interlocked.Increment(ref iNumBalanzasFinalizadasInicializacion);
                                     }
 
                                     iIndiceReintentar++;
@@ -286,8 +290,11 @@ namespace ComunicacionesBalPC
             finally
             {
                 oLog.GuardaLog("FIN INICIALIZACION");
-                // Runs even after "ya arrancada", so the state is PARADO after every call.
-                oResultadosInicializacion.Estado = Estado.PARADO;
+                // Only the call that started the run sets the state back to PARADO.
+                if (bArrancadaPorEstaLlamada)
+                {
+                    oResultadosInicializacion.Estado = Estado.PARADO;
+                }
             }
         }
 
@@ -469,6 +476,7 @@ namespace ComunicacionesBalPC
                 {
                     oResultadosInicializacion.ListaBalanzasCanceladas.Add(ConvertirTreeNodeABalanza((TreeNode)oNodoBalanza));
                 }
+                canceladaInicializacion = true;
             }
             catch (AbrirConexionException abrirConnError)
             {
@@ -522,11 +530,6 @@ namespace ComunicacionesBalPC
                 oLogLocal.GuardaLog("Error: " + error.Message, error.StackTrace);
 
                 oLogLocal.GuardaLog("Se ha finalizado de inicializar " + ((TreeNode)oNodoBalanza).Text);
-
-                lock (oResultadosInicializacion.ListaBalanzasErrones)
-                {
-                    oResultadosInicializacion.ListaBalanzasErrones.Add(ConvertirTreeNodeABalanza((TreeNode)oNodoBalanza));
-                }
             }
             finally
             {
@@ -545,12 +548,12 @@ namespace ComunicacionesBalPC
                 if (bSinError || canceladaInicializacion
                     || (oHashEstados[sIndiceBalanza] != null && Convert.ToInt32(oHashEstados[sIndiceBalanza]) >= REINTENTOS_INICIALIZACION))
                 {
-                    iNumBalanzasFinalizadasInicializacion++;
-                    iNumHilosLibresInicializacion++;
+                    Interlocked.Increment(ref iNumBalanzasFinalizadasInicializacion);
+                    Interlocked.Increment(ref iNumHilosLibresInicializacion);
                 }
                 else
                 {
-                    iNumHilosLibresInicializacion++;
+                    Interlocked.Increment(ref iNumHilosLibresInicializacion);
                     lock (oResultadosInicializacion.ListaBalanzasAReintentar)
                     {
                         oResultadosInicializacion.ListaBalanzasAReintentar.Add(ConvertirTreeNodeABalanza((TreeNode)oNodoBalanza));
