@@ -205,12 +205,12 @@ namespace ComunicacionesBalPC
 				{
 					if (EstadoCambiado != null)
 						EstadoCambiado(Operacion.ENVIO_FICHEROS, ((Balanza)oBalanza).IdEmpresa, ((Balanza)oBalanza).IdTienda, ((Balanza)oBalanza).IdBalanzaMaestra, -1);
-					iNumBalanzasFinalizadasEnvioFicheros++;
-					iNumHilosLibresEnvioFicheros++;
+					Interlocked.Increment(ref iNumBalanzasFinalizadasEnvioFicheros);
+					Interlocked.Increment(ref iNumHilosLibresEnvioFicheros);
 				}
 				else
 				{
-					iNumHilosLibresEnvioFicheros++;
+					Interlocked.Increment(ref iNumHilosLibresEnvioFicheros);
 					lock (oResultadosEnvioFicheros.ListaBalanzasAReintentar)
 					{
 						oResultadosEnvioFicheros.ListaBalanzasAReintentar.Add((Balanza)oBalanza);
@@ -237,6 +237,7 @@ namespace ComunicacionesBalPC
 			if (MyThreadUPicker == null || !MyThreadUPicker.IsAlive)
 			{
 
+				m_EventThreadStopUPicker.Reset();
 				MyThreadUPicker = new Thread(ArrancaUpdatePicker);
 				MyThreadUPicker.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
 				MyThreadUPicker.Start();
@@ -246,9 +247,8 @@ namespace ComunicacionesBalPC
 		private void ArrancaUpdatePicker()
 		{
 
-			// The event is reset first, so a stop signal left over from a previous run cannot end
-			// the new loop at once.
-			m_EventThreadStopUPicker.Reset();
+			// The event is reset in ArrancarPicker before the thread starts, so a stop signal left
+			// over from a previous run cannot end the new loop at once.
 
 			cUPicker.StopEvent = m_EventThreadStopUPicker;
 			cUPicker.PickerThread(false);
@@ -290,6 +290,7 @@ namespace ComunicacionesBalPC
 			if (MyThreadUSender == null || !MyThreadUSender.IsAlive)
 			{
 
+				m_EventThreadStopUSender.Reset();
 				MyThreadUSender = new Thread(ArrancaUpdateSender);
 				MyThreadUSender.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
 				MyThreadUSender.Start();
@@ -299,9 +300,8 @@ namespace ComunicacionesBalPC
 		private void ArrancaUpdateSender()
 		{
 
-			// Reset before use for the same reason as the picker: a stale stop signal would end
-			// the sender loop at once.
-			m_EventThreadStopUSender.Reset();
+			// Reset in ArrancarSender for the same reason as the picker: a stale stop signal would
+			// end the sender loop at once.
 
 			cUSender.StopEvent = m_EventThreadStopUSender;
 			cUSender.SenderThread(false);
@@ -347,6 +347,7 @@ namespace ComunicacionesBalPC
 				oLog = new LogApp(PATH_LOG_ENVIO_DATOS);
 				oLog.BorraLogsDiasAnteriores();
 			}
+			Boolean bIniciado = false;
 				
 			try
 			{
@@ -356,6 +357,7 @@ namespace ComunicacionesBalPC
 					if (lstBalanzas.Count > 0)
 					{
 						oResultadosEnvioDatos.Estado = Estado.ARRANCADO;
+						bIniciado = true;
 						oLog.GuardaLog("INICIO ENVIO DATOS");
 						bEnvioDatosOffline = bOffline_;
 						// Each run starts with empty result lists and an empty list of
@@ -404,7 +406,7 @@ namespace ComunicacionesBalPC
 									{
 										// The slot is taken before the thread starts; the worker
 										// gives it back when it ends.
-										iNumHilosLibresEnvioDatos--;
+										Interlocked.Decrement(ref iNumHilosLibresEnvioDatos);
 										oLog.GuardaLog("Se va a realizar el envio de datos de " + lstBalanzas[iIndicePrincipal].NombreBalanzaMaestra);
 										Thread th = new Thread(EnviarLogosBalanza);
 										th.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
@@ -419,7 +421,7 @@ namespace ComunicacionesBalPC
 										{
 											oResultadosEnvioDatos.ListaBalanzasCanceladas.Add(lstBalanzas[iIndicePrincipal]);
 										}
-										iNumBalanzasFinalizadasEnvioDatos++;
+										Interlocked.Increment(ref iNumBalanzasFinalizadasEnvioDatos);
 									}
 									iIndicePrincipal++;
 
@@ -428,25 +430,27 @@ namespace ComunicacionesBalPC
 								#endregion
 								#region Reintentos
 
-								else if (iIndiceReintento < oResultadosEnvioDatos.ListaBalanzasAReintentar.Count)
+								else if (iIndiceReintento < ContarBalanzas(oResultadosEnvioDatos.ListaBalanzasAReintentar))
 								{
+									Balanza oReintento;
+									lock (oResultadosEnvioDatos.ListaBalanzasAReintentar) oReintento = oResultadosEnvioDatos.ListaBalanzasAReintentar[iIndiceReintento];
 									// Retries are sent only after every scale in the main list has
 									// been dispatched.
 									if (!bPararEnvioDatos)
 									{
-										iNumHilosLibresEnvioDatos--;
-										oLog.GuardaLog("Se va a realizar el envio de datos de " + oResultadosEnvioDatos.ListaBalanzasAReintentar[iIndiceReintento].NombreBalanzaMaestra);
+										Interlocked.Decrement(ref iNumHilosLibresEnvioDatos);
+										oLog.GuardaLog("Se va a realizar el envio de datos de " + oReintento.NombreBalanzaMaestra);
 										Thread th = new Thread(EnviarLogosBalanza);
 										th.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-										th.Start(oResultadosEnvioDatos.ListaBalanzasAReintentar[iIndiceReintento]);
+										th.Start(oReintento);
 									}
 									else
 									{
 										lock (oResultadosEnvioDatos.ListaBalanzasCanceladas)
 										{
-											oResultadosEnvioDatos.ListaBalanzasCanceladas.Add(oResultadosEnvioDatos.ListaBalanzasAReintentar[iIndiceReintento]);
+											oResultadosEnvioDatos.ListaBalanzasCanceladas.Add(oReintento);
 										}
-										iNumBalanzasFinalizadasEnvioDatos++;
+										Interlocked.Increment(ref iNumBalanzasFinalizadasEnvioDatos);
 									}
 									iIndiceReintento++;
 								}
@@ -494,9 +498,10 @@ namespace ComunicacionesBalPC
 			}
 			finally
 			{
-				// Always sets the state back to PARADO, even after an exception, so the next call
-				// can start a send.
-				oResultadosEnvioDatos.Estado = Estado.PARADO;
+				// Sets the state back to PARADO when this call started the send, even after an
+				// exception, so the next call can start a send.
+				if (bIniciado)
+					oResultadosEnvioDatos.Estado = Estado.PARADO;
 				oLog.GuardaLog("FIN ENVIO DATOS");
 			}
 		}
