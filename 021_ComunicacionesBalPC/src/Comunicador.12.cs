@@ -391,6 +391,7 @@ namespace ComunicacionesBalPC
         /// <param name="lstFicherosTX_">Lisa de los ficheros TX a enviar</param>
         private void EnviarFicherosTX(List<Balanza> lstBalanzas, List<String> lstFicherosTX_, bool bOffline_, bool enviarPorMaestra_)
         {
+            bool bEnvioIniciado = false;
             // A new log is created, and old ones are pruned, when no log exists yet or when DFS is
             // set. EnviarPorMaestra is set only in that case.
             if (this.oLog == null || DatosComunes.DFS)
@@ -405,6 +406,7 @@ namespace ComunicacionesBalPC
                 //Sólo dejará mandar ficheros TX si no há ninguno enviandose ya
                 if (this.oResultadosEnvioFicheros.Estado == Estado.PARADO)
                 {
+                    bEnvioIniciado = true;
                     // Only one send can run at a time: the state moves to ARRANCADO before any
                     // work starts. With an empty list nothing is sent and no e-mail goes out, but
                     // the completion event is still raised and the results are reset.
@@ -556,9 +558,12 @@ namespace ComunicacionesBalPC
             }
             finally
             {
-                // Runs whether the loop completed or an exception escaped, so the state always
-                // ends as PARADO.
-                this.oResultadosEnvioFicheros.Estado = Estado.PARADO;
+                // Runs whether the loop completed or an exception escaped. A call that started a
+                // send returns the state to PARADO.
+                if (bEnvioIniciado)
+                {
+                    this.oResultadosEnvioFicheros.Estado = Estado.PARADO;
+                }
                 this.oLog.GuardaLog("FIN ENVIO FICHEROS TX");
             }
         }

@@ -237,12 +237,12 @@ namespace ComunicacionesBalPC
                     {
                         EstadoCambiado(Operacion.ENVIO_DATOS, ((Balanza)oBalanza).IdEmpresa, ((Balanza)oBalanza).IdTienda, ((Balanza)oBalanza).IdBalanzaMaestra, -1);
                     }
-                    iNumBalanzasFinalizadasEnvioDatos++;
-                    iNumHilosLibresEnvioDatos++;
+                    Interlocked.Increment(ref iNumBalanzasFinalizadasEnvioDatos);
+                    Interlocked.Increment(ref iNumHilosLibresEnvioDatos);
                 }
                 else
                 {
-                    iNumHilosLibresEnvioDatos++;
+                    Interlocked.Increment(ref iNumHilosLibresEnvioDatos);
 
                     lock (oResultadosEnvioDatos.ListaBalanzasAReintentar)
                     {
@@ -261,6 +261,7 @@ namespace ComunicacionesBalPC
         /// </summary>
         private void EnvioDatos(List<Balanza> lstBalanzas, Tablas oTabla_, Boolean bSoloModificados_, bool bOffline_)
         {
+            bool bEnvioIniciado = false;
             // The general log is created on first use, and again on every run in DFS mode.
             if (oLog == null || DatosComunes.DFS)
             {
@@ -274,6 +275,7 @@ namespace ComunicacionesBalPC
 
                 if (oResultadosEnvioDatos.Estado == Estado.PARADO)
                 {
+                    bEnvioIniciado = true;
 
                     if (lstBalanzas.Count > 0)
                     {
@@ -336,7 +338,7 @@ namespace ComunicacionesBalPC
                                     // the exit condition be met.
                                     if (!bPararEnvioDatos)
                                     {
-                                        iNumHilosLibresEnvioDatos--;
+                                        Interlocked.Decrement(ref iNumHilosLibresEnvioDatos);
                                         oLog.GuardaLog("Se va a realizar el envio de datos de " + lstBalanzas[indice].NombreBalanzaMaestra);
                                         new Thread(EnviarDatosBalanza) { CurrentUICulture = Thread.CurrentThread.CurrentUICulture }.Start(lstBalanzas[indice]);
                                     }
@@ -346,29 +348,31 @@ namespace ComunicacionesBalPC
                                         {
                                             oResultadosEnvioDatos.ListaBalanzasCanceladas.Add(lstBalanzas[indice]);
                                         }
-                                        iNumBalanzasFinalizadasEnvioDatos++;
+                                        Interlocked.Increment(ref iNumBalanzasFinalizadasEnvioDatos);
                                     }
 
                                     indice++;
                                 }
-                                else if (indiceReintentos < oResultadosEnvioDatos.ListaBalanzasAReintentar.Count)
+                                else if (indiceReintentos < ContarBalanzas(oResultadosEnvioDatos.ListaBalanzasAReintentar))
                                 {
+                                    Balanza oReintento;
+                                    lock (oResultadosEnvioDatos.ListaBalanzasAReintentar) oReintento = oResultadosEnvioDatos.ListaBalanzasAReintentar[indiceReintentos];
                                     // Retried scales are taken in the order workers queued them. A
                                     // scale can appear here several times, once per failed
                                     // attempt.
                                     if (!bPararEnvioDatos)
                                     {
-                                        iNumHilosLibresEnvioDatos--;
-                                        oLog.GuardaLog("Se va a realizar el envio de datos de " + oResultadosEnvioDatos.ListaBalanzasAReintentar[indiceReintentos].NombreBalanzaMaestra);
-                                        new Thread(EnviarDatosBalanza) { CurrentUICulture = Thread.CurrentThread.CurrentUICulture }.Start(oResultadosEnvioDatos.ListaBalanzasAReintentar[indiceReintentos]);
+                                        Interlocked.Decrement(ref iNumHilosLibresEnvioDatos);
+                                        oLog.GuardaLog("Se va a realizar el envio de datos de " + oReintento.NombreBalanzaMaestra);
+                                        new Thread(EnviarDatosBalanza) { CurrentUICulture = Thread.CurrentThread.CurrentUICulture }.Start(oReintento);
                                     }
                                     else
                                     {
                                         lock (oResultadosEnvioDatos.ListaBalanzasCanceladas)
                                         {
-                                            oResultadosEnvioDatos.ListaBalanzasCanceladas.Add(oResultadosEnvioDatos.ListaBalanzasAReintentar[indiceReintentos]);
+                                            oResultadosEnvioDatos.ListaBalanzasCanceladas.Add(oReintento);
                                         }
-                                        iNumBalanzasFinalizadasEnvioDatos++;
+                                        Interlocked.Increment(ref iNumBalanzasFinalizadasEnvioDatos);
                                     }
 
                                     indiceReintentos++;
@@ -423,9 +427,12 @@ namespace ComunicacionesBalPC
             {
                 
 
-                // Runs on every exit, including exceptions, so the state returns to PARADO and the
-                // end marker is always logged.
-                oResultadosEnvioDatos.Estado = Estado.PARADO;
+                // Runs on every exit, including exceptions. A call that started a run returns the
+                // state to PARADO, and the end marker is always logged.
+                if (bEnvioIniciado)
+                {
+                    oResultadosEnvioDatos.Estado = Estado.PARADO;
+                }
                 oLog.GuardaLog("FIN ENVIO DATOS");
             }
         }
