@@ -269,8 +269,8 @@ namespace ComunicacionesBalPC
                     {
                         if (this.EstadoCambiado != null)
                             this.EstadoCambiado(Operacion.INICIALIZACION, ((Balanza)oBalanza).IdEmpresa, ((Balanza)oBalanza).IdTienda, ((Balanza)oBalanza).IdBalanzaMaestra, -1);
-                        iNumBalanzasFinalizadasInicializacion++;
-                        iNumHilosLibresInicializacion++;
+                        Interlocked.Increment(ref iNumBalanzasFinalizadasInicializacion);
+                        Interlocked.Increment(ref iNumHilosLibresInicializacion);
                     }
 
                 }
@@ -288,7 +288,7 @@ namespace ComunicacionesBalPC
                     }
                     // The slot is freed without counting the scale as finished, and the scale is
                     // queued in ListaBalanzasAReintentar to run again.
-                    iNumHilosLibresInicializacion++;
+                    Interlocked.Increment(ref iNumHilosLibresInicializacion);
                     lock (oResultadosInicializacion.ListaBalanzasAReintentar)
                     {
                         oResultadosInicializacion.ListaBalanzasAReintentar.Add((Balanza)oBalanza);
@@ -456,7 +456,7 @@ namespace ComunicacionesBalPC
                                     {
                                         // Without a stop request a slot is taken and a thread is
                                         // started for the scale.
-                                        this.iNumHilosLibresEnvioFicheros--;
+                                        Interlocked.Decrement(ref this.iNumHilosLibresEnvioFicheros);
                                         this.oLog.GuardaLog("Se ha comenzado el envío de ficheros a " + lstBalanzas[indListaNormal].NombreBalanzaMaestra);
 
                                         Thread hilo = new Thread(new ParameterizedThreadStart(EnviarFicheroBalanza));
@@ -472,24 +472,26 @@ namespace ComunicacionesBalPC
                                         {
                                             oResultadosEnvioFicheros.ListaBalanzasCanceladas.Add((lstBalanzas[indListaNormal]));
                                         }
-                                        this.iNumBalanzasFinalizadasEnvioFicheros++;
+                                        Interlocked.Increment(ref this.iNumBalanzasFinalizadasEnvioFicheros);
                                         if (this.EstadoCambiado != null)
                                             this.EstadoCambiado(Operacion.ENVIO_FICHEROS, lstBalanzas[indListaNormal].IdEmpresa, lstBalanzas[indListaNormal].IdTienda, lstBalanzas[indListaNormal].IdBalanzaMaestra, -1);
                                     }
                                     indListaNormal++;
                                 }
-                                else if (indListaReintentar < this.oResultadosEnvioFicheros.ListaBalanzasAReintentar.Count)
+                                else if (indListaReintentar < ContarBalanzas(this.oResultadosEnvioFicheros.ListaBalanzasAReintentar))
                                 {
+                                    Balanza oReintento;
+                                    lock (this.oResultadosEnvioFicheros.ListaBalanzasAReintentar) oReintento = this.oResultadosEnvioFicheros.ListaBalanzasAReintentar[indListaReintentar];
                                     // Retries are dispatched in list order, each on its own
                                     // thread, while slots are free.
                                     if (!bPararEnvioFicheros)
                                     {
-                                        this.iNumHilosLibresEnvioFicheros--;
-                                        this.oLog.GuardaLog("Se ha comenzado el envío de ficheros a " + this.oResultadosEnvioFicheros.ListaBalanzasAReintentar[indListaReintentar].NombreBalanzaMaestra);
+                                        Interlocked.Decrement(ref this.iNumHilosLibresEnvioFicheros);
+                                        this.oLog.GuardaLog("Se ha comenzado el envío de ficheros a " + oReintento.NombreBalanzaMaestra);
 
                                         Thread hilo = new Thread(new ParameterizedThreadStart(EnviarFicheroBalanza));
                                         hilo.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-                                        hilo.Start(this.oResultadosEnvioFicheros.ListaBalanzasAReintentar[indListaReintentar]);
+                                        hilo.Start(oReintento);
                                     }
                                     else
                                     {
@@ -498,9 +500,9 @@ namespace ComunicacionesBalPC
                                         // it here.
                                         lock (oResultadosEnvioFicheros.ListaBalanzasCanceladas)
                                         {
-                                            oResultadosEnvioFicheros.ListaBalanzasCanceladas.Add((this.oResultadosEnvioFicheros.ListaBalanzasAReintentar[indListaReintentar]));
+                                            oResultadosEnvioFicheros.ListaBalanzasCanceladas.Add(oReintento);
                                         }
-                                        this.iNumBalanzasFinalizadasEnvioFicheros++;
+                                        Interlocked.Increment(ref this.iNumBalanzasFinalizadasEnvioFicheros);
                                     }
                                     indListaReintentar++;
                                 }

@@ -245,12 +245,12 @@ namespace ComunicacionesBalPC
                     {
                         EstadoCambiado(Operacion.ENVIO_DATOS, ((Balanza)oBalanza).IdEmpresa, ((Balanza)oBalanza).IdTienda, ((Balanza)oBalanza).IdBalanzaMaestra, -1);
                     }
-                    iNumBalanzasFinalizadasEnvioDatos++;
-                    iNumHilosLibresEnvioDatos++;
+                    Interlocked.Increment(ref iNumBalanzasFinalizadasEnvioDatos);
+                    Interlocked.Increment(ref iNumHilosLibresEnvioDatos);
                 }
                 else
                 {
-                    iNumHilosLibresEnvioDatos++;
+                    Interlocked.Increment(ref iNumHilosLibresEnvioDatos);
 
                     lock (oResultadosEnvioDatos.ListaBalanzasAReintentar)
                     {
@@ -258,6 +258,11 @@ namespace ComunicacionesBalPC
                     }
                 }
             }
+        }
+
+        private static int ContarBalanzas(List<Balanza> lista)
+        {
+            lock (lista) return lista.Count;
         }
 
         /// <summary>
@@ -272,6 +277,7 @@ namespace ComunicacionesBalPC
                 oLog = new LogApp(PATH_LOG_ENVIO_DATOS);
                 oLog.BorraLogsDiasAnteriores();
             }
+            bool bArrancado = false;
 			try
 			{
 	            // A run starts only from PARADO. An empty list skips the threads and the email but
@@ -281,6 +287,7 @@ namespace ComunicacionesBalPC
 	                if (lstBalanzas.Count > 0)
 	                {
 	                    oResultadosEnvioDatos.Estado = Estado.ARRANCADO;
+	                    bArrancado = true;
 
 	                    oLog.GuardaLog("INICIO ENVIO DATOS");
 
@@ -336,7 +343,7 @@ namespace ComunicacionesBalPC
 	                                // cancelled here without a thread.
 	                                if (bPararEnvioDatos == false)
 	                                {
-	                                    iNumHilosLibresEnvioDatos--;
+	                                    Interlocked.Decrement(ref iNumHilosLibresEnvioDatos);
 	                                    oLog.GuardaLog("Se va a realizar el envio de datos de " + lstBalanzas[i].NombreBalanzaMaestra);
 
 	                                    Thread oThread = new Thread(this.EnviarDatosBalanza);
@@ -352,31 +359,33 @@ namespace ComunicacionesBalPC
 	                                        oResultadosEnvioDatos.ListaBalanzasCanceladas.Add(lstBalanzas[i]);
 	                                    // Counted as finished so the loop can still end when
 	                                    // everything left is cancelled.
-	                                    iNumBalanzasFinalizadasEnvioDatos++;
+	                                    Interlocked.Increment(ref iNumBalanzasFinalizadasEnvioDatos);
 	                                }
 
 	                                i++;
 	                            }
-	                            else if (iReintentos < oResultadosEnvioDatos.ListaBalanzasAReintentar.Count)
+	                            else if (iReintentos < ContarBalanzas(oResultadosEnvioDatos.ListaBalanzasAReintentar))
 	                            {
+	                                Balanza oReintento;
+	                                lock (oResultadosEnvioDatos.ListaBalanzasAReintentar) oReintento = oResultadosEnvioDatos.ListaBalanzasAReintentar[iReintentos];
 	                                // iReintentos walks the retry list in order. A scale that
 	                                // fails again is appended anew, so each entry is started at
 	                                // most once.
 	                                if (bPararEnvioDatos == false)
 	                                {
-	                                    iNumHilosLibresEnvioDatos--;
+	                                    Interlocked.Decrement(ref iNumHilosLibresEnvioDatos);
 
-	                                    oLog.GuardaLog("Se va a realizar el envio de datos de " + oResultadosEnvioDatos.ListaBalanzasAReintentar[iReintentos].NombreBalanzaMaestra);
+	                                    oLog.GuardaLog("Se va a realizar el envio de datos de " + oReintento.NombreBalanzaMaestra);
 
 	                                    Thread oThread = new Thread(this.EnviarDatosBalanza);
 	                                    oThread.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
-	                                    oThread.Start(oResultadosEnvioDatos.ListaBalanzasAReintentar[iReintentos]);
+	                                    oThread.Start(oReintento);
 	                                }
 	                                else
 	                                {
 	                                    lock (oResultadosEnvioDatos.ListaBalanzasCanceladas)
-	                                        oResultadosEnvioDatos.ListaBalanzasCanceladas.Add(oResultadosEnvioDatos.ListaBalanzasAReintentar[iReintentos]);
-	                                    iNumBalanzasFinalizadasEnvioDatos++;
+	                                        oResultadosEnvioDatos.ListaBalanzasCanceladas.Add(oReintento);
+	                                    Interlocked.Increment(ref iNumBalanzasFinalizadasEnvioDatos);
 	                                }
 
 	                                iReintentos++;
@@ -426,9 +435,10 @@ namespace ComunicacionesBalPC
 			{		
             	oLog.GuardaLog("FIN ENVIO DATOS");
             
-				// The state returns to PARADO on every exit, including after an exception, so a
-				// later call can start a new run.
-				oResultadosEnvioDatos.Estado = Comunicador.Estado.PARADO;
+				// A run started by this call returns the state to PARADO on every exit, including
+				// after an exception, so a later call can start a new run.
+				if (bArrancado)
+					oResultadosEnvioDatos.Estado = Comunicador.Estado.PARADO;
 			}
 
         }
@@ -449,19 +459,21 @@ namespace ComunicacionesBalPC
                 oLog = new LogApp(PATH_LOG_RECOGIDA_DATOS);
                 oLog.BorraLogsDiasAnteriores();
             }
+            bool bArrancado = false;
             try
             {
 
-                // Kept in fields rather than passed to the threads, which receive only the scale.
-                campo = campo_;
-                tipo = tipo_;
-                idElemento = elemento;
-
                 if (oResultadosRecogidaDatos.Estado == Estado.PARADO)
                 {
+                    // Kept in fields rather than passed to the threads, which receive only the scale.
+                    campo = campo_;
+                    tipo = tipo_;
+                    idElemento = elemento;
+
                     if (lstBalanzas.Count > 0)
                     {
                         oResultadosRecogidaDatos.Estado = Estado.ARRANCADO;
+                        bArrancado = true;
 
                         oLog.GuardaLog("INICIO RECOGIDA DE DATOS");
 
@@ -492,7 +504,7 @@ namespace ComunicacionesBalPC
                                 {
                                     if (bPararRecogidaDatos == false)
                                     {
-                                        iNumHilosLibresRecogidaDatos--;
+                                        Interlocked.Decrement(ref iNumHilosLibresRecogidaDatos);
                                         oLog.GuardaLog("Se van a recoger los datos de " + lstBalanzas[i].NombreBalanzaMaestra + " (" + lstBalanzas[i].IdEmpresa + "-" + lstBalanzas[i].IdTienda + "-" + lstBalanzas[i].IdBalanzaMaestra + ")");
 
                                         // Only SERIE_H and D900 scales are collected, each on a
@@ -507,7 +519,8 @@ namespace ComunicacionesBalPC
                                         }
                                         else
                                         {
-                                            iNumBalanzasFinalizadasRecogidaDatos++;
+                                            Interlocked.Increment(ref iNumBalanzasFinalizadasRecogidaDatos);
+                                            Interlocked.Increment(ref iNumHilosLibresRecogidaDatos);
                                             oLog.GuardaLog("Se ha finalizado de recoger los datos de " + lstBalanzas[i].NombreBalanzaMaestra + " (" + lstBalanzas[i].IdEmpresa + "-" + lstBalanzas[i].IdTienda + "-" + lstBalanzas[i].IdBalanzaMaestra + ")");
                                         }
                                     }
@@ -517,34 +530,36 @@ namespace ComunicacionesBalPC
                                             oResultadosRecogidaDatos.ListaBalanzasCanceladas.Add(lstBalanzas[i]);
                                         // Counted as finished so the loop ends once every
                                         // remaining scale is cancelled.
-                                        iNumBalanzasFinalizadasRecogidaDatos++;
+                                        Interlocked.Increment(ref iNumBalanzasFinalizadasRecogidaDatos);
                                     }
 
                                     i++;
                                 }
-                                else if (iReintentos < oResultadosRecogidaDatos.ListaBalanzasAReintentar.Count)
+                                else if (iReintentos < ContarBalanzas(oResultadosRecogidaDatos.ListaBalanzasAReintentar))
                                 {
+                                    Balanza oReintento;
+                                    lock (oResultadosRecogidaDatos.ListaBalanzasAReintentar) oReintento = oResultadosRecogidaDatos.ListaBalanzasAReintentar[iReintentos];
                                     if (bPararRecogidaDatos == false)
                                     {
-                                        iNumHilosLibresRecogidaDatos--;
+                                        Interlocked.Decrement(ref iNumHilosLibresRecogidaDatos);
 
-                                        oLog.GuardaLog("Se van a recoger las ventas de " + oResultadosRecogidaDatos.ListaBalanzasAReintentar[iReintentos].NombreBalanzaMaestra + " (" + oResultadosRecogidaDatos.ListaBalanzasAReintentar[iReintentos].IdEmpresa + "-" + oResultadosRecogidaDatos.ListaBalanzasAReintentar[iReintentos].IdTienda + "-" + oResultadosRecogidaDatos.ListaBalanzasAReintentar[iReintentos].IdBalanzaMaestra + ")");
+                                        oLog.GuardaLog("Se van a recoger las ventas de " + oReintento.NombreBalanzaMaestra + " (" + oReintento.IdEmpresa + "-" + oReintento.IdTienda + "-" + oReintento.IdBalanzaMaestra + ")");
 
                                         // Retries are started only for the same two scale types.
-                                        if (oResultadosRecogidaDatos.ListaBalanzasAReintentar[iReintentos].TipoBalanza == Balanza.TIPO_BALANZA.SERIE_H || oResultadosRecogidaDatos.ListaBalanzasAReintentar[iReintentos].TipoBalanza == Balanza.TIPO_BALANZA.D900)
+                                        if (oReintento.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_H || oReintento.TipoBalanza == Balanza.TIPO_BALANZA.D900)
                                         {
                                             Thread oThread = new Thread(this.RecogerDatosBalanza500);
                                             oThread.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
-                                            oThread.Start(oResultadosRecogidaDatos.ListaBalanzasAReintentar[iReintentos]);
+                                            oThread.Start(oReintento);
                                         }
                                     }
                                     else
                                     {
                                         lock (oResultadosRecogidaDatos.ListaBalanzasCanceladas)
-                                            oResultadosRecogidaDatos.ListaBalanzasCanceladas.Add(oResultadosRecogidaDatos.ListaBalanzasAReintentar[iReintentos]);
+                                            oResultadosRecogidaDatos.ListaBalanzasCanceladas.Add(oReintento);
                                         // A queued retry that is cancelled still counts towards
                                         // the finished total.
-                                        iNumBalanzasFinalizadasRecogidaDatos++;
+                                        Interlocked.Increment(ref iNumBalanzasFinalizadasRecogidaDatos);
                                     }
 
                                     iReintentos++;
@@ -593,7 +608,8 @@ namespace ComunicacionesBalPC
             finally
             {
                 oLog.GuardaLog("FIN RECOGIDA DE DATOS");
-                // The state returns to PARADO on every exit, including after an exception.
+                // A run started by this call returns the state to PARADO on every exit, including after an exception.
+                if (bArrancado)
                 oResultadosRecogidaDatos.Estado = Comunicador.Estado.PARADO;                
             }
 
