@@ -183,12 +183,12 @@ namespace ComunicacionesBalPC
                         EstadoCambiado(Operacion.RECOGIDA_DATOS, ((Balanza)oBalanza).IdEmpresa, ((Balanza)oBalanza).IdTienda, ((Balanza)oBalanza).IdBalanzaMaestra, -1);
                     }
 
-                    iNumBalanzasFinalizadasRecogidaDatos++;
-                    iNumHilosLibresRecogidaDatos++;
+                    Interlocked.Increment(ref iNumBalanzasFinalizadasRecogidaDatos);
+                    Interlocked.Increment(ref iNumHilosLibresRecogidaDatos);
                 }
                 else
                 {
-                    iNumHilosLibresRecogidaDatos++;
+                    Interlocked.Increment(ref iNumHilosLibresRecogidaDatos);
                     // Not finished: the scale is queued in ListaBalanzasAReintentar and keeps its
                     // attempt counter in oHashEstados for the next round.
                     lock (oResultadosRecogidaDatos.ListaBalanzasAReintentar) { oResultadosRecogidaDatos.ListaBalanzasAReintentar.Add((Balanza)oBalanza); }
@@ -236,7 +236,8 @@ namespace ComunicacionesBalPC
                 // The second ping is sent only if the first fails, because && short-circuits. So
                 // -1 needs two failed pings, and an unreachable scale costs up to about 4 seconds
                 // of ping waits.
-                Ping p = new Ping();
+                using (Ping p = new Ping())
+                {
                 if ((p.Send(((Balanza)oBalanza).DirIPBalanza, 2000)).Status != IPStatus.Success
                     && (p.Send(((Balanza)oBalanza).DirIPBalanza, 2000)).Status != IPStatus.Success)
                 {
@@ -262,6 +263,7 @@ namespace ComunicacionesBalPC
                     {
                         ((Balanza)oBalanza).Conectada = -2; //No hay Socket con puerto Packscale
                     }
+                }
                 }
             }
             catch (SocketException)
@@ -604,7 +606,8 @@ namespace ComunicacionesBalPC
             string ejec = "..\\RGI\\RGI.exe";
             if (System.IO.File.Exists(ejec))
             {
-                string customer = System.Configuration.ConfigurationManager.OpenExeConfiguration(ejec).AppSettings.Settings["CURRENT_CUSTOMER"].Value;
+                System.Configuration.KeyValueConfigurationElement setting = System.Configuration.ConfigurationManager.OpenExeConfiguration(ejec).AppSettings.Settings["CURRENT_CUSTOMER"];
+                string customer = setting != null ? setting.Value : null;
                 if ("3".Equals(customer))
                 {
                     hayGestorFicheroControlBeltalix = true;
