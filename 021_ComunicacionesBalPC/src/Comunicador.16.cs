@@ -380,11 +380,11 @@ namespace ComunicacionesBalPC
         /// <param name="lstBalanzas">Lista de Balanzas para el Fin de dia (Incluyen datos del GESTOR no de las balanzas)</param>
         public void FinDia(List<Balanza> lstBalanzas, bool bOffline_)
         {
-            // This overload leaves bEsIntegracion as it was, so it keeps whatever an earlier call
-            // set.
+            // This overload runs without integration mode, whatever an earlier call set.
             try
             {
                 if (oLog == null) { oLog = new LogApp(PATH_LOG_FIN_DIA); }
+                bEsIntegracion = false;
                 FinDeDia(ObtenerDatosBalanzas(lstBalanzas, true), bOffline_);
             }
             catch (Exception e)
@@ -423,8 +423,9 @@ namespace ComunicacionesBalPC
             {
                 if (oLog == null) { oLog = new LogApp(PATH_LOG_RECOGIDA_VENTAS); }
                 // RecogerVentas serves both single and continuous collection. This flag, set just
-                // before the call, is what tells it apart. bEsIntegracion is not touched here.
+                // before the call, is what tells it apart. This overload runs without integration mode.
                 bRecogidaVentasContinua = false;
+                bEsIntegracion = false;
                 RecogerVentas(ObtenerDatosBalanzas(lstBalanzas, true));
             }
             catch (Exception e)

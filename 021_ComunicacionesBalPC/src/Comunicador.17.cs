@@ -159,6 +159,7 @@ namespace ComunicacionesBalPC
                 }
                 // Instance field that stays set after the call and is read by the internal send.
                 this.bReemplazarGrupo = bReemplazarGrupo_;
+                this.bEsIntegracion = false;
                 // The scales go through ObtenerDatosBalanzas first, and false is passed for
                 // sending through the master scale.
                 this.EnviarFicherosTX(ObtenerDatosBalanzas(lstBalanzas), lstFicherosTX_, bOffline_, false);
@@ -185,8 +186,8 @@ namespace ComunicacionesBalPC
                     oLog = new LogApp(this.PATH_LOG_ENVIO_TX);
                 }
                 this.bReemplazarGrupo = bReemplazarGrupo_;
-                // This field is not reset by the first overload, so a later call to it still runs
-                // with the value stored here.
+                // This field is set back to false by the first overload, so a later call to it
+                // runs without integration mode.
                 this.bEsIntegracion = bEsIntegracion_;
                 this.EnviarFicherosTX(ObtenerDatosBalanzas(lstBalanzas), lstFicherosTX_, bOffline_, enviarPorMaestra_);
             }
@@ -871,7 +872,10 @@ namespace ComunicacionesBalPC
                 }
             }
             catch (Exception ex) {
-                oLog.GuardaLog("Error Function: SavePcIpAddrees --> Error: " + ex.Message, ex.StackTrace);
+                if (oLog != null)
+                {
+                    oLog.GuardaLog("Error Function: SavePcIpAddrees --> Error: " + ex.Message, ex.StackTrace);
+                }
                 throw ex;
             }
         }
