@@ -307,6 +307,7 @@ namespace ComunicacionesBalPC
             {
                 oLogHilo.GuardaLog("Error realizando fin de día de " + ((Balanza)oBalanza).NombreBalanzaMaestra + " (" + ((Balanza)oBalanza).IdEmpresa + "-" + ((Balanza)oBalanza).IdTienda + "-" + ((Balanza)oBalanza).IdBalanzaMaestra + ")");
                 oLogHilo.GuardaLog("Error: " + acex.Message, acex.StackTrace);
+                iTicket = 0;
                 oLogHilo.GuardaLog("Se ha finalizado el fin de día de " + ((Balanza)oBalanza).NombreBalanzaMaestra + " (" + ((Balanza)oBalanza).IdEmpresa + "-" + ((Balanza)oBalanza).IdTienda + "-" + ((Balanza)oBalanza).IdBalanzaMaestra + ")");
                 oLogHilo.CerrarLog();
                 // A database connection failure on the last allowed attempt is filed as both an
@@ -336,6 +337,7 @@ namespace ComunicacionesBalPC
             {
                 oLogHilo.GuardaLog("Error realizando fin de día de " + ((Balanza)oBalanza).NombreBalanzaMaestra + " (" + ((Balanza)oBalanza).IdEmpresa + "-" + ((Balanza)oBalanza).IdTienda + "-" + ((Balanza)oBalanza).IdBalanzaMaestra + ")");
                 oLogHilo.GuardaLog("Error: " + ex.Message, ex.StackTrace);
+                iTicket = 0;
                 oLogHilo.GuardaLog("Se ha finalizado el fin de día de " + ((Balanza)oBalanza).NombreBalanzaMaestra + " (" + ((Balanza)oBalanza).IdEmpresa + "-" + ((Balanza)oBalanza).IdTienda + "-" + ((Balanza)oBalanza).IdBalanzaMaestra + ")");
                 oLogHilo.CerrarLog();
                 // Any other exception follows the same rule: error when retries are spent,
@@ -368,14 +370,14 @@ namespace ComunicacionesBalPC
                 {
                     if (EstadoCambiado != null)
                         EstadoCambiado(Operacion.FIN_DIA, ((Balanza)oBalanza).IdEmpresa, ((Balanza)oBalanza).IdTienda, ((Balanza)oBalanza).IdBalanzaMaestra, -1);
-                    iNumBalanzasFinalizadasFinDia++;
-                    iNumHilosLibresFinDia++;
+                    Interlocked.Increment(ref iNumBalanzasFinalizadasFinDia);
+                    Interlocked.Increment(ref iNumHilosLibresFinDia);
                 }
                 else
                 {
                     // In both branches the thread slot is given back. An unfinished scale is
                     // queued in ListaBalanzasAReintentar for another attempt.
-                    iNumHilosLibresFinDia++;
+                    Interlocked.Increment(ref iNumHilosLibresFinDia);
                     lock (oResultadosFinDia.ListaBalanzasAReintentar)
                     {
                         oResultadosFinDia.ListaBalanzasAReintentar.Add((Balanza)oBalanza);

@@ -557,7 +557,7 @@ namespace ComunicacionesBalPC
                                     // Takes one thread slot. IniciarListaBalanzasFinDia is called
                                     // only on this first dispatch, so results from an earlier pass
                                     // of the same scale are cleared before it runs.
-                                    iNumHilosLibresFinDia--;
+                                    Interlocked.Decrement(ref iNumHilosLibresFinDia);
                                     oLog.GuardaLog("Se va a realizar el fin de día de " + balanza.NombreBalanzaMaestra + " (" + balanza.IdEmpresa + "-" + balanza.IdTienda + "-" + balanza.IdBalanzaMaestra + ")");
                                 
                                     //Inicializamos la lista de balanzas de salida
@@ -591,7 +591,7 @@ namespace ComunicacionesBalPC
                                         if (!this.oResultadosFinDia.ListaBalanzasCanceladas.Contains(balanza) && !this.oResultadosFinDia.ListaBalanzasCorrectos.Contains(balanza) && !this.oResultadosFinDia.ListaBalanzasErrones.Contains(balanza))
                                             this.oResultadosFinDia.ListaBalanzasCanceladas.Add(balanza);
                                     }
-                                    iNumBalanzasFinalizadasFinDia++;
+                                    Interlocked.Increment(ref iNumBalanzasFinalizadasFinDia);
                                     if (EstadoCambiado != null)
                                         this.EstadoCambiado(Operacion.FIN_DIA, balanza.IdEmpresa, balanza.IdTienda, balanza.IdBalanzaMaestra, -1);
                                 }
@@ -603,7 +603,7 @@ namespace ComunicacionesBalPC
                                 // first dispatch.
                                 if(!bPararFinDia)
                                 {
-                                    iNumHilosLibresFinDia--;
+                                    Interlocked.Decrement(ref iNumHilosLibresFinDia);
                                     Balanza balanza = new Balanza();
                                     lock (this.oResultadosFinDia.ListaBalanzasAReintentar)
                                     {
@@ -640,7 +640,7 @@ namespace ComunicacionesBalPC
                                     {
                                         this.oResultadosFinDia.ListaBalanzasCanceladas.Add(balanza);
                                     }
-                                    iNumBalanzasFinalizadasFinDia++;
+                                    Interlocked.Increment(ref iNumBalanzasFinalizadasFinDia);
                                 }
                             }
                             else if (bPararFinDia)
