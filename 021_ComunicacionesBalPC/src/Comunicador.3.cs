@@ -489,10 +489,14 @@ namespace ComunicacionesBalPC
                     int intIdBalanzaMaestra = int.MinValue;
                     // int.TryParse writes 0 to its out argument when parsing fails, so the
                     // starting values above are always replaced. The ids come from the
-                    // grandparent, parent and node tags.
-                    int.TryParse(((DataRow)((TreeNode)oNodo).Parent.Parent.Tag)[0].ToString(), out intIdEmpresa);
-                    int.TryParse(((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString(), out intIdTienda);
-                    int.TryParse(((DataRow)((TreeNode)oNodo).Tag)[0].ToString(), out intIdBalanzaMaestra);
+                    // grandparent, parent and node tags; a node directly under the root is the
+                    // store itself, with the company in its parent and -1 as the scale.
+                    int.TryParse(((DataRow)(((TreeNode)oNodo).Parent.Parent ?? ((TreeNode)oNodo).Parent).Tag)[0].ToString(), out intIdEmpresa);
+                    int.TryParse(((DataRow)(((TreeNode)oNodo).Parent.Parent != null ? ((TreeNode)oNodo).Parent : (TreeNode)oNodo).Tag)[0].ToString(), out intIdTienda);
+                    if (((TreeNode)oNodo).Parent.Parent != null)
+                        int.TryParse(((DataRow)((TreeNode)oNodo).Tag)[0].ToString(), out intIdBalanzaMaestra);
+                    else
+                        intIdBalanzaMaestra = -1;
 
                     //Nos conectamos a la base de datos y obtenemos los datos necesarios para recoger la venta.
                     //Obtenemos el idfindedia.
@@ -509,8 +513,8 @@ namespace ComunicacionesBalPC
                     AccesoDatosGenerico.EjecutaNonQuery(oConnTemporal, sSql);
 
                     //Bloqueamos para controlar que solo se seteee una vez la variable estatica de FIN DE DIA
-                    mutexFinDia.WaitOne(3000);
-                    // WaitOne waits at most 3000 ms. The flag is set right away, so a throw in the
+                    mutexFinDia.WaitOne();
+                    // WaitOne waits until the mutex is free. The flag is set right away, so a throw in the
                     // order calls still leads to a release in the finally block.
                     mutexLocked = true;
 
@@ -547,8 +551,7 @@ namespace ComunicacionesBalPC
                 {
                     //FALLO PROBAR OTRO
                     oLog.GuardaLog("No se ha podido obtener conexion con " + ((TreeNode)oNodo).Text + " ("
-                        + ((DataRow)((TreeNode)oNodo).Parent.Parent.Tag)[0].ToString()
-                        + "-" + ((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)oNodo).Tag)[0].ToString() + ")");
+                        + IdsNodoFinDia((TreeNode)oNodo) + ")");
                 }
             
             }
@@ -573,8 +576,7 @@ namespace ComunicacionesBalPC
                 }
 
                 oLog.GuardaLog("CANCELADA la recogida de las ventas de " + ((TreeNode)oNodo).Text + " ("
-                    + ((DataRow)((TreeNode)oNodo).Parent.Parent.Tag)[0].ToString()
-                    + "-" + ((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)oNodo).Tag)[0].ToString() + ")");
+                    + IdsNodoFinDia((TreeNode)oNodo) + ")");
 
                 oLog.GuardaLog(eCancelar.Message);
                 }
@@ -630,22 +632,21 @@ namespace ComunicacionesBalPC
                     Trans.Rollback();
 
                 oLog.GuardaLog("Error recogiendo las ventas de " + ((TreeNode)oNodo).Text + " ("
-                    + ((DataRow)((TreeNode)oNodo).Parent.Parent.Tag)[0].ToString()
-                    + "-" + ((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)oNodo).Tag)[0].ToString() + ")");
+                    + IdsNodoFinDia((TreeNode)oNodo) + ")");
 
                 oLog.GuardaLog("Error Function: RecogerVentasBalanzaPC --> " + eAbrirConnection.Message, eAbrirConnection.StackTrace);
 
                 oLog.GuardaLog("Se ha finalizado de recoger las ventas de " + ((TreeNode)oNodo).Text + " ("
-                    + ((DataRow)((TreeNode)oNodo).Parent.Parent.Tag)[0].ToString()
-                    + "-" + ((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)oNodo).Tag)[0].ToString() + ")");
+                    + IdsNodoFinDia((TreeNode)oNodo) + ")");
 
             }
             catch (Exception ex)
             {
                 // Same rule as the connection case, but a final failure goes only to the error
                 // list. This branch also handles failures after the rows were marked, such as
-                // writing the day-close row or issuing the orders.
-                if (oHashEstados[sKey] != null &&
+                // writing the day-close row or issuing the orders; such a scale is finished and
+                // goes to the error list too.
+                if (bRecogidaCorrecto || oHashEstados[sKey] != null &&
                     Convert.ToInt32(oHashEstados[sKey]) >= REINTENTOS_FIN_DIA &&
                     !this.bRecogidaVentasContinua)
                 {
@@ -678,14 +679,12 @@ namespace ComunicacionesBalPC
                     Trans.Rollback();
 
                 oLog.GuardaLog("Error recogiendo las ventas de " + ((TreeNode)oNodo).Text + " ("
-                    + ((DataRow)((TreeNode)oNodo).Parent.Parent.Tag)[0].ToString()
-                    + "-" + ((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)oNodo).Tag)[0].ToString() + ")");
+                    + IdsNodoFinDia((TreeNode)oNodo) + ")");
 
                 oLog.GuardaLog("Error Function: RecogerVentasBalanzaPC --> " + ex.Message, ex.StackTrace);
 
                 oLog.GuardaLog("Se ha finalizado de recoger las ventas de " + ((TreeNode)oNodo).Text + " ("
-                    + ((DataRow)((TreeNode)oNodo).Parent.Parent.Tag)[0].ToString()
-                    + "-" + ((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)oNodo).Tag)[0].ToString() + ")");
+                    + IdsNodoFinDia((TreeNode)oNodo) + ")");
 
             }
             finally
@@ -721,7 +720,7 @@ namespace ComunicacionesBalPC
                 {
                     // An attempt is finished when it succeeded, was cancelled or used up its
                     // attempts; the thread slot is freed on every path.
-                    iNumHilosLibresRecogidaVentas++;
+                    Interlocked.Increment(ref iNumHilosLibresFinDia);
 
                     // In continuous mode a finished scale that was not cancelled goes back into
                     // ListaBalanzasANotificar instead of counting as finished, so the next pass
@@ -750,7 +749,7 @@ namespace ComunicacionesBalPC
                     else
                     {
                         //Incrementamos el numero de hilos que ya han finalizado.
-                        iNumBalanzasFinalizadasRecogidaVentas++;
+                        Interlocked.Increment(ref iNumBalanzasFinalizadasFinDia);
                     }
 
                 }//Si el hilo ha finalizado de recoger las ventas con un error, lo añadimos para reintentar la recogida.
@@ -759,7 +758,7 @@ namespace ComunicacionesBalPC
                     // A failure with attempts left frees the slot and queues the scale in
                     // ListaBalanzasANotificar. The oHashEstados counter is kept, so the next
                     // attempt continues the count.
-                    iNumHilosLibresRecogidaVentas++;
+                    Interlocked.Increment(ref iNumHilosLibresFinDia);
 
 
                     Monitor.Enter(oResultadosFinDia.ListaBalanzasANotificar);
@@ -777,6 +776,16 @@ namespace ComunicacionesBalPC
                     }
                 }
             }
+        }
+        /// <summary>
+        /// Id text of a scale node for the log, in the same layout as the log name.
+        /// </summary>
+        private static string IdsNodoFinDia(TreeNode oNodo)
+        {
+            if (oNodo.Parent.Parent == null)
+                return ((DataRow)oNodo.Parent.Tag)[0].ToString() + "-" + ((DataRow)oNodo.Tag)[0].ToString() + "--1";
+            return ((DataRow)oNodo.Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)oNodo.Parent.Tag)[0].ToString()
+                + "-" + ((DataRow)oNodo.Tag)[0].ToString();
         }
         /// <summary>
         /// Returns the next day-close number for one company, store and scale: MAX(IdFinDeDia) plus
