@@ -118,6 +118,9 @@ namespace ComunicacionesBalPC
 
             }
 
+            bool bArrancadaAqui = false;
+            bool bLimpiezaPendiente = false;
+
             try
             {
                 // Re-entry guard: a call made while a run is in progress only logs the fact.
@@ -126,6 +129,7 @@ namespace ComunicacionesBalPC
                     if (lstBalanzas.Count > 0)
                     {
                         oResultadosRecogidaVentas.Estado = Estado.ARRANCADO;
+                        bArrancadaAqui = true;
 
                         oLog.GuardaLog("INICIO RECOGIDA DE VENTAS");
 
@@ -156,6 +160,7 @@ namespace ComunicacionesBalPC
                         // Fills the dispatch queue and the unreachable and failed lists, and
                         // raises the timer resolution that timeEndPeriod lowers below.
                         TesteoConexionesBalanzas(lstBalanzas);
+                        bLimpiezaPendiente = true;
 
                         // Received tickets from both GuardadoVentas and NewTicketBalPC are routed
                         // to the same handler.
@@ -174,7 +179,7 @@ namespace ComunicacionesBalPC
                         {
                             for (int e = 0; e < oResultadosRecogidaVentas.ListaBalanzasCorrectos.Count; e++)
                             {
-                                iNumBalanzasFinalizadasRecogidaVentas++;
+                                Interlocked.Increment(ref iNumBalanzasFinalizadasRecogidaVentas);
                                 Balanza balanza = oResultadosRecogidaVentas.ListaBalanzasCorrectos[e];
 
                                 if (EstadoCambiado != null)
@@ -239,7 +244,7 @@ namespace ComunicacionesBalPC
                                 {
                                     // Each dispatch uses one of the NUMBER_THREADS slots set
                                     // during testing.
-                                    iNumHilosLibresRecogidaVentas--;
+                                    Interlocked.Decrement(ref iNumHilosLibresRecogidaVentas);
 
 
                                     oLog.GuardaLog("Se van a recoger las ventas de " + balanza.NombreBalanzaMaestra + 
@@ -287,7 +292,7 @@ namespace ComunicacionesBalPC
                                             oResultadosRecogidaVentas.ListaBalanzasCanceladas.Add(balanza);
                                         }
                                     }
-                                    this.iNumBalanzasFinalizadasRecogidaVentas++;
+                                    Interlocked.Increment(ref this.iNumBalanzasFinalizadasRecogidaVentas);
 
 
                                     if (EstadoCambiado != null)
@@ -335,6 +340,7 @@ namespace ComunicacionesBalPC
                         // Restores the timer resolution raised to 10 ms by timeBeginPeriod during
                         // testing; the two calls must stay paired.
                         timeEndPeriod(10);
+                        bLimpiezaPendiente = false;
 
                         // Emails go out only for single runs. A sending failure is logged and does
                         // not stop the finish event.
@@ -388,8 +394,26 @@ namespace ComunicacionesBalPC
             finally
             {
                 // Runs on every exit, including the rejected re-entry and a thrown
-                // StartSnifferException.
-                oResultadosRecogidaVentas.Estado = Estado.PARADO;
+                // StartSnifferException; only the call that started the run resets the state.
+                if (bLimpiezaPendiente)
+                {
+                    if (sniffer != null && sniffer.Arrancado)
+                    {
+                        sniffer.Stop(false);
+                    }
+
+                    if (guardadoVentas != null && guardadoVentas.Arrancado)
+                    {
+                        guardadoVentas.Stop(!bPararRecogidaVentas);
+                    }
+
+                    timeEndPeriod(10);
+                }
+
+                if (bArrancadaAqui)
+                {
+                    oResultadosRecogidaVentas.Estado = Estado.PARADO;
+                }
 
                 oLog.GuardaLog("FIN RECOGIDA DE VENTAS");
 
@@ -528,6 +552,7 @@ namespace ComunicacionesBalPC
             {
                 // Any failure while creating, wiring or starting the sniffer becomes a
                 // StartSnifferException, and the original exception is not kept.
+                timeEndPeriod(10);
                 throw new StartSnifferException();
             }
 

@@ -482,10 +482,12 @@ namespace ComunicacionesBalPC
                 this.oLog = new LogApp(PATH_LOG_FIN_DIA);
                 this.oLog.BorraLogsDiasAnteriores();
             }
+            bool bArrancadoAqui = false;
+            bool bLimpiezaPendiente = false;
             try{
                 // A close runs only from the PARADO state; a second call while one is running just
-                // logs. The finally block sets PARADO again in every case, including after an
-                // exception.
+                // logs. The finally block of the call that started the close sets PARADO again,
+                // also after an exception.
                 if (this.oResultadosFinDia.Estado == Estado.PARADO)
                 {
                     // With an empty list nothing is started, but FinDiaFinalizado is still raised
@@ -493,6 +495,7 @@ namespace ComunicacionesBalPC
                     if (lstBalanzas.Count > 0)
                     {
                         this.oResultadosFinDia.Estado = Estado.ARRANCADO;
+                        bArrancadoAqui = true;
 
                         oLog.GuardaLog("INICIO FIN DE DIA");
                         
@@ -514,6 +517,7 @@ namespace ComunicacionesBalPC
                         
                         this.iNumHilosLibresFinDia = ConfiguracionApp.NUMBER_THREADS;
                         this.iNumBalanzasFinalizadasFinDia = 0;
+                        bLimpiezaPendiente = true;
 
                         // Must run before the loop: it fills ListaBalanzasSinConexion and
                         // ListaBalanzasErrones, counts unreachable scales as finished, queues
@@ -677,6 +681,7 @@ namespace ComunicacionesBalPC
                         // sits inside the non-empty branch, so it runs only when that branch
                         // started the timer.
                         timeEndPeriod(10);
+                        bLimpiezaPendiente = false;
                         //Envio de Emails
                         try
                         {
@@ -709,8 +714,19 @@ namespace ComunicacionesBalPC
             }
             finally
             {
+                // A close that ends by an exception stops the sniffer, the sales saver and the
+                // raised timer resolution.
+                if (bLimpiezaPendiente)
+                {
+                    if (this.sniffer != null && this.sniffer.Arrancado)
+                        this.sniffer.Stop(false);
+                    if (guardadoVentas != null && guardadoVentas.Arrancado)
+                        guardadoVentas.Stop(!bPararFinDia);
+                    timeEndPeriod(10);
+                }
                 oLog.GuardaLog("FIN FIN DE DIA");
-                this.oResultadosFinDia.Estado = Estado.PARADO;
+                if (bArrancadoAqui)
+                    this.oResultadosFinDia.Estado = Estado.PARADO;
             }
         }
 
