@@ -68,6 +68,8 @@ namespace ComunicacionesBalPC
             // The status file lives under tmp next to the executable and uses the same id pattern,
             // so it is unique per scale.
             string sPathStatus                                                          = (((TreeNode)oNodo).Parent.Parent != null)?Application.StartupPath + @"\tmp\" + ((DataRow)((TreeNode)(oNodo)).Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Tag)[0].ToString() + "_export.status":Application.StartupPath + @"\tmp\" + ((DataRow)((TreeNode)(oNodo)).Parent.Tag)[0].ToString()+"-"+((DataRow)((TreeNode)(oNodo)).Tag)[0].ToString()+"--1_export.status";
+            // Scale identity for log messages, in the same id pattern as the log name.
+            string sIdBalanza                                                           = (((TreeNode)oNodo).Parent.Parent != null)?((DataRow)((TreeNode)(oNodo)).Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Tag)[0].ToString():((DataRow)((TreeNode)(oNodo)).Parent.Tag)[0].ToString()+"-"+((DataRow)((TreeNode)(oNodo)).Tag)[0].ToString()+"--1";
             // Old log files are purged on every run, before any new entries are written.
             oLogApp.BorraLogsDiasAnteriores();
 
@@ -533,7 +535,7 @@ namespace ComunicacionesBalPC
                 {
                     // Only logged: no result list gets the scale here, so the finally block either
                     // queues it again or, once the retry limit is reached, counts it as finished.
-                    oLogApp.GuardaLog("No se ha podido obtener conexion con " + ((TreeNode)(oNodo)).Text + " (" + ((DataRow)((TreeNode)(oNodo)).Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Tag)[0].ToString() + ")");
+                    oLogApp.GuardaLog("No se ha podido obtener conexion con " + ((TreeNode)(oNodo)).Text + " (" + sIdBalanza + ")");
                 }
             }
             #region Catch de cancelación de Error
@@ -555,7 +557,7 @@ namespace ComunicacionesBalPC
                     oResultadosRecogidaVentas.ListaBalanzasCanceladas.Add(ConvertirTreeNodeABalanza((TreeNode)oNodo));
                 }
 
-                oLogApp.GuardaLog("CANCELADA la recogida de las ventas de " + ((TreeNode)(oNodo)).Text + " (" + ((DataRow)((TreeNode)(oNodo)).Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Tag)[0].ToString() + ")");
+                oLogApp.GuardaLog("CANCELADA la recogida de las ventas de " + ((TreeNode)(oNodo)).Text + " (" + sIdBalanza + ")");
                 oLogApp.GuardaLog(ex.Message);
             }
 
@@ -595,10 +597,10 @@ namespace ComunicacionesBalPC
                 if (trans != null)
                     trans.Rollback();
 
-                oLogApp.GuardaLog("Error recogiendo las ventas de " + ((TreeNode)(oNodo)).Text + " (" + ((DataRow)((TreeNode)(oNodo)).Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Tag)[0].ToString() + ")");
+                oLogApp.GuardaLog("Error recogiendo las ventas de " + ((TreeNode)(oNodo)).Text + " (" + sIdBalanza + ")");
                 // The stack trace goes to the log along with the message, for later diagnosis.
                 oLogApp.GuardaLog("Error Function: RecogerVentasBalanzaPC --> " + ex.Message, ex.StackTrace);
-                oLogApp.GuardaLog("Se ha finalizado de recoger las ventas de " + ((TreeNode)(oNodo)).Text + " (" + ((DataRow)((TreeNode)(oNodo)).Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Tag)[0].ToString() + ")");
+                oLogApp.GuardaLog("Se ha finalizado de recoger las ventas de " + ((TreeNode)(oNodo)).Text + " (" + sIdBalanza + ")");
             
 
             }
@@ -633,9 +635,9 @@ namespace ComunicacionesBalPC
                 if (trans != null)
                     trans.Rollback();
 
-                oLogApp.GuardaLog("Error recogiendo las ventas de " + ((TreeNode)(oNodo)).Text + " (" + ((DataRow)((TreeNode)(oNodo)).Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Tag)[0].ToString() + ")");
+                oLogApp.GuardaLog("Error recogiendo las ventas de " + ((TreeNode)(oNodo)).Text + " (" + sIdBalanza + ")");
                 oLogApp.GuardaLog("Error Function: RecogerVentasBalanzaPC --> " + ex.Message, ex.StackTrace);
-                oLogApp.GuardaLog("Se ha finalizado de recoger las ventas de " + ((TreeNode)(oNodo)).Text + " (" + ((DataRow)((TreeNode)(oNodo)).Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)(oNodo)).Tag)[0].ToString() + ")"); 
+                oLogApp.GuardaLog("Se ha finalizado de recoger las ventas de " + ((TreeNode)(oNodo)).Text + " (" + sIdBalanza + ")"); 
             
 
             }
@@ -668,7 +670,7 @@ namespace ComunicacionesBalPC
                 {
                     // The worker slot is freed on both branches; the branches differ only in
                     // whether the scale goes back into the queue.
-                    iNumHilosLibresRecogidaVentas++;
+                    Interlocked.Increment(ref iNumHilosLibresRecogidaVentas);
 
                     // In continuous mode a scale that has not been cancelled goes back to the
                     // queue to be collected again. oHashEstados[sKey] is set at the start of the
@@ -684,13 +686,13 @@ namespace ComunicacionesBalPC
                         }
                     }
                     else
-                        iNumBalanzasFinalizadasRecogidaVentas++; 
+                        Interlocked.Increment(ref iNumBalanzasFinalizadasRecogidaVentas); 
                 }
                 else
                 {
                     // The failure path frees the slot and always queues the scale again, so it is
                     // retried until it succeeds, is cancelled or reaches REINTENTOS_FIN_DIA.
-                    iNumHilosLibresRecogidaVentas++;
+                    Interlocked.Increment(ref iNumHilosLibresRecogidaVentas);
 
                     // Locked the same way as the other queue writer, since several scale threads
                     // can finish at once.
