@@ -250,8 +250,8 @@ namespace ComunicacionesBalPC
 					}
 					// Each finished scale adds one to the finished count and frees one worker
 					// slot.
-					iNumBalanzasFinalizadasRecogidaVentas++;
-					iNumHilosLibresRecogidaVentas++;
+					System.Threading.Interlocked.Increment(ref iNumBalanzasFinalizadasRecogidaVentas);
+					System.Threading.Interlocked.Increment(ref iNumHilosLibresRecogidaVentas);
 					
 					/*cuando terminamos una balanza, empezamos con ella la petición de comiezo de dia o inicializacion, ya que 
 					 * estas solo consisten en mandar una linea, no merece la pena dedicarles un hilo entero*/
@@ -283,7 +283,7 @@ namespace ComunicacionesBalPC
 				{
 					// An unfinished scale in continuous mode frees its slot and goes back to the
 					// sniffer without being counted as finished.
-					iNumHilosLibresRecogidaVentas++;
+					System.Threading.Interlocked.Increment(ref iNumHilosLibresRecogidaVentas);
 					sniffer.AniadirBalanza((Balanza)oBalanza);
 				}
 				else
@@ -303,7 +303,7 @@ namespace ComunicacionesBalPC
 						lock (oResultadosRecogidaVentas.ListaBalanzasErrones)
 						{
 							oResultadosRecogidaVentas.ListaBalanzasErrones.Remove((Balanza)oBalanza);
-							iNumBalanzasFinalizadasRecogidaVentas--;
+							System.Threading.Interlocked.Decrement(ref iNumBalanzasFinalizadasRecogidaVentas);
 						}
 					}
 					lock (oResultadosRecogidaVentas.ListaBalanzasAComunicar)
