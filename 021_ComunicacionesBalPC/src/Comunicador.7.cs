@@ -81,9 +81,8 @@ namespace ComunicacionesBalPC
 
                 sWhereComandAlbaranDetalle = " AND c.Fecha<='" + sHasta + "' AND c.Fecha>='" + sDesde + "' AND c.NumAlbaran > 0";
 
-                // Invoice headers are bounded on their Timestamp column, while invoice lines are
-                // bounded on the joined header's Fecha column.
-                sWhereComandFactura = " AND Timestamp<='" + sHasta + "' AND Timestamp>='" + sDesde + "' AND NumFactura > 0";
+                // Invoice headers and their lines are both bounded on the header's Fecha column.
+                sWhereComandFactura = " AND Fecha<='" + sHasta + "' AND Fecha>='" + sDesde + "' AND NumFactura > 0";
                 sWhereComandFacturaDetalle = " AND c.Fecha<='" + sHasta + "' AND c.Fecha>='" + sDesde + "' AND c.NumFactura > 0";
             }
             else
@@ -146,9 +145,8 @@ namespace ComunicacionesBalPC
                     // every header in the range, flagged or not.
                     sSqlCambiarModificados.Append("UPDATE dat_ticket_cabecera SET Modificado=0 where IdEmpresa=" + ((DataRow)oNodo.Parent.Tag)[0].ToString() + " AND IdTienda= " + ((DataRow)oNodo.Tag)[0].ToString() + sWhereComandTicket + "; ");
                     // Line and payment updates filter only on the site ids and Modificado = 1,
-                    // with no date range and no header join. They therefore clear every flagged
-                    // line of the store, including lines whose header did not pass the SELECT
-                    // filter.
+                    // with no date range and no header join; the caller appends the ids of the
+                    // headers that were read.
                     sSqlCambiarModificados.Append("UPDATE dat_ticket_linea SET Modificado=0 where IdEmpresa=" + ((DataRow)oNodo.Parent.Tag)[0].ToString() + " AND IdTienda= " + ((DataRow)oNodo.Tag)[0].ToString() + " AND Modificado = 1;");
                     sSqlCambiarModificados.Append("UPDATE dat_ticket_forma_pago SET Modificado=0 where IdEmpresa=" + ((DataRow)oNodo.Parent.Tag)[0].ToString() + " AND IdTienda= " + ((DataRow)oNodo.Tag)[0].ToString() + " AND Modificado = 1;");
                     // Cash-drawer operations use the plain Albaran filter, matching their SELECT,
