@@ -69,7 +69,7 @@ namespace ComunicacionesBalPC
 				filtroCabecera2 = " AND Fecha<='" + sHasta + "' AND Fecha>='" + sDesde + "'";
 				filtroCabecera4 = " AND Fecha<='" + sHasta + "' AND Fecha>='" + sDesde + "' AND NumAlbaran > 0";
 				filtroLineas4 = " AND c.Fecha<='" + sHasta + "' AND c.Fecha>='" + sDesde + "' AND c.NumAlbaran > 0";
-				filtroCabecera5 = " AND Timestamp<='" + sHasta + "' AND Timestamp>='" + sDesde + "' AND NumFactura > 0";
+				filtroCabecera5 = " AND Fecha<='" + sHasta + "' AND Fecha>='" + sDesde + "' AND NumFactura > 0";
 				filtroLineas5 = " AND c.Fecha<='" + sHasta + "' AND c.Fecha>='" + sDesde + "' AND c.NumFactura > 0";
 			} else {
 				// Changed-only mode reads only rows still flagged Modificado=1.
