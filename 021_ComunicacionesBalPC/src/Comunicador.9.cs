@@ -380,10 +380,10 @@ namespace ComunicacionesBalPC
 
                 // Both counters are read by the sales-collection dispatcher. Not incrementing them
                 // would leave it waiting for this scale.
-                iNumBalanzasFinalizadasRecogidaVentas = iNumBalanzasFinalizadasRecogidaVentas + 1;
+                Interlocked.Increment(ref iNumBalanzasFinalizadasRecogidaVentas);
 
                 //liberamos hilo
-                iNumHilosLibresRecogidaVentas = iNumHilosLibresRecogidaVentas + 1;
+                Interlocked.Increment(ref iNumHilosLibresRecogidaVentas);
             }
             catch (Exception exce)
             {
@@ -418,7 +418,7 @@ namespace ComunicacionesBalPC
                         lock (oResultadosRecogidaVentas.ListaBalanzasErrones)
                         {
                             oResultadosRecogidaVentas.ListaBalanzasErrones.Remove((Balanza)sender);
-                            iNumBalanzasFinalizadasRecogidaVentas--;
+                            Interlocked.Decrement(ref iNumBalanzasFinalizadasRecogidaVentas);
                         }
                     }
 
@@ -567,6 +567,7 @@ namespace ComunicacionesBalPC
             }
 
 
+            bool bArrancado = false;
             try
             {
                 if (oResultadosComienzoDia.Estado == Estado.PARADO)
@@ -581,6 +582,7 @@ namespace ComunicacionesBalPC
                         }
 
                         oResultadosComienzoDia.Estado = Estado.ARRANCADO;
+                        bArrancado = true;
                         oLog.GuardaLog("INICIO COMIENZO DE DIA");
 
                         if (bRecogidaActualizacionesPrevia_)
@@ -651,7 +653,7 @@ namespace ComunicacionesBalPC
                                     if (!bPararComienzoDia)
                                     {
                                         //Quitamos 1 hilo a los libres 
-                                        iNumHilosLibresComienzoDia -= 1;
+                                        Interlocked.Decrement(ref iNumHilosLibresComienzoDia);
                                         oLog.GuardaLog("Se va a realizar el comienzo de día de " + lstBalanzas[iContBalanzasNuevas].NombreBalanzaMaestra + " (" + lstBalanzas[iContBalanzasNuevas].IdEmpresa + "-" + lstBalanzas[iContBalanzasNuevas].IdTienda + "-" + lstBalanzas[iContBalanzasNuevas].IdBalanzaMaestra + ")");
                                         // Each thread runs the ComienzoDeDia overload that takes
                                         // one object, receiving the scale as its argument. A stack
@@ -674,7 +676,7 @@ namespace ComunicacionesBalPC
                                             oResultadosComienzoDia.ListaBalanzasCanceladas.Add(lstBalanzas[iContBalanzasNuevas]);
                                         }
                                         //se suma uno para que termine el proceso
-                                        iNumBalanzasFinalizadasComienzoDia = iNumBalanzasFinalizadasComienzoDia + 1;
+                                        Interlocked.Increment(ref iNumBalanzasFinalizadasComienzoDia);
 
 
                                         if (EstadoCambiado != null)
@@ -686,34 +688,36 @@ namespace ComunicacionesBalPC
                                     //se sube el contador
                                     iContBalanzasNuevas++;
                                 }
-                                else if (iContBalanzasReintentos < oResultadosComienzoDia.ListaBalanzasAReintentar.Count)
+                                else if (iContBalanzasReintentos < ContarBalanzas(oResultadosComienzoDia.ListaBalanzasAReintentar))
                                 {
+                                    Balanza oReintento;
+                                    lock (oResultadosComienzoDia.ListaBalanzasAReintentar) oReintento = oResultadosComienzoDia.ListaBalanzasAReintentar[iContBalanzasReintentos];
                                     //sino se ha cancelado
 
                                     if (!bPararComienzoDia)
                                     {
                                         //Quitamos 1 hilo a los libres 
-                                        iNumHilosLibresComienzoDia -= 1;
-                                        oLog.GuardaLog("Se va a realizar el comienzo de día de " + oResultadosComienzoDia.ListaBalanzasAReintentar[iContBalanzasReintentos].NombreBalanzaMaestra + " (" + oResultadosComienzoDia.ListaBalanzasAReintentar[iContBalanzasReintentos].IdEmpresa + "-" + oResultadosComienzoDia.ListaBalanzasAReintentar[iContBalanzasReintentos].IdTienda + "-" + oResultadosComienzoDia.ListaBalanzasAReintentar[iContBalanzasReintentos].IdBalanzaMaestra + ")");
+                                        Interlocked.Decrement(ref iNumHilosLibresComienzoDia);
+                                        oLog.GuardaLog("Se va a realizar el comienzo de día de " + oReintento.NombreBalanzaMaestra + " (" + oReintento.IdEmpresa + "-" + oReintento.IdTienda + "-" + oReintento.IdBalanzaMaestra + ")");
                                         Thread thrComienzo = new Thread(new ParameterizedThreadStart(ComienzoDeDia), 0);
                                         thrComienzo.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
                                         // Retries are started only after every new scale has been
                                         // handed out. ListaBalanzasAReintentar is read by index,
                                         // so entries appended while the loop runs are picked up in
                                         // order.
-                                        thrComienzo.Start(oResultadosComienzoDia.ListaBalanzasAReintentar[iContBalanzasReintentos]);
+                                        thrComienzo.Start(oReintento);
                                     }
                                     else //está cancelado -> lo añadimos a las canceladas
                                     {
                                         lock (oResultadosComienzoDia.ListaBalanzasCanceladas)
                                         {
                                             //agregamos la balanza a las canceladas
-                                            oResultadosComienzoDia.ListaBalanzasCanceladas.Add(oResultadosComienzoDia.ListaBalanzasAReintentar[iContBalanzasReintentos]);
+                                            oResultadosComienzoDia.ListaBalanzasCanceladas.Add(oReintento);
                                         }
 
                                         // A cancelled retry is counted as finished but, unlike a
                                         // new scale, raises no status event.
-                                        iNumBalanzasFinalizadasComienzoDia = iNumBalanzasFinalizadasComienzoDia + 1;
+                                        Interlocked.Increment(ref iNumBalanzasFinalizadasComienzoDia);
                                     }
 
                                     //se sube el contador
@@ -770,10 +774,11 @@ namespace ComunicacionesBalPC
             }
             finally
             {
-                // Runs on every exit, including exceptions, so the next call can start again from
-                // PARADO.
+                // Runs on every exit, including exceptions. A call that started a run returns the
+                // state to PARADO, so the next call can start again.
                 oLog.GuardaLog("FIN COMIENZO DE DIA");
-                oResultadosComienzoDia.Estado = Estado.PARADO;
+                if (bArrancado)
+                    oResultadosComienzoDia.Estado = Estado.PARADO;
             }
         }
 
