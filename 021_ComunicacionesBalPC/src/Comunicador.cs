@@ -600,7 +600,7 @@ namespace ComunicacionesBalPC
                                         this.EstadoCambiado(Operacion.FIN_DIA, balanza.IdEmpresa, balanza.IdTienda, balanza.IdBalanzaMaestra, -1);
                                 }
                             }
-                            else if (this.oResultadosFinDia.ListaBalanzasAReintentar.Count > 0)
+                            else if ((iNumHilosLibresFinDia > 0 || bPararFinDia) && this.oResultadosFinDia.ListaBalanzasAReintentar.Count > 0)
                             {
                                 // Taken when retries are waiting and no new scale was dispatched
                                 // in this pass; retried scales skip the list clean-up done on
