@@ -414,7 +414,8 @@ namespace ComunicacionesBalPC.ESL
                     {
                         string idLabel = row["IdLabel"].ToString();
                         string plantilla = row["Formato"].ToString();
-                        ActualizarLabel(IdArticulo, idLabel, plantilla, conexion);
+                        if (ActualizarLabel(IdArticulo, idLabel, plantilla, conexion))
+                            actualizado = true;
                     }
                 }
             }
