@@ -142,6 +142,7 @@ namespace ColorAdvertisingDesigner.Controls
             else
             {
                 // Any field other than FOTO, or FOTO with no article row, ends with no image.
+                idLogo = int.MinValue;
                 this.Image = null;
             }
             return valor;
