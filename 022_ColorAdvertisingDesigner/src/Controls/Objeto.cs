@@ -209,11 +209,13 @@ namespace ColorAdvertisingDesigner.Controls
                 {
                     // Convert.ToInt16 rounds the scaled radius to the nearest whole number and
                     // throws OverflowException outside the Int16 range.
-                    GraphicsPath path2 = GetPath(TestRec, Convert.ToInt16(ConfigDesign.Radio * Factor));
-                    e.Graphics.FillPath(new SolidBrush(Color.FromArgb(200, Color.Black)), path2);
+                    using (GraphicsPath path2 = GetPath(TestRec, Convert.ToInt16(ConfigDesign.Radio * Factor)))
+                    using (SolidBrush brushSombra = new SolidBrush(Color.FromArgb(200, Color.Black)))
+                        e.Graphics.FillPath(brushSombra, path2);
                 }
                 else
-                    e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(200, Color.Black)), TestRec);
+                    using (SolidBrush brushSombra = new SolidBrush(Color.FromArgb(200, Color.Black)))
+                        e.Graphics.FillRectangle(brushSombra, TestRec);
             }
 
             // A 1-pixel rectangle outline covers Width+1 by Height+1 pixels, so the area is shrunk
@@ -227,12 +229,14 @@ namespace ColorAdvertisingDesigner.Controls
 
             if (ConfigDesign.Rounded)
             {
-                GraphicsPath path = GetPath(rec, Convert.ToInt16(ConfigDesign.Radio * Factor));
-                e.Graphics.FillPath(new SolidBrush(ConfigDesign.Color), path);
+                using (GraphicsPath path = GetPath(rec, Convert.ToInt16(ConfigDesign.Radio * Factor)))
+                using (SolidBrush brushFondo = new SolidBrush(ConfigDesign.Color))
+                    e.Graphics.FillPath(brushFondo, path);
             }
             else
             {
-                e.Graphics.FillRectangle(new SolidBrush(ConfigDesign.Color), rec);
+                using (SolidBrush brushFondo = new SolidBrush(ConfigDesign.Color))
+                    e.Graphics.FillRectangle(brushFondo, rec);
             }
 
             if (image != null)
@@ -250,20 +254,22 @@ namespace ColorAdvertisingDesigner.Controls
                 bolitaBorde.Alignment = PenAlignment.Inset;
                 if (ConfigDesign.Rounded)
                 {
-                    GraphicsPath path = GetPath(rec, Convert.ToInt16(ConfigDesign.Radio * Factor));
-                    e.Graphics.DrawPath(bolitaBorde, path);
+                    using (GraphicsPath path = GetPath(rec, Convert.ToInt16(ConfigDesign.Radio * Factor)))
+                        e.Graphics.DrawPath(bolitaBorde, path);
                 }
                 else
                 {
                     e.Graphics.DrawRectangle(bolitaBorde, rec);
                 }
+                bolitaBorde.Dispose();
             }
 
             // While the cursor is over the control, a translucent blue tint covers it entirely and
             // the resize grip marks the area that OnMouseMove treats as the resize handle.
             if (cursorDentro)
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(64, Color.Blue)), new Rectangle(0, 0, this.Width, this.Height));
+                using (SolidBrush brushEncima = new SolidBrush(Color.FromArgb(64, Color.Blue)))
+                    e.Graphics.FillRectangle(brushEncima, new Rectangle(0, 0, this.Width, this.Height));
                 ControlPaint.DrawSizeGrip(e.Graphics, Color.White, new Rectangle(this.Width - sizeResize.Width, this.Height - sizeResize.Height, sizeResize.Width, sizeResize.Height));
             }
 
@@ -275,7 +281,8 @@ namespace ColorAdvertisingDesigner.Controls
                 Rectangle Rectangulo = this.Bounds;
                 Rectangulo.Inflate(10, 10);
                 boliSeleccion.Brush = Brushes.Red;
-                this.Parent.CreateGraphics().DrawRectangle(boliSeleccion, Rectangulo);
+                using (Graphics grParent = this.Parent.CreateGraphics())
+                    grParent.DrawRectangle(boliSeleccion, Rectangulo);
             }
         }
 
@@ -691,6 +698,7 @@ namespace ColorAdvertisingDesigner.Controls
                 TextureBrush brush = new TextureBrush(Imagen);
                 brush.WrapMode = WrapMode.Tile;
                 gr.FillRectangle(brush, rec);
+                brush.Dispose();
             }
             else if (layout == ImageLayout.Zoom)
             {
@@ -698,6 +706,7 @@ namespace ColorAdvertisingDesigner.Controls
                 // at the top-left corner.
                 Bitmap imagenRes = ImagePalettized.EscalarImagen(img, rec.Width, rec.Height);
                 gr.DrawImage(imagenRes, new Point(0, 0));
+                imagenRes.Dispose();
             }
 
             #region Rounded o Sombre
@@ -707,6 +716,8 @@ namespace ColorAdvertisingDesigner.Controls
             {
                 gr.ResetClip();
             }
+
+            Imagen.Dispose();
             #endregion
 
           }
