@@ -246,6 +246,7 @@ namespace ColorAdvertisingDesigner.Controls
             //borramos la ruta
             path = string.Empty;
             //borramos todos los objetos
+            LiberarObjetos();
             lstObjetos.Clear();
             //borramos los controles del panel
             Controls.Clear();
@@ -264,6 +265,7 @@ namespace ColorAdvertisingDesigner.Controls
         internal void Abrir(string path)
         {
             //Borramos los objetos
+            LiberarObjetos();
             lstObjetos.Clear();
             //Borramos los controles contenidos en el panel
             Controls.Clear();
@@ -666,6 +668,7 @@ namespace ColorAdvertisingDesigner.Controls
                 TextureBrush tb = new TextureBrush(tmp);
                 tb.WrapMode = System.Drawing.Drawing2D.WrapMode.Tile;
                 gr.FillRectangle(tb, ClientRectangle);
+                tb.Dispose();
             }
             else if (layout == ImageLayout.Zoom)
             {
@@ -673,6 +676,23 @@ namespace ColorAdvertisingDesigner.Controls
                 // draws the result at the origin.
                 Bitmap imgPalletized = Indexando.ImagePalettized.EscalarImagen(img, Width, Height);
                 gr.DrawImage(imgPalletized, new Point(0, 0));
+                imgPalletized.Dispose();
+            }
+            tmp.Dispose();
+        }
+
+        /// <summary>
+        /// Liberar los objetos del panel y sus imágenes.
+        /// </summary>
+        private void LiberarObjetos()
+        {
+            foreach (var item in lstObjetos)
+            {
+                if (item.Image != null)
+                {
+                    item.Image.Dispose();
+                }
+                item.Dispose();
             }
         }
 
