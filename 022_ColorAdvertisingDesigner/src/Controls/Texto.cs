@@ -143,7 +143,12 @@ namespace ColorAdvertisingDesigner.Controls
             //Creamos la fuente para pintar el texto
             fuente = new Font(configFont.Fuente.Name, configFont.Fuente.Size * factor, configFont.Fuente.Style);
             //Pintamos el texto
-            e.Graphics.DrawString(Text, fuente, new SolidBrush(configFont.Color), rect, sf);
+            using (SolidBrush brocha = new SolidBrush(configFont.Color))
+            {
+                e.Graphics.DrawString(Text, fuente, brocha, rect, sf);
+            }
+            fuente.Dispose();
+            sf.Dispose();
         }
     }
 }
