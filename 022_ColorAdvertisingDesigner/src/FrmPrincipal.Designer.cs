@@ -180,7 +180,7 @@ namespace ColorAdvertisingDesigner
 			// 
 			// btnGuardar
 			// 
-			this.btnGuardar.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
+			this.btnGuardar.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
 			this.btnGuardar.Caption = "Guardar";
 			this.btnGuardar.DropDownControl = this.popGuardar;
 			this.btnGuardar.Id = 6;
