@@ -78,7 +78,7 @@ namespace GarbeLor
                 return Convert.ToDateTime(EjecutaScalar(con, sql));
             }
             catch {
-                return Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
+                return DateTime.Now;
             }
         }
 
@@ -310,27 +310,36 @@ namespace GarbeLor
             {
                 SqlDataAdapter da = new SqlDataAdapter();
                 SqlCommandBuilder cb = new SqlCommandBuilder(da);
-                da.UpdateCommand = cb.GetUpdateCommand();
-                da.DeleteCommand = cb.GetDeleteCommand();
-                da.InsertCommand = cb.GetInsertCommand();
+                if (da.SelectCommand != null)
+                {
+                    da.UpdateCommand = cb.GetUpdateCommand();
+                    da.DeleteCommand = cb.GetDeleteCommand();
+                    da.InsertCommand = cb.GetInsertCommand();
+                }
                 return (da);
             }
             if (Globales.Config.CadenaConexion.Provider == provider_oledb)
             {
                 OleDbDataAdapter da = new OleDbDataAdapter();
                 OleDbCommandBuilder cb = new OleDbCommandBuilder(da);
-                da.UpdateCommand = cb.GetUpdateCommand();
-                da.DeleteCommand = cb.GetDeleteCommand();
-                da.InsertCommand = cb.GetInsertCommand();
+                if (da.SelectCommand != null)
+                {
+                    da.UpdateCommand = cb.GetUpdateCommand();
+                    da.DeleteCommand = cb.GetDeleteCommand();
+                    da.InsertCommand = cb.GetInsertCommand();
+                }
                 return (da);
             }
             if (Globales.Config.CadenaConexion.Provider == provider_odbc)
             {
                 OdbcDataAdapter da = new OdbcDataAdapter();
                 OdbcCommandBuilder cb = new OdbcCommandBuilder(da);
-                da.UpdateCommand = cb.GetUpdateCommand();
-                da.DeleteCommand = cb.GetDeleteCommand();
-                da.InsertCommand = cb.GetInsertCommand();
+                if (da.SelectCommand != null)
+                {
+                    da.UpdateCommand = cb.GetUpdateCommand();
+                    da.DeleteCommand = cb.GetDeleteCommand();
+                    da.InsertCommand = cb.GetInsertCommand();
+                }
                 return (da);
             }
             if (Globales.Config.CadenaConexion.Provider == provider_mysql)
@@ -487,6 +496,7 @@ namespace GarbeLor
                 ds.Tables.Add();
                 Log.EscribirError(ex.StackTrace, ex.Message);
                 CustomMessageBox.Show(ex.Message, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
+                throw;
             }
             return ds;
         }
@@ -583,6 +593,7 @@ namespace GarbeLor
                 ds.Tables.Add();
                 Log.EscribirError(ex.StackTrace, ex.Message);
                 CustomMessageBox.Show(ex.Message, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
+                throw;
             }
             return ds;
         }
@@ -608,6 +619,7 @@ namespace GarbeLor
             {
                 Log.EscribirError(ex.StackTrace, ex.Message);
                 CustomMessageBox.Show(ex.Message, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
+                throw;
             }
             return valor;
         }
