@@ -150,6 +150,11 @@ namespace GarbeLor
 
         }
 
+        private static string QuitarPrefijo(string nombre, string prefijo)
+        {
+            return nombre.StartsWith(prefijo, StringComparison.Ordinal) ? nombre.Substring(prefijo.Length) : nombre;
+        }
+
         /// <summary>
         /// Traduccion para gridview de DevExpress
         /// </summary>
@@ -206,13 +211,13 @@ namespace GarbeLor
                         // col, the Name without gc, then "columnL" plus FieldName. The first
                         // non-empty translation becomes the Caption; if none is found, the Caption
                         // is left as it was.
-                        if (!string.IsNullOrEmpty(idioma.GetString(c.Name.Replace("col", string.Empty))))
+                        if (!string.IsNullOrEmpty(idioma.GetString(QuitarPrefijo(c.Name, "col"))))
                         {
-                            c.Caption = idioma.GetString(c.Name.Replace("col", string.Empty));
+                            c.Caption = idioma.GetString(QuitarPrefijo(c.Name, "col"));
                         }
-                        else if(!string.IsNullOrEmpty(idioma.GetString(c.Name.Replace("gc", string.Empty))))
+                        else if(!string.IsNullOrEmpty(idioma.GetString(QuitarPrefijo(c.Name, "gc"))))
                         {
-                            c.Caption = idioma.GetString(c.Name.Replace("gc", string.Empty));
+                            c.Caption = idioma.GetString(QuitarPrefijo(c.Name, "gc"));
                         }
                         else if (!string.IsNullOrEmpty(idioma.GetString("columnL"+c.FieldName)))
                         {
@@ -235,21 +240,21 @@ namespace GarbeLor
                         // same without gc, table_FieldName, then "columnL" plus FieldName. For
                         // table dat_articulo and column colPrecio, the first key tried is
                         // dat_articulo_Precio.
-                        if (!string.IsNullOrEmpty(idioma.GetString(nomtabla + "_" + c.Name.Replace("col", string.Empty))))
+                        if (!string.IsNullOrEmpty(idioma.GetString(nomtabla + "_" + QuitarPrefijo(c.Name, "col"))))
                         {
-                            c.Caption = idioma.GetString(nomtabla + "_" + c.Name.Replace("col", string.Empty));
+                            c.Caption = idioma.GetString(nomtabla + "_" + QuitarPrefijo(c.Name, "col"));
                         }
-                        else if (!string.IsNullOrEmpty(idioma.GetString(nomtabla + "_" + c.Name.Replace("gc", string.Empty))))
+                        else if (!string.IsNullOrEmpty(idioma.GetString(nomtabla + "_" + QuitarPrefijo(c.Name, "gc"))))
                         {
-                            c.Caption = idioma.GetString(nomtabla + "_" + c.Name.Replace("gc", string.Empty));
+                            c.Caption = idioma.GetString(nomtabla + "_" + QuitarPrefijo(c.Name, "gc"));
                         }
-                        else if (!string.IsNullOrEmpty(idioma.GetString("columnL" + c.Name.Replace("col", string.Empty))))
+                        else if (!string.IsNullOrEmpty(idioma.GetString("columnL" + QuitarPrefijo(c.Name, "col"))))
                         {
-                            c.Caption = idioma.GetString("columnL" + c.Name.Replace("col", string.Empty));
+                            c.Caption = idioma.GetString("columnL" + QuitarPrefijo(c.Name, "col"));
                         }
-                        else if (!string.IsNullOrEmpty(idioma.GetString("columnL" + c.Name.Replace("gc", string.Empty))))
+                        else if (!string.IsNullOrEmpty(idioma.GetString("columnL" + QuitarPrefijo(c.Name, "gc"))))
                         {
-                            c.Caption = idioma.GetString("columnL" + c.Name.Replace("gc", string.Empty));
+                            c.Caption = idioma.GetString("columnL" + QuitarPrefijo(c.Name, "gc"));
                         }
                         else if (!string.IsNullOrEmpty(idioma.GetString(nomtabla + "_" + c.FieldName)))
                         {
@@ -266,16 +271,16 @@ namespace GarbeLor
                     // name, not the gc or columnL variants.
                     if (string.IsNullOrEmpty(nomtabla))
                     {
-                        if (!string.IsNullOrEmpty(GarbeLor.Traducciones.MensajesDFS.ResourceManager.GetString(c.Name.Replace("col", string.Empty))))
+                        if (!string.IsNullOrEmpty(GarbeLor.Traducciones.MensajesDFS.ResourceManager.GetString(QuitarPrefijo(c.Name, "col"))))
                         {
-                            c.Caption = GarbeLor.Traducciones.MensajesDFS.ResourceManager.GetString(c.Name.Replace("col", string.Empty));
+                            c.Caption = GarbeLor.Traducciones.MensajesDFS.ResourceManager.GetString(QuitarPrefijo(c.Name, "col"));
                         }
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(GarbeLor.Traducciones.MensajesDFS.ResourceManager.GetString(nomtabla + "_" + c.Name.Replace("col", string.Empty))))
+                        if (!string.IsNullOrEmpty(GarbeLor.Traducciones.MensajesDFS.ResourceManager.GetString(nomtabla + "_" + QuitarPrefijo(c.Name, "col"))))
                         {
-                            c.Caption = GarbeLor.Traducciones.MensajesDFS.ResourceManager.GetString(nomtabla + "_" + c.Name.Replace("col", string.Empty));
+                            c.Caption = GarbeLor.Traducciones.MensajesDFS.ResourceManager.GetString(nomtabla + "_" + QuitarPrefijo(c.Name, "col"));
                         }
                     }
                 }
