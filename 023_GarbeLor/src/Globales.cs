@@ -214,8 +214,15 @@ namespace GarbeLor
 
             System.Xml.Serialization.XmlSerializer objeto = new System.Xml.Serialization.XmlSerializer(typeof(DatosMemorizados));
             System.IO.TextReader ruta = new System.IO.StreamReader(RUTA_FICHERO);
-            DatosMemorizados d = (DatosMemorizados)objeto.Deserialize(ruta);
-            ruta.Close();
+            DatosMemorizados d;
+            try
+            {
+                d = (DatosMemorizados)objeto.Deserialize(ruta);
+            }
+            finally
+            {
+                ruta.Close();
+            }
 
             ruta.Dispose();
             ruta = null;
@@ -282,8 +289,15 @@ namespace GarbeLor
 
             System.Xml.Serialization.XmlSerializer objeto = new System.Xml.Serialization.XmlSerializer(typeof(PrinterConfig));
             System.IO.TextReader ruta = new System.IO.StreamReader(RUTA_FICHERO);
-            PrinterConfig d = (PrinterConfig)objeto.Deserialize(ruta);
-            ruta.Close();
+            PrinterConfig d;
+            try
+            {
+                d = (PrinterConfig)objeto.Deserialize(ruta);
+            }
+            finally
+            {
+                ruta.Close();
+            }
             return d;
         }
     }
@@ -338,8 +352,15 @@ namespace GarbeLor
 
             System.Xml.Serialization.XmlSerializer objeto = new System.Xml.Serialization.XmlSerializer(typeof(DesignConfig));
             System.IO.TextReader ruta = new System.IO.StreamReader(RUTA_FICHERO);
-            DesignConfig d = (DesignConfig)objeto.Deserialize(ruta);
-            ruta.Close();
+            DesignConfig d;
+            try
+            {
+                d = (DesignConfig)objeto.Deserialize(ruta);
+            }
+            finally
+            {
+                ruta.Close();
+            }
             return d;
         }
     }
