@@ -238,13 +238,18 @@ namespace GarbeLor.OtherControls
                 }
             }
 
-            StringFormat format = new StringFormat();
-            format.LineAlignment = StringAlignment.Center;            
-            // Text is centred vertically, and text that overflows the bounds is cut at a
-            // character.
-            format.Trimming = StringTrimming.Character;
+            using (StringFormat format = new StringFormat())
+            {
+                format.LineAlignment = StringAlignment.Center;
+                // Text is centred vertically, and text that overflows the bounds is cut at a
+                // character.
+                format.Trimming = StringTrimming.Character;
 
-            e.Graphics.DrawString(e.Node.Text, fuenteDibujo, brushDibujo, bounds, format);
+                e.Graphics.DrawString(e.Node.Text, fuenteDibujo, brushDibujo, bounds, format);
+            }
+
+            if (oNodo.Level == 2)
+                fuenteDibujo.Dispose();
         }
 
         #endregion
@@ -397,11 +402,12 @@ namespace GarbeLor.OtherControls
             }
 
             // Cargamos el hilo que comprueba las conexiones
-            if (Globales.PingActivado)
+            if (Globales.PingActivado && (hiloEstadoConexiones == null || !hiloEstadoConexiones.IsAlive))
             {
-                // Started only when pinging is on; its loop ends once Globales.PingActivado
-                // becomes false.
+                // Started only when pinging is on and no check thread is already running; its
+                // loop ends once Globales.PingActivado becomes false.
                 hiloEstadoConexiones = new Thread(ComprobarConexiones);
+                hiloEstadoConexiones.IsBackground = true;
                 hiloEstadoConexiones.Start();
             }
         } // CargarArbolBalanzas
@@ -457,25 +463,36 @@ namespace GarbeLor.OtherControls
         /// </summary>
         private void ComprobarConexiones()
         {
-            while (Globales.PingActivado)
+            while (Globales.PingActivado && !IsDisposed)
             {
-                foreach (TreeNode nodoPadre in Nodes)
+                try
                 {
-                    foreach (TreeNode nodo in nodoPadre.Nodes)
+                    Invoke((MethodInvoker)delegate
                     {
-                        String sKey = ((DataRow)nodo.Tag)["IdEmpresa"] + "-" + ((DataRow)nodo.Tag)["IdTienda"] + "-" + ((DataRow)nodo.Tag)["IdBalanza"];
-                        if (Globales.EstadosPing[sKey] != null)
+                        foreach (TreeNode nodoPadre in Nodes)
                         {
-                            if (Convert.ToString(Globales.EstadosPing[sKey]) == "1")
-                                SetResultPing(1, nodo);
-                            else if (Convert.ToString(Globales.EstadosPing[sKey]) == "0")
-                                SetResultPing(0, nodo);
-                            else
-                                SetResultPing(-1, nodo);
+                            foreach (TreeNode nodo in nodoPadre.Nodes)
+                            {
+                                String sKey = ((DataRow)nodo.Tag)["IdEmpresa"] + "-" + ((DataRow)nodo.Tag)["IdTienda"] + "-" + ((DataRow)nodo.Tag)["IdBalanza"];
+                                if (Globales.EstadosPing[sKey] != null)
+                                {
+                                    if (Convert.ToString(Globales.EstadosPing[sKey]) == "1")
+                                        SetResultPing(1, nodo);
+                                    else if (Convert.ToString(Globales.EstadosPing[sKey]) == "0")
+                                        SetResultPing(0, nodo);
+                                    else
+                                        SetResultPing(-1, nodo);
+                                }
+                                else
+                                    SetResultPing(-1, nodo);
+                            }
                         }
-                        else
-                            SetResultPing(-1, nodo);
-                    }
+                    });
+                }
+                catch (Exception)
+                {
+                    if (IsDisposed || Disposing)
+                        break;
                 }
 
                 Application.DoEvents();
