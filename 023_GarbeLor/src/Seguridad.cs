@@ -70,7 +70,6 @@ namespace GarbeLor
         /// </summary>
         public static String Encriptar(String texto)
         {
-            encriptador.Clear();
             byte[] entrada = new byte[texto.Length];
             byte[] salida;
             char[] caracteres;
