@@ -227,12 +227,14 @@ namespace GarbeLor
                                     modificable = false;
                                 texto = r["Texto"].ToString();
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                Log.EscribirError(ex.StackTrace, ex.Message);
                                 name = String.Empty;
                                 visible = false;
                                 modificable = false;
                                 texto = String.Empty;
+                                continue;
                             }
                             HabilitarControl(formulario, name, visible, modificable, texto);
                         }
@@ -371,7 +373,7 @@ namespace GarbeLor
                     }
                     break;
                 case "Button":
-                    if (tControl.Tag != null && tControl.Tag == "")
+                    if (tControl.Tag != null && tControl.Tag.Equals(""))
                     {
                         tControl.Enabled = false;
                         tControl.Visible = false;
