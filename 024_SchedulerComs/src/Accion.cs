@@ -335,9 +335,10 @@ namespace SchedulerComs
         /// <returns>True si son iguales. </returns>
         public bool Equals(Accion accion)
         {
-            // Compares only the order and the normal action code, so two listings or backups at
-            // the same order count as equal. A null argument throws.
-            if (orden.Equals(accion.orden) && this.accion == accion.accion)
+            // Compares the order and the normal, listing and backup action codes. A null argument
+            // throws.
+            if (orden.Equals(accion.orden) && this.accion == accion.accion
+                && this.accionList == accion.accionList && this.accionBackUp == accion.accionBackUp)
                 return true;
             else
                 return false;
