@@ -274,7 +274,7 @@ namespace SchedulerComs
             {
                 sp.BeforeExecute -= new ServicioProgramaciones.BeforeExecuteEventHandler(sp_BeforeExecute);
                 sp.ManualCloseButton -= new ServicioProgramaciones.ManualCloseButtonEventHandler(sp_ManualCloseButton);
-                sp.ManualCloseButton -= new ServicioProgramaciones.ManualCloseButtonEventHandler(sp_ManualCloseButton);
+                sp.ProgramacionFinalizada -= new Programacion.FinalizadoEventHandler(sp_ProgramacionFinalizada);
                 foreach (Programacion progTemp in sp.Programaciones)
                 {
                     progTemp.FrmAlerta.Close();
