@@ -1225,7 +1225,13 @@ namespace Mantenimientos
                 {
                     this.TraducirPantalla();
                     this.CargarPantalla();
-                    SchedulerComs.ServicioProgramaciones.BloquearComunicaciones(AccesoDatosGenerico.Connection, SchedulerComs.ServicioProgramaciones.NOMBRE_SEMAFORO);
+                    if (!SchedulerComs.ServicioProgramaciones.BloquearComunicaciones(AccesoDatosGenerico.Connection, SchedulerComs.ServicioProgramaciones.NOMBRE_SEMAFORO))
+                    {
+                        // Another session took the lock after the check above: as when it is held.
+                        CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("ProgramacionEjecutando"), AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        this.btnSalir_Click(btnSalir, new EventArgs());
+                        return;
+                    }
                     // The first toggle sets mostrar to true, which shows the log box and
                     // subscribes it to RegistroChange.
                     btnMostrarEnvio_Click(btnMostrarEnvio, null);

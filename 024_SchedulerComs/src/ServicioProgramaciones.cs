@@ -173,6 +173,7 @@ namespace SchedulerComs
 
                 // desengancha la programacion del servicio
                 programaciones.Remove(prog);
+                lstProgsPendientes.Remove(prog);
             }
         }
 
@@ -407,7 +408,10 @@ namespace SchedulerComs
                     {
                         // The lock is taken before Ejecutar and released in prog_Finalizado, not
                         // when Ejecutar returns.
-                        BloquearComunicaciones(GarbeLor.AccesoDatosGenerico.Connection, NOMBRE_SEMAFORO);
+                        if (!BloquearComunicaciones(GarbeLor.AccesoDatosGenerico.Connection, NOMBRE_SEMAFORO))
+                        {
+                            return;
+                        }
 
                         if (this.BeforeExecute != null)
                         {
