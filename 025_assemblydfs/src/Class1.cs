@@ -220,10 +220,11 @@ namespace assemblydfs
 		public static string fileLogs = @"\LogAssembly.log";
 		/// <summary>
 		/// Set true after any gacutil run completes, including the MySQL and EULA calls at the
-		/// start of Main, and set false when a run throws. Main writes the XML version only while
-		/// it is true.
+		/// start of Main, unless an install has exited with an error code earlier in this run,
+		/// and set false when a run throws. Main writes the XML version only while it is true.
 		/// </summary>
 		public static bool registradasDlls = false;
+		private static bool huboFallo = false;
 		/// <summary>
 		/// Three-digit number from GetVersionPrograma, compared with the number stored in the XML
 		/// file.
@@ -373,6 +374,7 @@ namespace assemblydfs
 			if (registroWow6432 != null)
 			{
 				rutaMysqlConnector = registroWow6432.GetValue("Location").ToString();
+				registroWow6432.Close();
 			}
 			else
 			{
@@ -381,6 +383,7 @@ namespace assemblydfs
 				if (registroWow6432 != null)
 				{
 					rutaMysqlConnector = registroWow6432.GetValue("Location").ToString();
+					registroWow6432.Close();
 				}
 			}
 			return rutaMysqlConnector;
@@ -481,7 +484,15 @@ namespace assemblydfs
 					// a time in call order.
 					p.WaitForExit();
 					StreamReader output = p.StandardOutput;
-					if (fi != null)
+					if (p.ExitCode != 0)
+					{
+						if (registra)
+						{
+							huboFallo = true;
+						}
+						GuardaLog("Failed to " + Accion + " " + RutaDll + ". Exit code: " + p.ExitCode);
+					}
+					else if (fi != null)
 					{
 						Console.Write("Success " + Accion + " " + fi.Directory.Name + @"\" + fi.Name.ToString() + "\n");
 						GuardaLog("Success " + Accion + " " + fi.Directory.Name + @"\" + fi.Name.ToString());
@@ -491,7 +502,7 @@ namespace assemblydfs
 						Console.Write("Success " + Accion + " " + RutaDll + "\n");
 						GuardaLog("Success " + Accion + " " + RutaDll);
 					}
-					registradasDlls = true;
+					registradasDlls = !huboFallo;
 
 					string oOutBuilder = output.ReadToEnd();
 					p.Close();
