@@ -142,6 +142,24 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        // A second call while the continuous collection runs is turned away and leaves the running
+        // collection as it was, so that a cancel still stops it.
+        public void RecogidaVentasContinua_UnaSegundaLlamadaNoLaDejaSinCancelar()
+        {
+            ConBalanzaPC(cadenaPC =>
+            {
+                TicketPC(cadenaPC, 5, 205);
+                Comunicador c = new Comunicador(1, false);
+                Thread hilo = new Thread(() => c.RecogidaVentasContinua(BalanzaPC())) { IsBackground = true };
+                hilo.Start();
+                Assert.NotNull(Esperar("SELECT IdTicket FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 4 AND NumTicket = 205"));
+                c.RecogidaVentasContinua(BalanzaPC());
+                c.CancelarOperacion(Comunicador.Operacion.RECOGIDA_VENTAS);
+                Assert.True(hilo.Join(TimeSpan.FromSeconds(30)));
+            });
+        }
+
+        [Fact]
         // A ticket file whose line is too short for its record type goes to the error folder, and
         // the ticket waiting beside it is still saved.
         public void GuardadoVentas_FicheroConLineaCorta_NoDetieneLosDemas()
