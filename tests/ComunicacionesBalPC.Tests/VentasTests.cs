@@ -160,6 +160,25 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        // End of day of a shop's PC (PC type, no master scale: -1): the tickets of its database,
+        // named in its dat_tienda row, go to the shop, and the close is stored for the shop with
+        // -1 as the scale.
+        public void FinDia_PCDeTienda_VentasYCierreDeLaTienda()
+        {
+            ConBalanzaPC(cadenaPC =>
+            {
+                TicketPC(cadenaPC, 6, 206);
+                Comunicador c = new Comunicador(1, false);
+                Comunicador.ResultFinDia? r = null;
+                c.FinDiaFinalizado += (s, e) => r = (Comunicador.ResultFinDia)s;
+                c.FinDia(new List<Balanza> { new Balanza(1, 1, -1) { TipoBalanza = Balanza.TIPO_BALANZA.PC } }, false);
+                Assert.Single(r.Value.ListaBalanzasCorrectos);
+                Assert.NotNull(entorno.Valor("SELECT IdTicket FROM dat_ticket_cabecera WHERE IdBalanzaMaestra = 4 AND NumTicket = 206"));
+                Assert.NotNull(entorno.Valor("SELECT IdFinDeDia FROM dat_fin_de_dia WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanzaMaestra = -1"));
+            }, true);
+        }
+
+        [Fact]
         // A ticket file whose line is too short for its record type goes to the error folder, and
         // the ticket waiting beside it is still saved.
         public void GuardadoVentas_FicheroConLineaCorta_NoDetieneLosDemas()
@@ -221,9 +240,9 @@ namespace ComunicacionesBalPC.Tests
 
         /// <summary>
         /// A PC-type scale (balanza 4): its database is a schema of its own with the sales tables,
-        /// named in its dat_balanza row; both go at the end.
+        /// named in its dat_balanza row (or, for the shop's PC, in the shop's dat_tienda row); both go at the end.
         /// </summary>
-        void ConBalanzaPC(Action<string> prueba)
+        void ConBalanzaPC(Action<string> prueba, bool tienda = false)
         {
             string esquema = Entorno.Esquema + "_pc";
             string cadenaPC = Entorno.Servidor + ";database=" + esquema;
@@ -232,15 +251,16 @@ namespace ComunicacionesBalPC.Tests
             try
             {
                 foreach (string t in new[] { "dat_ticket_cabecera", "dat_ticket_linea", "dat_ticket_forma_pago", "dat_operacion_contra_cajon",
-                    "dat_albaran_cabecera", "dat_albaran_linea", "dat_factura_cabecera", "dat_factura_linea", "dat_elem_asociado" })
+                    "dat_albaran_cabecera", "dat_albaran_linea", "dat_factura_cabecera", "dat_factura_linea", "dat_elem_asociado", "dat_ticket_max_num_ticket", "sys_com_ordenes" })
                     Entorno.Ejecutar(cadenaPC, "CREATE TABLE " + t + " LIKE " + Entorno.Esquema + "." + t);
-                Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Dir_IP, Dir_IP_Publica, Port, BaseDatos, UserDB, PasswDB, TipoBase, ActivedScale, BalanzaTradicional, IdConfiguracion, Operacion) " +
+                Entorno.Ejecutar(entorno.Cadena, tienda ? "UPDATE dat_tienda SET Dir_IP = @p0, Dir_IP_Publica = @p0, Port = @p1, BaseDatos = @p2, UserDB = @p3, PasswDB = @p4, TipoBase = @p5 WHERE IdTienda = 1"
+                    : "INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Dir_IP, Dir_IP_Publica, Port, BaseDatos, UserDB, PasswDB, TipoBase, ActivedScale, BalanzaTradicional, IdConfiguracion, Operacion) " +
                     "VALUES (1, 1, 4, 'Balanza PC', @p0, @p0, @p1, @p2, @p3, @p4, @p5, 1, 0, 1, 'A')", b.Server, (int)b.Port, esquema, b.UserID, b.Password, AccesoDatosGenerico.PROVIDER_MYSQL);
                 prueba(cadenaPC);
             }
             finally
             {
-                Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_balanza WHERE IdBalanza = 4");
+                Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_balanza WHERE IdBalanza = 4; UPDATE dat_tienda SET Dir_IP = NULL, Dir_IP_Publica = NULL, Port = NULL, BaseDatos = NULL, UserDB = NULL, PasswDB = NULL, TipoBase = NULL WHERE IdTienda = 1");
                 Entorno.Ejecutar(Entorno.Servidor, "DROP DATABASE IF EXISTS " + esquema);
             }
         }
