@@ -112,6 +112,33 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        // A shop PC that does not answer ends as without connection; the collection still finishes.
+        public void RecogidaVentas_PCDeTiendaQueNoContesta_SinConexion()
+        {
+            Assert.Single(RecogidaPCDeTienda(Entorno.Red + "9", "9", "nada").ListaBalanzasSinConexion);
+        }
+
+        /// <summary>Collects the sales of the PC of shop 1, whose database is given in its dat_tienda row.</summary>
+        Comunicador.ResultRecogidaVentas RecogidaPCDeTienda(string ip, string puerto, string baseDatos)
+        {
+            MySqlConnectionStringBuilder b = new MySqlConnectionStringBuilder(Entorno.Servidor);
+            Entorno.Ejecutar(entorno.Cadena, "UPDATE dat_tienda SET Dir_IP = @p0, Dir_IP_Publica = @p0, Port = @p1, BaseDatos = @p2, UserDB = @p3, PasswDB = @p4, TipoBase = @p5 WHERE IdTienda = 1",
+                ip, puerto, baseDatos, b.UserID, b.Password, AccesoDatosGenerico.PROVIDER_MYSQL);
+            try
+            {
+                Comunicador c = new Comunicador(1, false);
+                Comunicador.ResultRecogidaVentas? r = null;
+                c.RecogidaVentasFinalizada += (s, e) => r = (Comunicador.ResultRecogidaVentas)s;
+                c.RecogidaVentas(new List<Balanza> { new Balanza(1, 1, -1) { TipoBalanza = Balanza.TIPO_BALANZA.PC } });
+                return r.Value;
+            }
+            finally
+            {
+                Entorno.Ejecutar(entorno.Cadena, "UPDATE dat_tienda SET Dir_IP = NULL, Dir_IP_Publica = NULL, Port = NULL, BaseDatos = NULL, UserDB = NULL, PasswDB = NULL, TipoBase = NULL WHERE IdTienda = 1");
+            }
+        }
+
+        [Fact]
         // Continuous collection keeps reading the PC-type scale: a ticket made on it after the first
         // pass still reaches the shop, until the collection is cancelled. The traditional scale
         // beside it counts as correct from its connection test and, with no sniffer, is never asked.
