@@ -112,6 +112,21 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        // Collect sales from the shop's own PC (a store with no master scale): its tickets reach the
+        // shop and are marked as collected on it, lines included.
+        public void RecogidaVentas_PCDeTienda_TicketsALaTienda()
+        {
+            ConBalanzaPC(cadenaPC =>
+            {
+                MySqlConnectionStringBuilder b = new MySqlConnectionStringBuilder(Entorno.Servidor);
+                TicketPC(cadenaPC, 5, 205);
+                Comunicador.ResultRecogidaVentas r = RecogidaPCDeTienda(b.Server, b.Port.ToString(), Entorno.Esquema + "_pc");
+                Assert.Single(r.ListaBalanzasCorrectos);
+                Assert.Equal(0, Convert.ToInt32(entorno.Valor("SELECT Modificado FROM " + Entorno.Esquema + "_pc.dat_ticket_linea WHERE IdTicket = 5")));
+            });
+        }
+
+        [Fact]
         // A shop PC that does not answer ends as without connection; the collection still finishes.
         public void RecogidaVentas_PCDeTiendaQueNoContesta_SinConexion()
         {
