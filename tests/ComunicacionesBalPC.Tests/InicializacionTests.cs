@@ -53,5 +53,25 @@ namespace ComunicacionesBalPC.Tests
             int ini = Array.FindLastIndex(recibidos, x => x.Substring(2, 2) == "P0" && x.Substring(6, 7) == "INI6000");
             Assert.Contains(recibidos.Skip(ini), x => x.Substring(2, 2) == "L5" && x.Substring(6, 6) == "004712");
         }
+
+        [Fact]
+        // Calls made while an initialisation runs are turned away: none of them starts a run of its own.
+        public void Inicializar_LlamadasDuranteLaInicializacionNoArrancanOtra()
+        {
+            entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
+            Comunicador c = new Comunicador(1, false);
+            int finalizadas = 0;
+            c.InicializacionFinalizada += (s, e) => finalizadas++;
+            c.EstadoCambiado += (op, empresa, tienda, balanza, estado) =>
+            {
+                if (estado == 0)
+                {
+                    c.Inicializar(new List<Balanza>(), new List<string>(), false);
+                    c.Inicializar(new List<Balanza>(), new List<string>(), false);
+                }
+            };
+            c.Inicializar(new List<Balanza> { new Balanza(1, 1, 1) { NombreBalanzaMaestra = "Balanza 1", DireccionLogica = "01", DirIPBalanza = Entorno.Red + "2", TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H } }, new List<string>(), false);
+            Assert.Equal(1, finalizadas);
+        }
     }
 }
