@@ -132,6 +132,26 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        // Calls made while a logo send runs are turned away: none of them starts a send of its own.
+        public void EnviarLogos_LlamadasDuranteElEnvioNoArrancanOtro()
+        {
+            entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
+            Comunicador c = new Comunicador(1, false);
+            int finalizados = 0;
+            c.EnvioDatosFinalizado += (s, e) => finalizados++;
+            c.EstadoCambiado += (op, empresa, tienda, balanza, estado) =>
+            {
+                if (estado == 0)
+                {
+                    c.EnviarLogos(new List<Balanza>(), new DataRow[0], false);
+                    c.EnviarLogos(new List<Balanza>(), new DataRow[0], false);
+                }
+            };
+            c.EnviarLogos(Balanza1(), new DataRow[0], false);
+            Assert.Equal(1, finalizados);
+        }
+
+        [Fact]
         public void TraspasarDatos_TablaConImagenesDeMasDe500Filas()
         {
             // The transfer of a PC scale's initialisation (cUpdatesPicker) writes its rows in
