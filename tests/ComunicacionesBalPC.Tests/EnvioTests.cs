@@ -41,6 +41,28 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        // Calls made while a TX file send runs are turned away: none of them starts a send of its own.
+        public void EnvioFicheroTX_LlamadasDuranteElEnvioNoArrancanOtro()
+        {
+            entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
+            string tx = Path.Combine(entorno.Carpeta, "precios.tx");
+            File.WriteAllText(tx, "01L20A000123" + new string('0', 118) + "\r\n");
+            Comunicador c = new Comunicador(3, false);
+            int finalizados = 0;
+            c.EnvioFicherosFinalizado += (s, e) => finalizados++;
+            c.EstadoCambiado += (op, empresa, tienda, balanza, estado) =>
+            {
+                if (estado == 0)
+                {
+                    c.EnvioFicherosTX(new List<Balanza>(), new List<string> { tx }, false, false);
+                    c.EnvioFicherosTX(new List<Balanza>(), new List<string> { tx }, false, false);
+                }
+            };
+            c.EnvioFicherosTX(Balanzas(1), new List<string> { tx }, false, false);
+            Assert.Equal(1, finalizados);
+        }
+
+        [Fact]
         public void BalanzaQueNoContesta_SinConexionYAvisoPorCorreo()
         {
             string tx = Path.Combine(entorno.Carpeta, "vacio.tx");
