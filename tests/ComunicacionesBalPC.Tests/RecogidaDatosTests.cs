@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using ComunicacionesBalPC.ComunicacionesL;
 using FuncionesCom;
 using Xunit;
@@ -29,6 +30,20 @@ namespace ComunicacionesBalPC.Tests
             c.RecogerDatos(new List<Balanza> { b }, Comunicador.Campo.Lotes, Comunicador.TipoPeticion.TODOS, 0);
             Assert.Single(r.Value.ListaBalanzasCorrectos);
             Assert.Equal(321, Convert.ToInt32(entorno.Valor("SELECT IdLote FROM dat_balanzas_lotes WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 1")));
+        }
+
+        [Fact]
+        public void RecogerDatos_BalanzasDeOtroTipoNoBloqueanLaRecogida()
+        {
+            // Scales of a type that is not collected are finished at once; more of them than there
+            // are threads must still end the run.
+            List<Balanza> balanzas = new List<Balanza>();
+            for (int i = 0; i <= ConfiguracionApp.NUMBER_THREADS; i++)
+                balanzas.Add(new Balanza(1, 1, 1) { TipoBalanza = Balanza.TIPO_BALANZA.SERIE_L });
+            Comunicador c = new Comunicador(1, false);
+            Thread hilo = new Thread(() => c.RecogerDatos(balanzas, Comunicador.Campo.Lotes, Comunicador.TipoPeticion.TODOS, 0)) { IsBackground = true };
+            hilo.Start();
+            Assert.True(hilo.Join(TimeSpan.FromSeconds(30)));
         }
 
         [Fact]
