@@ -33,5 +33,30 @@ namespace ComunicacionesBalPC.Tests
             Assert.Contains(recibidos.Skip(ini), x => x.Substring(2, 2) == "P0" && x.Substring(6, 7) == "FIN5000");
             Assert.Equal(0L, System.Convert.ToInt64(entorno.Valor("SELECT COUNT(*) FROM dat_articulo_t_b")));
         }
+
+        [Fact]
+        public void ComienzoDia_ConRGISinClienteEnSuConfiguracion()
+        {
+            // Run from out/DFS beside an RGI whose settings have no CURRENT_CUSTOMER.
+            entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
+            string rgi = Path.Combine(entorno.Carpeta, "RGI");
+            Directory.CreateDirectory(rgi);
+            Directory.CreateDirectory(Path.Combine(entorno.Carpeta, "DFS"));
+            File.WriteAllText(Path.Combine(rgi, "RGI.exe"), "");
+            File.WriteAllText(Path.Combine(rgi, "RGI.exe.config"), "<?xml version=\"1.0\"?><configuration><appSettings></appSettings></configuration>");
+            Directory.SetCurrentDirectory(Path.Combine(entorno.Carpeta, "DFS"));
+            try
+            {
+                Comunicador c = new Comunicador(1, false);
+                Comunicador.ResultComienzoDia? r = null;
+                c.ComienzoDiaFinalizado += (s, e) => r = (Comunicador.ResultComienzoDia)s;
+                c.ComienzoDia(new List<Balanza> { new Balanza(1, 1, 1) { TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H } }, false, true, false);
+                Assert.Single(r.Value.ListaBalanzasCorrectos);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(entorno.Carpeta);
+            }
+        }
     }
 }
