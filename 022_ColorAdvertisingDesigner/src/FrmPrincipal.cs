@@ -643,8 +643,8 @@ namespace ColorAdvertisingDesigner
 
 				if (e.State == DrawItemState.Selected)
 				{
-					var grBrush = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, SystemColors.MenuHighlight, SystemColors.MenuHighlight, 0F);
-					e.Cache.Graphics.FillRectangle(grBrush, e.Bounds);
+					using (var grBrush = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, SystemColors.MenuHighlight, SystemColors.MenuHighlight, 0F))
+						e.Cache.Graphics.FillRectangle(grBrush, e.Bounds);
 					e.Cache.DrawString(cultura.NativeNameAdvanced, e.Appearance.Font, Brushes.White, e.Bounds, e.Appearance.GetStringFormat());
 				}
 				else
@@ -888,7 +888,7 @@ namespace ColorAdvertisingDesigner
 
 
 			// Obtenemos las balanzas con Tradicional y el Tipo Display indicado
-			string sql = "select c.Grupo, b.* from dat_balanza b left join dat_configuracion c on b.IdEmpresa = b.IdEmpresa and c.IdConfiguracion = b.IdConfiguracion " +
+			string sql = "select c.Grupo, b.* from dat_balanza b left join dat_configuracion c on c.IdEmpresa = b.IdEmpresa and c.IdConfiguracion = b.IdConfiguracion " +
 						 "where b.BalanzaTradicional>1 and b.TipoDisplay = " + tipoDisp + " and b.IdEmpresa = 1 and (b.Modificado = 0 or (b.Modificado = 1 and b.Operacion <> 'B')) order by b.IdBalanza";
 			DataTable dtBalanzas = AccesoDatosGenerico.EjecutaQuery(sql).Tables[0];
 
@@ -1192,6 +1192,8 @@ namespace ColorAdvertisingDesigner
 		private void Nuevo()
 		{
 			PanelSecuencia.LstNumeroLogos.Clear();
+			while (flpSecuencia.Controls.Count > 0)
+				flpSecuencia.Controls[0].Dispose();
 			flpSecuencia.Controls.Clear();
 
 			AniadirSecuencia();
@@ -1269,6 +1271,8 @@ namespace ColorAdvertisingDesigner
 		/// </summary>
 		public void Abrir(string path)
 		{
+			while (flpSecuencia.Controls.Count > 0)
+				flpSecuencia.Controls[0].Dispose();
 			flpSecuencia.Controls.Clear();
 			PanelSecuencia.LstNumeroLogos.Clear();
 
@@ -1834,6 +1838,7 @@ namespace ColorAdvertisingDesigner
 			catch (Exception e)
 			{
 				// Da igual si se produce un error u otro, los cambios se hacen en local y en el fichero temporal y si no funciona lo mostramos por pantalla
+				XtraMessageBox.Show(e.Message, MensajesCDA.TituloMensaje, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 			}
 			return ret;
 		}

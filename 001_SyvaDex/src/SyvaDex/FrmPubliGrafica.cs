@@ -692,7 +692,7 @@ namespace SyvaDex
             // with BalanzaTradicional above 1 and TipoDisplay 2 are kept, and rows marked for
             // deletion (Operacion 'B') are skipped.
             DataTable dtBalanzas = AccesoDatosGenerico.EjecutaQuery("select c.Grupo, b.* from dat_balanza b " +
-                "left join dat_configuracion c on b.IdEmpresa = b.IdEmpresa and c.IdConfiguracion = b.IdConfiguracion " +
+                "left join dat_configuracion c on c.IdEmpresa = b.IdEmpresa and c.IdConfiguracion = b.IdConfiguracion " +
                 "where b.BalanzaTradicional>1 and b.TipoDisplay = 2"
                 + " and b.IdEmpresa = 1 and (b.Modificado = 0 or (b.Modificado = 1 and b.Operacion <> 'B'))"
                 + " order by b.IdBalanza").Tables[0];
