@@ -198,6 +198,28 @@ public class CdaTests
         }
     }
 
+    [Fact]
+    public void Un_campo_foto_vuelve_a_mostrar_la_foto_al_volver_a_ese_tipo()
+    {
+        var t = new DataTable();
+        t.Columns.Add("Descripcion"); t.Columns.Add("IdLogo"); t.Columns.Add("BmpStar", typeof(byte[]));
+        var ms = new MemoryStream();
+        using (var b = new Bitmap(8, 8)) b.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+        t.Rows.Add("MANZANAS", "7", ms.ToArray());
+        var articulo = typeof(FrmImagen).GetField("drArticulo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        articulo.SetValue(null, t.Rows[0]);
+        try
+        {
+            var campo = new ColorAdvertisingDesigner.Controls.Campo { TipoCampo = ColorAdvertisingDesigner.Controls.Campo.TIPO_CAMPO.FOTO };
+            Assert.NotNull(campo.Image);
+            campo.TipoCampo = ColorAdvertisingDesigner.Controls.Campo.TIPO_CAMPO.DESCRIPCION;
+            Assert.Null(campo.Image);
+            campo.TipoCampo = ColorAdvertisingDesigner.Controls.Campo.TIPO_CAMPO.FOTO;
+            Assert.NotNull(campo.Image);
+        }
+        finally { articulo.SetValue(null, null); }
+    }
+
     /// <summary>An advertising image (32x16 unless told) for every display, at position n, as the editor stores one.</summary>
     void InsertarLogo(int n, int ancho = 32, int alto = 16)
     {
