@@ -220,6 +220,19 @@ public class CdaTests
         finally { articulo.SetValue(null, null); }
     }
 
+    [Fact]
+    public void Una_balanza_sale_una_vez_en_el_arbol_aunque_otra_empresa_tenga_su_configuracion()
+    {
+        entorno.Ejecutar(entorno.Esquema, "UPDATE sys_seg_usuario SET TipoDisplay=5 WHERE IdUsuario=61");
+        entorno.Ejecutar(entorno.Esquema, "UPDATE dat_balanza SET BalanzaTradicional=40, TipoDisplay=5, IdConfiguracion=1 WHERE IdBalanza=1");
+        entorno.Ejecutar(entorno.Esquema, "INSERT INTO dat_configuracion (IdEmpresa, IdConfiguracion, Grupo) VALUES (1, 1, '00'), (2, 1, '00')");
+        using (FrmPrincipal f = Programa.Abrir())
+        {
+            var arbol = Programa.Campo<DevExpress.XtraTreeList.TreeList>(f, "treeBalanzas");
+            Assert.Single(((TreeListNode)arbol.Nodes[0]).Nodes);
+        }
+    }
+
     /// <summary>An advertising image (32x16 unless told) for every display, at position n, as the editor stores one.</summary>
     void InsertarLogo(int n, int ancho = 32, int alto = 16)
     {
