@@ -25,6 +25,27 @@ public class AccesoDatosTests
     }
 
     [Fact]
+    public void Consulta_escalar_que_falla_avisa_y_lanza_el_error_en_vez_de_devolver_0()
+    {
+        using (Timer aceptar = new Timer())
+        {
+            aceptar.Interval = 300;
+            aceptar.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form f in Application.OpenForms)
+                    if (f is CustomMessageBox)
+                    {
+                        aceptar.Stop();
+                        ((Button)f.Controls.Find("btnAceptar", true)[0]).PerformClick();
+                        return;
+                    }
+            };
+            aceptar.Start();
+            Assert.Throws<MySql.Data.MySqlClient.MySqlException>(() => AccesoDatosGenerico.EjecutaScalar(AccesoDatosGenerico.Connection, "SELECT NoExiste FROM dat_forma_pago"));
+        }
+    }
+
+    [Fact]
     public void Servidor_caido_reintenta_y_lanza_AbrirConexionException()
     {
         Stopwatch reloj = Stopwatch.StartNew();
