@@ -216,6 +216,26 @@ public class ArbolBalanzasTests
             Assert.True(arbol.CheckeadasBalanzas);
         }
     }
+
+    [Fact]
+    public void El_hilo_de_ping_del_arbol_termina_al_liberarse_el_arbol()
+    {
+        BaseDatosPrueba.Ejecutar("DELETE FROM dat_tienda; DELETE FROM dat_balanza");
+        BaseDatosPrueba.Ejecutar("INSERT INTO dat_tienda (IdEmpresa, IdTienda, Nombre, DecimalesPrecio, Moneda) VALUES (1, 1, 'Centro', 3, 'EUR')");
+        BaseDatosPrueba.Ejecutar("INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, DireccionLogica, BalanzaTradicional) VALUES (1, 1, 1, 'Charcuteria', 5, 2)");
+        Globales.PingActivado = true;
+        try
+        {
+            ScalesTreeList arbol = new ScalesTreeList();
+            arbol.CargarArbolBalanzas(true, false, null);
+            System.Threading.Thread hilo = (System.Threading.Thread)typeof(ScalesTreeList).GetField("hiloEstadoConexiones", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(arbol);
+            arbol.Dispose();
+            for (DateTime fin = DateTime.Now.AddSeconds(3); hilo.IsAlive && DateTime.Now < fin; System.Threading.Thread.Sleep(50))
+                Application.DoEvents();
+            Assert.False(hilo.IsAlive);
+        }
+        finally { Globales.PingActivado = false; }
+    }
 }
 
 [Collection("BD")]
