@@ -119,6 +119,24 @@ namespace LicenseChecker.Tests
         }
 
         [Fact]
+        public void UnaLibreriaQueGacutilNoInstalaNoSeDaPorInstalada()
+        {
+            string programa = Path.Combine(Entorno.Carpeta, "programa2");
+            Directory.CreateDirectory(programa);
+            foreach (string fichero in new[] { "assemblydfs.exe", "gacutil.exe", "LicenseChecker.dll", "LicenseChecker.dll.config", "libdibalcrypt.so" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fichero), Path.Combine(programa, fichero), true);
+            // a native library beside the programs, as the scales' commL.dll: gacutil can't install it
+            File.Copy(Path.Combine(programa, "libdibalcrypt.so"), Path.Combine(programa, "commL.dll"), true);
+
+            Process p = Ejecutar("mono", "assemblydfs.exe 0", programa);
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+            Assert.Contains("Failed to register " + Path.Combine(programa, "commL.dll"), File.ReadAllText(Path.Combine(programa, "logAssemby.log")));
+            // no version is recorded, so the next run installs every library again
+            Assert.False(File.Exists(Path.Combine(programa, "DevExpress.xml")));
+        }
+
+        [Fact]
         public void PasadosNoventaDiasNoEstaActivadoAunqueCambieLaFecha()
         {
             FechaInstalacion(91);
