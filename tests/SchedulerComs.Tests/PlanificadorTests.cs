@@ -128,6 +128,31 @@ public class PlanificadorTests : IDisposable
     }
 
     [Fact]
+    public void Una_programacion_que_espera_al_semaforo_y_se_desactiva_ya_no_se_ejecuta()
+    {
+        string balanza = e.ArrancarBalanza();
+        int antes = e.Recibidos(balanza).Length;
+        // 004's communications window holds the named lock, so the schedule waits in the queue at its minute
+        using (var otra = new MySql.Data.MySqlClient.MySqlConnection(Servidor.Cadena(e.Bd)))
+        {
+            otra.Open();
+            new MySql.Data.MySqlClient.MySqlCommand("SELECT GET_LOCK('" + ServicioProgramaciones.NOMBRE_SEMAFORO + "', 0)", otra).ExecuteScalar();
+            DateTime minuto = Entorno.MinutoDeDisparo();
+            e.Programar(6, (int)Programacion.REPETICION.DIARIA, minuto, ((int)Accion.ACCIONES.ENVIO_MODIFICACIONES).ToString());
+            e.Arrancar();
+            Programacion p = e.Programaciones().Single();
+            Assert.True(e.Esperar(() => DateTime.Now > minuto.AddSeconds(10), 200));
+
+            // deactivated in 004 while it waits, then the lock is freed: it does not run
+            Mantenimientos.Programacion.FrmProgramacionComs.GrabarActualizacionScheduler(false, 6);
+            Assert.True(e.Esperar(() => !e.Programaciones().Any() && !File.Exists(Path.Combine(e.Carpeta, "delete_6.txt")), 20), Dialogos());
+            new MySql.Data.MySqlClient.MySqlCommand("SELECT RELEASE_LOCK('" + ServicioProgramaciones.NOMBRE_SEMAFORO + "')", otra).ExecuteScalar();
+            Assert.False(e.Esperar(() => p.Estado != Programacion.ESTADO.ESPERANDO, 15), p.Estado + " " + Dialogos());
+            Assert.Equal(antes, e.Recibidos(balanza).Length);
+        }
+    }
+
+    [Fact]
     public void Una_ejecucion_manual_se_cancela_desde_su_alerta_y_al_cerrarla_se_cierra_el_programa()
     {
         e.ArrancarBalanza();
