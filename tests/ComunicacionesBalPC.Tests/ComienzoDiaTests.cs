@@ -1,8 +1,10 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using ComunicacionesBalPC.ComunicacionesL;
+using FuncionesCom;
 using Xunit;
 
 namespace ComunicacionesBalPC.Tests
@@ -56,6 +58,32 @@ namespace ComunicacionesBalPC.Tests
             finally
             {
                 Directory.SetCurrentDirectory(entorno.Carpeta);
+            }
+        }
+
+        [Fact]
+        // A Serie H scale gets the changed scales as SQL for its own database: run there, a scale
+        // keeps its public IP and a deleted scale goes.
+        public void ComienzoDia_SerieH_LasBalanzasCambiadasYBorradasLleganComoEnLaTienda()
+        {
+            string destino = Entorno.Esquema + "_serieh";
+            List<Balanza> balanzas = new List<Balanza> { new Balanza(1, 1, 1) { TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H } };
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, ActivedScale, Dir_IP, Dir_IP_Publica, Modificado, Operacion) " +
+                "VALUES (1, 1, 7, 'Balanza 7', 1, '10.0.0.7', '80.1.2.7', 1, 'M'), (1, 1, 8, 'Balanza 8', 1, '10.0.0.8', '80.1.2.8', 1, 'B'); " +
+                "DROP DATABASE IF EXISTS " + destino + "; CREATE DATABASE " + destino + "; " +
+                "CREATE TABLE " + destino + ".dat_balanza LIKE dat_balanza; " +
+                "INSERT INTO " + destino + ".dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre) VALUES (1, 1, 8, 'Balanza 8')");
+            try
+            {
+                Hashtable h = Registros.GenerarRegistrosBalanza(balanzas, true, ConfiguracionApp.CONEXION_UPICKER, new LogApp("Logs"));
+                foreach (byte[] sentencia in (List<byte[]>)h["1-1-1"])
+                    Entorno.Ejecutar(Entorno.Servidor + ";database=" + destino, System.Text.Encoding.UTF8.GetString(sentencia));
+                Assert.Equal("80.1.2.7", entorno.Valor("SELECT Dir_IP_Publica FROM " + destino + ".dat_balanza WHERE IdBalanza = 7"));
+                Assert.Equal(0L, System.Convert.ToInt64(entorno.Valor("SELECT COUNT(*) FROM " + destino + ".dat_balanza WHERE IdBalanza = 8")));
+            }
+            finally
+            {
+                Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_balanza WHERE IdBalanza IN (7, 8); DROP DATABASE IF EXISTS " + destino);
             }
         }
     }
