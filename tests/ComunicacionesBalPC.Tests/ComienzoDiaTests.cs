@@ -86,5 +86,24 @@ namespace ComunicacionesBalPC.Tests
                 Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_balanza WHERE IdBalanza IN (7, 8); DROP DATABASE IF EXISTS " + destino);
             }
         }
+
+        [Fact]
+        // The ticket's EAN13 template goes to a scale from its own company's configuration only,
+        // even when another company has a scale and a configuration with the same numbers.
+        public void ComienzoDia_PlantillaEAN13DelTicket_SoloLaDeSuEmpresa()
+        {
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_configuracion (IdEmpresa, IdConfiguracion, FormatoEAN13Ticket, EAN13Ticket) VALUES (2, 1, 1, '2998877000000'); " +
+                "INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, IdConfiguracion, Operacion) VALUES (2, 1, 1, 'Balanza 1 de la empresa 2', 1, 'A')");
+            try
+            {
+                Hashtable h = Registros.GenerarRegistrosSeccionesCodBarras(new List<Balanza> { new Balanza(1, 1, 1) { TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H } },
+                    false, ConfiguracionApp.CONEXION_UPICKER, new LogApp("Logs"));
+                Assert.DoesNotContain((List<byte[]>)h["1-1-1"], x => System.Text.Encoding.UTF8.GetString(x).Contains("2998877"));
+            }
+            finally
+            {
+                Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_configuracion WHERE IdEmpresa = 2; DELETE FROM dat_balanza WHERE IdEmpresa = 2");
+            }
+        }
     }
 }
