@@ -152,6 +152,23 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        // A Serie L scale listed after an LP scale still gets the display logos that have no LP slot.
+        public void EnviarLogos_TrasUnaBalanzaLP_LaSerieLRecibeSusLogos()
+        {
+            DataTable logos = new DataTable();
+            using (MySqlConnection con = new MySqlConnection(entorno.Cadena))
+            {
+                con.Open();
+                new MySqlCommand("DELETE FROM dat_logos_impresion; INSERT INTO dat_logos_impresion (IdEmpresa, IdLogo, TipoLogo, NombreLogo, Activo, Operacion) VALUES (1, 2, 1, 'seccion', 1, 'A')", con).ExecuteNonQuery();
+                new MySqlDataAdapter("SELECT * FROM dat_logos_impresion", con).Fill(logos);
+            }
+            List<Balanza> balanzas = new List<Balanza> { new Balanza(1, 1, 1) { TipoBalanza = Balanza.TIPO_BALANZA.LP, DireccionLogica = "01" },
+                new Balanza(1, 1, 2) { TipoBalanza = Balanza.TIPO_BALANZA.SERIE_L, DireccionLogica = "02" } };
+            System.Collections.Hashtable h = Registros.GenerarRegistrosLogos_EnBytes(balanzas, logos.Select(), FuncionesCom.ConfiguracionApp.CONEXION_UPICKER, new FuncionesCom.LogApp("Logs"), false);
+            Assert.Contains((List<byte[]>)h["1-1-2"], x => System.Text.Encoding.ASCII.GetString(x, 0, 4) == "02D0");
+        }
+
+        [Fact]
         public void TraspasarDatos_TablaConImagenesDeMasDe500Filas()
         {
             // The transfer of a PC scale's initialisation (cUpdatesPicker) writes its rows in
