@@ -105,5 +105,27 @@ namespace ComunicacionesBalPC.Tests
                 Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_configuracion WHERE IdEmpresa = 2; DELETE FROM dat_balanza WHERE IdEmpresa = 2");
             }
         }
+
+        [Fact]
+        // Under DFS a D900 scale gets only its own changed payment modes, not those of the other
+        // scales of the same send.
+        public void ComienzoDia_D900_SoloSusModosDePagoCambiados()
+        {
+            bool dfs = DatosComunes.DFS;
+            DatosComunes.DFS = true;
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_forma_pago_t_b (IdFormaPago, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion) VALUES (7, 1, 1, 2, 1, 'B')");
+            try
+            {
+                Hashtable h = Registros.GenerarRegistrosModosPago(new List<Balanza> { new Balanza(1, 1, 1) { TipoBalanza = Balanza.TIPO_BALANZA.D900 },
+                    new Balanza(1, 1, 2) { TipoBalanza = Balanza.TIPO_BALANZA.D900 } }, true, ConfiguracionApp.CONEXION_UPICKER, new LogApp("Logs"));
+                Assert.Null(h["1-1-1"]);
+                Assert.Single((List<byte[]>)h["1-1-2"]);
+            }
+            finally
+            {
+                DatosComunes.DFS = dfs;
+                Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_forma_pago_t_b WHERE IdFormaPago = 7");
+            }
+        }
     }
 }
