@@ -51,6 +51,7 @@ namespace ComunicacionesBalPC
             // Key of this scale's attempt counter in oHashEstados; it includes the FIN_DIA
             // operation number, so repeated calls for the same scale share one counter.
             string sKey;
+            string sIdBalanza;
             LogApp oLog;
             string pathRecogidaVen;
 
@@ -60,6 +61,7 @@ namespace ComunicacionesBalPC
                 // followed by the FIN_DIA value.
                 sKey = ((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString()
                    + "-" + ((DataRow)((TreeNode)oNodo).Tag)[0].ToString() + "--1-" + Convert.ToString((int)Operacion.FIN_DIA);
+                sIdBalanza = ((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)oNodo).Tag)[0].ToString() + "--1";
 
                 oLog = new LogApp(PATH_LOG_FIN_DIA, ((TreeNode)oNodo).Text + "(" + ((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString()
                    + "-" + ((DataRow)((TreeNode)oNodo).Tag)[0].ToString() + "--1)");
@@ -75,6 +77,8 @@ namespace ComunicacionesBalPC
                 sKey = ((DataRow)((TreeNode)oNodo).Parent.Parent.Tag)[0].ToString()
                     + "-" + ((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString()
                     + "-" + ((DataRow)((TreeNode)oNodo).Tag)[0].ToString() + "-" + Convert.ToString((int)Operacion.FIN_DIA);
+                sIdBalanza = ((DataRow)((TreeNode)oNodo).Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString()
+                    + "-" + ((DataRow)((TreeNode)oNodo).Tag)[0].ToString();
 
                 oLog = new LogApp(PATH_LOG_FIN_DIA, ((TreeNode)oNodo).Text + "(" + ((DataRow)((TreeNode)oNodo).Parent.Parent.Tag)[0].ToString()
                     + "-" + ((DataRow)((TreeNode)oNodo).Parent.Tag)[0].ToString()
@@ -551,7 +555,7 @@ namespace ComunicacionesBalPC
                 {
                     //FALLO PROBAR OTRO
                     oLog.GuardaLog("No se ha podido obtener conexion con " + ((TreeNode)oNodo).Text + " ("
-                        + IdsNodoFinDia((TreeNode)oNodo) + ")");
+                        + sIdBalanza + ")");
                 }
             
             }
@@ -576,7 +580,7 @@ namespace ComunicacionesBalPC
                 }
 
                 oLog.GuardaLog("CANCELADA la recogida de las ventas de " + ((TreeNode)oNodo).Text + " ("
-                    + IdsNodoFinDia((TreeNode)oNodo) + ")");
+                    + sIdBalanza + ")");
 
                 oLog.GuardaLog(eCancelar.Message);
                 }
@@ -632,12 +636,12 @@ namespace ComunicacionesBalPC
                     Trans.Rollback();
 
                 oLog.GuardaLog("Error recogiendo las ventas de " + ((TreeNode)oNodo).Text + " ("
-                    + IdsNodoFinDia((TreeNode)oNodo) + ")");
+                    + sIdBalanza + ")");
 
                 oLog.GuardaLog("Error Function: RecogerVentasBalanzaPC --> " + eAbrirConnection.Message, eAbrirConnection.StackTrace);
 
                 oLog.GuardaLog("Se ha finalizado de recoger las ventas de " + ((TreeNode)oNodo).Text + " ("
-                    + IdsNodoFinDia((TreeNode)oNodo) + ")");
+                    + sIdBalanza + ")");
 
             }
             catch (Exception ex)
@@ -679,12 +683,12 @@ namespace ComunicacionesBalPC
                     Trans.Rollback();
 
                 oLog.GuardaLog("Error recogiendo las ventas de " + ((TreeNode)oNodo).Text + " ("
-                    + IdsNodoFinDia((TreeNode)oNodo) + ")");
+                    + sIdBalanza + ")");
 
                 oLog.GuardaLog("Error Function: RecogerVentasBalanzaPC --> " + ex.Message, ex.StackTrace);
 
                 oLog.GuardaLog("Se ha finalizado de recoger las ventas de " + ((TreeNode)oNodo).Text + " ("
-                    + IdsNodoFinDia((TreeNode)oNodo) + ")");
+                    + sIdBalanza + ")");
 
             }
             finally
@@ -776,16 +780,6 @@ namespace ComunicacionesBalPC
                     }
                 }
             }
-        }
-        /// <summary>
-        /// Id text of a scale node for the log, in the same layout as the log name.
-        /// </summary>
-        private static string IdsNodoFinDia(TreeNode oNodo)
-        {
-            if (oNodo.Parent.Parent == null)
-                return ((DataRow)oNodo.Parent.Tag)[0].ToString() + "-" + ((DataRow)oNodo.Tag)[0].ToString() + "--1";
-            return ((DataRow)oNodo.Parent.Parent.Tag)[0].ToString() + "-" + ((DataRow)oNodo.Parent.Tag)[0].ToString()
-                + "-" + ((DataRow)oNodo.Tag)[0].ToString();
         }
         /// <summary>
         /// Returns the next day-close number for one company, store and scale: MAX(IdFinDeDia) plus
