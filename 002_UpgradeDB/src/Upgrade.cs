@@ -1394,8 +1394,8 @@ namespace UpgradeDB
                 }
                 // The error goes to the progress window instead of a message box. fin stays false,
                 // so UpgradeDatabase keeps waiting until that window is closed.
-                frm.Stopped = true;
                 frm.Texto = mensaje;
+                frm.Stopped = true;
             }
         }
 
