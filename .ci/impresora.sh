@@ -6,9 +6,10 @@ grep -q '^FileDevice Yes' /etc/cups/cups-files.conf || echo 'FileDevice Yes' >> 
 # In the foreground (-f), in the background of this shell: a daemonizing cupsd signals (SIGUSR1) its parent.
 if ! pgrep -x cupsd >/dev/null; then
   setsid cupsd -f -c /etc/cups/cupsd.conf -s /etc/cups/cups-files.conf </dev/null >/dev/null 2>&1 &
-  for i in $(seq 20); do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
 fi
+# lpstat -r exits 0 either way: its text tells whether cupsd takes requests yet.
+for i in $(seq 30); do lpstat -r 2>/dev/null | grep -q 'scheduler is running' && break; sleep 1; done
 if ! lpstat -d 2>/dev/null | grep -q 'destination: PDF'; then
-  lpadmin -p PDF -E -v file:///dev/null -m raw
+  for i in $(seq 10); do lpadmin -p PDF -E -v file:///dev/null -m raw && break; sleep 1; done
   lpadmin -d PDF
 fi
