@@ -1,5 +1,5 @@
 /*
- * Pasos de versión que Upgrade llama y que faltaban: cada uno crea lo que los pasos siguientes
+ * Pasos de versión restantes que Upgrade llama: cada uno crea lo que los pasos siguientes
  * esperan encontrar y ningún otro paso crea (p. ej. las columnas de logos de la serie D900 de 12
  * pulgadas, a las que el paso 117 a 118 añade las de 15). Los que no tienen nada que añadir
  * devuelven un guion vacío y la cadena sigue al paso siguiente.
