@@ -278,7 +278,7 @@ namespace UpgradeDB
         {
             System.Text.StringBuilder sbSQL = new System.Text.StringBuilder();
 
-            // DEsarrollo #20411. Perfiles en el control de acceso
+            // Perfiles en el control de acceso
             sbSQL.Append("REPLACE INTO `sys_seg_perfil` (`IdPerfilSeguridad`, `DescripcionPerfil`, `ModificarPrecios`, `ModificarTiendaBalanza`, `ModificarAsociaciones`, `EnviarModificaciones`, `PedirVentas`, `FinDeDia`, `Inicializacion`, `EnviarFicheros`, `Visible`, `Administrador`, `IdEmpresa`, `Modificado`, `Operacion`, `Usuario`, `TimeStamp`, `Fecha`) VALUES");
             // Item_List has ModificarPrecios and EnviarModificaciones set to 1 and every other
             // permission flag set to 0. List has every permission flag set to 0 and only Visible
