@@ -52,7 +52,7 @@ namespace BackupConfig
                 // if the section is malformed. If cnnString is absent, the indexer returns null
                 // and reading ConnectionString throws NullReferenceException, which lands in the
                 // general catch.
-                string consultas = ConfigurationManager.ConnectionStrings["cnnString"].ConnectionString;
+                string cadenaConexion = ConfigurationManager.ConnectionStrings["cnnString"].ConnectionString;
 				#endregion
                 try
                 {
@@ -158,7 +158,7 @@ namespace BackupConfig
                 #region Comprobar que la aplicación carga correctamente la configuración
                 if (mirarBBDD)
                 {
-                    string consultas = ConfigurationManager.ConnectionStrings["cnnString"].ConnectionString;
+                    string cadenaConexion = ConfigurationManager.ConnectionStrings["cnnString"].ConnectionString;
                 }
                 #endregion
 
@@ -280,8 +280,8 @@ namespace BackupConfig
         public static void GuardarCopiaSeguridadFicheroConfig(string ficheroConfig)
         {
             #region Propiedades locales
-            string nombreFicheroBonito = string.Empty;
-            string ficheroConfigBackup = string.Empty;
+            string ficheroCopia = string.Empty;
+            string carpetaBackup = string.Empty;
             string nombreFichero = string.Empty;
             string[] temp = ficheroConfig.Split('\\', '/');
             nombreFichero = temp[temp.Length - 1];
@@ -289,18 +289,18 @@ namespace BackupConfig
 
             #region Procesado
             // Carpeta de backup
-            ficheroConfigBackup = CompletaRuta(temp) + "BackupConfig";
+            carpetaBackup = CompletaRuta(temp) + "BackupConfig";
 
             // Comprobamos que tengamos la carpeta de backup, sino la creamos
-            if (!Directory.Exists(ficheroConfigBackup))
+            if (!Directory.Exists(carpetaBackup))
             {
-                Directory.CreateDirectory(ficheroConfigBackup);
+                Directory.CreateDirectory(carpetaBackup);
             }
 
-            nombreFicheroBonito = Path.Combine(ficheroConfigBackup, nombreFichero);
+            ficheroCopia = Path.Combine(carpetaBackup, nombreFichero);
 
             // Hacemos una copia del ficher, si existe lo sobreescribimos
-            File.Copy(ficheroConfig, nombreFicheroBonito, true);
+            File.Copy(ficheroConfig, ficheroCopia, true);
 
             #endregion
         }
@@ -314,8 +314,8 @@ namespace BackupConfig
         public static void ReGuardarCopiaSeguridadFicheroConfig(string ficheroConfig)
         {
             #region Propiedades locales
-            string nombreFicheroBonito = string.Empty;
-            string ficheroConfigBackup = string.Empty;
+            string ficheroCopia = string.Empty;
+            string carpetaBackup = string.Empty;
             string nombreFichero = string.Empty;
             string[] temp = ficheroConfig.Split('\\', '/');
             nombreFichero = temp[temp.Length - 1];
@@ -323,18 +323,18 @@ namespace BackupConfig
 
             #region Procesado
             // Carpeta de backup
-            ficheroConfigBackup = CompletaRuta(temp) + "BackupConfig\\" + "BackupConfig2";
+            carpetaBackup = CompletaRuta(temp) + "BackupConfig\\" + "BackupConfig2";
 
             // Comprobamos que tengamos la carpeta de backup, sino la creamos
-            if (!Directory.Exists(ficheroConfigBackup))
+            if (!Directory.Exists(carpetaBackup))
             {
-                Directory.CreateDirectory(ficheroConfigBackup);
+                Directory.CreateDirectory(carpetaBackup);
             }
 
-            nombreFicheroBonito = Path.Combine(ficheroConfigBackup, nombreFichero);
+            ficheroCopia = Path.Combine(carpetaBackup, nombreFichero);
 
             // Hacemos una copia del ficher, si existe lo sobreescribimos
-            File.Copy(ficheroConfig, nombreFicheroBonito, true);
+            File.Copy(ficheroConfig, ficheroCopia, true);
 
             #endregion
         }
@@ -350,44 +350,44 @@ namespace BackupConfig
         {
             #region Propiedades locales
             string directorioAplicacion = string.Empty;
-            string ficheroBackup = string.Empty;
-            string ficheroBackup2 = string.Empty;
-            string nombreFicheroBonito = string.Empty;
+            string carpetaBackup = string.Empty;
+            string carpetaBackup2 = string.Empty;
+            string ficheroCopia = string.Empty;
             string nombreFichero = string.Empty;
             string[] temp = ficheroConfig.Split('\\', '/');
 
             nombreFichero = temp[temp.Length - 1];
             directorioAplicacion = CompletaRuta(temp);
-            ficheroBackup = directorioAplicacion + "BackupConfig";
+            carpetaBackup = directorioAplicacion + "BackupConfig";
             #endregion
 
             #region Procesado
             // Comprobamos que tengamos la carpeta de backup
-            if (Directory.Exists(ficheroBackup))
+            if (Directory.Exists(carpetaBackup))
             {
-                nombreFicheroBonito = Path.Combine(ficheroBackup, nombreFichero);
+                ficheroCopia = Path.Combine(carpetaBackup, nombreFichero);
 
                 try
                 {
                     // The returned Configuration is discarded; opening it only ensures that a
                     // backup which fails to open is not copied back.
-                    ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap() { ExeConfigFilename = nombreFicheroBonito }, ConfigurationUserLevel.None);
+                    ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap() { ExeConfigFilename = ficheroCopia }, ConfigurationUserLevel.None);
                     
                     // Hacemos una copia del ficher, si existe lo sobreescribimos
-                    File.Copy(nombreFicheroBonito, ficheroConfig, true);
+                    File.Copy(ficheroCopia, ficheroConfig, true);
                 }
                 catch
                 {
-                    ficheroBackup2 = directorioAplicacion + "BackupConfig\\" + "BackupConfig2";
+                    carpetaBackup2 = directorioAplicacion + "BackupConfig\\" + "BackupConfig2";
                     
-                    string nombreFicheroBonito2 = Path.Combine(ficheroBackup2, nombreFichero);
+                    string ficheroCopia2 = Path.Combine(carpetaBackup2, nombreFichero);
 
                     // The second copy is used only if present; otherwise the target file is left
                     // as it is.
-                    if (File.Exists(nombreFicheroBonito2))
+                    if (File.Exists(ficheroCopia2))
                     {
                         // Hacemos una copia del ficher, si existe lo sobreescribimos
-                        File.Copy(nombreFicheroBonito2, ficheroConfig, true);
+                        File.Copy(ficheroCopia2, ficheroConfig, true);
                     }
                 }
             }
@@ -402,33 +402,33 @@ namespace BackupConfig
         {
             #region Propiedades locales
             string directorioAplicacion = string.Empty;
-            string ficheroBackup = string.Empty;
-            string ficheroBackup2 = string.Empty;
-            string nombreFicheroBonito = string.Empty;
+            string carpetaBackup = string.Empty;
+            string carpetaBackup2 = string.Empty;
+            string ficheroCopia = string.Empty;
             string nombreFichero = string.Empty;
             string[] temp = ficheroConfig.Split('\\', '/');
             XmlTextReader xmlFile = null;
             
             nombreFichero = temp[temp.Length - 1];
             directorioAplicacion = CompletaRuta(temp);
-            ficheroBackup = directorioAplicacion + "BackupConfig";
+            carpetaBackup = directorioAplicacion + "BackupConfig";
             #endregion
 
             #region Procesado
             // Comprobamos que tengamos la carpeta de backup
-            if (Directory.Exists(ficheroBackup))
+            if (Directory.Exists(carpetaBackup))
             {
-                nombreFicheroBonito = Path.Combine(ficheroBackup, nombreFichero);
+                ficheroCopia = Path.Combine(carpetaBackup, nombreFichero);
 
                 try
                 {
-                    xmlFile = new XmlTextReader(nombreFicheroBonito);
+                    xmlFile = new XmlTextReader(ficheroCopia);
                     while (xmlFile.Read())
                     { }
 
                     xmlFile.Close();
                     // Hacemos una copia del ficher, si existe lo sobreescribimos
-                    File.Copy(nombreFicheroBonito, ficheroConfig, true);
+                    File.Copy(ficheroCopia, ficheroConfig, true);
                 }
                 catch
                 {
@@ -439,14 +439,14 @@ namespace BackupConfig
                         xmlFile.Close();
                     }
 
-                    ficheroBackup2 = directorioAplicacion + "BackupConfig\\" + "BackupConfig2";
+                    carpetaBackup2 = directorioAplicacion + "BackupConfig\\" + "BackupConfig2";
 
-                    string nombreFicheroBonito2 = Path.Combine(ficheroBackup2, nombreFichero);
+                    string ficheroCopia2 = Path.Combine(carpetaBackup2, nombreFichero);
 
-                    if(File.Exists(nombreFicheroBonito2))
+                    if(File.Exists(ficheroCopia2))
                     {
                         // Hacemos una copia del ficher, si existe lo sobreescribimos
-                        File.Copy(nombreFicheroBonito2, ficheroConfig, true);
+                        File.Copy(ficheroCopia2, ficheroConfig, true);
                     }
                 }
             }
