@@ -139,12 +139,12 @@ namespace Mantenimientos
                     bool bContinuar = false;
                     bool bReemplazarTablas = false;
                     bool DatosCreado = false;
-                    string sSuffixBaseDatos = sRutaSql + UpgradeComun.sqlDatos;
+                    string sFicheroSqlDatos = sRutaSql + UpgradeComun.sqlDatos;
                     // Missing database: it is created only when its script file exists, with no
                     // prompt and no backup, since there is no data to keep.
                     if (!UpgradeComun.ExisteBaseDatos(UpgradeComun.dbDatos))
                     {
-                        if (File.Exists(sSuffixBaseDatos))
+                        if (File.Exists(sFicheroSqlDatos))
                         {
                             DatosCreado = CrearBaseDatos(UpgradeComun.dbDatos);
                             bContinuar = true;
@@ -161,7 +161,7 @@ namespace Mantenimientos
                         {
                             // File.Exists is evaluated first, so the question is never asked when
                             // there is no script to load.
-                            if ((File.Exists(sSuffixBaseDatos)) && (MessageBox.Show("Your current database " + UpgradeComun.dbDatos + " will be replaced, do you want to continue?", "DataBase Setup", MessageBoxButtons.YesNo) == DialogResult.Yes))
+                            if ((File.Exists(sFicheroSqlDatos)) && (MessageBox.Show("Your current database " + UpgradeComun.dbDatos + " will be replaced, do you want to continue?", "DataBase Setup", MessageBoxButtons.YesNo) == DialogResult.Yes))
                             {
                                 bContinuar = true;
                                 bReemplazarTablas = true;
@@ -182,10 +182,10 @@ namespace Mantenimientos
                     // Same decision sequence as above, applied to the billing database and its own
                     // script.
                     bool FacturacionCreado = false;
-                    string sSuffixBaseDatosFac = sRutaSql + UpgradeComun.sqlFacturacion;
+                    string sFicheroSqlFacturacion = sRutaSql + UpgradeComun.sqlFacturacion;
                     if (!UpgradeComun.ExisteBaseDatos(UpgradeComun.dbFacturacion))
                     {
-                        if (File.Exists(sSuffixBaseDatosFac))
+                        if (File.Exists(sFicheroSqlFacturacion))
                         {
                             FacturacionCreado = CrearBaseDatos(UpgradeComun.dbFacturacion);
                             bContinuar = true;
@@ -197,7 +197,7 @@ namespace Mantenimientos
                             Console.WriteLine("\nSCHEMA DATABASE ALREADY EXISTS");
                         else
                         {
-                            if ((File.Exists(sSuffixBaseDatosFac)) && (MessageBox.Show("Your current database " + UpgradeComun.dbFacturacion + " will be replaced, do you want to continue?", "DataBase Setup", MessageBoxButtons.YesNo) == DialogResult.Yes))
+                            if ((File.Exists(sFicheroSqlFacturacion)) && (MessageBox.Show("Your current database " + UpgradeComun.dbFacturacion + " will be replaced, do you want to continue?", "DataBase Setup", MessageBoxButtons.YesNo) == DialogResult.Yes))
                             {
                                 bContinuar = true;
                                 bReemplazarTablas = true;
