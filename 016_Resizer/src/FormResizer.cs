@@ -162,8 +162,8 @@ namespace Resizer
                     hijo.BackgroundImageChanged += new EventHandler(control_BackgroundImageChanged);
                 }
                 // Every visited control gets this handler, so children added at run time are
-                // scaled by c_ControlAdded.
-                hijo.ControlAdded += new ControlEventHandler(c_ControlAdded);
+                // scaled by control_ControlAdded.
+                hijo.ControlAdded += new ControlEventHandler(control_ControlAdded);
 
                 /*Ajuste de ametrica para los controles Button,PictureBox,Label*/
                 if (hijo is Button)
@@ -358,7 +358,7 @@ namespace Resizer
             }
         }//Fin de método AjustarFuentesImagenesControlSuperior
 
-        private void c_ControlAdded(object sender, ControlEventArgs e)
+        private void control_ControlAdded(object sender, ControlEventArgs e)
         {//Se escala el tamaño de los nuevos controles del formulario
             // Controls already adjusted keep their current size, fonts and handlers.
             if (controlesAjustados.Contains(e.Control))
