@@ -179,9 +179,9 @@ namespace UpgradeDB
                                     // culture. ResourceManager.GetString looks up strings for
                                     // CurrentUICulture, so copying it keeps the progress texts in
                                     // the same language as the dialogs.
-                                    CultureInfo cultureDebug = Thread.CurrentThread.CurrentUICulture;
+                                    CultureInfo culturaUI = Thread.CurrentThread.CurrentUICulture;
                                     Thread th = new Thread(UpgradeThread);
-                                    th.CurrentUICulture = cultureDebug;
+                                    th.CurrentUICulture = culturaUI;
                                     // From here on, the worker uses the shared connection while
                                     // this thread only pumps messages. No other database call is
                                     // made on this thread until fin is set.
