@@ -433,10 +433,8 @@ namespace Mantenimientos
         /// </summary>
         internal static string ObtenerRutaEULA2003()
         {
-            string rutaEULA2003;
             string rutaSistema = Environment.GetFolderPath(Environment.SpecialFolder.System);
-            rutaEULA2003 = rutaSistema + @"\EULA2003.dll";
-            return rutaEULA2003;
+            return rutaSistema + @"\EULA2003.dll";
         }//ObtenerRutaEULA2003
     }
 }
