@@ -44,7 +44,7 @@ namespace UpgradeDB
             DataTable dt;
             DataTable dtColumnas;
             String sCampos;
-            String sIndices;
+            String sActualizacion;
 
             #endregion
 
@@ -75,7 +75,7 @@ namespace UpgradeDB
                     if (AccesoDatosGenerico.EjecutaQuery(sComando, conexionDestino).Tables[0].Rows.Count > 0)
                     {
                         sCampos = "";
-                        sIndices = "";
+                        sActualizacion = "";
                         dtColumnas = AccesoDatosGenerico.EjecutaQuery("SELECT column_name, column_key FROM information_schema.columns WHERE table_schema = '" + MySqlHelper.EscapeString(nombrebdorigen) + "' AND table_name='" + MySqlHelper.EscapeString(tablename) + "'", conexionOrigen).Tables[0];
                         // Builds the shared column list and an update clause for non-key columns.
                         // For example, columns Id (PRI), Nombre and Precio give "Id, Nombre,
@@ -90,15 +90,15 @@ namespace UpgradeDB
                                 sCampos += ", " + sField;
                             if (Convert.ToString(rowColumnas["column_key"]) != "PRI")
                             {
-                                if (String.IsNullOrEmpty(sIndices))
-                                    sIndices += " ON DUPLICATE KEY UPDATE " + sField + "=VALUES(" + sField + ")";
+                                if (String.IsNullOrEmpty(sActualizacion))
+                                    sActualizacion += " ON DUPLICATE KEY UPDATE " + sField + "=VALUES(" + sField + ")";
                                 else
-                                    sIndices += ", " + sField + "=VALUES(" + sField + ")";
+                                    sActualizacion += ", " + sField + "=VALUES(" + sField + ")";
                             }
                         }
                         // When every column is part of the primary key, there is nothing to
                         // update, so INSERT IGNORE skips rows whose key already exists.
-                        if (String.IsNullOrEmpty(sIndices))
+                        if (String.IsNullOrEmpty(sActualizacion))
                         {
                             sComando = "INSERT IGNORE INTO " + nombrebddestino + "." + tablename + " (" + sCampos + ") SELECT " + sCampos + " FROM " + nombrebdorigen + "." + tablename;
                         }
@@ -107,14 +107,14 @@ namespace UpgradeDB
                             // A plain upsert is used unless the table is dat_datadicional and the
                             // origin copy has no IdIndice column.
                             if (tablename != "dat_datadicional" || dtColumnas.Select("column_name='IdIndice'").Length > 0)
-                                sComando = "INSERT INTO " + nombrebddestino + "." + tablename + " (" + sCampos + ") SELECT " + sCampos + " FROM " + nombrebdorigen + "." + tablename + " " + sIndices;
+                                sComando = "INSERT INTO " + nombrebddestino + "." + tablename + " (" + sCampos + ") SELECT " + sCampos + " FROM " + nombrebdorigen + "." + tablename + " " + sActualizacion;
                             else
                             {
                                 AccesoDatosGenerico.EjecutaQuery("SELECT @i:=0", conexionDestino);
                                 // For an origin dat_datadicional without IdIndice, the column is
                                 // prepended and filled from the user variable @i, which is
                                 // incremented once per selected row.
-                                sComando = "INSERT INTO " + nombrebddestino + "." + tablename + " (IdIndice, " + sCampos + ") SELECT @i:=@i+1 AS IdIndice," + sCampos + " FROM " + nombrebdorigen + "." + tablename + " " + sIndices;
+                                sComando = "INSERT INTO " + nombrebddestino + "." + tablename + " (IdIndice, " + sCampos + ") SELECT @i:=@i+1 AS IdIndice," + sCampos + " FROM " + nombrebdorigen + "." + tablename + " " + sActualizacion;
                             }
                         }
                         AccesoDatosGenerico.EjecutaNonQuery(sComando, conexionDestino);
