@@ -37,15 +37,15 @@ namespace Mantenimientos
         /// ActualizarPuertoEnCadenasConexion changes it.
         /// </summary>
         internal static string sPuertoDalbebex = "3306";
+        // Contraseñas de root y de los usuarios que se crean, de la configuración del programa
+        internal static string sPasswordRoot = Convert.ToString(ConfigurationManager.AppSettings["PasswordRoot"]);
+        internal static string sPasswordUsuario2 = Convert.ToString(ConfigurationManager.AppSettings["PasswordUsuario2"]);
+        internal static string sPasswordLectura = Convert.ToString(ConfigurationManager.AppSettings["PasswordLectura"]);
         /// <summary>
         /// The admin string names no database, so it can query the information schema before the
         /// suite's databases exist; the string below targets sys_datos_dfs and is used by the
         /// single-argument helpers.
         /// </summary>
-        // Contraseñas de root y de los usuarios que se crean, de la configuración del programa
-        internal static string sPasswordRoot = Convert.ToString(ConfigurationManager.AppSettings["PasswordRoot"]);
-        internal static string sPasswordUsuario2 = Convert.ToString(ConfigurationManager.AppSettings["PasswordUsuario2"]);
-        internal static string sPasswordLectura = Convert.ToString(ConfigurationManager.AppSettings["PasswordLectura"]);
         internal static string sCadenaConexionAdmin = "server=localhost;user id=root;Password=" + sPasswordRoot + ";connection timeout=10000;port=3306";
         internal static string sCadenaConexion       = "server=localhost;database=sys_datos_dfs;user id=root;Password=" + sPasswordRoot + ";connection timeout=10000;port=3306";
 
