@@ -1566,7 +1566,7 @@ namespace UpgradeDB
         {
             // Becomes true as soon as either section is rewritten. The caller uses it to decide
             // whether to restart the service.
-            bool ok = false;
+            bool modificado = false;
             try
             {
                 cIniArray miIni = new cIniArray();
@@ -1588,7 +1588,7 @@ namespace UpgradeDB
                 // hold the target.
                 if (!valorini.Equals(valor))
                 {
-                    ok = true;
+                    modificado = true;
                     //modifica el valor en el fichero ini
                     miIni.IniWrite(ruta, seccion, variable, valor);
                 }
@@ -1599,7 +1599,7 @@ namespace UpgradeDB
                 valorini = miIni.IniGet(ruta, seccion, variable, valorini);
                 if (!valorini.Equals(valor))
                 {
-                    ok = true;
+                    modificado = true;
                     //modifica el valor en el fichero ini
                     miIni.IniWrite(ruta, seccion, variable, valor);
                 }
@@ -1612,7 +1612,7 @@ namespace UpgradeDB
             }
             // False means the file already held the target in both sections, so no restart is
             // needed.
-            return ok;
+            return modificado;
         }
 
         /// <summary>
