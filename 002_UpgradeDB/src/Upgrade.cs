@@ -224,8 +224,7 @@ namespace UpgradeDB
                     if (ActualizaMaxAllowedPacket())
                     {
                         // Restarts the service named "MySQL" so the rewritten ini values are read.
-                        // cService's behaviour is not shown here; any exception it throws is
-                        // handled by the catch of this method.
+                        // Any exception it throws is handled by the catch of this method.
                         cService s = new cService();
                         s.ReIniciarServicio("MySQL");
                     }
