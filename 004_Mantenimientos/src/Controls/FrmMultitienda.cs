@@ -56,7 +56,7 @@ namespace Mantenimientos.Controls
 		public FrmMultitienda(frmMenuDesign oFrmMenuDesign_)
 		{
 			InitializeComponent();
-			// the scale states of the ping (the first commit ships blank pictures): grey not asked, green answers, red does not
+			// draws the pictures of the scale states of the ping, which the image list holds blank: grey not asked, green answers, red does not
 			Color[] estados = { Color.Gray, Color.LimeGreen, Color.Red };
 			for (int i = 0; i < estados.Length; i++)
 			{
