@@ -47,52 +47,52 @@ namespace Mantenimientos.Listados
 			// back to 0 when no line carries a discount amount. Chart reads
 			// "Id-Name-(Store)-Decimals-Currency", with the literal NULL when the store has no
 			// currency.
-			string text = "select c.IdTienda, c.NombreTienda, CONCAT(CAST(c.IdVendedor AS CHAR CHARACTER SET utf8), '-', IFNULL(v.Nombre, ''), '- (', c.`NombreTienda`, ')') as Vendedor,  count(c.IdTicket) as Operaciones, sum(l.Peso) as Peso,  (SUM(l.Importe) - SUM(l.ImporteConDtoTotal)) as DtoTicket, IF(sum(l.ImporteDelDescuento) IS NULL, 0, sum(l.ImporteDelDescuento) ) as DtoLinea, sum(l.ImporteConDtoTotal) as Importe,  t.DecimalesPrecio, t.Moneda, IF(t.Moneda IS NULL, CONCAT(CAST(c.IdVendedor AS CHAR CHARACTER SET utf8), '-', IFNULL(v.Nombre, ''), '-(', c.`NombreTienda`, ')-', CAST(t.DecimalesPrecio AS CHAR CHARACTER SET utf8), '-', 'NULL'), CONCAT(CAST(c.IdVendedor AS CHAR CHARACTER SET utf8), '-', IFNULL(v.Nombre, ''), '-(', c.`NombreTienda`, ')-', CAST(t.DecimalesPrecio AS CHAR CHARACTER SET utf8), '-', t.Moneda)) as Chart from dat_ticket_cabecera c left join dat_ticket_linea l on (c.IdEmpresa = l.IdEmpresa and c.IdTienda = l.IdTienda and c.IdBalanzaMaestra = l.IdBalanzaMaestra and c.IdBalanzaEsclava = l.IdBalanzaEsclava and c.TipoVenta = l.TipoVenta and c.IdTicket = l.IdTicket) left join dat_vendedor v on (c.IdEmpresa = v.IdEmpresa and c.IdVendedor = v.IdVendedor) left join dat_tienda t on (c.`IdTienda`=t.`IdTienda` and c.`IdEmpresa`=t.`IdEmpresa`) where c.IdEmpresa = " + Globales.IdEmpresa + " and l.EstadoLinea = 0";
+			string consulta = "select c.IdTienda, c.NombreTienda, CONCAT(CAST(c.IdVendedor AS CHAR CHARACTER SET utf8), '-', IFNULL(v.Nombre, ''), '- (', c.`NombreTienda`, ')') as Vendedor,  count(c.IdTicket) as Operaciones, sum(l.Peso) as Peso,  (SUM(l.Importe) - SUM(l.ImporteConDtoTotal)) as DtoTicket, IF(sum(l.ImporteDelDescuento) IS NULL, 0, sum(l.ImporteDelDescuento) ) as DtoLinea, sum(l.ImporteConDtoTotal) as Importe,  t.DecimalesPrecio, t.Moneda, IF(t.Moneda IS NULL, CONCAT(CAST(c.IdVendedor AS CHAR CHARACTER SET utf8), '-', IFNULL(v.Nombre, ''), '-(', c.`NombreTienda`, ')-', CAST(t.DecimalesPrecio AS CHAR CHARACTER SET utf8), '-', 'NULL'), CONCAT(CAST(c.IdVendedor AS CHAR CHARACTER SET utf8), '-', IFNULL(v.Nombre, ''), '-(', c.`NombreTienda`, ')-', CAST(t.DecimalesPrecio AS CHAR CHARACTER SET utf8), '-', t.Moneda)) as Chart from dat_ticket_cabecera c left join dat_ticket_linea l on (c.IdEmpresa = l.IdEmpresa and c.IdTienda = l.IdTienda and c.IdBalanzaMaestra = l.IdBalanzaMaestra and c.IdBalanzaEsclava = l.IdBalanzaEsclava and c.TipoVenta = l.TipoVenta and c.IdTicket = l.IdTicket) left join dat_vendedor v on (c.IdEmpresa = v.IdEmpresa and c.IdVendedor = v.IdVendedor) left join dat_tienda t on (c.`IdTienda`=t.`IdTienda` and c.`IdEmpresa`=t.`IdEmpresa`) where c.IdEmpresa = " + Globales.IdEmpresa + " and l.EstadoLinea = 0";
 			// The start bound is midnight of the first day and the end bound is 23:59:59 of the
 			// last day, so both chosen days are fully included.
-			string str = this.dtpFechaInicio.Value.ToString("yyyy-MM-dd") + " 00:00:00";
-			string str2 = this.dtpFechaFin.Value.ToString("yyyy-MM-dd") + " 23:59:59";
-			text = string.Concat(new string[]
+			string strFechaInicio = this.dtpFechaInicio.Value.ToString("yyyy-MM-dd") + " 00:00:00";
+			string strFechaFin = this.dtpFechaFin.Value.ToString("yyyy-MM-dd") + " 23:59:59";
+			consulta = string.Concat(new string[]
 			{
-				text,
+				consulta,
 				" and (c.Fecha >= '",
-				str,
+				strFechaInicio,
 				"' and c.Fecha <= '",
-				str2,
+				strFechaFin,
 				"')"
 			});
 			// Each helper returns a condition fragment that is appended to the WHERE clause. All
 			// of them must be added before the GROUP BY below.
-			string text2 = FrmDetalleListado.ObtenerFiltroRedBalanzas("c.IdTienda", this.cboFiltro2, this.cboFiltro1);
-			if (!string.IsNullOrEmpty(text2))
+			string filtro = FrmDetalleListado.ObtenerFiltroRedBalanzas("c.IdTienda", this.cboFiltro2, this.cboFiltro1);
+			if (!string.IsNullOrEmpty(filtro))
 			{
-				text += text2;
+				consulta += filtro;
 			}
-			text2 = FrmDetalleListado.ObtenerFiltro("c.IdVendedor", this.cboFiltro3);
-			if (!string.IsNullOrEmpty(text2))
+			filtro = FrmDetalleListado.ObtenerFiltro("c.IdVendedor", this.cboFiltro3);
+			if (!string.IsNullOrEmpty(filtro))
 			{
-				text += text2;
+				consulta += filtro;
 			}
-			text2 = FrmDetalleListado.ObtenerFiltro("l.IdSeccion", this.cboFiltro4);
-			if (!string.IsNullOrEmpty(text2))
+			filtro = FrmDetalleListado.ObtenerFiltro("l.IdSeccion", this.cboFiltro4);
+			if (!string.IsNullOrEmpty(filtro))
 			{
-				text += text2;
+				consulta += filtro;
 			}
 			// The grouping gives one row per salesperson per store and currency. Vendedor and
 			// NombreTienda therefore take their value from that group.
-			text += " group by c.IdTienda, c.IdVendedor, t.Moneda";
-			DataTable dataTable = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, text).Tables[0];
+			consulta += " group by c.IdTienda, c.IdVendedor, t.Moneda";
+			DataTable dataTable = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, consulta).Tables[0];
 			this.grdDatos.DataSource = dataTable;
 			// Averages Importe over all returned rows, for example 100, 200 and 300 give 200. On
 			// an empty table Compute yields DBNull, which converts to an empty string, so TryParse
 			// fails and the average stays 0.
 			object obj = dataTable.Compute("AVG(Importe)", string.Empty);
-			double num = 0.0;
-			double.TryParse(Convert.ToString(obj), out num);
+			double media = 0.0;
+			double.TryParse(Convert.ToString(obj), out media);
 			// The column is added with a default value, so every existing row gets the same
 			// average. That is why the Media series draws as a flat line.
 			DataColumn dataColumn = new DataColumn("Media", typeof(double));
-			dataColumn.DefaultValue = num;
+			dataColumn.DefaultValue = media;
 			dataTable.Columns.Add(dataColumn);
 			this.chartControl1.Series.Clear();
 			this.chartControl1.Titles[0].Text = AccesoMensajes.ObtenerTraduccion("TotalesPorVendedor");
@@ -141,8 +141,8 @@ namespace Mantenimientos.Listados
 			this.grvDatos.GroupSummary.Clear();
 			GridGroupSummaryItem item = new GridGroupSummaryItem(SummaryItemType.Sum, "Operaciones", null, "| " + this.palabraVentas + "{0:n0}");
 			this.grvDatos.GroupSummary.Add(item);
-			string text3 = Estilos.FormatoMoneda();
-			GridGroupSummaryItem item2 = new GridGroupSummaryItem(SummaryItemType.Sum, "Importe", null, this.palabraTotal + text3);
+			string formatoMoneda = Estilos.FormatoMoneda();
+			GridGroupSummaryItem item2 = new GridGroupSummaryItem(SummaryItemType.Sum, "Importe", null, this.palabraTotal + formatoMoneda);
 			this.grvDatos.GroupSummary.Add(item2);
 			this.grvDatos.Columns["Operaciones"].AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Far;
 			this.grvDatos.Columns["DtoTicket"].AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Far;
@@ -284,14 +284,14 @@ namespace Mantenimientos.Listados
 					'-',
 					':'
 				};
-				string[] array = e.SeriesPoint.Argument.Split(separator);
-				int n = array.Length;
+				string[] partes = e.SeriesPoint.Argument.Split(separator);
+				int numPartes = partes.Length;
 				double value = e.SeriesPoint.Values[0];
-				if ("NULL".Equals(array[n - 1]))
+				if ("NULL".Equals(partes[numPartes - 1]))
 				{
-					array[n - 1] = null;
+					partes[numPartes - 1] = null;
 				}
-				string format = Estilos.FormatoMoneda(Convert.ToInt32(array[n - 2]), array[n - 1]);
+				string format = Estilos.FormatoMoneda(Convert.ToInt32(partes[numPartes - 2]), partes[numPartes - 1]);
 				e.LabelText = value.ToString(format);
 				e.LegendText = e.LabelText;
 			}
@@ -311,10 +311,10 @@ namespace Mantenimientos.Listados
 			};
 			try
 			{
-				string[] array = text.Split(separator);
-				if (array.Length == 5)
+				string[] partes = text.Split(separator);
+				if (partes.Length == 5)
 				{
-					e.Item.Text = array[0] + "-" + array[1] + "-" + array[2];
+					e.Item.Text = partes[0] + "-" + partes[1] + "-" + partes[2];
 				}
 			}
 			catch
