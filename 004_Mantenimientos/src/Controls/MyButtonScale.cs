@@ -1136,11 +1136,11 @@ namespace Mantenimientos.Controls
             lstFormatos.Clear();
             consulta = "select * from dat_balanza where IdEmpresa = " + GarbeLor.Globales.IdEmpresa +
                 " and IdTienda = " + idTienda + " and IdBalanza = " + idBalanza;
-            DataTable dt1 = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, consulta).Tables[0];
-            this.lstFormatos.Add(0, dt1.Rows[0]["IdGrupoCabecerasFormato0"]);
-            this.lstFormatos.Add(1, dt1.Rows[0]["IdGrupoCabecerasFormato1"]);
-            this.lstFormatos.Add(2, dt1.Rows[0]["IdGrupoCabecerasFormato2"]);
-            this.lstFormatos.Add(3, dt1.Rows[0]["IdGrupoCabecerasFormato3"]);
+            DataTable dtBalanza = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, consulta).Tables[0];
+            this.lstFormatos.Add(0, dtBalanza.Rows[0]["IdGrupoCabecerasFormato0"]);
+            this.lstFormatos.Add(1, dtBalanza.Rows[0]["IdGrupoCabecerasFormato1"]);
+            this.lstFormatos.Add(2, dtBalanza.Rows[0]["IdGrupoCabecerasFormato2"]);
+            this.lstFormatos.Add(3, dtBalanza.Rows[0]["IdGrupoCabecerasFormato3"]);
         }
 
         #region Cosas del click
@@ -1839,13 +1839,13 @@ namespace Mantenimientos.Controls
                     // overwritten by the stored size.
                     if (!scaleResize)
                         Size = new Size(Convert.ToInt32(drow["Ancho"]), Convert.ToInt32(drow["Alto"]));
-                    int int1 = 0;
+                    int valorListadoFinDeDia = 0;
                     // The 0/1 flags are parsed as integers, and anything else counts as false.
-                    Int32.TryParse(Convert.ToString(drow["ListadoFinDeDia"]), out int1);
-                    listarFinDeDia = Convert.ToBoolean(int1);
-                    int int2 = 0;
-                    Int32.TryParse(Convert.ToString(drow["ImportarClientes"]), out int2);
-                    importarClientes = Convert.ToBoolean(int2);
+                    Int32.TryParse(Convert.ToString(drow["ListadoFinDeDia"]), out valorListadoFinDeDia);
+                    listarFinDeDia = Convert.ToBoolean(valorListadoFinDeDia);
+                    int valorImportarClientes = 0;
+                    Int32.TryParse(Convert.ToString(drow["ImportarClientes"]), out valorImportarClientes);
+                    importarClientes = Convert.ToBoolean(valorImportarClientes);
                     decimalesPeso = Convert.ToInt32(drow["DecimalesPeso"]);
                     // The reloaded state becomes the new baseline, so ValoresModificados returns
                     // empty right after a reload.
