@@ -183,15 +183,15 @@ namespace Mantenimientos.ParametrosConfiguracion
                 // cboIncluirInfoECI and cboIncluirEnter (1).
                 if (cboPublicidad.SelectedValue == null)
                 {
-                    cboPublicidad.SelectedValue = (int)0;
+                    cboPublicidad.SelectedValue = 0;
                 }
                 if (cboDisplayPublicidad.SelectedValue == null)
                 {
-                    cboDisplayPublicidad.SelectedValue = (int)0;
+                    cboDisplayPublicidad.SelectedValue = 0;
                 }
                 if (cboImagenPLU.SelectedValue == null)
                 {
-                    cboImagenPLU.SelectedValue = (int)0;
+                    cboImagenPLU.SelectedValue = 0;
                 }
                 if (cboImagenPublicidadArticulos.SelectedValue == null)
                 {
@@ -199,81 +199,81 @@ namespace Mantenimientos.ParametrosConfiguracion
                 }
                 if (cboCentrarTextos.SelectedValue == null)
                 {
-                    cboCentrarTextos.SelectedValue = (int)0;
+                    cboCentrarTextos.SelectedValue = 0;
                 }
                 if (cboTextoGeneral.SelectedValue == null)
                 {
-                    cboTextoGeneral.SelectedValue = (int)0;
+                    cboTextoGeneral.SelectedValue = 0;
                 }
                 if (cboTalonCaja.SelectedValue == null)
                 {
-                    cboTalonCaja.SelectedValue = (int)0;
+                    cboTalonCaja.SelectedValue = 0;
                 }
                 if (cboTalonCaja2.SelectedValue == null)
                 {
-                    cboTalonCaja2.SelectedValue = (int)0;
+                    cboTalonCaja2.SelectedValue = 0;
                 }
                 if (cboUnArticulo.SelectedValue == null)
                 {
-                    cboUnArticulo.SelectedValue = (int)0;
+                    cboUnArticulo.SelectedValue = 0;
                 }
                 if (cboPapelAdhesivo.SelectedValue == null)
                 {
-                    cboPapelAdhesivo.SelectedValue = (int)0;
+                    cboPapelAdhesivo.SelectedValue = 0;
                 }
                 if (cboAcumularEtiquetaje.SelectedValue == null)
                 {
-                    cboAcumularEtiquetaje.SelectedValue = (int)0;
+                    cboAcumularEtiquetaje.SelectedValue = 0;
                 }
                 // A default only takes effect when the combo's list holds an item with that value,
                 // so the 1 here needs a matching entry in the label barcode list.
                 if (cboCodBarrasEtiqueta.SelectedValue == null)
                 {
-                    cboCodBarrasEtiqueta.SelectedValue = (int)1;
+                    cboCodBarrasEtiqueta.SelectedValue = 1;
                 }
                 if (cboLineaInterpretacion.SelectedValue == null)
                 {
-                    cboLineaInterpretacion.SelectedValue = (int)0;
+                    cboLineaInterpretacion.SelectedValue = 0;
                 }
                 if (cboFtoEAN13Etiqueta.SelectedValue == null)
                 {
-                    cboFtoEAN13Etiqueta.SelectedValue = (int)0;
+                    cboFtoEAN13Etiqueta.SelectedValue = 0;
                 }
                 if (cboFtoEAN128.SelectedValue == null)
                 {
-                    cboFtoEAN128.SelectedValue = (int)0;
+                    cboFtoEAN128.SelectedValue = 0;
                 }
                 if (cboSegundaEtiqueta.SelectedValue == null)
                 {
-                    cboSegundaEtiqueta.SelectedValue = (int)0;
+                    cboSegundaEtiqueta.SelectedValue = 0;
                 }
                 if (cboRetardoEtiqueta2.SelectedValue == null)
                 {
-                    cboRetardoEtiqueta2.SelectedValue = (int)0;
+                    cboRetardoEtiqueta2.SelectedValue = 0;
                 }
                 if (cboContadorYAviso.SelectedValue == null)
                 {
-                    cboContadorYAviso.SelectedValue = (int)0;
+                    cboContadorYAviso.SelectedValue = 0;
                 }
                 if (cboSalidaCajonAvisos.SelectedValue == null)
                 {
-                    cboSalidaCajonAvisos.SelectedValue = (int)0;
+                    cboSalidaCajonAvisos.SelectedValue = 0;
                 }
                 if (cboEtiquetaAutoextensible.SelectedValue == null)
                 {
-                    cboEtiquetaAutoextensible.SelectedValue = (int)0;
+                    cboEtiquetaAutoextensible.SelectedValue = 0;
                 }
                 if (cboImprimirTextoDesbordado.SelectedValue == null)
                 {
-                    cboImprimirTextoDesbordado.SelectedValue = (int)0;
+                    cboImprimirTextoDesbordado.SelectedValue = 0;
                 }
                 if (cboEstiloTablaNutricional.SelectedValue == null)
                 {
-                    cboEstiloTablaNutricional.SelectedValue = (int)0;
+                    cboEstiloTablaNutricional.SelectedValue = 0;
                 }
                 if (cboImprimirEAN5.SelectedValue == null)
                 {
-                    cboImprimirEAN5.SelectedValue = (int)0;
+                    cboImprimirEAN5.SelectedValue = 0;
                 }
 
                 //TICKET
@@ -281,282 +281,282 @@ namespace Mantenimientos.ParametrosConfiguracion
                 {
                     // The ticket group that starts here keeps the 0 default except for the
                     // barcode, customer number, ticket type and article name combos just below.
-                    cboFormatoTicket.SelectedValue = (int)0;
+                    cboFormatoTicket.SelectedValue = 0;
                 }
                 if (cboLineasFinTicket.SelectedValue == null)
                 {
-                    cboLineasFinTicket.SelectedValue = (int)0;
+                    cboLineasFinTicket.SelectedValue = 0;
                 }
                 if (cboTicketPorEtiquetadora.SelectedValue == null)
                 {
-                    cboTicketPorEtiquetadora.SelectedValue = (int)0;
+                    cboTicketPorEtiquetadora.SelectedValue = 0;
                 }
                 if (cboCodBarrasTicket.SelectedValue == null)
                 {
-                    cboCodBarrasTicket.SelectedValue = (int)1;
+                    cboCodBarrasTicket.SelectedValue = 1;
                 }
                 if (cboCodBarrasSeccTalon.SelectedValue == null)
                 {
-                    cboCodBarrasSeccTalon.SelectedValue = (int)0;
+                    cboCodBarrasSeccTalon.SelectedValue = 0;
                 }
                 if (cboFtoEAN13Ticket.SelectedValue == null)
                 {
-                    cboFtoEAN13Ticket.SelectedValue = (int)0;
+                    cboFtoEAN13Ticket.SelectedValue = 0;
                 }
                 if (cboCalculoCambio.SelectedValue == null)
                 {
-                    cboCalculoCambio.SelectedValue = (int)0;
+                    cboCalculoCambio.SelectedValue = 0;
                 }
                 if (cboNumeroCliente.SelectedValue == null)
                 {
-                    cboNumeroCliente.SelectedValue = (int)2;
+                    cboNumeroCliente.SelectedValue = 2;
                 }
                 if (cboIVATicket.SelectedValue == null)
                 {
-                    cboIVATicket.SelectedValue = (int)0;
+                    cboIVATicket.SelectedValue = 0;
                 }
                 if (cboTipoTicketEtiqueta.SelectedValue == null)
                 {
-                    cboTipoTicketEtiqueta.SelectedValue = (int)6;
+                    cboTipoTicketEtiqueta.SelectedValue = 6;
                 }
                 if (cboDescuentoEnTotal.SelectedValue == null)
                 {
-                    cboDescuentoEnTotal.SelectedValue = (int)0;
+                    cboDescuentoEnTotal.SelectedValue = 0;
                 }
                 if (cboDescuentoLinea.SelectedValue == null)
                 {
-                    cboDescuentoLinea.SelectedValue = (int)0;
+                    cboDescuentoLinea.SelectedValue = 0;
                 }
                 if (cboLineasAnuladas.SelectedValue == null)
                 {
-                    cboLineasAnuladas.SelectedValue = (int)0;
+                    cboLineasAnuladas.SelectedValue = 0;
                 }
                 if (cboRedondeoTicket.SelectedValue == null)
                 {
-                    cboRedondeoTicket.SelectedValue = (int)0;
+                    cboRedondeoTicket.SelectedValue = 0;
                 }
                 if (cboCopiaTicket.SelectedValue == null)
                 {
-                    cboCopiaTicket.SelectedValue = (int)0;
+                    cboCopiaTicket.SelectedValue = 0;
                 }
                 if (cboReaperturaTicket.SelectedValue == null)
                 {
-                    cboReaperturaTicket.SelectedValue = (int)0;
+                    cboReaperturaTicket.SelectedValue = 0;
                 }
                 if (cboDosModosPago.SelectedValue == null)
                 {
-                    cboDosModosPago.SelectedValue = (int)0;
+                    cboDosModosPago.SelectedValue = 0;
                 }
                 if (cboCodigoTicket.SelectedValue == null)
                 {
-                    cboCodigoTicket.SelectedValue = (int)0;
+                    cboCodigoTicket.SelectedValue = 0;
                 }
                 if (cboTaraTicket.SelectedValue == null)
                 {
-                    cboTaraTicket.SelectedValue = (int)0;
+                    cboTaraTicket.SelectedValue = 0;
                 }
 
                 if (cboNombreArticuloImpresion.SelectedValue == null)
                 {
-                    cboNombreArticuloImpresion.SelectedValue = (int)3;
+                    cboNombreArticuloImpresion.SelectedValue = 3;
                 }
 
                 //VARIOS
 
                 if (cboImprimirTrazaTicket.SelectedValue == null)
                 {
-                    cboImprimirTrazaTicket.SelectedValue = (int)0;
+                    cboImprimirTrazaTicket.SelectedValue = 0;
                 }
 
                 if (cboMovDia.SelectedValue == null)
                 {
-                    cboMovDia.SelectedValue = (int)0;
+                    cboMovDia.SelectedValue = 0;
                 }
                 if (cboFinDia.SelectedValue == null)
                 {
-                    cboFinDia.SelectedValue = (int)0;
+                    cboFinDia.SelectedValue = 0;
                 }
                 if (cboMarcarMsgEtiqueta.SelectedValue == null)
                 {
-                    cboMarcarMsgEtiqueta.SelectedValue = (int)0;
+                    cboMarcarMsgEtiqueta.SelectedValue = 0;
                 }
                 if (cboRegTicketPC.SelectedValue == null)
                 {
-                    cboRegTicketPC.SelectedValue = (int)2;
+                    cboRegTicketPC.SelectedValue = 2;
                 }
                 if (cboInformeComPC.SelectedValue == null)
                 {
-                    cboInformeComPC.SelectedValue = (int)0;
+                    cboInformeComPC.SelectedValue = 0;
                 }
                 if (cboRecibirParametrosImpresion.SelectedValue == null)
                 {
-                    cboRecibirParametrosImpresion.SelectedValue = (int)0;
+                    cboRecibirParametrosImpresion.SelectedValue = 0;
                 }
 
                 if (cboDevolucionPeso.SelectedValue == null)
                 {
-                    cboDevolucionPeso.SelectedValue = (int)0;
+                    cboDevolucionPeso.SelectedValue = 0;
                 }
                 if (cboFijarPrecio.SelectedValue == null)
                 {
-                    cboFijarPrecio.SelectedValue = (int)0;
+                    cboFijarPrecio.SelectedValue = 0;
                 }
                 if (cboPermitirPrecioLibre.SelectedValue == null)
                 {
-                    cboPermitirPrecioLibre.SelectedValue = (int)0;
+                    cboPermitirPrecioLibre.SelectedValue = 0;
                 }
                 if (cboPrecioDirecto.SelectedValue == null)
                 {
-                    cboPrecioDirecto.SelectedValue = (int)0;
+                    cboPrecioDirecto.SelectedValue = 0;
                 }
                 if (cboMultiplicacion.SelectedValue == null)
                 {
-                    cboMultiplicacion.SelectedValue = (int)0;
+                    cboMultiplicacion.SelectedValue = 0;
                 }
                 if (cboResta.SelectedValue == null)
                 {
-                    cboResta.SelectedValue = (int)0;
+                    cboResta.SelectedValue = 0;
                 }
                 if (cboSuma.SelectedValue == null)
                 {
-                    cboSuma.SelectedValue = (int)0;
+                    cboSuma.SelectedValue = 0;
                 }
                 if (cboModoVentaScanner.SelectedValue == null)
                 {
-                    cboModoVentaScanner.SelectedValue = (int)0;
+                    cboModoVentaScanner.SelectedValue = 0;
                 }
                 if (cboLecturaEAN128.SelectedValue == null)
                 {
-                    cboLecturaEAN128.SelectedValue = (int)0;
+                    cboLecturaEAN128.SelectedValue = 0;
                 }
                 if (cboLetrasSustitucionPre.SelectedValue == null)
                 {
-                    cboLetrasSustitucionPre.SelectedValue = (int)0;
+                    cboLetrasSustitucionPre.SelectedValue = 0;
                 }
                 // cboCheksum gets its default even on installations where CalcularDatos hides it,
                 // so the combo holds a value whether or not the user can see it.
                 if (cboCheksum.SelectedValue == null)
                 {
-                    cboCheksum.SelectedValue = (int)0;
+                    cboCheksum.SelectedValue = 0;
                 }
                 if (cboTrazabilidadPDF417.SelectedValue == null)
                 {
-                    cboTrazabilidadPDF417.SelectedValue = (int)0;
+                    cboTrazabilidadPDF417.SelectedValue = 0;
                 }
 
                 if (cboModoTrabajo.SelectedValue == null)
                 {
-                    cboModoTrabajo.SelectedValue = (int)0;
+                    cboModoTrabajo.SelectedValue = 0;
                 }
                 if (cboPesajeAutomatico.SelectedValue == null)
                 {
-                    cboPesajeAutomatico.SelectedValue = (int)0;
+                    cboPesajeAutomatico.SelectedValue = 0;
                 }
                 if (cboEtiquetaPorPesada.SelectedValue == null)
                 {
-                    cboEtiquetaPorPesada.SelectedValue = (int)0;
+                    cboEtiquetaPorPesada.SelectedValue = 0;
                 }
                 if (cboUnidadesx1000.SelectedValue == null)
                 {
-                    cboUnidadesx1000.SelectedValue = (int)0;
+                    cboUnidadesx1000.SelectedValue = 0;
                 }
                 if (cboCifrasCodigo.SelectedValue == null)
                 {
-                    cboCifrasCodigo.SelectedValue = (int)0;
+                    cboCifrasCodigo.SelectedValue = 0;
                 }
                 if (cboTempCodigoArticulo.SelectedValue == null)
                 {
-                    cboTempCodigoArticulo.SelectedValue = (int)0;
+                    cboTempCodigoArticulo.SelectedValue = 0;
                 }
                 if (cboCaducidad.SelectedValue == null)
                 {
-                    cboCaducidad.SelectedValue = (int)0;
+                    cboCaducidad.SelectedValue = 0;
                 }
                 if (cboControlCajon.SelectedValue == null)
                 {
-                    cboControlCajon.SelectedValue = (int)0;
+                    cboControlCajon.SelectedValue = 0;
                 }
                 if (cboIncrementoPrecio.SelectedValue == null)
                 {
-                    cboIncrementoPrecio.SelectedValue = (int)0;
+                    cboIncrementoPrecio.SelectedValue = 0;
                 }
                 if (cboMemoImporteCero.SelectedValue == null)
                 {
-                    cboMemoImporteCero.SelectedValue = (int)0;
+                    cboMemoImporteCero.SelectedValue = 0;
                 }
                 if (cboMemoPesoCero.SelectedValue == null)
                 {
-                    cboMemoPesoCero.SelectedValue = (int)0;
+                    cboMemoPesoCero.SelectedValue = 0;
                 }
                 if (cboModoAuto.SelectedValue == null)
                 {
-                    cboModoAuto.SelectedValue = (int)0;
+                    cboModoAuto.SelectedValue = 0;
                 }
                 if (cboCabeceraLineaListado.SelectedValue == null)
                 {
-                    cboCabeceraLineaListado.SelectedValue = (int)0;
+                    cboCabeceraLineaListado.SelectedValue = 0;
                 }
                 if (cboDestacarTexto.SelectedValue == null)
                 {
-                    cboDestacarTexto.SelectedValue = (int)0;
+                    cboDestacarTexto.SelectedValue = 0;
                 }
                 if (cboEtiquetaConjuntoArticulos.SelectedValue == null)
                 {
-                    cboEtiquetaConjuntoArticulos.SelectedValue = (int)0;
+                    cboEtiquetaConjuntoArticulos.SelectedValue = 0;
                 }
                 // cboControlStock and cboAvisoStock drive the enabling in CalcularDatos. If the
                 // item with value 0 is first in each list, these defaults leave every warning
                 // field disabled when that method next runs.
                 if (cboControlStock.SelectedValue == null)
                 {
-                    cboControlStock.SelectedValue = (int)0;
+                    cboControlStock.SelectedValue = 0;
                 }
                 // Setting cboAvisoStock here raises its SelectedIndexChanged event when the index
                 // changes, so cboAvisoStock_SelectedIndexChanged runs if AnadirEventos has
                 // attached it and QuitarEventos has not removed it since.
                 if (cboAvisoStock.SelectedValue == null)
                 {
-                    cboAvisoStock.SelectedValue = (int)0;
+                    cboAvisoStock.SelectedValue = 0;
                 }
                 if (cboControlPesoLote.SelectedValue == null)
                 {
-                    cboControlPesoLote.SelectedValue = (int)0;
+                    cboControlPesoLote.SelectedValue = 0;
                 }
                 if (cboCifrasReferencia.SelectedValue == null)
                 {
-                    cboCifrasReferencia.SelectedValue = (int)4;
+                    cboCifrasReferencia.SelectedValue = 4;
                 }
                 if (cboFormatoQREtiqueta.SelectedValue == null)
                 {
-                    cboFormatoQREtiqueta.SelectedValue = (int)0;
+                    cboFormatoQREtiqueta.SelectedValue = 0;
                 }
                 if (cboQRFtoFijoTicket.SelectedValue == null)
                 {
-                    cboQRFtoFijoTicket.SelectedValue = (int)0;
+                    cboQRFtoFijoTicket.SelectedValue = 0;
                 }
                 if (cboAlineacionQRTicket.SelectedValue == null)
                 {
-                    cboAlineacionQRTicket.SelectedValue = (int)1;
+                    cboAlineacionQRTicket.SelectedValue = 1;
                 }
                 if (cboQRTodosEANsArticulos.SelectedValue == null)
                 {
-                    cboQRTodosEANsArticulos.SelectedValue = (int)0;
+                    cboQRTodosEANsArticulos.SelectedValue = 0;
                 }
                 if (cboTamanoImpresionQR.SelectedValue == null)
                 {
-                    cboTamanoImpresionQR.SelectedValue = (int)4;
+                    cboTamanoImpresionQR.SelectedValue = 4;
                 }
                 if (cboMascaraQR.SelectedValue == null)
                 {
-                    cboMascaraQR.SelectedValue = (int)5;
+                    cboMascaraQR.SelectedValue = 5;
                 }
                 if (cboIncluirInfoECI.SelectedValue == null)
                 {
-                    cboIncluirInfoECI.SelectedValue = (int)1;
+                    cboIncluirInfoECI.SelectedValue = 1;
                 }
                 if (cboIncluirEnter.SelectedValue == null)
                 {
-                    cboIncluirEnter.SelectedValue = (int)1;
+                    cboIncluirEnter.SelectedValue = 1;
                 }
             }
         }
