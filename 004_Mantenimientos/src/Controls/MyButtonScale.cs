@@ -833,7 +833,7 @@ namespace Mantenimientos.Controls
                   0, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"') ON DUPLICATE KEY UPDATE 
                   Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
             }
-            else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == Convert.ToInt32((int)Saco.ModeloBalanzaTradicional.L_8xx))
+            else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == (int)Saco.ModeloBalanzaTradicional.L_8xx)
             {
                 // An INSERT ... SELECT with GROUP BY, so each advertising id of screen group 0 is
                 // linked once even when it appears on several screens.
@@ -841,7 +841,7 @@ namespace Mantenimientos.Controls
                     @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"', CURRENT_TIMESTAMP() FROM dat_grupo_pantallas WHERE IdGrupo=0 
                     GROUP BY IdPublicidad ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
             }
-            else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == Convert.ToInt32((int)Saco.ModeloBalanzaTradicional.H_52x))
+            else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == (int)Saco.ModeloBalanzaTradicional.H_52x)
             {
                 consulta = @"INSERT INTO dat_publicidad_grafica_simple_t_b (IdPublicidad, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) VALUES (0, " + Globales.IdEmpresa + ", " + 
                     idTienda + ", " + idBalanza + @", 1, 'A', '" +
@@ -877,7 +877,7 @@ namespace Mantenimientos.Controls
                          ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                     }
                 }
-                else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == Convert.ToInt32((int)Saco.ModeloBalanzaTradicional.L_8xx))
+                else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == (int)Saco.ModeloBalanzaTradicional.L_8xx)
                 {
                     if(cambiodisplay) 
                     {
@@ -895,7 +895,7 @@ namespace Mantenimientos.Controls
                             TimeStamp=VALUES(TimeStamp);";
                     }
                 }
-                else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == Convert.ToInt32((int)Saco.ModeloBalanzaTradicional.H_52x))
+                else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == (int)Saco.ModeloBalanzaTradicional.H_52x)
                 {
                     if(cambiodisplay)
                     {
@@ -937,14 +937,14 @@ namespace Mantenimientos.Controls
                     idpublicidad + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"') 
                     ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 }
-                else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == Convert.ToInt32((int)Saco.ModeloBalanzaTradicional.L_8xx))
+                else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == (int)Saco.ModeloBalanzaTradicional.L_8xx)
                 {
                     consulta += @"INSERT INTO dat_publicidad_grafica_t_b SELECT IdPublicidad, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza +
                         @", 1, 'A', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"', CURRENT_TIMESTAMP() FROM dat_grupo_pantallas WHERE IdGrupo=" + 
                         idpublicidad + @" GROUP BY IdPublicidad ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), 
                         TimeStamp=VALUES(TimeStamp);";
                 }
-                else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == Convert.ToInt32((int)Saco.ModeloBalanzaTradicional.H_52x))
+                else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == (int)Saco.ModeloBalanzaTradicional.H_52x)
                 {
                     consulta += @"INSERT INTO dat_publicidad_grafica_simple_t_b (IdPublicidad, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) VALUES (" + 
                     idpublicidad + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'A', '" +
@@ -963,14 +963,14 @@ namespace Mantenimientos.Controls
                     idpublicidadAnterior + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'B', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"') 
                     ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 }
-                else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == Convert.ToInt32((int)Saco.ModeloBalanzaTradicional.L_8xx))
+                else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == (int)Saco.ModeloBalanzaTradicional.L_8xx)
                 {
                     consulta += @"INSERT INTO dat_publicidad_grafica_t_b SELECT IdPublicidad, " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza +
                         @", 1, 'B', '" + Globales.UsuarioActual.NombreUsuario.Replace("\\", "\\\\").Replace("'", "''") + @"', CURRENT_TIMESTAMP() FROM dat_grupo_pantallas WHERE IdGrupo=" + 
                         idpublicidadAnterior + @" GROUP BY IdPublicidad ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), 
                         TimeStamp=VALUES(TimeStamp);";
                 }
-                else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == Convert.ToInt32((int)Saco.ModeloBalanzaTradicional.H_52x))
+                else if (tipoDisplay == Convert.ToInt32(Saco.TDisplay.Grafico) && modeloBalanzaTradicional == (int)Saco.ModeloBalanzaTradicional.H_52x)
                 {
                     consulta += @"INSERT INTO dat_publicidad_grafica_simple_t_b (IdPublicidad, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) VALUES (" + 
                     idpublicidadAnterior + ", " + Globales.IdEmpresa + ", " + idTienda + ", " + idBalanza + @", 1, 'B', '" +
