@@ -223,7 +223,7 @@ namespace Mantenimientos.Listados
         /// <summary>
         /// Totalizador de importes
         /// </summary>
-        private void CagarSumatorioImpore()
+        private void CargarSumatorioImporte()
         {
             if (FuncionesGenerales.TodosDecimalesIguales(dsTicketsDetalle.Tables[0]))
             {
@@ -808,7 +808,7 @@ namespace Mantenimientos.Listados
                             break;
                         case CustomSummaryProcess.Finalize:
                             // The grid displays this total using the format that
-                            // CagarSumatorioImpore chose from the first row's shop.
+                            // CargarSumatorioImporte chose from the first row's shop.
                             e.TotalValue = dSumImporte;
                             break;
                     }

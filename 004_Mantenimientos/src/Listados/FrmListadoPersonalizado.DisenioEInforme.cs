@@ -406,10 +406,10 @@ namespace Mantenimientos.Listados
 			item.Tag = 1;
 			this.gridViewListado.GroupSummary.Add(item);
 
-			// CagarSumatorioImpore runs between the group summaries and the column footer items.
+			// CargarSumatorioImporte runs between the group summaries and the column footer items.
 			// The footer items below only get their Tag set and the footer shown here; their type
 			// is not set in this method.
-			CagarSumatorioImpore();
+			CargarSumatorioImporte();
 			this.gridViewListado.Columns[ IMPORTE].SummaryItem.Tag = 1;
 			((GridView)this.gridViewListado.Columns[ IMPORTE].View).OptionsView.ShowFooter = true;
 			this.gridViewListado.Columns[ PRECIO].SummaryItem.Tag = 1;

@@ -233,8 +233,8 @@ namespace Mantenimientos.Listados
                 else
                 {
                     // When no design file exists and the grid already has columns, the current
-                    // layout is kept and only CagarSumatorioImpore runs.
-                    CagarSumatorioImpore();
+                    // layout is kept and only CargarSumatorioImporte runs.
+                    CargarSumatorioImporte();
                 }
 
                 this.btnEstadisticas.Enabled = true;
