@@ -231,11 +231,11 @@ namespace Mantenimientos.Listados {
       // Per store group: a count of NumTicket values and, below, a sum of ImporteTotal with the
       // generic money format. The leading "| " separates the count from the group caption in the
       // group row text.
-      GridGroupSummaryItem si5 = new GridGroupSummaryItem(SummaryItemType.Count, "NumTicket", null, "| " + this.palabraVentas + "{0:n0}");
-      this.grvDatos.GroupSummary.Add(si5);
+      GridGroupSummaryItem siNumTickets = new GridGroupSummaryItem(SummaryItemType.Count, "NumTicket", null, "| " + this.palabraVentas + "{0:n0}");
+      this.grvDatos.GroupSummary.Add(siNumTickets);
       string formatoMoneda = Formato.Estilos.FormatoMoneda();
-      GridGroupSummaryItem si6 = new GridGroupSummaryItem(SummaryItemType.Sum, "ImporteTotal", null, this.palabraTotal + "{0:" + formatoMoneda + "}");
-      this.grvDatos.GroupSummary.Add(si6);
+      GridGroupSummaryItem siImporteTotal = new GridGroupSummaryItem(SummaryItemType.Sum, "ImporteTotal", null, this.palabraTotal + "{0:" + formatoMoneda + "}");
+      this.grvDatos.GroupSummary.Add(siImporteTotal);
 
       // Configuramos el pie
       this.grvDatos.Columns["NumTicket"].SummaryItem.SummaryType = SummaryItemType.Count;

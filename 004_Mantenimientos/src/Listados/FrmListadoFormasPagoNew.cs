@@ -145,9 +145,9 @@ namespace Mantenimientos.Listados
             grvDatos.GroupSummary.Clear();
             string columnLTotal = AccesoMensajes.ObtenerTraduccion("columnLTotal") + ": ";
             string formato_moneda = Estilos.FormatoMoneda();
-            GridGroupSummaryItem item3 = new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Sum, "Importe", null, " | " + columnLTotal + formato_moneda);
+            GridGroupSummaryItem groupSummaryItemTotalImporte = new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Sum, "Importe", null, " | " + columnLTotal + formato_moneda);
 
-            grvDatos.GroupSummary.Add(item3);
+            grvDatos.GroupSummary.Add(groupSummaryItemTotalImporte);
             // Counting NumTicket gives the number of rows, shown as the operation count in the
             // footer.
             grvDatos.Columns["NumTicket"].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Count;

@@ -139,11 +139,11 @@ namespace Mantenimientos.Listados
 			// below.
 			this.grvDatos.Columns["NombreTienda"].GroupIndex = 0;
 			this.grvDatos.GroupSummary.Clear();
-			GridGroupSummaryItem item = new GridGroupSummaryItem(SummaryItemType.Sum, "Operaciones", null, "| " + this.palabraVentas + "{0:n0}");
-			this.grvDatos.GroupSummary.Add(item);
+			GridGroupSummaryItem groupSummaryItemOperaciones = new GridGroupSummaryItem(SummaryItemType.Sum, "Operaciones", null, "| " + this.palabraVentas + "{0:n0}");
+			this.grvDatos.GroupSummary.Add(groupSummaryItemOperaciones);
 			string formatoMoneda = Estilos.FormatoMoneda();
-			GridGroupSummaryItem item2 = new GridGroupSummaryItem(SummaryItemType.Sum, "Importe", null, this.palabraTotal + formatoMoneda);
-			this.grvDatos.GroupSummary.Add(item2);
+			GridGroupSummaryItem groupSummaryItemTotalImporte = new GridGroupSummaryItem(SummaryItemType.Sum, "Importe", null, this.palabraTotal + formatoMoneda);
+			this.grvDatos.GroupSummary.Add(groupSummaryItemTotalImporte);
 			this.grvDatos.Columns["Operaciones"].AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Far;
 			this.grvDatos.Columns["DtoTicket"].AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Far;
 			this.grvDatos.Columns["DtoLinea"].AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Far;
