@@ -1,5 +1,5 @@
 /*
- * The designer piece of FrmListadoPersonalizado that no file held: it creates the controls the
+ * The designer piece of FrmListadoPersonalizado: it creates the controls the
  * other pieces declare and use (tool bar, title, filter, grouping and design boxes, the listing
  * grid with its chart, the export menu) and wires them to the handlers those pieces define.
  */

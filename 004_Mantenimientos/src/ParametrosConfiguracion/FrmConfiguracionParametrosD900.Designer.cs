@@ -1,5 +1,5 @@
 /*
- * The designer piece of FrmConfiguracionParametrosD900 that no file held: it creates the controls
+ * The designer piece of FrmConfiguracionParametrosD900: it creates the controls
  * the other pieces declare (the configuration tabs, their nested tabs and groups, and each setting
  * as a label with its drop-down list or text box beside it, in the H profile's order), stacks the
  * groups that share a page as the H form does, below the Ajustes page's own settings, and wires
