@@ -487,15 +487,15 @@ namespace Mantenimientos.Controls
             if (mostrarInfoPulsacion)
             {
                 Brush color = Brushes.Red;
-                string p = "S";
+                string letraPulsacion = "S";
                 if (Pulsacion == PULSACION.LARGA)
                 {
-                    p = "L";
+                    letraPulsacion = "L";
                     color = Brushes.Purple;
                 }
                 else if (Pulsacion == PULSACION.DELAY)
                 {
-                    p = "D";
+                    letraPulsacion = "D";
                     color = Brushes.Green;
                 }
 
@@ -515,7 +515,7 @@ namespace Mantenimientos.Controls
                     // Centred in both directions within the 13×13 inner square.
                     stringFormat.LineAlignment = StringAlignment.Center;
 
-                    pevent.Graphics.DrawString(p, fuentePulsacion, brushPulsacion, rectanglePulsacion, stringFormat);
+                    pevent.Graphics.DrawString(letraPulsacion, fuentePulsacion, brushPulsacion, rectanglePulsacion, stringFormat);
                 }
             }
         }
