@@ -789,7 +789,7 @@ namespace Mantenimientos.Logos
 					// Any selected row of type 2 or 3 triggers one confirmation before sending.
 					// Cancel sets actualizar to false, and then nothing is sent and no further
 					// message appears.
-					if(tipoLogo == 2 || tipoLogo == 3)
+					if(tipoLogo == (int)Saco.TipoLogo.Impresion || tipoLogo == (int)Saco.TipoLogo.Inicio)
 					{
 						enviarMessage = true;
 					}
