@@ -322,7 +322,7 @@ namespace DORROREL
             }
 
             // Creación de la columna ChecksumEAN13 que se usaría para el envío de código de barras de productos internos exteriores al ticket
-            if (idLugar == Venta.enuLugar.Cabecera && !CommonClasses.Globales.CS_1000) // En CS1000 no existe el campo => bug 3249
+            if (idLugar == Venta.enuLugar.Cabecera && !CommonClasses.Globales.CS_1000) // En CS1000 no existe el campo
                 dtAux.Rows.Add(NuevoCampoMaestro(dtAux, "ChecksumEAN13", "text"));
 
             // Añadimos una celda muy grande y no reemplazable por datos, ya que se usa para campos de sentencia, value, etc.

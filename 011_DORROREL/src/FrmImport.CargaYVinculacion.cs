@@ -21,7 +21,7 @@ using System.Linq;
 using DevExpress.XtraEditors;
 using CommonClasses;
 using GeneralIntegration;
-using System.Xml; //#7946: Importación xml
+using System.Xml; // Importación xml
 using System.IO;
 using System.Threading;
 
@@ -95,7 +95,7 @@ namespace DORROREL
                     nuevaFila[1] = AccesoMensajes.ObtenerTraduccion("dat_importacion_TipoFichero_Nutricionales");
                     dsTipoFichero.Tables[0].Rows.Add(nuevaFila);
 
-                    //#17214 - Importación de nuevos tipos de ficheros
+                    // Importación de nuevos tipos de ficheros
                     nuevaFila = dsTipoFichero.Tables[0].NewRow();
                     nuevaFila[0] = GeneralIntegration.FileConfig.TypeDataFile.EXTRA_INFORMATION.ToString();
                     nuevaFila[1] = AccesoMensajes.ObtenerTraduccion("dat_importacion_TipoFichero_InformacionExtra");
@@ -111,7 +111,7 @@ namespace DORROREL
                     nuevaFila[1] = AccesoMensajes.ObtenerTraduccion("dat_importacion_TipoFichero_Conservaciones");
                     dsTipoFichero.Tables[0].Rows.Add(nuevaFila);
 
-                    //#17956 - Importación de clases de trazabilidad
+                    // Importación de clases de trazabilidad
                     nuevaFila = dsTipoFichero.Tables[0].NewRow();
                     nuevaFila[0] = GeneralIntegration.FileConfig.TypeDataFile.TRACEABILITY_CLASSES.ToString();
                     nuevaFila[1] = AccesoMensajes.ObtenerTraduccion("dat_importacion_TipoFichero_Clases");
@@ -135,7 +135,7 @@ namespace DORROREL
                     {
                         if (EsBraritoIntegracion)
                         {
-                            //#9331: Importación descriptor Plantillas, Plantillas y ArticulosRel
+                            // Importación descriptor Plantillas, Plantillas y ArticulosRel
                             nuevaFila = dsTipoFichero.Tables[0].NewRow();
                             nuevaFila[0] = GeneralIntegration.FileConfig.TypeDataFile.TEMPLATES.ToString();
                             nuevaFila[1] = AccesoMensajes.ObtenerTraduccion("dat_importacion_TipoFichero_Plantillas");
@@ -190,7 +190,7 @@ namespace DORROREL
                 // the image type.
                 if (!CommonClasses.Globales.CS_1000)
                 {
-                    //#9150: DORROREL-Integracion_ Importación clasificación nutricional
+                    // Importación clasificación nutricional
                     //Inicialización del combo de desplegable (combo NumeroCodigo)
                     DataTable dtLengthCode = new DataTable
                     {
@@ -529,7 +529,7 @@ namespace DORROREL
 
                     if (!CommonClasses.Globales.CS_1000)
                     {
-                        //#4814: Importación de imágenes de artículos
+                        // Importación de imágenes de artículos
                         if (CommonClasses.Globales.flgImagenesPorBalanza)
                         {
                             dtImagenesBalanza = dataManger.CargarImagenesBalanzas(iIdImportacion);
@@ -549,7 +549,7 @@ namespace DORROREL
 
                 if (!CommonClasses.Globales.CS_1000)
                 {
-                    //#4814: Importación de imágenes de artículos
+                    // Importación de imágenes de artículos
                     grdDatosImagen.DataSource = dtImagenesBalanza;
                 }
 
@@ -639,11 +639,11 @@ namespace DORROREL
                             }
                             else if (((string.IsNullOrEmpty(rtbFileImportacion.Text)) && (!string.IsNullOrEmpty(txtFichero.Text))))
                             {
-                                CargaFicheroVariableYGeneraListaCampos(txtSeparator.Text, true, true, false, true, 0); //#3937 Se añade parámetro cargarCampos para no cargar los campos, pues no se le puede poner el valor por defecto.
+                                CargaFicheroVariableYGeneraListaCampos(txtSeparator.Text, true, true, false, true, 0); // El último booleano (generarListaCampos) no tiene valor por defecto y dice si se genera la lista de campos.
                             }
                             else if (string.IsNullOrEmpty(rtbFileImportacion.Text))
                             {
-                                CargaFicheroVariableYGeneraListaCampos(txtSeparator.Text, true, false, false, false, 0); //#3937 Se añade parámetro cargarCampos para no cargar los campos, pues no se le puede poner el valor por defecto.
+                                CargaFicheroVariableYGeneraListaCampos(txtSeparator.Text, true, false, false, false, 0); // El último booleano (generarListaCampos) no tiene valor por defecto y dice si se genera la lista de campos.
                             }
                         }
                     }
@@ -678,7 +678,7 @@ namespace DORROREL
                     GeneralIntegration.Article.TextosArticulo48Caracteres = iNumeroCaracteresTextosArticulo48;
                     GeneralIntegration.Article.TextoLibre3000Caracteres = iNumeroCaracteresTextoLibre3000;
                 }
-                //#7859: En Dev2 al abrir la pantalla de importación le saltaba eventos al txtCarpetaProcesado
+                // Una carpeta de procesado ya guardada no se recarga, así al abrir la pantalla no saltan los eventos de txtCarpetaProcesado
                 if (string.IsNullOrEmpty(txtCarpetaProcesado.Text))
                 {
                 // The processed file settings are loaded only when the processed folder is empty,
@@ -686,8 +686,7 @@ namespace DORROREL
                 CargarFicheroProcesado();
             }
 
-                //#16121 - Cuando se da de baja una importación no deja importar, me estaba fijando que en el método InicializarAyudasVariables() que se ejecuta antes que este, estaba estableciendo unos controles readonly y así no se abría el fichero.
-                //Así que lo he sacado del método CargaFicheroVariableYGeneraListaCampos y he hecho la condición en el método InicializarAyudasVariables() y he puesto la llamada al método en la pestaña de datos y no al cargar datos de pantalla para que solo se cargue cuando pincha en datos y no antes.
+                // En una baja los controles del fichero se bloquean aquí, con el fichero ya cargado, para que éste se pueda abrir.
                 if (OperacionPantalla == "Baja")
                 {
                     // When an import is being deleted, an XML file disables the whole XML panel;
@@ -804,7 +803,7 @@ namespace DORROREL
             {
                 iTipoFichero = GeneralIntegration.FileConfig.TypeDataFile.TEMPLATES;
             }
-            // #17214-Importación nuevos tipos de ficheros
+            // Importación nuevos tipos de ficheros
             else if (cboTipoFichero.SelectedValue.ToString().Equals("EXTRA_INFORMATION"))
             {
                 iTipoFichero = GeneralIntegration.FileConfig.TypeDataFile.EXTRA_INFORMATION;
@@ -817,7 +816,7 @@ namespace DORROREL
             {
                 iTipoFichero = GeneralIntegration.FileConfig.TypeDataFile.CONSERVA_INFORMATION;
             }
-            else if (cboTipoFichero.SelectedValue.ToString().Equals("TRACEABILITY_CLASSES")) //#17956 - Importación clases de trazabilidad
+            else if (cboTipoFichero.SelectedValue.ToString().Equals("TRACEABILITY_CLASSES")) // Importación clases de trazabilidad
             {
                 iTipoFichero = GeneralIntegration.FileConfig.TypeDataFile.TRACEABILITY_CLASSES;
             }
