@@ -540,34 +540,34 @@ namespace DORROREL
         {
             ActualizaIntervaloLinea(dr);
 
-            TextBox textBox1 = new TextBox();
-            textBox1.BackColor = Color.Gainsboro;
-            textBox1.BorderStyle = BorderStyle.Fixed3D;
-            textBox1.Font = new Font("Lucida Console", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            TextBox txtCampoGuia = new TextBox();
+            txtCampoGuia.BackColor = Color.Gainsboro;
+            txtCampoGuia.BorderStyle = BorderStyle.Fixed3D;
+            txtCampoGuia.Font = new Font("Lucida Console", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 
-            textBox1.ForeColor = System.Drawing.SystemColors.InfoText;
+            txtCampoGuia.ForeColor = System.Drawing.SystemColors.InfoText;
             int scroll = this.pnlContainer.AutoScrollPosition.X; // Sea cual sea el left debes de sumarle el scroll
 
-            textBox1.Location = new Point(this.pxPosicionInicio + scroll, 3);
+            txtCampoGuia.Location = new Point(this.pxPosicionInicio + scroll, 3);
             // E.g. start 5, length 6 gives the name "txtField5-6", a 38 px wide box at x 60 and
             // the caption "5(6)" on its second line, pushed down by the leading CRLF.
-            textBox1.Name = "txtField" + Convert.ToString(this.rangePosicionInicio) + "-" + Convert.ToString(this.rangePosicionFin - this.rangePosicionInicio);
+            txtCampoGuia.Name = "txtField" + Convert.ToString(this.rangePosicionInicio) + "-" + Convert.ToString(this.rangePosicionFin - this.rangePosicionInicio);
 
             // The DataRow in Tag is what ColoreaCamposGuia, RedimensionaCampoGuia,
             // EliminaCampoGuia and MuestraCamposRepetidos use to match the box to its row.
-            textBox1.Tag = dr;
+            txtCampoGuia.Tag = dr;
 
-            textBox1.Multiline = true;
-            textBox1.Size = new Size(this.pxPosicionFin - this.pxPosicionInicio, 40);
-            textBox1.Text = "\r\n" + Convert.ToString(this.rangePosicionInicio) + "(" + Convert.ToString(this.rangePosicionFin - this.rangePosicionInicio) + ")";
-            textBox1.Cursor = Cursors.Hand;
-            textBox1.ReadOnly = true;
-            textBox1.TextAlign = HorizontalAlignment.Center;
-            textBox1.Click += new System.EventHandler(txtField_Click);
-            textBox1.Enter += new System.EventHandler(txtField_Enter);
-            this.pnlContainer.Controls.Add(textBox1);
-            textBox1.BringToFront();
-            return textBox1;
+            txtCampoGuia.Multiline = true;
+            txtCampoGuia.Size = new Size(this.pxPosicionFin - this.pxPosicionInicio, 40);
+            txtCampoGuia.Text = "\r\n" + Convert.ToString(this.rangePosicionInicio) + "(" + Convert.ToString(this.rangePosicionFin - this.rangePosicionInicio) + ")";
+            txtCampoGuia.Cursor = Cursors.Hand;
+            txtCampoGuia.ReadOnly = true;
+            txtCampoGuia.TextAlign = HorizontalAlignment.Center;
+            txtCampoGuia.Click += new System.EventHandler(txtField_Click);
+            txtCampoGuia.Enter += new System.EventHandler(txtField_Enter);
+            this.pnlContainer.Controls.Add(txtCampoGuia);
+            txtCampoGuia.BringToFront();
+            return txtCampoGuia;
         }
 
         /// <summary>

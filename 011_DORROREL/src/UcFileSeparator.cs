@@ -613,15 +613,15 @@ namespace DORROREL
 					// The chosen line's length replaces numLetrasLinea, which the next ruler
 					// redraw uses.
 					numLetrasLinea = linea.Length;
-					int a=0;
-					DataRow[] dt = dtCampos.Select("PosicionInicial = " + posicionInicialPadre);
-					if (dt.Length != 0)
+					int longitudPadre=0;
+					DataRow[] drCamposPosicion = dtCampos.Select("PosicionInicial = " + posicionInicialPadre);
+					if (drCamposPosicion.Length != 0)
 					{
-						for (int i = 0; i < dt.Length; i++)
+						for (int i = 0; i < drCamposPosicion.Length; i++)
 						{
-							if (string.IsNullOrEmpty(Convert.ToString(dt[i]["PosicionInicialPadre"])))
+							if (string.IsNullOrEmpty(Convert.ToString(drCamposPosicion[i]["PosicionInicialPadre"])))
 							{
-								int.TryParse(Convert.ToString(dt[i]["Longitud"]), out a);
+								int.TryParse(Convert.ToString(drCamposPosicion[i]["Longitud"]), out longitudPadre);
 								break;
 							}
 						}
@@ -630,7 +630,7 @@ namespace DORROREL
 					DataRow dr = null;
 					dr = dtCampos.NewRow(); 
 					dr["PosicionInicial"] = 0;
-					dr["Longitud"] = a;
+					dr["Longitud"] = longitudPadre;
 					dr["PosicionInicialPadre"] = posicionInicialPadre;
 					// The box is drawn before the row joins the table, so ActualizaIntervaloLinea
 					// works only from the rows already there.
