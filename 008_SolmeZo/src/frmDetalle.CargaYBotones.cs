@@ -359,11 +359,11 @@ namespace SolmeZo
                             {
                                 // Reads every offer id without the company filter used above, so a
                                 // number held in any company counts as taken.
-                                DataTable t = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, "SELECT DISTINCT(IdOfertaTemporal) FROM dat_ofertas_temporales").Tables[0];
+                                DataTable dtOfertasUsadas = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, "SELECT DISTINCT(IdOfertaTemporal) FROM dat_ofertas_temporales").Tables[0];
                                 iCodigoSeccion = -1;
                                 for (int j = 1; j <= 99; j++)
                                 {
-                                    if (t.Select("IdOfertaTemporal=" + j).Length == 0)
+                                    if (dtOfertasUsadas.Select("IdOfertaTemporal=" + j).Length == 0)
                                     {
                                         iCodigoSeccion = j;
                                         break;
@@ -405,13 +405,13 @@ namespace SolmeZo
                         // The position of the new number in this list is used as the grid row
                         // handle, which only matches when the grid shows offers in the same order
                         // as this query.
-                        DataTable t2 = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, "SELECT DISTINCT(IdOfertaTemporal) FROM dat_ofertas_temporales").Tables[0];
+                        DataTable dtOfertasTrasAlta = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, "SELECT DISTINCT(IdOfertaTemporal) FROM dat_ofertas_temporales").Tables[0];
                         int selectItem = 0;
                         // The loop ends at the last index, so a number not found earlier leaves
                         // `selectItem` on the last row.
-                        for (; selectItem < t2.Rows.Count - 1; selectItem++)
+                        for (; selectItem < dtOfertasTrasAlta.Rows.Count - 1; selectItem++)
                         {
-                            if (Convert.ToInt32(t2.Rows[selectItem].ItemArray.GetValue(0)) == iCodigoSeccion)
+                            if (Convert.ToInt32(dtOfertasTrasAlta.Rows[selectItem].ItemArray.GetValue(0)) == iCodigoSeccion)
                                 break;
                         }
                         grvDatos.SelectRow(selectItem);
