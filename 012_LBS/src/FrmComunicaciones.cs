@@ -967,11 +967,11 @@ namespace LBS
         {
             try
             {
-                System.Text.Encoding e2 = System.Text.Encoding.Default;
-                string s1 = e2.GetString(msgBytes);
+                System.Text.Encoding codificacion = System.Text.Encoding.Default;
+                string texto = codificacion.GetString(msgBytes);
 
-                s1 = Encoding.GetEncoding(Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage).GetString(msgBytes);
-                return s1;
+                texto = Encoding.GetEncoding(Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage).GetString(msgBytes);
+                return texto;
             }
             catch (Exception ex)
             {
