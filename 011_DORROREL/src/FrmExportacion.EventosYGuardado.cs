@@ -517,8 +517,7 @@ namespace DORROREL
         {
             int[] selection = view.GetSelectedRows();
             var selectedRows = ObtenerFilas(selection, view, null);
-            object[] result = (DataRow[])selectedRows.ToArray(typeof(DataRow));
-            return result;
+            return (DataRow[])selectedRows.ToArray(typeof(DataRow));
         }
 
         /// <summary>
