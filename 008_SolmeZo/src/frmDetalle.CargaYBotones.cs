@@ -341,45 +341,45 @@ namespace SolmeZo
                         string Comando = "SELECT MAX(IdOfertaTemporal) FROM dat_ofertas_temporales WHERE IdEmpresa = " +
                                             GarbeLor.Globales.IdEmpresa;
 
-                        int iCodigoSeccion;
+                        int iCodigoOferta;
                         if (GarbeLor.AccesoDatosGenerico.EjecutaScalar(GarbeLor.AccesoDatosGenerico.Connection, Comando).ToString() == string.Empty)
                         {
-                            //Si aun no existe ninguna oferta, cogemos el codigo seccion 1
-                            iCodigoSeccion = 1;
+                            //Si aun no existe ninguna oferta, cogemos el codigo de oferta 1
+                            iCodigoOferta = 1;
                         }
                         else
                         {                            
                             // The next number is MAX + 1: a highest number of 41 gives 42.
-                            iCodigoSeccion = 
+                            iCodigoOferta = 
                                 Convert.ToInt32(GarbeLor.AccesoDatosGenerico.EjecutaScalar(GarbeLor.AccesoDatosGenerico.Connection, Comando).ToString());
-                            iCodigoSeccion++;
+                            iCodigoOferta++;
                             // Past 99, the first unused number from 1 to 99 is reused instead.
                             // With 1, 2 and 4–99 taken, the offer gets 3.
-                            if (iCodigoSeccion > 99)
+                            if (iCodigoOferta > 99)
                             {
                                 // Reads every offer id without the company filter used above, so a
                                 // number held in any company counts as taken.
                                 DataTable dtOfertasUsadas = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, "SELECT DISTINCT(IdOfertaTemporal) FROM dat_ofertas_temporales").Tables[0];
-                                iCodigoSeccion = -1;
+                                iCodigoOferta = -1;
                                 for (int j = 1; j <= 99; j++)
                                 {
                                     if (dtOfertasUsadas.Select("IdOfertaTemporal=" + j).Length == 0)
                                     {
-                                        iCodigoSeccion = j;
+                                        iCodigoOferta = j;
                                         break;
                                     }
                                 }
                                 // With all 99 numbers in use, this exception reaches the outer
                                 // catch and is shown as an error, and no row is added.
-                                if (iCodigoSeccion == -1)
+                                if (iCodigoOferta == -1)
                                     throw new SinCodigosLibresException();
                             }
                         }
-                        nuevaFila["IdOfertaTemporal"] = iCodigoSeccion;
+                        nuevaFila["IdOfertaTemporal"] = iCodigoOferta;
 
                         // The default name and dates can be changed in the inline editor opened at
                         // the end of this block.
-                        nuevaFila["NombreOfertaTemporal"] = "Oferta " + iCodigoSeccion;
+                        nuevaFila["NombreOfertaTemporal"] = "Oferta " + iCodigoOferta;
                         nuevaFila["FechaInicio"] = DateTime.Today;
                         nuevaFila["FechaFin"] = DateTime.Today;
 
@@ -411,7 +411,7 @@ namespace SolmeZo
                         // `selectItem` on the last row.
                         for (; selectItem < dtOfertasTrasAlta.Rows.Count - 1; selectItem++)
                         {
-                            if (Convert.ToInt32(dtOfertasTrasAlta.Rows[selectItem].ItemArray.GetValue(0)) == iCodigoSeccion)
+                            if (Convert.ToInt32(dtOfertasTrasAlta.Rows[selectItem].ItemArray.GetValue(0)) == iCodigoOferta)
                                 break;
                         }
                         grvDatos.SelectRow(selectItem);
