@@ -50,17 +50,17 @@ namespace SchedulerComs.Listados
             // A filter that does not start with " AND" must begin with a parenthesised range
             // "(from-to)" followed by the rest of the condition; otherwise the range comes from
             // FechaDesde and FechaHasta and the whole filter is kept as the extra condition.
-            string aux = accionActual.Filtro;
+            string filtro = accionActual.Filtro;
             string fDesde = string.Empty;
             string fHasta = string.Empty;
-            if (!aux.StartsWith(" AND"))
+            if (!filtro.StartsWith(" AND"))
             {
-                // Example: for "(A-B) AND x=1", offset is 4, fechaPropuesto becomes "A-B" and aux
+                // Example: for "(A-B) AND x=1", offset is 4, fechaPropuesto becomes "A-B" and filtro
                 // keeps " AND x=1"; the filter must contain ')' for the Substring calls to
                 // succeed.
-                int offset = aux.IndexOf(')');
-                string fechaPropuesto = aux.Substring(1, offset - 1);
-                aux = aux.Substring(offset + 1);
+                int offset = filtro.IndexOf(')');
+                string fechaPropuesto = filtro.Substring(1, offset - 1);
+                filtro = filtro.Substring(offset + 1);
 
                 // Only the first two pieces of the split are used as from and to, so the dates
                 // inside the parentheses cannot themselves contain '-'; the appended times widen
@@ -92,15 +92,15 @@ namespace SchedulerComs.Listados
             // translation is escaped because it is placed inside a quoted SQL literal.
             sql = sql.Replace("[BORRADA]", EscaparCadenaSql(GarbeLor.AccesoMensajes.ObtenerTraduccion("Borrada")));
             // The filter may qualify columns with dat_ticket_cabecera; all three statements alias
-            // that table as c, so the prefix is rewritten once and the same aux is appended to
+            // that table as c, so the prefix is rewritten once and the same filtro is appended to
             // every statement.
-            aux = aux.Replace("dat_ticket_cabecera", "c");
-            if (!string.IsNullOrEmpty(aux)) sql += aux;
+            filtro = filtro.Replace("dat_ticket_cabecera", "c");
+            if (!string.IsNullOrEmpty(filtro)) sql += filtro;
             // Each statement ends with ';' so the batch yields three result sets in order;
             // CargarListado reads them by position, headers as Tables[0] and lines as Tables[1].
             sql += " order by c.NumTicket ASC;";
 
-            //Ahora se carga la tabla que devolverá la consulta, la de líneas de tickets, que podrá ser filtrada mediante la expresión aux
+            //Ahora se carga la tabla que devolverá la consulta, la de líneas de tickets, que podrá ser filtrada mediante la expresión filtro
             sql = sql + ("select l.IdEmpresa, l.IdTienda, l.IdBalanzaMaestra, l.IdBalanzaEsclava, l.TipoVenta, l.IdTicket, l.IdLineaTicket, " +
                 "l.IdArticulo, l.Descripcion, l.Peso, l.Precio, l.ImporteConDtoTotal as Importe, t.DecimalesPrecio, t.Moneda " +
                 "from dat_ticket_cabecera c " +
@@ -110,7 +110,7 @@ namespace SchedulerComs.Listados
                 "where c.Fecha >= ('" + fDesde + "') and c.Fecha <= ('" + fHasta + "') and l.EstadoLinea = 0");
             // Lines are filtered through their header's date and the same extra condition, and
             // only lines with EstadoLinea 0 are returned.
-            if (!string.IsNullOrEmpty(aux)) sql += aux;
+            if (!string.IsNullOrEmpty(filtro)) sql += filtro;
             sql += " order by l.IdLineaTicket ASC;";
 
             //Por último se carga el dataset de nombreBalanza que será relacionado con el dataset principal de listado. Este dataset auxiliar
@@ -134,7 +134,7 @@ namespace SchedulerComs.Listados
             // statement's placeholder was already replaced, so running it again changes nothing
             // there.
             sql = sql.Replace("[BORRADA]", EscaparCadenaSql(GarbeLor.AccesoMensajes.ObtenerTraduccion("Borrada")));
-            if (!string.IsNullOrEmpty(aux)) sql += aux;
+            if (!string.IsNullOrEmpty(filtro)) sql += filtro;
 
             sql += " order by c.NumTicket ASC;";
 

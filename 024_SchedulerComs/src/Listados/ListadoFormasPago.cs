@@ -57,18 +57,18 @@ namespace SchedulerComs.Listados
             string formaPagoProg4 = EscaparCadenaSql(GarbeLor.AccesoMensajes.ObtenerTraduccion("Prog4"));
             string formaPagoSinNombre = EscaparCadenaSql(GarbeLor.AccesoMensajes.ObtenerTraduccion("sinNombre"));
 
-            string aux = accionActual.Filtro;
+            string filtro = accionActual.Filtro;
             string fDesde = string.Empty;
             string fHasta = string.Empty;
 
             // Same filter convention as the ticket-detail listing: a leading "(from-to)" supplies
             // the range and the remainder is the extra condition; otherwise FechaDesde and
             // FechaHasta are used.
-            if (!aux.StartsWith(" AND"))
+            if (!filtro.StartsWith(" AND"))
             {
-                int offset = aux.IndexOf(')');
-                string fechaPropuesto = aux.Substring(1, offset - 1);
-                aux = aux.Substring(offset + 1);
+                int offset = filtro.IndexOf(')');
+                string fechaPropuesto = filtro.Substring(1, offset - 1);
+                filtro = filtro.Substring(offset + 1);
 
                 string[] fechas = fechaPropuesto.Split('-');
                 fDesde = fechas[0] + " 00:00:00";
@@ -112,8 +112,8 @@ namespace SchedulerComs.Listados
             sql = sql.Replace("[BORRADA]", EscaparCadenaSql(GarbeLor.AccesoMensajes.ObtenerTraduccion("Borrada")));
             // Filter columns qualified with dat_ticket_forma_pago are rewritten to the alias a;
             // the query has no ORDER BY, so row order is left to the grid's grouping.
-            aux = aux.Replace("dat_ticket_forma_pago", "a");
-            if (!string.IsNullOrEmpty(aux)) { sql += aux; }
+            filtro = filtro.Replace("dat_ticket_forma_pago", "a");
+            if (!string.IsNullOrEmpty(filtro)) { sql += filtro; }
             return sql;
         }
 
