@@ -190,40 +190,39 @@ namespace JALNENOR
             else
             {
                 // The mask allows at most three digits, so the text fits Int16.
-                int num = Convert.ToInt16(this.txtAncho.Text);
-                int num2 = 0;
-                // num2 is the model's maximum width and num3 the fixed minimum of 240.
-                int num3 = 240;
+                int ancho = Convert.ToInt16(this.txtAncho.Text);
+                int anchoMaximo = 0;
+                int anchoMinimo = 240;
                 if (this.Balanza == LN.Designs.Balanza.MODELO.SERIE_500)
                 {
-                    num2 = LN.Designs.Serie500.ANCHO;
+                    anchoMaximo = LN.Designs.Serie500.ANCHO;
                 }
                 else if (this.Balanza == LN.Designs.Balanza.MODELO.SERIE_L)
                 {
-                    num2 = LN.Designs.SerieL.ANCHO;
+                    anchoMaximo = LN.Designs.SerieL.ANCHO;
                 }
                 else if (this.Balanza == LN.Designs.Balanza.MODELO.BALANZA_PC)
                 {
-                    num2 = LN.Designs.SerieBalanzaPC.ANCHO;
+                    anchoMaximo = LN.Designs.SerieBalanzaPC.ANCHO;
                 }
                 else if (this.Balanza == LN.Designs.Balanza.MODELO.SERIE_LP)
                 {
-                    num2 = LN.Designs.SerieLP.ANCHO;
+                    anchoMaximo = LN.Designs.SerieLP.ANCHO;
                 }
                 // Limits are in pixels and are divided by 8 for millimetres. For example, the
                 // minimum 240 becomes 30 mm. If no unit is selected, Unidad reads PUNTOS and no
                 // division happens.
                 if (this.Unidad == LN.Designs.Design.UNIDAD_MEDIDA.MM)
                 {
-                    num2 /= 8;
-                    num3 /= 8;
+                    anchoMaximo /= 8;
+                    anchoMinimo /= 8;
                 }
                 // The Evolis entry skips the width range check. Its size is fixed by
                 // cboBalanza_SelectedValueChanged.
-                if (!this.cboBalanza.SelectedItem.ToString().Equals(Traducciones.MensajesDLD.EtiquetaEvolis) && ((num > num2) || (num < num3)))
+                if (!this.cboBalanza.SelectedItem.ToString().Equals(Traducciones.MensajesDLD.EtiquetaEvolis) && ((ancho > anchoMaximo) || (ancho < anchoMinimo)))
                 {                    
                     // In the message, "*" becomes the maximum and "+" the minimum.
-                    this.dxErrorProvider.SetError(this.txtAncho, Traducciones.MensajesDLD.AnchoNoValido.Replace("*", num2.ToString()).Replace("+", num3.ToString()), DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
+                    this.dxErrorProvider.SetError(this.txtAncho, Traducciones.MensajesDLD.AnchoNoValido.Replace("*", anchoMaximo.ToString()).Replace("+", anchoMinimo.ToString()), DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
                     this.dxErrorProvider.SetIconAlignment(this.txtAncho, ErrorIconAlignment.MiddleRight);
                     flag = false;
                 }
@@ -244,24 +243,24 @@ namespace JALNENOR
             }
             else
             {
-                int num4 = Convert.ToInt16(this.txtAlto.Text);
+                int alto = Convert.ToInt16(this.txtAlto.Text);
                 // The height range is 240..1200 pixels, or 240..3200 for SERIE_LP. In millimetres
                 // this is 30..150, or 30..400 for SERIE_LP.
-                int num5 = 1200;                
-                int num6 = 240;
+                int altoMaximo = 1200;                
+                int altoMinimo = 240;
                 if (this.Balanza == LN.Designs.Balanza.MODELO.SERIE_LP)
                 {
-                    num5 = 3200;
+                    altoMaximo = 3200;
                 }
                 if (this.Unidad == LN.Designs.Design.UNIDAD_MEDIDA.MM)
                 {
-                    num5 /= 8;
-                    num6 /= 8;
+                    altoMaximo /= 8;
+                    altoMinimo /= 8;
                 }
 
-                if ((num4 > num5) || (num4 < num6))
+                if ((alto > altoMaximo) || (alto < altoMinimo))
                 {
-                    this.dxErrorProvider.SetError(this.txtAlto, Traducciones.MensajesDLD.AltoNoValido.Replace("*",num5.ToString()).Replace("+", num6.ToString()), DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
+                    this.dxErrorProvider.SetError(this.txtAlto, Traducciones.MensajesDLD.AltoNoValido.Replace("*",altoMaximo.ToString()).Replace("+", altoMinimo.ToString()), DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
                     this.dxErrorProvider.SetIconAlignment(this.txtAlto, ErrorIconAlignment.MiddleRight);
                     flag = false;
                 }

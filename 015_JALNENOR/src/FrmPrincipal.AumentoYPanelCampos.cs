@@ -171,9 +171,9 @@ namespace JALNENOR
         /// </summary>
         private void EstablecerOffsetCuadroAyudaSeleccion()
         {
-            int num = this.clientPanel.Left + this.splitControlesDisenio.Panel2.Location.X + this.pnlMargenes.Left + this.pnlFondo.Left + this.panelDesign1.Left;
-            int num2 = this.clientPanel.Top + this.splitControlesDisenio.Panel2.Location.Y + this.pnlMargenes.Top + this.pnlFondo.Top + this.panelDesign1.Top;
-            LN.Elementos.Elemento.PuntoPanelDesign = base.PointToScreen(new Point(num, num2));
+            int izquierda = this.clientPanel.Left + this.splitControlesDisenio.Panel2.Location.X + this.pnlMargenes.Left + this.pnlFondo.Left + this.panelDesign1.Left;
+            int arriba = this.clientPanel.Top + this.splitControlesDisenio.Panel2.Location.Y + this.pnlMargenes.Top + this.pnlFondo.Top + this.panelDesign1.Top;
+            LN.Elementos.Elemento.PuntoPanelDesign = base.PointToScreen(new Point(izquierda, arriba));
             this.reglaHorizontal.Visible = true;
         }
 
@@ -184,10 +184,10 @@ namespace JALNENOR
         /// </summary>
         private Bitmap AniadirMargenIzquierdo(Bitmap img)
         {
-            int num = 6;
-            Bitmap bitmap = new Bitmap(img.Width + num, img.Height, img.PixelFormat);
+            int margen = 6;
+            Bitmap bitmap = new Bitmap(img.Width + margen, img.Height, img.PixelFormat);
             Graphics graphics = Graphics.FromImage(bitmap);
-            graphics.DrawImage(img, num, 0, img.Width, img.Height);
+            graphics.DrawImage(img, margen, 0, img.Width, img.Height);
             graphics.Dispose();
             return bitmap;
         }

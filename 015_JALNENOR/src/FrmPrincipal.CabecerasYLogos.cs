@@ -152,16 +152,16 @@ namespace JALNENOR
         /// </summary>
         private int CalcularEspacio(string cabecera)
         {
-            int num = 0x34;
+            int maximoBytes = 0x34;
             if (this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.TICKET)
             {
-                num = 0x38;
+                maximoBytes = 0x38;
             }
             else if ((this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.ETIQUETA) && (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_L))
             {
-                num = 0x1a;
+                maximoBytes = 0x1a;
             }
-            return (num - this.panelDesign1.Design.Balanza.ContarBytes(cabecera));
+            return (maximoBytes - this.panelDesign1.Design.Balanza.ContarBytes(cabecera));
         }
 
         /// <summary>
@@ -216,26 +216,26 @@ namespace JALNENOR
                 string description = this.radioGroup.Properties.Items.GetItemByValue(result).Description;
                 if (result > 0)
                 {
-                    int num2;
+                    int balanzasConGrupo;
                     // Counts the scales of company 1 that use this group in any of the four format
                     // slots. Rows with Modificado = 1 and Operacion 'B' are not counted, so scales
                     // marked for deletion don't block it.
                     string s = "select count(IdBalanza) from dat_balanza where ( IdGrupoCabecerasFormato0 = " + result + " or IdGrupoCabecerasFormato1 = " + result + " or IdGrupoCabecerasFormato2 = " + result + " or IdGrupoCabecerasFormato3 = " + result + " ) and IdEmpresa = 1 and (Modificado = 0 or (Modificado = 1 and Operacion <> 'B'))";
-                    // If the scalar can't be parsed as an int, num2 stays 0 and the deletion
+                    // If the scalar can't be parsed as an int, balanzasConGrupo stays 0 and the deletion
                     // proceeds to the confirmation.
-                    int.TryParse(Convert.ToString(AccesoDatosGenerico.EjecutaScalar(s)), out num2);
-                    if (num2 == 0)
+                    int.TryParse(Convert.ToString(AccesoDatosGenerico.EjecutaScalar(s)), out balanzasConGrupo);
+                    if (balanzasConGrupo == 0)
                     {
-                        string str2 = Traducciones.MensajesDLD.BorrarGrupo1.Replace("*", description);
+                        string mensaje = Traducciones.MensajesDLD.BorrarGrupo1.Replace("*", description);
                         // Deleting the group the open design uses adds a second warning line. On
                         // confirmation, the panel's Eliminar(false) runs before the rows are
                         // deleted.
                         if (result == this.panelDesign1.Design.IdGrupoCabeceras)
                         {
-                            str2 = str2 + "\n";
-                            str2 = str2 + Traducciones.MensajesDLD.BorrarGrupo2.Replace("*", description);
+                            mensaje = mensaje + "\n";
+                            mensaje = mensaje + Traducciones.MensajesDLD.BorrarGrupo2.Replace("*", description);
                         }
-                        if (XtraMessageBox.Show(this, str2, APP_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                        if (XtraMessageBox.Show(this, mensaje, APP_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             if (result == this.panelDesign1.Design.IdGrupoCabeceras)
                             {
@@ -342,13 +342,13 @@ namespace JALNENOR
             {
                 // Reached when DtCabecerasTicket has no row for the design's IdGrupoCabeceras, for
                 // example when it is 0.
-                string str3 = Traducciones.MensajesDLD.CabecerasBorradas1;
-                str3 = str3 + "\n";
-                str3 = str3 + Traducciones.MensajesDLD.CrearGrupo;
-                str3 = str3 + "\n";
-                str3 = str3 + Traducciones.MensajesDLD.CabecerasBorradas2;
+                string mensaje = Traducciones.MensajesDLD.CabecerasBorradas1;
+                mensaje = mensaje + "\n";
+                mensaje = mensaje + Traducciones.MensajesDLD.CrearGrupo;
+                mensaje = mensaje + "\n";
+                mensaje = mensaje + Traducciones.MensajesDLD.CabecerasBorradas2;
                 bool flag3 = false;
-                if (XtraMessageBox.Show(this, str3, APP_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (XtraMessageBox.Show(this, mensaje, APP_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     FrmNuevoGrupo group2 = new FrmNuevoGrupo();
                     if (group2.ShowDialog(this) == DialogResult.OK)
@@ -446,46 +446,46 @@ namespace JALNENOR
                 {
                     // The logo DataTable is kept in the Tag of the 'logos' drop-down button in the
                     // design panel; GrabarLogo adds rows to it and CalcularAltoGrid measures it.
-                    DataTable tag = ((DropDownButton) this.splitControlesDisenio.Panel1.Controls["logos"]).Tag as DataTable;
+                    DataTable dtLogos = ((DropDownButton) this.splitControlesDisenio.Panel1.Controls["logos"]).Tag as DataTable;
                     base.Cursor = Cursors.WaitCursor;
-                    string str = string.Empty;
-                    foreach (string str3 in dialog1.FileNames)
+                    string ficherosNoValidos = string.Empty;
+                    foreach (string fichero in dialog1.FileNames)
                     {
                         if (this.panelDesign1.Design.Balanza.LogosProgramables.Count < this.panelDesign1.Design.Balanza.MaxLogosProgramables)
                         {
                             Image image;
                             try
                             {
-                                image = new Bitmap(str3);
+                                image = new Bitmap(fichero);
                             }
                             catch (Exception)
                             {
                                 // A file that is not a readable image is named in the invalid-logo message.
-                                str = str + "\n" + Path.GetFileName(str3);
+                                ficherosNoValidos = ficherosNoValidos + "\n" + Path.GetFileName(fichero);
                                 continue;
                             }
                             // Each file goes through ConvertirA32ARGB with 0x400 and 0x300. The
                             // resulting bitmap is then adjusted separately for the 500, L and LP
                             // series, so all three start from the same image.
                             Bitmap imagen = LN.Elementos.Logo.ConvertirA32ARGB(image, 0x400, 0x300);
-                            Bitmap bitmap2 = LN.Designs.Serie500.AjustarLogo(imagen);
-                            Bitmap bitmap3 = LN.Designs.SerieL.AjustarLogo(imagen);
-                            Bitmap bitmap4 = LN.Designs.SerieLP.AjustarLogo(imagen);
+                            Bitmap bmp500 = LN.Designs.Serie500.AjustarLogo(imagen);
+                            Bitmap bmpL = LN.Designs.SerieL.AjustarLogo(imagen);
+                            Bitmap bmpLP = LN.Designs.SerieLP.AjustarLogo(imagen);
                             // The converted image is written to temp.bmp in the startup folder and
                             // deleted once GrabarLogo returns. The fixed name means each file
                             // overwrites the previous one.
-                            string stream = Application.StartupPath + @"\temp.bmp";
-                            imagen.Save(stream, ImageFormat.Bmp);
-                            this.GrabarLogo(tag, imagen, bitmap2, bitmap3, bitmap4, Path.GetFileNameWithoutExtension(str3), stream);
-                            File.Delete(stream);
+                            string rutaTemporal = Application.StartupPath + @"\temp.bmp";
+                            imagen.Save(rutaTemporal, ImageFormat.Bmp);
+                            this.GrabarLogo(dtLogos, imagen, bmp500, bmpL, bmpLP, Path.GetFileNameWithoutExtension(fichero), rutaTemporal);
+                            File.Delete(rutaTemporal);
                         }
                     }
                     base.Cursor = Cursors.Default;
                     // The grid height is recalculated once, after all files have been processed.
-                    this.CalcularAltoGrid(tag);
-                    if (!string.IsNullOrEmpty(str))
+                    this.CalcularAltoGrid(dtLogos);
+                    if (!string.IsNullOrEmpty(ficherosNoValidos))
                     {
-                        XtraMessageBox.Show(Traducciones.MensajesDLD.LogosNoValidos + str, APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        XtraMessageBox.Show(Traducciones.MensajesDLD.LogosNoValidos + ficherosNoValidos, APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
             }
@@ -504,19 +504,19 @@ namespace JALNENOR
         /// </summary>
         private void CalcularAltoGrid(DataTable dtLogos)
         {
-            int num = 0;
+            int alto = 0;
             foreach (DataRow row in dtLogos.Rows)
             {
                 Bitmap bitmap = row["Nombre"] as Bitmap;
-                num += bitmap.Height + 3;
+                alto += bitmap.Height + 3;
             }
-            int num2 = this.DisplayRectangle.Height - this.grdCampos.Top;
-            num += this.grvCampos.ViewCaptionHeight + 4;
-            if (num > num2)
+            int altoMaximo = this.DisplayRectangle.Height - this.grdCampos.Top;
+            alto += this.grvCampos.ViewCaptionHeight + 4;
+            if (alto > altoMaximo)
             {
-                num = num2;
+                alto = altoMaximo;
             }
-            this.grdCampos.Height = num;
+            this.grdCampos.Height = alto;
         }
 
         /// <summary>
@@ -572,35 +572,35 @@ namespace JALNENOR
 
         /// <summary>
         /// Stores one imported logo. ObtenerNumeroLogo returns a slot number for each of the 500, L
-        /// and LP series. The slot and bitmap for the scale's model (idOrden by default, num2 for
-        /// ACZET_L, num3 for ACZET_LP) become the logo's NumeroLogo and image. If that slot is
+        /// and LP series. The slot and bitmap for the scale's model (idOrden by default, numeroLogoL for
+        /// ACZET_L, numeroLogoLP for ACZET_LP) become the logo's NumeroLogo and image. If that slot is
         /// int.MinValue, the MaxLogos message is shown and nothing is added or written.
         /// </summary>
         private void GrabarLogo(DataTable dtLogos, Bitmap bmpOriginal, Bitmap bmp500, Bitmap bmpL, Bitmap bmpLP, string nombre, string path)
         {
             DataRow row = dtLogos.NewRow();
             int idOrden = 0;
-            int num2 = 0;
-            int num3 = 0;
-            this.ObtenerNumeroLogo(out idOrden, out num2, out num3);
+            int numeroLogoL = 0;
+            int numeroLogoLP = 0;
+            this.ObtenerNumeroLogo(out idOrden, out numeroLogoL, out numeroLogoLP);
             // The IdLogo from ObtenerMaxIdLogo is used both for the in-memory logo and for the
             // inserted database row.
-            int num = LN.Elementos.Logo.ObtenerMaxIdLogo();
-            Bitmap bitmap6 = bmp500;
-            int key = idOrden;
+            int idLogo = LN.Elementos.Logo.ObtenerMaxIdLogo();
+            Bitmap bmpModelo = bmp500;
+            int numeroLogo = idOrden;
             if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_L)
             {
-                key = num2;
-                bitmap6 = bmpL;
+                numeroLogo = numeroLogoL;
+                bmpModelo = bmpL;
             }
             else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_LP)
             {
-                key = num3;
-                bitmap6 = bmpLP;
+                numeroLogo = numeroLogoLP;
+                bmpModelo = bmpLP;
             }
-            if (key != int.MinValue)
+            if (numeroLogo != int.MinValue)
             {
-                LN.Elementos.Logo Object = new LN.Elementos.Logo(this.panelDesign1.Design.Balanza.IdLogo, num, key, nombre, bitmap6);
+                LN.Elementos.Logo Object = new LN.Elementos.Logo(this.panelDesign1.Design.Balanza.IdLogo, idLogo, numeroLogo, nombre, bmpModelo);
                 // The grid row shows the logo image. Its Object column holds the Logo itself for
                 // NORMAL designs and a ticket element for STAR, ACZET_L and ACZET_LP, with LP
                 // reusing TicketLogoSerieL; for other models in ticket designs Object stays unset.
@@ -611,15 +611,15 @@ namespace JALNENOR
                 }
                 else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_500)
                 {
-                    row["Object"] = new TicketLogo(Object.IdElemento, num, Object.NumeroLogo, Object.Nombre, Object.Imagen);
+                    row["Object"] = new TicketLogo(Object.IdElemento, idLogo, Object.NumeroLogo, Object.Nombre, Object.Imagen);
                 }
                 else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_L)
                 {
-                    row["Object"] = new TicketLogoSerieL(Object.IdElemento, num, Object.NumeroLogo, Object.Nombre, Object.Imagen);
+                    row["Object"] = new TicketLogoSerieL(Object.IdElemento, idLogo, Object.NumeroLogo, Object.Nombre, Object.Imagen);
                 }
                 else if (this.panelDesign1.Design.Balanza.Modelo == LN.Designs.Balanza.MODELO.SERIE_LP)
                 {
-                    row["Object"] = new TicketLogoSerieL(Object.IdElemento, num, Object.NumeroLogo, Object.Nombre, Object.Imagen);
+                    row["Object"] = new TicketLogoSerieL(Object.IdElemento, idLogo, Object.NumeroLogo, Object.Nombre, Object.Imagen);
                 }
                 // The logo joins LogosProgramables before the database write; this is what
                 // btnAniadirLogo_Click's per-file limit check counts.
@@ -632,7 +632,7 @@ namespace JALNENOR
                 IDbCommand command = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.AdaptarSentenciaProveedor("insert into dat_logos_impresion (IdEmpresa, IdLogo, TipoLogo, NombreLogo, Bmp, Orden500, Bmp500, AjusteBmp500, Ancho500, Alto500, OrdenL, BmpL, AjusteBmpL, AnchoL, AltoL, OrdenStar, BmpStar, AnchoStar, AltoStar, OrdenD900_12, BmpD900_12, AnchoD900_12, AltoD900_12, OrdenD900_15, BmpD900_15, AnchoD900_15, AltoD900_15, Modificado, Operacion, Usuario, Timestamp,OrdenLP,BmpLP,AjusteBmpLP,AnchoLP,AltoLP) values (?IdEmpresa, ?IdLogo, ?TipoLogo, ?NombreLogo, ?Bmp, ?Orden500, ?Bmp500, ?AjusteBmp500, ?Ancho500, ?Alto500, ?OrdenL, ?BmpL, ?AjusteBmpL, ?AnchoL, ?AltoL, ?OrdenStar, ?BmpStar, ?AnchoStar, ?AltoStar, ?OrdenD900_12, ?BmpD900_12, ?AnchoD900_12, ?AltoD900_12, ?OrdenD900_15, ?BmpD900_15, ?AnchoD900_15, ?AltoD900_15, ?Modificado, ?Operacion, ?Usuario, ?Timestamp,?OrdenLP,?BmpLP,?AjusteBmpLP,?AnchoLP,?AltoLP);"));
                 AccesoDatosGenerico.LimpiarParametros(command);
                 AccesoDatosGenerico.AddParametro(command, "IdEmpresa", 1);
-                AccesoDatosGenerico.AddParametro(command, "IdLogo", num);
+                AccesoDatosGenerico.AddParametro(command, "IdLogo", idLogo);
                 AccesoDatosGenerico.AddParametro(command, "TipoLogo", 2);
                 AccesoDatosGenerico.AddParametro(command, "NombreLogo", nombre);
                 // Bmp holds the full converted image. Bmp500, BmpL and BmpLP hold the series
@@ -652,7 +652,7 @@ namespace JALNENOR
                 AccesoDatosGenerico.AddParametro(command, "AjusteBmp500", 0x3f);
                 AccesoDatosGenerico.AddParametro(command, "Ancho500", bmp500.Width);
                 AccesoDatosGenerico.AddParametro(command, "Alto500", bmp500.Height);
-                AccesoDatosGenerico.AddParametro(command, "OrdenL", num2);
+                AccesoDatosGenerico.AddParametro(command, "OrdenL", numeroLogoL);
                 MySqlParameter parameter3 = new MySqlParameter("BmpL", MySqlDbType.LongBlob);
                 MemoryStream stream3 = new MemoryStream();
                 bmpL.Save(stream3, ImageFormat.Bmp);
@@ -661,7 +661,7 @@ namespace JALNENOR
                 AccesoDatosGenerico.AddParametro(command, "AjusteBmpL", 0x3f);
                 AccesoDatosGenerico.AddParametro(command, "AnchoL", bmpL.Width);
                 AccesoDatosGenerico.AddParametro(command, "AltoL", bmpL.Height);
-                AccesoDatosGenerico.AddParametro(command, "OrdenLP", num3);
+                AccesoDatosGenerico.AddParametro(command, "OrdenLP", numeroLogoLP);
                 MySqlParameter parameter4 = new MySqlParameter("BmpLP", MySqlDbType.LongBlob);
                 MemoryStream stream4 = new MemoryStream();
                 bmpLP.Save(stream4, ImageFormat.Bmp);

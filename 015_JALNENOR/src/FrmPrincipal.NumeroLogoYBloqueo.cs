@@ -26,22 +26,22 @@ namespace JALNENOR
     {
         private void ObtenerNumeroLogo(out int numeroLogo500, out int numeroLogoL, out int numeroLogoLP)
         {
-            LN.Designs.Balanza balanza1 = new LN.Designs.Balanza(LN.Designs.Balanza.MODELO.SERIE_500);
-            LN.Designs.Balanza balanza2 = new LN.Designs.Balanza(LN.Designs.Balanza.MODELO.SERIE_L);
-            LN.Designs.Balanza balanza3 = new LN.Designs.Balanza(LN.Designs.Balanza.MODELO.SERIE_LP);
+            LN.Designs.Balanza balanza500 = new LN.Designs.Balanza(LN.Designs.Balanza.MODELO.SERIE_500);
+            LN.Designs.Balanza balanzaL = new LN.Designs.Balanza(LN.Designs.Balanza.MODELO.SERIE_L);
+            LN.Designs.Balanza balanzaLP = new LN.Designs.Balanza(LN.Designs.Balanza.MODELO.SERIE_LP);
 
             // One query fetches the slot column of all three models for the IdEmpresa=1 rows, and
             // each loop below then filters this same table in memory.
-            DataTable d1 = AccesoDatosGenerico.EjecutaQuery(@"SELECT " + balanza1.NombreCampoOrdenLogo + @", " + balanza2.NombreCampoOrdenLogo + @", " + balanza3.NombreCampoOrdenLogo + @" FROM dat_logos_impresion WHERE IdEmpresa=1").Tables[0];
+            DataTable dtOrdenLogos = AccesoDatosGenerico.EjecutaQuery(@"SELECT " + balanza500.NombreCampoOrdenLogo + @", " + balanzaL.NombreCampoOrdenLogo + @", " + balanzaLP.NombreCampoOrdenLogo + @" FROM dat_logos_impresion WHERE IdEmpresa=1").Tables[0];
 
             // This stays int.MinValue when every slot from first to last is taken, so callers must
             // check for it.
             numeroLogo500 = int.MinValue;
-            for (int i = balanza1.PrimerLogoProgramable; i <= balanza1.UltimoLogoProgramable; i++)
+            for (int i = balanza500.PrimerLogoProgramable; i <= balanza500.UltimoLogoProgramable; i++)
             {
                 // DataTable.Select with a filter like "column=4" returns the matching rows, and an
                 // empty result means no stored logo uses slot i.
-                if (d1.Select(balanza1.NombreCampoOrdenLogo + @"=" + i.ToString()).Length == 0)
+                if (dtOrdenLogos.Select(balanza500.NombreCampoOrdenLogo + @"=" + i.ToString()).Length == 0)
                 {
                     numeroLogo500 = i;
                     break;
@@ -50,10 +50,10 @@ namespace JALNENOR
 
             // Unlike the first model, a full range does not give a sentinel here: the else branch
             // keeps overwriting, so slots 1..3 all taken returns 3, the last slot.
-            numeroLogoL = balanza2.PrimerLogoProgramable;
-            for (int i = balanza2.PrimerLogoProgramable; i <= balanza2.UltimoLogoProgramable; i++)
+            numeroLogoL = balanzaL.PrimerLogoProgramable;
+            for (int i = balanzaL.PrimerLogoProgramable; i <= balanzaL.UltimoLogoProgramable; i++)
             {
-                if (d1.Select(balanza2.NombreCampoOrdenLogo + @"=" + i.ToString()).Length == 0)
+                if (dtOrdenLogos.Select(balanzaL.NombreCampoOrdenLogo + @"=" + i.ToString()).Length == 0)
                 {
                     numeroLogoL = i;
                     break;
@@ -65,10 +65,10 @@ namespace JALNENOR
             }
 
             // Same rule as above, so a full range reuses the last slot.
-            numeroLogoLP = balanza3.PrimerLogoProgramable;
-            for (int i = balanza3.PrimerLogoProgramable; i <= balanza3.UltimoLogoProgramable; i++)
+            numeroLogoLP = balanzaLP.PrimerLogoProgramable;
+            for (int i = balanzaLP.PrimerLogoProgramable; i <= balanzaLP.UltimoLogoProgramable; i++)
             {
-                if (d1.Select(balanza3.NombreCampoOrdenLogo + @"=" + i.ToString()).Length == 0)
+                if (dtOrdenLogos.Select(balanzaLP.NombreCampoOrdenLogo + @"=" + i.ToString()).Length == 0)
                 {
                     numeroLogoLP = i;
                     break;
