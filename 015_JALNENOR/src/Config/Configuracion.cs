@@ -63,12 +63,12 @@ namespace JALNENOR.Config
         {
             get
             {
-                int msr = 0;
-                // TryParse leaves msr at 0 when the key is missing or not an integer, so "abc" or
+                int valor = 0;
+                // TryParse leaves valor at 0 when the key is missing or not an integer, so "abc" or
                 // no entry reads as 0, while "250" reads as 250. The splitter and margin
                 // properties below repeat this pattern.
-                int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["Measure"]), out msr);
-                return msr;
+                int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["Measure"]), out valor);
+                return valor;
             }
             set { ConfigurationManager.AppSettings["Measure"] = Convert.ToString(value); }
         }
@@ -77,9 +77,9 @@ namespace JALNENOR.Config
         {
             get
             {
-                int msr = 0;
-                int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["SplitterLeft"]), out msr);
-                return msr;
+                int valor = 0;
+                int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["SplitterLeft"]), out valor);
+                return valor;
             }
             set { ConfigurationManager.AppSettings["SplitterLeft"] = Convert.ToString(value); }
         }
@@ -88,9 +88,9 @@ namespace JALNENOR.Config
         {
             get
             {
-                int msr = 0;
-                int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["SplitterRight"]), out msr);
-                return msr;
+                int valor = 0;
+                int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["SplitterRight"]), out valor);
+                return valor;
             }
             set { ConfigurationManager.AppSettings["SplitterRight"] = Convert.ToString(value); }
         }
@@ -98,9 +98,9 @@ namespace JALNENOR.Config
         {
             get
             {
-                int msr = 0;
-                int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["SplitterProperties"]), out msr);
-                return msr;
+                int valor = 0;
+                int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["SplitterProperties"]), out valor);
+                return valor;
             }
             set { ConfigurationManager.AppSettings["SplitterProperties"] = Convert.ToString(value); }
         }
@@ -109,9 +109,9 @@ namespace JALNENOR.Config
         {
             get
             {
-                int msr = 0;
-                int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["SplitterPrevisualization"]), out msr);
-                return msr;
+                int valor = 0;
+                int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["SplitterPrevisualization"]), out valor);
+                return valor;
             }
             set { ConfigurationManager.AppSettings["SplitterPrevisualization"] = Convert.ToString(value); }
         }
@@ -143,9 +143,9 @@ namespace JALNENOR.Config
         {
             get
             {
-                int msr = 0;
-                int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["MarginOffset"]), out msr);
-                return msr;
+                int valor = 0;
+                int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["MarginOffset"]), out valor);
+                return valor;
             }
             set { ConfigurationManager.AppSettings["MarginOffset"] = Convert.ToString(value); }
         }
