@@ -184,34 +184,34 @@ namespace LN.Elementos
             {
                 // Every row is drawn with a one-on, one-off dash, and odd rows start one pixel
                 // further right, giving a checkerboard over the logo.
-                Pen plm = new Pen(Brushes.Black, 1.0f);
-                plm.DashStyle = DashStyle.Custom;
-                plm.DashPattern = new float[] { 1.0f, 1.0f };
+                Pen lapizPunteado = new Pen(Brushes.Black, 1.0f);
+                lapizPunteado.DashStyle = DashStyle.Custom;
+                lapizPunteado.DashPattern = new float[] { 1.0f, 1.0f };
                 for (int n = y; n < y + height; n += 1)
                 {
                     if ((n % 2) == 0)
                     {
-                        gr.DrawLine(plm, boundLogo.X, n, boundLogo.Right, n);
+                        gr.DrawLine(lapizPunteado, boundLogo.X, n, boundLogo.Right, n);
                     }
                     else
                     {
-                        gr.DrawLine(plm, boundLogo.X + 1, n, boundLogo.Right, n);
+                        gr.DrawLine(lapizPunteado, boundLogo.X + 1, n, boundLogo.Right, n);
                     }
                 }
-                plm.Dispose();
+                lapizPunteado.Dispose();
             }
             else if (modo == MODO_OBLIGATORIO.SOMBREADO_SUAVE)
             {
                 // Only every other row is drawn, with no offset, so half as many pixels are
                 // covered as in the strong shading.
-                Pen plm = new Pen(Brushes.Black, 1.0f);
-                plm.DashStyle = DashStyle.Custom;
-                plm.DashPattern = new float[] { 1f, 1f };
+                Pen lapizPunteado = new Pen(Brushes.Black, 1.0f);
+                lapizPunteado.DashStyle = DashStyle.Custom;
+                lapizPunteado.DashPattern = new float[] { 1f, 1f };
                 for (int n = y; n < y + height; n += 2)
                 {
-                    gr.DrawLine(plm, boundLogo.X, n, boundLogo.Right, n);
+                    gr.DrawLine(lapizPunteado, boundLogo.X, n, boundLogo.Right, n);
                 }
-                plm.Dispose();
+                lapizPunteado.Dispose();
             }
             else if (modo == MODO_OBLIGATORIO.SUBRAYADO)
             {

@@ -882,7 +882,7 @@ namespace LN.Elementos.SerieLP
             Graphics gr  = Graphics.FromHwnd(IntPtr.Zero);
             // The height is measured first against the current width, before the width changes,
             // with stringFormat's no-wrap setting.
-            int al = gr.MeasureString(representacion, fontW, width,stringFormat).ToSize().Height;
+            int alto = gr.MeasureString(representacion, fontW, width,stringFormat).ToSize().Height;
             int max = 0;
             int ancho=0;
             
@@ -926,7 +926,7 @@ namespace LN.Elementos.SerieLP
             // Unlike Ajustar, this sets both dimensions: height from the whole text at the old
             // width, width from the widest line.
             gr.Dispose();
-            height = al;
+            height = alto;
             width = max;
         }
         /// <summary>
@@ -937,7 +937,7 @@ namespace LN.Elementos.SerieLP
         {
 
             // Returns 0 for null text, so a field with no text gets zero height in Propio mode.
-            int al = 0;
+            int alto = 0;
             if (representacion != null)
             {
                 string[] lineasTexto = representacion.Split(new string[] { "\r\n", "\u0010" }, StringSplitOptions.RemoveEmptyEntries);
@@ -945,7 +945,7 @@ namespace LN.Elementos.SerieLP
                 {
                     foreach (string str in lineasTexto)
                     {
-                        al += (font.MeasureString(str)).Height;
+                        alto += (font.MeasureString(str)).Height;
 
                     }
                 }
@@ -953,10 +953,10 @@ namespace LN.Elementos.SerieLP
                 {
                     // A single line uses the width-taking overload of font.MeasureString, whose
                     // int result becomes the height.
-                    al = font.MeasureString(representacion,width);
+                    alto = font.MeasureString(representacion,width);
                 }
             }
-             return al;
+             return alto;
         }
         /// <summary>
         /// METODO PARA OBTENER ALTURA DEL ELEMENTO
@@ -969,22 +969,22 @@ namespace LN.Elementos.SerieLP
             // is created here, at 12 times Elemento.factor times the magnification multiplier, and
             // the display name is set to match.
             Graphics gr = Graphics.FromHwnd(IntPtr.Zero);
-             int al = 0;
+             int alto = 0;
              // Lines joined by the 0x10 separator are measured as the separate lines Pintar draws.
              string texto = representacion != null ? representacion.Replace("\u0010", "\r\n") : null;
              if (fontW != null)
              {
                  // The height is taken for the whole text against the current width.
-                 al = gr.MeasureString(texto, fontW, width, stringFormat).ToSize().Height;
+                 alto = gr.MeasureString(texto, fontW, width, stringFormat).ToSize().Height;
              }
              else
              {
                  fontW = new Font("Microsoft Sans Serif", (12 * Elemento.factor) * ((int)MagnificacionW + 1));
                  NombreFuenteWindows = FontW.Name.ToString() + ", " + (12 * Elemento.factor * ((int)MagnificacionW + 1));
-                 al = gr.MeasureString(texto, fontW, width, stringFormat).ToSize().Height;
+                 alto = gr.MeasureString(texto, fontW, width, stringFormat).ToSize().Height;
              } 
             gr.Dispose();
-            return al;
+            return alto;
         }
 
         /// <summary>
