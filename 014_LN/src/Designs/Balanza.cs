@@ -264,8 +264,7 @@ namespace LN.Designs
 		{
 			get
 			{
-				object[] elementos_ = this.elementos;
-				return elementos_;
+				return this.elementos;
 			}
 		}
 
