@@ -647,7 +647,7 @@ namespace CreateTicket
         void CargarEtiquetaVacia()
         {
             //medidas del mecanismo
-            this.ticket.ANCHO = 432;
+            this.ticket.ANCHO = Ticket.DOS_PULGADAS;
             //configuración general de la etiqueta
             this.ticket.tipo = Ticket.Tipo.Ticket;
             // Blank layout: zero margins, width equal to ANCHO (432), height 620 and end distance
