@@ -76,67 +76,67 @@ namespace LN.Elementos
         {
             get
             {
-                byte b1 = 0;
+                byte codigoTipoLinea = 0;
 
                 if (tipoLinea == TIPO_LINEA.INFERIOR)
-                    b1 = 1;
+                    codigoTipoLinea = 1;
                 else if (tipoLinea == TIPO_LINEA.SUPERIOR)
-                    b1 = 2;
+                    codigoTipoLinea = 2;
                 else if (tipoLinea == TIPO_LINEA.SUPERIOR_E_INFERIOR)
-                    b1 = 3;
+                    codigoTipoLinea = 3;
 
 
-                byte b2 = 0;
+                byte codigoEfecto = 0;
 
                 if (efecto == EFECTO_LINEA.CONTINUA)
-                    b2 = 1;
+                    codigoEfecto = 1;
                 else if (efecto == EFECTO_LINEA.DISCONTINUA)
-                    b2 = 2;
+                    codigoEfecto = 2;
                 else if (efecto == EFECTO_LINEA.GRIS)
-                    b2 = 3;
+                    codigoEfecto = 3;
                 else if (efecto == EFECTO_LINEA.DOBLE_CONTINUA)
-                    b2 = 4;
+                    codigoEfecto = 4;
                 else if (efecto == EFECTO_LINEA.DOBLE_DISCONTINUA)
-                    b2 = 5;
+                    codigoEfecto = 5;
                 else if (efecto == EFECTO_LINEA.DOBLE_GRIS)
-                    b2 = 6;
+                    codigoEfecto = 6;
 
                 // Example: SUPERIOR (2) with DISCONTINUA (2) gives 2<<5 | 2 = 0x42, hex text "42",
                 // returned as 42; SIN_LINEA with CONTINUA gives "01", returned as 1.
-                return Convert.ToInt16(Convert.ToInt32((Convert.ToUInt32(b1 << 5 | b2 & 0x1F)).ToString("X2")));
+                return Convert.ToInt16(Convert.ToInt32((Convert.ToUInt32(codigoTipoLinea << 5 | codigoEfecto & 0x1F)).ToString("X2")));
             }
             set
             {
                 // Reverses the getter by reading the decimal digits back as hex: 42 becomes 0x42 =
                 // 66, which gives line type (66 & 0xE0) >> 5 = 2 and effect 66 & 0x1F = 2. A
                 // negative value fails to parse and throws.
-                int num2 = int.Parse(Convert.ToString(value), System.Globalization.NumberStyles.HexNumber);
+                int codigo = int.Parse(Convert.ToString(value), System.Globalization.NumberStyles.HexNumber);
 
-                int num1 = (num2 & 0xE0) >> 5;
-                int num = num2 & 0x1F;
+                int codigoTipoLinea = (codigo & 0xE0) >> 5;
+                int codigoEfecto = codigo & 0x1F;
 
                 // A code with no matching case leaves the current value as it is: line type 4-7
                 // keeps tipoLinea, and effect 0 or 7-31 keeps efecto.
-                if (num1 == 0)
+                if (codigoTipoLinea == 0)
                     tipoLinea = TIPO_LINEA.SIN_LINEA;
-                else if (num1 == 1)
+                else if (codigoTipoLinea == 1)
                     tipoLinea = TIPO_LINEA.INFERIOR;
-                else if (num1 == 2)
+                else if (codigoTipoLinea == 2)
                     tipoLinea = TIPO_LINEA.SUPERIOR;
-                else if (num1 == 3)
+                else if (codigoTipoLinea == 3)
                     tipoLinea = TIPO_LINEA.SUPERIOR_E_INFERIOR;
 
-                if (num == 1)
+                if (codigoEfecto == 1)
                     efecto = EFECTO_LINEA.CONTINUA;
-                else if (num == 2)
+                else if (codigoEfecto == 2)
                     efecto = EFECTO_LINEA.DISCONTINUA;
-                else if (num == 3)
+                else if (codigoEfecto == 3)
                     efecto = EFECTO_LINEA.GRIS;
-                else if (num == 4)
+                else if (codigoEfecto == 4)
                     efecto = EFECTO_LINEA.DOBLE_CONTINUA;
-                else if (num == 5)
+                else if (codigoEfecto == 5)
                     efecto = EFECTO_LINEA.DOBLE_DISCONTINUA;
-                else if (num == 6)
+                else if (codigoEfecto == 6)
                     efecto = EFECTO_LINEA.DOBLE_GRIS;
 
                 // Linked fields are set through their own Separacion setter, so each of them also

@@ -174,7 +174,7 @@ namespace LN.Elementos.SerieLP
             Graphics graphics = Graphics.FromHwnd(IntPtr.Zero);
             int height = graphics.MeasureString(this.representacion, this.fontW, this.width, this.stringFormat).ToSize().Height;
             int width = 0;
-            int num4 = 0;
+            int anchoLinea = 0;
             if (this.representacion != null)
             {
                 string[] strArray;
@@ -188,21 +188,21 @@ namespace LN.Elementos.SerieLP
                 }
                 if (strArray.Length > 1)
                 {
-                    // num5 counts lines so that the first line seeds the maximum; later lines
+                    // lineasMedidas counts lines so that the first line seeds the maximum; later lines
                     // replace it only when wider.
-                    int num5 = 0;
+                    int lineasMedidas = 0;
                     foreach (string str in strArray)
                     {
-                        num4 = graphics.MeasureString(str.ToString(), this.fontW, new PointF(0f, 0f), this.stringFormat).ToSize().Width;
-                        if (num5 == 0)
+                        anchoLinea = graphics.MeasureString(str.ToString(), this.fontW, new PointF(0f, 0f), this.stringFormat).ToSize().Width;
+                        if (lineasMedidas == 0)
                         {
-                            width = num4;
+                            width = anchoLinea;
                         }
-                        if (num4 > width)
+                        if (anchoLinea > width)
                         {
-                            width = num4;
+                            width = anchoLinea;
                         }
-                        num5++;
+                        lineasMedidas++;
                     }
                 }
                 else
@@ -226,7 +226,7 @@ namespace LN.Elementos.SerieLP
         /// </summary>
         private int ObtenerAlto()
         {
-            int num = 0;
+            int alto = 0;
             if (this.representacion != null)
             {
                 string[] strArray = this.representacion.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
@@ -234,13 +234,13 @@ namespace LN.Elementos.SerieLP
                 {
                     foreach (string str in strArray)
                     {
-                        num += this.font.MeasureString(str).Height;
+                        alto += this.font.MeasureString(str).Height;
                     }
-                    return num;
+                    return alto;
                 }
-                num = this.font.MeasureString(this.representacion, this.width);
+                alto = this.font.MeasureString(this.representacion, this.width);
             }
-            return num;
+            return alto;
         }
 
         /// <summary>
@@ -348,10 +348,10 @@ namespace LN.Elementos.SerieLP
                 this.Width = 0;
                 if (this.tipoFont == CampoCase8.TIPOFONT.Windows)
                 {
-                    int num = this.ObtenerAltoW();
-                    if (num > this.height)
+                    int alto = this.ObtenerAltoW();
+                    if (alto > this.height)
                     {
-                        this.height = num;
+                        this.height = alto;
                     }
                     this.AjustarW();
                 }
@@ -374,10 +374,10 @@ namespace LN.Elementos.SerieLP
                 if (this.tipoFont != CampoCase8.TIPOFONT.Propio)
                 {
                     this.fontW = value;
-                    int num = this.ObtenerAltoW();
-                    if (num > this.height)
+                    int alto = this.ObtenerAltoW();
+                    if (alto > this.height)
                     {
-                        this.height = num;
+                        this.height = alto;
                     }
                     this.AjustarW();
                 }
@@ -572,10 +572,10 @@ namespace LN.Elementos.SerieLP
                 this.representacion = value;
                 if (this.tipoFont == CampoCase8.TIPOFONT.Windows)
                 {
-                    int num = this.ObtenerAltoW();
-                    if (num > this.height)
+                    int alto = this.ObtenerAltoW();
+                    if (alto > this.height)
                     {
-                        this.height = num;
+                        this.height = alto;
                     }
                     this.AjustarW();
                 }
@@ -696,10 +696,10 @@ namespace LN.Elementos.SerieLP
                             this.fontW = new Font(this.dtFontVariables.Rows[0]["Descripcion"].ToString(), (float) ((float.Parse(this.dtFontVariables.Rows[0]["Size"].ToString()) * Elemento.factor) * (((int) this.magnificacionW) + 1)), this.fontW.Style);
                         }
                     }
-                    int num = this.ObtenerAltoW();
-                    if (num > this.height)
+                    int alto = this.ObtenerAltoW();
+                    if (alto > this.height)
                     {
-                        this.height = num;
+                        this.height = alto;
                     }
                     this.AjustarW();
                 }

@@ -380,21 +380,21 @@ namespace LN.Elementos.SerieLP
             }
             set
             {
-                int num = (value * Elemento.EscalaUnidades) * Elemento.Factor;
-                int num2 = 0x3e7;
+                int largoNuevo = (value * Elemento.EscalaUnidades) * Elemento.Factor;
+                int largoMaximo = 0x3e7;
                 if (Design.ANCHO_LP != 0)
-                    num2 = Design.ANCHO_LP - this.Bounds.X;
+                    largoMaximo = Design.ANCHO_LP - this.Bounds.X;
                 else
-                    num2 = Elemento.recLimites.Width - this.Bounds.X;
-                if (num <= num2)
+                    largoMaximo = Elemento.recLimites.Width - this.Bounds.X;
+                if (largoNuevo <= largoMaximo)
                 {
                     this.largo = (value * Elemento.EscalaUnidades) * Elemento.Factor;
                 }
                 else
                 {
                     Exception exception = new Exception("AnchoMax");
-                    num2 = (num2 / Elemento.EscalaUnidades) / Elemento.Factor;
-                    exception.Data.Add("Max", num2);
+                    largoMaximo = (largoMaximo / Elemento.EscalaUnidades) / Elemento.Factor;
+                    exception.Data.Add("Max", largoMaximo);
                     throw exception;
                 }
             }
