@@ -171,7 +171,7 @@ namespace JALNENOR
         /// </summary>
         private bool ValidarDatos()
         {
-            bool flag = true;
+            bool valido = true;
             this.dxErrorProvider.ClearErrors();
             // The width check is in the same else-if chain, so it is skipped when no model is
             // chosen.
@@ -179,13 +179,13 @@ namespace JALNENOR
             {
                 this.dxErrorProvider.SetError(this.cboBalanza, Traducciones.MensajesDLD.SeleccioneModelo, DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
                 this.dxErrorProvider.SetIconAlignment(this.cboBalanza, ErrorIconAlignment.MiddleRight);
-                flag = false;
+                valido = false;
             }
             else if (string.IsNullOrEmpty(this.txtAncho.Text))
             {
                 this.dxErrorProvider.SetError(this.txtAncho, Traducciones.MensajesDLD.IntroduzcaValor, DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
                 this.dxErrorProvider.SetIconAlignment(this.txtAncho, ErrorIconAlignment.MiddleRight);
-                flag = false;
+                valido = false;
             }
             else
             {
@@ -224,14 +224,14 @@ namespace JALNENOR
                     // In the message, "*" becomes the maximum and "+" the minimum.
                     this.dxErrorProvider.SetError(this.txtAncho, Traducciones.MensajesDLD.AnchoNoValido.Replace("*", anchoMaximo.ToString()).Replace("+", anchoMinimo.ToString()), DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
                     this.dxErrorProvider.SetIconAlignment(this.txtAncho, ErrorIconAlignment.MiddleRight);
-                    flag = false;
+                    valido = false;
                 }
             }
             if (this.cboUnidad.SelectedIndex < 0)
             {
                 this.dxErrorProvider.SetError(this.cboUnidad, Traducciones.MensajesDLD.SeleccioneUnidad, DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
                 this.dxErrorProvider.SetIconAlignment(this.cboUnidad, ErrorIconAlignment.MiddleRight);
-                flag = false;
+                valido = false;
             }
             // The height is checked even when no model is selected. In that case Balanza reads
             // BALANZAPC, unless a FrmPrincipal flag is set.
@@ -239,7 +239,7 @@ namespace JALNENOR
             {
                 this.dxErrorProvider.SetError(this.txtAlto, Traducciones.MensajesDLD.IntroduzcaValor, DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
                 this.dxErrorProvider.SetIconAlignment(this.txtAlto, ErrorIconAlignment.MiddleRight);
-                flag = false;
+                valido = false;
             }
             else
             {
@@ -262,11 +262,11 @@ namespace JALNENOR
                 {
                     this.dxErrorProvider.SetError(this.txtAlto, Traducciones.MensajesDLD.AltoNoValido.Replace("*",altoMaximo.ToString()).Replace("+", altoMinimo.ToString()), DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
                     this.dxErrorProvider.SetIconAlignment(this.txtAlto, ErrorIconAlignment.MiddleRight);
-                    flag = false;
+                    valido = false;
                 }
 
             }
-            return flag;
+            return valido;
         }
 
         private void cboBalanza_SelectedValueChanged(object sender, EventArgs e)

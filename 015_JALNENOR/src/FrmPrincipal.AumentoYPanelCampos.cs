@@ -313,14 +313,14 @@ namespace JALNENOR
                     // with its NombreCampo, translated when possible.
                     if (elemento.NombreCampo.ToLower().StartsWith("cabecera") && !(elemento is CampoCase3) && !(elemento is CampoCase5) && !(elemento is CampoCase6) && !(elemento is CampoCase7) && !(elemento is CampoLP) && !(elemento is CampoTamVariableLP))
                     {
-                        string text2 = Design.traductor.GetString(((Campo)(object)elemento).Representacion);
-                        if (string.IsNullOrEmpty(text2))
+                        string traduccion = Design.traductor.GetString(((Campo)(object)elemento).Representacion);
+                        if (string.IsNullOrEmpty(traduccion))
                         {
                             text = ((Campo)(object)elemento).Representacion;
                         }
                         else
                         {
-                            text = text2;
+                            text = traduccion;
                         }
                     }
                     else

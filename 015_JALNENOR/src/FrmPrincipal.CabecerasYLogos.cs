@@ -277,10 +277,10 @@ namespace JALNENOR
             DataRow[] rowArray = this.panelDesign1.Design.Balanza.DtCabecerasTicket.Select("IdGrupo = " + this.panelDesign1.Design.IdGrupoCabeceras);
             if (rowArray.Length > 0)
             {
-                // flag turns false at the first mismatch. The inner break leaves the row loop and
+                // cabecerasIguales turns false at the first mismatch. The inner break leaves the row loop and
                 // the check below it leaves the element loop, so scanning stops at the first
                 // difference.
-                bool flag = true;
+                bool cabecerasIguales = true;
                 foreach (LN.Elementos.Elemento elemento in this.panelDesign1.Design.Elementos)
                 {
                     if (elemento is TicketCabecera)
@@ -291,36 +291,36 @@ namespace JALNENOR
                             // changed; only differing texts for the same IdCabecera are.
                             if ((Convert.ToInt16(row["IdCabecera"]) == ((Campo) ((TicketCabecera) elemento)).NumeroCabecera) && (((Campo) ((TicketCabecera) elemento)).Representacion != Convert.ToString(row["Descripcion"])))
                             {
-                                flag = false;
+                                cabecerasIguales = false;
                                 break;
                             }
                         }
                     }
-                    if (!flag)
+                    if (!cabecerasIguales)
                     {
                         break;
                     }
                 }
-                if (!flag)
+                if (!cabecerasIguales)
                 {
-                    string str = Traducciones.MensajesDLD.CabecerasModificadas1;
-                    str = str + "\n";
-                    str = str + Traducciones.MensajesDLD.CrearGrupo;
-                    str = str + "\n";
-                    str = str + Traducciones.MensajesDLD.CabecerasModificadas2;
-                    bool flag2 = false;
-                    if (XtraMessageBox.Show(this, str, APP_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    string mensaje = Traducciones.MensajesDLD.CabecerasModificadas1;
+                    mensaje = mensaje + "\n";
+                    mensaje = mensaje + Traducciones.MensajesDLD.CrearGrupo;
+                    mensaje = mensaje + "\n";
+                    mensaje = mensaje + Traducciones.MensajesDLD.CabecerasModificadas2;
+                    bool grupoCreado = false;
+                    if (XtraMessageBox.Show(this, mensaje, APP_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         FrmNuevoGrupo group = new FrmNuevoGrupo();
                         if (group.ShowDialog(this) == DialogResult.OK)
                         {
-                            flag2 = true;
+                            grupoCreado = true;
                             this.CrearNuevoGrupoConCabecerasDelDisenio(group.IdGrupo);
                         }
                     }
-                    // flag2 is set only when a group was actually created, so both a No answer and
+                    // grupoCreado is set only when a group was actually created, so both a No answer and
                     // a cancelled dialog restore the stored texts.
-                    if (!flag2)
+                    if (!grupoCreado)
                     {
                         foreach (LN.Elementos.Elemento elemento2 in this.panelDesign1.Design.Elementos)
                         {
@@ -347,17 +347,17 @@ namespace JALNENOR
                 mensaje = mensaje + Traducciones.MensajesDLD.CrearGrupo;
                 mensaje = mensaje + "\n";
                 mensaje = mensaje + Traducciones.MensajesDLD.CabecerasBorradas2;
-                bool flag3 = false;
+                bool grupoCreado = false;
                 if (XtraMessageBox.Show(this, mensaje, APP_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     FrmNuevoGrupo group2 = new FrmNuevoGrupo();
                     if (group2.ShowDialog(this) == DialogResult.OK)
                     {
-                        flag3 = true;
+                        grupoCreado = true;
                         this.CrearNuevoGrupoConCabecerasDelDisenio(group2.IdGrupo);
                     }
                 }
-                if (!flag3)
+                if (!grupoCreado)
                 {
                     this.panelDesign1.Design.IdGrupoCabeceras = 0;
                     this.panelDesign1.Eliminar(false);
@@ -436,20 +436,20 @@ namespace JALNENOR
         /// </summary>
         private void btnAniadirLogo_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dialog1 = new OpenFileDialog();
-            dialog1.RestoreDirectory = true;
-            dialog1.Multiselect = true;
-            dialog1.Filter = "*.bmp, *.png, *.jpg, *.jpeg, *.gif|*.bmp;*.png;*.jpg;*.jpeg;*.gif";
+            OpenFileDialog dialogo = new OpenFileDialog();
+            dialogo.RestoreDirectory = true;
+            dialogo.Multiselect = true;
+            dialogo.Filter = "*.bmp, *.png, *.jpg, *.jpeg, *.gif|*.bmp;*.png;*.jpg;*.jpeg;*.gif";
             if (this.panelDesign1.Design.Balanza.LogosProgramables.Count < this.panelDesign1.Design.Balanza.MaxLogosProgramables)
             {
-                if (dialog1.ShowDialog(this) == DialogResult.OK)
+                if (dialogo.ShowDialog(this) == DialogResult.OK)
                 {
                     // The logo DataTable is kept in the Tag of the 'logos' drop-down button in the
                     // design panel; GrabarLogo adds rows to it and CalcularAltoGrid measures it.
                     DataTable dtLogos = ((DropDownButton) this.splitControlesDisenio.Panel1.Controls["logos"]).Tag as DataTable;
                     base.Cursor = Cursors.WaitCursor;
                     string ficherosNoValidos = string.Empty;
-                    foreach (string fichero in dialog1.FileNames)
+                    foreach (string fichero in dialogo.FileNames)
                     {
                         if (this.panelDesign1.Design.Balanza.LogosProgramables.Count < this.panelDesign1.Design.Balanza.MaxLogosProgramables)
                         {
