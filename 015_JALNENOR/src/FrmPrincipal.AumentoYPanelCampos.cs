@@ -265,7 +265,7 @@ namespace JALNENOR
             // Keyed by the untranslated Agrupacion, so elements whose groups translate to the same
             // caption still get separate buttons.
             Hashtable hashtable = new Hashtable();
-            foreach (Elemento elemento in (object[])this.panelDesign1.Design.Balanza.Elementos)
+            foreach (Elemento elemento in this.panelDesign1.Design.Balanza.Elementos)
             {
                 string text = elemento.Agrupacion;
                 if (!string.IsNullOrEmpty(text))
@@ -313,10 +313,10 @@ namespace JALNENOR
                     // with its NombreCampo, translated when possible.
                     if (elemento.NombreCampo.ToLower().StartsWith("cabecera") && !(elemento is CampoCase3) && !(elemento is CampoCase5) && !(elemento is CampoCase6) && !(elemento is CampoCase7) && !(elemento is CampoLP) && !(elemento is CampoTamVariableLP))
                     {
-                        string traduccion = Design.traductor.GetString(((Campo)(object)elemento).Representacion);
+                        string traduccion = Design.traductor.GetString(((Campo)elemento).Representacion);
                         if (string.IsNullOrEmpty(traduccion))
                         {
-                            text = ((Campo)(object)elemento).Representacion;
+                            text = ((Campo)elemento).Representacion;
                         }
                         else
                         {

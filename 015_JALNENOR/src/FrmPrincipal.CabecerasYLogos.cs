@@ -112,14 +112,14 @@ namespace JALNENOR
                     {
                         if (((Elemento) ((Campo) dataRow["Object"])).NombreCampo.Equals(current.NombreCampo))
                         {
-                            ((Campo) (object) current).Representacion = ((Campo) dataRow["Object"]).Representacion;
+                            ((Campo) current).Representacion = ((Campo) dataRow["Object"]).Representacion;
                         }
                     }
                     // The element still waiting to be placed is updated too; otherwise it would
                     // keep the old text after being dropped on the label.
                     if ((this.panelDesign1.ElementoInsertar != null) && ((Elemento) ((Campo) dataRow["Object"])).NombreCampo.Equals(this.panelDesign1.ElementoInsertar.NombreCampo))
                     {
-                        ((Campo) (object) this.panelDesign1.ElementoInsertar).Representacion = ((Campo) dataRow["Object"]).Representacion;
+                        ((Campo) this.panelDesign1.ElementoInsertar).Representacion = ((Campo) dataRow["Object"]).Representacion;
                     }
                 }
                 else

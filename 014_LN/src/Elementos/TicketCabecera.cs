@@ -87,7 +87,7 @@ namespace LN.Elementos
 				// InvalidCastException.
 				foreach (TicketCampo tc in this.listaCamposCambiar)
 				{
-					((TicketLineaCamposOpcional)(object)tc).ModoOpcional = value;
+					((TicketLineaCamposOpcional)tc).ModoOpcional = value;
 				}
 			}
 		}
