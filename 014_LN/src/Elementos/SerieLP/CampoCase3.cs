@@ -910,12 +910,12 @@ namespace LN.Elementos.SerieLP
 						if(primeraLinea!=0)
 						{
 							this.representacion+="\r\n";
-							this.representacion+=linea.ToString();
+							this.representacion+=linea;
 							primeraLinea++;
 						}
 						else
 						{
-							this.representacion=linea.ToString();
+							this.representacion=linea;
 							primeraLinea++;
 						}
 					}
@@ -1202,7 +1202,7 @@ namespace LN.Elementos.SerieLP
 						{
 							// Each line is measured from a point with no width limit, giving its
 							// natural unwrapped width.
-							ancho=graph.MeasureString(s.ToString(),this.fontW,new PointF(0,0),stringFormat).ToSize().Width;
+							ancho=graph.MeasureString(s,this.fontW,new PointF(0,0),stringFormat).ToSize().Width;
 							if(primeraVuelta==0)
 							{
 								maxAncho=ancho;

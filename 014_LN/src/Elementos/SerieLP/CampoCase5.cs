@@ -979,7 +979,7 @@ namespace LN.Elementos.SerieLP
                     int contador = 0;
                     foreach (string str in strline)
                     {
-                        anchoAux = gr.MeasureString(str.ToString(), fontW, new PointF(0, 0), stringFormat).ToSize().Width;
+                        anchoAux = gr.MeasureString(str, fontW, new PointF(0, 0), stringFormat).ToSize().Width;
 
                         if (contador == 0)
                         {

@@ -683,7 +683,7 @@ namespace LN.Elementos.SerieLP
                     int alinea = 0;
                     foreach (string linea in lineas)
                     {
-                        aux2 = tmpG.MeasureString(linea.ToString(), fontW, new PointF(0f, 0f), stringFormat).ToSize().Width;
+                        aux2 = tmpG.MeasureString(linea, fontW, new PointF(0f, 0f), stringFormat).ToSize().Width;
                         // The first line seeds the maximum, and later lines replace it only when
                         // wider; for example, lines "AB" and "ABCD" give the width of "ABCD".
                         if (alinea == 0)

@@ -193,7 +193,7 @@ namespace LN.Elementos.SerieLP
                     int lineasMedidas = 0;
                     foreach (string str in strArray)
                     {
-                        anchoLinea = graphics.MeasureString(str.ToString(), this.fontW, new PointF(0f, 0f), this.stringFormat).ToSize().Width;
+                        anchoLinea = graphics.MeasureString(str, this.fontW, new PointF(0f, 0f), this.stringFormat).ToSize().Width;
                         if (lineasMedidas == 0)
                         {
                             width = anchoLinea;

@@ -740,7 +740,7 @@ namespace LN.Elementos.SerieLP
 					int i = 0;
 					foreach (string str in strings)
 					{
-						width_aux2 = graphicsG1.MeasureString(str.ToString(), this.fontW, new PointF(0, 0), this.stringFormat).ToSize().Width;
+						width_aux2 = graphicsG1.MeasureString(str, this.fontW, new PointF(0, 0), this.stringFormat).ToSize().Width;
 						
 						// The first line seeds the maximum so later lines are only compared
 						// against a real measurement.

@@ -904,7 +904,7 @@ namespace LN.Elementos.SerieLP
                        {
                            // Each segment is measured from the origin with no width limit, so the
                            // widest line sets the width whatever the old width was.
-                           ancho = gr.MeasureString(s.ToString(), fontW, new PointF(0, 0), stringFormat).ToSize().Width;
+                           ancho = gr.MeasureString(s, fontW, new PointF(0, 0), stringFormat).ToSize().Width;
                            if(i==0)
                                max = ancho; 
                            if (ancho>max)
