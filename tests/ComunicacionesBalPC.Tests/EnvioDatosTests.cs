@@ -40,7 +40,7 @@ namespace ComunicacionesBalPC.Tests
         {
             string carpeta = entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
             // IdTienda and IdBalanza of dat_articulo (in SYS_DATOS_DFS.SQL) come before the scale's own
-            // in the full-load query's row (Registros.2.cs), so they must name the scale here.
+            // in the full-load query's row (Registros.Articulos.cs), so they must name the scale here.
             Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_articulo WHERE IdArticulo = 4712; INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, PrecioConIVA, IdTipo, IdSeccion, IdTienda, IdBalanza, Operacion) VALUES (1, 4712, 'Pera conferencia', 1.95, 1, 7, 1, 1, 'A'); " +
                 "DELETE FROM dat_balanzas_secciones; INSERT INTO dat_balanzas_secciones (IdEmpresa, IdTienda, IdBalanza, IdSeccion, Operacion) VALUES (1, 1, 1, 7, 'A')");
             entorno.Rellenar("dat_articulo");
