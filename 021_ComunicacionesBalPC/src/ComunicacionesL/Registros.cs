@@ -287,7 +287,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                                 // Scratch list reused by each block below that returns several
                                 // records; it starts empty for each article.
-                                List<byte[]> pom1 = new List<byte[]>();
+                                List<byte[]> lstBloque = new List<byte[]>();
                                 if (Convert.ToString(drArt["Modificado2"]) == "1" || Convert.ToString(drArt["Modificado2"]).ToLower() == "true")
                                 {
 
@@ -313,32 +313,32 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                 {
                                     // The 48-character setting takes precedence over the model
                                     // check. With it off, SERIE_L uses L4 and SERIE_H/D900 use H4.
-                                    // For any other type, pom1 is still the empty list from above,
+                                    // For any other type, lstBloque is still the empty list from above,
                                     // so nothing is added.
                                     if (bTexto48Caracteres)
                                     {
-                                        pom1 = GenerarH5_EnBytes(oBal.TipoBalanza, drArt, bAlta, oConexion, oLog);
+                                        lstBloque = GenerarH5_EnBytes(oBal.TipoBalanza, drArt, bAlta, oConexion, oLog);
                                     }
                                     else if (oBal.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_L)
                                     {
-                                        pom1 = GenerarL4_EnBytes(oBal.TipoBalanza, drArt, bAlta, oConexion, oLog);
+                                        lstBloque = GenerarL4_EnBytes(oBal.TipoBalanza, drArt, bAlta, oConexion, oLog);
                                     }
                                     else if (oBal.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_H ||
                                         oBal.TipoBalanza == Balanza.TIPO_BALANZA.D900)
                                     {
-                                        pom1 = GenerarH4_EnBytes(oBal.TipoBalanza, drArt, bAlta, oConexion, oLog);
+                                        lstBloque = GenerarH4_EnBytes(oBal.TipoBalanza, drArt, bAlta, oConexion, oLog);
                                     }
 
 
 
-                                    lst.AddRange(pom1);
+                                    lst.AddRange(lstBloque);
                                 }
                                 if (Convert.ToString(drArt["ModificadoTextoG2"]) == "1" || Convert.ToString(drArt["ModificadoTextoG2"]).ToLower() == "true")
                                 {
                                     // General text records. The allergen list passed here may be
                                     // null when the allergen table is missing.
-                                    pom1 = GenerarX4_EnBytes(oBal.TipoBalanza, drArt, bAlta, oConexion, oLog, LstAlergenos);
-                                    lst.AddRange(pom1);
+                                    lstBloque = GenerarX4_EnBytes(oBal.TipoBalanza, drArt, bAlta, oConexion, oLog, LstAlergenos);
+                                    lst.AddRange(lstBloque);
 
                                 }
                                 // Scans TextoNutricional1_1 through TextoNutricional14_2 and stops
@@ -364,8 +364,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                 {
                                     if (Convert.ToString(drArt["ModificadoNutricionales2"]) == "1" || Convert.ToString(drArt["ModificadoNutricionales2"]).ToLower() == "true")
                                     {
-                                        pom1 = GenerarNR_EnBytes(oBal.TipoBalanza, drArt, bAlta, oConexion, oLog);
-                                        lst.AddRange(pom1);
+                                        lstBloque = GenerarNR_EnBytes(oBal.TipoBalanza, drArt, bAlta, oConexion, oLog);
+                                        lst.AddRange(lstBloque);
                                     }
                                 }
 
@@ -391,11 +391,11 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                                                 // OD records are appended after the OT records, so
                                                 // the detail follows its header in the list.
-                                                pom1 = GenerarOT_EnBytes(oBal.TipoBalanza, dt3, true, oConexion, oLog);
+                                                lstBloque = GenerarOT_EnBytes(oBal.TipoBalanza, dt3, true, oConexion, oLog);
 
-                                                pom1.AddRange(GenerarOD_EnBytes(oBal.TipoBalanza, dt3, oConexion, oLog));
+                                                lstBloque.AddRange(GenerarOD_EnBytes(oBal.TipoBalanza, dt3, oConexion, oLog));
 
-                                                lst.AddRange(pom1);
+                                                lst.AddRange(lstBloque);
                                             }
                                             IDs_OFERTA_TEMPORAL.Add(idTemporal);
                                         }
@@ -423,21 +423,21 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                             // the barcode blocks.
                                             if (oBal.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_L)
                                             {
-                                                pom1 = GenerarZ9_EnBytes(oBal.TipoBalanza, oBal.TipoDisplay,
+                                                lstBloque = GenerarZ9_EnBytes(oBal.TipoBalanza, oBal.TipoDisplay,
                                                     dt2, oConexion, oLog);
                                             }
                                             else if (oBal.TipoBalanza == Balanza.TIPO_BALANZA.SERIE_H ||
                                                 oBal.TipoBalanza == Balanza.TIPO_BALANZA.D900)
                                             {
-                                                pom1 = GenerarZS_EnBytes(oBal.TipoBalanza, oBal.TipoDisplay,
+                                                lstBloque = GenerarZS_EnBytes(oBal.TipoBalanza, oBal.TipoDisplay,
                                                     dt2, oConexion, oLog);
-                                                List<byte[]> pom2 = GenerarST_EnBytes(oBal.TipoBalanza, dt2, oConexion, oLog);
-                                                if (pom2 != null)
-                                                    pom1.AddRange(pom2);
+                                                List<byte[]> lstBloqueAdicional = GenerarST_EnBytes(oBal.TipoBalanza, dt2, oConexion, oLog);
+                                                if (lstBloqueAdicional != null)
+                                                    lstBloque.AddRange(lstBloqueAdicional);
 
-                                                pom2 = GenerarSA_EnBytes(oBal.TipoBalanza, dt2, oConexion, oLog);
-                                                if (pom2 != null)
-                                                    pom1.AddRange(pom2);
+                                                lstBloqueAdicional = GenerarSA_EnBytes(oBal.TipoBalanza, dt2, oConexion, oLog);
+                                                if (lstBloqueAdicional != null)
+                                                    lstBloque.AddRange(lstBloqueAdicional);
 
                                                 // Builds an OR list of section ids from dt2.
                                                 // Sections 4 and 9 would give "
@@ -482,17 +482,17 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                                 if (dt2.Columns.Contains("IdCodBarras"))
                                                 {
                                                     bytesCodBarras = GenerarHE_EnBytes(oBal.TipoBalanza, dtPLU, oConexion, oLog);
-                                                    pom1.AddRange(bytesCodBarras);
+                                                    lstBloque.AddRange(bytesCodBarras);
                                                 }
                                                 if (dt2.Columns.Contains("IdEAN128"))
                                                 {
                                                     //generamos con la informacion de código de barras cata uno de los registros
                                                     bytesCodBarras = GenerarHE_EnBytes(oBal.TipoBalanza, dtEAN, oConexion, oLog);
-                                                    pom1.AddRange(bytesCodBarras);
+                                                    lstBloque.AddRange(bytesCodBarras);
                                                 }
                                             }
 
-                                            lst.AddRange(pom1);
+                                            lst.AddRange(lstBloque);
                                             // Recorded only after a section row was found and its
                                             // records were added.
                                             IDs_SECCION.Add(idSeccion);
@@ -810,8 +810,8 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                         {
                                             DataTable dtTextoE = BuscaTextoExtendidoDeArticulo(Convert.ToInt32(Convert.ToString(drArt["IdTextoExtendido"])), oConexion);
 
-                                            pom1 = GenerarTE_EnBytes(oBal.TipoBalanza, dtTextoE, oConexion, oLog, LstAlergenos);
-                                            lst.AddRange(pom1);
+                                            lstBloque = GenerarTE_EnBytes(oBal.TipoBalanza, dtTextoE, oConexion, oLog, LstAlergenos);
+                                            lst.AddRange(lstBloque);
 
                                         }
                                     }
@@ -835,9 +835,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                                         DataTable dtPack=BuscarArticulosDePack(idPack,oConexion);
 
-                                        pom1 = GenerarPK_EnBytes(oBal, dtPack, oConexion, oLog);
+                                        lstBloque = GenerarPK_EnBytes(oBal, dtPack, oConexion, oLog);
 
-                                        lst.AddRange(pom1);
+                                        lst.AddRange(lstBloque);
                                     }
                                 }
 
@@ -875,9 +875,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     if (dt2.Rows.Count > 0)
                     {
                         // Appended to the list already stored under this scale's key.
-                        List<byte[]> pom2 = GenerarZ6_EnBytes(dt2, oLog);
+                        List<byte[]> lstBloqueAdicional = GenerarZ6_EnBytes(dt2, oLog);
                         
-                        ((List<byte[]>)registros[key]).AddRange(pom2);
+                        ((List<byte[]>)registros[key]).AddRange(lstBloqueAdicional);
                     }
                 }
 
@@ -892,17 +892,17 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
                     if (dt2.Rows.Count > 0)
                     {
-                        List<byte[]> pom2 = new List<byte[]>();
+                        List<byte[]> lstBloqueAdicional = new List<byte[]>();
 
                         DataRow[] drs;
 
                         drs = dt2.Select("IdFormatosBarras=1");
                         if(drs.Length > 0)
-                            pom2.AddRange(GenerarZ3_EnBytes(oBal.TipoBalanza, drs, oConexion, oLog));
+                            lstBloqueAdicional.AddRange(GenerarZ3_EnBytes(oBal.TipoBalanza, drs, oConexion, oLog));
 
                         drs = dt2.Select("IdFormatosBarras=3");
                         if (drs.Length > 0)
-                            pom2.AddRange(GenerarDB_EnBytes(oBal.TipoBalanza, drs, oConexion, oLog));
+                            lstBloqueAdicional.AddRange(GenerarDB_EnBytes(oBal.TipoBalanza, drs, oConexion, oLog));
 
 
                         // SERIE_L scales never receive barcode formats 2 and 4.
@@ -914,10 +914,10 @@ namespace ComunicacionesBalPC.ComunicacionesL
                             
                             
                             if(drs.Length > 0)
-                                pom2.AddRange(GenerarLV_EnBytes(oBal.TipoBalanza, drs, oConexion, oLog));
+                                lstBloqueAdicional.AddRange(GenerarLV_EnBytes(oBal.TipoBalanza, drs, oConexion, oLog));
                         }
                         
-                        ((List<byte[]>)registros[key]).AddRange(pom2);
+                        ((List<byte[]>)registros[key]).AddRange(lstBloqueAdicional);
                     }
                 }
                 
