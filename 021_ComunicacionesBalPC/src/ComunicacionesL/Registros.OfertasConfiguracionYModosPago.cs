@@ -30,7 +30,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
         {
             Hashtable hstOfertasTemporales = new Hashtable();
 
-            // si ya esta desarrollado PLU-1844, llamar al metodo (en funciones comunes) para comprobar si existe la tabla
+            // Con DFS las ofertas se leen de dat_ofertas_temporales, si la tabla existe
             if (DatosComunes.DFS)
             {
                 // With DFS set but dat_ofertas_temporales absent, no scale is read and the method
@@ -78,7 +78,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     }
                 }
             }
-            else // todavia no esta desarrollado PLU-1844, usamos la forma antigua
+            else // Sin DFS, usamos la forma antigua
             {
                 for (int i = 0; i < lstBalanzas.Count; i++)
                 {
