@@ -1191,7 +1191,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             int logoAnchoBytes = 0;
             // AnchoL is divided by 8 below to get bytes per row, so it is used as a width in bits;
             // a value that fails to parse becomes 0.
-            if (int.TryParse(Convert.ToString(drLogo["AnchoL"].ToString()), out logoAnchoBytes))
+            if (int.TryParse(drLogo["AnchoL"].ToString(), out logoAnchoBytes))
             {
             }
             // X2 gives exactly two digits only for values up to 255.
@@ -1199,7 +1199,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
 
             // Alto del logo
             int logoAltoBytes = 0;
-            if (int.TryParse(Convert.ToString(drLogo["AltoL"].ToString()), out logoAltoBytes))
+            if (int.TryParse(drLogo["AltoL"].ToString(), out logoAltoBytes))
             {
             }
             string sLogoAltoBytes = logoAltoBytes.ToString("X2");
