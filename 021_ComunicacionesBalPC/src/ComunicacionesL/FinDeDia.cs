@@ -348,8 +348,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 Random random = new Random();
                 int iNum = random.Next(999999);
                 sMensaje = iNum.ToString("D6");
-                byte[] bP0 = FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "P0" + oBalanza.Grupo + "ASK000000" + sMensaje, 130, log), false, log);
-                return bP0;
+                return FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "P0" + oBalanza.Grupo + "ASK000000" + sMensaje, 130, log), false, log);
             }
         }
 
@@ -363,8 +362,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // Address + P0 + group + INI2000, padded to 130 by RellenarCadenaConCeros.
                 // HacerFinDeDiaBalanza sends it after the configuration and T7 records and before
                 // the grand-total listing and the close command.
-                byte[] bP0 = FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "P0" + oBalanza.Grupo + "INI2000", 130, log), false, log);
-                return bP0;
+                return FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "P0" + oBalanza.Grupo + "INI2000", 130, log), false, log);
             }
         }
 
@@ -379,8 +377,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 // Sent only to SERIE_L scales whose ListadoGranTotal is set, and the caller then
                 // waits one second before the close command. The payload after address, KB and
                 // group is fixed.
-                byte[] bKB = FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "KB" + oBalanza.Grupo + "06644921595961", 130, log), false, log);
-                return bKB;
+                return FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "KB" + oBalanza.Grupo + "06644921595961", 130, log), false, log);
             }
         }
 
@@ -393,8 +390,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 // Counterpart for non-SERIE_L scales, also sent only when ListadoGranTotal is set,
                 // but with no pause afterwards.
-                byte[] bKB = FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "KH" + oBalanza.Grupo + "0200E51101T000", 130, log), false, log);
-                return bKB;
+                return FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "KH" + oBalanza.Grupo + "0200E51101T000", 130, log), false, log);
             }
         }
         /// <summary>
@@ -407,8 +403,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             get
             {
                 //Se quita la MEA asi en LP no saldrá
-                byte[] bKB = FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "KB" + oBalanza.Grupo + "06630101010161", 130, log), false, log);
-                return bKB;
+                return FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "KB" + oBalanza.Grupo + "06630101010161", 130, log), false, log);
             }
         }
         /// <summary>
@@ -420,8 +415,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 // Close command for non-SERIE_L scales, sent last in the same sequence as
                 // KB_FinDeDia.
-                byte[] bKB = FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "KH" + oBalanza.Grupo + "0500E50001T00001T00001T00001T000", 130, log), false, log);
-                return bKB;
+                return FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "KH" + oBalanza.Grupo + "0500E50001T00001T00001T00001T000", 130, log), false, log);
             }
         }
         /// <summary>
@@ -433,8 +427,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
             {
                 // Sent only after RecogerRegistrosAcumulados returns true, through the
                 // socket-checking send, and just before GestionarF9 stores the close.
-                byte[] bP0 = FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "P0" + oBalanza.Grupo + "FIN2000", 130, log), false, log);
-                return bP0;
+                return FuncionesComunes.ConvertirCadenaEnBytes(FuncionesComunes.RellenarCadenaConCeros(oBalanza.DireccionLogica + "P0" + oBalanza.Grupo + "FIN2000", 130, log), false, log);
             }
         }
         /// <summary>
@@ -464,8 +457,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 {
                     sPB = oBalanza.DireccionLogica + "PB" + oBalanza.Grupo + "001" + TipoRecogida + "00" + numFormato.ToString(new String('0', 10));
                 }
-                byte[] bPB = FuncionesComunes.ConvertirCadenaEnBytes(sPB, true, log);
-                return bPB;
+                return FuncionesComunes.ConvertirCadenaEnBytes(sPB, true, log);
             }
         }
 
@@ -499,8 +491,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 {
                     sPB = this.oBalanza.DireccionLogica + "PB" + this.oBalanza.Grupo + TipoRecogida + TipoPeticion + "00" + cIdElemento;
                 }
-                byte[] bPB = FuncionesComunes.ConvertirCadenaEnBytes(sPB, true, log);
-                return bPB;
+                return FuncionesComunes.ConvertirCadenaEnBytes(sPB, true, log);
             }
         }
         private string dirIPPC;
