@@ -349,7 +349,7 @@ namespace ComunicacionesBalPC
         {
             System.Data.IDbConnection objConexion = FuncionesCom.AccesoDatosGenerico.CreateConnection(FuncionesCom.ConfiguracionApp.CONEXION_UPICKER);
             string consulta = "SELECT Nombre FROM dat_tienda WHERE IdTienda=" + idTienda;
-            return FuncionesCom.AccesoDatosGenerico.EjecutaQuery(objConexion, consulta.ToString()).Tables[0].Rows[0][0].ToString();
+            return FuncionesCom.AccesoDatosGenerico.EjecutaQuery(objConexion, consulta).Tables[0].Rows[0][0].ToString();
 
 
         }
