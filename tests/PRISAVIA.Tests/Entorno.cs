@@ -44,7 +44,7 @@ public class Entorno : IDisposable
         File.WriteAllText(rutaConfig, config);
         // this PC for the scales, and 1 retry
         Ejecutar(Esquema, "UPDATE dat_empresa SET Dir_IP='127.0.0.1', Dir_IP_Publica='127.0.0.1', NumReintentosComunicaciones=1");
-        // the scale fonts (Fonts\\F_*.fnt), which the first commit does not ship
+        // the scale fonts (Fonts\\F_*.fnt) that the designer reads, written here for the tests
         Directory.CreateDirectory(Path.Combine(Carpeta, "Fonts"));
         foreach (var t in new[] { new[] { 7, 11 }, new[] { 9, 14 }, new[] { 12, 17 } })
             EscribirFuente(Path.Combine(Carpeta, "Fonts", "F_" + t[0] + "x" + t[1] + ".fnt"), t[0], t[1]);
