@@ -185,13 +185,13 @@ namespace BRALATRA.Fonts
                 // built on demand.
                 if (!magnificacion.Equals(value))
                 {
-                    Size ae = (Size)tablaMagnificaciones[magnificacion];
+                    Size multiplicadorAnterior = (Size)tablaMagnificaciones[magnificacion];
                     magnificacion = value;
                     if (Object.ReferenceEquals(tablaFuentes[path], this))
                     {
-                        Size w = (Size)tablaMagnificaciones[magnificacion];
-                        this.ancho = (this.ancho / ae.Width) * w.Width;
-                        this.alto = (this.alto / ae.Height) * w.Height;
+                        Size multiplicadorNuevo = (Size)tablaMagnificaciones[magnificacion];
+                        this.ancho = (this.ancho / multiplicadorAnterior.Width) * multiplicadorNuevo.Width;
+                        this.alto = (this.alto / multiplicadorAnterior.Height) * multiplicadorNuevo.Height;
                     }
                     CargarFuente();
                     if (fuenteChina != null)
@@ -388,7 +388,7 @@ namespace BRALATRA.Fonts
         private void CargarFuente()
         {
             Fuente auxFuente;
-            Size w, ae;
+            Size multiplicador, multiplicadorCacheado;
             // Cached path: the glyph table is reused by reference and the cached cell size is
             // rescaled from its magnification to this one; e.g. cached ancho 14 at M_2x2 becomes
             // 14 / 2 * 3 = 21 at M_3x3.
@@ -398,75 +398,75 @@ namespace BRALATRA.Fonts
                 this.tablaLetras = auxFuente.tablaLetras;
                 this.espaciadoY = auxFuente.espaciadoY;
                 this.espaciadoX = auxFuente.espaciadoX;
-                w = (Size)tablaMagnificaciones[magnificacion];
-                ae = (Size)tablaMagnificaciones[auxFuente.magnificacion];
-                this.ancho = (auxFuente.ancho / ae.Width) * w.Width;
-                this.alto = (auxFuente.alto / ae.Height) * w.Height;
+                multiplicador = (Size)tablaMagnificaciones[magnificacion];
+                multiplicadorCacheado = (Size)tablaMagnificaciones[auxFuente.magnificacion];
+                this.ancho = (auxFuente.ancho / multiplicadorCacheado.Width) * multiplicador.Width;
+                this.alto = (auxFuente.alto / multiplicadorCacheado.Height) * multiplicador.Height;
                 return;
             }
             tablaLetras.Clear();
-            StreamReader a = new StreamReader(path);
+            StreamReader lector = new StreamReader(path);
             Size s = (Size)tablaMagnificaciones[magnificacion];
             // The first five lines have the form "name = value", taken as everything after the
             // first "= ": height, width, an ignored line, horizontal spacing, vertical spacing.
             // Height and width are multiplied by the magnification here; spacing is not.
-            string t = a.ReadLine();//0
-            string monto = t.Substring(t.IndexOf("= ") + 2, t.Length - (t.IndexOf("= ") + 2));
+            string lineaAlto = lector.ReadLine();//0
+            string monto = lineaAlto.Substring(lineaAlto.IndexOf("= ") + 2, lineaAlto.Length - (lineaAlto.IndexOf("= ") + 2));
             alto = int.Parse(monto) * (int)s.Height;
 
-            string ac = a.ReadLine();//1
-            monto = ac.Substring(ac.IndexOf("= ") + 2, ac.Length - (ac.IndexOf("= ") + 2));
+            string lineaAncho = lector.ReadLine();//1
+            monto = lineaAncho.Substring(lineaAncho.IndexOf("= ") + 2, lineaAncho.Length - (lineaAncho.IndexOf("= ") + 2));
             ancho = int.Parse(monto) * (int)s.Width;
-            a.ReadLine();//2
-            string ae1 = a.ReadLine();//3
-            monto = ae1.Substring(ae1.IndexOf("= ") + 2, ae1.Length - (ae1.IndexOf("= ") + 2));
+            lector.ReadLine();//2
+            string lineaEspaciadoX = lector.ReadLine();//3
+            monto = lineaEspaciadoX.Substring(lineaEspaciadoX.IndexOf("= ") + 2, lineaEspaciadoX.Length - (lineaEspaciadoX.IndexOf("= ") + 2));
             espaciadoX = int.Parse(monto);
 
-            string af = a.ReadLine();//4
-            monto = af.Substring(af.IndexOf("= ") + 2, af.Length - (af.IndexOf("= ") + 2));
+            string lineaEspaciadoY = lector.ReadLine();//4
+            monto = lineaEspaciadoY.Substring(lineaEspaciadoY.IndexOf("= ") + 2, lineaEspaciadoY.Length - (lineaEspaciadoY.IndexOf("= ") + 2));
             espaciadoY = int.Parse(monto);
 
-            String ag=string.Empty;
+            String lineaInicioLetras=string.Empty;
             // Skips to the first line starting with ;" where the glyph data begins; if the file
             // has no such line, ReadLine returns null and StartsWith throws.
-            while (!ag.StartsWith(";\"")) {
-                 ag=a.ReadLine();
+            while (!lineaInicioLetras.StartsWith(";\"")) {
+                 lineaInicioLetras=lector.ReadLine();
             }
-            string ah = ag + "\n" + a.ReadToEnd();
+            string textoLetras = lineaInicioLetras + "\n" + lector.ReadToEnd();
             // A width-marker line is stripped before splitting so it is not read as a glyph; two
             // marker lengths are recognised and only the first variant found is removed.
-            if (ah.Contains(";xxxxxxxxxxxxxxxxxx              '     Este no pertence al FONT marca el ancho solo\r\n"))
+            if (textoLetras.Contains(";xxxxxxxxxxxxxxxxxx              '     Este no pertence al FONT marca el ancho solo\r\n"))
             {
-                ah = ah.Replace(";xxxxxxxxxxxxxxxxxx              '     Este no pertence al FONT marca el ancho solo\r\n", string.Empty);
+                textoLetras = textoLetras.Replace(";xxxxxxxxxxxxxxxxxx              '     Este no pertence al FONT marca el ancho solo\r\n", string.Empty);
             }
-            else if (ah.Contains(";xxxxxxxxxxxxx   '     Este no pertence al FONT marca el ancho solo\r\n"))
+            else if (textoLetras.Contains(";xxxxxxxxxxxxx   '     Este no pertence al FONT marca el ancho solo\r\n"))
             {
-                ah = ah.Replace(";xxxxxxxxxxxxx   '     Este no pertence al FONT marca el ancho solo\r\n", string.Empty);
+                textoLetras = textoLetras.Replace(";xxxxxxxxxxxxx   '     Este no pertence al FONT marca el ancho solo\r\n", string.Empty);
             }
             // Sections start with "CodePage = <number>". The text before the first marker is
             // joined with the section whose number matches the system ANSI code page; if none
             // matches, the whole text is used, all sections included.
-            string[] splitter = ah.Split(new string[] { "CodePage = " }, System.StringSplitOptions.RemoveEmptyEntries);
+            string[] splitter = textoLetras.Split(new string[] { "CodePage = " }, System.StringSplitOptions.RemoveEmptyEntries);
             int number = Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage;
             foreach (string item in splitter)
             {
                 if (item.StartsWith(number.ToString()))
                 {
-                    ah = splitter[0] + item;
+                    textoLetras = splitter[0] + item;
                     break;
                 }
             }
-            a.Close();
+            lector.Close();
             // Each glyph block starts with ';'; a block with fewer characters than alto is treated
             // as too short to hold a glyph and skipped.
-            string[] s1 = ah.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
+            string[] bloques = textoLetras.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
  
-            foreach (string ai in s1)
+            foreach (string bloque in bloques)
             {
-                if (ai.Length >= alto)
+                if (bloque.Length >= alto)
                 {
-                    string a_ = string.Empty;
-                    String linea = ai;
+                    string clave = string.Empty;
+                    String linea = bloque;
                     bool envia = true;
                     try
                     {
@@ -479,24 +479,24 @@ namespace BRALATRA.Fonts
                             // The byte is read in the ANSI code page: its UTF-16 bytes (code, 0)
                             // are decoded with that code page, and the hex code of the first
                             // resulting char becomes the key. E.g. 0x41 gives 'A' and key "41".
-                            a_ = unicodeCartacter.Substring(unicodeCartacter.IndexOf("0x") + 2, 2);
-                            int number_ = Int32.Parse(a_, System.Globalization.NumberStyles.AllowHexSpecifier);
+                            clave = unicodeCartacter.Substring(unicodeCartacter.IndexOf("0x") + 2, 2);
+                            int number_ = Int32.Parse(clave, System.Globalization.NumberStyles.AllowHexSpecifier);
                             System.Text.Encoding encoding = System.Text.Encoding.GetEncoding(Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage);
                             char bytes = (char)number_;
                             byte[] encodedBytes = System.Text.Encoding.Unicode.GetBytes(bytes.ToString());
-                            a_ = encoding.GetString(encodedBytes);
-                            a_ = Convert.ToInt32(a_[0]).ToString("X2").ToLower();
+                            clave = encoding.GetString(encodedBytes);
+                            clave = Convert.ToInt32(clave[0]).ToString("X2").ToLower();
                         }
                         else if (unicodeCartacter.Contains("Unicode "))
                         {
-                            a_ = unicodeCartacter.Substring(unicodeCartacter.IndexOf("Unicode ") + 8, 4);
+                            clave = unicodeCartacter.Substring(unicodeCartacter.IndexOf("Unicode ") + 8, 4);
                         }else{
                             envia=false;
                         }
                         
                         // Keys are lowercased to match the drawing code's lookups, which also use
                         // ToLower.
-                        a_ = a_.ToLower();
+                        clave = clave.ToLower();
                     }
                     catch
                     {
@@ -508,9 +508,9 @@ namespace BRALATRA.Fonts
                             
                             // On a duplicate key the first block wins; the stored value is the
                             // whole block, header line included.
-                            if (!this.tablaLetras.Contains(a_))
+                            if (!this.tablaLetras.Contains(clave))
                             {
-                                this.tablaLetras.Add(a_, linea);
+                                this.tablaLetras.Add(clave, linea);
                             }
                     }
 
