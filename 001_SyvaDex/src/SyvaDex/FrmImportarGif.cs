@@ -207,7 +207,7 @@ namespace SyvaDex
                         pb.Height = b.Height;
                         // The panel receives a clone taken before CambiarColor, so the saved BMPs
                         // do not get the recolouring that the clip1 copy gets.
-                        pb.Image = (Image)(b.Clone() as Bitmap);
+                        pb.Image = b.Clone() as Bitmap;
                         pnlResultados.Controls.Add(pb);
                         Objetos.Imagen.CambiarColor(b);
                         clip1.LstImagenes.Add(b);

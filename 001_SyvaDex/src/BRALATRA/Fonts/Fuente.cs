@@ -412,11 +412,11 @@ namespace BRALATRA.Fonts
             // Height and width are multiplied by the magnification here; spacing is not.
             string lineaAlto = lector.ReadLine();//0
             string monto = lineaAlto.Substring(lineaAlto.IndexOf("= ") + 2, lineaAlto.Length - (lineaAlto.IndexOf("= ") + 2));
-            alto = int.Parse(monto) * (int)s.Height;
+            alto = int.Parse(monto) * s.Height;
 
             string lineaAncho = lector.ReadLine();//1
             monto = lineaAncho.Substring(lineaAncho.IndexOf("= ") + 2, lineaAncho.Length - (lineaAncho.IndexOf("= ") + 2));
-            ancho = int.Parse(monto) * (int)s.Width;
+            ancho = int.Parse(monto) * s.Width;
             lector.ReadLine();//2
             string lineaEspaciadoX = lector.ReadLine();//3
             monto = lineaEspaciadoX.Substring(lineaEspaciadoX.IndexOf("= ") + 2, lineaEspaciadoX.Length - (lineaEspaciadoX.IndexOf("= ") + 2));
