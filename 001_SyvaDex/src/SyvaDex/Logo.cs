@@ -379,8 +379,8 @@ namespace SyvaDex
                 {
                     
                     byte puntero = (byte)~(byte)buffer.ReadByte();
-                    string a = puntero.ToString("X2");
-                    bytes[posIni] = a;
+                    string valorHex = puntero.ToString("X2");
+                    bytes[posIni] = valorHex;
                     bytesLeidos++;
                     posIni++;
                     if (bytesLeidos == anchoBytes)
