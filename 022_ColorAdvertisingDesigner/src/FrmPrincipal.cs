@@ -1058,7 +1058,7 @@ namespace ColorAdvertisingDesigner
 						n2 = 0;
 						int.TryParse(Convert.ToString(drBalanza["BalanzaTradicional"]), out n2);
 						// The type is the highest enum threshold BalanzaTradicional reaches,
-						// tested as KFR, then D600, then TRADICIONAL; below all three, TipoBalanza
+						// tested as D900, then SERIE_H, then SERIE_L; below all three, TipoBalanza
 						// keeps its default.
 						if (n2 >= Convert.ToInt32(Balanza.TIPO_BALANZA.D900))
 							balanza.TipoBalanza = Balanza.TIPO_BALANZA.D900;

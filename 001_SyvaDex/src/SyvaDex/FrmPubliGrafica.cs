@@ -1879,8 +1879,8 @@ namespace SyvaDex
 
                         int balanzaTradicional = 0;
                         Int32.TryParse(Convert.ToString(dtBalanza["BalanzaTradicional"]), out balanzaTradicional);
-                        // 20 or more means LEO, and 1 to 19 means TRADICIONAL; for example, 25
-                        // gives LEO and 3 gives TRADICIONAL. The tree query keeps only values
+                        // 20 or more means SERIE_H, and 1 to 19 means SERIE_L; for example, 25
+                        // gives SERIE_H and 3 gives SERIE_L. The tree query keeps only values
                         // above 1, so one of these two always applies.
                         if (balanzaTradicional >= 20)
                         {
