@@ -1882,11 +1882,11 @@ namespace SyvaDex
                         // 20 or more means SERIE_H, and 1 to 19 means SERIE_L; for example, 25
                         // gives SERIE_H and 3 gives SERIE_L. The tree query keeps only values
                         // above 1, so one of these two always applies.
-                        if (balanzaTradicional >= 20)
+                        if (balanzaTradicional >= (int)Balanza.TIPO_BALANZA.SERIE_H)
                         {
                             balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H;
                         }
-                        else if (balanzaTradicional >= 1)
+                        else if (balanzaTradicional >= (int)Balanza.TIPO_BALANZA.SERIE_L)
                         {
                             balanza.TipoBalanza = Balanza.TIPO_BALANZA.SERIE_L;
                         }
