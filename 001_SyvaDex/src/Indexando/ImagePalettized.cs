@@ -1312,8 +1312,7 @@ namespace Indexando
         {
             sb.Append(dirBalanza.ToString("00"));
             //Con esto logro salir de la carga de datos y que lo tome como un comando
-            string s = "DL";
-            sb.Append(s);
+            sb.Append("DL");
             sb.Append(contRegistroLogo.ToString("00"));
             // The counter advances after it is written and wraps from 99 to 0, so consecutive
             // records carry consecutive values in 00–99.
@@ -1338,8 +1337,7 @@ namespace Indexando
         {
             sb.Append(dirBalanza.ToString("00"));
             //Con esto logro salir de la carga de datos y que lo tome como un comando
-            string s = "DL";
-            sb.Append(s);
+            sb.Append("DL");
             sb.Append(grupo.ToString("00"));
             sb.Append(idRegistro.ToString("0"));
             sb.Append(tipoLogo.ToString("0"));
