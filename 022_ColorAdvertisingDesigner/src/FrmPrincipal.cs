@@ -1080,23 +1080,23 @@ namespace ColorAdvertisingDesigner
 
 		private static string CorregirIp(string ip)
 		{
-			string[] v = ip.Split(new char[] { '.' },
+			string[] octetos = ip.Split(new char[] { '.' },
 								 StringSplitOptions.RemoveEmptyEntries);
 			string ipCorregida = string.Empty;
-			string colocaCero = string.Empty;
-			for (int i = 0; i < v.Length; i++)
+			string octetoSinCeros = string.Empty;
+			for (int i = 0; i < octetos.Length; i++)
 			{
-				string p = v[i];
-				foreach (char c in p)
+				string octeto = octetos[i];
+				foreach (char c in octeto)
 				{
-					if (c.Equals('0') && string.IsNullOrEmpty(colocaCero) && v[i].Length > 1)
+					if (c.Equals('0') && string.IsNullOrEmpty(octetoSinCeros) && octetos[i].Length > 1)
 						continue;
-					colocaCero += c.ToString();
+					octetoSinCeros += c.ToString();
 				}
-				if (string.IsNullOrEmpty(colocaCero))
-					colocaCero = "0";
-				ipCorregida += colocaCero + ".";
-				colocaCero = string.Empty;
+				if (string.IsNullOrEmpty(octetoSinCeros))
+					octetoSinCeros = "0";
+				ipCorregida += octetoSinCeros + ".";
+				octetoSinCeros = string.Empty;
 			}
 			// Drops the dot appended after the last part.
 			ipCorregida = ipCorregida.Remove(ipCorregida.Length - 1, 1);
