@@ -365,7 +365,7 @@ namespace SyvaDex
                 // 12, so 2 bytes are skipped after each row.
                 int bytesRellenos = (anchoBytes + 3) / 4 * 4 - anchoBytes;
                 // BMP stores rows bottom-up, so filling starts at the last row's slot.
-                int posIni = (Convert.ToInt32(oBmp.Height) - 1) * anchoBytes;
+                int posIni = (oBmp.Height - 1) * anchoBytes;
                 int bytesLeidos = 0;
                 string[] bytes = new string[anchoBytes * oBmp.Height];
 
