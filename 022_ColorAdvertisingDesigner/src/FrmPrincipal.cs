@@ -100,8 +100,8 @@ namespace ColorAdvertisingDesigner
 		/// </summary>
 		public static Balanza.TIPO_DISPLAY tipoDisplay = Balanza.TIPO_DISPLAY.TFT15;
 		/// <summary>
-		/// Column suffix kept in step with tipoDisplay: Star for TFT_7, D900_12 for TFT_12, D900_15
-		/// for TFT_15. It is concatenated into Select filters and column names. For example, slot 5
+		/// Column suffix kept in step with tipoDisplay: Star for TFT7, D900_12 for TFT12, D900_15
+		/// for TFT15. It is concatenated into Select filters and column names. For example, slot 5
 		/// on TFT_12 gives the filter OrdenD900_12 = 5 and the bitmap column BmpD900_12.
 		/// </summary>
 		public static string textoTipo = "D900_15";
@@ -679,7 +679,7 @@ namespace ColorAdvertisingDesigner
 		}
 
 		/// <summary>
-		/// Reacts only when TFT_7 is not already checked and no change is in progress. After the
+		/// Reacts only when TFT7 is not already checked and no change is in progress. After the
 		/// switch, the three boxes are set so that exactly one stays checked.
 		/// </summary>
 		private void chk7_ItemPress(object sender, ItemClickEventArgs e)
@@ -819,7 +819,7 @@ namespace ColorAdvertisingDesigner
 		}
 
 		/// <summary>
-		/// Reads TipoDisplay for the user, defaulting to TFT_15 when it is null or empty. It then
+		/// Reads TipoDisplay for the user, defaulting to TFT15 when it is null or empty. It then
 		/// sets tipoDisplay, textoTipo and the three check boxes, with modificandoDisplay raised so
 		/// the ItemPress handlers stay inert.
 		/// </summary>
@@ -879,7 +879,7 @@ namespace ColorAdvertisingDesigner
 		/// </summary>
 		public void CargarArbolBalanzas(Balanza.TIPO_DISPLAY tipoDisplay)
 		{
-			// Any display other than TFT_12 or TFT_15 is queried as TFT_7.
+			// Any display other than TFT12 or TFT15 is queried as TFT7.
 			int tipoDisp = Convert.ToInt32(Balanza.TIPO_DISPLAY.TFT7);
 			if (tipoDisplay == Balanza.TIPO_DISPLAY.TFT12)
 				tipoDisp = Convert.ToInt32(Balanza.TIPO_DISPLAY.TFT12);
@@ -1751,8 +1751,8 @@ namespace ColorAdvertisingDesigner
 		}
 
 		/// <summary>
-		/// Palettizes at the current display's maximum: 800×480 for TFT_7, 800×600 for TFT_12 and
-		/// 1024×768 for TFT_15.
+		/// Palettizes at the current display's maximum: 800×480 for TFT7, 800×600 for TFT12 and
+		/// 1024×768 for TFT15.
 		/// </summary>
 		public static Bitmap AjustarTamanioImagen(Bitmap bmpOriginal)
 		{

@@ -18,7 +18,7 @@ namespace ColorAdvertisingDesigner.Designs
         private int ancho;
         private int alto;
         /// <summary>
-        /// These starting bounds match the STAR_BACK_LIGTH_LED case in ObtenerLimites. If
+        /// These starting bounds match the TFT7 case in ObtenerLimites. If
         /// tipoDisplay is none of the three handled models, whatever limits were set last stay in
         /// force.
         /// </summary>
