@@ -270,18 +270,18 @@ namespace BRALATRA.Fonts
             int cantLetrasHorizontal = (((ancho + 8) / 16));
             int resto = cantLetrasHorizontal % 2;
             int nacion;
-            string base16 = string.Empty;
+            string nombreFuenteChina = string.Empty;
             if (resto == 0 && cantLetrasHorizontal > 1)
             {
                 nacion = 1;
-                base16 = "32x32";
+                nombreFuenteChina = "32x32";
                 cantColumnas = cantLetrasHorizontal / 2;
                 cantFilas = (alto + 16) / 32;
             }
             else
             {
                 nacion = 2;
-                base16 = "16x16";
+                nombreFuenteChina = "16x16";
                 cantColumnas = cantLetrasHorizontal;
                 cantFilas = (alto + 8) / 16;
             }
@@ -323,7 +323,7 @@ namespace BRALATRA.Fonts
             }
             // The companion gets this instance's factor, and its name goes through the
             // constructor's size matching like any other name.
-            this.fuenteChina = new Fuente(base16, m, this.factor);
+            this.fuenteChina = new Fuente(nombreFuenteChina, m, this.factor);
 
         }
         /// <summary>
@@ -341,9 +341,9 @@ namespace BRALATRA.Fonts
                 byte[] arregloCaracteres = System.Text.Encoding.Unicode.GetBytes(texto);
                 for (int i = 0; i < arregloCaracteres.Length; i += 2)
                 {
-                    String par1 = Convert.ToInt32(arregloCaracteres[i]).ToString("X2");
-                    String par2 = Convert.ToInt32(arregloCaracteres[i + 1]).ToString("X2");
-                    String valorHexaABuscar = par2 + par1;
+                    String hexByteBajo = Convert.ToInt32(arregloCaracteres[i]).ToString("X2");
+                    String hexByteAlto = Convert.ToInt32(arregloCaracteres[i + 1]).ToString("X2");
+                    String valorHexaABuscar = hexByteAlto + hexByteBajo;
                     int numero = Int32.Parse(valorHexaABuscar, System.Globalization.NumberStyles.HexNumber);
                         // Only the CJK Unified Ideographs block, U+4E00 to U+9FFF, counts;
                         // characters outside it, such as CJK punctuation, do not switch fonts.
