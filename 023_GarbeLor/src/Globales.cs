@@ -195,10 +195,10 @@ namespace GarbeLor
                 System.IO.Directory.CreateDirectory(Globales.RUTA_DIRECTORIO_CONFIG);
             }
 
-            System.Xml.Serialization.XmlSerializer objeto = new System.Xml.Serialization.XmlSerializer(typeof(DatosMemorizados));
-            System.IO.TextWriter ruta = new System.IO.StreamWriter(RUTA_FICHERO);
-            objeto.Serialize(ruta, this);
-            ruta.Close();
+            System.Xml.Serialization.XmlSerializer serializador = new System.Xml.Serialization.XmlSerializer(typeof(DatosMemorizados));
+            System.IO.TextWriter escritor = new System.IO.StreamWriter(RUTA_FICHERO);
+            serializador.Serialize(escritor, this);
+            escritor.Close();
         }
 
         /// <summary>
@@ -212,22 +212,22 @@ namespace GarbeLor
                 return new DatosMemorizados();
             }
 
-            System.Xml.Serialization.XmlSerializer objeto = new System.Xml.Serialization.XmlSerializer(typeof(DatosMemorizados));
-            System.IO.TextReader ruta = new System.IO.StreamReader(RUTA_FICHERO);
-            DatosMemorizados d;
+            System.Xml.Serialization.XmlSerializer serializador = new System.Xml.Serialization.XmlSerializer(typeof(DatosMemorizados));
+            System.IO.TextReader lector = new System.IO.StreamReader(RUTA_FICHERO);
+            DatosMemorizados datos;
             try
             {
-                d = (DatosMemorizados)objeto.Deserialize(ruta);
+                datos = (DatosMemorizados)serializador.Deserialize(lector);
             }
             finally
             {
-                ruta.Close();
+                lector.Close();
             }
 
-            ruta.Dispose();
-            ruta = null;
-            objeto = null;
-            return d;
+            lector.Dispose();
+            lector = null;
+            serializador = null;
+            return datos;
         }
     }
 
@@ -268,10 +268,10 @@ namespace GarbeLor
                 System.IO.Directory.CreateDirectory(Globales.RUTA_DIRECTORIO_CONFIG);
             }
 
-            System.Xml.Serialization.XmlSerializer objeto = new System.Xml.Serialization.XmlSerializer(typeof(PrinterConfig));
-            System.IO.TextWriter ruta = new System.IO.StreamWriter(RUTA_FICHERO);
-            objeto.Serialize(ruta, this);
-            ruta.Close();
+            System.Xml.Serialization.XmlSerializer serializador = new System.Xml.Serialization.XmlSerializer(typeof(PrinterConfig));
+            System.IO.TextWriter escritor = new System.IO.StreamWriter(RUTA_FICHERO);
+            serializador.Serialize(escritor, this);
+            escritor.Close();
         }
 
         /// <summary>
@@ -287,18 +287,18 @@ namespace GarbeLor
                 return nuevo;
             }
 
-            System.Xml.Serialization.XmlSerializer objeto = new System.Xml.Serialization.XmlSerializer(typeof(PrinterConfig));
-            System.IO.TextReader ruta = new System.IO.StreamReader(RUTA_FICHERO);
-            PrinterConfig d;
+            System.Xml.Serialization.XmlSerializer serializador = new System.Xml.Serialization.XmlSerializer(typeof(PrinterConfig));
+            System.IO.TextReader lector = new System.IO.StreamReader(RUTA_FICHERO);
+            PrinterConfig datos;
             try
             {
-                d = (PrinterConfig)objeto.Deserialize(ruta);
+                datos = (PrinterConfig)serializador.Deserialize(lector);
             }
             finally
             {
-                ruta.Close();
+                lector.Close();
             }
-            return d;
+            return datos;
         }
     }
 
@@ -333,10 +333,10 @@ namespace GarbeLor
                 System.IO.Directory.CreateDirectory(Globales.RutaDirectorioConfigLBS());
             }
 
-            System.Xml.Serialization.XmlSerializer objeto = new System.Xml.Serialization.XmlSerializer(typeof(DesignConfig));
-            System.IO.TextWriter ruta = new System.IO.StreamWriter(RUTA_FICHERO);
-            objeto.Serialize(ruta, this);
-            ruta.Close();
+            System.Xml.Serialization.XmlSerializer serializador = new System.Xml.Serialization.XmlSerializer(typeof(DesignConfig));
+            System.IO.TextWriter escritor = new System.IO.StreamWriter(RUTA_FICHERO);
+            serializador.Serialize(escritor, this);
+            escritor.Close();
         }
 
         /// <summary>
@@ -350,18 +350,18 @@ namespace GarbeLor
                 return new DesignConfig();
             }
 
-            System.Xml.Serialization.XmlSerializer objeto = new System.Xml.Serialization.XmlSerializer(typeof(DesignConfig));
-            System.IO.TextReader ruta = new System.IO.StreamReader(RUTA_FICHERO);
-            DesignConfig d;
+            System.Xml.Serialization.XmlSerializer serializador = new System.Xml.Serialization.XmlSerializer(typeof(DesignConfig));
+            System.IO.TextReader lector = new System.IO.StreamReader(RUTA_FICHERO);
+            DesignConfig datos;
             try
             {
-                d = (DesignConfig)objeto.Deserialize(ruta);
+                datos = (DesignConfig)serializador.Deserialize(lector);
             }
             finally
             {
-                ruta.Close();
+                lector.Close();
             }
-            return d;
+            return datos;
         }
     }
 }
