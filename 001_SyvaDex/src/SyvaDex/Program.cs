@@ -1,6 +1,6 @@
 /*
  * Starts the designer. It first sets up visual styles and DevExpress skins, then runs the database
- * upgrade on the "cnnString" connection string. Only when the upgrade returns START does it point
+ * upgrade on the "cnnString" connection string. Only when the upgrade returns CORRECT does it point
  * data access at the configured connection, show the main form's intro and check the licence
  * module. A deleted licence opens the licence form once and is then checked again. A demo, valid
  * or valid imported licence runs the main form, first opening a file passed as the first argument.
@@ -50,7 +50,7 @@ namespace SyvaDex
             
             if (upgradeResult == Upgrade.RESULT.CORRECT)
             {
-                // Runs only after a START result, so data access is never pointed at a database
+                // Runs only after a CORRECT result, so data access is never pointed at a database
                 // the upgrade has not accepted.
                 BD.AccesoDatosGenerico.ConnectionString = Configuracion.CadenaConexion;
 
