@@ -17,9 +17,9 @@ using UpgradeDB;
 public class Entorno : IDisposable
 {
     public static readonly string Servidor = Environment.GetEnvironmentVariable("DFS_CNN") ?? "server=127.0.0.1;user id=root;password=root";
-    public readonly string Esquema = "t18_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+    public readonly string Esquema = "prisavia_" + Guid.NewGuid().ToString("N").Substring(0, 8);
     public readonly string Cadena;
-    public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "t18_" + Guid.NewGuid().ToString("N"));
+    public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "prisavia_" + Guid.NewGuid().ToString("N"));
     readonly string rutaConfig = Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config");
     readonly List<Process> balanzas = new List<Process>();
     readonly string configOriginal;

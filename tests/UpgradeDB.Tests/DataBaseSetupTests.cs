@@ -9,7 +9,7 @@ public class DataBaseSetupTests
     [Fact]
     public void Crea_las_dos_bases_desde_los_guiones_y_en_otra_pasada_dice_que_existen()
     {
-        string datos = Servidor.NombreNuevo("t8_datos"), facturacion = Servidor.NombreNuevo("t8_fact"), transacciones = Servidor.NombreNuevo("t8_trans");
+        string datos = Servidor.NombreNuevo("upgradedb_datos"), facturacion = Servidor.NombreNuevo("upgradedb_fact"), transacciones = Servidor.NombreNuevo("upgradedb_trans");
         var setup = Assembly.Load("DataBaseSetup");
         var comun = setup.GetType("Mantenimientos.UpgradeComun");
         var fijar = new Action<string, string>((campo, valor) => comun.GetField(campo, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, valor));

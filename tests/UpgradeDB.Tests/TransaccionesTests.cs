@@ -9,7 +9,7 @@ public class TransaccionesTests
     [Fact]
     public void ActualizarBD_lleva_la_base_de_transacciones_del_guion_a_la_version_del_programa()
     {
-        string bd = Servidor.NombreNuevo("t8_trans");
+        string bd = Servidor.NombreNuevo("upgradedb_trans");
         string carpeta = Path.Combine(Path.GetTempPath(), bd);
         Sender sender = ConfiguracionApp.UPDATES_SENDER_DB;
         string original = sender.Database;

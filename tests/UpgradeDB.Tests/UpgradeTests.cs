@@ -12,7 +12,7 @@ public class UpgradeTests
     [Fact]
     public void El_arranque_lleva_la_base_de_la_version_101_a_la_174_con_copia_previa_y_despues_la_deja_igual()
     {
-        string bd = Servidor.NombreNuevo("t8_upg");
+        string bd = Servidor.NombreNuevo("upgradedb_upg");
         string copias = Path.Combine(Application.StartupPath, "BackupBD");
         try
         {
@@ -52,7 +52,7 @@ public class UpgradeTests
     [Fact]
     public void Una_base_sin_las_columnas_marca_se_rechaza_sin_tocarla()
     {
-        string bd = Servidor.NombreNuevo("t8_marca");
+        string bd = Servidor.NombreNuevo("upgradedb_marca");
         try
         {
             Servidor.Ejecutar("CREATE DATABASE `" + bd + "`");
@@ -71,7 +71,7 @@ public class UpgradeTests
     [Fact]
     public void Un_paso_que_falla_se_informa_y_la_version_no_cambia()
     {
-        string bd = Servidor.NombreNuevo("t8_fallo");
+        string bd = Servidor.NombreNuevo("upgradedb_fallo");
         try
         {
             // at 173 but without the security tables that step 173 to 174 fills
