@@ -811,8 +811,7 @@ namespace RGI
             // Adds one and wraps through CompruebaLimiteTickets: 99999 becomes 100000, and 100000
             // becomes 1.
             int c = cont + 1;
-            c = CompruebaLimiteTickets(c);
-            return c;
+            return CompruebaLimiteTickets(c);
         }
 
         /// <summary>

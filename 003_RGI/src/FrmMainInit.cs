@@ -614,8 +614,7 @@ namespace RGI
         /// </summary>
         public static string ObtenerPathCompleto(string path)
         {
-            string filePath = Path.GetFullPath(path);
-            return filePath;
+            return Path.GetFullPath(path);
         }
 
 
