@@ -180,13 +180,13 @@ namespace RGI
             {
                 // Every type other than Publicidad, including Impresion, is written to
                 // dat_logos_articulo.
-                string d = "dat_logos_articulo";
+                string tablaLogos = "dat_logos_articulo";
                 if (lg.TipoLogo == Logo.TipoImagen.Publicidad)
                 {
-                    d = "dat_logos_publicidad";
+                    tablaLogos = "dat_logos_publicidad";
                 }
 
-                string ActualizarCmd = "update " + d + " set NombreLogo = ?NombreLogo, Bmp = ?Bmp, Orden500 = ?Orden500, Bmp500 = ?Bmp500, AjusteBmp500 = ?AjusteBmp500, Ancho500 = ?Ancho500, Alto500 = ?Alto500, " +
+                string ActualizarCmd = "update " + tablaLogos + " set NombreLogo = ?NombreLogo, Bmp = ?Bmp, Orden500 = ?Orden500, Bmp500 = ?Bmp500, AjusteBmp500 = ?AjusteBmp500, Ancho500 = ?Ancho500, Alto500 = ?Alto500, " +
                                        "OrdenStar = ?OrdenStar, BmpStar = ?BmpStar, AnchoStar = ?AnchoStar, AltoStar = ?AltoStar, OrdenD900_12 = ?OrdenD900_12, BmpD900_12 = ?BmpD900_12, AnchoD900_12 = ?AnchoD900_12, AltoD900_12 = ?AltoD900_12, " +                                    
                                        "OrdenD900_15 = ?OrdenD900_15, BmpD900_15 = ?BmpD900_15, AnchoD900_15 = ?AnchoD900_15, AltoD900_15 = ?AltoD900_15, " +
                                        "Modificado = ?Modificado, Operacion = ?Operacion, Usuario = ?Usuario, Timestamp = ?TimeStamp " +
@@ -339,15 +339,15 @@ namespace RGI
         {
             try
             {
-                string d = "dat_logos_articulo";
+                string tablaLogos = "dat_logos_articulo";
                 if (lg.TipoLogo == Logo.TipoImagen.Publicidad)
                 {
-                    d = "dat_logos_publicidad";
+                    tablaLogos = "dat_logos_publicidad";
                 }
 
                 // The column list and the placeholder list are positional and must keep the same
                 // order and count.
-                string InsertarCmd = "insert into " + d + "(IdEmpresa, IdLogo, TipoLogo, NombreLogo, Bmp, Orden500, Bmp500, AjusteBmp500, Ancho500, Alto500, " +
+                string InsertarCmd = "insert into " + tablaLogos + "(IdEmpresa, IdLogo, TipoLogo, NombreLogo, Bmp, Orden500, Bmp500, AjusteBmp500, Ancho500, Alto500, " +
                                       "OrdenL, BmpL, AjusteBmpL, AnchoL, AltoL, " +
                                       "OrdenStar, BmpStar, AnchoStar, AltoStar, " +
                                       "OrdenD900_12, BmpD900_12, AnchoD900_12, AltoD900_12, " +
