@@ -205,8 +205,8 @@ namespace RGI
                 List<string> lstArticulosProcesados = new List<string>();
                 StringBuilder queryA = new StringBuilder();
                 StringBuilder queryAB = new StringBuilder();
-                int aux = 0;
-                int aux2 = 0;
+                int filasA = 0;
+                int filasAB = 0;
 
                 for (int i = 0; i < balanzas.listaBalanzas.Count; i++)
                 {
@@ -249,19 +249,19 @@ namespace RGI
                                     // store and product key, such as "4-1020". A new statement
                                     // starts with the INSERT header when the builder is empty or
                                     // the counter was reset.
-                                    if (string.IsNullOrEmpty(queryA.ToString()) || aux == 0)
+                                    if (string.IsNullOrEmpty(queryA.ToString()) || filasA == 0)
                                     {
                                         queryA.Append("insert into dat_articulo_t (IdArticulo, IdEmpresa, IdTienda, Modificado, Operacion, Usuario, Timestamp) values ");
                                     }
 
                                     queryA.Append("(" + Convert.ToString(lstArticulos[k]) + ", " + balanza.idempresa + ", " + balanza.idtienda + ", 1, 'A', 'tormenex', CURRENT_TIMESTAMP()), ");
                                     
-                                    aux++;
+                                    filasA++;
                                     
                                     // The 500th tuple triggers the send: the trailing ", " is cut,
                                     // the upsert clause is added and the statement runs. The 501st
                                     // tuple then starts a new statement with a new header.
-                                    if (aux == 500)
+                                    if (filasA == 500)
                                     {
                                         queryA.Remove(queryA.Length - 2, 2);
                                         queryA.Append(" ON DUPLICATE KEY UPDATE Modificado=VALUES(Modificado), Operacion='M', Usuario='tormenex', TimeStamp=CURRENT_TIMESTAMP();");
@@ -270,13 +270,13 @@ namespace RGI
                                         command.ExecuteNonQuery();
 
                                         queryA = new StringBuilder();
-                                        aux = 0;
+                                        filasA = 0;
                                     }
                                     lstArticulosProcesados.Add(balanza.idtienda + "-" + Convert.ToString(lstArticulos[k]));
                                 }
 
                                 //Inserta en la tabla de articulos la combinacion empresa-tienda-balanza-articulo
-                                if (string.IsNullOrEmpty(queryAB.ToString()) || aux2 == 0)
+                                if (string.IsNullOrEmpty(queryAB.ToString()) || filasAB == 0)
                                 {
                                     // Product–scale rows are not deduplicated. A product listed
                                     // under two sections of the same scale is added twice, and the
@@ -285,9 +285,9 @@ namespace RGI
                                     queryAB.Append("insert into dat_articulo_t_b (IdArticulo, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario, Timestamp) values ");
                                 }
                                 queryAB.Append("(" + Convert.ToString(lstArticulos[k]) + ", " + balanza.idempresa + ", " + balanza.idtienda + ", " + balanza.idbalanza + ", 1, 'A', 'tormenex', CURRENT_TIMESTAMP()), ");
-                                aux2++;
+                                filasAB++;
                                 
-                                if (aux2 == 500)
+                                if (filasAB == 500)
                                 {
                                     queryAB.Remove(queryAB.Length - 2, 2);
                                     queryAB.Append(" ON DUPLICATE KEY UPDATE Modificado=VALUES(Modificado), Operacion='M', Usuario='tormenex', TimeStamp=CURRENT_TIMESTAMP();");
@@ -296,7 +296,7 @@ namespace RGI
                                     command.ExecuteNonQuery();
 
                                     queryAB = new StringBuilder();
-                                    aux2 = 0;
+                                    filasAB = 0;
                                 }
 
                                 //Actualizar todos los demás registros como Borrados
@@ -354,7 +354,7 @@ namespace RGI
 
                 // Sends the last partial batches. As in the full ones, an existing row is set to
                 // Operacion='M'.
-                if (!string.IsNullOrEmpty(queryA.ToString()) && aux > 0)
+                if (!string.IsNullOrEmpty(queryA.ToString()) && filasA > 0)
                 {
                     queryA.Remove(queryA.Length - 2, 2);
                     queryA.Append(" ON DUPLICATE KEY UPDATE Modificado=VALUES(Modificado), Operacion='M', Usuario='tormenex', TimeStamp=CURRENT_TIMESTAMP();");
@@ -363,7 +363,7 @@ namespace RGI
                     command.ExecuteNonQuery();
                 }
 
-                if (!string.IsNullOrEmpty(queryAB.ToString()) && aux2 > 0)
+                if (!string.IsNullOrEmpty(queryAB.ToString()) && filasAB > 0)
                 {
                     queryAB.Remove(queryAB.Length - 2, 2);
                     queryAB.Append(" ON DUPLICATE KEY UPDATE Modificado=VALUES(Modificado), Operacion='M', Usuario='tormenex', TimeStamp=CURRENT_TIMESTAMP();");
