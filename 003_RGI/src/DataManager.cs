@@ -163,7 +163,7 @@ namespace RGI
                     {
                         for (int i = 0; i < lstFilasDeleteForInsert.Count; i++)
                         {
-                            FileConfig fich = (FileConfig)lstFilasDeleteForInsert[i];
+                            FileConfig fich = lstFilasDeleteForInsert[i];
                             object oIdArticulo = string.Empty;
                             foreach (FileConfig.Field campo in fich.listFields)
                             {
@@ -319,14 +319,14 @@ namespace RGI
                                         else if ("PrecioConIVA".Equals(campo.name))
                                         {
                                             int decimalesImporte = DatosComunes.NumeroDecimalesImporteEmpresa(1, conexion);
-                                            precioPack = FuncionesComunes.FormateaFloat(((object)campo.value).ToString(), decimalesImporte);
+                                            precioPack = FuncionesComunes.FormateaFloat(campo.value.ToString(), decimalesImporte);
                                             if (precioPack.Length > 7)
                                             {
                                                 precioPack = "0.0";
                                             }
                                             else
                                             {
-                                                precioPack = ((object)campo.value).ToString();
+                                                precioPack = campo.value.ToString();
                                             }
                                         }
                                         else if ("UnidadesEnPack".Equals(campo.name))
@@ -335,7 +335,7 @@ namespace RGI
                                         }
                                         else if ("Operacion".Equals(campo.name))
                                         {
-                                            operacion = ((object)campo.value).ToString();
+                                            operacion = campo.value.ToString();
                                         }
                                     }
 
@@ -407,7 +407,7 @@ namespace RGI
                                                                 {
                                                                     int decimalesImporte = DatosComunes.NumeroDecimalesImporteEmpresa(1, conexion);
                                                                     //comprueba el tamaño del campo, si es superior a 7 lo pone a cero
-                                                                    if (FuncionesComunes.FormateaFloat(((object)campo.value).ToString(), decimalesImporte).Length > 7)
+                                                                    if (FuncionesComunes.FormateaFloat(campo.value.ToString(), decimalesImporte).Length > 7)
                                                                     {
                                                                         strInsert.Append("0" + ",");
                                                                     }
@@ -961,7 +961,7 @@ namespace RGI
             if (ds.Tables[0].Rows.Count > 0)
             {
                 DataRow dr = ds.Tables[0].Rows[0];
-                if (!((object)campo.value).Equals("'" + dr[campo.name].ToString() + "'"))
+                if (!campo.value.Equals("'" + dr[campo.name].ToString() + "'"))
                 {
                     return true;
                 }
@@ -985,7 +985,7 @@ namespace RGI
             DataTable resultado = AccesoDatosGenerico.EjecutaQuery(conexion, query).Tables[0];
             if (resultado.Rows.Count > 0)
             {
-                if (((object)campo.value).ToString().Equals("'" + resultado.Rows[0][0].ToString() + "'"))
+                if (campo.value.ToString().Equals("'" + resultado.Rows[0][0].ToString() + "'"))
                 {
                     return false;
                 }

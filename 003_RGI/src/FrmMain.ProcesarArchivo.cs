@@ -1024,12 +1024,12 @@ namespace RGI
                                                         LogBrarito.FicheroTEC.Estado = EstadoFicheroBrarito.ESTADO.ERROR_FECHA;
                                                         NoProcesado(LogBrarito.FicheroTEC, fileName);
                                                     }
-                                                    DateTime dt = (DateTime)dttemp.Date;
+                                                    DateTime dt = dttemp.Date;
                                                     // The file is accepted only when its date is today
                                                     // or earlier and all three parts are in range. A
                                                     // zero year, month or day always fails here, so a
                                                     // file rejected by the catch above stays rejected.
-                                                    if (dt.CompareTo((DateTime)DateTime.Now.Date) <= 0 && ano > 0 && dia <= 31 && mes <= 12 && dia > 0 && mes > 0) //Comprobar si el fichero es de un día anterior a hoy
+                                                    if (dt.CompareTo(DateTime.Now.Date) <= 0 && ano > 0 && dia <= 31 && mes <= 12 && dia > 0 && mes > 0) //Comprobar si el fichero es de un día anterior a hoy
                                                     {
                                                         // Paths are stored in lower case and the test also
                                                         // uses lower case, so the same file seen again under
@@ -1082,8 +1082,8 @@ namespace RGI
                                                         NoProcesado(LogBrarito.FicheroGPO, fileName);
                                                     }
 
-                                                    DateTime dtC = (DateTime)dttempC.Date;
-                                                    if (dtC.CompareTo((DateTime)DateTime.Now.Date) <= 0 && ano > 0 && dia <= 31 && mes <= 12 && dia > 0 && mes > 0) //Comprobar si el fichero es de un día anterior a hoy
+                                                    DateTime dtC = dttempC.Date;
+                                                    if (dtC.CompareTo(DateTime.Now.Date) <= 0 && ano > 0 && dia <= 31 && mes <= 12 && dia > 0 && mes > 0) //Comprobar si el fichero es de un día anterior a hoy
                                                     {
                                                         if (!this.lstFicherosIntegrarBrarito.Contains(fileName.ToLower()))
                                                         {
@@ -1132,8 +1132,8 @@ namespace RGI
                                                     {
                                                         NoProcesado(LogBrarito.FicheroCRT, fileName);
                                                     }
-                                                    DateTime dtCRT = (DateTime)dttempCRT.Date;
-                                                    if (dtCRT.CompareTo((DateTime)DateTime.Now.Date) <= 0 && ano > 0 && dia <= 31 && mes <= 12 && dia > 0 && mes > 0) //Comprobar si el fichero es de un día anterior a hoy
+                                                    DateTime dtCRT = dttempCRT.Date;
+                                                    if (dtCRT.CompareTo(DateTime.Now.Date) <= 0 && ano > 0 && dia <= 31 && mes <= 12 && dia > 0 && mes > 0) //Comprobar si el fichero es de un día anterior a hoy
                                                     {
                                                         if (!this.lstFicherosCRT.Contains(fileName))
                                                         {
@@ -1170,8 +1170,8 @@ namespace RGI
                                                                     }
                                                                     if (!this.lstFicherosCRT.Contains(myFile[i].FullName.ToLower()))
                                                                     {
-                                                                        dtCRT = (DateTime)dttempCRT.Date;
-                                                                        if (dtCRT.CompareTo((DateTime)DateTime.Now.Date) <= 0 && ano > 0 && dia > 0 && mes > 0) //Comprobar si el fichero es de un día anterior a hoy
+                                                                        dtCRT = dttempCRT.Date;
+                                                                        if (dtCRT.CompareTo(DateTime.Now.Date) <= 0 && ano > 0 && dia > 0 && mes > 0) //Comprobar si el fichero es de un día anterior a hoy
                                                                         {
                                                                             this.lstFicherosCRT.Add(myFile[i].FullName.ToLower());
                                                                         }
