@@ -144,12 +144,12 @@ namespace CYVIREL
                             break;
                         case "INTEGER_0_NULL":
                             int.TryParse(Convert.ToString(campo.value), out iValor);
-                            if (iValor != (int)0)
+                            if (iValor != 0)
                                 oValorSalida = iValor;
                             break;
                         case "INTEGER_255_NULL":
                             int.TryParse(Convert.ToString(campo.value), out iValor);
-                            if (iValor != (int)255)
+                            if (iValor != 255)
                                 oValorSalida = iValor;
                             break;
                         case "STRING":
