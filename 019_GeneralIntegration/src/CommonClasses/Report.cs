@@ -208,7 +208,7 @@ namespace CommonClasses
             try
             {
                 // With 7 days, anything created before this moment a week ago is removed.
-                DateTime fechaMaxima = System.DateTime.Now.AddDays((double)-N_DIAS_REPORTS);
+                DateTime fechaMaxima = System.DateTime.Now.AddDays(-N_DIAS_REPORTS);
 
                 DirectoryInfo oDI = new DirectoryInfo(sWorkingPath + "\\" + sReportDirectory);
                 if (!oDI.Exists)

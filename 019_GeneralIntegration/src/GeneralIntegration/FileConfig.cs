@@ -2598,7 +2598,7 @@ namespace GeneralIntegration
                                 if (decimal.TryParse(strValor, out dValorSaliente))
                                 {
                                     decimal dValorPotencia = ((decimal)Math.Pow(10, iDecimalesEtiqueta));
-                                    if (dValorPotencia > (decimal)0)
+                                    if (dValorPotencia > 0)
                                     {
                                         dValorSaliente = dValorSaliente / dValorPotencia;
                                     }
@@ -3150,7 +3150,7 @@ namespace GeneralIntegration
                                 if (decimal.TryParse(strValor, out dValorSaliente))
                                 {
                                     decimal dValorPotencia = ((decimal)Math.Pow(10, iDecimalesEtiqueta));
-                                    if (dValorPotencia > (decimal)0)
+                                    if (dValorPotencia > 0)
                                     {
                                         dValorSaliente = dValorSaliente / dValorPotencia;
                                     }
@@ -3309,7 +3309,7 @@ namespace GeneralIntegration
                     lstError.Add(fError);
                     return true;
                 }
-                else if (((int)idTipo != (int)Article.ArticleTypeString.Pack) && idArticulo == idPack)
+                else if ((idTipo != (int)Article.ArticleTypeString.Pack) && idArticulo == idPack)
                 {
                     for (int i = 0; i < listFields.Length; i++)
                     {

@@ -94,12 +94,12 @@ namespace GeneralIntegration
         public static string DEFAULT = "@Default";
         ////==============================================================
         //Parámetros para poder arrastrar el formulario con el ratón
-        private const int WM_SYSCOMMAND = (int)274;// 274 = 0x0112 en hexadecimal
+        private const int WM_SYSCOMMAND = 274;// 274 = 0x0112 en hexadecimal
         /// <summary>
         /// Sent with WM_SYSCOMMAND, 0xF012 makes Windows start moving the window as if its title
         /// bar had been dragged.
         /// </summary>
-        private const int MOUSE_MOVE = (int)61458;// 61458 = 0xF012 en hexadecimal
+        private const int MOUSE_MOVE = 61458;// 61458 = 0xF012 en hexadecimal
         [DllImport("user32.DLL", EntryPoint = "ReleaseCapture")]
         private static extern void ReleaseCapture();
         [DllImport("user32.DLL", EntryPoint = "SendMessage")]
@@ -111,7 +111,7 @@ namespace GeneralIntegration
             // loop started by the message take over the mouse. SendMessage waits until the window
             // has handled the message, so the call returns only when the drag ends.
             ReleaseCapture();
-            SendMessage(handle, WM_SYSCOMMAND, MOUSE_MOVE, (int)0);
+            SendMessage(handle, WM_SYSCOMMAND, MOUSE_MOVE, 0);
         }
         //==============================================================
         public static String FormateaNumero(int numero, int NDigitos)
