@@ -370,7 +370,7 @@ namespace CommonClasses
         {
             // The last-run time starts at DateTime's default value, so the first matching minute
             // after start-up returns true.
-            bool b = false;
+            bool esHoraBorrado = false;
             DateTime now = DateTime.Now;
             DateTime horaConfigurada = HORA_BORRADO_LOGS_REPORTS;
 
@@ -388,11 +388,11 @@ namespace CommonClasses
                         !fechaUltimoBorradoFicheros.Minute.Equals(now.Minute))
                     {
                         fechaUltimoBorradoFicheros = now;
-                        b = true;
+                        esHoraBorrado = true;
                     }
                 }
             }
-            return b;
+            return esHoraBorrado;
         }
 
         /// <summary>
