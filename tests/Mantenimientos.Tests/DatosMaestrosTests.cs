@@ -158,7 +158,7 @@ public class DatosMaestrosTests
     /// <summary>
     /// The percentage price change as the quick article entry's button opens it (its preview,
     /// every row marked, accepted). Opened from the quick entry itself, the entry's grid reload
-    /// afterwards fails under the grid stand-in (a row painted before its data), see the report.
+    /// afterwards fails under the grid stand-in (a row painted before its data).
     /// </summary>
     [Fact]
     public void Cambio_de_precios_en_porcentaje_sube_los_articulos_marcados_con_su_redondeo()
