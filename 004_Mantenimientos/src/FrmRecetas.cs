@@ -200,19 +200,19 @@ namespace Mantenimientos
 						// candidate in memory.
 						DataTable dataTable = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, "SELECT DISTINCT(IdReceta) FROM dat_receta WHERE IdEmpresa = " + Globales.IdEmpresa)
 							.Tables[0];
-						int num = -1;
+						int idLibre = -1;
 						for (int i = 1; i <= Constantes.LimiteRecetas; i++)
 						{
 							if (dataTable.Select("IdReceta=" + i).Length == 0)
 							{
-								num = i;
+								idLibre = i;
 								break;
 							}
 						}
 						// When every id is taken, "-1" is written to the box before
 						// SinCodigosLibresException is thrown.
-						txtIdReceta.Text = System.Convert.ToString(num);
-						if (num < 0)
+						txtIdReceta.Text = System.Convert.ToString(idLibre);
+						if (idLibre < 0)
 						{
 							throw new SinCodigosLibresException();
 						}
@@ -226,36 +226,36 @@ namespace Mantenimientos
 		}
 
 		/// <summary>
-		/// Relies on txtIdReceta already holding the id. An empty or non-numeric box leaves num at
+		/// Relies on txtIdReceta already holding the id. An empty or non-numeric box leaves idReceta at
 		/// 0, so no lines are loaded and the grid stays unbound.
 		/// </summary>
 		public override void InicializarVariables()
 		{
-			int num;
+			int idReceta;
 			if (!string.IsNullOrEmpty(txtIdReceta.Text))
 			{
-				int.TryParse(txtIdReceta.Text, out num);
+				int.TryParse(txtIdReceta.Text, out idReceta);
 			}
 			else
 			{
-				num = 0;
+				idReceta = 0;
 			}
-			int num2 = 0;
+			int idRecetaOrigen = 0;
 			if (this.OperacionPantalla == "Copiar")
 			{
-				// For Copiar the lines come from the source row's IdReceta (num2), not from the
+				// For Copiar the lines come from the source row's IdReceta (idRecetaOrigen), not from the
 				// new id in the box.
-				int.TryParse(System.Convert.ToString(dsPantalla.Tables[tablaPantalla].Rows[filaActualPantalla]["IdReceta"]), out num2);
+				int.TryParse(System.Convert.ToString(dsPantalla.Tables[tablaPantalla].Rows[filaActualPantalla]["IdReceta"]), out idRecetaOrigen);
 			}
-			if (num > 0)
+			if (idReceta > 0)
 			{
 				if (OperacionPantalla == "Copiar")
 				{
-					dtLineasReceta = CargarLineasReceta(num2);
+					dtLineasReceta = CargarLineasReceta(idRecetaOrigen);
 				}
 				else
 				{
-					dtLineasReceta = CargarLineasReceta(num);
+					dtLineasReceta = CargarLineasReceta(idReceta);
 				}
 				grdTextoLineas.DataSource = dtLineasReceta;
 				if (OperacionPantalla == "Copiar")
@@ -279,7 +279,7 @@ namespace Mantenimientos
 			bool result = true;
 			try
 			{
-				string text = string.Empty;
+				string mensaje = string.Empty;
 				error.SetError(txtIdReceta, string.Empty);
 				string operacion = Operacion;
 				if (operacion != null)
@@ -288,12 +288,12 @@ namespace Mantenimientos
 					{
 						if (string.IsNullOrEmpty(txtIdReceta.Text.ToString()))
 						{
-							text = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
-							error.SetError(txtIdReceta, text);
+							mensaje = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
+							error.SetError(txtIdReceta, mensaje);
 							txtIdReceta.Focus();
 							// The required-field message replaces the shorter one, so the box
 							// shows the field name in place of "[]".
-							text = AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", AccesoMensajes.ObtenerTraduccion("dat_receta_IdReceta"));
+							mensaje = AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", AccesoMensajes.ObtenerTraduccion("dat_receta_IdReceta"));
 							result = false;
 						}
 						else
@@ -306,21 +306,21 @@ namespace Mantenimientos
 							string sql = "SELECT count(1) FROM dat_receta WHERE IdEmpresa = " + Globales.IdEmpresa + " and IdReceta=" + idReceta;
 							if (System.Convert.ToInt32(AccesoDatosGenerico.EjecutaScalar(AccesoDatosGenerico.Connection, sql).ToString()) > 0)
 							{
-								text = AccesoMensajes.ObtenerTraduccion("yaExisteElRegistro");
-								error.SetError(txtIdReceta, text);
+								mensaje = AccesoMensajes.ObtenerTraduccion("yaExisteElRegistro");
+								error.SetError(txtIdReceta, mensaje);
 								txtIdReceta.Focus();
 								result = false;
 							}
 							else
 							{
-								int num = 0;
-								int.TryParse(txtIdReceta.Text, out num);
+								int idIntroducido = 0;
+								int.TryParse(txtIdReceta.Text, out idIntroducido);
 								// For example, with a limit of 99, both 0 and 100 are rejected and
 								// the limit is shown in the message.
-								if (num > Constantes.LimiteRecetas || num == 0)
+								if (idIntroducido > Constantes.LimiteRecetas || idIntroducido == 0)
 								{
-									text = AccesoMensajes.ObtenerTraduccion("MaximoValor") + " " + Constantes.LimiteRecetas;
-									error.SetError(txtIdReceta, text);
+									mensaje = AccesoMensajes.ObtenerTraduccion("MaximoValor") + " " + Constantes.LimiteRecetas;
+									error.SetError(txtIdReceta, mensaje);
 									txtIdReceta.Focus();
 									result = false;
 								}
@@ -331,10 +331,10 @@ namespace Mantenimientos
 					{
 						if (string.IsNullOrEmpty(txtIdReceta.Text.ToString()))
 						{
-							text = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
-							error.SetError(txtIdReceta, text);
+							mensaje = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
+							error.SetError(txtIdReceta, mensaje);
 							txtIdReceta.Focus();
-							text = AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", AccesoMensajes.ObtenerTraduccion("dat_receta_IdReceta"));
+							mensaje = AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", AccesoMensajes.ObtenerTraduccion("dat_receta_IdReceta"));
 							result = false;
 						}
 					}
@@ -358,9 +358,9 @@ namespace Mantenimientos
 						}
 					}
 				}
-				if (!string.IsNullOrEmpty(text))
+				if (!string.IsNullOrEmpty(mensaje))
 				{
-					CustomMessageBox.Show(text, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					CustomMessageBox.Show(mensaje, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
 			catch (AbrirConexionException ex)
@@ -504,11 +504,11 @@ namespace Mantenimientos
 				// The text is lowercased and split on '-'; the part after the first hyphen is
 				// trimmed and used as a translation key. The " - " added by the query guarantees
 				// that part exists, and text after a second hyphen is dropped.
-				string[] array = dataRow["TextoFuente"].ToString().ToLower().Split(new char[]
+				string[] partes = dataRow["TextoFuente"].ToString().ToLower().Split(new char[]
 				{
 					'-'
 				});
-				dataRow["TextoFuente"] = array[0].Trim() + " - " + AccesoMensajes.ObtenerTraduccion(array[1].Trim());
+				dataRow["TextoFuente"] = partes[0].Trim() + " - " + AccesoMensajes.ObtenerTraduccion(partes[1].Trim());
 			}
 			// AcceptChanges marks the rewritten rows as unchanged, so the list table carries no
 			// pending edits.
@@ -656,25 +656,25 @@ namespace Mantenimientos
 		/// </summary>
 		private int CalcularCaracteres(bool esTitulo, int modo, int fuente, int magnificacion)
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int anchoFuente = 0;
+			int factorMagnificacion = 0;
+			int caracteres = 0;
 			switch (fuente)
 			{
 			case 0:
-				num = 14;
+				anchoFuente = 14;
 				break;
 			case 1:
-				num = 18;
+				anchoFuente = 18;
 				break;
 			case 2:
-				num = 20;
+				anchoFuente = 20;
 				break;
 			case 3:
-				num = 9;
+				anchoFuente = 9;
 				break;
 			case 4:
-				num = 8;
+				anchoFuente = 8;
 				break;
 			}
 			// The factor is the first number of the magnification label, for example 10 "3x4"
@@ -683,56 +683,56 @@ namespace Mantenimientos
 			{
 			case 0:
 			case 5:
-				num2 = 1;
+				factorMagnificacion = 1;
 				break;
 			case 1:
 			case 6:
 			case 7:
 			case 13:
 			case 14:
-				num2 = 2;
+				factorMagnificacion = 2;
 				break;
 			case 2:
 			case 8:
 			case 10:
-				num2 = 3;
+				factorMagnificacion = 3;
 				break;
 			case 3:
 			case 9:
 			case 12:
-				num2 = 4;
+				factorMagnificacion = 4;
 				break;
 			case 4:
 			case 11:
-				num2 = 5;
+				factorMagnificacion = 5;
 				break;
 			}
-			int num4 = num * num2;
+			int anchoCaracter = anchoFuente * factorMagnificacion;
 			// An unknown font or magnification, such as SelectedIndex -1 when nothing is selected,
 			// leaves a factor at 0. The division is then skipped and the result is 0.
-			if (num4 > 0)
+			if (anchoCaracter > 0)
 			{
-				num3 = DOTS_LINEA_EM / num4;
+				caracteres = DOTS_LINEA_EM / anchoCaracter;
 			}
-			int num5 = 0;
+			int maximo = 0;
 			if (esTitulo)
 			{
-				num5 = 50;
+				maximo = 50;
 			}
 			else
 			{
-				num5 = 50;
+				maximo = 50;
 			}
-			if (num3 > num5)
+			if (caracteres > maximo)
 			{
-				num3 = num5;
+				caracteres = maximo;
 			}
-			return num3;
+			return caracteres;
 		}
 
 		private DataTable CargarLineasReceta(int idReceta)
 		{
-			int num = 1;
+			int siguienteLinea = 1;
 			DataTable dataTable = new DataTable();
 			dataTable.Columns.Add(new DataColumn("NumeroLinea"));
 			dataTable.Columns.Add(new DataColumn("TextoLinea"));
@@ -747,36 +747,36 @@ namespace Mantenimientos
 			DataSet dataSet = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, selectCommand);
 			foreach (DataRow dataRow in dataSet.Tables[0].Rows)
 			{
-				int num2;
-				int.TryParse(System.Convert.ToString(dataRow["NumeroLinea"]), out num2);
-				// Rows from the expected number num up to the stored number are filled with empty
-				// text, and num ends equal to num2.
-				if (num < num2)
+				int numeroLinea;
+				int.TryParse(System.Convert.ToString(dataRow["NumeroLinea"]), out numeroLinea);
+				// Rows from the expected number siguienteLinea up to the stored number are filled with empty
+				// text, and siguienteLinea ends equal to numeroLinea.
+				if (siguienteLinea < numeroLinea)
 				{
-					int num3 = num;
-					while (num3 < num2)
+					int linea = siguienteLinea;
+					while (linea < numeroLinea)
 					{
-						dataTable = AddLineaDatos(dataTable, num, string.Empty);
-						num++;
-						num3++;
+						dataTable = AddLineaDatos(dataTable, siguienteLinea, string.Empty);
+						siguienteLinea++;
+						linea++;
 					}
 				}
-				// A stored number below num (a duplicate, or 0 from a failed parse) is skipped. A
+				// A stored number below siguienteLinea (a duplicate, or 0 from a failed parse) is skipped. A
 				// number above 39 is still added after its gap, so the table can grow past 39
 				// rows.
-				if (num == num2)
+				if (siguienteLinea == numeroLinea)
 				{
-					dataTable = AddLineaDatos(dataTable, num, System.Convert.ToString(dataRow["TextoLinea"]));
-					num++;
+					dataTable = AddLineaDatos(dataTable, siguienteLinea, System.Convert.ToString(dataRow["TextoLinea"]));
+					siguienteLinea++;
 				}
 			}
-			if (num <= 39)
+			if (siguienteLinea <= 39)
 			{
-				int num3 = num;
-				while (num3 <= 39)
+				int linea = siguienteLinea;
+				while (linea <= 39)
 				{
-					dataTable = AddLineaDatos(dataTable, num3, string.Empty);
-					num3++;
+					dataTable = AddLineaDatos(dataTable, linea, string.Empty);
+					linea++;
 				}
 			}
 			return dataTable;
@@ -818,8 +818,8 @@ namespace Mantenimientos
 					{
 						stringBuilder.Append("insert into dat_receta_lineas (");
 						stringBuilder.Append("IdEmpresa, IdReceta, NumeroLinea, TextoLinea) VALUES ");
-						int num;
-						int.TryParse(System.Convert.ToString(dataRow["NumeroLinea"]), out num);
+						int numeroLinea;
+						int.TryParse(System.Convert.ToString(dataRow["NumeroLinea"]), out numeroLinea);
 						stringBuilder.Append(string.Concat(new object[]
 						{
 							"(",
@@ -827,7 +827,7 @@ namespace Mantenimientos
 							", ",
 							IdReceta,
 							",",
-							num,
+							numeroLinea,
 							", '",
 							MySql.Data.MySqlClient.MySqlHelper.EscapeString(dataRow["TextoLinea"].ToString()),
 							"');"
@@ -849,11 +849,11 @@ namespace Mantenimientos
 		/// </summary>
 		private void GuardaDetalleLineasReceta()
 		{
-			int num;
-			int.TryParse(txtIdReceta.Text, out num);
-			if (num > 0 && modificadoLineas)
+			int idReceta;
+			int.TryParse(txtIdReceta.Text, out idReceta);
+			if (idReceta > 0 && modificadoLineas)
 			{
-				GuardarLineasReceta(dtLineasReceta, num);
+				GuardarLineasReceta(dtLineasReceta, idReceta);
 			}
 		}
 
@@ -1044,15 +1044,15 @@ namespace Mantenimientos
 		/// </summary>
 		private void cboFuenteTitulo_TextChanged(object sender, EventArgs e)
 		{
-			string[] array = ((ComboBox)sender).Text.Split(new char[]
+			string[] partes = ((ComboBox)sender).Text.Split(new char[]
 			{
 				'-'
 			});
-			if (array.Length < 2)
+			if (partes.Length < 2)
 			{
 				return;
 			}
-			((ComboBox)sender).Text = array[0] + "-" + AccesoMensajes.ObtenerTraduccion(array[1]);
+			((ComboBox)sender).Text = partes[0] + "-" + AccesoMensajes.ObtenerTraduccion(partes[1]);
 		}
 
 		/// <summary>
