@@ -598,29 +598,29 @@ namespace Mantenimientos
 				cboNavegador.SelectedIndexChanged -= cboNavegador_SelectedIndexChanged;
 				cboNavegador.SelectedItem = tagFormulario;
 				cboNavegador.SelectedIndexChanged += cboNavegador_SelectedIndexChanged;
-				// Example: with Width 1024 and ctlmenu.Width 225, num is 1024 - 225 - 5 = 794. A
+				// Example: with Width 1024 and ctlmenu.Width 225, anchoLibre is 1024 - 225 - 5 = 794. A
 				// normal child gets width 794. A frmMenuDesign gets width 268 at x = 794 - 268 =
 				// 526, so it sits against the right edge of the free area.
-				int num = Width - ctlmenu.Width - 5;
-				int num2 = num;
-				int num3 = 268;
-				if (accion.ToString() == "frmMenuDesign".ToString())
+				int anchoLibre = Width - ctlmenu.Width - 5;
+				int anchoFormulario = anchoLibre;
+				int anchoPanel = 268;
+				if (accion.ToString() == "frmMenuDesign")
 				{
-					num2 = num3;
+					anchoFormulario = anchoPanel;
 				}
 				// The height is what remains once the top and bottom panels and 5 more pixels are
 				// taken off the window height. AlturaTienda repeats this formula.
-				int num4 = Height - pnlAbajo.Height - pnlArriba.Height - 5;
-				formulario.Width = num2;
-				formulario.Height = num4;
-				if (accion.ToString() == "frmMenuDesign".ToString())
+				int altoFormulario = Height - pnlAbajo.Height - pnlArriba.Height - 5;
+				formulario.Width = anchoFormulario;
+				formulario.Height = altoFormulario;
+				if (accion.ToString() == "frmMenuDesign")
 				{
-					formulario.Location = new Point(num - num3, 0);
+					formulario.Location = new Point(anchoLibre - anchoPanel, 0);
 				}
 				formulario.Show();
 				// Only non-design screens take focus and come to the front. The structure panel is
 				// shown without taking focus from the screen already in use.
-				if (accion.ToString() != "frmMenuDesign".ToString())
+				if (accion.ToString() != "frmMenuDesign")
 				{
 					formulario.Select();
 					formulario.Enabled = true;
@@ -730,18 +730,18 @@ namespace Mantenimientos
 			try
 			{
 				frmMenuDesign menuDesign = null;
-				bool flag = false;
+				bool encontrado = false;
 				Form[] mdiChildren = MdiChildren;
-				foreach (Form val in mdiChildren)
+				foreach (Form hijo in mdiChildren)
 				{
-					if (val.Tag.ToString().Contains(tag) && val is frmMenuDesign)
+					if (hijo.Tag.ToString().Contains(tag) && hijo is frmMenuDesign)
 					{
-						menuDesign = (frmMenuDesign)val;
-						flag = true;
+						menuDesign = (frmMenuDesign)hijo;
+						encontrado = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!encontrado)
 				{
 					menuDesign = new frmMenuDesign();
 					menuDesign.FormMenuPrincipal = this;
@@ -757,8 +757,8 @@ namespace Mantenimientos
 						cboNavegador.Items.Add(tag);
 						cboNavegador.SelectedItem = tag;
 						// The menu column is wider for the "ru" UI culture. Example: with Width
-						// 1024, ru gives num = 1024 - 290 - 5 = 729 and x = 729 - 275 = 454, and
-						// other cultures give num = 794 and x = 519.
+						// 1024, ru gives anchoLibre = 1024 - 290 - 5 = 729 and x = 729 - 275 = 454, and
+						// other cultures give anchoLibre = 794 and x = 519.
 						if (Thread.CurrentThread.CurrentUICulture.Name.Equals("ru"))
 						{
 							ctlmenu.Width = 290;
@@ -767,16 +767,16 @@ namespace Mantenimientos
 						{
 							ctlmenu.Width = 225;
 						}
-						int num = Width - ctlmenu.Width - 5;
-						int num2 = num;
-						int num3 = 275;
-						// The panel width is always 275 here. num2 is overwritten before it is
-						// used, so only num matters for the x position.
-						num2 = num3;
-						int num4 = Height - pnlAbajo.Height - pnlArriba.Height - 5;
-						menuDesign.Width = num2;
-						menuDesign.Height = num4;
-						menuDesign.Location = new Point(num - num3, 0);
+						int anchoLibre = Width - ctlmenu.Width - 5;
+						int anchoFormulario = anchoLibre;
+						int anchoPanel = 275;
+						// The panel width is always 275 here. anchoFormulario is overwritten before it is
+						// used, so only anchoLibre matters for the x position.
+						anchoFormulario = anchoPanel;
+						int altoFormulario = Height - pnlAbajo.Height - pnlArriba.Height - 5;
+						menuDesign.Width = anchoFormulario;
+						menuDesign.Height = altoFormulario;
+						menuDesign.Location = new Point(anchoLibre - anchoPanel, 0);
 						menuDesign.Show();
 						// Focus goes to the shop button, so the panel opens ready for keyboard
 						// use.
@@ -785,10 +785,10 @@ namespace Mantenimientos
 				}
 				else
 				{
-					int num5 = cboNavegador.Items.IndexOf(tag);
-					if (num5 != -1)
+					int indice = cboNavegador.Items.IndexOf(tag);
+					if (indice != -1)
 					{
-						cboNavegador.SelectedIndex = num5;
+						cboNavegador.SelectedIndex = indice;
 					}
 				}
 			}
