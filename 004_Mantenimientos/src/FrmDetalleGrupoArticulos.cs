@@ -2115,7 +2115,7 @@ namespace Mantenimientos
                     // loops need at least one element, which holds here because listaSecciones is
                     // non-empty and the member array was checked.
                     int i = 0, j = 0;
-                    bool flag = false;
+                    bool yaRecogido = false;
                     do
                     {
                         int idSeccion = listaSecciones[j];
@@ -2139,15 +2139,15 @@ namespace Mantenimientos
                                 }
                                 else
                                 {
-                                    flag = false;
+                                    yaRecogido = false;
                                     foreach (string s in srtSecciones)
                                     {
                                         if (s.Equals(msgError))
                                         {
-                                            flag = true;
+                                            yaRecogido = true;
                                         }
                                     }
-                                    if (!flag)
+                                    if (!yaRecogido)
                                     {
                                         srtSecciones.Add(msgError);
                                     }
@@ -2194,7 +2194,7 @@ namespace Mantenimientos
                 if (dtFilasArticulos.Length != 0)
                 {
                     int i=0;
-                    bool flag = false;
+                    bool yaRecogido = false;
                     
                     //Comprobamos si hay secciones de articulos en el grupo que no estan vinculadas a la balanza
                     int idSeccion = Convert.ToInt16(Convert.ToString(dtFilasArticulos[0]["IdSeccion"]));
@@ -2215,15 +2215,15 @@ namespace Mantenimientos
                             }
                             else
                             {
-                                flag = false;
+                                yaRecogido = false;
                                 foreach (string s in srtSecciones)
                                 {
                                     if (s.Equals(msgError))
                                     {
-                                        flag = true;
+                                        yaRecogido = true;
                                     }
                                 }
-                                if (!flag)
+                                if (!yaRecogido)
                                 {
                                     srtSecciones.Add(msgError);
                                 }

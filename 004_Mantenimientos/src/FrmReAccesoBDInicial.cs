@@ -1074,7 +1074,7 @@ namespace Mantenimientos
         {
             try
             {
-                bool flag = true;
+                bool correcto = true;
                 string mensaje = string.Empty;
                 mensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("campoObligatorio");
                 this.errorProvider.Clear();
@@ -1084,17 +1084,17 @@ namespace Mantenimientos
                     {
                         this.errorProvider.SetError(this.txtServidor, mensaje);
                         this.txtServidor.Focus();
-                        flag = false;
+                        correcto = false;
                     }
-                    if (flag && string.IsNullOrEmpty(Convert.ToString(this.upDownPuerto.Value)))
+                    if (correcto && string.IsNullOrEmpty(Convert.ToString(this.upDownPuerto.Value)))
                     {
                         this.errorProvider.SetError(this.upDownPuerto, mensaje);
                         this.upDownPuerto.Focus();
-                        flag = false;
+                        correcto = false;
                     }
-                    if (!flag)
+                    if (!correcto)
                     {
-                        return flag;
+                        return correcto;
                     }
                     if (string.IsNullOrEmpty(this.cboBasesDeDatos.Text))
                     {
@@ -1111,10 +1111,10 @@ namespace Mantenimientos
                         {
                             this.errorProvider.SetError(this.cboBasesDeDatos, GarbeLor.AccesoMensajes.ObtenerTraduccion("BaseDatosNoValida"));
                             this.cboBasesDeDatos.Focus();
-                            flag = false;
+                            correcto = false;
                         }
                     }
-                    return flag;
+                    return correcto;
                 }
                 // Reached only when the restore option is active. In that case a dump file path is
                 // required as well, although btnAceptar_Click itself never imports the file.
@@ -1122,23 +1122,23 @@ namespace Mantenimientos
                 {
                     this.errorProvider.SetError(this.txtServidorRestaurar, mensaje);
                     this.txtServidorRestaurar.Focus();
-                    flag = false;
+                    correcto = false;
                 }
-                if (flag && string.IsNullOrEmpty(this.txtOrigen.Text))
+                if (correcto && string.IsNullOrEmpty(this.txtOrigen.Text))
                 {
                     this.errorProvider.SetError(this.txtOrigen, mensaje);
                     this.txtOrigen.Focus();
-                    flag = false;
+                    correcto = false;
                 }
-                if (flag && string.IsNullOrEmpty(Convert.ToString(this.upDownPuertoRestaurar.Value)))
+                if (correcto && string.IsNullOrEmpty(Convert.ToString(this.upDownPuertoRestaurar.Value)))
                 {
                     this.errorProvider.SetError(this.upDownPuertoRestaurar, mensaje);
                     this.upDownPuertoRestaurar.Focus();
-                    flag = false;
+                    correcto = false;
                 }
-                if (!flag)
+                if (!correcto)
                 {
-                    return flag;
+                    return correcto;
                 }
                 if (string.IsNullOrEmpty(this.cboBasesDeDatosRestaurar.Text))
                 {
@@ -1153,10 +1153,10 @@ namespace Mantenimientos
                     {
                         this.errorProvider.SetError(this.cboBasesDeDatosRestaurar, GarbeLor.AccesoMensajes.ObtenerTraduccion("BaseDatosNoValida"));
                         this.cboBasesDeDatosRestaurar.Focus();
-                        flag = false;
+                        correcto = false;
                     }
                 }
-                return flag;
+                return correcto;
             }
             catch (Exception exception)
             {
