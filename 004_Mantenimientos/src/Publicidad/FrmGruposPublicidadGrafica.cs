@@ -265,21 +265,21 @@ namespace Mantenimientos.Publicidad
                 string op = OperacionPantalla;
                 if (op == "Alta" || op == "Copiar")
                 {
-                    int num = 0;
+                    int idNuevo = 0;
                     string sql = "SELECT MAX(IdGrupo) FROM dat_grupo_publicidad_grafica WHERE IdEmpresa = " + Globales.IdEmpresa;
                     // MAX over no rows returns NULL, and DBNull converts to an empty string, so
                     // the first group of a company gets id 1. The query then runs a second time to
                     // read the value.
                     if (AccesoDatosGenerico.EjecutaScalar(AccesoDatosGenerico.Connection, sql).ToString() == string.Empty)
                     {
-                        num = 1;
+                        idNuevo = 1;
                     }
                     else
                     {
-                        num = Convert.ToInt32(AccesoDatosGenerico.EjecutaScalar(AccesoDatosGenerico.Connection, sql).ToString());
-                        num = num + 1;
+                        idNuevo = Convert.ToInt32(AccesoDatosGenerico.EjecutaScalar(AccesoDatosGenerico.Connection, sql).ToString());
+                        idNuevo = idNuevo + 1;
                     }
-                    txtIdGrupo.Text = num.ToString();
+                    txtIdGrupo.Text = idNuevo.ToString();
                 }
             }
             catch (Exception ex)
