@@ -920,24 +920,20 @@ namespace Mantenimientos
 						Func<GridView, int, bool> del = delegate(GridView view, int fila)
 						{
 							DataRowView otroRow = view.GetRow(fila) as DataRowView;
-							bool result;
 							if (otroRow != null)
 							{
 								if (Convert.ToString(otroRow["IdArticulo"]) == idArt)
 								{
 									this.grvDatos.SetColumnError(this.gIdArticulo, AccesoMensajes.ObtenerTraduccion("valorDuplicado"), DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
-									result = false;
-									return result;
+									return false;
 								}
 								if (Convert.ToString(otroRow["TeclaDirecta"]) == tecDir && int.Parse(tecDir) > 0)
 								{
 									this.grvDatos.SetColumnError(this.gTeclaDirecta, AccesoMensajes.ObtenerTraduccion("valorDuplicado"), DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);
-									result = false;
-									return result;
+									return false;
 								}
 							}
-							result = true;
-							return result;
+							return true;
 						};
 						for (int i = 0; i < this.grvDatos.RowCount; i++)
 						{

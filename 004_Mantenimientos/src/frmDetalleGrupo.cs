@@ -1622,8 +1622,7 @@ namespace Mantenimientos
             int[] rowHandles = view.GetSelectedRows();
             // The ArrayList becomes a DataRow[], returned as object[] through array covariance;
             // grv_MouseMove casts it back to DataRow[].
-            object[] objects = (DataRow[])ObtnerFilas(rowHandles, view, null).ToArray(typeof(DataRow));
-            return objects;
+            return (DataRow[])ObtnerFilas(rowHandles, view, null).ToArray(typeof(DataRow));
         }
 
         /// <summary>

@@ -1616,8 +1616,7 @@ namespace Mantenimientos.Programacion
         private DataTable ObtenerVendedores()
         {
             string sentencia = "select IdVendedor, CONCAT(CAST(IdVendedor  AS CHAR CHARACTER SET utf8), '-', Nombre) as Nombre from dat_vendedor where IdEmpresa = " + Globales.IdEmpresa;
-            DataTable dt = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sentencia).Tables[0];
-            return dt;
+            return GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sentencia).Tables[0];
         }
         private DataTable ObtenerFormasPago()
         {
@@ -1679,14 +1678,12 @@ namespace Mantenimientos.Programacion
         private DataTable ObtenerSecciones()
         {
             string sentencia = "select IdSeccion, CONCAT(CAST(IdSeccion AS CHAR CHARACTER SET utf8),'-',NombreSeccion) as Nombre from dat_seccion where IdEmpresa = " + Globales.IdEmpresa;
-            DataTable dt = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sentencia).Tables[0];
-            return dt;
+            return GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sentencia).Tables[0];
         }
         private DataTable ObtenerArticulos()
         {
             string sentencia = "select IdArticulo, CONCAT(CAST(IdArticulo AS CHAR CHARACTER SET utf8), '-', Descripcion) as Descripcion from dat_articulo where IdEmpresa = " + Globales.IdEmpresa;
-            DataTable dt = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sentencia).Tables[0];
-            return dt;
+            return GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sentencia).Tables[0];
         }
 
         //Métodos privados

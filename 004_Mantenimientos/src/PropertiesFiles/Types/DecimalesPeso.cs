@@ -61,8 +61,7 @@ namespace Mantenimientos.PropertiesFiles.Types
         {
             // The mapping is 1-based, so id must be 1 to 3: id 2 reads Decimales[1], which is "2",
             // while 0 or 4 throw IndexOutOfRangeException.
-            string resultado = Decimales[id-1];
-            return resultado;
+            return Decimales[id-1];
         }
     }
 }
