@@ -178,15 +178,15 @@ namespace Mantenimientos.TeclasDirectas
         /// <returns></returns>
         private float ObtenerProporcion()
         {
-            float e1 = (float)(picTeclado.Width * 100) / (float)picTeclado.Image.Width;
-            float e2 = (float)(picTeclado.Height * 100) / (float)picTeclado.Image.Height;
+            float proporcionAncho = (float)(picTeclado.Width * 100) / (float)picTeclado.Image.Width;
+            float proporcionAlto = (float)(picTeclado.Height * 100) / (float)picTeclado.Image.Height;
 
-            if (e1 < e2)
+            if (proporcionAncho < proporcionAlto)
             {
-                return e1;
+                return proporcionAncho;
             }
 
-            return e2;
+            return proporcionAlto;
         }
 
         /// <summary>
