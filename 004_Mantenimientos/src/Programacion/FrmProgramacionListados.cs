@@ -368,10 +368,10 @@ namespace Mantenimientos.Programacion
                                 {
                                     item.CheckState = CheckState.Unchecked;
                                 }
-                                string[] separator2 = { " and ", " or " };
-                                string[] subtring2 = filtro.Split(separator2, StringSplitOptions.None); ;
+                                string[] separadoresCondicion = { " and ", " or " };
+                                string[] condiciones = filtro.Split(separadoresCondicion, StringSplitOptions.None); ;
 
-                                foreach (string s in subtring2)
+                                foreach (string s in condiciones)
                                 {
                                     if (s.ToUpper().Contains("IdVendedor".ToUpper()))
                                     {
@@ -397,10 +397,10 @@ namespace Mantenimientos.Programacion
                                 {
                                     item.CheckState = CheckState.Unchecked;
                                 }
-                                string[] separator2 = { " and ", " or " };
-                                string[] subtring2 = filtro.Split(separator2, StringSplitOptions.None); ;
+                                string[] separadoresCondicion = { " and ", " or " };
+                                string[] condiciones = filtro.Split(separadoresCondicion, StringSplitOptions.None); ;
 
-                                foreach (string s in subtring2)
+                                foreach (string s in condiciones)
                                 {
                                     if (s.ToUpper().Contains("IdFormaPago".ToUpper()))
                                     {
@@ -449,17 +449,17 @@ namespace Mantenimientos.Programacion
                                     }
                                 }
 
-                                string[] separator2 = { " and ", " or " };
-                                string[] subtring2 = filtro.Split(separator2, StringSplitOptions.None); ;
+                                string[] separadoresCondicion = { " and ", " or " };
+                                string[] condiciones = filtro.Split(separadoresCondicion, StringSplitOptions.None); ;
 
-                                foreach (string s in subtring2)
+                                foreach (string s in condiciones)
                                 {
                                     if (s.ToUpper().Contains("IdSeccion".ToUpper()))
                                     {
                                         string idSeccion = string.Empty;
-                                        string[] separator3 = { "=" };
-                                        string[] substring3 = s.Split(separator3, StringSplitOptions.None);
-                                        idSeccion = substring3[1].Substring(0, substring3[1].Length - 1).Trim();
+                                        string[] separadorValor = { "=" };
+                                        string[] partesCondicion = s.Split(separadorValor, StringSplitOptions.None);
+                                        idSeccion = partesCondicion[1].Substring(0, partesCondicion[1].Length - 1).Trim();
                                         foreach (CheckedListBoxItem item in cboFiltroSeccionesVentaArticulo.Properties.Items)
                                         {
                                             if (item.Value.ToString().Equals(idSeccion))
@@ -472,9 +472,9 @@ namespace Mantenimientos.Programacion
                                     if (s.ToUpper().Contains("IdArticulo".ToUpper()))
                                     {
                                         string idArticulo = string.Empty;
-                                        string[] separator3 = { "=" };
-                                        string[] substring3 = s.Split(separator3, StringSplitOptions.None);
-                                        idArticulo = substring3[1].Substring(0, substring3[1].Length - 1).Trim();
+                                        string[] separadorValor = { "=" };
+                                        string[] partesCondicion = s.Split(separadorValor, StringSplitOptions.None);
+                                        idArticulo = partesCondicion[1].Substring(0, partesCondicion[1].Length - 1).Trim();
                                         foreach (CheckedListBoxItem item in cboFiltroArticulos.Properties.Items)
                                         {
                                             if (item.Value.ToString().Equals(idArticulo))
@@ -505,17 +505,17 @@ namespace Mantenimientos.Programacion
                                     }
                                 }
 
-                                string[] separator2 = { " and ", " or " };
-                                string[] subtring2 = filtro.Split(separator2, StringSplitOptions.None); ;
+                                string[] separadoresCondicion = { " and ", " or " };
+                                string[] condiciones = filtro.Split(separadoresCondicion, StringSplitOptions.None); ;
 
-                                foreach (string s in subtring2)
+                                foreach (string s in condiciones)
                                 {
                                     if (s.ToUpper().Contains("IdVendedor".ToUpper()))
                                     {
                                         string idVendedor = string.Empty;
-                                        string[] separator3 = { "=" };
-                                        string[] substring3 = s.Split(separator3, StringSplitOptions.None);
-                                        idVendedor = substring3[1].Substring(0, substring3[1].Length - 1).Trim();
+                                        string[] separadorValor = { "=" };
+                                        string[] partesCondicion = s.Split(separadorValor, StringSplitOptions.None);
+                                        idVendedor = partesCondicion[1].Substring(0, partesCondicion[1].Length - 1).Trim();
                                         foreach (CheckedListBoxItem item in cboVendedoresVentasVendedor.Properties.Items)
                                         {
                                             if (item.Value.ToString().Equals(idVendedor))
@@ -528,9 +528,9 @@ namespace Mantenimientos.Programacion
                                     if (s.ToUpper().Contains("IdSeccion".ToUpper()))
                                     {
                                         string idSeccion = string.Empty;
-                                        string[] separator3 = { "=" };
-                                        string[] substring3 = s.Split(separator3, StringSplitOptions.None);
-                                        idSeccion = substring3[1].Substring(0, substring3[1].Length - 1).Trim();
+                                        string[] separadorValor = { "=" };
+                                        string[] partesCondicion = s.Split(separadorValor, StringSplitOptions.None);
+                                        idSeccion = partesCondicion[1].Substring(0, partesCondicion[1].Length - 1).Trim();
                                         foreach (CheckedListBoxItem item in cboSeccionesVendedor.Properties.Items)
                                         {
                                             if (item.Value.ToString().Equals(idSeccion))
