@@ -286,7 +286,7 @@ namespace Mantenimientos
 				{
 					if (operacion == "Alta" || operacion == "Copiar")
 					{
-						if (string.IsNullOrEmpty(txtIdReceta.Text.ToString()))
+						if (string.IsNullOrEmpty(txtIdReceta.Text))
 						{
 							mensaje = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
 							error.SetError(txtIdReceta, mensaje);
@@ -329,7 +329,7 @@ namespace Mantenimientos
 					}
 					else if (operacion == "Modificacion")
 					{
-						if (string.IsNullOrEmpty(txtIdReceta.Text.ToString()))
+						if (string.IsNullOrEmpty(txtIdReceta.Text))
 						{
 							mensaje = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
 							error.SetError(txtIdReceta, mensaje);

@@ -936,7 +936,7 @@ namespace Mantenimientos
         {
             try
             {
-                if (txtIdClase.Text.ToString() != string.Empty)
+                if (txtIdClase.Text != string.Empty)
                 {
                     string consulta = string.Empty;
                     if (IdMaxParametro == int.MinValue)

@@ -259,7 +259,7 @@ namespace Mantenimientos
 
 
                         // Validamos si esta rellena la clave.
-                        if (String.IsNullOrEmpty(this.txtIdDivisa.Text.ToString()))
+                        if (String.IsNullOrEmpty(this.txtIdDivisa.Text))
                         {
                             // errores first holds the short text for the field's error icon; the
                             // next line replaces it with the longer message naming the field,
@@ -288,7 +288,7 @@ namespace Mantenimientos
                             }
 
                                 //Validamos si esta relleno el simbolo.
-                            else if (String.IsNullOrEmpty(this.txtSimbolo.Text.ToString()))
+                            else if (String.IsNullOrEmpty(this.txtSimbolo.Text))
                             {
                                 // Same two-step message pattern as for the code: a short icon
                                 // text, then the full message for the dialog.
@@ -299,7 +299,7 @@ namespace Mantenimientos
                                 salida = false;
                             }
                             //Comprobar el campo Cambio
-                            else if (String.IsNullOrEmpty(this.txeCambio.Text.ToString()))
+                            else if (String.IsNullOrEmpty(this.txeCambio.Text))
                             {
                                 // The rate is required as text; "0,000" from the column default
                                 // counts as filled.
@@ -359,7 +359,7 @@ namespace Mantenimientos
                     // Runs the same checks as Alta except the duplicate-code test, because the row
                     // being edited already holds its code.
                     case "Modificacion":
-                        if (String.IsNullOrEmpty(this.txtIdDivisa.Text.ToString()))
+                        if (String.IsNullOrEmpty(this.txtIdDivisa.Text))
                         {
                             errores = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
                             error.SetError(txtIdDivisa, errores);
@@ -369,7 +369,7 @@ namespace Mantenimientos
                         }
 
                         // Validamos que esta el simbolo
-                        else if (String.IsNullOrEmpty(this.txtSimbolo.Text.ToString()))
+                        else if (String.IsNullOrEmpty(this.txtSimbolo.Text))
                         {
                             errores = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
                             error.SetError(txtSimbolo, errores);
@@ -379,7 +379,7 @@ namespace Mantenimientos
                         }
 
                         //Comprobar el campo Cambio
-                        else if (String.IsNullOrEmpty(this.txeCambio.Text.ToString()))
+                        else if (String.IsNullOrEmpty(this.txeCambio.Text))
                         {
                             errores = AccesoMensajes.ObtenerTraduccion("campoObligatorio");
                             error.SetError(txeCambio, errores);

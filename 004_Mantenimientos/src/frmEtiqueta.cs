@@ -390,7 +390,7 @@ namespace Mantenimientos
 
             // The path is folder, backslash, name and .dibal, which reverses how CargarOtrosDatos
             // built the list; a missing file does nothing and shows no message.
-            string FileNamePath = pathDiseniosTickets + "\\" + cboNombreEtiqueta.Text.ToString() + ".dibal";
+            string FileNamePath = pathDiseniosTickets + "\\" + cboNombreEtiqueta.Text + ".dibal";
             if (File.Exists(FileNamePath))
             {
                 // Starting the file by name lets the shell open it with the program associated

@@ -1695,7 +1695,7 @@ namespace Mantenimientos.Programacion
                 int idRepeticion = int.MinValue;
                 int.TryParse(cboRepeticion.SelectedValue.ToString(), out idRepeticion);
 
-                switch ((int)idRepeticion)
+                switch (idRepeticion)
                 {
                     case (int)Programacion.REPETICIONLISTADOS.DIARIA:
                         fecha = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, timeEdit.Time.Hour, timeEdit.Time.Minute, 0, 0);

@@ -213,7 +213,7 @@ namespace Mantenimientos.PropertiesFiles
         {
             get
             {
-                return (string)AccesoMensajes.ObtenerTraduccion("coleccion");
+                return AccesoMensajes.ObtenerTraduccion("coleccion");
             }
 
         }

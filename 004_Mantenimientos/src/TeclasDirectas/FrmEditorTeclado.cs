@@ -440,8 +440,8 @@ namespace Mantenimientos.TeclasDirectas
                     chosenfloodfiller.Pt = punto;
                     // Only the R, G and B channels of the chosen colour are passed on, so its
                     // alpha is not used.
-                    chosenfloodfiller.FillColor = ColorTranslator.FromWin32(AbstractFloodFiller.RGB((byte)this.colorEditCubo.Color.R,
-                        (byte)this.colorEditCubo.Color.G, (byte)this.colorEditCubo.Color.B));
+                    chosenfloodfiller.FillColor = ColorTranslator.FromWin32(AbstractFloodFiller.RGB(this.colorEditCubo.Color.R,
+                        this.colorEditCubo.Color.G, this.colorEditCubo.Color.B));
                     chosenfloodfiller.Bmp = image;
                     chosenfloodfiller.FloodFill();
                     // The snapshot is taken after the fill so it holds the filled image; Refresh
