@@ -717,11 +717,11 @@ namespace Mantenimientos
 			int maximo = 0;
 			if (esTitulo)
 			{
-				maximo = 50;
+				maximo = MAX_CARACTERES_TITULO;
 			}
 			else
 			{
-				maximo = 50;
+				maximo = MAX_CARACTERES_LINEA;
 			}
 			if (caracteres > maximo)
 			{
@@ -770,10 +770,10 @@ namespace Mantenimientos
 					siguienteLinea++;
 				}
 			}
-			if (siguienteLinea <= 39)
+			if (siguienteLinea <= NUMERO_LINEAS_RECETA)
 			{
 				int linea = siguienteLinea;
-				while (linea <= 39)
+				while (linea <= NUMERO_LINEAS_RECETA)
 				{
 					dataTable = AddLineaDatos(dataTable, linea, string.Empty);
 					linea++;

@@ -133,8 +133,8 @@ namespace Mantenimientos
             CargarLogos();
             // Code 1 loads the EAN-13 combo with formats 1 and 3, and code 2 loads the EAN-128
             // combo with formats 2 and 4. CargarEANs ignores any other code.
-            CargarEANs(1, cboTipoCodigoBarras);
-            CargarEANs(2, cboEAN128);
+            CargarEANs(IdEAN13, cboTipoCodigoBarras);
+            CargarEANs(IdEAN128, cboEAN128);
 
             // Fixed two-row list where Id "0" is shown as "0-" plus the yes text and Id "1" as
             // "1-" plus the no text. A stored 0 therefore means sale is allowed. The Ids are
@@ -655,12 +655,12 @@ namespace Mantenimientos
         /// </summary>
         private void btnTipoCodigoBarras_Click(object sender, EventArgs e)
         {
-            dsTiposCodigoBarras = AsociarEAN(1, cboTipoCodigoBarras);
+            dsTiposCodigoBarras = AsociarEAN(IdEAN13, cboTipoCodigoBarras);
         }
 
         private void btnEAN128_Click(object sender, EventArgs e)
         {
-            dsEAN128 = AsociarEAN(2, cboEAN128);
+            dsEAN128 = AsociarEAN(IdEAN128, cboEAN128);
         }
 
         /// <summary>
@@ -847,10 +847,10 @@ namespace Mantenimientos
         private void CargarEANs(int IdFormatosBarras, ComboBox cboEAN)
         {
             //EAN-13 = 1, EAN-128 = 2
-            if (IdFormatosBarras == 1 || IdFormatosBarras == 2)
+            if (IdFormatosBarras == IdEAN13 || IdFormatosBarras == IdEAN128)
             {
                 String sSQL;
-                if (IdFormatosBarras == 2)
+                if (IdFormatosBarras == IdEAN128)
                     sSQL = "SELECT IdCodBarras, NombreCodBarras FROM dat_cod_barras WHERE IdEmpresa = " + Globales.IdEmpresa +
                         " AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) AND (IdFormatosBarras= 2 or IdFormatosBarras=4) ORDER BY IdCodBarras;";
                 else
@@ -874,7 +874,7 @@ namespace Mantenimientos
                 Console.Beep(Convert.ToInt32(Globales.Config.FrecuenciaPitidos), 80);
             DataSet DsRetorno;
             FrmBuscarManten EditForm;
-            if (TipoEAN == 2)
+            if (TipoEAN == IdEAN128)
                 EditForm = new FrmBuscarManten("Select * from dat_cod_barras WHERE IdEmpresa = " + Globales.IdEmpresa + " AND " +
                     "(IdFormatosBarras=2 or IdFormatosBarras=4) ORDER BY IdCodBarras",
                     "dat_cod_barras", "frmCodBarras");
