@@ -613,7 +613,7 @@ namespace Mantenimientos.Programacion
 
         public override bool ValidarDatos(string Operacion)
         {
-            bool b = true;
+            bool correcto = true;
             try
             {
                 string smensaje = "";
@@ -636,7 +636,7 @@ namespace Mantenimientos.Programacion
                         smensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("yaExisteElRegistro");
                         error.SetError(txtCodigo, smensaje);
                         txtCodigo.Focus();
-                        b = false;
+                        correcto = false;
                     }
                 }
 
@@ -648,7 +648,7 @@ namespace Mantenimientos.Programacion
                         smensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", GarbeLor.AccesoMensajes.ObtenerTraduccion("nombre"));
                         error.SetError(txtNombre, smensaje);
                         txtNombre.Focus();
-                        b = false;
+                        correcto = false;
                     }
                     else if (string.IsNullOrEmpty(txtPath.Text))
                     {
@@ -656,7 +656,7 @@ namespace Mantenimientos.Programacion
                         smensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", GarbeLor.AccesoMensajes.ObtenerTraduccion("rutaFichero"));
                         error.SetError(txtPath, smensaje);
                         txtPath.Focus();
-                        b = false;
+                        correcto = false;
                     }
                     else if (!txtPath.Text.EndsWith(".pdf") && !txtPath.Text.EndsWith(".xls") && !txtPath.Text.EndsWith(".rtf") && !txtPath.Text.EndsWith(".txt"))
                     {
@@ -664,7 +664,7 @@ namespace Mantenimientos.Programacion
                         smensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", GarbeLor.AccesoMensajes.ObtenerTraduccion("tipo_fichero"));
                         error.SetError(btnExportar, smensaje);
                         btnExportar.Focus();
-                        b = false;
+                        correcto = false;
                     }
                     else if (cboRepeticion.SelectedValue == null)
                     {
@@ -672,7 +672,7 @@ namespace Mantenimientos.Programacion
                         smensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", GarbeLor.AccesoMensajes.ObtenerTraduccion("dat_programacion_Repeticion"));
                         error.SetError(cboRepeticion, smensaje);
                         cboRepeticion.Focus();
-                        b = false;
+                        correcto = false;
                     }
                     else
                     {
@@ -716,7 +716,7 @@ namespace Mantenimientos.Programacion
                                 smensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", GarbeLor.AccesoMensajes.ObtenerTraduccion("dat_programacion_Repeticion"));
                                 error.SetError(pnlCheckSemana, smensaje);
                                 cboRepeticion.Focus();
-                                b = false;
+                                correcto = false;
                                 repeticionCorrecta = false;
                             }
                         }
@@ -757,7 +757,7 @@ namespace Mantenimientos.Programacion
                                 smensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("elCampoEsObligatorio").Replace("[]", GarbeLor.AccesoMensajes.ObtenerTraduccion("dat_programacion_Repeticion"));
                                 error.SetError(pnlComboSemana, smensaje);
                                 cboRepeticion.Focus();
-                                b = false;
+                                correcto = false;
                                 repeticionCorrecta = false;
                             }
                         }
@@ -769,7 +769,7 @@ namespace Mantenimientos.Programacion
                                 smensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("ErrorFecha");
                                 error.SetError(dtpFecha, smensaje);
                                 cboRepeticion.Focus();
-                                b = false;
+                                correcto = false;
                                 repeticionCorrecta = false;
                             }
                         }
@@ -781,14 +781,14 @@ namespace Mantenimientos.Programacion
                                 smensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("SeleccioneBalanza");
                                 error.SetError(lblBalanzas, smensaje);
                                 scalesTreeList.Focus();
-                                b = false;
+                                correcto = false;
                             }
                             else if (cboListado.SelectedValue == System.DBNull.Value)
                             {
                                 smensaje = GarbeLor.AccesoMensajes.ObtenerTraduccion("ErrorAcciones");
                                 error.SetError(lblAcciones, smensaje);
                                 cboListado.Focus();
-                                b = false;
+                                correcto = false;
                             }
                         }
                     }
@@ -802,7 +802,7 @@ namespace Mantenimientos.Programacion
             {
                 throw ex;
             }
-            return b;
+            return correcto;
         }
 
         public override void CargaInsertCommand(DbDataAdapter daPantallaa)
