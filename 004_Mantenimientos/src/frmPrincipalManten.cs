@@ -647,47 +647,47 @@ namespace Mantenimientos
 		/// </summary>
 		public override void cboNavegador_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			string text = string.Empty;
+			string tagSeleccionado = string.Empty;
 			if (MdiChildren.Length <= 1)
 			{
 				return;
 			}
 			if (cboNavegador.Items.Count > 0)
 			{
-				text = cboNavegador.SelectedItem.ToString();
+				tagSeleccionado = cboNavegador.SelectedItem.ToString();
 			}
 			Form[] mdiChildren = MdiChildren;
-			foreach (Form val in mdiChildren)
+			foreach (Form hijo in mdiChildren)
 			{
-				if (!string.Equals(Convert.ToString(val.Tag), text))
+				if (!string.Equals(Convert.ToString(hijo.Tag), tagSeleccionado))
 				{
 					continue;
 				}
-				val.Activate();
+				hijo.Activate();
 				// The structure entry activates the frmMenuDesign instance and returns without
 				// reloading anything.
-				if (string.Equals(Convert.ToString(val.Tag), AccesoMensajes.ObtenerTraduccion("mnuEstructura")))
+				if (string.Equals(Convert.ToString(hijo.Tag), AccesoMensajes.ObtenerTraduccion("mnuEstructura")))
 				{
 					Form[] mdiChildren2 = MdiChildren;
-					foreach (Control val2 in mdiChildren2)
+					foreach (Control otroHijo in mdiChildren2)
 					{
-						if (val2 is frmMenuDesign)
+						if (otroHijo is frmMenuDesign)
 						{
-							((frmMenuDesign)val2).Activate();
+							((frmMenuDesign)otroHijo).Activate();
 							return;
 						}
 					}
 				}
-				else if (val is frmDetalleManten manten)
+				else if (hijo is frmDetalleManten manten)
 				{
 					manten.CargarDatos();
 					manten.FormatearColumnas();
 				}
-				else if (val is FrmDetalleListado listado)
+				else if (hijo is FrmDetalleListado listado)
 				{
 					listado.RunListado();
 				}
-				else if (val is frmDetalle detalle)
+				else if (hijo is frmDetalle detalle)
 				{
 					detalle.CargarDatos();
 					detalle.FormatearColumnas();
@@ -704,12 +704,12 @@ namespace Mantenimientos
 		protected override void lblHora_MouseEnter(object sender, EventArgs e)
 		{
 			DateTime now = DateTime.Now;
-			string text = now.ToShortDateString();
+			string fecha = now.ToShortDateString();
 			if (FuncionesGenerales.CulturaPersa)
 			{
-				text = FuncionesGenerales.PersianDateTime.ConvertToFarsi(now).ToString("yyyy-MM-dd");
+				fecha = FuncionesGenerales.PersianDateTime.ConvertToFarsi(now).ToString("yyyy-MM-dd");
 			}
-			toolTip.Show(text, this, ((Control)sender).Left + 10, Bottom - 57, 2000);
+			toolTip.Show(fecha, this, ((Control)sender).Left + 10, Bottom - 57, 2000);
 		}
 
 		/// <summary>
@@ -830,18 +830,18 @@ namespace Mantenimientos
 				CustomMessageBox.Show(nombreAplicacion + " " + AccesoMensajes.ObtenerTraduccion("yaEstaAbierto"), AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
-			string text = Path.GetDirectoryName(System.Windows.Forms.Application.StartupPath) + pathEspecificoPrograma;
-			if (File.Exists(text))
+			string rutaPrograma = Path.GetDirectoryName(System.Windows.Forms.Application.StartupPath) + pathEspecificoPrograma;
+			if (File.Exists(rutaPrograma))
 			{
 				// The main window is minimized only when the executable exists and is about to
 				// start. A missing file leaves the window as it was and shows the full path it
 				// looked for.
 				WindowState = FormWindowState.Minimized;
-				System.Diagnostics.Process.Start(text);
+				System.Diagnostics.Process.Start(rutaPrograma);
 			}
 			else
 			{
-				CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("AplicacionNoEncontrada") + " \n" + text, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
+				CustomMessageBox.Show(AccesoMensajes.ObtenerTraduccion("AplicacionNoEncontrada") + " \n" + rutaPrograma, AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"));
 			}
 		}
 
