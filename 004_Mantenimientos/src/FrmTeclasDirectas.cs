@@ -572,8 +572,7 @@ namespace Mantenimientos
 
 		private void AniadirFilas(DataRowView[] rows)
 		{
-			DataRowView[] array = rows;
-			foreach (DataRowView row in array)
+			foreach (DataRowView row in rows)
 			{
 				if (this.dsTeclasDirectas.Tables[0].Select("IdArticulo=" + Convert.ToString(row["IdArticulo"])).Length == 0)
 				{
