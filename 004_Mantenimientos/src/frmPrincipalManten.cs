@@ -656,8 +656,7 @@ namespace Mantenimientos
 			{
 				tagSeleccionado = cboNavegador.SelectedItem.ToString();
 			}
-			Form[] mdiChildren = MdiChildren;
-			foreach (Form hijo in mdiChildren)
+			foreach (Form hijo in MdiChildren)
 			{
 				if (!string.Equals(Convert.ToString(hijo.Tag), tagSeleccionado))
 				{
@@ -668,8 +667,7 @@ namespace Mantenimientos
 				// reloading anything.
 				if (string.Equals(Convert.ToString(hijo.Tag), AccesoMensajes.ObtenerTraduccion("mnuEstructura")))
 				{
-					Form[] mdiChildren2 = MdiChildren;
-					foreach (Control otroHijo in mdiChildren2)
+					foreach (Control otroHijo in MdiChildren)
 					{
 						if (otroHijo is frmMenuDesign)
 						{
@@ -731,8 +729,7 @@ namespace Mantenimientos
 			{
 				frmMenuDesign menuDesign = null;
 				bool encontrado = false;
-				Form[] mdiChildren = MdiChildren;
-				foreach (Form hijo in mdiChildren)
+				foreach (Form hijo in MdiChildren)
 				{
 					if (hijo.Tag.ToString().Contains(tag) && hijo is frmMenuDesign)
 					{
