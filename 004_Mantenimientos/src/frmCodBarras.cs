@@ -393,7 +393,7 @@ namespace Mantenimientos
                                             // Counts the rows in this company's pool (formats 1
                                             // and 3, or formats 2 and 4) whose AEnviar is 1. The
                                             // pool is chosen by the selected format.
-                                            if (cboFormatoBarras.SelectedValue.ToString() == "1" || cboFormatoBarras.SelectedValue.ToString() == "3")
+                                            if (cboFormatoBarras.SelectedValue.ToString() == IdEAN13.ToString() || cboFormatoBarras.SelectedValue.ToString() == IdGS1_DB14.ToString())
                                             {
                                                 SqlScalar = "SELECT COUNT(*) FROM dat_cod_barras WHERE IdEmpresa=" + Globales.IdEmpresa + " AND (IdFormatosBarras=1 or IdFormatosBarras=3) AND AEnviar=1";
                                             }
@@ -411,8 +411,8 @@ namespace Mantenimientos
                                             // block an eleventh, and any existing EAN128 row
                                             // blocks a GS1 Expanded one. When IdTipoEAN is set,
                                             // this limit is skipped entirely.
-                                            if ((Convert.ToString(cboFormatoBarras.SelectedValue) == "1" || Convert.ToString(cboFormatoBarras.SelectedValue) == "3") && Resultado >= 10 && IdTipoEAN == 0
-                                                || ((Convert.ToString(cboFormatoBarras.SelectedValue)=="2" || Convert.ToString(cboFormatoBarras.SelectedValue) == "4")  && Resultado >= 1) && IdTipoEAN == 0)
+                                            if ((Convert.ToString(cboFormatoBarras.SelectedValue) == IdEAN13.ToString() || Convert.ToString(cboFormatoBarras.SelectedValue) == IdGS1_DB14.ToString()) && Resultado >= 10 && IdTipoEAN == 0
+                                                || ((Convert.ToString(cboFormatoBarras.SelectedValue)==IdEAN128.ToString() || Convert.ToString(cboFormatoBarras.SelectedValue) == IdGS1_DBEXP.ToString())  && Resultado >= 1) && IdTipoEAN == 0)
                                             {
                                                 MensajeError = AccesoMensajes.ObtenerTraduccion("LimiteAlcanzado");
                                                 error.SetError(cboFormatoBarras, MensajeError);
@@ -514,7 +514,7 @@ namespace Mantenimientos
                     case "Baja":
                         string SqlSelect = string.Empty;
                         List<string> tablas = new List<string>();
-                        if (cboFormatoBarras.SelectedValue.ToString() == "2" || cboFormatoBarras.SelectedValue.ToString() == "4")
+                        if (cboFormatoBarras.SelectedValue.ToString() == IdEAN128.ToString() || cboFormatoBarras.SelectedValue.ToString() == IdGS1_DBEXP.ToString())
                         {
                             SqlSelect = @"SELECT count(1) FROM dat_articulo WHERE IdEmpresa = " + Globales.IdEmpresa + @" AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) and IdEAN128=" + txtIdCodBarras.Text;
                         }
@@ -529,7 +529,7 @@ namespace Mantenimientos
                             tablas.Add("dat_articulo");
                             DatosOK = false;
                         }
-                        if (cboFormatoBarras.SelectedValue.ToString() == "2" || cboFormatoBarras.SelectedValue.ToString() == "4")
+                        if (cboFormatoBarras.SelectedValue.ToString() == IdEAN128.ToString() || cboFormatoBarras.SelectedValue.ToString() == IdGS1_DBEXP.ToString())
                         {
                             SqlSelect = @"SELECT count(1) FROM dat_seccion  WHERE IdEmpresa = " + Globales.IdEmpresa + @" AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B'))  AND IdEAN128 = " + txtIdCodBarras.Text + ";";
                         }
@@ -647,7 +647,7 @@ namespace Mantenimientos
                             // Reads every IdCodBarras already used by the selected format's pool
                             // (1 and 3 together, 2 and 4 together), so an id taken by one format
                             // of a pool is also taken for the other.
-                            if (cboFormatoBarras.SelectedValue.ToString() == "1" || cboFormatoBarras.SelectedValue.ToString() == "3")
+                            if (cboFormatoBarras.SelectedValue.ToString() == IdEAN13.ToString() || cboFormatoBarras.SelectedValue.ToString() == IdGS1_DB14.ToString())
                             {
                                 IdCodBarras = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, @"SELECT DISTINCT(IdCodBarras) FROM dat_cod_barras WHERE IdFormatosBarras= 1 or IdFormatosBarras= 3").Tables[0];
                             }
@@ -663,7 +663,7 @@ namespace Mantenimientos
                             // Otherwise it takes the first free id in 1–10 and falls back to 10
                             // when all are taken. For example, with ids {1,2,4} used, it proposes
                             // 3.
-                            if (Convert.ToString(cboFormatoBarras.SelectedValue) == "1")
+                            if (Convert.ToString(cboFormatoBarras.SelectedValue) == IdEAN13.ToString())
                             {
                                 if (aEnviar == 0)
                                 {
@@ -692,7 +692,7 @@ namespace Mantenimientos
                                     }
                                 }
                             }
-                            else if (Convert.ToString(cboFormatoBarras.SelectedValue) == "2")
+                            else if (Convert.ToString(cboFormatoBarras.SelectedValue) == IdEAN128.ToString())
                             {
                                 if (aEnviar == 0)
                                 {
@@ -724,7 +724,7 @@ namespace Mantenimientos
                             // The DataBar 14 and Expanded branches repeat the EAN13 and EAN128
                             // rules; this chain starts a new if, but the "1"/"2" chain above has
                             // already handled those values.
-                            if (Convert.ToString(cboFormatoBarras.SelectedValue) == "3")
+                            if (Convert.ToString(cboFormatoBarras.SelectedValue) == IdGS1_DB14.ToString())
                             {
                                 if (aEnviar == 0)
                                 {
@@ -751,7 +751,7 @@ namespace Mantenimientos
                                     }
                                 }
                             }
-                            else if (Convert.ToString(cboFormatoBarras.SelectedValue) == "4")
+                            else if (Convert.ToString(cboFormatoBarras.SelectedValue) == IdGS1_DBEXP.ToString())
                             {
                                 if (aEnviar == 0)
                                 {
