@@ -583,7 +583,7 @@ namespace Mantenimientos.PropertiesFiles
                 {
                     // A non-null value is ignored when no model is set or the model id is 1, so
                     // the previous group stays. A name with no id clears the group.
-                    if (this._modeloBalanzaTradicional != null && Convert.ToInt32(this._modeloBalanzaTradicional) != 1)
+                    if (this._modeloBalanzaTradicional != null && Convert.ToInt32(this._modeloBalanzaTradicional) != (int)Saco.ModeloBalanzaTradicional.L_8xx)
                     {
                         Object idnuevo = this.macros.GetId(Convert.ToString(value));
                         if (idnuevo != null)

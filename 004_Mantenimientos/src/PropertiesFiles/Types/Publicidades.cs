@@ -38,16 +38,16 @@ namespace Mantenimientos.PropertiesFiles.Types
             // Display type 1 reads alphanumeric ads, and type 2 reads graphic groups for model 1
             // or simple graphic ads for model 20. Any other combination leaves the query empty, so
             // the list holds only the "Vacio" entry.
-            if (tipodisplay == 1) //tipo display alfanumerico
+            if (tipodisplay == (int)Saco.TDisplay.Alfanumerico) //tipo display alfanumerico
             {
 
                 Query = "SELECT IdPublicidad, NombrePublicidad FROM dat_publicidad_alfanumerica WHERE operacion!='B'";
             }
-            else if (tipodisplay == 2 && modelobalanza==1) //tipo display grafico MG, es decir BPC
+            else if (tipodisplay == (int)Saco.TDisplay.Grafico && modelobalanza==(int)Saco.ModeloBalanzaTradicional.L_8xx) //tipo display grafico MG, es decir BPC
             {
                 Query = "SELECT IdGrupo, NombreGrupo FROM dat_grupo_publicidad_grafica WHERE operacion!='B'";
             }
-            else if (tipodisplay == 2 && modelobalanza==20) //tipo display grafico simple, W3
+            else if (tipodisplay == (int)Saco.TDisplay.Grafico && modelobalanza==(int)Saco.ModeloBalanzaTradicional.H_52x) //tipo display grafico simple, W3
             {
                 Query = "SELECT IdPublicidad, NombrePublicidad FROM dat_publicidad_grafica_simple WHERE Operacion!='B'";
             }
