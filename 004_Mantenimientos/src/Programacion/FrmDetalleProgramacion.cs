@@ -1064,37 +1064,37 @@ using FuncionesComunes = SolmeZo.FuncionesComunes;
 				// Codes 1–4 are communication actions and 11–17 listings; these fall in the ranges
 				// btnModificar_Click uses to pick an editor.
 				switch (idAccion) {
-					case 1:
+					case (int)Accion.ACCIONES.ENVIO_MODIFICACIONES:
 						e.DisplayText = AccesoMensajes.ObtenerTraduccion("btnEnvioModificaciones");
 						break;
-					case 2:
+					case (int)Accion.ACCIONES.RECOGIDA_VENTAS:
 						e.DisplayText = AccesoMensajes.ObtenerTraduccion("btnRecogidaVentas");
 						break;
-					case 3:
+					case (int)Accion.ACCIONES.FIN_DE_DIA:
 						e.DisplayText = AccesoMensajes.ObtenerTraduccion("comunicaciones_finDia");
 						break;
-					case 4:
+					case (int)Accion.ACCIONES.INICIALIZACION:
 						e.DisplayText = AccesoMensajes.ObtenerTraduccion("btnInicializacion");
 						break;
-					case 11:
+					case (int)Accion.ACCIONESLISTADOS.FRMLISTADODETALLETICKETS:
 						e.DisplayText = AccesoMensajes.ObtenerTraduccion("mnuLDetalleTickets");
 						break;
-					case 12:
+					case (int)Accion.ACCIONESLISTADOS.FRMLISTADOPERSONALIZADO:
 						e.DisplayText = AccesoMensajes.ObtenerTraduccion("mnuListadoPersonalizado");
 						break;
-					case 13:
+					case (int)Accion.ACCIONESLISTADOS.FRMLISTADOFORMASPAGO:
 						e.DisplayText = AccesoMensajes.ObtenerTraduccion("mnuLFormasPago");
 						break;
-					case 14:
+					case (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZA:
 						e.DisplayText = AccesoMensajes.ObtenerTraduccion("mnuLArticulosPorBalanza");
 						break;
-					case 15:
+					case (int)Accion.ACCIONESLISTADOS.FRMVENTASPORARTICULO:
 						e.DisplayText = AccesoMensajes.ObtenerTraduccion("frmLBVentasArtlblTitulo");
 						break;
-					case 16:
+					case (int)Accion.ACCIONESLISTADOS.FRMVENTASPORVENDEDOR:
 						e.DisplayText = AccesoMensajes.ObtenerTraduccion("frmLBVentasEmplblTitulo");
 						break;
-					case 17:
+					case (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZABAARIA:
 						e.DisplayText = AccesoMensajes.ObtenerTraduccion("mnuLArticulosTalretia");
 						break;
 				}
