@@ -111,27 +111,27 @@ namespace Mantenimientos.Customers
             DataTable appRecargable2 = GarbeLor.AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, query).Tables[0];
             // Builds the "level 1: level 2" label for each product. For example, Nivel1 = 3 and
             // Nivel2 = 2 take Categoria "A" from the first row with Nivel1 = 3, then append ": B"
-            // from the row with Nivel1 = 3 and Nivel2 = 2, giving "A: B". If n1 is 0 and n2 is
+            // from the row with Nivel1 = 3 and Nivel2 = 2, giving "A: B". If nivel1 is 0 and nivel2 is
             // positive, the label starts with ": ". int.Parse throws if either level is not
             // numeric.
             for (int i = 0; i < appRecargable.Rows.Count; i++)
             {
                 DataRow row = appRecargable.Rows[i];
-                int n1 = int.Parse(row["Nivel1"].ToString());
-                int n2 = int.Parse(row["Nivel2"].ToString());
+                int nivel1 = int.Parse(row["Nivel1"].ToString());
+                int nivel2 = int.Parse(row["Nivel2"].ToString());
                 string CatCompleta = string.Empty;
-                if (n1 > 0)
+                if (nivel1 > 0)
                 {
-                    var selR = appRecargable2.Select("Nivel1 = " + n1);
+                    var selR = appRecargable2.Select("Nivel1 = " + nivel1);
                     if (selR.Length > 0)
                     {
                         CatCompleta = Convert.ToString(selR[0]["Categoria"]);
                     }
                 }
 
-                if (n2 > 0)
+                if (nivel2 > 0)
                 {
-                    var selR = appRecargable2.Select("Nivel1 = " + n1 + " AND Nivel2 = " + n2);
+                    var selR = appRecargable2.Select("Nivel1 = " + nivel1 + " AND Nivel2 = " + nivel2);
                     if (selR.Length > 0)
                     {
                         CatCompleta += ": " + Convert.ToString(selR[0]["Categoria"]);
