@@ -73,7 +73,7 @@ namespace LN.Elementos
         protected ROTACION rotacion;
         protected bool seleccionado;
         protected bool bloqueado;
-        protected Pen ac;   //para la seleccion
+        protected Pen lapizTrazo;   //lápiz con el que las subclases trazan el elemento
         protected Point puntoSeleccion;
         protected bool sombrear;
         /// <summary>
@@ -573,8 +573,8 @@ namespace LN.Elementos
             this.seleccionado = false;
             this.sombrear = false;
             this.bloqueado = false;
-            ac = new Pen(Color.DarkGray);
-            ac.Width = 1;
+            lapizTrazo = new Pen(Color.DarkGray);
+            lapizTrazo.Width = 1;
             puntoSeleccion = Point.Empty;
             // From here on the element receives every message that the application's message loop
             // routes through filters, which drives MouserHover and MouserLeave.
@@ -594,8 +594,8 @@ namespace LN.Elementos
             this.seleccionado = false;
             this.sombrear = false;
             this.bloqueado = false;
-            ac = new Pen(Color.DarkGray);
-            ac.Width = 1;
+            lapizTrazo = new Pen(Color.DarkGray);
+            lapizTrazo.Width = 1;
             puntoSeleccion = Point.Empty;
             Application.AddMessageFilter(this);
         }
@@ -849,8 +849,8 @@ namespace LN.Elementos
             // also receive the clone's events.
             Elemento elem = this.MemberwiseClone() as Elemento;
             // The clone gets a pen of its own, as Pintar disposes the pen it replaces.
-            if (ac != null)
-                elem.ac = (Pen)ac.Clone();
+            if (lapizTrazo != null)
+                elem.lapizTrazo = (Pen)lapizTrazo.Clone();
             elem.seleccionado = false;
             elem.sombrear = false;
             // Every other clone is registered as its own message filter so that it tracks the

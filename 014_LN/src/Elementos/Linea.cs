@@ -78,7 +78,7 @@ namespace LN.Elementos
 				// unchanged.
 				if(value >0 && value < 100){
 					grosor = value * Elemento.Factor;
-					ac.Width = (float)grosor;
+					lapizTrazo.Width = (float)grosor;
 				}
 			}
 		}
@@ -324,22 +324,22 @@ namespace LN.Elementos
 				}
 			}
 
-			// A new one-pixel pen replaces ac on every paint, so the drawn thickness comes from
+			// A new one-pixel pen replaces lapizTrazo on every paint, so the drawn thickness comes from
 			// the loop below, not from the pen width.
-			if (ac != null)
-				ac.Dispose();
-			ac = new Pen(colorSeleccion, 1);
-			ac.DashStyle = estilo;
+			if (lapizTrazo != null)
+				lapizTrazo.Dispose();
+			lapizTrazo = new Pen(colorSeleccion, 1);
+			lapizTrazo.DashStyle = estilo;
 			// The 8-on, 2-off pattern applies only to the Custom style, and only when puntos was
 			// set by the style constructor.
-			if (ac.DashStyle == DashStyle.Custom && puntos != null)
-				ac.DashPattern = puntos;
+			if (lapizTrazo.DashStyle == DashStyle.Custom && puntos != null)
+				lapizTrazo.DashPattern = puntos;
 
             // Draws one horizontal line per unit of grosor, each a pixel lower than the last, from
             // x to x plus largo.
             for (int grb = 0; grb < grosor; grb++)
             {
-				gr.DrawLine (ac, new Point (x , y + grb), new Point (x + largo , y + grb));
+				gr.DrawLine (lapizTrazo, new Point (x , y + grb), new Point (x + largo , y + grb));
 			}
 
 		}
@@ -362,14 +362,14 @@ namespace LN.Elementos
 				y = y * Elemento.factor;
 				largo = largo * Elemento.factor;
 				grosor = grosor * Elemento.factor;
-				ac.Width = (float)grosor;
+				lapizTrazo.Width = (float)grosor;
 				
 			} else {
 				x = x / 2;
 				y = y / 2;
 				largo = largo / 2;
 				grosor = grosor / 2;
-				ac.Width = (float)grosor;
+				lapizTrazo.Width = (float)grosor;
 			}		
 		}
 

@@ -91,7 +91,7 @@ namespace LN.Elementos
 				if (value > 0 && value < 100)
 				{
 					this.z = value * Factor;
-					ac.Width = z;
+					lapizTrazo.Width = z;
 				}
 			}
 		}
@@ -164,13 +164,13 @@ namespace LN.Elementos
                     lapizNegro.Color = Color.DarkBlue;
             }
 
-			// The pen is rebuilt on every paint and stored in ac, with the current thickness z.
-			if (this.ac != null)
-				this.ac.Dispose();
-			this.ac = new Pen(lapizNegro, z);
+			// The pen is rebuilt on every paint and stored in lapizTrazo, with the current thickness z.
+			if (this.lapizTrazo != null)
+				this.lapizTrazo.Dispose();
+			this.lapizTrazo = new Pen(lapizNegro, z);
 			Rectangle rec = new Rectangle(x, y, width, height);
 
-			this.ac.Alignment = PenAlignment.Inset;			
+			this.lapizTrazo.Alignment = PenAlignment.Inset;			
 			
 			// Average of width and height, rounded half away from zero. For example, 4 by 1 gives
 			// 2.5, rounded to 3, so a pen 3 or more wide fills the box instead of outlining it.
@@ -178,7 +178,7 @@ namespace LN.Elementos
 			if (this.z >= media)	// can't draw a rectangle if the pen width is bigger than rectangle width
 	            gr.FillRectangle(lapizNegro, rec);
 			else
-				gr.DrawRectangle(ac, rec);
+				gr.DrawRectangle(lapizTrazo, rec);
 			lapizNegro.Dispose();
 		}
 
@@ -190,12 +190,12 @@ namespace LN.Elementos
 			if (Elemento.factor > 1)
 			{
 				this.z = this.z * Elemento.factor;
-				this.ac.Width = z;
+				this.lapizTrazo.Width = z;
 			}
 			else
 			{
 				this.z = this.z / 2;
-				this.ac.Width = z;
+				this.lapizTrazo.Width = z;
 			}
 		}
 

@@ -56,7 +56,7 @@ namespace LN.Elementos
                         }
                     }
                     // The pen always follows the stored, scaled thickness.
-                    ac.Width = (float)grosor;
+                    lapizTrazo.Width = (float)grosor;
                 }
             }
         }

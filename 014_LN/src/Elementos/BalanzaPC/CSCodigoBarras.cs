@@ -69,7 +69,7 @@ namespace LN.Elementos.BalanzaPC
                 if (value < 100)
                 {
                     z = value * Elemento.Factor;
-                    ac.Width = z;
+                    lapizTrazo.Width = z;
                 }
             }
         }

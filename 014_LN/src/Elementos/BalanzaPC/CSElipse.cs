@@ -58,7 +58,7 @@ namespace LN.Elementos.BalanzaPC
             {
                 brocha = new SolidBrush(Color.White);
             }
-            ac = new Pen(brocha, z);
+            lapizTrazo = new Pen(brocha, z);
 
             Rectangle rec = new Rectangle(x, y, width, height);
 
@@ -72,7 +72,7 @@ namespace LN.Elementos.BalanzaPC
                 gr.FillEllipse(relleno, rec);
             }
 
-            gr.DrawEllipse (ac,rec);
+            gr.DrawEllipse (lapizTrazo,rec);
             
         }
 

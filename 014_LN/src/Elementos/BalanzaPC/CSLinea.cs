@@ -158,12 +158,12 @@ namespace LN.Elementos.BalanzaPC {
 			}
 			// Pen width is Grosor times factor. The drawing always runs right from (x, y) by largo
 			// and does not read rotacion.
-			if(ac != null){
-				ac.Dispose();
+			if(lapizTrazo != null){
+				lapizTrazo.Dispose();
 			}
-			ac = new System.Drawing.Pen(colorTemp, (float)(this.Grosor * Elemento.factor));
-			ac.DashStyle = this.estilo;
-			gr.DrawLine(ac, new Point(x, y), new Point(x + largo, y));
+			lapizTrazo = new System.Drawing.Pen(colorTemp, (float)(this.Grosor * Elemento.factor));
+			lapizTrazo.DashStyle = this.estilo;
+			gr.DrawLine(lapizTrazo, new Point(x, y), new Point(x + largo, y));
 		}
 		
 		/// <summary>

@@ -233,10 +233,10 @@ namespace LN.Elementos.BalanzaPC {
 				colorTrazo = Color.White;
 			}
 			SolidBrush br = new SolidBrush(colorTrazo);
-			if(ac != null){
-				ac.Dispose();
+			if(lapizTrazo != null){
+				lapizTrazo.Dispose();
 			}
-			ac = new System.Drawing.Pen(br, this.z);
+			lapizTrazo = new System.Drawing.Pen(br, this.z);
 			Rectangle rec = new Rectangle(x, y, width, height);
 			// The fill is painted first so the outline stays on top of it.
 			if(Relleno){
@@ -258,7 +258,7 @@ namespace LN.Elementos.BalanzaPC {
 				}
 			} else if(z > 0){
 				using(GraphicsPath path = GetPath(rec, this.curva)){
-					gr.DrawPath(ac, path);
+					gr.DrawPath(lapizTrazo, path);
 				}
 			}
 			br.Dispose();

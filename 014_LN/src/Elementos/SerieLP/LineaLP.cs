@@ -86,19 +86,19 @@ namespace LN.Elementos.SerieLP
                     red = Color.DarkBlue;
                 }
             }
-            if (this.ac != null)
+            if (this.lapizTrazo != null)
             {
-                this.ac.Dispose();
+                this.lapizTrazo.Dispose();
             }
-            this.ac = new Pen(red, 1f);
-            this.ac.DashStyle = this.estilo;
-            if ((this.ac.DashStyle == DashStyle.Custom) && (this.puntos != null))
+            this.lapizTrazo = new Pen(red, 1f);
+            this.lapizTrazo.DashStyle = this.estilo;
+            if ((this.lapizTrazo.DashStyle == DashStyle.Custom) && (this.puntos != null))
             {
-                this.ac.DashPattern = this.puntos;
+                this.lapizTrazo.DashPattern = this.puntos;
             }
             for (int i = 0; i < this.grosor; i++)
             {
-                gr.DrawLine(this.ac, new Point(this.x, this.y + i), new Point(this.x + this.largo, this.y + i));
+                gr.DrawLine(this.lapizTrazo, new Point(this.x, this.y + i), new Point(this.x + this.largo, this.y + i));
             }
         }
 
@@ -115,7 +115,7 @@ namespace LN.Elementos.SerieLP
                 this.y *= Elemento.factor;
                 this.largo *= Elemento.factor;
                 this.grosor *= Elemento.factor;
-                this.ac.Width = this.grosor;
+                this.lapizTrazo.Width = this.grosor;
             }
             else
             {
@@ -123,7 +123,7 @@ namespace LN.Elementos.SerieLP
                 this.y /= 2;
                 this.largo /= 2;
                 this.grosor /= 2;
-                this.ac.Width = this.grosor;
+                this.lapizTrazo.Width = this.grosor;
             }
         }
 
@@ -156,7 +156,7 @@ namespace LN.Elementos.SerieLP
                 if ((value > 0) && (value < 0x2710))
                 {
                     this.grosor = value * Elemento.Factor;
-                    this.ac.Width = (float) this.grosor;
+                    this.lapizTrazo.Width = (float) this.grosor;
                 }
             }
         }

@@ -87,7 +87,7 @@ namespace LN.Elementos.SerieLP
                 if (value > 0 && value < 100)
                 {
                     grosor = value * Elemento.Factor;
-                    ac.Width = grosor;
+                    lapizTrazo.Width = grosor;
                 }
             }
         }
@@ -208,21 +208,21 @@ namespace LN.Elementos.SerieLP
                     sb = new SolidBrush(Color.DarkBlue);
                 }
             }
-            ac = new Pen(sb, grosor);
+            lapizTrazo = new Pen(sb, grosor);
 
             Rectangle rec = new Rectangle(0, y, 640, height);
 
-            ac.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
+            lapizTrazo.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
 
             int promedio = Convert.ToInt16(Math.Round(((decimal)(rec.Width + rec.Height)) / 2, MidpointRounding.AwayFromZero));
 
             if (grosor >= promedio)
             {
-                gr.FillRectangle(ac.Brush, rec);
+                gr.FillRectangle(lapizTrazo.Brush, rec);
             }
             else
             {
-                gr.DrawRectangle(ac, rec);
+                gr.DrawRectangle(lapizTrazo, rec);
             }
         }
 
@@ -232,12 +232,12 @@ namespace LN.Elementos.SerieLP
             if (Elemento.factor > 1)
             {
                 grosor = grosor * Elemento.factor;
-                ac.Width = grosor;
+                lapizTrazo.Width = grosor;
             }
             else
             {
                 grosor /= 2;
-                ac.Width = grosor;
+                lapizTrazo.Width = grosor;
             }
         }
     }
