@@ -21,8 +21,8 @@ namespace LN.Elementos
 	{
 		#region Atributos
 
-		protected int z;		// grosor de línea
-		protected int aa;	// NumeroCampo para BaseDatos
+		protected int grosorLinea;		// grosor de línea
+		protected int numeroCampoBD;	// NumeroCampo para BaseDatos
 
 		#endregion
 		#region Propiedades
@@ -84,14 +84,14 @@ namespace LN.Elementos
 		[Category("Otros")]
 		virtual public int Grosor
 		{
-			get { return this.z / Factor; }
+			get { return this.grosorLinea / Factor; }
 			set
 			{
 				// Only 1 to 99 is accepted; other values are ignored without error.
 				if (value > 0 && value < 100)
 				{
-					this.z = value * Factor;
-					lapizTrazo.Width = z;
+					this.grosorLinea = value * Factor;
+					lapizTrazo.Width = grosorLinea;
 				}
 			}
 		}
@@ -106,8 +106,8 @@ namespace LN.Elementos
 		[Browsable(false)]
 		public int NumeroCampo
 		{
-			get { return this.aa; }
-			set { this.aa = value; }
+			get { return this.numeroCampoBD; }
+			set { this.numeroCampoBD = value; }
 		}
 
 		public override Rectangle Bounds
@@ -138,7 +138,7 @@ namespace LN.Elementos
         {
             this.width = 100 * Factor;
             this.height = 50 * Factor;
-            this.z = 1 * Factor;
+            this.grosorLinea = 1 * Factor;
         }
 
         public Rectangulo(int idElemento_, int x_, int y_) :
@@ -146,7 +146,7 @@ namespace LN.Elementos
         {
             this.width = 100 * Factor;
             this.height = 50 * Factor;
-            this.z = 1 * Factor;
+            this.grosorLinea = 1 * Factor;
         }
 
 		#endregion
@@ -164,10 +164,10 @@ namespace LN.Elementos
                     lapizNegro.Color = Color.DarkBlue;
             }
 
-			// The pen is rebuilt on every paint and stored in lapizTrazo, with the current thickness z.
+			// The pen is rebuilt on every paint and stored in lapizTrazo, with the current thickness grosorLinea.
 			if (this.lapizTrazo != null)
 				this.lapizTrazo.Dispose();
-			this.lapizTrazo = new Pen(lapizNegro, z);
+			this.lapizTrazo = new Pen(lapizNegro, grosorLinea);
 			Rectangle rec = new Rectangle(x, y, width, height);
 
 			this.lapizTrazo.Alignment = PenAlignment.Inset;			
@@ -175,7 +175,7 @@ namespace LN.Elementos
 			// Average of width and height, rounded half away from zero. For example, 4 by 1 gives
 			// 2.5, rounded to 3, so a pen 3 or more wide fills the box instead of outlining it.
 			int media = Convert.ToInt16(Math.Round((rec.Width + rec.Height) / new decimal(2), MidpointRounding.AwayFromZero));
-			if (this.z >= media)	// can't draw a rectangle if the pen width is bigger than rectangle width
+			if (this.grosorLinea >= media)	// can't draw a rectangle if the pen width is bigger than rectangle width
 	            gr.FillRectangle(lapizNegro, rec);
 			else
 				gr.DrawRectangle(lapizTrazo, rec);
@@ -189,13 +189,13 @@ namespace LN.Elementos
 			// otherwise, with integer division.
 			if (Elemento.factor > 1)
 			{
-				this.z = this.z * Elemento.factor;
-				this.lapizTrazo.Width = z;
+				this.grosorLinea = this.grosorLinea * Elemento.factor;
+				this.lapizTrazo.Width = grosorLinea;
 			}
 			else
 			{
-				this.z = this.z / 2;
-				this.lapizTrazo.Width = z;
+				this.grosorLinea = this.grosorLinea / 2;
+				this.lapizTrazo.Width = grosorLinea;
 			}
 		}
 

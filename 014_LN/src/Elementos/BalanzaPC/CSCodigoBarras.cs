@@ -63,13 +63,13 @@ namespace LN.Elementos.BalanzaPC
         [System.ComponentModel.Category("Linea")]
         public override int Grosor
         {
-            get { return z / Elemento.Factor; }
+            get { return grosorLinea / Elemento.Factor; }
             set
             {
                 if (value < 100)
                 {
-                    z = value * Elemento.Factor;
-                    lapizTrazo.Width = z;
+                    grosorLinea = value * Elemento.Factor;
+                    lapizTrazo.Width = grosorLinea;
                 }
             }
         }
@@ -338,7 +338,7 @@ namespace LN.Elementos.BalanzaPC
                 cod.tipoCodigoBarras = CS_COD_BARRAS.EAN_13;
             }
 
-            cod.z = Convert.ToInt16(nodo.ChildNodes.Item(17).Attributes["value"].Value);
+            cod.grosorLinea = Convert.ToInt16(nodo.ChildNodes.Item(17).Attributes["value"].Value);
             cod.rotacion = (Elemento.ROTACION)Convert.ToInt16(nodo.ChildNodes.Item(10).Attributes["value"].Value);
             cod.tamFuente = Convert.ToInt16(nodo.ChildNodes.Item(4).Attributes["value"].Value);
             cod.x = Convert.ToInt16(nodo.ChildNodes.Item(12).Attributes["value"].Value);

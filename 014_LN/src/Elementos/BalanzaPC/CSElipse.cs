@@ -58,7 +58,7 @@ namespace LN.Elementos.BalanzaPC
             {
                 brocha = new SolidBrush(Color.White);
             }
-            lapizTrazo = new Pen(brocha, z);
+            lapizTrazo = new Pen(brocha, grosorLinea);
 
             Rectangle rec = new Rectangle(x, y, width, height);
 
@@ -94,7 +94,7 @@ namespace LN.Elementos.BalanzaPC
 
             cod.relleno = Convert.ToBoolean(Convert.ToInt16(nodo.ChildNodes.Item(19).Attributes["value"].Value));
 
-            cod.z = Convert.ToInt16(nodo.ChildNodes.Item(17).Attributes["value"].Value);
+            cod.grosorLinea = Convert.ToInt16(nodo.ChildNodes.Item(17).Attributes["value"].Value);
             cod.x = Convert.ToInt16(nodo.ChildNodes.Item(12).Attributes["value"].Value);
             cod.y = Convert.ToInt16(nodo.ChildNodes.Item(13).Attributes["value"].Value);
             cod.height = Convert.ToInt16(nodo.ChildNodes.Item(15).Attributes["value"].Value);

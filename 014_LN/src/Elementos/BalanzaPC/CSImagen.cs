@@ -55,13 +55,13 @@ namespace LN.Elementos.BalanzaPC
         [System.ComponentModel.Category("Linea")]
         public override int Grosor
         {
-            get { return z / Elemento.Factor; }
+            get { return grosorLinea / Elemento.Factor; }
             set
             {
                 if (value < 100)
                 {
-                    z = value * Elemento.Factor;
-                    lapizTrazo.Width = z;
+                    grosorLinea = value * Elemento.Factor;
+                    lapizTrazo.Width = grosorLinea;
                 }
             }
         }
@@ -138,7 +138,7 @@ namespace LN.Elementos.BalanzaPC
             Relleno = false;
             Curva = 0;
             rutaImagen = string.Empty;
-            z = 0;
+            grosorLinea = 0;
             ajustar =false ;
             Imagen = Resource1.Imagen;
         }
@@ -193,7 +193,7 @@ namespace LN.Elementos.BalanzaPC
             {
                 img.colorLinea = CSCampoTamVariable.COLOR.BLANCO;
             }
-            img.z = Convert.ToInt16(nodo.ChildNodes.Item(17).Attributes["value"].Value);
+            img.grosorLinea = Convert.ToInt16(nodo.ChildNodes.Item(17).Attributes["value"].Value);
             img.rutaImagen = nodo.ChildNodes.Item(2).Attributes["value"].Value;               
             if (img.rutaImagen.Contains(".."))
             {

@@ -1,5 +1,5 @@
 /*
- * Represents a rectangle on the label with pen width z, a corner radius and an optional black or
+ * Represents a rectangle on the label with pen width grosorLinea, a corner radius and an optional black or
  * white fill. The Left and Top setters scale the entered value and accept it only when the outline
  * stays inside Elemento.recLimites or, if it is already outside, when the move does not push it
  * further out. Pintar builds a rounded path through GetPath and fills it, strokes it, or both.
@@ -42,14 +42,14 @@ namespace LN.Elementos.BalanzaPC {
 					//Comprobar si se sale
 					Rectangle rec = Bounds;
 					// The candidate left edge follows the offsets in CalcularRectanguloRotado:
-					// half a height left for 90 and 270, a full width left for 180. The extra z/2
+					// half a height left for 90 and 270, a full width left for 180. The extra grosorLinea/2
 					// matches the inflation in Bounds.
 					if(this.rotacion == Elemento.ROTACION.R_90 || this.rotacion == Elemento.ROTACION.R_270){
-						rec.X = value - this.Size.Height / 2 - z / 2;
+						rec.X = value - this.Size.Height / 2 - grosorLinea / 2;
 					} else if(rotacion == Elemento.ROTACION.R_180){
-						rec.X = value - this.Size.Width - z / 2;
+						rec.X = value - this.Size.Width - grosorLinea / 2;
 					} else {
-						rec.X = value - z / 2;
+						rec.X = value - grosorLinea / 2;
 					}
 					// An outside position is still accepted if its union with the limits is no
 					// wider than the current one, so the element can move back toward the area but
@@ -81,11 +81,11 @@ namespace LN.Elementos.BalanzaPC {
 					// by width minus half the height, as in CalcularRectanguloRotado; R_0 and
 					// R_180 keep y.
 					if(rotacion == Elemento.ROTACION.R_90){
-						rec.Y = value + this.Size.Height / 2 - z / 2;
+						rec.Y = value + this.Size.Height / 2 - grosorLinea / 2;
 					} else if(rotacion == Elemento.ROTACION.R_270){
-						rec.Y = value - this.Size.Width + this.Size.Height / 2 - z / 2;
+						rec.Y = value - this.Size.Width + this.Size.Height / 2 - grosorLinea / 2;
 					} else {
-						rec.Y = value - z / 2;
+						rec.Y = value - grosorLinea / 2;
 					}
 					// Same acceptance rule as Left, measured on height.
 					if(!Elemento.recLimites.Contains(rec)){
@@ -158,9 +158,9 @@ namespace LN.Elementos.BalanzaPC {
 		public override Rectangle Bounds {
 			get {
 				// Grows each edge by half the pen width so the stroke, which straddles the
-				// outline, is included; for example z = 4 adds 2 on every side.
+				// outline, is included; for example grosorLinea = 4 adds 2 on every side.
 				Rectangle rec = base.Bounds;
-				rec.Inflate(z / 2, z / 2);
+				rec.Inflate(grosorLinea / 2, grosorLinea / 2);
 				return rec;
 			}
 		}
@@ -236,7 +236,7 @@ namespace LN.Elementos.BalanzaPC {
 			if(lapizTrazo != null){
 				lapizTrazo.Dispose();
 			}
-			lapizTrazo = new System.Drawing.Pen(br, this.z);
+			lapizTrazo = new System.Drawing.Pen(br, this.grosorLinea);
 			Rectangle rec = new Rectangle(x, y, width, height);
 			// The fill is painted first so the outline stays on top of it.
 			if(Relleno){
@@ -250,13 +250,13 @@ namespace LN.Elementos.BalanzaPC {
 			}
 			// Average of width and height, rounded half away from zero (80x21 gives 50.5, then
 			// 51). A pen at least that thick would cover the whole shape, so the shape is filled
-			// with the pen colour instead; z of 0 draws no outline.
+			// with the pen colour instead; grosorLinea of 0 draws no outline.
 			int grosor = Convert.ToInt16(Math.Round((decimal)(rec.Width + rec.Height) / 2, MidpointRounding.AwayFromZero));
-			if(z >= grosor){
+			if(grosorLinea >= grosor){
 				using(GraphicsPath path = GetPath(rec, this.curva)){
 					gr.FillPath(br, path);
 				}
-			} else if(z > 0){
+			} else if(grosorLinea > 0){
 				using(GraphicsPath path = GetPath(rec, this.curva)){
 					gr.DrawPath(lapizTrazo, path);
 				}
@@ -315,7 +315,7 @@ namespace LN.Elementos.BalanzaPC {
 			}
 			// The text must be numeric; any nonzero value means filled.
 			rect.relleno = Convert.ToBoolean(Convert.ToInt16(nodo.ChildNodes.Item(19).Attributes["value"].Value));
-			rect.z = Convert.ToInt16(nodo.ChildNodes.Item(17).Attributes["value"].Value);
+			rect.grosorLinea = Convert.ToInt16(nodo.ChildNodes.Item(17).Attributes["value"].Value);
 			rect.curva = Convert.ToInt16(nodo.ChildNodes.Item(2).Attributes["value"].Value);
 			rect.x = Convert.ToInt16(nodo.ChildNodes.Item(12).Attributes["value"].Value);
 			rect.y = Convert.ToInt16(nodo.ChildNodes.Item(13).Attributes["value"].Value);
@@ -408,7 +408,7 @@ namespace LN.Elementos.BalanzaPC {
 		[Browsable(false)]
 		public virtual int PenWidth {
 			get {
-				return this.z;
+				return this.grosorLinea;
 			}
 		}
 		[Browsable(false)]
