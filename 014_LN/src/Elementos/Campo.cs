@@ -1,7 +1,7 @@
 /*
- * Defines a printable ticket field that holds a font (ab), a magnification, a text representation
+ * Defines a printable ticket field that holds a font (fuente), a magnification, a text representation
  * and a stored database value, and keeps its pixel size in step with them. Every setter that
- * changes the font, the magnification or the text rebuilds ab where needed and then calls Ajustar,
+ * changes the font, the magnification or the text rebuilds fuente where needed and then calls Ajustar,
  * which re-measures the representation to set width and height. Pintar picks a colour from the
  * selection state and then draws the text in one of three ways: as a three-column lined nutrition
  * table, as a vertical nutrition table with a title, header and legal note, or as plain text.
@@ -32,7 +32,7 @@ namespace LN.Elementos
 		///<summary> Nombre del fuente asociado al campo</summary>
 		protected string nombreFuente;
 		///<summary> Fuente</summary>
-		protected Fonts.Fuente ab;
+		protected Fonts.Fuente fuente;
 		///<summary> Magnificacion de la letra del campo</summary>
 		protected Fonts.Fuente.MAGNIFICACION magnificacion;
 
@@ -49,15 +49,15 @@ namespace LN.Elementos
 			// Reports the font's own type name, so it can differ from the name last assigned.
 			get
 			{
-				return ab.TipoFuente;
+				return fuente.TipoFuente;
 
 			}
 			set
 			{
 				// The font is rebuilt with the current magnification before Ajustar runs, because
-				// Ajustar measures through ab.
+				// Ajustar measures through fuente.
 				nombreFuente = Convert.ToString(value);
-				ab = new LN.Fonts.Fuente(nombreFuente,magnificacion);
+				fuente = new LN.Fonts.Fuente(nombreFuente,magnificacion);
 				Ajustar();
 			}
 		}
@@ -80,7 +80,7 @@ namespace LN.Elementos
 				magnificacion = value;
 				// nombreFuente must already be set, since the font is rebuilt from both values
 				// together.
-				ab = new LN.Fonts.Fuente(nombreFuente,magnificacion);
+				fuente = new LN.Fonts.Fuente(nombreFuente,magnificacion);
 				Ajustar();
 			}
 		}
@@ -94,15 +94,15 @@ namespace LN.Elementos
 		{
 			get
 			{
-				return ab;
+				return fuente;
 			}
 			set
 			{
-				ab = value;
+				fuente = value;
 				// Assigning a whole font keeps nombreFuente and magnificacion in step with it,
 				// with any "F_" prefix removed from the name.
-				nombreFuente = ab.TipoFuente.ToString().Replace("F_",string.Empty);
-				magnificacion = ab.Magnificacion;
+				nombreFuente = fuente.TipoFuente.ToString().Replace("F_",string.Empty);
+				magnificacion = fuente.Magnificacion;
 				Ajustar();
 			}
 		}
@@ -205,13 +205,13 @@ namespace LN.Elementos
 			{
 				nombreFuente = DEFAULT_FONT;
 			}
-			ab = new LN.Fonts.Fuente(nombreFuente,magnificacion);
+			fuente = new LN.Fonts.Fuente(nombreFuente,magnificacion);
 		}
 
 
 		/// <summary>
-		/// ab is created before Representacion is assigned, because that setter calls Ajustar,
-		/// which measures through ab.
+		/// fuente is created before Representacion is assigned, because that setter calls Ajustar,
+		/// which measures through fuente.
 		/// </summary>
 		public Campo(int idCampo_, int numeroCabecera_, string representacion_, string nombreCampo_, string nombreEnBaseDatos_, string agrupacion_) : base ( idCampo_ )
 		{
@@ -220,7 +220,7 @@ namespace LN.Elementos
 			valorEnBaseDatos = nombreEnBaseDatos_;
 			agrupacion = agrupacion_;
 			nombreFuente = DEFAULT_FONT;
-			ab = new LN.Fonts.Fuente(nombreFuente,magnificacion);
+			fuente = new LN.Fonts.Fuente(nombreFuente,magnificacion);
 			Representacion = representacion_;
 			numeroCabecera = numeroCabecera_;
 		}
@@ -279,19 +279,19 @@ namespace LN.Elementos
 							nDatosLen=nDatos.Length;
 					}
 					string sLongMax = new string(' ',nIngrMayLen+nInformacionLen+nDatosLen);
-					int longMax = ab.MeasureString(sLongMax).Width;
+					int longMax = fuente.MeasureString(sLongMax).Width;
 					// Spare room is given to the first column as whole space characters. Example:
 					// width 200, longMax 150 and a 10-pixel space give RestoCar 5, so the first
 					// column grows by 5 characters.
 					if(longMax < width)
 					{
-						int caracter = ab.MeasureString(" ").Width;
+						int caracter = fuente.MeasureString(" ").Width;
 						int RestoCar = (int)Math.Floor(((decimal)(width-longMax))/caracter);
 						nIngrMayLen+=RestoCar;
 					}
 					Pen lapiz = new Pen(Brushes.Black,1);
 					Rectangle recLeft = rec;
-					recLeft.Height = ab.MeasureString(s[0]).Height;
+					recLeft.Height = fuente.MeasureString(s[0]).Height;
 					for (int i=0;i<s.Length;i++)
 					{
 						// Second pass: rows are split on "| " (or on a bare '|'), so the spacing
@@ -315,34 +315,34 @@ namespace LN.Elementos
 						{
 							nDatos = nDatos.Insert(0,new string(' ',nDatosLen-nDatos.Length));
 						}
-						int taIzqda = ab.MeasureString(nIngrMay).Width;
+						int taIzqda = fuente.MeasureString(nIngrMay).Width;
 						recLeft.Width = taIzqda;
 						// A cell is drawn and boxed only if its right edge falls strictly inside
 						// the field; otherwise it is skipped but the cursor still moves on.
 						if(recLeft.Right < rec.Right)
 						{
-							ab.DrawString(nIngrMay,gr,recLeft);
+							fuente.DrawString(nIngrMay,gr,recLeft);
 							gr.DrawRectangle(lapiz,recLeft);
 						}
 						recLeft.X+=taIzqda;
-						int taMedia = ab.MeasureString(nInformacion).Width;
+						int taMedia = fuente.MeasureString(nInformacion).Width;
 						recLeft.Width = taMedia;
 						if(recLeft.Right < rec.Right)
 						{
-							ab.DrawString(nInformacion,gr,recLeft);
+							fuente.DrawString(nInformacion,gr,recLeft);
 							gr.DrawRectangle(lapiz,recLeft);
 						}
 						recLeft.X+=taMedia;
-						int taDch = ab.MeasureString(nDatos).Width;
+						int taDch = fuente.MeasureString(nDatos).Width;
 						recLeft.Width = taDch;
 						if(recLeft.Right < rec.Right)
 						{
-							ab.DrawString(nDatos,gr,recLeft);
+							fuente.DrawString(nDatos,gr,recLeft);
 							gr.DrawRectangle(lapiz,recLeft);
 						}
 						// Moves down by the height of the padded first column, then returns to the
 						// left edge for the next row.
-						recLeft.Y+=ab.MeasureString(nIngrMay).Height;
+						recLeft.Y+=fuente.MeasureString(nIngrMay).Height;
 						recLeft.X = rec.Left;
 					}
 					lapiz.Dispose();
@@ -413,7 +413,7 @@ namespace LN.Elementos
 					}
 
 					string sLongMax = new string(' ',nMaxLen);
-					int longMax = ab.MeasureString(sLongMax).Width;
+					int longMax = fuente.MeasureString(sLongMax).Width;
 
 					int carPipe = 2;
 					// If the text fits, leftover whole spaces go to the first column. If not, the
@@ -421,7 +421,7 @@ namespace LN.Elementos
 					// too wide (carPipe 0).
 					if(longMax < width)
 					{
-						int caracter = ab.MeasureString(" ").Width;
+						int caracter = fuente.MeasureString(" ").Width;
 						int RestoCar = (int)Math.Floor(((decimal)(width-longMax))/caracter);
 						NIngredMayLen+=RestoCar;
 						nMaxLen = NIngredMayLen+NInformacioLen+NDatosLen;
@@ -430,7 +430,7 @@ namespace LN.Elementos
 					{
 						nMaxLen  = NIngredMayLen + NInformacioLen;
 						sLongMax = new string(' ',nMaxLen);
-						longMax = ab.MeasureString(sLongMax).Width;
+						longMax = fuente.MeasureString(sLongMax).Width;
 						carPipe	= 1;
 						if(longMax> width)
 						{
@@ -442,14 +442,14 @@ namespace LN.Elementos
 					sLongMax = new string(' ',nMaxLen);
 					// longMaxMax is the pixel width of the chosen layout, used for the title, the
 					// header frame and the legal box.
-					int longMaxMax = ab.MeasureString(sLongMax).Width;
+					int longMaxMax = fuente.MeasureString(sLongMax).Width;
 					Pen lapiz = new Pen(Brushes.Black,1);
 					Rectangle recLeft = rec;
 					Rectangle recLeftR = rec;
-					recLeft.Height = ab.MeasureString(s[0]).Height;
+					recLeft.Height = fuente.MeasureString(s[0]).Height;
 					// The header frame is two lines tall so it encloses both the title and the
 					// header.
-					recLeftR.Height =  ab.MeasureString(s[0]).Height*2;
+					recLeftR.Height =  fuente.MeasureString(s[0]).Height*2;
 
 					for (int i=0;i<s.Length;i++)
 					{
@@ -480,8 +480,8 @@ namespace LN.Elementos
 							}
 							recLeft.Width = longMaxMax;
 							if(recLeft.Right < rec.Right)
-								ab.DrawString(nIngrMay,gr,recLeft);
-							recLeft.Y+=ab.MeasureString(nIngrMay).Height; //Es mayor
+								fuente.DrawString(nIngrMay,gr,recLeft);
+							recLeft.Y+=fuente.MeasureString(nIngrMay).Height; //Es mayor
 							recLeft.X = rec.Left;
 						}
 						else if(i == 1)
@@ -495,13 +495,13 @@ namespace LN.Elementos
 							}
 							if(recLeft.Right < rec.Right)
 							{
-								ab.DrawString(nIngrMay,gr,recLeft);
+								fuente.DrawString(nIngrMay,gr,recLeft);
 								// The two-line frame is drawn only when the header row is drawn,
 								// and carPipe adds that many pixels to its width.
 								recLeftR.Width = longMaxMax+carPipe;
 								gr.DrawRectangle(lapiz,recLeftR);
 							}
-							recLeft.Y+=ab.MeasureString(nIngrMay).Height;
+							recLeft.Y+=fuente.MeasureString(nIngrMay).Height;
 							recLeft.X = rec.Left;
 						}
 						else
@@ -520,30 +520,30 @@ namespace LN.Elementos
 							{
 								nDatos = nDatos.Insert(0,new string(' ',NDatosLen-nDatos.Length));
 							}
-							int taIzqda = ab.MeasureString(nIngrMay).Width;
+							int taIzqda = fuente.MeasureString(nIngrMay).Width;
 							recLeft.Width = taIzqda;
 							if(recLeft.Right < rec.Right)
 							{
-								ab.DrawString(nIngrMay,gr,recLeft);
+								fuente.DrawString(nIngrMay,gr,recLeft);
 								gr.DrawRectangle(lapiz,recLeft);
 							}
 							recLeft.X+=taIzqda;
-							int taMedia = ab.MeasureString(nInformacion).Width;
+							int taMedia = fuente.MeasureString(nInformacion).Width;
 							recLeft.Width = taMedia;
 							if(recLeft.Right < rec.Right)
 							{
-								ab.DrawString(nInformacion,gr,recLeft);
+								fuente.DrawString(nInformacion,gr,recLeft);
 								gr.DrawRectangle(lapiz,recLeft);
 							}
 							recLeft.X+=taMedia;
-							int taDch = ab.MeasureString(nDatos).Width;
+							int taDch = fuente.MeasureString(nDatos).Width;
 							recLeft.Width = taDch;
 							if(recLeft.Right < rec.Right)
 							{
-								ab.DrawString(nDatos,gr,recLeft);
+								fuente.DrawString(nDatos,gr,recLeft);
 								gr.DrawRectangle(lapiz,recLeft);
 							}
-							recLeft.Y+=ab.MeasureString(nIngrMay).Height;
+							recLeft.Y+=fuente.MeasureString(nIngrMay).Height;
 							recLeft.X = rec.Left;
 						}
 					}
@@ -551,10 +551,10 @@ namespace LN.Elementos
 					// wide as the header frame, provided it fits inside the field.
 					string legal="(*)% Valores Diários de referência com base em uma dieta de 2.000 kcal ou 8400 kJ. Seus valores diários podem ser maiores ou menores dependendo de suas necessidades energéticas.(-) VD não estabelecido";
 					recLeft.Width = longMaxMax+carPipe;
-					recLeft.Height = ab.MeasureString(sLongMax).Height*6;
+					recLeft.Height = fuente.MeasureString(sLongMax).Height*6;
 					if(recLeft.Right < rec.Right)
 					{
-						ab.DrawString(legal,gr,recLeft);
+						fuente.DrawString(legal,gr,recLeft);
 						gr.DrawRectangle(lapiz,recLeft);
 					}
 					lapiz.Dispose();
@@ -563,7 +563,7 @@ namespace LN.Elementos
 				{
 					// Any other field, or a nutrition field with only one line, is drawn as plain
 					// text in the full rectangle.
-					ab.DrawString(representacion,gr,rec);
+					fuente.DrawString(representacion,gr,rec);
 				}
 			}
 		}
@@ -575,7 +575,7 @@ namespace LN.Elementos
 		{
 			// Sets width and height to the measured size of the representation as drawn in the
 			// current font.
-			Size size = ab.MeasureString(representacion);
+			Size size = fuente.MeasureString(representacion);
 			width = size.Width;
 			height= size.Height;
 		}

@@ -75,9 +75,9 @@ namespace LN.Elementos
 						height = ObtenerAlto();
 						return;
 					}
-					// A width wider than ab.Ancho is applied as is; a nonzero request no wider
+					// A width wider than fuente.Ancho is applied as is; a nonzero request no wider
 					// than that leaves the size unchanged.
-					if(value*Elemento.EscalaUnidades*Elemento.Factor > ab.Ancho)
+					if(value*Elemento.EscalaUnidades*Elemento.Factor > fuente.Ancho)
 					{
 						width = value*Elemento.EscalaUnidades*Elemento.Factor;
 						height = ObtenerAlto();
@@ -94,7 +94,7 @@ namespace LN.Elementos
 						{
 							foreach(string linea in renglones)
 							{
-								int longLinea = ab.MeasureString(linea).Width;
+								int longLinea = fuente.MeasureString(linea).Width;
 								if(longLinea > longMax)
 								{
 									longMax = longLinea;
@@ -102,7 +102,7 @@ namespace LN.Elementos
 							}
 						}
 						else
-							longMax = ab.MeasureString(representacion).Width;
+							longMax = fuente.MeasureString(representacion).Width;
 						if(longMax > anMax)
 						{
 							width = anMax;
@@ -134,14 +134,14 @@ namespace LN.Elementos
 		{
 			get
 			{
-				return ab.TipoFuente;
+				return fuente.TipoFuente;
 
 			}
 			set
 			{
 				nombreFuente = Convert.ToString(value);
-				ab = new LN.Fonts.Fuente(nombreFuente,Magnificacion);
-				ab.MeasureString(representacion);
+				fuente = new LN.Fonts.Fuente(nombreFuente,Magnificacion);
+				fuente.MeasureString(representacion);
 				// Nutrition fields keep their width and only recompute their height; other fields
 				// are fitted again.
 				if(nombreCampo.Equals("TextoNutricional")||nombreCampo.Equals("TextoNutricionalVertical"))
@@ -165,8 +165,8 @@ namespace LN.Elementos
 			set
 			{
 				magnificacion = value;
-				ab = new LN.Fonts.Fuente(nombreFuente,Magnificacion);
-				ab.MeasureString(representacion);
+				fuente = new LN.Fonts.Fuente(nombreFuente,Magnificacion);
+				fuente.MeasureString(representacion);
 				if(nombreCampo.Equals("TextoNutricional")||nombreCampo.Equals("TextoNutricionalVertical")||valorAnchoReal != 0)
 				{
 					height = ObtenerAlto();
@@ -260,18 +260,18 @@ namespace LN.Elementos
 				{
 					foreach(string linea in s)
 					{
-						alto += ab.MeasureString(linea).Height;
+						alto += fuente.MeasureString(linea).Height;
 					}
 					// The vertical nutrition table gets five more first-line heights for the legal
 					// note drawn below it.
 					if(nombreCampo.Equals("TextoNutricionalVertical"))
-						alto+= ab.MeasureString(s[0]).Height*5;
+						alto+= fuente.MeasureString(s[0]).Height*5;
 				}
 				else
 				{
 					// A single line is measured against the current width, so wrapped text gets
 					// the height it needs.
-					alto = ab.MeasureString(this.representacion,width);
+					alto = fuente.MeasureString(this.representacion,width);
 				}
 			}
 			return alto;

@@ -147,9 +147,9 @@ namespace LN.Elementos
 			// before base.Pintar draws.
 			if (modoOpcional == default(TicketCampo.MODO_OPCIONAL))
 			{
-				ab.Sombrear = true;
+				fuente.Sombrear = true;
 			}
-			else ab.Sombrear = false;
+			else fuente.Sombrear = false;
 			base.Pintar (gr);
 		}
 	}

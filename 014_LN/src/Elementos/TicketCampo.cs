@@ -567,12 +567,12 @@ namespace LN.Elementos
             // A non-selectable field always draws gray text, even over an INVERSO fill, because
             // this replaces the white brush.
             if (seleccionable == false)
-                ab.ColorFuente = Brushes.Gray;
+                fuente.ColorFuente = Brushes.Gray;
             else
-                ab.ColorFuente = brush;
+                fuente.ColorFuente = brush;
 
             // The text is drawn last so it stays on top of fills and shading.
-            ab.DrawString(representacion, gr, r);
+            fuente.DrawString(representacion, gr, r);
         }
 
         //Redefinición de la función pintar_seleccion para que la selección no se pinte en los elementos no seleccionables

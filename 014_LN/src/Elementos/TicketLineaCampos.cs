@@ -91,7 +91,7 @@ namespace LN.Elementos
         [System.ComponentModel.TypeConverter(typeof(LN.Fonts.ListaFuentes))]    //3
         public override string NombreFuente
         {
-            get { return ab.TipoFuente; }
+            get { return fuente.TipoFuente; }
             set
             {
                 Int32 alto1, alto2;
@@ -120,15 +120,15 @@ namespace LN.Elementos
                     SizeChange(this, ev);
                 }
 
-                // ab is rebuilt only after the event, so listeners still see the
+                // fuente is rebuilt only after the event, so listeners still see the
                 // previous font object.
-                ab = new Fuente(nombreFuente, magnificacion);
+                fuente = new Fuente(nombreFuente, magnificacion);
 
                 // A line with a single field takes the width of that field's text in the new font;
                 // lines with more fields keep their fixed width.
                 if (lstCampos.Count == 1)
                 {
-                    width = ab.MeasureString(((TicketCampo)lstCampos[0]).Representacion).Width; 
+                    width = fuente.MeasureString(((TicketCampo)lstCampos[0]).Representacion).Width; 
                 }
             }
         }
@@ -163,11 +163,11 @@ namespace LN.Elementos
                     SizeChange(this, ev);
                 }
 
-                ab = new Fuente(nombreFuente, magnificacion);
+                fuente = new Fuente(nombreFuente, magnificacion);
 
                 if (lstCampos.Count == 1)
                 {
-                    width = ab.MeasureString(((TicketCampo)lstCampos[0]).Representacion).Width;
+                    width = fuente.MeasureString(((TicketCampo)lstCampos[0]).Representacion).Width;
                 }
             }
         }

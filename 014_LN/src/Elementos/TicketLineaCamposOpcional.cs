@@ -103,7 +103,7 @@ namespace LN.Elementos
             // in.
             if (textos.Count == 1)
             {
-                width = ab.MeasureString(textos[0]).Width;
+                width = fuente.MeasureString(textos[0]).Width;
             }
         }
 
@@ -119,7 +119,7 @@ namespace LN.Elementos
                 {
                     cam.Fuente.Sombrear = true;
                 }
-                ab.Sombrear = true;
+                fuente.Sombrear = true;
             }
             else
             {
@@ -127,7 +127,7 @@ namespace LN.Elementos
                 {
                     cam.Fuente.Sombrear = false;
                 }
-                ab.Sombrear = false;
+                fuente.Sombrear = false;
             }
             base.Pintar(gr);
 

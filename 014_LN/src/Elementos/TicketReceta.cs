@@ -2,7 +2,7 @@
  * Recipe-number field of the ticket. The grid shows only the recipe number and whether the field
  * is visible on the ticket; the inherited mode, font, magnification, size, position, lock and
  * rotation properties are hidden. Painting maps the visibility flag onto the Sombrear setting of
- * both Fuente and ab, then lets the base class draw.
+ * both the Fuente property and the fuente field, then lets the base class draw.
  */
 using System.Drawing;
 using System.ComponentModel;
@@ -142,12 +142,12 @@ namespace LN.Elementos
 			if (this.visible)
 			{
 				Fuente.Sombrear = false;
-				this.ab.Sombrear = false;
+				this.fuente.Sombrear = false;
 			}
 			else
 			{
 				Fuente.Sombrear = true;
-				this.ab.Sombrear = true;
+				this.fuente.Sombrear = true;
 			}
 			base.Pintar(gr);
 		}
