@@ -38,7 +38,7 @@ namespace LN.Designs
 		/// EscribirCampoCase3 reads it to decide whether a field width is already in dots or must
 		/// be multiplied by 8 first.
 		/// </summary>
-		protected Design.UNIDAD_MEDIDA un;
+		protected Design.UNIDAD_MEDIDA unidadMedida;
 		/// <summary>
 		/// Label width and height stored by EscribirTxDimensiones. The element writers mirror
 		/// coordinates against them when IMPRIMIR_ROTADO_180 is set. They stay 0 until that method
@@ -474,12 +474,12 @@ namespace LN.Designs
 		#region Escribir Fichero Dimensiones
 		/// <summary>
 		/// Writes the 130-character dimension record, a newline and then the settings record. It
-		/// also sets un, anchoEtiqueta, altoEtiqueta and IMPRIMIR_ROTADO_180, which the element
+		/// also sets unidadMedida, anchoEtiqueta, altoEtiqueta and IMPRIMIR_ROTADO_180, which the element
 		/// writers read, so it must be called before EscribirCampos.
 		/// </summary>
 		public override void EscribirTxDimensiones(StreamWriter sw,Design disenio)
 		{
-			un = Design.Unidad;
+			unidadMedida = Design.Unidad;
 			//RN_DIMENSIONES;
 			int MAESTRA = 0;
 			// A format string of N zeros pads an integer with leading zeros to N digits: 0 with
@@ -582,7 +582,7 @@ namespace LN.Designs
 		/// </summary>
 		public void EscribirMensaje95(StreamWriter sw,Design disenio)
 		{
-			un = Design.Unidad;
+			unidadMedida = Design.Unidad;
 			//RN_CONFIGURACION;
 			int MAESTRA = 0;
 			sw.Write(MAESTRA.ToString(new string('0',((PosTam)this.configuracion95["MAESTRA"]).Tamanio))); 
@@ -1741,9 +1741,9 @@ namespace LN.Designs
 				CAMPO4 = totalFont.Substring(0,2);
 			}
 			short ancho = 0;
-			// un is set by EscribirTxDimensiones or EscribirMensaje95. For any unit other than
+			// unidadMedida is set by EscribirTxDimensiones or EscribirMensaje95. For any unit other than
 			// DOTS, each unit counts as 8 dots, so Width 25 is written "0200".
-			if (un == Design.UNIDAD_MEDIDA.DOTS)
+			if (unidadMedida == Design.UNIDAD_MEDIDA.DOTS)
 			{
 				ancho = System.Convert.ToInt16(((LN.Elementos.SerieLP.CampoCase3)el).Width);
 			}
