@@ -14,14 +14,14 @@ namespace Teclados
         /// </summary>
         public static System.Drawing.Bitmap ObtenerImagenTeclado(string nombre)
         {
-            // Configurar ResourceManager para ignorar mayÃºsculas/minÃºsculas
+            // Configurar ResourceManager para ignorar mayúsculas/minúsculas
             Properties.Resources.ResourceManager.IgnoreCase = true;
 
             System.Drawing.Bitmap imagen = null;
             // A null name makes GetObject throw, and the empty catch turns that into null.
             try
             {
-                // Usar el nombre original, no convertir todo a minÃºsculas
+                // Usar el nombre original, no convertir todo a minúsculas
                 imagen = Properties.Resources.ResourceManager.GetObject(nombre) as System.Drawing.Bitmap;
             }
             catch (Exception)
