@@ -6,7 +6,7 @@ usage: resx.py OUT.resx [--signos[=REGEX]] [name=text ...] [name:WxH ...] [name:
 @X.Designer.cs takes every key of a strongly-typed resource class: a string gets the text of its
 "Looks up a localized string similar to" comment, else the key itself; an image, a blank 64x64 one.
 %X.cs takes every resources.GetObject/GetString key of a form's InitializeComponent.
-A blank image stands for a picture that the sources do not ship; with --signos each image (but those whose
+A blank image stands for a picture that was not supplied; with --signos each image (but those whose
 name matches REGEX) is a plain drawn sign instead: a framed grey square with the initials of the
 name's words (or its first three letters).
 """

@@ -146,8 +146,8 @@ namespace JALNENOR
 
         /// <summary>
         /// Returns the space left for a header: a budget of 0x34 (52) by default, 0x38 (56) for
-        /// TICKET_BALANZA designs and 0x1a (26) for NORMAL designs on ACZET_L, minus what
-        /// ContarBytes returns for the text. For example, a text counted as 60 on a TICKET_BALANZA
+        /// TICKET designs and 0x1a (26) for ETIQUETA designs on SERIE_L, minus what
+        /// ContarBytes returns for the text. For example, a text counted as 60 on a TICKET
         /// design gives 56 − 60 = −4 and is rejected. A result of exactly 0 is still accepted.
         /// </summary>
         private int CalcularEspacio(string cabecera)
@@ -573,7 +573,7 @@ namespace JALNENOR
         /// <summary>
         /// Stores one imported logo. ObtenerNumeroLogo returns a slot number for each of the 500, L
         /// and LP series. The slot and bitmap for the scale's model (idOrden by default, numeroLogoL for
-        /// ACZET_L, numeroLogoLP for ACZET_LP) become the logo's NumeroLogo and image. If that slot is
+        /// SERIE_L, numeroLogoLP for SERIE_LP) become the logo's NumeroLogo and image. If that slot is
         /// int.MinValue, the MaxLogos message is shown and nothing is added or written.
         /// </summary>
         private void GrabarLogo(DataTable dtLogos, Bitmap bmpOriginal, Bitmap bmp500, Bitmap bmpL, Bitmap bmpLP, string nombre, string path)
@@ -602,7 +602,7 @@ namespace JALNENOR
             {
                 LN.Elementos.Logo Object = new LN.Elementos.Logo(this.panelDesign1.Design.Balanza.IdLogo, idLogo, numeroLogo, nombre, bmpModelo);
                 // The grid row shows the logo image. Its Object column holds the Logo itself for
-                // NORMAL designs and a ticket element for STAR, ACZET_L and ACZET_LP, with LP
+                // ETIQUETA designs and a ticket element for SERIE_500, SERIE_L and SERIE_LP, with LP
                 // reusing TicketLogoSerieL; for other models in ticket designs Object stays unset.
                 row["Nombre"] = Object.Imagen;
                 if (this.panelDesign1.Design.Tipo == LN.Designs.Design.TIPO.ETIQUETA)

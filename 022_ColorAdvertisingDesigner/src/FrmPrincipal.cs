@@ -102,7 +102,7 @@ namespace ColorAdvertisingDesigner
 		/// <summary>
 		/// Column suffix kept in step with tipoDisplay: Star for TFT7, D900_12 for TFT12, D900_15
 		/// for TFT15. It is concatenated into Select filters and column names. For example, slot 5
-		/// on TFT_12 gives the filter OrdenD900_12 = 5 and the bitmap column BmpD900_12.
+		/// on TFT12 gives the filter OrdenD900_12 = 5 and the bitmap column BmpD900_12.
 		/// </summary>
 		public static string textoTipo = "D900_15";
 

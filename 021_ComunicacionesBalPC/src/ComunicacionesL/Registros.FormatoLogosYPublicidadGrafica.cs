@@ -1,5 +1,5 @@
 /*
- * Record builders called from the other parts of Registros: GL as text (the
+ * Record builders called from the other parts of Registros and from ComunicacionesCS1000.FuncionesComunes: GL as text (the
  * logos, from GenerarGL_EnBytes), LH (one screen of a graphic advertising group: operation,
  * screen 1-10 and logo number) and PG (the simple graphic advertising of the ticket screen: one
  * record per scene with its type and three texts). Records are 130 characters; the byte forms
