@@ -106,14 +106,13 @@ namespace UpgradeDB
         }
 
         /// <summary>
-        /// Emits one row per control on frmArticulo for the NoPrice profile. Unlike the menu
-        /// builders, this DELETE has no profile filter. After the batch runs, the table therefore
-        /// holds only the rows inserted here, whatever profiles it held before.
+        /// Emits one row per control on frmArticulo for the NoPrice profile. As in the menu
+        /// builders, the DELETE removes only that profile's rows, so other profiles keep theirs.
         /// </summary>
         private static void DeshabilitarControlesNoPrice(ref System.Text.StringBuilder sql)
         {
             // Configuracion controles para el perfil de seguridad NoPrice
-            sql.Append("DELETE FROM sys_seg_controles;");
+            sql.Append("DELETE FROM sys_seg_controles WHERE IdPerfilSeguridad = 'NoPrice';");
             // Every row uses Visible 1 and Modificable 0, so each listed price, tax, offer and
             // description control is recorded as shown but not editable. Texto is NULL throughout.
             sql.Append("INSERT INTO `sys_seg_controles` (`IdVentana`, `IdControl`, `IdPerfilSeguridad`, `Visible`, `Modificable`, `Texto`, `IdEmpresa`, `Modificado`, `Operacion`, `Usuario`) VALUES");

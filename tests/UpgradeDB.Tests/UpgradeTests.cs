@@ -50,6 +50,29 @@ public class UpgradeTests
     }
 
     [Fact]
+    public void El_paso_del_perfil_NoPrice_deja_los_controles_de_los_otros_perfiles()
+    {
+        string bd = Servidor.NombreNuevo("upgradedb_ctl");
+        try
+        {
+            Servidor.Cargar(bd, Guion);
+            Servidor.Escalar(bd, "INSERT INTO sys_seg_controles (IdVentana, IdControl, IdPerfilSeguridad, Visible, Modificable, IdEmpresa) VALUES ('frmArticulo', 'txtPEstandar', 'AdminDFS', 1, 0, 1)");
+
+            Assert.Equal(Upgrade.RESULT.CORRECT, Usuario.ArrancarPrograma(bd).Valor);
+
+            Assert.Equal(1, Convert.ToInt32(Servidor.Escalar(bd, "SELECT COUNT(*) FROM sys_seg_controles WHERE IdPerfilSeguridad='AdminDFS'")));
+            Assert.Equal(31, Convert.ToInt32(Servidor.Escalar(bd, "SELECT COUNT(*) FROM sys_seg_controles WHERE IdPerfilSeguridad='NoPrice'")));
+        }
+        finally
+        {
+            Servidor.Borrar(bd);
+            var copias = Path.Combine(Application.StartupPath, "BackupBD");
+            if (Directory.Exists(copias))
+                foreach (var f in Directory.GetFiles(copias, bd + "_*.sql")) File.Delete(f);
+        }
+    }
+
+    [Fact]
     public void Una_base_sin_las_columnas_marca_se_rechaza_sin_tocarla()
     {
         string bd = Servidor.NombreNuevo("upgradedb_marca");
