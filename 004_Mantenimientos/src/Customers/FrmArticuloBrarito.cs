@@ -225,14 +225,14 @@ namespace Mantenimientos.Customers
         public override void CargaUpdateCommand(DbDataAdapter daPantalla)
         {
             // IdArticulo is both set and matched with the same value, so the key does not change.
-            // The trailing SELECT returns the stored row after the update. Price, name and section
-            // are not in the SET list.
+            // The trailing SELECT returns the stored row after the update. The section is not in
+            // the SET list.
             string sql;
 
             //Actualizar dat_articulo   
             #region Update dat_articulo
 
-            sql = "UPDATE dat_articulo SET IdArticulo = ?IdArticulo, TeclaDirecta = ?TeclaDirecta, FechaCaducidadActivada = ?FechaCaducidadActivada, DiasCaducidad = ?DiasCaducidad, TextoLibre=?TextoLibre, Modificado = ?Modificado, Operacion = ?Operacion, Usuario = ?Usuario, TimeStamp = ?TimeStamp " +
+            sql = "UPDATE dat_articulo SET IdArticulo = ?IdArticulo, Descripcion = ?Descripcion, PrecioConIVA = ?PrecioConIVA, TeclaDirecta = ?TeclaDirecta, FechaCaducidadActivada = ?FechaCaducidadActivada, DiasCaducidad = ?DiasCaducidad, TextoLibre=?TextoLibre, Modificado = ?Modificado, Operacion = ?Operacion, Usuario = ?Usuario, TimeStamp = ?TimeStamp " +
                 " WHERE IdArticulo = ?IdArticulo AND IdEmpresa= ?IdEmpresa;" +
                 "SELECT * FROM dat_articulo " +
                 " WHERE  IdArticulo = ?IdArticulo " +
@@ -243,8 +243,11 @@ namespace Mantenimientos.Customers
 
             AccesoDatosGenerico.LimpiarParametros(cmdUpdate);
 
-            // Values are taken from the controls rather than from the bound row.
+            // Values are taken from the controls rather than from the bound row, except the price,
+            // which is read from the row as ParsePrecio stored it.
             AccesoDatosGenerico.AddParametro(cmdUpdate, "IdArticulo", txtCodigo.Text, DbType.Int32);
+            AccesoDatosGenerico.AddParametro(cmdUpdate, "Descripcion", txtDescripcion.Text, DbType.String);
+            AccesoDatosGenerico.AddParametro(cmdUpdate, "PrecioConIVA", ((DataRowView)bmb.Current)["PrecioConIVA"]);
             AccesoDatosGenerico.AddParametro(cmdUpdate, "TeclaDirecta", txtTeclaDirecta.Text, DbType.Int32);
             // Empty days turn expiry off by sending FechaCaducidadActivada 0 and DiasCaducidad
             // NULL. For example, "15" sends 1 and 15.
@@ -377,7 +380,7 @@ namespace Mantenimientos.Customers
                     " CURRENT_TIMESTAMP() " + 
                     " FROM dat_balanza " +
                     " inner join dat_balanzas_secciones on dat_balanza.IdEmpresa=dat_balanzas_secciones.IdEmpresa and dat_balanza.IdTienda=dat_balanzas_secciones.IdTienda and dat_balanza.IdBalanza=dat_balanzas_secciones.IdBalanza " +
-                    " WHERE (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " +
+                    " WHERE (dat_balanza.Modificado = 0 OR (dat_balanza.Modificado = 1 AND dat_balanza.Operacion <> 'B')) " +
                     " AND dat_balanzas_secciones.IdSeccion=?IdSeccion" + 
                     " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), TimeStamp=VALUES(TimeStamp)";
                 if (modificadoGeneral || artBaja)
@@ -594,8 +597,7 @@ namespace Mantenimientos.Customers
 				{
 					btnBloquearPrecio.Tag = "0";
 					btnBloquearPrecio.BackgroundImage = Properties.Resources.candado_abierto;
-					// Opens the name and price for editing, although neither field is in the
-					// UPDATE that CargaUpdateCommand builds.
+					// Opens the name and price for editing, which CargaUpdateCommand then stores.
 					txtDescripcion.ReadOnly = false;
 					txtDescripcion.BackColor = Color.White;
 					txtPConIVA.Properties.ReadOnly = false;
