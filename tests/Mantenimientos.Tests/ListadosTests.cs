@@ -277,4 +277,16 @@ public class ListadosTests
         Assert.Equal("08:05", mostrada);
         Assert.Equal(1, datos.Tables[0].Rows.Count);
     }
+
+    [Fact]
+    public void Filtro_de_un_listado_se_guarda_en_su_fichero_aunque_despues_se_cargue_el_de_otro()
+    {
+        string primero = Guid.NewGuid().ToString("N") + "_filter.xml", segundo = Guid.NewGuid().ToString("N") + "_filter.xml";
+        FiltroListado filtro = FiltroListado.Cargar(primero);
+        FiltroListado.Cargar(segundo);
+        filtro.Filtro5 = true;
+        filtro.Guardar();
+        Assert.True(FiltroListado.Cargar(primero).Filtro5);
+        Assert.False(FiltroListado.Cargar(segundo).Filtro5);
+    }
 }

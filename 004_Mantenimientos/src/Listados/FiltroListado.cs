@@ -1,7 +1,7 @@
 /*
  * Keeps a listing's filter options in an XML file in the configuration folder. Cargar builds the
- * shared file path from the listing name and reads the file, while Guardar writes the current
- * instance back to whatever path the last Cargar call set, so Cargar must run first.
+ * file path from the listing name and reads the file, while Guardar writes the current instance
+ * back to the path of the Cargar call that made it.
  */
 namespace Mantenimientos.Listados
 {
@@ -11,10 +11,10 @@ namespace Mantenimientos.Listados
     public class FiltroListado
     {
         /// <summary>
-        /// Static and shared by every instance, so the most recent Cargar call decides which file
-        /// Guardar overwrites.
+        /// Path of the most recent Cargar call; each instance keeps the one it was made under.
         /// </summary>
         public static string RUTA_FICHERO = string.Empty;
+        string rutaFichero = RUTA_FICHERO;
 
         bool filtro5;
         public bool Filtro5
@@ -31,7 +31,7 @@ namespace Mantenimientos.Listados
                 System.IO.Directory.CreateDirectory(GarbeLor.Globales.RUTA_DIRECTORIO_CONFIG);
             }
             System.Xml.Serialization.XmlSerializer writer = new System.Xml.Serialization.XmlSerializer(typeof(FiltroListado));
-            using (System.IO.TextWriter file = new System.IO.StreamWriter(RUTA_FICHERO))
+            using (System.IO.TextWriter file = new System.IO.StreamWriter(rutaFichero))
             {
                 writer.Serialize(file, this);
                 file.Close();
