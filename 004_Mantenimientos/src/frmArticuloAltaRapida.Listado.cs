@@ -104,8 +104,8 @@ namespace Mantenimientos
             {
                 public ConfigArticulo()
                 {
-                    // These repeat the base defaults, so the two variants differ only in type and
-                    // therefore in the XML root element name.
+                    // These repeat the base defaults, so the two variants differ in type, and so in
+                    // the XML root element name, and in the file each is kept in.
                     textosSuperiores = new string[] { string.Empty, AccesoMensajes.ObtenerTraduccion("ListadoDeArticulos"), string.Empty };
 
                     textosInferiores = new string[] { "[Date Printed]", "[Image 0]", "[Page # of Pages #]" };
@@ -115,7 +115,7 @@ namespace Mantenimientos
                     top = 50;
                     bottom = 25;
 
-                    ruta = Globales.RUTA_DIRECTORIO_CONFIG + "\\ItemListing.xml";
+                    ruta = Globales.RUTA_DIRECTORIO_CONFIG + "\\ItemListingByRate.xml";
                 }
             }
 

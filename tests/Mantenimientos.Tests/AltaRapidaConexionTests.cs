@@ -126,4 +126,26 @@ public class AltaRapidaConexionTests
             Servidor.Borrar(otra);
         }
     }
+
+    [Fact]
+    public void Los_dos_tipos_de_listado_del_alta_rapida_guardan_y_cargan_cada_uno_su_configuracion()
+    {
+        var tarifas = new frmArticuloAltaRapida.Listado(frmArticuloAltaRapida.Listado.TipoListado.TARIFAS_POR_ARTICULO);
+        var articulos = new frmArticuloAltaRapida.Listado(frmArticuloAltaRapida.Listado.TipoListado.ARTICULOS_POR_TARIFA);
+        try
+        {
+            tarifas.config.left = 40;
+            tarifas.Guardar();
+            articulos.config = frmArticuloAltaRapida.Listado.Cargar(articulos);
+            articulos.config.left = 60;
+            articulos.Guardar();
+            Assert.Equal(40, frmArticuloAltaRapida.Listado.Cargar(tarifas).left);
+            Assert.Equal(60, frmArticuloAltaRapida.Listado.Cargar(articulos).left);
+        }
+        finally
+        {
+            System.IO.File.Delete(tarifas.config.ruta);
+            System.IO.File.Delete(articulos.config.ruta);
+        }
+    }
 }
