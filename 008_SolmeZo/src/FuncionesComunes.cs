@@ -394,8 +394,9 @@ namespace SolmeZo
             if (tipo == "Texto")
             {
                 // A quote in the user text becomes two quotes, so O'Neil is written as O''Neil
-                // inside the literal.
-                valorcampo = valorcampo.Replace("'", "''");
+                // inside the literal, and a backslash four, which MySQL reads as one backslash of
+                // the LIKE pattern matching itself.
+                valorcampo = valorcampo.Replace("\\", "\\\\\\\\").Replace("'", "''");
 
                 // primero siempre reemplazamos 'asterisco' por sql 'porcentaje'
                 valorcampo = valorcampo.Replace("*", "%");

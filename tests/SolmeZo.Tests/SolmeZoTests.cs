@@ -348,3 +348,17 @@ public class PrincipalTests
         }
     }
 }
+
+[Collection("BD")]
+public class FuncionesComunesTests
+{
+    [Fact]
+    public void El_filtro_de_texto_con_barra_invertida_encuentra_la_fila()
+    {
+        BaseDatosPrueba.Ejecutar("DELETE FROM dat_divisas");
+        BaseDatosPrueba.Ejecutar(@"INSERT INTO dat_divisas (IdEmpresa, IdDivisa, DivisaActiva, Simbolo, Nombre, Cambio) VALUES (1, 1, 1, 'E', 'C:\\Datos\\', 1)");
+        string condicion = new FuncionesComunes().ConstruirLike("Nombre", @"C:\Datos\", "Texto");
+        using (new Dialogos(null))
+            Assert.Equal(1, Convert.ToInt32(BaseDatosPrueba.Escalar("SELECT IdDivisa FROM dat_divisas WHERE " + condicion)));
+    }
+}
