@@ -1019,11 +1019,11 @@ namespace SolmeZo
             {
                 identidad = FuncionesComunes.TipoIdentidad.ENTERPRISE;
             }
-            else if (Globales.IdBalanzaMaestra == -1)
+            else if (idBalanzaMaestra == -1)
             {
                 identidad = FuncionesComunes.TipoIdentidad.SHOP;
             }
-            else if (Globales.IdBalanzaEsclava == -1)
+            else if (idBalanzaEsclava == -1)
             {
                 identidad = FuncionesComunes.TipoIdentidad.MASTER;
             }

@@ -361,4 +361,17 @@ public class FuncionesComunesTests
         using (new Dialogos(null))
             Assert.Equal(1, Convert.ToInt32(BaseDatosPrueba.Escalar("SELECT IdDivisa FROM dat_divisas WHERE " + condicion)));
     }
+
+    [Fact]
+    public void La_identidad_de_comunicaciones_sale_de_los_ids_de_su_fichero()
+    {
+        string fichero = Globales.Config.RutaConfigComunicaciones;
+        Directory.CreateDirectory(Path.GetDirectoryName(fichero));
+        File.WriteAllText(fichero, "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>" +
+            "<add key=\"IdEmpresa\" value=\"1\" /><add key=\"IdTienda\" value=\"1\" /><add key=\"IdMaestra\" value=\"-1\" /><add key=\"IdEsclava\" value=\"-1\" />" +
+            "</appSettings></configuration>");
+        Globales.IdBalanzaMaestra = 3;
+        Globales.IdBalanzaEsclava = -1;
+        Assert.Equal(FuncionesComunes.TipoIdentidad.SHOP, FuncionesComunes.ObtenerIdentidadComunicaciones());
+    }
 }
