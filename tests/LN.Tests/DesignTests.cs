@@ -243,6 +243,36 @@ namespace LN.Tests
 		}
 
 		[Fact]
+		public void RectanguloConInversoPintaSuGrosor()
+		{
+			Elemento.RecLimites = new Rectangle(0, 0, 400, 300);
+			RectanguloConInverso rectangulo = new RectanguloConInverso(50, 10, 10);
+			rectangulo.Grosor = 4;
+			using (Bitmap bmp = new Bitmap(200, 100))
+			using (Graphics g = Graphics.FromImage(bmp))
+			{
+				g.Clear(Color.White);
+				rectangulo.Pintar(g);
+				// The border is 4 dots wide.
+				Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(11, 30).ToArgb());
+			}
+			try
+			{
+				// Zoomed in, the thickness reads and is set in the same units.
+				Elemento.Factor = 2;
+				rectangulo.Scale();
+				Assert.Equal(4, rectangulo.Grosor);
+				rectangulo.Inverso = true;
+				rectangulo.Grosor = 3;
+				Assert.Equal(3, rectangulo.Grosor);
+			}
+			finally
+			{
+				Elemento.Factor = 1;
+			}
+		}
+
+		[Fact]
 		public void DeshacerTrasAumentarConElementosPintados()
 		{
 			// The undo snapshot shares its pens with the painted elements; zooming in and undoing

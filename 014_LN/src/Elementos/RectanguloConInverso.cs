@@ -47,7 +47,7 @@ namespace LN.Elementos
                         if (Inverso == true)
                         {
                             if (grosor > 0)
-                                grosorNoInverso = grosor;
+                                grosorNoInverso = value;
                             else
                             {
                                 grosorNoInverso = Elemento.Factor;
@@ -97,7 +97,10 @@ namespace LN.Elementos
         }
         #endregion
         #region Atributos
-        protected Int32 grosor;
+        /// <summary>
+        /// The base's grosorLinea, which Pintar draws with and Scale scales.
+        /// </summary>
+        protected Int32 grosor { get { return grosorLinea; } set { grosorLinea = value; } }
         protected Boolean inverso;
         /// <summary>
         /// The thickness to restore when inverse video is switched off.
