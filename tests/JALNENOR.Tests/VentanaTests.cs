@@ -398,6 +398,27 @@ namespace JALNENOR.Tests
         }
 
         [Fact]
+        public void Cerrar_GuardaLaIpEnLaConfiguracion()
+        {
+            // Closing the window keeps the PC address typed on the ribbon in the program's settings file.
+            string fichero = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).FilePath;
+            byte[] antes = File.ReadAllBytes(fichero);
+            FrmPrincipal f = Abrir();
+            try
+            {
+                Campo<DevExpress.XtraBars.BarEditItem>(f, "txtIp").EditValue = "127.0.0.9";
+                Llamar(f, "FrmPrincipal_FormClosed", f, new FormClosedEventArgs(CloseReason.UserClosing));
+                Assert.Equal("127.0.0.9", System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).AppSettings.Settings["IP"].Value);
+            }
+            finally
+            {
+                File.WriteAllBytes(fichero, antes);
+                File.Delete(Path.Combine(Application.StartupPath, "ToolBar.xml"));
+                File.Delete(Path.Combine(Application.StartupPath, "LookAndFeelSettings.dat"));
+            }
+        }
+
+        [Fact]
         public void Plantilla_NuevaEtiquetaConSusElementos()
         {
             // The 500-series price template shipped in the Templates folder beside the program: its row picked in the list, then accept.

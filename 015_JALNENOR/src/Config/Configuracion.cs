@@ -1,12 +1,12 @@
 /*
  * Wraps the application configuration as typed properties. The getters read the in-memory
  * appSettings and connectionStrings sections through ConfigurationManager, and the setters assign
- * into the in-memory appSettings collection, or hold the main connection string in a field.
- * Nothing reaches disk until Guardar runs. Guardar opens the
- * executable's configuration file, copies every in-memory appSettings value into it, rebuilds its
- * connection strings from the two connection properties and saves it. Callers can set any number
- * of properties first and then call Guardar once, while changes made without Guardar last only for
- * the running process.
+ * into a writable copy of the in-memory appSettings collection, or hold the main connection string
+ * in a field. Nothing reaches disk until Guardar runs. Guardar opens the
+ * executable's configuration file, copies every in-memory appSettings key into it with the value
+ * of that copy, rebuilds its connection strings from the two connection properties and saves it.
+ * Callers can set any number of properties first and then call Guardar once, while changes made
+ * without Guardar are lost.
  */
 using System;
 using System.Configuration;
@@ -16,6 +16,8 @@ namespace JALNENOR.Config
     internal class Configuracion
     {
         private static string cadenaConexion;
+        // The runtime appSettings are read-only, so the setters write to this copy of them.
+        private static System.Collections.Specialized.NameValueCollection ajustes = new System.Collections.Specialized.NameValueCollection(ConfigurationManager.AppSettings);
 
         public string CadenaConexion
         {
@@ -49,14 +51,14 @@ namespace JALNENOR.Config
                 bool gl = false;
                 // Only the exact text "1" counts as true, so a missing key, "0", "true" or any
                 // other text gives false. The setter stores true as "1" and false as "0" via
-                // Convert.ToInt16, so values written here read back unchanged.
+                // Convert.ToInt16, so values written here and saved read back unchanged.
                 if ("1".Equals(Convert.ToString(ConfigurationManager.AppSettings["GridLines"])))
                 {
                     gl = true;
                 }
                 return gl;
             }
-            set { ConfigurationManager.AppSettings["GridLines"] = Convert.ToString(Convert.ToInt16(value)); }
+            set { ajustes["GridLines"] = Convert.ToString(Convert.ToInt16(value)); }
         }
 
         public int Measure
@@ -70,7 +72,7 @@ namespace JALNENOR.Config
                 int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["Measure"]), out valor);
                 return valor;
             }
-            set { ConfigurationManager.AppSettings["Measure"] = Convert.ToString(value); }
+            set { ajustes["Measure"] = Convert.ToString(value); }
         }
 
         public int SplitterLeft
@@ -81,7 +83,7 @@ namespace JALNENOR.Config
                 int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["SplitterLeft"]), out valor);
                 return valor;
             }
-            set { ConfigurationManager.AppSettings["SplitterLeft"] = Convert.ToString(value); }
+            set { ajustes["SplitterLeft"] = Convert.ToString(value); }
         }
 
         public int SplitterRight
@@ -92,7 +94,7 @@ namespace JALNENOR.Config
                 int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["SplitterRight"]), out valor);
                 return valor;
             }
-            set { ConfigurationManager.AppSettings["SplitterRight"] = Convert.ToString(value); }
+            set { ajustes["SplitterRight"] = Convert.ToString(value); }
         }
         public int SplitterProperties
         {
@@ -102,7 +104,7 @@ namespace JALNENOR.Config
                 int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["SplitterProperties"]), out valor);
                 return valor;
             }
-            set { ConfigurationManager.AppSettings["SplitterProperties"] = Convert.ToString(value); }
+            set { ajustes["SplitterProperties"] = Convert.ToString(value); }
         }
 
         public int SplitterPrevisualization
@@ -113,7 +115,7 @@ namespace JALNENOR.Config
                 int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["SplitterPrevisualization"]), out valor);
                 return valor;
             }
-            set { ConfigurationManager.AppSettings["SplitterPrevisualization"] = Convert.ToString(value); }
+            set { ajustes["SplitterPrevisualization"] = Convert.ToString(value); }
         }
 
         public bool RealData
@@ -129,14 +131,14 @@ namespace JALNENOR.Config
                 }
                 return rd;
             }
-            set { ConfigurationManager.AppSettings["RealData"] = Convert.ToString(Convert.ToInt16(value)); }
+            set { ajustes["RealData"] = Convert.ToString(Convert.ToInt16(value)); }
         }
 
         public string IP
         {
             // Returns the stored text as is, with no format check, and a missing key gives null.
             get { return Convert.ToString(ConfigurationManager.AppSettings["IP"]); }
-            set { ConfigurationManager.AppSettings["IP"] = Convert.ToString(value); }
+            set { ajustes["IP"] = Convert.ToString(value); }
         }
 
         public int MarginOffset
@@ -147,7 +149,7 @@ namespace JALNENOR.Config
                 int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["MarginOffset"]), out valor);
                 return valor;
             }
-            set { ConfigurationManager.AppSettings["MarginOffset"] = Convert.ToString(value); }
+            set { ajustes["MarginOffset"] = Convert.ToString(value); }
         }
 
         public bool Minimize
@@ -161,17 +163,18 @@ namespace JALNENOR.Config
                 }
                 return gl;
             }
-            set { ConfigurationManager.AppSettings["Minimize"] = Convert.ToString(Convert.ToInt16(value)); }
+            set { ajustes["Minimize"] = Convert.ToString(Convert.ToInt16(value)); }
         }
 
         public void Guardar()
         {
             Configuration configuration = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
-            // Only keys present in the in-memory collection are copied, and each one is looked up
-            // in the file's own appSettings section under the same key.
+            // Only keys present in the in-memory collection are copied, each with the value the
+            // setters left in ajustes, and each one is looked up in the file's own appSettings
+            // section under the same key.
             foreach (string key in System.Configuration.ConfigurationManager.AppSettings.Keys)
             {
-                configuration.AppSettings.Settings[key].Value = System.Configuration.ConfigurationManager.AppSettings[key];
+                configuration.AppSettings.Settings[key].Value = ajustes[key];
             }
 
             //la config no es accesible con el metodo ConfigurationManager.ConnectionStrings[...]=
