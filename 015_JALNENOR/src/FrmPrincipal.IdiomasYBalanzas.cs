@@ -595,9 +595,9 @@ namespace JALNENOR
         {
             if ("IdTienda".Equals(e.Column.FieldName))
             {
-                if (this.rowView.IsValidRowHandle(e.ListSourceRowIndex))
+                if (this.rowView.IsValidRowHandle(this.rowView.GetRowHandle(e.ListSourceRowIndex)))
                 {
-                    DataRow row = this.rowView.GetDataRow(e.ListSourceRowIndex);
+                    DataRow row = this.rowView.GetDataRow(this.rowView.GetRowHandle(e.ListSourceRowIndex));
                     // Only DFS rows show the store name, while DLD rows keep the raw store id. A
                     // store id missing from dtTiendas also keeps the default text.
                     if ("DFS".Equals(row["App"]))

@@ -419,6 +419,28 @@ namespace JALNENOR.Tests
         }
 
         [Fact]
+        public void Balanzas_TiendaDeCadaFilaOrdenada()
+        {
+            // A second store with a scale of its own: the list shows rows, ordered by store; DFS rows show the store's name, DLD rows its number.
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_tienda (IdEmpresa, IdTienda, Nombre) VALUES (1, 2, 'Tienda Norte');" +
+                "INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Dir_IP, PuertoRecepcion_Rx, PuertoEnvio_Tx, DireccionLogica, BalanzaTradicional, Operacion) VALUES (1, 2, 2, 'Zeta', '127.0.0.3', 3000, 3001, '01', 1, 'A');");
+            try
+            {
+                DevExpress.XtraGrid.Views.Grid.GridView vista = (DevExpress.XtraGrid.Views.Grid.GridView)Campo<DevExpress.XtraGrid.GridControl>(Abrir(), "grdBalanzas").MainView;
+                for (int i = 0; i < vista.RowCount; i++)
+                {
+                    System.Data.DataRow fila = vista.GetDataRow(i);
+                    string tienda = "DFS".Equals(fila["App"]) ? (Convert.ToInt32(fila["IdTienda"]) == 2 ? "Tienda Norte" : "Tienda 1") : Convert.ToString(fila["IdTienda"]);
+                    Assert.Equal(tienda, vista.GetRowCellDisplayText(i, "IdTienda"));
+                }
+            }
+            finally
+            {
+                Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_balanza WHERE IdTienda = 2; DELETE FROM dat_tienda WHERE IdTienda = 2;");
+            }
+        }
+
+        [Fact]
         public void Plantilla_NuevaEtiquetaConSusElementos()
         {
             // The 500-series price template shipped in the Templates folder beside the program: its row picked in the list, then accept.
