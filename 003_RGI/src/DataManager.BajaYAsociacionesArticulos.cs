@@ -115,7 +115,7 @@ namespace RGI {
                 if (error.Message.Contains("Unable to write to stream")) {
 
                     string sqlCommand = @"set global max_allowed_packet=8589934592;";
-                    string ConexionString = "server=localhost;database=" + conexion.Database + ";user id=root;Password=PASSWORD_PLACEHOLDER;connection timeout=10000;port=3306";
+                    string ConexionString = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(AccesoDatosGenerico.ConnectionString) { Database = conexion.Database, ConnectionTimeout = 10000 }.ConnectionString;
                     MySql.Data.MySqlClient.MySqlConnection connection = null;
                     try {
                         connection = new MySql.Data.MySqlClient.MySqlConnection(ConexionString);
