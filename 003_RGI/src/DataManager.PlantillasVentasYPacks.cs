@@ -317,7 +317,7 @@ namespace RGI
             StringBuilder sb = new StringBuilder();
             List<int> cod_articulo = new List<int>();
 
-            DatosComunes.NumeroDecimalesImporteEmpresa(1, conexion);
+            int decimalesImporte = DatosComunes.NumeroDecimalesImporteEmpresa(1, conexion);
             sb.Append("REPLACE INTO dat_articulo_pack (IdPack, IdArticulo, Unidades, PrecioConIVA, Modificado, Operacion, Usuario, TimeStamp) VALUES ");
 
             string mmm = string.Empty;
@@ -378,7 +378,7 @@ namespace RGI
 
                 string sumaString = suma.ToString();
                 sumaString = sumaString.Replace(',', '.');
-                if (sumaString.Length > 7)
+                if (FuncionesComunes.FormateaFloat(sumaString, decimalesImporte).Length > 7)
                 {
                     sumaString = "0.0";
                 }

@@ -362,3 +362,26 @@ public class ImportacionDisenadaEnDorrorelTests : IClassFixture<BaseRgi>
         Directory.Delete(procesados, true);
     }
 }
+
+public class ImportacionPackTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionPackTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void El_precio_de_un_pack_es_la_suma_de_sus_articulos_aunque_pase_de_diez_mil()
+    {
+        // prices with two decimals in the shop: 3 x 4999.99 is 1499997 for the scale, seven digits
+        b.Escalar("UPDATE dat_tienda SET DecimalesPrecio = 2");
+        Disenio(b.Entrada + "\\ART.TXT", ";", Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER), Campo("Descripcion", 1, 30, FileConfig.TipoDato.STRING),
+                Campo("PrecioConIVA", 2, 8, FileConfig.TipoDato.DECIMAL_2), Campo("IdSeccion", 3, 4, FileConfig.TipoDato.INTEGER),
+                Campo("PluPack", 4, 6, FileConfig.TipoDato.INTEGER), Campo("UnidadesEnPack", 5, 4, FileConfig.TipoDato.INTEGER));
+        b.Configurar("SEND_DATA", "0");
+        File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "900;PACK FRUTA;100;1;;\r\n901;MANGO;499999;1;900;3\r\n");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => !File.Exists(Path.Combine(b.Entrada, "ART.TXT"))), b.Log());
+        Assert.True(b.Esperar(() => 14999.97m == System.Convert.ToDecimal(b.Escalar("SELECT PrecioConIVA FROM dat_articulo WHERE IdArticulo=900")), 10),
+            System.Convert.ToString(b.Escalar("SELECT PrecioConIVA FROM dat_articulo WHERE IdArticulo=900")));
+    }
+}
