@@ -315,17 +315,17 @@ namespace RGI
                 BorrarFicherosProcesadosAntiguos(nombreProc1);
                 // For one client value, sibling folders are cleaned too. A folder whose name
                 // contains "procesados", in any case, also gets its "NoProcesados" counterpart
-                // cleaned. For an "entrada" path the last folder level is dropped and ENTRADA is
-                // replaced by SALIDA, so "C:\ENTRADA\Procesados" becomes "C:\SALIDA".
+                // cleaned. For an "entrada" path the last folder level is dropped and ENTRADA, in any
+                // case, is replaced by SALIDA, so "C:\ENTRADA\Procesados" becomes "C:\SALIDA".
                 if (CLIENTE_ACTUAL == Globales.Cliente.Evnoria)
                 {
                     if (nombreProc1.ToLower().Contains("procesados"))
                     {
-                        BorrarFicherosProcesadosAntiguos(nombreProc1.Replace("Procesados", "NoProcesados"));
+                        BorrarFicherosProcesadosAntiguos(System.Text.RegularExpressions.Regex.Replace(nombreProc1, "Procesados", "NoProcesados", System.Text.RegularExpressions.RegexOptions.IgnoreCase));
                     }
                     if (nombreProc1.ToLower().Contains("entrada"))
                     {
-                        BorrarFicherosProcesadosAntiguos(nombreProc1.Substring(0, nombreProc1.LastIndexOf("\\")).Replace("ENTRADA", "SALIDA"));
+                        BorrarFicherosProcesadosAntiguos(System.Text.RegularExpressions.Regex.Replace(nombreProc1.Substring(0, nombreProc1.LastIndexOf("\\")), "ENTRADA", "SALIDA", System.Text.RegularExpressions.RegexOptions.IgnoreCase));
                     }
                 }
             }

@@ -85,11 +85,11 @@ public class BaseRgi : IDisposable
     }
 
     /// <summary>Starts RGI.exe as the program (its Main, its window and its timers).</summary>
-    public void Arrancar()
+    public void Arrancar(bool iomap = true)
     {
         Parar();
         var psi = new ProcessStartInfo("mono", "RGI.exe") { WorkingDirectory = Programa, UseShellExecute = false };
-        psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+        if (iomap) psi.EnvironmentVariables["MONO_IOMAP"] = "all";
         rgi = Process.Start(psi);
     }
 

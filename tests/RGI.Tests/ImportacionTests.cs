@@ -385,3 +385,35 @@ public class ImportacionPackTests : Importacion, IClassFixture<BaseRgi>
             System.Convert.ToString(b.Escalar("SELECT PrecioConIVA FROM dat_articulo WHERE IdArticulo=900")));
     }
 }
+
+public class ImportacionProcesadosEnEntradaTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionProcesadosEnEntradaTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void Con_procesados_dentro_de_la_entrada_en_minusculas_la_limpieza_no_borra_los_ficheros_pendientes()
+    {
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig
+        {
+            importName = "Articulos", typeFile = FileConfig.TypeDataFile.ARTICLES, operation = FileConfig.OPERATION_FLAG.INSERT,
+            PATH_FILE = b.Entrada + "/ART.TXT", processedFolder = b.Entrada + "\\procesados", separator = ";",
+            listFields = new[] { Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER), Campo("Descripcion", 1, 30, FileConfig.TipoDato.STRING) }
+        });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        // customer 11 also cleans the folders beside its processed folder
+        b.Configurar("SEND_DATA", "0", "CURRENT_CUSTOMER", "11");
+        string pendiente = Path.Combine(b.Entrada, "OTRO.TXT");
+        File.WriteAllText(pendiente, "1;PENDIENTE\r\n");
+        File.SetLastWriteTime(pendiente, System.DateTime.Now.AddDays(-60));
+        File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "801;UVA\r\n");
+
+        // without MONO_IOMAP, under which Mono's Path turns the processed folder's backslashes
+        // into slashes (Windows keeps them, and the cleanup cuts at the last one); the input
+        // file's path is therefore given in slashes
+        b.Arrancar(false);
+
+        Assert.True(b.Esperar(() => !File.Exists(Path.Combine(b.Entrada, "ART.TXT"))), b.Log());
+        Assert.False(b.Esperar(() => !File.Exists(pendiente), 3));
+    }
+}
