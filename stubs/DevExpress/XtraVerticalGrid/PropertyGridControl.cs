@@ -132,7 +132,8 @@ namespace DevExpress.XtraVerticalGrid
         }
         public void RestoreDefaultStyles() { }
         /// <summary>Leaves no object selected in the grid.</summary>
-        public void ClearSelection() => SelectedObject = null;
+        // Clears the row selection only: a WinForms PropertyGrid has no row selection to clear, and the objects shown stay.
+        public void ClearSelection() { }
         public void BeginInit() { }
         public void EndInit() { }
     }
