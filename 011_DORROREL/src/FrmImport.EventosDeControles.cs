@@ -167,7 +167,7 @@ namespace DORROREL
                 foreach (string grpSel in gruposSeleccionados)
                 {
                     string numGrp = grpSel.Trim();
-                    if (dtGruposNumeros.Columns.Contains(numGrp))
+                    if (int.TryParse(numGrp, out _))
                     {
                         //Buscamos el grupo en el datatable
                         DataRow[] grupo = dtGruposNumeros.Select("IdGrupo = " + numGrp);
