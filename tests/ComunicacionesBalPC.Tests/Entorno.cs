@@ -52,6 +52,9 @@ namespace ComunicacionesBalPC.Tests
             // A configuration as the maintenance program stores it: every setting with a value.
             Rellenar("dat_configuracion");
             Ejecutar(Cadena, "UPDATE dat_configuracion SET Grupo = '00'");
+            // A printing logo with its own slot on LP scales (OrdenLP) besides the Serie L one, there
+            // before the first send reads the logo table.
+            Ejecutar(Cadena, "INSERT INTO sys_logos (IdEmpresa, IdLogo, TipoLogo, NombreLogo, OrdenL, OrdenLP, Operacion) VALUES (1, 13, 2, 'Logo LP', 14, 30, 'A')");
             Ejecutar(Cadena, "INSERT INTO dat_avisos_email (IdEmpresa, SMTP, PortSMTP, `SSL`, Email, Destinatarios, OpcionesEnvio, Inicializacion, RecogidaVentas, FinDia, EnvioModificaciones, EnvioFicheros) " +
                 "VALUES (1, '127.0.0.1', " + Smtp.Puerto + ", 0, 'balanzas@localhost', 'tienda@localhost', 1, 1, 1, 1, 1, 1)");
 

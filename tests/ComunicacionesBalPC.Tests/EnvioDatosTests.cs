@@ -169,6 +169,28 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        // Under DFS a recipe's logo on an LP scale takes the logo's LP slot.
+        public void Receta_BalanzaLP_ElLogoConSuOrdenLP()
+        {
+            DataTable recetas = new DataTable();
+            foreach (string c in new[] { "OperacionReal", "IdReceta", "IdLogo", "RotacionLogo", "ModoLogo", "ModoTitulo", "FuenteTitulo", "MagnificacionTitulo", "ModoLineas", "FuenteLineas", "MagnificacionLineas", "TextoTitulo" })
+                recetas.Columns.Add(c);
+            recetas.Rows.Add("A", "1", "13");
+            bool dfs = FuncionesCom.DatosComunes.DFS;
+            FuncionesCom.DatosComunes.DFS = true;
+            try
+            {
+                byte[] r = Registros.GenerarLB_EnBytes(Balanza.TIPO_BALANZA.LP, Balanza.TIPO_DISPLAY.GRAFICA, recetas, FuncionesCom.ConfiguracionApp.CONEXION_UPICKER, new FuncionesCom.LogApp("Logs"))[0];
+                // logo 13 (Entorno) has OrdenLP 30: its last two digits go at bytes 9-10
+                Assert.Equal("30", System.Text.Encoding.ASCII.GetString(r, 9, 2));
+            }
+            finally
+            {
+                FuncionesCom.DatosComunes.DFS = dfs;
+            }
+        }
+
+        [Fact]
         public void TraspasarDatos_TablaConImagenesDeMasDe500Filas()
         {
             // The transfer of a PC scale's initialisation (cUpdatesPicker) writes its rows in

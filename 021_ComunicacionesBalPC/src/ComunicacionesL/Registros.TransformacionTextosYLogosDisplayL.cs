@@ -559,13 +559,13 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 if (dtLogos == null)
                 {
                     String strSQL = "select IdLogo, Orden500, OrdenL, OrdenStar, OrdenD900_12," +
-                                    " OrdenD900_15 from sys_logos union select IdLogo, Orden500, " +
-                                    "OrdenL, OrdenStar, OrdenD900_12, OrdenD900_15 from dat_logos_articulo " +
+                                    " OrdenD900_15, OrdenLP from sys_logos union select IdLogo, Orden500, " +
+                                    "OrdenL, OrdenStar, OrdenD900_12, OrdenD900_15, null from dat_logos_articulo " +
                                     "union select IdLogo, Orden500, OrdenL, OrdenStar, OrdenD900_12, " +
-                                    "OrdenD900_15 from dat_logos_impresion union select IdLogo, Orden500, " +
-                                    "OrdenL, OrdenStar, OrdenD900_12, OrdenD900_15 from dat_logos_inicio " +
+                                    "OrdenD900_15, OrdenLP from dat_logos_impresion union select IdLogo, Orden500, " +
+                                    "OrdenL, OrdenStar, OrdenD900_12, OrdenD900_15, null from dat_logos_inicio " +
                                     "union select IdLogo, Orden500, OrdenL, OrdenStar, OrdenD900_12, " +
-                                    "OrdenD900_15 from dat_logos_publicidad"; dtLogos = AccesoDatosGenerico.EjecutaQuery(conexion, strSQL).Tables[0];
+                                    "OrdenD900_15, null from dat_logos_publicidad"; dtLogos = AccesoDatosGenerico.EjecutaQuery(conexion, strSQL).Tables[0];
                 }
 
                 // idLogo is written into the filter as a number; if the union holds several rows
