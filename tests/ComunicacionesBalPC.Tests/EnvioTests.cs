@@ -100,5 +100,48 @@ namespace ComunicacionesBalPC.Tests
                 Entorno.Ejecutar(entorno.Cadena, "UPDATE dat_avisos_email SET OpcionesEnvio = 1");
             }
         }
+
+        [Fact]
+        // A single-pass run of the file sender ends even when the pass at the try limit reads a
+        // full page of 200 queued files.
+        public void EnvioFicheros_UnaVueltaConPaginasLlenasTermina()
+        {
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO sys_com_ficheros (Id, Tipo, IdDestino, Creado, Enviado, NIntentos) " +
+                "WITH RECURSIVE n AS (SELECT 1 AS i UNION ALL SELECT i + 1 FROM n WHERE i < 200) SELECT 900000 + i, 'LOGO', '9-9-9', 1, 0, 0 FROM n");
+            ManualResetEvent parar = new ManualResetEvent(false);
+            try
+            {
+                ComunicacionesBalPC.ComunicacionesCS1000.cFicherosSender sender = new ComunicacionesBalPC.ComunicacionesCS1000.cFicherosSender(new FuncionesCom.LogApp("Logs")) { StopEvent = parar };
+                Thread hilo = new Thread(() => sender.SenderThread(true, false));
+                hilo.Start();
+                Assert.True(hilo.Join(30000));
+            }
+            finally
+            {
+                parar.Set();
+                Entorno.Ejecutar(entorno.Cadena, "DELETE FROM sys_com_ficheros WHERE Id > 900000");
+            }
+        }
+
+        [Fact]
+        // An order passed down to the shop keeps its own value (an initialisation's priority), not
+        // its parent's id.
+        public void EnviarOrden_LaOrdenDeLaTiendaLlevaSuValor()
+        {
+            string tienda = Entorno.Esquema + "_tienda";
+            MySql.Data.MySqlClient.MySqlConnectionStringBuilder b = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(Entorno.Servidor);
+            Entorno.Ejecutar(Entorno.Servidor, "CREATE DATABASE " + tienda + "; CREATE TABLE " + tienda + ".sys_com_ordenes LIKE " + Entorno.Esquema + ".sys_com_ordenes");
+            try
+            {
+                Entorno.Ejecutar(entorno.Cadena, "UPDATE dat_tienda SET Dir_IP_Publica = @p0, Port = @p1, BaseDatos = @p2, UserDB = @p3, PasswDB = @p4, TimeOutConnection = 30, TipoBase = 'Provider MySQL', Operacion = 'A' WHERE IdEmpresa = 1 AND IdTienda = 1",
+                    b.Server, b.Port, tienda, b.UserID, b.Password);
+                ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.EnviarOrden(ComunicacionesBalPC.ComunicacionesCS1000.Ordenes.TIPO_ORDENES.INICIALIZACION, FuncionesCom.ConfiguracionApp.IDENTIDAD.Shop, "Tienda", "1-1", "5", "7");
+                Assert.Equal("5", System.Convert.ToString(entorno.Valor("SELECT Valor FROM " + tienda + ".sys_com_ordenes WHERE IdOrdenPadre = 7")));
+            }
+            finally
+            {
+                Entorno.Ejecutar(Entorno.Servidor, "DROP DATABASE " + tienda);
+            }
+        }
     }
 }

@@ -71,7 +71,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                             IdOrden++;
                             string sql = "INSERT INTO sys_com_ordenes(IdOrden, TipoOrden, IdDestino, Destino, Prioridad, Enviado, NIntentos, Realizado, IdOrdenPadre, Modificado, Valor, TipoPadre) VALUES(" +
                                 Convert.ToString(IdOrden) + ", '" + Convert.ToString(tipo) + "', '" + sRutaDestino + "', '" +
-                                sTipoDestinoFinal + "', " + FuncionesComunes.PRIORIDAD_DEFECTO + ", 0, 0, 0, " + sIdOrdenPadre + ", 1, '" + sIdOrdenPadre + "', '" + Convert.ToString(ConfiguracionApp.Identidad) + "')";
+                                sTipoDestinoFinal + "', " + FuncionesComunes.PRIORIDAD_DEFECTO + ", 0, 0, 0, " + sIdOrdenPadre + ", 1, '" + sValor + "', '" + Convert.ToString(ConfiguracionApp.Identidad) + "')";
 
                             AccesoDatosGenerico.EjecutaNonQuery(oConexionDestino, sql);
                         }

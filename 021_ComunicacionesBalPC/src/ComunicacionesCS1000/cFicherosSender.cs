@@ -155,7 +155,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     {
                         // A limit of 0 means a single pass; otherwise the loop stops when the pass
                         // counter reaches the configured limit.
-                        if (intento == ConfiguracionApp.UPDATES_SENDER_DB.NMaxIntentosTran || ConfiguracionApp.UPDATES_SENDER_DB.NMaxIntentosTran == 0)
+                        if (intento >= ConfiguracionApp.UPDATES_SENDER_DB.NMaxIntentosTran || ConfiguracionApp.UPDATES_SENDER_DB.NMaxIntentosTran == 0)
                         {
                             flgArrancado = false;
                         }
