@@ -161,10 +161,12 @@ namespace JALNENOR
                         // ObtenerElementoInsertar is what gets dragged.
                         if (Design.ElementosSeleccionados[0] is LN.Elementos.TicketLogo || Design.ElementosSeleccionados[0] is LN.Elementos.TicketCabecera)
                         {
+                            LN.Elementos.TicketContenedor contenedorOrigen = null;
                             foreach (LN.Elementos.Elemento elemen in panelDesign1.Design.Elementos)
                             {
                                 if (elemen is LN.Elementos.TicketContenedor && ((LN.Elementos.TicketContenedor)elemen).Elementos.Contains(Design.ElementosSeleccionados[0]))
                                 {
+                                    contenedorOrigen = (LN.Elementos.TicketContenedor)elemen;
                                     ((LN.Elementos.TicketContenedor)elemen).BorrarElemento(Design.ElementosSeleccionados[0]);
                                     break;
                                 }
@@ -201,6 +203,13 @@ namespace JALNENOR
                             // cancel; the element is the payload that DragOver and DragDrop read
                             // back.
                             grdCampos.DoDragDrop(elementoIns, DragDropEffects.Copy);
+                            // A drag cancelled or dropped where it is refused adds nothing, so the
+                            // element is dropped back into the container it came from.
+                            if (contenedorOrigen != null && !panelDesign1.Design.Elementos.Contains(elementoIns))
+                            {
+                                contenedor = contenedorOrigen;
+                                panelDesign1_DragDrop(panelDesign1, new DragEventArgs(new DataObject(elementoIns), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                            }
                         }
                     }
                 }
