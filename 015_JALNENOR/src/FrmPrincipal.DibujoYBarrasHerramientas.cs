@@ -750,14 +750,14 @@ namespace JALNENOR
 
         /// <summary>
         /// Opens the size dialog with the current width and height divided by
-        /// Elemento.EscalaUnidades. The width passed in is pnlFondo.Width and the height is
+        /// Elemento.EscalaUnidades. The width passed in is Design.Ancho and the height is
         /// Design.Alto. On OK, only the dimensions that changed are written back.
         /// </summary>
         private void btnTamanio_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (panelDesign1.Design != null)
             {
-                using (FrmTamanio frmTamanio = new FrmTamanio(pnlFondo.Width / Elemento.EscalaUnidades, panelDesign1.Design.Alto / Elemento.EscalaUnidades, Design.Unidad, panelDesign1.Design.Balanza.Modelo))
+                using (FrmTamanio frmTamanio = new FrmTamanio(panelDesign1.Design.Ancho / Elemento.EscalaUnidades, panelDesign1.Design.Alto / Elemento.EscalaUnidades, Design.Unidad, panelDesign1.Design.Balanza.Modelo))
                 {
                     if (frmTamanio.ShowDialog(this) == DialogResult.OK)
                     {
