@@ -104,8 +104,8 @@ namespace JALNENOR
                     this.propertyGridControl1.DefaultEditors.Add(typeof(LN.Elementos.SerieLP.CampoCase3.TIPOFONT), riTipoFontCase3);
                     // Combo de Tamaño de fuente
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riTipoFontCase5 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-                    riTipoFontCase5.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Propio); // 0
-                    riTipoFontCase5.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Windows); // 1
+                    riTipoFontCase5.Items.Add(LN.Elementos.SerieLP.CampoCase5.TIPOFONT.Propio); // 0
+                    riTipoFontCase5.Items.Add(LN.Elementos.SerieLP.CampoCase5.TIPOFONT.Windows); // 1
                     riTipoFontCase5.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riTipoFontCase5.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riTipoFontCase5.SelectedValueChanged += new EventHandler(this.riTipoFontCase5_SelectedValueChanged);
@@ -115,8 +115,8 @@ namespace JALNENOR
 
                     // Combo de Tamaño de fuente
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riTipoFontCase6 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-                    riTipoFontCase6.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Propio); // 0
-                    riTipoFontCase6.Items.Add(LN.Elementos.SerieLP.CampoCase3.TIPOFONT.Windows); // 1
+                    riTipoFontCase6.Items.Add(LN.Elementos.SerieLP.CampoCase6.TIPOFONT.Propio); // 0
+                    riTipoFontCase6.Items.Add(LN.Elementos.SerieLP.CampoCase6.TIPOFONT.Windows); // 1
                     riTipoFontCase6.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riTipoFontCase6.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riTipoFontCase6.SelectedValueChanged += new EventHandler(this.riTipoFontCase6_SelectedValueChanged);
