@@ -483,9 +483,9 @@ namespace JALNENOR{
 						if (Int32.TryParse(System.Convert.ToString(dr["IdSeccion"]), out idSeccion))
 						{
 							// The section's logo is found indirectly: dat_seccion maps IdSeccion
-							// to an IdLogo, whose bitmap is then read from sys_logos through the
-							// design column.
-							Object operation = BD.AccesoDatosGenerico.EjecutaScalar("select " + campoBmpDesign + " from sys_logos where IdLogo in (select IdLogo from dat_seccion where IdSeccion = " + idSeccion + ") and IdEmpresa = 1 and Operacion <> 'B' union select " + campoBmpDesign + " from sys_logos where IdLogo in (select IdLogo from dat_seccion where IdSeccion = " + idSeccion + ") and IdEmpresa = 1 and Operacion <> 'B';");
+							// to an IdLogo, whose bitmap is then read from sys_logos or
+							// dat_logos_impresion, as for the product's logo.
+							Object operation = BD.AccesoDatosGenerico.EjecutaScalar("select " + campoBmpDesign + " from sys_logos where IdLogo in (select IdLogo from dat_seccion where IdSeccion = " + idSeccion + ") and IdEmpresa = 1 and Operacion <> 'B' union select " + campoBmpSistemas + " from dat_logos_impresion where IdLogo in (select IdLogo from dat_seccion where IdSeccion = " + idSeccion + ") and IdEmpresa = 1 and Operacion <> 'B';");
 							if (operation != null && operation != DBNull.Value)
 							{
 								System.IO.MemoryStream ms = new System.IO.MemoryStream((byte[])operation);
