@@ -175,6 +175,34 @@ namespace JALNENOR.Tests
         }
 
         [Fact]
+        public void CabeceraTicket_ArrastradaYCanceladaVuelveASuSitio()
+        {
+            Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_grupo_cabeceras WHERE IdGrupo = 8; INSERT INTO dat_grupo_cabeceras (IdEmpresa, IdGrupo, Descripcion) VALUES (1, 8, 'Ocho');");
+            FrmPrincipal f = Abrir();
+            f.Show();
+            try
+            {
+                // A header dropped into the ticket's first header area, then selected.
+                TicketConGrupo8(f);
+                PanelDesign panel = Campo<PanelDesign>(f, "panelDesign1");
+                TicketContenedor area = (TicketContenedor)panel.Design.Elementos.Find(e => e is TicketContenedor && ((TicketContenedor)e).Tipo == TicketContenedor.TIPO.CABECERAS);
+                TicketCabecera cabecera = new TicketCabecera(1, "Cabecera1", "FRUTAS", TicketCampo.ALINEACION.IZQUIERDA, "", 8);
+                typeof(FrmPrincipal).GetField("contenedor", Todo).SetValue(f, area);
+                Llamar(f, "panelDesign1_DragDrop", panel, new DragEventArgs(new DataObject(cabecera), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                cabecera.Seleccionado = true;
+                Application.DoEvents();
+
+                // Dragged out with the left button; the button is not really down, so the drag ends at once
+                // without a drop, as a cancelled one does.
+                Llamar(f, "panelDesign1_MouseMove", panel, new MouseEventArgs(MouseButtons.Left, 0, cabecera.Bounds.X + 2, cabecera.Bounds.Y + 2, 0));
+                Assert.Single(area.Elementos);
+                Assert.Equal("FRUTAS", ((TicketCabecera)area.Elementos[0]).Representacion);
+                Assert.Contains(area.Elementos[0], panel.Design.Elementos);
+            }
+            finally { f.Hide(); }
+        }
+
+        [Fact]
         public void EnviarLogos_LleganALaBalanza()
         {
             string carpetaBalanza = entorno.ArrancarBalanza("127.0.171.2", 3172);
@@ -395,6 +423,77 @@ namespace JALNENOR.Tests
                 if (Convert.ToInt32(((System.Data.DataRow)item)["IdArticulo"]) == 502)
                     lista.SelectedItem = item;
             Assert.Same(imagen, logo.Imagen);
+        }
+
+        [Fact]
+        public void DatosReales_LogoDeLaSeccionEnLosLogosDeImpresion()
+        {
+            // The section's logo is stored only among the print logos, with its 500-series picture.
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(16, 8))
+            using (MemoryStream ms = new MemoryStream())
+            using (MySql.Data.MySqlClient.MySqlConnection con = new MySql.Data.MySqlClient.MySqlConnection(entorno.Cadena))
+            using (MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand("INSERT INTO dat_logos_impresion (IdEmpresa, IdLogo, Activo, Operacion, TipoLogo, BmpStar) VALUES (1, 41, 1, 'A', 2, @bmp);" +
+                "INSERT INTO dat_seccion (IdEmpresa, IdSeccion, IdLogo, NombreSeccion) VALUES (1, 9, 41, 'Fruta');" +
+                "INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, IdSeccion, Modificado, Operacion) VALUES (1, 503, 'Kiwi', 9, 0, 'A')", con))
+            {
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+                cmd.Parameters.AddWithValue("@bmp", ms.ToArray());
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+            FrmPrincipal f = Abrir();
+            NuevaEtiqueta(f);
+            Logo logo = new Logo(0) { NombreCampo = "LogoSeccion" };
+            Campo<PanelDesign>(f, "panelDesign1").AddElemento(logo);
+
+            Pulsar(f, "rPageDiseniador", "chkDatosReales");
+            ToolStripComboBox lista = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<ToolStripComboBox>(((ToolStrip)Campo<DevExpress.XtraBars.Ribbon.RibbonControl>(f, "ribbon").Controls[0]).Items),
+                c => c.ToolTipText == Campo<DevExpress.XtraBars.BarEditItem>(f, "cboArticulos").Caption);
+            foreach (object item in lista.Items)
+                if (Convert.ToInt32(((System.Data.DataRow)item)["IdArticulo"]) == 503)
+                    lista.SelectedItem = item;
+            Assert.NotNull(logo.Imagen);
+            Assert.Equal(16, logo.Imagen.Width);
+        }
+
+        [Fact]
+        public void Tamanio_AceptadoSinCambiosConservaElAncho()
+        {
+            FrmPrincipal f = Abrir();
+            NuevaEtiqueta(f);
+            PanelDesign panel = Campo<PanelDesign>(f, "panelDesign1");
+            int ancho = panel.Design.Ancho;
+            // Zoomed in, then the size dialog accepted as it opens (closed if it refuses what it shows).
+            Pulsar(f, "rPageDiseniador", "chkAumento");
+            string mostrado = null;
+            Contestar<FrmTamanio>(d =>
+            {
+                mostrado = Campo<DevExpress.XtraEditors.TextEdit>(d, "txtAncho").Text;
+                Llamar(d, "btnAceptar_Click", null, EventArgs.Empty);
+                if (d.Visible) d.DialogResult = DialogResult.Cancel;
+            });
+            Pulsar(f, "rPageDiseniador", "btnTamanio");
+            Pulsar(f, "rPageDiseniador", "chkAumento");
+            Assert.Equal("50", mostrado);
+            Assert.Equal(ancho, panel.Design.Ancho);
+        }
+
+        [Fact]
+        public void Propiedades_TipoDeFuenteDeLosCamposCase5YCase6()
+        {
+            FrmPrincipal f = Abrir();
+            NuevaEtiqueta(f);
+            // The property grid's editors, as a selected element first makes them; then Windows picked
+            // from the font types each field's row offers.
+            Design.ElementosSeleccionados.Add(new LN.Elementos.SerieLP.CampoCase5(12, "NombreArticulo", "Descripcion", "Articulos"));
+            Llamar(f, "MostrarPropiedades");
+            Design.ElementosSeleccionados.Clear();
+            foreach (Elemento campo in new Elemento[] { new LN.Elementos.SerieLP.CampoCase5(12, "NombreArticulo", "Descripcion", "Articulos"), new LN.Elementos.SerieLP.CampoCase6(7, "FechaActual", "FechaActual", "Fechas") })
+            {
+                System.ComponentModel.PropertyDescriptor tipo = System.ComponentModel.TypeDescriptor.GetProperties(campo)["TipoFont"];
+                tipo.SetValue(campo, System.Linq.Enumerable.Single(System.Linq.Enumerable.Cast<object>(tipo.Converter.GetStandardValues()), v => v.ToString() == "Windows"));
+                Assert.Equal(Enum.Parse(tipo.PropertyType, "Windows"), tipo.GetValue(campo));
+            }
         }
 
         [Fact]
