@@ -499,9 +499,10 @@ namespace DORROREL
                 {
                     DataDesignManager dataManger = new DataDesignManager(oConexionImport);
                     // These values come from the combo bindings, so they are the enum name and
-                    // operation string stored in the record.
+                    // operation string stored in the record (a stored type the combo does not
+                    // offer gives an empty text).
                     string sTipoOperacion = cboTipoOperacion.SelectedValue.ToString();
-                    string sTipoFichero = cboTipoFichero.SelectedValue.ToString();
+                    string sTipoFichero = Convert.ToString(cboTipoFichero.SelectedValue);
 
                     tipoFicheroSeleccionado = sTipoFichero;
 
@@ -606,11 +607,11 @@ namespace DORROREL
                     // taken from the file path, for example "C:\in\art.csv" gives "art.csv".
                     // LastIndexOf returns -1 when there is no backslash, so Substring(0) keeps the
                     // whole text.
-                    if (!cboTipoFichero.SelectedValue.ToString().Equals(GeneralIntegration.FileConfig.TypeDataFile.IMAGES.ToString()))
+                    if (!Convert.ToString(cboTipoFichero.SelectedValue).Equals(GeneralIntegration.FileConfig.TypeDataFile.IMAGES.ToString()))
                     {
-                        if (!cboTipoFichero.SelectedValue.ToString().Equals(GeneralIntegration.FileConfig.TypeDataFile.IMAGESADVERTISING.ToString()))
+                        if (!Convert.ToString(cboTipoFichero.SelectedValue).Equals(GeneralIntegration.FileConfig.TypeDataFile.IMAGESADVERTISING.ToString()))
                         {
-                            if (!cboTipoFichero.SelectedValue.ToString().Equals(GeneralIntegration.FileConfig.TypeDataFile.IMAGESARTICLEADVERT.ToString()))
+                            if (!Convert.ToString(cboTipoFichero.SelectedValue).Equals(GeneralIntegration.FileConfig.TypeDataFile.IMAGESARTICLEADVERT.ToString()))
                             {
                                 if (txtFicheroRegular.Text == string.Empty)
                                 {

@@ -141,7 +141,7 @@ namespace DORROREL
                 }
             }
 
-            if (cboTipoFichero.SelectedValue.ToString().Equals(FileConfig.TypeDataFile.IMAGES.ToString()))
+            if (Convert.ToString(cboTipoFichero.SelectedValue).Equals(FileConfig.TypeDataFile.IMAGES.ToString()))
             {
                 CargaImagenesOrdenadas(txtCarpetaImagen.Text, lvwImagenes);
             }

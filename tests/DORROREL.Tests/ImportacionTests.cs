@@ -145,6 +145,31 @@ public class ImportacionTests
     }
 
     /// <summary>
+    /// A design stored with a file type that the type list does not offer here (templates, offered
+    /// only when RGI's customer takes them) opens for editing as the list opens it, with no error.
+    /// </summary>
+    [Fact]
+    public void UnDisenoDeUnTipoNoOfrecidoSeAbreParaModificar()
+    {
+        string muestra = Path.Combine(Path.GetTempPath(), "plantillas.txt");
+        File.WriteAllText(muestra, "1;PLANTILLA 1\r\n");
+        b.Escalar("INSERT INTO dat_importacion (IdEmpresa, IdImportacion, Activo, FicheroImportacion, NombreImportacion, SeparadorCampos, LineaInicio, TipoFichero, TipoOperacion, FicheroRegular, DirectorioFtp) " +
+                  "VALUES (1, 901, 1, '" + muestra + "', 'PLANTILLAS', ';', 0, 'TEMPLATES', 'COMBINE', 'plantillas.txt', '')");
+        Pantalla.Mensajes.Clear();
+        Pantalla.Ejecutar(() =>
+        {
+            var lista = new FrmListaDetalle("Select * from dat_importacion WHERE IdEmpresa = " + Globales.IdEmpresa + " AND IdImportacion = 901", "dat_importacion", "FrmImport");
+            lista.Show();
+            Pantalla.Procesar();
+            var f = new FrmImport("Modificacion", Pantalla.Campo<DataSet>(lista, "ds"), lista.da, "dat_importacion", 0, Pantalla.Campo<IDbConnection>(lista, "conexion"));
+            f.Show();
+            Pantalla.Procesar();
+        });
+        b.Escalar("DELETE FROM dat_importacion WHERE IdImportacion = 901");
+        Assert.Empty(Pantalla.Mensajes);
+    }
+
+    /// <summary>
     /// A new design with its sample file chosen through the file button, discarded through the
     /// close button of the editor as the menu's import list opens it (modal): it closes and
     /// nothing is saved.
