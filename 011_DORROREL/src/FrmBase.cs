@@ -303,6 +303,7 @@ namespace DORROREL
         public virtual void btnAceptar_Click(object sender,EventArgs e)
         {
             CerrandoPantalla();
+            transaccion = null;
 
             switch (OperacionPantalla)
             {
