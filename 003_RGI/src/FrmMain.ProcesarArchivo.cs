@@ -1238,15 +1238,16 @@ namespace RGI
                                             case TypeDataFile.TRACEABILITY://Fichero de informacion de trazabilidad
                                                 // Traceability files have their own reader. When
                                                 // there is anything to insert or delete, the named
-                                                // lock is requested here on every such file, whether
-                                                // or not semaforoRgiBloqueado is already set.
+                                                // lock is requested here unless semaforoRgiBloqueado
+                                                // shows it already held.
                                                 LeerFicheroTrazabilidad(pathFile, fileName, tipoFichero, nombreImportacion);
 
                                                 if (ContieneLineasInsertar
                                                     || this.ficheroDiseniosImportacion.ContieneLineasEliminar)
                                                 {
-                                                    int result;
-                                                    int.TryParse(Convert.ToString(AccesoDatosGenerico.EjecutaScalar(ConexionImportacion, "select get_lock('semaforo_rgi', 2)")), out result);
+                                                    int result = 0;
+                                                    if (semaforoRgiBloqueado == false)
+                                                        int.TryParse(Convert.ToString(AccesoDatosGenerico.EjecutaScalar(ConexionImportacion, "select get_lock('semaforo_rgi', 2)")), out result);
                                                     if (result == 1)
                                                     {
                                                         semaforoRgiBloqueado = true;
@@ -1261,6 +1262,7 @@ namespace RGI
 
                                                     if (semaforoRgiBloqueado)
                                                     {
+                                                        semaforoRgiBloqueado = false;
                                                         AccesoDatosGenerico.EjecutaScalar(ConexionImportacion, "select release_lock('semaforo_rgi')");
                                                         LogApl.GuardaLog("(RGI-I) Semáforo rgi liberado");
                                                     }

@@ -417,3 +417,34 @@ public class ImportacionProcesadosEnEntradaTests : Importacion, IClassFixture<Ba
         Assert.False(b.Esperar(() => !File.Exists(pendiente), 3));
     }
 }
+
+public class ImportacionTrazabilidadYArticulosTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionTrazabilidadYArticulosTests(BaseRgi b) : base(b) { }
+
+    /// <summary>A lot file and then an article file in the same pass: each import takes the named lock (the log says so twice).</summary>
+    [Fact]
+    public void Tras_un_fichero_de_lotes_el_de_articulos_tambien_toma_el_semaforo()
+    {
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig
+        {
+            importName = "Lotes", typeFile = FileConfig.TypeDataFile.TRACEABILITY, operation = FileConfig.OPERATION_FLAG.INSERT, PATH_FILE = b.Entrada + "\\LOT.TXT", separator = ";",
+            listFields = new[] { Campo("IdElemAsociado", 0, 6, FileConfig.TipoDato.INTEGER), Campo("NombreElemAsociado", 1, 20, FileConfig.TipoDato.STRING), Campo("IdClase", 2, 4, FileConfig.TipoDato.INTEGER) }
+        });
+        diseno.lstFileConfig.Add(new FileConfig
+        {
+            importName = "Articulos", typeFile = FileConfig.TypeDataFile.ARTICLES, operation = FileConfig.OPERATION_FLAG.INSERT, PATH_FILE = b.Entrada + "\\ART.TXT", separator = ";",
+            listFields = new[] { Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER), Campo("Descripcion", 1, 30, FileConfig.TipoDato.STRING), Campo("IdSeccion", 2, 4, FileConfig.TipoDato.INTEGER) }
+        });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        b.Configurar("SEND_DATA", "0");
+        File.WriteAllText(Path.Combine(b.Entrada, "LOT.TXT"), "55;LOTE 55;0\r\n");
+        File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "301;NARANJA;1\r\n");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => !File.Exists(Path.Combine(b.Entrada, "ART.TXT")) && !File.Exists(Path.Combine(b.Entrada, "LOT.TXT"))), b.Log());
+        Assert.True(b.Esperar(() => System.Text.RegularExpressions.Regex.Matches(b.Log(), "RGI-I\\) Bloqueo el sem").Count == 2, 10), b.Log());
+    }
+}
