@@ -279,10 +279,9 @@ namespace RGI
 
                     datosIntegracion = (DatosIntegracion)serializador.Deserialize(lector);
 
-                    // The reset is by elapsed time, not by calendar day. Saved at 23:00 and loaded
-                    // at 08:00 the next morning is 0.375 days, so the number continues; after 24
-                    // hours or more it restarts at 1.
-                    if (DateTime.Now.Subtract(datosIntegracion.fecha).TotalDays >= 1)
+                    // The reset is by calendar day: saved at 23:00 and loaded at 08:00 the next
+                    // morning, the number restarts at 1.
+                    if (DateTime.Now.Date != datosIntegracion.fecha.Date)
                     {
                         datosIntegracion.numero = 1;
                     }

@@ -448,3 +448,16 @@ public class ImportacionTrazabilidadYArticulosTests : Importacion, IClassFixture
         Assert.True(b.Esperar(() => System.Text.RegularExpressions.Regex.Matches(b.Log(), "RGI-I\\) Bloqueo el sem").Count == 2, 10), b.Log());
     }
 }
+
+public class NumeroIntegracionTests
+{
+    /// <summary>The day's integration number saved late yesterday starts again at 1 today, less than 24 hours later.</summary>
+    [Fact]
+    public void El_numero_del_dia_guardado_ayer_a_ultima_hora_vuelve_a_1()
+    {
+        new RGI.DatosIntegracion { Numero = 5, Fecha = System.DateTime.Today.AddSeconds(-1) }.Grabar();
+        int numero = RGI.DatosIntegracion.Cargar().Numero;
+        File.Delete(Path.Combine(Application.StartupPath, "LastIntegration.txt"));
+        Assert.Equal(1, numero);
+    }
+}
