@@ -130,8 +130,7 @@ namespace RGI {
 
                         comand.CommandText = sqlCommand;
                         filasAfectadas = Convert.ToInt32(comand.ExecuteNonQuery());
-                        comand.CommandText = sql;
-                        filasAfectadas = Convert.ToInt32(comand.ExecuteNonQuery());
+                        filasAfectadas = comando.ExecuteNonQuery();
                         comand.Dispose();
                     } catch (Exception ex) {
                         throw ex;
