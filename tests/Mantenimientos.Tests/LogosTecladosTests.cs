@@ -250,6 +250,29 @@ public class LogosTecladosTests
     }
 
     [Fact]
+    public void Lectura_EAN128_que_falla_al_grabar_no_deja_la_conexion_en_una_transaccion()
+    {
+        // a class read by AI 10 (lot) with the slaughter country, the first three characters of AI 7030
+        bd.Escalar("DELETE FROM dat_detalle_elem_asociado; DELETE FROM dat_elem_asociado; DELETE FROM dat_param_clase WHERE IdClase = 8; DELETE FROM dat_clase WHERE IdClase = 8");
+        bd.Escalar("INSERT INTO dat_clase (IdEmpresa, IdClase, NombreClase, CodigoIALote, Modificado, Operacion) VALUES (1, 8, 'Cerdo', '10', 0, 'A'); " +
+            "INSERT INTO dat_param_clase (IdEmpresa, IdClase, IdParametro, Parametro, CodigoIA, Orden, Modificado, Operacion) VALUES (1, 8, 1, 'Pais', '7030(1-3)', 1, 0, 'A')");
+        using (Dialogos dialogos = new Dialogos())
+        using (Mantenimientos.Trazabilidad.frmLecturaEAN128 lectura = new Mantenimientos.Trazabilidad.frmLecturaEAN128())
+        {
+            lectura.Show();
+            Application.DoEvents();
+            ((ComboBox)Privado.Campo(lectura, "cboClase")).SelectedValue = 8;
+            TextBox caja = (TextBox)Privado.Campo(lectura, "txtLectura");
+            // a 7030 value too short for its first three characters fails the save
+            Assert.ThrowsAny<Exception>(() => caja.Text = "]C1" + "10L0TE1*" + "703072" + "\r\n");
+            caja.Text = string.Empty;
+            caja.Text = "]C1" + "10L0TE2*" + "7030724ES10" + "\r\n";
+            Application.DoEvents();
+            Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_elem_asociado WHERE NombreElemAsociado = 'L0TE2'")));
+        }
+    }
+
+    [Fact]
     public void Teclado_tradicional_nuevo_toma_el_tipo_elegido_en_el_selector_y_se_guarda()
     {
         bd.Escalar("DELETE FROM dat_teclado_tradicional");

@@ -792,6 +792,8 @@ namespace Mantenimientos.Trazabilidad
                     // Both inserts below join this transaction and become permanent only at
                     // Commit.
                     IDbTransaction transaccion = GarbeLor.AccesoDatosGenerico.Connection.BeginTransaction();
+                    try
+                    {
 
                     // The new id is one above the largest id among the company's rows not marked
                     // 'B', so a largest id of 41 gives 42; on an empty table the result does not
@@ -1061,6 +1063,14 @@ namespace Mantenimientos.Trazabilidad
 
                     // Si hemos llegado hasta acá grabamos la transacción y refrescamos el GridView de los Lotes Resultantes.
                     transaccion.Commit();
+                    }
+                    catch
+                    {
+                        // A failed insert or slice leaves nothing of the lot and frees the shared
+                        // connection from the transaction before the error goes on.
+                        transaccion.Rollback();
+                        throw;
+                    }
 
                     // Assigning LOTE_GRABADO also sets algunLoteGrabado; the message's '*' is then
                     // replaced with the lot name.
