@@ -109,6 +109,18 @@ public class ConfiguracionesTests
     }
 
     [Fact]
+    public void Perfil_nuevo_D900_guarda_la_opcion_de_imprimir_EAN5_elegida()
+    {
+        bd.Escalar("DELETE FROM dat_configuracion");
+        List<string> mensajes = Pulsar<FrmAltaConfiguracion>("btnNuevo_Click", "Perfil", 40, f =>
+        {
+            ((ComboBox)f.Controls.Find("cboImprimirEAN5", true).First()).SelectedValue = 1;
+            ((ComboBox)f.Controls.Find("cboEstiloTablaNutricional", true).First()).SelectedValue = 0;
+        });
+        Assert.True(Filas("SELECT COUNT(*) FROM dat_configuracion WHERE IdConfiguracion = 101 AND ImprimirEAN5 = 1") == 1, string.Join(" / ", mensajes));
+    }
+
+    [Fact]
     public void Perfil_H_abierto_de_nuevo_y_aceptado_sin_cambios_se_guarda_sin_mensajes()
     {
         bd.Escalar("DELETE FROM dat_configuracion");

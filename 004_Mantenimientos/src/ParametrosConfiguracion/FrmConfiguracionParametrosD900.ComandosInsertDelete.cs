@@ -266,7 +266,7 @@ namespace Mantenimientos.ParametrosConfiguracion
             AccesoDatos.AccesoDatosGenerico.AddParametro(spInsertCommand, "ImprimirTextoDesbordado", this.cboImprimirTextoDesbordado.SelectedValue);
             AccesoDatos.AccesoDatosGenerico.AddParametro(spInsertCommand, "EstiloTablaNutricional", this.cboEstiloTablaNutricional.SelectedValue);
 
-            AccesoDatos.AccesoDatosGenerico.AddParametro(spInsertCommand, "ImprimirEAN5", this.cboEstiloTablaNutricional.SelectedValue);
+            AccesoDatos.AccesoDatosGenerico.AddParametro(spInsertCommand, "ImprimirEAN5", this.cboImprimirEAN5.SelectedValue);
 
             AccesoDatos.AccesoDatosGenerico.AddParametro(spInsertCommand, "ImprimirTrazaTicket", this.cboImprimirTrazaTicket.SelectedValue);
             
