@@ -886,12 +886,16 @@ namespace Mantenimientos
         {
             int intValor = 0;
             int.TryParse(this.cboLogos.EditValue.ToString(), out intValor);
+            int intIdFormaPago = 0;
+            int.TryParse(txtIdFormaPago.Text, out intIdFormaPago);
             string strSelect = string.Empty;
             if (intValor > 0)
             {
-                // Ids above 5 take the BmpD900_12 column of dat_logos_articulo, aliased to Bmp;
-                // ids 1 to 5 take Bmp from sys_logos_forma_pago.
-                if (intValor > 5) {
+                // As in InicializarVariables and MiraControles, the table goes by the payment
+                // method code: above 5 (and any code in filter mode, whose list holds article
+                // logos) the BmpD900_12 column of dat_logos_articulo, aliased to Bmp; codes up to 5
+                // take Bmp from sys_logos_forma_pago.
+                if (intIdFormaPago > 5 || OperacionPantalla == "Filtro") {
                     strSelect = "Select BmpD900_12 as Bmp from dat_logos_articulo where idLogo = " + intValor;
                 }
                 else
@@ -899,9 +903,15 @@ namespace Mantenimientos
                     strSelect = "Select Bmp from sys_logos_forma_pago where idLogo = " + intValor;
                 }
                 // Only the first row of the result is read and its bytes decoded into a new
-                // Bitmap.
-                MemoryStream stream = new MemoryStream((byte[])AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, strSelect).Tables[0].Rows[0]["Bmp"]);
-                BmpOriginal = new Bitmap(stream);
+                // Bitmap; a logo id with no row clears the preview.
+                DataTable tabla = AccesoDatosGenerico.EjecutaQuery(AccesoDatosGenerico.Connection, strSelect).Tables[0];
+                if (tabla.Rows.Count > 0)
+                {
+                    MemoryStream stream = new MemoryStream((byte[])tabla.Rows[0]["Bmp"]);
+                    BmpOriginal = new Bitmap(stream);
+                }
+                else
+                    logoModoPago.Image = null;
             }
             else
             {

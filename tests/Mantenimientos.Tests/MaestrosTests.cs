@@ -191,6 +191,27 @@ public class MaestrosTests
     }
 
     [Fact]
+    public void Forma_de_pago_nueva_muestra_el_logo_de_articulo_elegido_de_id_2()
+    {
+        byte[] bmp;
+        using (var imagen = new System.Drawing.Bitmap(20, 10))
+        using (var flujo = new System.IO.MemoryStream()) { imagen.Save(flujo, System.Drawing.Imaging.ImageFormat.Bmp); bmp = flujo.ToArray(); }
+        bd.Escalar("DELETE FROM dat_logos_articulo; INSERT INTO dat_logos_articulo (IdEmpresa, IdLogo, NombreLogo, BmpD900_12, Modificado, Operacion) VALUES (1, 2, 'Sol', 0x" + BitConverter.ToString(bmp).Replace("-", "") + ", 0, 'A')");
+        System.Drawing.Image vista = null;
+        EnLista("frmFormaPago", (lista, dialogos) =>
+        {
+            dialogos.Con<frmFormaPago>((editor, interno) =>
+            {
+                ((DevExpress.XtraEditors.GridLookUpEdit)Programa.Buscar(editor, "cboLogos")).EditValue = 2;
+                vista = ((PictureBox)Programa.Buscar(editor, "logoModoPago")).Image;
+            });
+            Programa.Pulsar(lista, "btnNuevo");
+            Assert.Empty(dialogos.Mensajes);
+        });
+        Assert.Equal(20, vista.Width);
+    }
+
+    [Fact]
     public void Perfil_copiado_con_otro_codigo_se_guarda_con_su_menu_y_la_entrada_de_menu_oculta_no_sale_al_volver_a_entrar()
     {
         bd.Escalar("DELETE FROM sys_seg_perfil WHERE IdPerfilSeguridad = 'Copia'; DELETE FROM sys_seg_menu WHERE IdPerfilSeguridad = 'Copia'");
