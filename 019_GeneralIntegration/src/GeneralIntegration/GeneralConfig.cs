@@ -214,7 +214,7 @@ namespace GeneralIntegration
                 lector.Close();
             }
             string hexadecimalValue = string.Empty;
-            // Transformation values equal to one of the three HEX_ codes are replaced through
+            // Transformation values equal to one of the four HEX_ codes are replaced through
             // SustituirHexadecimalPorChar, which also receives the field name; other values stay
             // as stored.
             for (int i = 0; i < generalConfig.lstFileConfig.Count; i++)
@@ -227,7 +227,7 @@ namespace GeneralIntegration
                         for (int x = 0; x < fieldTransformation.Transformations.Length; x++)
                         {
                             hexadecimalValue = Convert.ToString(fieldTransformation.Transformations[x].transformationvalue);
-                            if (hexadecimalValue == FuncionesComunes.HEX_CAMBIO_LINEA || hexadecimalValue == FuncionesComunes.HEX_NO_CENTRAR || hexadecimalValue == FuncionesComunes.HEX_CONCATENAR)
+                            if (hexadecimalValue == FuncionesComunes.HEX_CAMBIO_LINEA || hexadecimalValue == FuncionesComunes.HEX_NO_CENTRAR || hexadecimalValue == FuncionesComunes.HEX_CONCATENAR || hexadecimalValue == FuncionesComunes.HEX_NO_IMPORTAR)
                             {
                                 hexadecimalValue = FileConfig.SustituirHexadecimalPorChar(hexadecimalValue, fieldTransformation.name);
                                 fieldTransformation.Transformations[x].transformationvalue = hexadecimalValue;
