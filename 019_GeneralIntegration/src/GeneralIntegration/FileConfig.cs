@@ -1668,9 +1668,9 @@ namespace GeneralIntegration
                             listFields[i].value = "'" + texto.Replace("\\", "\\\\").Replace("'", "''") + "'";
                         }
                     }
-                    else if (listFields[i].name.Equals("Texto2") && texto.Length > 24)
+                    else if (listFields[i].name.Equals("Texto2") && !string.IsNullOrEmpty(texto))
                     {
-                        listFields[i].value = "'" + texto.Substring(24).Replace("\\", "\\\\").Replace("'", "''") + "'";
+                        listFields[i].value = "'" + (texto.Length > 24 ? texto.Substring(24) : string.Empty).Replace("\\", "\\\\").Replace("'", "''") + "'";
                     }
                     else if (listFields[i].name.Equals("Texto3") && !string.IsNullOrEmpty(texto2))
                     {
@@ -1683,9 +1683,9 @@ namespace GeneralIntegration
                             listFields[i].value = "'" + texto2.Replace("\\", "\\\\").Replace("'", "''") + "'";
                         }
                     }
-                    else if (listFields[i].name.Equals("Texto4") && texto2.Length > 24)
+                    else if (listFields[i].name.Equals("Texto4") && !string.IsNullOrEmpty(texto2))
                     {
-                        listFields[i].value = "'" + texto2.Substring(24).Replace("\\", "\\\\").Replace("'", "''") + "'";
+                        listFields[i].value = "'" + (texto2.Length > 24 ? texto2.Substring(24) : string.Empty).Replace("\\", "\\\\").Replace("'", "''") + "'";
                     }
                     else if (listFields[i].name.Equals("Texto5") && !string.IsNullOrEmpty(texto3))
                     {
@@ -1698,9 +1698,9 @@ namespace GeneralIntegration
                             listFields[i].value = "'" + texto3.Replace("\\", "\\\\").Replace("'", "''") + "'";
                         }
                     }
-                    else if (listFields[i].name.Equals("Texto6") && texto3.Length > 24)
+                    else if (listFields[i].name.Equals("Texto6") && !string.IsNullOrEmpty(texto3))
                     {
-                        listFields[i].value = "'" + texto3.Substring(24).Replace("\\", "\\\\").Replace("'", "''") + "'";
+                        listFields[i].value = "'" + (texto3.Length > 24 ? texto3.Substring(24) : string.Empty).Replace("\\", "\\\\").Replace("'", "''") + "'";
                     }
                     else
                     {
