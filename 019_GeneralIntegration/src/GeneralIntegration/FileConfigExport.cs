@@ -835,15 +835,12 @@ namespace GeneralIntegration
 
                             if (Globales.CulturaPersa)
                             {
-                                // When Globales.CulturaPersa is set, each run of d, M or y becomes
-                                // that part of the Persian date as quoted text (a run of one or two
-                                // y keeps the year's last two digits), so a Persian day such as 31
-                                // of month 2 is written too; the other letters format the instant.
-                                System.Globalization.PersianCalendar pc = PersianDateTime.persianConver;
-                                config_campo = System.Text.RegularExpressions.Regex.Replace(config_campo, "d+|M+|y+", m => "'" + (m.Value[0] == 'd' ? pc.GetDayOfMonth(valorCampoDatetime) : m.Value[0] == 'M' ? pc.GetMonth(valorCampoDatetime) : pc.GetYear(valorCampoDatetime) % (m.Length > 2 ? 10000 : 100)).ToString(new string('0', m.Length)) + "'");
+                                // When Globales.CulturaPersa is set, the pattern's day, month and
+                                // year are those of the Persian date.
+                                valorCampoSalida = PersianDateTime.ConvertToFarsi(valorCampoDatetime, config_campo);
                             }
-
-                            valorCampoSalida = valorCampoDatetime.ToString(config_campo);
+                            else
+                                valorCampoSalida = valorCampoDatetime.ToString(config_campo);
                         }
                     }
                 }
