@@ -312,8 +312,8 @@ namespace Mantenimientos
                     // the Farsi calendar.
                     if (FuncionesGenerales.CulturaPersa)
                     {
-                        fechaInicioFormattedCulture = FuncionesGenerales.PersianDateTime.ConvertToFarsi(cdFechaInicio.Value).ToString("yyyy-MM-dd");
-                        fechaFinFormattedCulture = FuncionesGenerales.PersianDateTime.ConvertToFarsi(cdFechaFin.Value).ToString("yyyy-MM-dd");
+                        fechaInicioFormattedCulture = FuncionesGenerales.PersianDateTime.ConvertToFarsi(cdFechaInicio.Value, "yyyy-MM-dd");
+                        fechaFinFormattedCulture = FuncionesGenerales.PersianDateTime.ConvertToFarsi(cdFechaFin.Value, "yyyy-MM-dd");
                     }
                     if (CustomMessageBox.Show(
                         GarbeLor.AccesoMensajes.ObtenerTraduccion("seVanABorrarVentasEntre") +
@@ -360,7 +360,7 @@ namespace Mantenimientos
 
                     if (FuncionesGenerales.CulturaPersa)
                     {
-                        fechaBorrarFormattedCulture = FuncionesGenerales.PersianDateTime.ConvertToFarsi(fechaBorrar).ToString("yyyy-MM-dd");
+                        fechaBorrarFormattedCulture = FuncionesGenerales.PersianDateTime.ConvertToFarsi(fechaBorrar, "yyyy-MM-dd");
                     }
 
                     if (CustomMessageBox.Show(GarbeLor.AccesoMensajes.ObtenerTraduccion("seVanABorrar") + " \" " + fechaBorrarFormattedCulture + " \" \n" + GarbeLor.AccesoMensajes.ObtenerTraduccion("deseaContinuar") + "?",

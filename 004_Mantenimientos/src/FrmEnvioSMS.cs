@@ -295,7 +295,7 @@ namespace Mantenimientos
                 string sFormatTime = " HH:mm:ss";
                 if (e.Column.GroupIndex >= 0)
                     sFormatTime = "";
-                e.DisplayText = GarbeLor.FuncionesGenerales.PersianDateTime.ConvertToFarsi((DateTime)e.Value).ToString(Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern + sFormatTime);
+                e.DisplayText = GarbeLor.FuncionesGenerales.PersianDateTime.ConvertToFarsi((DateTime)e.Value, Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern + sFormatTime);
             }
         }
 

@@ -705,7 +705,7 @@ namespace Mantenimientos
 			string fecha = now.ToShortDateString();
 			if (FuncionesGenerales.CulturaPersa)
 			{
-				fecha = FuncionesGenerales.PersianDateTime.ConvertToFarsi(now).ToString("yyyy-MM-dd");
+				fecha = FuncionesGenerales.PersianDateTime.ConvertToFarsi(now, "yyyy-MM-dd");
 			}
 			toolTip.Show(fecha, this, ((Control)sender).Left + 10, Bottom - 57, 2000);
 		}

@@ -486,7 +486,7 @@ namespace SolmeZo
                         && FuncionesGenerales.PersianDateTime.IsValidGregorianDateTime(e.Value.ToString(), "dd/MM/yyyy"))
                     {
                         string dataPattern = "yyyy/MM/dd";
-                        e.DisplayText = FuncionesGenerales.PersianDateTime.ConvertToFarsi((DateTime)e.Value).ToString(dataPattern);
+                        e.DisplayText = FuncionesGenerales.PersianDateTime.ConvertToFarsi((DateTime)e.Value, dataPattern);
                     }
                     break;
             }
@@ -628,7 +628,7 @@ namespace SolmeZo
                 DateTime dt = DateTime.MinValue;
                 if (DateTime.TryParse(Convert.ToString(e.Value), out dt))
                 {
-                    e.Value = FuncionesGenerales.PersianDateTime.ConvertToFarsi(dt).ToString("yyyy/MM/dd HH:mm");
+                    e.Value = FuncionesGenerales.PersianDateTime.ConvertToFarsi(dt, "yyyy/MM/dd HH:mm");
                     e.Handled = true;
                 }
             }

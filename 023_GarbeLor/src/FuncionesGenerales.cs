@@ -412,6 +412,16 @@ namespace GarbeLor
             {
                 return new DateTime(calendario.GetYear(fecha), calendario.GetMonth(fecha), calendario.GetDayOfMonth(fecha), calendario.GetHour(fecha), calendario.GetMinute(fecha), calendario.GetSecond(fecha));
             }
+
+            /// <summary>
+            /// A date as text in the given format, with each run of d, M or y written as that part
+            /// of its Persian date (a run of one or two y keeps the year's last two digits), so a
+            /// Persian day such as 31 of month 2 is written too; the other letters format the date.
+            /// </summary>
+            public static string ConvertToFarsi(DateTime fecha, string formato)
+            {
+                return fecha.ToString(System.Text.RegularExpressions.Regex.Replace(formato, "d+|M+|y+", m => "'" + (m.Value[0] == 'd' ? calendario.GetDayOfMonth(fecha) : m.Value[0] == 'M' ? calendario.GetMonth(fecha) : calendario.GetYear(fecha) % (m.Length > 2 ? 10000 : 100)).ToString(new string('0', m.Length)) + "'"));
+            }
         }
 
         #endregion

@@ -74,7 +74,7 @@ namespace Mantenimientos.Controls
                     if (!FuncionesGenerales.CulturaPersa)
                         buttonEdit1.Text = this.value.ToString("yyyy/MM/dd");
                     else
-                        buttonEdit1.Text = FuncionesGenerales.PersianDateTime.ConvertToFarsi(this.value).ToString(formato);
+                        buttonEdit1.Text = FuncionesGenerales.PersianDateTime.ConvertToFarsi(this.value, formato);
                     this.buttonEdit1.EditValueChanged += buttonEdit1_EditValueChanged;
                     if (ValueChanged != null)
                         ValueChanged(this, new EventArgs());

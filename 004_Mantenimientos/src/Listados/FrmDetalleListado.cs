@@ -578,7 +578,7 @@ namespace Mantenimientos.Listados
                             format = string.Empty;
                         }
 
-                        e.DisplayText = FuncionesGenerales.PersianDateTime.ConvertToFarsi((DateTime)e.Value).ToString(dtpFechaInicio.CurrentFormat + format);
+                        e.DisplayText = FuncionesGenerales.PersianDateTime.ConvertToFarsi((DateTime)e.Value, dtpFechaInicio.CurrentFormat + format);
                     }
                 }
                 else if (e.Column.FieldName.Contains("Importe") || e.Column.FieldName.Contains("Precio"))

@@ -84,7 +84,7 @@ namespace Mantenimientos.Listados
 						horaFormatoFarsi = string.Empty;
 
 					// The value must be a DateTime for this cast.
-					e.DisplayText = FuncionesGenerales.PersianDateTime.ConvertToFarsi((DateTime)e.Value).ToString(this.dtpFechaDesde.CurrentFormat + horaFormatoFarsi);
+					e.DisplayText = FuncionesGenerales.PersianDateTime.ConvertToFarsi((DateTime)e.Value, this.dtpFechaDesde.CurrentFormat + horaFormatoFarsi);
 					return;
 				}
 			}
