@@ -144,13 +144,13 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     Buffer.BlockCopy(Encoding.UTF8.GetBytes(oBalanza.Grupo), 0, bZ0, 4, 2);
 
 
-                    // With DFS and Persian culture both on, the stamp comes from
-                    // GetCurrentDateTimePersa. The format gives twelve characters (yyMMddHHmmss),
+                    // With DFS and Persian culture both on, the stamp is the Persian date of
+                    // now (ConvertToFarsi). The format gives twelve characters (yyMMddHHmmss),
                     // but only the first ten bytes are copied, so the seconds never reach the
                     // record.
                     if (DatosComunes.DFS && DatosComunes.CulturaPersa)
                     {
-                        string date = FuncionesComunes.GetCurrentDateTimePersa().ToString("yyMMddHHmmss");
+                        string date = FuncionesComunes.ConvertToFarsi(DateTime.Now, "yyMMddHHmmss");
                         Buffer.BlockCopy(Encoding.UTF8.GetBytes(date), 0, bZ0, 6, 10);
                     }
                     else
@@ -206,7 +206,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     // and ten are copied.
                     if (DatosComunes.DFS && DatosComunes.CulturaPersa)
                     {
-                        string date = FuncionesComunes.GetCurrentDateTimePersa().ToString("yyMMddHHmmss");
+                        string date = FuncionesComunes.ConvertToFarsi(DateTime.Now, "yyMMddHHmmss");
                         Buffer.BlockCopy(Encoding.UTF8.GetBytes(date), 0, bZA, 6, 10);
                     }
                     else
@@ -257,7 +257,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     // layout from byte 6 matches Z0 and ZA.
                     if (DatosComunes.DFS && DatosComunes.CulturaPersa)
                     {
-                        string date = FuncionesComunes.GetCurrentDateTimePersa().ToString("yyMMddHHmmss");
+                        string date = FuncionesComunes.ConvertToFarsi(DateTime.Now, "yyMMddHHmmss");
                         Buffer.BlockCopy(Encoding.UTF8.GetBytes(date), 0, bZH, 6, 10);
                     }
                     else

@@ -220,7 +220,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                         // The Persian-calendar format yields twelve digits, but only the first ten
                         // bytes, through the minutes, are copied. Both branches therefore fill
                         // offsets 6 to 15 with yyMMddHHmm.
-                        string sFecha = ComunicacionesBalPC.ComunicacionesL.FuncionesComunes.GetCurrentDateTimePersa().ToString("yyMMddHHmmss");
+                        string sFecha = ComunicacionesBalPC.ComunicacionesL.FuncionesComunes.ConvertToFarsi(DateTime.Now, "yyMMddHHmmss");
                         Buffer.BlockCopy(Encoding.UTF8.GetBytes(sFecha), 0, bTexto, 6, 10);
                     }
                     else
@@ -260,7 +260,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     Buffer.BlockCopy(Encoding.UTF8.GetBytes(oBalanza.Grupo), 0, bTexto, 4, 2);
                     if (DatosComunes.DFS && DatosComunes.CulturaPersa)
                     {
-                        string sFecha = ComunicacionesBalPC.ComunicacionesL.FuncionesComunes.GetCurrentDateTimePersa().ToString("yyMMddHHmmss");
+                        string sFecha = ComunicacionesBalPC.ComunicacionesL.FuncionesComunes.ConvertToFarsi(DateTime.Now, "yyMMddHHmmss");
                         Buffer.BlockCopy(Encoding.UTF8.GetBytes(sFecha), 0, bTexto, 6, 10);
                     }
                     else
@@ -296,7 +296,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     Buffer.BlockCopy(Encoding.UTF8.GetBytes(oBalanza.Grupo), 0, bTexto, 4, 2);
                     if (DatosComunes.DFS && DatosComunes.CulturaPersa)
                     {
-                        string sFecha = ComunicacionesBalPC.ComunicacionesL.FuncionesComunes.GetCurrentDateTimePersa().ToString("yyMMddHHmmss");
+                        string sFecha = ComunicacionesBalPC.ComunicacionesL.FuncionesComunes.ConvertToFarsi(DateTime.Now, "yyMMddHHmmss");
                         Buffer.BlockCopy(Encoding.UTF8.GetBytes(sFecha), 0, bTexto, 6, 10);
                     }
                     else

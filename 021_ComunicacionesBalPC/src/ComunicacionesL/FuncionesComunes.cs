@@ -340,6 +340,17 @@ namespace ComunicacionesBalPC.ComunicacionesL
         }
 
         /// <summary>
+        /// The date as text in the given format, with each run of d, M or y written as that part of
+        /// its Persian date (a run of one or two y keeps the year's last two digits), so a Persian
+        /// day such as 31 of month 2 is written too; the other letters format the date.
+        /// </summary>
+        public static string ConvertToFarsi(DateTime dtFecha, string sFormato)
+        {
+            PersianCalendar pc = new PersianCalendar();
+            return dtFecha.ToString(System.Text.RegularExpressions.Regex.Replace(sFormato, "d+|M+|y+", m => "'" + (m.Value[0] == 'd' ? pc.GetDayOfMonth(dtFecha) : m.Value[0] == 'M' ? pc.GetMonth(dtFecha) : pc.GetYear(dtFecha) % (m.Length > 2 ? 10000 : 100)).ToString(new string('0', m.Length)) + "'"));
+        }
+
+        /// <summary>
         /// EAN check digit (weights 3 and 1 from the right) of the code without it.
         /// </summary>
         public static string GetDigitoControl(string sCodigo)

@@ -215,7 +215,7 @@ namespace ComunicacionesBalPC.ComunicacionesL{
                     // only ten bytes go into positions 6-15. The seconds are therefore dropped,
                     // and both branches fill the same ten bytes.
                     if (FuncionesCom.DatosComunes.DFS && FuncionesCom.DatosComunes.CulturaPersa) {
-                        string fechaConExLabriarki = FuncionesComunes.GetCurrentDateTimePersa().ToString("yyMMddHHmmss");
+                        string fechaConExLabriarki = FuncionesComunes.ConvertToFarsi(DateTime.Now, "yyMMddHHmmss");
                         Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(fechaConExLabriarki), 0, Z0, 6, 10);
                     } else {
                         // Two-digit year followed by two-digit month, day, hour and minute makes
@@ -250,7 +250,7 @@ namespace ComunicacionesBalPC.ComunicacionesL{
                     // Same calendar choice as in Z0: the Persian form loses its seconds because
                     // only ten bytes are copied.
                     if (FuncionesCom.DatosComunes.DFS && FuncionesCom.DatosComunes.CulturaPersa) {
-                        string fechaConExLabriarki = FuncionesComunes.GetCurrentDateTimePersa().ToString("yyMMddHHmmss");
+                        string fechaConExLabriarki = FuncionesComunes.ConvertToFarsi(DateTime.Now, "yyMMddHHmmss");
                         Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(fechaConExLabriarki), 0, ZA, 6, 10);
                     } else {
                         string fecha = DateTime.Now.Year.ToString().Substring(2, 2) + DateTime.Now.Month.ToString("D2") +
@@ -279,7 +279,7 @@ namespace ComunicacionesBalPC.ComunicacionesL{
                     //CB / Grupo
                     Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(oBalanza.Grupo), 0, ZH, 4, 2);
                     if (FuncionesCom.DatosComunes.DFS && FuncionesCom.DatosComunes.CulturaPersa) {
-                        string fechaConExLabriarki = FuncionesComunes.GetCurrentDateTimePersa().ToString("yyMMddHHmmss");
+                        string fechaConExLabriarki = FuncionesComunes.ConvertToFarsi(DateTime.Now, "yyMMddHHmmss");
                         Buffer.BlockCopy(System.Text.Encoding.UTF8.GetBytes(fechaConExLabriarki), 0, ZH, 6, 10);
                     } else {
                         string fecha = DateTime.Now.Year.ToString().Substring(2, 2) + DateTime.Now.Month.ToString("D2") +

@@ -75,9 +75,9 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 {
                     if (DatosComunes.DFS && DatosComunes.CulturaPersa)
                     {
-                        // With both DFS and CulturaPersa set, the date is converted by
-                        // ConvertToFarsi and then formatted day, month, two-digit year.
-                        string sFecha = FuncionesComunes.ConvertToFarsi(dtFecha).ToString("ddMMyy");
+                        // With both DFS and CulturaPersa set, ConvertToFarsi writes the Persian
+                        // day, month and two-digit year.
+                        string sFecha = FuncionesComunes.ConvertToFarsi(dtFecha, "ddMMyy");
                         System.Buffer.BlockCopy(Encoding.UTF8.GetBytes(sFecha), 0, baRespuesta, 14, 6);
                     }
                     else
@@ -134,7 +134,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 {
                     if (DatosComunes.DFS && DatosComunes.CulturaPersa)
                     {
-                        string sFecha = FuncionesComunes.ConvertToFarsi(dtFecha).ToString("ddMMyy");
+                        string sFecha = FuncionesComunes.ConvertToFarsi(dtFecha, "ddMMyy");
                         System.Buffer.BlockCopy(Encoding.UTF8.GetBytes(sFecha), 0, baRespuesta, 20, 6);
                     }
                     else
@@ -183,7 +183,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 {
                     if (DatosComunes.DFS && DatosComunes.CulturaPersa)
                     {
-                        string sFecha = FuncionesComunes.ConvertToFarsi(dtFecha).ToString("ddMMyy");
+                        string sFecha = FuncionesComunes.ConvertToFarsi(dtFecha, "ddMMyy");
                         System.Buffer.BlockCopy(Encoding.UTF8.GetBytes(sFecha), 0, baRespuesta, 26, 6);
                     }
                     else
@@ -429,7 +429,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                     {
                         if (DatosComunes.DFS && DatosComunes.CulturaPersa)
                         {
-                            string sFecha = FuncionesComunes.ConvertToFarsi(dtFecha).ToString("ddMMyy");
+                            string sFecha = FuncionesComunes.ConvertToFarsi(dtFecha, "ddMMyy");
                             System.Buffer.BlockCopy(Encoding.UTF8.GetBytes(sFecha), 0, baRespuesta, 98, 6);
                         }
                         else

@@ -97,10 +97,10 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 if (FechaCaducidad != DateTime.MinValue)
                     if ((DatosComunes.DFS) && DatosComunes.CulturaPersa)
                     {
-                        // When DFS and CulturaPersa are both set, the date first goes through
-                        // ConvertToFarsi and then is formatted ddMMyy. The H3 text record has no
+                        // When DFS and CulturaPersa are both set, ConvertToFarsi writes the
+                        // Persian date as ddMMyy. The H3 text record has no
                         // such branch.
-                        string fecha = FuncionesComunes.ConvertToFarsi(FechaCaducidad).ToString("ddMMyy");
+                        string fecha = FuncionesComunes.ConvertToFarsi(FechaCaducidad, "ddMMyy");
 
                         System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(fecha), 0, bufferL3, 13, 6);
                     }
@@ -168,7 +168,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 if (FechaExtra != DateTime.MinValue)
                     if ((DatosComunes.DFS && (DatosComunes.CulturaPersa)))
                     {
-                        string fecha = FuncionesComunes.ConvertToFarsi(FechaExtra).ToString("ddMMyy");
+                        string fecha = FuncionesComunes.ConvertToFarsi(FechaExtra, "ddMMyy");
 
                         System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(fecha), 0, bufferL3, 19, 6);
                     }
@@ -227,7 +227,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                 if (FechaEnvasado != DateTime.MinValue)
                     if ((DatosComunes.DFS && (DatosComunes.CulturaPersa)))
                     {
-                        string fecha = FuncionesComunes.ConvertToFarsi(FechaEnvasado).ToString("ddMMyy");
+                        string fecha = FuncionesComunes.ConvertToFarsi(FechaEnvasado, "ddMMyy");
 
                         System.Buffer.BlockCopy(UTF8Encoding.UTF8.GetBytes(fecha), 0, bufferL3, 25, 6);
                     }

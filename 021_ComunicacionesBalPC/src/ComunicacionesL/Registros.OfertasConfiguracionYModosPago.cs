@@ -150,7 +150,7 @@ namespace ComunicacionesBalPC.ComunicacionesL
                                 // With the Persian calendar the yyMMddHHmmss string has 12 digits,
                                 // but only its first 10 bytes (yyMMddHHmm) are copied, so the
                                 // seconds are dropped.
-                                String sFechaHoraSource = FuncionesComunes.GetCurrentDateTimePersa().ToString("yyMMddHHmmss");
+                                String sFechaHoraSource = FuncionesComunes.ConvertToFarsi(DateTime.Now, "yyMMddHHmmss");
                                 Buffer.BlockCopy(Encoding.UTF8.GetBytes(sFechaHoraSource), 0, regZH, 6, 10);
                             }
                             else
