@@ -54,6 +54,25 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        // Under DFS with the Persian culture, a best-before date of 2024-05-20 (Persian 1403/02/31,
+        // a day that month 2 of the Gregorian calendar lacks) goes in the H3 record as 310203.
+        public void EnviarDatos_CaducidadDelDia31DelMes2Persa()
+        {
+            string carpeta = entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
+            Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_articulo WHERE IdArticulo = 4713; INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, PrecioConIVA, IdTipo, IdSeccion, IdTienda, IdBalanza, FechaCaducidad, Operacion) VALUES (1, 4713, 'Queso', 1.95, 1, 7, 1, 1, '2024-05-20', 'A'); " +
+                "DELETE FROM dat_balanzas_secciones; INSERT INTO dat_balanzas_secciones (IdEmpresa, IdTienda, IdBalanza, IdSeccion, Operacion) VALUES (1, 1, 1, 7, 'A')");
+            entorno.Rellenar("dat_articulo");
+            int desde = Lineas(carpeta);
+            bool dfs = FuncionesCom.DatosComunes.DFS;
+            System.Globalization.CultureInfo cultura = Thread.CurrentThread.CurrentUICulture;
+            FuncionesCom.DatosComunes.DFS = true;
+            Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("fa");
+            try { new Comunicador(1, false).EnviarDatos(Balanza1(), Comunicador.Tablas.Articulos, false, false); }
+            finally { FuncionesCom.DatosComunes.DFS = dfs; Thread.CurrentThread.CurrentUICulture = cultura; }
+            Assert.Contains(Recibidos(carpeta, desde), x => x.Contains("H300004713") && x.Contains("310203"));
+        }
+
+        [Fact]
         public void EnviarDatos_ElBorradoDeUnTextoExtendidoNoQuitaLosArticulos()
         {
             string carpeta = entorno.ArrancarBalanza(Entorno.Red + "2", 3001);

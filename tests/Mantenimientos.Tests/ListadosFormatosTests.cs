@@ -93,6 +93,32 @@ public class ListadosFormatosTests
     }
 
     [Fact]
+    public void El_borrado_de_ventas_en_persa_pregunta_por_el_dia_31_del_mes_2()
+    {
+        System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentUICulture;
+        System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("fa");
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            using (frmPrincipalManten principal = Programa.Principal())
+            {
+                dialogos.Con<FrmBorradoVentas>((borrado, interno) =>
+                {
+                    interno.Respuesta = DialogResult.Cancel;
+                    ((RadioButton)Programa.Buscar(borrado, "rbtEntre")).Checked = true;
+                    // 2024-05-20 is 1403/02/31 in the Persian calendar
+                    ((Mantenimientos.Controls.CustomDate)Programa.Buscar(borrado, "cdFechaInicio")).Value = new DateTime(2024, 5, 20);
+                    ((Mantenimientos.Controls.CustomDate)Programa.Buscar(borrado, "cdFechaFin")).Value = new DateTime(2024, 5, 20);
+                    ((Button)Programa.Buscar(borrado, "btnBorrar")).PerformClick();
+                });
+                Programa.Menu(principal, "FrmBorradoVentas");
+                Assert.Contains(dialogos.Mensajes, m => m.Contains("\"1403-02-31\""));
+            }
+        }
+        finally { System.Threading.Thread.CurrentThread.CurrentUICulture = cultura; }
+    }
+
+    [Fact]
     public void El_fichero_de_un_listado_programado_lleva_la_fecha_delante_de_su_nombre()
     {
         string texto = null;
