@@ -49,6 +49,24 @@ public class LogoClipTests
     }
 
     [Fact]
+    public void Un_logo_importado_toma_un_IdLogo_por_encima_del_mayor_aunque_dos_tablas_lo_compartan()
+    {
+        entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad");
+        entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_articulo");
+        entorno.Ejecutar(entorno.Esquema, "INSERT INTO dat_logos_articulo (IdEmpresa, IdLogo) VALUES (1, 1), (1, 60)");
+        entorno.Ejecutar(entorno.Esquema, "INSERT INTO dat_logos_publicidad (IdEmpresa, IdLogo, Orden500) VALUES (1, 60, 101)");
+        string ruta = Path.Combine(Directory.CreateDirectory(Path.Combine(entorno.Carpeta, "imagenes")).FullName, "logo2.png");
+        using (var b = new Bitmap(40, 20)) b.Save(ruta, ImageFormat.Png);
+        using (FrmPubliGrafica f = Programa.Abrir())
+        {
+            var editor = Programa.Campo<DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit>(f, "gridLogos");
+            using (Dialogos.Fichero(ruta))
+                editor.PulsarBoton(editor.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis));
+        }
+        Assert.Equal(61, Convert.ToInt32(entorno.Valor("SELECT IdLogo FROM dat_logos_publicidad WHERE Orden500=102")));
+    }
+
+    [Fact]
     public void El_clip_que_trae_el_programa_se_elige_con_un_clic_en_la_lista()
     {
         using (FrmPubliGrafica f = Programa.Abrir())

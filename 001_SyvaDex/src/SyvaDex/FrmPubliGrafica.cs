@@ -561,19 +561,19 @@ namespace SyvaDex
             }
             else
             {
-                if (maxArt > maxReap && maxArt > maxPromo && maxArt > maxInicio)
+                if (maxArt >= maxReap && maxArt >= maxPromo && maxArt >= maxInicio)
                 {
                     max = maxArt;
                 }
-                else if (maxReap > maxArt && maxReap > maxPromo && maxReap > maxInicio)
+                else if (maxReap >= maxArt && maxReap >= maxPromo && maxReap >= maxInicio)
                 {
                     max = maxReap;
                 }
-                else if (maxPromo > maxArt && maxPromo > maxReap && maxPromo > maxInicio)
+                else if (maxPromo >= maxArt && maxPromo >= maxReap && maxPromo >= maxInicio)
                 {
                     max = maxPromo;
                 }
-                else if (maxInicio > maxArt && maxInicio > maxReap && maxInicio > maxPromo)
+                else if (maxInicio >= maxArt && maxInicio >= maxReap && maxInicio >= maxPromo)
                 {
                     max = maxInicio;
                 }
