@@ -672,6 +672,9 @@ namespace ColorAdvertisingDesigner
          if(resetear)
          {
             Disminuir();
+            pnlDisplay.ResumeLayout();
+            pnlDial.ResumeLayout();
+            this.ResumeLayout();
          }
          this.Activate();
       }
@@ -704,6 +707,9 @@ namespace ColorAdvertisingDesigner
          if (resetear)
          {
             Disminuir();
+            pnlDisplay.ResumeLayout();
+            pnlDial.ResumeLayout();
+            this.ResumeLayout();
          }
          if (guardadoOK)
          {
