@@ -515,7 +515,12 @@ namespace ColorAdvertisingDesigner
                 PanelSecuencia panel = (PanelSecuencia)drgevent.Data.GetData(typeof(PanelSecuencia));
                 //Es un panel arrastrado, swaping it position
                 // Si el panel es el arrastrable no el contenedor
-                if (NumeroLogo == int.MinValue)
+                // At 200 slots an empty target takes the number in place, as a dropped tile does.
+                if (NumeroLogo == int.MinValue && Parent.Controls.Count == 200)
+                {
+                    NumeroLogo = panel.NumeroLogo;
+                }
+                else if (NumeroLogo == int.MinValue)
                 {
                     PanelSecuencia nuevopanel = new PanelSecuencia();
                     nuevopanel.NumeroLogo = panel.NumeroLogo;

@@ -147,6 +147,55 @@ public class CdaTests
     }
 
     [Fact]
+    public void Una_casilla_arrastrada_al_hueco_de_una_secuencia_de_200_lo_ocupa_sin_pasar_de_200()
+    {
+        using (FrmPrincipal f = Programa.Abrir())
+        {
+            var secuencia = Programa.Campo<FlowLayoutPanel>(f, "flpSecuencia");
+            while (secuencia.Controls.Count < 200)
+            {
+                ((PanelSecuencia)secuencia.Controls[secuencia.Controls.Count - 1]).NumeroLogo = 7;
+                Programa.Llamar(f, "AniadirSecuencia");
+            }
+            // 199 slots and the empty one; the first slot is dropped on the empty one
+            Programa.Llamar(secuencia.Controls[199], "OnDragDrop", new DragEventArgs(new DataObject(secuencia.Controls[0]), 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
+            Assert.Equal(200, secuencia.Controls.Count);
+            Assert.Equal(7, ((PanelSecuencia)secuencia.Controls[199]).NumeroLogo);
+        }
+    }
+
+    [Fact]
+    public void Un_doble_clic_con_199_imagenes_en_la_secuencia_pone_la_200_en_el_hueco()
+    {
+        using (FrmPrincipal f = Programa.Abrir())
+        {
+            var secuencia = Programa.Campo<FlowLayoutPanel>(f, "flpSecuencia");
+            while (secuencia.Controls.Count < 200)
+            {
+                ((PanelSecuencia)secuencia.Controls[secuencia.Controls.Count - 1]).NumeroLogo = 7;
+                Programa.Llamar(f, "AniadirSecuencia");
+            }
+            Programa.Llamar(f, "pi_DoubleClick", new PanelImagen(5), EventArgs.Empty);
+            Assert.Equal(5, ((PanelSecuencia)secuencia.Controls[199]).NumeroLogo);
+        }
+    }
+
+    [Fact]
+    public void Tras_guardar_una_plantilla_el_editor_sigue_ajustando_su_contenido_a_su_tamanio()
+    {
+        using (var editor = new FrmImagen(3, Balanza.TIPO_DISPLAY.TFT15))
+        {
+            editor.Show();
+            // the editor opens at half size; the save goes to full size and back
+            Programa.Llamar(editor, "GuardarPlantilla", Path.Combine(entorno.Carpeta, "plantilla.xml"));
+            var contenedor = Programa.Campo<Control>(editor, "pnlContenedorPrincipal");
+            int ancho = contenedor.Width;
+            editor.Width -= 100;
+            Assert.Equal(ancho - 100, contenedor.Width);
+        }
+    }
+
+    [Fact]
     public void Las_imagenes_la_secuencia_y_un_borrado_llegan_a_la_balanza_marcada()
     {
         string carpeta = entorno.ArrancarBalanza("127.0.18.19", 3119);

@@ -22,8 +22,8 @@ namespace ColorAdvertisingDesigner
         public static int escalaActual = 15;
         private static Size tamDisplay = new Size(800, 480);
 
-        /// <summary>Número del logo (Orden) que muestra la casilla.</summary>
-        protected int numeroLogo;
+        /// <summary>Número del logo (Orden) que muestra la casilla; int.MinValue si no muestra ninguno.</summary>
+        protected int numeroLogo = int.MinValue;
         private int escala;
 
         public CustomPanel()
