@@ -67,6 +67,22 @@ public class LogoClipTests
     }
 
     [Fact]
+    public void Una_imagen_de_color_sin_Orden500_no_hace_repetir_la_posicion_101()
+    {
+        entorno.Ejecutar(entorno.Esquema, "DELETE FROM dat_logos_publicidad");
+        entorno.Ejecutar(entorno.Esquema, "INSERT INTO dat_logos_publicidad (IdEmpresa, IdLogo, Orden500, OrdenStar) VALUES (1, 70, 101, NULL), (1, 71, NULL, 3)");
+        string ruta = Path.Combine(Directory.CreateDirectory(Path.Combine(entorno.Carpeta, "imagenes")).FullName, "logo3.png");
+        using (var b = new Bitmap(40, 20)) b.Save(ruta, ImageFormat.Png);
+        using (FrmPubliGrafica f = Programa.Abrir())
+        {
+            var editor = Programa.Campo<DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit>(f, "gridLogos");
+            using (Dialogos.Fichero(ruta))
+                editor.PulsarBoton(editor.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis));
+        }
+        Assert.Equal("101,102", Convert.ToString(entorno.Valor("SELECT GROUP_CONCAT(Orden500 ORDER BY Orden500) FROM dat_logos_publicidad")));
+    }
+
+    [Fact]
     public void El_clip_que_trae_el_programa_se_elige_con_un_clic_en_la_lista()
     {
         using (FrmPubliGrafica f = Programa.Abrir())

@@ -600,9 +600,9 @@ namespace SyvaDex
                     int numerologo = 0;
                     if (!int.TryParse(Convert.ToString(logoOrd["Orden500"]), out numerologo))
                     {
-                        // A non-numeric value ends the scan, and the current candidate is
-                        // returned.
-                        break;
+                        // A row with no number (a colour image, which fills no Orden500) is
+                        // skipped.
+                        continue;
                     }
                     // Because the list is sorted, the first value that differs from the expected
                     // one shows a gap, and that gap is taken; a first stored value other than 101
