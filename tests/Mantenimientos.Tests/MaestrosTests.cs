@@ -196,7 +196,7 @@ public class MaestrosTests
         byte[] bmp;
         using (var imagen = new System.Drawing.Bitmap(20, 10))
         using (var flujo = new System.IO.MemoryStream()) { imagen.Save(flujo, System.Drawing.Imaging.ImageFormat.Bmp); bmp = flujo.ToArray(); }
-        bd.Escalar("DELETE FROM dat_logos_articulo; INSERT INTO dat_logos_articulo (IdEmpresa, IdLogo, NombreLogo, BmpD900_12, Modificado, Operacion) VALUES (1, 2, 'Sol', 0x" + BitConverter.ToString(bmp).Replace("-", "") + ", 0, 'A')");
+        bd.Escalar("DELETE FROM dat_logos_articulo WHERE IdLogo = 2; INSERT INTO dat_logos_articulo (IdEmpresa, IdLogo, NombreLogo, BmpD900_12, Modificado, Operacion) VALUES (1, 2, 'Sol', 0x" + BitConverter.ToString(bmp).Replace("-", "") + ", 0, 'A')");
         System.Drawing.Image vista = null;
         EnLista("frmFormaPago", (lista, dialogos) =>
         {
@@ -208,6 +208,7 @@ public class MaestrosTests
             Programa.Pulsar(lista, "btnNuevo");
             Assert.Empty(dialogos.Mensajes);
         });
+        bd.Escalar("DELETE FROM dat_logos_articulo WHERE IdLogo = 2");
         Assert.Equal(20, vista.Width);
     }
 
