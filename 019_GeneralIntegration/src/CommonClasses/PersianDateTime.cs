@@ -139,15 +139,5 @@ namespace CommonClasses
             int ss = pc.GetSecond(dtGregoriana);
             return new DateTime(year, month, day, hh, mm, ss);
         }
-
-        /// <summary>
-        /// The instant as text in the given format, with each run of d, M or y written as that
-        /// part of its Persian date (a run of one or two y keeps the year's last two digits), so a
-        /// Persian day such as 31 of month 2 is written too; the other letters format the instant.
-        /// </summary>
-        public static string ConvertToFarsi(DateTime dtGregoriana, string formato)
-        {
-            return dtGregoriana.ToString(System.Text.RegularExpressions.Regex.Replace(formato, "d+|M+|y+", m => "'" + (m.Value[0] == 'd' ? persianConver.GetDayOfMonth(dtGregoriana) : m.Value[0] == 'M' ? persianConver.GetMonth(dtGregoriana) : persianConver.GetYear(dtGregoriana) % (m.Length > 2 ? 10000 : 100)).ToString(new string('0', m.Length)) + "'"));
-        }
     }
 }

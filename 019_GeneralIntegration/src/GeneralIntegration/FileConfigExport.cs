@@ -837,7 +837,7 @@ namespace GeneralIntegration
                             {
                                 // When Globales.CulturaPersa is set, the pattern's day, month and
                                 // year are those of the Persian date.
-                                valorCampoSalida = PersianDateTime.ConvertToFarsi(valorCampoDatetime, config_campo);
+                                valorCampoSalida = GarbeLor.FuncionesGenerales.PersianDateTime.ConvertToFarsi(valorCampoDatetime, config_campo);
                             }
                             else
                                 valorCampoSalida = valorCampoDatetime.ToString(config_campo);
