@@ -278,14 +278,16 @@ namespace ComunicacionesBalPC
                 {
                     // Retry path: the table and index reached are saved so the next attempt
                     // resumes from them. Add is used only for a new key, because Hashtable.Add
-                    // throws on a duplicate key.
-                    lock (this.oHashInicializacionIndice)
-                    {
-                        if (this.oHashInicializacionIndice[oBalanza] == null)
-                            this.oHashInicializacionIndice.Add(oBalanza, new Object[] { oFinDeDia.TablaEnviada, oFinDeDia.IndiceEnviado });
-                        else
-                            this.oHashInicializacionIndice[oBalanza] = new Object[] { oFinDeDia.TablaEnviada, oFinDeDia.IndiceEnviado };
-                    }
+                    // throws on a duplicate key. An attempt that failed before its instance was
+                    // created reached nothing, so nothing is saved for it.
+                    if (oFinDeDia != null)
+                        lock (this.oHashInicializacionIndice)
+                        {
+                            if (this.oHashInicializacionIndice[oBalanza] == null)
+                                this.oHashInicializacionIndice.Add(oBalanza, new Object[] { oFinDeDia.TablaEnviada, oFinDeDia.IndiceEnviado });
+                            else
+                                this.oHashInicializacionIndice[oBalanza] = new Object[] { oFinDeDia.TablaEnviada, oFinDeDia.IndiceEnviado };
+                        }
                     // The slot is freed without counting the scale as finished, and the scale is
                     // queued in ListaBalanzasAReintentar to run again.
                     Interlocked.Increment(ref iNumHilosLibresInicializacion);

@@ -55,6 +55,28 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        // A state handler that fails before the scale's first attempt has begun sends the scale to
+        // a retry, which initialises it.
+        public void Inicializar_FalloDelAvisoDeEstadoAntesDelPrimerIntento_SeReintenta()
+        {
+            entorno.ArrancarBalanza(Entorno.Red + "2", 3001);
+            Comunicador c = new Comunicador(1, false);
+            Comunicador.ResultInicializacion? r = null;
+            c.InicializacionFinalizada += (s, e) => r = (Comunicador.ResultInicializacion)s;
+            bool fallado = false;
+            c.EstadoCambiado += (op, empresa, tienda, balanza, estado) =>
+            {
+                if (estado == 0 && !fallado)
+                {
+                    fallado = true;
+                    throw new InvalidOperationException("ventana cerrada");
+                }
+            };
+            c.Inicializar(new List<Balanza> { new Balanza(1, 1, 1) { NombreBalanzaMaestra = "Balanza 1", DireccionLogica = "01", DirIPBalanza = Entorno.Red + "2", TipoBalanza = Balanza.TIPO_BALANZA.SERIE_H } }, new List<string>(), false);
+            Assert.Single(r.Value.ListaBalanzasCorrectos);
+        }
+
+        [Fact]
         // Calls made while an initialisation runs are turned away: none of them starts a run of its own.
         public void Inicializar_LlamadasDuranteLaInicializacionNoArrancanOtra()
         {
