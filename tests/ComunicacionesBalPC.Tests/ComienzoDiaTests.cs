@@ -37,6 +37,33 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        // A change whose records for a traditional scale cannot be built (its scale has no display
+        // type) stays marked as changed, so a later send takes it.
+        public void GeneraTransacciones_CambioSinRegistrosDeBalanza_SigueMarcado()
+        {
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Dir_IP, Dir_IP_Publica, DireccionLogica, BalanzaTradicional, ActivedScale, Operacion) " +
+                "VALUES (1, 1, 9, 'Balanza 9', '10.0.0.9', '10.0.0.9', '09', 20, 1, 'A'); " +
+                "INSERT INTO dat_departamento (IdDepartamento, NombreDepartamento, Modificado, Operacion) VALUES (5, 'Charcuteria', 1, 'M')");
+            string cambios = "SELECT d.*, d.Operacion AS OperacionReal, '09' AS col_DireccionLogica, '50' AS col_Grupo, '10.0.0.9' AS col_Dir_IPDestino, 3306 AS col_Port, " +
+                "'balanza' AS col_BaseDatos, '' AS col_UserDB, '' AS col_PasswDB, 30 AS col_TimeOutConnection, 20 AS BalanzaTradicional, 'admin' AS Usuario, 'Balanza 9' AS Destino, " +
+                "0 AS IdDALBEBEX FROM dat_departamento d WHERE d.Modificado = 1";
+            try
+            {
+                using (MySql.Data.MySqlClient.MySqlConnection con = new MySql.Data.MySqlClient.MySqlConnection(entorno.Cadena))
+                {
+                    con.Open();
+                    Record.Exception(() => new ComunicacionesCS1000.FuncionesComunes().GeneraTransacciones(cambios, "dat_departamento", "dat_departamento",
+                        ComunicacionesCS1000.FuncionesComunes.TABLA_TRANSACCIONES, "Enterprise", "Master", 100, con, con, Entorno.Esquema, "174", new LogApp("Logs"), "", ""));
+                }
+                Assert.Equal(1L, System.Convert.ToInt64(entorno.Valor("SELECT Modificado FROM dat_departamento WHERE IdDepartamento = 5")));
+            }
+            finally
+            {
+                Entorno.Ejecutar(entorno.Cadena, "DELETE FROM dat_balanza WHERE IdBalanza = 9; DELETE FROM dat_departamento WHERE IdDepartamento = 5");
+            }
+        }
+
+        [Fact]
         public void ComienzoDia_ConRGISinClienteEnSuConfiguracion()
         {
             // Run from out/DFS beside an RGI whose settings have no CURRENT_CUSTOMER.

@@ -1599,7 +1599,7 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
             catch (Exception ex)
             {
                 log.GuardaLog("Function: CrearRegistroTradicional --> " + ex.Message, ex.StackTrace);
-                lstSql = new List<string>();
+                throw;
             }
             return lstSql;
         }
