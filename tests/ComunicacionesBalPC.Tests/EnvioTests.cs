@@ -123,6 +123,55 @@ namespace ComunicacionesBalPC.Tests
             }
         }
 
+        /// <summary>
+        /// Runs one pass of a sender with this identity sending to a master, with a caught-up
+        /// destination listed and no article change pending, and counts the orders it left there.
+        /// </summary>
+        long OrdenesEnLaMaestra(FuncionesCom.ConfiguracionApp.IDENTIDAD identidadEnvio, Action enviar)
+        {
+            string maestra = Entorno.Esquema + "_maestra";
+            MySql.Data.MySqlClient.MySqlConnectionStringBuilder b = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(Entorno.Servidor);
+            Entorno.Ejecutar(Entorno.Servidor, "CREATE DATABASE " + maestra + "; CREATE TABLE " + maestra + ".sys_com_ordenes LIKE " + Entorno.Esquema + ".sys_com_ordenes; " +
+                "CREATE TABLE " + Entorno.Esquema + ".dat_transacciones (Tabla varchar(255), Modificado tinyint(1), Enviado tinyint(1), Usuario varchar(50), Dir_IPDestino varchar(255), " +
+                "Port int, NIntentos int, Prioridad int, Fecha timestamp NOT NULL default CURRENT_TIMESTAMP)");
+            FuncionesCom.ConfiguracionApp.IDENTIDAD identidad = FuncionesCom.ConfiguracionApp.Identidad;
+            string destino = FuncionesCom.ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino;
+            try
+            {
+                FuncionesCom.ConfiguracionApp.Identidad = identidadEnvio;
+                FuncionesCom.ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino = "Master";
+                lock (ComunicacionesBalPC.ComunicacionesCS1000.cUpdatesSender.listaDestinos)
+                    ComunicacionesBalPC.ComunicacionesCS1000.cUpdatesSender.listaDestinos.Add("server=" + b.Server + ";port=" + b.Port + ";database=" + maestra + ";user id=" + b.UserID + ";password=" + b.Password);
+                enviar();
+                return System.Convert.ToInt64(entorno.Valor("SELECT COUNT(*) FROM " + maestra + ".sys_com_ordenes"));
+            }
+            finally
+            {
+                FuncionesCom.ConfiguracionApp.Identidad = identidad;
+                FuncionesCom.ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino = destino;
+                lock (ComunicacionesBalPC.ComunicacionesCS1000.cUpdatesSender.listaDestinos)
+                    ComunicacionesBalPC.ComunicacionesCS1000.cUpdatesSender.listaDestinos.Clear();
+                Entorno.Ejecutar(Entorno.Servidor, "DROP DATABASE " + maestra + "; DROP TABLE " + Entorno.Esquema + ".dat_transacciones");
+            }
+        }
+
+        [Fact]
+        // A master sending files to masters queues no template regeneration while no article
+        // change is pending.
+        public void EnvioFicheros_SinCambiosDeArticulos_NoOrdenaRegenerarPlantillas()
+        {
+            Assert.Equal(0L, OrdenesEnLaMaestra(FuncionesCom.ConfiguracionApp.IDENTIDAD.Master, () =>
+                new ComunicacionesBalPC.ComunicacionesCS1000.cFicherosSender(new FuncionesCom.LogApp("Logs")) { StopEvent = new ManualResetEvent(false) }.SenderThread(true, true)));
+        }
+
+        [Fact]
+        // Nor does a slave sending its transactions to its master.
+        public void EnvioTransacciones_SinCambiosDeArticulos_NoOrdenaRegenerarPlantillas()
+        {
+            Assert.Equal(0L, OrdenesEnLaMaestra(FuncionesCom.ConfiguracionApp.IDENTIDAD.Slave, () =>
+                new ComunicacionesBalPC.ComunicacionesCS1000.cUpdatesSender(new FuncionesCom.LogApp("Logs")) { StopEvent = new ManualResetEvent(true) }.SenderThread(true)));
+        }
+
         [Fact]
         // An order passed down to the shop keeps its own value (an initialisation's priority), not
         // its parent's id.

@@ -326,8 +326,8 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         Int64.TryParse(Convert.ToString(AccesoDatosGenerico.EjecutaScalar(this.CONEXION_TRANSAC, sqlNTrans)), out iNTransStock);
 
                         if ((iNTrans - iNTransStock) > 0 &&
-                            (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Shop && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino != "None") ||
-                            (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == "Master"))
+                            ((ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Shop && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino != "None") ||
+                            (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == "Master")))
                         {
                             // Orders are built under the same lock used when destinations are
                             // added, because CrearOrdenesGeneracionPlantillas enumerates the list

@@ -252,8 +252,8 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                     #endregion
 
                     if ((numTransaccionesArticulo - numTransaccioneStockArticulo) > 0
-                        && ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino != "None"
-                        || (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Slave && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == "Master")
+                        && ((ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Master && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino != "None")
+                        || (ConfiguracionApp.Identidad == ConfiguracionApp.IDENTIDAD.Slave && ConfiguracionApp.UPDATES_TIPO_ORIGEN_DESTINO.Destino == "Master"))
                     )
                     {
                         lock (listaDestinos)
