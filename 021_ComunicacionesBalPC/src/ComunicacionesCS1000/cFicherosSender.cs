@@ -538,11 +538,6 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         cmd.Parameters.Add(objParam);
 
                         cmd.ExecuteNonQuery();
-
-                        // The source row is marked sent after each child's insert. If a later
-                        // child fails, the rows already inserted stay, and the catch raises the
-                        // attempt count.
-                        AccesoDatosGenerico.EjecutaNonQuery(this.CONEXION_FICHEROS, "update sys_com_ficheros set Enviado = 1 where Id=" + dr["Id"].ToString());
                     }
 
                     // With no children the destination itself is the final target, so a single
@@ -574,9 +569,12 @@ namespace ComunicacionesBalPC.ComunicacionesCS1000
                         cmd.Parameters.Add(objParam);
 
                         cmd.ExecuteNonQuery();
-                        AccesoDatosGenerico.EjecutaNonQuery(this.CONEXION_FICHEROS, "update sys_com_ficheros set Enviado = 1 where Id=" + dr["Id"].ToString());
                     }
 
+                    // The source row is marked sent once every child, or the destination itself,
+                    // has its copy. If a child fails, the copies already inserted stay, the row
+                    // stays unsent and the catch raises the attempt count.
+                    AccesoDatosGenerico.EjecutaNonQuery(this.CONEXION_FICHEROS, "update sys_com_ficheros set Enviado = 1 where Id=" + dr["Id"].ToString());
                     bInsertado = true;
                 }
             }
