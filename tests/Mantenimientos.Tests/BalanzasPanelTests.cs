@@ -13,7 +13,12 @@ using Xunit;
 [Collection("BD")]
 public class BalanzasPanelTests
 {
-    public BalanzasPanelTests(BaseMantenimientos bd) => bd.Entrar();
+    private readonly BaseMantenimientos bd;
+    public BalanzasPanelTests(BaseMantenimientos bd_)
+    {
+        bd = bd_;
+        bd.Entrar();
+    }
 
     [Fact]
     public void Ping_muestra_estados_distintos_y_sigue_mientras_otra_pantalla_se_abre()
@@ -53,6 +58,32 @@ public class BalanzasPanelTests
             ((Button)Privado.Campo(lista, "btnAltaTrazabilidad")).PerformClick();
             Assert.True(abierta);
             Assert.Empty(dialogos.Mensajes);
+        }
+    }
+
+    [Fact]
+    public void Lectura_ean128_graba_el_lote_nuevo_tras_el_mayor_aun_marcado_para_borrar()
+    {
+        // the company's highest lot (9000) is marked for deletion and not yet removed
+        bd.Escalar("DELETE FROM dat_clase WHERE IdClase = 93; DELETE FROM dat_elem_asociado WHERE IdElemAsociado >= 9000; DELETE FROM dat_detalle_elem_asociado WHERE IdElemAsociado >= 9000;" +
+            "INSERT INTO dat_clase (IdEmpresa, IdClase, NombreClase, CodigoIALote, Modificado, Operacion) VALUES (1, 93, 'Cordero', '10', 0, 'A');" +
+            "INSERT INTO dat_elem_asociado (IdEmpresa, IdElemAsociado, NombreElemAsociado, IdClase, Modificado, Operacion) VALUES (1, 9000, 'C-0', 93, 1, 'B')");
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            using (var lectura = new Mantenimientos.Trazabilidad.frmLecturaEAN128())
+            {
+                lectura.Show();
+                Application.DoEvents();
+                ((ComboBox)Privado.Campo(lectura, "cboClase")).SelectedValue = 93;
+                ((TextBox)Privado.Campo(lectura, "txtLectura")).Text = "]C110C-1\r\n";
+                Assert.Empty(dialogos.Mensajes);
+            }
+            Assert.Equal("9000 C-0 B, 9001 C-1 A", Convert.ToString(bd.Escalar("SELECT GROUP_CONCAT(CONCAT_WS(' ', IdElemAsociado, NombreElemAsociado, Operacion) ORDER BY IdElemAsociado SEPARATOR ', ') FROM dat_elem_asociado WHERE IdElemAsociado >= 9000")));
+        }
+        finally
+        {
+            bd.Escalar("DELETE FROM dat_clase WHERE IdClase = 93; DELETE FROM dat_elem_asociado WHERE IdElemAsociado >= 9000; DELETE FROM dat_detalle_elem_asociado WHERE IdElemAsociado >= 9000");
         }
     }
 }

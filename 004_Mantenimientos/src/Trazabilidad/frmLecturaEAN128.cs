@@ -795,11 +795,10 @@ namespace Mantenimientos.Trazabilidad
                     try
                     {
 
-                    // The new id is one above the largest id among the company's rows not marked
-                    // 'B', so a largest id of 41 gives 42; on an empty table the result does not
-                    // parse and the id starts at 1.
-                    string query = "select max(IdElemAsociado) from dat_elem_asociado where IdEmpresa = " + Globales.IdEmpresa +
-                                    " and (Modificado = 0 or (Modificado = 1 and Operacion <> 'B'))";
+                    // The new id is one above the largest id among all the company's rows, those
+                    // marked 'B' and not yet removed included, so a largest id of 41 gives 42; on
+                    // an empty table the result does not parse and the id starts at 1.
+                    string query = "select max(IdElemAsociado) from dat_elem_asociado where IdEmpresa = " + Globales.IdEmpresa;
                     if (int.TryParse(Convert.ToString(GarbeLor.AccesoDatosGenerico.EjecutaScalar(AccesoDatosGenerico.Connection, query)), out idElemAsociado))
                     {
                         idElemAsociado++;
