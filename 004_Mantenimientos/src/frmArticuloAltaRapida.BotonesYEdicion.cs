@@ -360,7 +360,7 @@ namespace Mantenimientos
             }
             else if(fieldName.Equals("IdSeccion"))
             {                
-                consulta = "DELETE FROM dat_articulo_t_b where IdArticulo= ?IdArticulo;";
+                consulta = "DELETE FROM dat_articulo_t_b where IdArticulo= ?IdArticulo AND IdEmpresa= ?IdEmpresa;";
                 consulta += "INSERT INTO dat_articulo_t_b SELECT ?IdArticulo, ?IdEmpresa, b.IdTienda, b.IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza b INNER JOIN dat_balanzas_secciones s ON b.IdEmpresa=s.IdEmpresa and b.IdTienda=s.IdTienda and b.IdBalanza=s.IdBalanza WHERE (b.Modificado = 0 OR (b.Modificado = 1 AND b.Operacion <> 'B')) and s.IdSeccion=?IdSeccion ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 consulta = AccesoDatosGenerico.AdaptarSentenciaProveedor(consulta);
                 IDbCommand commSeccion = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, consulta);

@@ -101,6 +101,34 @@ public class AltaRapidaConexionTests
     }
 
     [Fact]
+    public void Seccion_cambiada_en_el_alta_rapida_deja_en_cola_el_articulo_del_mismo_codigo_de_otra_empresa()
+    {
+        // article 861 of company 1 in section 87; company 2's article 861 queued for its scale
+        bd.Escalar("DELETE FROM dat_articulo_t_b; DELETE FROM dat_seccion WHERE IdSeccion IN (87, 88); DELETE FROM dat_articulo WHERE IdArticulo = 861");
+        bd.Escalar("INSERT INTO dat_seccion (IdEmpresa, IdSeccion, NombreSeccion, Modificado, Operacion) VALUES (1, 87, 'Frutas', 0, 'A'), (1, 88, 'Verduras', 0, 'A')");
+        bd.Escalar("INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, IdTipo, IdSeccion, Modificado, Operacion) VALUES (1, 861, 'Uva', 1, 87, 0, 'A'), (2, 861, 'Otra', 1, 87, 0, 'A')");
+        bd.Escalar("INSERT INTO dat_articulo_t_b (IdArticulo, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion) VALUES (861, 2, 1, 1, 1, 'A')");
+        try
+        {
+            List<string> mensajes = Menu<frmArticuloAltaRapida>("frmArticuloAltaRapida", f =>
+            {
+                var vista = (DevExpress.XtraGrid.Views.Grid.GridView)Privado.Campo(f, "grvArticulos");
+                DataGridView tabla = ((Control)Privado.Campo(f, "grdDatos")).Controls.OfType<DataGridView>().First();
+                int fila = Enumerable.Range(0, vista.RowCount).First(h => Convert.ToInt32(vista.GetRowCellValue(h, "IdArticulo")) == 861);
+                DataGridViewCell celda = tabla.Rows[fila].Cells[tabla.Columns.Cast<DataGridViewColumn>().First(c => ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag)?.FieldName == "IdSeccion").Index];
+                tabla.CurrentCell = celda;
+                celda.Value = 88;
+            });
+            Assert.True(Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo WHERE IdEmpresa = 1 AND IdArticulo = 861 AND IdSeccion = 88")) == 1, string.Join(" / ", mensajes));
+            Assert.Equal(1, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdEmpresa = 2 AND IdArticulo = 861")));
+        }
+        finally
+        {
+            bd.Escalar("DELETE FROM dat_articulo_t_b; DELETE FROM dat_seccion WHERE IdSeccion IN (87, 88); DELETE FROM dat_articulo WHERE IdArticulo = 861");
+        }
+    }
+
+    [Fact]
     public void Cambio_de_conexion_apunta_los_ajustes_del_programa_a_la_otra_base()
     {
         string otra = Servidor.NombreNuevo("mant");
