@@ -1743,7 +1743,8 @@ namespace FuncionesCom
                 string query = "SELECT DecimalesPrecio FROM dat_tienda WHERE IdEmpresa = " + idEmpresa + ";";
                 DataTable dt = AccesoDatosGenerico.EjecutaQuery(con, query).Tables[0];
                 //Iniciar valor del max
-                iDecimales = Convert.ToInt16(Convert.ToString(dt.Rows[0]["DecimalesPrecio"]));
+                if (dt.Rows.Count > 0)
+                    iDecimales = Convert.ToInt16(Convert.ToString(dt.Rows[0]["DecimalesPrecio"]));
                 // Comparar el valor cogido con el del resto de valores
                 foreach (DataRow dRow in dt.Rows)
                 {

@@ -257,5 +257,14 @@ namespace ComunicacionesBalPC.Tests
                 Entorno.Ejecutar(Entorno.Servidor, "DROP DATABASE IF EXISTS " + destino);
             }
         }
+
+        [Fact]
+        // The price decimals of an article group on no scale fall back to those of its company; a
+        // company without shops gives the default ones.
+        public void DecimalesImporte_GrupoSinBalanzasDeEmpresaSinTiendas()
+        {
+            Assert.Equal(FuncionesCom.DatosComunes.NumeroDecimalesImporte,
+                FuncionesCom.DatosComunes.NumeroDecimalesImporteGrupo(98, 99, FuncionesCom.ConfiguracionApp.CONEXION_UPICKER));
+        }
     }
 }
