@@ -822,8 +822,8 @@ namespace Mantenimientos
         private void ActualizarGrupoVendedores()
         {
             // Moves every dat_vendedor row of the deleted group to the chosen group. With no
-            // replacement, the first break leaves commandText empty, so no statement runs and
-            // those rows keep their IdGrupo.
+            // replacement the group cannot be deleted: the exception makes btnAceptar_Click show
+            // the message and close with Cancel, as for sections.
             string commandText = string.Empty;
             foreach(Control control in panel1.Controls)
             {
@@ -834,7 +834,7 @@ namespace Mantenimientos
                     {
                         commandText = "UPDATE dat_vendedor SET IdGrupo=" + datachange + ", Modificado=1 WHERE IdGrupo=" + Convert.ToString(fila["IdGrupo"]) + ";";
                     }
-                    else break; // No se puede eliminar este registro
+                    else throw new InvalidOperationException(AccesoMensajes.ObtenerTraduccion("GrupoVendedoresAsociado")); // No se puede eliminar este registro
                     break;
                 }
             }
