@@ -512,6 +512,15 @@ namespace Mantenimientos
 						}
 						break;
 					case DataRowState.Modified:
+						if (Convert.ToString(row["IdArticulo", DataRowVersion.Original]) != Convert.ToString(row["IdArticulo"]))
+						{
+							IDbCommand comandoAnterior = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, AccesoDatosGenerico.AdaptarSentenciaProveedor("INSERT INTO dat_articulo_t_b SELECT ?IdArticulo, IdEmpresa, IdTienda, IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza WHERE IdTeclado=?IdTeclado ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);DELETE FROM dat_articulos_teclas_directas WHERE IdEmpresa=?IdEmpresa AND IdTeclado=?IdTeclado AND IdArticulo=?IdArticulo;"));
+							AccesoDatosGenerico.AddParametro(comandoAnterior, "IdArticulo", row["IdArticulo", DataRowVersion.Original]);
+							AccesoDatosGenerico.AddParametro(comandoAnterior, "IdTeclado", idTeclado);
+							AccesoDatosGenerico.AddParametro(comandoAnterior, "IdEmpresa", Globales.IdEmpresa);
+							AccesoDatosGenerico.AddParametro(comandoAnterior, "Usuario", Globales.UsuarioActual.NombreUsuario);
+							comandoAnterior.ExecuteNonQuery();
+						}
 						logos.Append("UPDATE dat_articulo set LogoPantalla = '" + MySqlHelper.EscapeString(Convert.ToString(row["LogoPantalla"])) + "' where IdArticulo = " + row["IdArticulo"] + " and IdEmpresa = " + Globales.IdEmpresa + ";");
 						if (string.IsNullOrEmpty(updateAsociaciones.ToString()))
 						{
