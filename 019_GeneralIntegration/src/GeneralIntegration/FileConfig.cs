@@ -1270,7 +1270,7 @@ namespace GeneralIntegration
                 if (intProcessedDefault == 0)
                 {
                     string processedExtension = Path.GetExtension(processedFile);
-                    sDate = Path.GetFileName(processedFile).Replace(processedExtension, "").Replace("*", sFileWithoutExtension) + processedExtension.Replace(".*", sExtension); 
+                    sDate = Path.GetFileNameWithoutExtension(processedFile).Replace("*", sFileWithoutExtension) + processedExtension.Replace(".*", sExtension); 
                 }
 
                 if (!string.IsNullOrEmpty(processedFolder))
@@ -1315,7 +1315,7 @@ namespace GeneralIntegration
                 if (intProcessedDefault == 0)
                 {
                     string processedExtension = Path.GetExtension(processedFile);
-                    sDate = Path.GetFileName(processedFile).Replace(processedExtension, "").Replace("*", sFileWithoutExtension) + processedExtension.Replace(".*", sExtension);
+                    sDate = Path.GetFileNameWithoutExtension(processedFile).Replace("*", sFileWithoutExtension) + processedExtension.Replace(".*", sExtension);
                 }
 
                 if (!string.IsNullOrEmpty(processedFolder))
