@@ -1229,9 +1229,8 @@ namespace GeneralIntegration
             int Annio = dtActualDate.Year;
             
             DateTime dtInicioAnnio = Convert.ToDateTime("1/1/" + Convert.ToString(Annio));
-            // The date is rebuilt from day/month/year text, which drops the time of day and is
-            // parsed with the current culture.
-            DateTime dtFecha = Convert.ToDateTime(dtActualDate.Day + "/" + dtActualDate.Month + "/" + dtActualDate.Year);
+            // Only the date is kept, so the time of day does not count.
+            DateTime dtFecha = dtActualDate.Date;
             
             try
             {
