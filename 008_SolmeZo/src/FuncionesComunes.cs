@@ -1499,9 +1499,15 @@ namespace SolmeZo
             }
             catch(Exception ex) 
             {
-                // The wait clock is hidden before the error is passed on to the caller.
+                // The wait clock is hidden before the error is passed on to the caller, and the
+                // deletes already made are undone.
                 frmEspera.OcultarReloj();
+                if (trx != null) trx.Rollback();
                 throw ex;
+            }
+            finally
+            {
+                if (cnn != null) cnn.Close();
             }
 
             return resultado;
@@ -1577,7 +1583,12 @@ namespace SolmeZo
             }
             catch (Exception ex)
             {
+                if (trx != null) trx.Rollback();
                 throw ex;
+            }
+            finally
+            {
+                if (cnn != null) cnn.Close();
             }
 
             return resultado;
