@@ -7,7 +7,7 @@ using System.Threading;
 using GeneralIntegration;
 using Xunit;
 
-/// <summary>The layouts of 019 that RGI runs: an export date in Persian, a saved and loaded import design, a Tormelia line's texts.</summary>
+/// <summary>The layouts of 019 that RGI runs: an export date in Persian and a day of the year, the processed file's name, a saved and loaded import design, a Tormelia line's texts.</summary>
 public class IntegracionGeneralTests
 {
     [Fact]
@@ -26,6 +26,31 @@ public class IntegracionGeneralTests
         finally { Thread.CurrentThread.CurrentUICulture = antes; }
         Assert.Empty(errores);
         Assert.Equal("310203", salida);
+    }
+
+    [Fact]
+    public void El_dia_del_anio_de_una_venta_se_exporta_con_la_cultura_de_mes_primero()
+    {
+        var exportacion = new FileConfigExport { listFieldsLine = new[] { new FileConfigExport.Field { name = "Fecha", type = "DATE_JJJ", lenght = 3 } } };
+        var t = new DataTable();
+        t.Columns.Add("NumeroClave");
+        t.Columns.Add("Fecha", typeof(DateTime));
+        t.Rows.Add("1", new DateTime(2024, 3, 5, 18, 30, 0));
+        var errores = new List<FileErrorExport>();
+        string salida = null;
+        CultureInfo antes = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+        try { exportacion.TratarDatosLineaVenta(errores, Venta.enuLugar.Linea, t.Rows[0], out salida); }
+        finally { Thread.CurrentThread.CurrentCulture = antes; }
+        Assert.Empty(errores);
+        Assert.Equal("065", salida);
+    }
+
+    [Fact]
+    public void Un_fichero_procesado_sin_extension_toma_el_nombre_del_importado()
+    {
+        var importacion = new FileConfig { processedFile = "*_hecho", processedDefault = 0, processedFolder = "proc" };
+        Assert.Equal(Path.Combine("rgi", "proc", "ART_hecho"), importacion.ObtenerProcessedFile("ART.TXT", "rgi"));
     }
 
     [Fact]

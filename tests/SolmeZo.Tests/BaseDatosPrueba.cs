@@ -26,6 +26,9 @@ public class BaseDatosPrueba : IDisposable
         "CREATE TABLE dat_iva_t_b (IdIVA INT, IdEmpresa INT, IdTienda INT, IdBalanza INT, Modificado TINYINT, Operacion CHAR(1))",
         "CREATE TABLE dat_ofertas_temporales (IdOfertaTemporal INT, IdEmpresa INT, NombreOfertaTemporal VARCHAR(50), FechaInicio DATETIME, FechaFin DATETIME, Dias VARCHAR(20), Modificado TINYINT DEFAULT 0, Operacion CHAR(1) DEFAULT 'A', Usuario VARCHAR(50), TimeStamp DATETIME, PRIMARY KEY (IdOfertaTemporal, IdEmpresa))",
         "CREATE TABLE dat_divisas (IdEmpresa INT, IdDivisa INT, DivisaActiva INT, Simbolo VARCHAR(255), Nombre VARCHAR(255), Cambio DECIMAL(15,4), Modificado TINYINT DEFAULT 0, Operacion CHAR(1) DEFAULT 'A', Usuario VARCHAR(50), TimeStamp DATETIME, PRIMARY KEY (IdEmpresa, IdDivisa))",
+        "CREATE TABLE dat_ticket_cabecera (IdEmpresa INT, IdTienda INT, IdBalanzaMaestra INT, IdBalanzaEsclava INT, IdTicket INT, Fecha DATETIME)",
+        "CREATE TABLE dat_ticket_linea (IdEmpresa INT, IdTienda INT, IdBalanzaMaestra INT, IdBalanzaEsclava INT, IdTicket INT)",
+        "CREATE TABLE dat_ticket_forma_pago (IdEmpresa INT, IdTienda INT, IdBalanzaMaestra INT, IdBalanzaEsclava INT, IdTicket INT)",
         "CREATE TABLE dat_ofertas_temporales_t_b (IdOfertaTemporal INT, IdEmpresa INT, IdTienda INT, IdBalanza INT, Modificado TINYINT, Operacion CHAR(1), Usuario VARCHAR(50), TimeStamp DATETIME, PRIMARY KEY (IdOfertaTemporal, IdEmpresa, IdTienda, IdBalanza))",
     };
 

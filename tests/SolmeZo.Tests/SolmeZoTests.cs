@@ -374,4 +374,19 @@ public class FuncionesComunesTests
         Globales.IdBalanzaEsclava = -1;
         Assert.Equal(FuncionesComunes.TipoIdentidad.SHOP, FuncionesComunes.ObtenerIdentidadComunicaciones());
     }
+
+    [Fact]
+    public void Borrar_las_ventas_entre_dos_dias_deja_las_demas_y_cierra_su_conexion()
+    {
+        BaseDatosPrueba.Ejecutar("DELETE FROM dat_ticket_cabecera; DELETE FROM dat_ticket_linea; DELETE FROM dat_ticket_forma_pago");
+        BaseDatosPrueba.Ejecutar("INSERT INTO dat_ticket_cabecera VALUES (1, 1, 1, 1, 1, '2024-03-05 18:30:00'), (1, 1, 1, 1, 2, '2024-03-07 09:00:00'); " +
+            "INSERT INTO dat_ticket_linea VALUES (1, 1, 1, 1, 1), (1, 1, 1, 1, 2); INSERT INTO dat_ticket_forma_pago VALUES (1, 1, 1, 1, 1), (1, 1, 1, 1, 2)");
+        const string CONEXIONES = "SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE DB = DATABASE()";
+        MySql.Data.MySqlClient.MySqlConnection.ClearAllPools();
+        object antes = BaseDatosPrueba.Escalar(CONEXIONES);
+        Assert.True(FuncionesComunes.BorrarEntreDias("2024-03-04", "2024-03-05"));
+        MySql.Data.MySqlClient.MySqlConnection.ClearAllPools();
+        Assert.Equal(antes, BaseDatosPrueba.Escalar(CONEXIONES));
+        Assert.Equal("2 2 2", BaseDatosPrueba.Escalar("SELECT CONCAT((SELECT GROUP_CONCAT(IdTicket) FROM dat_ticket_cabecera), ' ', (SELECT GROUP_CONCAT(IdTicket) FROM dat_ticket_linea), ' ', (SELECT GROUP_CONCAT(IdTicket) FROM dat_ticket_forma_pago))"));
+    }
 }
