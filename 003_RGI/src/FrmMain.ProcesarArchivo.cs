@@ -333,6 +333,7 @@ namespace RGI
                                                     // An exception before this line rolls everything
                                                     // back and leaves the file in place.
                                                     transaction.Commit();
+                                                    transaction = null;
                                                     this.RenombrarFichero(fileName, dl);
                                                     // While more files are waiting, the lock stays held
                                                     // and no send is started; PasarAEsperando only
@@ -439,6 +440,7 @@ namespace RGI
                                                         DataManagerTormelia.CargarAsociacionesPreguntasNutricionales(ConexionImportacion, transaction, sqlListaBalanzasSeleccionadasDFS, this.ficheroDiseniosImportacion);
 
                                                         transaction.Commit();
+                                                        transaction = null;
                                                         //Ingredientes nuevos para las balanzas a las que están asociadas
                                                         EnvioModificacionesListaBalanzas(AccesoDatosGenerico.Connection, sqlListaBalanzasSeleccionadasDFS, true, 0);
                                                     }
@@ -475,6 +477,7 @@ namespace RGI
                                                         {
                                                             DataManager.ActualizarIngrediente(ConexionImportacion, transaction, this.ficheroDiseniosImportacion.lstDeleteForInsert, this);
                                                             transaction.Commit();
+                                                            transaction = null;
                                                         }
                                                     }
                                                     // The rename happens whatever the read produced, so
@@ -515,6 +518,7 @@ namespace RGI
 
                                                         DataManager.CompletarNutricionales(ConexionImportacion, transaction, this.ficheroDiseniosImportacion, this);
                                                         transaction.Commit();
+                                                        transaction = null;
 
                                                     }
                                                 }
@@ -552,6 +556,7 @@ namespace RGI
 
                                                         DataManager.ActualizarInformacionExtra(ConexionImportacion, transaction, this.ficheroDiseniosImportacion.lstDeleteForInsert, this, Tabla);
                                                         transaction.Commit();
+                                                        transaction = null;
                                                     }
                                                 }
                                                 this.RenombrarFichero(fileName, dl);
@@ -579,6 +584,7 @@ namespace RGI
                                                     // from the file whether to return to waiting.
                                                     DataManager.InsertarOfertasTemporales(ConexionImportacion, transaction, this.ficheroDiseniosImportacion, this, tipoFichero, sqlListaBalanzasSeleccionadasDFS);
                                                     transaction.Commit();
+                                                    transaction = null;
 
                                                     EnvioModificacionesListaBalanzas(AccesoDatosGenerico.Connection, sqlListaBalanzasSeleccionadasDFS, true, 0);
                                                 }
@@ -592,10 +598,10 @@ namespace RGI
                                             case (TypeDataFile.RVC)://CS100 Ficheros RVC
                                                 // The transaction opened above holds nothing yet for
                                                 // this type. It is committed only while its
-                                                // connection is still open, and it is not set to
-                                                // null.
+                                                // connection is still open, and then set to null.
                                                 if (transaction.Connection.State == ConnectionState.Open)
                                                     transaction.Commit();
+                                                transaction = null;
 
                                                 // With Globales.CS_1000 off, the file is not read or
                                                 // renamed here. Its path is stored as the only entry
@@ -655,6 +661,7 @@ namespace RGI
 
                                                     if (transaction.Connection.State == ConnectionState.Open)
                                                         transaction.Commit();
+                                                    transaction = null;
 
 
                                                     this.RenombrarFichero(fileName, dl);
@@ -814,6 +821,7 @@ namespace RGI
 
 
                                                     transaction.Commit();
+                                                    transaction = null;
                                                     LogApl.GuardaLog("(RGI-I) Imagenes procesadas");
                                                     // When transactions are to be sent, any running send
                                                     // is first started and waited for.
@@ -953,6 +961,7 @@ namespace RGI
                                                     DataManager.CargarAsociacionesArticulo(ConexionImportacion, transaction, sqlListaBalanzasSeleccionadasDFS, this.ficheroDiseniosImportacion);
 
                                                     transaction.Commit();
+                                                    transaction = null;
                                                     //Taras nuevas para las balanzas a las que están asociadas
                                                     EnvioModificacionesListaBalanzas(AccesoDatosGenerico.Connection, sqlListaBalanzasSeleccionadasDFS, true, 0);
                                                 }
@@ -982,6 +991,7 @@ namespace RGI
                                                     DataManager.ActualizarUsuariosBalanzas(ConexionImportacion, transaction, lstUsuarios);
 
                                                     transaction.Commit();
+                                                    transaction = null;
                                                     EnvioModificacionesListaBalanzas(AccesoDatosGenerico.Connection, sqlListaBalanzasSeleccionadasDFS, true, 0);
                                                 }
                                                 else
@@ -1109,6 +1119,7 @@ namespace RGI
                                                 // ComprobarTiendaFechaIMG is then run on the folder
                                                 // that holds the control file.
                                                 transaction.Commit();
+                                                transaction = null;
                                                 this.ComprobarTiendaFechaIMG(fileName.Substring(0, fileName.LastIndexOf('\\')));
                                                 nombreFichero = fileName.Substring(fileName.LastIndexOf('\\') + 1);
 
@@ -1259,6 +1270,7 @@ namespace RGI
                                                     // selected scales.
                                                     DataManager.InsertarLote_Multilote(ConexionImportacion, transaction, this.ficheroDiseniosImportacion, this);
                                                     transaction.Commit();
+                                                    transaction = null;
 
                                                     if (semaforoRgiBloqueado)
                                                     {
@@ -1295,6 +1307,7 @@ namespace RGI
                                                     // it to null.
                                                     DataManager.InsertarTrazabilidadClases(ConexionImportacion, transaction, this.ficheroDiseniosImportacion, this, tipoFichero, sqlListaBalanzasSeleccionadasDFS);
                                                     transaction.Commit();
+                                                    transaction = null;
 
                                                     EnvioModificacionesListaBalanzas(AccesoDatosGenerico.Connection, sqlListaBalanzasSeleccionadasDFS, true, 0);
                                                 }
@@ -1320,6 +1333,7 @@ namespace RGI
                                                     // waiting.
                                                     DataManager.InsertarLotes(ConexionImportacion, transaction, this.ficheroDiseniosImportacion, this, tipoFichero, sqlListaBalanzasSeleccionadasDFS);
                                                     transaction.Commit();
+                                                    transaction = null;
 
                                                     EnvioModificacionesListaBalanzas(AccesoDatosGenerico.Connection, sqlListaBalanzasSeleccionadasDFS, true, 0);
                                                 }
@@ -1342,6 +1356,7 @@ namespace RGI
                                                     // that build the scale filter from the file itself.
                                                     DataManager.InsertarVendedores(ConexionImportacion, transaction, this.ficheroDiseniosImportacion, this, tipoFichero, sqlListaBalanzasSeleccionadasDFS);
                                                     transaction.Commit();
+                                                    transaction = null;
 
                                                     EnvioModificacionesListaBalanzas(AccesoDatosGenerico.Connection, sqlListaBalanzasSeleccionadasDFS, true, 0);
                                                 }

@@ -461,3 +461,30 @@ public class NumeroIntegracionTests
         Assert.Equal(1, numero);
     }
 }
+
+public class ImportacionProcesadosOcupadosTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionProcesadosOcupadosTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void Si_el_fichero_no_pasa_a_procesados_tras_guardar_sus_articulos_se_informa_ese_error()
+    {
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig
+        {
+            importName = "Articulos", typeFile = FileConfig.TypeDataFile.ARTICLES, operation = FileConfig.OPERATION_FLAG.INSERT,
+            PATH_FILE = b.Entrada + "\\ART.TXT", processedFolder = b.Entrada + "\\procesados", separator = ";",
+            listFields = new[] { Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER), Campo("Descripcion", 1, 30, FileConfig.TipoDato.STRING) }
+        });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        b.Configurar("SEND_DATA", "0");
+        // a file where the processed folder goes: the move after the commit fails
+        File.WriteAllText(Path.Combine(b.Entrada, "procesados"), "");
+        File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "901;LIMON\r\n");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => b.Log().Contains("Funcion: ProcesarArchivo, Error:")), b.Log());
+        Assert.Equal("LIMON", b.Escalar("SELECT Descripcion FROM dat_articulo WHERE IdArticulo=901"));
+    }
+}
