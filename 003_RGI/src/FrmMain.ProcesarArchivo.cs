@@ -1373,15 +1373,23 @@ namespace RGI
                                     {
                                         // When no scale selection could be loaded,
                                         // MensajeNoComunicar is called and nothing is written. The
-                                        // transaction opened for this file is not committed in
-                                        // this branch.
+                                        // transaction opened for this file is committed empty
+                                        // below.
                                         MensajeNoComunicar(fileName, dl);
                                     }
                                 }
                                 #endregion
                             }
                             #endregion
-
+                            // A branch with nothing to write (no valid line, this branch above)
+                            // leaves the transaction open; it is committed empty, as the other
+                            // branches do, or the next file's BeginTransaction on this connection
+                            // fails with nested transactions.
+                            if (transaction != null)
+                            {
+                                transaction.Commit();
+                                transaction = null;
+                            }
                         }
                         catch (Exception x)
                         {

@@ -488,3 +488,26 @@ public class ImportacionProcesadosOcupadosTests : Importacion, IClassFixture<Bas
         Assert.Equal("LIMON", b.Escalar("SELECT Descripcion FROM dat_articulo WHERE IdArticulo=901"));
     }
 }
+
+public class ImportacionUsuariosSinLineasTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionUsuariosSinLineasTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void Tras_un_fichero_de_usuarios_sin_lineas_validas_el_de_articulos_se_importa()
+    {
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig { importName = "Usuarios", typeFile = FileConfig.TypeDataFile.USERS, operation = FileConfig.OPERATION_FLAG.INSERT, PATH_FILE = b.Entrada + "\\USU.TXT", separator = ";",
+            listFields = new[] { Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER) } });
+        diseno.lstFileConfig.Add(new FileConfig { importName = "Articulos", typeFile = FileConfig.TypeDataFile.ARTICLES, operation = FileConfig.OPERATION_FLAG.INSERT, PATH_FILE = b.Entrada + "\\ART.TXT", separator = ";",
+            listFields = new[] { Campo("IdArticulo", 0, 6, FileConfig.TipoDato.INTEGER), Campo("Descripcion", 1, 30, FileConfig.TipoDato.STRING) } });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        b.Configurar("SEND_DATA", "0");
+        File.WriteAllText(Path.Combine(b.Entrada, "USU.TXT"), "X\r\n");
+        File.WriteAllText(Path.Combine(b.Entrada, "ART.TXT"), "905;MELON\r\n");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => "MELON".Equals(b.Escalar("SELECT Descripcion FROM dat_articulo WHERE IdArticulo=905"))), b.Log());
+    }
+}
