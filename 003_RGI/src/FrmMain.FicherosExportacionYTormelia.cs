@@ -58,9 +58,9 @@ namespace RGI
             else
             {
                 // The article table is LEFT JOINed, but the WHERE filter on l.IdArticulo drops
-                // day-ends that have no article lines. Grouping is only by IdArticulo, so each
-                // article's Peso, Importe, NumeroOperaciones and ImporteSecundario add up across
-                // every unexported day-end.
+                // day-ends that have no article lines. Grouping is by day-end and article, so each
+                // row carries one day-end's sums under that day-end's own header, and every
+                // day-end exported is also the one marked as exported.
                 sql = "SELECT c.*, c.NumFinDeDia as NumeroClave ";
                 sql += " , l.IdArticulo, SUM(l.Peso) as Peso, SUM(l.Importe) as Importe, SUM(l.NumeroOperaciones) as NumeroOperaciones";
                 sql += " , SUM(ImporteSecundario) as ImporteSecundario, l.IdSeccion, l.EANScanner ";
@@ -76,7 +76,7 @@ namespace RGI
                 sql += " LEFT OUTER JOIN dat_tienda t ON (t.IdTienda = c.IdTienda) ";
                 sql += " AND (t.IdEmpresa = c.IdEmpresa) ";
                 sql += " WHERE c.Exportado = 0 AND l.IdArticulo is\tnot null ";
-                sql += " GROUP BY l.`IdArticulo` ORDER BY c.NumFinDeDia";
+                sql += " GROUP BY c.IdEmpresa, c.IdTienda, c.IdBalanzaMaestra, c.IdFinDeDia, l.`IdArticulo` ORDER BY c.NumFinDeDia";
             }
 
 

@@ -205,6 +205,36 @@ public class VentasDiarioTests : IClassFixture<BaseRgi>
     }
 }
 
+/// <summary>The per-article day-end export of the ALRERIA customer (27).</summary>
+public class FinesDiaArticuloTests : IClassFixture<BaseRgi>
+{
+    private readonly BaseRgi b;
+    public FinesDiaArticuloTests(BaseRgi b) { this.b = b; }
+
+    static FileConfigExport.Field Campo(string nombre, string tipo, object longitud) => new FileConfigExport.Field { name = nombre, type = tipo, lenght = longitud };
+
+    [Fact]
+    public void Dos_fines_de_dia_con_el_mismo_articulo_exportan_cada_uno_su_peso()
+    {
+        b.Escalar("INSERT INTO dat_fin_de_dia (IdEmpresa, IdTienda, IdBalanzaMaestra, IdFinDeDia, NumFinDeDia, Fecha, ImporteTotal) VALUES (1, 1, 1, 1, 1, NOW(), 4.70), (1, 1, 1, 2, 2, NOW(), 2.35)");
+        b.Escalar("INSERT INTO dat_fin_de_dia_articulo (IdEmpresa, IdTienda, IdBalanzaMaestra, IdFinDeDia, NumFinDeDia, IdArticulo, Peso, Importe, NumeroOperaciones) VALUES (1, 1, 1, 1, 1, 4711, 2, 4.70, 1), (1, 1, 1, 2, 2, 4711, 1, 2.35, 1)");
+        var vacio = new FileConfigExport.Field[0];
+        var exportacion = new GeneralConfigExport { endDay = 0, endDayTime = new System.DateTime(2000, 1, 1, 23, 59, 0) };
+        exportacion.lstFileConfigExport.Add(new FileConfigExport { exportName = "Acumulados", exportationFileType = FileConfigExport.TypeExportation.CUSTOM, PATH_FILE = b.Programa + "\\acumulados",
+            listFieldsFileNameAccumulate = new[] { Campo("Nombre", "NOREPLACE", "FD") }, listFieldsFileExtensionAccumulate = new[] { Campo("Extension", "NOREPLACE", "TXT") },
+            listFieldsAccumulateTotal = new[] { Campo("NumFinDeDia", "INTEGER", 4) }, listFieldsAccumulateArticle = new[] { Campo("IdArticulo", "INTEGER", 6), Campo("Peso", "DECIMAL_3", 6) },
+            listFieldsFileName = vacio, listFieldsFileExtension = vacio, listFieldsHeader = vacio, listFieldsLine = vacio, listFieldsPaymentMode = vacio, listFieldsTraceability = vacio });
+        exportacion.Guardar(Path.Combine(b.Programa, "ExportData.xml"));
+        b.Configurar("SEND_DATA", "0", "BRING_SALES", "0", "CURRENT_CUSTOMER", "27");
+
+        b.Arrancar();
+
+        Assert.True(b.Esperar(() => System.Convert.ToInt64(b.Escalar("SELECT COUNT(*) FROM dat_fin_de_dia WHERE Exportado = 1")) == 2), b.Log());
+        // each day-end with its own weight of the article, 2 kg and 1 kg
+        Assert.Equal(new[] { "0001", "004711002000", "0002", "004711001000" }, File.ReadAllLines(Path.Combine(b.Programa, "acumulados", "FD.TXT")));
+    }
+}
+
 public class TrazabilidadTests : IClassFixture<BaseRgi>
 {
     private readonly BaseRgi b;
