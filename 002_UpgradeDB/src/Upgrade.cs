@@ -239,9 +239,18 @@ namespace UpgradeDB
             catch (Exception e)
             {
                 // Clears the flag only when this call set it. The flag check itself can throw
-                // before actualizandoBD is true, and then the flag is left as it was.
+                // before actualizandoBD is true, and then the flag is left as it was. A failure to
+                // clear it (the server out of reach) is ignored so that the error is still shown.
                 if (actualizandoBD)
-                    FinActualizando();
+                {
+                    try
+                    {
+                        FinActualizando();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
                 // Any exception from the flag check, marker check, version reads, ini update or
                 // service restart ends here and is shown in a message box together with its
                 // Message text.
@@ -1372,8 +1381,16 @@ namespace UpgradeDB
                 if (transaccion != null)
                 {
                     // Undoes every step script, the version write and the success log row that ran
-                    // so far. The backup made before the transaction is not affected.
-                    transaccion.Rollback();
+                    // so far. The backup made before the transaction is not affected. After a lost
+                    // connection the server has already undone them and Rollback throws; that is
+                    // ignored so that the failure below is still recorded and shown.
+                    try
+                    {
+                        transaccion.Rollback();
+                    }
+                    catch (Exception)
+                    {
+                    }
                     transaccion = null;
                 }
                 eCorrecto = RESULT.INCORRECT;
@@ -1381,8 +1398,16 @@ namespace UpgradeDB
                 // non-transactional path and stays in the table despite the rollback.
                 RegistraActualizacion(transaccion, versiondb, versiondll, false);
                 // Clears the flag on the failure path. On success, the flag is cleared later by
-                // UpgradeDatabase instead.
-                FinActualizando();
+                // UpgradeDatabase instead. With the server still out of reach this throws; that is
+                // ignored, as an exception leaving this thread would end the process, and
+                // UpgradeDatabase clears the flag again.
+                try
+                {
+                    FinActualizando();
+                }
+                catch (Exception)
+                {
+                }
                 if (resource == null)
                 {
                     mensaje = "Error updating database" + "\n" + e.Message;

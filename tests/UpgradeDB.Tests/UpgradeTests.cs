@@ -119,4 +119,46 @@ public class UpgradeTests
                 foreach (var f in Directory.GetFiles(copias, bd + "_*.sql")) File.Delete(f);
         }
     }
+
+    [Fact]
+    public void Una_conexion_perdida_en_la_actualizacion_se_informa_y_libera_la_marca()
+    {
+        string bd = Servidor.NombreNuevo("upgradedb_conex");
+        try
+        {
+            Servidor.Cargar(bd, Guion);
+            Servidor.Escalar(bd, "ALTER TABLE sys_version ADD Actualizando tinyint(1) default '0'");
+            // once the upgrade holds its flag, another client holds row 1 of sys_version, so the
+            // version write waits; the upgrade's connection is then cut and the row let go
+            var corte = System.Threading.Tasks.Task.Run(() =>
+            {
+                while (Convert.ToInt32(Servidor.Escalar(bd, "SELECT Actualizando FROM sys_version WHERE Id=1")) != 1) System.Threading.Thread.Sleep(50);
+                using (var otro = new MySql.Data.MySqlClient.MySqlConnection(Servidor.Cadena(bd)))
+                {
+                    otro.Open();
+                    var tr = otro.BeginTransaction();
+                    new MySql.Data.MySqlClient.MySqlCommand("SELECT Id FROM sys_version WHERE Id=1 FOR UPDATE", otro, tr).ExecuteScalar();
+                    object id;
+                    while ((id = Servidor.Escalar(bd, "SELECT id FROM information_schema.processlist WHERE db=DATABASE() AND info LIKE 'UPDATE sys_version SET Version%'")) == null)
+                        System.Threading.Thread.Sleep(50);
+                    Servidor.Ejecutar("KILL " + id);
+                    tr.Rollback();
+                }
+            });
+
+            var r = Usuario.ArrancarPrograma(bd);
+
+            corte.Wait();
+            Assert.Equal(Upgrade.RESULT.INCORRECT, r.Valor);
+            Assert.NotNull(r.ErrorVentana);
+            Assert.Equal(0, Convert.ToInt32(Servidor.Escalar(bd, "SELECT Actualizando FROM sys_version WHERE Id=1")));
+        }
+        finally
+        {
+            Servidor.Borrar(bd);
+            var copias = Path.Combine(Application.StartupPath, "BackupBD");
+            if (Directory.Exists(copias))
+                foreach (var f in Directory.GetFiles(copias, bd + "_*.sql")) File.Delete(f);
+        }
+    }
 }
