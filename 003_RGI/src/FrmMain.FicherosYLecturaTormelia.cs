@@ -729,6 +729,8 @@ namespace RGI
                         // The text encoding is the ANSI code page of the culture that
                         // ObtenerCulturaIdiomaUsuario gives for the id 62.
                         StreamReader fichero = new StreamReader(fileName, Encoding.GetEncoding(ci.TextInfo.ANSICodePage));
+                        try
+                        {
                         int intentos = 0;
                         // ultimoTextoEscrito is a static field and is reset before every text
                         // file.
@@ -809,6 +811,11 @@ namespace RGI
                         cambiarTextoControl(lblFichero, AccesoMensajes.ObtenerTraduccion("Readed").Replace("*", numRows.ToString()));
                         fichero.Close();
                         fichero.Dispose();
+                        }
+                        finally
+                        {
+                            fichero.Dispose();
+                        }
                     }
                     // Errors and warnings are shown only after the whole file has been read. For
                     // one client value the errors are also passed to GenerarErrorBa3.
@@ -838,13 +845,14 @@ namespace RGI
         /// </summary>
         private void LeerFicheroIngTormelia(string fileName, List<GeneralIntegration.FileConfig.Ingrediente> lstInsert, List<GeneralIntegration.FileConfig.Ingrediente> lstDelete)
         {
+            StreamReader fichero = null;
             try
             {
                 ficheroDiseniosImportacion.SetModificadoEANScanner(false);
                 ficheroDiseniosImportacion.SetModificadoTextos(false);
                 ficheroDiseniosImportacion.SetModificadoTextoG(false);
                 ficheroDiseniosImportacion.SetModificadoNutricionales(false);
-                StreamReader fichero = new StreamReader(fileName, Encoding.GetEncoding(Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage));
+                fichero = new StreamReader(fileName, Encoding.GetEncoding(Thread.CurrentThread.CurrentCulture.TextInfo.ANSICodePage));
                 int numlinea = 0;
                 while (!fichero.EndOfStream)
                 {
@@ -889,6 +897,8 @@ namespace RGI
             }
             catch (Exception exc)
             {
+                if (fichero != null)
+                    fichero.Dispose();
                 if (exc.Message.Equals(CommonClasses.LogApl.userClosed))
                 {
                     throw exc;
