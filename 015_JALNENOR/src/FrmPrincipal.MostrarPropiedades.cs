@@ -210,8 +210,8 @@ namespace JALNENOR
                     this.propertyGridControl1.DefaultEditors.Add(typeof(LN.Elementos.SerieLP.CodigoBarrasLP.MODO), riModoCodigoBarrasLP);
                     // Combo de Modo Normal/Variable
                     DevExpress.XtraEditors.Repository.RepositoryItemComboBox riModoCase8 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-                    riModoCase8.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.MODO.General); // 0
-                    riModoCase8.Items.Add(LN.Elementos.SerieLP.CodigoBarrasLP.MODO.Particular); // 1
+                    riModoCase8.Items.Add(LN.Elementos.SerieLP.CampoCase8.MODO.General); // 0
+                    riModoCase8.Items.Add(LN.Elementos.SerieLP.CampoCase8.MODO.Particular); // 1
                     riModoCase8.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.riCombo_DrawItem);
                     riModoCase8.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(this.riCombo_CustomDisplayText);
                     riModoCase8.SelectedValueChanged += new EventHandler(this.riCombo_SelectedValueChanged);

@@ -479,20 +479,23 @@ namespace JALNENOR.Tests
         }
 
         [Fact]
-        public void Propiedades_TipoDeFuenteDeLosCamposCase5YCase6()
+        public void Propiedades_TipoDeFuenteDeCase5YCase6YModoDeCase8()
         {
             FrmPrincipal f = Abrir();
             NuevaEtiqueta(f);
             // The property grid's editors, as a selected element first makes them; then Windows picked
-            // from the font types each field's row offers.
+            // from the font types each field's row offers, and Particular from Case8's modes.
             Design.ElementosSeleccionados.Add(new LN.Elementos.SerieLP.CampoCase5(12, "NombreArticulo", "Descripcion", "Articulos"));
             Llamar(f, "MostrarPropiedades");
             Design.ElementosSeleccionados.Clear();
-            foreach (Elemento campo in new Elemento[] { new LN.Elementos.SerieLP.CampoCase5(12, "NombreArticulo", "Descripcion", "Articulos"), new LN.Elementos.SerieLP.CampoCase6(7, "FechaActual", "FechaActual", "Fechas") })
+            foreach (Tuple<Elemento, string, string> fila in new Tuple<Elemento, string, string>[] {
+                Tuple.Create<Elemento, string, string>(new LN.Elementos.SerieLP.CampoCase5(12, "NombreArticulo", "Descripcion", "Articulos"), "TipoFont", "Windows"),
+                Tuple.Create<Elemento, string, string>(new LN.Elementos.SerieLP.CampoCase6(7, "FechaActual", "FechaActual", "Fechas"), "TipoFont", "Windows"),
+                Tuple.Create<Elemento, string, string>(new LN.Elementos.SerieLP.CampoCase8(2, "Importe", "dat_articulo.Importe", "Importe"), "Modo", "Particular") })
             {
-                System.ComponentModel.PropertyDescriptor tipo = System.ComponentModel.TypeDescriptor.GetProperties(campo)["TipoFont"];
-                tipo.SetValue(campo, System.Linq.Enumerable.Single(System.Linq.Enumerable.Cast<object>(tipo.Converter.GetStandardValues()), v => v.ToString() == "Windows"));
-                Assert.Equal(Enum.Parse(tipo.PropertyType, "Windows"), tipo.GetValue(campo));
+                System.ComponentModel.PropertyDescriptor tipo = System.ComponentModel.TypeDescriptor.GetProperties(fila.Item1)[fila.Item2];
+                tipo.SetValue(fila.Item1, System.Linq.Enumerable.Single(System.Linq.Enumerable.Cast<object>(tipo.Converter.GetStandardValues()), v => v.ToString() == fila.Item3));
+                Assert.Equal(Enum.Parse(tipo.PropertyType, fila.Item3), tipo.GetValue(fila.Item1));
             }
         }
 
