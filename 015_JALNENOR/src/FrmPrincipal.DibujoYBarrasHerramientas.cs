@@ -354,12 +354,14 @@ namespace JALNENOR
                     {
                         Bitmap imgDesing = new Bitmap(panelDesign1.ImgFondo, pnlFondo.Width, pnlFondo.Height);
                         e.Graphics.DrawImageUnscaled(imgDesing, new Point(0, 0));
+                        imgDesing.Dispose();
                     }
                     else if (Elemento.Factor > 1)
                     {
                         Bitmap imgDesing = new Bitmap(panelDesign1.ImgFondo, panelDesign1.ImgFondo.Width * Elemento.Factor,
                                                                                               panelDesign1.ImgFondo.Height * Elemento.Factor);
                         e.Graphics.DrawImageUnscaled(imgDesing, new Point(0, 0));
+                        imgDesing.Dispose();
                     }
                     else
                     {
@@ -378,6 +380,7 @@ namespace JALNENOR
                 {
                     System.Drawing.Drawing2D.LinearGradientBrush gradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush(automaticArea, shadowClr, shadowClr, 45f);
                     e.Graphics.FillRectangle(gradientBrush, automaticArea);
+                    gradientBrush.Dispose();
                 }
 
 
@@ -389,6 +392,7 @@ namespace JALNENOR
                 {
                     System.Drawing.Drawing2D.LinearGradientBrush gradientBrush2 = new System.Drawing.Drawing2D.LinearGradientBrush(automaticArea, shadowClr, shadowClr, 45f);
                     e.Graphics.FillRectangle(gradientBrush2, automaticArea);
+                    gradientBrush2.Dispose();
                 }
             }
         }
