@@ -138,13 +138,26 @@ namespace JALNENOR
         /// <summary>
         /// The element to insert or drag for a template (a catalogue field or an element being
         /// moved): a copy of it, so the template itself stays where it is. A catalogue field without
-        /// text shows its translated name, as MostrarSinDatosReales gives the placed fields.
+        /// text shows its translated name, as MostrarSinDatosReales gives the placed fields; an LP
+        /// field of the list (never given a text) gets it too, or it has no size to draw or drag.
         /// </summary>
         private Elemento ObtenerElementoInsertar(Elemento elemento)
         {
             Elemento nuevo = elemento.Clone() as Elemento;
             if (nuevo is Campo && string.IsNullOrEmpty(((Campo)nuevo).Representacion))
                 ((Campo)nuevo).Representacion = Design.traductor.GetString(nuevo.NombreCampo);
+            else if (nuevo is LN.Elementos.SerieLP.CampoCase3)
+                ((LN.Elementos.SerieLP.CampoCase3)nuevo).Representacion = Design.traductor.GetString(nuevo.NombreCampo);
+            else if (nuevo is LN.Elementos.SerieLP.CampoCase5)
+                ((LN.Elementos.SerieLP.CampoCase5)nuevo).Representacion = Design.traductor.GetString(nuevo.NombreCampo);
+            else if (nuevo is LN.Elementos.SerieLP.CampoCase6)
+                ((LN.Elementos.SerieLP.CampoCase6)nuevo).Representacion = Design.traductor.GetString(nuevo.NombreCampo);
+            else if (nuevo is LN.Elementos.SerieLP.CampoCase7)
+                ((LN.Elementos.SerieLP.CampoCase7)nuevo).Representacion = Design.traductor.GetString(nuevo.NombreCampo);
+            else if (nuevo is LN.Elementos.SerieLP.CampoCase8)
+                ((LN.Elementos.SerieLP.CampoCase8)nuevo).Representacion = Design.traductor.GetString(nuevo.NombreCampo);
+            else if (nuevo is LN.Elementos.SerieLP.CampoLP)
+                ((LN.Elementos.SerieLP.CampoLP)nuevo).Representacion = Design.traductor.GetString(nuevo.NombreCampo);
             return nuevo;
         }
         #endregion

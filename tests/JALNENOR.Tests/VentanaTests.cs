@@ -500,6 +500,20 @@ namespace JALNENOR.Tests
         }
 
         [Fact]
+        public void NuevoCampo_ElCampoLPElegidoLlevaSuNombre()
+        {
+            FrmPrincipal f = Abrir();
+            NuevaEtiqueta(f);
+            PanelDesign panel = Campo<PanelDesign>(f, "panelDesign1");
+            panel.Design.Balanza = new SerieLP();
+            // An LP field's row clicked in the field list: the element to place shows its translated
+            // name, so it has a size to draw (and to drag, whose picture is made at that size).
+            Llamar(f, "NuevoCampo", new LN.Elementos.SerieLP.CampoCase8(2, "Importe", "dat_articulo.Importe", "Importe"));
+            Assert.Equal("Importe", ((LN.Elementos.SerieLP.CampoCase8)panel.ElementoInsertar).Representacion);
+            Assert.True(panel.ElementoInsertar.Size.Width > 0);
+        }
+
+        [Fact]
         public void Cerrar_GuardaLaIpEnLaConfiguracion()
         {
             // Closing the window keeps the PC address typed on the ribbon in the program's settings file.
