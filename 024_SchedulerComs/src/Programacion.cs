@@ -1338,113 +1338,157 @@ namespace SchedulerComs
 
         private void ListadoArticulosPorBalanza(object lstBalanzas)
         {
-            // Same sequence as the ticket-detail listing. Before the query, set sql_big_selects =
-            // 1 is sent through the same connection object; this MySQL setting lets a SELECT run
-            // even when it is estimated to exceed max_join_size.
-            listado = new ListadoArticulosPorBalanza(this.repeticionListados, this.accionActual);
-            String sql = listado.ObtenerSql();
-            GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, "set sql_big_selects = 1");
-            DataSet ds = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sql);
-            Form f = new Form();
-            DevExpress.XtraGrid.GridControl grdControl = new DevExpress.XtraGrid.GridControl();
-            DevExpress.XtraGrid.Views.Grid.GridView grdView = new DevExpress.XtraGrid.Views.Grid.GridView();
-            DevExpress.XtraGrid.Views.Grid.GridView grdViewTot = null;
-            listado.InicializaGRV(grdView);
-            listado.InicializaGRD(grdControl);
+            try
+            {
+                // Same sequence as the ticket-detail listing. Before the query, set sql_big_selects =
+                // 1 is sent through the same connection object; this MySQL setting lets a SELECT run
+                // even when it is estimated to exceed max_join_size.
+                listado = new ListadoArticulosPorBalanza(this.repeticionListados, this.accionActual);
+                String sql = listado.ObtenerSql();
+                GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, "set sql_big_selects = 1");
+                DataSet ds = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sql);
+                Form f = new Form();
+                DevExpress.XtraGrid.GridControl grdControl = new DevExpress.XtraGrid.GridControl();
+                DevExpress.XtraGrid.Views.Grid.GridView grdView = new DevExpress.XtraGrid.Views.Grid.GridView();
+                DevExpress.XtraGrid.Views.Grid.GridView grdViewTot = null;
+                listado.InicializaGRV(grdView);
+                listado.InicializaGRD(grdControl);
 
-            f.Controls.Add(grdControl);
+                f.Controls.Add(grdControl);
 
-            grdControl.MainView = grdView;
-            grdControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { grdView });
-            grdView.GridControl = grdControl;
-            grdControl.DataSource = ds.Tables[0];
+                grdControl.MainView = grdView;
+                grdControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { grdView });
+                grdView.GridControl = grdControl;
+                grdControl.DataSource = ds.Tables[0];
 
-            listado.CargarPapel();
+                listado.CargarPapel();
 
-            listado.ConfigurarGrid(ref grdControl, ref grdView, ref grdViewTot);
-            listado.CargarListado(ds, ref grdControl, ref grdView, ref grdViewTot);
+                listado.ConfigurarGrid(ref grdControl, ref grdView, ref grdViewTot);
+                listado.CargarListado(ds, ref grdControl, ref grdView, ref grdViewTot);
 
-            listado.ExportarListado(listado.GenerarInforme(GarbeLor.AccesoMensajes.ObtenerTraduccion("ArticulosPorBalanza"),
-                grdControl).PrintingSystem);
+                listado.ExportarListado(listado.GenerarInforme(GarbeLor.AccesoMensajes.ObtenerTraduccion("ArticulosPorBalanza"),
+                    grdControl).PrintingSystem);
 
-            listado_Finalizado();
+                listado_Finalizado();
+            }
+            catch (Exception ex)
+            {
+                Log.EscribirError(ex.StackTrace, ex.Message);
+                Fallido();
+                CustomMessageBox.Show(ex.Message,
+                    AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void ListadoVentasPorArticulo(object lstBalanzas)
         {
-            // Same sequence as the scale item listing, without the session setting and with its
-            // own translated title.
-            listado = new ListadoVentasPorArticulo(this.repeticionListados, this.accionActual);
-            String sql = listado.ObtenerSql();
-            DataSet ds = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sql);
-            Form f = new Form();
-            DevExpress.XtraGrid.GridControl grdControl = new DevExpress.XtraGrid.GridControl();
-            DevExpress.XtraGrid.Views.Grid.GridView grdView = new DevExpress.XtraGrid.Views.Grid.GridView();
-            DevExpress.XtraGrid.Views.Grid.GridView grdViewTot = null;
-            listado.InicializaGRV(grdView);
-            listado.InicializaGRD(grdControl);
+            try
+            {
+                // Same sequence as the scale item listing, without the session setting and with its
+                // own translated title.
+                listado = new ListadoVentasPorArticulo(this.repeticionListados, this.accionActual);
+                String sql = listado.ObtenerSql();
+                DataSet ds = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sql);
+                Form f = new Form();
+                DevExpress.XtraGrid.GridControl grdControl = new DevExpress.XtraGrid.GridControl();
+                DevExpress.XtraGrid.Views.Grid.GridView grdView = new DevExpress.XtraGrid.Views.Grid.GridView();
+                DevExpress.XtraGrid.Views.Grid.GridView grdViewTot = null;
+                listado.InicializaGRV(grdView);
+                listado.InicializaGRD(grdControl);
 
-            f.Controls.Add(grdControl);
+                f.Controls.Add(grdControl);
 
-            grdControl.MainView = grdView;
-            grdControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { grdView });
-            grdView.GridControl = grdControl;
-            grdControl.DataSource = ds.Tables[0];
+                grdControl.MainView = grdView;
+                grdControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { grdView });
+                grdView.GridControl = grdControl;
+                grdControl.DataSource = ds.Tables[0];
 
-            listado.CargarPapel();
+                listado.CargarPapel();
 
-            listado.ConfigurarGrid(ref grdControl, ref grdView, ref grdViewTot);
-            listado.CargarListado(ds, ref grdControl, ref grdView, ref grdViewTot);
+                listado.ConfigurarGrid(ref grdControl, ref grdView, ref grdViewTot);
+                listado.CargarListado(ds, ref grdControl, ref grdView, ref grdViewTot);
 
-            listado.ExportarListado(listado.GenerarInforme(GarbeLor.AccesoMensajes.ObtenerTraduccion("frmLBVentasArtlblTitulo"), 
-                grdControl).PrintingSystem);
+                listado.ExportarListado(listado.GenerarInforme(GarbeLor.AccesoMensajes.ObtenerTraduccion("frmLBVentasArtlblTitulo"), 
+                    grdControl).PrintingSystem);
 
-            listado_Finalizado();
+                listado_Finalizado();
+            }
+            catch (Exception ex)
+            {
+                Log.EscribirError(ex.StackTrace, ex.Message);
+                Fallido();
+                CustomMessageBox.Show(ex.Message,
+                    AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void ListadoVentasPorVendedor(object lstBalanzas)
         {
-            // Same sequence as the sales-by-item listing, with its own translated title.
-            listado = new ListadoVentasPorVendedor(this.repeticionListados, this.accionActual);
-            String sql = listado.ObtenerSql();
-            DataSet ds = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sql);
-            Form f = new Form();
-            DevExpress.XtraGrid.GridControl grdControl = new DevExpress.XtraGrid.GridControl();
-            DevExpress.XtraGrid.Views.Grid.GridView grdView = new DevExpress.XtraGrid.Views.Grid.GridView();
-            DevExpress.XtraGrid.Views.Grid.GridView grdViewTot = null;
-            listado.InicializaGRV(grdView);
-            listado.InicializaGRD(grdControl);
+            try
+            {
+                // Same sequence as the sales-by-item listing, with its own translated title.
+                listado = new ListadoVentasPorVendedor(this.repeticionListados, this.accionActual);
+                String sql = listado.ObtenerSql();
+                DataSet ds = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sql);
+                Form f = new Form();
+                DevExpress.XtraGrid.GridControl grdControl = new DevExpress.XtraGrid.GridControl();
+                DevExpress.XtraGrid.Views.Grid.GridView grdView = new DevExpress.XtraGrid.Views.Grid.GridView();
+                DevExpress.XtraGrid.Views.Grid.GridView grdViewTot = null;
+                listado.InicializaGRV(grdView);
+                listado.InicializaGRD(grdControl);
 
-            f.Controls.Add(grdControl);
+                f.Controls.Add(grdControl);
 
-            grdControl.MainView = grdView;
-            grdControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { grdView });
-            grdView.GridControl = grdControl;
-            grdControl.DataSource = ds.Tables[0];
+                grdControl.MainView = grdView;
+                grdControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { grdView });
+                grdView.GridControl = grdControl;
+                grdControl.DataSource = ds.Tables[0];
 
-            listado.CargarPapel();
+                listado.CargarPapel();
 
-            listado.ConfigurarGrid(ref grdControl, ref grdView, ref grdViewTot);
-            listado.CargarListado(ds, ref grdControl, ref grdView, ref grdViewTot);
+                listado.ConfigurarGrid(ref grdControl, ref grdView, ref grdViewTot);
+                listado.CargarListado(ds, ref grdControl, ref grdView, ref grdViewTot);
 
-            listado.ExportarListado(listado.GenerarInforme(GarbeLor.AccesoMensajes.ObtenerTraduccion("frmLBVentasEmplblTitulo"),
-                grdControl).PrintingSystem);
+                listado.ExportarListado(listado.GenerarInforme(GarbeLor.AccesoMensajes.ObtenerTraduccion("frmLBVentasEmplblTitulo"),
+                    grdControl).PrintingSystem);
 
-            listado_Finalizado();
+                listado_Finalizado();
+            }
+            catch (Exception ex)
+            {
+                Log.EscribirError(ex.StackTrace, ex.Message);
+                Fallido();
+                CustomMessageBox.Show(ex.Message,
+                    AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void ListadoArticulosPorBalanzaTalretia(object lstBalanzas)
         {
-            // Skips the grid and report: after the same session setting, the query result is
-            // exported directly by the listing object.
-            listado = new ListadoArticulosPorBalanzaTalretia(this.repeticionListados, this.accionActual);
-            String sql = listado.ObtenerSql();
-            GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, "set sql_big_selects = 1");
-            DataSet ds = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sql);
+            try
+            {
+                // Skips the grid and report: after the same session setting, the query result is
+                // exported directly by the listing object.
+                listado = new ListadoArticulosPorBalanzaTalretia(this.repeticionListados, this.accionActual);
+                String sql = listado.ObtenerSql();
+                GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, "set sql_big_selects = 1");
+                DataSet ds = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sql);
 
-            listado.ExportarListado(ds);
+                listado.ExportarListado(ds);
 
-            listado_Finalizado();
+                listado_Finalizado();
+            }
+            catch (Exception ex)
+            {
+                Log.EscribirError(ex.StackTrace, ex.Message);
+                Fallido();
+                CustomMessageBox.Show(ex.Message,
+                    AccesoMensajes.ObtenerTraduccion("Titulo_Aplicacion"),
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         private void listado_Finalizado()
         {

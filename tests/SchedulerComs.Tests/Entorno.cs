@@ -30,6 +30,7 @@ public class Entorno : IDisposable
     // names and read it back between the first '_' and '.'
     public readonly string Carpeta = Path.Combine(Path.GetTempPath(), "sched" + Guid.NewGuid().ToString("N"));
     public readonly List<string> Dialogos = new List<string>();
+    private readonly HashSet<Form> vistos = new HashSet<Form>();
     private readonly string rutaComs = Path.Combine(Application.StartupPath, "ComunicacionesBalPCInterface.exe.config");
     private readonly string comsOriginal;
     private Process balanza;
@@ -198,7 +199,10 @@ public class Entorno : IDisposable
         return false;
     }
 
-    /// <summary>Notes and closes every message box the program opens, so that none blocks it.</summary>
+    /// <summary>
+    /// Notes and closes every message box the program opens, so that none blocks it: each one at the
+    /// look after the one that first sees it, as a worker thread's box closed while it opens ends the process.
+    /// </summary>
     private void CerrarDialogos()
     {
         while (!fin)
@@ -208,7 +212,7 @@ public class Entorno : IDisposable
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!f.Modal || !f.Visible)
+                    if (!f.Modal || !f.Visible || vistos.Add(f))
                         continue;
                     string texto = string.Join(" ", Controles(f).Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t)));
                     lock (Dialogos) Dialogos.Add(f.GetType().Name + ": " + texto);

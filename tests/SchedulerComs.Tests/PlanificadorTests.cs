@@ -78,6 +78,25 @@ public class PlanificadorTests : IDisposable
     }
 
     [Fact]
+    public void Un_listado_que_falla_en_la_base_de_datos_acaba_cancelado_y_queda_para_el_dia_siguiente()
+    {
+        e.Programar(8, (int)Programacion.REPETICIONLISTADOS.DIARIA, Entorno.MinutoDeDisparo(), (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZA +
+            "| AND ((dat_tienda.IdTienda = 1 and dat_balanza.IdBalanza = 1) )  LEFT JOIN|" + Path.Combine(e.Carpeta, "yyyyMMddHHmmss_articulos.txt"));
+        e.Arrancar();
+        Programacion p = e.Programaciones().Single();
+        DateTime siguiente = p.FechaProxEjecucion;
+        // the listing's query fails: a table it reads is missing
+        e.Escalar("RENAME TABLE dat_grupo_articulos TO dat_grupo_articulos_fuera");
+        try
+        {
+            Assert.True(e.Esperar(() => p.Estado == Programacion.ESTADO.CANCELADO, 200), p.Estado + " " + Dialogos());
+            Assert.True(e.Esperar(() => Dialogos().Contains("dat_grupo_articulos"), 10), Dialogos());
+            Assert.Equal(siguiente.AddDays(1), p.FechaProxEjecucion);
+        }
+        finally { e.Escalar("RENAME TABLE dat_grupo_articulos_fuera TO dat_grupo_articulos"); }
+    }
+
+    [Fact]
     public void Una_copia_programada_vuelca_la_base_de_datos_con_las_credenciales_de_cnnString()
     {
         e.Escalar("INSERT INTO dat_programacion_backup (IdEmpresa, IdProgramacion, Servidor, Puerto, NombreBD) VALUES (1, 3, '127.0.0.1', 3306, DATABASE())");
