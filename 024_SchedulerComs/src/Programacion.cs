@@ -1388,6 +1388,7 @@ namespace SchedulerComs
                 // Same sequence as the scale item listing, without the session setting and with its
                 // own translated title.
                 listado = new ListadoVentasPorArticulo(this.repeticionListados, this.accionActual);
+                listado.idEmpresa = this.idEmpresa;
                 String sql = listado.ObtenerSql();
                 DataSet ds = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sql);
                 Form f = new Form();
@@ -1430,6 +1431,7 @@ namespace SchedulerComs
             {
                 // Same sequence as the sales-by-item listing, with its own translated title.
                 listado = new ListadoVentasPorVendedor(this.repeticionListados, this.accionActual);
+                listado.idEmpresa = this.idEmpresa;
                 String sql = listado.ObtenerSql();
                 DataSet ds = GarbeLor.AccesoDatosGenerico.EjecutaQuery(GarbeLor.AccesoDatosGenerico.Connection, sql);
                 Form f = new Form();

@@ -78,6 +78,34 @@ public class PlanificadorTests : IDisposable
     }
 
     [Fact]
+    public void Las_ventas_por_articulo_son_las_de_la_empresa_en_uso_aunque_no_sea_la_1()
+    {
+        // company 1 deleted and company 2 in use, with yesterday's sale of cheese on its scale 1 of shop 1
+        e.Escalar("INSERT INTO dat_empresa (IdEmpresa, NombreEmpresa, Operacion) VALUES (2, 'Empresa 2', 'A')");
+        e.Escalar("UPDATE dat_empresa SET Operacion = 'B' WHERE IdEmpresa = 1");
+        e.Escalar("INSERT INTO dat_tienda (IdEmpresa, IdTienda, Nombre, DecimalesPrecio) VALUES (2, 1, 'Tienda 1', 0)");
+        e.Escalar("INSERT INTO dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, TipoVenta, IdTicket, NumTicket, Fecha) VALUES (2, 1, 1, 1, 0, 78, 78, NOW() - INTERVAL 1 DAY)");
+        e.Escalar("INSERT INTO dat_ticket_linea (IdEmpresa, IdTienda, IdBalanzaMaestra, IdBalanzaEsclava, TipoVenta, IdTicket, IdLineaTicket, IdArticulo, Descripcion, Peso, ImporteConDtoTotal, EstadoLinea) VALUES (2, 1, 1, 1, 0, 78, 1, 9, 'Queso', 1, 7.5, 0)");
+        try
+        {
+            e.Programar(7, (int)Programacion.REPETICIONLISTADOS.DIARIA, Entorno.MinutoDeDisparo(), (int)Accion.ACCIONESLISTADOS.FRMVENTASPORARTICULO +
+                "| AND ((dat_ticket_cabecera.IdTienda = 1 and dat_ticket_cabecera.IdBalanzaMaestra = 1) ) |" + Path.Combine(e.Carpeta, "yyyyMMddHHmmss_ventas.txt"));
+            e.Arrancar();
+            Programacion p = e.Programaciones().Single();
+            Assert.True(e.Esperar(() => p.Estado == Programacion.ESTADO.TERMINADO, 200), p.Estado + " " + Dialogos());
+            Assert.Contains("9-Queso", File.ReadAllText(Directory.GetFiles(e.Carpeta, "*_ventas.txt").Single()));
+        }
+        finally
+        {
+            e.Escalar("DELETE FROM dat_ticket_linea WHERE IdEmpresa = 2");
+            e.Escalar("DELETE FROM dat_ticket_cabecera WHERE IdEmpresa = 2");
+            e.Escalar("DELETE FROM dat_tienda WHERE IdEmpresa = 2");
+            e.Escalar("DELETE FROM dat_empresa WHERE IdEmpresa = 2");
+            e.Escalar("UPDATE dat_empresa SET Operacion = 'A' WHERE IdEmpresa = 1");
+        }
+    }
+
+    [Fact]
     public void Un_listado_que_falla_en_la_base_de_datos_acaba_cancelado_y_queda_para_el_dia_siguiente()
     {
         e.Programar(8, (int)Programacion.REPETICIONLISTADOS.DIARIA, Entorno.MinutoDeDisparo(), (int)Accion.ACCIONESLISTADOS.FRMLISTADOARTICULOSPORBALANZA +

@@ -20,7 +20,7 @@ namespace SchedulerComs.Listados
         protected Accion accionActual;
         protected bool cancelado;
         protected int anchuraPapel;
-        protected int idEmpresa = 1;
+        protected internal int idEmpresa = 1;
         private Programacion.REPETICIONLISTADOS repeticionListados;
 
         public Listados(Programacion.REPETICIONLISTADOS repeticionListados_, Accion accionActual_)
