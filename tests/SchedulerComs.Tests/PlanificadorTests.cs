@@ -78,6 +78,30 @@ public class PlanificadorTests : IDisposable
     }
 
     [Fact]
+    public void El_detalle_de_tickets_muestra_cada_importe_con_la_moneda_de_su_tienda()
+    {
+        // yesterday's tickets of shops 2 (euros, two decimals) and 3 (dollars, no decimals)
+        e.Escalar("INSERT INTO dat_tienda (IdEmpresa, IdTienda, Nombre, DecimalesPrecio, Moneda) VALUES (1, 2, 'Tienda 2', 3, 'EUR'), (1, 3, 'Tienda 3', 1, 'USD')");
+        e.Escalar("INSERT INTO dat_ticket_cabecera (IdEmpresa, IdTienda, IdBalanzaMaestra, IdTicket, NumTicket, Fecha, ImporteTotal) VALUES (1, 2, 1, 101, 101, NOW() - INTERVAL 1 DAY, 12.34), (1, 3, 1, 102, 102, NOW() - INTERVAL 1 DAY, 15)");
+        try
+        {
+            e.Programar(9, (int)Programacion.REPETICIONLISTADOS.DIARIA, Entorno.MinutoDeDisparo(), (int)Accion.ACCIONESLISTADOS.FRMLISTADODETALLETICKETS +
+                "| AND ((dat_ticket_cabecera.IdTienda = 2 and dat_ticket_cabecera.IdBalanzaMaestra = 1) or (dat_ticket_cabecera.IdTienda = 3 and dat_ticket_cabecera.IdBalanzaMaestra = 1) ) |" + Path.Combine(e.Carpeta, "yyyyMMddHHmmss_detalle.txt"));
+            e.Arrancar();
+            Programacion p = e.Programaciones().Single();
+            Assert.True(e.Esperar(() => p.Estado == Programacion.ESTADO.TERMINADO, 200), p.Estado + " " + Dialogos());
+            string texto = File.ReadAllText(Directory.GetFiles(e.Carpeta, "*_detalle.txt").Single());
+            Assert.Contains("12.34 EUR", texto);
+            Assert.Contains("15 USD", texto);
+        }
+        finally
+        {
+            e.Escalar("DELETE FROM dat_ticket_cabecera WHERE IdTienda IN (2, 3)");
+            e.Escalar("DELETE FROM dat_tienda WHERE IdTienda IN (2, 3)");
+        }
+    }
+
+    [Fact]
     public void Las_ventas_por_articulo_son_las_de_la_empresa_en_uso_aunque_no_sea_la_1()
     {
         // company 1 deleted and company 2 in use, with yesterday's sale of cheese on its scale 1 of shop 1

@@ -252,10 +252,10 @@ namespace SchedulerComs.Listados
             GridGroupSummaryItem gridIdTicket1 = new GridGroupSummaryItem(SummaryItemType.Count, "NumTicket", null, "| " + tradOperaciones + "{0:n0}");
             grvDatos.GroupSummary.Add(gridIdTicket1);
             string formatoMonedaSimbolo;
-            // The currency format comes from the first row's store and is reused for group sums,
-            // ImporteTotal cells and line Precio and Importe, so every store is shown with that
-            // store's format; TryParse overwrites temporal, leaving 0 when IdTienda is not an
-            // integer.
+            // The currency format comes from the first row's store and is used for the group sums;
+            // ImporteTotal cells and line Precio and Importe are shown in their own row's store
+            // format by FormatoMonedaTienda. TryParse overwrites temporal, leaving 0 when IdTienda
+            // is not an integer.
             if (dsDetalleTicket.Tables[0].Rows.Count > 0)
             {
                 int temporal = 1;
@@ -331,6 +331,8 @@ namespace SchedulerComs.Listados
             grvLineas.Columns["Precio"].DisplayFormat.FormatString = formatoMonedaSimbolo;
             grvLineas.Columns["Importe"].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             grvLineas.Columns["Importe"].DisplayFormat.FormatString = formatoMonedaSimbolo;
+            grvDatos.CustomColumnDisplayText += FormatoMonedaTienda;
+            grvLineas.CustomColumnDisplayText += FormatoMonedaTienda;
 
             //Y se traducen las columnas del grid según la tabla o tablas a las que están asociadas (dat_ticket_cabecera y dat_ticket_linea) y su idioma
             GarbeLor.AccesoMensajes.TraducirColumnasGridDevExpress(grvDatos, "dat_ticket_cabecera");
@@ -363,5 +365,20 @@ namespace SchedulerComs.Listados
                 grvDatos.Columns["NombreBalanzaMaestra"].Width = xanchura;
             }
         } //Fin del método CargarListado
+
+        /// <summary>
+        /// Muestra el importe total y el precio e importe de línea con los decimales y la moneda de la tienda de su fila.
+        /// </summary>
+        private void FormatoMonedaTienda(object sender, CustomColumnDisplayTextEventArgs e)
+        {
+            if ((e.Column.FieldName != "ImporteTotal" && e.Column.FieldName != "Precio" && e.Column.FieldName != "Importe") || e.Value == null || e.Value is DBNull)
+            {
+                return;
+            }
+            ColumnView vista = (ColumnView)sender;
+            int decimales = 0;
+            int.TryParse(Convert.ToString(vista.GetListSourceRowCellValue(e.ListSourceRowIndex, "DecimalesPrecio")), out decimales);
+            e.DisplayText = Convert.ToDecimal(e.Value).ToString(Formato.Estilos.FormatoMoneda(decimales, Convert.ToString(vista.GetListSourceRowCellValue(e.ListSourceRowIndex, "Moneda"))));
+        }
     } //Fin de la clase ListadoDetalleTicket
 }
