@@ -1583,6 +1583,9 @@ namespace SolmeZo
             }
             catch (Exception ex)
             {
+                // As in BorrarEntreDias, the wait clock is hidden before the deletes are undone
+                // and the error is passed on.
+                frmEspera.OcultarReloj();
                 if (trx != null) trx.Rollback();
                 throw ex;
             }

@@ -389,4 +389,23 @@ public class FuncionesComunesTests
         Assert.Equal(antes, BaseDatosPrueba.Escalar(CONEXIONES));
         Assert.Equal("2 2 2", BaseDatosPrueba.Escalar("SELECT CONCAT((SELECT GROUP_CONCAT(IdTicket) FROM dat_ticket_cabecera), ' ', (SELECT GROUP_CONCAT(IdTicket) FROM dat_ticket_linea), ' ', (SELECT GROUP_CONCAT(IdTicket) FROM dat_ticket_forma_pago))"));
     }
+
+    [Fact]
+    public void Si_falla_el_borrado_de_ventas_anteriores_se_quita_el_reloj_de_espera()
+    {
+        BaseDatosPrueba.Ejecutar("DELETE FROM dat_ticket_cabecera; DELETE FROM dat_ticket_linea; DELETE FROM dat_ticket_forma_pago");
+        BaseDatosPrueba.Ejecutar("INSERT INTO dat_ticket_cabecera VALUES (1, 1, 1, 1, 1, '2024-03-05 18:30:00'); INSERT INTO dat_ticket_linea VALUES (1, 1, 1, 1, 1)");
+        // The server refuses the lines' delete.
+        BaseDatosPrueba.Ejecutar("CREATE TRIGGER rechaza_borrado BEFORE DELETE ON dat_ticket_linea FOR EACH ROW SIGNAL SQLSTATE '45000'");
+        try
+        {
+            Assert.ThrowsAny<Exception>(() => FuncionesComunes.BorrarAnterioresA("2024-03-06"));
+            Assert.Null(frmEspera.FormularioEspera);
+        }
+        finally
+        {
+            frmEspera.OcultarReloj();
+            BaseDatosPrueba.Ejecutar("DROP TRIGGER rechaza_borrado");
+        }
+    }
 }
