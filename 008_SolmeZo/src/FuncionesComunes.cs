@@ -1092,9 +1092,9 @@ namespace SolmeZo
         public static decimal RedondearDecimal(decimal decEntrada, int numDecimales, int redondeo)
         {
             // Scales the value to whole units of the last decimal: 12.37 with two decimals gives
-            // 1237. The cast to long drops any fraction left after Math.Round, so 12.375 becomes
-            // 1237.
-            long lngEntradaFormateada = (long)Math.Round(decEntrada * (decimal)(Math.Pow(10, numDecimales)), numDecimales);
+            // 1237. Further decimals are rounded half away from zero, as the result below, so
+            // 12.375 becomes 1238.
+            long lngEntradaFormateada = (long)Math.Round(decEntrada * (decimal)(Math.Pow(10, numDecimales)), MidpointRounding.AwayFromZero);
             long lngResiduo = 0;
             // Without a rounding step above 1 the scaled value is returned unchanged, only
             // converted back.
