@@ -303,9 +303,10 @@ namespace JALNENOR
                 aux = String.Empty;
             }
 
-            // Drops the trailing dot. An input with no non-empty segments leaves finalIp empty,
-            // and Remove then throws ArgumentOutOfRangeException.
-            finalIp = finalIp.Remove(finalIp.Length - 1, 1);
+            // Drops the trailing dot. An input with no non-empty segments, such as the empty
+            // address cell of a scale, leaves finalIp empty, and it is returned empty.
+            if (finalIp.Length > 0)
+                finalIp = finalIp.Remove(finalIp.Length - 1, 1);
             return finalIp;
 
         }

@@ -301,6 +301,25 @@ namespace JALNENOR.Tests
         }
 
         [Fact]
+        public void Enviar_ABalanzaSinIpPublica_TerminaConError()
+        {
+            // A scale whose public address cell is empty (as the shipped DFS scale has it):
+            // the send starts, and the wait form lists that scale in error.
+            Entorno.Ejecutar(entorno.Cadena, "INSERT INTO dat_balanzas_DLD (IdEmpresa, IdBalanza, BalanzaTradicional, Dir_IP_Publica, DireccionLogica, Grupo, IdTienda, Nombre, PuertoEnvio_Tx, PuertoRecepcion_RX, Modificado, Operacion) " +
+                "VALUES (1, 17, 20, '', '17', '0', 1, 'SinIp', 3177, 3000, 1, 'A');");
+            FrmPrincipal f = Abrir();
+            f.Open(DisenioGuardado("sin_ip.dld", 31));
+            DevExpress.XtraGrid.Views.Base.ColumnView vista = (DevExpress.XtraGrid.Views.Base.ColumnView)Campo<DevExpress.XtraGrid.GridControl>(f, "grdBalanzas").MainView;
+            vista.ClearSelection();
+            for (int i = 0; i < vista.RowCount; i++)
+                if ("SinIp".Equals(vista.GetDataRow(i)["Nombre"]))
+                    vista.SelectRow(i);
+            List<string> resultado = PulsarYEsperar(f, "btnEnviar");
+            Assert.Single(resultado);
+            Assert.EndsWith("ERROR", resultado[0]);
+        }
+
+        [Fact]
         public void EnviarVarios_LosDiseniosLleganALaBalanza()
         {
             string carpetaBalanza = entorno.ArrancarBalanza("127.0.171.3", 3173);
