@@ -599,13 +599,18 @@ namespace ColorAdvertisingDesigner
                 e.Graphics.InterpolationMode = InterpolationMode.NearestNeighbor;
 
                 //Redimensionar la imagen y asi poder dibujarla completa
+                // The decoded image and then the scaled copy are disposed once used, as each
+                // repaint makes new ones.
+                Bitmap decodificada = img;
                 img = ImagePalettized.EscalarImagen(img, this.Width, this.Height);
+                decodificada.Dispose();
                 // The image is scaled to fit and then centered. A 120x90 slot with a 120x60 scaled
                 // image draws it at (0,15).
                 int posX = (this.Width - img.Width) / 2;
                 int posY = (this.Height - img.Height) / 2;
 
                 e.Graphics.DrawImageUnscaled(img, posX, posY);
+                img.Dispose();
             }
             // Dibujando el indice
             if (this.Parent != null)
