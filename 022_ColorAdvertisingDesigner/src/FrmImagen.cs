@@ -448,8 +448,8 @@ namespace ColorAdvertisingDesigner
       /// Star, D900_12 and D900_15 limits from FrmPrincipal. Each copy is stored as BMP bytes
       /// together with its actual width and height, and the row is then mirrored into
       /// FrmPrincipal.DtLogos. The same numeroLogo fills all three Orden columns, and the id comes
-      /// from ObtenerMaxIdLogo. Any exception at any step is swallowed and the method returns
-      /// false. bmpResul must be set first, as GrabarImagen does.
+      /// from ObtenerMaxIdLogo. Any exception at any step is shown with its message and the
+      /// method returns false. bmpResul must be set first, as GrabarImagen does.
       /// </summary>
       private bool GuardarImagenEnBd()
       {
@@ -530,8 +530,12 @@ namespace ColorAdvertisingDesigner
           
             imagenOk = true;
          }
-         catch
+         catch (Exception ex)
          {
+            DevExpress.XtraEditors.XtraMessageBox.Show(ex.Message
+                                , Traducciones.MensajesCDA.TituloMensaje
+                                , MessageBoxButtons.OK
+                                , MessageBoxIcon.Error);
          }
          return imagenOk;
       }
