@@ -86,4 +86,52 @@ public class BalanzasPanelTests
             bd.Escalar("DELETE FROM dat_clase WHERE IdClase = 93; DELETE FROM dat_elem_asociado WHERE IdElemAsociado >= 9000; DELETE FROM dat_detalle_elem_asociado WHERE IdElemAsociado >= 9000");
         }
     }
+
+    [Fact]
+    public void Lectura_ean128_graba_el_grupo_con_la_clase_elegida_aunque_se_use_el_boton_de_clases()
+    {
+        // class 95 reads lot and weight, class 94 (listed before it) only the lot
+        bd.Escalar("DELETE FROM dat_clase WHERE IdClase IN (94, 95); DELETE FROM dat_elem_asociado WHERE NombreElemAsociado = 'L95';" +
+            "INSERT INTO dat_clase (IdEmpresa, IdClase, NombreClase, CodigoIALote, CodigoIAPeso, Modificado, Operacion) VALUES (1, 94, 'Pollo', '10', NULL, 0, 'A'), (1, 95, 'Cordero', '10', '310n', 0, 'A')");
+        try
+        {
+            using (Dialogos dialogos = new Dialogos())
+            using (Dialogos clases = new Dialogos())
+            using (frmPrincipalManten principal = Programa.Principal())
+            {
+                principal.Show();
+                Programa.Menu(principal, "frmElemAsociado");
+                Application.DoEvents();
+                SolmeZo.frmDetalle lista = principal.MdiChildren.OfType<SolmeZo.frmDetalle>().Single();
+                int veces = 0;
+                // the classes dialog: cancelled the first time, class 94 accepted the second
+                clases.Responder<FrmBuscarManten>(f =>
+                {
+                    if (veces++ == 0) { f.Close(); return; }
+                    var vista = (DevExpress.XtraGrid.Views.Grid.GridView)Privado.Campo(f, "grvDatos");
+                    vista.FocusedRowHandle = Enumerable.Range(0, vista.RowCount).First(i => Convert.ToInt32(vista.GetRowCellValue(i, "IdClase")) == 94);
+                    ((Button)Privado.Campo(f, "btnAceptar")).PerformClick();
+                });
+                dialogos.Responder<Mantenimientos.Trazabilidad.frmLecturaEAN128>(f =>
+                {
+                    Button botonClases = (Button)Privado.Campo(f, "btnClases");
+                    TextBox caja = (TextBox)Privado.Campo(f, "txtLectura");
+                    ((ComboBox)Privado.Campo(f, "cboClase")).SelectedValue = 95;
+                    botonClases.PerformClick();
+                    caja.Text = "]C110L95\r\n";
+                    // the class button while the group waits for its weight
+                    botonClases.PerformClick();
+                    caja.Text = "]C13102001250\r\n";
+                    f.Close();
+                });
+                ((Button)Privado.Campo(lista, "btnAltaTrazabilidad")).PerformClick();
+                Assert.Empty(dialogos.Mensajes.Concat(clases.Mensajes));
+            }
+            Assert.Equal("95 12.500", Convert.ToString(bd.Escalar("SELECT CONCAT_WS(' ', IdClase, Peso) FROM dat_elem_asociado WHERE NombreElemAsociado = 'L95'")));
+        }
+        finally
+        {
+            bd.Escalar("DELETE FROM dat_clase WHERE IdClase IN (94, 95); DELETE FROM dat_elem_asociado WHERE NombreElemAsociado = 'L95'");
+        }
+    }
 }

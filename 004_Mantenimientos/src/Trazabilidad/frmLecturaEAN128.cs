@@ -541,6 +541,7 @@ namespace Mantenimientos.Trazabilidad
                     {
                         // Deshabilitamos la clase al usuario.
                         cboClase.Enabled = false;
+                        btnClases.Enabled = false;
 
                         // Creamos la lista de IAs
                         lstIAs = new List<string>();
@@ -1104,6 +1105,7 @@ namespace Mantenimientos.Trazabilidad
                 timerLecturaEAN128 = null;
                 // The class can be changed again only once the group has ended.
                 cboClase.Enabled = true;
+                btnClases.Enabled = true;
             }
         }
 
@@ -1201,9 +1203,16 @@ namespace Mantenimientos.Trazabilidad
             f.Seleccionado = cboClase.SelectedValue;
             DialogResult dg = f.ShowDialog();
 
-            // Classes are reloaded whatever the dialog returned; the returned class is selected
-            // only on OK with a non-empty selection.
+            // Classes are reloaded whatever the dialog returned; rebinding selects the first one,
+            // so the class chosen before (or none) is selected again, and the returned class is
+            // selected only on OK with a non-empty selection.
+            object claseAnterior = cboClase.SelectedValue;
             CargarClases();
+            cboClase.SelectedIndex = -1;
+            if (claseAnterior != null)
+            {
+                cboClase.SelectedValue = claseAnterior;
+            }
             if ((dg == DialogResult.OK) && !String.IsNullOrEmpty(Convert.ToString(f.Seleccionado)))
             {
                 cboClase.SelectedValue = f.Seleccionado;
