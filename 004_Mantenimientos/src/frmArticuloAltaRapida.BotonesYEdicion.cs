@@ -323,7 +323,7 @@ namespace Mantenimientos
             AccesoDatosGenerico.AddParametro(comm, "TimeStamp", DateTime.Now);
             comm.ExecuteNonQuery();
 
-            // After a code change, the new code is queued on every scale that is not pending
+            // After a code change, the new code is queued on every scale of the company not pending
             // deletion, and the queue rows under the old code are deleted. The segment rows are
             // then moved to the new code. For example, changing 120 to 135 adds rows for 135,
             // removes the rows for 120, and sets IdArticulo = 135 where it was 120 in
@@ -333,7 +333,7 @@ namespace Mantenimientos
                 // ON DUPLICATE KEY UPDATE means a scale that already has a queue row for this
                 // article gets only its Operacion, Modificado and TimeStamp refreshed, with no
                 // second row. The same applies to the inserts further down.
-                consulta = "INSERT INTO dat_articulo_t_b SELECT ?valor, ?IdEmpresa, IdTienda, IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza WHERE Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B') ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
+                consulta = "INSERT INTO dat_articulo_t_b SELECT ?valor, ?IdEmpresa, IdTienda, IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza WHERE IdEmpresa = ?IdEmpresa AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 consulta = AccesoDatosGenerico.AdaptarSentenciaProveedor(consulta);
                 IDbCommand commAlta = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, consulta);
                 AccesoDatosGenerico.LimpiarParametros(commAlta);
@@ -361,7 +361,7 @@ namespace Mantenimientos
             else if(fieldName.Equals("IdSeccion"))
             {                
                 consulta = "DELETE FROM dat_articulo_t_b where IdArticulo= ?IdArticulo AND IdEmpresa= ?IdEmpresa;";
-                consulta += "INSERT INTO dat_articulo_t_b SELECT ?IdArticulo, ?IdEmpresa, b.IdTienda, b.IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza b INNER JOIN dat_balanzas_secciones s ON b.IdEmpresa=s.IdEmpresa and b.IdTienda=s.IdTienda and b.IdBalanza=s.IdBalanza WHERE (b.Modificado = 0 OR (b.Modificado = 1 AND b.Operacion <> 'B')) and s.IdSeccion=?IdSeccion ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
+                consulta += "INSERT INTO dat_articulo_t_b SELECT ?IdArticulo, ?IdEmpresa, b.IdTienda, b.IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza b INNER JOIN dat_balanzas_secciones s ON b.IdEmpresa=s.IdEmpresa and b.IdTienda=s.IdTienda and b.IdBalanza=s.IdBalanza WHERE (b.Modificado = 0 OR (b.Modificado = 1 AND b.Operacion <> 'B')) and s.IdEmpresa=?IdEmpresa and s.IdSeccion=?IdSeccion ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 consulta = AccesoDatosGenerico.AdaptarSentenciaProveedor(consulta);
                 IDbCommand commSeccion = AccesoDatosGenerico.CreateCommand(AccesoDatosGenerico.Connection, consulta);
                 AccesoDatosGenerico.LimpiarParametros(commSeccion);
@@ -378,7 +378,7 @@ namespace Mantenimientos
                 // number is placed into the SQL text below.
                 Int16 valorSeccion=Convert.ToInt16(Convert.ToString(gridView.GetRowCellValue(e.RowHandle, "IdSeccion")));
 
-                consulta = "INSERT INTO dat_articulo_t_b SELECT ?IdArticulo, ?IdEmpresa, b.IdTienda, b.IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza b INNER JOIN dat_balanzas_secciones s ON b.IdEmpresa=s.IdEmpresa and b.IdTienda=s.IdTienda and b.IdBalanza=s.IdBalanza WHERE (b.Modificado = 0 OR (b.Modificado = 1 AND b.Operacion <> 'B')) and s.IdSeccion=" + valorSeccion + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
+                consulta = "INSERT INTO dat_articulo_t_b SELECT ?IdArticulo, ?IdEmpresa, b.IdTienda, b.IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() FROM dat_balanza b INNER JOIN dat_balanzas_secciones s ON b.IdEmpresa=s.IdEmpresa and b.IdTienda=s.IdTienda and b.IdBalanza=s.IdBalanza WHERE (b.Modificado = 0 OR (b.Modificado = 1 AND b.Operacion <> 'B')) and s.IdEmpresa=?IdEmpresa and s.IdSeccion=" + valorSeccion + " ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 // Every dat_iva row of the company is flagged as modified together with the
                 // article, so tax data is queued along with any field edit.
                 consulta += "update dat_iva set Modificado=1 where idEmpresa=?IdEmpresa;";

@@ -160,8 +160,8 @@ namespace Mantenimientos
 
                 string strInsertSinonimosBalanzas = String.Empty;
 
-                // One row is produced for each scale in dat_balanza, except scales already pending
-                // removal (Modificado = 1 with Operacion 'B'). The fixed literals fill the
+                // One row is produced for each company scale in dat_balanza, except scales already
+                // pending removal (Modificado = 1 with Operacion 'B'). The fixed literals fill the
                 // remaining columns of dat_articulo_t_b by position, so this SELECT list must
                 // follow that table's column order. If the item is already linked to a scale, ON
                 // DUPLICATE KEY rewrites only Operacion, Modificado and TimeStamp on that link.
@@ -170,7 +170,7 @@ namespace Mantenimientos
                 strInsertSinonimosBalanzas = "INSERT INTO dat_articulo_t_b " +
                                              "SELECT ?IdArticulo, ?IdEmpresa, IdTienda, IdBalanza, 1, 0, 0, 0, 0, 'A', ?Usuario, CURRENT_TIMESTAMP() " +
                                              "FROM dat_balanza " +
-                                             "WHERE Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B') " + 
+                                             "WHERE IdEmpresa = ?IdEmpresa AND (Modificado = 0 OR (Modificado = 1 AND Operacion <> 'B')) " + 
                                              "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
 
                 // This is a separate command, so it needs its own adapted text and its own
@@ -252,8 +252,8 @@ namespace Mantenimientos
             iFila = 0;
             foreach (DataRow dr in drArticulos)
             {
-                // Scale rows come from dat_balanza joined with dat_balanzas_secciones on company,
-                // shop and scale, and the item's section is bound per row. Each resulting
+                // Scale rows of the company come from dat_balanza joined with dat_balanzas_secciones
+                // on company, shop and scale, and the item's section is bound per row. Each resulting
                 // dat_articulo_t_b row carries operation 'B', so the scale is told to drop the
                 // item. Where a link already exists, ON DUPLICATE KEY switches its Operacion to
                 // 'B' and refreshes Modificado and TimeStamp instead of adding a second row.
@@ -267,7 +267,7 @@ namespace Mantenimientos
                                  "?Usuario, " +
                                  "CURRENT_TIMESTAMP() " +
                           "FROM dat_balanza inner join dat_balanzas_secciones on dat_balanza.IdEmpresa=dat_balanzas_secciones.IdEmpresa and dat_balanza.IdTienda=dat_balanzas_secciones.IdTienda and dat_balanza.IdBalanza=dat_balanzas_secciones.IdBalanza " +
-                          "WHERE (dat_balanza.Modificado = 0 OR (dat_balanza.Modificado = 1 AND dat_balanza.Operacion <> 'B')) AND dat_balanzas_secciones.IdSeccion=?IdSeccion" + iFila + " " +
+                          "WHERE (dat_balanza.Modificado = 0 OR (dat_balanza.Modificado = 1 AND dat_balanza.Operacion <> 'B')) AND dat_balanzas_secciones.IdEmpresa=?IdEmpresa AND dat_balanzas_secciones.IdSeccion=?IdSeccion" + iFila + " " +
                           "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp);";
                 // Identifier and section are both read from the caller's rows, so each DataRow
                 // passed in must contain the IdArticulo and IdSeccion columns.

@@ -50,22 +50,31 @@ public class AltaRapidaConexionTests
     public void Alta_rapida_guarda_el_articulo_lo_encola_para_las_balanzas_y_graba_lo_tecleado_en_cada_celda()
     {
         int id = Convert.ToInt32(bd.Escalar("SELECT IFNULL(MAX(IdArticulo), 0) + 1 FROM dat_articulo WHERE IdEmpresa = 1"));
-        List<string> mensajes = Menu<frmArticuloAltaRapida>("frmArticuloAltaRapida", f =>
+        // a scale of another company, which the company's new article is not queued for
+        bd.Escalar("INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Modificado, Operacion) VALUES (2, 1, 5, 'Otra', 0, 'A')");
+        try
         {
-            Privado.Llamar(f, "btnAltaArticulo_Click", f, EventArgs.Empty);
-            var vista = (DevExpress.XtraGrid.Views.Grid.GridView)Privado.Campo(f, "grvArticulos");
-            // the new row's description and price, each typed into its cell after a click on it
-            DataGridView tabla = ((Control)Privado.Campo(f, "grdDatos")).Controls.OfType<DataGridView>().First();
-            foreach (string[] campo in new[] { new[] { "Descripcion", "Tomate pera" }, new[] { "PrecioConIVA", 3.2m.ToString() } })
+            List<string> mensajes = Menu<frmArticuloAltaRapida>("frmArticuloAltaRapida", f =>
             {
-                DataGridViewCell celda = tabla.Rows[vista.FocusedRowHandle].Cells[tabla.Columns.Cast<DataGridViewColumn>().First(c => ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag)?.FieldName == campo[0]).Index];
-                tabla.CurrentCell = celda;
-                celda.Value = campo[1];
-            }
-        });
-        string detalle = string.Join(" / ", mensajes);
-        Assert.True(Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo WHERE IdEmpresa = 1 AND IdArticulo = " + id + " AND Descripcion = 'Tomate pera' AND PrecioConIVA = 3.2 AND Operacion = 'M'")) == 1, detalle);
-        Assert.True(Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdEmpresa = 1 AND IdArticulo = " + id + " AND Modificado = 1")) == Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1")), detalle);
+                Privado.Llamar(f, "btnAltaArticulo_Click", f, EventArgs.Empty);
+                var vista = (DevExpress.XtraGrid.Views.Grid.GridView)Privado.Campo(f, "grvArticulos");
+                // the new row's description and price, each typed into its cell after a click on it
+                DataGridView tabla = ((Control)Privado.Campo(f, "grdDatos")).Controls.OfType<DataGridView>().First();
+                foreach (string[] campo in new[] { new[] { "Descripcion", "Tomate pera" }, new[] { "PrecioConIVA", 3.2m.ToString() } })
+                {
+                    DataGridViewCell celda = tabla.Rows[vista.FocusedRowHandle].Cells[tabla.Columns.Cast<DataGridViewColumn>().First(c => ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag)?.FieldName == campo[0]).Index];
+                    tabla.CurrentCell = celda;
+                    celda.Value = campo[1];
+                }
+            });
+            string detalle = string.Join(" / ", mensajes);
+            Assert.True(Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo WHERE IdEmpresa = 1 AND IdArticulo = " + id + " AND Descripcion = 'Tomate pera' AND PrecioConIVA = 3.2 AND Operacion = 'M'")) == 1, detalle);
+            Assert.True(Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdEmpresa = 1 AND IdArticulo = " + id + " AND Modificado = 1")) == Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_balanza WHERE IdEmpresa = 1")), detalle);
+        }
+        finally
+        {
+            bd.Escalar("DELETE FROM dat_balanza WHERE IdEmpresa = 2");
+        }
     }
 
     [Fact]
