@@ -333,8 +333,8 @@ namespace Mantenimientos
             foreach (DataRow dr in drArticulos)
             {
                 #region Borrar textos extendidos
-                // This statement writes rows to dat_txtextendido_t_b for the extended text linked
-                // to the item, on the scales reached through dat_balanzas_secciones. Each row has
+                // This statement writes rows to dat_txtextendido_t_b for the extended text of the
+                // company's item, on the company's scales through dat_balanzas_secciones. Each row has
                 // Modificado 1 and operation 'B'. Any existing row takes the new operation, flag
                 // and timestamp through ON DUPLICATE KEY.
                 strSQL += "INSERT INTO dat_txtextendido_t_b (IdTextoExtendido, IdEmpresa, IdTienda, IdBalanza, Modificado, Operacion, Usuario) " +
@@ -346,15 +346,15 @@ namespace Mantenimientos
                          "'B', " +
                          "?Usuario " +
                          "FROM dat_articulo " +
-                         "INNER JOIN dat_balanzas_secciones on dat_balanzas_secciones.idSeccion=dat_articulo.IdSeccion " +
+                         "INNER JOIN dat_balanzas_secciones on dat_balanzas_secciones.IdEmpresa=dat_articulo.IdEmpresa and dat_balanzas_secciones.idSeccion=dat_articulo.IdSeccion " +
                          "INNER JOIN dat_balanza on dat_balanza.IdEmpresa=dat_balanzas_secciones.IdEmpresa and dat_balanza.IdTienda=dat_balanzas_secciones.IdTienda and dat_balanza.IdBalanza=dat_balanzas_secciones.IdBalanza " +
-                         "WHERE dat_articulo.IdArticulo=?IdArticulo" + iFila + " AND dat_articulo.IdSeccion=?IdSeccion" + iFila + " AND `dat_articulo`.IdTextoExtendido IS NOT NULL) " +
+                         "WHERE dat_articulo.IdEmpresa=?IdEmpresa AND dat_articulo.IdArticulo=?IdArticulo" + iFila + " AND dat_articulo.IdSeccion=?IdSeccion" + iFila + " AND `dat_articulo`.IdTextoExtendido IS NOT NULL) " +
                          "ON DUPLICATE KEY UPDATE Operacion=VALUES(Operacion), Modificado=VALUES(Modificado), TimeStamp=VALUES(TimeStamp); ";
 
-                // The extended text rows are deleted by looking up IdTextoExtendido in
+                // The company's extended text rows are deleted by looking up IdTextoExtendido in
                 // dat_articulo for the given item and company.
                 strSQL += "DELETE FROM dat_txtextendido " +
-                          "where IdTextoExtendido IN (SELECT a.IdTextoExtendido FROM dat_articulo a WHERE a.IdArticulo = ?IdArticulo" + iFila + " AND a.IdEmpresa = ?IdEmpresa );";
+                          "where IdEmpresa = ?IdEmpresa AND IdTextoExtendido IN (SELECT a.IdTextoExtendido FROM dat_articulo a WHERE a.IdArticulo = ?IdArticulo" + iFila + " AND a.IdEmpresa = ?IdEmpresa );";
                 AccesoDatosGenerico.AddParametro(idbComando, "IdArticulo" + iFila, Convert.ToString(dr["IdArticulo"]));
                 AccesoDatosGenerico.AddParametro(idbComando, "IdSeccion" + iFila, Convert.ToString(dr["IdSeccion"]));
                 iFila++;

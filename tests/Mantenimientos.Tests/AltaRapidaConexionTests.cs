@@ -80,11 +80,12 @@ public class AltaRapidaConexionTests
     [Fact]
     public void Baja_rapida_de_dos_articulos_borra_sus_textos_extendidos_y_los_encola_solo_en_las_balanzas_de_su_seccion()
     {
-        // scale 1 sells section 85, scale 3 only section 86; two articles of section 85, each with its extended text
+        // scale 1 sells section 85, scale 3 only section 86; two articles of section 85, each with its extended text;
+        // company 2 has a text of the same number and a scale that sells its own section 85
         bd.Escalar("DELETE FROM dat_balanzas_secciones WHERE IdSeccion IN (85, 86); DELETE FROM dat_articulo_t_b; DELETE FROM dat_txtextendido_t_b; DELETE FROM dat_txtextendido WHERE IdTextoExtendido IN (31, 32)");
-        bd.Escalar("INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Modificado, Operacion) VALUES (1, 1, 3, 'Carniceria', 0, 'A')");
-        bd.Escalar("INSERT INTO dat_balanzas_secciones (IdEmpresa, IdTienda, IdBalanza, IdSeccion) VALUES (1, 1, 1, 85), (1, 1, 3, 86)");
-        bd.Escalar("INSERT INTO dat_txtextendido (IdEmpresa, IdTextoExtendido, NombreTexto, TextoExtendido) VALUES (1, 31, 'Origen', 'Huerta'), (1, 32, 'Origen', 'Vega')");
+        bd.Escalar("INSERT INTO dat_balanza (IdEmpresa, IdTienda, IdBalanza, Nombre, Modificado, Operacion) VALUES (1, 1, 3, 'Carniceria', 0, 'A'), (2, 1, 5, 'Otra', 0, 'A')");
+        bd.Escalar("INSERT INTO dat_balanzas_secciones (IdEmpresa, IdTienda, IdBalanza, IdSeccion) VALUES (1, 1, 1, 85), (1, 1, 3, 86), (2, 1, 5, 85)");
+        bd.Escalar("INSERT INTO dat_txtextendido (IdEmpresa, IdTextoExtendido, NombreTexto, TextoExtendido) VALUES (1, 31, 'Origen', 'Huerta'), (1, 32, 'Origen', 'Vega'), (2, 31, 'Origen', 'Monte')");
         bd.Escalar("INSERT INTO dat_articulo (IdEmpresa, IdArticulo, Descripcion, IdTipo, IdSeccion, IdTextoExtendido, Modificado, Operacion) VALUES (1, 851, 'Pera', 1, 85, 31, 0, 'A'), (1, 852, 'Kiwi', 1, 85, 32, 0, 'A')");
         try
         {
@@ -98,14 +99,15 @@ public class AltaRapidaConexionTests
             }, DialogResult.Yes);
             string detalle = string.Join(" / ", mensajes);
             Assert.True(Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo WHERE IdArticulo IN (851, 852)")) == 0, detalle);
-            Assert.Equal(0, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_txtextendido WHERE IdTextoExtendido IN (31, 32)")));
+            Assert.Equal("2", Convert.ToString(bd.Escalar("SELECT GROUP_CONCAT(IdEmpresa) FROM dat_txtextendido WHERE IdTextoExtendido IN (31, 32)")));
+            Assert.Equal(0, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_txtextendido_t_b WHERE IdEmpresa = 2")));
             Assert.Equal("31 32", Convert.ToString(bd.Escalar("SELECT GROUP_CONCAT(IdTextoExtendido ORDER BY IdTextoExtendido SEPARATOR ' ') FROM dat_txtextendido_t_b WHERE IdBalanza = 1 AND Operacion = 'B'")));
             Assert.Equal("851 852", Convert.ToString(bd.Escalar("SELECT GROUP_CONCAT(IdArticulo ORDER BY IdArticulo SEPARATOR ' ') FROM dat_articulo_t_b WHERE IdBalanza = 1 AND Operacion = 'B'")));
             Assert.Equal(0, Convert.ToInt32(bd.Escalar("SELECT COUNT(*) FROM dat_articulo_t_b WHERE IdBalanza = 3")));
         }
         finally
         {
-            bd.Escalar("DELETE FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 3; DELETE FROM dat_balanzas_secciones WHERE IdSeccion IN (85, 86); DELETE FROM dat_articulo_t_b; DELETE FROM dat_txtextendido_t_b; DELETE FROM dat_articulo WHERE IdArticulo IN (851, 852)");
+            bd.Escalar("DELETE FROM dat_balanza WHERE IdEmpresa = 1 AND IdTienda = 1 AND IdBalanza = 3 OR IdEmpresa = 2; DELETE FROM dat_balanzas_secciones WHERE IdSeccion IN (85, 86); DELETE FROM dat_articulo_t_b; DELETE FROM dat_txtextendido_t_b; DELETE FROM dat_articulo WHERE IdArticulo IN (851, 852); DELETE FROM dat_txtextendido WHERE IdTextoExtendido IN (31, 32)");
         }
     }
 
