@@ -986,13 +986,17 @@ namespace SyvaDex
         /// </summary>
         private void EnviarFichero(object lstBalanzas)
         {
-            // Any exception from the send is swallowed, so the wait form gets no error from this
-            // thread.
+            // A send that throws raises no finish event: the wait form shows the error and lists
+            // every scale as failed, so the user can close it and the main form is enabled again.
             try
             {
                 comunicador.EnvioFicherosTX((List<Balanza>)lstBalanzas, this.lstFicheros, false, ipEmpresa);
             }
-            catch { }
+            catch (Exception excepcion)
+            {
+                frmEspera?.MostrarTexto(excepcion.Message);
+                frmEspera?.Parar(new List<Balanza>(), (List<Balanza>)lstBalanzas);
+            }
         }
 
         /// <summary>
