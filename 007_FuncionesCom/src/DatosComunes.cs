@@ -368,7 +368,7 @@ namespace FuncionesCom
                         path = String.Empty;
 
                     localMachineView.Close();
-                    if (path[path.Length - 1] != '\\')
+                    if (!string.IsNullOrEmpty(path) && path[path.Length - 1] != '\\')
                         path += @"\";
                     path += "DALBEBEX.POSforNETDevices.dll.config";
 
@@ -408,7 +408,7 @@ namespace FuncionesCom
                         path = String.Empty;
 
                     localMachineView.Close();
-                    if (path[path.Length - 1] != '\\')
+                    if (!string.IsNullOrEmpty(path) && path[path.Length - 1] != '\\')
                         path += @"\";
                     path += "DALBEBEX.POSforNETDevices.dll.config";
 
@@ -447,7 +447,7 @@ namespace FuncionesCom
                     path = String.Empty;
 
                 localMachineView.Close();
-                if (path[path.Length - 1] != '\\')
+                if (!string.IsNullOrEmpty(path) && path[path.Length - 1] != '\\')
                     path += @"\";
                 path += "DALBEBEX.POSforNETDevices.dll.config";
 
@@ -1704,7 +1704,7 @@ namespace FuncionesCom
                     path = string.Empty;
 
                 localMachineView.Close();
-                if (path[path.Length - 1] != '\\')
+                if (!string.IsNullOrEmpty(path) && path[path.Length - 1] != '\\')
                     path += @"\";
                 path += "DALBEBEX.POSforNETDevices.dll.config";
 
