@@ -492,8 +492,10 @@ namespace ComunicacionesBalPC
                         }
 
                         // The marking runs on the scale connection as one batch, outside the local
-                        // transaction, which is already committed at this point.
-                        AccesoDatosGenerico.EjecutaNonQuery(oConnRemota, strUpdates.ToString());
+                        // transaction, which is already committed at this point; a pass that brought
+                        // no rows has nothing to mark.
+                        if (strUpdates.Length > 0)
+                            AccesoDatosGenerico.EjecutaNonQuery(oConnRemota, strUpdates.ToString());
                         #endregion
                         oLogApp.GuardaLog("Modificados a 0");
                         #endregion

@@ -108,6 +108,9 @@ namespace ComunicacionesBalPC.Tests
                 Assert.Equal(4711, Convert.ToInt32(entorno.Valor(string.Format("SELECT x.IdArticulo" + ticket, "dat_ticket_linea"))));
                 Assert.Equal(9.40m, Convert.ToDecimal(entorno.Valor(string.Format("SELECT x.ImporteFormaPago" + ticket, "dat_ticket_forma_pago"))));
                 Assert.Equal(0, Convert.ToInt32(entorno.Valor("SELECT Modificado FROM " + Entorno.Esquema + "_pc.dat_ticket_cabecera WHERE NumTicket = 201")));
+                // a second collection, with no new sales, ends as correct too
+                c.RecogidaVentas(BalanzaPC());
+                Assert.Single(r.Value.ListaBalanzasCorrectos);
             });
         }
 
