@@ -471,7 +471,7 @@ namespace ComunicacionesBalPC
             {
                 Boolean resultado = false;
                 // Only rows with a logical address, changed by any user other than 'rgi', are
-                // taken. The UPDATE further down uses the same filter.
+                // taken. The UPDATE further down uses the same filter, kept to the rows read.
                 String strQueryOrigen = "Select * from dat_elem_asociado where Modificado = 1 and Usuario <> 'rgi' and DireccionLogica IS NOT NULL;";
                 DataTable dtDatos = AccesoDatosGenerico.EjecutaQuery(oOrigen, strQueryOrigen).Tables[0];
                 String strIdDynamicsInsert = "INSERT INTO dat_elem_asociado (IdElemAsociado, NombreElemAsociado, IdClase, EstadoAnimal, DireccionLogica, IdEmpresa, Modificado, Operacion, Usuario, TimeStamp) VALUES ";
@@ -479,6 +479,8 @@ namespace ComunicacionesBalPC
                 StringBuilder sbValoresIdDynamicsInsert = new StringBuilder();
                 StringBuilder sbIdDynamicsInsert = new StringBuilder();
                 List<Object> lstValores = new List<Object>();
+                StringBuilder sbFilasLeidas = new StringBuilder();
+                List<Object> lstValoresLeidos = new List<Object>();
                 if (dtDatos.Rows.Count > 0)
                 {
                     foreach (DataRow foila in dtDatos.Rows)
@@ -504,6 +506,7 @@ namespace ComunicacionesBalPC
                             + ", " + NuevoParametro(lstValores, foila["IdClase"]) + ", " + NuevoParametro(lstValores, Convert.ToString(foila["EstadoAnimal"])) + ", " + NuevoParametro(lstValores, direccionLogica)
                             + ", " + NuevoParametro(lstValores, foila["IdEmpresa"]) + ", 1, " + NuevoParametro(lstValores, Convert.ToString(foila["Operacion"]))
                             + ", " + NuevoParametro(lstValores, Convert.ToString(foila["Usuario"])) + ", (" + NuevoParametro(lstValores, Convert.ToDateTime(Convert.ToString(foila["TimeStamp"]))) + ")) ");
+                        sbFilasLeidas.Append((sbFilasLeidas.Length > 0 ? " OR " : "") + "(IdEmpresa=" + NuevoParametro(lstValoresLeidos, foila["IdEmpresa"]) + " AND IdElemAsociado=" + NuevoParametro(lstValoresLeidos, foila["IdElemAsociado"]) + " AND TimeStamp=" + NuevoParametro(lstValoresLeidos, foila["TimeStamp"]) + ")");
                     }
                 }
                 //si hay algo actualizamos la BBDD
@@ -534,10 +537,13 @@ namespace ComunicacionesBalPC
                     }
                     resultado = true;
 
-                    // Clears the flag only after the destination write succeeded. If that write
-                    // throws, the rows stay flagged and are picked up again on the next call.
-                    strQueryOrigen = "UPDATE dat_elem_asociado set Modificado=0 where Modificado=1 and Usuario <> 'rgi' and DireccionLogica IS NOT NULL";
-                    AccesoDatosGenerico.EjecutaNonQuery(oOrigen, strQueryOrigen);
+                    // Clears the flag only after the destination write succeeded, and only on the
+                    // rows read with their TimeStamp: a row changed or added since the select stays
+                    // flagged, as do all rows if the write throws, for the next call.
+                    strQueryOrigen = "UPDATE dat_elem_asociado set Modificado=0 where Modificado=1 and Usuario <> 'rgi' and DireccionLogica IS NOT NULL and (" + sbFilasLeidas.ToString() + ")";
+                    IDbCommand cmdLeidos = AccesoDatosGenerico.CreateCommand(oOrigen, strQueryOrigen);
+                    AgregarParametros(cmdLeidos, lstValoresLeidos);
+                    AccesoDatosGenerico.EjecutaNonQuery(oOrigen, cmdLeidos);
                 }
                 return resultado;
             }

@@ -115,6 +115,26 @@ namespace ComunicacionesBalPC.Tests
         }
 
         [Fact]
+        // A traceability record corrected on the PC-type scale while the shop writes its copy (a
+        // trigger on the shop's table makes the correction then) stays marked as changed on the
+        // scale, so a later collection, one with no new sales, brings the correction.
+        public void RecogidaVentas_BalanzaPC_UnaTrazaCorregidaDuranteLaCopiaLlegaDespues()
+        {
+            ConBalanzaPC(cadenaPC =>
+            {
+                TicketPC(cadenaPC, 7, 207);
+                Entorno.Ejecutar(cadenaPC, "INSERT INTO dat_elem_asociado (IdEmpresa, IdElemAsociado, NombreElemAsociado, IdClase, DireccionLogica, Modificado, Operacion, Usuario, TimeStamp) " +
+                    "VALUES (1, 31, 'Lote 31', 1, 'ES01', 1, 'A', 'balanza', '2020-01-01 10:00:00')");
+                Entorno.Ejecutar(entorno.Cadena, "CREATE TRIGGER correccion AFTER INSERT ON dat_elem_asociado FOR EACH ROW UPDATE " + Entorno.Esquema +
+                    "_pc.dat_elem_asociado SET NombreElemAsociado = 'Lote 31 corregido' WHERE IdElemAsociado = NEW.IdElemAsociado");
+                try { new Comunicador(1, false).RecogidaVentas(BalanzaPC()); }
+                finally { Entorno.Ejecutar(entorno.Cadena, "DROP TRIGGER correccion"); }
+                new Comunicador(1, false).RecogidaVentas(BalanzaPC());
+                Assert.Equal("Lote 31 corregido", entorno.Valor("SELECT NombreElemAsociado FROM dat_elem_asociado WHERE IdElemAsociado = 31"));
+            });
+        }
+
+        [Fact]
         // Collect sales from the shop's own PC (a store with no master scale): its tickets reach the
         // shop and are marked as collected on it, lines included.
         public void RecogidaVentas_PCDeTienda_TicketsALaTienda()
