@@ -306,8 +306,8 @@ namespace RGI
                         {
                             sUnicode = Convert.ToString(drLC[0]["Unicode"]);
                             iResulUnicode = int.Parse(sUnicode, NumberStyles.HexNumber);
-                            //Si caracter esta en intervalo chino
-                            if (iResulUnicode >= 0x4E00 && iResulUnicode <= 0x9FFF)
+                            //Si caracter esta en intervalo chino, o es un signo (00xx, 20xx) que pasa abajo a su forma de ancho completo
+                            if ((iResulUnicode >= 0x4E00 && iResulUnicode <= 0x9FFF) || iResulUnicode <= 0x00FF || (iResulUnicode >= 0x2000 && iResulUnicode <= 0x20FF))
                             {
                                 sPrimero = sUnicode.Substring(0, 2);
                                 sSegundo = sUnicode.Substring(2, 2);

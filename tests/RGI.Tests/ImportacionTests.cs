@@ -511,3 +511,35 @@ public class ImportacionUsuariosSinLineasTests : Importacion, IClassFixture<Base
         Assert.True(b.Esperar(() => "MELON".Equals(b.Escalar("SELECT Descripcion FROM dat_articulo WHERE IdArticulo=905"))), b.Log());
     }
 }
+
+public class ImportacionRegistrosChinoTests : Importacion, IClassFixture<BaseRgi>
+{
+    public ImportacionRegistrosChinoTests(BaseRgi b) : base(b) { }
+
+    [Fact]
+    public void En_un_pc_chino_los_signos_de_la_tabla_de_la_balanza_se_leen_en_su_forma_de_ancho_completo()
+    {
+        var diseno = new GeneralConfig();
+        diseno.lstFileConfig.Add(new FileConfig { importName = "Registros", typeFile = FileConfig.TypeDataFile.RVC, operation = FileConfig.OPERATION_FLAG.INSERT, PATH_FILE = b.Entrada + "\\REG.TXT" });
+        diseno.Guardar(Path.Combine(b.Programa, "LineData.xml"));
+        // the CS1100 integrator reads an RVC file as the scale's records
+        b.Configurar("SEND_DATA", "0", "cs1000", "1");
+        // the scale's character table: LC 300 and 302 are the parentheses, 301 an ideograph
+        b.Escalar("INSERT INTO sys_UnicodeToLC (LC, Unicode) VALUES ('300', '0028'), ('301', '4E2D'), ('302', '0029')");
+        b.Escalar("INSERT INTO dat_articulo (IdArticulo, IdEmpresa, Descripcion, Operacion) VALUES (906, 1, 'PAN', 'A')");
+        // the scale's L2 record of that article, named PAN, LC 301, LC 300, 1KG, LC 302
+        var l = Enumerable.Repeat((byte)' ', 130).ToArray();
+        System.Text.Encoding.ASCII.GetBytes("01L2  A000906").CopyTo(l, 0);
+        new byte[] { 0x50, 0x41, 0x4E, 0x82, 0xAD, 0x82, 0xAC, 0x31, 0x4B, 0x47, 0x82, 0xAE }.CopyTo(l, 16);
+        System.Text.Encoding.ASCII.GetBytes("00000195").CopyTo(l, 88);
+        File.WriteAllBytes(Path.Combine(b.Entrada, "REG.TXT"), l.Concat(new byte[] { 13, 10 }).ToArray());
+
+        // a Chinese PC (code page 936)
+        string lc = System.Environment.GetEnvironmentVariable("LC_ALL");
+        System.Environment.SetEnvironmentVariable("LC_ALL", "zh_CN.UTF-8");
+        try { b.Arrancar(); } finally { System.Environment.SetEnvironmentVariable("LC_ALL", lc); }
+
+        Assert.True(b.Esperar(() => !File.Exists(Path.Combine(b.Entrada, "REG.TXT"))), b.Log());
+        Assert.Equal("PAN中（1KG）", b.Escalar("SELECT Descripcion FROM dat_articulo WHERE IdArticulo=906"));
+    }
+}
