@@ -353,7 +353,7 @@ namespace CYVIREL
                         {
                             sUnicode = Convert.ToString(row[0]["Unicode"]);
                             iUnicode = int.Parse(sUnicode, System.Globalization.NumberStyles.HexNumber);
-                            if (iUnicode >= 0x4E00 && iUnicode <= 0x9FFF)
+                            if ((iUnicode >= 0x4E00 && iUnicode <= 0x9FFF) || iUnicode <= 0x00FF || (iUnicode >= 0x2000 && iUnicode <= 0x20FF))
                             {
                                 sByteL = sUnicode.Substring(0, 2);
                                 sByteH = sUnicode.Substring(2, 2);
