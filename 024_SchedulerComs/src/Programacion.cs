@@ -586,7 +586,8 @@ namespace SchedulerComs
                     comprobarDia = false;
 
                     //la siguiente ejecución es la última más el intervalo indicado
-                    if (fechaEjecucion != DateTime.MinValue)
+                    // (before the first run fecha keeps its start: fechaEjecucion is the load time)
+                    if (Estado != ESTADO.ESPERANDO)
                     {
                         // The date checks are off for ESPECIFICA, so only hour and minute count: a
                         // last start at 10:15 with an interval of 01:30 gives 11:45. This

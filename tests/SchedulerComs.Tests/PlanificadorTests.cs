@@ -52,6 +52,21 @@ public class PlanificadorTests : IDisposable
     }
 
     [Fact]
+    public void Una_programacion_cada_cierto_tiempo_se_lanza_en_los_minutos_de_su_inicio_y_no_desde_su_carga()
+    {
+        e.ArrancarBalanza();
+        // every 5 minutes from 10 minutes before the coming minute: due at that minute, not 5 minutes after loading
+        DateTime minuto = Entorno.MinutoDeDisparo();
+        e.Programar(10, (int)Programacion.REPETICION.ESPECIFICA, minuto.AddMinutes(-10), ((int)Accion.ACCIONES.ENVIO_MODIFICACIONES).ToString());
+        e.Escalar("UPDATE dat_programacion SET TiempoRepeticion = '00:05:00' WHERE IdProgramacion = 10");
+        e.Arrancar();
+        Programacion p = e.Programaciones().Single();
+
+        Assert.True(e.Esperar(() => p.Estado == Programacion.ESTADO.TERMINADO, 200), p.Estado + " " + Dialogos());
+        Assert.Equal(minuto, p.FechaEjecucion.AddTicks(-(p.FechaEjecucion.Ticks % TimeSpan.TicksPerMinute)));
+    }
+
+    [Fact]
     public void Un_listado_programado_escribe_su_fichero_de_exportacion()
     {
         // a payment of yesterday's ticket on scale 1: the daily listing covers the day before
